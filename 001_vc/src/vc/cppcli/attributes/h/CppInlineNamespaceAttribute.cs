@@ -1,0 +1,9 @@
+namespace vc.cppcli.attributes.h {
+    using System;
+
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
+    internal class CppInlineNamespaceAttribute : Attribute {
+        // Methods
+        public CppInlineNamespaceAttribute(string identifier) {}
+    }
+}

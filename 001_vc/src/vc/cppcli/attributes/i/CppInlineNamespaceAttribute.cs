@@ -1,0 +1,12 @@
+namespace vc.cppcli.attributes.i {
+    using System;
+
+    /// <summary>
+    /// Marker attribute that may appear many times on the assembly; the identifier is not stored.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=true)]
+    internal class CppInlineNamespaceAttribute : Attribute {
+        // Methods
+        public CppInlineNamespaceAttribute(string identifier) {}
+    }
+}

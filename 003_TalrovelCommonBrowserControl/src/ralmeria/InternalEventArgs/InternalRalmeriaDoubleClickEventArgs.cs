@@ -1,0 +1,8 @@
+using Newtonsoft.Json;
+
+namespace Talrovel.Common.BrowserControl.ralmeria.InternalEventArgs
+{
+   internal class InternalRalmeriaDoubleClickEventArgs : InternalRalmeriaMessageArgs
+   {
+   }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Common.HardyCross.Services.CalculationResult
+{
+  public abstract class HardyCrossCalculationResult
+  {
+    protected HardyCrossCalculationResult() { }
+  }
+}

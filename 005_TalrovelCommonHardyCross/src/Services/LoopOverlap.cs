@@ -1,0 +1,5 @@
+namespace Talrovel.Common.HardyCross.Services {
+    internal class LoopOverlap {
+        public LoopOverlap() { }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+
+namespace Talrovel.Revit.Ralmeria.Models
+{
+	public class ProgressEventArgs : EventArgs
+	{
+		public ProgressEventArgs SubProgress { get; set; }
+		public string StateMessage { get; private set; }
+
+		public int Total { get; private set; }
+		public int Current { get; private set; }
+		public bool Cancel { get; set; }
+
+		public ProgressEventArgs()
+		{
+			SubProgress = null;
+			StateMessage = Properties.Resources.Progress_Busy;
+			Total = 0;
+			Current = 0;
+		}
+
+		public ProgressEventArgs(int total, int current, string stateMessage, ProgressEventArgs subProgress = null)
+		{
+			SubProgress = subProgress;
+			StateMessage = stateMessage;
+			Total = total;
+			Current = current;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Talrovel.Revit.Ralmeria.Models
+{
+    public enum RalmeriaUnitType
+    {
+        Pieces,
+        Meter
+    }
+}

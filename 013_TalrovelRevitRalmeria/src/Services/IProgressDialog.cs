@@ -1,0 +1,9 @@
+using System;
+
+namespace Talrovel.Revit.Ralmeria.Services
+{
+    public interface IProgressDialog : IDisposable
+    {
+        void Show(IService service, string title);
+    }
+}

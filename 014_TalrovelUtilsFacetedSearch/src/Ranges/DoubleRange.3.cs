@@ -1,0 +1,8 @@
+using System;
+
+namespace Talrovel.Utils.FacetedSearch.Ranges
+{
+    public class DoubleRange : Range<double>
+    {
+    }
+}

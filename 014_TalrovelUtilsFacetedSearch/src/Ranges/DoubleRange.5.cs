@@ -1,0 +1,22 @@
+namespace Talrovel.Utils.FacetedSearch.Ranges
+{
+  public class DoubleRange : Range<double>
+  {
+    public override int CompareTo(object obj)
+    {
+      var itemToCompare = obj as DoubleRange;
+      if (itemToCompare == null)
+      {
+        return -1;
+      }
+
+      if ((this.From == itemToCompare.From) && (this.To == itemToCompare.To))
+      {
+        return 0;
+      }
+
+      return -1;
+    }
+  }
+
+}

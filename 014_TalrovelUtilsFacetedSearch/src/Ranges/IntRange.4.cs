@@ -1,0 +1,22 @@
+namespace Talrovel.Utils.FacetedSearch.Ranges
+{
+  public class IntRange : Range<int>
+  {
+    public override int CompareTo(object obj)
+    {
+      var itemToCompare = obj as IntRange;
+      if (itemToCompare == null)
+      {
+        return -1;
+      }
+
+      if ((this.From == itemToCompare.From) && (this.To == itemToCompare.To))
+      {
+        return 0;
+      }
+
+      return -1;
+    }
+  }
+
+}

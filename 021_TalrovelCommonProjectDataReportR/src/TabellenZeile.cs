@@ -1,0 +1,15 @@
+namespace Talrovel.Common.ProjectData.Report.Reporting
+{
+    public class TabellenZeile
+    {
+        public TabellenZeile(string bezeichnung, string wert)
+        {
+            Bezeichnung = bezeichnung;
+            Wert = wert;
+        }
+
+        public string Bezeichnung { get; set; }
+
+        public string Wert { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TelerikTest
+{
+    public partial class App : Application
+    {
+    }
+}

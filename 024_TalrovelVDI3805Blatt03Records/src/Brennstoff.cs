@@ -1,0 +1,14 @@
+/*
+ * Memberless indexed record numbered 710.11; unlike the other 710 records, its attribute names
+ * 710.01, Basisdaten's number, not 700.
+ */
+using Talrovel.VDI3805.Attributes;
+using Talrovel.VDI3805.Records;
+
+namespace Talrovel.VDI3805.Blatt03.Records
+{
+    [VdiRecord(3, "710.11", "Brennstoff (710.11)", "710.01", true, false)]
+    public class Brennstoff : Vdi3805RecordIndexed
+    {
+    }
+}

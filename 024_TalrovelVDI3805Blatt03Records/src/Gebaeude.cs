@@ -1,0 +1,14 @@
+/*
+ * Declares the fan record, code 710.06, with no members of its own, under product-data record 700.
+ */
+using Talrovel.VDI3805.Attributes;
+using Talrovel.VDI3805.Blatt01.Base;
+using Talrovel.VDI3805.Records;
+
+namespace Talrovel.VDI3805.Blatt03.Records
+{
+    [VdiRecord(3, "710.06", "Gebläse (710.06)", "700", true, false)]
+    public class Gebläse : Vdi3805RecordIndexed
+    {
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Declares the controls record, code 710.12, as an empty Vdi3805RecordIndexed subclass under
+ * product-data record 700.
+ */
+using Talrovel.VDI3805.Attributes;
+using Talrovel.VDI3805.Blatt01.Base;
+using Talrovel.VDI3805.Records;
+
+namespace Talrovel.VDI3805.Blatt03.Records
+{
+    [VdiRecord(3, "710.12", "Regelung (710.12)", "700", true, false)]
+    public class Regelung : Vdi3805RecordIndexed
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using Talrovel.Core.ProjectAndApplicationData;
+
+namespace Talrovel.Core.Partslist.Report.Ui
+{
+    public delegate ProjectAndApplicationData.ApplicationData.MaterialConfiguration GetMaterialConfiguration();
+}

@@ -1,0 +1,82 @@
+using Talrovel.KTS.Bedarfsermittlung.Normiert;
+using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Extensions;
+using Talrovel.KTS.Repositories;
+using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
+
+namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
+{
+    /// <summary>
+    /// Profile scaled from a reference building type, with ranges from the demand determination
+    /// service.
+    /// </summary>
+    internal class ReferenzprofilEditorViewModel : NormiertesBedarfsprofilEditorViewModel
+    {
+        private readonly BedarfsProfilErmittlungsService _bedarfsProfilErmittlungsService;
+
+        public ReferenzprofilEditorViewModel(IReadOnlyBedarfsProfilRepository<ReferenzGebäudeTyp, ReferenzProfil> bedarfsProfilRepository,
+            BedarfsProfilErmittlungsService bedarfsProfilErmittlungsService) : base(bedarfsProfilRepository)
+        {
+            _bedarfsProfilErmittlungsService = bedarfsProfilErmittlungsService;
+        }
+
+        #region Overrides of NormiertesBedarfsprofilEditorViewModel
+
+        public override string Header => "Bedarfsprofil nach Referenzobjekt";
+
+        /// <inheritdoc />
+        protected override Contracts.Options.Bedarfsermittlung.Normiert.NormiertesBedarfsprofil CreateNormiertesBedarfsprofil(bool calculateBezugsGröße,
+            bool calculateSpezifischenBedarf, GebäudeTyp gebäudeTyp)
+        {
+            // Assumes the repository only holds ReferenzGebäudeTyp; any other type leads to a
+            // NullReferenceException below.
+            var referenzGebäudeTyp = gebäudeTyp as ReferenzGebäudeTyp;
+
+            if (calculateBezugsGröße)
+            {
+                // Written to the field to avoid the setter's recursion into UpdateBedarfsProfil.
+                _bezugsgrößeWert = _bedarfsProfilErmittlungsService.ErmittleDefaultBezugsGroesse(referenzGebäudeTyp.Name);
+            }
+
+            if (calculateSpezifischenBedarf)
+            {
+                _spezifischerBedarf = referenzGebäudeTyp.TryCalcSpezifischerBedarf(BezugsgrößeWert!.Value);
+            }
+
+            // The range is centred on the demand calculated for the current reference size, so
+            // changing the size shifts the allowed demand window.
+            var spezifischerBedarfMitte = referenzGebäudeTyp.TryCalcSpezifischerBedarf(BezugsgrößeWert!.Value);
+
+            // Outside the window nothing is returned, so the previous profile and limits stay in
+            // effect. A null midpoint makes both comparisons false, passes the check and fails at
+            // the Value access.
+            if (_spezifischerBedarf.HasValue
+                && !(_spezifischerBedarf > spezifischerBedarfMitte + referenzGebäudeTyp.SpezifischerBedarfOffsetOberGrenze)
+                && !(_spezifischerBedarf < spezifischerBedarfMitte + referenzGebäudeTyp.SpezifischerBedarfOffsetUnterGrenze))
+            {
+                SpezifischerBedarfOberGrenze = spezifischerBedarfMitte!.Value + referenzGebäudeTyp.SpezifischerBedarfOffsetOberGrenze;
+                SpezifischerBedarfUnterGrenze = spezifischerBedarfMitte.Value + referenzGebäudeTyp.SpezifischerBedarfOffsetUnterGrenze;
+                BezugsGrößeMaximum = _bedarfsProfilErmittlungsService.ErmittleBezugsGroesseMaximum(referenzGebäudeTyp.Name);
+                BezugsGrößeMinimum = _bedarfsProfilErmittlungsService.ErmittleBezugsGroesseMinimum(referenzGebäudeTyp.Name);
+
+                var referenzBedarfsprofil = _bedarfsProfilErmittlungsService.ErmittleBedarfsProfil(referenzGebäudeTyp,
+                    BezugsgrößeWert!.Value, SpezifischerBedarf!.Value).BedarfsProfil;
+
+                // A missing base profile is treated as an error rather than a null result, since
+                // the inputs already passed the range check.
+                if (referenzBedarfsprofil == null)
+                {
+                    throw new System.InvalidOperationException(
+                        $"Für den spezifischen Bedarf von {SpezifischerBedarf} l/(B*d) konnte kein Bedarfsprofil ermittelt werden.");
+                }
+
+                return BedarfsprofilFactory.CreateSkaliertesBedarfsprofil<Contracts.Options.Bedarfsermittlung.Normiert.ReferenzBedarfsprofil>(referenzBedarfsprofil,
+                    _bezugsgrößeWert!.Value, _spezifischerBedarf!.Value, gebäudeTyp);
+            }
+
+            return null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using Talrovel.Core.BauteilLibrary.Attributes;
+using Talrovel.Core.BauteilLibrary.Persistence;
+using static Talrovel.Core.BauteilLibrary.Persistence.componentTrade;
+
+namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
+{
+    /// <summary>
+    /// Schacht.  Different DrawingSymbol in the outside picture.
+    /// </summary>
+    [Serializable]
+    [BauteilRegistration]
+    [ComponentKind(type, componentKind.RückstauSchacht)]
+    public class RückstauSchacht : Schacht, IGegenRückstauSicherndesBauteil
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Talrovel.Core.Simulation.Contracts.Model;
+
+
+namespace Talrovel.Core.Simulation.Contracts
+{
+    public interface IValve
+    {
+
+        KeyValueList GetCharacteristicLine(double adjustment);
+    }
+
+}

@@ -1,0 +1,33 @@
+/*
+ * Specializes the preset picker by feeding it the application's folders: the configuration
+ * directory, the user configuration directory and the Templates\Configuration folder under the
+ * application directory, together with the repository and an input box dialog.
+ */
+using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Common.Services.Contracts.Persistence;
+using Talrovel.Common.UiServices.StandardDialogs;
+using Talrovel.Common.WPF;
+using System.IO;
+namespace Talrovel.Studio.UI.WPF.ViewModels
+{
+    public class StudioPresetPickerViewModel<TPreset> : PresetPickerViewModel<TPreset>
+    {
+        #region Constructors and Destructors
+
+        /// <summary>
+        /// Path.Combine keeps the trailing backslash of the template part, so that path always ends
+        /// in a separator.
+        /// </summary>
+        public StudioPresetPickerViewModel(IApplicationFolders applicationFolders, 
+                                           IPresetsRepository<TPreset> optionenRepository,
+                                           IInputBoxDialog inputBox)
+            : base(applicationFolders.ConfigDirectory,
+                   applicationFolders.UserConfigDirectory,
+                   Path.Combine(applicationFolders.ApplicationDirectory, @"Templates\Configuration\"), 
+                   optionenRepository, inputBox)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.KTS.Contracts.Options.Model.BedarfsProfile
+{
+    public interface ISpezifischeBedarfsErmittlung
+    {
+        double GetSpezifischenBedarfInLtrProBezugMalTag(double bezugsGroesse);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.Core.Simulation.Flushing
+{
+    public enum AnimationState
+    {
+        None,
+        Running,
+        Complete,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Talrovel.Core.Simulation.Flushing
+{
+    public enum FlushingMode
+    {
+        Normal,
+        Disinfect
+    }
+}

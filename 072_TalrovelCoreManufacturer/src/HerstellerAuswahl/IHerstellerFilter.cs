@@ -1,0 +1,7 @@
+namespace Talrovel.Core.Manufacturer.HerstellerAuswahl
+{
+    public interface IHerstellerFilter
+    {
+        bool IsAllowedHersteller(string herstellerId);
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace Talrovel.Core.Manufacturer.Vdi
+{
+    public class VdiRadiatorManufacturerRepository
+    {
+        private const string VdiRadiatorManufacturersFilename = "VdiRadiatorManufacturers.xml";
+
+        public VdiRadiatorManufacturerRepository(string dataPath)
+        {
+            if (VdiManufacturers != null) { return; }
+
+            var filename = Path.Combine(dataPath, VdiRadiatorManufacturersFilename);
+            VdiManufacturers = new Dictionary<string, string>();
+
+            try
+            {
+                var vdiManufacturers = Load(filename);
+                foreach (var vdiManufacturer in vdiManufacturers)
+                {
+                    foreach (var vdiName in vdiManufacturer.VdiNames)
+                    {
+                        VdiManufacturers.Add(vdiName, vdiManufacturer.ManufacturerId);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                throw new Exception(
+                    $"Die Datei '{filename}' konnte nicht gelesen werden. Exception: " +
+                    $"{e.Message}");
+            }
+        }
+
+        public string GetManufacturerId(string vdiManufacturerName)
+        {
+            if(!VdiManufacturers.ContainsKey(vdiManufacturerName ?? string.Empty))
+            {
+                return null;
+            }
+
+            return VdiManufacturers[vdiManufacturerName];
+        }
+
+        private static IDictionary<string, string> VdiManufacturers { get; set; }
+
+        private VdiManufacturer[] Load(string fileName)
+        {
+            using (var streamReader = new StreamReader(fileName, Encoding.UTF8))
+            {
+                var xmlSerializer = new XmlSerializer(typeof(VdiManufacturer[]), new[] { typeof(VdiManufacturer) });
+                return ((VdiManufacturer[])xmlSerializer.Deserialize(streamReader));
+            }
+        }
+    }
+}

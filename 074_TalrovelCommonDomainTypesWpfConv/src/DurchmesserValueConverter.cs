@@ -1,0 +1,138 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.DomainTypes.Globalization;
+using Talrovel.Common.DomainTypes.WpfConverter.Exceptions;
+using Talrovel.Common.DomainTypes.WpfConverter.Extensions;
+
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+    /// <summary>
+    /// Converter zum Darstellung einer Länge: WPF<=>Domain
+    /// </summary>
+    /// <remarks>Der Wert wird alway im SI-Einheitensystem gespeichert!!!</remarks>
+    public class DurchmesserValueConverter : ValueTypeConverter, IValueConverter
+    {
+        #region Eigenschaften
+
+        public LängenEinheit Einheit { get; set; }
+
+        #endregion Eigenschaften
+
+        #region Konstruktor
+
+        public DurchmesserValueConverter()
+        {
+            Einheit = LängenEinheit.Meter;
+        }
+
+        #endregion Konstruktor
+
+        #region IValueConverter Members
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (parameter != null)
+                return string.Format((string)parameter, ConvertToDouble(value));
+
+            return ConvertToDouble(value).ToString();
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            double doubleValue;
+
+            if (value is double)
+            {
+                doubleValue = (double)value;
+            }
+            else
+            {
+                var stringValue = (string)value;
+
+                if (string.IsNullOrEmpty(stringValue))
+                {
+                    return null;
+                }
+
+                if (!double.TryParse(stringValue, NumberStyles.Float, culture, out doubleValue))
+                {
+                    return DependencyProperty.UnsetValue;
+                }
+            }
+
+            switch (Einheit)
+            {
+                case LängenEinheit.Meter:
+                    return Durchmesser.FromMeter(doubleValue);
+
+                case LängenEinheit.Dezimeter:
+                    return Durchmesser.FromDm(doubleValue);
+
+                case LängenEinheit.Zentimeter:
+                    return Durchmesser.FromCm(doubleValue);
+
+                case LängenEinheit.Millimeter:
+                    return Durchmesser.FromMilliMeter(doubleValue);
+
+                case LängenEinheit.Feet:
+                    return Durchmesser.FromFeet(doubleValue);
+
+                case LängenEinheit.Inch:
+                    return Durchmesser.FromInch(doubleValue);
+
+                case LängenEinheit.Yards:
+                    return Durchmesser.FromYard(doubleValue);
+
+                case LängenEinheit.Miles:
+                    return Durchmesser.FromMile(doubleValue);
+
+                default:
+                    return null;
+            }
+        }
+
+        public override double? ConvertToDouble(object value)
+        {
+            if (!(value is Durchmesser wert))
+            {
+                return null;
+            }
+
+            switch (Einheit)
+            {
+    
+                case LängenEinheit.Meter:
+                    return wert.InMeter;
+
+                case LängenEinheit.Dezimeter:
+                    return wert.InDm;
+
+                case LängenEinheit.Zentimeter:
+                    return wert.InCm;
+
+                case LängenEinheit.Millimeter:
+                    return wert.InMilliMeter;
+
+                case LängenEinheit.Feet:
+                    return wert.InFeet;
+
+                case LängenEinheit.Inch:
+                    return wert.InInch;
+
+                case LängenEinheit.Yards:
+                    return wert.InYards;
+
+                case LängenEinheit.Miles:
+                    return wert.InMiles;
+
+                default:
+                    throw new InvalidUnitException("DurchmesserValueConverter", Einheit.ToString());
+            }
+        }
+
+        #endregion IValueConverter Members
+    }
+}

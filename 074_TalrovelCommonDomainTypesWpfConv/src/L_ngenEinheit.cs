@@ -1,0 +1,14 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum LängenEinheit
+	{
+		Meter,
+		Dezimeter,
+		Zentimeter,
+		Millimeter,
+		Feet,
+		Inch,
+		Yards,
+		Miles,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum RWertEinheit
+	{
+		PaProM,
+		HPaProM,
+		PsiProFt,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum RegenspendenEinheit
+	{
+		LtrPerSecHa,
+		GalPerHourSqrFeet,
+		UsGalPerHourSqrFeet,
+	}
+}

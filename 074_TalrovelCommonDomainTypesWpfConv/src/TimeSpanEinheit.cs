@@ -1,0 +1,12 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum TimeSpanEinheit
+	{
+		Milliseconds,
+		Seconds,
+		Minutes,
+		Hours,
+		Days,
+		Ticks,
+	}
+}

@@ -1,0 +1,11 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum VerhältnisEinheit
+	{
+		Prozent,
+		Promille,
+		Wert,
+		CmProM,
+		InProFt,
+	}
+}

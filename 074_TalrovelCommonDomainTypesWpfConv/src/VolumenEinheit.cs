@@ -1,0 +1,10 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum VolumenEinheit
+	{
+		Ltr,
+		M3,
+		IGallons,
+		UsGalllons,
+	}
+}

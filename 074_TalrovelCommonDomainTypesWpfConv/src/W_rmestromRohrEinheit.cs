@@ -1,0 +1,8 @@
+namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
+{
+	public enum WärmestromRohrEinheit
+	{
+		WattProMeter,
+		BtuProHFt,
+	}
+}

@@ -1,0 +1,6 @@
+namespace Talrovel.Core.Hydraulic.UI.Abwasser.Contracts;
+
+public interface IShowDachflächenToolView
+{
+    void Show();
+}

@@ -1,0 +1,3 @@
+namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen;
+
+public delegate void AddRoofAreaCallback();

@@ -1,0 +1,12 @@
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Hausdurchführung;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
+
+namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
+{
+    /// <summary>
+    /// PropertyGrid-ViewModel für <see cref="AbwasserHausdurchführung"/>.
+    /// </summary>
+    internal class AbwasserHausdurchführungEditorViewModel : BauteilMitBauteilIdPropertyEditorViewModel
+    {
+    }
+}

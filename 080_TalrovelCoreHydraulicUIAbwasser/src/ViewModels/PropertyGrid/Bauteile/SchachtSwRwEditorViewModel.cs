@@ -1,0 +1,11 @@
+/*
+ * Declares a property editor view model that adds nothing to its base editor.
+ */
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
+
+namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
+{
+  internal class SchachtSwRwEditorViewModel : BauteilMitBauteilIdPropertyEditorViewModel
+  {
+  }
+}

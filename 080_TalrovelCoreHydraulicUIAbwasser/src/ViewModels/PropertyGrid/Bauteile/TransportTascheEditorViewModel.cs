@@ -1,0 +1,11 @@
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
+
+namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
+{
+	/// <summary>
+	/// Das ViewModel für den PropertyGrid Editor einer TransportTasche wird erstellt.
+	/// </summary>
+    public class TransportTascheEditorViewModel: BauteilMitDatanormInfosPropertyEditorViewModel
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using Talrovel.Common.Exceptions;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
+
+namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
+{
+	/// <summary>
+	/// Das ViewModel für den PropertyGrid Editor einer VakuumTank wird erstellt.
+	/// </summary>
+    public class VakuumTankEditorViewModel : BauteilMitEditierbaremProduktPropertyEditorViewModel
+	{
+	}
+}

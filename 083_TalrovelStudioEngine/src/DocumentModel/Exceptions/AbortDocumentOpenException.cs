@@ -1,0 +1,10 @@
+using System;
+
+namespace Talrovel.Studio.Engine.DocumentModel.Exceptions
+{
+    public class AbortDocumentOpenException : Exception
+    {
+        public AbortDocumentOpenException()
+            : base("Dokument-Öffnen wird abgebrochen") { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.Studio.Engine.Services.MessageLogger
+{
+    public enum MessageLevel
+    {
+        Information, 
+        Warning, 
+        Error
+    }
+}

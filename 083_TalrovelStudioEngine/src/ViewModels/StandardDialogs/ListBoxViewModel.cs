@@ -1,0 +1,128 @@
+namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
+{
+    using System.Collections.Generic;
+    using System.Linq;
+
+    public class ListBoxViewModel : DialogViewModel
+    {
+        private readonly List<ItemContainer> _itemContainers;
+        private bool allowMultipleSelection;
+        private ItemContainer selectedItem;
+
+        public bool AllowMultipleSelection
+        {
+            get
+            {
+                return this.allowMultipleSelection;
+            }
+
+            set
+            {
+                this.SetField(ref this.allowMultipleSelection, value, () => this.AllowMultipleSelection);
+            }
+        }
+
+        public IEnumerable<object> AvailableItems
+        {
+            get
+            {
+                return this._itemContainers.Select(i => i.Item);
+            }
+        }
+
+        public IEnumerable<ItemContainer> ItemContainers
+        {
+            get
+            {
+                return this._itemContainers;
+            }
+        }
+
+        public ItemContainer SelectedItemContainer
+        {
+            get
+            {
+                return this.selectedItem;
+            }
+
+            set
+            {
+                this.SetField(ref this.selectedItem, value, () => this.SelectedItemContainer);
+            }
+        }
+
+        public object SelectedItem
+        {
+            get
+            {
+                return this.SelectedItemContainer != null ? this.SelectedItemContainer.Item : null;
+            }
+
+            set
+            {
+                this.SelectedItemContainer = this._itemContainers.FirstOrDefault(itemcontainer => itemcontainer.Item == value);
+            }
+        }
+
+        public IEnumerable<object> SelectedItems
+        {
+            get
+            {
+                return this._itemContainers
+                    .Where(itemcontainer => itemcontainer.IsChecked)
+                    .Select(itemcontainer => itemcontainer.Item); ;
+            }
+        }
+
+        public T GetSelectedItem<T>() where T : class
+        {
+            object value = this.SelectedItem;
+            return value as T;
+        }
+
+        public IEnumerable<T> GetSelectedItems<T>() where T : class
+        {
+            IEnumerable<T> result = this._itemContainers
+                .Where(itemcontainer => itemcontainer.IsChecked)
+                .Select(itemcontainer => itemcontainer.Item as T);
+            return result;
+        }
+
+        public class ItemContainer
+        {
+            private bool isChecked;
+            private object item;
+
+            public ItemContainer(object item)
+            {
+                this.Item = item;
+            }
+
+            public bool IsChecked
+            {
+                get
+                {
+                    return this.isChecked;
+                }
+
+                set
+                {
+                    this.isChecked = value;
+                }
+            }
+
+            public object Item
+            {
+                get
+                {
+                    return this.item;
+                }
+
+                private set
+                {
+                    this.item = value;
+                }
+            }
+        }
+    }
+}

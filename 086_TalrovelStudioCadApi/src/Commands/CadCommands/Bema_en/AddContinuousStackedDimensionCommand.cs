@@ -1,0 +1,17 @@
+using Talrovel.Studio.CadApi.DocumentHandling;
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.Bemaßen;
+
+/// <summary>
+/// Registered as "_DimcontinuousStacked"; the dimension is added in the non-interactive step, no
+/// input override.
+/// </summary>
+[CommandRegistration("_DimcontinuousStacked")]
+public class AddContinuousStackedDimensionCommand : CadApiCommand
+{
+    public override void ExecuteNonInteractive()
+    {
+        ((CadDocument)CadDocument).CadCommands.AddContinuousStackedDimension();
+    }
+}

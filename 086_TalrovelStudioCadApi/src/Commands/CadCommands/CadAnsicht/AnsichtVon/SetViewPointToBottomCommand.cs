@@ -1,0 +1,17 @@
+using Talrovel.Studio.CadApi.DocumentHandling;
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.CadAnsicht.AnsichtVon;
+
+/// <summary>
+/// Registered as "_Bottom"; the view point change runs in the non-interactive step without user
+/// input.
+/// </summary>
+[CommandRegistration("_Bottom")]
+public class SetViewPointToBottomCommand : CadApiCommand
+{
+    public override void ExecuteNonInteractive()
+    {
+        ((CadDocument)CadDocument).CadCommands.SetViewPointToBottom();
+    }
+}

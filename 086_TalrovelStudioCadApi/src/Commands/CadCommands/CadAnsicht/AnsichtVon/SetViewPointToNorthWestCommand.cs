@@ -1,0 +1,16 @@
+using Talrovel.Studio.CadApi.DocumentHandling;
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.CadAnsicht.AnsichtVon;
+
+/// <summary>
+/// Registered as "_NW"; the view point change runs in the non-interactive step without user input.
+/// </summary>
+[CommandRegistration("_NW")]
+public class SetViewPointToNorthWestCommand : CadApiCommand
+{
+    public override void ExecuteNonInteractive()
+    {
+        ((CadDocument)CadDocument).CadCommands.SetViewPointToNorthWest();
+    }
+}

@@ -1,0 +1,17 @@
+using Talrovel.Studio.CadApi.DocumentHandling;
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.CadAnsicht.Rendern;
+
+/// <summary>
+/// Registered as "_View3DShadeOn"; the render mode change runs in the non-interactive step without
+/// input.
+/// </summary>
+[CommandRegistration("_View3DShadeOn")]
+public class SetRenderModeToShadeOnCommand : CadApiCommand
+{
+    public override void ExecuteNonInteractive()
+    {
+        ((CadDocument)CadDocument).CadCommands.SetRenderModeToShadeOn();
+    }
+}

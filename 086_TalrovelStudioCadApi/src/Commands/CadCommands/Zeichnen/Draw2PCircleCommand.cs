@@ -1,0 +1,18 @@
+using Talrovel.Studio.CadApi.DocumentHandling;
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.Zeichnen 
+{
+    [CommandRegistration("_2pCircle")]
+    public class Draw2PCircleCommand : CadApiCommand
+    {
+
+        /// <summary>
+        /// Draw commands hand off in the execute step, not during input.
+        /// </summary>
+        public override void ExecuteNonInteractive()
+        {
+            CadDocument.CadCommands.Draw2PCircle();
+        }
+    }
+}

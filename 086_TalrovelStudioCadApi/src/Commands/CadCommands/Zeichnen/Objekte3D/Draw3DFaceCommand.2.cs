@@ -1,0 +1,15 @@
+using System;
+using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.CadApi;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.Zeichnen.Objekte3D
+{
+    [CommandRegistration("_face", new Type[] { })]
+    public class Draw3DFaceCommand : CadApiCommand
+    {
+        public override void ExecuteNonInteractive()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.ComponentModel.Composition;
+using Talrovel.Studio.CadApi.Commands.Support;
+using Talrovel.Studio.CadApi.DomainSepcificApi;
+using Talrovel.Studio.CadApi.Helper.Level1.Naming;
+using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.Engine.CommandModel.Macro;
+using Talrovel.Studio.Engine.DialogSenderService_;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands._3DTools
+{
+    [CommandRegistration("_addSectionClip")]
+    public class AddSectionClipCommand : CadApiCommand
+    {
+        #region Overrides of StudioCommand
+
+        public override void ExecuteNonInteractive()
+        {
+            
+        }
+
+        public override void GetUserInput(ref bool Cancel)
+        {
+            
+        }
+
+        #endregion Overrides of StudioCommand
+    }
+}

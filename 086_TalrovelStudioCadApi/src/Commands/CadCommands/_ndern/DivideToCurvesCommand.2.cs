@@ -1,0 +1,16 @@
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.Ändern
+{
+   [CommandRegistration("_divideToCurves")]
+   public class DivideToCurvesCommand : CadApiCommand
+   {
+      public override void ExecuteNonInteractive()
+      {
+      }
+
+      public override void GetUserInput(ref bool Cancel)
+      {
+      }
+   }
+}

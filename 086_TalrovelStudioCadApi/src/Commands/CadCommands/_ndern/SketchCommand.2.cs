@@ -1,0 +1,16 @@
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.CadApi.Commands.CadCommands.Ändern
+{
+   [CommandRegistration("_sketch")]
+   public class SketchCommand : CadApiCommand
+   {
+      public override void ExecuteNonInteractive()
+      {
+      }
+
+      public override void GetUserInput(ref bool Cancel)
+      {
+      }
+   }
+}

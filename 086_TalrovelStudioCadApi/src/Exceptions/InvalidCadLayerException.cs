@@ -1,0 +1,6 @@
+using Talrovel.Util.Exceptions;
+
+namespace Talrovel.Studio.CadApi.Exceptions
+{
+    public class InvalidCadLayerException : InvalidUserOperationException { }
+}

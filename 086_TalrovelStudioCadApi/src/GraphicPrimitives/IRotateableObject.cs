@@ -1,0 +1,7 @@
+namespace Talrovel.Studio.CadApi.GraphicPrimitives
+{
+    public interface IRotateableObject
+    {
+        void RotateZ(double angleInDegrees);
+    }
+}

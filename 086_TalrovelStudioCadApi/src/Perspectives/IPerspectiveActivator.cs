@@ -1,0 +1,9 @@
+using System;
+
+namespace Talrovel.Studio.CadApi.Perspectives
+{
+    public interface IPerspectiveActivator
+    {
+        void ActivatePerspective(String perspektiveId);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Studio.CadApi.Services
+{
+    public interface IZoomOptionsViewModel
+	{
+        ZoomOptionsViewModel.ZoomMode SelectedZoomMode { get; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace Talrovel.Common.WPF.Converter;
+
+public enum TimeSpanEinheit
+{
+    Milliseconds,
+    Seconds,
+    Minutes,
+    Hours,
+    Days,
+    Ticks
+}

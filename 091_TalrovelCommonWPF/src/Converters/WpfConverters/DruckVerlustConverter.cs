@@ -1,0 +1,75 @@
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Talrovel.Common.WPF.Converters.WpfConverters
+{
+
+    public class DruckVerlustConverter : ValueTypeConverter, IValueConverter
+    {
+        public DruckEinheit Einheit { get; set; }
+
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            if (parameter != null)
+            {
+                return string.Format((string)parameter, ConvertToDouble(value));
+            }
+            else
+            {
+                return ConvertToDouble(value).ToString();
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            double parsedValue;
+
+            if (value is double d)
+            {
+                parsedValue = d;
+            }
+            else
+            {
+                var s = (string)value;
+
+                if (string.IsNullOrEmpty(s))
+                {
+                    return null;
+                }
+
+                if (!double.TryParse(s, System.Globalization.NumberStyles.Float, culture, out parsedValue))
+                {
+                    return DependencyProperty.UnsetValue;
+                }
+            }
+
+            return Einheit switch
+            {
+                DruckEinheit.Bar => DruckVerlust.FromBar(parsedValue),
+                DruckEinheit.HPa => DruckVerlust.FromHPa(parsedValue),
+                DruckEinheit.Pa => DruckVerlust.FromPa(parsedValue),
+                _ => null
+            };
+        }
+
+
+        public override double? ConvertToDouble(object value)
+        {
+            if (!(value is DruckVerlust)) return null;
+
+            DruckVerlust druckVerlust = (DruckVerlust)value;
+
+            return Einheit switch
+            {
+                DruckEinheit.Bar => druckVerlust.InBar,
+                DruckEinheit.HPa => druckVerlust.InHPa,
+                DruckEinheit.Pa => druckVerlust.InPa,
+                _ => throw new ArgumentException("Ungültige Einheit."),
+            };
+        }
+    }
+
+}

@@ -1,0 +1,79 @@
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Leistungen;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common.Domaintypes.Verhältnisse;
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Talrovel.Common.WPF.Converters.WpfConverters;
+
+public class LeistungConverter : ValueTypeConverter, IValueConverter
+{
+    public LeistungEinheit Einheit { get; set; }
+
+    public LeistungConverter()
+    {
+        Einheit = LeistungEinheit.W;
+    }
+
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        if (parameter != null)
+        {
+            return string.Format((string)parameter, ConvertToDouble(value));
+        }
+        else
+        {
+            return ConvertToDouble(value).ToString();
+        }
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        double parsedValue;
+
+        if (value is double d)
+        {
+            parsedValue = d;
+        }
+        else
+        {
+            var s = (string)value;
+
+            if (string.IsNullOrEmpty(s))
+            {
+                return null;
+            }
+
+            if (!double.TryParse(s, System.Globalization.NumberStyles.Float, culture, out parsedValue))
+            {
+                return DependencyProperty.UnsetValue;
+            }
+        }
+
+        return Einheit switch
+        {
+            LeistungEinheit.W => Leistung.FromWatt(parsedValue),
+            LeistungEinheit.kW => Leistung.FromKW(parsedValue),
+            _ => null
+        };
+    }
+
+    public override double? ConvertToDouble(object value)
+    {
+        if (!(value is Leistung)) return null;
+
+        Leistung leistung = (Leistung)value;
+
+        return Einheit switch
+        {
+            LeistungEinheit.W => leistung.InWatt,
+            LeistungEinheit.kW => leistung.InKW,
+            _ => throw new ArgumentException("Ungültige Einheit."),
+        };
+    }
+}

@@ -1,0 +1,8 @@
+namespace Talrovel.Common.WPF.Converters.WpfConverters
+{
+    public enum LeistungEinheit
+    {
+        W = 0,
+        kW = 1
+    }
+}

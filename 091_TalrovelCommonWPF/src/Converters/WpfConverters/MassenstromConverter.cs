@@ -1,0 +1,84 @@
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common.Domaintypes.Verhältnisse;
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Talrovel.Common.WPF.Converters.WpfConverters;
+
+public class MassenstromConverter : ValueTypeConverter, IValueConverter
+{
+    public MassenstromEinheit Einheit { get; set; }
+
+    public MassenstromConverter()
+    {
+        Einheit = MassenstromEinheit.KgProH;
+    }
+
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        if (parameter != null)
+        {
+            return string.Format((string)parameter, ConvertToDouble(value));
+        }
+        else
+        {
+            return ConvertToDouble(value).ToString();
+        }
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        double parsedValue;
+
+        if (value is double d)
+        {
+            parsedValue = d;
+        }
+        else
+        {
+            var s = (string)value;
+
+            if (string.IsNullOrEmpty(s))
+            {
+                return null;
+            }
+
+            if (!double.TryParse(s, System.Globalization.NumberStyles.Float, culture, out parsedValue))
+            {
+                return DependencyProperty.UnsetValue;
+            }
+        }
+
+        return Einheit switch
+        {
+            MassenstromEinheit.KgProH => Massenstrom.FromKgProH(parsedValue),
+            _ => null
+        };
+    }
+
+    public override double? ConvertToDouble(object value)
+    {
+        if (value == null) return null;
+
+        Massenstrom massenstrom;
+
+        if (value is Massenstrom v)
+        {
+            massenstrom = v;
+        }
+        else
+        {
+            massenstrom = ((Massenstrom?)value).Value;
+        }
+
+        return Einheit switch
+        {
+            MassenstromEinheit.KgProH => massenstrom.InKgProH,
+            _ => throw new ArgumentException("Ungültige Einheit."),
+        };
+    }
+}

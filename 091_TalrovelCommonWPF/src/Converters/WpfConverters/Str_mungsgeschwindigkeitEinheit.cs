@@ -1,0 +1,7 @@
+namespace Talrovel.Common.WPF.Converters.WpfConverters
+{
+    public enum StrömungsgeschwindigkeitEinheit
+    {
+        MeterProSec = 0
+    }
+}

@@ -1,0 +1,6 @@
+namespace Talrovel.Common.WPF.Converters.WpfConverters;
+
+public abstract class ValueTypeConverter
+{
+    public abstract double? ConvertToDouble(object value);
+}

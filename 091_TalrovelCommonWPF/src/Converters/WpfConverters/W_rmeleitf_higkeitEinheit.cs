@@ -1,0 +1,6 @@
+namespace Talrovel.Common.WPF.Converters.WpfConverters;
+
+public enum WärmeleitfähigkeitEinheit
+{
+    WattProMeterKelvin = 0,
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Talrovel.Common.WPF.Converters.WpfConverters;
+
+public class ZetaValueConverter : ValueTypeConverter, IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        if (parameter is not null)
+            return string.Format((string)parameter, ConvertToDouble(value));
+
+        return ConvertToDouble(value).ToString();
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        double result;
+
+        if (value is double)
+            result = (double)value;
+        else
+        {
+            string doubleString = (string)value;
+
+            if (string.IsNullOrEmpty(doubleString))
+                return null;
+
+            bool successfullyParseString = double.TryParse(doubleString, NumberStyles.Float,
+                culture, out result);
+
+            if (!successfullyParseString)
+                return DependencyProperty.UnsetValue;
+        }
+
+        return new Domaintypes.Hydraulik.ZetaWert(result);
+    }
+
+    public override double? ConvertToDouble(object value)
+    {
+        if (value is not Domaintypes.Hydraulik.ZetaWert)
+            return null;
+
+        var zetaWert = (Domaintypes.Hydraulik.ZetaWert)value;
+
+        return zetaWert.Value;
+    }
+}

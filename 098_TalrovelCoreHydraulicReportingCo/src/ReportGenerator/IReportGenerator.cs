@@ -1,0 +1,7 @@
+namespace Talrovel.Core.Hydraulic.Reporting.Common.ReportGenerator
+{
+    public interface IReportGenerator
+    {
+        void IncrementProgress();
+    }
+}

@@ -1,0 +1,38 @@
+namespace Talrovel.Common.PinkPersistence.Migration
+{
+    /// <summary>
+    /// A field or value declaration made of a type name and a field name. Equality requires both to
+    /// match. Neither may be null when hashing.
+    /// </summary>
+    public class PinkDeclaration
+    {
+        public string Type { get; }
+
+        public string Name { get; }
+
+        public PinkDeclaration(string type, string name)
+        {
+            this.Type = type;
+            this.Name = name;
+        }
+
+        public override string ToString()
+        {
+            return Type + " " + Name;
+        }
+
+        public override int GetHashCode()
+        {
+            return Type.GetHashCode() ^ Name.GetHashCode();
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as PinkDeclaration;
+            if (other == null) return false;
+            if (Type != other.Type) return false;
+            if (Name != other.Name) return false;
+            return true;
+        }
+    }
+}

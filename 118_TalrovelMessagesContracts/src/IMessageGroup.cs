@@ -1,0 +1,9 @@
+namespace Talrovel.Messages.Contracts
+{
+    using System;
+
+    public interface IMessageGroup : IComparable
+    {
+        string DisplayName { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Messages.Contracts
+{
+    public interface ISolutionFactory
+    {
+        ISolution[] GetSolutions(object obj);
+    }
+}

@@ -1,0 +1,94 @@
+using Talrovel.Messages.Contracts;
+using System.Collections.Generic;
+
+
+namespace Talrovel.Messages.Services
+{
+	public static partial class DitaTextFactory
+	{
+		public static DitaText AbsperrungVorMag(string bauteilName) => DitaTextLookup.GetDitaText("AbsperrungVorMag", new Dictionary<string, object>() { { "bauteilName", bauteilName } } );
+		public static DitaText AbsperrungVorSicherheitsVentil(string bauteilName) => DitaTextLookup.GetDitaText("AbsperrungVorSicherheitsVentil", new Dictionary<string, object>() { { "bauteilName", bauteilName } } );
+		public static DitaText AbwasserFaktorGleichzeitigkeitKleiner100(string Faktor) => DitaTextLookup.GetDitaText("AbwasserFaktorGleichzeitigkeitKleiner100", new Dictionary<string, object>() { { "Faktor", Faktor } } );
+		public static DitaText AlleInEineDruckregulierungseinheitEingehendenFliesswegeMuessenVomDemSelbenStartbauteilVersorgtWerden() => DitaTextLookup.GetDitaText("AlleInEineDruckregulierungseinheitEingehendenFliesswegeMuessenVomDemSelbenStartbauteilVersorgtWerden", null);
+		public static DitaText AltesHeizflaechenSymbol() => DitaTextLookup.GetDitaText("AltesHeizflaechenSymbol", null);
+		public static DitaText AnschlussDarfNichtAnAnderenAnschlussAngeschlossenWerden(string Anschluss1, string Anschluss2) => DitaTextLookup.GetDitaText("AnschlussDarfNichtAnAnderenAnschlussAngeschlossenWerden", new Dictionary<string, object>() { { "Anschluss1", Anschluss1 }, { "Anschluss2", Anschluss2 } } );
+		public static DitaText AnschlussleitungsLaengeHydrantS() => DitaTextLookup.GetDitaText("AnschlussleitungsLaengeHydrantS", null);
+		public static DitaText ApparatInZirkulationsteilstreckeWirdNichtUnterstuetzt(string apparat) => DitaTextLookup.GetDitaText("ApparatInZirkulationsteilstreckeWirdNichtUnterstuetzt", new Dictionary<string, object>() { { "apparat", apparat } } );
+		public static DitaText ArtikelnummerKannNichtBestimmtWerdenWeilDasProduktNichtGenauGenugSpezifiziertIst() => DitaTextLookup.GetDitaText("ArtikelnummerKannNichtBestimmtWerdenWeilDasProduktNichtGenauGenugSpezifiziertIst", null);
+		public static DitaText ArtikelnummerKannNichtBestimmtWerdenWeilKeinProduktMitDerTgaNummerExistiert() => DitaTextLookup.GetDitaText("ArtikelnummerKannNichtBestimmtWerdenWeilKeinProduktMitDerTgaNummerExistiert", null);
+		public static DitaText ArtikelnummerKonnteNichtAusVdiBestimmtWerden(string ProduktLink) => DitaTextLookup.GetDitaText("ArtikelnummerKonnteNichtAusVdiBestimmtWerden", new Dictionary<string, object>() { { "ProduktLink", ProduktLink } } );
+		public static DitaText ArtikelnummerKonnteNichtEindeutigBestimmtWerden(string ProduktLink) => DitaTextLookup.GetDitaText("ArtikelnummerKonnteNichtEindeutigBestimmtWerden", new Dictionary<string, object>() { { "ProduktLink", ProduktLink } } );
+		public static DitaText AutoTeilstreckeAlsLetzteFliesswegTeilstrecke() => DitaTextLookup.GetDitaText("AutoTeilstreckeAlsLetzteFliesswegTeilstrecke", null);
+		public static DitaText AW_AblaufeFlaecheAnEinKanal(string entwässerungsflächenName) => DitaTextLookup.GetDitaText("AW_AblaufeFlaecheAnEinKanal", new Dictionary<string, object>() { { "entwässerungsflächenName", entwässerungsflächenName } } );
+		public static DitaText AW_AlleAblaeufeInDenselbenRueckhalteraum(string entwässerungsflächenName) => DitaTextLookup.GetDitaText("AW_AlleAblaeufeInDenselbenRueckhalteraum", new Dictionary<string, object>() { { "entwässerungsflächenName", entwässerungsflächenName } } );
+		public static DitaText AW_AnlaufBedingungMitSimulationNichtErfuellt(string rohrNennweite, string verfügbarerAnlaufVolumenstrom, string qaMin) => DitaTextLookup.GetDitaText("AW_AnlaufBedingungMitSimulationNichtErfuellt", new Dictionary<string, object>() { { "rohrNennweite", rohrNennweite }, { "verfügbarerAnlaufVolumenstrom", verfügbarerAnlaufVolumenstrom }, { "qaMin", qaMin } } );
+		public static DitaText AW_AnlaufBedingungNichtErfuellt(string rohrNennweite, string qaVorh, string qaMinPlus20Percent) => DitaTextLookup.GetDitaText("AW_AnlaufBedingungNichtErfuellt", new Dictionary<string, object>() { { "rohrNennweite", rohrNennweite }, { "qaVorh", qaVorh }, { "qaMinPlus20Percent", qaMinPlus20Percent } } );
+		public static DitaText AW_AnschlussfreieZoneNachBackFlip(string mindestLaengeAnschlussFrei, string anschlussFreiAktuell) => DitaTextLookup.GetDitaText("AW_AnschlussfreieZoneNachBackFlip", new Dictionary<string, object>() { { "mindestLaengeAnschlussFrei", mindestLaengeAnschlussFrei }, { "anschlussFreiAktuell", anschlussFreiAktuell } } );
+		public static DitaText AW_AnzahlKonvertiertVonSwNachLT(string count) => DitaTextLookup.GetDitaText("AW_AnzahlKonvertiertVonSwNachLT", new Dictionary<string, object>() { { "count", count } } );
+		public static DitaText AW_BauteilOhneFreiflaeche(string displayName) => DitaTextLookup.GetDitaText("AW_BauteilOhneFreiflaeche", new Dictionary<string, object>() { { "displayName", displayName } } );
+		public static DitaText AW_BelueftungsventilZuKlein() => DitaTextLookup.GetDitaText("AW_BelueftungsventilZuKlein", null);
+		public static DitaText AW_BelüftungsVentilAnHebeanlage() => DitaTextLookup.GetDitaText("AW_BelüftungsVentilAnHebeanlage", null);
+		public static DitaText AW_BottomTurnNichtLetztesBauteil() => DitaTextLookup.GetDitaText("AW_BottomTurnNichtLetztesBauteil", null);
+		public static DitaText AW_DachablaufOhneDachflaeche() => DitaTextLookup.GetDitaText("AW_DachablaufOhneDachflaeche", null);
+		public static DitaText AW_DachablaufOhneFlaeche() => DitaTextLookup.GetDitaText("AW_DachablaufOhneFlaeche", null);
+		public static DitaText AW_DachablaufOhneSollAbfluss() => DitaTextLookup.GetDitaText("AW_DachablaufOhneSollAbfluss", null);
+		public static DitaText AW_DachablaufTsLaengeUnterschritten(string CurTsLänge, string MinTsLänge) => DitaTextLookup.GetDitaText("AW_DachablaufTsLaengeUnterschritten", new Dictionary<string, object>() { { "CurTsLänge", CurTsLänge }, { "MinTsLänge", MinTsLänge } } );
+		public static DitaText AW_DeckelGrößerRohrsohlePlusFrostfreieTiefe(string anzahlBauteile) => DitaTextLookup.GetDitaText("AW_DeckelGrößerRohrsohlePlusFrostfreieTiefe", new Dictionary<string, object>() { { "anzahlBauteile", anzahlBauteile } } );
+		public static DitaText AW_DeckelKleinerRse(string bauteil, string freiflächenId) => DitaTextLookup.GetDitaText("AW_DeckelKleinerRse", new Dictionary<string, object>() { { "bauteil", bauteil }, { "freiflächenId", freiflächenId } } );
+		public static DitaText AW_DimensionierungKeinRohrGrossGenug(string rohrNennweite, string abflussQtot, string rohrAbflussQmax) => DitaTextLookup.GetDitaText("AW_DimensionierungKeinRohrGrossGenug", new Dictionary<string, object>() { { "rohrNennweite", rohrNennweite }, { "abflussQtot", abflussQtot }, { "rohrAbflussQmax", rohrAbflussQmax } } );
+		public static DitaText AW_DirekteNebenlueftungFehlerhafteAbgehendenTeilstrecken() => DitaTextLookup.GetDitaText("AW_DirekteNebenlueftungFehlerhafteAbgehendenTeilstrecken", null);
+		public static DitaText AW_DirekteNebenLueftungOhneHauptLueftung() => DitaTextLookup.GetDitaText("AW_DirekteNebenLueftungOhneHauptLueftung", null);
+		public static DitaText AW_DruckEntwaesserungDimensionierungAbgebrochen() => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungDimensionierungAbgebrochen", null);
+		public static DitaText AW_DruckEntwaesserungFallleitungFehlt() => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungFallleitungFehlt", null);
+		public static DitaText AW_DruckEntwaesserungMaxAbweichungInternUeberschritten(string verfügbarerDruck, string fließDruck, string maxDruckÜberschreitung) => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungMaxAbweichungInternUeberschritten", new Dictionary<string, object>() { { "verfügbarerDruck", verfügbarerDruck }, { "fließDruck", fließDruck }, { "maxDruckÜberschreitung", maxDruckÜberschreitung } } );
+		public static DitaText AW_DruckEntwaesserungMaxAbweichungUeberschritten(string verfügbarerDruck, string fließDruck, string maxDruckÜberschreitung) => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungMaxAbweichungUeberschritten", new Dictionary<string, object>() { { "verfügbarerDruck", verfügbarerDruck }, { "fließDruck", fließDruck }, { "maxDruckÜberschreitung", maxDruckÜberschreitung } } );
+		public static DitaText AW_DruckEntwaesserungMaxUnterdruckUeberschritten(string maxunterdruck, string vorhandenerDruck, string maximalZulässigeFallleitungshöhe, string aktuelleHöhe) => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungMaxUnterdruckUeberschritten", new Dictionary<string, object>() { { "maxunterdruck", maxunterdruck }, { "vorhandenerDruck", vorhandenerDruck }, { "maximalZulässigeFallleitungshöhe", maximalZulässigeFallleitungshöhe }, { "aktuelleHöhe", aktuelleHöhe } } );
+		public static DitaText AW_DruckEntwaesserungMinAbweichungUnterschritten(string verfügbarerDruck, string fehlenderDruck) => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungMinAbweichungUnterschritten", new Dictionary<string, object>() { { "verfügbarerDruck", verfügbarerDruck }, { "fehlenderDruck", fehlenderDruck } } );
+		public static DitaText AW_DruckEntwaesserungMinFliessgUnterschritten(string mindestFliessGeschw, string sollVolumenstrom) => DitaTextLookup.GetDitaText("AW_DruckEntwaesserungMinFliessgUnterschritten", new Dictionary<string, object>() { { "mindestFliessGeschw", mindestFliessGeschw }, { "sollVolumenstrom", sollVolumenstrom } } );
+		public static DitaText AW_DruckentwaesserungsFliesswegOhneDachablauf() => DitaTextLookup.GetDitaText("AW_DruckentwaesserungsFliesswegOhneDachablauf", null);
+		public static DitaText AW_DruckleitungOhneHebeanlage() => DitaTextLookup.GetDitaText("AW_DruckleitungOhneHebeanlage", null);
+		public static DitaText AW_DruckrohrLeitungOhneEingehendeTS() => DitaTextLookup.GetDitaText("AW_DruckrohrLeitungOhneEingehendeTS", null);
+		public static DitaText AW_DR_EndetNichtMitFallleitung(string teilstreckenTyp) => DitaTextLookup.GetDitaText("AW_DR_EndetNichtMitFallleitung", new Dictionary<string, object>() { { "teilstreckenTyp", teilstreckenTyp } } );
+		public static DitaText AW_DR_FallNennweitenVergroesserung() => DitaTextLookup.GetDitaText("AW_DR_FallNennweitenVergroesserung", null);
+		public static DitaText AW_DuekerNichtWaagerecht() => DitaTextLookup.GetDitaText("AW_DuekerNichtWaagerecht", null);
+		public static DitaText AW_eineHebeanlageimFließweg() => DitaTextLookup.GetDitaText("AW_eineHebeanlageimFließweg", null);
+		public static DitaText AW_EingangsHöheGrößerGleichAusgangsHöhe(string eingangshöhe, string ausgangshöhe) => DitaTextLookup.GetDitaText("AW_EingangsHöheGrößerGleichAusgangsHöhe", new Dictionary<string, object>() { { "eingangshöhe", eingangshöhe }, { "ausgangshöhe", ausgangshöhe } } );
+		public static DitaText AW_Entwaesserungsflaechen_Abflusswirksam(string entwässerungsflächenName) => DitaTextLookup.GetDitaText("AW_Entwaesserungsflaechen_Abflusswirksam", new Dictionary<string, object>() { { "entwässerungsflächenName", entwässerungsflächenName } } );
+		public static DitaText AW_EsKonnteKeinPassenderFettabscheiderErmitteltWerden(string ns) => DitaTextLookup.GetDitaText("AW_EsKonnteKeinPassenderFettabscheiderErmitteltWerden", new Dictionary<string, object>() { { "ns", ns } } );
+		public static DitaText AW_FaekalienHebeanlage() => DitaTextLookup.GetDitaText("AW_FaekalienHebeanlage", null);
+		public static DitaText AW_FehlendeDeckelhoehe(string anzahlBauteile) => DitaTextLookup.GetDitaText("AW_FehlendeDeckelhoehe", new Dictionary<string, object>() { { "anzahlBauteile", anzahlBauteile } } );
+		public static DitaText AW_FehlenderBackFlip() => DitaTextLookup.GetDitaText("AW_FehlenderBackFlip", null);
+		public static DitaText AW_FehlenderBottomTurn() => DitaTextLookup.GetDitaText("AW_FehlenderBottomTurn", null);
+		public static DitaText AW_FehlendeRohrSohle() => DitaTextLookup.GetDitaText("AW_FehlendeRohrSohle", null);
+		public static DitaText AW_FehlendesVakuumVentil() => DitaTextLookup.GetDitaText("AW_FehlendesVakuumVentil", null);
+		public static DitaText AW_FehlendeTransportTasche(string maxDuekerAbstand) => DitaTextLookup.GetDitaText("AW_FehlendeTransportTasche", new Dictionary<string, object>() { { "maxDuekerAbstand", maxDuekerAbstand } } );
+		public static DitaText AW_FettabscheiderNenngroesseNsFehlt() => DitaTextLookup.GetDitaText("AW_FettabscheiderNenngroesseNsFehlt", null);
+		public static DitaText AW_FreiflächenMitAbflusswirksamerLeistungValidierung(string freifläche) => DitaTextLookup.GetDitaText("AW_FreiflächenMitAbflusswirksamerLeistungValidierung", new Dictionary<string, object>() { { "freifläche", freifläche } } );
+		public static DitaText AW_Gefaelle0UndNichtSuperTube() => DitaTextLookup.GetDitaText("AW_Gefaelle0UndNichtSuperTube", null);
+		public static DitaText AW_GesamtFlaecheZuGross(string maximalZulässigeFläche, string flächenSumme) => DitaTextLookup.GetDitaText("AW_GesamtFlaecheZuGross", new Dictionary<string, object>() { { "maximalZulässigeFläche", maximalZulässigeFläche }, { "flächenSumme", flächenSumme } } );
+		public static DitaText AW_HauptlüftungKleinerDn70(string nennweite) => DitaTextLookup.GetDitaText("AW_HauptlüftungKleinerDn70", new Dictionary<string, object>() { { "nennweite", nennweite } } );
+		public static DitaText AW_HebeanlageBegrenzteVerwendung() => DitaTextLookup.GetDitaText("AW_HebeanlageBegrenzteVerwendung", null);
+		public static DitaText AW_HebeanlageDruckleitungFehlerhaft() => DitaTextLookup.GetDitaText("AW_HebeanlageDruckleitungFehlerhaft", null);
+		public static DitaText AW_HebeAnlageNichtKomplettAngeschlossen() => DitaTextLookup.GetDitaText("AW_HebeAnlageNichtKomplettAngeschlossen", null);
+		public static DitaText AW_HebeanlageNutzvolumen(string volumenDruckleitung, string nutzvolumenProdukt) => DitaTextLookup.GetDitaText("AW_HebeanlageNutzvolumen", new Dictionary<string, object>() { { "volumenDruckleitung", volumenDruckleitung }, { "nutzvolumenProdukt", nutzvolumenProdukt } } );
+		public static DitaText AW_HebeanlageZuKlein(string symbolname) => DitaTextLookup.GetDitaText("AW_HebeanlageZuKlein", new Dictionary<string, object>() { { "symbolname", symbolname } } );
+		public static DitaText AW_IstKleinerSollFliessgeschw(string istFließgeschw, string sollFließgeschw) => DitaTextLookup.GetDitaText("AW_IstKleinerSollFliessgeschw", new Dictionary<string, object>() { { "istFließgeschw", istFließgeschw }, { "sollFließgeschw", sollFließgeschw } } );
+		public static DitaText AW_IstKleinerSollVolumenstrom(string istVolumenstrom, string sollVolumenstrom) => DitaTextLookup.GetDitaText("AW_IstKleinerSollVolumenstrom", new Dictionary<string, object>() { { "istVolumenstrom", istVolumenstrom }, { "sollVolumenstrom", sollVolumenstrom } } );
+		public static DitaText AW_JederFliesswegMussGenauEinStartbauteilEnthalten() => DitaTextLookup.GetDitaText("AW_JederFliesswegMussGenauEinStartbauteilEnthalten", null);
+		public static DitaText AW_KeinDachablaufInTeilstreckenNennweite(string teilsteckenNennweite, string dachablaufNennweite) => DitaTextLookup.GetDitaText("AW_KeinDachablaufInTeilstreckenNennweite", new Dictionary<string, object>() { { "teilsteckenNennweite", teilsteckenNennweite }, { "dachablaufNennweite", dachablaufNennweite } } );
+		public static DitaText AW_KeineFaekalienHebeanlageInProduktfolge() => DitaTextLookup.GetDitaText("AW_KeineFaekalienHebeanlageInProduktfolge", null);
+		public static DitaText AW_KeineFestgelegteTeilstreckenLaenge(string uneditedTsAnzahl, string allTsAnzahl) => DitaTextLookup.GetDitaText("AW_KeineFestgelegteTeilstreckenLaenge", new Dictionary<string, object>() { { "uneditedTsAnzahl", uneditedTsAnzahl }, { "allTsAnzahl", allTsAnzahl } } );
+		public static DitaText AW_KeineRegenspendeDachAblaeufe() => DitaTextLookup.GetDitaText("AW_KeineRegenspendeDachAblaeufe", null);
+		public static DitaText AW_KeineRegenspendeHofAblaeufe() => DitaTextLookup.GetDitaText("AW_KeineRegenspendeHofAblaeufe", null);
+		public static DitaText AW_KeineRegenspendeRRR(string anzahlFehlend, string gesamtAnzahl, string jährlichkeit) => DitaTextLookup.GetDitaText("AW_KeineRegenspendeRRR", new Dictionary<string, object>() { { "anzahlFehlend", anzahlFehlend }, { "gesamtAnzahl", gesamtAnzahl }, { "jährlichkeit", jährlichkeit } } );
+		public static DitaText AW_KeinGemeinsamesFallLeitungsRohrWegenFestgelegtenNennweiten(string festgelegteNennweiten) => DitaTextLookup.GetDitaText("AW_KeinGemeinsamesFallLeitungsRohrWegenFestgelegtenNennweiten", new Dictionary<string, object>() { { "festgelegteNennweiten", festgelegteNennweiten } } );
+		public static DitaText AW_KeinRohrGenuegtAnlaufbedingung(string Rohrnennweite) => DitaTextLookup.GetDitaText("AW_KeinRohrGenuegtAnlaufbedingung", new Dictionary<string, object>() { { "Rohrnennweite", Rohrnennweite } } );
+		public static DitaText AW_KeinRohrGleichDachablauf(string bauteilNennweite) => DitaTextLookup.GetDitaText("AW_KeinRohrGleichDachablauf", new Dictionary<string, object>() { { "bauteilNennweite", bauteilNennweite } } );
+		public static DitaText AW_KeinRohrInBemessungstabellenGroesse() => DitaTextLookup.GetDitaText("AW_KeinRohrInBemessungstabellenGroesse", null);
+		public static DitaText AW_KeinRohrKleinerGleichDachablauf(string bauteilNennweite) => DitaTextLookup.GetDitaText("AW_KeinRohrKleinerGleichDachablauf", new Dictionary<string, object>() { { "bauteilNennweite", bauteilNennweite } } );
+		public static DitaText AW_KeinRohrMitNennweiteGroßGenug(string mindestNennweite, string rohrNennweite) => DitaTextLookup.GetDitaText("AW_KeinRohrMitNennweiteGroßGenug", new Dictionary<string, object>() { { "mindestNennweite", mindestNennweite }, { "rohrNennweite", rohrNennweite } } );
+		public static DitaText AW_LizenzFür_DR_fehlt() => DitaTextLookup.GetDitaText("AW_LizenzFür_DR_fehlt", null);
+		public static DitaText AW_LizenzFür_VAC_fehlt() => DitaTextLookup.GetDitaText("AW_LizenzFür_VAC_fehlt", null);
+		public static DitaText AW_Lueftungsumlenkung() => DitaTextLookup.GetDitaText("AW_Lueftungsumlenkung", null);
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using System.Text;
+
+namespace Talrovel.Core.Hydraulic.Services.Logger
+{
+    public class FileLogger : ILogger
+    {
+        public FileLogger(string logFileName, string? logFolder)
+        {
+            // An explicit folder wins over the StudioLogFileDir environment variable; the temp
+            // folder is the last fallback.
+            string text = logFolder ?? Environment.GetEnvironmentVariable("StudioLogFileDir");
+            if (string.IsNullOrEmpty(text))
+            {
+                text = Path.GetTempPath();
+            }
+            if (!Directory.Exists(text))
+            {
+                Directory.CreateDirectory(text);
+            }
+            string text2 = Path.Combine(text, logFileName);
+            // Any existing file with this name is overwritten, not appended to.
+            this._streamWriter = new StreamWriter(text2, false, Encoding.UTF8);
+            FileSecurity accessControl = File.GetAccessControl(text2);
+            WindowsIdentity current = WindowsIdentity.GetCurrent();
+            // Grants the current user modify rights on the log file.
+            accessControl.AddAccessRule(new FileSystemAccessRule(current.Name, FileSystemRights.Modify, AccessControlType.Allow));
+            // Failing to set the access rule is ignored; the logger still works with the default
+            // rights.
+            try
+            {
+                File.SetAccessControl(text2, accessControl);
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
+        }
+
+        private int IndentCounter
+        {
+            get
+            {
+                return this._indentCounter;
+            }
+            // Rebuilds the prefix at four spaces per level; a negative count gives no indent.
+            set
+            {
+                this._indentCounter = value;
+                this._indentString = new StringBuilder();
+                for (int i = 0; i < this._indentCounter; i++)
+                {
+                    this._indentString.Append("    ");
+                }
+            }
+        }
+
+        public void WriteLine(string format, params object[] arguments)
+        {
+            string text = string.Format(format, arguments);
+            StreamWriter streamWriter = this._streamWriter;
+            StringBuilder indentString = this._indentString;
+            streamWriter.WriteLine(((indentString != null) ? indentString.ToString() : null) + text);
+        }
+
+        public void Dispose()
+        {
+            StreamWriter streamWriter = this._streamWriter;
+            if (streamWriter == null)
+            {
+                return;
+            }
+            streamWriter.Dispose();
+        }
+
+        public void Indent()
+        {
+            this.IndentCounter++;
+        }
+
+        public void Unindent()
+        {
+            // Unindent without a matching Indent drops the count below zero, and the matching
+            // Indents then first have to bring it back.
+            this.IndentCounter--;
+        }
+
+        private readonly StreamWriter _streamWriter;
+
+        private int _indentCounter;
+
+        private StringBuilder _indentString = new StringBuilder();
+    }
+}

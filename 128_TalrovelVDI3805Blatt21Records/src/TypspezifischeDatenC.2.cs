@@ -1,0 +1,17 @@
+using System.ComponentModel;
+using Talrovel.VDI3805.Records;
+
+// ReSharper disable All
+
+namespace Talrovel.VDI3805.Blatt21.Records
+{
+    public class TypspezifischeDatenC : Vdi3805RecordIndexed
+    {
+        public TypspezifischeDatenC(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
+        [Browsable(false)]
+        public VentilGrunddaten ParentRecord => ((object)base.ParentRecord as VentilGrunddaten);
+    }
+}

@@ -1,0 +1,13 @@
+using Talrovel.VDI3805.Attributes;
+using System.ComponentModel;
+using Talrovel.VDI3805.Records;
+
+namespace Talrovel.VDI3805.Blatt21.Records
+{
+    [VdiRecord(21, "710.04", "Daten D / Ansprechdruck, Eingangsdruck (710.04)", "700", false, false)]
+    public class TypspezifischeDatenD : Vdi3805RecordIndexed
+    {
+        [Browsable(false)]
+        public VentilGrunddaten ParentRecord { get; }
+    }
+}

@@ -1,0 +1,23 @@
+/*
+ * Kinds of connection by permitted flow: usable both ways, inlet only, or outlet only.
+ */
+namespace Talrovel.Core.PipeNetwork.Model.Bauteile
+{
+    public enum Anschlusstyp
+    {
+        /// <summary>
+        /// Bidirektionale Anschlüsse.
+        /// </summary>
+        Bidirectional,
+
+        /// <summary>
+        /// Eingangs-Anschlüsse.
+        /// </summary>
+        Input,
+
+        /// <summary>
+        /// Ausgangs-Anschlüsse.
+        /// </summary>
+        Output
+    }
+}

@@ -1,0 +1,20 @@
+using System.Management.Automation;
+using System.Windows.Forms;
+using Talrovel.Licensing;
+
+namespace Talrovel.Dli.PowerShell
+{
+    /// <summary>
+    /// Shows the DLI UI
+    /// </summary>
+    [Cmdlet(VerbsCommon.Show, "TalrovelLicenseManager")]
+    public class ShowTalrovelLicenseManager : PSCmdlet
+    {
+        protected override void ProcessRecord()
+        {
+            
+            LicenseManager.Execute((IWin32Window)null);
+
+        }
+    }
+}

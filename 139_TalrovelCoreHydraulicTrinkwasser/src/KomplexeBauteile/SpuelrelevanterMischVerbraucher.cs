@@ -1,0 +1,19 @@
+using System;
+using Talrovel.Core.BauteilLibrary.Attributes;
+using Talrovel.Core.BauteilLibrary.Persistence;
+using Talrovel.Core.Hydraulic.Produkte;
+
+namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile
+{
+    /// <summary>
+    /// Same mixing fixture, but marked IEditSpülRelevanzNotAllowed, so its flush relevance cannot
+    /// be edited; its component kind is registered separately.
+    /// </summary>
+    [Serializable]
+    [ComponentKind(componentTrade.CWS, componentKind.SPUELRELEVANTER_MISCHVERBRAUCHER)]
+    [ProduktWirdFürDimensionierungGebraucht]
+    [BauteilRegistration]
+    public class SpülrelevanterMischVerbraucher : MischVerbraucher, IEditSpülRelevanzNotAllowed
+    {
+    }
+}

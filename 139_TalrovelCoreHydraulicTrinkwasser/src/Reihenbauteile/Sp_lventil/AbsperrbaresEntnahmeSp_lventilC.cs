@@ -1,0 +1,18 @@
+using System;
+using Talrovel.Core.BauteilLibrary.Attributes;
+using Talrovel.Core.BauteilLibrary.Persistence;
+using Talrovel.Core.Hydraulic.Produkte;
+
+namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventil {
+
+	[Serializable]
+	[BauteilRegistration]
+	[ProduktWirdFürDimensionierungGebraucht()]
+	[ComponentKind(componentTrade.Sanitär, componentKind.AbsperrbaresEntnahmeSpülventilC)]
+
+	public class AbsperrbaresEntnahmeSpülventilC : EntnahmeSpülventilC {
+
+		public AbsperrbaresEntnahmeSpülventilC() : base (true) { }
+
+	}
+}

@@ -1,0 +1,11 @@
+namespace Talrovel.Core.Dpni.Contracts
+{
+	public enum DpniFeatures
+	{
+		PressurePipeCalculation,
+
+		VacuumCalculation,
+
+		MultiThermalGenerators
+	}
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Core.Dpni.Contracts
+{
+	public interface ILorrivanSimulation
+	{
+		void Save(string filename);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Core.Dpni.Contracts
+{
+    public interface ISimulationPersistence
+    {
+        void SaveNetwork(string filename);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Core.Dpni.Contracts.Persistence
+{
+    public interface IUiSettings
+    {
+        Trade SelectedTrade { get; set; }
+    }
+}

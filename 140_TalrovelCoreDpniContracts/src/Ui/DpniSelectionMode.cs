@@ -1,0 +1,9 @@
+namespace Talrovel.Core.Dpni.Contracts.Ui
+{
+	public enum DpniSelectionMode
+	{
+		Component,
+		Section,
+		Flowpath
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.ComponentModel;
+using Talrovel.VDI3805.Attributes;
+using Talrovel.VDI3805.Records;
+using Talrovel.VDI3805.Records.RecordLinks;
+using Talrovel.VDI3805.Converters;
+using Talrovel.VDI3805.Blatt01;
+using Talrovel.VDI3805.Sprachen;
+
+namespace Talrovel.VDI3805.Blatt02.Records
+{
+    /// <summary>
+    /// Satzart (710.02): Typspezifische Daten B (Satzart für Armaturen)
+    /// </summary>
+    [VdiRecord(2, "710.02", "Typspezifische Daten B (710.02)", "700")]
+    public class TypspezifischeDatenB : Vdi3805RecordIndexed
+    {
+        /// <summary>
+        /// Non-Browseable Parent Record
+        /// </summary>
+        [Browsable(false)]
+        public ArmaturenGrunddaten ParentRecord
+        {
+            get { return (ArmaturenGrunddaten)base.ParentRecord; }
+        }
+
+        /// <summary>
+        /// Index 03
+        /// </summary>
+        [Category("Satzdaten")]
+        [VdiDisplayName(3, "Sollwert dp")]
+        public double? SollWertDp
+        {
+            get { return (double?)GetValue(3); }
+            set { SetValue(3, "SollWertDp"); }
+        }
+
+        /// <summary>
+        /// Index 04
+        /// </summary>
+        [Category("Satzdaten")]
+        [VdiDisplayName(4, "Einstellung B (alphanumerisch)")]
+        [Description("z.B. Offen, N")]
+        public string EinstellungAlphanumerisch
+        {
+            get { return (string)GetValue(4); }
+            set { SetValue(4, "EinstellungAlphanumerisch"); }
+        }
+
+        /// <summary>
+        /// Index 05
+        /// </summary>
+        [Category("Satzdaten")]
+        [VdiDisplayName(5, "Einstellung B (numerisch)")]
+        public double? EinstellungNumerisch
+        {
+            get { return (double?)GetValue(5); }
+            set { SetValue(5, "EinstellungNumerisch"); }
+        }
+
+        /// <summary>
+        /// Index 06
+        /// </summary>
+        [Category("Satzdaten")]
+        [VdiDisplayName(6, "Schrittweite der Einstellung")]
+        public double? SchritteEinstellung
+        {
+            get { return (double?)GetValue(6); }
+            set { SetValue(6, "SchritteEinstellung"); }
+        }
+    }
+}

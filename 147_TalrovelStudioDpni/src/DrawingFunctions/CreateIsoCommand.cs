@@ -1,0 +1,20 @@
+using Talrovel.Core.Beschriftung.Panel.DrawingFunctions;
+using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
+using Talrovel.Studio.Dpni.Contexts;
+using Talrovel.Studio.Engine.CommandModel;
+
+namespace Talrovel.Studio.Dpni.DrawingFunctions
+{
+    /// <summary>
+    /// Registered as CreateIso; runs CreateIso on the labeling functions and ignores any command
+    /// arguments.
+    /// </summary>
+    [CommandRegistration("CreateIso")]
+    public class CreateIsoCommand : LabelingFunctionCommand
+    {
+        public CreateIsoCommand(DocumentContext context)
+         : base(context, (ILabelingFunctions df, string[] args) => df.CreateIso())
+        {
+        }
+    }
+}

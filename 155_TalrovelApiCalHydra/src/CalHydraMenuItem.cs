@@ -1,0 +1,23 @@
+namespace Talrovel.Api.CalHydra
+{
+    public enum CalHydraMenuItem
+    {
+        NewDocument = 110,
+        OpenDocument = 120,
+        SaveDocument = 130,
+        SaveDocumentAs = 140,
+        ImportNetwork = 150,
+        ExportResults = 160,
+
+        ResetLayout = 210,
+
+        ShowHelp = 510,
+        CheckForUpdates = 520,
+        ShowLicenseManager = 530,
+        ShowAcceptanceWizard = 540,
+
+        ShowCalHydraInfo = 550,
+
+        CloseCalHydra = 1000
+    }
+}

@@ -1,0 +1,4 @@
+namespace Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged
+{
+    public delegate void MessageCollectionChangedHandler(MessageCollectionChangedEventArgs args);
+}

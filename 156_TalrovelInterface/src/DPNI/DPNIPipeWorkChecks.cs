@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Talrovel.Interface.DPNI
+{
+    class DPNIPipeWorkChecks : List<IDPNIPipeWorkCeck>
+    {
+    }
+}

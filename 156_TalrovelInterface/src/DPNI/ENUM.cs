@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.InteropServices;
+using Talrovel.UniversalPipeWork;
+
+namespace Talrovel.Interface.DPNI
+{
+    public enum DpniDialog
+    {
+        SEARCHANDREPLACEDIALOG,
+        CHECKPIPEWORKDLG,
+        FLPDLG,
+        SECDLG,
+        ANALYSEPIPEWORKDLG,
+        ADLDLG,
+        MSGDLG
+    }
+
+    enum SectionType
+    {
+        Number = -1,
+        Index = 1
+    }
+
+    [ComVisible(true)]
+    public enum ObjectDataType
+    {
+        AutoMeasuring = 0,
+        ElementData = 1,
+        SectionData = 2
+    }
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.Common.Domaintypes.Converters.WpfConverters
+{
+    public enum DruckEinheit
+    {
+        Bar,
+        HPa,
+        Pa
+    }
+}

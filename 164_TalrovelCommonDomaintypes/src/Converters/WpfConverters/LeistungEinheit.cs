@@ -1,0 +1,8 @@
+namespace Talrovel.Common.Domaintypes.Converters.WpfConverters
+{
+    public enum LeistungEinheit
+    {
+        W,
+        kW
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Common.Domaintypes.Converters.WpfConverters
+{
+    public enum WärmeleitfähigkeitEinheit
+    {
+        WattProMeterKelvin
+    }
+}

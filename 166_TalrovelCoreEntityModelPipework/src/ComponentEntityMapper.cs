@@ -1,0 +1,32 @@
+using Talrovel.Core.BauteilLibrary.Persistence;
+
+namespace Talrovel.Core.EntityModel.Pipework;
+
+/// <summary>
+/// Maps a component kind to the entity name used for it; several kinds share one name and unknown
+/// kinds fall back to an empty string.
+/// </summary>
+public static class ComponentEntityMapper
+{
+    public static string GetEntityName(componentKind componentKind)
+    {
+        // Both radiator kinds map to the same name, so the name cannot tell them apart.
+        return componentKind switch
+        {
+            componentKind.Abluft => "AbluftEntity",
+            componentKind.Aussenluft => "AussenluftdurchlassEntity",
+            componentKind.Raum => "RaumEntity",
+            componentKind.UeberstroemDown => "UeberstroemDownEntity",
+            componentKind.Ueberstroem => "UeberstroemEntity",
+            componentKind.UeberstroemUp => "UeberstroemUpEntity",
+            componentKind.Windrose => "WindroseEntity",
+            componentKind.Zuluft => "ZuluftEntity",
+            componentKind.Flächenheizung => "Flaechenheizung",
+            componentKind.Heizkörper => "Heizkoerper",
+            componentKind.HeizkörperModern => "Heizkoerper",
+            componentKind.HeizflaechenBasis => "HeizflaechenBasisEntity",
+            componentKind.Strangsymbol => "Strangsymbol",
+            _ => string.Empty
+        };
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor.Auslegung
+{
+  /// <summary>
+  /// Interaction logic for ApparateDimensionierungsOptionenControl.xaml
+  /// </summary>
+  public partial class ApparateDimensionierungsOptionenControl : UserControl
+  {
+    /// <summary>
+    /// Builds the panel defined in XAML. It must run before any named element of the panel is used.
+    /// </summary>
+    public ApparateDimensionierungsOptionenControl()
+    {
+      this.InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Core.PinkPersistence
+{
+    public interface IDeserializable
+    {
+        void OnDeserialize();
+    }
+}

@@ -1,0 +1,16 @@
+using Talrovel.Common.UiServices.Messages;
+using Talrovel.Core.EntityModel;
+using Talrovel.Core.EntityModel.Enities;
+using System;
+
+namespace Talrovel.Studio.Hydraulic.Cad.Errors
+{
+    [Serializable]
+    public class BezugsEtageError : EntityError
+    {
+        public BezugsEtageError(string errorMessage)
+            : base(errorMessage, "MSG_BezugsEtageError", MessageLevel.Error)
+        {
+        }
+    }
+}

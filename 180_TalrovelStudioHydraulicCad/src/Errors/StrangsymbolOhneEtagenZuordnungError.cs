@@ -1,0 +1,17 @@
+using System;
+using Talrovel.Core.EntityModel.Enities;
+
+namespace Talrovel.Studio.Hydraulic.Cad.Errors
+{
+    [Serializable]
+    public class StrangsymbolOhneEtagenZuordnungError : EntityErrorWithSmartEraseEntityFix
+    {
+        public StrangsymbolOhneEtagenZuordnungError(CadEntity entity)
+            : base(
+                  errorMessage: "Das Strangsymbol muss sich in einem Etagenrahmen befinden.",
+                  messageId: "MSG_StrangsymbolOhneEtagenZuordnungError", errorEntity: entity, 
+                  quickFixtext: "Strangsymbol löschen")
+        {
+        }
+    }
+}

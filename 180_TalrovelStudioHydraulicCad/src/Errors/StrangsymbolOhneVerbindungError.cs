@@ -1,0 +1,16 @@
+using Talrovel.Common.UiServices.Messages;
+using Talrovel.Core.EntityModel;
+using Talrovel.Studio.Hydraulic.Cad.Entities;
+using System;
+
+namespace Talrovel.Studio.Hydraulic.Cad.Errors
+{
+    [Serializable]
+    public class StrangsymbolOhneVerbindungError : EntityError
+    {
+        public StrangsymbolOhneVerbindungError(StrangEntity errorEntity, string message = null)
+            : base(message, errorEntity, "MSG_NichtVerbundenesStrangSymbol", MessageLevel.Error)
+        {
+        }
+    }
+}

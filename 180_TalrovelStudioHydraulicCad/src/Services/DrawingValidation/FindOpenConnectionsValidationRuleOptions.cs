@@ -1,0 +1,11 @@
+namespace Talrovel.Studio.Hydraulic.Cad.Services.DrawingValidation
+{
+    public class FindOpenConnectionsValidationRuleOptions : ValidationRuleOption
+    {
+
+        public FindOpenConnectionsValidationRuleOptions()
+        {
+            IsEnabled = false;
+        }
+    }
+}

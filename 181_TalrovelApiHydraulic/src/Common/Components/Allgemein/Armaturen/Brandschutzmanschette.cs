@@ -1,0 +1,29 @@
+using System;
+
+using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
+using Talrovel.Api.Hydraulic.Common.ComponentData;
+
+using Talrovel.Api.Hydraulic.Identifiers;
+
+using Talrovel.Api.Hydraulic.Cad;
+
+namespace Talrovel.Api.Hydraulic.Common.Components.Allgemein.Armaturen
+{
+    [Serializable]
+    public sealed class Brandschutzmanschette : Component
+    {
+
+        public Brandschutzmanschette(ArticleNumber artikelnummer, string ausgelegterartikel, CadHandle bauteilhandle, string bauteilid, string bauteilklasse, string bauteilsymbol, ManufacturerId hersteller,string kurztext1, string kurztext2, int nennweite, string produktlink, string ortsKennzeichnungsSystem)
+            :base(ausgelegterartikel, artikelnummer, bauteilhandle, bauteilklasse,bauteilsymbol ,hersteller, kurztext1, kurztext2, bauteilid, produktlink, nennweite,  ortsKennzeichnungsSystem)
+        {
+
+        }
+
+        public Brandschutzmanschette(ComponentData.ComponentData componentdata)
+            : base(componentdata)
+        {
+            
+        }
+
+    }
+}

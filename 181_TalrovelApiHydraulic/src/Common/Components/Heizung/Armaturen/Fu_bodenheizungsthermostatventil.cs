@@ -1,0 +1,68 @@
+namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
+{
+    using Cad;
+    using ComponentData;
+    using Identifiers;
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using XmlSerialization;
+
+    [Serializable]
+    [DisplayName("Fußbodenheizungs-Thermostatventil")]
+    [SuppressMessage("Design", "CA1815:Achsen müssen Gleichheit außer Kraft setzen", Justification = "Value Object")]
+    public sealed class Fußbodenheizungsthermostatventil : Allgemein.Component
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Fußbodenheizungsthermostatventil"/> class.
+        /// </summary>
+        /// <param name="druckverlust">Druckverlust</param>
+        /// <param name="kvwertist">Kv-Wert</param>
+        /// <param name="artikelnummer">Artikelnummer</param>
+        /// <param name="ausgelegterartikel">Ausgelegter Artikel</param>
+        /// <param name="bauteilhandle">Bauteilhandle</param>
+        /// <param name="bauteilid">Bauteil Id</param>
+        /// <param name="bauteilklasse">Bauteilklasse</param>
+        /// <param name="bauteilsymbol">Bauteilsymbol</param>
+        /// <param name="hersteller">Hersteller</param>
+        /// <param name="kurztext1">Kurztext1</param>
+        /// <param name="kurztext2">Kurztext2</param>
+        /// <param name="nennweite">Nennweite</param>
+        /// <param name="produktlink">Produktlink</param>
+        /// <param name="ortsKennzeichnungsSystem">Beschreibende Kennzeichnung (AVA/KGR)</param>
+        public Fußbodenheizungsthermostatventil(double druckverlust,
+            double kvwertist,
+            ArticleNumber artikelnummer,
+            string ausgelegterartikel,
+            CadHandle bauteilhandle,
+            string bauteilid,
+            string bauteilklasse,
+            string bauteilsymbol,
+            ManufacturerId hersteller,
+            string kurztext1,
+            string kurztext2,
+            int nennweite,
+            string produktlink,
+            string ortsKennzeichnungsSystem)
+            : base(ausgelegterartikel, artikelnummer, bauteilhandle, bauteilklasse, bauteilsymbol, hersteller, kurztext1, kurztext2, bauteilid, produktlink, nennweite, ortsKennzeichnungsSystem)
+        {
+            this.DruckVerlust = druckverlust;
+            this.KvWertIst = kvwertist;
+        }
+
+        public Fußbodenheizungsthermostatventil(ComponentData componentData,
+            double druckverlust,
+            double kvwertist)
+            : base(componentData)
+        {
+            DruckVerlust = druckverlust;
+            KvWertIst = kvwertist;
+        }
+
+        [ValueDescription("dP ", Unit = "hPa", ValueFormat = "F0")]
+        public double DruckVerlust { get; }
+
+        [ValueDescription("Kv-Soll", Unit = "m³/h", ValueFormat = "F2")]
+        public double KvWertIst { get; }
+    }
+}

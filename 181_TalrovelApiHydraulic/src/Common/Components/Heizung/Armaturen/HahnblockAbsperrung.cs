@@ -1,0 +1,74 @@
+namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
+{
+    using Cad;
+    using ComponentData;
+    using Identifiers;
+    using System;
+    using System.Diagnostics.CodeAnalysis;
+    using XmlSerialization;
+
+    [Serializable]
+    [SuppressMessage("Design", "CA1815:Achsen müssen Gleichheit außer Kraft setzen", Justification = "Value Object")]
+    public sealed class HahnblockAbsperrung : Allgemein.Component
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="HahnblockAbsperrung"/> class.
+        /// </summary>
+        /// <param name="druckverlust">Druckverlust</param>
+        /// <param name="kvswert">KvsWert</param>
+        /// <param name="zetawert">ζ-Wert (Widerstandszahl)</param>
+        /// <param name="artikelnummer">Artikelnummer</param>
+        /// <param name="ausgelegterartikel">Ausgelegter Artikel</param>
+        /// <param name="bauteilhandle">Bauteilhandle</param>
+        /// <param name="bauteilid">Bauteil Id</param>
+        /// <param name="bauteilklasse">Bauteilklasse</param>
+        /// <param name="bauteilsymbol">Bauteilsymbol</param>
+        /// <param name="hersteller">Hersteller</param>
+        /// <param name="kurztext1">Kurztext1</param>
+        /// <param name="kurztext2">Kurztext2</param>
+        /// <param name="nennweite">Nennweite</param>
+        /// <param name="produktlink">Produktlink</param>
+        /// <param name="ortsKennzeichnungsSystem">Beschreibende Kennzeichnung (AVA/KGR)</param>
+        public HahnblockAbsperrung(double druckverlust,
+            double kvswert,
+            double zetawert,
+            ArticleNumber artikelnummer,
+            string ausgelegterartikel,
+            CadHandle bauteilhandle,
+            string bauteilid,
+            string bauteilklasse,
+            string bauteilsymbol,
+            ManufacturerId hersteller,
+            string kurztext1,
+            string kurztext2,
+            int nennweite,
+            string produktlink,
+            string ortsKennzeichnungsSystem)
+                : base(ausgelegterartikel, artikelnummer, bauteilhandle, bauteilklasse, bauteilsymbol, hersteller, kurztext1, kurztext2, bauteilid, produktlink, nennweite, ortsKennzeichnungsSystem)
+        {
+            this.Druckverlust = druckverlust;
+            this.KvsWert = kvswert;
+            this.ZetaWert = zetawert;
+        }
+
+        public HahnblockAbsperrung(ComponentData componentdata,
+            double druckverlust,
+            double kvswert,
+            double zetawert)
+            : base(componentdata)
+        {
+            Druckverlust = druckverlust;
+            KvsWert = kvswert;
+            ZetaWert = zetawert;
+        }
+
+        [ValueDescription("Druckverlust", Unit = "hPa", ValueFormat = "F0")]
+        public double Druckverlust { get; }
+
+        [ValueDescription("Kvs-Wert", Unit = "m³/h", ValueFormat = "F2")]
+        public double KvsWert { get; }
+
+        [ValueDescription("Zetawert", ValueFormat = "F1")]
+        public double ZetaWert { get; }
+    }
+}

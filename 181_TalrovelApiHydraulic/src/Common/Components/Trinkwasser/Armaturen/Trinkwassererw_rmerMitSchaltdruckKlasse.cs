@@ -1,0 +1,70 @@
+namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
+{
+    using System;
+    using System.ComponentModel;
+
+    using Talrovel.Api.Hydraulic.Cad;
+    using Talrovel.Api.Hydraulic.Common.ComponentData;
+    using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
+    using Talrovel.Api.Hydraulic.Enums;
+    using Talrovel.Api.Hydraulic.Identifiers;
+
+    /// <summary>
+    /// Representiert einen Trinkwassererwärmer mit Schaltdruck.
+    /// </summary>
+    [Serializable]
+    [DisplayName("Trinkwassererwärmer mit Schaltdruck-Differenz")]
+    public sealed class TrinkwassererwärmerMitSchaltdruckdifferenz : Allgemein.Component
+    {
+        /// <summary>
+        /// Initialisiert die Klasse <see cref="TrinkwassererwärmerMitSchaltdruckdifferenz"/>.
+        /// </summary>
+        /// <param name="ausgangstemperatur">Ausgangstemperatur in °C</param>
+        /// <param name="druckverlust">Druckverlust in Druckverlust</param>
+        /// <param name="artikelnummer">Artikelnummer des eingebauten Artikels</param>
+        /// <param name="ausgelegterartikel">Artikel- und Variantenbezeichnung im Aufdruck</param>
+        /// <param name="bauteilhandle">Bauteil-Handle für das Schubsystem 3D</param>
+        /// <param name="bauteilid">Indentifier des Bauteils auf dem Plan</param>
+        /// <param name="bauteilklasse">Bauteil-Klasse Schubsystem 3D</param>
+        /// <param name="bauteilsymbol">Bauteil-Symbol für das Schubsystem 3D</param>
+        /// <param name="hersteller">Hersteller des eingebauten Artikels</param>
+        /// <param name="kurztext1">Bauteil-Kurztext 1 (Bauteilkennung, Aufdruck)</param>
+        /// <param name="kurztext2">Bauteil-Kurztext 2 (Bauteilbezeichnung)</param>
+        /// <param name="nennweite">Nennweite des Bauteils (DN)</param>
+        /// <param name="produktlink">Link auf das Produkt im Internet</param>
+        /// <param name="ortsKennzeichnungsSystem">Ortskennzeichnung des Bauteils im Ortskennzeichnungssystem (=,+,-)</param>
+        /// <exception cref="ArgumentNullException">Ein als Pflicht gekennzeichneter Parameter ist <c>null</c>.</exception>
+        /// <exception cref="ArgumentOutOfRangeException">Die Nennweite muss größer 0 sein.</exception>
+        public TrinkwassererwärmerMitSchaltdruckdifferenz(double ausgangstemperatur, double druckverlust, ArticleNumber artikelnummer, string ausgelegterartikel, CadHandle bauteilhandle, string bauteilid, string bauteilklasse, string bauteilsymbol, ManufacturerId hersteller, string kurztext1, string kurztext2, int nennweite, string produktlink, string ortsKennzeichnungsSystem)
+            : base(ausgelegterartikel, artikelnummer, bauteilhandle, bauteilklasse, bauteilsymbol, hersteller, kurztext1, kurztext2, bauteilid, produktlink, nennweite, ortsKennzeichnungsSystem)
+        {
+            this.AusgangsTemperatur = ausgangstemperatur;
+            this.Druckverlust = druckverlust;
+        }
+
+        /// <summary>
+        /// Initialisiert die Klasse <see cref="TrinkwassererwärmerMitSchaltdruckdifferenz"/>.
+        /// </summary>
+        /// <param name="componentdata">Allgemeine Komponentendaten.</param>
+        /// <param name="druckverlust">Druckverlust in Druckverlust</param>
+        /// <param name="ausgangstemperatur">Ausgangstemperatur in °C</param>
+        public TrinkwassererwärmerMitSchaltdruckdifferenz(ComponentData componentdata, double druckverlust, double ausgangstemperatur)
+            : base(componentdata)
+        {
+            this.Druckverlust = druckverlust;
+            this.AusgangsTemperatur = ausgangstemperatur;
+        }
+
+        /// <summary>
+        /// Ausgangstemperatur in °C
+        /// </summary>
+        [ValueDescription("Ausgangstemperatur", Unit = "°C", ValueFormat = "F1")]
+        public double AusgangsTemperatur { get; }
+
+        /// <summary>
+        /// Druckverlust in Druckverlust
+        /// </summary>
+        [ValueDescription("Druckverlust", Unit = "hPa", ValueFormat = "F0")]
+        public double Druckverlust { get; }
+    }
+}

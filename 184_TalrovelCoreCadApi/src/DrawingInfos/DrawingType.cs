@@ -1,0 +1,15 @@
+/*
+ * Two drawing kinds, each with a Description attribute holding display text.
+ */
+using System.ComponentModel;
+
+namespace Talrovel.Core.CadApi.DrawingInfos
+{
+	public enum DrawingType
+	{
+		[Description("Schema")]
+		schema,
+		[Description("Grundriss")]
+		plan,
+	}
+}

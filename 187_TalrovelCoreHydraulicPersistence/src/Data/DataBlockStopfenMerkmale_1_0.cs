@@ -1,0 +1,73 @@
+namespace Talrovel.Core.Hydraulic.Persistence.Data
+{
+  using Talrovel.Core.IronPersistence.Data;
+
+  /// <summary>
+  /// Record for the settings of a plug, version 1.0; it holds only the chosen product, as three
+  /// strings that are null when no product was set.
+  /// </summary>
+  [DataBlockDefinition(
+    curVersionMajor: 1,
+    curVersionMinor: 0,
+    name: "StopfenMerkmale")]
+  public class DataBlockStopfenMerkmale_1_0 : DataBlock
+  {
+    /// <summary>
+    /// The registered names are the stored keys and must match the strings used by the properties
+    /// below.
+    /// </summary>
+    public DataBlockStopfenMerkmale_1_0()
+    {
+      AddPropertyDefinition(
+        "FestgelegterDatanormLink",
+        typeof(string));
+
+      AddPropertyDefinition(
+        "FestgelegteProduktfolgeId",
+        typeof(string));
+
+      AddPropertyDefinition(
+        "FestgelegteBauteilId",
+        typeof(string));
+    }
+
+    public string FestgelegterDatanormLink
+    {
+      get
+      {
+        return GetValue<string>("FestgelegterDatanormLink");
+      }
+
+      set
+      {
+        SetValue("FestgelegterDatanormLink", value);
+      }
+    }
+
+    public string FestgelegteProduktfolgeId
+    {
+      get
+      {
+        return GetValue<string>("FestgelegteProduktfolgeId");
+      }
+
+      set
+      {
+        SetValue("FestgelegteProduktfolgeId", value);
+      }
+    }
+
+    public string FestgelegteBauteilId
+    {
+      get
+      {
+        return GetValue<string>("FestgelegteBauteilId");
+      }
+
+      set
+      {
+        SetValue("FestgelegteBauteilId", value);
+      }
+    }
+  }
+}

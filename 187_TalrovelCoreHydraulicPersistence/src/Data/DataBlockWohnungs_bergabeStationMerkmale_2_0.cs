@@ -1,0 +1,229 @@
+using Talrovel.Core.IronPersistence.Data;
+
+namespace Talrovel.Core.Hydraulic.Persistence.Data
+{
+    /// <summary>
+    /// This is version 2.0 of "WohnungsÜbergabeStationMerkmale". It contains all 1.0 keys plus four
+    /// IstExternerWert flags.
+    /// </summary>
+    [DataBlockDefinition(2, 0, "WohnungsÜbergabeStationMerkmale")]
+    public class DataBlockWohnungsÜbergabeStationMerkmale_2_0 : DataBlock
+    {
+        /// <summary>
+        /// Die Temperatur (°C) am Wärmetauscher wenn die Pumpe nicht läuft.
+        /// </summary>
+        public double? PwhTemperatur
+        {
+            get { return this.GetValue<double?>(nameof(PwhTemperatur)); }
+            set { this.SetValue(nameof(PwhTemperatur), value); }
+        }
+
+        /// <summary>
+        /// Die Pwh Pumpe ist eine Vorrangschaltung.
+        /// </summary>
+        public bool IsVorrangschaltung
+        {
+            get { return this.GetValue<bool>(nameof(IsVorrangschaltung)); }
+            set { this.SetValue(nameof(IsVorrangschaltung), value); }
+        }
+
+        /// <summary>
+        /// Die Wasser-Vorlauf Temperatur (°C) zur Übergabestation am Vor-Pufferspeicher
+        /// </summary>
+        public double? VorlaufTemperatur
+        {
+            get { return this.GetValue<double?>(nameof(VorlaufTemperatur)); }
+            set { this.SetValue(nameof(VorlaufTemperatur), value); }
+        }
+
+        /// <summary>
+        /// Die Wasser-Rücklauf Temperatur (°C) im Coil des Wohnungspufferspeichers zum Kühlen
+        /// </summary>
+        public double? TweRücklaufTemperatur
+        {
+            get { return this.GetValue<double?>(nameof(TweRücklaufTemperatur)); }
+            set { this.SetValue(nameof(TweRücklaufTemperatur), value); }
+        }
+
+        /// <summary>
+        /// Die Wasser-Rücklauf Temperatur (°C) zur Übergabestation am Rücklauf nach Pufferspeicher
+        /// </summary>
+        public double? HeizungsRücklaufTemperatur
+        {
+            get { return this.GetValue<double?>(nameof(HeizungsRücklaufTemperatur)); }
+            set { this.SetValue(nameof(HeizungsRücklaufTemperatur), value); }
+        }
+
+        /// <summary>
+        /// Die Leistung (W) am TWE Coil des Wohnungspufferspeichers
+        /// </summary>
+        public double? TweLeistung
+        {
+            get { return this.GetValue<double?>(nameof(TweLeistung)); }
+            set { this.SetValue(nameof(TweLeistung), value); }
+        }
+
+        /// <summary>
+        /// Die Leistung (W) am Heizwasserwärmetauscher des Wohnungspufferspeichers
+        /// </summary>
+        public double? HeizungsLeistung
+        {
+            get { return this.GetValue<double?>(nameof(HeizungsLeistung)); }
+            set { this.SetValue(nameof(HeizungsLeistung), value); }
+        }
+
+        /// <summary>
+        /// Der Inhalt in Liter
+        /// </summary>
+        public double? Inhalt
+        {
+            get { return this.GetValue<double?>(nameof(Inhalt)); }
+            set { this.SetValue(nameof(Inhalt), value); }
+        }
+
+        /// <summary>
+        /// Link auf Datanorm Datensatz des ausgewählten kaufmännischen Bauteils
+        /// </summary>
+        public string DatanormLink
+        {
+            get { return this.GetValue<string>(nameof(DatanormLink)); }
+            set { this.SetValue(nameof(DatanormLink), value); }
+        }
+
+        /// <summary>
+        /// Die Produktfolge Id des ausgewählten Katalogteiles.
+        /// </summary>
+        public string ProduktfolgeId
+        {
+            get { return GetValue<string>(nameof(ProduktfolgeId)); }
+            set { SetValue(nameof(ProduktfolgeId), value); }
+        }
+
+        /// <summary>
+        /// Die Bauteil Id des festgelegten kaufmännischen Bauteils.
+        /// </summary>
+        public string BauteilId
+        {
+            get { return GetValue<string>(nameof(BauteilId)); }
+            set { SetValue(nameof(BauteilId), value); }
+        }
+
+        /// <summary>
+        /// Der Spitzendurchfluss (l/s) als Eingabewert im Ausstattungsmuster für Kaltwasser
+        /// </summary>
+        public double? Spitzendurchfluss   
+        {
+            get { return this.GetValue<double?>(nameof(Spitzendurchfluss)); }
+            set { this.SetValue(nameof(Spitzendurchfluss), value); }
+        }
+
+        /// <summary>
+        /// Die Spreizung (K) als Eingabewert im Ausstattungsmuster für Warmwasser
+        /// </summary>
+        public double? Spreizung
+        {
+            get { return this.GetValue<double?>(nameof(Spreizung)); }
+            set { this.SetValue(nameof(Spreizung), value); }
+        }
+
+        /// <summary>
+        /// Der Kv-Wert (m³/h) für die TWE Vorlaufverschraubung mit Überströmventil
+        /// </summary>      
+        public double? KvWertTrinkwasser
+        {
+            get { return this.GetValue<double?>(nameof(KvWertTrinkwasser)); }
+            set { this.SetValue(nameof(KvWertTrinkwasser), value); }
+        }
+
+        /// <summary>
+        /// Der Kv-Wert (m³/h) für die Heizung Vorlaufverschraubung mit Überströmventil
+        /// </summary>        
+        public double? KvWertHeizung
+        {
+            get { return this.GetValue<double?>(nameof(KvWertHeizung)); }
+            set { this.SetValue(nameof(KvWertHeizung), value); }
+        }
+
+        /// <summary>
+        /// Die Wasser-Rücklauf Temperatur (°C) zur Übergabestation am Rücklauf nach Pufferspeicher
+        /// </summary>
+        public double? PwüRücklaufTemperatur
+        {
+            get { return this.GetValue<double?>(nameof(PwüRücklaufTemperatur)); }
+            set { this.SetValue(nameof(PwüRücklaufTemperatur), value); }
+        }
+
+        /// <summary>
+        /// Die Ermittlung der Vorlauftemperatur soll nicht von außerhalb durch Rechenmethoden durchgeführt werden, sondern ist ein externer Wert.
+        /// </summary>
+        public bool VorlaufTemperaturIstExternerWert
+        {
+            // This bool flag is new in 2.0. It marks VorlaufTemperatur as an entered value, and
+            // false is the unset state.
+            get { return this.GetValue<bool>(nameof(VorlaufTemperaturIstExternerWert)); }
+            set { this.SetValue(nameof(VorlaufTemperaturIstExternerWert), value); }
+        }
+
+        /// <summary>
+        /// Die Ermittlung der Rücklauftemperatur soll nicht von außerhalb durch Rechenmethoden durchgeführt werden, sondern ist ein externer Wert.
+        /// </summary>
+        public bool RücklaufTemperaturIstExternerWert
+        {
+            // This flag is new in 2.0, and false is the unset state.
+            get { return this.GetValue<bool>(nameof(RücklaufTemperaturIstExternerWert)); }
+            set { this.SetValue(nameof(RücklaufTemperaturIstExternerWert), value); }
+        }
+
+        /// <summary>
+        /// Die Ermittlung der Leistung soll nicht von außerhalb durch Rechenmethoden durchgeführt werden, sondern ist ein externer Wert.
+        /// </summary>
+        public bool LeistungIstExternerWert
+        {
+            // This flag is new in 2.0 and covers the Leistung values. False is the unset state.
+            get { return this.GetValue<bool>(nameof(LeistungIstExternerWert)); }
+            set { this.SetValue(nameof(LeistungIstExternerWert), value); }
+        }
+
+        /// <summary>
+        /// Die Ermittlung des Inhalts soll nicht von außerhalb durch Rechenmethoden durchgeführt werden, sondern ist ein externer Wert.
+        /// </summary>
+        public bool InhaltIstExternerWert
+        {
+            // This flag is new in 2.0 and covers Inhalt. False is the unset state.
+            get { return this.GetValue<bool>(nameof(InhaltIstExternerWert)); }
+            set { this.SetValue(nameof(InhaltIstExternerWert), value); }
+        }
+
+        /// <summary>
+        /// This constructor declares the 2.0 keys. The first seventeen repeat the 1.0 list with
+        /// identical names and types, so shared values keep the same keys.
+        /// </summary>
+        public DataBlockWohnungsÜbergabeStationMerkmale_2_0()
+        {
+            AddPropertyDefinition("PwhTemperatur", typeof(double?));
+            AddPropertyDefinition("IsVorrangschaltung", typeof(bool));
+            AddPropertyDefinition("VorlaufTemperatur", typeof(double?));
+            AddPropertyDefinition("TweRücklaufTemperatur", typeof(double?));
+            AddPropertyDefinition("HeizungsRücklaufTemperatur", typeof(double?));
+            AddPropertyDefinition("TweLeistung", typeof(double?));
+            AddPropertyDefinition("HeizungsLeistung", typeof(double?));
+            AddPropertyDefinition("Inhalt", typeof(double?));
+            AddPropertyDefinition("DatanormLink", typeof(string));
+            AddPropertyDefinition("ProduktfolgeId", typeof(string));
+            AddPropertyDefinition("BauteilId", typeof(string));
+            AddPropertyDefinition("Spitzendurchfluss", typeof(double?));
+            AddPropertyDefinition("Spreizung", typeof(double?));
+            // "HatÜberströmventil" is declared here but has no property in this class.
+            AddPropertyDefinition("HatÜberströmventil", typeof(bool));
+            AddPropertyDefinition("KvWertTrinkwasser", typeof(double?));
+            AddPropertyDefinition("KvWertHeizung", typeof(double?));
+            AddPropertyDefinition("PwüRücklaufTemperatur", typeof(double?));
+            // These four bool keys are the only additions over 1.0. They must match the
+            // GetValue<bool> keys of the flag properties.
+            AddPropertyDefinition("VorlaufTemperaturIstExternerWert", typeof(bool));
+            AddPropertyDefinition("RücklaufTemperaturIstExternerWert", typeof(bool));
+            AddPropertyDefinition("LeistungIstExternerWert", typeof(bool));
+            AddPropertyDefinition("InhaltIstExternerWert", typeof(bool));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile;
+
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
+
+public class AuslaufVentilPwcEditorViewModel : GenericEinzelVerbraucherEditorViewModel<AuslaufVentilPwc>
+{
+}

@@ -1,0 +1,10 @@
+namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile;
+
+using Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
+
+/// <summary>
+///     ViewModel des <see cref="EinzelVerbraucherPwh" />
+/// </summary>
+public class EinzelVerbraucherPwhEditorViewModel : GenericEinzelVerbraucherEditorViewModel<EinzelVerbraucherPwh>
+{
+}

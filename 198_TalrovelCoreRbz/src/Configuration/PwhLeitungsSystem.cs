@@ -1,0 +1,12 @@
+namespace Talrovel.Core.Rbz.Configuration
+{
+    /// <summary>
+    /// Routing systems on offer for hot water.
+    /// </summary>
+    public enum PwhLeitungsSystem
+    {
+        Direkt,
+        Lorrivan,
+        Zirkulation
+    }
+}

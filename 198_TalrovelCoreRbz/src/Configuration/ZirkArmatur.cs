@@ -1,0 +1,9 @@
+namespace Talrovel.Core.Rbz.Configuration
+{
+    public enum ZirkArmatur
+    {
+        Etatherm,
+        Multitherm,
+        Multifix
+    }
+}

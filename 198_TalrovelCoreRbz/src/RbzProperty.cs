@@ -1,0 +1,8 @@
+namespace Talrovel.Core.Rbz
+{
+    public class RbzProperty
+    {
+        public string Key { get; set; }
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Talrovel.Core.Rbz.Services.Configuration
+{
+    /// <summary>
+    /// Belüftungstyp
+    /// </summary>
+    public enum BelüftungsTyp
+    {
+        Ohne,
+        ÜberDach,
+        Belüftungsventil
+    }
+}

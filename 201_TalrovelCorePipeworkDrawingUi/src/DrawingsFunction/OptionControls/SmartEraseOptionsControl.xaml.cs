@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.OptionControls
+{
+    /// <summary>
+    ///     Interaktionslogik für SmartEraseOptionsControl.xaml
+    /// </summary>
+    public partial class SmartEraseOptionsControl : UserControl
+    {
+        /// <summary>
+        /// Top alignment and padding of 5, the same as the other option panels.
+        /// </summary>
+        public SmartEraseOptionsControl()
+        {
+            InitializeComponent();
+            VerticalContentAlignment = VerticalAlignment.Top;
+            Padding = new Thickness(5, 5, 5, 5);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Talrovel.Messages.Contracts;
+
+namespace Talrovel.DitaTexte
+{
+    public static partial class DitaTextFactory
+    {
+        /// <summary>
+        /// Grundleitung muss mindestens DN 100 haben.
+        /// </summary>
+        public static DitaText AW_RW_GrundleitungMindestensDN100()
+        {
+            var ditaTitle = $"Podzemní potrubí musí mít minimální jmenovitý průměr DN 100. [DIN 1986-100 | odst. 14.2.7.3]";
+            var ditaAbstract = 
+$@"
+<html>
+  <head>
+    <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
+    <title></title>
+    <link rel=""stylesheet"" type=""text/css"" href=""commonltr.css"">
+    <style type=""text/css"">body {{ font-family: Segoe UI, sans-serif; font-size: 10pt; font-style: normal; }}</style>
+  </head>
+  <body>
+    <div class=""body taskbody"">
+        <p class=""p"">{"V možnostech vyberte řady trubek, které obsahují požadované jmenovité šířky (nebo větší)."}</p>
+    </div>
+  </body>
+</html>";
+
+            return new DitaText(ditaTitle, ditaAbstract, "AW_RW_GrundleitungMindestensDN100");
+        }
+    }
+}

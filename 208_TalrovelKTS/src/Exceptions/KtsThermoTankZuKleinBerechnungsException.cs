@@ -1,0 +1,9 @@
+namespace Talrovel.KTS.Exceptions
+{
+  public class KtsThermoTankZuKleinBerechnungsException : KtsBerechnungsException
+  {
+    public KtsThermoTankZuKleinBerechnungsException(string message) : base(message)
+    {
+    }
+  }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Talrovel.KTS.Material.Contracts;
+using Talrovel.KTS.Services.Berechnung;
+
+namespace Talrovel.KTS.Exports
+{
+  public interface IKtsMaterialErmittlungsService
+  {
+    IEnumerable<ProductId> ErmittleMaterial(BerechnungsErgebnis berechnungsErgebnis);
+  }
+}

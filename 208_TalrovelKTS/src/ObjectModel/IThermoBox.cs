@@ -1,0 +1,23 @@
+using System.ComponentModel;
+using Talrovel.KTS.Material.Contracts;
+using Talrovel.Material.Articles;
+using Talrovel.Material.TechnicalData.Hydraulic;
+
+namespace Talrovel.KTS.ObjectModel
+{
+  public interface IThermoBox : IBauteilMerkmale
+  {
+    int AnzahlInKaskade { get; set; }
+    string ArtikelNr { get; set; }
+    ThermoBoxAusführung Ausführung { get; set; }
+    string Hersteller { get; set; }
+  }
+
+  public enum ThermoBoxAusführung
+  {
+    [Description("< 500 Cu")]
+    Cu,
+    [Description("> 500 Volledelstahl")]
+    VollEdelstahl
+  };
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.KTS.Services.Berechnung
+{
+  public enum Druckstufe
+  {
+    PN3 = 3,
+    PN6 = 6,
+    PN10 = 10
+  }
+}

@@ -1,0 +1,39 @@
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Fließweg;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Abwasser.Properties;
+using Talrovel.Core.Hydraulic.Contracts.Extensions;
+using Talrovel.Core.Hydraulic.Model.AuslegungsTypen;
+using Talrovel.Core.Hydraulic.Services.Auslegung.Auswahlregeln.Implementierungsfelder;
+using Talrovel.Core.Hydraulic.Services.Auslegung.Auswahlregeln.MedienErmittler;
+using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Material;
+using Talrovel.Material.Articles.ArticleCatalog.ArticleType;
+using Talrovel.Material.Articles.ArticleCatalog.HydraulicData;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Model;
+using System;
+
+namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter
+{
+    /// <summary>
+    /// One rule that narrows the allowed pipes for a segment.
+    /// </summary>
+    public interface IAbwasserTeilstreckenRohrFilter
+    {
+        String Id { get; }
+
+        /// <summary>
+        /// Priority lets several filters run in a set order.
+        /// </summary>
+        int Priority { get; }
+
+        /// <summary>
+        /// Takes the current candidates and returns the allowed subset, so filters can be chained.
+        /// An empty result leaves no pipe for the segment.
+        /// </summary>
+        IRohr[] FiltereZulässigeAbwasserRohre(IRohr[] verfügbareRohre, Teilstrecke teilstrecke, IAbwasserRohrFilterArgs args);
+
+
+    }
+}

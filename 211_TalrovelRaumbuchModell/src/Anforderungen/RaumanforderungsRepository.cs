@@ -1,0 +1,9 @@
+using System;
+using Talrovel.Raumbuch.Modell.DDD;
+
+namespace Talrovel.Raumbuch.Modell.Anforderungen
+{
+	public sealed class RaumanforderungsRepository : Repository<Guid, Raumanforderung>
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Material.TechnicalData;
+using Talrovel.Material.TechnicalData.Armaturen;
+
+namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
+{   
+    /// <summary>
+    /// A component whose pressure loss depends on its nominal size.
+    /// </summary>
+    public interface IBauteilMitNennweitenAbhängigerDruckverlustBerechnung : IBauteilMitZuDimensionierendemProdukt
+    {
+        IArmaturMitNennweitenAbhängigenDruckverlust DruckverlustBerechnung { get; }
+    }
+}

@@ -1,0 +1,49 @@
+using System.ComponentModel;
+
+
+namespace Talrovel.Core.Hydraulic.Teilstrecken
+{
+    /// <summary>
+    /// None is the default value 0 and stands for no operating case.
+    /// </summary>
+    public enum BetriebsFall
+    {
+        None,
+        Entnahme,
+        PwhZirkulation,
+        PwcZirkulation,
+        Heizung,
+        Spülung,
+        GasVersorgung,
+        Abwasser,
+        Kälte
+    }
+
+    /// <summary>
+    /// How insulation is determined: from catalogue, by standard, manually, none, or pre-insulated
+    /// pipe.
+    /// </summary>
+    public enum DämmstoffBerechnungsArt
+    {
+        NachKatalog,
+
+        NachNorm,
+
+        Manuell,
+
+        Ungedämmt,
+
+        Vorgedämmt,
+    }
+
+    public enum HydraulischerAbschnittsTyp
+    {
+        /// <summary>
+        /// The Description text is meant for display.
+        /// </summary>
+        [Description("Übergabekreis")]
+        Übergabekreis,
+        [Description("Erzeugerkreis")]
+        Erzeugerkreis,
+    }
+}

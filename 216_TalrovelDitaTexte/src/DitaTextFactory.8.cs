@@ -1,0 +1,33 @@
+using Talrovel.Messages.Contracts;
+
+namespace Talrovel.DitaTexte
+{
+    public static partial class DitaTextFactory
+    {
+        public static DitaText AW_IstKleinerSollFliessgeschw(string istFließgeschw, string sollFließgeschw)
+        {
+            return new DitaText(
+                // Meldungstext:
+                $"A velocidade de escoamento real da secção {istFließgeschw} é inferior à velocidade de escoamento pretendida de {sollFließgeschw}. [DIN 1986-100 | Para. 14.3.2]",
+                // Anwenderhinweis:
+                $$"""
+
+                <html>
+                  <head>
+                    <META http-equiv="Content-Type" content="text/html; charset=utf-8">
+                    <title></title>
+                    <link rel="stylesheet" type="text/css" href="commonltr.css">
+                    <style type="text/css">body { font-family: Segoe UI, sans-serif; font-size: 10pt; font-style: normal; }</style>
+                  </head>
+                  <body>
+                    <div class="body taskbody">
+                        <p class="p">{{$"A velocidade de escoamento real da secção {istFließgeschw} é inferior à velocidade de escoamento pretendida de {sollFließgeschw}."}}</p>
+                    </div>
+                  </body>
+                </html>
+                """,
+                // MeldungsId:
+                "AW_IstKleinerSollFliessgeschw");
+        }
+    }
+}

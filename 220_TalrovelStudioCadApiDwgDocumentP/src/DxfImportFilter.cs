@@ -1,0 +1,9 @@
+namespace Talrovel.Studio.CadApi.DwgDocumentProvider
+{
+	public class DxfImportFilter : DwgImportFilter
+	{
+		public DxfImportFilter()
+		{
+		}
+	}
+}

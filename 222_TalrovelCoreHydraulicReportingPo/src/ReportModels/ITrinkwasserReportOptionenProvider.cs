@@ -1,0 +1,6 @@
+namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels;
+
+public interface ITrinkwasserReportOptionenProvider
+{
+    TrinkwasserReportOptionen Optionen { get; }
+}

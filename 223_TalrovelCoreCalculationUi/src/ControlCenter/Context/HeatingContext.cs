@@ -1,0 +1,32 @@
+using System;
+using System.Windows;
+using System.Windows.Media.Imaging;
+using Talrovel.Common.ViewManagement;
+using Talrovel.Core.Calculation.Contracts;
+using Talrovel.Core.Calculation.Ui.Properties;
+using Talrovel.Core.Dpni.Contracts;
+using Talrovel.Core.Dpni.Contracts.Ui;
+
+namespace Talrovel.Core.Calculation.Ui.ControlCenter.Context
+{
+    public class HeatingContext : DpniContext
+    {
+        /// <summary>
+        /// The "ht" id and the thermometer icon identify this context in the toolbar; the icon is
+        /// loaded as a pack resource from the document assembly.
+        /// </summary>
+        public HeatingContext(ICalculationDocument calculationDocument, UIElement drawingPanel,
+            IToolViewManager toolViewManager, IDpniClient dpniClient, UIElement labellingPanel, UIElement zoomModeControl)
+            : base("ht", Resources.HeatingContext_Heizung, new BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Calculation.Document;component/Images/thermometer.png", UriKind.Absolute)) , calculationDocument,
+                drawingPanel, toolViewManager, dpniClient, labellingPanel, zoomModeControl)
+        {
+        }
+
+        /// <summary>
+        /// Looked up from the document on every read, so the result follows whatever trade item the
+        /// document holds at that moment.
+        /// </summary>
+        public override IDpniTradeItem Trade => Document.GetTradeItem(Dpni.Contracts.Trade.Hzg);
+
+    }
+}

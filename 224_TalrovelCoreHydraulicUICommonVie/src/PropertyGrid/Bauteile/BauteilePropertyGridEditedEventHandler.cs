@@ -1,0 +1,4 @@
+namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile
+{
+    public delegate void BauteilePropertyGridEditedEventHandler(object sender, BauteilePropertyGridEditedEventArgs args);
+}

@@ -1,0 +1,4 @@
+namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Teilstrecken
+{
+    public delegate void TeilstreckenPropertyGridEditedEventHandler(object sender, TeilstreckenPropertyGridEditedEventArgs args);
+}

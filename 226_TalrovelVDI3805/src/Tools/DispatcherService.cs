@@ -1,0 +1,11 @@
+using System;
+
+namespace Talrovel.VDI3805.Tools
+{
+    static class DispatcherService
+    {
+        public static void Invoke(Action action)
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Talrovel.Common.Services.Utils;
+using Talrovel.GeoInfoRepository.Model.Postcode;
+
+namespace Talrovel.Core.ProjectAndApplicationData.UI.Services
+{
+	internal static class PostleitzahlToOrtKonverter
+	{
+		internal static CountryCode TryGetCountryCode(string land)
+		{
+			return land.ToLower() switch {
+				"deutschland" => CountryCode.DE,
+				"schweiz" => CountryCode.CH,
+				"österreich" => CountryCode.AT,
+				_ => CountryCode.Undefined,
+			};
+		}
+
+		public static string TryGetOrtFromPlz(CountryCode countryCode, string plz)
+		{
+			return GeoInfoUtils.Singleton.TryGetOrtFromPlz(countryCode, plz);
+		}
+
+		public static string TryGetGeoPositionFromPlz(CountryCode countryCode, string plz)
+		{
+			return GeoInfoUtils.Singleton.TryGetNearestGeoPositionFromPlz(plz)?.ToString() ?? "";
+		}
+
+	}
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Common.Text
+{
+  public interface IVariableEnvironmentProvider
+  {
+    VariableEnvironment CurrentEnvironment { get; }
+  }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Common.ViewModels
+{
+    public interface IViewModelFactory
+    {
+        object TryResolveViewModel(object objekt);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.Studio.EntityModel.Beschriftung
+{
+    public enum Beschriften
+    {
+        Auto = 0,
+        Immer = 1,
+        Niemals = 2,
+    }
+}

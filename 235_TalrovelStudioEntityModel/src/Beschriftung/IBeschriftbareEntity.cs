@@ -1,0 +1,8 @@
+namespace Talrovel.Studio.EntityModel.Beschriftung
+{
+    public interface IBeschriftbareEntity
+    {
+        BeschriftungsProvider Beschriftung { get;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Studio.EntityModel.Entities
+{
+    public interface IUpdatableEntity
+    {
+        void Update();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Studio.EntityModel.Material
+{
+    public interface IMaterial
+    {
+        Stueckliste Material { get; set; }
+    }
+}

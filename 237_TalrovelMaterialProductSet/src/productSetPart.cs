@@ -1,0 +1,17 @@
+using Talrovel.Material.Articles.Contract.Model;
+
+namespace Talrovel.Material.ProductSet;
+
+/// <summary>
+/// One article a bundle is made of; ToString returns Name.
+/// </summary>
+public class ProductSetPart
+{
+    public string Name { get; set; }
+    public ArticleLink ArticleLink { get; set; }
+
+    public override string ToString()
+    {
+        return Name;
+    }
+}

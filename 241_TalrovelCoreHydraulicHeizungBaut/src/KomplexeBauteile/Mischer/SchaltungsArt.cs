@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel;
+using Talrovel.Common.Utilities.Attributes;
+using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.HydraulischeWeiche;
+using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
+
+namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer;
+
+/// <summary>
+/// Hydraulic circuit type of a mixer. The member names and Description texts are used as
+/// identifiers, so renaming them can break stored data.
+/// </summary>
+[Serializable]
+public enum SchaltungsArt
+{
+    [EnumDescription(nameof(Resources.SchaltungsArt_Beimischschaltung), typeof(BauteileResourceLoader))]
+    [Description(@"Beimischschaltung")]
+    BeimischSchaltung,
+    [EnumDescription(nameof(Resources.SchaltungsArt_UmlenkSchaltung), typeof(BauteileResourceLoader))]
+    [Description(@"Umlenkschaltung")]
+    UmlenkSchaltung, 
+    [EnumDescription(nameof(Resources.SchaltungsArt_Bypassschaltung), typeof(BauteileResourceLoader))]
+    [Description(@"Bypassschaltung")]
+    BypassSchaltung,
+    [EnumDescription(nameof(Resources.SchaltungsArt_EinspritzSchaltung), typeof(BauteileResourceLoader))]
+    [Description(@"EinspritzSchaltung")]
+    EinspritzSchaltung,
+    [EnumDescription(nameof(Resources.SchaltungsArt_Hydraulische_Weiche), typeof(BauteileResourceLoader))]
+    [Description(@"Hydraulische Weiche")]
+    HydraulischeWeicheSchaltung
+}

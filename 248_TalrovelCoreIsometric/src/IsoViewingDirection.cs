@@ -1,0 +1,10 @@
+namespace Talrovel.Core.Isometric
+{
+    public enum IsoViewingDirection : int
+    {
+        SouthWest,
+        SouthEast,
+        NorthWest,
+        NorthEast
+    }
+}

@@ -1,0 +1,10 @@
+namespace Talrovel.Dpni.BricsCad {
+    public interface IIgnoreableObjectModifiedEventSubscriber
+    {
+        bool IgnoreObjectModified
+        {
+            set;
+        }
+    }
+
+}

@@ -1,0 +1,23 @@
+/*
+ * Message holding the handles of the pipes it concerns. A collision carries two, with the pipe it
+ * is keyed on first; the success message carries none.
+ */
+using System;
+using Talrovel.Common.Exceptions;
+using Talrovel.Common.UiServices.Messages;
+
+namespace Talrovel.Core.Hydraulic.Validation;
+
+[Serializable]
+public sealed class VerticalPipesOverlapMessage : Message
+{
+    public string[] CadHandles { get; }
+
+    public VerticalPipesOverlapMessage(DitaText text,
+                                       MessageLevel messageLevel,
+                                       string[] cadHandles)
+        : base(text, messageLevel)
+    {
+        CadHandles = cadHandles;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Talrovel.Core.Schemagenerator
+{
+    /// <summary>
+    /// Extra markers on an element: valve, or fed from above.
+    /// </summary>
+    public enum Flag
+    {
+        flgNone,
+        flgVentil,
+        flgFromAbove
+    }
+}

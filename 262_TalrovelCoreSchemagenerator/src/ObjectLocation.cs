@@ -1,0 +1,9 @@
+namespace Talrovel.Core.Schemagenerator
+{
+    public enum ObjectLocation
+    {
+        None,
+        Left,
+        Right
+    }
+}

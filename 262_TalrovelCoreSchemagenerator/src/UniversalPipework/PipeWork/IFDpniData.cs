@@ -1,0 +1,3 @@
+namespace Talrovel.Core.Schemagenerator.UniversalPipework.PipeWork
+{
+}

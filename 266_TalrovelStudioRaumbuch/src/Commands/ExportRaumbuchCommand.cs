@@ -1,0 +1,22 @@
+using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.Raumbuch.DocumentHandling;
+using Microsoft.Practices.Unity;
+
+namespace Talrovel.Studio.Raumbuch.Commands
+{
+    [CommandRegistration( @"ExportRaumbuch" )]
+    internal class ExportRaumbuchCommand : StudioCommand
+    {
+        [Dependency]
+        public Talrovel.Studio.Engine.DocumentModel.IDocument Document { get; set; }
+        public override void ExecuteNonInteractive()
+        {
+        }
+
+        public override bool GetUserInput()
+        {
+            var raumbuchDocument = Document as RaumbuchDocument;
+            return raumbuchDocument != null && raumbuchDocument.ExportRaumbuch();
+        }
+    }
+}

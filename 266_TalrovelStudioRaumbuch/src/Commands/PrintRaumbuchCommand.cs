@@ -1,0 +1,28 @@
+using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.Raumbuch.DocumentHandling;
+using Microsoft.Practices.Unity;
+
+namespace Talrovel.Studio.Raumbuch.Commands
+{
+	[CommandRegistration(@"PrintRaumbuch")]
+    internal class PrintRaumbuchCommand : StudioCommand
+    {
+        [Dependency]
+        public Talrovel.Studio.Engine.DocumentModel.IDocument Document { get; set; }
+
+        public override void ExecuteNonInteractive()
+        {
+        }
+
+        public override bool GetUserInput()
+        {
+			var raumbuchDocument = Document as RaumbuchDocument;
+		    if( raumbuchDocument != null )
+		    {
+		        raumbuchDocument.PrintRaumbuch();
+		        return true;
+		    }
+		    return false;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
+{
+    [Serializable]
+    public class AussentuerEntity : TuerEntity
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Xml.Serialization;
+using Teigha.Geometry;
+using Talrovel.Interface.DHCI;
+using Talrovel.Util;
+
+namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Daten
+{
+    [Serializable]
+    public class UeberstroemUpEntity : RaumluftEntity
+    {
+        public override bool IsUeberstroemung()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Common.DomainTypes.Globalization
+{
+    public static class GlobalizerSetting
+    {
+        public static MeasurementSystem MeasurementSystem { get; set; } = MeasurementSystem.Metric;
+    }
+}

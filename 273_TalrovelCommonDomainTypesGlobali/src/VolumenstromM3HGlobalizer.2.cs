@@ -1,0 +1,31 @@
+using System;
+using Talrovel.Common.Domaintypes.Hydraulik;
+
+namespace Talrovel.Common.DomainTypes.Globalization
+{
+    public class VolumenstromM3HGlobalizer : Globalizer<Volumenstrom>
+    {
+        private static VolumenstromM3HGlobalizer _instance;
+        public static VolumenstromM3HGlobalizer Global => _instance ?? (_instance = new VolumenstromM3HGlobalizer());
+
+        public VolumenstromM3HGlobalizer() : base()
+        {
+        }
+
+        public VolumenstromM3HGlobalizer(Func<Volumenstrom?> getValueFunc,
+            Action<Volumenstrom?> setValueAction = null) : base(getValueFunc, setValueAction)
+        {
+        }
+
+        public VolumenstromM3HGlobalizer(Func<Volumenstrom> getValueFunc,
+            Action<Volumenstrom> setValueAction = null) : base(getValueFunc, setValueAction)
+        {
+        }
+
+        public override IGlobalizer Clone(MeasurementSystem newSystem)
+        {
+            return OnClone(new VolumenstromM3HGlobalizer()
+                {MeasurementSystem = newSystem});
+        }
+    }
+}

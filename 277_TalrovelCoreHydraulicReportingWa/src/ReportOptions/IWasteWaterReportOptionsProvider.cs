@@ -1,0 +1,6 @@
+namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportOptions;
+
+public interface IWasteWaterReportOptionsProvider
+{
+    WasteWaterReportOptions Options { get; }
+}

@@ -1,0 +1,67 @@
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
+using Talrovel.Core.Hydraulic.Contracts;
+using Talrovel.Core.Hydraulic.Reporting.Common.ReportGenerator;
+using System.Collections.Generic;
+
+namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
+{
+    internal partial class WasteWaterReportGenerator : IReportGenerator
+    {
+        private static readonly Talrovel.Common.Domaintypes.Hydraulik.Medium[] BerechnungsOptionenMedienReihenfolge = new Talrovel.Common.Domaintypes.Hydraulik.Medium[]
+        {
+            Medium.Schmutzwasser,
+            Medium.Schmutzwasser_S_Wasser_J,
+            Medium.Regenwasser,
+            Medium.DachentwässerungFreispiegel,
+            Medium.DachentwässerungPlanmäßigerStau,
+            Medium.Notentwässerung,
+            Medium.DachentwässerungDrosselschieberNotablauf
+        };
+
+        private static readonly List<Medium> RohreDämmungsMedienReihenfolge = new List<Medium>()
+        {
+            Medium.Schmutzwasser,
+            Medium.Fäkalien,
+            Medium.Schmutzwasser_S_Wasser_J,
+            Medium.Regenwasser,
+            Medium.MedizinalähnlicheFlüssigkeiten,
+            Medium.DachentwässerungFreispiegel,
+            Medium.DachentwässerungPlanmäßigerStau,
+            Medium.Notentwässerung,
+            Medium.DachentwässerungDrosselschieberNotablauf
+        };               
+    }
+
+    internal class SortableTeilstreckenTypSpezifischeOption
+    {
+        public ITeilstreckenTypSpezifischeOption TeilstreckenTypSpezifischeOption { get; set; }
+
+        public int SortId { get; set; }
+
+        public SortableTeilstreckenTypSpezifischeOption(int id, ITeilstreckenTypSpezifischeOption teilstreckenTypSpezifischeOption)
+        {
+            SortId = id;
+            TeilstreckenTypSpezifischeOption = teilstreckenTypSpezifischeOption;
+        }
+    }
+
+    internal class Ablauf
+    {
+        public IAbwassersystem Abwassersystem { get; internal set; }
+
+        public DachEntwässerungsObjekt Dachablauf { get; internal set; }
+
+        public int FließwegNummer { get; internal set; }
+
+        public Medium Medium { get; internal set; }
+
+        public bool IstNotenwässerung => Medium == Medium.Notentwässerung || Medium == Medium.DachentwässerungDrosselschieberNotablauf;
+
+        public Volumenstrom? VolumenstromDerErstenTeilstrecke { get; internal set; }
+
+        public Länge? VorhandeneStauhöhe { get; set; }
+    }
+}

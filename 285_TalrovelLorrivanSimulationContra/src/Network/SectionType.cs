@@ -1,0 +1,7 @@
+namespace Talrovel.Lorrivan.Simulation.Contract.Network;
+
+public enum SectionType
+{
+    Default,
+    ConsumerInternal,
+}

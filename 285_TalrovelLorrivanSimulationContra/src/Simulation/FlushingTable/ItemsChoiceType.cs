@@ -1,0 +1,13 @@
+namespace Talrovel.Lorrivan.Simulation.Contract.Simulation.FlushingTable {
+	
+	
+	/// <remarks/>
+	public enum ItemsChoiceType {
+		
+		/// <remarks/>
+		Sequence,
+		
+		/// <remarks/>
+		StagnationTime,
+	}
+}

@@ -22,7 +22,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "La conduite d'alimentation d'un vase d'expansion à membrane doit comporter une vanne à capuchon.";
-            return new DitaText(ditaText: "La conduite d'alimentation d'un vase d'expansion à membrane doit comporter une vanne à capuchon. [DIN EN 12828]", ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinKappenVentilVorMag");
+            return new DitaText(text: "La conduite d'alimentation d'un vase d'expansion à membrane doit comporter une vanne à capuchon. [DIN EN 12828]", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinKappenVentilVorMag");
         }
 
         public static DitaText KeinPassendesFormstueck(string Nennweite, string Bauteilname)
@@ -42,7 +42,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Aucun raccord approprié en DN {0} n'a été trouvé dans les données du produit pour le composant '{1}'.", Nennweite, Bauteilname);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinPassendesFormstueck");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinPassendesFormstueck");
         }
 
         public static DitaText KeinPassendesFormstueckBackFlipBottomTurn(string Bauteilname, string Nennweite)
@@ -65,7 +65,7 @@ namespace Talrovel.DitaTexte
             string ditaHtmlText = "Le dimensionnement est en dehors des limites du système Geberit Silent-Pro SuperTube." +
                        "    " +
                        "Selon les règles de Geberit, les conduites de chute avec la ventilation principale doivent être entièrement réalisées en DN 90 ou DN 100.";
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaHtmlText), caller: "KeinPassendesFormstueckBackFlipBottomTurn");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaHtmlText), messageId: "KeinPassendesFormstueckBackFlipBottomTurn");
         }
 
         public static DitaText KeinPassendesFormstueckGefunden()
@@ -85,7 +85,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Vous n'avez pas trouvé de raccord adapté.";
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinPassendesFormstueckGefunden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinPassendesFormstueckGefunden");
         }
 
         public static DitaText KeinPassendesRohrFuerTeilstreckeVerfuegbar()
@@ -105,7 +105,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Aucun tube approprié n'est disponible pour le tronçon.";
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinPassendesRohrFuerTeilstreckeVerfuegbar");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinPassendesRohrFuerTeilstreckeVerfuegbar");
         }
 
         public static DitaText KeinPassendesRohrVerfuegbar(string Nennweite, string Druckverlust, string angestrebter_DruckVerlust)
@@ -125,7 +125,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Aucun tube approprié n'est disponible pour le tronçon. Perte de pression du tuyau en DN {0} : {1}. Perte de pression visée : {2}.", Nennweite, Druckverlust, angestrebter_DruckVerlust);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinPassendesRohrVerfuegbar");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinPassendesRohrVerfuegbar");
         }
 
         public static DitaText KeinPassendesSicherheitsventilGefunden(string WaermeErzeugerLeistung, string AnsprechDruck)
@@ -145,7 +145,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Aucune soupape de sûreté n'a été trouvée qui puisse assurer la puissance du générateur de chaleur de {0} à une pression de réponse de {1}.", WaermeErzeugerLeistung, AnsprechDruck);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinPassendesSicherheitsventilGefunden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinPassendesSicherheitsventilGefunden");
         }
 
         public static DitaText KeinProduktFuerHerstellerIdUndArtikelnummerGefunden(string HerstellerId, string Artikelnummer)
@@ -165,7 +165,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Aucun produit n'a pu être trouvé avec le HerstellerId '{0}' et le numéro d'article '{1}'.", HerstellerId, Artikelnummer);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinProduktFuerHerstellerIdUndArtikelnummerGefunden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinProduktFuerHerstellerIdUndArtikelnummerGefunden");
         }
 
         public static DitaText KeinProduktGefunden(string ProduktLink)
@@ -185,7 +185,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Aucun produit trouvé pour {0}.", ProduktLink);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinProduktGefunden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinProduktGefunden");
         }
 
         public static DitaText KeinRueckflussVerhinderer()
@@ -205,7 +205,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Afin d'éviter une mauvaise circulation, il est impératif de prévoir un Clapet anti-retour dans la conduite de retour.";
-            return new DitaText(ditaText: "Il n'y a pas de Clapet anti-retour dans la conduite de retour.", ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinRueckflussVerhinderer");
+            return new DitaText(text: "Il n'y a pas de Clapet anti-retour dans la conduite de retour.", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinRueckflussVerhinderer");
         }
 
         public static DitaText KeinSicherheitsventilFuerAnsprechdruckGefunden(string AnsprechDruck)
@@ -225,7 +225,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Pas de soupape de sûreté disponible avec une pression de réponse de {0}.", AnsprechDruck);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinSicherheitsventilFuerAnsprechdruckGefunden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinSicherheitsventilFuerAnsprechdruckGefunden");
         }
 
         public static DitaText KeinStartbauteilVorhanden(string Medium)
@@ -245,7 +245,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Il n'y a pas d'élément de départ pour le fluide {0} dans le dessin.", Medium);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinStartbauteilVorhanden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinStartbauteilVorhanden");
         }
 
         public static DitaText KeinStatischesRegulierventilVorhanden(string Produkttyp, string kvWert)
@@ -265,7 +265,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Aucune vanne de régulation statique de type {0} n'est disponible pour couvrir la valeur Kv {1}.", Produkttyp, kvWert);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinStatischesRegulierventilVorhanden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinStatischesRegulierventilVorhanden");
         }
 
         public static DitaText KeinRohrVerfuegbarInAnschlussnennweite(string Bauteilnennweite, string Rohrnennweite)
@@ -285,7 +285,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Pas de tube disponible dans le diamètre nominal de raccordement DN {0} du point de prélèvement. Continuer avec tube en DN {1}.", Bauteilnennweite, Rohrnennweite);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinRohrVerfuegbarInAnschlussnennweite");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinRohrVerfuegbarInAnschlussnennweite");
         }
 
         public static DitaText KeinRohrVerfuegbarInManuellFestgelegterNennweite(string festgelegte_Nennweite, string Rohrnennweite)
@@ -305,7 +305,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("Pas de tube disponible dans le diamètre nominal DN {0} défini manuellement. Continuer avec tube en DN {1}.", festgelegte_Nennweite, Rohrnennweite);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinRohrVerfuegbarInManuellFestgelegterNennweite");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinRohrVerfuegbarInManuellFestgelegterNennweite");
         }
 
         public static DitaText KeinRuecklaufAnBypass()
@@ -325,7 +325,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = $"Le bypass du mélangeur n'est relié à aucun tronçon de retour.";
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinRuecklaufAnBypass");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinRuecklaufAnBypass");
         }
 
         public static DitaText KennlinieKonnteNichtErzeugtWerden(string Bauteil, string Message)
@@ -345,7 +345,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("La courbe caractéristique pour {0} n'a pas pu être générée. Erreur : {1}", Bauteil, Message);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KennlinieKonnteNichtErzeugtWerden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KennlinieKonnteNichtErzeugtWerden");
         }
 
         public static DitaText KurzzeichenFuerEinzelwiderstandWirdNichtUnterstuetzt(string Kurzzeichen)
@@ -365,7 +365,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = string.Format("L'abréviation {0} pour une résistance individuelle n'est pas supportée.", Kurzzeichen);
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KurzzeichenFuerEinzelwiderstandWirdNichtUnterstuetzt");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KurzzeichenFuerEinzelwiderstandWirdNichtUnterstuetzt");
         }
 
         public static DitaText LeitungenKollidieren()
@@ -385,7 +385,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Supprimez la collision en adaptant le tracé ou le dimensionnement des conduites.";
-            return new DitaText(ditaText: "Collision entre les conduites montantes ou descendantes.", ditaHtml: string.Format(ditaHtml, ditaText), caller: "LeitungenKollidieren");
+            return new DitaText(text: "Collision entre les conduites montantes ou descendantes.", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "LeitungenKollidieren");
         }
 
         public static DitaText LeitungenKollidieren_Success()
@@ -405,7 +405,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Les conduites montantes et descendantes ont été planifiées sans collision.";
-            return new DitaText(ditaText: "Les conduites montantes/descendantes ont été planifiées sans collision.", ditaHtml: string.Format(ditaHtml, ditaText), caller: "LeitungenKollidieren_Success");
+            return new DitaText(text: "Les conduites montantes/descendantes ont été planifiées sans collision.", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "LeitungenKollidieren_Success");
         }
 
         public static DitaText LetzterSchachtMaximal15MeterVonKanalanschluss()
@@ -425,7 +425,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = $"Pour permettre le nettoyage des conduits, il faut prévoir des bouchons de nettoyage.";
-            return new DitaText(ditaText: "Les regards ne doivent pas être placés à plus de 15 m de l'égout public. [DIN 1986-100 | Paragraphe 6.6]", ditaHtml: string.Format(ditaHtml, ditaText), caller: "LetzterSchachtMaximal15MeterVonKanalanschluss");
+            return new DitaText(text: "Les regards ne doivent pas être placés à plus de 15 m de l'égout public. [DIN 1986-100 | Paragraphe 6.6]", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "LetzterSchachtMaximal15MeterVonKanalanschluss");
         }
 
         public static DitaText LueftungBenoetigt45GradEinleitung()
@@ -445,7 +445,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Veuillez adapter le dessin en conséquence.";
-            return new DitaText(ditaText: "Le raccordement latéral de la ventilation à une colonne de chute doit être effectué à 45°.", ditaHtml: string.Format(ditaHtml, ditaText), caller: "LueftungBenoetigt45GradEinleitung");
+            return new DitaText(text: "Le raccordement latéral de la ventilation à une colonne de chute doit être effectué à 45°.", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "LueftungBenoetigt45GradEinleitung");
         }
 
         public static DitaText LueftungDarfNichtInSwAnfangen()
@@ -465,7 +465,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = "Veuillez modifier le dessin en conséquence.";
-            return new DitaText(ditaText: "Les conduites de ventilation ne peuvent pas commencer dans les eaux usées, sauf dans le cas d'une ventilation de dérivation ou d'une ventilation de contournement.", ditaHtml: string.Format(ditaHtml, ditaText), caller: "LueftungDarfNichtInSwAnfangen");
+            return new DitaText(text: "Les conduites de ventilation ne peuvent pas commencer dans les eaux usées, sauf dans le cas d'une ventilation de dérivation ou d'une ventilation de contournement.", htmlDescription: string.Format(ditaHtml, ditaText), messageId: "LueftungDarfNichtInSwAnfangen");
         }
 
         public static DitaText MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschritten(string maximale_Fliessgeschwindigkeit, string festgelegte_Nennweite, string Fliessgeschwindigkeit_von_GroesstemRohr, string Volumenstrom)
@@ -490,7 +490,7 @@ namespace Talrovel.DitaTexte
                               "  <li>les débits volumétriques</li>\r\n" +
                               "  <li>le tracé des conduites</li>\r\n" +
                               "</ul>";
-            return new DitaText(ditaText: string.Format("Vitesse de débit max. Vitesse d'écoulement de {0} est dépassée pour le diamètre nominal DN {1} fixé ({2} pour {3}).", maximale_Fliessgeschwindigkeit, festgelegte_Nennweite, Fliessgeschwindigkeit_von_GroesstemRohr, Volumenstrom), ditaHtml: string.Format(ditaHtml, ditaText), caller: "MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschritten");
+            return new DitaText(text: string.Format("Vitesse de débit max. Vitesse d'écoulement de {0} est dépassée pour le diamètre nominal DN {1} fixé ({2} pour {3}).", maximale_Fliessgeschwindigkeit, festgelegte_Nennweite, Fliessgeschwindigkeit_von_GroesstemRohr, Volumenstrom), htmlDescription: string.Format(ditaHtml, ditaText), messageId: "MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschritten");
         }
 
         public static DitaText MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschrittenTw(string auswahlGrund, string maximale_Fliessgeschwindigkeit, string festgelegte_Nennweite, string Fliessgeschwindigkeit_von_GroesstemRohr, string Volumenstrom)
@@ -515,7 +515,7 @@ namespace Talrovel.DitaTexte
                               "  <li>les débits volumétriques</li>\r\n" +
                               "  <li>le tracé des conduites</li>\r\n" +
                               "</ul>";
-            return new DitaText(ditaText: string.Format("Vitesse de débit max. Vitesse d'écoulement {0} de {1} est dépassée pour le diamètre nominal DN {2} fixé ({3} pour {4}).", auswahlGrund, maximale_Fliessgeschwindigkeit, festgelegte_Nennweite, Fliessgeschwindigkeit_von_GroesstemRohr, Volumenstrom), ditaHtml: string.Format(ditaHtml, ditaText), caller: "MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschrittenTw");
+            return new DitaText(text: string.Format("Vitesse de débit max. Vitesse d'écoulement {0} de {1} est dépassée pour le diamètre nominal DN {2} fixé ({3} pour {4}).", auswahlGrund, maximale_Fliessgeschwindigkeit, festgelegte_Nennweite, Fliessgeschwindigkeit_von_GroesstemRohr, Volumenstrom), htmlDescription: string.Format(ditaHtml, ditaText), messageId: "MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschrittenTw");
         }
 
         public static DitaText MaximalerDifferenzdruckFuerRegulierventilUeberschritten(string Differenzdruck)
@@ -535,7 +535,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = $"Veuillez vérifier la structure du réseau de tuyaux en ce qui concerne les longueurs des tronçons et les pertes de pression ou le positionnement des vannes de régulation.   ";
-            return new DitaText(ditaText: string.Format("La pression différentielle maximale autorisée de {0} a été dépassée pour la vanne de régulation.", Differenzdruck), ditaHtml: string.Format(ditaHtml, ditaText), caller: "MaximalerDifferenzdruckFuerRegulierventilUeberschritten");
+            return new DitaText(text: string.Format("La pression différentielle maximale autorisée de {0} a été dépassée pour la vanne de régulation.", Differenzdruck), htmlDescription: string.Format(ditaHtml, ditaText), messageId: "MaximalerDifferenzdruckFuerRegulierventilUeberschritten");
         }
 
         public static DitaText MaximalerDruckverlustFuerThermostatVentilUeberschritten(string Differenzdruck)
@@ -561,7 +561,7 @@ namespace Talrovel.DitaTexte
                               $"  <li>Vérifiez le réglage du produit de la Robinetterie.</li>\r\n" +
                               $"  <li>Introduisez un autre niveau de régulation</li>\r\n" +
                               $"</ul>";
-            return new DitaText(ditaText: string.Format("La perte de pression maximale autorisée de {0} est dépassée au niveau de la vanne thermostatique.", Differenzdruck), ditaHtml: string.Format(ditaHtml, ditaText), caller: "MaximalerDruckverlustFuerThermostatVentilUeberschritten");
+            return new DitaText(text: string.Format("La perte de pression maximale autorisée de {0} est dépassée au niveau de la vanne thermostatique.", Differenzdruck), htmlDescription: string.Format(ditaHtml, ditaText), messageId: "MaximalerDruckverlustFuerThermostatVentilUeberschritten");
         }
 
         public static DitaText KeinThermischesRegulierVentilVorhanden(string Produkttyp)
@@ -581,7 +581,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
             string ditaText = $"Aucun Robinet thermique de type {Produkttyp} n'a été trouvé.";
-            return new DitaText(ditaText: ditaText, ditaHtml: string.Format(ditaHtml, ditaText), caller: "KeinThermischesRegulierVentilVorhanden");
+            return new DitaText(text: ditaText, htmlDescription: string.Format(ditaHtml, ditaText), messageId: "KeinThermischesRegulierVentilVorhanden");
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace Talrovel.DitaTexte
 {
-	public static class DitaTextFactory
+	public static partial class DitaTextFactory
 	{
 		public static DitaText AW_DeckelKleinerRse(string bauteil, string freiflächenId)
 		{

@@ -182,4 +182,8 @@ public static partial class DitaTextFactory {
             getXhtmlText("Il y a trop de vannes de régulation dans une zone d'alimentation."),
             nameof(ZuvieleRegulierventileInVersorgungsbereich));
     }
+
+    private static string getXhtmlText(string inhalt) {
+        return string.Format(DitaText.DescriptionFormat, inhalt);
+    }
 }

@@ -4,7 +4,7 @@ using Talrovel.Messages.Contracts;
 namespace Talrovel.DitaTexte
 {
 
-    public static class DitaTextFactory
+    public static partial class DitaTextFactory
     {
         public static DitaText ZuvieleRuecklaeufeAnBypass()
         {

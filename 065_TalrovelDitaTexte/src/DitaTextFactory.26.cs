@@ -317,5 +317,15 @@ namespace Talrovel.DitaTexte
                     , maxVolumenstrom),
             nameof(ZuGrosserRingVolumenstrom));
         }
+    
+        private static string CreateDitaContent(string inhalt, params object[] args)
+        {
+            return string.Format(DitaText.DescriptionFormat, string.Format(inhalt, args));
+        }
+
+        private static string BuildList(string ueberschrift, string[] punkte)
+        {
+            return ueberschrift + "<ul>\r\n" + string.Concat(System.Linq.Enumerable.Select(punkte, p => "  <li>" + p + "</li>\r\n")) + "</ul>";
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace Talrovel.DitaTexte
         public static DitaText EsGibtKeinenWarmwasserFliesswegDerMitDieserZirkulationsTeilstreckeVerbundenIst ()
         {
             return new DitaText(text: "Le chemin d'écoulement de la circulation doit commencer par un connecteur de couche.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -22,14 +22,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsGibtKeinenWarmwasserFliesswegDerMitDieserZirkulationsTeilstreckeVerbundenIst)
+                messageId: nameof(EsGibtKeinenWarmwasserFliesswegDerMitDieserZirkulationsTeilstreckeVerbundenIst)
             );
         }
 
         public static DitaText EsKannKeinAdapterAufRohrOderBauteilErmitteltWerden (string Bauteil, string Anschluss, string RohrOderBauteilAnschlussName)
         {
             return new DitaText(text: $@"Pour l'élément de construction {Bauteil} avec le raccordement {Anschluss}, aucune connexion ne peut être déterminée sur {RohrOderBauteilAnschlussName}.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -46,14 +46,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKannKeinAdapterAufRohrOderBauteilErmitteltWerden)
+                messageId: nameof(EsKannKeinAdapterAufRohrOderBauteilErmitteltWerden)
             );
         }
 
         public static DitaText EsKannKeinKaltwasserZirkulationsKreisGebildetWerden ()
         {
             return new DitaText(text: "Il n'est pas possible de créer un circuit de circulation, car la circulation ne commence pas à un tronçon d'eau froide du même Refroidisseur d'eau froide.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -67,14 +67,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKannKeinKaltwasserZirkulationsKreisGebildetWerden)
+                messageId: nameof(EsKannKeinKaltwasserZirkulationsKreisGebildetWerden)
             );
         }
 
         public static DitaText EsKannKeinWarmwasserZirkulationsKreisGebildetWerden ()
         {
             return new DitaText(text: "Il n'est pas possible de créer un circuit de circulation, car la circulation ne commence pas sur un tronçon d'eau chaude du même chauffe-eau.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -88,14 +88,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKannKeinWarmwasserZirkulationsKreisGebildetWerden)
+                messageId: nameof(EsKannKeinWarmwasserZirkulationsKreisGebildetWerden)
             );
         }
 
         public static DitaText EsKonnteKeinApparatGefundenWerdenDessenDruckverlustKleinGenugIst (string Apparat, string Auslegungsvolumenstrom, string maximal_zulaessige_Druckdifferenz)
         {
             return new DitaText(text: $@"Il n'a pas été possible de trouver un '{Apparat}' dont la perte de pression pour un débit volumique de pointe de {Auslegungsvolumenstrom} est inférieure à {maximal_zulaessige_Druckdifferenz}.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -109,14 +109,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKonnteKeinApparatGefundenWerdenDessenDruckverlustKleinGenugIst)
+                messageId: nameof(EsKonnteKeinApparatGefundenWerdenDessenDruckverlustKleinGenugIst)
             );
         }
 
         public static DitaText EsKonnteKeinePassendeBrandSchutzManschetteErmitteltWerden (string tsDn)
         {
             return new DitaText(text: $@"Aucune manchette coupe-feu n'est disponible pour le diamètre nominal TS DN {tsDn}.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -130,14 +130,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKonnteKeinePassendeBrandSchutzManschetteErmitteltWerden)
+                messageId: nameof(EsKonnteKeinePassendeBrandSchutzManschetteErmitteltWerden)
             );
         }
 
         public static DitaText EsKonnteKeinePassendePumpeErmitteltWerden (string Druckdifferenz, string VolumenstromMitEinheit)
         {
             return new DitaText(text: $@"Il n'a pas été possible de trouver une pompe adaptée qui génère une différence de pression de {Druckdifferenz} pour le débit volumétrique {VolumenstromMitEinheit}.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -151,14 +151,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKonnteKeinePassendePumpeErmitteltWerden)
+                messageId: nameof(EsKonnteKeinePassendePumpeErmitteltWerden)
             );
         }
 
         public static DitaText EsKonnteKeinInlinerFormstueckErmitteltWerden ()
         {
             return new DitaText(text: "Aucune pièce de forme Inliner n'a pu être déterminée. Vous devez éventuellement adapter la série de tuyaux pour le type de tronçon 'Inliner Gainerrohr'.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -172,14 +172,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKonnteKeinInlinerFormstueckErmitteltWerden)
+                messageId: nameof(EsKonnteKeinInlinerFormstueckErmitteltWerden)
             );
         }
 
         public static DitaText EsKonnteKeinPassendesProduktErmitteltWerden (string Bauteil, string Nennweite)
         {
             return new DitaText(text: $@"Aucun produit correspondant à '{Bauteil}' d'un diamètre nominal DN {Nennweite} ou supérieur n'a pu être déterminé.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -193,14 +193,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKonnteKeinPassendesProduktErmitteltWerden)
+                messageId: nameof(EsKonnteKeinPassendesProduktErmitteltWerden)
             );
         }
 
         public static DitaText EsKonnteKeinRohrtrennerGefundenWerdenDessenDruckverlustKleinGenugIst (string Auslegungsvolumenstrom_in_LtrProSec, string maximale_Stroemungsgeschwindigkeit_in_MeterProSec, string maximal_zulaessige_Druckdifferenz_in_hPa)
         {
             return new DitaText(text: $@"Il n'a pas été possible de trouver un séparateur de tuyaux qui, pour un débit volumique de conception de {Auslegungsvolumenstrom_in_LtrProSec}, respecte la vitesse d'écoulement maximale de {maximale_Stroemungsgeschwindigkeit_in_MeterProSec}, dont la perte de charge est inférieure à {maximal_zulaessige_Druckdifferenz_in_hPa} et dont le débit maximal n'est pas dépassé.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -214,14 +214,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsKonnteKeinRohrtrennerGefundenWerdenDessenDruckverlustKleinGenugIst)
+                messageId: nameof(EsKonnteKeinRohrtrennerGefundenWerdenDessenDruckverlustKleinGenugIst)
             );
         }
 
         public static DitaText EsSindNurWickeldaemmungenOderDaemmschalenErlaubt ()
         {
             return new DitaText(text: "La séquence de produits pour l'isolation comprend les Coques isolantes et l'isolation par enroulement. Tous les produits doivent être du même type.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -235,14 +235,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsSindNurWickeldaemmungenOderDaemmschalenErlaubt)
+                messageId: nameof(EsSindNurWickeldaemmungenOderDaemmschalenErlaubt)
             );
         }
 
         public static DitaText EsWirdDerzeitNurEinTrinkwassererwaermerProWarmwasserfliesswegUnterstuetzt ()
         {
             return new DitaText(text: "Actuellement, un seul chauffe-eau est pris en charge par voie d'écoulement de l'eau chaude sanitaire.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -256,14 +256,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsWirdDerzeitNurEinTrinkwassererwaermerProWarmwasserfliesswegUnterstuetzt)
+                messageId: nameof(EsWirdDerzeitNurEinTrinkwassererwaermerProWarmwasserfliesswegUnterstuetzt)
             );
         }
 
         public static DitaText EsWirdNurEinKaltwasserKuehlerProKaltwasserfliesswegUnterstuetzt ()
         {
             return new DitaText(text: "Actuellement, un seul Refroidisseur d'eau froide est pris en charge par voie d'écoulement PWC.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -277,14 +277,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsWirdNurEinKaltwasserKuehlerProKaltwasserfliesswegUnterstuetzt)
+                messageId: nameof(EsWirdNurEinKaltwasserKuehlerProKaltwasserfliesswegUnterstuetzt)
             );
         }
     
         public static DitaText EsWurdeKeinPassenderWinkelGefunden (string winkel, string Nennweite)
         {
             return new DitaText(text: $@"Aucune déviation appropriée {winkel} en DN {Nennweite} n'a été trouvée dans la séquence de tuyaux.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -298,14 +298,14 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                name: nameof(EsWurdeKeinPassenderWinkelGefunden)
+                messageId: nameof(EsWurdeKeinPassenderWinkelGefunden)
             );
         }
 
 public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (string winkel, string Nennweite)
         {
             return new DitaText(text: $@"Aucune déviation appropriée {winkel} en DN {Nennweite} n'a été trouvée dans la séquence de tuyaux. Le calcul se poursuit avec une valeur zéta de 0.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -319,14 +319,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0)
+                messageId: nameof(EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0)
             );
         }
 
         public static DitaText FallleitungDnKleiner70 ()
         {
             return new DitaText(text: "Aucun tuyau n'est disponible s'il a au moins un DN 70. [DIN 1986-100 | Paragraphe 14.1.4]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -340,14 +340,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungDnKleiner70)
+                messageId: nameof(FallleitungDnKleiner70)
             );
         }
 
         public static DitaText FallleitungenAnbindungFehlerhaft ()
         {
             return new DitaText(text: "Les conduites de chute de plus de 10 m doivent être raccordées à 45° aux collecteurs ou aux conduites de base. [DIN 1986-100 | Paragraphe 6.2.2]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -361,14 +361,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenAnbindungFehlerhaft)
+                messageId: nameof(FallleitungenAnbindungFehlerhaft)
             );
         }
 
         public static DitaText FallleitungenAnschlussfrei_Success ()
         {
             return new DitaText(text: "Les conduites de chute ont été planifiées avec des \"zones sans raccordement\". [DIN 1986-100 | Paragraphe 6.2.2]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -382,14 +382,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenAnschlussfrei_Success)
+                messageId: nameof(FallleitungenAnschlussfrei_Success)
             );
         }
 
         public static DitaText FallleitungEndetMitFallleitungsverzug ()
         {
             return new DitaText(text: "Une chaîne de colonnes de chute ne peut se terminer que par une colonne de chute et non par une déformation de la colonne de chute.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -403,14 +403,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungEndetMitFallleitungsverzug)
+                messageId: nameof(FallleitungEndetMitFallleitungsverzug)
             );
         }
 
         public static DitaText FallleitungenGroesser22MeterEinleitungAnschlussfrei ()
         {
             return new DitaText(text: "Les conduites de chute de plus de 22 m nécessitent une 'zone sans raccordement' : après le passage sur la conduite collective, il ne doit pas y avoir de déversement pendant au moins 1,5m. [DIN 1986-100 | Paragraphe 6.2.2.3]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -424,14 +424,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenGroesser22MeterEinleitungAnschlussfrei)
+                messageId: nameof(FallleitungenGroesser22MeterEinleitungAnschlussfrei)
             );
         }
 
         public static DitaText FallleitungenGroesser22MeterEndeAnschlussfrei ()
         {
             return new DitaText(text: "Les colonnes de chute de plus de 22 m nécessitent une 'zone sans raccordement' : dans la colonne de chute, le dernier segment doit mesurer au moins 2 m de long. [DIN 1986-100 | Paragraphe 6.2.2.3]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -445,14 +445,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenGroesser22MeterEndeAnschlussfrei)
+                messageId: nameof(FallleitungenGroesser22MeterEndeAnschlussfrei)
             );
         }
 
         public static DitaText FallleitungenKleiner22MeterEinleitungAnschlussfrei()
         {
             return new DitaText(text: "Les conduites de chute de plus de 10 m à 22 m nécessitent une 'zone sans raccordement' : après le passage à la conduite collective, il ne doit pas y avoir de déversement pendant au moins 1 mètre. [DIN 1986-100 | Paragraphe 6.2.2.3]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -466,14 +466,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenKleiner22MeterEinleitungAnschlussfrei)
+                messageId: nameof(FallleitungenKleiner22MeterEinleitungAnschlussfrei)
             );
         }
 
         public static DitaText FallleitungenKleiner22MeterEndeAnschlussfrei()
         {
             return new DitaText(text: "Les colonnes de chute de plus de 10 m à 22 m nécessitent une 'zone sans raccordement' : dans la colonne de chute, le dernier segment doit avoir une longueur d'au moins 2 m. [DIN 1986-100 | Paragraphe 6.2.2.3]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -487,14 +487,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenKleiner22MeterEndeAnschlussfrei)
+                messageId: nameof(FallleitungenKleiner22MeterEndeAnschlussfrei)
             );
         }
 
         public static DitaText FallleitungenUmgehungsleitungErforderlich()
         {
             return new DitaText(text: "Les conduites de chute de plus de 22 m nécessitent une conduite de dérivation. [DIN 1986-100 | Paragraphe 6.2.2.4]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -508,14 +508,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungenUmgehungsleitungErforderlich)
+                messageId: nameof(FallleitungenUmgehungsleitungErforderlich)
             );
         }
 
         public static DitaText FallleitungMehrAls4Küchenabläufe (string selectedRohrDn)
         {
             return new DitaText(text: $@"Il existe plus de 4 écoulements de cuisine et le diamètre nominal DN {selectedRohrDn} du tuyau sélectionné est inférieur à DN 80. [DIN 1986-100 | Paragraphe 14.1.4]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -529,14 +529,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungMehrAls4Küchenabläufe)
+                messageId: nameof(FallleitungMehrAls4Küchenabläufe)
             );
         }
 
         public static DitaText FallleitungMussMitHauptLueftungAnfangen()
         {
             return new DitaText(text: "Le premier tronçon d'une colonne de chute doit être raccordé à une ventilation principale.",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -550,14 +550,14 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungMussMitHauptLueftungAnfangen)
+                messageId: nameof(FallleitungMussMitHauptLueftungAnfangen)
             );
         }
 
         public static DitaText FallleitungRwMindestGroesse(string mindestRohrGröße)
         {
             return new DitaText(text: $@"Aucun tuyau ayant un diamètre intérieur d'au moins {mindestRohrGröße} n'est disponible. [DIN EN 12056-3 | Tableau 8]",
-                dita: $@"
+                htmlDescription: $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -571,7 +571,7 @@ public static DitaText EsWurdeKeinPassenderWinkelGefundenWeiterMitZetaWert0 (str
     </div>
   </body>
 </html>",
-                name: nameof(FallleitungRwMindestGroesse)
+                messageId: nameof(FallleitungRwMindestGroesse)
             );
         }
     }

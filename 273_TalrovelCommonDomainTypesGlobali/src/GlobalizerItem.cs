@@ -83,7 +83,7 @@ namespace Talrovel.Common.DomainTypes.Globalization
             return obj == null ? (double?)null : (double?)_propertyInfo.GetValue(obj);
         }
 
-        public string GetStringValue(object obj, Precision? precision)
+        public string GetStringValue(object obj, Precision? precision = null)
         {
             try
             {

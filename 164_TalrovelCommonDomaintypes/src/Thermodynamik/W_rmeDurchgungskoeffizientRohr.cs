@@ -12,7 +12,6 @@ using System.Runtime.Serialization;
 using Talrovel.Common.Domaintypes.Attributes;
 using Talrovel.Common.Domaintypes.Contracts;
 using Talrovel.Common.Domaintypes.Converters.TypeConverters;
-using Talrovel.Common.Domaintypes.Format;
 using Math = System.Math;
 
 namespace Talrovel.Common.Domaintypes.Thermodynamik

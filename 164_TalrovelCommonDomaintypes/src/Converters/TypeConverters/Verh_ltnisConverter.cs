@@ -1,0 +1,9 @@
+/*
+ * TypeConverter of Verhältnis (see DomainTypeConverter).
+ */
+namespace Talrovel.Common.Domaintypes.Converters.TypeConverters
+{
+    public class VerhältnisConverter : DomainTypeConverter<Verhältnis>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * TypeConverter of WärmestromRohr (see DomainTypeConverter).
+ */
+namespace Talrovel.Common.Domaintypes.Converters.TypeConverters
+{
+    public class WärmestromRohrConverter : DomainTypeConverter<Thermodynamik.WärmestromRohr>
+    {
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Linq;
+using System.Xml;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common.XmlSerialization;
+using Xunit;
+
+namespace DomainTypes.Tests
+{
+    public class Rohrabschnitt
+    {
+        public Rohrabschnitt(string name, Länge länge, Temperatur temperatur, Volumenstrom? volumenstrom, Masse masse)
+        {
+            Name = name;
+            Länge = länge;
+            Temperatur = temperatur;
+            Volumenstrom = volumenstrom;
+            Masse = masse;
+        }
+
+        public string Name { get; }
+        public Länge Länge { get; }
+        public Temperatur Temperatur { get; }
+        public Volumenstrom? Volumenstrom { get; }
+        public Masse Masse { get; }
+    }
+
+    public class Ohnekonstruktor
+    {
+        public Ohnekonstruktor(int anzahl) { }
+        public Länge Länge { get; set; }
+    }
+
+    public class XmlSerializationTests
+    {
+        [Fact]
+        public void Domain_values_are_written_as_attributes_and_read_back()
+        {
+            var serializer = new ObjectSerializer(new[] { typeof(Rohrabschnitt) });
+            var abschnitt = new Rohrabschnitt("TS 1", Länge.FromMilliMeter(2500), Temperatur.FromGradC(60), Volumenstrom.FromLtrProSek(0.25), Masse.FromGr(1500));
+
+            var document = serializer.SerializeObjectToXmlDocument(abschnitt);
+
+            var root = document.DocumentElement;
+            Assert.Equal("Rohrabschnitt", root.Name);
+            Assert.Equal("2.5", root.GetAttribute("Länge"));
+            Assert.Equal("60", root.GetAttribute("Temperatur"));
+            Assert.Equal("1.5", root.GetAttribute("Masse"));
+
+            var gelesen = serializer.DeserializeXmlDocumentObject<Rohrabschnitt>(document);
+            Assert.Equal("TS 1", gelesen.Name);
+            Assert.Equal(abschnitt.Länge, gelesen.Länge);
+            Assert.Equal(abschnitt.Temperatur, gelesen.Temperatur);
+            Assert.Equal(abschnitt.Volumenstrom, gelesen.Volumenstrom);
+            Assert.Equal(abschnitt.Masse, gelesen.Masse);
+        }
+
+        [Fact]
+        public void Numbers_do_not_depend_on_the_culture_and_a_missing_optional_value_stays_null()
+        {
+            var vorher = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var serializer = new ObjectSerializer(new[] { typeof(Rohrabschnitt) });
+                var document = serializer.SerializeObjectToXmlDocument(new Rohrabschnitt("TS 2", Länge.FromMeter(0.75), Temperatur.FromGradC(10.5), null, Masse.Zero));
+
+                Assert.Equal("0.75", document.DocumentElement.GetAttribute("Länge"));
+                Assert.False(document.DocumentElement.HasAttribute("Volumenstrom"));
+                var gelesen = serializer.DeserializeXmlDocumentObject<Rohrabschnitt>(document);
+                Assert.Null(gelesen.Volumenstrom);
+                Assert.Equal(Temperatur.FromGradC(10.5), gelesen.Temperatur);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = vorher;
+            }
+        }
+
+        [Fact]
+        public void Schema_declares_domain_values_as_double_attributes()
+        {
+            var schema = new ObjectSerializer(new[] { typeof(Rohrabschnitt) }).SchemaFromType("1.0", typeof(Rohrabschnitt));
+            var typ = Assert.Single(schema.Items.OfType<System.Xml.Schema.XmlSchemaComplexType>(), t => t.Name == "Rohrabschnitt");
+            var länge = Assert.Single(typ.Attributes.OfType<System.Xml.Schema.XmlSchemaAttribute>(), a => a.Name == "Länge");
+            Assert.Equal("double", länge.SchemaTypeName.Name);
+        }
+
+        [Fact]
+        public void A_type_whose_constructor_does_not_match_its_properties_is_refused()
+        {
+            var serializer = new ObjectSerializer(new[] { typeof(Ohnekonstruktor) });
+            var document = new XmlDocument();
+            document.LoadXml("<Ohnekonstruktor Länge=\"1\" />");
+            Assert.Throws<SerializerException>(() => serializer.DeserializeXmlDocumentObject<Ohnekonstruktor>(document));
+        }
+    }
+}

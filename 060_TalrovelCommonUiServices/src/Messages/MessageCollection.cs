@@ -136,7 +136,7 @@ namespace Talrovel.Common.UiServices.Messages
     /// </summary>
     public IMessage GetLastFatalErrorMessageOfCurrentService()
     {
-      return _observableMessages.FirstOrDefault(message => message.Level == MessageLevel.Fatal && message is Message message2 && message2.MessageBlockId.StartsWith(CurrentMessageBlockId));
+      return _observableMessages.FirstOrDefault(message => message.Level == MessageLevel.FatalError && message is Message message2 && message2.MessageBlockId.StartsWith(CurrentMessageBlockId));
     }
 
     public IEnumerable<IMessage> GetMessagesOfCurrentLoggingBlock()

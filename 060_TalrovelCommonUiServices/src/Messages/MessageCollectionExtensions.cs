@@ -57,7 +57,7 @@ namespace Talrovel.Common.UiServices.Messages
     /// </summary>
     public static IMessage GetLastFatalErrorMessageOfCurrentService(this IMessageCollection collection)
     {
-      return collection.GetLastMessageOfCurrentServiceWithMinimumMessageLevel(MessageLevel.Fatal);
+      return collection.GetLastMessageOfCurrentServiceWithMinimumMessageLevel(MessageLevel.FatalError);
     }
 
     public static IMessage GetLastMessageOfCurrentServiceWithMinimumMessageLevel(this IMessageCollection collection, MessageLevel minimumMessageLevel)

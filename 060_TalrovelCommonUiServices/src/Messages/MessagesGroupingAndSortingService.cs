@@ -6,6 +6,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
 
 namespace Talrovel.Common.UiServices.Messages
 {

@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
 
 namespace Talrovel.Common.UiServices.Messages
 {

@@ -7,6 +7,7 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
+using Talrovel.Messages.Services;
 
 namespace Talrovel.Common.UiServices.Messages
 {

@@ -76,6 +76,14 @@ public partial class DitaText
     }
 
     /// <summary>
+    /// The form that the factories of DitaText.9 and DitaText.12 call with named arguments.
+    /// </summary>
+    private DitaText(string message, string description, string exceptionIdentifier = null, string message_id = null)
+        : this(message, description, exceptionIdentifier ?? message_id)
+    {
+    }
+
+    /// <summary>
     /// Create a new item of <see cref="DitaText" />
     /// </summary>
     /// <param name="text">the displayed text</param>

@@ -1,0 +1,29 @@
+using System;
+
+namespace Talrovel.Common.UiServices.Progress
+{
+  /// <summary>
+  /// State of a long-running work that is published to a progress indicator; the indicator sets
+  /// IsCanceled when the user cancels, and the work checks it.
+  /// </summary>
+  public class ProgressEvent : EventArgs
+  {
+    public ProgressEvent()
+    {
+    }
+
+    public ProgressEvent(string description, int progressMaximum = 0)
+    {
+      Description = description;
+      ProgressMaximum = progressMaximum;
+    }
+
+    public string Description { get; set; }
+
+    public int ProgressValue { get; set; }
+
+    public int ProgressMaximum { get; set; }
+
+    public bool IsCanceled { get; set; }
+  }
+}

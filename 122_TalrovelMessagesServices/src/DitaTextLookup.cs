@@ -43,6 +43,14 @@ namespace Talrovel.Messages.Services
             return ditaText;
         }
 
+        /// <summary>
+        /// Ob die Sprachversion einen Text zu der Message-ID hat.
+        /// </summary>
+        public static bool HasDitaText(string messageId)
+        {
+            return messageId != null && GetFactoryType(CurrentLanguage).GetMethod(messageId, BindingFlags.Public | BindingFlags.Static) != null;
+        }
+
         private static Type GetFactoryType(string language)
         {
             var key = language ?? string.Empty;

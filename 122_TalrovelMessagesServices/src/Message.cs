@@ -18,6 +18,11 @@ namespace Talrovel.Messages.Services
         public string MessageId { get; }
 
         /// <summary>
+        /// Die Ausnahme, aus der die Meldung entstand, sonst null.
+        /// </summary>
+        public Exception Exception { get; }
+
+        /// <summary>
         /// Die Blöcke (Services) der Meldungssammlung, in denen die Meldung entstand, je mit ';' beendet.
         /// </summary>
         public string MessageBlockId { get; set; } = string.Empty;
@@ -37,6 +42,7 @@ namespace Talrovel.Messages.Services
         public Message(Exception exception, string messageId, MessageLevel level)
             : this(exception.Message, messageId, level)
         {
+            Exception = exception;
         }
 
         /// <summary>

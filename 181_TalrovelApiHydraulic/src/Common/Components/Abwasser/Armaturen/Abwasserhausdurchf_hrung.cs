@@ -13,7 +13,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Abwasser.Armaturen
     /// XSD Abschnitt 1.7.12.1.4
     /// </summary>
     [Serializable, DisplayName("Hausdurchführung (Abwasser)")]
-    public sealed class Abwasserhausdurchführung : Component
+    public sealed class Abwasserhausdurchführung : Allgemein.Component
     {
         public Abwasserhausdurchführung(ArticleNumber artikelnummer,
             String ausgelegterartikel, CadHandle bauteilhandle, String bauteilid, String bauteilklasse, String bauteilsymbol, ManufacturerId hersteller,

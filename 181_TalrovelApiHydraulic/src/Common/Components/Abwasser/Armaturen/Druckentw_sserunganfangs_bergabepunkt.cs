@@ -12,7 +12,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Abwasser.Armaturen
     /// Abschreibungsgruppe "7.23.3.2"
     /// </summary>
     [Serializable, DisplayName("Anfangsübergabepunkt (Druckentwässerung)")]
-    public sealed class Druckentwässerunganfangsübergabepunkt : Component
+    public sealed class Druckentwässerunganfangsübergabepunkt : Allgemein.Component
     {
         public Druckentwässerunganfangsübergabepunkt(int abwassersystem, string abwassersystemtyp, ArticleNumber artikelnummer,
             String ausgelegterartikel, CadHandle bauteilhandle, String bauteilid, String bauteilklasse, String bauteilsymbol, ManufacturerId hersteller,

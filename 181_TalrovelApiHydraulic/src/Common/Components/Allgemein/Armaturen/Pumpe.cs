@@ -1,7 +1,6 @@
 using Talrovel.Api.Hydraulic.Cad;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
 using Talrovel.Api.Hydraulic.Identifiers;
-using Talrovel.Common.XmlSerialization.ExtendedClature;
 
 namespace Talrovel.Api.Hydraulic.Common.Components.Allgemein.Armaturen
 {

@@ -6,7 +6,6 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
     using System;
     using System.ComponentModel;
     using System.Diagnostics.CodeAnalysis;
-    using XmlSerialization;
 
     [Serializable]
     [DisplayName("Fußbodenheizungs-Thermostatventil")]

@@ -5,7 +5,6 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
     using Identifiers;
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using XmlSerialization;
 
     [Serializable]
     [SuppressMessage("Design", "CA1815:Achsen müssen Gleichheit außer Kraft setzen", Justification = "Value Object")]

@@ -15,7 +15,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
     /// </summary>
     [Serializable]
     [DisplayName("Heizungsverteiler Endbauteil")]
-    public sealed class Heizungsverteilerendbauteil : Component
+    public sealed class Heizungsverteilerendbauteil : Allgemein.Component
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="Heizungsverteilerendbauteil"/> class.

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Talrovel.Api.Hydraulic.Identifiers;
 using Talrovel.Api.Hydraulic.Cad;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
-using Talrovel.Api.Hydraulic.Common.Components.Classes;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
 
 namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen

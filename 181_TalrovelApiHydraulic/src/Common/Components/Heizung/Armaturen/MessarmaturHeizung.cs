@@ -13,7 +13,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
     /// </summary>
     [Serializable]
     [DisplayName("Messarmatur (Heizung)")]
-    public sealed class MessarmaturHeizung : Component
+    public sealed class MessarmaturHeizung : Allgemein.Component
     {
         public MessarmaturHeizung(
              ArticleNumber artikelnummer,

@@ -14,7 +14,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
     /// </summary>
     [Serializable]
     [DisplayName("Bauteil mit Zeta-Wert")]
-    public sealed class Mitzetawert : Component
+    public sealed class Mitzetawert : Allgemein.Component
     {
         public Mitzetawert(
              double druckverlust,

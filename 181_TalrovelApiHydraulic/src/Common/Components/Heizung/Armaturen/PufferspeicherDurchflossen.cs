@@ -14,7 +14,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen
     /// </summary>
     [Serializable]
     [DisplayName("Pufferspeicher, durchflossen")]
-    public sealed class PufferspeicherDurchflossen : Component
+    public sealed class PufferspeicherDurchflossen : Allgemein.Component
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="PufferspeicherDurchflossen"/> class.

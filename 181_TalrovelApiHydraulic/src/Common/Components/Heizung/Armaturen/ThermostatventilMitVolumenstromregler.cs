@@ -13,7 +13,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen;
 /// </summary>
 [Serializable]
 [DisplayName("Thermostatventil mit Volumenstromregler")]
-public sealed class ThermostatventilMitVolumenstromregler : Component
+public sealed class ThermostatventilMitVolumenstromregler : Allgemein.Component
 {
     #region Konstruktoren
 

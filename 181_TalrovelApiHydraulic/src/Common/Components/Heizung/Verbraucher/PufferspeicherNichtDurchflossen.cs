@@ -13,7 +13,7 @@ using Talrovel.Api.Hydraulic.Identifiers;
 [Serializable]
 [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1402:File may only contain a single type", Justification = "Reviewed. Suppression is OK here.")]
 [DisplayName("Pufferspeicher (nicht durchflossen)")]
-public sealed class PufferspeicherNichtDurchflossen : Component
+public sealed class PufferspeicherNichtDurchflossen : Allgemein.Component
 {
     /// <summary>
     /// Initialisiert eine neue Instanz der <see cref="PufferspeicherNichtDurchflossen"/> Klasse.

@@ -13,7 +13,7 @@ using Talrovel.Api.Hydraulic.Identifiers;
 [Serializable]
 [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1402:File may only contain a single type", Justification = "Reviewed. Suppression is OK here.")]
 [DisplayName("Thermostation (Heizung)")]
-public sealed class Thermostationheizung : Component
+public sealed class Thermostationheizung : Allgemein.Component
 {
     /// <summary>
     /// Initialisiert eine neue Instanz der <see cref="Thermostationheizung"/> Klasse.

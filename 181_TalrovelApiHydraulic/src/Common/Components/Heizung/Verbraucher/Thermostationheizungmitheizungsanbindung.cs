@@ -12,7 +12,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Verbraucher
     /// </summary>
     [Serializable]
     [DisplayName("Thermostation (Heizung) mit Heizungsanbindung")]
-    public sealed class Thermostationheizungmitheizungsanbindung : Component
+    public sealed class Thermostationheizungmitheizungsanbindung : Allgemein.Component
     {
         /// <summary>
         /// Initialisiert eine neue Instanz der <see cref="Thermostationheizungmitheizungsanbindung"/> Klasse.

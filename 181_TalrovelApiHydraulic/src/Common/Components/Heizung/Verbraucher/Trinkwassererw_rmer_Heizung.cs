@@ -12,7 +12,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Verbraucher
     /// </summary>
     [Serializable]
     [DisplayName("Trinkwassererwärmer (Heizung)")]
-    public sealed class Trinkwassererwärmerheizung : Component
+    public sealed class Trinkwassererwärmerheizung : Allgemein.Component
     {
         /// <summary>
         /// Initialisiert eine neue Instanz der <see cref="Trinkwassererwärmerheizung"/> Klasse.

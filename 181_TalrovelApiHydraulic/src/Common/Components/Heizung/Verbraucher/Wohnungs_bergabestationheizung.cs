@@ -12,7 +12,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Verbraucher
     /// </summary>
     [Serializable]
     [DisplayName("Wohnungsübergabestation (Heizung)")]
-    public sealed class Wohnungsübergabestationheizung : Component
+    public sealed class Wohnungsübergabestationheizung : Allgemein.Component
     {
         /// <summary>
         /// Initialisiert eine neue Instanz der <see cref="Wohnungsübergabestationheizung"/> Klasse.

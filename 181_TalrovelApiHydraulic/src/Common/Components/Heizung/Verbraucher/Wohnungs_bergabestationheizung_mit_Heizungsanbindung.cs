@@ -12,7 +12,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Heizung.Verbraucher
     /// </summary>
     [Serializable]
     [DisplayName("Wohnungsübergabestation (Heizung) mit Heizungsanbindung")]
-    public sealed class Wohnungsübergabestationheizungmitheizungsanbindung : Component
+    public sealed class Wohnungsübergabestationheizungmitheizungsanbindung : Allgemein.Component
     {
         /// <summary>
         /// Initialisiert eine neue Instanz der <see cref="Wohnungsübergabestationheizungmitheizungsanbindung"/> Klasse.

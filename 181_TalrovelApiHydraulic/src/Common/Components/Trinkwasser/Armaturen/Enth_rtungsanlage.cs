@@ -1,5 +1,4 @@
 using Talrovel.Api.Hydraulic.Cad;
-using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Base;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Identifiers;

@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("Sicherheitstrennstation Kategorie 5 (Trinkwasser)")]
-    public sealed class Fk5Trinkwasser : Component
+    public sealed class Fk5Trinkwasser : Allgemein.Component
     {
         public Fk5Trinkwasser(
             string ausgelegterartikel, ArticleNumber artikelnummer, CadHandle bauteilhandle, string bauteilklasse, string bauteilsymbol,

@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("Hausanschluss, einfach")]
-    public class HausanschlussEinfach : Component
+    public class HausanschlussEinfach : Allgemein.Component
     {
         public HausanschlussEinfach(
             string ausgelegterartikel, ArticleNumber artikelnummer, CadHandle bauteilhandle, string bauteilklasse, 

@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("LWÜ")]
-    public sealed class LöschWasserÜbergabestation : Component
+    public sealed class LöschWasserÜbergabestation : Allgemein.Component
     {
         public LöschWasserÜbergabestation(
             string ausgelegterartikel, ArticleNumber artikelnummer, CadHandle bauteilhandle, string bauteilklasse, string bauteilsymbol,

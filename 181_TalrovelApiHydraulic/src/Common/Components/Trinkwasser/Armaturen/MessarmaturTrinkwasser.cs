@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("Messarmatur (Trinkwasser)")]
-    public sealed class MessarmaturTrinkwasser : Component
+    public sealed class MessarmaturTrinkwasser : Allgemein.Component
     {
         public MessarmaturTrinkwasser(string ausgelegterartikel, ArticleNumber artikelnummer, CadHandle bauteilhandle, string bauteilklasse, string bauteilsymbol,
                                       ManufacturerId hersteller, string kurztext1, string kurztext2, string bauteilid, string produktlink, int nennweite,

@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("Sicherheitstrennstation Kategorie 5 mit 2 Zuläufen (Trinkwasser)")]
-    public sealed class Fk5_2ZuläufeTrinkwasser : Component
+    public sealed class Fk5_2ZuläufeTrinkwasser : Allgemein.Component
     {
         public Fk5_2ZuläufeTrinkwasser(
             string ausgelegterartikel, ArticleNumber artikelnummer, CadHandle bauteilhandle, string bauteilklasse, string bauteilsymbol,

@@ -6,7 +6,6 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
     using Talrovel.Api.Hydraulic.Cad;
     using Talrovel.Api.Hydraulic.Common.ComponentData;
     using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
-    using Talrovel.Api.Hydraulic.Enums;
     using Talrovel.Api.Hydraulic.Identifiers;
 
     /// <summary>

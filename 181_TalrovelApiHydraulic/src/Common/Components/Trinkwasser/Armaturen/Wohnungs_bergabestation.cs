@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("Wohnungsübergabestation")]
-    public sealed class Wohnungsübergabestation : Component
+    public sealed class Wohnungsübergabestation : Allgemein.Component
     {
         public Wohnungsübergabestation(string ausgelegterartikel, 
                                        ArticleNumber artikelnummer, 

@@ -8,7 +8,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen
 {
     [System.Serializable]
     [DisplayName("Wohnungsübergabestation mit Zirkulation")]
-    public sealed class WohnungsübergabestationMitZirkulation : Component
+    public sealed class WohnungsübergabestationMitZirkulation : Allgemein.Component
     {
         public WohnungsübergabestationMitZirkulation(string ausgelegterartikel, 
                                                      ArticleNumber artikelnummer, 

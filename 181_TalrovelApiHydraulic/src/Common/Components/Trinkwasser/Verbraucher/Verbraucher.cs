@@ -1,7 +1,6 @@
 using System;
 using Talrovel.Api.Hydraulic.Cad;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
-using Talrovel.Api.Hydraulic.Common.XmlSerialization;
 using Talrovel.Api.Hydraulic.Identifiers;
 
 namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher

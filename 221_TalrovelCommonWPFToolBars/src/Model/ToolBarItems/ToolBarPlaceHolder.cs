@@ -6,6 +6,7 @@
  * parameter.
  */
 using Talrovel.Common.WPF.ToolBars.Services;
+using Talrovel.Common.WPF.ToolBars.Views.Commands;
 using Talrovel.Common.WPF.ToolBars.Views.ToolBarControls;
 using Talrovel.Ui.Wpf.Commands;
 

@@ -1,4 +1,3 @@
-using Talrovel.Common.WPF.ToolBars.Model.CommandItems;
 using Talrovel.Common.WPF.ToolBars.Model.ToolBarItems;
 using Talrovel.Common.WPF.ToolBars.Services;
 using System;

@@ -5,6 +5,7 @@
  */
 using Talrovel.Common.QuickFixes;
 using Talrovel.Messages.Contracts;
+using SortableMessage = Talrovel.Common.UiServices.Messages.SortableMessage;
 using Talrovel.Messages.Services;
 using System;
 using System.Collections.Generic;

@@ -9,6 +9,7 @@
  */
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.UiServices.Messages;
+using IQuickFix = Talrovel.Common.QuickFixes.IQuickFix;
 using Talrovel.Common.WpfTelerik.Properties;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
@@ -172,7 +173,7 @@ namespace Talrovel.Common.WpfTelerik.Controls.Messages.ViewModels
             // Exception.
             return (ShowAll)
                    || (msg.Level == MessageLevel.Error && ShowErrors)
-                   || (msg.Level == MessageLevel.Exception && ShowErrors)
+                   || (msg.Level == MessageLevel.FatalError && ShowErrors)
                    || (msg.Level == MessageLevel.Warning && ShowWarnings)
                    || (msg.Level == MessageLevel.Information && ShowInfos)
                    || (msg.Level == MessageLevel.Success && ShowSuccessMessages);
@@ -185,7 +186,7 @@ namespace Talrovel.Common.WpfTelerik.Controls.Messages.ViewModels
 
         public string MeldungenButtonText => $"{TotalMessageCount} {Resources.MeldungenButtonText_Meldungen}";
 
-        public int ErrorMessageCount => GetMessageCount(MessageLevel.Error) + GetMessageCount(MessageLevel.Exception);
+        public int ErrorMessageCount => GetMessageCount(MessageLevel.Error) + GetMessageCount(MessageLevel.FatalError);
 
         public string ErrorButtonText => $"{ErrorMessageCount} {Resources.ErrorButtonText_Fehler}";
 

@@ -1,0 +1,23 @@
+using System;
+
+namespace Talrovel.Common.WpfTelerik.Annotations;
+
+#pragma warning disable 1591
+
+/// <summary>
+/// Marks the method that raises PropertyChanged for the property named in its parameter.
+/// </summary>
+[AttributeUsage(AttributeTargets.Method)]
+public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+{
+    public NotifyPropertyChangedInvocatorAttribute()
+    {
+    }
+
+    public NotifyPropertyChangedInvocatorAttribute(string parameterName)
+    {
+        ParameterName = parameterName;
+    }
+
+    public string ParameterName { get; }
+}

@@ -133,7 +133,7 @@ namespace Talrovel.Ui.PropertyGrids
         if (datenTyp == null)
           return propertyValues.First()?.ToString();
 
-        return datenTyp.GetGlobalDisplayString(propertyValues.First(), Precision.K2);
+        return datenTyp.GetGlobalDisplayString(propertyValues.First(), Precision.Plus2);
       }
 
       // Always true here because the array is empty; reached when nothing could be read.
@@ -158,7 +158,7 @@ namespace Talrovel.Ui.PropertyGrids
       if (datenTyp == null)
         return value.ToString();
 
-      return datenTyp.GetGlobalDisplayString(value, Precision.K2);
+      return datenTyp.GetGlobalDisplayString(value, Precision.Plus2);
     }
 
     private string GetValueStatistics(object[] propertyValues, CommonValueTypeInfo datenTyp)
@@ -196,9 +196,9 @@ namespace Talrovel.Ui.PropertyGrids
       {
         object minPropertyValue = numericValues.Min();
         // Expects a formatter; with mixed runtime types or Shift held, datenTyp is null here.
-        string minPropertyValueString = datenTyp.GetGlobalDisplayString(minPropertyValue, Precision.K2);
+        string minPropertyValueString = datenTyp.GetGlobalDisplayString(minPropertyValue, Precision.Plus2);
         object maxPropertyValue = numericValues.Max();
-        string maxPropertyValueString = datenTyp.GetGlobalDisplayString(maxPropertyValue, Precision.K2);
+        string maxPropertyValueString = datenTyp.GetGlobalDisplayString(maxPropertyValue, Precision.Plus2);
         resultString.AppendFormat(Resources.PropertyGridControlUtils_GetValueStatistics, minPropertyValueString, maxPropertyValueString);
       }
 
@@ -228,8 +228,8 @@ namespace Talrovel.Ui.PropertyGrids
       if (propertyValuesAsLength.Length > 1)
       {
         Länge sum = propertyValuesAsLength.Sum();
-        string sumString = datenTyp.GetGlobalDisplayString(sum, Precision.K2);
-        string averageString = datenTyp.GetGlobalDisplayString(sum/(double) propertyValuesAsLength.Length, Precision.K2);
+        string sumString = datenTyp.GetGlobalDisplayString(sum, Precision.Plus2);
+        string averageString = datenTyp.GetGlobalDisplayString(sum/(double) propertyValuesAsLength.Length, Precision.Plus2);
         return stringBuilder.AppendFormat(Resources.PropertyGridControlUtils_AppendSummableWerte, sumString, averageString);
       }
 

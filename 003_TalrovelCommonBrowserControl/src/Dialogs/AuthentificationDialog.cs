@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Talrovel.Common.BrowserControl.MVVM;
+using Talrovel.Ui.Wpf.Commands;
 
 namespace Talrovel.Common.BrowserControl.Dialogs
 {

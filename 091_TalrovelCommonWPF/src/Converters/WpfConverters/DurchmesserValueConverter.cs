@@ -1,6 +1,5 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Domaintypes.Verhältnisse;
 using Talrovel.Common.Utilities;
 using System;
 using System.Globalization;

@@ -1,7 +1,6 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Domaintypes.Verhältnisse;
 using System;
 using System.Globalization;
 using System.Windows;

@@ -21,7 +21,7 @@ namespace Talrovel.Common.DomainTypes.WpfConverter.Model
 
 		public string Tag { get; }
 
-		public CommonValueTypeInfo(Type datenTyp, IValueConverter valueConverter, IGlobalizer globalizer, string tag)
+		public CommonValueTypeInfo(Type datenTyp, IValueConverter valueConverter, IGlobalizer globalizer = null, string tag = null)
 		{
 			if (Nullable.GetUnderlyingType(datenTyp) is null)
 			{

@@ -1,4 +1,3 @@
-using Talrovel.VDI3805.Blatt02.OperationData;
 using Talrovel.VDI3805.Tools;
 
 namespace Talrovel.VDI3805.Blatt02

@@ -1,3 +1,4 @@
+using Talrovel.VDI3805.Attributes;
 using System.ComponentModel;
 
 namespace Talrovel.VDI3805.Blatt35.Records
@@ -7,6 +8,7 @@ namespace Talrovel.VDI3805.Blatt35.Records
     /// whose meanings are listed in each Description, and an absent field reads as null, distinct
     /// from code 0.
     /// </summary>
+    [VdiRecord(35, "710.01", "Antriebe und Regelung (710.01)", "700")]
     public class AntriebeUndRegelung : Talrovel.VDI3805.Records.Vdi3805RecordIndexed
     {
         public AntriebeUndRegelung(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation): base(vdi3805Library, originalData, recordInformation) {} 

@@ -1,9 +1,11 @@
+using Talrovel.VDI3805.Attributes;
 using System.ComponentModel;
 using Talrovel.VDI3805.Blatt01;
 using Talrovel.VDI3805.Records.RecordLinks;
 
 namespace Talrovel.VDI3805.Blatt35.Records
 {
+    [VdiRecord(35, "720", "Querverweis Geometrie (720)", "700", true)]
     public class Blatt35QuerverweisGeometrie : QuerverweisGeometrie
     {
         public Blatt35QuerverweisGeometrie(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation): base(vdi3805Library, originalData, recordInformation)

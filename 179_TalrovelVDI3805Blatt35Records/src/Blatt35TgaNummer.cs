@@ -1,8 +1,10 @@
+using Talrovel.VDI3805.Attributes;
 using System.ComponentModel;
 using Talrovel.VDI3805.Blatt01;
 
 namespace Talrovel.VDI3805.Blatt35.Records
 {
+    [VdiRecord(35, "800", "TGA-Nummer (800)", "110", true)]
     public class Blatt35TgaNummer : TgaNummer
     {
         public Blatt35TgaNummer(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation): base(vdi3805Library, originalData, recordInformation)

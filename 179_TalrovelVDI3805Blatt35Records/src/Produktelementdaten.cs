@@ -1,3 +1,4 @@
+using Talrovel.VDI3805.Attributes;
 using System.ComponentModel;
 using Talrovel.VDI3805.Blatt01;
 
@@ -7,6 +8,7 @@ namespace Talrovel.VDI3805.Blatt35.Records
     /// Product element record; every value is nullable, so an empty field stays null rather than
     /// becoming zero, and consumers must check HasValue before computing with it.
     /// </summary>
+    [VdiRecord(35, "700", "Produktelementdaten (700)", "110", true)]
     public class Produktelementdaten : Bauteildaten
     {
         public Produktelementdaten(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation): base(vdi3805Library, originalData, recordInformation) {} 

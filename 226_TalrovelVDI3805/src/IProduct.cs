@@ -1,9 +1,4 @@
 using Talrovel.VDI3805.Blatt01;
-using Talrovel.VDI3805.Blatt02;
-using Talrovel.VDI3805.Blatt03;
-using Talrovel.VDI3805.Blatt04;
-using Talrovel.VDI3805.Blatt07;
-using Talrovel.VDI3805.Blatt08;
 
 namespace Talrovel.VDI3805
 {

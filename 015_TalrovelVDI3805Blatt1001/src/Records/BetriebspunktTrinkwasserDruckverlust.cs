@@ -12,7 +12,7 @@ namespace Talrovel.VDI3805.Blatt1001.Records;
 ///     VDI 3805 Blatt 1001
 /// </summary>
 [VdiRecord(1001, "710.04", "Betriebspunkt Trinkwasser Druckverlust Hydraulische Daten (Trinkwasser kalt - Trinkwasser warm) (710.04)", "700")]
-public class BetriebspunktTrinkwasserDruckverlustKaltWarm : BetriebspunktTrinkwasserDruckverlust
+public class BetriebspunktTrinkwasserDruckverlustKaltWarm(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : BetriebspunktTrinkwasserDruckverlust(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }
@@ -24,7 +24,7 @@ public class BetriebspunktTrinkwasserDruckverlustKaltWarm : BetriebspunktTrinkwa
 ///     VDI 3805 Blatt 1001
 /// </summary>
 [VdiRecord(1001, "710.05", "Betriebspunkt Trinkwasser Druckverlust Hydraulische Daten (Trinkwasserzirkulation–Trinkwasserwarm) (710.05)", "700")]
-public class BetriebspunktTrinkwasserDruckverlustZirkulationWarm : BetriebspunktTrinkwasserDruckverlust
+public class BetriebspunktTrinkwasserDruckverlustZirkulationWarm(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : BetriebspunktTrinkwasserDruckverlust(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }
@@ -36,7 +36,7 @@ public class BetriebspunktTrinkwasserDruckverlustZirkulationWarm : Betriebspunkt
 ///     <para>VDI 3805 Blatt 1001</para>
 /// </summary>
 [VdiRecord(1001, "710.08", "Betriebspunkt Heizung Druckverlust Hydraulische Daten Heizung (primär) (710.08)", "700")]
-public class BetriebspunktDruckverlustHeizungPrimaer : BetriebspunktTrinkwasserDruckverlust
+public class BetriebspunktDruckverlustHeizungPrimaer(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : BetriebspunktTrinkwasserDruckverlust(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }
@@ -48,7 +48,7 @@ public class BetriebspunktDruckverlustHeizungPrimaer : BetriebspunktTrinkwasserD
 ///     <para>VDI 3805 Blatt 1001</para>
 /// </summary>
 [VdiRecord(1001, "710.07", "Betriebspunkt Heizung Druckverlust Hydraulische Daten Heizung zur Trinkwarmwasserbereitung (710.07)", "700")]
-public class BetriebspunktDruckverlustHeizung : BetriebspunktTrinkwasserDruckverlust
+public class BetriebspunktDruckverlustHeizung(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : BetriebspunktTrinkwasserDruckverlust(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }
@@ -60,7 +60,7 @@ public class BetriebspunktDruckverlustHeizung : BetriebspunktTrinkwasserDruckver
 ///     <para>VDI 3805 Blatt 1001</para>
 /// </summary>
 [VdiRecord(1001, "710.09", "Betriebspunkt Heizung Druckverlust Hydraulische Daten Heizung (sekundär) (710.09)", "700")]
-public class BetriebspunktDruckverlustHeizungSekundaer : BetriebspunktTrinkwasserDruckverlust
+public class BetriebspunktDruckverlustHeizungSekundaer(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : BetriebspunktTrinkwasserDruckverlust(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }
@@ -72,7 +72,7 @@ public class BetriebspunktDruckverlustHeizungSekundaer : BetriebspunktTrinkwasse
 ///     VDI 3805 Blatt 1001
 /// </summary>
 [VdiRecord(1001, "710.06", "Betriebspunkt Trinkwasser Druckverlust Hydraulische Daten (Trinkwasserkalt–Trinkwasserkalt) (710.06)", "700")]
-public class BetriebspunktTrinkwasserDruckverlustKaltKalt : BetriebspunktTrinkwasserDruckverlust
+public class BetriebspunktTrinkwasserDruckverlustKaltKalt(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : BetriebspunktTrinkwasserDruckverlust(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }
@@ -82,7 +82,7 @@ public class BetriebspunktTrinkwasserDruckverlustKaltKalt : BetriebspunktTrinkwa
 ///     Index bezogen auf Betriebspunkt Trinkwasser Druckverlust, Hydraulische Daten
 ///     <para>VDI 3805 Blatt 1001</para>
 /// </summary>
-public abstract class BetriebspunktTrinkwasserDruckverlust : Vdi3805RecordIndexed
+public abstract class BetriebspunktTrinkwasserDruckverlust(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : Vdi3805RecordIndexed(vdi3805Library, originalData, recordInformation)
 {
 	/// <summary>
 	///     Eltern-Satzart

@@ -9,7 +9,7 @@ namespace Talrovel.VDI3805.Blatt1001.Records;
 ///     VDI 3805 Blatt 1001
 /// </summary>
 [VdiRecord(1001, "800", "TGA-Nummer (800)", "110", true)]
-public class Blatt1001TgaNummer : TgaNummer
+public class Blatt1001TgaNummer(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : TgaNummer(vdi3805Library, originalData, recordInformation)
 {
 	// nur Eltern-Satzart
 }

@@ -5,7 +5,7 @@ using Talrovel.VDI3805.Blatt01;
 namespace Talrovel.VDI3805.Blatt1001.Records;
 
 [VdiRecord(1001, "700", "WohnungsÜbergabeStation Grunddaten (700)", "110", true)]
-public class WohnungsUebergabeStationGrunddaten : Bauteildaten
+public class WohnungsUebergabeStationGrunddaten(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : Bauteildaten(vdi3805Library, originalData, recordInformation)
 {
     [Category("Satzdaten")]
     [VdiDisplayName(4, "Produktname")]

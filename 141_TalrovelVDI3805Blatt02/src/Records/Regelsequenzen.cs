@@ -1,7 +1,6 @@
 using System.ComponentModel;
 
 using Talrovel.VDI3805.Attributes;
-using Talrovel.VDI3805.Checks;
 using Talrovel.VDI3805.Records;
 using Talrovel.VDI3805.Records.RecordLinks;
 

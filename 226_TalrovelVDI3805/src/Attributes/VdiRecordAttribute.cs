@@ -16,7 +16,7 @@ namespace Talrovel.VDI3805.Attributes
         /// <param name="recordId">Id des Satzes</param>
         /// <param name="description">Beschreibung des Satzes</param>
         /// <param name="parentId">Id des Übergeordneten Datensatzes</param>
-        public VdiRecordAttribute(int blattNummer, string recordId, string description, string parentId, bool required = false, bool unique = false)
+        public VdiRecordAttribute(int blattNummer, string recordId, string description, string parentId, bool required = false, bool unique = false, bool isStartIndex = false)
         {
             this.BlattNummer = blattNummer;
             RecordId = recordId;
@@ -24,6 +24,7 @@ namespace Talrovel.VDI3805.Attributes
             ParentId = parentId;
             Required = required;
             Unique = unique;
+            IsStartIndex = isStartIndex;
         }
 
         public int BlattNummer { get; private set; }
@@ -41,5 +42,7 @@ namespace Talrovel.VDI3805.Attributes
         public bool Required { get; set; }
 
         public bool Unique { get; set; }
+
+        public bool IsStartIndex { get; set; }
     }
 }

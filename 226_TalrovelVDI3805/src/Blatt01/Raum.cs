@@ -115,6 +115,6 @@ namespace Talrovel.VDI3805.Blatt01
         /// material data itself.
         /// </summary>
         [Category("Satzdaten"), VdiDisplayName(24, "Index Materialdatensatz Satzart 970.04", false), Description("z.B. 36 für Materialdatensatz mit Index 36")]
-        public RecordLinks.RecordLink Index970_04 { get; set; }
+        public Records.RecordLinks.RecordLink Index970_04 { get; set; }
     }
 }

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace Talrovel.VDIErweiterungen.Model.Blatt29
+{
+    /// <summary>
+    /// Erweiterungsdaten der Produkte von VDI 3805 Blatt29.
+    /// </summary>
+    public class Blatt29ErweiterungsDaten : BlattErweiterungsDaten
+    {
+        public List<BelüftungsVentilDaten> BelüftungsVentilDaten { get; set; } = new List<BelüftungsVentilDaten>();
+
+        public List<TransportTaschenDaten> TransportTaschenDaten { get; set; } = new List<TransportTaschenDaten>();
+
+        public List<FormstückZusatzDaten> FormstückZusatzDaten { get; set; } = new List<FormstückZusatzDaten>();
+
+        public List<RohrDaten> RohrDaten { get; set; } = new List<RohrDaten>();
+    }
+
+    public class BelüftungsVentilDaten : TechnischeDatenErweiterung
+    {
+    }
+
+    public class FormstückZusatzDaten : TechnischeDatenErweiterung
+    {
+    }
+
+    public class RohrDaten : TechnischeDatenErweiterung
+    {
+    }
+
+    public class TransportTaschenDaten : TechnischeDatenErweiterung
+    {
+    }
+}

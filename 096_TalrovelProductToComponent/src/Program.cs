@@ -26,7 +26,7 @@ namespace Talrovel.ProductToComponent
                     return 2;
                 }
 
-                ErzeugeXmlDatei(args[1]);
+                ErzeugeXmlDatei(inputDir, args[1]);
                 return 0;
             }
             catch (Exception ex)
@@ -36,7 +36,7 @@ namespace Talrovel.ProductToComponent
             }
         }
 
-        private static void ErzeugeXmlDatei(string outputFileName)
+        private static void ErzeugeXmlDatei(string inputDir, string outputFileName)
         {
             var locales = "de,en,cs,da,es,fr,it,nb,nl,pl,pt".Split(',');
             var dir = Path.GetDirectoryName(outputFileName);
@@ -50,7 +50,7 @@ namespace Talrovel.ProductToComponent
                 var name = language + "-" + file;
                 var path = Path.Combine(dir, name);
                 Console.WriteLine(string.Format("{0}/{1}: erzeuge '{2}'", count, locales.Length, name));
-                var bauteilLibrary = ComponentRepository.GetDefaultInstance("DE-N", new CultureInfo(num));
+                var bauteilLibrary = ComponentRepository.GetForPathAndId(inputDir, "DE-N", new CultureInfo(num));
                 var generator = new ComponentInfosGenerator();
                 var infos = generator.Create(bauteilLibrary);
                 SaveComponentInfos(infos, path);

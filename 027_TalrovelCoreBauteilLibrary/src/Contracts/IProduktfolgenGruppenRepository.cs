@@ -1,4 +1,4 @@
-using Talrovel.Core.BauteilLibrary.Model.Produktfolgen;
+using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using System.Collections.Generic;
 using System;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Reflection;
-using Talrovel.Material.Articles.Attributes;
+using Talrovel.Common.Utilities.Attributes;
 
 namespace Talrovel.Material.Articles.Utils
 {

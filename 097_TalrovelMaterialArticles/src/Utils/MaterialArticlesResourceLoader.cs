@@ -9,7 +9,7 @@ using Talrovel.Material.Articles.Properties;
 
 namespace Talrovel.Material.Articles.Utils
 {
-    internal class MaterialArticlesResourceLoader : IResourceLoader
+    internal class MaterialArticlesResourceLoader : Resources, IResourceLoader
     {
         #region Implementation of IResourceLoader
 

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Talrovel.Core.BauteilLibrary.Contracts
+{
+    public interface IComponentRepository
+    {
+        IEnumerable<IComponent> Components { get; }
+    }
+}

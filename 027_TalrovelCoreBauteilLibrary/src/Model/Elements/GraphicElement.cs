@@ -1,0 +1,7 @@
+namespace Talrovel.Core.BauteilLibrary.Model.Elements
+{
+    public abstract class GraphicElement
+    {
+        public string Id { get; set; }
+    }
+}

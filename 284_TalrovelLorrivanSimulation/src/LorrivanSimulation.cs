@@ -57,8 +57,11 @@ public class LorrivanSimulation : ISimulation
         OnProgressChanged(Resources.LorrivanSimulation_Simulate_Spülzeiten_werden_ermittelt_);
         FlushVolumeExchanger.CalculateDurations(stepResults, network);
 
-        Dictionary<PartId, List<TemperatureCurvePoint>> temperatureCurves =
-            new Dictionary<PartId, List<TemperatureCurvePoint>>();
+        // The supply's water temperature is that of the water first in the section leaving it.
+        IReadOnlyDictionary<PartId, List<TemperatureCurvePoint>> temperatureCurves =
+            _temperatureCalculator.CalculateTemperatures(
+                network.Sections.First(s => Equals(s.StartingPart, network.Startpoint.Id)).InitialMediumTemperature,
+                network, stepResults.Values);
         
         OnProgressChanged(Resources.LorrivanSimulation_Simulate_Ergebnis_wird_validiert_);
         SimulationResultValidator simulationResultValidator = new();
@@ -129,15 +132,15 @@ public class LorrivanSimulation : ISimulation
         {
             case 0:
                 string durationAlsString = string.Format("{0:hh\\:mm\\:ss}", totalDuration);
-                yield return new Message(MessageCode.Null, MessageLevel.Info,
+                yield return new Message(MessageCode.Unknown, MessageLevel.Info,
                     string.Format(Resources.Message_100_Prozent_in_hh_mm_ss_ausgetauscht, durationAlsString));
                 break;
             case 1:
-                yield return new Message(MessageCode.Null,
+                yield return new Message(MessageCode.Unknown,
                     MessageLevel.Warning, Resources.Message_Teilstrecke_nicht_vollständig_ausgetauscht);
                 break;
             default:
-                yield return new Message(MessageCode.Null,
+                yield return new Message(MessageCode.Unknown,
                     MessageLevel.Warning, string.Format(Resources.Message_x_Teilstrecken_nicht_vollständig_ausgetauscht, count.ToString()));
                 break;
         }
@@ -151,15 +154,15 @@ public class LorrivanSimulation : ISimulation
         switch (length)
         {
             case 0:
-                yield return  new Message(MessageCode.Null, MessageLevel.Info,
+                yield return  new Message(MessageCode.Unknown, MessageLevel.Info,
                     Resources.Message_Alle_Teilstrecken_turbulent);
                 break;
             case 1:
-                yield return new Message(MessageCode.Null, MessageLevel.Warning,
+                yield return new Message(MessageCode.Unknown, MessageLevel.Warning,
                     string.Format(Resources.Message_Sequenz_x_abgebrochen_da_Teilstrecke_x_nicht_turbulent_durchströmt, sequenceId, turbulenceSectionResultsArray[0].Id));
                 break;
             default:
-                yield return new Message(MessageCode.Null, MessageLevel.Warning,
+                yield return new Message(MessageCode.Unknown, MessageLevel.Warning,
                     string.Format(Resources.Message_Sequenz_x_abgebrochen_da_Teilstrecken_xyz_nicht_turbulent_durchströmt, sequenceId, string.Join(", ", turbulenceSectionResultsArray.Select(s => s.Id))));
                 break;
         }

@@ -59,7 +59,7 @@ public class TemperatureCalculator
     {
         INetworkSection? section = sections.FirstOrDefault(s=> s.Id == sectionId);
         if (section == null) return null;
-        if (section.CanFlowThrough(FlowDirection.StartToEnd,Druck.Zero,Druck.Zero)) return section.StartingPart;
+        if (section.CanFlowThrough(FlowDirection.Forward,Druck.Zero,Druck.Zero)) return section.StartingPart;
         return section.EndingPart;
     }
 
@@ -70,15 +70,15 @@ public class TemperatureCalculator
         foreach (var networkSection in sections)
         {
             var flushingSection = flushingStepResult.SectionResults.Single(fs=>fs.Id == networkSection.Id);
-            if (networkSection.StartingPart == partId && flushingSection.Direction == FlowDirection.EndToStart
-                && networkSection.CanFlowThrough(FlowDirection.EndToStart, Druck.Zero, Druck.Zero))
+            if (networkSection.StartingPart == partId && flushingSection.Direction == FlowDirection.Backward
+                && networkSection.CanFlowThrough(FlowDirection.Backward, Druck.Zero, Druck.Zero))
             {
                 yield return networkSection;
                 continue;
             }
 
-            if (networkSection.EndingPart == partId && flushingSection.Direction == FlowDirection.StartToEnd
-                && networkSection.CanFlowThrough(FlowDirection.StartToEnd, Druck.Zero, Druck.Zero))
+            if (networkSection.EndingPart == partId && flushingSection.Direction == FlowDirection.Forward
+                && networkSection.CanFlowThrough(FlowDirection.Forward, Druck.Zero, Druck.Zero))
             {
                 yield return networkSection;
                 continue;

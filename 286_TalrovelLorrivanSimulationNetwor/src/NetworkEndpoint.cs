@@ -8,6 +8,7 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Common.XmlSerialization;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 
 namespace Talrovel.Lorrivan.Simulation.Network
 {

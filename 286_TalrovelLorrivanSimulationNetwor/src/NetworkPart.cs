@@ -3,9 +3,7 @@ using System.Diagnostics;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Lorrivan.Simulation.Contract.Drmf;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
-using Talrovel.Lorrivan.Simulation.Contract.Regelung;
 using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 
 namespace Talrovel.Lorrivan.Simulation.Network

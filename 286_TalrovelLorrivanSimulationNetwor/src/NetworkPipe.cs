@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Extensions;
 using Talrovel.Common.Physics.Fluids;
-using Talrovel.Lorrivan.Simulation.Contract.Drmf;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
 using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 

@@ -14,27 +14,27 @@ namespace Talrovel.Lorrivan.Simulation.Network
     [Serializable]
     public class NetworkSection : INetworkSection
     {
-        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, bool isCirculating = false, Medium medium = Medium.Wasser, SectionType sectionType = SectionType.Normal, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
+        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, bool isCirculating = false, Medium medium = Medium.PWC, SectionType sectionType = SectionType.Default, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
             : this(id, startingPart, endingPart, null, null, networkPipe, parts, tu, initialMediumTemperature, null, medium, isCirculating, sectionType, fixOutputTemperature, volume)
         {
         }
 
-        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, ShutOffValve shutOffValve, bool isCirculating = false, Medium medium = Medium.Wasser, SectionType sectionType = SectionType.Normal, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
+        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, ShutOffValve shutOffValve, bool isCirculating = false, Medium medium = Medium.PWC, SectionType sectionType = SectionType.Default, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
             : this(id, startingPart, endingPart, null, null, networkPipe, parts, tu, initialMediumTemperature, shutOffValve, medium, isCirculating, sectionType, fixOutputTemperature, volume)
         {
         }
 
-        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, Tee startingTee, Tee endingTee, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, bool isCirculating = false, Medium medium = Medium.Wasser, SectionType sectionType = SectionType.Normal, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
+        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, Tee startingTee, Tee endingTee, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, bool isCirculating = false, Medium medium = Medium.PWC, SectionType sectionType = SectionType.Default, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
             : this(id, startingPart, endingPart, startingTee, endingTee, networkPipe, parts, tu, initialMediumTemperature, null, medium, isCirculating, sectionType, fixOutputTemperature, volume)
         {
         }
 
-        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, Tee startingTee, Tee endingTee, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, ShutOffValve shutOffValve, Medium medium, bool isCirculating = false, SectionType sectionType = SectionType.Normal, Temperatur? fixOutputTemperature = null)
+        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, Tee startingTee, Tee endingTee, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, ShutOffValve shutOffValve, Medium medium, bool isCirculating = false, SectionType sectionType = SectionType.Default, Temperatur? fixOutputTemperature = null)
             : this(id, startingPart, endingPart, startingTee, endingTee, networkPipe, parts, tu, initialMediumTemperature, shutOffValve, medium, isCirculating, sectionType, fixOutputTemperature, null)
         {
         }
 
-        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, Tee startingTee, Tee endingTee, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, ShutOffValve shutOffValve, Medium medium, bool isCirculating = false, SectionType sectionType = SectionType.Normal, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
+        public NetworkSection(PartId id, PartId startingPart, PartId endingPart, Tee startingTee, Tee endingTee, NetworkPipe networkPipe, NetworkPart[] parts, Temperatur tu, Temperatur initialMediumTemperature, ShutOffValve shutOffValve, Medium medium, bool isCirculating = false, SectionType sectionType = SectionType.Default, Temperatur? fixOutputTemperature = null, Volumen? volume = null)
         {
             NetworkPipe = networkPipe;
             Parts = parts;
@@ -46,7 +46,7 @@ namespace Talrovel.Lorrivan.Simulation.Network
             Tu = tu;
             Medium = medium;
             IsCirculating = isCirculating;
-            ShutOffValve = shutOffValve ?? new ShutOffValve(ShutOffValveType.Plug, PartId.Empty);
+            ShutOffValve = shutOffValve ?? new ShutOffValve(ShutOffValveType.None, PartId.Empty);
             SectionType = sectionType;
             InitialMediumTemperature = initialMediumTemperature;
             FixOutputTemperature = fixOutputTemperature;
@@ -224,9 +224,9 @@ namespace Talrovel.Lorrivan.Simulation.Network
                 .Where(p => p.PressureLossType == PressureLossType.Zeta)
                 .Sum(p => p.GetPressureLoss(direction, volumenstrom, calculationTemperatur, druck, hinterdruck));
 
-            if (StartingTee != null && startSituation != TeeFlowSituation.NoInfluence)
+            if (StartingTee != null && startSituation != TeeFlowSituation.None)
                 druckverlust += StartingTee.GetPressureLoss(volumenstrom, startSituation);
-            if (EndingTee != null && endSituation != TeeFlowSituation.NoInfluence)
+            if (EndingTee != null && endSituation != TeeFlowSituation.None)
                 druckverlust += EndingTee.GetPressureLoss(volumenstrom, endSituation);
 
             return druckverlust;

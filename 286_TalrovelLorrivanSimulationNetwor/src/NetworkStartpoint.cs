@@ -9,6 +9,8 @@ namespace Talrovel.Lorrivan.Simulation.Network
 
     using Contract.Network;
 
+    using PressureLoss;
+
     /// <summary>
     /// Beschreibt eine Wasserquelle.
     /// </summary>

@@ -68,7 +68,7 @@ namespace Talrovel.Common.HardyCross.Model
 
         private static Interval GetMinMax(Loop loop, Pipe pipe)
         {
-            var dir = loop.GetDirection(pipe) == Direction.Rheight ? 1.0 : -1.0;
+            var dir = loop.GetDirection(pipe) == Loop.Direction.AsInPipe ? 1.0 : -1.0;
             var vsmRegel = loop.GetGerichteterVolumenstrom(pipe) * dir;
 
             switch (pipe.FluidDirection)
@@ -111,7 +111,7 @@ namespace Talrovel.Common.HardyCross.Model
         {
             return loop.Pipes.Where(p =>
             {
-                var dir = loop.GetDirection(p) == Direction.Rheight ? 1 : -1;
+                var dir = loop.GetDirection(p) == Loop.Direction.AsInPipe ? 1 : -1;
                 var vsmDelta = deltaInLtrProSek * dir;
                 return Math.Abs(p.Volumenstrom.InLtrProSek + vsmDelta) < 0.0001;
             });

@@ -214,7 +214,7 @@ namespace Talrovel.Common.HardyCross.Model
             {
                 // A forward pipe gains delta and any other pipe loses it; example: delta 0.1 l/s
                 // turns a backward pipe's 0.5 into 0.4.
-                var sign = loop.GetDirection(pipe) == DirectionInLoop.Forward ? 1 : -1;
+                var sign = loop.GetDirection(pipe) == Loop.Direction.AsInPipe ? 1 : -1;
                 pipe.Volumenstrom += delta * sign;
             }
             // Only this loop's pipes are recalculated, including pipes it shares with other loops.

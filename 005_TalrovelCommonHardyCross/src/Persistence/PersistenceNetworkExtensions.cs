@@ -4,6 +4,7 @@ using System.Linq;
 using Talrovel.Common.HardyCross.Model;
 using Talrovel.Common.HardyCross.Persistence.Dto;
 using Talrovel.Common.HardyCross.Services;
+using LoopDto = Talrovel.Common.HardyCross.Persistence.Dto.LoopDto;
 
 namespace Talrovel.Common.HardyCross.Persistence
 {

@@ -189,7 +189,7 @@ namespace Talrovel.Common.HardyCross.Services
 			foreach (var kvp in dict.Where(x => x.Value.Count > 1))
 			{
 				var pipe = kvp.Key;
-				if (pipe.FluidDirection != FluidDirection.NoFlow)
+				if (pipe.FluidDirection != FluidDirection.Blocked)
 				{
 					pipeIdsToConsider.Add(pipe);
 				}
@@ -207,7 +207,7 @@ namespace Talrovel.Common.HardyCross.Services
 
 			foreach (var loop in loops)
 			{
-				if (loop.Pipes.All(p => p.FluidDirection == FluidDirection.NoFlow || dict[p].Count == 1))
+				if (loop.Pipes.All(p => p.FluidDirection == FluidDirection.Blocked || dict[p].Count == 1))
 					yield return loop;
 			}
 		}
@@ -294,7 +294,7 @@ namespace Talrovel.Common.HardyCross.Services
 
 			var firstPipe = loop.Pipes[0];
 
-			Volumenstrom Function(Volumenstrom vs)
+			DruckVerlust Function(Volumenstrom vs)
 			{
 				var pipeHeadLosses = SavePipesState(network.Pipes).ToArray();
 				try

@@ -41,6 +41,8 @@ namespace Talrovel.Common.Physics.Fluids
         Dichten.Value.ErzeugendeFunktion(temperatur.InGradC) * 1000);
     }
 
+    public DynamischeViskosität GetDynamischeViskosität(Temperatur temperatur) => throw new NotImplementedException();
+
     public KinematischeViskosität GetKinematischeViskosität(Temperatur temperatur)
     {
       return KinematischeViskosität.FromM2ProSekunde(

@@ -29,6 +29,8 @@ public class GlykolN35 : IFluid
 
     public Dichte GetDichte(Temperatur temperatur) => Dichte.FromKgProM3(Dichten.Value.ErzeugendeFunktion.Invoke(temperatur.InGradC) * 1000);
 
+    public DynamischeViskosität GetDynamischeViskosität(Temperatur temperatur) => throw new NotImplementedException();
+
     public KinematischeViskosität GetKinematischeViskosität(Temperatur temperatur) => KinematischeViskosität.FromM2ProSekunde(KinematischeViskositäten.Value.ErzeugendeFunktion.Invoke(temperatur.InGradC) / 1_000_000);
 
     private static SplineKennlinie CreateWärmeleitfähigkeitenInkJProkgK()

@@ -1,4 +1,3 @@
-using Talrovel.Common.Domaintypes.Exceptions;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;

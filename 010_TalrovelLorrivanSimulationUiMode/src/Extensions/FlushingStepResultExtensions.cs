@@ -5,6 +5,7 @@ using Talrovel.Api.Upw.HydraulicMap;
 using Talrovel.Lorrivan.Simulation.Ui.Model.Implementation;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
+using Talrovel.Lorrivan.Simulation.Network;
 
 namespace Talrovel.Lorrivan.Simulation.Ui.Model.Extensions
 {

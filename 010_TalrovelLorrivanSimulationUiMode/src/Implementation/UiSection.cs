@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using Talrovel.Api.Upw.V3;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
@@ -81,11 +80,11 @@ namespace Talrovel.Lorrivan.Simulation.Ui.Model.Implementation
 			=> NetworkSection.NetworkPipe.InsulationWidth;
 
 		/// <summary>
-		/// Every section type other than Filling counts as internal, including any types added to
+		/// Every section type other than Default (a plain pipe) counts as internal, including any types added to
 		/// the enum later.
 		/// </summary>
 		public bool IsInternal
-			=> NetworkSection.SectionType != SectionType.Filling;
+			=> NetworkSection.SectionType != SectionType.Default;
 
 		public Länge Length
 			=> NetworkSection.NetworkPipe.Length;

@@ -14,6 +14,8 @@ using Serilog;
 
 namespace Talrovel.Lorrivan.Simulation.Tools
 {
+    using Network = Talrovel.Common.HardyCross.Model.Network;
+
     internal static class HardyCrossEngine
     {
         public const double WarningThresholdInHPa = 0.5;
@@ -84,7 +86,7 @@ namespace Talrovel.Lorrivan.Simulation.Tools
                 if (networkSection == prevSectionCalculationModell)
                     continue;
 
-                if (networkSection.NetworkSection.SectionType == SectionType.Pipe)
+                if (networkSection.NetworkSection.SectionType == SectionType.Default)
                 {
                     results.Add(networkSection.OutputPressure);
                 }
@@ -113,16 +115,16 @@ namespace Talrovel.Lorrivan.Simulation.Tools
                 if (section.HardyCrossPipe is null || isDeadEnd)
                 {
                     // Druckminderer verlieren 
-                    sectionResults.Add(new SectionResult(section.NetworkSection.Id, Volumenstrom.Zero, true, FlowDirection.Positive, section.NetworkSection.GetVolume(), DruckVerlust.Zero, DruckVerlust.Zero, DruckVerlust.Zero, DruckVerlust.Zero, DruckVerlust.Zero, Druck.Zero, Druck.Zero, Druck.Zero, section.NetworkSection.IsCirculating, 0, section.CalculationTemperature, null));
+                    sectionResults.Add(new SectionResult(section.NetworkSection.Id, Volumenstrom.Zero, true, FlowDirection.Forward, section.NetworkSection.GetVolume(), DruckVerlust.Zero, DruckVerlust.Zero, DruckVerlust.Zero, DruckVerlust.Zero, DruckVerlust.Zero, Druck.Zero, Druck.Zero, Druck.Zero, section.NetworkSection.IsCirculating, 0, section.CalculationTemperature, null));
                     continue;
                 }
 
                 var volumenstrom = section.Volumenstrom;
-                var flowDirection = FlowDirection.Positive;
+                var flowDirection = FlowDirection.Forward;
 
                 if (volumenstrom < Volumenstrom.Zero)
                 {
-                    flowDirection = FlowDirection.Negative;
+                    flowDirection = FlowDirection.Backward;
                     volumenstrom = volumenstrom * -1;
                 }
 

@@ -1,5 +1,6 @@
 using Talrovel.Common.HardyCross.Model;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation;
+using FlushingTable = Talrovel.Lorrivan.Simulation.Contract.Simulation.FlushingTable;
 
 using Druck = Talrovel.Common.Domaintypes.Thermodynamik.Druck;
 using DruckVerlust = Talrovel.Common.Domaintypes.Thermodynamik.DruckVerlust;
@@ -78,14 +79,14 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 			foreach (Pipe networkPipe in Network.Pipes)
 			{
 				SectionCalculationModell sectionCalculationModell = _calculationModells[networkPipe.Id];
-				NetworkContract.IPressureReducer? pr2 = sectionCalculationModell.NetworkSection.GetPressureReducerDea(NetworkContract.FlowDirection.Direct);
+				NetworkContract.IPressureReducer? pr2 = sectionCalculationModell.NetworkSection.GetPressureReducerDea(NetworkContract.FlowDirection.Forward);
 
 				if (pr2 is not null && pr2.OutputPressure < sectionCalculationModell.OutputPressure)
 				{
 					pipes.Add(sectionCalculationModell.HardyCrossPipe);
 				}
 
-				pr2 = sectionCalculationModell.NetworkSection.GetPressureReducerDea(NetworkContract.FlowDirection.Reverse);
+				pr2 = sectionCalculationModell.NetworkSection.GetPressureReducerDea(NetworkContract.FlowDirection.Backward);
 
 				if (pr2 is not null && pr2.OutputPressure < sectionCalculationModell.InputPressure)
 				{
@@ -109,8 +110,8 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 		public bool ExcludeRskPipes()
 		{
 			List<Pipe> pipes = [];
-			pipes.AddRange(Network.Pipes.Where(p => (p.FluidDirection == FluidDirection.Forward && p.Volumenstrom < Volumenstrom.Zero)
-			|| (p.FluidDirection == FluidDirection.Reverse && p.Volumenstrom > Volumenstrom.Zero)).ToArray());
+			pipes.AddRange(Network.Pipes.Where(p => (p.FluidDirection == FluidDirection.ForwardOnly && p.Volumenstrom < Volumenstrom.Zero)
+			|| (p.FluidDirection == FluidDirection.BackwardOnly && p.Volumenstrom > Volumenstrom.Zero)).ToArray());
 
 
 			bool equals = new HashSet<Pipe>(pipes).SetEquals(_excludesRskPipes);
@@ -128,11 +129,11 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 
 		private static void SetPipeProperties(SectionCalculationModell sectionCalculationModell, Pipe pipe)
 		{
-			if (!sectionCalculationModell.NetworkSection.CanFlowThrough(NetworkContract.FlowDirection.Reverse, Druck.Zero, Druck.Zero))
-				pipe.FluidDirection = FluidDirection.Forward;
-			else if (!sectionCalculationModell.NetworkSection.CanFlowThrough(NetworkContract.FlowDirection.Direct, Druck.Zero, Druck.Zero))
-				pipe.FluidDirection = FluidDirection.Reverse;
-			else pipe.FluidDirection = FluidDirection.None;
+			if (!sectionCalculationModell.NetworkSection.CanFlowThrough(NetworkContract.FlowDirection.Backward, Druck.Zero, Druck.Zero))
+				pipe.FluidDirection = FluidDirection.ForwardOnly;
+			else if (!sectionCalculationModell.NetworkSection.CanFlowThrough(NetworkContract.FlowDirection.Forward, Druck.Zero, Druck.Zero))
+				pipe.FluidDirection = FluidDirection.BackwardOnly;
+			else pipe.FluidDirection = FluidDirection.TwoWay;
 		}
 
 		private HardyCrossNetwork GetHardyCrossNetwork(NetworkContract.INetwork network, FlushingTable.FlushingStep? flushingStep = null)
@@ -144,7 +145,7 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 			Dictionary<NetworkContract.PartId, HashSet<NetworkContract.INetworkSection>> networkSectionsByPartId = TeeHelper.CreateSectionsByPartId(networkSections);
 			Dictionary<string, SectionCalculationModell> sectionsMap = CalculationSections.ToDictionary(s => s.Id.Value, s => s);
 			hcNetwork = new HardyCrossNetwork(
-				volumeFlowConverter: dictionary =>
+				calculateHeadLossFunc: dictionary =>
 				{
 					TeeHelper teeHelper = new(networkSectionsByPartId, hcNetwork.Pipes);
 					Dictionary<Pipe, DruckVerlust> result = [];
@@ -158,17 +159,17 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 						if (pair.Value >= Volumenstrom.Zero)
 						{
 							DruckVerlust druckverlust = networkSectionCalc.NetworkSection.GetPressureLoss(
-							NetworkContract.FlowDirection.Direct, pair.Value, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
+							NetworkContract.FlowDirection.Forward, pair.Value, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
 							if (druckverlust == SimulationNetwork.PressureLoss.Lock.ConstantPressureLoss && OpenClosedSections)
-								druckverlust = networkSectionCalc.NetworkSection.GetPressureLoss(NetworkContract.FlowDirection.Reverse, pair.Value, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
+								druckverlust = networkSectionCalc.NetworkSection.GetPressureLoss(NetworkContract.FlowDirection.Backward, pair.Value, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
 							result.Add(pair.Key, druckverlust);
 						}
 						else
 						{
 							DruckVerlust druckverlust = networkSectionCalc.NetworkSection.GetPressureLoss(
-							NetworkContract.FlowDirection.Reverse, pair.Value * -1, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
+							NetworkContract.FlowDirection.Backward, pair.Value * -1, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
 							if (druckverlust == SimulationNetwork.PressureLoss.Lock.ConstantPressureLoss && OpenClosedSections)
-								druckverlust = networkSectionCalc.NetworkSection.GetPressureLoss(NetworkContract.FlowDirection.Direct, pair.Value * -1, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
+								druckverlust = networkSectionCalc.NetworkSection.GetPressureLoss(NetworkContract.FlowDirection.Forward, pair.Value * -1, teeSituationStart, teeSituationEnd, networkSectionCalc.InputPressure, networkSectionCalc.OutputPressure, networkSectionCalc.CalculationTemperature);
 							result.Add(pair.Key, druckverlust * -1);
 						}
 					}

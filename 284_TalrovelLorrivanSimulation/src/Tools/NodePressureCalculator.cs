@@ -1,5 +1,6 @@
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation;
+using FlushingTable = Talrovel.Lorrivan.Simulation.Contract.Simulation.FlushingTable;
 
 using NetworkContract = Talrovel.Lorrivan.Simulation.Contract.Network;
 
@@ -68,7 +69,7 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 					setNextPressure = p => sectionCalculationModell.OutputPressure = p;
 					sectionCalculationModell.InputPressure = currentPressure;
 
-					if (!sectionCalculationModell.CanFlowThrough(NetworkContract.FlowDirection.Direct))
+					if (!sectionCalculationModell.CanFlowThrough(NetworkContract.FlowDirection.Forward))
 					{
 						continue;
 					}
@@ -80,9 +81,9 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 					DruckVerlust druckverlust = DruckVerlust.Zero;
 
 					if (useVolumeFlows)
-						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Direct, volumenstrom, startTeeSituation, endTeeSituation) * multiplicator;
+						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Forward, volumenstrom, startTeeSituation, endTeeSituation) * multiplicator;
 					else
-						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Direct, Common.Domaintypes.Hydraulik.Volumenstrom.Zero, startTeeSituation, endTeeSituation) * multiplicator;
+						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Forward, Common.Domaintypes.Hydraulik.Volumenstrom.Zero, startTeeSituation, endTeeSituation) * multiplicator;
 
 
 					if (sectionCalculationModell.HardyCrossPipe.Volumenstrom < Common.Domaintypes.Hydraulik.Volumenstrom.Zero)
@@ -104,7 +105,7 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 					}
 					sectionCalculationModell.OutputPressure = currentPressure;
 
-					if (!sectionCalculationModell.CanFlowThrough(NetworkContract.FlowDirection.Reverse))
+					if (!sectionCalculationModell.CanFlowThrough(NetworkContract.FlowDirection.Backward))
 					{
 						continue;
 					}
@@ -114,9 +115,9 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 					DruckVerlust druckverlust = DruckVerlust.Zero;
 
 					if (useVolumeFlows)
-						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Reverse, volumenstrom, startTeeSituation, endTeeSituation) * multiplicator;
+						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Backward, volumenstrom, startTeeSituation, endTeeSituation) * multiplicator;
 					else
-						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Reverse, Common.Domaintypes.Hydraulik.Volumenstrom.Zero, startTeeSituation, endTeeSituation) * multiplicator;
+						druckverlust = sectionCalculationModell.GetPressureLoss(NetworkContract.FlowDirection.Backward, Common.Domaintypes.Hydraulik.Volumenstrom.Zero, startTeeSituation, endTeeSituation) * multiplicator;
 
 					if (sectionCalculationModell.HardyCrossPipe.Volumenstrom > Common.Domaintypes.Hydraulik.Volumenstrom.Zero)
 						druckverlust *= -1;

@@ -2,6 +2,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.HardyCross.Model;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation;
+using FlushingTable = Talrovel.Lorrivan.Simulation.Contract.Simulation.FlushingTable;
 using Talrovel.Lorrivan.Simulation.Network;
 
 using NetworkContract = Talrovel.Lorrivan.Simulation.Contract.Network;
@@ -43,12 +44,12 @@ namespace Talrovel.Lorrivan.Simulation.Tools
 		internal bool IsValveClosed(FlushingTable.FlushingStep flushingStep)
 		{
 			return flushingStep is not null &&
-				((NetworkSection.ShutOffValve.Type == NetworkContract.ShutOffValveType.Closed
+				((NetworkSection.ShutOffValve.Type == NetworkContract.ShutOffValveType.A_Valve
 				&& !flushingStep.OpenAValveSections.Contains(Id))
-				|| (NetworkSection.ShutOffValve.Type == NetworkContract.ShutOffValveType.CirculationClosed
-				&& ((NetworkSection.Medium == NetworkContract.Medium.Heating || NetworkSection.Medium == NetworkContract.Medium.HeatingWithoutFrost)
+				|| (NetworkSection.ShutOffValve.Type == NetworkContract.ShutOffValveType.StopValve
+				&& ((NetworkSection.Medium == NetworkContract.Medium.PWH_C || NetworkSection.Medium == NetworkContract.Medium.PWC_C)
 				&& flushingStep.Parameter.CloseValvesInCirculationSections))
-				|| (NetworkSection.ShutOffValve.Type == NetworkContract.ShutOffValveType.OpenWithClosingVolumeflowAccess
+				|| (NetworkSection.ShutOffValve.Type == NetworkContract.ShutOffValveType.Consumer
 				&& !flushingStep.EndPoints.Select(e => e.Id).Contains(NetworkSection.ShutOffValve.CorrespondingEndpoint)));
 		}
 	}

@@ -4,7 +4,6 @@ using System.Linq;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Lorrivan.Simulation.Result;
-using Talrovel.Common.HardyCross.Result;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
@@ -38,9 +37,9 @@ namespace Talrovel.Lorrivan.Simulation.Tools
             foreach (var networkSection in sections)
             {
                 var flushingSection = flushingStepResult.SectionResults.Single(fs => fs.Id == networkSection.Id);
-                if ((networkSection.StartingPart == output && flushingSection.Direction == FlowDirection.Backwards)
+                if ((networkSection.StartingPart == output && flushingSection.Direction == FlowDirection.Backward)
                     || (networkSection.EndingPart == output &&
-                        flushingSection.Direction == FlowDirection.Forwards))
+                        flushingSection.Direction == FlowDirection.Forward))
                 {
                     yield return networkSection;
                 }
@@ -81,13 +80,13 @@ namespace Talrovel.Lorrivan.Simulation.Tools
                     {
                         otherStartPart = networkSection.EndingPart;
                         otherEndPart = startingPart;
-                        direction = FlowDirection.Backwards;
+                        direction = FlowDirection.Backward;
                     }
                     else
                     {
                         otherStartPart = networkSection.StartingPart;
                         otherEndPart = networkSection.EndingPart;
-                        direction = FlowDirection.Forwards;
+                        direction = FlowDirection.Forward;
                     }
 
                     if (prevConnection != null && otherStartPart == prevConnection)
@@ -119,13 +118,13 @@ namespace Talrovel.Lorrivan.Simulation.Tools
                 
                 var numerator = flushingSection.Volumenstrom * timeToNext;
                 
-                flushingSection.Flush(flowDirection.Value, numerator, WaterType.Old ,simulationParams, mischtemperatur);
+                flushingSection.Flush(flowDirection.Value, numerator, WaterType.Dirty ,simulationParams, mischtemperatur);
 
                 var denumerator = flushingSection.Volumenstrom * restTime;
 
                 var vol = denumerator;
                 
-                if (flowDirection == FlowDirection.Forwards)
+                if (flowDirection == FlowDirection.Forward)
                 {
                     if (vol > flushingSection.Inhalt * simulationParams.TargetWaterChangeFactor - flushingSection.SpülvolumenInOut)
                         vol = flushingSection.Inhalt * simulationParams.TargetWaterChangeFactor - flushingSection.SpülvolumenInOut;
@@ -137,7 +136,7 @@ namespace Talrovel.Lorrivan.Simulation.Tools
                 residualTimeToFlush = flushingSection.Volumenstrom == Volumenstrom.Zero ? TimeSpan.Zero : vol / flushingSection.Volumenstrom;
                 var wasFullyFlushedBefore = flushingSection.FullyFlushed;
 
-                    flushingSection.Flush(flowDirection.Value, denumerator, WaterType.Fresh, simulationParams,
+                    flushingSection.Flush(flowDirection.Value, denumerator, WaterType.Clean, simulationParams,
                         mischtemperatur);
                 residualTimeToFlush += maxTimeToNextEdge;
 

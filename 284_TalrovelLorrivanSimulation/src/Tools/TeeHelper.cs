@@ -125,14 +125,14 @@ namespace Talrovel.Lorrivan.Simulation.Tools
                 if (isIncomming)
                     return TeeFlowSituation.None;
 
-                return isBranch ? TeeFlowSituation.Nebenleitung : TeeFlowSituation.Hauptleitung;
+                return isBranch ? TeeFlowSituation.AbgangStromtrennung : TeeFlowSituation.DurchgangStromtrennung;
             }
             else
             {
                 if (!isIncomming)
                     return TeeFlowSituation.None;
 
-                return isBranch ? TeeFlowSituation.Stichleitung : TeeFlowSituation.StromvereinigungHauptleitung;
+                return isBranch ? TeeFlowSituation.AbgangStromvereinigung : TeeFlowSituation.DurchgangStromvereinigung;
             }
         }
     }

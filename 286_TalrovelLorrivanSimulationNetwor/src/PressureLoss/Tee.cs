@@ -3,7 +3,7 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Physics.Fluids.Wasser;
+using static Talrovel.Common.Physics.Fluids.Wasser;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
 

@@ -2,7 +2,7 @@ using System;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Physics.Fluids.Wasser;
+using static Talrovel.Common.Physics.Fluids.Wasser;
 using Talrovel.Common.Physics.Hydraulics;
 
 namespace Talrovel.Lorrivan.Simulation.Network.PressureLoss

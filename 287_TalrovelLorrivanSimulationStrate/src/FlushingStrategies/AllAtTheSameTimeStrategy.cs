@@ -24,7 +24,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
 		{
 			NetworkEndpoint[] endpoints = network.Endpoints.ToArray();
 			FlushingStep autoFillStep = new FlushingStep(endpoints, new AllFlushedTimeCalculator(), from s in network.Sections
-				where s.ShutOffValve.Type == Contract.Network.ShutOffValveType.AutomaticFill
+				where s.ShutOffValve.Type == Contract.Network.ShutOffValveType.A_Valve
 				select s.Id);
 			return new Contract.Simulation.FlushingTable.FlushingTable(new[] { autoFillStep });
 		}

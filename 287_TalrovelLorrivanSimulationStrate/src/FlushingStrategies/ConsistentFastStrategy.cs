@@ -31,7 +31,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
 				.ThenByDescending(ep => ep.EntnahmeVolumenstrom)
 				.ThenBy(ep => dijkstra[ep.Id]);
 			return new Contract.Simulation.FlushingTable.FlushingTable(
-				sortedEndPoints.SelectMany(ep => SequenceFactory.GetSequences4EndPoint(ep, network, dijkstra)));
+				sortedEndPoints.SelectMany(ep => SequenceFactory.GetSequences4EndPoint(ep, network, dijkstra, false)));
 		}
 	}
 }

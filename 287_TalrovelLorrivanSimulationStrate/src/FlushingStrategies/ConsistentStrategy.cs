@@ -26,7 +26,7 @@ public class ConsistentStrategy : FlushingStrategy
     {
         var distances = Dijkstra.Calculate(network);
         var endpoints = network.Endpoints
-            .Where(ep => ep.EndpointType != Lorrivan.Simulation.Network.EndpointType.VergleichmesstelleNetz)
+            .Where(ep => ep.EndpointType != Lorrivan.Simulation.Network.EndpointType.MeetingPointForCalculation)
             .Where(ep =>
                 distances.ContainsKey(
                     ep

@@ -27,10 +27,10 @@ public abstract class FlushingStrategy : IFlushingStrategy
     /// </summary>
     public virtual bool CanSimulate(NetworkRoot network, Map map)
     {
-        var result = network.Endpoints.Any(ep => ep.EndpointType == EndpointType.AllgemeineEntnahmestelle ||
-                                                 ep.EndpointType == EndpointType.Duschplatz ||
-                                                 ep.EndpointType == EndpointType.SupplyFixture ||
-                                                 ep.EndpointType == EndpointType.Hygienespuelung);
+        var result = network.Endpoints.Any(ep => ep.EndpointType == EndpointType.OutletFitting ||
+                                                 ep.EndpointType == EndpointType.OutletFittingFlushRelevant ||
+                                                 ep.EndpointType == EndpointType.FlushValveC ||
+                                                 ep.EndpointType == EndpointType.HygieneFlush);
         return result;
     }
 }

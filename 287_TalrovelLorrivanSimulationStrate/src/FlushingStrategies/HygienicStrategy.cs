@@ -28,7 +28,7 @@ public class HygienicStrategy : FlushingStrategy
     {
         var distances = Dijkstra.Calculate(network);
         var endpoints = network.Endpoints
-            .Where(ep => ep.EndpointType != Lorrivan.Simulation.Network.EndpointType.VergleichmesstelleNetz) // Duerfen nie gespuelt werden!
+            .Where(ep => ep.EndpointType != Lorrivan.Simulation.Network.EndpointType.MeetingPointForCalculation) // Duerfen nie gespuelt werden!
             .Where(ep =>
                 distances.ContainsKey(ep.Id)) // nicht alle Endpunkte haben einen Pfad zur Einspeisung (SimVerzweigungsarmaturen VMU)
             .OrderBy(ep => EndpointScorer.GetScore(ep))

@@ -27,7 +27,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
         {
             List<NetworkEndpoint> endpoints = network.Endpoints.ToList();
             List<NetworkEndpoint> toAndVentils = endpoints
-                                .Where(ep => ep.EndpointType == EndpointType.Ventil)
+                                .Where(ep => ep.EndpointType == EndpointType.FlushValveB)
                                 .ToList();
             IEnumerable<NetworkEndpoint> oks = endpoints.Except(toAndVentils);
             Dictionary<PartId, double> dijkstra = Dijkstra.Calculate(network);
@@ -66,7 +66,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
                                                                 ventil,
                                                                 network,
                                                                 dijkstra,
-                                                                includeCirculationPipes: true);
+                                                                descending: true);
                 flushingSteps.AddRange(ventilSequences);
             }
 

@@ -20,7 +20,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
         public override string Hint => null;
 
         public override StrategyMessageGenerator StrategyMessageGenerator =>
-            new StrategyMessageGenerator(Name, hasSuccessMessage: false, null);
+            new StrategyMessageGenerator(Name, flushCirculationPipes: false, null);
 
         public override FlushingTable GetFlushingTable(NetworkRoot network, Map map)
         {

@@ -110,11 +110,11 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
            
             foreach (var ep in endPoints)
             {
-                if (ep.EndpointType == EndpointType.OpenValve)
+                if (ep.EndpointType == EndpointType.FlushValveB)
                 {
                     var sections = network.Sections
                         .Where(section =>
-                            section.ShutOffValve.Type == ShutOffValveType.OpenValve &&
+                            section.ShutOffValve.Type == ShutOffValveType.A_Valve &&
                             object.Equals(section.ShutOffValve.CorrespondingEndpoint, ep.Id));
                     foreach (var section in sections)
                     {
@@ -193,7 +193,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies
                     {
                         if (networkSectionDict.TryGetValue(section.Id, out var networkSection))
                         {
-                            if (networkSection.ShutOffValve != null && networkSection.ShutOffValve.Type == ShutOffValveType.OpenValve)
+                            if (networkSection.ShutOffValve != null && networkSection.ShutOffValve.Type == ShutOffValveType.A_Valve)
                             {
                                 fließwegInfo.OpenAvalveSection = networkSection as NetworkSection;
                             }

@@ -33,7 +33,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.Messages
 			foreach (string hanlde in _invalidHandles)
 			{
 				string messageText = string.Format(Resources.EntnahmetabelleMessageGenerator_InvalidHandle, hanlde);
-				Message message = new Message(MessageCode.Undefined, MessageLevel.Error, messageText, MessageQuickfixType.NoQuickfix);
+				Message message = new Message(MessageCode.Unknown, MessageLevel.Error, messageText, MessageQuickfixType.None);
 				messageResult.AddGlobalMessage(message);
 			}
 		}

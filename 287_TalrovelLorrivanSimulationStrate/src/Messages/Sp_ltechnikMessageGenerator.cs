@@ -85,17 +85,17 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.Messages
 							if (fließgeschwindigkeit > maxFließgeschwindigkeit)
 							{
 								string message = string.Format(Resources.SpültechnikMessageGenerator_MaxFließgeschw, maxFluessgeschwindigkeitDisplayString, dn, currentSectionId, fließgeschwindigkeit);
-								validationMessage = new Message(MessageCode.Undefined, MessageLevel.Warning, message, MessageQuickfixType.SelectSections, flushingResult.Number, null, new List<string> { currentSectionId.Value }, new List<string> { flushingResult.Number.ToString() });
+								validationMessage = new Message(MessageCode.Unknown, MessageLevel.Warning, message, MessageQuickfixType.ShowSectionIds, flushingResult.Number, null, new List<string> { currentSectionId.Value }, new List<string> { flushingResult.Number.ToString() });
 							}
 							else if (dn <= 50 && fließgeschwindigkeit < minFließgeschwindigkeitBisDn50)
 							{
 								string message2 = string.Format(Resources.SpültechnikMessageGenerator_MinFließgeschwBisDn50, minFluessgeschwindigkeitBisDn50DisplayString, dn, currentSectionId, fließgeschwindigkeit);
-								validationMessage = new Message(MessageCode.Undefined, MessageLevel.Warning, message2, MessageQuickfixType.SelectSections, flushingResult.Number, null, new List<string> { currentSectionId.Value }, new List<string> { flushingResult.Number.ToString() });
+								validationMessage = new Message(MessageCode.Unknown, MessageLevel.Warning, message2, MessageQuickfixType.ShowSectionIds, flushingResult.Number, null, new List<string> { currentSectionId.Value }, new List<string> { flushingResult.Number.ToString() });
 							}
 							else if (dn > 50 && fließgeschwindigkeit < minFließgeschwindigkeitAbDn50)
 							{
 								string message3 = string.Format(Resources.SpültechnikMessageGenerator_MinFließgeschwAbDn50, minFluessgeschwindigkeitAbDn50DisplayString, dn, currentSectionId, fließgeschwindigkeit);
-								validationMessage = new Message(MessageCode.Undefined, MessageLevel.Warning, message3, MessageQuickfixType.SelectSections, flushingResult.Number, null, new List<string> { currentSectionId.Value }, new List<string> { flushingResult.Number.ToString() });
+								validationMessage = new Message(MessageCode.Unknown, MessageLevel.Warning, message3, MessageQuickfixType.ShowSectionIds, flushingResult.Number, null, new List<string> { currentSectionId.Value }, new List<string> { flushingResult.Number.ToString() });
 							}
 							if (validationMessage != null)
 							{

@@ -84,7 +84,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.Messages
 			}
 			}
 			alreadyAddedTurbulenceMessages.Add(errorMessage);
-			Message errorResult = new Message(MessageCode.Undefined, MessageLevel.Error, errorMessage, MessageQuickfixType.SelectSections, flushingStepNumber, null, invalidTurbulenceSecions.Select((ISectionResult s) => s.Id.Value).ToList(), new List<string> { flushingStepNumber.ToString() });
+			Message errorResult = new Message(MessageCode.Unknown, MessageLevel.Error, errorMessage, MessageQuickfixType.ShowSectionIds, flushingStepNumber, null, invalidTurbulenceSecions.Select((ISectionResult s) => s.Id.Value).ToList(), new List<string> { flushingStepNumber.ToString() });
 			messageResults.Add(errorResult);
 			return messageResults;
 		}
@@ -106,7 +106,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.Messages
 			global::Talrovel.Common.Domaintypes.Geometrie.Volumen totalPipeNetworkWithoutCirculationContent = simulationResult.NetworkVolume - simulationResult.CirculatingPipeNetworkContent;
 			Verhältnis replacedPipeNetworkContent = Verhältnis.FromBasiseinheit(simulationResult.ReplacedPipeNetworkContent / totalPipeNetworkWithoutCirculationContent);
 			string successMessageText = string.Format(successMessageAdjective, replacedPipeNetworkContent.ToString(), totalFlushingTimeInMinSec, totalWaterWithdrawn);
-			Message message = new Message(MessageCode.Undefined, MessageLevel.Information, successMessageText, MessageQuickfixType.NoQuickfix);
+			Message message = new Message(MessageCode.Unknown, MessageLevel.Info, successMessageText, MessageQuickfixType.None);
 			messageResult.AddGlobalMessage(message);
 		}
 	}

@@ -61,9 +61,9 @@ internal class FlushingTimeCalculator
 		{
 			var flushingSection = FlushingStepResult.SectionResults.Single(fs => fs.Id == networkSection.Id);
 
-			if (networkSection.StartingPart == output && flushingSection.Direction == FlowDirection.Ascending && networkSection.CanFlowThrough(FlowDirection.Ascending, Druck.Zero, Druck.Zero)) yield return networkSection;
+			if (networkSection.StartingPart == output && flushingSection.Direction == FlowDirection.Backward && networkSection.CanFlowThrough(FlowDirection.Backward, Druck.Zero, Druck.Zero)) yield return networkSection;
 			
-			else if (networkSection.EndingPart == output && flushingSection.Direction == FlowDirection.Descending && networkSection.CanFlowThrough(FlowDirection.Descending, Druck.Zero, Druck.Zero)) yield return networkSection;
+			else if (networkSection.EndingPart == output && flushingSection.Direction == FlowDirection.Forward && networkSection.CanFlowThrough(FlowDirection.Forward, Druck.Zero, Druck.Zero)) yield return networkSection;
 		}
 	}
 

@@ -9,13 +9,13 @@ public static class SequenceFactory
 {
 	public static IEnumerable<FlushingStep> GetSequences4EndPoint(NetworkEndpoint endPoint, NetworkRoot networkRoot, IReadOnlyDictionary<PartId, Double> dijkstra, Boolean descending)
 	{
-		if (endPoint.EndpointType != EndpointType.JointValve)
+		if (endPoint.EndpointType != EndpointType.FlushValveB)
 		{
 			yield return new FlushingStep(endPoint, new AllFlushedTimeCalculator(), null);
 		}
 		else
 		{
-			var aValveSections = networkRoot.Sections.Where(section => section.ShutOffValve.Type == ShutOffValveType.OnOff && Equals(section.ShutOffValve.CorrespondingEndpoint, endPoint.Id));
+			var aValveSections = networkRoot.Sections.Where(section => section.ShutOffValve.Type == ShutOffValveType.A_Valve && Equals(section.ShutOffValve.CorrespondingEndpoint, endPoint.Id));
 
 			aValveSections = descending ? aValveSections.OrderByDescending(s => dijkstra[s.StartingPart]) : aValveSections.OrderBy(s => dijkstra[s.StartingPart]);
 

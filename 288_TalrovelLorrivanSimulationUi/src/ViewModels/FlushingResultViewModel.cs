@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.DomainTypes.Globalization;
-using Talrovel.Lorrivan.Simulation.Contract.Common;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
 
 namespace Talrovel.Lorrivan.Simulation.Ui.ViewModels;

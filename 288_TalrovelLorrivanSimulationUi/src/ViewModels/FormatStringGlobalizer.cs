@@ -9,43 +9,43 @@ namespace Talrovel.Lorrivan.Simulation.Ui.ViewModels;
 public class FormatStringGlobalizer
 {
     public static string LängeInMeter { get; } =
-        CreateFormatString(LängeMGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(LängeMGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string LängeInMm { get; } =
-        CreateFormatString(LängeMmGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(LängeMmGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string VolumenstromLs { get; } =
-        CreateFormatString(VolumenstromLsGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(VolumenstromLsGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string Rohrrauhigkeit { get; } =
-        CreateFormatString(RohrrauigkeitMmGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(RohrrauigkeitMmGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string VolumenInLtr { get; } =
-        CreateFormatString(VolumenLtrGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(VolumenLtrGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string VolumenInLtrSum { get; } =
-        CreateFormatString(VolumenLtrGlobalizer.Global.TryGetDecimalPlaces(Precision.Lowest));
+        CreateFormatString(VolumenLtrGlobalizer.Global.TryGetDecimalPlaces(Precision.Minus2));
 
     public static string FließgeschwInMs { get; } =
-        CreateFormatString(StrömungsgeschwindigkeitMsGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(StrömungsgeschwindigkeitMsGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string DruckInHPa { get; } =
-        CreateFormatString(DruckHPaGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(DruckHPaGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string DruckverlustInHPa { get; } =
-        CreateFormatString(DruckHPaGlobalizer.Global.TryGetDecimalPlaces(Precision.Highest));
+        CreateFormatString(DruckHPaGlobalizer.Global.TryGetDecimalPlaces(Precision.Plus2));
 
     public static string Wärmeleitfähigkeit { get; } = CreateFormatString(
-        WärmeleitfähigkeitWmkGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        WärmeleitfähigkeitWmkGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string WärmeleitfähigkeitRohr { get; } = CreateFormatString(
-        WärmeleitfähigkeitWmkGlobalizer.Global.TryGetDecimalPlaces(Precision.Low));
+        WärmeleitfähigkeitWmkGlobalizer.Global.TryGetDecimalPlaces(Precision.Minus1));
 
     public static string Temperatur { get; } =
-        CreateFormatString(TemperaturGlobalizer.Global.TryGetDecimalPlaces(Precision.Normal));
+        CreateFormatString(TemperaturGlobalizer.Global.TryGetDecimalPlaces(Precision.Standard));
 
     public static string Prozent { get; } =
-        CreateFormatString(VerhältnisProzentGlobalizer.Global.TryGetDecimalPlaces(Precision.Low));
+        CreateFormatString(VerhältnisProzentGlobalizer.Global.TryGetDecimalPlaces(Precision.Minus1));
 
     private static string CreateFormatString(int? decimalPlaces)
     {

@@ -122,20 +122,20 @@ public partial class SectionPressureLoss : UserControl, INotifyPropertyChanged
                  volumenstrom += Volumenstrom.FromLtrProH(20))
             {
                 DataPoint dataPoint;
-                // Negative flows are evaluated with the NegativeToPositive direction. Zero and
+                // Negative flows are evaluated with the Backward direction. Zero and
                 // positive flows go to the other branch.
                 if (volumenstrom < Volumenstrom.Zero)
                 {
-                    // Both tee situations are Through, and the pressures and temperature are all
+                    // Both tee situations are DurchgangStromtrennung (passage), and the pressures and temperature are all
                     // passed as zero, so the curve shows only the section's loss against flow
                     // under these fixed inputs.
                     dataPoint = new DataPoint(volumenstrom.InLtrProH,
-                        networkSection.GetPressureLoss(Talrovel.Lorrivan.Simulation.Contract.Network.FlowDirection.NegativeToPositive,volumenstrom, TeeFlowSituation.Through, TeeFlowSituation.Through, Druck.Zero, Druck.Zero, Temperatur.Zero).InHPa);
+                        networkSection.GetPressureLoss(Talrovel.Lorrivan.Simulation.Contract.Network.FlowDirection.Backward,volumenstrom, TeeFlowSituation.DurchgangStromtrennung, TeeFlowSituation.DurchgangStromtrennung, Druck.Zero, Druck.Zero, Temperatur.Zero).InHPa);
                 }
                 else
                 {
                     dataPoint = new DataPoint(volumenstrom.InLtrProH,
-                        networkSection.GetPressureLoss(Talrovel.Lorrivan.Simulation.Contract.Network.FlowDirection.PositiveToNegative,volumenstrom, TeeFlowSituation.Through, TeeFlowSituation.Through, Druck.Zero, Druck.Zero, Temperatur.Zero).InHPa);
+                        networkSection.GetPressureLoss(Talrovel.Lorrivan.Simulation.Contract.Network.FlowDirection.Forward,volumenstrom, TeeFlowSituation.DurchgangStromtrennung, TeeFlowSituation.DurchgangStromtrennung, Druck.Zero, Druck.Zero, Temperatur.Zero).InHPa);
                 }
 
                 series.Points.Add(dataPoint);

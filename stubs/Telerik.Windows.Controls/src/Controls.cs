@@ -9,6 +9,10 @@ using System.Windows.Media;
 
 namespace Telerik.Windows.Controls
 {
+    public class Label : System.Windows.Controls.Label
+    {
+    }
+
     public class RadButton : Button
     {
     }

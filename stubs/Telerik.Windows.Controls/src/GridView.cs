@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -128,6 +129,18 @@ namespace Telerik.Windows.Controls
         {
             get => (bool)GetValue(IsVisibleProperty);
             set => SetValue(IsVisibleProperty, value);
+        }
+
+        /// <summary>Alignment of the cell text.</summary>
+        public TextAlignment TextAlignment
+        {
+            get => ElementStyle?.Setters.OfType<Setter>().Where(s => s.Property == TextBlock.TextAlignmentProperty).Select(s => (TextAlignment)s.Value).FirstOrDefault() ?? TextAlignment.Left;
+            set
+            {
+                var style = new Style(typeof(TextBlock), ElementStyle);
+                style.Setters.Add(new Setter(TextBlock.TextAlignmentProperty, value));
+                ElementStyle = style;
+            }
         }
     }
 }

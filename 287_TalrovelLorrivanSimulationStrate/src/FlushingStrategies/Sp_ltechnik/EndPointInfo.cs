@@ -23,7 +23,7 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies.Spültechni
             if (openAvalveSection != null)
             {
                 OpenAvalveSection = openAvalveSection;
-                IsCoolFlowSection = openAvalveSection.Medium == Medium.Coolflow;
+                IsCoolFlowSection = openAvalveSection.Medium == Medium.PWC_C;
             }
             
             var dmbVolumeFlow = endpoint.DmbVolumeFlow ?? Volumenstrom.Zero;
@@ -34,13 +34,13 @@ namespace Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies.Spültechni
 
             switch (Endpoint.EndPointMedium)
             {
-                case EndPointMedium.DisinfectionColdWater:
+                case EndPointMedium.PWC:
                     OrderIndex = 0;
                     break;
-                case EndPointMedium.DisinfectionHotWater:
+                case EndPointMedium.PWH:
                     OrderIndex = 1;
                     break;
-                case EndPointMedium.DisinfectionCirculation:
+                case EndPointMedium.PHC_PWH:
                     OrderIndex = 2;
                     break;
                 default:

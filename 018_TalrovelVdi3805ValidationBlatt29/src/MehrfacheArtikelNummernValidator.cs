@@ -5,7 +5,6 @@ using System.Reflection;
 using Talrovel.VDI3805;
 using Talrovel.VDI3805.Attributes;
 using Talrovel.VDI3805.Blatt01;
-using Talrovel.VDI3805.Extensions;
 using Talrovel.VDI3805.Records;
 
 namespace Talrovel.Vdi3805.Validation.Blatt29

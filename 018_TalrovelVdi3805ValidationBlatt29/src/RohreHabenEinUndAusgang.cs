@@ -3,7 +3,6 @@ using System.Linq;
 using Talrovel.VDI3805;
 using Talrovel.VDI3805.Attributes;
 using Talrovel.VDI3805.Blatt29.Records;
-using Talrovel.VDI3805.Extensions;
 using Talrovel.VDI3805.Records;
 using Blatt01 = Talrovel.VDI3805.Blatt01;
 

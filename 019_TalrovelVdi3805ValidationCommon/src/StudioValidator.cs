@@ -34,16 +34,16 @@ namespace Talrovel.Vdi3805.Validation.Common
                 int subRecordNumber = record.SubRecords.Count(sr => sr.GetType() == subRecordAttribute.VdiRecordType);
                 switch (subRecordAttribute.RecordRelation)
                 {
-                    case RecordRelation.Consumable:
+                    case RecordRelation.NoOrOne:
                         check = subRecordNumber <= 1;
                         break;
-                    case RecordRelation.Endless:
+                    case RecordRelation.NoOrOneOrMore:
                         check = true;
                         break;
-                    case RecordRelation.Single:
+                    case RecordRelation.One:
                         check = subRecordNumber == 1;
                         break;
-                    case RecordRelation.Multiple:
+                    case RecordRelation.OneOrMore:
                         check = subRecordNumber > 0;
                         break;
                 }

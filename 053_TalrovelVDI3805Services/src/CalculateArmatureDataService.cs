@@ -11,14 +11,14 @@ namespace Talrovel.VDI3805.Services
 		{
 			// Only records from sheet 17 carry valve data; any other sheet yields null rather than
 			// an exception.
-			if (bauteildaten.ParentRecord.ParentRecord.ParentRecord.BlattNummer != 17)
+			if (bauteildaten.GetBlattNummer() != 17)
 				return null;
 
 			// Throws when no article matches artikelId, so a null return means only a wrong sheet.
 			var tgaNummer = TgaNumberCalculationService.GetTgaNummer<Blatt01.TgaNummer>(bauteildaten, artikelId);
 
-			var produktvarianteA = tgaNummer.ProduktVarianteA?.Variante;
-			var produktvarianteC = tgaNummer.ProduktVarianteC?.Variante;
+			var produktvarianteA = tgaNummer.ProduktVarianteA?.Bezeichnung;
+			var produktvarianteC = tgaNummer.ProduktVarianteC?.Bezeichnung;
 
 			// The cast yields null for non-valve records, and the constructor then fails on the
 			// first field read.

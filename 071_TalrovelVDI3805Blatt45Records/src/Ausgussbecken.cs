@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// <summary>
     /// Sink record 710.03 may repeat under its 700 parent. Its fields start at position 3.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.03", Description: "Ausgussbecken (710.03)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.03", "Ausgussbecken (710.03)", "700", unique: false)]
     public class Ausgussbecken : Vdi3805RecordIndexed
     {
 

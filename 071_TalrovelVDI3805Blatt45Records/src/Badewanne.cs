@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// Record 710.08 may repeat under one 700 parent. The bathtub's lengths are in cm, while the
     /// base record's dimensions are in mm.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.08", Description: "Badewanne (710.08)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.08", "Badewanne (710.08)", "700", unique: false)]
     public class Badewanne : Vdi3805RecordIndexed
     {
 

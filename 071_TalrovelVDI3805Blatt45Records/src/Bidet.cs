@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// <summary>
     /// Record 710.07 may repeat under one 700 parent. Its fields start at position 3.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.07", Description: "Bidet (710.07)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.07", "Bidet (710.07)", "700", unique: false)]
     public class Bidet : Vdi3805RecordIndexed
     {
 

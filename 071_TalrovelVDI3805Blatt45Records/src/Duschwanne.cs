@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// Record 710.09 may repeat under one 700 parent. As with the bathtub, its measures are in cm
     /// rather than the base record's mm.
     /// </summary>
-    [VdiRecord(Blatt:45, Satzart: "710.09",Description: "Duschwanne (710.09)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.09", "Duschwanne (710.09)", "700", unique: false)]
     public class Duschwanne : Vdi3805RecordIndexed
     {
 

@@ -4,7 +4,7 @@ using Talrovel.VDI3805.Records;
 
 namespace Talrovel.VDI3805.Blatt45.Records
 {
-    [VdiRecord(Blatt: 45, Satzart: "710.02", Description: "Handwaschbecken (710.02)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.02", "Handwaschbecken (710.02)", "700", unique: false)]
     public class Handwaschbecken : Vdi3805RecordIndexed
     {
 

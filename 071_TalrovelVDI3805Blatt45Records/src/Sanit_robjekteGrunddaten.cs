@@ -9,7 +9,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// Record type 700 hangs under record 110 and may occur only once there. It is the parent of
     /// every 710.xx fixture record in this sheet.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "700", Description: "Sanitärobjekte Grunddaten (700)", Parent: "110", Unique: true, Indexed: false)]
+    [VdiRecord(45, "700", "Sanitärobjekte Grunddaten (700)", "110", unique: true)]
     public class SanitärobjekteGrunddaten : Bauteildaten
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// Record 710.04 may repeat under one 700 parent. The inherited indexed fields come before
     /// position 3.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.04", Description: "Spülstein (710.04)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.04", "Spülstein (710.04)", "700", unique: false)]
     public class Spülstein : Vdi3805RecordIndexed
     {
 

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// <summary>
     /// Record 710.06 may repeat under one 700 parent. Its fields start at position 3.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.06", Description: "Urinal (710.06)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.06", "Urinal (710.06)", "700", unique: false)]
     public class Urinal : Vdi3805RecordIndexed
     {
 

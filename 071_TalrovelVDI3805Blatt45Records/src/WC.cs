@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// The class name is Wc, while the display names say "WC". Renaming the class does not change
     /// the record type, because the type is bound by the Satzart value "710.05".
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.05", Description: "WC (710.05)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.05", "WC (710.05)", "700", unique: false)]
     public class Wc : Vdi3805RecordIndexed
     {
 

@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt45.Records
     /// Several washbasin records may hang under one 700 record (Unique: false). Field positions
     /// start at 3 because the earlier positions belong to the indexed base record.
     /// </summary>
-    [VdiRecord(Blatt: 45, Satzart: "710.01", Description: "Waschtisch (710.01)", Parent: "700", Unique: false, Indexed: false)]
+    [VdiRecord(45, "710.01", "Waschtisch (710.01)", "700", unique: false)]
     public class Waschtisch : Vdi3805RecordIndexed
     {
         public Waschtisch(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -7,7 +7,11 @@ namespace Talrovel.VDI3805.Blatt21.Records
     [VdiRecord(21, "710.01", "Daten A / Regeldiff., kv-Werte, Einstellungen (710.01)", "700", false, false)]
     public class TypspezifischeDatenA : Vdi3805RecordIndexed
     {
+        public TypspezifischeDatenA(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [Browsable(false)]
-        public VentilGrunddaten ParentRecord { get; }
+        public VentilGrunddaten ParentRecord => ((object)base.ParentRecord as VentilGrunddaten);
     }
 }

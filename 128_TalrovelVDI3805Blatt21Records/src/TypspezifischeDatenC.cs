@@ -1,13 +1,17 @@
 using Talrovel.VDI3805.Attributes;
-using Talrovel.VDI3805.Records;
 using System.ComponentModel;
+using Talrovel.VDI3805.Records;
 
 namespace Talrovel.VDI3805.Blatt21.Records
 {
     [VdiRecord(21, "710.03", "Daten C / Sollwerte (710.03)", "700", false, false)]
     public class TypspezifischeDatenC : Vdi3805RecordIndexed
     {
+        public TypspezifischeDatenC(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [Browsable(false)]
-        public VentilGrunddaten ParentRecord { get; }
+        public VentilGrunddaten ParentRecord => ((object)base.ParentRecord as VentilGrunddaten);
     }
 }

@@ -1,5 +1,5 @@
-using System.ComponentModel;
 using Talrovel.VDI3805.Attributes;
+using System.ComponentModel;
 using Talrovel.VDI3805.Records;
 
 namespace Talrovel.VDI3805.Blatt21.Records
@@ -7,7 +7,11 @@ namespace Talrovel.VDI3805.Blatt21.Records
     [VdiRecord(21, "710.06", "Daten F / Mengenzähler (710.06)", "700", false, false)]
     public class TypspezifischeDatenF : Vdi3805RecordIndexed
     {
+        public TypspezifischeDatenF(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [Browsable(false)]
-        public VentilGrunddaten ParentRecord { get; }
+        public VentilGrunddaten ParentRecord => ((object)base.ParentRecord as VentilGrunddaten);
     }
 }

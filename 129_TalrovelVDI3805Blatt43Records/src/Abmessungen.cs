@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
   /// <summary>
   /// Indexed child of 700; one entry per kind of dimension, as chosen by ArtDerMaße.
   /// </summary>
-  [VdiRecord(blatt: 43, satzart: "710.05", name: "Abmessungen (710.05)", parent: "700")]
+  [VdiRecord(blattNummer: 43, recordId: "710.05", description: "Abmessungen (710.05)", parentId: "700")]
   public class Abmessungen : Vdi3805RecordIndexed
   {
     public Abmessungen(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
@@ -18,7 +18,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// Selects which set of dimensions the length, width and height below describe.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 03, displayName: "Art der Maße")]
+    [VdiDisplayName(index: 03, displayName: "Art der Maße")]
     [Description("1 = Einbringmaße; 2 = Aufstellmaße; 3 = Kippmaße; 4 = Installationsmaße")]
     public int? ArtDerMaße { get; set; }
 
@@ -26,23 +26,23 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// Lengths are in mm and mass in kg, unlike the kPa and kW fields of other records.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 04, displayName: "Länge", unit: "mm")]
+    [VdiDisplayName(index: 04, displayName: "Länge", unit: "mm")]
     public double? Länge { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 05, displayName: "Breite", unit: "mm")]
+    [VdiDisplayName(index: 05, displayName: "Breite", unit: "mm")]
     public double? Breite { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 06, displayName: "Höhe", unit: "mm")]
+    [VdiDisplayName(index: 06, displayName: "Höhe", unit: "mm")]
     public double? Höhe { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 07, displayName: "Masse", unit: "kg")]
+    [VdiDisplayName(index: 07, displayName: "Masse", unit: "kg")]
     public double? Masse { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 08, displayName: "Beschreibung")]
+    [VdiDisplayName(index: 08, displayName: "Beschreibung")]
     public string? Beschreibung { get; set; }
   }
 }

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
   /// <summary>
   /// Indexed child of 700; several entries may exist, one per application.
   /// </summary>
-  [VdiRecord(blatt: 43, satzart: "710.03", name: "Anwendungsbereiche (710.03)", parent: "700")]
+  [VdiRecord(blattNummer: 43, recordId: "710.03", description: "Anwendungsbereiche (710.03)", parentId: "700")]
   public class Anwendungsbereiche : Vdi3805RecordIndexed
   {
     public Anwendungsbereiche(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
@@ -15,7 +15,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
     }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 03, displayName: "Anwendung")]
+    [VdiDisplayName(index: 03, displayName: "Anwendung")]
     [Description("1 = Heizungsanlagen; 2 = Solaranlagen; 3 = Kühlanlagen; 4 = Trinkwasseranlagen; 5 = Brauchwasseranlagen; 99 = sonstige")]
     public int? Anwendung { get; set; }
 
@@ -23,7 +23,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// Only filled when Anwendung is 99.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 04, displayName: "Beschreibung der Anwendung")]
+    [VdiDisplayName(index: 04, displayName: "Beschreibung der Anwendung")]
     [Description("wenn Wert lfd. Nr. 3 = 99")]
     public string? BeschreibungDerAnwendung { get; set; }
 
@@ -31,7 +31,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// Stored as 0/1 int; null means the field was empty in the source.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 05, displayName: "mit Druckerhöhungsanlage")]
+    [VdiDisplayName(index: 05, displayName: "mit Druckerhöhungsanlage")]
     [Description("0 = ohne; 1 = mit")]
     public int? MitDruckerhöhungsanlage { get; set; }
   }

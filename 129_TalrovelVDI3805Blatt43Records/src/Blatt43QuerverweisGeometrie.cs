@@ -9,7 +9,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
   /// Must be present under 700; adds the two sheet-specific index pointers to the shared geometry
   /// reference.
   /// </summary>
-  [VdiRecord(blatt: 43, satzart: "720", name: "Querverweis Geometrie (720)", parent: "700", mustContain: true)]
+  [VdiRecord(blattNummer: 43, recordId: "720", description: "Querverweis Geometrie (720)", parentId: "700", required: true)]
   public class Blatt43QuerverweisGeometrie : QuerverweisGeometrie
   {
     public Blatt43QuerverweisGeometrie(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
@@ -28,11 +28,11 @@ namespace Talrovel.VDI3805.Blatt43.Records
     }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 18, displayName: "Indexzeiger auf Satzart 710.01")]
+    [VdiDisplayName(index: 18, displayName: "Indexzeiger auf Satzart 710.01")]
     public RecordLink Index710_01 { get; private set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 19, displayName: "Indexzeiger auf Satzart 710.02")]
+    [VdiDisplayName(index: 19, displayName: "Indexzeiger auf Satzart 710.02")]
     public RecordLink Index710_02 { get; private set; }
   }
 }

@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
   /// Child of 700 and addressed by index, like 710.01; the geometry and equipment-number records
   /// link here by that index.
   /// </summary>
-  [VdiRecord(blatt: 43, satzart: "710.02", name: "Druckhaltestationen (710.02)", parent: "700")]
+  [VdiRecord(blattNummer: 43, recordId: "710.02", description: "Druckhaltestationen (710.02)", parentId: "700")]
   public class Druckhaltestationen : Vdi3805RecordIndexed
   {
     public Druckhaltestationen(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
@@ -16,7 +16,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
     }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 03, displayName: "Art der Druckhaltung")]
+    [VdiDisplayName(index: 03, displayName: "Art der Druckhaltung")]
     [Description("1 = Kompressor; 2 = Pumpe; 3 = extern")]
     public int? ArtDerDruckhaltung { get; set; }
 
@@ -25,11 +25,11 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// because every field is nullable.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 04, displayName: "minimal abzusichernde Wärmeerzeuger-leistung", unit: "kW")]
+    [VdiDisplayName(index: 04, displayName: "minimal abzusichernde Wärmeerzeuger-leistung", unit: "kW")]
     public double? MinimalAbzusicherndeWärmeerzeuger { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 05, displayName: "maximal abzusichernde Wärmeerzeuger-leistung", unit: "kW")]
+    [VdiDisplayName(index: 05, displayName: "maximal abzusichernde Wärmeerzeuger-leistung", unit: "kW")]
     public double? MaximalAbzusicherndeWärmeerzeuger { get; set; }
 
     /// <summary>
@@ -37,56 +37,56 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// checks that minimum is at most maximum.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 06, displayName: "minimal Arbeitsdruck der Druckhaltung", unit: "kPa")]
+    [VdiDisplayName(index: 06, displayName: "minimal Arbeitsdruck der Druckhaltung", unit: "kPa")]
     public double? MinimalArbeitsdruckDerDruckhaltung { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 07, displayName: "maximal Arbeitsdruck der Druckhaltung", unit: "kPa")]
+    [VdiDisplayName(index: 07, displayName: "maximal Arbeitsdruck der Druckhaltung", unit: "kPa")]
     public double? MaximalArbeitsdruckDerDruckhaltung { get; set; }
 
     /// <summary>
     /// Free text kept as read, not parsed into phases or voltage.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 08, displayName: "elektrischer Anschluss")]
+    [VdiDisplayName(index: 08, displayName: "elektrischer Anschluss")]
     [Description("z. B. 1/N/PE230V oder 2/N/PE400V oder 3/N/PE400V")]
     public string? ElektrischerAnschluss { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 09, displayName: "maximal elektrische Anschlussleistung", unit: "kW")]
+    [VdiDisplayName(index: 09, displayName: "maximal elektrische Anschlussleistung", unit: "kW")]
     public double? MaximalElektrischeAnschlussleistung { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 10, displayName: "Schallleistungspegel", unit: "db(A)")]
+    [VdiDisplayName(index: 10, displayName: "Schallleistungspegel", unit: "db(A)")]
     public double? Schallleistungspegel { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 11, displayName: "minimal zulässige Umgebungstemperatur", unit: "°C")]
+    [VdiDisplayName(index: 11, displayName: "minimal zulässige Umgebungstemperatur", unit: "°C")]
     public double? MinimalZulässigeUmgebungstemperatur { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 12, displayName: "maximal zulässige Umgebungstemperatur", unit: "°C")]
+    [VdiDisplayName(index: 12, displayName: "maximal zulässige Umgebungstemperatur", unit: "°C")]
     public double? MaximalZulässigeUmgebungstemperatur { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 13, displayName: "Anzahl der Pumpen/Kompressoren")]
+    [VdiDisplayName(index: 13, displayName: "Anzahl der Pumpen/Kompressoren")]
     public int? AnzahlDerPumpenKompressoren { get; set; }
 
     /// <summary>
     /// Flags use 0 and 1 as int rather than bool so an absent value stays null and distinct from 0.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 14, displayName: "mit Reserve-Pumpe/-Kompressor")]
+    [VdiDisplayName(index: 14, displayName: "mit Reserve-Pumpe/-Kompressor")]
     [Description("0 = ohne; 1 = mit")]
     public int? MitReserve { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 15, displayName: "Nachspeisung")]
+    [VdiDisplayName(index: 15, displayName: "Nachspeisung")]
     [Description("0 = ohne Nachspeisung; 1 = mit Nachspeisung")]
     public int? Nachspeisung { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 16, displayName: "Entgasung")]
+    [VdiDisplayName(index: 16, displayName: "Entgasung")]
     [Description("0 = ohne Entgasung; 1 = mit Entgasung")]
     public int? Entgasung { get; set; }
   }

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
   /// <summary>
   /// Indexed child of 700; one entry per interface to the building control system.
   /// </summary>
-  [VdiRecord(blatt: 43, satzart: "710.41", name: "Kommunikationsschnittstelle (710.41)", parent: "700")]
+  [VdiRecord(blattNummer: 43, recordId: "710.41", description: "Kommunikationsschnittstelle (710.41)", parentId: "700")]
   public class Kommunikationsschnittstelle : Vdi3805RecordIndexed
   {
     public Kommunikationsschnittstelle(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
@@ -18,12 +18,12 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// Code 99 means another interface, presumably detailed in BeschreibungDerSchnittstelle.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 03, displayName: "Kommunikationsschnittstelle zum übergeordneten Leitsystem")]
+    [VdiDisplayName(index: 03, displayName: "Kommunikationsschnittstelle zum übergeordneten Leitsystem")]
     [Description("0 = keine; 1 = RS485; 2 = BACnet; 3 = LON; 4 = KNX/EIB; 5 = MP; 6 = M-Bus; 7 = Modbus; 8 = EnOcean; 9 = Z-Ware; 10 = CAN-Bus; 11 = ZigBee; 12 = PL-Link; 13 = Funkanbindung; 14 = TCP/IP; 99 = Sonstige")]
     public int? KommunikationsschnittstelleZumÜbergeordnetenLeitsystem { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 04, displayName: "Beschreibung der Schnittstelle")]
+    [VdiDisplayName(index: 04, displayName: "Beschreibung der Schnittstelle")]
     public string? BeschreibungDerSchnittstelle { get; set; }
   }
 }

@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
   /// Record type 700 sits under record 110 and must be present; the 710.xx and 720 records hang
   /// below it.
   /// </summary>
-  [VdiRecord(blatt: 43, satzart: "700", name: "Produktelementdaten (700)", parent: "110", mustContain: true)]
+  [VdiRecord(blattNummer: 43, recordId: "700", description: "Produktelementdaten (700)", parentId: "110", required: true)]
   public class Produktelementdaten : Bauteildaten
   {
     public Produktelementdaten(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
@@ -16,23 +16,23 @@ namespace Talrovel.VDI3805.Blatt43.Records
     }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 04, displayName: "Produktname")]
+    [VdiDisplayName(index: 04, displayName: "Produktname")]
     public string? Produktname { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 05, displayName: "Nenninhalt", unit: "l")]
+    [VdiDisplayName(index: 05, displayName: "Nenninhalt", unit: "l")]
     public double? Nenninhalt { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 06, displayName: "maximal zulässiger Betriebsdruck", unit: "kPa")]
+    [VdiDisplayName(index: 06, displayName: "maximal zulässiger Betriebsdruck", unit: "kPa")]
     public double? MaximalZulässigerBetriebsdruck { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 07, displayName: "maximal zulässige Betriebstemperatur (Medium)", unit: "°C")]
+    [VdiDisplayName(index: 07, displayName: "maximal zulässige Betriebstemperatur (Medium)", unit: "°C")]
     public double? MaximalZulässigeBetriebstemperatur { get; set; }
 
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 08, displayName: "Medium")]
+    [VdiDisplayName(index: 08, displayName: "Medium")]
     [Description("1 = Wasser; 2 = Glykol bis 25 %; 3 = Glykol > 25 % bis 50 %; 99 = Sonstiges")]
     public int? Medium { get; set; }
 
@@ -40,7 +40,7 @@ namespace Talrovel.VDI3805.Blatt43.Records
     /// Only meaningful when Medium is 99; for the coded media this is expected to stay empty.
     /// </summary>
     [Category("Satzdaten")]
-    [VdiDisplayName(laufendeNr: 09, displayName: "Beschreibung Medium")]
+    [VdiDisplayName(index: 09, displayName: "Beschreibung Medium")]
     [Description("wenn Wert lfd. Nr. 8 = 99")]
     public string? BeschreibungMedium { get; set; }
 

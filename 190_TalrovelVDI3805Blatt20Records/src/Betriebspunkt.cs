@@ -7,8 +7,12 @@ namespace Talrovel.VDI3805.Blatt20.Records
     [VdiRecord(20, "710.13", "Betriebspunkt (710.13)", "710.12", false, false)]
     public class Betriebspunkt : Vdi3805RecordIndexed
     {
+        public Betriebspunkt(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [Browsable(false)]
-        public Frischwasserstation ParentRecord { get;}
+        public Frischwasserstation ParentRecord => base.ParentRecord as Frischwasserstation;
 
         [Category("Satzdaten")]
         [VdiDisplayName(3, "WW-Bezugstemperatur", "°C", false)]

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.09 under parent 700 for instantaneous water heaters.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.09", DisplayName = "Durchlauferhitzer (710.09)", ParentId = "700")]
+    [VdiRecord(20, "710.09", "Durchlauferhitzer (710.09)", "700")]
     public class Durchlauferhitzer : Vdi3805RecordIndexed
     {
         public Durchlauferhitzer(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.11 under parent 700; one record per dimension set, distinguished by position 3.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.11", DisplayName = "Einbringma\u00dfe (710.11)", ParentId = "700")]
+    [VdiRecord(20, "710.11", "Einbringma\u00dfe (710.11)", "700")]
     public class Einbringmaße : Vdi3805RecordIndexed
     {
         public Einbringmaße(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -8,7 +8,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// Record 710.04 lives under the record with id 700; the VdiRecord attribute ties this class to
     /// that record id and parent, so changing RecordId or ParentId detaches it from parsing.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.04", DisplayName = "Elektrische Zusatzw\u00e4rmequelle (710.04)", ParentId = "700")]
+    [VdiRecord(20, "710.04", "Elektrische Zusatzw\u00e4rmequelle (710.04)", "700")]
     public class ElektrischeZusatzwärmequelle : Vdi3805RecordIndexed
     {
         public ElektrischeZusatzwärmequelle(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

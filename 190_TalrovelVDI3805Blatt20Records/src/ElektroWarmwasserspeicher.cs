@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.10 under parent 700 for electric storage water heaters.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.10", DisplayName = "Elektro-Warmwasserspeicher (710.10)", ParentId = "700")]
+    [VdiRecord(20, "710.10", "Elektro-Warmwasserspeicher (710.10)", "700")]
     public class ElektroWarmwasserspeicher : Vdi3805RecordIndexed
     {
         public ElektroWarmwasserspeicher(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.06 under parent 700; RecordId and ParentId must match the format's record ids.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.06", DisplayName = "Externe W\u00e4rme\u00fcbertrager (710.06)", ParentId = "700")]
+    [VdiRecord(20, "710.06", "Externe W\u00e4rme\u00fcbertrager (710.06)", "700")]
     public class ExterneWärmeübertrager : Vdi3805RecordIndexed
     {
         public ExterneWärmeübertrager(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.12 under parent 700 for fresh water stations.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.12", DisplayName = "Frischwasserstation (710.12)", ParentId = "700")]
+    [VdiRecord(20, "710.12", "Frischwasserstation (710.12)", "700")]
     public class Frischwasserstation : Vdi3805RecordIndexed
     {
         public Frischwasserstation(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

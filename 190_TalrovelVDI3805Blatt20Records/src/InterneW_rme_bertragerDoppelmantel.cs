@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.05, a child of record 700; attribute values decide which parsed lines map here.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.05", DisplayName = "Interne W\u00e4rme\u00fcbertrager/Doppelmantel (710.05)", ParentId = "700")]
+    [VdiRecord(20, "710.05", "Interne W\u00e4rme\u00fcbertrager/Doppelmantel (710.05)", "700")]
     public class InterneWärmeübertragerDoppelmantel : Vdi3805RecordIndexed
     {
         public InterneWärmeübertragerDoppelmantel(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Talrovel.VDI3805.Attributes;
-using Talrovel.VDI3805.Encoders;
 using Talrovel.VDI3805.Records;
 
 namespace Talrovel.VDI3805.Blatt20.Records
@@ -8,8 +7,12 @@ namespace Talrovel.VDI3805.Blatt20.Records
     [VdiRecord(20, "710.14", "Ladestation (710.14)", "700", false, false)]
     public class Ladestation : Vdi3805RecordIndexed
     {
+        public Ladestation(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [Browsable(false)]
-        public Kenngrößen ParentRecord { get; }
+        public Kenngrößen ParentRecord => base.ParentRecord as Kenngrößen;
         [Category("Satzdaten")]
         [VdiDisplayName(3, "Nennweite", false)]
         public int? Nennweite { get; set; }

@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.07 under parent 700, holding DIN 4708-3 performance figures.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.07", DisplayName = "Leistungskennzahlen (710.07)", ParentId = "700")]
+    [VdiRecord(20, "710.07", "Leistungskennzahlen (710.07)", "700")]
     public class Leistungskennzahlen : Vdi3805RecordIndexed
     {
         public Leistungskennzahlen(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

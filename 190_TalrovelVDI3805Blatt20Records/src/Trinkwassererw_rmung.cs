@@ -7,7 +7,7 @@ namespace Talrovel.VDI3805.Blatt20.Records
     /// <summary>
     /// Record 710.08 under parent 700 with drinking water heating data.
     /// </summary>
-    [VdiRecord(ApplicationId = 20, RecordId = "710.08", DisplayName = "Trinkwassererw\u00e4rmung (710.08)", ParentId = "700")]
+    [VdiRecord(20, "710.08", "Trinkwassererw\u00e4rmung (710.08)", "700")]
     public class Trinkwassererwärmung : Vdi3805RecordIndexed
     {
         public Trinkwassererwärmung(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -10,7 +10,7 @@ using System.ComponentModel;
 
 namespace Talrovel.VDI3805.Blatt29.Records
 {
-    [VdiRecord(29, "720", "Querverweis Geometrie", "700", computerGeneratedRecord: true)]
+    [VdiRecord(29, "720", "Querverweis Geometrie", "700")]
     public class Blatt29QuerverweisGeometrie : Blatt01.QuerverweisGeometrie
     {
         public Blatt29QuerverweisGeometrie(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

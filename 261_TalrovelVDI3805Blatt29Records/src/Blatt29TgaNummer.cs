@@ -14,7 +14,7 @@ using Talrovel.VDI3805.Records;
 
 namespace Talrovel.VDI3805.Blatt29.Records
 {
-    [VdiRecord(29, "800", "TGA-Nummer (800)", "110", computerGeneratedRecord: true)]
+    [VdiRecord(29, "800", "TGA-Nummer (800)", "110")]
     public class Blatt29TgaNummer : TgaNummer
     {
         public Blatt29TgaNummer(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -23,8 +23,8 @@ namespace Talrovel.VDI3805.Blatt29.Records
     /// below.
     /// </summary>
     [VdiRecord(29, "700", "Produktelementdaten (700)", "110", true)]
-	[VdiRequiredSubRecord(typeof(QuerschnittsbezogeneRohrdaten), RecordRelation.ZeroOrMore)]
-	[VdiRequiredSubRecord(typeof(AbmessungsbezogeneFormstückdaten), RecordRelation.ZeroOrMore)]
+	[VdiRequiredSubRecord(typeof(QuerschnittsbezogeneRohrdaten), RecordRelation.NoOrOneOrMore)]
+	[VdiRequiredSubRecord(typeof(AbmessungsbezogeneFormstückdaten), RecordRelation.NoOrOneOrMore)]
 	public class Produktelemetdaten : Bauteildaten
     {
 

@@ -3,7 +3,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.UI;
-using Talrovel.MappingsRepository.Services;
+using Talrovel.Revit.Ralmeria.Services;
 using Talrovel.Revit.Ralmeria.Models;
 using Talrovel.Revit.Ralmeria.Properties;
 using Talrovel.Revit.Ralmeria.RevitApiAbstractions;
@@ -17,12 +17,12 @@ namespace Talrovel.Revit.Ralmeria.Extensions
 
         public static string GetManufacturerParameterName(this Element element)
         {
-	        return GetParameterName(element, FieldMapper.ManufacturerFieldMappings);
+	        return GetParameterName(element, RevitMappingUtils.ManufacturerFieldMappings);
         }
 
         public static string GetArticleNumberParameterName(this Element element)
         {
-	        return GetParameterName(element, FieldMapper.ArticleFieldMappings);
+	        return GetParameterName(element, RevitMappingUtils.ArticleFieldMappings);
         }
 
         private static string GetParameterName(Element element, string[] possibleParameterNames)
@@ -66,7 +66,7 @@ namespace Talrovel.Revit.Ralmeria.Extensions
 		        manufacturer2 = TryGetManufacturerId(familyParameters, out paramFound);
 	        }
 
-	        if (!ManufacturerMapper.TryGetIdOfMapping(manufacturer2, out manufacturerId))
+	        if (!RevitMappingUtils.TryGetIdOfMapping(manufacturer2, out manufacturerId))
 	        {
 		        manufacturerId = manufacturer2;
 	        }
@@ -257,13 +257,13 @@ namespace Talrovel.Revit.Ralmeria.Extensions
 
         public static string TryGetManufacturerId(Parameter[] parameters, out Parameter paramFound)
         {
-	        var manufacturer = TryGetParamValue(parameters, FieldMapper.ManufacturerFieldMappings, out paramFound);
+	        var manufacturer = TryGetParamValue(parameters, RevitMappingUtils.ManufacturerFieldMappings, out paramFound);
 	        return manufacturer?.ToLower();
         }
 
         public static string TryGetArticleId(Parameter[] parameters, out Parameter paramFound)
         {
-	        var artikelnr = TryGetParamValue(parameters, FieldMapper.ArticleFieldMappings, out paramFound);
+	        var artikelnr = TryGetParamValue(parameters, RevitMappingUtils.ArticleFieldMappings, out paramFound);
 	        return artikelnr;
         }
 

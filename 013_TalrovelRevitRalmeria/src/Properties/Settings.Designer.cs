@@ -94,5 +94,41 @@ namespace Talrovel.Revit.Ralmeria.Properties
                 this["RalmeriaHost"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://images.catalog.example/images/")]
+        public string ImageSourceServer {
+            get {
+                return ((string)(this["ImageSourceServer"]));
+            }
+            set {
+                this["ImageSourceServer"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://mapping.vendor.example/RevitFieldNames.xml")]
+        public string RevitFieldNamesUrl {
+            get {
+                return ((string)(this["RevitFieldNamesUrl"]));
+            }
+            set {
+                this["RevitFieldNamesUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://mapping.vendor.example/ManufacturerNames.xml")]
+        public string ManufacturerNamesUrl {
+            get {
+                return ((string)(this["ManufacturerNamesUrl"]));
+            }
+            set {
+                this["ManufacturerNamesUrl"] = value;
+            }
+        }
     }
 }

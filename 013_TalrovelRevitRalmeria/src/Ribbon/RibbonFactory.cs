@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Autodesk.Revit.UI;
-using Talrovel.ImageRepository;
+using Talrovel.Common.ImageRepository;
 using MessageBox = System.Windows.MessageBox;
 
 namespace Talrovel.Revit.Ralmeria.Ribbon
@@ -22,6 +22,60 @@ namespace Talrovel.Revit.Ralmeria.Ribbon
 		private const string DispalyNameAttribute = "displayName";
 		private const string TooltipAttribute = "toolTip";
 		private const string ImageAttribute = "image";
+
+		/// <summary>
+		/// Adds the tabs, panels and buttons that the ribbon file describes: each Ribbon element is a
+		/// tab, each Group in it a panel, each Command a button that runs the command class of the
+		/// plug-in assembly, with its image from the icons folder.
+		/// </summary>
+		public void CreateRibbon(UIControlledApplication application, string ribbonResource, string iconsFolder, string assemblyPath)
+		{
+			var document = XDocument.Load(ribbonResource);
+			foreach (var ribbon in document.XPathSelectElements("//" + RibbonTag))
+			{
+				var tabName = GetAttribute(ribbon, NameAttribute);
+				if (!Tabs.Contains(tabName))
+				{
+					application.CreateRibbonTab(tabName);
+					Tabs.Add(tabName);
+				}
+
+				foreach (var group in ribbon.Elements(GroupTag))
+				{
+					var groupKey = tabName + "/" + GetAttribute(group, NameAttribute);
+					if (!Groups.TryGetValue(groupKey, out var panel))
+					{
+						panel = application.CreateRibbonPanel(tabName, GetAttribute(group, NameAttribute));
+						Groups.Add(groupKey, panel);
+					}
+
+					foreach (var command in group.Elements(CommandTag))
+					{
+						try
+						{
+							var buttonData = new PushButtonData(
+								GetAttribute(command, ButtonNameAttribute),
+								GetAttribute(command, DispalyNameAttribute),
+								assemblyPath,
+								GetAttribute(command, CommandNameAttribute))
+							{
+								ToolTip = GetAttribute(command, TooltipAttribute)
+							};
+							var image = System.IO.Path.Combine(iconsFolder, GetAttribute(command, ImageAttribute));
+							if (GetAttribute(command, ImageAttribute).Length > 0 && System.IO.File.Exists(image))
+							{
+								buttonData.LargeImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(image));
+							}
+							panel.AddItem(buttonData);
+						}
+						catch (Exception e)
+						{
+							MessageBox.Show(e.Message, GetAttribute(command, ButtonNameAttribute));
+						}
+					}
+				}
+			}
+		}
 
 		private string GetAttribute(XElement command, string buttonNameAttribute)
 		{

@@ -16,7 +16,7 @@ namespace Talrovel.Revit.Ralmeria.Services
         private static readonly object Locker = new object();
         private static ProductDetailsProvider _productDetailsProvider;
 
-        private const string ImageSourceServer = "https://images.catalog.example/images/";
+        private static string ImageSourceServer => Properties.Settings.Default.ImageSourceServer;
 
         private readonly IReadableImageRepository _imageCache;
         private CsvImageRepository _csvImageRepository;

@@ -8,8 +8,8 @@ namespace Talrovel.Revit.Ralmeria.Services
 {
     internal static class RevitMappingUtils
     {
-        public const string RevitFieldNamesUrl = @"https://mapping.vendor.example/RevitFieldNames.xml";
-        public const string ManufacturerNamesUrl = @"https://mapping.vendor.example/ManufacturerNames.xml";
+        public static readonly string RevitFieldNamesUrl = Properties.Settings.Default.RevitFieldNamesUrl;
+        public static readonly string ManufacturerNamesUrl = Properties.Settings.Default.ManufacturerNamesUrl;
 
         private static readonly string[] ManufacturerParameterNames = new[] { "Hersteller", "Manufacturer" };
         private static readonly MappingsRepository FieldMappingsRepository = new MappingsRepository(RevitFieldNamesUrl, ComputeDefaultMappingFileName("RevitFieldNames.xml"), ComputeLastMappingFileName("LastRevitFieldNames.xml"));

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Talrovel.Common.BrowserControl.Models;
-using Talrovel.Common.BrowserControl.MVVM;
+using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Common.BrowserControl.ralmeria;
 using Talrovel.ralmeria.Export.Contracts;
 using Talrovel.ralmeria.Export.Services;
@@ -36,7 +36,7 @@ namespace Talrovel.Revit.Ralmeria.ViewModels
 
       var ralmeriaMessageId = default(RalmeriaMessageIdEnum);
       var ex = default(Exception);
-      var eventArgObject = RalmeriaMessageConverter.TryReadFromString(messageAsString, ref ralmeriaMessageId, ref ex);
+      var eventArgObject = RalmeriaMessageConverter.TryReadFromString(messageAsString, out ralmeriaMessageId, out ex);
 
       if (eventArgObject is RalmeriaArticleSelectionChangedEventArgs articleSelectionArgs)
       {

@@ -1,5 +1,4 @@
 using Talrovel.VDI3805.Blatt17;
-using Talrovel.VDI3805.Blatt17.Parameters;
 using Talrovel.VDI3805.Blatt17.Records;
 
 namespace Talrovel.VDI3805.Services.Model

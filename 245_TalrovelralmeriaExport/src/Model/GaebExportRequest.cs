@@ -19,6 +19,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
 
+using AccumulatedArticle = Talrovel.ralmeria.wrapper.Model.AccumulatedArticle;
+
 namespace Talrovel.ralmeria.Export.Model
 { 
     /// <summary>

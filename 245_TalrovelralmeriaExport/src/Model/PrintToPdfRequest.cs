@@ -16,6 +16,8 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json.Converters;
 
 
+using AccumulatedArticle = Talrovel.ralmeria.wrapper.Model.AccumulatedArticle;
+
 namespace Talrovel.ralmeria.Export.Model
 {
     /// <summary>

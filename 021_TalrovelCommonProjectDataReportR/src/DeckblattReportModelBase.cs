@@ -46,7 +46,7 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
             // Date is stored as text in the current culture's short date format, taken at
             // construction time, and stays fixed until the cover sheet is replaced.
             ProjektDeckblatt.ToolInfo.Date = DateTime.Now.ToShortDateString();
-            DokumentName = dokumentName;
+            ProjektDeckblatt.DokumentName = dokumentName;
             Optionen = DeckblattReportOptionen.CreateDefault();
         }
 

@@ -4,7 +4,7 @@
  * into Map, which raises PropertyChanged so that bindings refresh.
  */
 using Talrovel.Core.PinkPersistence.Schema;
-using Talrovel.Common.Patterns.MVVM;
+using Talrovel.Ui.Wpf.Commands;
 
 using Microsoft.Win32;
 

@@ -7,7 +7,6 @@
  * properties, while ProjektBild and BauherrBezeichnung are get-only and computed from stored data
  * on each read.
  */
-using Talrovel.Common.ProjectData.Control;
 using IronSoftware.Drawing;
 using System;
 using System.ComponentModel;

@@ -1,0 +1,20 @@
+// Stand-in for IronSoftware.Drawing.Common (IronSoftware.System.Drawing, not served by the
+// package registry here): only the members the project's code calls. The bitmap keeps the
+// encoded image bytes it was made from.
+namespace IronSoftware.Drawing
+{
+    public class AnyBitmap
+    {
+        private readonly byte[] _bytes;
+
+        private AnyBitmap(byte[] bytes)
+        {
+            _bytes = bytes;
+        }
+
+        public static AnyBitmap FromBytes(byte[] bytes)
+        {
+            return new AnyBitmap((byte[])bytes.Clone());
+        }
+    }
+}

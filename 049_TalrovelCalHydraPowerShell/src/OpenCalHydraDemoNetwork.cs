@@ -19,13 +19,13 @@ public class OpenCalHydraDemoNetwork : PSCmdlet
             new UpwComponent(
                 "38E4",
                 "ANBOHRSCHELLE",
-                UpwMedium.MEDIUM_PI_ROHWASSER,
+                UpwMedium.PWC,
                 new[] { new UpwConnection("Neutraler Anschluss", new UpwPosition(0, 0, 0), 0) },
                 null),
             new UpwComponent(
                 "38E5",
                 "PipeSegment",
-                UpwMedium.MEDIUM_PI_ROHWASSER,
+                UpwMedium.PWC,
                 new[]
                 {
                     new UpwConnection("Anschluss1", new UpwPosition(0, 0, 0), 0),
@@ -36,7 +36,7 @@ public class OpenCalHydraDemoNetwork : PSCmdlet
             new UpwComponent(
                 "38E6",
                 "PipeSegment",
-                UpwMedium.MEDIUM_PI_ROHWASSER,
+                UpwMedium.PWC,
                 new[]
                 {
                     new UpwConnection("Anschluss1", new UpwPosition(1.6, 0, 0), 0),
@@ -46,7 +46,7 @@ public class OpenCalHydraDemoNetwork : PSCmdlet
             new UpwComponent(
                 "38FC",
                 "WASCHTISCH",
-                UpwMedium.MEDIUM_PI_TRINKWASSER,
+                UpwMedium.PWC,
                 new[]
                 {
                     new UpwConnection("PWC", new UpwPosition(1.6, 0, .6), 0),
@@ -55,6 +55,6 @@ public class OpenCalHydraDemoNetwork : PSCmdlet
                 },
                 null)
         }, null, null);
-        CalHydraApplication.CalHydraApplication.ImportNetwork(CalHydraTrade.CalcSan, upwDocument);
+        CalHydraApplication.CalHydraApplication.ImportNetwork(CalHydraTrade.PotableWater, upwDocument);
     }
 }

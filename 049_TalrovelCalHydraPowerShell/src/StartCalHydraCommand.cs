@@ -1,5 +1,5 @@
 using System.Management.Automation;
-using Talrovel.Api.CalHydra;
+using Talrovel.Api.CalHydra.Rpc;
 
 namespace Talrovel.CalHydra.PowerShell;
 

@@ -1,6 +1,6 @@
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.WPF.Converter.TypeConverter;
-using Talrovel.Common.WPF.Enums;
+using Talrovel.Common.ProjectData.Model;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Configuration;

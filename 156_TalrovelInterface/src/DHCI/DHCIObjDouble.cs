@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using Talrovel.DCF.Interface;
 
 namespace Talrovel.Interface.DHCI
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Talrovel.DCF.Interface;
 
 namespace Talrovel.Interface.DHCI
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Talrovel.DCF.Interface;
 
 namespace Talrovel.Interface.DHCI
 {

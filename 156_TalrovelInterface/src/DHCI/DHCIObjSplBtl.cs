@@ -1,5 +1,4 @@
 using System.Xml.XPath;
-using Talrovel.DCF.Interface;
 
 namespace Talrovel.Interface.DHCI
 {

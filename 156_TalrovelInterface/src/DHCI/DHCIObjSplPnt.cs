@@ -1,4 +1,3 @@
-using Talrovel.DCF.Interface;
 
 namespace Talrovel.Interface.DHCI
 {

@@ -1,5 +1,4 @@
 using System;
-using Talrovel.DCF.Interface;
 using System.ComponentModel;
 
 namespace Talrovel.Interface.DHCI

@@ -88,7 +88,7 @@ namespace CallHydraConnect.UpwConverter.FamilyMappings.Implementation
         }
 
         private UpwMapping[] GetDefaultMappingsUsingWebService(ComponentDescription[] descriptions)
-            => _componentMapper.ApiV20MapTryGetUpwMappingsPost(descriptions.ToList(), Language: 0).ToArray();
+            => _componentMapper.ApiV20MapTryGetUpwMappingsPost(descriptions.ToList()).ToArray();
 
         private ComponentDescription GetFamilyDescription(FamilyInstanceWrapper wrapper)
         {

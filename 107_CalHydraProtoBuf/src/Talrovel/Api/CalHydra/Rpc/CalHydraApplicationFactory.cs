@@ -288,7 +288,7 @@ public class CalHydraRpcProxy : ICalHydraApplication, IDisposable
     }
 
     /// <inheritdoc />
-    public void NewProject() => _calHydraClient.SaveProject(new Empty());
+    public void NewProject() => _calHydraClient.NewProject(new Empty());
 
     /// <inheritdoc />
     public void OpenProject(string filename)
@@ -318,7 +318,7 @@ public class CalHydraRpcProxy : ICalHydraApplication, IDisposable
     {
         MenuItemMessage menuItemMessage = new()
         {
-            Menuitem = menuItem,
+            Menuitem = (CalHydraProtoBuf.CalHydraMenuItem)menuItem,
             Visible = visible,
         };
 
@@ -360,8 +360,8 @@ public class CalHydraRpcProxy : ICalHydraApplication, IDisposable
     /// <exception cref="Exception">Throws if the trade parameter is not mapped.</exception>
     private CalHydraProtoBuf.CalHydraTrade ConvertTrade(CalHydraTrade trade) => trade switch
     {
-        CalHydraTrade.Potablewater => CalHydraProtoBuf.CalHydraTrade.Potablewater,
-        CalHydraTrade.Wastewater => CalHydraProtoBuf.CalHydraTrade.Wastewater,
+        CalHydraTrade.PotableWater => CalHydraProtoBuf.CalHydraTrade.Potablewater,
+        CalHydraTrade.WasteWater => CalHydraProtoBuf.CalHydraTrade.Wastewater,
         CalHydraTrade.Heating => CalHydraProtoBuf.CalHydraTrade.Heating,
         _ => throw new Exception($"Ungültiges Gewerk '{trade}'."),
     };

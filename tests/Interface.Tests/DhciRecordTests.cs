@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Text;
+using Talrovel.Interface.DHCI;
+using Xunit;
+
+namespace Interface.Tests
+{
+    /// <summary>
+    /// The DHCI interface records (156): each payload is the short type name followed by the
+    /// object's own Store data, in code page 1252, and is read back by creating that type in the
+    /// Talrovel.Interface.DHCI namespace and calling Load (as the heating-load connection does).
+    /// </summary>
+    public class DhciRecordTests : IDisposable
+    {
+        private static readonly Encoding Cp1252 = Encoding.GetEncoding(1252);
+        private readonly string path = Path.Combine(Path.GetTempPath(), "dhci-" + Guid.NewGuid().ToString("N") + ".bin");
+
+        public void Dispose() => File.Delete(path);
+
+        private static T Create<T>(string typeName) where T : class
+            => (T)typeof(IDHCIObj).Assembly.CreateInstance("Talrovel.Interface.DHCI." + typeName);
+
+        private void Send(IDHCIObj data)
+        {
+            using (BinaryWriter bw = new BinaryWriter(File.Create(path), Cp1252))
+            {
+                bw.Write(data.GetType().Name);
+                data.Store(bw);
+            }
+        }
+
+        private IDHCIObj Receive()
+        {
+            using (BinaryReader br = new BinaryReader(File.OpenRead(path), Cp1252))
+            {
+                IDHCIObj data = Create<IDHCIObj>(br.ReadString());
+                data.Load(br);
+                Assert.Equal(br.BaseStream.Length, br.BaseStream.Position);
+                return data;
+            }
+        }
+
+        private static IDHCIObjs SampleList()
+        {
+            IDHCIObjs list = Create<IDHCIObjs>("DHCIObjs");
+            DHCIObj3D polygon = new DHCIObj3D();
+            polygon.SetCount(2);
+            polygon.SetCoordX(1, 4.5);
+            polygon.SetCoordZ(1, -2.75);
+            list.Add(polygon);
+            list.Add(new DHCIObjDouble { Value = 21.5 });
+            IDHCIObjString text = Create<IDHCIObjString>("DHCIObjString");
+            text.Data = "Wärmebrücke Süd";
+            list.Add(text);
+            IDHCIObjSplBtl split = Create<IDHCIObjSplBtl>("DHCIObjSplBtl");
+            split.ID = "AW-7";
+            IDHCIObjSplPnt point = Create<IDHCIObjSplPnt>("DHCIObjSplPnt");
+            point.Y = 3.25;
+            split.Add(point);
+            list.Add(split);
+            return list;
+        }
+
+        [Fact]
+        public void RecordListIsWrittenAndReadBack()
+        {
+            Send(SampleList());
+            IDHCIObjs read = (IDHCIObjs)Receive();
+
+            Assert.Equal(4, read.Count);
+            IDHCIObj3D polygon = (IDHCIObj3D)read[0];
+            Assert.Equal((2, 4.5, -2.75), (polygon.Count, polygon.GetCoordX(1), polygon.GetCoordZ(1)));
+            Assert.Equal(21.5, ((DHCIObjDouble)read[1]).Value);
+            Assert.Equal("Wärmebrücke Süd", ((IDHCIObjString)read[2]).Data);
+            IDHCIObjSplBtl split = (IDHCIObjSplBtl)read[3];
+            Assert.Equal(("AW-7", 3.25), (split.ID, split[0].Y));
+        }
+
+        [Fact]
+        public void MalformedRecordsAreRejected()
+        {
+            // A list element naming a type the interface does not hold cannot be created.
+            byte[] good;
+            Send(SampleList());
+            good = File.ReadAllBytes(path);
+            string text = Cp1252.GetString(good).Replace("DHCIObjDouble", "DHCIObjDoubel");
+            File.WriteAllBytes(path, Cp1252.GetBytes(text));
+            Assert.Throws<NullReferenceException>(() => Receive());
+
+            // A payload cut short ends before the data its type needs.
+            File.WriteAllBytes(path, good.AsSpan(0, good.Length - 5).ToArray());
+            Assert.Throws<EndOfStreamException>(() => Receive());
+        }
+
+        [Fact]
+        public void CloneCopiesThroughStoreAndLoad()
+        {
+            IDHCIObjs list = SampleList();
+            IDHCIObjs copy = (IDHCIObjs)list.Clone();
+            ((IDHCIObjString)list[2]).Data = "geändert";
+            Assert.Equal("Wärmebrücke Süd", ((IDHCIObjString)copy[2]).Data);
+            Assert.Equal(4.5, ((IDHCIObj3D)copy[0]).GetCoordX(1));
+        }
+
+        [Fact]
+        public void RadiatorResultIsReadAfterItsPoints()
+        {
+            // The heating-load program answers with the points, the base fields and the radiator fields.
+            using (BinaryWriter bw = new BinaryWriter(File.Create(path), Cp1252))
+            {
+                bw.Write("DHCIObjHeizkoerper");
+                bw.Write(1); bw.Write(1.0); bw.Write(2.0); bw.Write(0.0);
+                bw.Write("W"); bw.Write(0); bw.Write("0.01"); bw.Write("Küche"); bw.Write(1);
+                bw.Write(";E1"); bw.Write("HK 1"); bw.Write(2); bw.Write("R-1");
+                bw.Write("V1"); bw.Write(15);
+                foreach (double d in new[] { 2.5, 1200, 1450, 1300, 62.4, 70, 20, 4.2 }) bw.Write(d);
+                bw.Write("radiator");
+                bw.Write("AF-1"); bw.Write(35.0); bw.Write("Muster"); bw.Write("Typ 22"); bw.Write("22-600");
+                bw.Write(600); bw.Write(1200); bw.Write(110); bw.Write(24);
+                bw.Write("Ventil AG"); bw.Write("2024-01-01"); bw.Write("TGA-9");
+            }
+            IDHCIObjHeizkoerper hk = (IDHCIObjHeizkoerper)Receive();
+            Assert.Equal((2.0, "Küche", 1450.0, 1200, "TGA-9"), (hk.GetCoordY(0), hk.RaumBezeichnung, hk.Leistung, hk.Laenge, hk.VentilTgaNummer));
+        }
+
+        [Fact]
+        public void IdsDropEntriesWithoutEnergyCarrierAndStoreTheOwnDocumentIdEmpty()
+        {
+            Guid own = Guid.NewGuid();
+            DHCIObjHeizkoerper hk = new DHCIObjHeizkoerper { HLDocumentId = own };
+            hk.Ids = own + ";E1|X;E2|Y;";
+            Assert.Equal(own + ";E1|X;E2", hk.Ids);
+            hk.HLDocumentId = Guid.Empty;
+            Assert.Equal(Guid.Empty + ";E1|X;E2", hk.Ids);
+        }
+    }
+}

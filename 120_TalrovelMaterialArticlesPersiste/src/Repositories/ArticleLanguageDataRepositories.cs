@@ -91,7 +91,7 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
         private static ArticleLanguageData Transform(ArticleCsvData csvData)
         {
             return new ArticleLanguageData(csvData.ShortText1, csvData.ShortText2, csvData.LongText, csvData.DimensionText,
-                csvData.MainCommodityGroupText, csvData.CommodityGroupText, csvData.DiscountGroup);
+                csvData.MainCommodityGroupText, csvData.CommodityGroupText, csvData.DiscountGroup, null);
         }
     }
 }

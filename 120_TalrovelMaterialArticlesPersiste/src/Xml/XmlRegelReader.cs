@@ -45,11 +45,11 @@ namespace Talrovel.Material.Articles.Persistence.Xml
             return rules.Select(r => new AccessoryRule(
                     new AccessoryRuleId(r.id),
                     r.articles.Select(a => new AccessoryArticle(
-                        article: new Contract.Model.ArticleLink(a.manufacturer, a.datanorm),
+                        articleLink: new Contract.Model.ArticleLink(a.manufacturer, a.datanorm),
                         kind: ConvertKind(a.kind),
-                        descr: a.description,
+                        description: a.description,
                         count: a.count,
-                        round: ConvertRoundingType(a.round))
+                        roundingType: ConvertRoundingType(a.round))
                     ).ToArray(),
                     r.conditions.Select(condition => new AccessoryCondition(condition.field, condition.value)).ToArray(),
                     r.suppressOriginal,
@@ -62,13 +62,13 @@ namespace Talrovel.Material.Articles.Persistence.Xml
             switch (r)
             {
                 case roundingType.nothing:
-                    return RoundingType.nothing;
+                    return RoundingType.Nothing;
                 case roundingType.up:
-                    return RoundingType.up;
+                    return RoundingType.Up;
                 case roundingType.down:
-                    return RoundingType.down;
+                    return RoundingType.Down;
                 case roundingType.commercial:
-                    return RoundingType.commercial;
+                    return RoundingType.Commercial;
                 default:
                     throw new System.ArgumentOutOfRangeException(nameof(r), r, null);
             }
@@ -79,9 +79,9 @@ namespace Talrovel.Material.Articles.Persistence.Xml
             switch (argKind)
             {
                 case articleKind.absolute:
-                    return ArticleKind.absolute;
+                    return ArticleKind.Absolute;
                 case articleKind.relative:
-                    return ArticleKind.relative;
+                    return ArticleKind.Relative;
                 default:
                     throw new System.ArgumentOutOfRangeException(nameof(argKind), argKind, null);
             }

@@ -23,6 +23,7 @@ using Talrovel.Material.Articles.Persistence.Services;
 using ArticleLink = Talrovel.Material.Articles.Contract.Model.ArticleLink;
 using CachedImageRepository = Talrovel.Common.ImageRepository.CachedImageRepository;
 using ImageDownloadService = Talrovel.Common.ImageRepository.ImageDownloadService;
+using IManufacturerRepository = Talrovel.Core.Material.Model.IManufacturerRepository;
 
 namespace Talrovel.Core.Material.Implementation
 {

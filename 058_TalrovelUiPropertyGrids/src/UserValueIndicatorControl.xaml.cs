@@ -8,6 +8,7 @@ using System.Windows.Media;
 using Talrovel.Ui.PropertyGrids.Properties;
 using Talrovel.Ui.Wpf.Commands;
 using Telerik.Windows.Controls;
+using DelegateCommand = Talrovel.Ui.Wpf.Commands.DelegateCommand;
 
 namespace Talrovel.Ui.PropertyGrids
 {

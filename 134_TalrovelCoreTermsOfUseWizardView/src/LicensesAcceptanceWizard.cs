@@ -9,7 +9,7 @@ using System.Reflection;
 using System.Windows;
 using Talrovel.Common.WPF.Wizards;
 using Talrovel.Core.TermsOfUseWizard.Properties;
-using Talrovel.Core.TermsOfUseWizard.ViewModels.LicenseAcceptance;
+using Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.LicenseAcceptance;
 
 namespace Talrovel.Core.TermsOfUseWizard.Views.LicenseAcceptance
 {

@@ -1,6 +1,7 @@
 using System.Management.Automation;
 using System.Windows.Forms;
 using Talrovel.Licensing;
+using Talrovel.Licensing.Dialogs;
 
 namespace Talrovel.Dli.PowerShell
 {

@@ -19,6 +19,7 @@ using Talrovel.StudioPro.Booter.Properties;
 using Telerik.Windows.Controls;
 using Application = System.Windows.Application;
 using Color = System.Windows.Media.Color;
+using License = Talrovel.Licensing.License;
 using Version = Talrovel.Licensing.Version;
 
 namespace Talrovel.StudioPro.Booter

@@ -2,8 +2,9 @@
  * Host example standing in for PowerShell (not the real engine): it does the host's part for the
  * CalHydra module. Import finds the cmdlets of the module assembly by their Cmdlet attribute, Run
  * looks a command up by its Verb-Noun name, binds named parameters (text to enum values as
- * PowerShell converts them), binds each pipeline object to the ValueFromPipeline parameter, checks
- * the mandatory ones and invokes the cmdlet once per input record.
+ * PowerShell converts them), binds each pipeline object to the ValueFromPipeline parameter (to an
+ * array parameter as an array of one), checks the mandatory ones and invokes the cmdlet once per
+ * input record.
  *
  * Main runs a short session, as this script would in PowerShell:
  *   Import-Module Talrovel.CalHydra.PowerShell.dll
@@ -13,7 +14,8 @@
  *   Save-CalHydraCalculationResult -CalculationResult $result -Filename result.xml
  *   $calHydra | Exit-CalHydra
  * With a port as first argument it attaches to a CalHydra already listening on that port of this
- * machine instead of starting one.
+ * machine instead of starting one. With a module file and a command, e.g.
+ * "Talrovel.Dli.PowerShell.dll Get-TalrovelLicense", it imports that module and runs the command.
  */
 using System;
 using System.Collections.Generic;
@@ -67,9 +69,10 @@ namespace CalHydraPowerShellHost
                 if (record != null)
                 {
                     var property = Parameters(type).FirstOrDefault(p => p.GetCustomAttribute<ParameterAttribute>().ValueFromPipeline
-                                                                        && !bound.Contains(p) && p.PropertyType.IsInstanceOfType(record))
+                                                                        && !bound.Contains(p) && (p.PropertyType.IsInstanceOfType(record)
+                                                                            || p.PropertyType.IsArray && p.PropertyType.GetElementType().IsInstanceOfType(record)))
                                    ?? throw new ArgumentException($"The input object cannot be bound to any parameters of '{command}'.");
-                    property.SetValue(cmdlet, record);
+                    property.SetValue(cmdlet, property.PropertyType.IsInstanceOfType(record) ? record : ToArray(record, property.PropertyType.GetElementType()));
                     bound.Add(property);
                 }
 
@@ -88,6 +91,14 @@ namespace CalHydraPowerShellHost
         private static IEnumerable<PropertyInfo> Parameters(Type type) =>
             type.GetProperties().Where(p => p.GetCustomAttribute<ParameterAttribute>() != null);
 
+        // A single pipeline object binds to an array parameter as an array of one, as PowerShell does.
+        private static Array ToArray(object record, Type elementType)
+        {
+            var array = Array.CreateInstance(elementType, 1);
+            array.SetValue(record, 0);
+            return array;
+        }
+
         private static object Convert(object value, Type type)
         {
             if (value == null || type.IsInstanceOfType(value))
@@ -102,6 +113,15 @@ namespace CalHydraPowerShellHost
         {
             var host = new PowerShellHost();
             host.Import(typeof(PsCalHydraContainer).Assembly);
+            if (args.Length > 1 && args[0].EndsWith(".dll", StringComparison.OrdinalIgnoreCase))
+            {
+                // Another module: import it and run its parameterless command, listed as PowerShell would.
+                host.Import(Assembly.LoadFrom(args[0]));
+                foreach (var output in host.Run(args[1]))
+                    Console.WriteLine(string.Join(Environment.NewLine, output.GetType().GetProperties().Select(p => $"{p.Name,-17}: {p.GetValue(output)}")) + Environment.NewLine);
+                return 0;
+            }
+
 
             var calHydra = args.Length > 0
                 ? new PsCalHydraContainer(new CalHydraRpcProxy(int.Parse(args[0])))

@@ -50,6 +50,7 @@ namespace System.Management.Automation
         public const string Hide = "Hide";
         public const string New = "New";
         public const string Open = "Open";
+        public const string Remove = "Remove";
         public const string Set = "Set";
         public const string Show = "Show";
     }
@@ -62,6 +63,8 @@ namespace System.Management.Automation
 
     public static class VerbsLifecycle
     {
+        public const string Disable = "Disable";
+        public const string Enable = "Enable";
         public const string Start = "Start";
     }
 }

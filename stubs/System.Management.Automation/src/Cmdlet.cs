@@ -28,6 +28,20 @@ namespace System.Management.Automation
             _output.Add(sendToPipeline);
         }
 
+        /// <summary>Writes the object; with <paramref name="enumerateCollection"/> each item of a collection on its own.</summary>
+        public void WriteObject(object sendToPipeline, bool enumerateCollection)
+        {
+            if (enumerateCollection && sendToPipeline is IEnumerable items && !(sendToPipeline is string))
+            {
+                foreach (var item in items)
+                    _output.Add(item);
+            }
+            else
+            {
+                _output.Add(sendToPipeline);
+            }
+        }
+
         public IEnumerable Invoke()
         {
             _output = new List<object>();

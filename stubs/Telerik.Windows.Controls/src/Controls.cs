@@ -107,7 +107,7 @@ namespace Telerik.Windows.Controls
     /// <summary>
     /// A tree view whose SelectedItem can be set and that reports selection changes as a SelectionChanged event.
     /// </summary>
-    public class RadTreeView : TreeView
+    public partial class RadTreeView : TreeView
     {
         public event SelectionChangedEventHandler SelectionChanged;
 

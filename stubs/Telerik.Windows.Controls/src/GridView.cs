@@ -21,7 +21,7 @@ namespace Telerik.Windows.Controls
         Both
     }
 
-    public class RadGridView : DataGrid
+    public partial class RadGridView : DataGrid
     {
         private readonly HashSet<object> _collapsedGroups = new HashSet<object>();
 

@@ -402,7 +402,7 @@ namespace Talrovel.Labeling.CalculationResultProvider
                         $"{GetGewerk(section!)}.Teilstrecken.{section!.Medium.ToString().Replace("_", "-")}.{section.Teilstreckentyp}";
                 }
 
-                return componentByHandle.GetType().GetComponentFullName();
+                return ComponentUtils.GetComponentFullName(componentByHandle.GetType());
             }
 
             return null;
@@ -538,7 +538,7 @@ namespace Talrovel.Labeling.CalculationResultProvider
                 {
                     p, atr = p.GetCustomAttribute(typeof(ValueDescription)) as ValueDescription
                 })
-                .Where(f => f.atr != null && f.atr.Visibility == ValueVisibility.Visible)
+                .Where(f => f.atr != null && f.atr.Visibility == ValueVisibility.Public)
                 .Select(f => new LabelingVariable(f.p.Name, f.atr!.LocalizedDescription, GetFormatString(f.atr!)))
                 .ToList();
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Talrovel.Labeling.Data.Ui.Commands;
 using Talrovel.Labeling.Data.Ui.Properties;
 using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Ui.Wpf.Dialogs;

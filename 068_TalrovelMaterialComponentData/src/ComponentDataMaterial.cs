@@ -26,7 +26,7 @@ namespace Talrovel.Material.ComponentData
                 {ComponentType.Rohr, new RohrConverter()},
                 {ComponentType.Winkel, new WinkelConverter()},
                 {ComponentType.ThermoTank, new ThermoTankConverter()},
-                {ComponentType.Thermobox, new ThermoBoxConverter(technischeDatenRepository)},
+                {ComponentType.FrischwasserStation, new ThermoBoxConverter(technischeDatenRepository)},
                 {ComponentType.Pumpe, new PumpenConverter()},
             };
         }

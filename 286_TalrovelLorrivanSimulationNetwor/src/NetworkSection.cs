@@ -10,6 +10,7 @@ namespace Talrovel.Lorrivan.Simulation.Network
     using Contract.Network;
 
     using PressureLoss;
+    using Medium = Contract.Network.Medium;
 
     [Serializable]
     public class NetworkSection : INetworkSection

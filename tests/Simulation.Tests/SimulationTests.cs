@@ -7,6 +7,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Lorrivan.Simulation;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
+using Medium = Talrovel.Lorrivan.Simulation.Contract.Network.Medium;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.FlushingTable;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages;

@@ -16,6 +16,7 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Lorrivan.Simulation.Contract.Network;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
 using Talrovel.Lorrivan.Simulation.Network;
+using Medium = Talrovel.Lorrivan.Simulation.Contract.Network.Medium;
 
 namespace Talrovel.Lorrivan.Simulation.Ui.Model.Implementation
 {

@@ -3,6 +3,7 @@ using Talrovel.Material.ComponentData.Contracts.Components;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Rohr = Talrovel.Material.ComponentData.Contracts.Components.Rohr;
 
 namespace Talrovel.Material.ComponentData.Converters
 {

@@ -30,7 +30,7 @@ namespace Talrovel.Material.ComponentData.Converters
                 datanormLink,
                 produkt.AnzahlGeräte,
                 (WaermetauscherArt) System.Enum.Parse(typeof(WaermetauscherArt), produkt.WärmetauscherAusführung.ToString()),
-                produkt.GeräteTyp,
+                (GeraeteTyp) produkt.GeräteTyp,
                 produkt.MinimaleAufstellflächenBreite.InMilliMeter,
                 produkt.MinimaleAufstellflächenTiefe.InMilliMeter,
                 produkt.Plattenanzahl,

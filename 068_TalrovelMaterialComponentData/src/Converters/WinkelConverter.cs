@@ -12,10 +12,10 @@ namespace Talrovel.Material.ComponentData.Converters
         {
             var freiwinkel = 0;
 
-            if (produkt.EinzelwiderstandsKurzzeichen == EinzelwiderstandsKurzzeichen.WW8)
+            if (produkt.EinzelwiderstandsKurzzeichen == EinzelwiderstandsKurzzeichen.W45)
                 freiwinkel = 45;
 
-            if (produkt.EinzelwiderstandsKurzzeichen == EinzelwiderstandsKurzzeichen.WW9)
+            if (produkt.EinzelwiderstandsKurzzeichen == EinzelwiderstandsKurzzeichen.W90)
                 freiwinkel = 90;
 
             return new Winkel(datanormLink, produkt.ZetaWert.Value, freiwinkel, produkt.GetAnschlüsse());

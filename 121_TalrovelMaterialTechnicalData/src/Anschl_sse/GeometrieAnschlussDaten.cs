@@ -11,6 +11,7 @@ namespace Talrovel.Material.TechnicalData.Anschlüsse
     using System;
     using Common.Domaintypes.Geometrie;
     using Common.Utilities;
+    using Talrovel.Common;
     using Extensions;
     using RohreFormstücke;
 

@@ -1,3 +1,4 @@
+using Talrovel.Material.TechnicalData.Properties;
 using System.ComponentModel;
 using Talrovel.Common.Utilities.Attributes;
 using Talrovel.Material.TechnicalData.Tooling;

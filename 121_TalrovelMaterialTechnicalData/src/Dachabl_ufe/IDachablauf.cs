@@ -1,3 +1,4 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using System;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;

@@ -132,12 +132,11 @@ namespace Talrovel.Material.TechnicalData.Extensions
                     {
                         return false;
                     }
-                    // Only safety valves and pressure-limiting valves qualify; every other
-                    // drinking-water type falls through to false.
+                    // Only safety valves qualify; every other drinking-water type falls through
+                    // to false.
                     switch (trinkwasserArmatur.PwValveAssemblyType)
                     {
                         case PwValveAssemblyType.SafetyValve:
-                        case PwValveAssemblyType.PressureLimitingValve:
                             return true;
                     }
 

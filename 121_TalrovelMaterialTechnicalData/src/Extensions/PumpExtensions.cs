@@ -7,6 +7,7 @@
  */
 namespace Talrovel.Material.TechnicalData.Extensions
 {
+    using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
     using System.Collections.Generic;
     using System.Linq;
 

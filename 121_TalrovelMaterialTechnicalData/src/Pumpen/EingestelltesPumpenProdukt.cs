@@ -8,7 +8,6 @@
  */
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Pumpen;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using System;
 using System.ComponentModel;

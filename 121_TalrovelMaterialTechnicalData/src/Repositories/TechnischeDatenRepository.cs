@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Utilities.Collections;
+using Talrovel.Common.Collections;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.Properties;
 

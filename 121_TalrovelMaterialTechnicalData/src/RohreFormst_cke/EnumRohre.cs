@@ -85,19 +85,19 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         /// <summary>
         /// Lieferform als Stange (meist bei Metallrohren)
         /// </summary>
-        [EnumDescription("Lieferform_Stange", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Lieferform_Stange", resourceLoader: typeof(TechnicalDataResourceLoader))]
         Stange = 1,
 
         /// <summary>
         /// Lieferform als Ring
         /// </summary>
-        [EnumDescription("Lieferform_Ring", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Lieferform_Ring", resourceLoader: typeof(TechnicalDataResourceLoader))]
         Ring,
 
         /// <summary>
         /// Lieferform als Stück
         /// </summary>
-        [EnumDescription("Lieferform_Stück", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Lieferform_Stück", resourceLoader: typeof(TechnicalDataResourceLoader))]
         Stück
     }
 }

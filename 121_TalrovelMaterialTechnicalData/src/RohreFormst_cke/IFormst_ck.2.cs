@@ -10,7 +10,7 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
     /// Übergeordnetes Interface für Formstücke (Rohrverbindungsteile) bei Rohrleitungssystemen
     /// z.B. Bögen oder Hydraulikweichen
     /// </summary>
-    public interface IFormstück : IRohrSystemProdukt, IProduktMitAnschlüssen
+    public partial interface IFormstück : IRohrSystemProdukt, IProduktMitAnschlüssen
     {
     }
 }

@@ -5,7 +5,7 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
     /// <summary>
     /// Stellt die Basisschnittstelle für Formstücke dar.
     /// </summary>
-    public interface IFormstück : IRohrSystemProdukt
+    public partial interface IFormstück : IRohrSystemProdukt
     {
         /// <summary>
         /// Holt die datanormgemäße Einzelwiderstandskurzbezeichnung als Zeichenkette.

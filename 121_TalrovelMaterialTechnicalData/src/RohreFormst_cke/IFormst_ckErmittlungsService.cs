@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Utilities;
-using Talrovel.Material.TechnicalData.RohreFormstücke.Formstücke;
 
 namespace Talrovel.Material.TechnicalData.RohreFormstücke
 {

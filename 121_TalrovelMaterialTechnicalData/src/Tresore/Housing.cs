@@ -12,28 +12,28 @@ namespace Talrovel.Material.TechnicalData.Tresore
         /// Tresor XL UP
         /// Unterputz mit Nenntiefe 160 mm bzw 200 mm
         /// </summary>
-        [EnumDescription("Tresor XL UP", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Tresor XL UP", resourceLoader: typeof(TechnicalDataResourceLoader))]
         H0 = 0,
 
         /// <summary>
         /// Tresor UP
         /// Unterputz mit Nenntiefe 100 mm
         /// </summary>
-        [EnumDescription("Tresor UP", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Tresor UP", resourceLoader: typeof(TechnicalDataResourceLoader))]
         H1 = 1,
 
         /// <summary>
         /// Tresor XL AP
         /// Aufputz mit Nenntiefe 160 mm bzw 200 mm
         /// </summary>
-        [EnumDescription("Tresor XL AP", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Tresor XL AP", resourceLoader: typeof(TechnicalDataResourceLoader))]
         H0A = 2,
 
         /// <summary>
         /// Tresor AP
         /// Aufputz mit Nenntiefe 100 mm 
         /// </summary>
-        [EnumDescription("Tresor AP", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Tresor AP", resourceLoader: typeof(TechnicalDataResourceLoader))]
         H1A = 3
     }
 }

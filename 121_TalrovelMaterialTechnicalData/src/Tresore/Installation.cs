@@ -11,22 +11,22 @@ namespace Talrovel.Material.TechnicalData.Tresore
         /// <summary>
         /// Einbau in eine Maueröffnung
         /// </summary>
-        [EnumDescription("Maueröffnung", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Maueröffnung", resourceLoader: typeof(TechnicalDataResourceLoader))]
         I0 = 0,
         /// <summary>
         /// Einbau in eine Maueröffnung in chlorhaltiger Umgebung
         /// </summary>
-        [EnumDescription("Maueröffnung chlorhaltige Umgebung", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Maueröffnung chlorhaltige Umgebung", resourceLoader: typeof(TechnicalDataResourceLoader))]
         I1 = 1,
         /// <summary>
         /// Einbau auf Putz
         /// </summary>
-        [EnumDescription("Aufputz", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Aufputz", resourceLoader: typeof(TechnicalDataResourceLoader))]
         I2 = 2,
         /// <summary>
         /// Einbau in eine Vorhangfassade
         /// </summary>
-        [EnumDescription("Vorhangfassade", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("Vorhangfassade", resourceLoader: typeof(TechnicalDataResourceLoader))]
         I3 = 3
     }
 }

@@ -31,11 +31,11 @@ namespace Talrovel.Material.TechnicalData.TrinkwasserArmaturen
     public enum PwNoiseControlClass
     {
         /// <summary>Geräusch Klasse 1</summary>
-        [EnumDescription("NoiseControlClass1", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("NoiseControlClass1", resourceLoader: typeof(TechnicalDataResourceLoader))]
         NoiseControlClass1 = 1,
 
         /// <summary>Geräsuch Klasse 2</summary>
-        [EnumDescription("NoiseControlClass2", resourceType: typeof(TechnicalDataResourceLoader))]
+        [EnumDescription("NoiseControlClass2", resourceLoader: typeof(TechnicalDataResourceLoader))]
         NoiseControlClass2 = 2
     }
 }

@@ -1,3 +1,4 @@
+using Talrovel.Material.TechnicalData.Properties;
 using Talrovel.Common.Utilities.Attributes;
 
 using Talrovel.Material.TechnicalData.Tooling;
@@ -15,65 +16,65 @@ namespace Talrovel.Material.TechnicalData.TrinkwasserArmaturen
         /// displayed text; the resource key in nameof must exist in TechnicalDataResource or the
         /// build fails.
         /// </summary>
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_FixedFlowResistor), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_FixedFlowResistor), typeof(TechnicalDataResourceLoader))]
         FixedFlowResistor = 1,
         /// <summary>
         /// The resource key says throttle valve while the member says regulating valve; keep both
         /// names as they are when searching for usages.
         /// </summary>
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_ManualThrottleValve), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_ManualThrottleValve), typeof(TechnicalDataResourceLoader))]
         StaticManualRegulatingValve = 2,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_AutomaticThrottleValve), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_AutomaticThrottleValve), typeof(TechnicalDataResourceLoader))]
         AutomaticRegulatingValve = 3,
         /// <summary>
         /// Consumer device and intrinsically safe consumer device are separate kinds, so code that
         /// treats service fittings alike has to test both 4 and 5.
         /// </summary>
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_ConsumerDevice), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_ConsumerDevice), typeof(TechnicalDataResourceLoader))]
         ServiceFitting = 4,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_IntrinsicallySafeConsumerDevice), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_IntrinsicallySafeConsumerDevice), typeof(TechnicalDataResourceLoader))]
         ServiceFittingIntrinsicallySafe = 5,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_BackflowPreventer), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_BackflowPreventer), typeof(TechnicalDataResourceLoader))]
         BackflowPreventer = 6,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_PipeSeparator), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_PipeSeparator), typeof(TechnicalDataResourceLoader))]
         PipeDisconnector = 7,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_PressureReducer), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_PressureReducer), typeof(TechnicalDataResourceLoader))]
         PressureReducer = 8,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_MeteringDevice), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_MeteringDevice), typeof(TechnicalDataResourceLoader))]
         MeteringDevices = 9,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_MeasuringDevice), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_MeasuringDevice), typeof(TechnicalDataResourceLoader))]
         MeasuringDevices = 10,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_OverflowValve), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_OverflowValve), typeof(TechnicalDataResourceLoader))]
         AutomaticBypassValve = 11,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_SafetyValve), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_SafetyValve), typeof(TechnicalDataResourceLoader))]
         SafetyValve = 12,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_CircularPipelineDevice), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_CircularPipelineDevice), typeof(TechnicalDataResourceLoader))]
         LoopValveAssemblies = 13,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_ControlValveWithDrive), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_ControlValveWithDrive), typeof(TechnicalDataResourceLoader))]
         ControlValveAssembliesWithDrive = 14,
         /// <summary>
         /// Values 15 to 21 form the water-treatment group; range checks over this group depend on
         /// the numbers staying contiguous.
         /// </summary>
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentSoftening), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentSoftening), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentSoftening = 15,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentAlternativeLimescaleProtection), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentAlternativeLimescaleProtection), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentAlternativeScaleProtection = 16,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentDosage), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentDosage), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentMetering = 17,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentDesalination), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentDesalination), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentDesalination = 18,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentDesinfection), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentDesinfection), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentDesinfection = 19,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentFiltration), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentFiltration), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentFiltration = 20,
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_WaterTreatmentOzonePlant), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_WaterTreatmentOzonePlant), typeof(TechnicalDataResourceLoader))]
         WaterTreatmentOzonePlant = 21,
         /// <summary>
         /// Last value is 22; anything above it, or 0, is not a defined member and has no
         /// description.
         /// </summary>
-        [EnumDescription(nameof(TechnicalDataResource.PwValveAssemblyType_ElectronicControlValve), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.PwValveAssemblyType_ElectronicControlValve), typeof(TechnicalDataResourceLoader))]
         ElectronicRegulatingValve = 22
     }
 }

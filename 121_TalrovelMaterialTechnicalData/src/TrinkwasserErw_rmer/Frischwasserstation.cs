@@ -1,3 +1,4 @@
+using Talrovel.Material.TechnicalData.Properties;
 using System;
 using System.ComponentModel;
 
@@ -90,9 +91,9 @@ namespace Talrovel.Material.TechnicalData.TrinkwasserErwärmer
         /// Member is Cu while its resource key also reads Cu; the summary letters E and V on the
         /// properties do not match these member names.
         /// </summary>
-        [EnumDescription(nameof(TechnicalDataResource.WärmetauscherAusführung_Cu), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.WärmetauscherAusführung_Cu), typeof(TechnicalDataResourceLoader))]
         Cu,
-        [EnumDescription(nameof(TechnicalDataResource.WärmetauscherAusführung_Edelstahl), typeof(TechnicalDataResourceLoader))]
+        [EnumDescription(nameof(Resources.WärmetauscherAusführung_Edelstahl), typeof(TechnicalDataResourceLoader))]
         VollEdelstahl
     }
 }

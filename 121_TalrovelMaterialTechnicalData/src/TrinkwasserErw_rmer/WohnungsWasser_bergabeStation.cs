@@ -1,3 +1,4 @@
+using System;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

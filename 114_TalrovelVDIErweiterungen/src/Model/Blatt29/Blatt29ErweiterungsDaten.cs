@@ -22,6 +22,9 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt29
 
     public class FormstückZusatzDaten : TechnischeDatenErweiterung
     {
+        public FormstückZusatz? FormstückZusatz { get; set; }
+
+        public bool? Kraftschlüssig { get; set; }
     }
 
     public class RohrDaten : TechnischeDatenErweiterung

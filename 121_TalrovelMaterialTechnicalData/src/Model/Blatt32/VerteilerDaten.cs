@@ -2,7 +2,7 @@ namespace Talrovel.Material.TechnicalData.Model.Blatt32
 {
     using Talrovel.Common.Domaintypes.Geometrie;
     using Talrovel.Common.Domaintypes.Hydraulik;
-    using Talrovel.VDI3805.Blatt32;
+    using Talrovel.Material.TechnicalData.Verteiler;
     using System;
 
     [Serializable]

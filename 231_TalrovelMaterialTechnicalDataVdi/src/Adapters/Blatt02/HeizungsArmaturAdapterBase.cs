@@ -18,6 +18,7 @@ using Talrovel.VDI3805.Blatt02.Records;
 using Talrovel.VDI3805.Services;
 using Talrovel.VDI3805.Records;
 using JetBrains.Annotations;
+using EinbauSituation = Talrovel.Material.TechnicalData.HeizungsArmaturen.EinbauSituation;
 
 namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
 {

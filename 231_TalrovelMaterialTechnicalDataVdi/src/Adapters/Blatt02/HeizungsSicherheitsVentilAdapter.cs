@@ -4,11 +4,11 @@ using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.Vdi3805Provider.Anschlüsse;
 using Talrovel.Material.TechnicalData.Vdi3805Provider.Extensions;
-using Talrovel.Material.TechnicalData.Vdi3805Provider.Utilities;
 using Talrovel.VDI3805.Blatt02.Records;
 
 namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02

@@ -1,4 +1,3 @@
-using Talrovel.Common.Fehlerhandling;
 using Talrovel.Material.TechnicalData.Anschlüsse;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

@@ -3,7 +3,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
-using Talrovel.Material.TechnicalData.Mapping;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.Material.TechnicalData.Vdi3805Provider.Extensions;

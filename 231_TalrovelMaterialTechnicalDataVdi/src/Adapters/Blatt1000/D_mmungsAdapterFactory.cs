@@ -4,8 +4,6 @@
  * takes the matching delegate and calls it with the catalogue link and the base data.
  */
 using Talrovel.Common.Domaintypes;
-using Talrovel.Material.TechnicalData.Vdi3805Provider.DataBase;
-using Talrovel.Material.TechnicalData.Vdi3805Provider.Vdi3805Project;
 using Talrovel.VDI3805.Blatt1000;
 using Talrovel.VDI3805.Blatt1000.Records;
 using Talrovel.VDIErweiterungen.Model;

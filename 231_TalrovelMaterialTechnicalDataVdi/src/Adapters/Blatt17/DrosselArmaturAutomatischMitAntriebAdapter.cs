@@ -5,7 +5,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.VDI3805.Blatt17.Feature.TrinkwasserArmaturen.Drossler;
 using Talrovel.VDI3805.Blatt17.Records;
 using Talrovel.VDIErweiterungen.Model.Blatt17;
 

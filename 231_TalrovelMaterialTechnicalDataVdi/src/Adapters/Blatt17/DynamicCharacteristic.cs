@@ -20,7 +20,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
 
         static DrosselArmaturAutomatischAdapter()
         {
-            var mappingConfig = new AutoMapper.MapperConfiguration(cfg => cfg.CreateMap<VDIErweiterungen.Model.Blatt17.AuslegungsBereich, AuslegungsBereich>(), NullLoggerFactory.Instance);
+            var mappingConfig = new AutoMapper.MapperConfiguration(cfg => cfg.CreateMap<VDIErweiterungen.Model.Blatt17.AuslegungsBereich, AuslegungsBereich>());
             Mapper = mappingConfig.CreateMapper();
         }
 

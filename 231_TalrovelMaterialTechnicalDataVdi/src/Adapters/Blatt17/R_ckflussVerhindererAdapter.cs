@@ -1,3 +1,4 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using System.Collections.Generic;
 using Talrovel.Common.Physics.Kennlinien;
 using System.Linq;

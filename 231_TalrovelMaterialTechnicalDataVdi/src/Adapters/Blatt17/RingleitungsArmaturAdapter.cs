@@ -1,3 +1,4 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;

@@ -1,5 +1,6 @@
 namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
 {
+    using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -2,7 +2,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Material.Articles;
-using Talrovel.Material.Articles.ArticleKeyRecord;
 using Talrovel.Material.TechnicalData.Anschlüsse;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.ProductCategories;

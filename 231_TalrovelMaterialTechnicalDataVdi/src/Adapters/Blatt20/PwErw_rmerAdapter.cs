@@ -3,7 +3,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Material.Articles;
-using Talrovel.Material.Articles.ArticleKeyRecord;
 using Talrovel.Material.TechnicalData.Anschlüsse;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.ProductCategories;

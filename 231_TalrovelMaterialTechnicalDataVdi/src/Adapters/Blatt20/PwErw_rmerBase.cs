@@ -1,5 +1,4 @@
 using Talrovel.Common.Domaintypes;
-using Talrovel.Material.Articles.ArticleKeyRecord;
 using Talrovel.Material.TechnicalData.ProductCategories;
 using Talrovel.VDI3805.Records;
 using Talrovel.VDI3805.Services;

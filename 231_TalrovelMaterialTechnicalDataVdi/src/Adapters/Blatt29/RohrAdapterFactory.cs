@@ -22,7 +22,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
                 {
                     cfg.CreateMap<IRohr, Rohr>()
                         .ForMember(s => s.Anschlüsse, m => m.Ignore());
-                }, NullLoggerFactory.Instance);
+                });
             Mapper = config.CreateMapper();
         }
 

@@ -1,3 +1,4 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -11,6 +12,7 @@ using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.Vdi3805Provider.Anschlüsse;
 using Talrovel.VDI3805.Blatt01;
 using Talrovel.VDI3805.Blatt38.Records;
+using AblaufTyp = Talrovel.Material.TechnicalData.Dachabläufe.AblaufTyp;
 
 namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt38
 {

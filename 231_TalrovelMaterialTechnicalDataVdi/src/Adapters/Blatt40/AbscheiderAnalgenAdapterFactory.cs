@@ -1,5 +1,4 @@
 using Talrovel.Common.Domaintypes;
-using Talrovel.Material.TechnicalData.Factories;
 using Talrovel.Material.TechnicalData.Abscheideranlagen;
 
 using Talrovel.VDI3805.Blatt40.Records;

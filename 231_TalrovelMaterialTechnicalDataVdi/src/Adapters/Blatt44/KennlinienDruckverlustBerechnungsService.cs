@@ -1,5 +1,6 @@
 namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt44;
 
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Common.Domaintypes.Hydraulik;
 using Common.Domaintypes.Thermodynamik;
 using Common.Physics.Hydraulics;

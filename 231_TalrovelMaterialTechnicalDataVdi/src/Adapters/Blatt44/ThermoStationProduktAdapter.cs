@@ -1,8 +1,8 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Kennlinien;
-using Talrovel.Common.Physics.WärmetauscherBerechnung.Hydraulik;
 using Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;

@@ -1,7 +1,6 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Material.TechnicalData.Producers;
 using Talrovel.Material.TechnicalData.ProductCategories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;

@@ -1,3 +1,4 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Talrovel.Material.TechnicalData.Exceptions;
 using System.Collections.Generic;
 using System.Linq;

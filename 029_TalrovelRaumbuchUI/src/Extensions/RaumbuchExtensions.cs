@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Raumbuch.UI.ViewModels.Documents;
-using Talrovel.Raumbuch.UI.ViewModels.ProjektTab;
 using Talrovel.Raumbuch.Modell.Anforderungen;
 using Talrovel.Raumbuch.Modell.GebäudeStruktur;
 

@@ -49,8 +49,8 @@ public class ArticleDataRetriever
     public IEnumerable<Article> GetArticles(IEnumerable<ArticleLink> articleLinks)
     {
         var articles =
-            _articleApi.ApiV10ArticleArticlesByLinksPost(country: "DE", language: "de",
-                body: articleLinks.ToList()).ToList();
+            _articleApi.ApiV10ArticleArticlesByLinksPost(localeId: "de",
+                articleLink: articleLinks.ToList()).ToList();
 
         return articles;
     }

@@ -9,7 +9,7 @@ namespace Talrovel.Raumbuch.Modell.Anforderungen
 		public Nutzungszeit Nutzungszeit { get; set; } = NutzungszeitGanzerTag;
 		public HashSet<Wochentag> Wochentage { get; set; } = new HashSet<Wochentag>(DefaultWochentage);
 		public List<Nutzungsunterbrechung> Nutzungsunterbrechungen { get; set; } = new List<Nutzungsunterbrechung>();
-		public ErwarteteNutzungsunterbrechung ErwarteteNutzungsunterbrechung { get; set; } = new(ErwarteteNutzungsunterbrechung.Intervall.AlleSiebenTage);
+		public ErwarteteNutzungsunterbrechung ErwarteteNutzungsunterbrechung { get; set; } = new(ErwarteteNutzungsunterbrechung.Intervall.Wöchentlich);
 
 		public static readonly Nutzungszeit NutzungszeitGanzerTag = new Nutzungszeit(0, 0, 0, 0);
 

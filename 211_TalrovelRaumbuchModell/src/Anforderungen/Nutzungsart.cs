@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Talrovel.Common.Utilities;
+using Talrovel.Common;
 using Talrovel.Raumbuch.Modell.DDD;
 
 namespace Talrovel.Raumbuch.Modell.Anforderungen

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Api.Hydraulic.Common;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher;
-using Talrovel.Common.Utilities;
+using Talrovel.Common;
 using Talrovel.Raumbuch.Modell.DDD;
 using Talrovel.Raumbuch.Modell.Anforderungen;
 using Talrovel.Raumbuch.Modell.GebäudeStruktur;
@@ -54,7 +54,7 @@ internal class KomfortKlassenRegel : TrinkwasserVerbraucherRegel
 
         _existsRaumMitKomfortKlassenÜberprüfung = true;
 
-        if (anforderung.KomfortklassePwh == KomfortklasseVdi6003.Null)
+        if (anforderung.KomfortklassePwh == KomfortklasseVdi6003.Ohne)
         {
             return null;
         }
@@ -107,13 +107,13 @@ internal class KomfortKlassenRegel : TrinkwasserVerbraucherRegel
             case VerbraucherKomfortklasse.Keine:
                 return null;
             case VerbraucherKomfortklasse.Null:
-                return KomfortklasseVdi6003.Null;
+                return KomfortklasseVdi6003.Ohne;
             case VerbraucherKomfortklasse.I:
-                return KomfortklasseVdi6003.I;
+                return KomfortklasseVdi6003.Eins;
             case VerbraucherKomfortklasse.II:
-                return KomfortklasseVdi6003.II;
+                return KomfortklasseVdi6003.Zwei;
             case VerbraucherKomfortklasse.III:
-                return KomfortklasseVdi6003.III;
+                return KomfortklasseVdi6003.Drei;
             default:
                 throw new NotImplementedException($"Unbekannte Verbraucher-Komfortklasse '{klasse}'");
         }

@@ -16,7 +16,7 @@ namespace Talrovel.Raumbuch.Validation.ValidationRules
 		: IRbValidationRule
 	{
 		// Implementiert die Validierungsregel, die Räume mit Trinkwasseranforderungen auf ihre Darstellung im Berechnungsdokument überprüft.
-		public RbValidationResult Validate(CalculationResult calculationResult, Raumbuch raumbuch, RaumanforderungsRepository raumanforderungsRepository)
+		public RbValidationResult Validate(CalculationResult calculationResult, Modell.GebäudeStruktur.Raumbuch raumbuch, RaumanforderungsRepository raumanforderungsRepository)
 		{
 			// Erstellt einen Ortskennzeichnungsservice zur Bestimmung von Orten.
 			var ortskennzeichnungsService = new OrtskennzeichnungsService();
@@ -32,7 +32,7 @@ namespace Talrovel.Raumbuch.Validation.ValidationRules
 
 			// Wenn keine Räume mit Trinkwasseranforderungen gefunden wurden, wird ein leeres Ergebnis zurückgegeben.
 			if (!raeumeMitTrinkwasserAnforderungOks.Any())
-				return new RbValidationResult([]); // Leeres Validierungsergebnis
+				return new RbValidationResult(new RbValidationResultItem[0]); // Leeres Validierungsergebnis
 
 			// Liste der Verbraucher mit ungültiger Ortskennzeichnung.
 			var trinkwasserVerbraucher = new List<Verbraucher>();

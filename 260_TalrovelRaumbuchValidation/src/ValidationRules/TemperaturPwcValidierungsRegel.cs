@@ -57,7 +57,7 @@ namespace Talrovel.Raumbuch.Validation.ValidationRules
             foreach (var fließwegTeilstrecken in fließwege)
             {
                 var zulauf = _service.SectionsDictionary[fließwegTeilstrecken.Last()];
-                if (zulauf.Medium != Medium.kaltwasser)
+                if (zulauf.Medium != Medium.PWC)
                     continue;
 
                 if (TryGetEintrittsTemperaturImSommer(fließwegTeilstrecken) is not { } temp) continue;

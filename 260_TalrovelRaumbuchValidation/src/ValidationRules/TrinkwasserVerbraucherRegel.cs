@@ -18,7 +18,7 @@ namespace Talrovel.Raumbuch.Validation.ValidationRules
 		// Implementiert die Validierungsregel für Trinkwasserverbraucher.
 		public RbValidationResult Validate(
 			CalculationResult calculationResult,
-			Raumbuch raumbuch,
+			Modell.GebäudeStruktur.Raumbuch raumbuch,
 			RaumanforderungsRepository raumanforderungsRepository)
 		{
 			var verbraucherRaumpaare = new Dictionary<Verbraucher, Raum>();

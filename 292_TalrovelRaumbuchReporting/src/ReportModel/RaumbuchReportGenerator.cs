@@ -387,11 +387,11 @@ namespace Talrovel.Raumbuch.Reporting.ReportModel
 
             switch (erwarteteNutzungsunterbrechung.ExpectedInterval) 
             {
-                case ErwarteteNutzungsunterbrechung.Intervall.EinTag:
+                case ErwarteteNutzungsunterbrechung.Intervall.Täglich:
                     return "täglich";
-                case ErwarteteNutzungsunterbrechung.Intervall.DreiTage:
+                case ErwarteteNutzungsunterbrechung.Intervall.DreiTäglich:
                     return "alle drei Tage";
-                case ErwarteteNutzungsunterbrechung.Intervall.SiebenTage:
+                case ErwarteteNutzungsunterbrechung.Intervall.Wöchentlich:
                     return "wöchentlich";
                 default:
                     throw new ArgumentOutOfRangeException();

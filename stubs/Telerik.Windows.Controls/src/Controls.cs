@@ -68,7 +68,7 @@ namespace Telerik.Windows.Controls
     /// <summary>
     /// A context menu that is attached to an element through the attached property ContextMenu.
     /// </summary>
-    public class RadContextMenu : ContextMenu
+    public partial class RadContextMenu : ContextMenu
     {
         public static readonly DependencyProperty ContextMenuProperty = DependencyProperty.RegisterAttached(
             "ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null, OnContextMenuChanged));

@@ -10,7 +10,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.AusstattungTab
 {
     public class AusstattungTabCtrlViewModel : RaumanforderungTabCtrlViewModel<RaumAusstattung>
     {
-        public AusstattungTabCtrlViewModel(RaumanforderungsRepository anforderungsRepository, Raumbuch raumbuch)
+        public AusstattungTabCtrlViewModel(RaumanforderungsRepository anforderungsRepository, Modell.GebäudeStruktur.Raumbuch raumbuch)
             : base(anforderungsRepository, raumbuch)
         {}
 

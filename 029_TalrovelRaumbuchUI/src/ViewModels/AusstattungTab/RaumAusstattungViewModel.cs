@@ -322,7 +322,7 @@ public class RaumAusstattungViewModel : RaumanforderungViewModel<RaumAusstattung
     private void AvailableAusstattungsProdukte_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
         // Passes false so that list edits do not notify the view model observers.
-        OnPropertyChanged(notifyViewModelObservers: false, nameof(AvailableAusstattungsProdukte));
+        OnPropertyChanged(true, nameof(AvailableAusstattungsProdukte));
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.KlimaTab
 {
     public class KlimaTabCtrlViewModel : RaumanforderungTabCtrlViewModel<KlimaAnforderung>
     {
-        public KlimaTabCtrlViewModel(RaumanforderungsRepository anforderungsRepository, Raumbuch raumbuch)
+        public KlimaTabCtrlViewModel(RaumanforderungsRepository anforderungsRepository, Modell.GebäudeStruktur.Raumbuch raumbuch)
             : base(anforderungsRepository, raumbuch)
         {}
 

@@ -11,7 +11,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.NutzungTab
 {
     public class NutzungTabCtrlViewModel : RaumanforderungTabCtrlViewModel<Modell.Anforderungen.Nutzung>
     {
-        public NutzungTabCtrlViewModel(RaumanforderungsRepository anforderungsRepository, Raumbuch raumbuch)
+        public NutzungTabCtrlViewModel(RaumanforderungsRepository anforderungsRepository, Modell.GebäudeStruktur.Raumbuch raumbuch)
             : base(anforderungsRepository, raumbuch)
         {
         }
@@ -28,7 +28,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.NutzungTab
         protected override Raumanforderung CreateRaumanforderung()
         {
             var nutzungsart = (RaumanforderungsCollection.LastOrDefault() as NutzungsTypViewModel)?.SelectedNutzungsart
-                              ?? Modell.Anforderungen.Nutzungsart.TryGetNutzungsart(StandardNutzungsart.Büro.ToString());
+                              ?? Modell.Anforderungen.Nutzungsart.TryGetNutzungsart(StandardNutzungsart.Verwaltungsgebäude.ToString());
             if (nutzungsart is null)
                 throw new InvalidOperationException();
             string defaultName = nutzungsart.Name;

@@ -133,7 +133,7 @@ namespace Talrovel.Raumbuch.UI.Views.NutzungTab
                 return ErwarteteNutzungsunterbrechung.Intervall.Täglich;
 
             if (ErwarteteNutzungsUnterbrechungsButton_Every3Days?.IsChecked == true)
-                return ErwarteteNutzungsunterbrechung.Intervall.Tage3;
+                return ErwarteteNutzungsunterbrechung.Intervall.DreiTäglich;
 
             if (ErwarteteNutzungsUnterbrechungsButton_Weekly?.IsChecked == true)
                 return ErwarteteNutzungsunterbrechung.Intervall.Wöchentlich;

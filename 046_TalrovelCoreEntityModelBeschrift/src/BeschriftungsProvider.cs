@@ -3,7 +3,6 @@
  * label's offset from the part. The offset is kept as a Teigha Vector3d, which is not written to
  * XML, and is serialized through a plain double array instead.
  */
-using Talrovel.Core.EntityModel.Config;
 using Talrovel.Core.EntityModel.Enities;
 using System;
 using System.ComponentModel;

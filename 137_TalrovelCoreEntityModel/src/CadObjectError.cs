@@ -7,6 +7,8 @@ using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
+using TalrovelException = Talrovel.Common.Exceptions.TalrovelException;
 
 namespace Talrovel.Core.EntityModel
 {

@@ -15,12 +15,6 @@ using Teigha.Geometry;
 
 namespace Talrovel.Core.CadApi {
     /// <summary>
-    /// Called with a polyline, the current and previous stationing and the current height, and
-    /// returns a height or null.
-    /// </summary>
-    public delegate double? GetElevationDelegate(CadPolyLine polyline, double currentStationing, double previousStationing, double currentHeight);
-
-    /// <summary>
     /// Immutable result with the success flag, rotation, key code and line-aligned flag set at
     /// construction.
     /// </summary>

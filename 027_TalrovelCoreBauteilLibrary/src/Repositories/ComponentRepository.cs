@@ -41,5 +41,10 @@ namespace Talrovel.Core.BauteilLibrary.Repositories
         public string DerivatId { get; }
 
         public IEnumerable<IComponent> Components => _components;
+
+        /// <summary>
+        /// The library the program loaded at start (GetForPathAndId); null until it is set.
+        /// </summary>
+        public static ComponentRepository DefaultInstance { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Teigha.Geometry;
-using Talrovel.Core.EntityModel.Validation;
 
 namespace Talrovel.Core.EntityModel.Enities
 {

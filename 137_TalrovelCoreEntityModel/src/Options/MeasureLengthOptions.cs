@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Talrovel.Common.SystemOptions;
 
 namespace Talrovel.Core.EntityModel.Options
 {

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Talrovel.Common.SystemOptions;
-using Talrovel.Common.UserSettings;
 
 namespace Talrovel.Core.EntityModel.Options
 {

@@ -1,4 +1,3 @@
-using Talrovel.Common.UserSettings;
 
 namespace Talrovel.Core.EntityModel.Options
 {

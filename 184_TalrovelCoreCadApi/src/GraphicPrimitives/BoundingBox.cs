@@ -5,9 +5,6 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
   using System.Diagnostics;
   using System.Linq;
 
-  using Talrovel.Common.Interfaces;
-  using Talrovel.Common.Logging;
-  using Talrovel.Core.CadApi.Loader;
   using Talrovel.Core.CadApi.TeighaExtensions;
 
   using Teigha.Geometry;

@@ -2,7 +2,6 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
 {
     using System;
 
-    using Talrovel.Core.CadApi.Loader;
 
     using Teigha.Geometry;
     using Talrovel.Core.CadApi.TeighaExtensions;

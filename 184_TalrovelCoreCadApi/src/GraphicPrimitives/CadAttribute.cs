@@ -3,9 +3,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
   using System;
 
   using Talrovel.Common.DomainTypes;
-  using Talrovel.Common.Interfaces;
   using Talrovel.Core.CadApi.CadFormat;
-  using Talrovel.Core.CadApi.Loader;
 
   using Teigha.DatabaseServices;
   using Teigha.Geometry;

@@ -4,7 +4,6 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
   using System.IO;
   using System.Linq;
 
-  using Talrovel.Core.CadApi.Loader;
 
   /// <summary>
   /// CadBlock: A block is a named group of Cad graphic objects.

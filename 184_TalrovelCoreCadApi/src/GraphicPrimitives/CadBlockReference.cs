@@ -3,7 +3,6 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
   using System;
   using System.Text;
 
-  using Talrovel.Core.CadApi.Loader;
   using Talrovel.Core.CadApi.TeighaExtensions;
 
   using Teigha.Colors;
@@ -202,6 +201,16 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
     public CadPolyLine GetBoundingLine2d()
     {
       return this.GetBoundingBox().AsPolyLine();
+    }
+
+    public override bool IsPointOn(Point3d point)
+    {
+      return this.GetBoundingBox().Contains(point);
+    }
+
+    public override bool IsPointInside(Point3d point, Tolerance tolerance)
+    {
+      return this.GetBoundingBox().IsPointInside(point);
     }
 
     /// <summary>

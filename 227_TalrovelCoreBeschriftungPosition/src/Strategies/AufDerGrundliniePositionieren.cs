@@ -14,7 +14,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
     class AufDerGrundliniePositionieren : PositionierungsStrategie
     {
         public AufDerGrundliniePositionieren(PositionierungsOptionen positionierungsOptionen) :
-            base(EntityModel.Beschriftung.BeschriftungsPosition.Grundlinie, "Positioniert direkt auf der Leitung", positionierungsOptionen)
+            base(EntityModel.Beschriftung.BeschriftungsPosition.AufDerLeitung, "Positioniert direkt auf der Leitung", positionierungsOptionen)
         {
         }
 

@@ -9,7 +9,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
     class AutoPositionieren : PositionierungsStrategie
     {
         public AutoPositionieren(PositionierungsOptionen positionierungsOptionen)
-            : base(EntityModel.Beschriftung.BeschriftungsPosition.AutoPositionieren, "Positioniert Automatisch", positionierungsOptionen)
+            : base(EntityModel.Beschriftung.BeschriftungsPosition.Auto, "Positioniert Automatisch", positionierungsOptionen)
         {
 
         }

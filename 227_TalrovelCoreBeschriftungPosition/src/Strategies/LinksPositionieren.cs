@@ -6,7 +6,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
     class LinksPositionieren : PositionierungsStrategie
     {
         public LinksPositionieren(PositionierungsOptionen positionierungsOptionen) :
-            base(EntityModel.Beschriftung.BeschriftungsPosition.Left, "Positioniert Links", positionierungsOptionen)
+            base(EntityModel.Beschriftung.BeschriftungsPosition.Links, "Positioniert Links", positionierungsOptionen)
         {
         }
 

@@ -6,7 +6,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
     class OberhalbPositionieren : PositionierungsStrategie
     {
         public OberhalbPositionieren(PositionierungsOptionen positionierungsOptionen) :
-            base(EntityModel.Beschriftung.BeschriftungsPosition.Oben, "Positioniert oberhalb", positionierungsOptionen)
+            base(EntityModel.Beschriftung.BeschriftungsPosition.Oberhalb, "Positioniert oberhalb", positionierungsOptionen)
         {
         }
 

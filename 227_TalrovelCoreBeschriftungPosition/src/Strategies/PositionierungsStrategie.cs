@@ -17,7 +17,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
         public BeschriftungsPosition Name { get; set; }
 
         protected const double DefaultSearchDistance = 1.5;
-        public const BeschriftungsPosition DefaultBeschriftungsPosition = BeschriftungsPosition.AutoPositionieren;
+        public const BeschriftungsPosition DefaultBeschriftungsPosition = BeschriftungsPosition.Auto;
         private const double MinDeltaX = 0.05;
         private const double MinDeltaY = 0.05;
         public string Description { get; set; }

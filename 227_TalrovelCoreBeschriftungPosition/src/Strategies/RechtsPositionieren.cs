@@ -5,7 +5,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
 {
     class RechtsPositionieren : PositionierungsStrategie
     {
-        public RechtsPositionieren(PositionierungsOptionen positionierungsOptionen) : base(EntityModel.Beschriftung.BeschriftungsPosition.Right, "Positioniert Rechts", positionierungsOptionen)
+        public RechtsPositionieren(PositionierungsOptionen positionierungsOptionen) : base(EntityModel.Beschriftung.BeschriftungsPosition.Rechts, "Positioniert Rechts", positionierungsOptionen)
         {
         }
 

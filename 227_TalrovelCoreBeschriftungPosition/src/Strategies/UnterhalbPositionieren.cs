@@ -6,7 +6,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
     class UnterhalbPositionieren : PositionierungsStrategie
     {
         public UnterhalbPositionieren(PositionierungsOptionen positionierungsOptionen) :
-            base(EntityModel.Beschriftung.BeschriftungsPosition.Unten, "Positioniert unterhalb", positionierungsOptionen)
+            base(EntityModel.Beschriftung.BeschriftungsPosition.Unterhalb, "Positioniert unterhalb", positionierungsOptionen)
         {
         }
 

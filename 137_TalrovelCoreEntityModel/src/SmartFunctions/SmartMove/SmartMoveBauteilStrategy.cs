@@ -1,6 +1,5 @@
 using System;
 using Talrovel.Common;
-using Talrovel.Common.Assets;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.TeighaExtensions;

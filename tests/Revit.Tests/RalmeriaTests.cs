@@ -13,6 +13,9 @@ using Talrovel.ralmeria.wrapper.Client;
 using Talrovel.ralmeria.wrapper.Model;
 using Xunit;
 
+// The services read their address from one static setting: the test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Revit.Tests
 {
     /// <summary>

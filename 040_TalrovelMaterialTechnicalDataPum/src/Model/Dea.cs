@@ -16,7 +16,7 @@ namespace Talrovel.Material.TechnicalData.PumpProviders.Model
         {
         }
 
-        public override ProductCategory ProductCategory => ProductCategory.Dea;
+        public override ProductCategory ProductCategory => ProductCategory.Deas;
 
         protected override IEnumerable<IGeometrieAnschlussDaten> GetGeometrieAnschlussDaten()
         {

@@ -67,6 +67,6 @@ namespace Talrovel.Material.TechnicalData.PumpProviders.Model
                 retVal.Add(AnschlussLüftung);
             return retVal;
         }
-        public override ProductCategory ProductCategory => ProductCategory.LiftingStation;
+        public override ProductCategory ProductCategory => ProductCategory.LiftingStations;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Material.TechnicalData.Pumpen;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

@@ -232,7 +232,7 @@ namespace Talrovel.Material.TechnicalData.PumpProviders.Model
 
     public DatanormLink DatanormLink => new DatanormLink(this.HerstellerId, this.Artikelnummer);
 
-    public virtual ProductCategory ProductCategory => ProductCategory.Pumpe;
+    public virtual ProductCategory ProductCategory => ProductCategory.Pumps;
 
     public Temperatur? TryGetMaximaleBetriebsTemperatur(Medium medium) => MaximaleFördermedienTemperatur;
 

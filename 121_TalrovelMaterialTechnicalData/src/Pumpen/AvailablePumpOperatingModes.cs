@@ -26,5 +26,10 @@ namespace Talrovel.Material.TechnicalData.Pumpen
         [Description("Kennlinie/Konstantdruck")]
     [Common.Utilities.Attributes.EnumDescription("PumpOperationMode_Adjustable", typeof(TechnicalDataResourceLoader))]
     Both = 3,
+        /// <summary>
+        ///  Pmax: the pump's pressure is set between MinP and MaxP (IPMinPMaxSetAblePump)
+        /// </summary>
+        [Description("Pmax")]
+    Pmax = 4,
   }
 }

@@ -2,6 +2,10 @@ namespace Talrovel.Utils.FacetedSearch.Ranges
 {
   public class IntRange : Range<int>
   {
+    public IntRange(int from, int to) : base(from, to)
+    {
+    }
+
     public override int CompareTo(object obj)
     {
       var itemToCompare = obj as IntRange;

@@ -19,11 +19,11 @@ namespace Talrovel.Common.BuildingServices.Insulation.IECC
 		/// The upper bound is handed to the base as the reference conductivity; the lower bound is
 		/// kept here.
 		/// </summary>
-		internal IeccAnforderung(Func<Durchmesser, Durchmesser, double, Wärmeleitfähigkeit, Länge> getDickeFunc, Wärmeleitfähigkeit referenzWärmeleitfähigkeitVon, Wärmeleitfähigkeit referenzWärmeleitfähigkeitBis, Temperatur? bisFluidTemperatur)
-			: base(getDickeFunc, referenzWärmeleitfähigkeitBis)
+		internal IeccAnforderung(Func<Durchmesser, Durchmesser, double, Wärmeleitfähigkeit, Länge> getDicke, Wärmeleitfähigkeit wärmeleitfähigkeitBei110, Wärmeleitfähigkeit wärmeleitfähigkeitBei250, Temperatur? vonFluidTemperatur = null)
+			: base(getDicke, wärmeleitfähigkeitBei250)
 		{
-			_referenzWärmeleitfähigkeitVon = referenzWärmeleitfähigkeitVon;
-			BisFluidTemperatur = bisFluidTemperatur;
+			_referenzWärmeleitfähigkeitVon = wärmeleitfähigkeitBei110;
+			BisFluidTemperatur = vonFluidTemperatur;
 		}
 
 		public override bool OnlyValidForReferenzWärmeleitfähigkeit => false;

@@ -1,8 +1,6 @@
-using Talrovel.Common.BuildingServices.Utilities;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using System;
-using Talrovel.Common.Domaintypes.GeometryExtensions;
 
 namespace Talrovel.Common.BuildingServices.Insulation.Sia
 {

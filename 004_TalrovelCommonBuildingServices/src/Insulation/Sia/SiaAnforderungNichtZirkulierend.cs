@@ -13,5 +13,8 @@ namespace Talrovel.Common.BuildingServices.Insulation.Sia
 			: base(getDickeFunc, Wärmeleitfähigkeit.FromWattProMeterUndKelvin(0.04), bisAußendurchmesser)
 		{
 		}
+
+		internal override DämmNormAnforderung WithGetDicke(Func<Durchmesser, Durchmesser, double, Wärmeleitfähigkeit, Länge> getDicke)
+			=> new SiaAnforderungNichtZirkulierend(getDicke, BisAußendurchmesser);
 	}
 }

@@ -37,5 +37,10 @@ namespace Talrovel.Common.BuildingServices.Insulation.Sia
 		}
 
 		public override bool OnlyValidForReferenzWärmeleitfähigkeit => false;
+
+		/// <summary>
+		/// The thickness comes from the conductivity table, so this requirement cannot be rebuilt with another thickness function.
+		/// </summary>
+		internal override DämmNormAnforderung WithGetDicke(Func<Durchmesser, Durchmesser, double, Wärmeleitfähigkeit, Länge> getDicke) => throw new NotSupportedException();
 	}
 }

@@ -15,5 +15,8 @@ namespace Talrovel.Common.BuildingServices.Insulation.ÖNorm
 			Temperatur? bisUmgebungsTemperatur,
 			int? bisNennweite)
 			: base(getDicke, bisUmgebungsTemperatur, bisNennweite, Wärmeleitfähigkeit.FromWattProMeterUndKelvin(0.033)) { }
+
+		internal override DämmNormAnforderung WithGetDicke(Func<Durchmesser, Durchmesser, double, Wärmeleitfähigkeit, Länge> getDicke)
+			=> new ÖNormAnforderungKalt(getDicke, BisUmgebungsTemperatur, (int?)BisNennweite);
 	}
 }

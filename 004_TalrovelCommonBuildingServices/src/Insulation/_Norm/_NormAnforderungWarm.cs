@@ -15,5 +15,8 @@ namespace Talrovel.Common.BuildingServices.Insulation.ÖNorm
 			Temperatur? bisUmgebungsTemperatur,
 			double? bisNennweite)
 			: base(getDickeFunc, bisUmgebungsTemperatur, bisNennweite, Wärmeleitfähigkeit.FromWattProMeterUndKelvin(0.047)) { }
+
+		internal override DämmNormAnforderung WithGetDicke(Func<Durchmesser, Durchmesser, double, Wärmeleitfähigkeit, Länge> getDickeFunc)
+			=> new ÖNormAnforderungWarm(getDickeFunc, BisUmgebungsTemperatur, BisNennweite);
 	}
 }

@@ -2,8 +2,6 @@ using Talrovel.Common.BuildingServices.Contracts;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.BuildingServices.RohrTechnik;
-using Talrovel.Common.BuildingServices.Utilities;
 using System;
 using System.Linq;
 

@@ -9,7 +9,7 @@ namespace Talrovel.Common.Partslist.Services.Zubehör
     public static ArticleKind GetMengenAngabenType(this AccessoryRule rule)
     {
       if (!rule.Articles.Any())
-        return ArticleKind.Stk; //Fehlerfall: AccessoryArticles leer.
+        return ArticleKind.Relative; //Fehlerfall: AccessoryArticles leer.
 
       ArticleKind defaultValue = rule.Articles.First().Kind;
 

@@ -50,7 +50,7 @@ namespace Talrovel.Common.Partslist.Services.Zubehör
       
       foreach (AccessoryRule rule in rules)
       {
-        Stück[] zubehörStücke = rule.CreateZubehörStücke(rule.GetMengenAngabenType() == ArticleKind.Stk ? (decimal)stück.Menge : 1.0m);
+        Stück[] zubehörStücke = rule.CreateZubehörStücke(rule.GetMengenAngabenType() == ArticleKind.Relative ? (decimal)stück.Menge : 1.0m);
         foreach (Stück zubehörStück in zubehörStücke)
         {
           InheritValues(stück, zubehörStück);

@@ -1,6 +1,5 @@
 using Talrovel.Common.Partslist.Extensions;
 using Talrovel.Common.Utilities;
-using Talrovel.Common.Utilities.Reflection;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.Material.Articles.Extensions;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.ImageRepository;
 using Talrovel.Common.ImageRepository.Contracts;
 using Talrovel.Common.Utilities;

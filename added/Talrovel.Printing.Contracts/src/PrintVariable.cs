@@ -1,7 +1,8 @@
 namespace Talrovel.Printing.Contracts
 {
     /// <summary>
-    /// Eine an- oder abwählbare Option eines Reports, mit ihren Unteroptionen.
+    /// Eine an- oder abwählbare Option eines Reports, mit ihren Unteroptionen; eine gesperrte
+    /// Option lässt sich nicht umschalten, eine unsichtbare wird nicht angezeigt.
     /// </summary>
     public class PrintVariable
     {
@@ -9,7 +10,13 @@ namespace Talrovel.Printing.Contracts
 
         public string Name { get; set; }
 
+        public string Description { get; set; }
+
         public bool IsChecked { get; set; } = true;
+
+        public bool IsEnabled { get; set; } = true;
+
+        public bool IsVisible { get; set; } = true;
 
         public PrintVariable[] ChildVariables { get; set; }
     }

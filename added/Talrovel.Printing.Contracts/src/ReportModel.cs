@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 
 namespace Talrovel.Printing.Contracts
 {
@@ -14,7 +19,37 @@ namespace Talrovel.Printing.Contracts
 
         public virtual bool Print => true;
 
+        public string ReportBezeichnung { get; set; }
+
+        /// <summary>
+        /// Id des Layouts, mit dem der Report gedruckt wird.
+        /// </summary>
+        public string LayoutId { get; set; }
+
+        /// <summary>
+        /// Die Druck-Engine setzt hier, wie ein laufender Druck abgebrochen wird.
+        /// </summary>
+        public Action AbortReportModelRefreshCallback { get; set; }
+
         public abstract void Refresh();
+
+        public Task RefreshAsync()
+        {
+            return Task.Run(Refresh);
+        }
+
+        /// <summary>
+        /// Die Variablen (Felder oberster Ebene) des Reports.
+        /// </summary>
+        public virtual IEnumerable<Field> GetVariables()
+        {
+            return Enumerable.Empty<Field>();
+        }
+
+        protected void AbortReportModelRefresh()
+        {
+            AbortReportModelRefreshCallback?.Invoke();
+        }
 
         protected void OnPropertyChanged(string propertyName)
         {

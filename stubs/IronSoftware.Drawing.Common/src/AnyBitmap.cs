@@ -7,7 +7,7 @@ namespace IronSoftware.Drawing
     {
         private readonly byte[] _bytes;
 
-        private AnyBitmap(byte[] bytes)
+        public AnyBitmap(byte[] bytes)
         {
             _bytes = bytes;
         }
@@ -15,6 +15,12 @@ namespace IronSoftware.Drawing
         public static AnyBitmap FromBytes(byte[] bytes)
         {
             return new AnyBitmap((byte[])bytes.Clone());
+        }
+
+        /// <summary>The encoded image bytes.</summary>
+        public byte[] GetBytes()
+        {
+            return (byte[])_bytes.Clone();
         }
     }
 }

@@ -28,6 +28,20 @@ namespace Talrovel.Common.Partslist.Properties
         internal static string GaebFilter_GAEB_XML_ohne_Preis => ResourceManager.GetString("GaebFilter_GAEB_XML_ohne_Preis", Culture);
 
         internal static string GaebFilter_GAEB_XML_mit_Preis => ResourceManager.GetString("GaebFilter_GAEB_XML_mit_Preis", Culture);
+
+        internal static string GliederungsRepositoryGruppierungsProvider_Gruppiert_Stückliste_Gliederungs_Repository => ResourceManager.GetString("GliederungsRepositoryGruppierungsProvider_Gruppiert_Stückliste_Gliederungs_Repository", Culture);
+
+        internal static string GliederungsRepositoryGruppierungsProvider_Sonstige => ResourceManager.GetString("GliederungsRepositoryGruppierungsProvider_Sonstige", Culture);
+
+        internal static string HerstellerGruppierungsProvider_Beschreibung => ResourceManager.GetString("HerstellerGruppierungsProvider_Beschreibung", Culture);
+
+        internal static string HerstellerGruppierungsProvider_Hersteller => ResourceManager.GetString("HerstellerGruppierungsProvider_Hersteller", Culture);
+
+        internal static string RabattgruppenGruppierungsProvider_Beschreibung => ResourceManager.GetString("RabattgruppenGruppierungsProvider_Beschreibung", Culture);
+
+        internal static string RabattgruppenGruppierungsProvider_Rabattgruppe => ResourceManager.GetString("RabattgruppenGruppierungsProvider_Rabattgruppe", Culture);
+
+        internal static string RabattgruppenGruppierungsProvider_Ohne_Rabattgruppe => ResourceManager.GetString("RabattgruppenGruppierungsProvider_Ohne_Rabattgruppe", Culture);
     }
 
     internal static class ResourceUtils

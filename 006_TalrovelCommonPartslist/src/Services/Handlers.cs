@@ -16,3 +16,9 @@ namespace Talrovel.Common.Partslist.Services
     /// <summary>Liefert den Namen, unter dem unbekannte Hersteller geführt werden.</summary>
     public delegate string GetUnknownManufacturerNameHandler();
 }
+
+namespace Talrovel.Common.Partslist.Services
+{
+    /// <summary>Liefert die Herstellerdaten zu einer Hersteller-Id oder null.</summary>
+    public delegate ManufacturerData GetManufacturerData(ManufacturerId manufacturerId);
+}

@@ -3,7 +3,7 @@
  * view model's callback writes each choice into a local copy of the id. A single selection is
  * adopted without a dialog; otherwise a confirmed dialog writes the copy back.
  */
-using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 using Talrovel.Core.Manufacturer.HerstellerAuswahl;
 using Talrovel.Core.Manufacturer.Ui.ViewModels;
 using System.IO;
@@ -53,6 +53,8 @@ public partial class HerstellerAuswahlEditor : TalrovelDialog
         {
             DataContext = viewModel
         };
+        // OK and cancel end the dialog by handing the view model's result to the window.
+        viewModel.CloseAction = () => herstellerAuswahlEditor.DialogResult = viewModel.DialogResult;
 
         // Only an explicit true from the nullable ShowDialog result adopts the copied id and
         // returns true, even if the id is unchanged; false or null leaves the caller's id as is.

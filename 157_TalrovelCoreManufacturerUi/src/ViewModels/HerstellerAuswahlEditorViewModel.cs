@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Common.ViewModels;
+using Talrovel.Ui.Wpf.ViewModels;
 using Talrovel.Core.Manufacturer.HerstellerAuswahl;
 
 namespace Talrovel.Core.Manufacturer.Ui.ViewModels

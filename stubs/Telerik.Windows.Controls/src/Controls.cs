@@ -98,6 +98,9 @@ namespace Telerik.Windows.Controls
     {
         /// <summary>Whether typing filters the items; this stand-in has no text search, so it only keeps the value.</summary>
         public bool IsFilteringEnabled { get; set; }
+
+        /// <summary>Wraps each item in a RadListBoxItem, so styles aimed at that type apply.</summary>
+        protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
     }
 
     public class RadComboBox : ComboBox

@@ -82,7 +82,7 @@ namespace Talrovel.VersionSelector
         {
             if (!File.Exists(fileName))
                 return null;
-            Icon ico = Icon.ExtractAssociatedIcon(fileName);
+            Icon ico = System.Drawing.Icon.ExtractAssociatedIcon(fileName);
             if (ico == null) return null;
 
 

@@ -350,7 +350,7 @@ namespace Talrovel.Core.CadCtrl
         public void FocusHandles()
         {
             IEnumerable<string> handles = SelectedHandles?.Keys;
-            if (SelectedZoomMode == ZoomMode.None || !(handles?.Any() ?? false))
+            if (SelectedZoomMode == ZoomMode.NoAction || !(handles?.Any() ?? false))
                 return;
 
             if (SelectedZoomMode == ZoomMode.Center)

@@ -3,7 +3,7 @@
 using System;
 
 namespace VectorDraw.Geometry {
-    public class gPoint {
+    public partial class gPoint {
         public double x, y, z;
         public gPoint() { }
         public gPoint(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
@@ -11,14 +11,14 @@ namespace VectorDraw.Geometry {
         public override string ToString() => $"{x},{y},{z}";
     }
 
-    public class Vector {
+    public partial class Vector {
         public double x, y, z;
         public Vector() { }
         public Vector(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
     }
 
     /// <summary>A 4x4 affine matrix (row-major, column vectors).</summary>
-    public class Matrix {
+    public partial class Matrix {
         private readonly double[,] a = { { 1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
         public Matrix() { }
         /// <summary>Transforms the point in place and returns it.</summary>
@@ -32,7 +32,7 @@ namespace VectorDraw.Geometry {
     }
 
     /// <summary>An axis-aligned box given by two corners.</summary>
-    public class Box {
+    public partial class Box {
         public Box() { Min = new gPoint(); Max = new gPoint(); }
         public Box(gPoint p1, gPoint p2) {
             Min = new gPoint(Math.Min(p1.x, p2.x), Math.Min(p1.y, p2.y), Math.Min(p1.z, p2.z));
@@ -47,7 +47,7 @@ namespace VectorDraw.Geometry {
 
 namespace VectorDraw.Geometry {
     /// <summary>Angle conversions.</summary>
-    public static class Globals {
+    public static partial class Globals {
         public static double DegreesToRadians(double degrees) => degrees * Math.PI / 180.0;
         public static double RadiansToDegrees(double radians) => radians * 180.0 / Math.PI;
     }

@@ -7,7 +7,7 @@ using VectorDraw.Geometry;
 using VectorDraw.Professional.vdPrimaries;
 
 namespace VectorDraw.Professional.vdObjects {
-    public class vdDocument {
+    public partial class vdDocument {
         public enum InsUnitsEnum { Undefined = 0, Inches = 1, Feet = 2, Miles = 3, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7, Decimeters = 14 }
 
         public vdDocument() {
@@ -33,7 +33,7 @@ namespace VectorDraw.Professional.vdObjects {
 
 namespace VectorDraw.Professional.vdPrimaries {
     using VectorDraw.Professional.vdObjects;
-    public class vdLayout {
+    public partial class vdLayout {
         public vdLayout(vdDocument document, string name) { Document = document; Name = name; }
         public vdDocument Document { get; }
         public string Name { get; }

@@ -16,6 +16,7 @@ namespace Teigha.Geometry {
         public virtual bool IsOn(Point3d p) => IsOn(p, Tolerance.Global);
         public virtual bool IsOn(Point3d p, Tolerance t) => GetClosestPoint(p).DistanceTo(p) <= t.Point;
         public double GetDistanceTo(Point3d p) => GetClosestPoint(p).DistanceTo(p);
+        public PointOnCurve3d GetClosestPointTo(Point3d p) => new PointOnCurve3d(this, GetClosestPoint(p));
     }
 
     public abstract class LinearEntity3d : Curve3d {
@@ -56,6 +57,21 @@ namespace Teigha.Geometry {
             if (!InRange(s, tol.Point / Math.Sqrt(a)) || !other.InRange(u, tol.Point / Math.Sqrt(c))) return null;
             return new[] { p1 };
         }
+        /// <summary>The pair of nearest points: the one on this line first, the one on the other second.</summary>
+        public PointOnCurve3d[] GetClosestPointTo(LinearEntity3d other) {
+            var d1 = end - start; var d2 = other.end - other.start; var r = start - other.start;
+            double a = d1.DotProduct(d1), b = d1.DotProduct(d2), c = d2.DotProduct(d2), d = d1.DotProduct(r), e = d2.DotProduct(r);
+            var den = a * c - b * b;
+            double s = 0, u;
+            if (a != 0 && Math.Abs(den) > 1e-12 * a * c) s = (b * e - c * d) / den;
+            if (Bounded) s = Math.Max(0, Math.Min(1, s));
+            var p1 = start + d1 * s;
+            u = c == 0 ? 0 : (p1 - other.start).DotProduct(d2) / c;
+            if (other.Bounded) u = Math.Max(0, Math.Min(1, u));
+            var p2 = other.start + d2 * u;
+            p1 = GetClosestPoint(p2);
+            return new[] { new PointOnCurve3d(this, p1), new PointOnCurve3d(other, p2) };
+        }
     }
 
     public class Line3d : LinearEntity3d {
@@ -70,6 +86,7 @@ namespace Teigha.Geometry {
         protected override bool Bounded => true;
         public double Length => start.DistanceTo(end);
         public Point3d MidPoint => start + (end - start) / 2;
+        public LineSegment3d(Point3d point, Vector3d vector) : base(point, point + vector) { }
     }
 
     public class CircularArc3d : Curve3d {
@@ -201,6 +218,19 @@ namespace Teigha.Geometry {
         }
         public double DistanceTo(Point3d p) => Math.Abs((p - PointOnPlane).DotProduct(Normal));
         public bool IsOn(Point3d p) => DistanceTo(p) <= Tolerance.Global.EqualPoint;
+        /// <summary>The plane through origin spanned by the two axes.</summary>
+        public Plane(Point3d origin, Vector3d uAxis, Vector3d vAxis) : this(origin, uAxis.CrossProduct(vAxis)) { }
+        /// <summary>The point where the line (within its bounds, for a segment) crosses this plane; null when parallel or missed.</summary>
+        public Point3d[] IntersectWith(LinearEntity3d line) {
+            var d = line.EndPoint - line.StartPoint; var den = d.DotProduct(Normal);
+            if (Math.Abs(den) < 1e-12 * Math.Max(1, d.Length)) return null;
+            var t = (PointOnPlane - line.StartPoint).DotProduct(Normal) / den;
+            if (line is LineSegment3d) {
+                var eps = d.Length == 0 ? 0 : Tolerance.Global.EqualPoint / d.Length;
+                if (t < -eps || t > 1 + eps) return null;
+            }
+            return new[] { line.StartPoint + d * t };
+        }
     }
 
     // ---- 2d ----

@@ -273,6 +273,9 @@ namespace Teigha.Geometry {
         private static Matrix3d Frame(Point3d o, Vector3d x, Vector3d y, Vector3d z) =>
             new Matrix3d(new double[] { x.X, y.X, z.X, o.X, x.Y, y.Y, z.Y, o.Y, x.Z, y.Z, z.Z, o.Z, 0, 0, 0, 1 });
         public override string ToString() => "(" + string.Join(",", E) + ")";
+        /// <summary>leftSide * this.</summary>
+        public Matrix3d PreMultiplyBy(Matrix3d leftSide) => leftSide * this;
+        public CoordinateSystem3d CoordinateSystem3d => new CoordinateSystem3d(new Point3d(0, 0, 0) + Translation, Column(0), Column(1), Column(2));
     }
 
     public class Point3dCollection : List<Point3d> {

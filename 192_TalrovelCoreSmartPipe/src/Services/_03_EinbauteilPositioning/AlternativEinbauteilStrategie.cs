@@ -1,6 +1,5 @@
 using Talrovel.Core.SmartPipe.Model;
 using Talrovel.Core.SmartPipe.Model.Provider;
-using Talrovel.Core.SmartPipe.Utilities;
 using Teigha.Geometry;
 
 namespace Talrovel.Core.SmartPipe.Services._03_EinbauteilPositioning;

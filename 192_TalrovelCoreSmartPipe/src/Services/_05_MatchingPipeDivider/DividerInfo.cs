@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Talrovel.Boden.Utilities;
 using Teigha.Geometry;
 
 namespace Talrovel.Core.SmartPipe.Services._05_MatchingPipeDivider;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Boden.Utilities;
 using Talrovel.Core.SmartPipe.Model;
 using Teigha.Geometry;
 
@@ -349,4 +348,24 @@ internal class MatchingPipeDividerService
 
         return (resultPipes, resultPipes.Count > 0);
     }
+}
+
+internal enum DividerType
+{
+    Unassigned = 0,
+    Divide = 1,
+    CutStart = 2,
+    CutEnd = 3,
+    Ignore = 4
+}
+
+internal enum CutterType
+{
+    Unassigned = 0,
+    Start = 1,
+    End = 2,
+    CutStart = 3,
+    CutEnd = 4,
+    Divde = 5,
+    Ignore = 6
 }

@@ -6,10 +6,8 @@
  */
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using System;
 using System.Windows.Media.Media3D;
-using Talrovel.Core.PipeNetwork.Model.Utility;
 
 namespace Talrovel.Core.PipeNetwork.Model
 {

@@ -59,7 +59,7 @@ namespace Talrovel.Core.PipeNetwork.Model
         /// </summary>
         public NetworkNode()
         {
-            Medium = Medium.Unknown;
+            Medium = Medium.Unspecified;
         }
 
         internal NetworkNode(string nodeId, Medium medium)
@@ -181,7 +181,7 @@ namespace Talrovel.Core.PipeNetwork.Model
         /// <returns>
         /// Erstellter Knoten
         /// </returns>
-        public static NetworkNode CreateNode(Point3D position, Medium medium = Medium.Unknown)
+        public static NetworkNode CreateNode(Point3D position, Medium medium = Medium.Unspecified)
         {
             // The id is fixed from the position at creation. Changing Position later does not
             // update NodeId.
@@ -199,7 +199,7 @@ namespace Talrovel.Core.PipeNetwork.Model
         {
             // The prefix keeps internal ids apart from the position-based ids built by GetNodeId.
             // These nodes never get a position or a medium.
-            var node = new NetworkNode("int-" + nodeId, Medium.Unknown);
+            var node = new NetworkNode("int-" + nodeId, Medium.Unspecified);
             foreach (var anschluss in anschlüsse)
             {
                 node.AddAnschluss(anschluss);

@@ -66,7 +66,7 @@ namespace Talrovel.Core.PipeNetwork.Model
                     // An id alone says nothing about the medium, so new nodes are created as
                     // Unknown. The id "NotConnected" yields null, which leaves that connection
                     // unconnected.
-                    nodesToConnect[i] = GetOrCreateNode(nodeIds[i], Medium.Unknown /*keine Aussage möglich zum Medium*/);
+                    nodesToConnect[i] = GetOrCreateNode(nodeIds[i], Medium.Unspecified /*keine Aussage möglich zum Medium*/);
                 }
                 AddObjectWithRegisteredNodes(objectToAdd, nodesToConnect);
             }
@@ -298,8 +298,8 @@ namespace Talrovel.Core.PipeNetwork.Model
             //und wenn das Medium des Knotens nicht 'Unbekannt' ist (bzw. nicht ein Hilfs-Knoten von der Schnittstelle mit anderer UKW)
             //und keiner der verbliebenen Anschlüsse ein bekanntes Medium hat
             if (objectToDelete.IstGeneriertesBauteil ||
-                !node.Anschlüsse.Any() || node.Position == null || node.Medium == Medium.Unknown || 
-                node.Anschlüsse.Any(a => a.Medium != Medium.Unknown))
+                !node.Anschlüsse.Any() || node.Position == null || node.Medium == Medium.Unspecified || 
+                node.Anschlüsse.Any(a => a.Medium != Medium.Unspecified))
             {
                 return;
             }
@@ -312,9 +312,9 @@ namespace Talrovel.Core.PipeNetwork.Model
             if (!andereKnoten.Any())
             {
                 var position = node.Position.Value;
-                var nodeId = NetworkNode.GetNodeId(position, Medium.Unknown);
+                var nodeId = NetworkNode.GetNodeId(position, Medium.Unspecified);
                 //die Node wird bei ÄndereIdUndMediumVonKnoten wieder hinzugefügt
-                ÄndereIdUndMediumVonKnoten(node, nodeId, Medium.Unknown /*mit dem Medium-Wert, welches auch beim Aufruf von CreateNode verwendet wird*/);
+                ÄndereIdUndMediumVonKnoten(node, nodeId, Medium.Unspecified /*mit dem Medium-Wert, welches auch beim Aufruf von CreateNode verwendet wird*/);
                 return;
             }
             // The node is taken out before the search, so it cannot match itself. If nothing
@@ -323,7 +323,7 @@ namespace Talrovel.Core.PipeNetwork.Model
             var position1 = node.Position.Value;
             // Searching with Unknown takes an Unknown node if one exists, otherwise the first node
             // in Medien order.
-            var anzutreffenderKnoten = TryGetCompatibleNodeAnGleicherPosition(new PointWithMedium(position1, Medium.Unknown), andereKnoten);
+            var anzutreffenderKnoten = TryGetCompatibleNodeAnGleicherPosition(new PointWithMedium(position1, Medium.Unspecified), andereKnoten);
             if (anzutreffenderKnoten != null)
             {
                 //es gibt andere Knoten an der Stelle vom gleichen Medium (oder Unknown?)
@@ -539,7 +539,7 @@ namespace Talrovel.Core.PipeNetwork.Model
             //wenn es einen noch nicht irgendwo angeschlossenen Knoten an der Stelle gibt, wird dessen Medium einfach geändert
             //(wenn die Knoten sich gleich sind, braucht man beim Anschlussknoten kein Medium mehr mitgeben)
             NetworkNode node;
-            if (pointWithMedium.Medium == Medium.Unknown)
+            if (pointWithMedium.Medium == Medium.Unspecified)
             {
                 //das für den Aufruf verwendete Medium ist 'Unknown' 
                 //-> es wird einfach der erste dort gefundene Knoten verwendet
@@ -548,7 +548,7 @@ namespace Talrovel.Core.PipeNetwork.Model
             else
             {
                 //wenn es einen noch nicht irgendwo angeschlossenen Knoten an der Stelle gibt -> Medium ändern
-                node = nodesAnGleicherPosition.SingleOrDefault(n => n.Medium == Medium.Unknown);
+                node = nodesAnGleicherPosition.SingleOrDefault(n => n.Medium == Medium.Unspecified);
                 if (node != null)
                 {
                     var neueNodeId = NetworkNode.GetNodeId(pointWithMedium.Position, pointWithMedium.Medium);

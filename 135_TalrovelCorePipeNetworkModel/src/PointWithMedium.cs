@@ -17,8 +17,8 @@ namespace Talrovel.Core.PipeNetwork.Model
         /// Defaults to the origin with an Unknown medium, meaning that any medium found at the
         /// point may be taken over.
         /// </summary>
-        public PointWithMedium() : this(new Point3D(), Medium.Unknown) { }
-        public PointWithMedium(double x, double y, double z) : this(new Point3D(x, y, z), Medium.Unknown) { }
+        public PointWithMedium() : this(new Point3D(), Medium.Unspecified) { }
+        public PointWithMedium(double x, double y, double z) : this(new Point3D(x, y, z), Medium.Unspecified) { }
         public PointWithMedium(double x, double y, double z, Medium medium) : this(new Point3D(x, y, z), medium) { }
 
         public PointWithMedium(Point3D position, Medium medium)

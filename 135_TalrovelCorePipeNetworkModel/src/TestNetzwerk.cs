@@ -56,11 +56,11 @@ namespace Talrovel.Core.PipeNetwork.Model
 
         /// <summary>
         /// The node is registered with AddNode before it is returned, so callers can connect to it
-        /// by id right away; its medium is Medium.Unknown.
+        /// by id right away; its medium is Medium.Unspecified.
         /// </summary>
         public NetworkNode CreateNode(string nodeId)
         {
-            var node = new NetworkNode(nodeId, Medium.Unknown);
+            var node = new NetworkNode(nodeId, Medium.Unspecified);
             this.AddNode(node);
             return node;
         }

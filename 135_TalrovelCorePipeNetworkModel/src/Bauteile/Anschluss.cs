@@ -130,7 +130,7 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
                 return false;
             }
 
-            return this.Medium == Medium.Unknown || otherMedium == Medium.Unknown;
+            return this.Medium == Medium.Unspecified || otherMedium == Medium.Unspecified;
         }
 
         public bool IstFließrichtungKompatibel(Anschlusstyp anschlusstypAndererAnschluss)

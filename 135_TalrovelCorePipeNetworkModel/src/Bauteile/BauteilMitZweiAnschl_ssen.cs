@@ -6,7 +6,6 @@
  * the two connection positions and cached until ResetLänge or an explicit set.
  */
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;

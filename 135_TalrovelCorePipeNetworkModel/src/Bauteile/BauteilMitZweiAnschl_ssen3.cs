@@ -2,10 +2,7 @@
  * Typed variant of the two-connection fitting that exposes its characteristics as TMerkmale, kept
  * in the same base Merkmale slot.
  */
-using Talrovel.Common.Domaintypes.Extensions;
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Merkmale;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using Talrovel.Material.TechnicalData;
 using System;
 using System.ComponentModel;

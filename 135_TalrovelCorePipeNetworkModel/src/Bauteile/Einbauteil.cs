@@ -3,9 +3,6 @@
  * flow order, their inlet for a given flow direction, and their orientation relative to the
  * section start.
  */
-using Talrovel.Common.Utility;
-using Talrovel.Core.PipeNetwork.Model.Utility;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.Contracts;

@@ -2,7 +2,6 @@
  * Contract for components that report a length, such as two-connection fittings.
  */
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Merkmale;
 
 namespace Talrovel.Core.PipeNetwork.Model.Bauteile
 {

@@ -1,7 +1,6 @@
 /*
  * Covariant, typed read access to a component's characteristics.
  */
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Merkmale;
 
 namespace Talrovel.Core.PipeNetwork.Model.Bauteile
 {

@@ -5,8 +5,6 @@
  * InterneKnoten through the protected setters.
  */
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Merkmale;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

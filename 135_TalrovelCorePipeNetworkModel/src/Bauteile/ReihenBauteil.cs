@@ -5,7 +5,6 @@
  * and the parent links in one step.
  */
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,14 +8,9 @@
  */
 using Talrovel.Common;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Domaintypes.Extensions;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Merkmale;
-using Talrovel.Core.PipeNetwork.Model.Drawing;
-using Talrovel.Core.PipeNetwork.Model.Utility;
-using Talrovel.Core.PipeNetwork.Model.Hydraulics;
 using Talrovel.Core.PipeNetwork.Model.Extensions;
 using Talrovel.Core.Products.Exceptions;
 using Talrovel.Core.Produktfolgen.Contracts;

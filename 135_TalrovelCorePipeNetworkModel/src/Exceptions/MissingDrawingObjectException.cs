@@ -9,6 +9,8 @@ namespace Talrovel.Core.PipeNetwork.Model.Exceptions
 
     using Talrovel.Common.Exceptions;
     using Talrovel.Messages.Contracts;
+    using DitaText = Talrovel.Messages.Contracts.DitaText;
+    using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 
     [Serializable]
     public class MissingDrawingObjectException : TalrovelException, IHasCadHandles

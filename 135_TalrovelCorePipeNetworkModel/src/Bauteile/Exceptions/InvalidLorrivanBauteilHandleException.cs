@@ -6,6 +6,8 @@
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Extensions;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 using Talrovel.Messages.Services;
 using System;
 using System.Collections.Generic;

@@ -181,7 +181,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 				.Select(artikelnummern => new
 				{
 					artikelnummern,
-					vorlaufdatensatz = artikelnummern.ParentRecord.ProduktHauptgruppeI.ParentRecord
+					vorlaufdatensatz = ((Vorlaufdatensatz)artikelnummern.ParentRecord.ProduktHauptgruppeI.ParentRecord)
 				})
 				.Select(a => new
 				{
@@ -210,13 +210,13 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 					{
 						artikelGruppe,
 						artikels = artikelGruppe.OrderByDescending(
-							a => a.ParentRecord.ProduktHauptgruppeI.ParentRecord.RevisionsdatumDerDatei)
+							a => ((Vorlaufdatensatz)a.ParentRecord.ProduktHauptgruppeI.ParentRecord).RevisionsdatumDerDatei)
 					})
 				.Select(a =>
 					new
 					{
 						a.artikelGruppe,
-						artikelNeusterDatensatz = a.artikels.GroupBy(b => b.ParentRecord.ProduktHauptgruppeI.ParentRecord).First()
+						artikelNeusterDatensatz = a.artikels.GroupBy(b => ((Vorlaufdatensatz)b.ParentRecord.ProduktHauptgruppeI.ParentRecord)).First()
 					})
 				.Select(a => new
 				{
@@ -250,13 +250,13 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 				   {
 					   artikelGruppe,
 					   artikels = artikelGruppe.OrderByDescending(
-						   a => a.ParentRecord.ProduktHauptgruppeI.ParentRecord.RevisionsdatumDerDatei)
+						   a => ((Vorlaufdatensatz)a.ParentRecord.ProduktHauptgruppeI.ParentRecord).RevisionsdatumDerDatei)
 				   })
 				.Select(a =>
 					new
 					{
 						a.artikelGruppe,
-						artikelNeusterDatensatz = a.artikels.GroupBy(b => b.ParentRecord.ProduktHauptgruppeI.ParentRecord).First()
+						artikelNeusterDatensatz = a.artikels.GroupBy(b => ((Vorlaufdatensatz)b.ParentRecord.ProduktHauptgruppeI.ParentRecord)).First()
 					})
 				.Select(a => new
 				{

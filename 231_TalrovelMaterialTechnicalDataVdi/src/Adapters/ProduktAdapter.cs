@@ -87,6 +87,12 @@ public abstract class ProduktAdapter<TBauteildaten> : IProdukt where TBauteildat
         return _anschlüsse ??= CalculateConnectionsService.GetConnections(Bauteildaten, DatanormLink.ArtikelId).ToArray();
     }
 
+    protected Anschlussdaten GetAnschlussDaten(AnschlussFunktion anschlussFunktion)
+    {
+        return TryGetAnschlussDaten(anschlussFunktion) ??
+               throw new InvalidProductDataException($"Interner Fehler: Produkt {Produktname}. Kein Anschluss mit Funktion {anschlussFunktion} definiert.");
+    }
+
     protected Anschlussdaten? TryGetAnschlussDaten(AnschlussFunktion anschlussFunktion)
     {
         // SingleOrDefault throws if more than one connection has this function; use the geometry

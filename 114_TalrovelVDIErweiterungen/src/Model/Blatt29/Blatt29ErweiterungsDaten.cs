@@ -29,6 +29,10 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt29
 
     public class RohrDaten : TechnischeDatenErweiterung
     {
+        /// <summary>
+        /// Medien, für die das Rohr zugelassen ist; leer heißt ohne Einschränkung.
+        /// </summary>
+        public List<Talrovel.Common.Domaintypes.Hydraulik.Medium> Media { get; set; } = new List<Talrovel.Common.Domaintypes.Hydraulik.Medium>();
     }
 
     public class TransportTaschenDaten : TechnischeDatenErweiterung

@@ -12,5 +12,6 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt45
 
     public class BodenRückstauVerschlussErweiterung : TechnischeDatenErweiterung
     {
+        public int AnzahlKlappen { get; set; }
     }
 }

@@ -49,9 +49,9 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
 
 
         public Material.TechnicalData.RohreFormstücke.IGeometrieAnschlussDaten Eingang =>
-            this._eingang ?? (this._eingang = this.TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.Eingang));
+            this._eingang ?? (this._eingang = this.TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.E));
 
         public Material.TechnicalData.RohreFormstücke.IGeometrieAnschlussDaten Ausgang =>
-            this._ausgang ?? (this._ausgang = this.TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.Ausgang));
+            this._ausgang ?? (this._ausgang = this.TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.A));
     }
 }

@@ -58,7 +58,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
 
         public override string Beschreibung => Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.TrinkwasserArmatur;
+        public override ProductCategory ProductCategory => ProductCategory.HeatingValueAssemblies;
 
         /// <summary>
         /// Throws when the record has no nominal width.
@@ -194,10 +194,10 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
         }
 
         [Obsolete("Muss entfernt und in Artikelservice verschoben werden")]
-        public string GehäuseBauform => TgaNummer.ProduktVarianteA?.Variante;
+        public string GehäuseBauform => TgaNummer.ProduktVarianteA?.Bezeichnung;
 
         [Obsolete("Muss entfernt und in Artikelservice verschoben werden")]
-        public string GehäuseWerkstoff => TgaNummer.ProduktVarianteC?.Variante;
+        public string GehäuseWerkstoff => TgaNummer.ProduktVarianteC?.Bezeichnung;
 
         public Masse? Masse
         {

@@ -254,7 +254,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
             {
                 // Created on first access and cached; if creation returns null it is tried again
                 // on the next access.
-                return _eingang ?? (_eingang = TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.Eingang));
+                return _eingang ?? (_eingang = TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.E));
             }
         }
 
@@ -262,7 +262,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
 		{
 			get
 			{
-                return _ausgang ?? (_ausgang = TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.Ausgang));
+                return _ausgang ?? (_ausgang = TryCreateGeometrieAnschlussDatenAdapter(AnschlussFunktion.A));
             }
 		}
 

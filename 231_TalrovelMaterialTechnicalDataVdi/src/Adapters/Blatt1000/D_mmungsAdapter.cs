@@ -24,7 +24,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt1000
 
         public override string Beschreibung => Bauteildaten.Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.Daemmung;
+        public override ProductCategory ProductCategory => ProductCategory.HeatInsulation;
 
         protected override IEnumerable<IGeometrieAnschlussDaten> GetGeometrieAnschlussDaten()
         {

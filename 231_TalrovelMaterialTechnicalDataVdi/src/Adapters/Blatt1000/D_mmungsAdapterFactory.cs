@@ -37,20 +37,20 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt1000
             DämmungsConstructors =
             new Dictionary<DaemmungsArt, Func<DatanormLink, DaemmungsGrunddaten, ProduktAdapter<DaemmungsGrunddaten>>>()
             {
-                { DaemmungsArt.FlächenDämmung, (DatanormLink datanormLink, DaemmungsGrunddaten bauteilDaten) =>
+                { DaemmungsArt.WickelDaemmung, (DatanormLink datanormLink, DaemmungsGrunddaten bauteilDaten) =>
                     {
                         return new RohrDämmungsAdapter(datanormLink, bauteilDaten);
                     }
                 },
                 {
-                    DaemmungsArt.DämmungRohr,
+                    DaemmungsArt.SchlauchDaemmung,
                         (DatanormLink datanormLink, DaemmungsGrunddaten bauteilDaten) =>
                         {
                             return new RohrDämmungsAdapter(datanormLink, bauteilDaten);
                         }
                 },
                 {
-                    DaemmungsArt.BrandSchutzmanschette,
+                    DaemmungsArt.BrandSchutzManschette,
                         (DatanormLink datanormLink, DaemmungsGrunddaten bauteilDaten) =>
                         {
                             // Only fire-protection collars get this adapter type.

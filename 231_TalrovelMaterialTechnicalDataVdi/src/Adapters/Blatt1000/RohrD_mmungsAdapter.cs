@@ -43,6 +43,6 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt1000
 
         public override string Beschreibung =>  Bauteildaten.Produktname;
 
-        public bool IswickelDämmung => this.DämmungsArt == DaemmungsArt.Wickeldaemmung;
+        public bool IswickelDämmung => this.DämmungsArt == DaemmungsArt.WickelDaemmung;
     }
 }

@@ -60,7 +60,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
             => Produktname;
 
         public override ProductCategory ProductCategory
-            => ProductCategory.Blatt17Armatur;
+            => ProductCategory.DrinkingWaterSystemAssemblies;
 
         /// <summary>
         /// The Kvs catalogue value is read in m³/h. A Kvs of 2.5 becomes a KvWert of 2.5 m³/h.
@@ -128,10 +128,10 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
             ((EinsatzBereich)((Vdi3805RecordIndexed)Bauteildaten.ParentRecord.ParentRecord).Index.Value).TryGetAttribute<EnumDescriptionAttribute>().GetName();
 
         public virtual string GehäuseBauform =>
-            TgaNummer.ProduktVarianteA?.Variante;
+            TgaNummer.ProduktVarianteA?.Bezeichnung;
 
         public virtual string GehäuseWerkstoff =>
-                    TgaNummer.ProduktVarianteC?.Variante;
+                    TgaNummer.ProduktVarianteC?.Bezeichnung;
 
         public virtual bool IsMediumAllowed(Medium medium)
             => medium == Medium.Wasser || medium == Medium.Wasser20 || medium == Medium.Wasser60 ||

@@ -116,25 +116,25 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
 
             // The size rule alone would pass swapped connections, so each connection's direction
             // is checked as well.
-            if (EingangDurchgang.AnschlussFunktion != AnschlussFunktion.Eingang)
+            if (EingangDurchgang.AnschlussFunktion != AnschlussFunktion.E)
             {
                 throw new InvalidProductDataException(
                     $"Interner Fehler: Ringleitungsarmatur {Beschreibung}. Der EingangDurchgang {EingangDurchgang} ist nicht als Eingang gekennzeichnet");
             }
 
-            if (AusgangDurchgang.AnschlussFunktion != AnschlussFunktion.Ausgang)
+            if (AusgangDurchgang.AnschlussFunktion != AnschlussFunktion.A)
             {
                 throw new InvalidProductDataException(
                     $"Interner Fehler: Ringleitungsarmatur {Beschreibung}. Der AusgangDurchgang {AusgangDurchgang} ist nicht als Ausgang gekennzeichnet");
             }
 
-            if (ZugangRing.AnschlussFunktion != AnschlussFunktion.Eingang)
+            if (ZugangRing.AnschlussFunktion != AnschlussFunktion.E)
             {
                 throw new InvalidProductDataException(
                     $"Interner Fehler: Ringleitungsarmatur {Beschreibung}. Der ZugangRing {ZugangRing} ist nicht als Eingang gekennzeichnet");
             }
 
-            if (AbgangRing.AnschlussFunktion != AnschlussFunktion.Ausgang)
+            if (AbgangRing.AnschlussFunktion != AnschlussFunktion.A)
             {
                 throw new InvalidProductDataException(
                     $"Interner Fehler: Ringleitungsarmatur {Beschreibung}. Der AbgangRing {AbgangRing} ist nicht als Ausgang gekennzeichnet");

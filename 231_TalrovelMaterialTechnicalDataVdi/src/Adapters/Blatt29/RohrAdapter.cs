@@ -255,7 +255,7 @@ internal class RohrAdapter : RohrSystemAdapter, IRohr
             if (_eingang == null)
             {
                 // A combined input/output connection is the fallback for the input.
-                _eingang = TryGetAnschluss(AnschlussFunktion.Eingang) ?? TryGetAnschluss(AnschlussFunktion.EingangAusgang);
+                _eingang = TryGetAnschluss(AnschlussFunktion.E) ?? TryGetAnschluss(AnschlussFunktion.U);
                 if (_eingang == null)
                 {
                     // wir können unter keinen Umständen an den Anschluss kommen
@@ -273,9 +273,9 @@ internal class RohrAdapter : RohrSystemAdapter, IRohr
         {
             if (_ausgang == null)
             {
-                _ausgang = TryGetAnschluss(AnschlussFunktion.Ausgang) ?? // Ausgangsanschluss bevorzugen
-                           TryGetAnschluss(AnschlussFunktion.EingangAusgang, true) ?? // ansonsten der letztmögliche Anschluss im EingangAusgang
-                           TryGetAnschluss(AnschlussFunktion.EingangAusgang); // ansonsten der erste eingangsanschluss;
+                _ausgang = TryGetAnschluss(AnschlussFunktion.A) ?? // Ausgangsanschluss bevorzugen
+                           TryGetAnschluss(AnschlussFunktion.U, true) ?? // ansonsten der letztmögliche Anschluss im EingangAusgang
+                           TryGetAnschluss(AnschlussFunktion.U); // ansonsten der erste eingangsanschluss;
                 if (_ausgang == null)
                 {
                     // wir können unter keinen Umständen an den Anschluss kommen
@@ -338,9 +338,9 @@ internal class RohrAdapter : RohrSystemAdapter, IRohr
         // case, marks the product as certified.
         var variante = Bauteildaten.ParentRecord.SubRecords.OfType<Produktvariante>();
         return variante.Any(pv => pv.Satzart == "300"
-                                  && (pv.Variante.IndexOf("DVGW", StringComparison.InvariantCultureIgnoreCase) >= 0
-                                      || pv.Variante.IndexOf("SVGW", StringComparison.InvariantCultureIgnoreCase) >= 0
-                                      || pv.Variante.IndexOf("ÖVGW", StringComparison.InvariantCultureIgnoreCase) >= 0));
+                                  && (pv.Bezeichnung.IndexOf("DVGW", StringComparison.InvariantCultureIgnoreCase) >= 0
+                                      || pv.Bezeichnung.IndexOf("SVGW", StringComparison.InvariantCultureIgnoreCase) >= 0
+                                      || pv.Bezeichnung.IndexOf("ÖVGW", StringComparison.InvariantCultureIgnoreCase) >= 0));
     }
 
     /// <summary>

@@ -121,6 +121,6 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
         /// <remarks>
         /// Siehe IVDI 3805 Blatt 29.
         /// </remarks>
-        public override ProductCategory ProductCategory => ProductCategory.RohreFormstücke;
+        public override ProductCategory ProductCategory => ProductCategory.PipesDuctsAndFittings;
     }
 }

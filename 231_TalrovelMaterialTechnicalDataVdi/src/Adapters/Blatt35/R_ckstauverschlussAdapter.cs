@@ -42,7 +42,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt35
 
 		public override string Beschreibung => Produktname;
 
-		public override ProductCategory ProductCategory => ProductCategory.Rückstauverschlüsse;
+		public override ProductCategory ProductCategory => ProductCategory.DampersBlindsAndVolumeFlowControlUnits;
 
 		/// <summary>
 		/// Inlet and outlet are found by connection function "E" and "A". First throws if none

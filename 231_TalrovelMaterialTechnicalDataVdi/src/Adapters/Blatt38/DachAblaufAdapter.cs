@@ -41,7 +41,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt38
 
 		public override string Beschreibung => Produktname;
 
-		public override ProductCategory ProductCategory => ProductCategory.Dachabläufe;
+		public override ProductCategory ProductCategory => ProductCategory.FloorDrainAndRoofDrainage;
 
 		/// <summary>
 		/// Built lazily once from connection index 0 and cached, so later calls return the same

@@ -25,7 +25,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt43
 
         public override string Beschreibung => Bauteildaten.Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.Druckhaltestation;
+        public override ProductCategory ProductCategory => ProductCategory.PressureMaintainingDevices;
 
         public RohreFormstücke.IGeometrieAnschlussDaten AnschlussDaten => _anschlussDaten ?? (_anschlussDaten = new GeometrieAnschlussDatenAdapter(GetAnschlussDaten(0)) );
 

@@ -31,7 +31,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt43
         /// TryGetAnschlussDaten.
         /// </summary>
         public IGeometrieAnschlussDaten Ausgang => _ausgang 
-            ?? (_ausgang = new GeometrieAnschlussDatenAdapter(GetAnschlussDaten( AnschlussFunktion.Ausgang)));
+            ?? (_ausgang = new GeometrieAnschlussDatenAdapter(GetAnschlussDaten( AnschlussFunktion.A)));
 
         /// <summary>
         /// The base connection data always comes first, followed by the outlet.

@@ -7,6 +7,7 @@ using Common.Domaintypes.Hydraulik;
 using Common.Utilities;
 using ProductCategories;
 using Anschlüsse;
+using Talrovel.Common;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.SanitärObjekte;
@@ -26,7 +27,7 @@ public class SanitärObjektAdapter : ProduktAdapter<SanitärobjekteGrunddaten>, 
     public override string Produktname => Bauteildaten.Produktbeschreibung!;
     public override string Beschreibung => Bauteildaten.Produktbeschreibung!;
 
-    public override ProductCategory ProductCategory => ProductCategory.SanitärObjekte;
+    public override ProductCategory ProductCategory => ProductCategory.SanitaryObjects;
     public string SanitärObjektTyp
     {
         get

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Linq;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Material.TechnicalData.Vdi3805Provider;
+using Xunit;
+
+namespace TechnicalData.Tests
+{
+    /// <summary>VDI 3805 catalogues (one folder per manufacturer) read through the VDI adapters.</summary>
+    public class VdiAdapterTests
+    {
+        private static string DataFolder(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+
+        [Fact]
+        public void Blatt29_catalogue_gives_the_pipe_with_its_article_link_and_dimensions()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("vdi"));
+
+            var rohr = Assert.IsAssignableFrom<IRohr>(Assert.Single(provider.TryGetProdukte(new DatanormLink("rw", "4711016"))));
+            Assert.Equal("4711016", rohr.DatanormLink.ArtikelId);
+            Assert.Equal(16, rohr.Aussendurchmesser.InMilliMeter, 6);
+            Assert.Equal(2, rohr.WanddickeRohr.InMilliMeter, 6);
+            Assert.Empty(provider.TryGetProdukte(new DatanormLink("rw", "0000")));
+        }
+
+        [Fact]
+        public void Catalogue_without_header_record_is_refused_with_the_file_named()
+        {
+            var e = Assert.Throws<AggregateException>(() => VdiDatenProvider.LoadUnencrypted(DataFolder("vdi-ohne-vorlauf")));
+
+            var inner = Assert.IsType<ArgumentNullException>(e.InnerExceptions.Single());
+            Assert.Contains("Kaputt.vdi", inner.Message);
+            Assert.Contains("kein Element vom Typ Vorlaufdatensatz", inner.Message);
+        }
+    }
+}

@@ -39,6 +39,16 @@ namespace Talrovel.Common.Installation
       return ApplicationFolderPathes._programData;
     }
 
+    public static string GetProgramDataPath(this Installations installations) =>
+      ApplicationFolderPathes.GetProgramDataPath(ApplicationFolderPathes.ToInstallationInfo(installations));
+
+    public static string GetUserConfigurationDirectory(this Installations installations) =>
+      ApplicationFolderPathes.GetUserConfigurationDirectory(ApplicationFolderPathes.ToInstallationInfo(installations));
+
+    /// <summary>The folders of a set of installations are those of its product id.</summary>
+    private static InstallationInfo ToInstallationInfo(Installations installations) =>
+      installations == null ? null : new InstallationInfo { Installation = { Id = installations.ProductId } };
+
     public static string GetUserConfigurationDirectory(
       this InstallationInfo installationInfo)
     {

@@ -22,7 +22,7 @@ namespace Talrovel.Common.Installation
     private Modules modulesField;
     private static XmlSerializer serializer;
 
-    public static InstallationInfo GetDefaultInstance()
+    public static InstallationInfo GetDefaultInstance(bool installationInfoRequired = false)
     {
       if (InstallationInfo._instance == null)
       {
@@ -30,8 +30,13 @@ namespace Talrovel.Common.Installation
         if (File.Exists(path))
           InstallationInfo._instance = InstallationInfo.LoadFromFile(path);
       }
+      if (InstallationInfo._instance == null && installationInfoRequired)
+        throw new FileNotFoundException("No installation info is set.", "InstallationInfo.xml");
       return InstallationInfo._instance;
     }
+
+    /// <summary>The derivat this installation is, or null when its id names none.</summary>
+    public Derivat GetDerivat() => Derivat.TryGet(this.Installation.Derivat);
 
     public InstallationInfo()
     {

@@ -20,6 +20,14 @@ namespace Talrovel.Common.Installation
     [XmlAttribute]
     public string LicenseVersion { get; set; }
 
+    /// <summary>The product these installations belong to; it names its folders.</summary>
+    [XmlAttribute]
+    public string ProductId { get; set; }
+
+    /// <summary>The product's version, e.g. "3.1.0".</summary>
+    [XmlAttribute]
+    public string Version { get; set; }
+
     [XmlElement("InstallationInfo")]
     public List<InstallationInfo> InstallationInfo { get; set; } = new List<InstallationInfo>();
 
@@ -35,6 +43,23 @@ namespace Talrovel.Common.Installation
         using (var stream = File.OpenRead(Path.Combine(folder, Installations.FileName)))
           Installations._instance = (Installations) Installations.Serializer.Deserialize(stream);
       }
+      return Installations._instance;
+    }
+
+    /// <summary>
+    /// The default installations; when none is set yet, those of this assembly's folder, if it has
+    /// an Installations.xml. Without any, null, or a FileNotFoundException when <paramref name="required"/>.
+    /// </summary>
+    public static Installations GetDefaultInstance(bool required = false)
+    {
+      if (Installations._instance == null)
+      {
+        string folder = Path.GetDirectoryName(typeof (Installations).Assembly.Location);
+        if (File.Exists(Path.Combine(folder, Installations.FileName)))
+          Installations.SetAsDefaultInstance(folder, false);
+      }
+      if (Installations._instance == null && required)
+        throw new FileNotFoundException("No installations are set.", Installations.FileName);
       return Installations._instance;
     }
 

@@ -16,7 +16,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
     /// 710.22 Vorschaltkomponenten-Zubehör als f(DN, Rohr usw.)
     /// Abschnitt V.4.2
     /// </summary>
-    [VdiRecord(32, "710.22", "Vorschaltkomponenten-Zubehör als f(DN, Rohr usw.) (710.21)", "710.02", false, false)]
+    [VdiRecord(32, "710.22", "Vorschaltkomponenten-Zubehör als f(DN, Rohr usw.) (710.22)", "710.02", false, false)]
     public class VorschaltkomponentenZubehör : Vdi3805RecordIndexed
     {
         public VorschaltkomponentenZubehör(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)

@@ -8,7 +8,6 @@
  */
 using Talrovel.VDI3805.Attributes;
 using Talrovel.VDI3805.Blatt32.Records;
-using Talrovel.VDI3805.Interfaces;
 using Talrovel.VDI3805.Records;
 using Talrovel.VDI3805.Records.RecordLinks;
 using System;

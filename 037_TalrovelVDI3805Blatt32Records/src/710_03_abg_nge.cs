@@ -18,26 +18,33 @@ namespace Talrovel.VDI3805.Blatt32.Records
 
         #region VDI 3805 metadata
 
+        public Abgänge(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         /// <summary>
-        /// Empty override, so no per-property setup runs for this record beyond what the base class
-        /// does.
+        /// Creates the two 710.07 links before the base call.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void InitializeProperties() {}
+        protected override void InitializeProperties()
+        {
+            Index710_07_Verteiler = new RecordLink("710.07", this);
+            Index710_07_Sammler = new RecordLink("710.07", this);
+            base.InitializeProperties();
+        }
 
         #endregion
 
         #region Parent 
 
         /// <summary>
-        /// Hidden from property grids; the getter always returns null, so callers cannot navigate
-        /// to the 700 record through this property.
+        /// Hidden from property grids; null when the parent is not the 700 record.
         /// </summary>
         [Browsable(false)]
         public VerteilerGrunddaten ParentRecord
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(VerteilerGrunddaten); }
+            get { return base.ParentRecord as VerteilerGrunddaten; }
         }
 
         #endregion

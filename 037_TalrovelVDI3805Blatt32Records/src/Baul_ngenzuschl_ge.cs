@@ -14,17 +14,23 @@ namespace Talrovel.VDI3805.Blatt32.Records
     /// Also a child of record 700, so the parent cast below fails the same way for any other parent
     /// type.
     /// </summary>
-    [VdiRecord(32, "710.06",
-        DisplayName = "Baulängenzuschläge (710.06)",
-        ParentRecord = Satzart.Grunddaten700)]
+    [VdiRecord(32, "710.06", "Baulängenzuschläge (710.06)", "700")]
     public class Baulängenzuschläge : Vdi3805RecordIndexed
     {
         #region Initialization
 
+        private const string CategorySatzdaten = "Satzdaten";
+
+        public Baulängenzuschläge(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void InitializeProperties()
         {
-            
+            Index300_Vorschaltkomponenten = new RecordLink("300", this);
+            Index350_Einbauart = new RecordLink("350", this);
+            base.InitializeProperties();
         }
 
         #endregion

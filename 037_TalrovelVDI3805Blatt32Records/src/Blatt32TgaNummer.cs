@@ -9,7 +9,7 @@ using System.ComponentModel;
 
 namespace Talrovel.VDI3805.Blatt32.Records
 {
-    [VdiRecord(32, "800", "TGA-Nummer (800)", "110", mandatory: true)]
+    [VdiRecord(32, "800", "TGA-Nummer (800)", "110", required: true)]
     public class Blatt32TgaNummer : TgaNummer
     {
         #region Constructors

@@ -10,18 +10,15 @@ namespace Talrovel.VDI3805.Blatt32.Records
     [VdiRecord(32, "710.04", "Regelkomponenten (710.04)", "700", false, false)]
     public class Regelkomponenten : Vdi3805RecordIndexed
     {
-        /// <summary>
-        /// The parent is the basic manifold record of type 700, as named in the VdiRecord
-        /// attribute. The field is not assigned here.
-        /// </summary>
-        private VerteilerGrunddaten _parentRecord;
+        public Regelkomponenten(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
 
         /// <inheritdoc/>
         protected override void InitializeProperties()
         {
-            // This string must equal the name of the Index400_Regelkomponenten property. The base
-            // class resolves it by name, so a typo only shows up at runtime.
-            AddIndexedProperty("Index400_Regelkomponenten");
+            Index400_Regelkomponenten = new RecordLink("400", this);
+            base.InitializeProperties();
         }
 
         /// <summary>
@@ -31,7 +28,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
         /// The parent record.
         /// </value>
         [Browsable(false)]
-        public new VerteilerGrunddaten ParentRecord => _parentRecord;
+        public new VerteilerGrunddaten ParentRecord => base.ParentRecord as VerteilerGrunddaten;
 
         #region Properties
         /// <summary>

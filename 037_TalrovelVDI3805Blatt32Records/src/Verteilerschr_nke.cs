@@ -13,17 +13,23 @@ namespace Talrovel.VDI3805.Blatt32.Records
     /// <summary>
     /// Each cabinet is a child of record 700 and may in turn own 710.51 component records.
     /// </summary>
-    [VdiRecord(32, "710.05",
-        DisplayName = "Verteilerschränke (710.05)",
-        ParentRecord = Satzart.Grunddaten700)]
+    [VdiRecord(32, "710.05", "Verteilerschränke (710.05)", "700")]
     public class Verteilerschränke : Vdi3805RecordIndexed
     {
         #region Initialization
 
+        private const string CategorySatzdaten = "Satzdaten";
+
+        public Verteilerschränke(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void InitializeProperties()
         {
-            
+            Index500_Verteiler = new RecordLink("500", this);
+            IndexSatzart900Verteilerschrank = new RecordLink("900", this);
+            base.InitializeProperties();
         }
 
         #endregion

@@ -1,11 +1,8 @@
 using System;
 using System.ComponentModel;
 using Talrovel.VDI3805.Attributes;
-using Talrovel.VDI3805.Blatt32.Enums;
 using Talrovel.VDI3805.Records;
 using Talrovel.VDI3805.Records.RecordLinks;
-using Talrovel.VDI3805.Variables;
-using static Talrovel.VDI3805.Records.RecordLinks.LinkMethods;
 
 namespace Talrovel.VDI3805.Blatt32.Records
 {
@@ -15,17 +12,30 @@ namespace Talrovel.VDI3805.Blatt32.Records
     [VdiRecord(32,"710.02", "Vorschaltkomponenten (710.02)", "700")]
     public class Vorschaltkomponenten : Vdi3805RecordIndexed
     {
+        public Vorschaltkomponenten(Vdi3805Library vdi3805Library, string originalData, VdiRecordInformation recordInformation) : base(vdi3805Library, originalData, recordInformation)
+        {
+        }
+
         /// <summary>
-        /// Left empty; every property is set by its own initializer.
+        /// Creates the five links before the base call; every other property is set by its own
+        /// initializer.
         /// </summary>
-        protected override void InitializeProperties() { }
+        protected override void InitializeProperties()
+        {
+            Index300 = new RecordLink("300", this);
+            Index300_01 = new RecordLink("300.01", this);
+            Index350 = new RecordLink("350", this);
+            Index350_01 = new RecordLink("350.01", this);
+            Index710_07 = new RecordLink("710.07", this);
+            base.InitializeProperties();
+        }
 
         
         /// <summary>
         /// Hidden from the grid; the cast throws unless the parent is a VerteilerGrunddaten record.
         /// </summary>
         [Browsable(false)]
-        public VerteilerGrunddaten ParentRecord => (VerteilerGrunddaten)((IRecordIndexed)this).ParentRecordBase;
+        public new VerteilerGrunddaten ParentRecord => (VerteilerGrunddaten)base.ParentRecord;
         
         /// <summary>
         /// The stored raw integer; the enum view below writes straight back to it.

@@ -79,11 +79,8 @@ public class UpwConverter
 
             upwComponents.AddRange(familyUpwComponent);
         }
-        upwComponents.AddRange(GenerateLayerVerbinder(upwComponents.ToArray(),UpwMedium.Heat));
-        upwComponents.AddRange(GenerateLayerVerbinder(upwComponents.ToArray(), UpwMedium.Cold));
-        upwComponents.AddRange(GenerateLayerVerbinder(upwComponents.ToArray(), UpwMedium.Sewage));
-        upwComponents.AddRange(GenerateLayerVerbinder(upwComponents.ToArray(), UpwMedium.Air));
-        upwComponents.AddRange(GenerateLayerVerbinder(upwComponents.ToArray(), UpwMedium.Channel));
+        foreach (UpwMedium layerMedium in upwComponents.Select(c => c.Medium).Distinct().ToArray())
+            upwComponents.AddRange(GenerateLayerVerbinder(upwComponents.ToArray(), layerMedium));
         RoomBookService roomBookService = new RoomBookService();
 
         UpwComponent[] finalComponents = upwComponents.Distinct(new UpwComponentEqualityComparer()).OrderBy(c => c.Id).ToArray();
@@ -128,7 +125,7 @@ public class UpwConverter
     {
         var upwConnectors = FindOpenPipeConnections(components, medium).Select(c =>
                           new UpwComponent(Guid.NewGuid().ToString(), "CONNECTOR", medium, new[]
-                                                                            {new UpwConnection("TStückExt1", new UpwPosition(c.Position.X, c.Position.Y, c.Position.Z), 0)}));
+                                                                            {new UpwConnection("TStückExt1", new UpwPosition(c.Position.X, c.Position.Y, c.Position.Z), 0)}, null));
 
         return upwConnectors.ToArray();
     }

@@ -77,6 +77,8 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 					return TgaNumberCalculationService.GetTgaNummer<Blatt29TgaNummer>(rohrSystem, datanormLink.ArtikelId).LängenbezogeneRohrdaten != null
 						? RohrAdapterFactory.CreateAdapter(datanormLink, rohrSystem, erweiterungsDaten as Blatt29ErweiterungsDaten)
 						: null;
+				case VDI3805.Blatt32.Records.VerteilerGrunddaten verteiler:
+					return new Adapters.Blatt32.VerteilerAdapterFactory().CreateAdapter(datanormLink, verteiler);
 				case VDI3805.Blatt35.Records.Produktelementdaten rückstauverschluss:
 					return new RückstauverschlussAdapterFactory().CreateAdapter(datanormLink, rückstauverschluss, erweiterungsDaten as Blatt35ErweiterungsDaten);
 				case VDI3805.Blatt38.Records.Produktelementdaten dachAblauf:

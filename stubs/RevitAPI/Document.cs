@@ -113,6 +113,8 @@ namespace Autodesk.Revit.DB
             _value = value;
             return true;
         }
+
+        public StorageType StorageType { get; set; } = StorageType.String;
     }
 
     public class Document
@@ -141,6 +143,8 @@ namespace Autodesk.Revit.DB
         public bool IsModifiable => ActiveTransaction != null;
 
         public IEnumerable<Element> Elements => _elements.Values;
+
+        public BindingMap ParameterBindings { get; } = new BindingMap();
 
         public Element GetElement(ElementId id) => id != null && _elements.TryGetValue(id, out var e) ? e : null;
 
@@ -198,6 +202,7 @@ namespace Autodesk.Revit.DB
     public class FamilySymbol : Element
     {
         public Family Family { get; internal set; }
+        public string FamilyName => Family?.Name ?? "";
     }
 
     public struct Color

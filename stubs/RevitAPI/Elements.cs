@@ -26,6 +26,7 @@ namespace Autodesk.Revit.DB
 
         public ElementId Id { get; }
         public string Name { get; }
+        public BuiltInCategory BuiltInCategory { get; set; } = BuiltInCategory.INVALID;
     }
 
     public class ElementType : Element
@@ -59,6 +60,11 @@ namespace Autodesk.Revit.DB
                 throw new ArgumentException("The units are not convertible.");
             return value * from / to;
         }
+
+        /// <summary>
+        /// Converts a value from the internal unit (feet) into the given unit.
+        /// </summary>
+        public static double ConvertFromInternalUnits(double value, ForgeTypeId desiredUnit) => Convert(value, UnitTypeId.Feet, desiredUnit);
     }
 
     public class FilteredElementCollector : IEnumerable<Element>
@@ -78,12 +84,26 @@ namespace Autodesk.Revit.DB
 
         public IEnumerator<Element> GetEnumerator() => _elements.ToList().GetEnumerator();
 
+        public FilteredElementCollector OfCategory(BuiltInCategory category)
+        {
+            _elements = _elements.Where(e => e.Category != null && e.Category.BuiltInCategory == category);
+            return this;
+        }
+
+        public FilteredElementCollector WhereElementIsNotElementType()
+        {
+            _elements = _elements.Where(e => !(e is ElementType));
+            return this;
+        }
+
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class FamilyInstance : Element
     {
         public FamilySymbol Symbol { get; set; }
+        public MEPModel MEPModel { get; set; }
+        public Location Location { get; set; }
     }
 }
 
@@ -91,6 +111,7 @@ namespace Autodesk.Revit.DB.Plumbing
 {
     public class Pipe : Element
     {
+        public ConnectorManager ConnectorManager { get; } = new ConnectorManager();
     }
 
     public class PipeInsulation : Element

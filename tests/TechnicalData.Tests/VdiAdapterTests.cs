@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Material.TechnicalData.Verteiler;
 using Talrovel.Material.TechnicalData.Vdi3805Provider;
 using Xunit;
 
@@ -23,6 +24,17 @@ namespace TechnicalData.Tests
             Assert.Equal(16, rohr.Aussendurchmesser.InMilliMeter, 6);
             Assert.Equal(2, rohr.WanddickeRohr.InMilliMeter, 6);
             Assert.Empty(provider.TryGetProdukte(new DatanormLink("rw", "0000")));
+        }
+
+        [Fact]
+        public void Blatt32_catalogue_gives_the_combined_manifold_with_its_outlets_and_kvs()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("vdi"));
+
+            var verteiler = Assert.IsAssignableFrom<IVerteiler>(Assert.Single(provider.TryGetProdukte(new DatanormLink("hv", "4711700"))));
+            Assert.Equal(VerteilerAufbau.Kombination, verteiler.VerteilerAufbau);
+            Assert.Equal(6, verteiler.AnzahlAbgängeJeKammer);
+            Assert.Equal(2.5, verteiler.KvWert.InM3ProH, 6);
         }
 
         [Fact]

@@ -8,7 +8,6 @@ using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Plumbing;
 using CalHydraConnect.Services.Contracts.Components.Talrovel;
 using CalHydraConnect.Services.FamilyMappings.Contract;
-using Autodesk.Revit.DB.Electrical;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -153,52 +153,56 @@ namespace CallHydraConnect.UpwConverter.Implementation {
             if (!Object.Equals(p[0], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*1",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*1",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[0]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[0], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
             if (!Object.Equals(p[1], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*2",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*2",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[1]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[1], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
             if (!Object.Equals(p[2], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*3",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*3",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[2]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[2], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
             if (!Object.Equals(p[3], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*4",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*4",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[3]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[3], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
@@ -214,24 +218,26 @@ namespace CallHydraConnect.UpwConverter.Implementation {
 
             list.Add(
                 new UpwComponent(
-                    name: familyInstance.Id + "*1",
-                    type: "PipeSegment",
+                    id: familyInstance.Id + "*1",
+                    symbolId: "PipeSegment",
                     medium: upwMedium,
                     connections: [
-                        new UpwConnection("1", cons[0].GetUpwPosition()),
-                        new UpwConnection("2", ((LocationPoint)familyInstance.Location).Point.ToUpwPosition())
-                    ]
+                        new UpwConnection("1", cons[0].GetUpwPosition(), 0),
+                        new UpwConnection("2", ((LocationPoint)familyInstance.Location).Point.ToUpwPosition(), 0)
+                    ],
+                    data: null
                 ));
 
             list.Add(
                 new UpwComponent(
-                    name: familyInstance.Id + "*2",
-                    type: "PipeSegment",
+                    id: familyInstance.Id + "*2",
+                    symbolId: "PipeSegment",
                     medium: upwMedium,
                     connections: [
-                        new UpwConnection("1", cons[1].GetUpwPosition()),
-                        new UpwConnection("2", ((LocationPoint)familyInstance.Location).Point.ToUpwPosition())
-                    ]
+                        new UpwConnection("1", cons[1].GetUpwPosition(), 0),
+                        new UpwConnection("2", ((LocationPoint)familyInstance.Location).Point.ToUpwPosition(), 0)
+                    ],
+                    data: null
                 ));
 
             return list.ToArray();
@@ -243,13 +249,14 @@ namespace CallHydraConnect.UpwConverter.Implementation {
                 .ToArray();
 
             return new UpwComponent(
-                    name: familyInstance.Id.ToString(),
-                    type: "PipeSegment",
+                    id: familyInstance.Id.ToString(),
+                    symbolId: "PipeSegment",
                     medium: upwMedium,
                     connections: [
-                        new UpwConnection("1", cons[0].GetUpwPosition()),
-                        new UpwConnection("2", cons[1].GetUpwPosition())
-                    ]
+                        new UpwConnection("1", cons[0].GetUpwPosition(), 0),
+                        new UpwConnection("2", cons[1].GetUpwPosition(), 0)
+                    ],
+                    data: null
                 );
         }
 
@@ -261,18 +268,18 @@ namespace CallHydraConnect.UpwConverter.Implementation {
             // Definieren Verbindungen
 
             int zaeler = 2;
-            UpwConnection uc1 = new UpwConnection("1", cons[1].GetUpwPosition());
+            UpwConnection uc1 = new UpwConnection("1", cons[1].GetUpwPosition(), 0);
             List<UpwConnection> listCon = new List<UpwConnection>() { uc1 };
 
             IList<XYZ> list = flexPipe.Points;
             for (int i = 1; i < list.Count - 1; i++) {
                 XYZ p = list[i];
-                UpwConnection upwCon = new UpwConnection(zaeler.ToString(), p.ToUpwPosition());
+                UpwConnection upwCon = new UpwConnection(zaeler.ToString(), p.ToUpwPosition(), 0);
                 listCon.Add(upwCon);
                 zaeler++;
             }
 
-            UpwConnection uc2 = new UpwConnection(zaeler.ToString(), cons[0].GetUpwPosition());
+            UpwConnection uc2 = new UpwConnection(zaeler.ToString(), cons[0].GetUpwPosition(), 0);
             listCon.Add(uc2);
 
             // Über Verbindungen iterieren -> es entsteht ein Rohr-Segment pro Länge
@@ -284,13 +291,14 @@ namespace CallHydraConnect.UpwConverter.Implementation {
                     refUpwCon = upwConnection;
                 } else {
                     UpwComponent upwComponent = new UpwComponent(
-                        name: $"{flexPipe.Id}*{counter}",
-                        type: "PipeSegment",
+                        id: $"{flexPipe.Id}*{counter}",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
                             refUpwCon,
                         upwConnection
-                        ]
+                        ],
+                        data: null
                         );
                     retList.Add(upwComponent);
 
@@ -307,13 +315,14 @@ namespace CallHydraConnect.UpwConverter.Implementation {
                 .ToArray();
 
             return new UpwComponent(
-                    name: pipe.Id.ToString(),
-                    type: "PipeSegment",
+                    id: pipe.Id.ToString(),
+                    symbolId: "PipeSegment",
                     medium: upwMedium,
                     connections: [
-                        new UpwConnection("1", cons[0].GetUpwPosition()),
-                        new UpwConnection("2", cons[1].GetUpwPosition())
-                    ]
+                        new UpwConnection("1", cons[0].GetUpwPosition(), 0),
+                        new UpwConnection("2", cons[1].GetUpwPosition(), 0)
+                    ],
+                    data: null
                 );
         }
 
@@ -329,39 +338,42 @@ namespace CallHydraConnect.UpwConverter.Implementation {
             if (!Object.Equals(p[0], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*1",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*1",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[0]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[0], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
             if (!Object.Equals(p[1], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*2",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*2",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[1]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[1], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
             if (!Object.Equals(p[2], ul)) {
                 list.Add(
                     new UpwComponent(
-                       name: familyInstance.Id + "*3",
-                        type: "PipeSegment",
+                       id: familyInstance.Id + "*3",
+                        symbolId: "PipeSegment",
                         medium: upwMedium,
                         connections: [
-                            new UpwConnection("1", p[2]),
-                            new UpwConnection("2", ul)
-                        ]
+                            new UpwConnection("1", p[2], 0),
+                            new UpwConnection("2", ul, 0)
+                        ],
+                        data: null
                     ));
             }
 
@@ -374,13 +386,14 @@ namespace CallHydraConnect.UpwConverter.Implementation {
                 .ToArray();
 
             return new UpwComponent(
-                name: familyInstance.Id.ToString(),
-                type: "PipeSegment",
+                id: familyInstance.Id.ToString(),
+                symbolId: "PipeSegment",
                 medium: upwMedium,
                 connections: [
-                    new UpwConnection("1", cons[0].GetUpwPosition()),
-                    new UpwConnection("2", cons[1].GetUpwPosition())
-                ]
+                    new UpwConnection("1", cons[0].GetUpwPosition(), 0),
+                    new UpwConnection("2", cons[1].GetUpwPosition(), 0)
+                ],
+                data: null
                 );
         }
     }

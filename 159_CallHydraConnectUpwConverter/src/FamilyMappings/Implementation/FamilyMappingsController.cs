@@ -42,13 +42,13 @@ public class FamilyMappingsController
                 foreach (var connector in connectors)
                 {
                     var id = connector.Id.ToString();
-                    if (result.ConnectionIds.TryGetValue(id, out var componentConnectionId))
+                    if (result.ConnectionMapping.TryGetValue(id, out var componentConnectionId))
                         connectionMappings.Add(new ConnectionMapping(id, componentConnectionId));
                     else
                         connectionMappings.Add(new ConnectionMapping(id, null));
                 }
 
-                FamilyMappings[familyId] = new FamilyMapping(familyId, result.ComponentId, connectionMappings.ToArray(), [
+                FamilyMappings[familyId] = new FamilyMapping(familyId, result.UpwComponentId, connectionMappings.ToArray(), [
                     new (string.Empty, string.Empty)
                 ]);
             }

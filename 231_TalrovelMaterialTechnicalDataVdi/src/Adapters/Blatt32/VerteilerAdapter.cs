@@ -14,6 +14,7 @@ using Talrovel.VDI3805.Blatt01;
 using Talrovel.VDI3805.Blatt32;
 using Talrovel.VDI3805.Blatt32.Records;
 using Talrovel.VDI3805.Services;
+using VerteilerAufbau = Talrovel.Material.TechnicalData.Verteiler.VerteilerAufbau;
 
 namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt32
 {
@@ -35,7 +36,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt32
 
         public override string Beschreibung => Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.Verteiler;
+        public override ProductCategory ProductCategory => ProductCategory.DistributorsCollectors;
 
         protected override IEnumerable<IGeometrieAnschlussDaten> GetGeometrieAnschlussDaten()
         {
@@ -58,7 +59,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt32
         /// A double-chamber manifold has each chamber's outlets twice, for example 6 per chamber
         /// gives 12 outlets in total.
         /// </summary>
-        public int GesamtAnzahlAbgänge => VerteilerAufbau == VerteilerAufbau.Doppelkammer ? (2 * AnzahlAbgängeJeKammer) : AnzahlAbgängeJeKammer;
+        public int GesamtAnzahlAbgänge => VerteilerAufbau == VerteilerAufbau.Kombination ? (2 * AnzahlAbgängeJeKammer) : AnzahlAbgängeJeKammer;
 
         /// <summary>
         /// When a side nozzle exists it is connection 0; without one the property stays null and is

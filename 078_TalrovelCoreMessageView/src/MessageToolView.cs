@@ -39,7 +39,7 @@ namespace Talrovel.Core.MessageView
             return _messagesControl;
         }
 
-        public void InitMessages(IQuickFixComposition quickFixFactory, IEnumerable<IMessage>[] messageCollections)
+        public void InitMessages(IQuickFixComposition quickFixFactory, params IEnumerable<IMessage>[] messageCollections)
         {
             // Set before the collection is assigned.
             _messagesControl.QuickFixFactory = quickFixFactory;

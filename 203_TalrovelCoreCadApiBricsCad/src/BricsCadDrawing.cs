@@ -16,7 +16,6 @@ using Talrovel.Core.CadApi.DrawingInfos;
 
 using BRXException = Teigha.Runtime.Exception;
 using BricscadColor = Teigha.Colors.Color;
-using TalrovelColor = Talrovel.Core.CadApi.Colors.Color;
 
 namespace Talrovel.Core.CadApi.BricsCad
 {
@@ -311,6 +310,25 @@ namespace Talrovel.Core.CadApi.BricsCad
             var bbmax = max.DivideBy(drawingScale);
 
             return new BoundingBox(bbmin, bbmax);
+        }
+
+        /// <summary>
+        /// The geometric extents of the entity with the handle, in drawing units like GetDrawingExtends.
+        /// </summary>
+        public override BoundingBox GetBoundingBox(string cadHandle)
+        {
+            Database database = Document.Database;
+            ObjectId id = database.GetObjectId(false, new Handle(Convert.ToInt64(cadHandle, 16)), 0);
+            if (id.IsNull || id.IsErased)
+                throw new ArgumentException("Die Boundingbox des Zeichnungsobjekts mit dem Handle " + cadHandle + " konnte nicht ermittelt werden.");
+
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            using (var entity = (Entity)transaction.GetObject(id, OpenMode.ForRead))
+            {
+                var extents = entity.GeometricExtents;
+                var drawingScale = DrawingInfo.DrawingScale;
+                return new BoundingBox(extents.MinPoint.DivideBy(drawingScale), extents.MaxPoint.DivideBy(drawingScale));
+            }
         }
 
         #endregion

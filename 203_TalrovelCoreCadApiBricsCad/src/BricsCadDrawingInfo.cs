@@ -1,9 +1,5 @@
 using System;
-using Talrovel.Core.CadApi.Database;
 using Talrovel.Core.CadApi.DrawingInfos;
-using Talrovel.Core.CadApi.Editor;
-using Talrovel.Core.CadApi.Geometry;
-using Talrovel.Core.CadApi.Ribbon;
 namespace Talrovel.Core.CadApi.BricsCad
 {
     internal class BricsCadDrawingInfo : IDrawingInfo

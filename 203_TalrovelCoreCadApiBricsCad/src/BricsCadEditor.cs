@@ -457,7 +457,7 @@ namespace Talrovel.Core.CadApi.BricsCad
               }
             }
 
-            _curBlockReferenceJig = new BlockReferenceJig(newBlockReference, rotationStepInDegree, _document, attDictList, _curTransaction, new bool?(this.Drawing.DrawingInfo.DrawingType == DrawingType.ProfHe));
+            _curBlockReferenceJig = new BlockReferenceJig(newBlockReference, rotationStepInDegree, _document, attDictList, _curTransaction, new bool?(this.Drawing.DrawingInfo.DrawingType == DrawingType.schema));
 
             var jigResult = _drawing.Document.Editor.Drag(_curBlockReferenceJig);
             if (jigResult.Status == PromptStatus.OK)

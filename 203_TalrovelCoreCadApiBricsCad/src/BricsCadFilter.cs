@@ -114,19 +114,19 @@ namespace Talrovel.Core.CadApi.BricsCad
 					return false;
 				if (noTypeFilter)
 					return true;
-				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Block);
+				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.BlockRef);
 			}
 			if (entityOpenForRead is Polyline)
 			{
 				if (noTypeFilter)
 					return true;
-				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Poly);
+				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Polyline);
 			}
 			if (entityOpenForRead is Polyline3d)
 			{
 				if (noTypeFilter)
 					return true;
-				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Poly);
+				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Polyline);
 			}
 			if (entityOpenForRead is Circle)
 			{
@@ -144,7 +144,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 			{
 				if (noTypeFilter)
 					return true;
-				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Attdef);
+				return this._cadObjectTypesToFilter.Contains(CadObjectTypeFilter.Attribute);
 			}
 			if (entityOpenForRead is DBText)
 			{

@@ -1,6 +1,4 @@
-using Talrovel.Base.Mathematics;
 using Talrovel.Core.CadApi.CadFormat;
-using Talrovel.Core.CadApi.CadUtilities;
 using Talrovel.Core.CadApi.Repositories;
 using System.Collections;
 using System.Collections.Generic;

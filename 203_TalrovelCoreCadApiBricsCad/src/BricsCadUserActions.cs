@@ -30,7 +30,7 @@ using Document = Bricscad.ApplicationServices.Document;
 
 namespace Talrovel.Core.CadApi.BricsCad
 {
-	public class BricsCadUserActions : CadUserActions
+	public partial class BricsCadUserActions : CadUserActions
 	{
 		#region Fields
 		private readonly Document _bricscadDocument;
@@ -841,7 +841,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 		{
 			return GetUserSelection(prompt, true).FirstOrDefault();
 		}
-		public override (Point3d? startPoint, bool isBreak) StartConnectedPointSelection(string prompt, Color color, Point3d startPointInWorldCoordinates, CancelDelegate cancelDelegate = null)
+		public override (Point3d?, bool) StartConnectedPointSelection(string prompt, Color color, Point3d startPointInWorldCoordinates, CancelDelegate cancelDelegate = null)
 		{
 			var startPoint = startPointInWorldCoordinates.MultiplyBy(Drawing.DrawingInfo.DrawingScale);
 			var ed = _bricscadDocument.Editor;

@@ -1,5 +1,6 @@
 // Stand-in for WPF's PresentationCore.dll under Mono (which has no WPF): the Point3D and Vector3D of
-// System.Windows.Media.Media3D with the members the pipe network model (135) calls, written from those calls.
+// System.Windows.Media.Media3D with the members the pipe network model (135) and the hydraulic core's branch
+// angles (215) call, written from those calls.
 using System;
 using System.Globalization;
 
@@ -20,6 +21,18 @@ namespace System.Windows.Media.Media3D
         public double Z { get; set; }
 
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
+
+        public static Vector3D operator -(Vector3D vector1, Vector3D vector2)
+            => new Vector3D(vector1.X - vector2.X, vector1.Y - vector2.Y, vector1.Z - vector2.Z);
+
+        /// <summary>
+        /// The angle between the two vectors in degrees; NaN when one of them has no length.
+        /// </summary>
+        public static double AngleBetween(Vector3D vector1, Vector3D vector2)
+        {
+            var cos = (vector1.X * vector2.X + vector1.Y * vector2.Y + vector1.Z * vector2.Z) / (vector1.Length * vector2.Length);
+            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, cos))) * 180.0 / Math.PI;
+        }
     }
 
     [Serializable]

@@ -87,6 +87,7 @@ namespace Teigha.Geometry {
         public double Length => start.DistanceTo(end);
         public Point3d MidPoint => start + (end - start) / 2;
         public LineSegment3d(Point3d point, Vector3d vector) : base(point, point + vector) { }
+        public Entity3d ScaleBy(double factor, Point3d center) => TransformBy(Matrix3d.Scaling(factor, center));
     }
 
     public class CircularArc3d : Curve3d {
@@ -134,6 +135,11 @@ namespace Teigha.Geometry {
             ReferenceVector = ReferenceVector.TransformBy(m).GetNormal();
             Radius = onCircle.DistanceTo(Center);
             return this;
+        }
+        /// <summary>Sets the arc from its center, plane normal, reference direction (angle 0), radius and angles.</summary>
+        public void Set(Point3d center, Vector3d normal, Vector3d referenceVector, double radius, double startAngle, double endAngle) {
+            Center = center; Normal = normal.GetNormal(); ReferenceVector = referenceVector.GetNormal();
+            Radius = radius; StartAngle = startAngle; EndAngle = endAngle;
         }
     }
 

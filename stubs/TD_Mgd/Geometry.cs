@@ -36,6 +36,7 @@ namespace Teigha.Geometry {
         public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 397);
         public double[] ToArray() => new[] { X, Y };
         public override string ToString() => $"({X},{Y})";
+        public Point2d MultiplyBy(double f) => new Point2d(X * f, Y * f);
     }
 
     public struct Vector2d {
@@ -264,6 +265,13 @@ namespace Teigha.Geometry {
             return Displacement(cv) * r * Displacement(-cv);
         }
         /// <summary>Maps the coordinate system (o1, x1, y1, z1) onto (o2, x2, y2, z2).</summary>
+        /// <summary>The plane's coordinate system for <paramref name="normal"/> by the arbitrary axis rule of the DXF format.</summary>
+        public static Matrix3d PlaneToWorld(Vector3d normal) {
+            var z = normal.GetNormal();
+            var x = (Math.Abs(z.X) < 1.0 / 64 && Math.Abs(z.Y) < 1.0 / 64 ? Vector3d.YAxis.CrossProduct(z) : Vector3d.ZAxis.CrossProduct(z)).GetNormal();
+            var y = z.CrossProduct(x).GetNormal();
+            return new Matrix3d(new double[] { x.X, y.X, z.X, 0, x.Y, y.Y, z.Y, 0, x.Z, y.Z, z.Z, 0, 0, 0, 0, 1 });
+        }
         public static Matrix3d AlignCoordinateSystem(Point3d fromOrigin, Vector3d fromXAxis, Vector3d fromYAxis, Vector3d fromZAxis,
             Point3d toOrigin, Vector3d toXAxis, Vector3d toYAxis, Vector3d toZAxis) {
             var from = Frame(fromOrigin, fromXAxis, fromYAxis, fromZAxis);

@@ -1,4 +1,4 @@
-using Talrovel.Core.Upw.Contracts.Ui;
+using Talrovel.Common.ViewManagement;
 using Talrovel.Common.UiServices;
 
 namespace Talrovel.Core.Dpni.Contracts.Ui

@@ -21,7 +21,6 @@ using Talrovel.Core.CadApi.BricsCad.ExtensionMethods;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi;
 using Bricscad.ApplicationServices;
-using Talrovel.Core.CadApi.Adapters;
 using Teigha.DatabaseServices;
 using System.Linq;
 

@@ -3,11 +3,9 @@ using Teigha.DatabaseServices;
 using Bricscad.Runtime;
 using Teigha.Geometry;
 using BricscadApp;
-using Talrovel.Core.CadApi.Operations;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.BricsCad.Exceptions;
 using Talrovel.Core.CadApi.CadFormat;
-using Talrovel.Common.Logging;
 using Talrovel.Core.CadApi.BricsCad.Tools;
 
 namespace Talrovel.Core.CadApi.BricsCad.Adapters

@@ -2,7 +2,6 @@ using Teigha.DatabaseServices;
 using Bricscad.Runtime;
 using Teigha.Geometry;
 using BricscadApp;
-using Talrovel.Core.CadApi.Operations;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.BricsCad.Exceptions;
 using Talrovel.Core.CadApi.CadFormat;
@@ -21,7 +20,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
 
         public override CadObjectType GetCadObjectType()
         {
-            return CadObjectType.Circle;
+            return CadObjectType.Circ;
         }
 
         protected override Entity CreateConcreteAdapterEntity()

@@ -4,7 +4,6 @@ using Teigha.DatabaseServices;
 using Bricscad.Runtime;
 using Teigha.Geometry;
 using BricscadApp;
-using Talrovel.Core.CadApi.Operations;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.BricsCad.Exceptions;
 using Talrovel.Core.CadApi.CadFormat;

@@ -1,5 +1,4 @@
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.BricsCad.Services;
 
 using Teigha.DatabaseServices;
 using Bricscad.ApplicationServices;
@@ -20,6 +19,28 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
             {
                 document.GetAdapter(cadGraphicObject, document.DrawingInfo.DrawingScale).SubmitTo(document);
             }
+        }
+
+        // A collection is no entity of its own: its objects are submitted one by one by their own
+        // adapters, so the single-entity steps are never reached for it.
+        protected override Entity CreateConcreteAdapterEntity()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        protected override CadGraphicObject CreateConcreteCadApiObject()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        protected override void AssignAdapterSpecifcDataToBricsCadEntity(CadGraphicObject cadGraphicObject, Entity entity, Transaction transaction)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public override void AssignAdapterSpecifcDataToCadApiObject(CadGraphicObject cadGraphicObject, Entity entity, Transaction transaction)
+        {
+            throw new System.NotSupportedException();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
 
         public override CadObjectType GetCadObjectType()
         {
-            return CadObjectType.PolyLine;
+            return CadObjectType.Polyline;
         }
 
         protected override Entity CreateConcreteAdapterEntity()

@@ -110,7 +110,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                             bricsCadText.Justify = AttachmentPoint.TopLeft;
                             break;
 
-                        case CadText.VerticalJustify.Middle:
+                        case CadText.VerticalJustify.Center:
                             bricsCadText.Justify = AttachmentPoint.MiddleLeft;
                             break;
 
@@ -118,7 +118,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                             bricsCadText.Justify = AttachmentPoint.BaseLeft;
                             break;
 
-                        case CadText.VerticalJustify.None:
+                        case CadText.VerticalJustify.Default:
                         case CadText.VerticalJustify.Bottom:
                             bricsCadText.Justify = AttachmentPoint.BottomLeft;
                             break;
@@ -132,7 +132,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                             bricsCadText.Justify = AttachmentPoint.TopCenter;
                             break;
 
-                        case CadText.VerticalJustify.Middle:
+                        case CadText.VerticalJustify.Center:
                             bricsCadText.Justify = AttachmentPoint.MiddleCenter;
                             break;
 
@@ -140,7 +140,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                             bricsCadText.Justify = AttachmentPoint.BaseCenter;
                             break;
 
-                        case CadText.VerticalJustify.None:
+                        case CadText.VerticalJustify.Default:
                         case CadText.VerticalJustify.Bottom:
                             bricsCadText.Justify = AttachmentPoint.BottomCenter;
                             break;
@@ -154,7 +154,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                             bricsCadText.Justify = AttachmentPoint.TopRight;
                             break;
 
-                        case CadText.VerticalJustify.Middle:
+                        case CadText.VerticalJustify.Center:
                             bricsCadText.Justify = AttachmentPoint.MiddleRight;
                             break;
 
@@ -162,7 +162,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                             bricsCadText.Justify = AttachmentPoint.BaseRight;
                             break;
 
-                        case CadText.VerticalJustify.None:
+                        case CadText.VerticalJustify.Default:
                         case CadText.VerticalJustify.Bottom:
                             bricsCadText.Justify = AttachmentPoint.BottomRight;
                             break;
@@ -206,17 +206,17 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                     break;
 
                 case AttachmentPoint.MiddleLeft:
-                    cadApiText.VerticalAlignment = CadText.VerticalJustify.Middle;
+                    cadApiText.VerticalAlignment = CadText.VerticalJustify.Center;
                     cadApiText.HorizontalAlignment = CadText.HorizontalJustify.Left;
                     break;
 
                 case AttachmentPoint.MiddleCenter:
-                    cadApiText.VerticalAlignment = CadText.VerticalJustify.Middle;
+                    cadApiText.VerticalAlignment = CadText.VerticalJustify.Center;
                     cadApiText.HorizontalAlignment = CadText.HorizontalJustify.Center;
                     break;
 
                 case AttachmentPoint.MiddleRight:
-                    cadApiText.VerticalAlignment = CadText.VerticalJustify.Middle;
+                    cadApiText.VerticalAlignment = CadText.VerticalJustify.Center;
                     cadApiText.HorizontalAlignment = CadText.HorizontalJustify.Right;
                     break;
 

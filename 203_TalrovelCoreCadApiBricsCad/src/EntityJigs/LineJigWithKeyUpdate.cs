@@ -6,7 +6,6 @@
 using BCAppServ = Bricscad.ApplicationServices;
 using BCEditor = Bricscad.EditorInput;
 using BGe = Teigha.Geometry;
-using Talrovel.Common.Base;
 using Teigha.DatabaseServices;
 
 namespace Talrovel.Core.CadApi.BricsCad.EntityJigs

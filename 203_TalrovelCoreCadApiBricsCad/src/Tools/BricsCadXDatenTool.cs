@@ -10,7 +10,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
 {
     public static class BricsCadXDatenTool
     {
-        public static string TryGetExtendedDataString(Entity entityOpenForRead, string appName)
+        public static string TryGetExtendedDataString(this Entity entityOpenForRead, string appName)
         {
             var xdata = entityOpenForRead.GetXDataForApplication(appName);
 
@@ -29,7 +29,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
             return null;
         }
 
-        public static void AddStringXData(Entity entityOpenForWrite, string regAppNameObjectType, string objectTypeName)
+        public static void AddStringXData(this Entity entityOpenForWrite, string regAppNameObjectType, string objectTypeName)
         {
             var buffer = new ResultBuffer(
                 new TypedValue(1001, regAppNameObjectType)

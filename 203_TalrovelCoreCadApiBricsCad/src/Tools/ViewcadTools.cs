@@ -61,7 +61,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
             return combinedExtents;
         }
 
-        public static Extents3d GetDocumentExtents(Document document)
+        public static Extents3d GetDocumentExtents(this Document document)
         {
             var documentExtents = new Extents3d();
             var database = document.Database;

@@ -176,9 +176,9 @@ namespace Talrovel.Core.Beschriftung.Services
         /// </summary>
         private void ErmittleBauteilBeschriftung(ILabelingDataProvider labelingDataProvider, LabelingSetting beschriftungsSetting, IBeschriftbareEntity zuBeschriftendeEntity, List<BauteilBeschriftung> result, bool forceLabeling)
         {
-            // Because && binds tighter than ||, Nein always skips, Auto skips when the provider
-            // reports no automatic labelling, and Ja always passes.
-            if (zuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Nein || zuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Auto && !labelingDataProvider.HatAutoBeschriftung(((CadEntity)zuBeschriftendeEntity).Handle))
+            // Because && binds tighter than ||, Niemals always skips, Auto skips when the provider
+            // reports no automatic labelling, and Immer always passes.
+            if (zuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Niemals || zuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Auto && !labelingDataProvider.HatAutoBeschriftung(((CadEntity)zuBeschriftendeEntity).Handle))
             {
                 return;
             }
@@ -341,12 +341,12 @@ namespace Talrovel.Core.Beschriftung.Services
             _positionierungsService.ClearDebugData();
             foreach (var item in beschriftungsFelder)
             {
-                // Enters when the template is enabled by default, in adjust runs, or for Ja; the
-                // inner check then drops Nein, so an Auto entity is skipped when neither of the
+                // Enters when the template is enabled by default, in adjust runs, or for Immer; the
+                // inner check then drops Niemals, so an Auto entity is skipped when neither of the
                 // first two holds.
-                if (beschriftungsSetting?.IsByDefaultEnabled == true || updateLabeling || item.ZuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Ja)
+                if (beschriftungsSetting?.IsByDefaultEnabled == true || updateLabeling || item.ZuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Immer)
                 {
-                    if (item.ZuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Auto || item.ZuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Ja)
+                    if (item.ZuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Auto || item.ZuBeschriftendeEntity.Beschriftung.Beschriften == Beschriften.Immer)
                     {
                         ZeichneBeschriftungsFeld(labelingDataProvider, beschriftungsSetting, item, updateLabeling);
                     }

@@ -133,7 +133,7 @@ internal class VectorDrawCadObjectRepository : CadObjectRepository
             var figure = this.CadDocument.FindFigureFromUndeletedHandle(handle.ToString());
             if (figure != null)
             {
-                var cadGraphicObject = this.CadDocument.TryCreateCadObjectFromFigure(figure);
+                var cadGraphicObject = this.CadDocument.TryCreateCadObjectFromFigure(figure, false);
 
                 if (cadGraphicObject != null)
                 {

@@ -70,19 +70,19 @@ namespace Talrovel.Core.CadApi.VectorDraw
     {
       switch (cadObjectFilter)
       {
-        case CadObjectTypeFilter.Block:
+        case CadObjectTypeFilter.BlockRef:
           _vdFilter.Types.AddItem(nameof(vdInsert)); break;
 
         case CadObjectTypeFilter.Line:
           _vdFilter.Types.AddItem(nameof(vdLine)); break;
 
-        case CadObjectTypeFilter.Circle:
+        case CadObjectTypeFilter.Circ:
           _vdFilter.Types.AddItem(nameof(vdCircle)); break;
 
         case CadObjectTypeFilter.Ellipse:
           _vdFilter.Types.AddItem(nameof(vdEllipse)); break;
 
-        case CadObjectTypeFilter.PolyLine:
+        case CadObjectTypeFilter.Polyline:
           _vdFilter.Types.AddItem(nameof(vdPolyline)); break;
 
         case CadObjectTypeFilter.Text:
@@ -91,7 +91,7 @@ namespace Talrovel.Core.CadApi.VectorDraw
         case CadObjectTypeFilter.Leader:
           _vdFilter.Types.AddItem(nameof(vdLeader)); break;
 
-        case CadObjectTypeFilter.MultiText:
+        case CadObjectTypeFilter.MText:
           _vdFilter.Types.AddItem(nameof(vdMText)); break;
 
         case CadObjectTypeFilter.Rect:

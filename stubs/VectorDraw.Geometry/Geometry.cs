@@ -11,10 +11,10 @@ namespace VectorDraw.Geometry {
         public override string ToString() => $"{x},{y},{z}";
     }
 
-    public partial class Vector {
-        public double x, y, z;
+    /// <summary>A direction; it is a point too, as the callers pass vectors where points are taken.</summary>
+    public partial class Vector : gPoint {
         public Vector() { }
-        public Vector(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+        public Vector(double x, double y, double z) : base(x, y, z) { }
     }
 
     /// <summary>A 4x4 affine matrix (row-major, column vectors).</summary>

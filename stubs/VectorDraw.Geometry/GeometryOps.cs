@@ -9,7 +9,6 @@ namespace VectorDraw.Geometry {
         public static gPoint operator +(gPoint a, gPoint b) => new gPoint(a.x + b.x, a.y + b.y, a.z + b.z);
         public static gPoint operator -(gPoint a, gPoint b) => new gPoint(a.x - b.x, a.y - b.y, a.z - b.z);
         public static gPoint operator *(gPoint a, double f) => new gPoint(a.x * f, a.y * f, a.z * f);
-        public static explicit operator gPoint(Vector v) => new gPoint(v.x, v.y, v.z);
     }
 
     public partial class Vector {
@@ -54,6 +53,8 @@ namespace VectorDraw.Geometry {
     /// <summary>A list of points.</summary>
     public class gPoints : List<gPoint>, IDisposable {
         public void Dispose() => Clear();
+        public gPoints() { }
+        public gPoints(int capacity) : base(capacity) { }
     }
 
     public class linesegment {

@@ -12,7 +12,7 @@ namespace VectorDraw.Professional.vdObjects {
     }
 
     /// <summary>Undo recording: PushEnable/PopEnable nest the enabled state.</summary>
-    public class vdUndoHistory {
+    public partial class vdUndoHistory {
         private readonly Stack<bool> enabled = new Stack<bool>();
         public bool Enabled => enabled.Count == 0 || enabled.Peek();
         public int EnableDepth => enabled.Count;

@@ -25,7 +25,11 @@ namespace VectorDraw.Professional.Constants {
         LW_DOCUMENTDEFAULT = -3, LW_BYBLOCK = -2, LW_BYLAYER = -1,
         LW_000 = 0, LW_005 = 5, LW_009 = 9, LW_013 = 13, LW_015 = 15, LW_018 = 18, LW_020 = 20, LW_025 = 25,
         LW_030 = 30, LW_035 = 35, LW_040 = 40, LW_050 = 50, LW_053 = 53, LW_060 = 60, LW_070 = 70, LW_080 = 80,
-        LW_090 = 90, LW_100 = 100, LW_106 = 106, LW_120 = 120, LW_140 = 140, LW_158 = 158, LW_200 = 200, LW_211 = 211
+        LW_090 = 90, LW_100 = 100, LW_106 = 106, LW_120 = 120, LW_140 = 140, LW_158 = 158, LW_200 = 200, LW_211 = 211,
+        DOCUMENTDEFAULT = LW_DOCUMENTDEFAULT, ByBlock = LW_BYBLOCK, ByLayer = LW_BYLAYER, Zero = LW_000,
+        LW005 = 5, LW009 = 9, LW013 = 13, LW015 = 15, LW018 = 18, LW020 = 20, LW025 = 25, LW030 = 30, LW035 = 35, LW040 = 40,
+        LW050 = 50, LW053 = 53, LW060 = 60, LW070 = 70, LW080 = 80, LW090 = 90, LW100 = 100, LW106 = 106, LW120 = 120,
+        LW140 = 140, LW158 = 158, LW200 = 200, LW211 = 211
     }
 }
 
@@ -39,14 +43,16 @@ namespace VectorDraw.Professional.vdObjects {
         public override int GetHashCode() => Value.GetHashCode();
     }
 
-    public class vdColor {
-        public enum ColorType { colorByLayer = 0, colorByBlock = 1, colorFixed = 2 }
+    public partial class vdColor {
+        public enum ColorType { colorByLayer = 0, colorByBlock = 1, colorFixed = 2, colorIndex = 3, colorForeground = 4, ByLayer = colorByLayer, ByBlock = colorByBlock }
         public vdColor(ColorType type) { ColorFlag = type; AlphaBlending = 255; }
         public vdColor(Color color) : this(color, color.A) { }
         public vdColor(Color color, byte alphaBlending) { SystemColor = color; AlphaBlending = alphaBlending; ColorFlag = ColorType.colorFixed; }
-        private Color SystemColor { get; }
+        private Color systemColor;
+        /// <summary>Setting a system colour makes the colour fixed.</summary>
+        public Color SystemColor { get => systemColor; set { systemColor = value; ColorFlag = ColorType.colorFixed; } }
         public byte AlphaBlending { get; }
-        public ColorType ColorFlag { get; }
+        public ColorType ColorFlag { get; set; }
         public Color AsSystemColor() => SystemColor;
     }
 
@@ -83,7 +89,8 @@ namespace VectorDraw.Professional.vdObjects {
     public partial class vdDocument {
         private ulong lastHandle;
         private readonly vdSelection gripSelection = new vdSelection();
-        public vdLayers Layers { get; } = new vdLayers();
+        private vdLayers layers;
+        public vdLayers Layers => layers ?? (layers = new vdLayers(this));
         public bool ShowUCSAxis { get; set; } = true;
         public bool GridMode { get; set; }
         public bool SnapMode { get; set; }
@@ -113,11 +120,6 @@ namespace VectorDraw.Professional.vdObjects {
         /// <summary>Gives the figure the next free handle; called when a figure is added to a layout.</summary>
         internal vdHandle NextHandle() => new vdHandle(++lastHandle);
 
-        /// <summary>Finds a figure of any layout by handle, if it is of the type asked.</summary>
-        public object FindFromHandle(vdHandle handle, Type type) {
-            var found = Model.Entities.Concat(ActiveLayOut.Entities).FirstOrDefault(f => f.Handle.Equals(handle));
-            return found != null && type.IsInstanceOfType(found) ? found : null;
-        }
 
         /// <summary>Selects figures as grips would and tells the listeners.</summary>
         public void SetGripSelection(IEnumerable<vdFigure> figures) {
@@ -145,17 +147,13 @@ namespace VectorDraw.Professional.vdPrimaries {
     public partial class vdFigure {
         public vdColor PenColor { get; set; } = new vdColor(vdColor.ColorType.colorByLayer);
         public VdConstLineWeight LineWeight { get; set; } = VdConstLineWeight.LW_BYLAYER;
-        public vdHandle Handle { get; internal set; } = new vdHandle(0);
-        public bool Deleted { get; set; }
         /// <summary>The figure's extent in world coordinates.</summary>
-        public Box BoundingBox { get; set; } = new Box();
-        public int UpdateCount { get; private set; }
-        public void Update() => UpdateCount++;
+        public virtual Box BoundingBox { get; set; } = new Box();
     }
 
-    public class vdLayer {
+    public partial class vdLayer {
         public vdLayer(string name) { Name = name; }
-        public string Name { get; }
+        public string Name { get; set; }
         public bool On { get; set; } = true;
         public bool Frozen { get; set; }
     }
@@ -186,7 +184,7 @@ namespace VectorDraw.Professional.vdPrimaries {
 
 namespace VectorDraw.Professional.vdFigures {
     using VectorDraw.Professional.vdPrimaries;
-    public class vdText : vdFigure {
+    public partial class vdText : vdFigure {
         public string TextString { get; set; }
     }
 }
@@ -195,16 +193,18 @@ namespace VectorDraw.Professional.vdCollections {
     using VectorDraw.Professional.vdObjects;
 
     /// <summary>The figures of a layout (or a loose set of figures).</summary>
-    public class vdEntities : IEnumerable<vdFigure> {
+    public partial class vdEntities : IEnumerable<vdFigure> {
         private readonly List<vdFigure> items = new List<vdFigure>();
         private readonly vdDocument document;
         internal vdEntities(vdDocument document) { this.document = document; }
         public vdEntities(vdFigure[] figures) { items.AddRange(figures); }
         public int Count => items.Count;
-        /// <summary>Adds the figure; a figure added to a document's layout gets the next handle.</summary>
+        /// <summary>Adds the figure; a figure added to a document's layout gets the next handle if it has none yet,
+        /// and the document tells its listeners.</summary>
         public void AddItem(vdFigure figure) {
-            if (document != null) figure.Handle = document.NextHandle();
+            if (document != null) document.AssignHandle(figure);
             items.Add(figure);
+            document?.RaiseAfterAddItem(figure);
         }
         public void Clear() => items.Clear();
         /// <summary>The box around all figures that are not deleted.</summary>
@@ -226,9 +226,9 @@ namespace VectorDraw.Professional.vdCollections {
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class vdLayers : IEnumerable<vdLayer> {
+    public partial class vdLayers : IEnumerable<vdLayer> {
         private readonly List<vdLayer> items = new List<vdLayer>();
-        public vdLayer Add(string name) { var l = new vdLayer(name); items.Add(l); return l; }
+        public vdLayer Add(string name) { var l = new vdLayer(name); AddItem(l); return l; }
         public vdLayer FindName(string name) => items.FirstOrDefault(l => string.Equals(l.Name, name, StringComparison.OrdinalIgnoreCase));
         public void Clear() => items.Clear();
         public IEnumerator<vdLayer> GetEnumerator() => items.GetEnumerator();

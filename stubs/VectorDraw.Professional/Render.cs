@@ -17,7 +17,7 @@ using VectorDraw.Render;
 
 namespace VectorDraw.Render {
     public static class RenderSelect {
-        public enum SelectingMode { Crossing = 0, Windowing = 1 }
+        public enum SelectingMode { Crossing = 0, Windowing = 1, IntersectCotained = 2 }
     }
 
     public static class BitmapWrapper {
@@ -25,7 +25,7 @@ namespace VectorDraw.Render {
     }
 
     /// <summary>The view of a layout on a pixel area: world to view matrix, view centre and size.</summary>
-    public class vdRender {
+    public partial class vdRender {
         public enum VdConstPerspectiveMod { PerspectOFF = 0, PerspectON = 1 }
         private readonly vdLayout layout;
         public vdRender(vdLayout layout) { this.layout = layout; }
@@ -66,7 +66,7 @@ namespace VectorDraw.Professional.Serialize {
 }
 
 namespace VectorDraw.Professional.vdFigures {
-    public class vdMText : vdText { }
+    public partial class vdMText : vdText { }
     public class vdDimension : vdFigure { }
 }
 
@@ -161,7 +161,7 @@ namespace VectorDraw.Professional.vdCollections {
         /// box of the given view points.</summary>
         public void Select(RenderSelect.SelectingMode mode, gPoints points) {
             if (document == null || points.Count < 2) return;
-            var w = new Box(points[0], points[1]);
+            var w = Box.FromPoints(points);
             foreach (var f in document.ActiveLayOut.Entities.Where(f => !f.Deleted && !f.BoundingBox.IsEmpty)) {
                 var b = f.BoundingBox;
                 bool inside = b.Min.x >= w.Min.x && b.Max.x <= w.Max.x && b.Min.y >= w.Min.y && b.Max.y <= w.Max.y;

@@ -74,10 +74,10 @@ namespace Talrovel.Core.CadApi.Ui.Controls
         /// </summary>
         public bool IstGrundriss
         {
-            get { return DrawingInfo?.DrawingType == DrawingType.Grundriss; }
+            get { return DrawingInfo?.DrawingType == DrawingType.plan; }
             set
             {
-                DrawingType type = value ? DrawingType.Grundriss : DrawingType.Schema;
+                DrawingType type = value ? DrawingType.plan : DrawingType.schema;
                 if (type != DrawingInfo.DrawingType)
                 {
                     DrawingInfo.DrawingType = type;

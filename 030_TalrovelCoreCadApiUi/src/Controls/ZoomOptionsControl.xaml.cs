@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Core.CadApi.Ui.ViewModels;
 
 namespace Talrovel.Core.CadApi.Ui.Controls
@@ -20,7 +20,7 @@ namespace Talrovel.Core.CadApi.Ui.Controls
                 nameof(SelectedZoomMode),
                 typeof(ZoomMode),
                 typeof(ZoomOptionsControl),
-                new PropertyMetadata(ZoomMode.ShowEntireDrawing, OnSelectedZoomModeChanged));
+                new PropertyMetadata(ZoomMode.ZoomAndCenter, OnSelectedZoomModeChanged));
 
         public ZoomMode SelectedZoomMode
         {
@@ -41,7 +41,7 @@ namespace Talrovel.Core.CadApi.Ui.Controls
         public ZoomOptionsControl()
         {
             InitializeComponent();
-            // At this point the property still holds its default ShowEntireDrawing, since bindings
+            // At this point the property still holds its default ZoomAndCenter, since bindings
             // apply later; those later values arrive through OnSelectedZoomModeChanged.
             ViewModel = new ZoomOptionsViewModel(this.SelectedZoomMode);
             OnPropertyChanged(nameof(ViewModel));

@@ -1,4 +1,4 @@
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Ui.Wpf.ViewModels;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,17 +54,17 @@ namespace Talrovel.Core.CadApi.Ui.ViewModels
             {
                 new ZoomModeItem
                 {
-                    ZoomMode = ZoomMode.None,
+                    ZoomMode = ZoomMode.NoAction,
                     Description = "Keine Aktion"
                 },
                 new ZoomModeItem
                 {
-                    ZoomMode = ZoomMode.OnlyCenter,
+                    ZoomMode = ZoomMode.Center,
                     Description = "Zentrieren"
                 },
                 new ZoomModeItem
                 {
-                    ZoomMode = ZoomMode.CenterAndZoom,
+                    ZoomMode = ZoomMode.ZoomAndCenter,
                     Description = "Zentrieren & Zoom"
                 }
             };

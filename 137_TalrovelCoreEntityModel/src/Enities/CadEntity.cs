@@ -59,7 +59,7 @@ namespace Talrovel.Core.EntityModel.Enities
 		#region Properties
 
 		[Browsable(false)]
-		public ICadEntityRepository EntityRepository => Drawing.GetEntityRepository();
+		public ICadEntityRepository EntityRepository => Drawing?.GetEntityRepository();
 		public static CadEntity ContextMenuPresentingEntity { get; protected set; }
 
 		[Browsable(false)]
@@ -382,8 +382,6 @@ namespace Talrovel.Core.EntityModel.Enities
 
 				SaveAsXml(_CadObject);
 				var repository = EntityRepository;
-				// The repository getter dereferences Drawing, so with no drawing this line throws
-				// before the null check is reached.
 				repository?.OnEntityChanged(this);
 			}
 			finally
@@ -541,6 +539,11 @@ namespace Talrovel.Core.EntityModel.Enities
 
 		#endregion
 
+		/// <summary>
+		/// The symbol that draws this entity interactively from its parameters; entities that are drawn
+		/// otherwise have none.
+		/// </summary>
+		public virtual ICadSymbol CreateSymbol() => null;
 	}
 
 	[DebuggerDisplay("{EntityClassId}-{LocalizedEntityTypeName}")]

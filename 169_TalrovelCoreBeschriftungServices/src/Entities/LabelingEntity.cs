@@ -4,18 +4,15 @@ using System.Linq;
 using System.Xml.Serialization;
 using Talrovel.Api.Hydraulic.Extensions;
 using Talrovel.Common;
-using Talrovel.Common.Enums;
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.Beschriftung.Services.ExtensionMethods;
 using Talrovel.Core.Beschriftung.Services.Services;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.GraphicPrimitives.Export;
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Core.CadApi.TeighaExtensions;
 using Talrovel.Core.EntityModel.Beschriftung;
-using Talrovel.Core.EntityModel.Beschriftung.Repositories;
 using Talrovel.Core.EntityModel.Enities;
 using Teigha.Geometry;
 
@@ -251,9 +248,9 @@ namespace Talrovel.Core.Beschriftung.Services.Entities
                     line.LineSegment3d.SwapStartEndpoint();
                 }
                 if ((int)CadMath.RadToDeg(line.LineSegment3d.Direction.GetAngleTo(Vector3d.XAxis)) % 180 >= 45)
-                    return TextOrientation.Vertical; //vertical
+                    return TextOrientation.Senkrecht; //vertical
             }
-            return TextOrientation.Horizontal; //horizontal
+            return TextOrientation.Waagrecht; //horizontal
         }
 
         private void OptimiereFahnenAnfangspunkt(Point3d fahnenEndPunkt)

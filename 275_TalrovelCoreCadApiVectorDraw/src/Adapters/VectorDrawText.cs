@@ -79,7 +79,7 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
                     cadGraphicObjectText.VerticalAlignment = CadText.VerticalJustify.Bottom;
                     break;
                 case VdConstVerJust.vdTextVerMid:
-                    cadGraphicObjectText.VerticalAlignment = CadText.VerticalJustify.Middle;
+                    cadGraphicObjectText.VerticalAlignment = CadText.VerticalJustify.Center;
                     break;
                 case VdConstVerJust.vdTextVerTop:
                     cadGraphicObjectText.VerticalAlignment = CadText.VerticalJustify.Top;
@@ -157,7 +157,7 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
                 case CadText.VerticalJustify.Bottom:
                     figureText.VerJustify = VdConstVerJust.vdTextVerBottom;
                     break;
-                case CadText.VerticalJustify.Middle:
+                case CadText.VerticalJustify.Center:
                     figureText.VerJustify = VdConstVerJust.vdTextVerMid;
                     break;
                 case CadText.VerticalJustify.Top:

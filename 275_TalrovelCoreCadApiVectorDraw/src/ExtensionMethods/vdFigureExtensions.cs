@@ -86,7 +86,7 @@ namespace Talrovel.Core.CadApi.VectorDraw.ExtensionMethods
                             $"Ungültige Type XDaten: {cadObject.GetType().Name} " +
                             $"an Position {cadObject.CenterPoint} ; " +
                             $"Handle {cadObject.Handle}.",
-                            cadObject);
+                            cadObject, null);
                     }
 
                     if (!dataBlock.ContainsBinaryData())
@@ -95,7 +95,7 @@ namespace Talrovel.Core.CadApi.VectorDraw.ExtensionMethods
                             $"Ungültige Binär XDaten: {cadObject.GetType().Name} " +
                             $"an Position {cadObject.CenterPoint} ; " +
                             $"Handle {cadObject.Handle}.",
-                            cadObject);
+                            cadObject, null);
                     }
                 }
 

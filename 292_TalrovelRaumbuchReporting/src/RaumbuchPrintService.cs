@@ -1,4 +1,3 @@
-using Talrovel.Common.Utilities.Exceptions;
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Services;

@@ -7,6 +7,7 @@ using RalmeriaService;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Raumbuch.Modell.Anforderungen;
 using Talrovel.Raumbuch.Modell.GebäudeStruktur;
+using Talrovel.Raumbuch.Reporting;
 using Talrovel.Raumbuch.Reporting.ReportModel;
 using Talrovel.Raumbuch.UI.ralmeria;
 using Xunit;
@@ -47,6 +48,7 @@ namespace Printing.Tests
         private readonly RaumbuchModell _raumbuch = new RaumbuchModell("Testhaus");
         private readonly RaumanforderungsRepository _repository = new RaumanforderungsRepository();
         private readonly RaumbuchReportGenerator _generator;
+        private readonly RalmeriaConfiguration _configuration;
 
         public RaumbuchReportTests(CatalogFixture catalog)
         {
@@ -62,6 +64,7 @@ namespace Printing.Tests
 
             var imageDirectory = Path.Combine(Path.GetTempPath(), "Printing.Tests.Images." + Guid.NewGuid().ToString("N"));
             var configuration = new RalmeriaConfiguration(catalog.BaseUrl, catalog.BaseUrl, catalog.BaseUrl + "images/", imageDirectory);
+            _configuration = configuration;
             _generator = new RaumbuchReportGenerator(_raumbuch, _repository, configuration, (hersteller, artikel, _) => "https://katalog.example/" + hersteller + "/" + artikel);
         }
 
@@ -121,6 +124,35 @@ namespace Printing.Tests
 
             ((RaumbuchReportOptions)model.Optionen).GebäudeFilter = "x";
             Assert.Throws<ArgumentException>(() => raumbuch.Records.ToArray());
+        }
+
+        private RaumbuchPrintService PrintService(RaumanforderungsRepository repository) =>
+            new RaumbuchPrintService(_raumbuch, repository, _configuration, (hersteller, artikel, _) => null,
+                () => new TestSeitenLayout(), new TestEnvironment(), () => false);
+
+        [Fact]
+        public void PrintService_DesignsTheRoomBookLayoutWithItsTablesAndVariables()
+        {
+            var service = PrintService(_repository);
+            var model = (RaumbuchReportModel)service.ReportModel;
+            Assert.Same(model, service.ReportModel);
+            var layout = Path.Combine(Path.GetTempPath(), "Printing.Tests." + Guid.NewGuid().ToString("N"), "Raumbuch.lst");
+
+            service.DesignReport(model, layout);
+
+            var felder = File.ReadAllLines(layout);
+            Assert.Contains("Field Raumübersicht.OKS", felder);
+            Assert.Contains("Variable Footer.Left1", felder);
+            Assert.EndsWith(Path.Combine("ReportLayouts", "RaumbuchReport", "RaumbuchReport.lst"), model.GetRaumbuchReportLayoutFilename());
+            Directory.Delete(Path.GetDirectoryName(layout), true);
+        }
+
+        [Fact]
+        public void PrintService_WithoutRequirementRepository_FailsWhenTheReportIsFirstNeeded()
+        {
+            var service = PrintService(null);
+
+            Assert.Throws<ArgumentNullException>(() => service.ReportModel);
         }
     }
 }

@@ -8,6 +8,7 @@ using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider;
 using Talrovel.Printing.ListAndLabel.UniversalReportModel;
 using Talrovel.Translation.Explicit;
+using Substitutor = Talrovel.Common.Text.Substitutor;
 using evrilix.Reporting;
 using System.Reflection;
 using Talrovel.Printing.ListAndLabel.Converter;

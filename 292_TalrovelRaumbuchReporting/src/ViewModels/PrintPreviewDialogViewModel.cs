@@ -15,7 +15,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Talrovel.Raumbuch.Managers;
 using Talrovel.Raumbuch.Reporting.ReportModel;
 using Talrovel.Printing.Contracts;
 using Telerik.Windows.Controls;

@@ -55,5 +55,15 @@ namespace Talrovel.Printing.Contracts
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// Name des Dokuments, zu dem der Report gehört (Präfix des Dateinamens beim Export in das Dokumentverzeichnis).
+        /// </summary>
+        public string DokumentName { get; set; }
+
+        /// <summary>
+        /// Dateiname (ohne Endung), unter dem der Report exportiert wird.
+        /// </summary>
+        public string DefaultReportFileName { get; set; }
     }
 }

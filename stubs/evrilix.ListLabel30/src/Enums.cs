@@ -11,7 +11,9 @@ namespace evrilix.Reporting
         Text,
         Numeric,
         Numeric_Integer,
-        Drawing_hBitmap
+        Drawing_hBitmap,
+        Drawing,
+        Drawing_hIcon
     }
 
     /// <summary>Where the engine prints or exports a report to.</summary>
@@ -40,6 +42,50 @@ namespace evrilix.Reporting
         OPTExportBMP,
         OPTExportHTML,
         OPTExportRTF,
-        OPTExportPNG
+        OPTExportPNG,
+        Pdf,
+        Prv
+    }
+
+    /// <summary>The kind of layout project the designer and the print work on.</summary>
+    public enum LlProject
+    {
+        List,
+        Label,
+        Card
+    }
+
+    /// <summary>How the tables of a master table are offered to the layout.</summary>
+    public enum LlAutoMasterMode
+    {
+        None,
+        AsFields,
+        AsVariables
+    }
+
+    /// <summary>The engine options that the suite sets.</summary>
+    public enum LlOption
+    {
+        Localization,
+        EmptyFieldSubstitutionMasterReferenced,
+        EmptyFieldsPadLeft,
+        ExportWYSIWYG
+    }
+
+    /// <summary>The project parameters that the suite sets.</summary>
+    public enum LlProjectParameter
+    {
+        SubreportAlternateLanguage
+    }
+
+    /// <summary>The value types of designer functions.</summary>
+    public enum LlParamType
+    {
+        All,
+        Double,
+        Date,
+        String,
+        Bool,
+        Drawing
     }
 }

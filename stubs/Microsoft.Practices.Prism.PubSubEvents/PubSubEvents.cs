@@ -34,9 +34,17 @@ namespace Microsoft.Practices.Prism.PubSubEvents
     }
 
     /// <summary>
+    /// Hands out the one event of each event type.
+    /// </summary>
+    public interface IEventAggregator
+    {
+        TEventType GetEvent<TEventType>() where TEventType : EventBase, new();
+    }
+
+    /// <summary>
     /// Holds one event per event type.
     /// </summary>
-    public class EventAggregator
+    public class EventAggregator : IEventAggregator
     {
         private readonly Dictionary<Type, EventBase> _events = new Dictionary<Type, EventBase>();
         private readonly SynchronizationContext _synchronizationContext = SynchronizationContext.Current;

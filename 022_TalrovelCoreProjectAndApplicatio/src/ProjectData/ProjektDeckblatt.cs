@@ -381,5 +381,23 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        private string? _sortiment;
+
+        /// <summary>
+        /// Id of the product assortment the project was planned with, e.g. "DE".
+        /// </summary>
+        public string? Sortiment
+        {
+            get => _sortiment;
+            set
+            {
+                if (_sortiment != value)
+                {
+                    _sortiment = value;
+                    OnPropertyChanged();
+                }
+            }
+        }
     }
 }

@@ -1,4 +1,3 @@
-using Talrovel.Common.Services.Contracts.Project;
 
 namespace Talrovel.Studio.Engine.CommandModel
 {

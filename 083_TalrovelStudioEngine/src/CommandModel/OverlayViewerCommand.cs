@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Talrovel.Studio.Engine.Contracts.UserInterface;
 using Talrovel.Studio.Engine.Services.Application;
-using Talrovel.Studio.Services.Tools;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.Engine.CommandModel

@@ -1,5 +1,6 @@
 using Talrovel.Common.Commands;
 using Talrovel.Common.UiServices;
+using Talrovel.Studio.Engine.Contracts.UserInterface;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Studio.Engine.Properties;
 using Talrovel.Studio.Engine.Resolver;
@@ -17,7 +18,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Microsoft.Practices.Unity;
 using Talrovel.Common.UiServices.StandardDialogs;
-using Talrovel.Common.WPF.Services;
 
 namespace Talrovel.Studio.Engine.CommandModel
 {

@@ -3,7 +3,7 @@ namespace Talrovel.Studio.Engine.Commands
     #region Using Directives
 
 
-    using Talrovel.Services.UserInterface.StandardDialogs;
+    using Talrovel.Common.UiServices.StandardDialogs;
     using Talrovel.Studio.Engine.CommandModel;
     using Talrovel.Studio.Engine.DI;
     using Talrovel.Studio.Engine.DocumentModel;

@@ -5,7 +5,6 @@ namespace Talrovel.Studio.Engine.Commands
     using System.Windows.Forms;
 
     using Talrovel.Studio.Engine.CommandModel;
-    using Talrovel.Util;
     #endregion
 
     [CommandRegistration("ShowFAQ")]

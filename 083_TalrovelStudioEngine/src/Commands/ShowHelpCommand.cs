@@ -18,9 +18,9 @@ namespace Talrovel.Studio.Engine.Commands
             return true;
         }
 
-        public override void GetUserInput(ref bool cancel)
+        public override bool GetUserInput()
         {
-
+            return true;
         }
 
         public override void ExecuteNonInteractive()

@@ -45,7 +45,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
             }
         }
 
-        public StudioRecentProjectList RecentProjects { get; }
+        public RecentProjectList RecentProjects { get; }
 
         public IEnumerable<string> RecentProjectsFileNames
         {
@@ -55,7 +55,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
             }
         }
 
-        public ProjectServices(StudioRecentProjectList recentProjectList, IGlobalEventAggregator globalEventAggregator, IMessageCollection messageCollection)
+        public ProjectServices(RecentProjectList recentProjectList, IGlobalEventAggregator globalEventAggregator, IMessageCollection messageCollection)
         {
             _messageCollection = messageCollection;
             StudioEngine.Terminating += StudioEngine_Terminating;

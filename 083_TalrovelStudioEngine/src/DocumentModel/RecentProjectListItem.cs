@@ -14,12 +14,13 @@ using System.Runtime.CompilerServices;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Talrovel.Common.ProjectData.Model;
+using Talrovel.Core.StartPage.Model;
 using Talrovel.Studio.Engine.Properties;
 using System.Runtime.Versioning;
 
 namespace Talrovel.Studio.Engine.DocumentModel
 {
-  public class RecentProjectListItem : INotifyPropertyChanged
+  public class RecentProjectListItem : INotifyPropertyChanged, IRecentProjectListItem
   {
     /// <summary>
     /// True only when no cover sheet was supplied; the first read of ProjektDeckblatt clears it, so

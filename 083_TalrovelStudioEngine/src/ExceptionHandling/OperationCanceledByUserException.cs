@@ -2,7 +2,7 @@ namespace Talrovel.Studio.Engine.ExceptionHandling
 {
     using System;
 
-    using Talrovel.Util.Exceptions;
+    using Talrovel.Common.Exceptions;
 
     [Serializable]
     public class OperationCanceledByUserException : InvalidUserOperationException

@@ -1,6 +1,6 @@
 namespace Talrovel.Studio.Engine.Infos
 {
-    using Talrovel.Services.UserInterface;
+    using Talrovel.Common.UiServices;
 
     public interface IApplicationFolders
     {

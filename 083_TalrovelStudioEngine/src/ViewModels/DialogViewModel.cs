@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using System.Runtime.Serialization;
-using Talrovel.Services.UserInterface;
+using Talrovel.Common.UiServices;
 using System.Xml.Serialization;
 using System.Windows;
 

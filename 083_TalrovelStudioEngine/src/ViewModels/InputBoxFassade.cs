@@ -1,5 +1,4 @@
-using Talrovel.Services.UserInterface.StandardDialogs;
-using Talrovel.Services.Implementations.Services;
+using Talrovel.Common.UiServices.StandardDialogs;
 using Talrovel.Studio.Engine.ViewModels.StandardDialogs;
 using Microsoft.Practices.Unity;
 using System.Windows.Media;

@@ -1,6 +1,6 @@
 namespace Talrovel.Studio.Engine.ViewModels
 {
-    using Talrovel.Util.Patterns.MVVM;
+    using Talrovel.Ui.Wpf.Commands;
 
     /// <summary>
     /// </summary>

@@ -3,7 +3,7 @@ namespace Talrovel.Studio.Engine.ViewModels
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Talrovel.Util.Patterns.MVVM;
+    using Talrovel.Ui.Wpf.Commands;
 
     /// <summary>
     /// </summary>

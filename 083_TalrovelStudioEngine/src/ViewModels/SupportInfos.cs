@@ -68,7 +68,7 @@ namespace Talrovel.Studio.Engine.ViewModels
                 return info.ToString();
             }
         }
-        public Version Version
+        public System.Version Version
         {
             get { return _ApplicationInfo.Version; }
         }

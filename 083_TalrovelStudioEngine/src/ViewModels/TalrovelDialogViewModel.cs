@@ -1,5 +1,4 @@
 using System;
-using Talrovel.Diagnostics;
 using System.Runtime.Serialization;
 using System.Windows.Input;
 

@@ -66,7 +66,7 @@ namespace Talrovel.Ui.Wpf.Extensions
 
     public static class XamlExtensions
     {
-        public static DataTemplate CreateDataTemplateFromXamlString(string template)
+        public static DataTemplate CreateDataTemplateFromXamlString(this string template)
         {
             DataTemplate retval;
             using (MemoryStream sm = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(template)))

@@ -1,4 +1,4 @@
-using Talrovel.Common.Printing.Contracts;
+using Talrovel.Printing.Contracts;
 using Talrovel.Core.ProjectAndApplicationData.ProjectData;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using Talrovel.Common.Printing.Contracts;
+using Talrovel.Printing.Contracts;
 using System.Linq;
 
 namespace Talrovel.Core.Printing.Reporting

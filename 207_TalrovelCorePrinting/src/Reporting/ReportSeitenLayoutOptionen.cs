@@ -1,4 +1,4 @@
-using Talrovel.Common.Printing.Contracts;
+using Talrovel.Printing.Contracts;
 using Talrovel.Core.ProjectAndApplicationData.ApplicationData;
 
 namespace Talrovel.Core.Printing.Reporting

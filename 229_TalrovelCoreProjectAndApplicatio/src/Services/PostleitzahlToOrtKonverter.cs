@@ -1,5 +1,5 @@
 using Talrovel.Common.Services.Utils;
-using Talrovel.GeoInfoRepository.Model.Postcode;
+using static Talrovel.GeoInfoRepository.Model.Postcode;
 
 namespace Talrovel.Core.ProjectAndApplicationData.UI.Services
 {
@@ -11,7 +11,7 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.Services
 				"deutschland" => CountryCode.DE,
 				"schweiz" => CountryCode.CH,
 				"österreich" => CountryCode.AT,
-				_ => CountryCode.Undefined,
+				_ => CountryCode.Invalid,
 			};
 		}
 

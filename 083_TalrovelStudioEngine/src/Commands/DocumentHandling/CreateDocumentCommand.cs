@@ -48,8 +48,9 @@ namespace Talrovel.Studio.Engine.Commands.DocumentHandling
             return true;
         }
 
-        public override void GetUserInput(ref bool cancel)
+        public override bool GetUserInput()
         {
+            return true;
         }
 
         /// <summary>

@@ -33,8 +33,9 @@ namespace Talrovel.Studio.Engine.Commands.DocumentHandling
         {
         }
 
-        public override void GetUserInput(ref bool cancel)
+        public override bool GetUserInput()
         {
+            return true;
         }
 
         public override bool CanExecute(object parameter)

@@ -1,9 +1,7 @@
 using System.IO;
 using Talrovel.Common.IO;
-using Talrovel.Common.Interfaces;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.UiServices.StandardDialogs;
-using Talrovel.DLI.Exceptions;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.CommandModel.Adapter;
 using Talrovel.Studio.Engine.DocumentModel;
@@ -36,7 +34,7 @@ namespace Talrovel.Studio.Engine.Commands.DocumentHandling
                     null, FileIOHelper.IncrementFileName(fileName, _directory, FileExtension), "Bitte geben Sie einen Namen für die Vorlage ein:");
                 fileName = Path.Combine(_directory, _templateFileName + FileExtension);
                 if (File.Exists(fileName))
-                    _messageBox.Show(string.Format("Eine Vorlage mit dem Namen '{0}' existiert bereits.\nBitte ändern Sie den Vorlagennamen.", _templateFileName), null, TalrovelMessageBoxButton.Ok, TalrovelMessageBoxImage.Warning);
+                    _messageBox.Show(string.Format("Eine Vorlage mit dem Namen '{0}' existiert bereits.\nBitte ändern Sie den Vorlagennamen.", _templateFileName), null, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning);
             } while (File.Exists(fileName));
             return !string.IsNullOrEmpty(_templateFileName);
         }

@@ -60,8 +60,9 @@ namespace Talrovel.Studio.Engine.Commands.DocumentHandling
 
         #region public members
 
-        public override void GetUserInput(ref bool cancel)
+        public override bool GetUserInput()
         {
+            return true;
         }
 
         public override void ExecuteNonInteractive()

@@ -1,7 +1,6 @@
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
 using System.Diagnostics;
-using Talrovel.Studio.Engine.Documents;
 
 namespace Talrovel.Studio.Engine.Commands.Hidden
 {

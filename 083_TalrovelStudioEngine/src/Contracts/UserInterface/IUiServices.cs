@@ -4,7 +4,7 @@ namespace Talrovel.Studio.Engine.Contracts.UserInterface
 
     using System;
     using Talrovel.Studio.Engine.Services.MessageLogger;
-    using Talrovel.Services.UserInterface;
+    using Talrovel.Common.UiServices;
     using Talrovel.Studio.Engine.ViewModels;
 
     #endregion

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Talrovel.Common.Exceptions;
-using Talrovel.Common.Extensions;
 
 namespace Talrovel.Studio.Engine.DocumentModel.Persistence
 {

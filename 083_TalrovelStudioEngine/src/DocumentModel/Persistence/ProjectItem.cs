@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Talrovel.Common.Exceptions;
-using Talrovel.Studio.Engine.ProjectData;
 using Talrovel.Studio.Engine.ViewModels;
 
 namespace Talrovel.Studio.Engine.DocumentModel.Persistence

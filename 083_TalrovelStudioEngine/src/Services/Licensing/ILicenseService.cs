@@ -8,7 +8,7 @@ namespace Talrovel.Studio.Engine.Services.Licensing
     {
         InstallationInfo InstallationInfo { get; }
         Installations Installations { get; }
-        License CurrentLicense { get; }
+        Talrovel.Licensing.License CurrentLicense { get; }
         /// <summary>
         /// Returns the license type held for a single feature.
         /// </summary>

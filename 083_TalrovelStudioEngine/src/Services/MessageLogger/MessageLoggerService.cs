@@ -5,7 +5,7 @@ namespace Talrovel.Studio.Engine.Services.MessageLogger
 	using System.Collections.ObjectModel;
 	using System.Collections.Specialized;
 	using System.ComponentModel;
-	using Talrovel.Services.UserInterface;
+	using Talrovel.Common.UiServices;
 
 	internal class MessageLoggerService : INotifyPropertyChanged, IMessageLoggerService
 	{
@@ -44,7 +44,7 @@ namespace Talrovel.Studio.Engine.Services.MessageLogger
 
 		public void Add(Message message)
 		{
-			_UiDispatcher.DingDong(() =>
+			_UiDispatcher.Invoke(() =>
 			{
 				message.Nummer = _MessageCounter;
 				_MessageCounter++;
@@ -60,7 +60,7 @@ namespace Talrovel.Studio.Engine.Services.MessageLogger
 
 		public void Clear()
 		{
-			_UiDispatcher.DingDong(() => _messages.Clear());
+			_UiDispatcher.Invoke(() => _messages.Clear());
 		}
 
 		public MessageLoggerService(IUiDispatcher uiDispatcher)
@@ -79,7 +79,7 @@ namespace Talrovel.Studio.Engine.Services.MessageLogger
 
 		public void Remove(Message message)
 		{
-			_UiDispatcher.DingDong(() =>
+			_UiDispatcher.Invoke(() =>
 			{
 				_messages.Remove(message);
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-using Talrovel.Common.Services.Contracts.Plugins;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Studio.Engine.Resolver;
 

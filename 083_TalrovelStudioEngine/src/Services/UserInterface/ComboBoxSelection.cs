@@ -2,10 +2,8 @@ namespace Talrovel.Studio.Engine.Services.UserInterface
 {
 	using System.Collections.Generic;
 	using System.Windows;
-	using Talrovel.Studio.Engine.DialogViews;
 	using Talrovel.Studio.Engine.ViewModels.StandardDialogs;
-	using Talrovel.Studio.Engine.Views.StandardDialogs;
-	using Talrovel.Services.UserInterface.StandardDialogs;
+	using Talrovel.Common.UiServices.StandardDialogs;
 
 	internal class ComboBoxSelection : IComboBoxSelection
 	{

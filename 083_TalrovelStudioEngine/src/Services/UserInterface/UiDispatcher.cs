@@ -11,9 +11,9 @@ namespace Talrovel.Studio.Engine.Services.UserInterface
         {
             // Marshals to the WPF UI thread only when called from another thread; without an
             // application it runs inline on the caller.
-            if (Application.Current != null && Application.Current.Dispatcher != Dispatcher.CurrentDispatcher)
+            if (System.Windows.Application.Current != null && System.Windows.Application.Current.Dispatcher != Dispatcher.CurrentDispatcher)
             {
-                Application.Current.Dispatcher.Invoke(action);
+                System.Windows.Application.Current.Dispatcher.Invoke(action);
             }
             else
             {

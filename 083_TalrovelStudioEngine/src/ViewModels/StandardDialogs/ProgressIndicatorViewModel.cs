@@ -1,7 +1,8 @@
 namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
 {
     using System;
-    using Talrovel.Services.UserInterface;
+    using Talrovel.Common.UiServices;
+    using Talrovel.Common.UiServices.Progress;
 
     /// <summary>
     /// Cancel the current work thread (RunMultipleWorkAsyncTask), if the Cancel button is clicked.

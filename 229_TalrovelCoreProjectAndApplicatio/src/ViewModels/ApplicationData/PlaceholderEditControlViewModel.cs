@@ -27,7 +27,7 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ApplicationData
         /// </summary>
         public string SubstitutedText => Environment == null
             ? Text
-            : new Substitutor(Environment).Substitute(Text);
+            : new Talrovel.Common.Text.Substitutor(Environment).Substitute(Text);
 
         public VariableEnvironment Environment { get; set; }
 

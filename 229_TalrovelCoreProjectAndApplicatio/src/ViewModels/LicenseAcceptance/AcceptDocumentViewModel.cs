@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Talrovel.Common.Graphics;
+using Talrovel.Ui.Wpf.Graphics;
 using Talrovel.Common.ViewModels;
 using Talrovel.Common.WPF.Wizards.ViewModels;
 using Microsoft.Win32;

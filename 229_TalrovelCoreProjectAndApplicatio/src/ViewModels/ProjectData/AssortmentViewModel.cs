@@ -8,7 +8,7 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ProjectData;
 class AssortmentViewModel 
 {
     // Constructors
-    public AssortmentViewModel(AssortmentId assortmentId, string name, ImageSource flag)
+    public AssortmentViewModel(AssortmentId assortmentId, string name, ImageSource flag = null)
     {
         AssortmentId = assortmentId;
         Name = name;

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows.Input;
-using Talrovel.Common.ProjectData.Data;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.Services.GeoInfo;
 using Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor.ViewModels;

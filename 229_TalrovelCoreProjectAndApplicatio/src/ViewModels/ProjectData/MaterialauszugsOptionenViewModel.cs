@@ -1,4 +1,3 @@
-using Talrovel.Common.ProjectData.Data;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor.ViewModels;
 using Talrovel.Core.ProjectAndApplicationData.UI.Properties;

@@ -31,7 +31,7 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.Views.LicenseAcceptance
             {
                 Source = new Uri("pack://application:,,,/" + Assembly.GetExecutingAssembly().FullName + ";component/Views/LicenseAcceptance/LicensesAcceptanceWizardResources.xaml")
             };
-            if (!new Wizard().ShowDialog(startPageViewModel, true, 700, 900, ResizeMode.CanResizeWithGrip, cascadingCenteredWizardHostPageStyle: cascadingCenteredWizardHostPageStyle))
+            if (!new Wizard().ShowDialog(startPageViewModel, true, 700, 900, ResizeMode.CanResizeWithGrip, additionalResources: cascadingCenteredWizardHostPageStyle))
             {
                 return false;
             }

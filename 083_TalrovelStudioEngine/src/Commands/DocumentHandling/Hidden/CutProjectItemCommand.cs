@@ -1,7 +1,6 @@
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
-using Talrovel.Common.Interfaces;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.CommandModel.Adapter;
 using Talrovel.Studio.Engine.DocumentModel;

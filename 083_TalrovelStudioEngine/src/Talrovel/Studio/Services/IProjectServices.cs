@@ -32,7 +32,7 @@ namespace Talrovel.Studio.Services
       /// </summary>
       Project CreateProjectFromExistingProject(string oldProjectFullFileName, string newProjectFullFileName);
       Project CreateProjectFromTemplate(string fullTemplateFileName, string newProjectFullFileName);
-      StudioRecentProjectList RecentProjects { get; }
+      RecentProjectList RecentProjects { get; }
       IEnumerable<string> RecentProjectsFileNames { get; }
       Project OpenProject(string fileName);
       void OnActiveDocumentChanged(IDocument document);

@@ -1,0 +1,39 @@
+using System;
+using System.Windows;
+using Talrovel.Common.UiServices.ViewModels;
+using Talrovel.Ui.Wpf.ViewModels;
+
+namespace Talrovel.Common.WPF.Dialogs
+{
+  /// <summary>
+  /// Shows a dialog window of type TView for a view model of type TViewModel: the view model becomes
+  /// the window's DataContext, its CloseAction closes the window, and its DialogResult is the result.
+  /// </summary>
+  public class DialogViewer<TViewModel, TView> : IDialogViewer<TViewModel>
+    where TViewModel : TalrovelDialogViewModel
+    where TView : Window
+  {
+    private readonly Func<TView> _viewFactory;
+    private readonly Func<TViewModel> _viewModelFactory;
+
+    public DialogViewer(Func<TView> viewFactory, Func<TViewModel> viewModelFactory)
+    {
+      _viewFactory = viewFactory;
+      _viewModelFactory = viewModelFactory;
+    }
+
+    public TViewModel ViewModel { get; private set; }
+
+    public bool ShowDialog() => ShowDialog(_viewModelFactory());
+
+    public bool ShowDialog(TViewModel viewModel)
+    {
+      ViewModel = viewModel;
+      TView view = _viewFactory();
+      view.DataContext = viewModel;
+      viewModel.CloseAction = view.Close;
+      view.ShowDialog();
+      return viewModel.DialogResult == true;
+    }
+  }
+}

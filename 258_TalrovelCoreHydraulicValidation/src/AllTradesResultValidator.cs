@@ -10,10 +10,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Api.Hydraulic.Cad;
 using Talrovel.Api.Hydraulic.Common;
-using Talrovel.Api.Hydraulic.Common.Calculation;
 using Talrovel.Api.Upw;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.UiServices.Messages;
+using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
+using MessageLevel = Talrovel.Messages.Contracts.MessageLevel;
 
 namespace Talrovel.Core.Hydraulic.Validation;
 

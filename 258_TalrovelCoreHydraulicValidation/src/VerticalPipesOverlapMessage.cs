@@ -4,7 +4,9 @@
  */
 using System;
 using Talrovel.Common.Exceptions;
-using Talrovel.Common.UiServices.Messages;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
 
 namespace Talrovel.Core.Hydraulic.Validation;
 
@@ -16,7 +18,7 @@ public sealed class VerticalPipesOverlapMessage : Message
     public VerticalPipesOverlapMessage(DitaText text,
                                        MessageLevel messageLevel,
                                        string[] cadHandles)
-        : base(text, messageLevel)
+        : base(text.Text, text.MessageId, messageLevel)
     {
         CadHandles = cadHandles;
     }

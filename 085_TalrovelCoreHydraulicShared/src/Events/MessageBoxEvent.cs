@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Shared.Events
           string message,
           string title,
           TalrovelMessageBoxButton buttons,
-          TalrovelMessageBoxResult defaultResult = TalrovelMessageBoxResult.Ok)
+          TalrovelMessageBoxResult defaultResult = TalrovelMessageBoxResult.OK)
         {
             Message = message;
             Title = title;

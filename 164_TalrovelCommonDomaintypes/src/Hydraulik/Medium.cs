@@ -84,6 +84,29 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         ÖlMv,
 
         // Medium of the raw-water cooling lines that the pipe network model (135) connects only to itself
-        RohstoffeRohwasserkühlung
+        RohstoffeRohwasserkühlung,
+        // Media of the hydraulic core (215): waste water, drinking water circulation, heating and cooling lines
+        Sammelleitung,
+        Kanal,
+        StauwasserInklRückfluss,
+        Stauwasser,
+        Stauwasserkanal,
+        SchmutzwasserKanal,
+        DruckentwässerungAbwasser,
+        DruckentwässerungHebeanlage,
+        TrinkwasserZirkulation,
+        TrinkwasserzirkulationLangzeit,
+        TrinkwasserzirkulationKurzzeit,
+        Brauchwasser,
+        Feuerlöschwasser,
+        VorlaufHeizung,
+        RücklaufHeizung,
+        KälteLeitungAußen,
+        KälteLeitungInnen,
+        Kühlwasser,
+        Kühlsole,
+        WasserRücklauf,
+        KühlwasserRücklauf,
+        EisspeicherRücklauf
     }
 }

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.Anschlüsse
         { 
             Name = "SW";           
             Anschlusstyp = default(Anschlusstyp);
-            Medium = Medium.Unknown;
+            Medium = Medium.Unspecified;
         }
     }
 }

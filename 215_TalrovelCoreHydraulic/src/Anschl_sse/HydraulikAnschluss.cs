@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Anschlüsse
         /// </summary>
         public HydraulikAnschluss()
         {     
-            Medium = Medium.Unknown;
+            Medium = Medium.Unspecified;
         }                       
     }
 }

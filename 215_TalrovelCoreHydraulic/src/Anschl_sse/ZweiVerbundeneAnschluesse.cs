@@ -15,6 +15,10 @@ namespace Talrovel.Core.Hydraulic.Anschlüsse
         public TAnschluss Anschluss1 => (TAnschluss)this[0];
         public TAnschluss Anschluss2 => (TAnschluss) this[1];
 
+        public ZweiVerbundeneAnschlüsse() : this(new TAnschluss { Name = "Anschluss1" }, new TAnschluss { Name = "Anschluss2" })
+        {
+        }
+
         public ZweiVerbundeneAnschlüsse(TAnschluss anschluss1, TAnschluss anschluss2) : base(anschluss1, anschluss2)
         {     
         }     

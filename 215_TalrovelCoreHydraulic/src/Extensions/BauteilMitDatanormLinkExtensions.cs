@@ -8,7 +8,6 @@ using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Core.Produktfolgen.Contracts;
-using Talrovel.Material.Articles.Product;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.Repositories;

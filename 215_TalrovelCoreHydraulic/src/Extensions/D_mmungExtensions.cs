@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
     {
         public static string GetDämmungsBeschreibung(this Dämmung dämmung, IProduktfolgeProvider produktfolgeProvider, TeilstreckenTyp teilstreckenTyp, bool includePercentage = true)
         {
-            if (dämmung.DämmstoffBerechnungsArt == Dämmstoff.Berechnungsmethode.Einfach)
+            if (dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.NachKatalog)
             {
                 try
                 {

@@ -37,8 +37,8 @@ namespace Talrovel.Core.Hydraulic.Extensions
 
       // prüfen ob geregelte Pumpe
       bool istGeregeltePumpe =
-        produktPumpe.AvailablePumpOperatingModes == AvailablePumpOperatingModes.TwoPoint ||
-        produktPumpe.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Pwm2;
+        produktPumpe.AvailablePumpOperatingModes == AvailablePumpOperatingModes.DeltaPConstant ||
+        produktPumpe.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Both;
 
       // jetzt die Pumpe einstellen
       pumpe.StellePumpeEin(level ?? produktPumpe.MaxLevel, istGeregeltePumpe, rohrNetzKennlinie);

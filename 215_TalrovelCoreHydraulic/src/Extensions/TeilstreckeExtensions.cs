@@ -18,14 +18,14 @@ namespace Talrovel.Core.Hydraulic.Extensions
     public static ITeilstreckenNode GetEingangsKnoten(this Teilstrecke teilstrecke)
     {
       // Backward design flow turns the section around, so flow enters at EndNode.
-      return teilstrecke.AuslegungsFließrichtung == PipeNetwork.Model.Bauteile.Fließrichtung.Rückwärts 
+      return teilstrecke.AuslegungsFließrichtung == PipeNetwork.Model.Bauteile.Fließrichtung.VonEndeNachStart 
         ? teilstrecke.EndNode 
         : teilstrecke.StartNode;
     }
 
     public static ITeilstreckenNode GetAusgangsKnoten(this Teilstrecke teilstrecke)
     {
-      return teilstrecke.AuslegungsFließrichtung == PipeNetwork.Model.Bauteile.Fließrichtung.Rückwärts 
+      return teilstrecke.AuslegungsFließrichtung == PipeNetwork.Model.Bauteile.Fließrichtung.VonEndeNachStart 
         ? teilstrecke.StartNode 
         : teilstrecke.EndNode;
     }
@@ -97,7 +97,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
       if(teilstrecke.Medium.IstAbwasserSammelMedium())
         return true;
 
-      return teilstrecke.Medium == Medium.Heizungswasser ||
+      return teilstrecke.Medium == Medium.HeizungsWasser ||
              teilstrecke.Medium == Medium.Kühlwasser ||
              teilstrecke.Medium == Medium.Kühlsole ||
              teilstrecke.Medium == Medium.Brauchwasser ||

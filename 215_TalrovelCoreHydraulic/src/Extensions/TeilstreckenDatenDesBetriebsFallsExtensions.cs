@@ -11,14 +11,14 @@ namespace Talrovel.Core.Hydraulic.Extensions
     /// </summary>
     public static ITeilstreckenNode GetEingangsKnoten(this ITeilstreckenDatenDesBetriebsFalls betriebsFallDaten)
     {
-      return betriebsFallDaten.Fließrichtung == Fließrichtung.Rückwärts 
+      return betriebsFallDaten.Fließrichtung == Fließrichtung.VonEndeNachStart 
         ? betriebsFallDaten.Teilstrecke.EndNode 
         : betriebsFallDaten.Teilstrecke.StartNode;
     }
 
     public static ITeilstreckenNode GetAusgangsKnoten(this ITeilstreckenDatenDesBetriebsFalls betriebsFallDaten)
     {
-      return betriebsFallDaten.Fließrichtung == Fließrichtung.Rückwärts 
+      return betriebsFallDaten.Fließrichtung == Fließrichtung.VonEndeNachStart 
         ? betriebsFallDaten.Teilstrecke.StartNode 
         : betriebsFallDaten.Teilstrecke.EndNode;
     }
@@ -34,11 +34,11 @@ namespace Talrovel.Core.Hydraulic.Extensions
       // EndNode rule decides.
       if (ReferenceEquals(teilstrecke.EndNode, teilstreckenNode))
       {
-        return betriebsfallDaten.Fließrichtung == Fließrichtung.Rückwärts;
+        return betriebsfallDaten.Fließrichtung == Fließrichtung.VonEndeNachStart;
       }
       if (ReferenceEquals(teilstrecke.StartNode, teilstreckenNode))
       {
-        return betriebsfallDaten.Fließrichtung != Fließrichtung.Rückwärts;
+        return betriebsfallDaten.Fließrichtung != Fließrichtung.VonEndeNachStart;
       }
       return false;
     }
@@ -51,11 +51,11 @@ namespace Talrovel.Core.Hydraulic.Extensions
     {
       if (ReferenceEquals(teilstrecke.EndNode, teilstreckenNode))
       {
-        return betriebsfallDaten.Fließrichtung != Fließrichtung.Rückwärts;
+        return betriebsfallDaten.Fließrichtung != Fließrichtung.VonEndeNachStart;
       }
       if (ReferenceEquals(teilstrecke.StartNode, teilstreckenNode))
       {
-        return betriebsfallDaten.Fließrichtung == Fließrichtung.Rückwärts;
+        return betriebsfallDaten.Fließrichtung == Fließrichtung.VonEndeNachStart;
       }
       return false;
     }

@@ -1,6 +1,5 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Globals;
 
 
 namespace Talrovel.Core.Hydraulic.Extensions

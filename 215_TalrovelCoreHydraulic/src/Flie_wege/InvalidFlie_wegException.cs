@@ -5,6 +5,8 @@ using Talrovel.Common.Exceptions;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 
 
 namespace Talrovel.Core.Hydraulic.Fließwege

@@ -50,7 +50,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         {
             // Against the flow the start node is the downstream end, so outgoing sections hang off
             // it instead of the end node.
-            if (Fließrichtung == Fließrichtung.Entgegen)
+            if (Fließrichtung == Fließrichtung.VonEndeNachStart)
                 return Teilstrecke.StartNode.Teilstrecken.Except(new[] {Teilstrecke}).Where(n => IstAbgehendVonKnoten(n, Teilstrecke.StartNode, BetriebsFall));
             return Teilstrecke.EndNode.Teilstrecken.Except(new[] {Teilstrecke}).Where(n => IstAbgehendVonKnoten(n, Teilstrecke.EndNode, BetriebsFall));
         }
@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         {
             // Against the flow incoming sections meet at the end node; a missing node yields an
             // empty sequence rather than an exception.
-            if (Fließrichtung == Fließrichtung.Entgegen)
+            if (Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 if (Teilstrecke.EndNode == null)
                     return Array.Empty<Teilstrecke>();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Common.Utilities.Attributes;
 using System.Resources;

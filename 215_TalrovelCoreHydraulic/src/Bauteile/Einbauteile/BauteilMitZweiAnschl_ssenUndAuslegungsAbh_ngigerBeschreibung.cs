@@ -1,6 +1,5 @@
 using System;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Plugin;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 {

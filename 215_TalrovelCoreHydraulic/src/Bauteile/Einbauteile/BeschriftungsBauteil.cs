@@ -9,9 +9,9 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 	/// </summary>
 	[Serializable]
 	[BauteilRegistration]
-	[ComponentKindAttribute(componentTrade.Sanitaer, componentKind.Textsegment)]
-	[ComponentKindAttribute(componentTrade.Hlk, componentKind.Textsegment)]
-	[ComponentKindAttribute(componentTrade.Gebaeudeleittechnik, componentKind.Textsegment)]
+	[ComponentKindAttribute(componentTrade.Trinkwasser, componentKind.BeschriftungsBauteil)]
+	[ComponentKindAttribute(componentTrade.Heizung, componentKind.BeschriftungsBauteil)]
+	[ComponentKindAttribute(componentTrade.Abwasser, componentKind.BeschriftungsBauteil)]
 	public class BeschriftungsBauteil : PipeSegment
 	{
 		#region Konstruktoren

@@ -3,9 +3,7 @@ using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Properties;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.ProductSeries;
-using Talrovel.Material.Productseries.Isover;
 using Talrovel.Material.TechnicalData.Dämmstoffe;
-using Talrovel.Core.PipeNetwork.Plugin;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 {

@@ -1,6 +1,5 @@
 using System;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.BauteilLibrary.Properties;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.ProductSeries;
@@ -18,6 +17,11 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
         IMaterialListenBauteil, IBauteilMitDatanormLink
         where TMerkmale : BauteilMerkmale, new()
     {
+        /// <summary>
+        /// The Datanorm link of the component is the article laid out for it.
+        /// </summary>
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         //Absichtlich nicht mit Anschluss1 und Anschluss2 gemacht um diese beiden im Produktartikelfenster ausblenden zu können.
         public ZweiVerbundeneAnschlüsse<HydraulikAnschluss> Anschlüsse => base.Anschlüsse as ZweiVerbundeneAnschlüsse<HydraulikAnschluss>;
 

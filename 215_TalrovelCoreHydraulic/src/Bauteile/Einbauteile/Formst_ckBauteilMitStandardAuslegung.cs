@@ -3,8 +3,6 @@ using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.ProductSeries;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Artikel.Products;
-using Talrovel.Material.TechnicalData.Globalization;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using System;
 using Talrovel.Core.Hydraulic.Anschlüsse;

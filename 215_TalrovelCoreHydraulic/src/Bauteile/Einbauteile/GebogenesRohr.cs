@@ -1,5 +1,4 @@
 using System;
-using Talrovel.Core.Hydraulic.AuslegungsModelle.VolumenstromAgg;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
@@ -11,8 +10,8 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilLibrary.Attributes.BauteilRegistration]
-    [BauteilLibrary.Persistence.ComponentKind(BauteilLibrary.Persistence.componentTrade.plumbing, BauteilLibrary.Persistence.componentKind.GebogenesRohr)]
-    [BauteilLibrary.Persistence.ComponentKind(BauteilLibrary.Persistence.componentTrade.ventilation, BauteilLibrary.Persistence.componentKind.GebogenesRohr)]
+    [BauteilLibrary.Persistence.ComponentKind(BauteilLibrary.Persistence.componentTrade.Trinkwasser, BauteilLibrary.Persistence.componentKind.GebogenesRohr)]
+    [BauteilLibrary.Persistence.ComponentKind(BauteilLibrary.Persistence.componentTrade.Heizung, BauteilLibrary.Persistence.componentKind.GebogenesRohr)]
     public class GebogenesRohr : PipeSegment, IEinbauteilErsetztWinkel
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.AuslegungsModelle.VolumenstromAgg;
 using Talrovel.Core.PipeNetwork;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;

@@ -3,7 +3,7 @@ using Talrovel.Common.Domaintypes;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 {
-    public interface IBauteilMitDatanormLink
+    public interface IBauteilMitDatanormLink : Talrovel.Core.PipeNetwork.Model.Bauteile.IRohrnetzBauteil
     {
         /// <summary>
         /// Settable so a product can be assigned after the component has been created.

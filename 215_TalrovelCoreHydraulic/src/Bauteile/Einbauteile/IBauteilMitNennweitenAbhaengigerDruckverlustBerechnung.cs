@@ -1,6 +1,5 @@
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Armaturen;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 {   

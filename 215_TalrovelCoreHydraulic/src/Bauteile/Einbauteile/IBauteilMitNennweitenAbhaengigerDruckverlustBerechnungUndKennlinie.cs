@@ -1,3 +1,4 @@
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Kennlinien;

@@ -15,8 +15,8 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilLibrary.Attributes.BauteilRegistration]
-    [ComponentKind(componentTrade.ventilation, componentKind.Kupplung)]
-    [ComponentKind(componentTrade.heating, componentKind.MuffiertesEnde)]
+    [ComponentKind(componentTrade.Trinkwasser, componentKind.Kupplung)]
+    [ComponentKind(componentTrade.Heizung, componentKind.HZ_Kupplung)]
     public class Kupplung : FormstückBauteilMitStandardAuslegung, ITeilstreckenBeendendesBauteil
     {
         //Angepasst, um Adapter zu verhindern.
@@ -37,6 +37,6 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
         /// <summary>
         /// Short symbol used to identify this fitting as a coupling in the loss tables.
         /// </summary>
-        public override EinzelwiderstandsKurzzeichen EinzelwiderstandsKurzzeichen => EinzelwiderstandsKurzzeichen.Kupplung;
+        public override EinzelwiderstandsKurzzeichen EinzelwiderstandsKurzzeichen => EinzelwiderstandsKurzzeichen.K;
     }
 }

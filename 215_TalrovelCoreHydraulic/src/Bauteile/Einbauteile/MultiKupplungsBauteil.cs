@@ -3,7 +3,6 @@ using Talrovel.Core.Hydraulic.Properties;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Artikel.Products;
 using System;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile

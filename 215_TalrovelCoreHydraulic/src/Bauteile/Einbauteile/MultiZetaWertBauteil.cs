@@ -5,8 +5,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Artikel.Products;
-using Talrovel.Material.TechnicalData.Globalization;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using System;
 using System.Collections.Generic;

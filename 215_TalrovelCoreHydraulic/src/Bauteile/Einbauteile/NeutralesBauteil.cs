@@ -14,9 +14,9 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilLibrary.Attributes.BauteilRegistration]
-    [ComponentKind(componentTrade.plumbing, componentKind.Sonstiges)]
-    [ComponentKind(componentTrade.heating, componentKind.Sonstiges)]
-    [ComponentKind(componentTrade.ventilation, componentKind.Sonstiges)]
+    [ComponentKind(componentTrade.Trinkwasser, componentKind.NeutralesBauteil)]
+    [ComponentKind(componentTrade.Heizung, componentKind.NeutralesBauteil)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.NeutralesBauteil)]
     public class NeutralesBauteil : BauteilMitZweiAnschlüssen<BauteilMerkmale>
     {
         /// <summary>

@@ -1,6 +1,6 @@
+using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.Hydraulic.AuslegungsModelle.VolumenstromAgg;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Properties;
@@ -15,9 +15,9 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilLibrary.Attributes.BauteilRegistration]
-    [ComponentKind(componentTrade.plumbing, componentKind.Rohr)]
-    [ComponentKind(componentTrade.heating, componentKind.Rohr)]
-    [ComponentKind(componentTrade.ventilation, componentKind.Rohr)]
+    [ComponentKind(componentTrade.Trinkwasser, componentKind.PipeSegment)]
+    [ComponentKind(componentTrade.Heizung, componentKind.PipeSegment)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.PipeSegment)]
     public class PipeSegment : BauteilMitZweiAnschlüssen, IMediumBauteil
     {
         /// <summary>

@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.PinkPersistence;
-using Talrovel.Common.Utilities.Serialisierung.DataContract;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Properties;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -90,8 +89,8 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
         /// </summary>
         protected Pumpe() : this(new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(new HydraulikAnschluss(), new HydraulikAnschluss()))
         {
-            Anschluss1.Anschlusstyp = Anschlusstyp.Vorlauf;
-            Anschluss2.Anschlusstyp = Anschlusstyp.Rücklauf;
+            Anschluss1.Anschlusstyp = Anschlusstyp.Input;
+            Anschluss2.Anschlusstyp = Anschlusstyp.Output;
         }
      
         /// <summary>

@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
-using Talrovel.Common.Utilities.Serialisierung.DataContract;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Properties;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -108,9 +107,9 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
                 // other code gives an error text as the name.
                 switch (ProduktInfos.EinzelwiderstandsKurzzeichen)
                 {
-                    case EinzelwiderstandsKurzzeichen.ReduzierstückKupplung:
+                    case EinzelwiderstandsKurzzeichen.K:
                         return Resources.DisplayName_Kupplung;
-                    case EinzelwiderstandsKurzzeichen.ReduzierstückSchieberschweißend:
+                    case EinzelwiderstandsKurzzeichen.RED:
                         return Resources.DisplayName_Reduzierstück;                    
                     default:
                          return "Interner Fehler: " + ProduktInfos.EinzelwiderstandsKurzzeichen;                           

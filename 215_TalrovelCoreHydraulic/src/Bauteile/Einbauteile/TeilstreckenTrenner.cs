@@ -8,9 +8,9 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
     // wird über Reflektion instanziiert
     [System.Serializable]
     [BauteilRegistration]
-    [ComponentKind(componentTrade.Heizung, componentKind.RohrnetzTrennpunkt)]
-    [ComponentKind(componentTrade.Lüftung, componentKind.RohrnetzTrennpunkt)]
-    [ComponentKind(componentTrade.Sanitär, componentKind.RohrnetzTrennpunkt)]
+    [ComponentKind(componentTrade.Heizung, componentKind.TeilstreckenTrenner)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.TeilstreckenTrenner)]
+    [ComponentKind(componentTrade.Trinkwasser, componentKind.TeilstreckenTrenner)]
     public class TeilstreckenTrenner : PipeSegment, ITeilstreckenBeendendesBauteil
     {
         /// <summary>

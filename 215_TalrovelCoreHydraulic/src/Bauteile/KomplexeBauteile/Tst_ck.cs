@@ -16,13 +16,14 @@ using Talrovel.Material.TechnicalData.RohreFormstücke;
 
 using ZetaWertRelevant = Talrovel.Material.TechnicalData.RohreFormstücke.EinzelwiderstandsKurzzeichen;
 using Winkel = Talrovel.Common.Domaintypes.Geometrie.Winkel;
+using Talrovel.Common.Domaintypes.Geometrie;
 
 namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
 {
 	[Serializable]
-	[ComponentKind(componentTrade.heating, componentKind.T_Stück)]
-	[ComponentKind(componentTrade.sanitary, componentKind.T_Stück)]
-	[ComponentKind(componentTrade.cooling, componentKind.T_Stück)]
+	[ComponentKind(componentTrade.Heizung, componentKind.TSTÜCK)]
+	[ComponentKind(componentTrade.Trinkwasser, componentKind.TSTÜCK)]
+	[ComponentKind(componentTrade.Abwasser, componentKind.TSTÜCK)]
 	[BauteilRegistration]
 	public class Tstück: VerzweigungMit3Anschlüssen
 	{
@@ -41,7 +42,7 @@ namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
 		/// </summary>
 		public override int IndexVonAbzweig => Merkmale.IndexVonAbzweig!.Value;
 
-		public override VerzweigungsBauteilTyp VerzweigungsBauteilTyp => VerzweigungsBauteilTyp.TStück;
+		public override VerzweigungsBauteilTyp VerzweigungsBauteilTyp => VerzweigungsBauteilTyp.Tstück;
 
 		public Tstück()
 		{                     

@@ -23,6 +23,11 @@ namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
 	[Serializable]
 	public abstract class VerzweigungMit4Anschlüssen : KomplexesBauteil, IBauteilMitZuDimensionierendemProdukt, IIstBauteilMitNichtEinstellbaremProdukt, IVerzweigungsBauteil
 	{
+		/// <summary>
+		/// The Datanorm link of the component is the article laid out for it.
+		/// </summary>
+		public DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
 		#region private Felder
 
 		/// <summary>

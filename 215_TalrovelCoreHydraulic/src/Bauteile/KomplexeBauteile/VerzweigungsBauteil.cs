@@ -22,6 +22,11 @@ namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
   [Serializable]
   public abstract class VerzweigungMit3Anschlüssen: KomplexesBauteil, IBauteilMitZuDimensionierendemProdukt, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink, IIstBauteilMitNichtEinstellbaremProdukt, IVerzweigungsBauteil
   {
+    /// <summary>
+    /// The Datanorm link of the component is the article laid out for it.
+    /// </summary>
+    public DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
     private DatanormLink[] _availableAdapters;
 
     /// <summary>

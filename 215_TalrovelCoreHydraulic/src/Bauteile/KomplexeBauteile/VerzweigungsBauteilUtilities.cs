@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
 			return winkel1 > winkel2 ? winkel2 : winkel1;
 		}
 
-		public static Point3D? GetPositionVonAnderenAnschlussVonAngeschlossenemEinbauteil(Anschluss tstückAnschluss)
+		public static Point3D? GetPositionVonAnderenAnschlussVonAngeschlossenemEinbauteil(this Anschluss tstückAnschluss)
 		{
 			// More than one connected partner is treated as an invalid model and the component
 			// must not be deleted automatically.

@@ -3,6 +3,7 @@ using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.KTS.Contracts.Result;
+using Talrovel.KTS.ObjectModel;
 using Teigha.Geometry;
 
 namespace Talrovel.KTS.Cad
@@ -55,8 +56,8 @@ namespace Talrovel.KTS.Cad
 
         private bool _mitDreiWegeMischer;
         private ProjektDeckblatt _projectDeckblatt;
-        private IThermoBox _selectedThermoBox;
-        private IThermoTank _selectedThermoTank;
+        private ThermoBox _selectedThermoBox;
+        private ThermoTank _selectedThermoTank;
 
         private ICadBlockRepository _sourceCadBlocks;
         private ICadObjectRepository _targetCadObjects;
@@ -162,7 +163,7 @@ namespace Talrovel.KTS.Cad
         {
             // Example: article "9152000300" gives KaskadeAnzahl 3 and sizes 50, 40, 32, so
             // DIM_0V/DIM_0R get "DN 50" and DIM_2V/DIM_2R get "DN 32".
-            ThermoBoxInfo thermoBoxInfo = _thermoBoxInfoDict[_selectedThermoBox.DatanormLink.ArtikelId];
+            ThermoBoxInfo thermoBoxInfo = _thermoBoxInfoDict[_selectedThermoBox.ArtikelNr];
 
             // Loops over KaskadeAnzahl rather than Dimensions.Length, so each entry must list
             // exactly that many sizes or the index runs past the array.
@@ -188,7 +189,7 @@ namespace Talrovel.KTS.Cad
             return $"DN {number}";
         }
 
-        private string RemoveAmountFromThermoBoxBezeichnung(IThermoBox thermoBox)
+        private string RemoveAmountFromThermoBoxBezeichnung(ThermoBox thermoBox)
         {
             return thermoBox.Bezeichnung.Remove(0, 4);
         }

@@ -288,5 +288,14 @@ namespace Talrovel.Common.Physics.Hydraulics
                    ((_referenzPunkt.DruckVerlust.InPa - _statischerDruck.InPa) *
                     Math.Pow((x / _referenzPunkt.Volumenstrom.InSiBasisEinheiten), 2));
         }
+
+        /// <summary>Der Bezugspunkt, durch den die Kennlinie läuft.</summary>
+        public BetriebsPunkt BetriebsPunkt => _referenzPunkt;
+
+        /// <summary>Der Druck der Kennlinie bei Volumenstrom null.</summary>
+        public Druck StatischerDruck => _statischerDruck;
+
+        /// <summary>Der kleinste Volumenstrom, ab dem die Kennlinie gilt (<see cref="Kennlinie.XMin"/>).</summary>
+        public Volumenstrom MinVolumenstromtrom => Volumenstrom.FromM3ProSec(XMin);
     }
 }

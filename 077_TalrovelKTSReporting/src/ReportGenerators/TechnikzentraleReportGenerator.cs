@@ -1,5 +1,6 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.KTS.Contracts.Options;
+using Talrovel.KTS.Services.Berechnung;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 
 namespace Talrovel.KTS.Reporting.ReportGenerators;

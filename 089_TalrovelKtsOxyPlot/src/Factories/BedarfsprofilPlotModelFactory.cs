@@ -109,7 +109,7 @@ namespace Talrovel.Kts.OxyPlot.Factories
 
         internal static void CreateDiagrammData()
         {
-            OriginalReiheFix = ConvertLeistungToDiagramDataPoints(_bedarfsprofil.GetEntnahmenAsLeistungsArray(false));
+            OriginalReiheFix = ConvertLeistungToDiagramDataPoints(_bedarfsprofil.GetEntnahmenAsLeistungsArray());
         }
 
 

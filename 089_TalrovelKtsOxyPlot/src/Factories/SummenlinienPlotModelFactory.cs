@@ -8,6 +8,7 @@ using Talrovel.Common.Physics.Fluids;
 using Talrovel.Kts.OxyPlot.Properties;
 using Talrovel.KTS.Contracts.Result;
 using Talrovel.KTS.Extensions;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Legends;
@@ -241,8 +242,7 @@ public class SummenlinienPlotModelFactory
             if (berechnungsErgebnis.BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWC.HasValue && berechnungsErgebnis.BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWH.HasValue)
                 bedarfsprofil.AddToSummenlinie(volumenstromEnergien,
                     berechnungsErgebnis.BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWC.Value,
-                    berechnungsErgebnis.BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWH.Value,
-                    false);
+                    berechnungsErgebnis.BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWH.Value);
         }
 
         var energieinhaltThermoTank = berechnungsErgebnis.KtsBaugruppe.ThermoTank.GetEnergieInhaltBeiVollerLadung();

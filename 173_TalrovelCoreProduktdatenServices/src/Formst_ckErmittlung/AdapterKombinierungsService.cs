@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Combinatorics.Collections;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Utilities.Extensions;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Produktdaten.Services.Properties;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Utilities.Collections;
+using Talrovel.Common.Collections;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Anschlüsse;
@@ -78,7 +78,7 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             var formstück = _technischeDatenRepository
                 .GetProdukte<TFormstück>(availableFormstücke)
                 .Where(f => f != null && f.EinzelwiderstandsKurzzeichen == einzelwiderstandsKurzzeichen)
-                .Where(f => f.FormstückZusatz == formstückZusatz)
+                .Where(f => (int)f.FormstückZusatz == (int)formstückZusatz)
                 .Where(f => anschlussAmEingang == null || IsCompatibleTo(f, anschlussAmEingang, anschlussAmAusgang, erlaubeNippNipp, erlaubeMuffMuff))
                 .ToArray()
                 .FirstOrDefault();
@@ -134,8 +134,8 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
         /// </summary>
         internal long BerechneWandscheibenAbweichungsGrad(IFormstückMit2Anschlüssen formstück, IGeometrieAnschlussDaten eingang, IGeometrieAnschlussDaten ausgang)
         {
-            var wandscheibenAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.Ausgang ? formstück.Anschluss2 : formstück.Anschluss1;
-            var rohrAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.Ausgang ? formstück.Anschluss1 : formstück.Anschluss2;
+            var wandscheibenAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.A ? formstück.Anschluss2 : formstück.Anschluss1;
+            var rohrAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.A ? formstück.Anschluss1 : formstück.Anschluss2;
 
             var difEingang = BerechneWandscheibenAnschlussAbweichungsGrad(eingang, wandscheibenAnschlussInVerzweigung);
             var difAusgang = BerechneWandscheibenAnschlussAbweichungsGrad(ausgang, rohrAnschlussInVerzweigung);
@@ -161,8 +161,8 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
         /// </summary>
         internal long BerechneInlinerAbweichungsGrad(IFormstückMit2Anschlüssen formstück, IGeometrieAnschlussDaten eingang, IGeometrieAnschlussDaten ausgang)
         {
-            var inlinerAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.Ausgang ? formstück.Anschluss2 : formstück.Anschluss1;
-            var rohrAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.Ausgang ? formstück.Anschluss1 : formstück.Anschluss2;
+            var inlinerAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.A ? formstück.Anschluss2 : formstück.Anschluss1;
+            var rohrAnschlussInVerzweigung = formstück.Anschluss1.AnschlussFunktion == AnschlussFunktion.A ? formstück.Anschluss1 : formstück.Anschluss2;
 
             var difEingang = BerechneInlinerAnschlussAbweichungsGrad(eingang, inlinerAnschlussInVerzweigung);
             var difAusgang = BerechneInlinerAnschlussAbweichungsGrad(ausgang, rohrAnschlussInVerzweigung);
@@ -228,7 +228,7 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
 
         private bool AlsAusgangOk(IGeometrieAnschlussDaten ausgang)
         {
-            return ausgang.AnschlussFunktion == AnschlussFunktion.Ausgang || ausgang.AnschlussFunktion == AnschlussFunktion.DurchgangAlsVerbraucheranschluss;
+            return ausgang.AnschlussFunktion == AnschlussFunktion.A || ausgang.AnschlussFunktion == AnschlussFunktion.DurchgangAlsVerbraucheranschluss;
         }
 
         private long BerechneWandscheibenAnschlussAbweichungsGrad(IGeometrieAnschlussDaten rohrOderVerbraucherAnschluss, IGeometrieAnschlussDaten wandscheibenAnschluss)
@@ -236,12 +236,12 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             long weight = 0;
 
             // Only nominal diameter (DN) specifications are supported; any other kind throws.
-            if (rohrOderVerbraucherAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.NennweiteDN || wandscheibenAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.NennweiteDN)
+            if (rohrOderVerbraucherAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.DN || wandscheibenAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.DN)
             {
                 throw new NotImplementedException();
             }
 
-            weight += Math.Abs(rohrOderVerbraucherAnschluss.MinimalerVerbindungsdurchmesserInMillimeter - wandscheibenAnschluss.MinimalerVerbindungsdurchmesserInMillimeter);
+            weight += (long)Math.Ceiling(Math.Abs(rohrOderVerbraucherAnschluss.MinimalerVerbindungsdurchmesserInMillimeter - wandscheibenAnschluss.MinimalerVerbindungsdurchmesserInMillimeter));
             // A pipe or consumer wider than the wall disc costs more than a smaller one with the
             // same difference in millimetres.
             if (rohrOderVerbraucherAnschluss.MinimalerVerbindungsdurchmesserInMillimeter > wandscheibenAnschluss.MinimalerVerbindungsdurchmesserInMillimeter)
@@ -253,7 +253,7 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             {
                 if (wandscheibenAnschluss.MaximalerVerbindungsdurchmesserInMillimeter != null)
                 {
-                    weight += Math.Abs(rohrOderVerbraucherAnschluss.MaximalerVerbindungsdurchmesserInMillimeter.Value - wandscheibenAnschluss.MaximalerVerbindungsdurchmesserInMillimeter.Value);
+                    weight += (long)Math.Ceiling(Math.Abs(rohrOderVerbraucherAnschluss.MaximalerVerbindungsdurchmesserInMillimeter.Value - wandscheibenAnschluss.MaximalerVerbindungsdurchmesserInMillimeter.Value));
                     if (rohrOderVerbraucherAnschluss.MaximalerVerbindungsdurchmesserInMillimeter.Value > wandscheibenAnschluss.MaximalerVerbindungsdurchmesserInMillimeter.Value)
                     {
                         weight += GrundwertWennRohrOderVerbraucherGrößerAlsWandscheibe;
@@ -281,12 +281,12 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
         private long BerechneInlinerAnschlussAbweichungsGrad(IGeometrieAnschlussDaten rohrOderVerbraucherAnschluss, IGeometrieAnschlussDaten inlinerAnschluss)
         {
             long weight = 0;
-            if (rohrOderVerbraucherAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.NennweiteDN || inlinerAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.NennweiteDN)
+            if (rohrOderVerbraucherAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.DN || inlinerAnschluss.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.DN)
             {
                 throw new NotImplementedException();
             }
 
-            weight += Math.Abs(rohrOderVerbraucherAnschluss.MinimalerVerbindungsdurchmesserInMillimeter - inlinerAnschluss.MinimalerVerbindungsdurchmesserInMillimeter);
+            weight += (long)Math.Ceiling(Math.Abs(rohrOderVerbraucherAnschluss.MinimalerVerbindungsdurchmesserInMillimeter - inlinerAnschluss.MinimalerVerbindungsdurchmesserInMillimeter));
             return weight;
         }
 

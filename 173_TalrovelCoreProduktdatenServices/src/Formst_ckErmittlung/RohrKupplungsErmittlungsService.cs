@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Utilities.Collections;
+using Talrovel.Common.Collections;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Repositories;

@@ -4,7 +4,7 @@ using System.Linq;
 
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Common.Utilities.Collections;
+using Talrovel.Common.Collections;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.Repositories;

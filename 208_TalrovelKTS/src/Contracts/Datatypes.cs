@@ -5,7 +5,7 @@ namespace Talrovel.KTS.Contracts
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Common.Domaintypes.Thermodynamik;
     using Talrovel.Common.Physics.Kennlinien;
-    using Talrovel.Common.Physics.Kennlinien.HelperExtensions;
+    using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
     using Talrovel.KTS.Contracts.Result;
     using Talrovel.KTS.ObjectModel;
 

@@ -2,7 +2,10 @@ namespace Talrovel.KTS.Database
 {
     using System;
     using System.ComponentModel;
-    using Talrovel.DomainTypes;
+    using Talrovel.Common.Domaintypes;
+    using Talrovel.Common.Domaintypes.Geometrie;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using Talrovel.Common.Domaintypes.Thermodynamik;
 
     public class TblBedarfsintervall : INotifyPropertyChanged
     {

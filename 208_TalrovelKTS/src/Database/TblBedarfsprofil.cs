@@ -3,7 +3,10 @@ namespace Talrovel.KTS.Database
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using Talrovel.DomainTypes;
+    using Talrovel.Common.Domaintypes;
+    using Talrovel.Common.Domaintypes.Geometrie;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using Talrovel.Common.Domaintypes.Thermodynamik;
 public class TblBedarfsprofil : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1,6 +1,9 @@
 namespace Talrovel.KTS.Database
 {
-    using Talrovel.DomainTypes;
+    using Talrovel.Common.Domaintypes;
+    using Talrovel.Common.Domaintypes.Geometrie;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using Talrovel.Common.Domaintypes.Thermodynamik;
     
     public class tblNennweite
     {

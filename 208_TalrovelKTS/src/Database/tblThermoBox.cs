@@ -1,7 +1,9 @@
 namespace Talrovel.KTS.Database
 {
-    using Talrovel.Services.Systeme.Interfaces;
-    using Talrovel.DomainTypes;
+    using Talrovel.Common.Domaintypes;
+    using Talrovel.Common.Domaintypes.Geometrie;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using Talrovel.Common.Domaintypes.Thermodynamik;
     
     public class tblThermoBox
     {

@@ -1,7 +1,6 @@
 namespace Talrovel.KTS.Database
 {
     using System.Collections.Generic;
-    using Talrovel.Services.Systeme.Interfaces;
     
     public class tblThermoTank
     {

@@ -1,3 +1,4 @@
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;

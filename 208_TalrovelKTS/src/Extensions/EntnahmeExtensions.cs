@@ -1,5 +1,4 @@
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Domaintypes.Extensions;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Extensions;
 using Talrovel.Common.Physics.Fluids;

@@ -2,6 +2,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Common.Physics.Kennlinien;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 
 namespace Talrovel.KTS.Extensions
 {

@@ -1,6 +1,9 @@
 namespace Talrovel.KTS.Kennlinien
 {
-    using Talrovel.DomainTypes;
+    using Talrovel.Common.Domaintypes;
+    using Talrovel.Common.Domaintypes.Geometrie;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using Talrovel.Common.Domaintypes.Thermodynamik;
 
     public class Betriebspunkt
     {
@@ -9,7 +12,7 @@ namespace Talrovel.KTS.Kennlinien
 
         public Betriebspunkt(double volumenstromInM3ProSekunde, double druckInPascal)
         {
-            this.Volumenstrom = new Volumenstrom(volumenstromInM3ProSekunde);
+            this.Volumenstrom = Volumenstrom.FromM3ProSec(volumenstromInM3ProSekunde);
             this.Druck = new Druck(druckInPascal);
         }
 

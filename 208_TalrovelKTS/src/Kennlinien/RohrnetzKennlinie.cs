@@ -1,8 +1,11 @@
 namespace Talrovel.KTS.Kennlinien
 {
     using System;
-    using Talrovel.DomainTypes;
-    using Talrovel.Physics.Kennlinien;
+    using Talrovel.Common.Domaintypes;
+    using Talrovel.Common.Domaintypes.Geometrie;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using Talrovel.Common.Domaintypes.Thermodynamik;
+    using Talrovel.Common.Physics.Kennlinien;
 
     public class RohrnetzKennlinie : Kennlinie
     {
@@ -13,14 +16,14 @@ namespace Talrovel.KTS.Kennlinien
         {
             this._referenzVolumenstrom = rohrnetzVolumenstrom;
             this._referenzDruckverlust = rohrnetzDruckverlust;
-            this.XMin = minVolumenstrom.Value;
-            this.XMax = maxVolumenstrom.Value;
-            this.ErzeugendeFunktion = (x) => (_referenzDruckverlust.Value * Math.Pow(x / _referenzVolumenstrom.Value, 2));
+            this.XMin = minVolumenstrom.InSiBasisEinheiten;
+            this.XMax = maxVolumenstrom.InSiBasisEinheiten;
+            this.ErzeugendeFunktion = (x) => (_referenzDruckverlust.InSiBasisEinheiten * Math.Pow(x / _referenzVolumenstrom.InSiBasisEinheiten, 2));
         }
 
         public Druck BerechneDruckverlust(Volumenstrom volumenstrom)
         {
-            return new Druck(this.ErzeugendeFunktion(volumenstrom.Value));
+            return new Druck(this.ErzeugendeFunktion(volumenstrom.InSiBasisEinheiten));
         }
     }
 }

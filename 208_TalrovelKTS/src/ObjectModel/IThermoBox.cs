@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Talrovel.KTS.Material.Contracts;
 using Talrovel.Material.Articles;
-using Talrovel.Material.TechnicalData.Hydraulic;
 
 namespace Talrovel.KTS.ObjectModel
 {

@@ -7,6 +7,7 @@
  * is excluded from XML serialization, so a deserialized box has no curve until SetProperties runs
  * again.
  */
+using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
@@ -159,7 +160,7 @@ namespace Talrovel.KTS.ObjectModel
 
             this.Produkt = thermobox;
             this.AnzahlInKaskade = thermobox.AnzahlGeräte;
-            this.Ausführung = thermobox.WärmetauscherAusführung;
+            this.Ausführung = (ThermoBoxAusführung)thermobox.WärmetauscherAusführung;
             this.Bezeichnung = mView.ShortText1 + " " + mView.ShortText2;
             this.Kurztext1 = mView.ShortText1;
             this.Kurztext2 = mView.ShortText2;

@@ -13,8 +13,8 @@ namespace Talrovel.KTS.Repositories
   {
     public const string FilenameGebäudetyp = "Gebäudetyp.geb";
     private readonly string _path;
-    private readonly ObjectSerializer _bedarfsProfilSerializer = new ObjectSerializer(typeof(ReferenzProfil), typeof(SonderProfil), typeof(BedarfsIntervall));
-    private readonly ObjectSerializer _gebäudeTypSerializer = new ObjectSerializer(typeof(SonderGebäudeTyp), typeof(ReferenzGebäudeTyp), typeof(SpezifischerBedarfWertePaar));
+    private readonly ObjectSerializer _bedarfsProfilSerializer = new ObjectSerializer(new[] { typeof(ReferenzProfil), typeof(SonderProfil), typeof(BedarfsIntervall) });
+    private readonly ObjectSerializer _gebäudeTypSerializer = new ObjectSerializer(new[] { typeof(SonderGebäudeTyp), typeof(ReferenzGebäudeTyp), typeof(SpezifischerBedarfWertePaar) });
     private IReadOnlyDictionary<TBedarfsProfil, string> _bedarfsProfilToFilenameMapping;
     private IReadOnlyDictionary<TGebäudeTyp, TBedarfsProfil[]> _gebäudeTypToBedarfsProfileMapping;
     private ReadOnlyCollection<TBedarfsProfil> _bedarfsProfile;

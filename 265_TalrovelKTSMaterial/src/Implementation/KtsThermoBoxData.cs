@@ -1,6 +1,7 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Physics.Kennlinien;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Talrovel.KTS.Contracts;
 using Talrovel.KTS.Contracts.Result;
 using Hydraulik = Talrovel.Common.Domaintypes.Hydraulik;

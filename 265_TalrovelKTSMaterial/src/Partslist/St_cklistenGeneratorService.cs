@@ -26,7 +26,7 @@ namespace Talrovel.KTS.Material.Partslist
         public IArticle GetArticle(DatanormLink datanormLink)
         {
             var articleLink = new ArticleLink(datanormLink.HerstellerId, datanormLink.ArtikelId);
-            return ArticlesRepository.GetArticles(a => a.ArticleLink == articleLink).FirstOrDefault();
+            return ArticlesRepository.GetArticles(a => articleLink.Equals(a.ArticleLink)).FirstOrDefault();
         }
     }
 

@@ -169,7 +169,7 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung
             // A disabled draw contributes zero watts regardless of its flow. Otherwise, the flow
             // of water is converted to power between the two given temperatures.
             return IsEnabled
-                ? Fluids.Wasser.Fluid.ConvertVolumenstromToLeistung(Volumenstrom, temperaturKw, temperaturWw)
+                ? Wasser.Fluid.ConvertVolumenstromToLeistung(Volumenstrom, temperaturKw, temperaturWw)
                 : Leistung.FromWatt(0);
         }
 

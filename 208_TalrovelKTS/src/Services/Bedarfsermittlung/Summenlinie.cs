@@ -7,6 +7,7 @@
  * tank minute by minute to count generator switching cycles. Every placement adds to what is
  * already there, so ResetData must clear the arrays before an instance is reused.
  */
+using Talrovel.KTS.Contracts.Result;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -61,7 +61,7 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung
             {
                 if (leistung[i] > 0)
                 {
-                    var v = Fluids.Wasser.Fluid.ConvertLeistungToVolumenstrom(Leistung.FromKW(leistung[i]),
+                    var v = Wasser.Fluid.ConvertLeistungToVolumenstrom(Leistung.FromKW(leistung[i]),
                         BerechnungsOptionen.DefaultKaltwasserTemperatur, BerechnungsOptionen.DefaultWarmwasserTemperatur);
                     // The quiet setter skips 1440 separate notifications. A single "Entnahmen"
                     // notification follows the loop.

@@ -91,7 +91,7 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung
             // Unlike the base class, this uses Auslauftemperatur in place of temperaturWw and does
             // not consult IsEnabled. The converted power is multiplied by Anzahl and by
             // GleichzeitigkeitOptionen.Value.
-            return Fluids.Wasser.Fluid.ConvertVolumenstromToLeistung(Volumenstrom, temperaturKw, Auslauftemperatur) * (double)Anzahl * GleichzeitigkeitOptionen.Value;
+            return Wasser.Fluid.ConvertVolumenstromToLeistung(Volumenstrom, temperaturKw, Auslauftemperatur) * (double)Anzahl * GleichzeitigkeitOptionen.Value;
         }
 
         protected override string ValidateProperty(string columnName)

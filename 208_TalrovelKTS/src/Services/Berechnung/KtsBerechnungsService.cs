@@ -7,6 +7,7 @@
  * derived from that curve. Results are written in place into the passed-in assembly, options and
  * result objects, and the bisection searches rerun calculations into that same result.
  */
+using Talrovel.KTS.Contracts.Result;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -26,7 +27,7 @@ using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.KTS.Services.Validation;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
-using Talrovel.Core.BauteilLibrary.Model.Produktfolgen;
+using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using Talrovel.Core.Products;
 
 namespace Talrovel.KTS.Services.Berechnung

@@ -1,3 +1,4 @@
+using Talrovel.KTS.Contracts.Result;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,26 +6,26 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Products;
-using Talrovel.KTS.Components.Kühlung;
 using Talrovel.KTS.Exceptions;
 using Talrovel.KTS.Exports;
 using Talrovel.KTS.ObjectModel;
 using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.Material.Articles.Contract.Repositories;
-using Talrovel.Material.Articles.Contract.Repositories.Generic;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
+using IThermoBox = Talrovel.Material.TechnicalData.TrinkwasserErwärmer.IFrischwasserStation;
+using IThermoTank = Talrovel.Material.TechnicalData.TrinkwasserErwärmer.IThermoTank;
 
 namespace Talrovel.KTS.Services.Berechnung
 {
     public class KtsVariantenBerechnungsService
     {
         private readonly IKtsBerechnungsService _ktsBerechnungsService;
-        private readonly IProgressIndicator _progressIndicator;
+        private readonly IExceptionalProgressIndicator _progressIndicator;
         private readonly IMaterialRepository _materialRepository;
         private readonly IManufacturerRepository _manufacturerRepository;
         private readonly IProductData _productData;
 
-        public KtsVariantenBerechnungsService(IKtsBerechnungsService ktsBerechnungsService, IProgressIndicator progressIndicator, IMaterialRepository materialRepository, IManufacturerRepository manufacturerRepository, IProductData productData)
+        public KtsVariantenBerechnungsService(IKtsBerechnungsService ktsBerechnungsService, IExceptionalProgressIndicator progressIndicator, IMaterialRepository materialRepository, IManufacturerRepository manufacturerRepository, IProductData productData)
         {
             _ktsBerechnungsService = ktsBerechnungsService;
             _progressIndicator = progressIndicator;
@@ -142,7 +143,7 @@ namespace Talrovel.KTS.Services.Berechnung
             var thermoboxen = String.IsNullOrEmpty(optionen.ThermoBoxOptionen.FestgelegteArtikelNummer)
                 ? alleThermoboxen.Where(tb => tb.AnzahlGeräte <= optionen.ThermoBoxOptionen.SelectedMaximalAnzahlThermoboxen
                                               && tb.AnzahlGeräte >= optionen.ThermoBoxOptionen.SelectedMindestAnzahlThermoboxen
-                                              && tb.WärmetauscherAusführung == optionen.ThermoBoxOptionen.SelectedThermoBoxAusführung).ToList()
+                                              && (ThermoBoxAusführung)tb.WärmetauscherAusführung == optionen.ThermoBoxOptionen.SelectedThermoBoxAusführung).ToList()
                     : new[] {alleThermoboxen.Single(tb => tb.DatanormLink.ArtikelId == optionen.ThermoBoxOptionen.FestgelegteArtikelNummer)}.ToList();
 
             var minimaleAnzahlThermoTanks = optionen.ThermoTankOptionen.FestgelegteAnzahl ?? 1;

@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Domaintypes.Material;
 using Talrovel.Ui.Wpf.Validation;
 
 namespace Talrovel.KTS.Services.Berechnung

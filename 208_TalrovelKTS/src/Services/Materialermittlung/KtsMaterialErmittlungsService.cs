@@ -3,9 +3,9 @@
  * storage tank with its cascade count, and a mixing valve sized for the primary pipe's nominal
  * diameter only when the primary circuit option asks for a three-way valve.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Core.Products;
-using Talrovel.KTS.Services.Util;
 using System.Collections.Generic;
 using Talrovel.KTS.Material.Contracts;
 using Talrovel.KTS.Exports;

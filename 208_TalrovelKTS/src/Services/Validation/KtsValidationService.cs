@@ -3,6 +3,7 @@
  * report a violation by throwing, and nothing here catches, so the first failing rule ends the run
  * and later rules are not reached.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.Services.Validation.Rules;

@@ -107,7 +107,7 @@ public class ThermoboxHydraulikBerechnungsService
         // Single requires exactly one product series in the group. SingleOrDefault returns null
         // when no valve has the nominal size and throws if several do. A request for DN 25 also
         // accepts a DN 32 valve.
-        return productData.ProduktfolgenGruppenRepository.TryGetProduktfolgenGruppe("KTS-3_WEGE_VENTIL").Produktfolgen.Single().Produkte.Select((Talrovel.Core.BauteilLibrary.Model.Produktfolgen.ProduktfolgeItem p) => productData.TechnischeDatenRepository.GetProdukt<IRegelungsArmaturMitAntrieb>(p.DatanormLink)).SingleOrDefault((IRegelungsArmaturMitAntrieb m) => m.Nennweite == nennweite || (nennweite == 25 && m.Nennweite == 32));
+        return productData.ProduktfolgenGruppenRepository.TryGetProduktfolgenGruppe("KTS-3_WEGE_VENTIL").Produktfolgen.Single().Produkte.Select((Talrovel.Material.ProductSeries.Model.Produktfolgen.ProduktfolgeItem p) => productData.TechnischeDatenRepository.GetProdukt<IRegelungsArmaturMitAntrieb>(p.DatanormLink)).SingleOrDefault((IRegelungsArmaturMitAntrieb m) => m.Nennweite == nennweite || (nennweite == 25 && m.Nennweite == 32));
     }
 
     internal RohrNetzKennlinie BerechneGeraeteKennlinie(KtsBaugruppe ktsBaugruppe)

@@ -6,6 +6,7 @@
  * BerechnungsErgebnis and onto the ThermoBox. Callers must first fill in the full-pump primary
  * operating point, the network curve and the peak power, because the methods read them.
  */
+using Talrovel.KTS.Contracts.Result;
 using System;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;

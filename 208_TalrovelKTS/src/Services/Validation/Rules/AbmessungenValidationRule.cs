@@ -5,6 +5,7 @@
  * the first shortfall throws a KtsValidationException whose message names the needed and the
  * available size.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.KTS.Exceptions;

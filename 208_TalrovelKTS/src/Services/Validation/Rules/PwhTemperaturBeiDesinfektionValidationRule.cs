@@ -3,6 +3,7 @@
  * disinfection flow temperature of the Thermobox calculation. A result without that temperature
  * passes unchecked.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.KTS.Exceptions;
 using Talrovel.KTS.Services.Berechnung;

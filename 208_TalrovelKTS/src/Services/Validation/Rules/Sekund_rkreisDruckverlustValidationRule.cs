@@ -2,6 +2,7 @@
  * Computes the ThermoBox's secondary-side pressure loss at the peak flow rate, stores it on the
  * result and throws when it exceeds the allowed maximum.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.KTS.Exceptions;
 using Talrovel.KTS.Services.Berechnung;

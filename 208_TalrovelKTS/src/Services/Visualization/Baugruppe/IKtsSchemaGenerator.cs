@@ -1,3 +1,4 @@
+using Talrovel.KTS.Contracts.Result;
 using System.Collections.Generic;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.Common.ProjectData.Model;

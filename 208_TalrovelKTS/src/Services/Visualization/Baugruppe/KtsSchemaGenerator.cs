@@ -1,12 +1,11 @@
 namespace Talrovel.KTS.Services.Visualization.Baugruppe
 {
+    using Talrovel.KTS.Contracts.Result;
     using System.Collections.Generic;
     using Berechnung;
     using Common.ProjectData.Model;
-    using Core.CadApi.CadObjActions;
     using Core.CadApi.GraphicPrimitives;
     using Core.CadApi.Repositories;
-    using Material.Articles.Physics;
     using ObjectModel;
     using Teigha.Geometry;
 

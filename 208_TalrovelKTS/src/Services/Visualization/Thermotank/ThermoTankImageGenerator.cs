@@ -6,6 +6,7 @@ namespace Talrovel.KTS.Services.Visualization.Thermotank
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using Common.Graphics;
+    using Talrovel.Ui.Wpf.Graphics;
 
     public class ThermoTankImageGenerator
     {

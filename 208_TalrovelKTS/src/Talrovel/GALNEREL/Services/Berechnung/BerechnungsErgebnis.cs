@@ -1,7 +1,7 @@
 /*
  * Holds one calculated heat-exchanger/tank combination: its operating points, temperatures, pipe
  * data, cycle count, price and any failure. Several members are derived on demand from
- * BerechnungsOptionen and GalnerelBaugruppe, so both must be set before those getters are read.
+ * BerechnungsOptionen and KtsBaugruppe, so both must be set before those getters are read.
  * BerechneKosten turns cycle deviation and extra price into one score, and a failed combination
  * gets a fixed very large score instead.
  */
@@ -14,12 +14,13 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.Hydraulics;
-using Talrovel.GALNEREL.ObjectModel;
-using Talrovel.GALNEREL.Services.Bedarfsermittlung;
+using Talrovel.KTS.ObjectModel;
+using Talrovel.KTS.Services.Berechnung;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Ui.Wpf.Graphics;
 
-namespace Talrovel.GALNEREL.Services.Berechnung
+namespace Talrovel.KTS.Contracts.Result
 {
     public class BerechnungsErgebnis
     {
@@ -77,11 +78,11 @@ namespace Talrovel.GALNEREL.Services.Berechnung
 
         public string Info { get; set; }
 
-        public GalnerelBaugruppe GalnerelBaugruppe { get; set; }
+        public KtsBaugruppe KtsBaugruppe { get; set; }
 
         public int LfdNr { get; set; }
 
-        public string NameOfSelectedGalnerelBaugruppeErgebnisKombination { get { return ToString(); } }
+        public string NameOfSelectedKtsBaugruppeErgebnisKombination { get { return ToString(); } }
 
         public double Preis { get; set; }
         public double Kosten { get; set; }
@@ -95,7 +96,7 @@ namespace Talrovel.GALNEREL.Services.Berechnung
                 string image = BerechnungsOptionen.PrimärkreisOptionen.MitDreiwegeVentil
                         ? "BerechnungsErgebnisseInfoMitMischer"
                         : "BerechnungsErgebnisseInfoOhneMischer";
-                return this.CreateBitmapFromEmbeddedResource(image);
+                return ImageHelper.CreateBitmapFromEmbeddedResource(this, image);
             }
         }
 
@@ -153,13 +154,13 @@ namespace Talrovel.GALNEREL.Services.Berechnung
 
         public Energie ThermotankKapazität
         {
-            get { return GalnerelBaugruppe.ThermoTank.GetEnergieInhaltBeiVollerLadung(); }
+            get { return KtsBaugruppe.ThermoTank.GetEnergieInhaltBeiVollerLadung(); }
         }
 
         public override string ToString()
         {
             return
-                $"{GalnerelBaugruppe.ThermoBox.Bezeichnung}, {GalnerelBaugruppe.ThermoTank.AnzahlInKaskade} x {GalnerelBaugruppe.ThermoTank.Bezeichnung}";
+                $"{KtsBaugruppe.ThermoBox.Bezeichnung}, {KtsBaugruppe.ThermoTank.AnzahlInKaskade} x {KtsBaugruppe.ThermoTank.Bezeichnung}";
         }
 
 

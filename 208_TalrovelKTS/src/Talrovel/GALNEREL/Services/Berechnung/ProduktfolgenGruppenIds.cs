@@ -2,7 +2,7 @@
  * Fixed identifiers for the product groups of the pipe system, three-way valve, ThermoBox and
  * ThermoTank.
  */
-namespace Talrovel.GALNEREL.Services.Berechnung
+namespace Talrovel.KTS.Services.Berechnung
 {
     public class ProduktfolgenGruppenIds
     {

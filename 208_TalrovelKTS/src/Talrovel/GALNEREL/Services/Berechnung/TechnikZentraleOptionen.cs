@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Talrovel.Common.Domaintypes.Geometrie;
 
-namespace Talrovel.GALNEREL.Services.Berechnung
+namespace Talrovel.KTS.Services.Berechnung
 {
     public class TechnikZentraleOptionen : INotifyPropertyChanged
     {

@@ -6,19 +6,20 @@
  * flow from the heat-exchanger service through CalcPrimärkreisVolumenstrom. The checks run in a
  * fixed order, and the first one over its limit throws, so later cases are not evaluated.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Extensions;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro;
-using Talrovel.GALNEREL.Exceptions;
-using Talrovel.GALNEREL.ObjectModel;
-using Talrovel.GALNEREL.Services.Berechnung;
-using Talrovel.GALNEREL.Services.Berechnung.Thermobox;
+using Talrovel.KTS.Exceptions;
+using Talrovel.KTS.ObjectModel;
+using Talrovel.KTS.Services.Berechnung;
+using Talrovel.KTS.Services.Berechnung.Thermobox;
 using System;
 
-namespace Talrovel.GALNEREL.Services.Validation.Rules
+namespace Talrovel.KTS.Services.Validation.Rules
 {
     internal class ThermoTankEinströmGeschwindigkeitsValidationRule : ValidationRule
     {
@@ -53,15 +54,15 @@ namespace Talrovel.GALNEREL.Services.Validation.Rules
                             berechnungsErgebnis.AuslegungsPrimärkreisRücklaufTemperatur,
                             maximaleWärmequellenVorlaufTemperatur ??
                             berechnungsErgebnis.BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur.Value) /
-                    berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.AnzahlInKaskade;
+                    berechnungsErgebnis.KtsBaugruppe.ThermoTank.AnzahlInKaskade;
 
             // The recharge flow comes from the heat generator's output at the design return and
             // flow temperatures. It is divided evenly across the cascade, so with 3 tanks each
             // inlet carries one third of it.
             ValidiereEinströmung(
                     nachladungsVolumenStrom,
-                    berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.Produkt.AnschlussDurchmesserInnen,
-                    berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.Produkt.MaximaleStrömungsGeschwindigkeitNachladung,
+                    berechnungsErgebnis.KtsBaugruppe.ThermoTank.Produkt.AnschlussDurchmesserInnen,
+                    berechnungsErgebnis.KtsBaugruppe.ThermoTank.Produkt.MaximaleStrömungsGeschwindigkeitNachladung,
                     (maxStrömungsGeschwindigkeit, istStrömungsGeschwindigkeit) =>
                     $"Die maximale Einströmgeschwindigkeit für die Nachladung von {maxStrömungsGeschwindigkeit.InMeterProSec:F2} (m/s) wurde mit {istStrömungsGeschwindigkeit.InMeterProSec:F2} (m/s) überschritten.");
 
@@ -84,17 +85,17 @@ namespace Talrovel.GALNEREL.Services.Validation.Rules
                 // tanks in the cascade, as in the recharge case.
                 Volumenstrom primärVolumenstromBeiZirkulation =
                         CalcPrimärkreisVolumenstrom(zirkulationsVolumenStrom, austrittsTemperatur,
-                                berechnungsErgebnis.BerechnungsOptionen, berechnungsErgebnis.GalnerelBaugruppe.ThermoBox,
+                                berechnungsErgebnis.BerechnungsOptionen, berechnungsErgebnis.KtsBaugruppe.ThermoBox,
                                 maximaleWärmequellenVorlaufTemperatur ??
                                 berechnungsErgebnis.BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur.Value) /
-                        berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.AnzahlInKaskade;
+                        berechnungsErgebnis.KtsBaugruppe.ThermoTank.AnzahlInKaskade;
 
                 // The circulation case uses its own product limit, which is separate from the
                 // recharge and draw-off limits.
                 ValidiereEinströmung(
                         primärVolumenstromBeiZirkulation,
-                        berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.Produkt.AnschlussDurchmesserInnen,
-                        berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.Produkt.MaximaleStrömungsGeschwindigkeitZirkulation,
+                        berechnungsErgebnis.KtsBaugruppe.ThermoTank.Produkt.AnschlussDurchmesserInnen,
+                        berechnungsErgebnis.KtsBaugruppe.ThermoTank.Produkt.MaximaleStrömungsGeschwindigkeitZirkulation,
                         (maxStrömungsGeschwindigkeit, istStrömungsGeschwindigkeit) =>
                         $"Die maximale Einströmgeschwindigkeit für die Zirkulation von {maxStrömungsGeschwindigkeit.InMeterProSec:F2} (m/s) wurde mit {istStrömungsGeschwindigkeit.InMeterProSec:F2} (m/s) überschritten.");
             }
@@ -102,14 +103,14 @@ namespace Talrovel.GALNEREL.Services.Validation.Rules
             // Entnahme
             Volumenstrom primärVolumenstromBeiEntnahme =
                     berechnungsErgebnis.AuslegungsPrimärkreisBetriebspunkt.Volumenstrom /
-                    berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.AnzahlInKaskade;
+                    berechnungsErgebnis.KtsBaugruppe.ThermoTank.AnzahlInKaskade;
             // For draw-off, the volume flow at the design primary operating point is split per
             // tank and checked against the draw-off limit, using the same connection diameter as
             // the other two cases.
             ValidiereEinströmung(
                     primärVolumenstromBeiEntnahme,
-                    berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.Produkt.AnschlussDurchmesserInnen,
-                    berechnungsErgebnis.GalnerelBaugruppe.ThermoTank.Produkt.MaximaleStrömungsGeschwindigkeitZapfung,
+                    berechnungsErgebnis.KtsBaugruppe.ThermoTank.Produkt.AnschlussDurchmesserInnen,
+                    berechnungsErgebnis.KtsBaugruppe.ThermoTank.Produkt.MaximaleStrömungsGeschwindigkeitZapfung,
                     (maxStrömungsGeschwindigkeit, istStrömungsGeschwindigkeit) =>
                     $"Die maximale Einströmgeschwindigkeit für die Entnahme von {maxStrömungsGeschwindigkeit.InMeterProSec:F2} (m/s) wurde mit {istStrömungsGeschwindigkeit.InMeterProSec:F2} (m/s) überschritten.");
         }
@@ -137,7 +138,7 @@ namespace Talrovel.GALNEREL.Services.Validation.Rules
         }
 
         /// <summary>
-        /// Throws a GalnerelValidationException with the text built by getErrorTextFunc when the
+        /// Throws a KtsValidationException with the text built by getErrorTextFunc when the
         /// inflow speed exceeds the limit. The function receives the allowed speed first and the
         /// actual speed second.
         /// </summary>
@@ -152,7 +153,7 @@ namespace Talrovel.GALNEREL.Services.Validation.Rules
                     einströmVolumenstrom.GetStrömungsGeschwindigkeit(anschlussDurchmesser.Querschnitt);
             // The comparison is strict, so a speed exactly at the limit passes.
             if (primärMaximaleEinströmGeschwindigkeit > maximaleEinströmGeschwindigkeit)
-                throw new GalnerelValidationException(
+                throw new KtsValidationException(
                         getErrorTextFunc(maximaleEinströmGeschwindigkeit, primärMaximaleEinströmGeschwindigkeit));
         }
     }

@@ -2,9 +2,10 @@
  * Defines the base type for validation rules: each rule can be switched on or off, carries a
  * priority, and checks a calculation result through Validate.
  */
+using Talrovel.KTS.Contracts.Result;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.GALNEREL.Services.Berechnung;
-namespace Talrovel.GALNEREL.Services.Validation.Rules
+using Talrovel.KTS.Services.Berechnung;
+namespace Talrovel.KTS.Services.Validation.Rules
 {
     public abstract class ValidationRule
     {

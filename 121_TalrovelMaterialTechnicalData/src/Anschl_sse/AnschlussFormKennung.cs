@@ -39,6 +39,14 @@ namespace Talrovel.Material.TechnicalData.Anschlüsse
 		/// Wafer-type flange clamped between two flanges.
 		/// </summary>
 		[EnumDescription(nameof(Resources.AnschlussFormKennung_Zwischenflansch), typeof(TechnicalDataResourceLoader))]
-		ZWFL = 5
+		ZWFL = 5,
+		// Connection forms that the connection compatibility of the product data services
+		// (Talrovel.Core.Produktdaten.Services) names.
+		Sphaero = 6,
+		SphaeroPress = 7,
+		Flatmuff = 8,
+		NippelE = 9,
+		Standard = 10,
+		Flachdichtend = 11
 	}
 }

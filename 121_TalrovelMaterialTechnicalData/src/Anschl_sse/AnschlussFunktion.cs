@@ -33,6 +33,10 @@ namespace Talrovel.Material.TechnicalData.Anschlüsse
 		/// </summary>
 		[Description("Befestigung")]
 		[EnumDescription(nameof(Resources.AnschlussFunktion_Befestigung), typeof(TechnicalDataResourceLoader))]
-		B
+		B,
+		// Through connection (the inlet of a fitting such as a wall disc), also as a consumer
+		// connection; named by the fitting search of the product data services.
+		Durchgang,
+		DurchgangAlsVerbraucheranschluss
 	}
 }

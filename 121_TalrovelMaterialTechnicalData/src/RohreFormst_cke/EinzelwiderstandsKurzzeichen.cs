@@ -51,5 +51,12 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         DEN_FRST, // 32
         DEN_TT, // 33
         DEN_FS, // 34
+
+        // Named by the fitting and adapter search of the product data services.
+        ku, // 35
+        kl, // 36
+        Wandscheibe, // 37
+        FlügelradInline, // 38
+        OhneWiderstandFürInlinegerätVerwendet, // 39
     }
 }

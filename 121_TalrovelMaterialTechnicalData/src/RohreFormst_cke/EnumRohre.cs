@@ -40,6 +40,11 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         /// Außendurchmesser des Anschlusses
         /// </summary>
         DA = 1,
+
+        /// <summary>
+        /// Angabe nach US-Maß (von der Verzweigungsstück-Suche der Produktdaten-Services genannt)
+        /// </summary>
+        USA = 2,
     }
 
     /// <summary>
@@ -74,7 +79,12 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         /// <summary>
         /// Bauteilart wird nicht unterstützt
         /// </summary>
-        NotSupported
+        NotSupported,
+        /// <summary>
+        /// Reduziertes T-Stück und Kreuzstück (von der Verzweigungsstück-Suche der Produktdaten-Services genannt)
+        /// </summary>
+        TStückReduziert,
+        Kreuzstück
     }
 
     /// <summary>

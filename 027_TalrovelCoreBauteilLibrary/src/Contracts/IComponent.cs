@@ -14,5 +14,7 @@ namespace Talrovel.Core.BauteilLibrary.Contracts
         ISymbol Symbol { get; }
 
         ComponentProductInformation ComponentProductInformation { get; }
+
+        Persistence.componentKind ComponentKind { get; }
     }
 }

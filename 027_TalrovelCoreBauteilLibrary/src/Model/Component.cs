@@ -15,5 +15,7 @@ namespace Talrovel.Core.BauteilLibrary.Model
         public ComponentProductInformation ComponentProductInformation { get; set; } = new ComponentProductInformation();
 
         public override string ToString() => Name;
+
+        public Persistence.componentKind ComponentKind { get; set; } = Persistence.componentKind.NichtZugeordnet;
     }
 }

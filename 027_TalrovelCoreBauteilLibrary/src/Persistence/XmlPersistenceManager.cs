@@ -93,7 +93,8 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
             var bauteil = new Model.Component
             {
                 Id = new ComponentId(persistable.Id),
-                Name = persistable.Name
+                Name = persistable.Name,
+                ComponentKind = persistable.Kind
             };
 
             var productInformation = persistable.ProductInformation;

@@ -19,6 +19,12 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
         public productInformation ProductInformation { get; set; }
 
         public symbol Symbol { get; set; }
+
+        /// <summary>
+        /// The kind of component; files that name none are NichtZugeordnet.
+        /// </summary>
+        [XmlAttribute]
+        public componentKind Kind { get; set; } = componentKind.NichtZugeordnet;
     }
 
     public class productInformation

@@ -286,5 +286,9 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
         /// leave every existing number unchanged.
         /// </summary>
         EinrohrAbsperrVentil,
+        Flächenheizung,
+        HeizkörperModern,
+        HeizflaechenBasis,
+        Strangsymbol,
     }
 }

@@ -6,9 +6,6 @@ using Teigha.DatabaseServices;
 using Teigha.Geometry;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.Symbolik;
-using Talrovel.Core.EntityModel.Pipework.Symbolik.Beschriftungsdaten;
-using Teigha.BoundaryRepresentation;
 
 namespace Talrovel.Core.EntityModel.Beschriftung.Legende.Legende
 {

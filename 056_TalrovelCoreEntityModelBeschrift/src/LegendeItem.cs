@@ -2,7 +2,6 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
-using Teigha.BoundaryRepresentation;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
 

@@ -3,7 +3,6 @@ using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.Symbolik;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.EntityModel.Pipework.Entities;

@@ -46,5 +46,20 @@ namespace Talrovel.Core.EntityModel
         {
             return fromCadObject.XData?.ObjectType == targetEntityClassId;
         }
+
+        /// <summary>
+        /// A new entity of the type registered under this class id, for the repository's drawing; null if none is
+        /// registered.
+        /// </summary>
+        public CadEntity CreateEntity(string entityClassId)
+        {
+            var entityType = EntityRepository.GetEntityRegistration(entityClassId)?.EntityType;
+            if (entityType == null)
+                return null;
+
+            var entity = (CadEntity)Activator.CreateInstance(entityType);
+            entity.Drawing = EntityRepository.Drawing;
+            return entity;
+        }
     }
 }

@@ -82,5 +82,11 @@ namespace Talrovel.Core.EntityModel
 		{
 			return ErrorHandels ?? new string[0];
 		}
+
+		public EntityError(string errorMessage, CadEntity[] errorEntities, string messageId, MessageLevel messageLevel,
+			string arrowText)
+			: this(errorMessage, errorEntities, messageId, messageLevel, arrowText, (Point3d?) null)
+		{
+		}
 	}
 }

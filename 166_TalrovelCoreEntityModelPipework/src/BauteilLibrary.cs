@@ -16,6 +16,7 @@ using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Teigha.Geometry;
+using IComponent = Talrovel.Core.BauteilLibrary.Contracts.IComponent;
 
 namespace Talrovel.Core.EntityModel.Pipework
 {
@@ -48,7 +49,7 @@ namespace Talrovel.Core.EntityModel.Pipework
                     Id = ++id,
                     ConnectionName = symbolConnection.Id,
                     AnschliessbareLayer = symbolConnection.Layers.ToArray(),
-                    Direction = symbolConnection.Type,
+                    Direction = (Direction)symbolConnection.Type,
                     GeodaetischeHoehe = symbolConnection.GeodeticHeight,
                     RelativerVerbindungsPunkt = new Point3d(symbolConnection.InsertionPoint.X, symbolConnection.InsertionPoint.Y, symbolConnection.InsertionPoint.Z)
                 }).ToArray();
@@ -62,7 +63,7 @@ namespace Talrovel.Core.EntityModel.Pipework
         /// <param name="drawingType"> </param>
         /// <param name="dinMode"></param>
         /// <returns></returns>
-        public CadEntity CreateEntity(IComponent symbolToAdd, IDrawing cadDocument, DrawingType drawingType, bool dinMode)
+        public CadEntity CreateEntity(IComponent symbolToAdd, IDrawing cadDocument, DrawingType drawingType, bool dinMode = false)
         {
             CadEntity entity;
             var entityName = ComponentEntityMapper.GetEntityName(symbolToAdd.ComponentKind);
@@ -143,7 +144,7 @@ namespace Talrovel.Core.EntityModel.Pipework
                     if (!ignoreLayerValidation && !symbol.Symbol.Layers.Contains(layer))
                     {
                         var message = $"Das Symbol '{symbol.Id}' darf nicht auf dem Layer '{selectedLayer}' eingefügt werden.";
-                        new MessageBox().Show(message, "Information", TalrovelMessageBoxButton.Ok, TalrovelMessageBoxImage.Information, TalrovelMessageBoxResult.None, null);
+                        new MessageBox().Show(message, "Information", TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Information, TalrovelMessageBoxResult.None);
                         throw new InvalidUserOperationException(message);
                     }
                 }
@@ -194,7 +195,7 @@ namespace Talrovel.Core.EntityModel.Pipework
         /// <param name="insertInLayerId"></param>
         /// <returns></returns>
         /// <exception cref="InvalidUserOperationException"></exception>
-        public CadBlockReference GetCadBlockReference(GewerkId gewerkId, LogicalLayer activelayer, IComponent symbol, IDrawing cadDocument, bool dinMode, bool createAnonymousBlock = false, bool ignoreLayerValidation = false, string insertInLayerId = null)
+        public CadBlockReference GetCadBlockReference(GewerkId gewerkId, LogicalLayer activelayer, IComponent symbol, IDrawing cadDocument, bool dinMode = false, bool createAnonymousBlock = false, bool ignoreLayerValidation = false, string insertInLayerId = null)
         {
             var blockref = new CadBlockReference(GetCadBlock(gewerkId, activelayer, symbol, cadDocument, dinMode, out var insertionlayer, createAnonymousBlock, ignoreLayerValidation, insertInLayerId), Point3d.Origin, 1) { LayerID = insertionlayer };
             return blockref;

@@ -15,14 +15,14 @@ namespace Talrovel.Core.CadApi {
         /// <summary>
         /// Konvertiert Rad in Grad
         /// </summary>
-        public static double RadToDeg(double rad) {
+        public static double RadToDeg(this double rad) {
             return (rad * 360) / (2 * Math.PI); // oder rad * 57.29577951308232
         }
 
         /// <summary>
         /// Konvertiert Grad in Rad
         /// </summary>
-        public static double DegToRad(double deg) {
+        public static double DegToRad(this double deg) {
             return (deg * 2 * Math.PI) / 360; // oder deg * 0.0174532925199433
         }
         /// <summary>

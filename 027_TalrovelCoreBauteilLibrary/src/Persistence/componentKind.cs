@@ -1,6 +1,6 @@
 /*
  * Lists every kind of component a stored library entry can declare, for all of the trades'
- * networks. None of the members has an explicit value, so the 228 members are numbered 0 to 227 in
+ * networks. None of the members has an explicit value, so the 232 members are numbered 0 to 231 in
  * the order written. When values are read by name, as XmlSerializer does for enums, the member
  * names are the exact text expected in stored files. A stored name with no matching member here
  * makes that read fail. Because of this, renaming a member affects files read by name, and
@@ -282,7 +282,7 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
         EinrohrThermostatVentil,
         EinrohrVolumenstromRegler,
         /// <summary>
-        /// EinrohrAbsperrVentil is the last member, with the value 227; new kinds added after it
+        /// EinrohrAbsperrVentil has the value 227; the kinds added after it
         /// leave every existing number unchanged.
         /// </summary>
         EinrohrAbsperrVentil,

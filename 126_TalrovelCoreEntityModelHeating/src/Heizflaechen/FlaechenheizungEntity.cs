@@ -1,13 +1,11 @@
 using Talrovel.Core.CadApi.Extensions;
 using Talrovel.Interface;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Heating.Heizkoerper;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using System;
 using System.ComponentModel;
 using Talrovel.Interface.DHCI;
 using Runtime=Teigha.Runtime;
-using Talrovel.Common.Localize;
 
 namespace Talrovel.Core.EntityModel.Heating.Heizflaechen
 {

@@ -1,7 +1,6 @@
 using Talrovel.Common;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Helper;
 using Talrovel.Core.EntityModel.Heating.Logic;
 using Talrovel.Core.EntityModel.Heating.Logic.Heizkoerper;
 using Talrovel.Core.EntityModel.Pipework.Entities;

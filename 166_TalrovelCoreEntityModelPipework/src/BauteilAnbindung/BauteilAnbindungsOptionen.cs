@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Talrovel.Common.Utilities;
+using Talrovel.Common;
 
 namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
 {

@@ -95,7 +95,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities
 			}
 		}
 
-		public RohrnetzEntity SmartReplace(GewerkId gewerkId, string symbolId, DrawingInfos.DrawingType drawingType, IComponentRepository bauteilRepository, bool dinMode)
+		public RohrnetzEntity SmartReplace(GewerkId gewerkId, string symbolId, CadApi.DrawingInfos.DrawingType drawingType, IComponentRepository bauteilRepository, bool dinMode)
 		{
 			var cadDocument = Drawing;
 			var entityBlockRef = (CadBlockReference) GetCadObject();

@@ -8,9 +8,6 @@ using System.Linq;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.TeighaExtensions;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Utilities;
-using Talrovel.Core.Hydraulic.Bauteile.Rohrleitungsstrang;
-using Talrovel.Core.Hydraulic.Bauteile.Rohrleitungsstrang.Systemtrenner;
 
 using Teigha.Geometry;
 

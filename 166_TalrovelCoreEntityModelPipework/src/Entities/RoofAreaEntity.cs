@@ -1,7 +1,6 @@
 namespace Talrovel.Core.EntityModel.Pipework.Entities {
 
   using Talrovel.Core.CadApi.GraphicPrimitives;
-  using Talrovel.Core.CadApi.GraphicPrimitives.Hatch;
   using Talrovel.Core.EntityModel.Enities;
 
   using Teigha.Geometry;

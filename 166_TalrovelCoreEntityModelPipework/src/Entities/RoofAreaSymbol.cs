@@ -1,6 +1,5 @@
 namespace Talrovel.Core.EntityModel.Pipework.Entities {
   using Talrovel.Core.CadApi.GraphicPrimitives;
-  using Talrovel.Core.CadApi.GraphicPrimitives.Hatch;
   using Talrovel.Core.EntityModel.Enities;
 
   public class RoofAreaSymbol : CadSymbol<RoofAreaEntity> {

@@ -1,10 +1,7 @@
 namespace Talrovel.Core.EntityModel.Pipework.Entities {
   using Talrovel.Core;
   using Talrovel.Core.CadApi.GraphicPrimitives;
-  using Talrovel.Core.EntityModel.Anwendungen.Datenhaltung.Serialisierung;
   using Talrovel.Core.EntityModel.Enities;
-  using Talrovel.Core.EntityModel.Utilities;
-  using Talrovel.Core.Hydraulic.Bauteile.Rohrleitungsstrang.Systemtrenner;
 
   using Teigha.Geometry;
 

@@ -2,7 +2,6 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities {
   using Talrovel.Core;
   using Talrovel.Core.CadApi.CadFormat;
   using Talrovel.Core.CadApi.GraphicPrimitives;
-  using Talrovel.Core.EntityModel.Base;
   using Talrovel.Core.EntityModel.Enities;
 
   using Teigha.Geometry;

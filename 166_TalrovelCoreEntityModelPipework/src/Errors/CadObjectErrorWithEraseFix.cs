@@ -2,6 +2,7 @@ using System;
 using Talrovel.Messages.Contracts;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Pipework.Properties;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
 
 namespace Talrovel.Core.EntityModel.Pipework.Errors
 {

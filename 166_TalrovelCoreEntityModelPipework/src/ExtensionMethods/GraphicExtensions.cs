@@ -3,7 +3,6 @@ using System;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.BauteilLibrary.Model;
-using Talrovel.Core.ExtensionMethods;
 
 namespace Talrovel.Core.EntityModel.Pipework.ExtensionMethods
 {

@@ -13,6 +13,8 @@ using Circle = Talrovel.Core.BauteilLibrary.Model.Elements.Circle;
 using Line = Talrovel.Core.BauteilLibrary.Model.Elements.Line;
 using Rectangle = Talrovel.Core.BauteilLibrary.Model.Elements.Rectangle;
 using TextBox = Talrovel.Core.BauteilLibrary.Model.Elements.TextBox;
+using HorzTextAlign = Talrovel.Core.BauteilLibrary.Persistence.HorzTextAlign;
+using VertTextAlign = Talrovel.Core.BauteilLibrary.Persistence.VertTextAlign;
 
 namespace Talrovel.Core.EntityModel.Pipework.ExtensionMethods
 {
@@ -200,11 +202,11 @@ namespace Talrovel.Core.EntityModel.Pipework.ExtensionMethods
                 case VertTextAlign.Top:
                     textY = insPt.Y + height;
                     break;
-                case VertTextAlign.Middle:
+                case VertTextAlign.Center:
                     textY = insPt.Y + height / 2;
                     break;
                 case VertTextAlign.Bottom:
-                case VertTextAlign.Baseline:
+                case VertTextAlign.BaseLine:
                     textY = insPt.Y;
                     break;
                 default:
@@ -238,11 +240,11 @@ namespace Talrovel.Core.EntityModel.Pipework.ExtensionMethods
             {
                 case VertTextAlign.Bottom:
                     return CadText.VerticalJustify.Bottom;
-                case VertTextAlign.Middle:
-                    return CadText.VerticalJustify.Middle;
+                case VertTextAlign.Center:
+                    return CadText.VerticalJustify.Center;
                 case VertTextAlign.Top:
                     return CadText.VerticalJustify.Top;
-                case VertTextAlign.Baseline:
+                case VertTextAlign.BaseLine:
                     return CadText.VerticalJustify.Baseline;
             }
 

@@ -97,7 +97,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung
 
         private void AddConnectorToDrawing(GewerkId gewerk, Point3d layerConnectorPosition)
         {
-            var connectorSymbol = _bauteilRepository.GetComponent(new Model.ComponentId(ConnectorSymbolId));
+            var connectorSymbol = _bauteilRepository.GetComponent(new Talrovel.Core.BauteilLibrary.Model.ComponentId(ConnectorSymbolId));
             // The entity is filled from the block reference, and only then is the reference added
             // to the drawing.
             var connectorEntity = (RohrnetzEntity)BauteilLibrary.Instance.CreateEntity(connectorSymbol, _drawing, _drawing.DrawingInfo.DrawingType, false);

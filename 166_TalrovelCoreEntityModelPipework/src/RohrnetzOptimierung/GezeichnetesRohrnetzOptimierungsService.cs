@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Common.Core.Base;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;

@@ -9,7 +9,7 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 		/// <summary>
 		/// Determines whether a Line segment contains a point
 		/// </summary>
-		public static bool LineSegmentContainsPoint(Point3d start, Point3d end, Point3d point)
+		public static bool LineSegmentContainsPoint(this Point3d start, Point3d end, Point3d point)
 		{
 			// Projects the point onto the segment direction; dot is the distance along the line
 			// from start.

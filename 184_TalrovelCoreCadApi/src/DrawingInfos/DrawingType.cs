@@ -1,5 +1,5 @@
 /*
- * Two drawing kinds, each with a Description attribute holding display text.
+ * The drawing kinds, each with a Description attribute holding display text.
  */
 using System.ComponentModel;
 
@@ -11,5 +11,7 @@ namespace Talrovel.Core.CadApi.DrawingInfos
 		schema,
 		[Description("Grundriss")]
 		plan,
+		[Description("Modellbereich")]
+		ModelSpace,
 	}
 }

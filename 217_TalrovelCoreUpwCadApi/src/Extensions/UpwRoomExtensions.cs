@@ -11,6 +11,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.TeighaExtensions;
 using Teigha.Geometry;
+using Point3d = Teigha.Geometry.Point3d;
 
 namespace Talrovel.Core.Upw.CadApi.Extensions;
 

@@ -63,7 +63,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Rules
       {
          HashSet<string> pipeIds = new HashSet<string>(_symbolPipeDefinitions.Keys);
 
-         var rohrnetzEntitiies = _cadDocument.GetEntityRepository().GetEntities(null).OfType<RohrnetzEntity>();
+         var rohrnetzEntitiies = _cadDocument.GetEntityRepository().GetEntities(searchedBox: null).OfType<RohrnetzEntity>();
 
          using (new DisableRedrawAndActionsSection(_cadDocument))
          {

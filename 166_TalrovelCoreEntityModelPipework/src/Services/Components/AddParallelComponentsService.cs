@@ -1,4 +1,3 @@
-using Talrovel.Common.DependencyInjection;
 using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
@@ -76,7 +75,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.Components
                 if (ips == null || !ips.Any())
                     continue;
 
-                var entityToInsert = BauteilLibrary.BauteilLibrary.Instance.CreateEntity(componentToInsert, drawing, drawing.DrawingInfo.DrawingType, dinMode) as RohrnetzEntity;
+                var entityToInsert = BauteilLibrary.Instance.CreateEntity(componentToInsert, drawing, drawing.DrawingInfo.DrawingType, dinMode) as RohrnetzEntity;
 
                 // With this flag the fitting follows the layer of each crossed pipe, and that
                 // layer stays in use for the later pipes in the loop too.

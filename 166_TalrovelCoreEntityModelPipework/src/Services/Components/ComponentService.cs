@@ -1,5 +1,4 @@
 using System;
-using Talrovel.Common.DependencyInjection;
 using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
@@ -19,7 +18,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.Components
         protected EntityAddedStatus SmartInsertSymbolEntitiyToPoint(ICadEditor cadEditor, GewerkId gewerkId, IComponent componentToInsert, RohrnetzEntity entityToInsert, Point3d position, LogicalLayer logicalLayerToInsert, double rotationInDegree = 0, bool useSmartInsert = true, double? forcedAngle = null, LineSegment3d lineOnPoint = null, bool dinMode = false)
         {
             var drawing = cadEditor.Drawing;
-            var cadObject = BauteilLibrary.BauteilLibrary.Instance.GetCadBlockReference(gewerkId, logicalLayerToInsert, componentToInsert, drawing, dinMode, false);
+            var cadObject = BauteilLibrary.Instance.GetCadBlockReference(gewerkId, logicalLayerToInsert, componentToInsert, drawing, dinMode, false);
 
             // A forced angle always wins. A rotation of 0 leaves the block's default rotation
             // alone.

@@ -1,4 +1,3 @@
-using Talrovel.Common.DependencyInjection;
 using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
@@ -71,7 +70,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.Components
                 rohrnetzEntityAndRotation.RohrnetzEntityToReplace.SmartErase(new SmartEraseOptions { SchliesseLeitungsLücken = rohrnetzEntityAndRotation.UseSmartErase }, ComponentRepository.DefaultInstance);
 
                 var bauteil = componentToInsert;
-                var entityToInsert = BauteilLibrary.BauteilLibrary.Instance.CreateEntity(bauteil, drawing, drawing.DrawingInfo.DrawingType, dinMode) as RohrnetzEntity;
+                var entityToInsert = BauteilLibrary.Instance.CreateEntity(bauteil, drawing, drawing.DrawingInfo.DrawingType, dinMode) as RohrnetzEntity;
                 if (entityToInsert == null)
                     continue;
 

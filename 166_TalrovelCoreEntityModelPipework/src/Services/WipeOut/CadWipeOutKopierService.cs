@@ -1,5 +1,4 @@
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.Utilities.Extensions.Geometry;
 
 
 using Talrovel.Core.CadApi;

@@ -1,7 +1,6 @@
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.Utilities.Extensions.Geometry;
 
 using System;
 using System.Linq;

@@ -2,7 +2,6 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.Utilities.Extensions.Geometry;
 
 using System;
 using System.Collections.Generic;

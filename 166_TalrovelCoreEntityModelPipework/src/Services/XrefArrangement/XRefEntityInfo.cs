@@ -8,9 +8,9 @@ public class XRefEntityInfo
 {
     /// <summary>
     /// Only the file path is required beyond the storey values; handle, unit and update type
-    /// default to null, InsUnit.Unitless and UpdateType.None.
+    /// default to null, InsUnit.FromDrawing and UpdateType.None.
     /// </summary>
-    public XRefEntityInfo(int etagenNr, string bezeichnung, double geschossHöheInMeter, double deckenstärkeInMeter, double fußbodenAufbauInMeter, string xRefFilePath, string xRefHandle = null, InsUnit insUnit = InsUnit.Unitless, UpdateType updateType = UpdateType.None)
+    public XRefEntityInfo(int etagenNr, string bezeichnung, double geschossHöheInMeter, double deckenstärkeInMeter, double fußbodenAufbauInMeter, string xRefFilePath, string xRefHandle = null, InsUnit insUnit = InsUnit.FromDrawing, UpdateType updateType = UpdateType.None)
     {
         EtagenNr = etagenNr;
         Bezeichnung = bezeichnung;

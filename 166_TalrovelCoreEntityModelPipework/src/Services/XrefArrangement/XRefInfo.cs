@@ -1,7 +1,5 @@
 using Talrovel.Core.CadApi;
-using Talrovel.Core.CadApi.Drawings;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.Utilities;
 
 
 using Teigha.Geometry;

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+using Talrovel.Core.EntityModel.Pipework.GewerkModel;
+
+namespace Talrovel.Core.EntityModel.Pipework.Layermodel
+{
+    /// <summary>
+    /// The layers of each trade and the layer its components go on by default.
+    /// </summary>
+    public class GewerkLayerManager
+    {
+        public static GewerkLayerManager Instance { get; } = new GewerkLayerManager();
+
+        private GewerkLayerManager()
+        {
+        }
+
+        public IEnumerable<LogicalLayer> GetLayers(GewerkId gewerkId) => LogicalLayers.Instance.GetGewerkSpecificLayers(gewerkId);
+
+        /// <summary>
+        /// The component layer of the trade (TWOBJ, AWOBJ, HZOBJ): its only layer that is neither a pipe layer nor a
+        /// labeling layer.
+        /// </summary>
+        public LogicalLayer GetDefaultBauteilLayer(GewerkId gewerkId)
+        {
+            return LogicalLayers.Instance.GetGewerkSpecificLayers(gewerkId, false)
+                .Single(l => !l.IsPipeLayer && !l.TalrovelID.ToString().EndsWith("_Beschriftung"));
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using Talrovel.Core.EntityModel.Pipework.GewerkModel;
+using Talrovel.Studio.Hydraulic.Shared.Layermodel.Data;
+
+namespace Talrovel.Core.EntityModel.Pipework.Layermodel
+{
+    /// <summary>
+    /// A layer of the pipework drawing as the program knows it: its Talrovel id, the name of its CAD layer and the
+    /// trade it belongs to.
+    /// </summary>
+    public class LogicalLayer
+    {
+        public LogicalLayer(TalrovelLayerId talrovelId, string cadLayerId, GewerkId gewerkId, bool isPipeLayer, double faseLength, string description)
+        {
+            TalrovelID = talrovelId;
+            CadLayerID = cadLayerId;
+            GewerkId = gewerkId;
+            IsPipeLayer = isPipeLayer;
+            FaseLength = faseLength;
+            Description = description;
+        }
+
+        public TalrovelLayerId TalrovelID { get; }
+
+        public string CadLayerID { get; }
+
+        public GewerkId GewerkId { get; }
+
+        /// <summary>
+        /// Pipes are drawn on this layer.
+        /// </summary>
+        public bool IsPipeLayer { get; }
+
+        /// <summary>
+        /// Length of the chamfer at a pipe's connection, in drawing units.
+        /// </summary>
+        public double FaseLength { get; }
+
+        public string Description { get; }
+
+        public override string ToString() => Description;
+    }
+}

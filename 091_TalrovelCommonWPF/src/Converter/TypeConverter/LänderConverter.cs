@@ -2,15 +2,17 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using Talrovel.Common.ProjectData.Model;
 
 namespace Talrovel.Common.WPF.Converter.TypeConverter
 {
     /// <summary>
     /// Konvertiert die Länder-Enum einer Eigenschaft anhand ihres DescriptionAttribute in den lesbaren Text und zurück.
+    /// Die Konfiguration erzeugt ihn ohne Argumente.
     /// </summary>
     public class LänderConverter : EnumConverter
     {
-        public LänderConverter(Type type) : base(type)
+        public LänderConverter() : base(typeof(Länder))
         {
         }
 

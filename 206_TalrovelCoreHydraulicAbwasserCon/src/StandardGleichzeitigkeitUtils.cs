@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Common.Utilities.Attributes;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Properties;

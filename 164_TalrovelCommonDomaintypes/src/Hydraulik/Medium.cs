@@ -107,6 +107,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         Kühlsole,
         WasserRücklauf,
         KühlwasserRücklauf,
-        EisspeicherRücklauf
+        EisspeicherRücklauf,
+        // Medium of the wastewater options (206)
+        Regenwasser
     }
 }

@@ -394,6 +394,27 @@ Umgehungslüftung,
             [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_Umlüftung", typeof(Properties.BauteileResourceLoader))]
 [System.ComponentModel.Description(@"Umlüftung")]
 Umlüftung,
+
+            // Section types by flow regime, that the wastewater options (206) give per medium
+            [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_SchmutzwasserAnlaufend", typeof(Properties.BauteileResourceLoader))]
+            [System.ComponentModel.Description(@"Schmutzwasser anlaufend")]
+            SchmutzwasserAnlaufend,
+
+            [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_SchmutzwasserLaufend", typeof(Properties.BauteileResourceLoader))]
+            [System.ComponentModel.Description(@"Schmutzwasser laufend")]
+            SchmutzwasserLaufend,
+
+            [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_SchmutzwasserFallend", typeof(Properties.BauteileResourceLoader))]
+            [System.ComponentModel.Description(@"Schmutzwasser fallend")]
+            SchmutzwasserFallend,
+
+            [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_RegenwasserAnlaufend", typeof(Properties.BauteileResourceLoader))]
+            [System.ComponentModel.Description(@"Regenwasser anlaufend")]
+            RegenwasserAnlaufend,
+
+            [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_RegenwasserLaufend", typeof(Properties.BauteileResourceLoader))]
+            [System.ComponentModel.Description(@"Regenwasser laufend")]
+            RegenwasserLaufend,
         }
 
         /// <summary>

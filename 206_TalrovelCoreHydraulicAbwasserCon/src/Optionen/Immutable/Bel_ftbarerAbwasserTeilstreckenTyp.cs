@@ -38,12 +38,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable
 
             if (GetIstBelüftungSinnvollFürMedium(Medium) && TeilstreckenTyp == Teilstrecken.TeilstreckenTyp.Abwasser.RegenwasserAnlaufend && IsBelüftet == true)
             {
-                return teilstreckenTyp.GetDescription() + ", " + Resources.TeilstreckenTypPostFixBelüftet;
+                return teilstreckenTyp.GetDescription() + Resources.TeilstreckenTypPostFixBelüftet;
             }
 
             if (GetIstBelüftungSinnvollFürMedium(Medium) && TeilstreckenTyp == Teilstrecken.TeilstreckenTyp.Abwasser.RegenwasserAnlaufend && IsBelüftet == false)
             {
-                return teilstreckenTyp.GetDescription() + ", " + Resources.TeilstreckenTypPostFixUnbelüftet;
+                return teilstreckenTyp.GetDescription() + Resources.TeilstreckenTypPostFixUnbelüftet;
             }
 
             return teilstreckenTyp.GetDescription();

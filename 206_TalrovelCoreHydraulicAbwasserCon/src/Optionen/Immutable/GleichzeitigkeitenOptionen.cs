@@ -1,5 +1,6 @@
 using System;
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable

@@ -98,10 +98,13 @@ namespace Products.Tests
         {
             var bogen20 = new Formstück("W90-20", EinzelwiderstandsKurzzeichen.W90,
                 new Anschluss(20, funktion: AnschlussFunktion.Durchgang), new Anschluss(20, funktion: AnschlussFunktion.A));
+            // Listed first, but its joint form (Sphaero) does not join the pipes' standard form.
+            var bogen15Sphaero = new Formstück("W90-15-S", EinzelwiderstandsKurzzeichen.W90,
+                new Anschluss(15, form: AnschlussFormKennung.Sphaero, funktion: AnschlussFunktion.A), new Anschluss(15, form: AnschlussFormKennung.Sphaero, funktion: AnschlussFunktion.Durchgang));
             var bogen15 = new Formstück("W90-15", EinzelwiderstandsKurzzeichen.W90,
                 new Anschluss(15, funktion: AnschlussFunktion.A), new Anschluss(15, funktion: AnschlussFunktion.Durchgang));
-            var services = CreateProductServices(bogen20, bogen15);
-            var links = new[] { bogen20.DatanormLink, bogen15.DatanormLink };
+            var services = CreateProductServices(bogen20, bogen15Sphaero, bogen15);
+            var links = new[] { bogen20.DatanormLink, bogen15Sphaero.DatanormLink, bogen15.DatanormLink };
 
             var gefunden = services.FormstückErmittlungsService.TryGetFormstückMit2Anschlüssen<IFormstückMit2Anschlüssen>(
                 new Anschluss(15), new Anschluss(15), EinzelwiderstandsKurzzeichen.W90, links);

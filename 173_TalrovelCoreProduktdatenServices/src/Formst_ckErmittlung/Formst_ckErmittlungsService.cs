@@ -208,8 +208,8 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             {
                 return AlsEingangOk(eingangFormstück) &&
                        AlsAusgangOk(ausgangFormstück) &&
-                       _anschlussKompatibilitätsService.IsCompatibleTo(anschlussAmEingang, eingangFormstück, erlaubeNippNipp, erlaubeNippNipp, erlaubeMuffMuff) &&
-                       _anschlussKompatibilitätsService.IsCompatibleTo(anschlussAmAusgang, ausgangFormstück, erlaubeNippNipp, erlaubeNippNipp, erlaubeMuffMuff);
+                       _anschlussKompatibilitätsService.IsCompatibleTo(anschlussAmEingang, eingangFormstück, erlaubeNippNipp, erlaubeMuffMuff) &&
+                       _anschlussKompatibilitätsService.IsCompatibleTo(anschlussAmAusgang, ausgangFormstück, erlaubeNippNipp, erlaubeMuffMuff);
             }
             // The fitting may be oriented either way, so both connection orders are tried.
             if (IsCompatible(formStück.Anschluss1, formStück.Anschluss2))

@@ -16,6 +16,8 @@ namespace Autodesk.Revit.ApplicationServices
                 throw new Autodesk.Revit.Exceptions.FileNotFoundException("The family template '" + templateFileName + "' does not exist.");
             return new Document(Path.GetFileNameWithoutExtension(templateFileName), true);
         }
+
+        public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
     }
 }
 

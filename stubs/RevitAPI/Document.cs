@@ -71,6 +71,15 @@ namespace Autodesk.Revit.DB
         {
             return _parameters[name] = new Parameter(new Definition(name), value);
         }
+
+        public Parameter GetParameter(string name) => LookupParameter(name);
+
+        /// <summary>
+        /// Where the element is placed: its creation geometry moved and rotated by ElementTransformUtils.
+        /// </summary>
+        internal Transform Placement { get; set; } = Transform.Identity;
+
+        public virtual GeometryElement get_Geometry(Options options) => new GeometryElement();
     }
 
     public class ElementSet : List<Element>
@@ -115,6 +124,30 @@ namespace Autodesk.Revit.DB
         }
 
         public StorageType StorageType { get; set; } = StorageType.String;
+
+        public bool Set(double value)
+        {
+            StorageType = StorageType.Double;
+            return Set(value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        public bool Set(int value)
+        {
+            StorageType = StorageType.Integer;
+            return Set(value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        public bool Set(ElementId value)
+        {
+            StorageType = StorageType.ElementId;
+            return Set(value.IntegerValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        public double AsDouble() => double.Parse(_value, System.Globalization.CultureInfo.InvariantCulture);
+
+        public int AsInteger() => int.Parse(_value, System.Globalization.CultureInfo.InvariantCulture);
+
+        public ElementId AsElementId() => new ElementId(AsInteger());
     }
 
     public class Document
@@ -171,6 +204,59 @@ namespace Autodesk.Revit.DB
             if (!IsModifiable)
                 throw new Autodesk.Revit.Exceptions.ModificationOutsideTransactionException("Attempt to modify the model outside of transaction.");
         }
+
+        private Autodesk.Revit.ApplicationServices.Application _application;
+        private Family _ownerFamily;
+
+        public Autodesk.Revit.ApplicationServices.Application Application
+        {
+            get => _application ?? (_application = new Autodesk.Revit.ApplicationServices.Application());
+            internal set => _application = value;
+        }
+
+        public Autodesk.Revit.Creation.FamilyItemFactory FamilyCreate => IsFamilyDocument ? new Autodesk.Revit.Creation.FamilyItemFactory(this) : null;
+
+        /// <summary>
+        /// The family that a family document defines, with its family-wide built-in parameters.
+        /// </summary>
+        public Family OwnerFamily
+        {
+            get
+            {
+                if (!IsFamilyDocument)
+                    return null;
+                if (_ownerFamily == null)
+                {
+                    _ownerFamily = new Family { Name = Title, Document = this };
+                    _ownerFamily.SetBuiltInParameter(BuiltInParameter.OMNICLASS_CODE, "");
+                    _ownerFamily.SetBuiltInParameter(BuiltInParameter.UNIFORMAT_CODE, "");
+                    _ownerFamily.SetBuiltInParameter(BuiltInParameter.FAMILY_CONTENT_PART_TYPE, "0");
+                }
+                return _ownerFamily;
+            }
+        }
+
+        /// <summary>
+        /// No Revit file format is written: the stand-in saves a plain text listing of the family
+        /// (its built-in family parameters, types, family parameters with their value or formula, and
+        /// elements).
+        /// </summary>
+        public void SaveAs(string filepath)
+        {
+            var lines = new List<string> { "Family: " + Title };
+            if (IsFamilyDocument)
+            {
+                lines.AddRange(new[] { BuiltInParameter.OMNICLASS_CODE, BuiltInParameter.UNIFORMAT_CODE, BuiltInParameter.FAMILY_CONTENT_PART_TYPE }
+                    .Select(p => p + " = " + OwnerFamily.get_Parameter(p).AsString()));
+                lines.AddRange(FamilyManager.Types.Select(t => "Type: " + t.Name));
+                lines.AddRange(FamilyManager.GetParameters().Select(p => "Parameter: " + p.Definition.Name + (p.Formula != null ? " := " + p.Formula : " = " + Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture))));
+            }
+            lines.AddRange(Elements.Select(e => "Element " + e.Id + ": " + e.GetType().Name + " " + e.Name));
+            System.IO.File.WriteAllLines(filepath, lines);
+            PathName = filepath;
+        }
+
+        public bool Close(bool saveModified) => true;
     }
 
     public class SketchPlane : Element
@@ -227,6 +313,8 @@ namespace Autodesk.Revit.DB
         public int Transparency { get; set; }
 
         public static ElementId Create(Document document, string name) => document.Add(new Material { Name = name }).Id;
+
+        public string MaterialClass { get; set; }
     }
 }
 

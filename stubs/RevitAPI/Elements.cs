@@ -13,7 +13,11 @@ namespace Autodesk.Revit.DB
         CURVE_ELEM_LENGTH,
         RBS_PIPE_DIAMETER_PARAM,
         RBS_REFERENCE_INSULATION_THICKNESS,
-        RBS_INSULATION_MATERIAL_PARAM
+        RBS_INSULATION_MATERIAL_PARAM,
+        OMNICLASS_CODE,
+        UNIFORMAT_CODE,
+        FAMILY_CONTENT_PART_TYPE,
+        CONNECTOR_RADIUS
     }
 
     public class Category
@@ -93,6 +97,12 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector WhereElementIsNotElementType()
         {
             _elements = _elements.Where(e => !(e is ElementType));
+            return this;
+        }
+
+        public FilteredElementCollector WherePasses(ElementFilter filter)
+        {
+            _elements = _elements.Where(filter.PassesFilter);
             return this;
         }
 

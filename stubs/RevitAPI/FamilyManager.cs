@@ -109,5 +109,21 @@ namespace Autodesk.Revit.DB
             _document.CheckModifiable();
             familyParameter.Value = value;
         }
+
+        private readonly List<FamilyType> _types = new List<FamilyType>();
+
+        public IEnumerable<FamilyType> Types => _types;
+
+        public FamilyType CurrentType { get; set; }
+
+        public FamilyType NewType(string typeName)
+        {
+            _document.CheckModifiable();
+            if (_types.Any(t => t.Name == typeName))
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The type name '" + typeName + "' is already in use.");
+            var type = new FamilyType(typeName);
+            _types.Add(type);
+            return type;
+        }
     }
 }

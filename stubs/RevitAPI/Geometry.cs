@@ -35,6 +35,19 @@ namespace Autodesk.Revit.DB
         public static XYZ operator /(XYZ a, double f) => new XYZ(a.X / f, a.Y / f, a.Z / f);
 
         public override string ToString() => $"({X}, {Y}, {Z})";
+
+        /// <summary>
+        /// The angle between the two vectors, 0 to pi.
+        /// </summary>
+        public double AngleTo(XYZ o) => Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(o) / (GetLength() * o.GetLength()))));
+
+        public XYZ Negate() => this * -1;
+
+        public bool IsAlmostEqualTo(XYZ o, double tolerance) => DistanceTo(o) < tolerance;
+
+        public bool IsZeroLength() => GetLength() == 0;
+
+        public static XYZ operator *(double f, XYZ a) => a * f;
     }
 
     public class Plane
@@ -76,10 +89,10 @@ namespace Autodesk.Revit.DB
             Origin = origin;
         }
 
-        public XYZ Origin { get; }
-        public XYZ BasisX => _basis[0];
-        public XYZ BasisY => _basis[1];
-        public XYZ BasisZ => _basis[2];
+        public XYZ Origin { get; set; }
+        public XYZ BasisX { get => _basis[0]; set => _basis[0] = value; }
+        public XYZ BasisY { get => _basis[1]; set => _basis[1] = value; }
+        public XYZ BasisZ { get => _basis[2]; set => _basis[2] = value; }
 
         public static Transform Identity => new Transform(XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ, XYZ.Zero);
 
@@ -95,6 +108,36 @@ namespace Autodesk.Revit.DB
         public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
 
         public XYZ OfPoint(XYZ p) => OfVector(p) + Origin;
+
+        public XYZ get_Basis(int index) => _basis[index];
+
+        /// <summary>
+        /// This transform applied after the right one.
+        /// </summary>
+        public Transform Multiply(Transform right) =>
+            new Transform(OfVector(right.BasisX), OfVector(right.BasisY), OfVector(right.BasisZ), OfPoint(right.Origin));
+
+        public Transform Inverse
+        {
+            get
+            {
+                // Rows of the inverse of the basis matrix are the cross products of its columns over the determinant.
+                var det = BasisX.DotProduct(BasisY.CrossProduct(BasisZ));
+                var r0 = BasisY.CrossProduct(BasisZ) / det;
+                var r1 = BasisZ.CrossProduct(BasisX) / det;
+                var r2 = BasisX.CrossProduct(BasisY) / det;
+                var inverse = new Transform(new XYZ(r0.X, r1.X, r2.X), new XYZ(r0.Y, r1.Y, r2.Y), new XYZ(r0.Z, r1.Z, r2.Z), XYZ.Zero);
+                inverse.Origin = inverse.OfVector(Origin) * -1;
+                return inverse;
+            }
+        }
+
+        /// <summary>
+        /// True when the basis vectors are of one length and at right angles to each other.
+        /// </summary>
+        public bool IsConformal =>
+            Math.Abs(BasisX.DotProduct(BasisY)) < 1e-9 && Math.Abs(BasisY.DotProduct(BasisZ)) < 1e-9 && Math.Abs(BasisZ.DotProduct(BasisX)) < 1e-9
+            && Math.Abs(BasisX.GetLength() - BasisY.GetLength()) < 1e-9 && Math.Abs(BasisY.GetLength() - BasisZ.GetLength()) < 1e-9;
     }
 
     public abstract class Curve
@@ -125,6 +168,8 @@ namespace Autodesk.Revit.DB
         }
 
         public XYZ Direction => (_end - _start).Normalize();
+
+        public XYZ Origin => _start;
 
         public override XYZ GetEndPoint(int index) => index == 0 ? _start : _end;
 

@@ -215,7 +215,8 @@ namespace Autodesk.Revit.DB.Plumbing
         DomesticColdWater,
         Sanitary,
         Vent,
-        OtherPipe
+        OtherPipe,
+        Fitting
     }
 
     /// <summary>

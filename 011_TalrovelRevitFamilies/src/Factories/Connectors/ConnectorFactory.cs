@@ -20,7 +20,7 @@ namespace Talrovel.Revit.Families.Factories.Connectors
 			var sketchPlane = RevitApiAbstraction.CreateSketchPlane(document, basisOrigin);
 
 			var newConnector = CreateConnectorFace(document, anschlussdaten, sketchPlane);
-			TransformElement(newConnector, anschlussdaten);
+			newConnector.TransformElement(anschlussdaten);
 
 			var geometryOptions = document.Application.Create.NewGeometryOptions();
 			geometryOptions.ComputeReferences = true;
@@ -50,7 +50,7 @@ namespace Talrovel.Revit.Families.Factories.Connectors
 			ElementTransformUtils.MoveElement(document, connectorFace.Id, new XYZ(-connectorHeight, 0, 0));
 
 			CreateConnectorMaterial(document);
-			SetMaterial(connectorFace, ConnectorMaterialName);
+			connectorFace.SetMaterial(ConnectorMaterialName);
 
 			return connectorFace;
 		}
@@ -61,14 +61,14 @@ namespace Talrovel.Revit.Families.Factories.Connectors
 
 			try
 			{
-				materialId = Material.Create(document, ConnectorMaterialName);
+				materialId = Autodesk.Revit.DB.Material.Create(document, ConnectorMaterialName);
 			}
 			catch (Exception)
 			{
 				return;
 			}
 
-			var material = document.GetElement(materialId) as Material;
+			var material = document.GetElement(materialId) as Autodesk.Revit.DB.Material;
 			var materialColor = new Color(128, 128, 128);
 
 			if (material == null) return;

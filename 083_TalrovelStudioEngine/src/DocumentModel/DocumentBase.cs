@@ -14,18 +14,13 @@ using Talrovel.Common;
 using Talrovel.Common.Commands;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.IO;
-using Talrovel.Common.Kernel;
-using Talrovel.Common.Messages;
 using Talrovel.Common.Patterns;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.Services.Persistence;
-using Talrovel.Common.Services.Regional;
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.QuickFixes.Implementation;
 using Talrovel.Common.UiServices;
-using Talrovel.Common.UiServices.Commands;
-using Talrovel.Common.UiServices.DocumentModel;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.StandardDialogs;
 
@@ -33,13 +28,11 @@ using Talrovel.ProjectDataStore;
 
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel.Persistence;
-using Talrovel.Studio.Engine.DocumentModel.Services;
 using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Engine.Events.Document;
 using Talrovel.Studio.Engine.Infos;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Engine.Services.Licensing;
-using Talrovel.Studio.Engine.Services.Workspace;
 using Talrovel.Studio.Services;
 
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
@@ -468,7 +461,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
                     if (File.Exists(filepath))
                     {
                         MessageBox.Show(string.Format(Properties.Resources.DocumentBase_CopyTo_Dateiname_Existiert, filename), null,
-                                        TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.OK, null);
+                                        TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.OK);
                     }
                 } while (filename == string.Empty || File.Exists(filepath));
 

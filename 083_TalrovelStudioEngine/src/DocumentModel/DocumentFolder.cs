@@ -154,7 +154,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
             // already been deleted.
             if (isFlagSet)
             {
-                Talrovel.Ui.Wpf.Dialogs.MessageBox.Show(Resources.StudioEngine_Schreibgeschütztes_Verzeichnis);
+                new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox().Show(Resources.StudioEngine_Schreibgeschütztes_Verzeichnis);
                 return;
             }
 

@@ -573,7 +573,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
             var result = objectRepository.LoadObjectUsingXmlSerialization<ProjektDeckblatt>("ProjectDeckblatt");
             if (result.Materialauszug == null)
             {
-                var materialKosten = objectRepository.GetObject<ApplicationData.MaterialKosten>("", true);
+                var materialKosten = objectRepository.GetObject<Talrovel.Core.ProjectAndApplicationData.ApplicationData.MaterialKosten>("", true);
                 result.Materialauszug = new MaterialOptionen
                 {
                     EkMaterialkostenRabatt = materialKosten.EkMaterialkostenRabatt,

@@ -85,7 +85,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
 
         private void UpdateRecentProjectList(IRecentProjectListItem aktuellesProjekt)
         {
-            RecentProjects.RemoveRecentProject(aktuellesProjekt);
+            RecentProjects.RemoveRecentProject(aktuellesProjekt.ProjektDateiPfad);
             RecentProjects.AddRecentProject(aktuellesProjekt.ProjektDateiPfad, ActiveProject.ProjektDeckblatt);
         }
 

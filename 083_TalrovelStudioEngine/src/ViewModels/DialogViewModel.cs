@@ -83,6 +83,10 @@ namespace Talrovel.Studio.Engine.ViewModels
       }
     }
 
+    /// <summary>True while the dialog only shows a message (its Description).</summary>
+    [XmlIgnore]
+    public bool IsMessageBox { get; set; }
+
     [XmlIgnore]    
     public ResultButton ResultButton
     {
@@ -134,6 +138,10 @@ namespace Talrovel.Studio.Engine.ViewModels
     #endregion
 
     #region constructors
+    public DialogViewModel() : this(null, null)
+    {
+    }
+
     public DialogViewModel(string title, string description, DialogButton visibleButtons = DialogButton.OkCancel)
     {
       Title = title;
@@ -142,7 +150,7 @@ namespace Talrovel.Studio.Engine.ViewModels
 
       switch (visibleButtons)
       {
-        case DialogButton.OkOnly:
+        case DialogButton.Ok:
           AddButton("OK", new RelayCommand(OkButtonClick, OkButtonCanExecute), true, false);
           break;
 
@@ -200,6 +208,12 @@ namespace Talrovel.Studio.Engine.ViewModels
       CloseDialog(null, ResultButton.Cancel);
     }
 
+    /// <summary>Closes the dialog from outside, as its close button does.</summary>
+    public void CloseDialog()
+    {
+      CloseDialog(null, ResultButton.Close);
+    }
+
     private void CloseDialog(Nullable<bool> dialogResult, ResultButton clickedButton)
     {
       DialogResult = dialogResult;
@@ -224,7 +238,7 @@ namespace Talrovel.Studio.Engine.ViewModels
 
     protected virtual void OkButtonClick()
     {
-      CloseDialog(true, ResultButton.Ok);
+      CloseDialog(true, ResultButton.OK);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace Talrovel.Studio.Engine.ViewModels
     /// <summary>
     /// ErrorReportViewModel
     /// </summary>
-    public class ErrorReportViewModel : TalrovelDialogViewModel
+    public class ErrorReportViewModel : Talrovel.Ui.Wpf.ViewModels.TalrovelDialogViewModel
     {
         private const string MailAdressForErrorReports = "qc@vendor.example";
         private string _errorMessage;

@@ -325,12 +325,12 @@ namespace Talrovel.Studio.Engine.ViewModels
         {
             OnPropertyChanged("SelectedItems");
             OnPropertyChanged("NotSelectedItems");
-            _Commands.MoveAllItemsLeftCommand.NotifyCanExecuteChanged();
-            _Commands.MoveAllItemsRightCommand.NotifyCanExecuteChanged();
-            _Commands.MoveItemLeftCommand.NotifyCanExecuteChanged();
-            _Commands.MoveItemRightCommand.NotifyCanExecuteChanged();
-            _Commands.MoveItemUpCommand.NotifyCanExecuteChanged();
-            _Commands.MoveItemDownCommand.NotifyCanExecuteChanged();
+            _Commands.MoveAllItemsLeftCommand.RaiseCanExecuteChanged();
+            _Commands.MoveAllItemsRightCommand.RaiseCanExecuteChanged();
+            _Commands.MoveItemLeftCommand.RaiseCanExecuteChanged();
+            _Commands.MoveItemRightCommand.RaiseCanExecuteChanged();
+            _Commands.MoveItemUpCommand.RaiseCanExecuteChanged();
+            _Commands.MoveItemDownCommand.RaiseCanExecuteChanged();
             OnSelectionChanged();
         }
 

@@ -52,7 +52,7 @@ namespace Talrovel.Studio.Engine.ViewModels
         /// <param name="dialog">Dialog to whome the owner of will set to the same that were assigned with this factory.</param>
         public void SetDialogParent(IOwnerSetable dialog)
         {
-            dialog.Owner = this._owner;
+            dialog.SetOwner(this._owner);
         }
 
 
@@ -67,7 +67,7 @@ namespace Talrovel.Studio.Engine.ViewModels
             }
             else
             {
-                dialog = new Microsoft.Win32.SaveFileDialog();
+                dialog = new Microsoft.Win32.SaveFileDialog { CheckFileExists = viewModel.CheckFileExists, CheckPathExists = viewModel.CheckPathExists };
             }
 
             dialog.Title = viewModel.Title;
@@ -152,7 +152,7 @@ namespace Talrovel.Studio.Engine.ViewModels
           where T : Talrovel.Studio.Engine.ResolvedDialogs.IOwnerSetable
         {
             T dialog = ServiceLocator.Current.GetInstance<T>();
-            dialog.Owner = owner ?? this._owner;
+            dialog.SetOwner(owner ?? this._owner);
             return dialog;
         }
     }

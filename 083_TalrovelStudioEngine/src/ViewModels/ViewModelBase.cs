@@ -1,4 +1,4 @@
-namespace Talrovel.Studio.Engine.ViewModels
+﻿namespace Talrovel.Studio.Engine.ViewModels
 {
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
@@ -46,6 +46,21 @@ namespace Talrovel.Studio.Engine.ViewModels
             {
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
+        }
+
+        /// <summary>
+        ///   Sets the field and raises PropertyChanged for the property the expression names, if the value changed.
+        /// </summary>
+        protected bool SetField<T>(ref T field, T value, System.Linq.Expressions.Expression<System.Func<T>> property)
+        {
+            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return false;
+            }
+
+            field = value;
+            OnPropertyChanged(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+            return true;
         }
 
         /// <summary>

@@ -22,6 +22,17 @@ namespace Talrovel.Common.Exceptions
             Logout = logout;
         }
 
+        public InvalidUserOperationException()
+        {
+            Logout = true;
+        }
+
+        /// <summary>The caption of the message shown to the user; null or empty for the default caption.</summary>
+        public string Title { get; set; }
+
+        /// <summary>True when the exception is to be dropped without any message to the user.</summary>
+        public bool Silent { get; set; }
+
         protected InvalidUserOperationException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
         }

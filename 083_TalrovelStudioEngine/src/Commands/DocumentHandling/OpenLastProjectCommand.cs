@@ -47,10 +47,10 @@ namespace Talrovel.Studio.Engine.Commands.DocumentHandling
         {
             if (ProjectListItem == null)
             {
-                ProjectListItem = _comboBoxSelection.SelectSingle(_projectServices.RecentProjects,
+                ProjectListItem = _comboBoxSelection.SelectSingle(_projectServices.RecentProjects.RecentProjects,
                                                                   "Projekt öffnen",
-                                                                  defaultValue: null,
-                                                                  message:
+                                                                  selectedItem: null,
+                                                                  comboBoxHeader:
                                                                       "Bitte wählen Sie das zu öffnende Projekt:");
             }
 

@@ -9,6 +9,7 @@ using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Services.Persistence;
 using Talrovel.Studio.Services;
 using ICSharpCode.SharpZipLib.Zip;
+using ZipFile = Talrovel.Studio.Engine.Services.Persistence.ZipFile;
 using Message = System.Windows.Forms.Message;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxImage = System.Windows.MessageBoxImage;

@@ -43,7 +43,7 @@ class ReadCommandlistCommand : StudioCommand
     public override bool GetUserInput()
     {
         // A file name given as argument skips the dialog.
-        string commandArg = GetCommandArgs(argCount: 1);
+        string commandArg = GetCommandArgs(1);
 
         if (!string.IsNullOrEmpty(commandArg))
         {

@@ -1,7 +1,7 @@
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.UI;
 using Talrovel.Studio.Engine.CommandModel;
-using Talrovel.Studio.Engine.Reporting;
+using Talrovel.Common.ProjectData.Report.Reporting;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.Engine.Commands.Reporting

@@ -1,9 +1,8 @@
-using Talrovel.Common.Extensions;
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.UI;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
-using Talrovel.Studio.Engine.Reporting;
+using Talrovel.Common.ProjectData.Report.Reporting;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.Engine.Commands.Reporting

@@ -9,7 +9,7 @@ using Talrovel.Printing.UI;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.CommandModel.Adapter;
 using Talrovel.Studio.Engine.DocumentModel;
-using Talrovel.Studio.Engine.Reporting;
+using Talrovel.Common.ProjectData.Report.Reporting;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.Engine.Commands.Reporting

@@ -3,7 +3,7 @@ using Talrovel.Studio.Engine.CommandModel;
 
 namespace Talrovel.Studio.Engine.Services.MessageLogger
 {
-    public class CommandToQuickFixAdapter : QuickFix
+    public class CommandToQuickFixAdapter : Talrovel.Common.UiServices.Messages.QuickFix
     {
         public StudioCommand Command { get; set; }
 

@@ -58,6 +58,7 @@ namespace Talrovel.Studio
 
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
     using Microsoft.Practices.Prism.PubSubEvents;
+    using MessageBox = System.Windows.MessageBox;
     using Microsoft.Practices.Unity;
     using Microsoft.Practices.Unity.Configuration;
 
@@ -632,7 +633,7 @@ namespace Talrovel.Studio
                 var currentAssortmentId = ApplicationAssortment.Instance.AssortmentId;
                 var materialPath = Path.Combine(ApplicationFolders.ProgramData, "Material");
                 var derivat = licenseService.InstallationInfo.GetDerivat();
-                _materialRepository = new MaterialRepository(materialPath, string.Empty, currentAssortmentId, null, checksum: false);
+                _materialRepository = new MaterialRepository(materialPath, string.Empty, currentAssortmentId, null);
                 var materialRepository = new FilteredMaterialRepository(_materialRepository);
                 unityContainer.RegisterInstance<IMaterialRepository>(materialRepository);
                 unityContainer.RegisterInstance(derivat);

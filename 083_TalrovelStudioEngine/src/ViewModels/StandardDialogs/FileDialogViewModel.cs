@@ -124,5 +124,14 @@ namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
                 this.recentDirectory = value;
             }
         }
+    
+        /// <summary>Whether the dialog warns when the chosen file does not exist.</summary>
+        public bool CheckFileExists { get; set; }
+
+        /// <summary>Whether the dialog warns when the chosen path does not exist.</summary>
+        public bool CheckPathExists { get; set; }
+
+        /// <summary>The text of the dialog's OK button.</summary>
+        public string OkButtonText { get; set; }
     }
 }

@@ -113,7 +113,7 @@ namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
             this._ProgressMaximum = progressMaximum;
 
             this.IsMessageBox = false;
-            this.Message = description;
+            this.Description = description;
         }
 
         public void StepNext(string description = null)
@@ -123,7 +123,7 @@ namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
             if (description != null)
             {
                 this.IsMessageBox = false;
-                this.Message = description;
+                this.Description = description;
             }
 
             this.ThrowExceptionIfCanceled();

@@ -14,7 +14,7 @@ namespace Talrovel.Core.BauteilLibrary.Repositories
     /// The component library of one folder: every *.component file below it, its texts translated
     /// with the translations beside it (translations.resx, translations.&lt;language&gt;.resx).
     /// </summary>
-    public class ComponentRepository : IComponentRepository, IGewerksProduktfolgenGruppenRepository,
+    public partial class ComponentRepository : IComponentRepository, IGewerksProduktfolgenGruppenRepository,
         Talrovel.Material.ProductSeries.Contracts.IGewerksProduktfolgenGruppenRepository
     {
         public const string ComponentFileExtension = "*.component";
@@ -33,6 +33,7 @@ namespace Talrovel.Core.BauteilLibrary.Repositories
                 .OrderBy(f => f, StringComparer.Ordinal)
                 .Select(f => (IComponent)XmlPersistenceManager.LoadBauteil(f, translator))
                 .ToList();
+            GewerksBauteilGruppen = LoadGewerksBauteilGruppen(bauteilLibraryPath);
         }
 
         public static ComponentRepository GetForPathAndId(string bauteilLibraryPath, string derivatId, CultureInfo cultureInfo)

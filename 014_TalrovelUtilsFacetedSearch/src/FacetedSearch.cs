@@ -1,9 +1,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Talrovel.Utils.FacetedSearch.Facets;
 using Talrovel.Utils.FacetedSearch.Interfaces;
+using Talrovel.Utils.FacetedSearch.Persistance;
 
 namespace Talrovel.Utils.FacetedSearch
 {
@@ -13,8 +17,9 @@ namespace Talrovel.Utils.FacetedSearch
     /// </summary>
     public class FacetedSearch : IFacetedSearch
     {
-        private readonly List<FacetBase> facets = new List<FacetBase>();
+        private readonly ObservableCollection<FacetBase> facets = new ObservableCollection<FacetBase>();
         private IEnumerable items = new object[0];
+        private facetedSearch configurations;
 
         public IEnumerable Items
         {
@@ -40,15 +45,51 @@ namespace Talrovel.Utils.FacetedSearch
         {
             foreach (FacetBase facet in range)
             {
-                facet.Parent = this;
-                facet.Initialize(items);
-                facets.Add(facet);
+                AddFacet(facet);
             }
+        }
+
+        public void AddFacet(FacetBase facet)
+        {
+            facet.Parent = this;
+            facet.Initialize(items);
+            facets.Add(facet);
+        }
+
+        /// <summary>Removes all facets, and with them every filter.</summary>
+        public void Clear()
+        {
+            facets.Clear();
+            OnFilterChanged();
+        }
+
+        /// <summary>Reads the named facet configurations of a file (see <see cref="facetedSearch"/>).</summary>
+        public void LoadFromFile(string fileName)
+        {
+            using (FileStream stream = File.OpenRead(fileName))
+            {
+                configurations = (facetedSearch)new XmlSerializer(typeof(facetedSearch)).Deserialize(stream);
+            }
+        }
+
+        /// <summary>Replaces the facets by those of the named configuration; an unknown name leaves none.</summary>
+        public void SelectConfiguration(string name)
+        {
+            facets.Clear();
+            configuration configuration = configurations?.configuration?.FirstOrDefault(c => c.name == name);
+            if (configuration?.facet != null)
+            {
+                AddFacetRange(configuration.facet.Select(f => f.CreateFacet()).ToList());
+            }
+            OnFilterChanged();
         }
 
         public void Reset()
         {
-            facets.ForEach(f => f.ClearActiveItem());
+            foreach (FacetBase facet in facets)
+            {
+                facet.ClearActiveItem();
+            }
             OnFilterChanged();
         }
 

@@ -25,13 +25,19 @@ namespace Talrovel.Utils.FacetedSearch.Facets
                 {
                     continue;
                 }
-                T key = (T)value;
+                T key = ConvertValue(value);
                 if (!Items.TryGetValue(key, out FacetItem<T> item))
                 {
                     Items.Add(key, item = new FacetItem<T>(this, key));
                 }
                 item.AddObject(o);
             }
+        }
+
+        /// <summary>The key of a read value; the value itself unless a facet converts it.</summary>
+        protected virtual T ConvertValue(object value)
+        {
+            return (T)value;
         }
     }
 }

@@ -62,6 +62,18 @@ namespace Telerik.Windows.Controls.ChartView
         public double Minimum { get; set; }
 
         public double Maximum { get; set; } = 1;
+
+        /// <summary>Raised by <see cref="SetActualRange"/> when the shown range changes.</summary>
+        public event EventHandler<NumericalRangeChangedEventArgs> ActualRangeChanged;
+
+        /// <summary>Sets the shown range and tells the listeners of ActualRangeChanged.</summary>
+        public void SetActualRange(double minimum, double maximum)
+        {
+            var previous = new ValueRange<double>(Minimum, Maximum);
+            Minimum = minimum;
+            Maximum = maximum;
+            ActualRangeChanged?.Invoke(this, new NumericalRangeChangedEventArgs(new ValueRange<double>(minimum, maximum), previous));
+        }
     }
 
     public abstract class CartesianSeries : Control
@@ -145,6 +157,8 @@ namespace Telerik.Windows.Controls
         public Collection<CartesianSeries> Series { get; } = new Collection<CartesianSeries>();
 
         public Collection<ChartBehavior> Behaviors { get; } = new Collection<ChartBehavior>();
+
+        public Collection<CartesianChartAnnotation> Annotations { get; } = new Collection<CartesianChartAnnotation>();
 
         /// <summary>The data values of the axes at the pixel point of the chart.</summary>
         public DataTuple ConvertPointToData(Point point)

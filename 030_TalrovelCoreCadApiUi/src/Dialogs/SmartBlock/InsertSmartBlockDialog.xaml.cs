@@ -10,7 +10,6 @@ using Talrovel.Core.CadApi.Ui.ViewModels.SmartBlock;
 using Talrovel.Ui.Wpf.Dialogs;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using Talrovel.Core.CadApi.GraphicPrimitives.PropertyService;
 using Talrovel.Common.Text;
 using Talrovel.Utils.FacetedSearch.Facets;
 using GridViewSearchPanel = Telerik.Windows.Controls.GridView.GridViewSearchPanel;
@@ -198,7 +197,7 @@ namespace Talrovel.Core.CadApi.Ui.Dialogs.SmartBlock
 
 
                 // 45.0 is passed as the angle step for restricted rotation.
-                CadHandle result = cadEditor.TryInsertBlockReference("Einfügepunkt ?", cadBlockReference, ref angleRestricted, ref specialKeys, ref relativeMode, 45.0, true, isMirrored, false);
+                CadHandle result = cadEditor.TryInsertBlockReference("Einfügepunkt ?", cadBlockReference, out angleRestricted, out specialKeys, out relativeMode, 45.0, true, isMirrored, false);
 
                 if(string.IsNullOrEmpty(result))
                 {

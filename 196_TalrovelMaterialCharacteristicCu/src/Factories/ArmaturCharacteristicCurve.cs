@@ -97,10 +97,11 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
             }
 
             var plotModelFactory = new PlotModelFactory(options,
-                cultureInfo: cultureInfo, dpMin: linearAxisFactory.DpMin, actDp: actDp,
-                axisFactory: linearAxisFactory, volumenstromEinheit: GVolumenstrom.Unit,
-                func: volumenstrom => GVolumenstrom.GetDoubleValue(volumenstrom),
-                yFunc: druckVerlust => GDruckVerlust.GetDoubleValue(druckVerlust));
+                ventilBetriebsPunkt: null,
+                cultureInfo: cultureInfo, minimalerDifferenzDruck: linearAxisFactory.DpMin, maximalerDifferenzDruck: actDp,
+                axisFactory: linearAxisFactory, volumenstromUnit: GVolumenstrom.Unit,
+                volumenstromValueGetter: volumenstrom => GVolumenstrom.GetDoubleValue(volumenstrom),
+                druckverlustValueGetter: druckVerlust => GDruckVerlust.GetDoubleValue(druckVerlust));
 
             // The flow range is taken from the maximum velocity first, then widened below if the
             // curve reaches actDp at a higher flow.

@@ -1,6 +1,5 @@
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Utilities.Extensions;
 using Talrovel.Material.CharacteristicCurves.Extensions;
 using Talrovel.Material.CharacteristicCurves.Model;
 using Talrovel.Material.CharacteristicCurves.Properties;

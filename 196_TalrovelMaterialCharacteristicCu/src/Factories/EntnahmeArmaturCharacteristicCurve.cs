@@ -77,11 +77,11 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
           ventilBetriebsPunkt: ventilBetriebsPunkt,
           cultureInfo: cultureInfo,
           xAxis.DpMin,
-          dPMax: MaximalerDruckverlust,
-          xAxis: xAxis,
-          yAxisUnit: gVolumenstrom.Unit,
-          volumenstromInUnitFunc: volumenstrom => gVolumenstrom.GetDoubleValue(volumenstrom),
-          druckverlustInUnitFunc: druckVerlust => gDruckVerlust.GetDoubleValue(druckVerlust));
+          maximalerDifferenzDruck: MaximalerDruckverlust,
+          axisFactory: xAxis,
+          volumenstromUnit: gVolumenstrom.Unit,
+          volumenstromValueGetter: volumenstrom => gVolumenstrom.GetDoubleValue(volumenstrom),
+          druckverlustValueGetter: druckVerlust => gDruckVerlust.GetDoubleValue(druckVerlust));
 
 
         // area füllen

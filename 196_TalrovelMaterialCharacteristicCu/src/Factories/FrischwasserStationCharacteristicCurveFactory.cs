@@ -11,7 +11,6 @@ using Talrovel.Material.CharacteristicCurves.Model;
 using Talrovel.Material.CharacteristicCurves.Properties;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
-using Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt44;
 using OxyPlot;
 
 using System.Globalization;
@@ -102,11 +101,11 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                 ventilBetriebsPunkt: null,
                 cultureInfo: cultureInfo,
                 xAxis.DpMin,
-                dPMax: dpMax,
+                maximalerDifferenzDruck: dpMax,
                 xAxis,
-                yAxisUnit: GVolumenstrom.Unit,
-                volumenstromInUnitFunc: volumenstrom => GVolumenstrom.GetDoubleValue(volumenstrom),
-                druckverlustInUnitFunc: druckVerlust => GDruckVerlust.GetDoubleValue(druckVerlust));
+                volumenstromUnit: GVolumenstrom.Unit,
+                volumenstromValueGetter: volumenstrom => GVolumenstrom.GetDoubleValue(volumenstrom),
+                druckverlustValueGetter: druckVerlust => GDruckVerlust.GetDoubleValue(druckVerlust));
 
             curveFactory.SetvMinvMax(Volumenstrom.Zero, vMax);
             // The hook runs after the axis limits are set and before any series is added, so
@@ -127,7 +126,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                 var actualOperatingDruckverlust = datenReihe.ErzeugendeFunktion(actualOperationPoint.Value.Volumenstrom);
 
                 curveFactory.AddOperatingPoint(
-                    new OperatingPoint(new BetriebsPunkt(actualOperationPoint.Value.Volumenstrom, actualOperatingDruckverlust)),
+                    new OperatingPoint(new BetriebsPunkt(actualOperationPoint.Value.Volumenstrom, actualOperatingDruckverlust), ""),
                     options.DruckmindererOperationPointOptions, 
                     options.Background,
                     VerticalAlignment.Bottom);

@@ -10,7 +10,6 @@ using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Material.CharacteristicCurves.Model;
 using Talrovel.Material.CharacteristicCurves.Properties;
-using Talrovel.Material.TechnicalData.Accessoirs;
 using OxyPlot;
 using OxyPlot.Annotations;
 using OxyPlot.Axes;

@@ -77,24 +77,24 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                 gStrömungsGeschwindigkeit.MeasurementSystem = measurementSystem;
             }
 
-            // MinMax describes a pump that offers both modes, so a caller must pick one concrete
+            // Both describes a pump that offers both modes, so a caller must pick one concrete
             // mode to draw.
-            if (pumpOperatingMode == AvailablePumpOperatingModes.MinMax)
+            if (pumpOperatingMode == AvailablePumpOperatingModes.Both)
             {
                 throw new ArgumentException($"Parameter '{pumpOperatingMode}' is not allowed.");
             }
 
-            // With no mode given, a MinMax pump draws as PumpCurve; any other pump uses its only
+            // With no mode given, a Both pump draws as CharacteristicLine; any other pump uses its only
             // mode.
             if (!pumpOperatingMode.HasValue)
             {
-                pumpOperatingMode = (pump.AvailablePumpOperatingModes == AvailablePumpOperatingModes.MinMax)
-                                        ? AvailablePumpOperatingModes.PumpCurve
+                pumpOperatingMode = (pump.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Both)
+                                        ? AvailablePumpOperatingModes.CharacteristicLine
                                         : pump.AvailablePumpOperatingModes;
             }
 
-            // A pump fixed to one mode accepts only that mode; a MinMax pump accepts either.
-            if (pump.AvailablePumpOperatingModes != AvailablePumpOperatingModes.MinMax && pump.AvailablePumpOperatingModes != pumpOperatingMode)
+            // A pump fixed to one mode accepts only that mode; a Both pump accepts either.
+            if (pump.AvailablePumpOperatingModes != AvailablePumpOperatingModes.Both && pump.AvailablePumpOperatingModes != pumpOperatingMode)
             {
                 throw new ArgumentException($"The pump '{pump.DatanormLink}' doesn´t support the operatingMode '{pumpOperatingMode}'.");
             }
@@ -173,7 +173,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 
                 // In PumpCurve mode each level is drawn as a filled area down to the bottom curve;
                 // otherwise as a single line.
-                if (pumpOperatingMode == AvailablePumpOperatingModes.PumpCurve)
+                if (pumpOperatingMode == AvailablePumpOperatingModes.CharacteristicLine)
                 {
                     var bottomCurve = pump.TryCreateBottomCurve(level);
 
@@ -200,12 +200,12 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 
             if (actualOperationPoint != null)
             {
-                var text = gVolumenstrom.GetDisplayString(actualOperationPoint.Value.Volumenstrom) + " | " + gDruckVerlust.GetDisplayString(actualOperationPoint.Value.DruckVerlust, Precision.Medium);
+                var text = gVolumenstrom.GetDisplayString(actualOperationPoint.Value.Volumenstrom) + " | " + gDruckVerlust.GetDisplayString(actualOperationPoint.Value.DruckVerlust, Precision.Standard);
 
                 plotModelFactory.AddOperatingPoint(new OperatingPoint(actualOperationPoint.Value, text), options.ActualOperationPointOptions, options.Background);
 
                 // The horizontal pressure line is drawn only in PumpCurve mode.
-                if (showPressureLineActualOperationPoint && pumpOperatingMode == AvailablePumpOperatingModes.PumpCurve)
+                if (showPressureLineActualOperationPoint && pumpOperatingMode == AvailablePumpOperatingModes.CharacteristicLine)
                 {
                     plotModelFactory.AddDruckLine(actualOperationPoint.Value.DruckVerlust, "", false, options.ActualOperationsPointLineOptions);
                 }

@@ -2,6 +2,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Physics.Kennlinien;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Talrovel.Material.CharacteristicCurves.Extensions;
 using Talrovel.Material.CharacteristicCurves.Model;
 using Talrovel.Material.CharacteristicCurves.Properties;
@@ -91,6 +92,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                     modelFactory.ErmittlevMinvMax(
                         maximalerDruckVerlustFelderRing,
                         volumenstrom => volumenstrom < maschenKennlinieDatenReihe.XMax ? maschenKennlinieDatenReihe.ErzeugendeFunktion(volumenstrom) : DruckVerlust.FromBar(10),
+                        null,
                         out var vMin, out var vMax);
                     modelFactory.SetvMinvMax(vMin, vMax);
                 }

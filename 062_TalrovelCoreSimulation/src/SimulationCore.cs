@@ -679,16 +679,16 @@ namespace Talrovel.Core.Simulation
             }
         }
 
-        internal void OnLog(string message, Color color, bool clearLoggging = false)
+        internal void OnLog(string message, Color color, bool withSpacer = false)
         {
             InvokeInUiThread(() =>
-                Log?.Invoke(new SimulationLogEventArgs(message, color, clearLoggging))
+                Log?.Invoke(new SimulationLogEventArgs(message, color, withSpacer))
             );
         }
 
         internal bool OnProgress(string boilerName, double maxDiff)
         {
-            var diff = DruckVerlust.FromHPa(maxDiff).GetGlobalDisplayStringInHPa(Precision.Precision4);
+            var diff = DruckVerlust.FromHPa(maxDiff).GetGlobalDisplayStringInHPa(Precision.Plus4);
             var hpa = string.Format(Properties.Resources.Progress_Simulation_für_x_läuft, boilerName, diff);
             return OnProgress(hpa);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
+using Thermodynamik = Talrovel.Common.Domaintypes.Thermodynamik;
 
 namespace Talrovel.Core.Simulation
 {

@@ -27,23 +27,20 @@ namespace Talrovel.Core.Simulation.UI
         return null;
       }
 
-      // The icon follows the highest message type on the object, so one fatal message outweighs
+      // The icon follows the highest message type on the object, so one error message outweighs
       // any number of warnings. Max throws on an object with no messages.
       switch (o.Messages.Max(m => m.MsgType))
       {
-        case SimulationMessageType.Fatal:
+        case SimulationMessageType.Error:
           return ImageHelper.CreateBitmapImageFromResource(this, "Images/Error_16_rot.png");
-        case SimulationMessageType.Info:
+        case SimulationMessageType.Hint:
           return ImageHelper.CreateBitmapImageFromResource(this, "Images/information_16.png");
         case SimulationMessageType.Warning:
           return ImageHelper.CreateBitmapImageFromResource(this, "Images/sign_warning_16_gelb.png");
-        case SimulationMessageType.OK:
+        case SimulationMessageType.Success:
           return ImageHelper.CreateBitmapImageFromResource(this, "Images/check.png");
 
-        // Trace and Debug messages, and any unlisted type, show no icon even when they are the
-        // highest.
-        case SimulationMessageType.Trace:
-        case SimulationMessageType.Debug:
+        // Any unlisted type shows no icon even when it is the highest.
         default:
           return null;
       }

@@ -31,5 +31,6 @@ namespace System.Windows.Media
         public static Color Cyan => Color.FromRgb(0, 255, 255);
         public static Color Blue => Color.FromRgb(0, 0, 255);
         public static Color Magenta => Color.FromRgb(255, 0, 255);
+        public static Color BlueViolet => Color.FromRgb(138, 43, 226);
     }
 }

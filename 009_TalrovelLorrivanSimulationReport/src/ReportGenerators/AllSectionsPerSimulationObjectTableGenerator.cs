@@ -8,6 +8,7 @@ using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Lorrivan.Simulation.Ui.Model.Implementation;
 using Talrovel.Lorrivan.Simulation.Ui.Model.Extensions;
 using Talrovel.Lorrivan.Simulation.Ui.Extensions;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Common.Domaintypes.Geometrie;
 

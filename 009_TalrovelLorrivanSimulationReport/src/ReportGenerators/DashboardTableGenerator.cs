@@ -3,7 +3,6 @@ using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
 using Talrovel.Lorrivan.Simulation.Ui.ViewModels;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.TelerikUtils.Dashboard;
-using Talrovel.TelerikUtils.Extensions;
 using System.Collections.Generic;
 
 

@@ -185,7 +185,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
             {
                 switch (_pump.PumpOperationMode)
                 {
-                    case PumpOperationMode.CurveBased:
+                    case PumpOperationMode.CharacteristicLine:
                         Point start = new Point(0, 0);
                         if (_pump.CurrentLevel != null)
                         {
@@ -241,7 +241,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 
                         break;
 
-                    case PumpOperationMode.ConstantSpeed:
+                    case PumpOperationMode.DeltaPConstant:
                         if (_pump.PhysicalPump != null)
                         {
                             // Bereich graphisch darstellen

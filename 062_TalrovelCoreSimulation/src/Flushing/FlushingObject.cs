@@ -156,7 +156,7 @@ namespace Talrovel.Core.Simulation.Flushing
           {
             var hersteller = flushingValve.DatanormLink?.HerstellerId == "pellelio" ? "[Pellelio]" : "[" + flushingValve.DatanormLink?.HerstellerId + "]";
 
-            result.Add(new SimulationMessage(flushingValve, SimulationMessageType.Exclamation, "Das maximale Spülvolumen von " +
+            result.Add(new SimulationMessage(flushingValve, SimulationMessageType.Warning, "Das maximale Spülvolumen von " +
                 VolumenLtrGlobalizer.Global.GetDisplayString(flushingValve.MaxFlushingVolume.Value) + " wird mit " + VolumenLtrGlobalizer.Global.GetDisplayString(Spülvolumen) +
                             " l überschritten. " + hersteller.ToUpper(), string.Empty));
           }

@@ -182,7 +182,7 @@ namespace Talrovel.Core.Simulation.Flushing
                     simulationMessages.Add(
                         new SimulationMessage(
                             this,
-                            SimulationMessageType.Succsess,
+                            SimulationMessageType.Success,
                             @"Die Simulation für '" + Id + @"' wurde erfolgreich durchgeführt", string.Empty));
                 return simulationMessages.ToArray();
             }

@@ -118,7 +118,7 @@ namespace Talrovel.Core.Simulation.Parameter {
         public double DeltaP { get; private set; }
         public string LevelId { get; private set; } = string.Empty;
 
-        public Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode PumpMode { get; private set; } = Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode.DpT;
+        public Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode PumpMode { get; private set; } = Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode.DeltaPConstant;
 
         #endregion Properties
 
@@ -145,16 +145,16 @@ namespace Talrovel.Core.Simulation.Parameter {
                 pa.DeltaP = DeltaP;
             }
 
-            if (PumpMode == Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode.CUR) {
-                if (pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.CUROnly ||
-                    pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.CUR_DP_T) {
+            if (PumpMode == Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode.CharacteristicLine) {
+                if (pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.CharacteristicLine ||
+                    pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.Both) {
                     pa.PumpOperationMode = PumpMode;
                 }
             }
 
-            if (PumpMode == Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode.DpT) {
-                if (pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.DPTOnly ||
-                    pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.CUR_DP_T) {
+            if (PumpMode == Talrovel.Material.TechnicalData.Pumpen.PumpOperationMode.DeltaPConstant) {
+                if (pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.DeltaPConstant ||
+                    pa.PhysicalPump.AvailablePumpOperatingModes == Talrovel.Material.TechnicalData.Pumpen.AvailablePumpOperatingModes.Both) {
                     pa.PumpOperationMode = PumpMode;
                 }
             }

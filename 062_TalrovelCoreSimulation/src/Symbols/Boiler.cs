@@ -9,13 +9,10 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Exceptions;
-using Talrovel.Core.Material.Agents.Articles;
-using Talrovel.Core.Material.Materials.Articles;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Core.Simulation.Extensions;
 using Talrovel.Core.Simulation.Flushing;
 using Talrovel.Core.Simulation.Interfaces;
-using Talrovel.Core.Simulation.Manufacturer;
 using Talrovel.Core.Simulation.Messages;
 using Talrovel.Core.Simulation.Network;
 using Talrovel.Core.Simulation.Parameter;
@@ -803,11 +800,11 @@ public class Boiler : SimulationRootObject, IParameterObject
 		{
 			if (pump2.Pump.PhysicalPump != null)
 			{
-				if (pump2.PumpMode == PumpOperationMode.Curve)
+				if (pump2.PumpMode == PumpOperationMode.CharacteristicLine)
 				{
 					SimulationCore.OnLog(string.Format(Resources.Boiler_Disinfect_PumpCurve, pump2.Name, pump2.Level.ID), Color.Green, withSpacer: false);
 				}
-				if (pump2.PumpMode == PumpOperationMode.Pressure)
+				if (pump2.PumpMode == PumpOperationMode.DeltaPConstant)
 				{
 					SimulationCore.OnLog(string.Format(Resources.Boiler_Disinfect_PumpPressure, pump2.Name, pump2.DeltaP.GetGlobalDisplayStringInHPa()), Color.Green, withSpacer: false);
 				}
@@ -874,7 +871,7 @@ public class Boiler : SimulationRootObject, IParameterObject
 		{
 			// Inline links are built only for sections in the hot-water or circulation layer. The
 			// link is added in both directions.
-			if (section3.Inliner == null || (section3.Layer != SectionLayer.Tww && section3.Layer != SectionLayer.Zirkulation))
+			if (section3.Inliner == null || (section3.Layer != SectionLayer.Tww && section3.Layer != SectionLayer.Twz))
 			{
 				continue;
 			}

@@ -6,6 +6,7 @@ using Talrovel.Common.Graphics;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Extensions;
 using Talrovel.Material.Articles.Contract;
+using Talrovel.Ui.Wpf.Graphics;
 
 namespace Talrovel.Core.Simulation.Symbols
 {

@@ -1,6 +1,5 @@
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Core.Simulation.Network;
-using Talrovel.Core.Simulation.Symbols.Base;
 
 namespace Talrovel.Core.Simulation.Symbols
 {

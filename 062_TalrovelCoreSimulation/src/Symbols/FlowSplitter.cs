@@ -17,7 +17,6 @@ using Talrovel.Core.Simulation.Network;
 using Talrovel.Core.Simulation.Tools;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Core.Simulation.Symbols.Base;
 using Talrovel.Core.Simulation.Properties;
 
 namespace Talrovel.Core.Simulation.Symbols

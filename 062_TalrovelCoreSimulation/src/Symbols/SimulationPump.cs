@@ -93,7 +93,7 @@ namespace Talrovel.Core.Simulation.Symbols
                 var description = Name;
                 // The level ID is appended only for a real pump in Pump mode with a non-empty
                 // level ID.
-                if (Pump.PhysicalPump != null && this.PumpMode == PumpOperationMode.Pump && this.Level != null && string.CompareOrdinal(this.Level.ID, string.Empty) != 0)
+                if (Pump.PhysicalPump != null && this.PumpMode == PumpOperationMode.CharacteristicLine && this.Level != null && string.CompareOrdinal(this.Level.ID, string.Empty) != 0)
                 {
                     description += " - " + this.Level.ID;
                 }
@@ -123,7 +123,7 @@ namespace Talrovel.Core.Simulation.Symbols
                 var minVolumenstromInLtrProH = this.GetMinVolumenstromInLtrProH(level) ?? 0;
 
                 // Only Pump mode is checked; other modes always count as in range.
-                if (this.PumpMode == PumpOperationMode.Pump)
+                if (this.PumpMode == PumpOperationMode.CharacteristicLine)
                 {
                     if (Section.Vs.InLtrProH > maxVolumenstromInLtrProH)
                     {
@@ -248,14 +248,14 @@ namespace Talrovel.Core.Simulation.Symbols
             get
             {
                 // Disinfection forces Pump mode whatever is stored; with no pump at all the mode
-                // reads as Cascade.
+                // reads as DeltaPConstant.
                 if (Section.Boiler.Mode == SimulationMode.Disinfect && Pump != null)
                 {
-                    return PumpOperationMode.Pump;
+                    return PumpOperationMode.CharacteristicLine;
                 }
                 else if (Pump == null)
                 {
-                    return PumpOperationMode.Cascade;
+                    return PumpOperationMode.DeltaPConstant;
                 }
 
                 return Pump.PumpOperationMode;
@@ -289,7 +289,7 @@ namespace Talrovel.Core.Simulation.Symbols
             }
 
             // Pump mode logs the pump level; every other mode logs DeltaP instead.
-            if (this.PumpMode == PumpOperationMode.Pump)
+            if (this.PumpMode == PumpOperationMode.CharacteristicLine)
             {
                 sc.Add(string.Format(Resources.Pump_ChangeLog1,
                     Id,

@@ -154,7 +154,7 @@ namespace Talrovel.Core.Simulation.Symbols
 
       public override string ToString()
       {
-         var txt = string.Format(Simulation.Properties.Resources.ThermValve_ToString.Convert(),
+         var txt = string.Format(Tools.ResourceStringConverter.Convert(Simulation.Properties.Resources.ThermValve_ToString),
                                  Id,
                                  UserText,
                                  Section.Id,

@@ -122,7 +122,7 @@ namespace Talrovel.Core.Simulation.Symbols
 
       public override string ToString()
       {
-         var txt = string.Format(Simulation.Properties.Resources.Valve_ToString.Convert(),
+         var txt = string.Format(Tools.ResourceStringConverter.Convert(Simulation.Properties.Resources.Valve_ToString),
                                  Id,
                                  UserText,
                                  Section.Id,

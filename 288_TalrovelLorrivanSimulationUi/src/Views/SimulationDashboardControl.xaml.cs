@@ -1,4 +1,6 @@
 using System.Windows.Controls;
+using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
+using Talrovel.Lorrivan.Simulation.Ui.ViewModels;
 
 namespace Talrovel.Lorrivan.Simulation.Ui.Views;
 
@@ -11,4 +13,19 @@ public partial class SimulationDashboardControl : UserControl
     {
         InitializeComponent();
     }
+
+    /// <summary>
+    /// The result whose tiles the dashboard shows (the simulation report renders it so).
+    /// </summary>
+    public IStrategyResult StrategyResult
+    {
+        get => _strategyResult;
+        set
+        {
+            _strategyResult = value;
+            DataContext = DashboardItemFactory.CreateDashboardItems(value);
+        }
+    }
+
+    private IStrategyResult _strategyResult;
 }

@@ -55,9 +55,9 @@ namespace Talrovel.Core.Simulation.Symbols.MeasurePoints
       {
          get
          {
-            // On Twc/Itwc the hottest point of the section's temperature line is shown, otherwise
+            // On Twc the hottest point of the section's temperature line is shown, otherwise
             // the coldest. An empty TempLine throws.
-            return (Section.Layer == SectionLayer.Twc || Section.Layer == SectionLayer.Itwc) ?
+            return Section.Layer == SectionLayer.Twc ?
                Section.TempLine.Max(t => t.Value.InGradC) :       // TWC/ITWC
                Section.TempLine.Min(t => t.Value.InGradC);        // Tr / Its
          }
@@ -73,7 +73,7 @@ namespace Talrovel.Core.Simulation.Symbols.MeasurePoints
       {
          var model = Save<temperatureMeasurePoint>();
 
-         model.measureType = measureType.Temperatur;
+         model.measureType = measureType.temperature;
 
          return model;
       }

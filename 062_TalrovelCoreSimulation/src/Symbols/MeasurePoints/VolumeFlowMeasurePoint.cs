@@ -35,7 +35,7 @@ namespace Talrovel.Core.Simulation.Symbols.MeasurePoints
       {
          var model = this.Save<volumeFlowMeasurePoint>();
 
-         model.measureType = measureType.FLOW;
+         model.measureType = measureType.volumeflow;
 
          return model;
       }

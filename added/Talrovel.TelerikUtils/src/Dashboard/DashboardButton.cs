@@ -38,5 +38,12 @@ namespace Talrovel.TelerikUtils.Dashboard
         public string ToolTip { get; set; }
 
         public double Width { get; set; }
+
+        /// <summary>The tile's image as the simulation report prints it.</summary>
+        public System.Windows.Media.Imaging.BitmapImage ItemImage => Image as System.Windows.Media.Imaging.BitmapImage;
+
+        public string ValueText { get; set; }
+
+        public Color BackgroundColor { get; set; }
     }
 }

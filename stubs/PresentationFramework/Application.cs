@@ -1,0 +1,60 @@
+// Stand-in for WPF's PresentationFramework.dll under Mono (which has no WPF): the application object and
+// the message box, with the members the simulation core (062) and its report (009) call, written from those calls.
+using System.Windows.Threading;
+
+namespace System.Windows
+{
+    /// <summary>
+    /// No WPF application runs under Mono: Current stays null, so callers run their work on the calling
+    /// thread.
+    /// </summary>
+    public class Application
+    {
+        public static Application Current { get; private set; }
+
+        public Dispatcher Dispatcher { get; } = Dispatcher.CurrentDispatcher;
+    }
+
+    public enum MessageBoxResult
+    {
+        None = 0,
+        OK = 1,
+        Cancel = 2,
+        Yes = 6,
+        No = 7
+    }
+
+    public enum MessageBoxButton
+    {
+        OK = 0,
+        OKCancel = 1,
+        YesNoCancel = 3,
+        YesNo = 4
+    }
+
+    public enum MessageBoxImage
+    {
+        None = 0,
+        Hand = 16,
+        Question = 32,
+        Exclamation = 48,
+        Asterisk = 64
+    }
+
+    /// <summary>
+    /// Writes the message to the error output instead of showing it; the answer is always OK.
+    /// </summary>
+    public static class MessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText, string caption)
+        {
+            Console.Error.WriteLine(caption + ": " + messageBoxText);
+            return MessageBoxResult.OK;
+        }
+
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
+        {
+            return Show(messageBoxText, caption);
+        }
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Talrovel.Core.Material.Implementation;
+using Talrovel.Core.Material.Model;
+using Talrovel.Core.Simulation;
+using Talrovel.Material.Articles.Contract.Model;
+using Talrovel.Core.Simulation.Contracts.Model;
+using Talrovel.Core.Simulation.DiagrammCreators;
+using Talrovel.Core.Simulation.UI;
+using Xunit;
+
+namespace CoreSimulation.Tests
+{
+    public class CoreSimulationTests
+    {
+        private static string DataFile(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+
+        /// <summary>What the program does with a saved simulation: load the file, hand the model to the core, simulate.</summary>
+        private static SimulationCore NewCore()
+        {
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            var manufacturers = new ManufacturerRepository(Path.Combine(data, "Material"), new ManufacturerData[0]);
+            return new SimulationCore(new ProductData(data), new MaterialRepository(Path.Combine(data, "Material"), string.Empty, new AssortmentId("DE"), manufacturers), manufacturers);
+        }
+
+        private static SimulationCore Simulate(dcs model)
+        {
+            var core = NewCore();
+            core.SetModel(model);
+            using (var stopped = new ManualResetEvent(false))
+            {
+                core.SimulationStoped += (s, e) => stopped.Set();
+                core.Simulation();
+                Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
+            }
+            return core;
+        }
+
+        [Fact]
+        public void CirculationIsBalancedSoEveryPathLosesThePumpPressure()
+        {
+            var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+
+            Assert.True(core.IsSimulated);
+            var boiler = core.Boilers.Single();
+            var a = boiler.Flowpathes.Single(f => f.Id == "A");
+            var b = boiler.Flowpathes.Single(f => f.Id == "B");
+            var common = boiler.Sections.Single(s => s.Id == "6");
+            Assert.Equal(a.Vs.InLtrProH + b.Vs.InLtrProH, common.Vs.InLtrProH, 3);
+            // The pump keeps its set 100 hPa only down to its lowest curve (150 hPa at 0 l/h, 100 hPa at 500 l/h),
+            // which at the circulating flow lies above it.
+            Assert.Equal(150 - 0.1 * common.Vs.InLtrProH, a.PPump.InHPa, 1);
+            // Both paths lose the pump pressure (within the tolerance); the one with the device gets less water.
+            Assert.Equal(a.PPump.InHPa, a.DeltaP.InHPa, 0);
+            Assert.Equal(b.PPump.InHPa, b.DeltaP.InHPa, 0);
+            Assert.True(a.Vs.InLtrProH > 0 && a.Vs < b.Vs);
+            // The water cools on its way back to the heater, but stays above the surroundings.
+            Assert.True(common.OutputTemperature.InGradC < 60 && common.OutputTemperature.InGradC > 20);
+        }
+
+        [Fact]
+        public void SavedSimulationLoadsAgainAsSimulatedWithItsBalancedFlows()
+        {
+            var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+            var a = core.Boilers.Single().Flowpathes.Single(f => f.Id == "A").Vs.InLtrProH;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dcs");
+            try
+            {
+                // What the save command does: the core's model into the file.
+                SimulationModelPersistor.Save(core.GetModel(), file);
+                Assert.False(core.IsModified);
+
+                var loaded = NewCore();
+                loaded.SetModel(SimulationModelPersistor.Load(file));
+
+                Assert.True(loaded.IsSimulated);
+                var boiler = loaded.Boilers.Single();
+                Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, boiler.Sections.Select(s => s.Id));
+                // The balanced flow is kept as the path's target, so the next run starts from it.
+                Assert.Equal(a, boiler.Flowpathes.Single(f => f.Id == "A").VsSoll.InLtrProH, 3);
+                Assert.Equal("ACME", boiler.Pumps.Single().Company);
+                Assert.Equal(50, boiler.Sections.Single(s => s.Id == "4").Apparats.Single().Pg);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ModelsTheCoreCannotSimulateAreRefusedAndLeaveNoBoiler()
+        {
+            var core = NewCore();
+
+            // A file of another version.
+            var model = SimulationModelPersistor.Load(DataFile("circulation.dcs"));
+            model.version = "2.0";
+            Assert.ThrowsAny<Exception>(() => core.SetModel(model));
+            Assert.Empty(core.Boilers);
+
+            // A flow path that passes no circulation pump.
+            model = SimulationModelPersistor.Load(DataFile("circulation.dcs"));
+            model.boiler[0].sectionlist[5].pump = null;
+            var e = Assert.ThrowsAny<Exception>(() => core.SetModel(model));
+            Assert.Contains("'A'", e.Message);
+            Assert.Empty(core.Boilers);
+
+            Assert.Throws<FileNotFoundException>(() => SimulationModelPersistor.Load(DataFile("missing.dcs")));
+        }
+
+        [Fact]
+        public void SelectingASymbolOrSectionElsewhereMovesTheSelectionAlong()
+        {
+            var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+            var view = new SimulationViewModel(core, core.MaterialRepository, core.ManufacturerRepository);
+
+            Assert.Same(core.Boilers.Single(), view.SelectedBoiler);
+            Assert.Equal(SimulationState.Circulation, view.State);
+            // Flow path, section and symbol selected at the start fit into each other.
+            Assert.Contains(view.SelectedSection, view.SelectedFlowpath.Sections);
+            Assert.Contains(view.SelectedSymbol, view.SelectedSection.Symbols);
+
+            // The device in riser A's return: its section and a path through it get selected.
+            var device = core.Boilers.Single().Sections.Single(s => s.Id == "4").Apparats.Single();
+            view.SelectedSymbol = device;
+            Assert.Equal("4", view.SelectedSection.Id);
+            Assert.Equal("A", view.SelectedFlowpath.Id);
+
+            // Riser B's return lies only on path B: the path follows, the device is no longer the symbol.
+            view.SelectedSection = core.Boilers.Single().Sections.Single(s => s.Id == "5");
+            Assert.Equal("B", view.SelectedFlowpath.Id);
+            Assert.Null(view.SelectedSymbol);
+        }
+
+        [Fact]
+        public void FlowPathDiagramsDrawThePipesInTheColoursOfTheirLayers()
+        {
+            var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+            var creator = new DcsFlpPictureCreator(core.Boilers.Single().Flowpathes.Single(f => f.Id == "A"));
+
+            foreach (var picture in new[] { creator.CreatePressureLineBitmap(new Size(450, 300)), creator.CreateThermLineBitmap(new Size(450, 300)) })
+            {
+                Assert.Equal(new Size(450, 300), picture.Size);
+                var colours = new HashSet<int>();
+                for (int x = 0; x < picture.Width; x++)
+                    for (int y = 0; y < picture.Height; y++)
+                        colours.Add(picture.GetPixel(x, y).ToArgb());
+                // Hot water (red) and circulation (purple) are both drawn along the path.
+                Assert.Contains(Color.Red.ToArgb(), colours);
+                Assert.Contains(Color.Purple.ToArgb(), colours);
+            }
+        }
+    }
+}

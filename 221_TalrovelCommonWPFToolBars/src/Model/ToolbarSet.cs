@@ -22,13 +22,13 @@ namespace Talrovel.Common.WPF.ToolBars.Model
 
         public string DisplayName { get; set; }
 
-        public ToolbarItemCollection MainMenu { get; } = new ToolbarItemCollection();
+        public TalrovelMenu MainMenu { get; } = new TalrovelMenu();
 
         public ToolBarCollection ToolBars { get; } = new ToolBarCollection();
 
-        public ToolbarItemContainerCollection<TalrovelToolPanel> ToolPanels { get; } = new ToolbarItemContainerCollection<TalrovelToolPanel>();
+        public ToolbarItemContainerCollection<TalrovelToolPanel> ToolBarPanels { get; } = new ToolbarItemContainerCollection<TalrovelToolPanel>();
 
-        public ToolbarItemContainerCollection<TalrovelStatusPanel> StatusPanels { get; } = new ToolbarItemContainerCollection<TalrovelStatusPanel>();
+        public ToolbarItemContainerCollection<TalrovelStatusPanel> StatusBarPanels { get; } = new ToolbarItemContainerCollection<TalrovelStatusPanel>();
 
         public ShortCutCollection ShortCuts { get; } = new ShortCutCollection();
 
@@ -66,22 +66,22 @@ namespace Talrovel.Common.WPF.ToolBars.Model
 
         public TalrovelToolPanel GetOrCreateToolPanel(string id, string displayName)
         {
-            var panel = ToolPanels.FirstOrDefault(p => p.ID == id);
+            var panel = ToolBarPanels.FirstOrDefault(p => p.ID == id);
             if (panel == null)
             {
                 panel = new TalrovelToolPanel { ID = id, DisplayName = displayName };
-                ToolPanels.Add(panel);
+                ToolBarPanels.Add(panel);
             }
             return panel;
         }
 
         public TalrovelStatusPanel GetOrCreateStatusPanel(string id, string displayName)
         {
-            var panel = StatusPanels.FirstOrDefault(p => p.ID == id);
+            var panel = StatusBarPanels.FirstOrDefault(p => p.ID == id);
             if (panel == null)
             {
                 panel = new TalrovelStatusPanel { ID = id, DisplayName = displayName };
-                StatusPanels.Add(panel);
+                StatusBarPanels.Add(panel);
             }
             return panel;
         }

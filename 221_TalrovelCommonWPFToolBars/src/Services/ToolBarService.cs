@@ -36,6 +36,11 @@ namespace Talrovel.Common.WPF.ToolBars.Services
         /// </summary>
         public event Action<Type, object> ControlCreated;
 
+        /// <summary>
+        /// The toolbar sets known to the service; a set is added when it is first activated.
+        /// </summary>
+        public List<ToolbarSet> ToolbarSets { get; } = new List<ToolbarSet>();
+
         public Dictionary<string, ToolBarControl> ToolBarControls { get; } = new Dictionary<string, ToolBarControl>();
 
         public Dictionary<string, TalrovelToolBarTray> ToolBarTrays { get; } = new Dictionary<string, TalrovelToolBarTray>();
@@ -81,6 +86,10 @@ namespace Talrovel.Common.WPF.ToolBars.Services
                 }
                 _activeToolbarSet?.Deactivated();
                 _activeToolbarSet = value;
+                if (value != null && !ToolbarSets.Contains(value))
+                {
+                    ToolbarSets.Add(value);
+                }
                 _activeToolbarSet?.Activated();
                 ActiveToolbarSetChanged?.Invoke(this, EventArgs.Empty);
             }

@@ -30,6 +30,7 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
             OrderID = obj.OrderID;
             _isVisible = obj._isVisible;
             Perspectives = obj.Perspectives;
+            DitaPostfixes = obj.DitaPostfixes;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -65,6 +66,11 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
         /// </summary>
         public string Perspectives { get; set; }
 
+        /// <summary>
+        /// The postfixes of the help topics of this entry, separated by ';'; empty means one topic named after the id.
+        /// </summary>
+        public string DitaPostfixes { get; set; }
+
         public bool IsAvailableInCurrentPerspective =>
             string.IsNullOrEmpty(Perspectives) || Perspectives.Split(';').Contains(ToolBarService.Instance.Perspective);
 
@@ -78,6 +84,7 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
             ID = element.Attribute("id")?.Value;
             OrderID = int.TryParse(element.Attribute("orderid")?.Value, out var orderId) ? orderId : 0;
             Perspectives = element.Attribute("perspectives")?.Value;
+            DitaPostfixes = element.Attribute("ditapostfixes")?.Value;
         }
 
         public virtual XElement ToXElement()
@@ -91,6 +98,10 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
             if (!string.IsNullOrEmpty(Perspectives))
             {
                 element.Add(new XAttribute("perspectives", Perspectives));
+            }
+            if (!string.IsNullOrEmpty(DitaPostfixes))
+            {
+                element.Add(new XAttribute("ditapostfixes", DitaPostfixes));
             }
             return element;
         }

@@ -1,13 +1,30 @@
-namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
+/*
+ * Dialog view model of the list selection (moved here from the Studio engine's standard dialogs).
+ * Each item stands in an ItemContainer: a single selection is the selected container's item, a
+ * multiple selection the items whose containers are checked.
+ */
+namespace Talrovel.Common.UiServices.ViewModels
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Talrovel.Ui.Wpf.ViewModels;
 
-    public class ListBoxViewModel : DialogViewModel
+    public class ListBoxViewModel : TalrovelDialogViewModel
     {
         private readonly List<ItemContainer> _itemContainers;
         private bool allowMultipleSelection;
         private ItemContainer selectedItem;
+
+        public ListBoxViewModel(IEnumerable<object> objectsToChooseFrom, string title, string listBoxHeader = null)
+        {
+            this._itemContainers = objectsToChooseFrom.Select(item => new ItemContainer(item)).ToList();
+            this.Title = title;
+            this.ListBoxHeader = listBoxHeader;
+        }
+
+        public string Title { get; }
+
+        public string ListBoxHeader { get; }
 
         public bool AllowMultipleSelection
         {
@@ -18,7 +35,8 @@ namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
 
             set
             {
-                this.SetField(ref this.allowMultipleSelection, value, () => this.AllowMultipleSelection);
+                this.allowMultipleSelection = value;
+                this.OnPropertyChanged(nameof(this.AllowMultipleSelection));
             }
         }
 
@@ -47,7 +65,8 @@ namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
 
             set
             {
-                this.SetField(ref this.selectedItem, value, () => this.SelectedItemContainer);
+                this.selectedItem = value;
+                this.OnPropertyChanged(nameof(this.SelectedItemContainer));
             }
         }
 

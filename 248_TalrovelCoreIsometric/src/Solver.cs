@@ -58,7 +58,7 @@ namespace Talrovel.Core.Isometric
                 scalingFactorsChoice = bestSolutionChoice.Clone();
 
                 sfKeys = scalingFactorsChoice.Select(kvp => kvp.Key).ToArray();
-                foreach (string key in sfKeys.Reverse())
+                foreach (string key in sfKeys.AsEnumerable().Reverse())
                 {
                     if (!IncrementProgress())
                         return null;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.SymbolPrimitives;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Rules;
 using Talrovel.Core.EntityModel.Pipework.SweepLine.SweepLine;
 using Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents;

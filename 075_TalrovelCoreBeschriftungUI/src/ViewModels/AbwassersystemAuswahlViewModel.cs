@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Talrovel.Common.ViewModels;
+using Talrovel.Core.Isometric.Ui.ViewModels;
+using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.Core.Beschriftung.UI.ViewModels
 {

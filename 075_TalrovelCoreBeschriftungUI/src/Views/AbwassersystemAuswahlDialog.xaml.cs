@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using Talrovel.Core.Beschriftung.UI.ViewModels;
+using Talrovel.Core.Isometric.Ui.ViewModels;
 
 namespace Talrovel.Core.Beschriftung.UI.Views
 {

@@ -42,7 +42,7 @@ namespace Talrovel.Core.Beschriftung.UI.Views
             if (e.Action == ValidationErrorEventAction.Added)
             {
                 // The message embeds the default format so the user sees what Yes would apply.
-                if (MessageBox.Show(Resources.BeschriftungsEditorDialog_FormatFehlerhaft + ViewModel.GetDefaultFormatString() + "\n" + Resources.BeschriftungsEditorDialog_FormatÜbernehmen, Resources.BeschriftungsEditorDialog_ValidationError_Fehlerhaftes_Format, System.Windows.MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                if (MessageBox.Show(Properties.Resources.BeschriftungsEditorDialog_FormatFehlerhaft + ViewModel.GetDefaultFormatString() + "\n" + Properties.Resources.BeschriftungsEditorDialog_FormatÜbernehmen, Properties.Resources.BeschriftungsEditorDialog_ValidationError_Fehlerhaftes_Format, System.Windows.MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
                     // Setting the default replaces the invalid input and should clear the
                     // validation error again.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Talrovel.Common.Utilities;
+using Talrovel.Common;
 using Talrovel.Core.Beschriftung.Services.Cad;
 using Talrovel.Core.Beschriftung.Services.Entities;
 

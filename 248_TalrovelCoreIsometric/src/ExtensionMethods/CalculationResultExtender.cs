@@ -76,7 +76,7 @@ namespace Talrovel.Core.Isometric.ExtensionMethods
                 return null;
             }
 
-            SectionId[] flowpathSectionIds = flowpath.SectionIds.Reverse().ToArray();
+            SectionId[] flowpathSectionIds = flowpath.SectionIds.AsEnumerable().Reverse().ToArray();
             return GetSectionFromIds(flowpathSectionIds, sectionId);
         }
 

@@ -5,6 +5,7 @@
  */
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Core.BauteilLibrary.Model;
+using Component = Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component;
 using System;
 
 namespace Talrovel.Core.Isometric.Model

@@ -4,6 +4,7 @@
  */
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Core.BauteilLibrary.Model;
+using Component = Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component;
 using Talrovel.Core.EntityModel.Pipework;
 
 namespace Talrovel.Core.Isometric.Model

@@ -77,7 +77,7 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
                 LayerID = InnerElementsLayer,
                 Format = UniversalCadFormat,
                 HorizontalAlignment = CadText.HorizontalJustify.Center,
-                VerticalAlignment = CadText.VerticalJustify.Mid
+                VerticalAlignment = CadText.VerticalJustify.Center
             };
             return cadLabelObject;
         }

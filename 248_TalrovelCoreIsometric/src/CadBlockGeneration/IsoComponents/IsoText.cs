@@ -94,8 +94,8 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
                 var isoText = new CadText(text, textPlacementpoint + new Vector3d(offset.X, offset.Y, offset.Z), TextHeight)
                 {
                     Format = UniversalCadFormat,
-                    HorizontalAlignment = CadText.HorizontalJustify.horzLeft,
-                    VerticalAlignment = CadText.VerticalJustify.vertMiddle
+                    HorizontalAlignment = CadText.HorizontalJustify.Left,
+                    VerticalAlignment = CadText.VerticalJustify.Center
                 };
 
                 isometricCadBlock.Add(isoText);

@@ -70,7 +70,7 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
                 drawing.Blocks.Add(isoUeberganAufRwCadBlock);
             }
 
-            var cadBlockReference = CreateCadBlockReference(isoUeberganAufRwCadBlock, offset);
+            var cadBlockReference = CreateCadBlockReference(isoUeberganAufRwCadBlock, offset, 1.0);
             isometricCadBlock.Add(cadBlockReference);
         }
 
@@ -89,8 +89,8 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
             var selvedexText = new CadText(label, new Point3d(IsoÜbergangAufRw.FallRohrStützeWidth, yPosition, 0), ReinigungsÖffnungWidth)
             {
                 Format = IsoBase.UniversalCadFormat,
-                HorizontalAlignment = CadText.HorizontalJustify.horzLeft,
-                VerticalAlignment = CadText.VerticalJustify.vertMiddle
+                HorizontalAlignment = CadText.HorizontalJustify.Left,
+                VerticalAlignment = CadText.VerticalJustify.Center
             };
             return selvedexText;
         }

@@ -24,5 +24,10 @@ namespace Talrovel.Api.Upw
         public string BuildingName { get; }
 
         public string BuildingId { get; }
+
+        /// <summary>
+        /// The room's key in the room book (OKS); the CAD view maps a drawn building room by it.
+        /// </summary>
+        public string OKS { get; set; }
     }
 }

@@ -51,7 +51,7 @@ namespace VectorDraw.Geometry {
     }
 
     /// <summary>A list of points.</summary>
-    public class gPoints : List<gPoint>, IDisposable {
+    public partial class gPoints : List<gPoint>, IDisposable {
         public void Dispose() => Clear();
         public gPoints() { }
         public gPoints(int capacity) : base(capacity) { }

@@ -89,7 +89,7 @@ namespace VectorDraw.Professional.vdObjects {
         public object PropValue { get; set; }
     }
 
-    public class vdHatchProperties {
+    public partial class vdHatchProperties {
         public vdHatchPattern HatchPattern { get; set; }
         public VdConstFill FillMode { get; set; } = VdConstFill.VdFillModeSolid;
         public double HatchScale { get; set; } = 1;
@@ -271,7 +271,7 @@ namespace VectorDraw.Professional.vdPrimaries {
         public LineTypeSegments Segments { get; } = new LineTypeSegments();
     }
 
-    public class vdTextstyle : vdPrimary {
+    public partial class vdTextstyle : vdPrimary {
         public string Name { get; set; }
         /// <summary>Fixed text height; 0 lets each text set its own.</summary>
         public double Height { get; set; }
@@ -352,7 +352,7 @@ namespace VectorDraw.Professional.vdCollections {
         public vdHatchPattern Solid => FindName("SOLID");
     }
 
-    public class vdBlocks : vdTable<vdBlock> {
+    public partial class vdBlocks : vdTable<vdBlock> {
         internal vdBlocks(vdDocument document) : base(document) { }
         protected override string NameOf(vdBlock item) => item.Name;
         /// <summary>Reads a drawing file as a block; this stand-in reads no drawing format and refuses (null).</summary>
@@ -413,7 +413,7 @@ namespace VectorDraw.Professional.vdCollections {
 }
 
 namespace VectorDraw.Professional.vdFigures {
-    public class vdLine : vdFigure {
+    public partial class vdLine : vdFigure {
         public gPoint StartPoint { get; set; } = new gPoint();
         public gPoint EndPoint { get; set; } = new gPoint();
         public double Length() => new linesegment(StartPoint, EndPoint).length;
@@ -434,7 +434,7 @@ namespace VectorDraw.Professional.vdFigures {
         public override void Transformby(Matrix m) => InsertionPoint = Tr(m, InsertionPoint);
     }
 
-    public class vdCircle : vdFigure {
+    public partial class vdCircle : vdFigure {
         public gPoint Center { get; set; } = new gPoint();
         public double Radius { get; set; }
         public vdHatchProperties HatchProperties { get; set; }
@@ -460,7 +460,7 @@ namespace VectorDraw.Professional.vdFigures {
     }
 
     /// <summary>An ellipse with its major axis along x; the lengths are the full axes.</summary>
-    public class vdEllipse : vdFigure {
+    public partial class vdEllipse : vdFigure {
         public gPoint Center { get; set; } = new gPoint();
         public double MajorLength { get; set; }
         public double MinorLength { get; set; }
@@ -488,7 +488,7 @@ namespace VectorDraw.Professional.vdFigures {
         }
     }
 
-    public class vdRect : vdFigure {
+    public partial class vdRect : vdFigure {
         public gPoint InsertionPoint { get; set; } = new gPoint();
         public double Width { get; set; }
         public double Height { get; set; }
@@ -575,7 +575,7 @@ namespace VectorDraw.Professional.vdFigures {
         public override void Transformby(Matrix m) => VertexList = new Vertexes(VertexList.Select(v => Tr(m, v)));
     }
 
-    public class vdPolyhatch : vdFigure {
+    public partial class vdPolyhatch : vdFigure {
         public vdCurvesList PolyCurves { get; } = new vdCurvesList();
         public vdHatchProperties HatchProperties { get; set; } = new vdHatchProperties();
         public override Box BoundingBox {
@@ -588,7 +588,7 @@ namespace VectorDraw.Professional.vdFigures {
     }
 
     /// <summary>An insert of a block: placed, scaled and turned by its insertion point, scales and rotation.</summary>
-    public class vdInsert : vdFigure {
+    public partial class vdInsert : vdFigure {
         public vdBlock Block { get; set; }
         public gPoint InsertionPoint { get; set; } = new gPoint();
         public double Rotation { get; set; }

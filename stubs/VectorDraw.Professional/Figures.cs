@@ -29,7 +29,8 @@ namespace VectorDraw.Professional.Constants {
         DOCUMENTDEFAULT = LW_DOCUMENTDEFAULT, ByBlock = LW_BYBLOCK, ByLayer = LW_BYLAYER, Zero = LW_000,
         LW005 = 5, LW009 = 9, LW013 = 13, LW015 = 15, LW018 = 18, LW020 = 20, LW025 = 25, LW030 = 30, LW035 = 35, LW040 = 40,
         LW050 = 50, LW053 = 53, LW060 = 60, LW070 = 70, LW080 = 80, LW090 = 90, LW100 = 100, LW106 = 106, LW120 = 120,
-        LW140 = 140, LW158 = 158, LW200 = 200, LW211 = 211
+        LW140 = 140, LW158 = 158, LW200 = 200, LW211 = 211,
+        WT060 = 60, LW_60 = 60
     }
 }
 
@@ -100,7 +101,8 @@ namespace VectorDraw.Professional.vdObjects {
         public int RedrawCount { get; private set; }
         public vdRenderGlobalProperties GlobalRenderProperties { get; } = new vdRenderGlobalProperties();
         public vdViewCube ViewCube { get; } = new vdViewCube();
-        public vdCommandAction CommandAction { get; } = new vdCommandAction();
+        private vdCommandAction commandAction;
+        public vdCommandAction CommandAction => commandAction ?? (commandAction = new vdCommandAction { Document = this });
         public vdActionUtility ActionUtility { get; } = new vdActionUtility();
         public event GripSelectionModifiedEventHandler GripSelectionModified;
         public event GetGripPointsEventHandler OnGetGripPoints;

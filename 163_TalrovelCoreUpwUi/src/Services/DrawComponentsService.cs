@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using Talrovel.Api.Upw;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.Constants;
 using VectorDraw.Professional.vdFigures;

@@ -18,7 +18,7 @@ using VectorDraw.Geometry;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
-using IComponentsMapper = PelneFen.CadCtrl.IComponentsMapper;
+using IComponentsMapper = Talrovel.Core.CadCtrl.IComponentsMapper;
 
 namespace Talrovel.Api.Upw.Ui.CadView.Services
 {
@@ -132,7 +132,7 @@ namespace Talrovel.Api.Upw.Ui.CadView.Services
                 string drawRoomResult;
                 switch (upwRoom.RoomType)
                 {
-                    case UpwRoomType.Roof:
+                    case UpwRoomType.RoofArea:
                         drawRoomResult = CreateRoomSymbol(upwRoom.AreaPoints, upwRoom.ZMin, RoofAreaColor);
                         drawRoomResults.Add(drawRoomResult);
                         break;

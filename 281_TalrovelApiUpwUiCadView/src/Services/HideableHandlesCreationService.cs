@@ -9,7 +9,7 @@
  */
 using Talrovel.Api.Upw.Ui.CadView.Services.ConnectionNeighborFinder;
 using Talrovel.Api.Upw.Ui.Properties;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -149,7 +149,7 @@ namespace Talrovel.Api.Upw.Ui.CadView.Services
             foreach (UpwComponent upwComponent in componentsAr)
             {
                 var upwMedium = upwComponent.Medium;
-                var medium = upwMedium == UpwMedium.Undefined ? null : upwMedium.ToString();
+                var medium = upwMedium == UpwMedium.None ? null : upwMedium.ToString();
 
                 var componentInfo = new UpwComponentInfo();
                 for (var i = 0; i < upwComponent.Connections.Length; i++)
@@ -219,7 +219,7 @@ namespace Talrovel.Api.Upw.Ui.CadView.Services
             foreach (UpwComponent upwComponent in upwComponents)
             {
                 var upwMedium = upwComponent.Medium;
-                if (upwMedium != UpwMedium.Undefined)
+                if (upwMedium != UpwMedium.None)
                 {
                     var medium = upwMedium.ToString();
                     medientypList.Add(medium);

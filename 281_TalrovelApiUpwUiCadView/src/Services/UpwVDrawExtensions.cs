@@ -8,14 +8,7 @@
  */
 namespace Talrovel.Api.Upw.Ui.CadView.Services;
 
-using Cad;
 using Contracts;
-using Talrovel.Api.Upw.Ui.ApplicationServices.Abstractions;
-using Talrovel.Api.Upw.Ui.ApplicationServices.Interactions.Commands.BaseCommands;
-using Talrovel.Api.Upw.Ui.ApplicationServices.Services;
-using Talrovel.Api.Upw.Ui.ApplicationServices.Services.Environment;
-using Talrovel.Api.Upw.Ui.ApplicationServices.Services.UpwShapeCreation;
-using Talrovel.Api.Upw.Ui.ApplicationServices.WindowsInterop;
 using Talrovel.Api.Upw.Ui.CadView.Services.ConnectionNeighborFinder;
 using System.Drawing;
 using VectorDraw.Geometry;
@@ -54,34 +47,34 @@ internal static class UpwVDrawExtensions
     /// </summary>
     private static readonly IReadOnlyDictionary<UpwMedium, UpwMediumInfo> MediumInfoDict = new Dictionary<UpwMedium, UpwMediumInfo>
     {
-        { UpwMedium.Undefined,                    new UpwMediumInfo(Color.Black,  "TW") },
-        { UpwMedium.Kaltwasser,                   new UpwMediumInfo(SelectionColors.KaltwasserColor.ToDrawingColor(), "TW") },
-        { UpwMedium.Warmwasser,                   new UpwMediumInfo(SelectionColors.WarmwasserColor.ToDrawingColor(), "TW") },
-        { UpwMedium.Zirkulation_pwh,              new UpwMediumInfo(SelectionColors.ZirkulationPwhColor.ToDrawingColor(), "TW") },
-        { UpwMedium.Zirkulation_pwc,              new UpwMediumInfo(SelectionColors.ZirkulationPwcColor.ToDrawingColor(), "TW") },
-        { UpwMedium.Spül,                         new UpwMediumInfo(SelectionColors.SpülColor.ToDrawingColor(), "TW") },
-        { UpwMedium.Npw,                          new UpwMediumInfo(SelectionColors.NpwColor.ToDrawingColor(), "TW") },
-        { UpwMedium.Hydr,                         new UpwMediumInfo(SelectionColors.HydrColor.ToDrawingColor(), "TW") },
+        { UpwMedium.None,                    new UpwMediumInfo(Color.Black,  "TW") },
+        { UpwMedium.PWC,                   new UpwMediumInfo(SelectionColors.KaltwasserColor.ToDrawingColor(), "TW") },
+        { UpwMedium.PWH,                   new UpwMediumInfo(SelectionColors.WarmwasserColor.ToDrawingColor(), "TW") },
+        { UpwMedium.PWH_C,              new UpwMediumInfo(SelectionColors.ZirkulationPwhColor.ToDrawingColor(), "TW") },
+        { UpwMedium.PWC_C,              new UpwMediumInfo(SelectionColors.ZirkulationPwcColor.ToDrawingColor(), "TW") },
+        { UpwMedium.PWC_AB,                         new UpwMediumInfo(SelectionColors.SpülColor.ToDrawingColor(), "TW") },
+        { UpwMedium.NPW,                          new UpwMediumInfo(SelectionColors.NpwColor.ToDrawingColor(), "TW") },
+        { UpwMedium.HYDR,                         new UpwMediumInfo(SelectionColors.HydrColor.ToDrawingColor(), "TW") },
 
         // Abwasser (AW)
-        { UpwMedium.SchmutzWasser,                new UpwMediumInfo(SelectionColors.SchmutzWasserColor.ToDrawingColor(), "AW") },
-        { UpwMedium.SchmutzWasserGrundleitungs,   new UpwMediumInfo(SelectionColors.SchmutzWasserGrundleitungsColor.ToDrawingColor(), "AW") },
-        { UpwMedium.Regenwasser,                  new UpwMediumInfo(SelectionColors.RegenwasserColor.ToDrawingColor(), "AW") },
-        { UpwMedium.RegenwasserGrundleitungs,     new UpwMediumInfo(SelectionColors.RegenwasserGrundleitungsColor.ToDrawingColor(), "AW") },
-        { UpwMedium.Lüftungs,                     new UpwMediumInfo(SelectionColors.LüftungsColor.ToDrawingColor(), "AW") },
-        { UpwMedium.Mischwasser,                  new UpwMediumInfo(SelectionColors.MischwasserColor.ToDrawingColor(), "AW") },
-        { UpwMedium.NotEntleerungs,               new UpwMediumInfo(SelectionColors.NotEntleerungsColor.ToDrawingColor(), "AW") },
-        { UpwMedium.RegenwasserDruckentwässerungs, new UpwMediumInfo(SelectionColors.RegenwasserDruckentwässerungsColor.ToDrawingColor(), "AW") },
-        { UpwMedium.NotEntleerungsDruckentwässerungs, new UpwMediumInfo(SelectionColors.NotEntleerungsDruckentwässerungsColor.ToDrawingColor(), "AW") },
-        { UpwMedium.Vakuum,                       new UpwMediumInfo(SelectionColors.VakuumColor.ToDrawingColor(), "AW") },
-        { UpwMedium.FettLeitungs,                 new UpwMediumInfo(SelectionColors.FettLeitungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.SW,                new UpwMediumInfo(SelectionColors.SchmutzWasserColor.ToDrawingColor(), "AW") },
+        { UpwMedium.SW_G,   new UpwMediumInfo(SelectionColors.SchmutzWasserGrundleitungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.RW,                  new UpwMediumInfo(SelectionColors.RegenwasserColor.ToDrawingColor(), "AW") },
+        { UpwMedium.RW_G,     new UpwMediumInfo(SelectionColors.RegenwasserGrundleitungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.LT,                     new UpwMediumInfo(SelectionColors.LüftungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.AMW,                  new UpwMediumInfo(SelectionColors.MischwasserColor.ToDrawingColor(), "AW") },
+        { UpwMedium.NE,               new UpwMediumInfo(SelectionColors.NotEntleerungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.RWDR, new UpwMediumInfo(SelectionColors.RegenwasserDruckentwässerungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.NEDR, new UpwMediumInfo(SelectionColors.NotEntleerungsDruckentwässerungsColor.ToDrawingColor(), "AW") },
+        { UpwMedium.VAC,                       new UpwMediumInfo(SelectionColors.VakuumColor.ToDrawingColor(), "AW") },
+        { UpwMedium.FT,                 new UpwMediumInfo(SelectionColors.FettLeitungsColor.ToDrawingColor(), "AW") },
 
         // Heizung (HZ)
-        { UpwMedium.HeizungsVorlauf,              new UpwMediumInfo(SelectionColors.HeizungsVorlaufColor.ToDrawingColor(), "HZ") },
-        { UpwMedium.HeizungsRücklauf,             new UpwMediumInfo(SelectionColors.HeizungsRücklaufColor.ToDrawingColor(), "HZ") },
-        { UpwMedium.KälteVorlauf,                 new UpwMediumInfo(SelectionColors.KälteVorlaufColor.ToDrawingColor(), "HZ") },
-        { UpwMedium.KälteRücklauf,                new UpwMediumInfo(SelectionColors.KälteRücklaufColor.ToDrawingColor(), "HZ") },
-        { UpwMedium.EinrohrHeizungs,              new UpwMediumInfo(SelectionColors.EinrohrHeizungsColor.ToDrawingColor(), "HZ") },
+        { UpwMedium.VL,              new UpwMediumInfo(SelectionColors.HeizungsVorlaufColor.ToDrawingColor(), "HZ") },
+        { UpwMedium.RL,             new UpwMediumInfo(SelectionColors.HeizungsRücklaufColor.ToDrawingColor(), "HZ") },
+        { UpwMedium.KVL,                 new UpwMediumInfo(SelectionColors.KälteVorlaufColor.ToDrawingColor(), "HZ") },
+        { UpwMedium.KRL,                new UpwMediumInfo(SelectionColors.KälteRücklaufColor.ToDrawingColor(), "HZ") },
+        { UpwMedium.EH,              new UpwMediumInfo(SelectionColors.EinrohrHeizungsColor.ToDrawingColor(), "HZ") },
     };
 
     /// <summary>
@@ -91,7 +84,7 @@ internal static class UpwVDrawExtensions
     private static readonly Color DefaultConnectorColor = Color.Gray;
     private static readonly string DefaultGewerk = "Unknown";
 
-    public static string GetGewerk(UpwMedium medium)
+    public static string GetGewerk(this UpwMedium medium)
     {
         if (MediumInfoDict.TryGetValue(medium, out var info))
             return info.Gewerk;
@@ -101,10 +94,10 @@ internal static class UpwVDrawExtensions
 
     /// <summary>
     /// Unlike the enum overload, this returns null rather than "Unknown" when the name is null,
-    /// does not parse, or parses to a value absent from the table. "warmwasser" resolves the same
-    /// as "Warmwasser".
+    /// does not parse, or parses to a value absent from the table. "pwh" resolves the same
+    /// as "PWH".
     /// </summary>
-    public static string? GetGewerk(string? medium)
+    public static string? GetGewerk(this string? medium)
     {
         if (medium != null && Enum.TryParse<UpwMedium>(medium, ignoreCase: true, out var mediumEnum) &&
             MediumInfoDict.TryGetValue(mediumEnum, out var info))
@@ -118,7 +111,7 @@ internal static class UpwVDrawExtensions
     /// value gives purple. The same unknown medium can therefore draw in two different colours
     /// depending on the path taken.
     /// </summary>
-    public static Color GetMediumColor(string? medium)
+    public static Color GetMediumColor(this string? medium)
     {
         if (medium != null && Enum.TryParse<UpwMedium>(medium, ignoreCase: true, out var mediumEnum) &&
             MediumInfoDict.TryGetValue(mediumEnum, out var info))

@@ -1,0 +1,9 @@
+namespace Talrovel.Api.Upw.Ui.Contracts
+{
+    public enum Axis
+    {
+        x,
+        y,
+        z
+    }
+}

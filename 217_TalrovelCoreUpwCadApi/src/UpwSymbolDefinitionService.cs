@@ -27,7 +27,7 @@ public class UpwSymbolDefinitionService
 
     public void DefineBlock(IUpwSymbolDefinition upwSymbolDefinition)
     {
-        IComponent? component = _componentRepository.GetComponent(new ComponentId(upwSymbolDefinition.ComponentId));
+        IComponent? component = _componentRepository.TryGetComponent(new ComponentId(upwSymbolDefinition.ComponentId));
 
         if (component == null)
         {

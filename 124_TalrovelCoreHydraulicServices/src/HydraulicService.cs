@@ -6,6 +6,8 @@ using Talrovel.Common.Services.Contracts;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
+using TalrovelException = Talrovel.Common.Exceptions.TalrovelException;
 
 namespace Talrovel.Core.Hydraulic.Services
 {
@@ -62,7 +64,7 @@ namespace Talrovel.Core.Hydraulic.Services
             // messages from other services do not abort this one.
             if (MessageCollection.GetLastFatalErrorMessageOfCurrentService() is { } fatalErrorMessage)
             {
-                throw new FatalServiceException(DitaText.Create_Deprecated(fatalErrorMessage.Text, ((fatalErrorMessage as Messages.Services.Message))?.MessageId));
+                throw new FatalServiceException(DitaText.Create_Deprecated(fatalErrorMessage.Text, ((fatalErrorMessage as Talrovel.Messages.Services.Message))?.MessageId));
             }
         }
 

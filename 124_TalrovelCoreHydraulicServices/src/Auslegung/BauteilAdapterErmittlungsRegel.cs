@@ -10,7 +10,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 	using Hydraulic.Bauteile;
 	using Hydraulic.Bauteile.Einbauteile;
 	using Hydraulic.Bauteile.KomplexeBauteile;
-	using Material.TechnicalData.RohreFormstücke;
+	using Talrovel.Material.TechnicalData.RohreFormstücke;
 	using PipeNetwork.Model.Bauteile;
 	using PipeNetwork.Model.Bauteile.Exceptions;
 	using Products;
@@ -18,9 +18,9 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 	using Fließwege;
 	using Common.UiServices.Messages;
 	using Exceptions;
-	using Material.TechnicalData;
+	using Talrovel.Material.TechnicalData;
 	using Messages.Services;
-	using Material.TechnicalData.TrinkwasserArmaturen;
+	using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 
 
 	public class BauteilAdapterErmittlungsRegel : IBauteilAdapterErmittlungsRegel

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Talrovel.Common.Exceptions;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
 
 namespace Talrovel.Core.Hydraulic.Services.Exceptions
 {

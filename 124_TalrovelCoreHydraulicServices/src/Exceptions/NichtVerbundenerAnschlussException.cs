@@ -6,7 +6,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
-using static Talrovel.Core.Hydraulic.Services.Loggers;
 
 #endregion
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Talrovel.Common.Exceptions;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
 
 #endregion
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Common.Graphics;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Teilstrecken;

@@ -1,5 +1,7 @@
 using System;
 
+using Talrovel.Common.Services.Contracts.Analyse;
+
 namespace Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse
 {
     public class AnalyticalResult

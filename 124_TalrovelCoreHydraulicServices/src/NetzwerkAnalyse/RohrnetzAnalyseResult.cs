@@ -1,3 +1,5 @@
+using Talrovel.Common.Services.Contracts.Analyse;
+
 namespace Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse
 {
     public class RohrnetzAnalyseResult

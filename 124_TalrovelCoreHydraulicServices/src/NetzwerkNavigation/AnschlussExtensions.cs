@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 
 namespace Talrovel.Core.Hydraulic.Services.NetzwerkNavigation
 {

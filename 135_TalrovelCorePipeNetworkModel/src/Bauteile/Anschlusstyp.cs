@@ -18,6 +18,11 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         /// <summary>
         /// Ausgangs-Anschlüsse.
         /// </summary>
-        Output
+        Output,
+
+        // Supply and return side of a component that starts or ends a pipe section.
+        VorlaufTeilstrecke,
+
+        RücklaufTeilstrecke
     }
 }

@@ -109,6 +109,10 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         KühlwasserRücklauf,
         EisspeicherRücklauf,
         // Medium of the wastewater options (206)
-        Regenwasser
+        Regenwasser,
+
+        // Connections that take the medium of what they are joined to, and unassigned ones.
+        Auto,
+        NichtDefiniert
     }
 }

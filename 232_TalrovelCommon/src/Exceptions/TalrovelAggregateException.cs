@@ -21,5 +21,23 @@ namespace Talrovel.Common.Exceptions
         {
             AggregateException = new AggregateException(message.Text, innerExceptions);
         }
+
+        public TalrovelAggregateException() : this(Enumerable.Empty<Exception>())
+        {
+        }
+
+        public TalrovelAggregateException(IEnumerable<Exception> innerExceptions)
+        {
+            AggregateException = new AggregateException(innerExceptions);
+        }
+
+        public TalrovelAggregateException(DitaText message, Exception innerException) : base(message, innerException)
+        {
+            AggregateException = new AggregateException(message.Text, innerException == null ? Enumerable.Empty<Exception>() : new[] { innerException });
+        }
+
+        protected TalrovelAggregateException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+        {
+        }
     }
 }

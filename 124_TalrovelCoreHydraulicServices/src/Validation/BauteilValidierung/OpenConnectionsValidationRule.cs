@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.UiServices.Messages;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Services.Exceptions;

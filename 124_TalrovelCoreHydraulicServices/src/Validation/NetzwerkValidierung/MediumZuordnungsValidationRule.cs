@@ -3,7 +3,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
     using System.Collections.Generic;
     using System.Linq;
     using Talrovel.Common.Domaintypes.Hydraulik;
-    using Talrovel.Common.Extensions;
+    using Talrovel.Common;
     using Talrovel.Common.Services;
     using Talrovel.Common.UiServices.Messages;
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;

@@ -42,7 +42,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
             // produces no message at all.
             if (nurInfoMeldungWennUnverbunden.Length > 1)
             {
-                yield return MessageFactory.CreateMessage(new InvalidBauteilException(nurInfoMeldungWennUnverbunden, DitaTextFactory.BauteileSindNichtMitRohrnetzVerbunden(nurInfoMeldungWennUnverbunden.Length.ToString()), null), MessageLevel.Info);
+                yield return MessageFactory.CreateMessage(new InvalidBauteilException(nurInfoMeldungWennUnverbunden, DitaTextFactory.BauteileSindNichtMitRohrnetzVerbunden(nurInfoMeldungWennUnverbunden.Length.ToString()), null), MessageLevel.Information);
             }
             // The error summary also needs at least two parts, and each error part still gets its
             // own message below, so with three error parts there are four messages.

@@ -1,0 +1,14 @@
+using System;
+using Talrovel.Common.Services.Contracts;
+
+namespace Talrovel.Common.Services
+{
+    /// <summary>
+    /// Options of a service rule; a rule runs only while its options are enabled.
+    /// </summary>
+    [Serializable]
+    public class ServiceRuleOptions : IServiceRuleOptions
+    {
+        public bool IsEnabled { get; set; }
+    }
+}

@@ -34,6 +34,15 @@ namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
 		LtrProS = 26,
 		WattProMeterKelvin = 27,
 		WattProMeter = 28,
+		VolumenstromG = 29,
+		Leistung = 30,
+		VolumenstromInLs = 31,
+		VolumenstromInLh = 32,
+		Temperatur = 33,
+		KvWertInM3H = 34,
+		PercentageValue = 35,
+		LängeMm = 36,
+		VolumenstromLs = 37,
 
 	}
 }

@@ -73,10 +73,10 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 			switch (bauteildaten)
 			{
 				case Produktelemetdaten rohrSystem:
-					// Only pipes carry length related data; the fitting adapters are not in this build.
+					// Only pipes carry length related data; every other element is a fitting.
 					return TgaNumberCalculationService.GetTgaNummer<Blatt29TgaNummer>(rohrSystem, datanormLink.ArtikelId).LängenbezogeneRohrdaten != null
 						? RohrAdapterFactory.CreateAdapter(datanormLink, rohrSystem, erweiterungsDaten as Blatt29ErweiterungsDaten)
-						: null;
+						: FormstückAdapterFactory.TryCreateAdapter(datanormLink, rohrSystem, erweiterungsDaten as Blatt29ErweiterungsDaten);
 				case VDI3805.Blatt32.Records.VerteilerGrunddaten verteiler:
 					return new Adapters.Blatt32.VerteilerAdapterFactory().CreateAdapter(datanormLink, verteiler);
 				case VDI3805.Blatt35.Records.Produktelementdaten rückstauverschluss:

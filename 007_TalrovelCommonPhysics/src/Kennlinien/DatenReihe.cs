@@ -44,5 +44,12 @@ namespace Talrovel.Common.Physics.Kennlinien
             }
             return punkte[punkte.Length - 1].Y;
         }
+
+        /// <summary>Eine Reihe aus den gegebenen Wertepaaren.</summary>
+        public DatenReihe(IEnumerable<WertePaar> wertePaare)
+            : this()
+        {
+            WertePaare.AddRange(wertePaare);
+        }
     }
 }

@@ -84,7 +84,14 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         /// Reduziertes T-Stück und Kreuzstück (von der Verzweigungsstück-Suche der Produktdaten-Services genannt)
         /// </summary>
         TStückReduziert,
-        Kreuzstück
+        Kreuzstück,
+        // Kinds of the branch-fitting table of the sheet 29 adapters.
+        Winkelstück,
+        Bogen_90,
+        Bogen_Rückführung,
+        Bogen,
+        Bogen_Rücklauf,
+        FalscheRichtung
     }
 
     /// <summary>

@@ -73,5 +73,14 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         /// </summary>
         [EnumDescription("FittingType_Other", typeof(TechnicalDataResourceLoader))]
         Miscellaneous = 99,
+        // Air-duct fitting kinds of the fitting-type table of the VDI adapters.
+        GeschweisterBogen,
+        Geneigter_Hosenabzweig,
+        Schraegabzweig,
+        SymmetrischerHosenabzweig,
+        RechtwinkliegerAbzweig,
+        Rohrstutzenauslass,
+        Rundrohrstutzen,
+        StirnwandfoermigerAuslassStreng,
     }
 }

@@ -15,6 +15,7 @@ using Talrovel.Core.Produktdaten.Ui.Properties;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Dachabläufe;
 using LängeGlobalizer = Talrovel.Common.DomainTypes.Globalization.LängeMmGlobalizer;
+using WpfConverters = Talrovel.Common.DomainTypes.WpfConverter.WpfConverters;
 
 namespace Talrovel.Core.Produktdaten.Ui.ViewModels
 {

@@ -12,6 +12,7 @@ using Talrovel.Core.Produktdaten.Ui.Properties;
 using Talrovel.Material.TechnicalData;
 using Telerik.Charting;
 using HeizungsArmaturen = Talrovel.Material.TechnicalData.HeizungsArmaturen;
+using WpfConverters = Talrovel.Common.DomainTypes.WpfConverter.WpfConverters;
 
 namespace Talrovel.Core.Produktdaten.Ui.ViewModels
 {

@@ -38,8 +38,8 @@ namespace Talrovel.Core.Produktdaten.Ui.ViewModels
             {
                 new ScatterDataPoint
                 {
-                    // A missing Kvs value gives a null Y, so the point has no vertical position.
-                    XValue = produkt.WärmeerzeugerKennlinien.AnsprechdruckKennlinie.MaximalerYWert.GetGlobalValueInHPa(), YValue = produkt.KvsWert?.GetGlobalValueInM3H()
+                    // A missing Kvs value gives NaN as Y, so the point has no vertical position.
+                    XValue = produkt.WärmeerzeugerKennlinien.AnsprechdruckKennlinie.MaximalerYWert.GetGlobalValueInHPa(), YValue = produkt.KvsWert?.GetGlobalValueInM3H() ?? double.NaN
                 },
             };
         }

@@ -8,15 +8,11 @@ using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.DomainTypes.WpfConverter.WpfConverters;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Reibung;
-using Talrovel.Common.Domaintypes.Regler;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Functions.Funktionstypen;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Common.WPF.Annotations;
 using Talrovel.Common.WPF.Controls.Charting;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Temperaturregler;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.Core.Produktdaten.Ui.Properties;
 using Talrovel.Core.Material.Contracts;
@@ -67,7 +63,7 @@ namespace Talrovel.Core.Produktdaten.Ui.ViewModels
         /// </summary>
         protected KennlinienViewModel(IMaterialRepository materialRepository, string xAchsenbeschriftung,
                                       string yAchsenbeschriftung, string xAchsenToolTipEinheit,
-                                      string yAchsenToolTipEinheit, double? regelDifferenz)
+                                      string yAchsenToolTipEinheit, double? regelDifferenz = null)
         {
             this._materialRepository = materialRepository;
             _regelDifferenz = regelDifferenz;

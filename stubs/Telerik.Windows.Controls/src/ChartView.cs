@@ -74,6 +74,12 @@ namespace Telerik.Windows.Controls.ChartView
             Maximum = maximum;
             ActualRangeChanged?.Invoke(this, new NumericalRangeChangedEventArgs(new ValueRange<double>(minimum, maximum), previous));
         }
+
+        /// <summary>Chooses the template of each axis label.</summary>
+        public DataTemplateSelector LabelTemplateSelector { get; set; }
+
+        /// <summary>The distance between two labelled ticks; 0 lets the axis choose.</summary>
+        public double MajorStep { get; set; }
     }
 
     public abstract class CartesianSeries : Control

@@ -18,6 +18,8 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt29
 
     public class BelüftungsVentilDaten : TechnischeDatenErweiterung
     {
+        public int? VonNennweite { get; set; }
+        public int? BisNennweite { get; set; }
     }
 
     public class FormstückZusatzDaten : TechnischeDatenErweiterung
@@ -37,5 +39,6 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt29
 
     public class TransportTaschenDaten : TechnischeDatenErweiterung
     {
+        public Talrovel.Common.Domaintypes.Geometrie.Länge Höhe { get; set; }
     }
 }

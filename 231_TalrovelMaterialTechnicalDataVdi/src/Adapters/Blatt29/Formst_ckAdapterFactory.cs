@@ -157,7 +157,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
 
             // A cross piece gets its own adapter, built without extension data; any other branch
             // type falls through to the T-piece adapter.
-            if (verzweigungsBauteilTyp == VerzweigungsBauteilTyp.KreuzFormstück)
+            if (verzweigungsBauteilTyp == VerzweigungsBauteilTyp.Kreuzstück)
             {
                 return new KreuzFormStückAdapter(datanormLink, bauteildaten);
             }

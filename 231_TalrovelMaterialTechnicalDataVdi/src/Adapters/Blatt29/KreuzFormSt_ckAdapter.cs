@@ -189,7 +189,7 @@ public class KreuzFormStückAdapter : FormstückAdapter, IKreuzFormStück
 
         AbmessungsbezogeneFormstückAnschlussdaten[] abzweigAnschlussDaten =
             AbmessungsbezogeneFormstückAnschlussdaten
-                .Where(ad => ad.GetEinzelwiderstandsKurzzeichen() == EinzelwiderstandsKurzzeichen.Ta)
+                .Where(ad => ad.GetEinzelwiderstandsKurzzeichen() == EinzelwiderstandsKurzzeichen.TA)
                 .ToArray();
 
         // Exactly two Ta records are required, one per branch. With any other count the

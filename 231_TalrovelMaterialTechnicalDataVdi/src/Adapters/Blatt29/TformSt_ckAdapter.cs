@@ -181,7 +181,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
             var abzweigAnschlussInfo = abzweigAnschlussdaten.Single();
             // For ZSA the branch end is the "from" connection, for every other code it is the "to"
             // connection.
-            var abzweigAnschlussRecordLink = kurzZeichenAbzweig == EinzelwiderstandsKurzzeichen.ZSA
+            var abzweigAnschlussRecordLink = kurzZeichenAbzweig == RohreFormstücke.EinzelwiderstandsKurzzeichen.ZSA
                                                  ? abzweigAnschlussInfo.IndexAnschlussVon
                                                  : abzweigAnschlussInfo.IndexAnschlussNach;
             // The cast with as gives null if the linked record is not Anschlussdaten, and that

@@ -20,7 +20,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
             VerzweigungsBauteilRichtungsKombinationen = new Dictionary<VerzweigungsBauteilTyp, EinzelwiderstandsKurzzeichen[]>
             {
                 {
-                    VerzweigungsBauteilTyp.T_Stück,
+                    VerzweigungsBauteilTyp.Tstück,
                     new[]
                     {
                         EinzelwiderstandsKurzzeichen.ZsAbzweig_i,
@@ -91,7 +91,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
             }
 
             // Returned for an empty input or for a combination of codes that is not in the table.
-            return VerzweigungsBauteilTyp.Unbekannt;
+            return VerzweigungsBauteilTyp.NotSupported;
         }
     }
 }

@@ -59,10 +59,10 @@ namespace Talrovel.Core.Hydraulic.Persistence
             // Version 3_0 splits the single fixed article link and product line into separate TW
             // and AW values. Both start as copies of the same 2_0 value.
             Migrations.RegisterMigration(new DataBlockMigration<DataBlockEinzelVerbraucherMerkmale_2_0, DataBlockEinzelVerbraucherMerkmale_3_0>()
-                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_2_0.TW_FestgelegterDatanormLink), merkmale20 => merkmale20.FestgelegterDatanormLink)
-                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_2_0.TW_FestgelegteProduktfolgeId), merkmale20 => merkmale20.FestgelegteProduktfolgeId)
-                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_2_0.AW_FestgelegterDatanormLink), merkmale20 => merkmale20.FestgelegterDatanormLink)
-                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_2_0.AW_FestgelegteProduktfolgeId), merkmale20 => merkmale20.FestgelegteProduktfolgeId));
+                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_3_0.TW_FestgelegterDatanormLink), merkmale20 => merkmale20.FestgelegterDatanormLink)
+                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_3_0.TW_FestgelegteProduktfolgeId), merkmale20 => merkmale20.FestgelegteProduktfolgeId)
+                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_3_0.AW_FestgelegterDatanormLink), merkmale20 => merkmale20.FestgelegterDatanormLink)
+                                    .AddPropertyMigration(nameof(DataBlockEinzelVerbraucherMerkmale_3_0.AW_FestgelegteProduktfolgeId), merkmale20 => merkmale20.FestgelegteProduktfolgeId));
             Migrations.RegisterMigration(new DataBlockMigration<DataBlockMischVerbraucherMerkmale_1_0, DataBlockMischVerbraucherMerkmale_2_0>());
             Migrations.RegisterMigration(new DataBlockMigration<DataBlockMischVerbraucherMerkmale_2_0, DataBlockMischVerbraucherMerkmale_3_0>());
             Migrations.RegisterMigration(new DataBlockMigration<DataBlockMischVerbraucherMerkmale_3_0, DataBlockMischVerbraucherMerkmale_4_0>());

@@ -1,5 +1,4 @@
 using Talrovel.Core.IronPersistence.Data;
-using Talrovel.Core.Hydraulic.Bauteile.SpeicherTrinkwasserErwärmerMitZirkulation;
 using Talrovel.Core.Hydraulic.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Persistence.Data

@@ -8,8 +8,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// together with the major and minor version identifies which record class reads a stored block.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 1,
-    curVersionMinor: 0,
+    majorVersion: 1,
+    minorVersion: 0,
     name: "StartBauteilMerkmale")]
   public class DataBlockStartBauteilMerkmale_1_0 : DataBlock
   {

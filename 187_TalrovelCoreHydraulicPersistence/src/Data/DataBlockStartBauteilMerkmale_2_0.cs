@@ -8,8 +8,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// both classes must stay registered to read older files.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 2,
-    curVersionMinor: 0,
+    majorVersion: 2,
+    minorVersion: 0,
     name: "StartBauteilMerkmale")]
   public class DataBlockStartBauteilMerkmale_2_0 : DataBlock
   {

@@ -8,8 +8,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// while keeping every earlier name and type unchanged.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 3,
-    curVersionMinor: 0,
+    majorVersion: 3,
+    minorVersion: 0,
     name: "StartBauteilMerkmale")]
   public class DataBlockStartBauteilMerkmale_3_0 : DataBlock
   {

@@ -7,8 +7,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// strings that are null when no product was set.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 1,
-    curVersionMinor: 0,
+    majorVersion: 1,
+    minorVersion: 0,
     name: "StopfenMerkmale")]
   public class DataBlockStopfenMerkmale_1_0 : DataBlock
   {

@@ -7,8 +7,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// three strings of the chosen product, each null when unset.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 1,
-    curVersionMinor: 0,
+    majorVersion: 1,
+    minorVersion: 0,
     name: "StrömungsteilerMerkmale")]
   public class DataBlockStrömungsteilerMerkmale_1_0 : DataBlock
   {

@@ -8,8 +8,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// these keys and changes several types to nullable, so both classes stay registered.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 1,
-    curVersionMinor: 0,
+    majorVersion: 1,
+    minorVersion: 0,
     name: "TeilstreckenMerkmale")]
   public class DataBlockTeilstreckenMerkmale_1_0 : DataBlock
   {

@@ -9,8 +9,8 @@ namespace Talrovel.Core.Hydraulic.Persistence.Data
   /// registered here.
   /// </summary>
   [DataBlockDefinition(
-    curVersionMajor: 2,
-    curVersionMinor: 0,
+    majorVersion: 2,
+    minorVersion: 0,
     name: "TeilstreckenMerkmale")]
   public class DataBlockTeilstreckenMerkmale_2_0 : DataBlock
   {

@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Persistence.Datenbloecke.Basics;
 using Talrovel.Core.IronPersistence.Data;
 
 namespace Talrovel.Core.Hydraulic.Persistence.Data

@@ -1,0 +1,28 @@
+using System;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.IronPersistence.Mapper;
+
+namespace Talrovel.Core.Hydraulic.Persistence
+{
+    public abstract partial class BauteilMapper
+    {
+        /// <summary>
+        /// Unit values are stored as doubles in their SI base unit (Länge in m, Temperatur in °C,
+        /// Verhältnis as a fraction, Wärmeleitfähigkeit in W/(m K)); enums and section types as strings.
+        /// </summary>
+        private void CreateTypeConverter()
+        {
+            Converters.RegisterTypeConverter(new ValueTypeConverter<Länge, double>(v => v.InSiBasisEinheiten, v => new Länge(v)));
+            Converters.RegisterTypeConverter(new ValueTypeConverter<Temperatur, double>(v => v.InGradC, Temperatur.FromGradC));
+            Converters.RegisterTypeConverter(new ValueTypeConverter<Verhältnis, double>(v => v.InSiBasisEinheiten, Verhältnis.FromBasiseinheit));
+            Converters.RegisterTypeConverter(new ValueTypeConverter<Wärmeleitfähigkeit, double>(v => v.InWattProMeterKelvin, Wärmeleitfähigkeit.FromWattProMeterUndKelvin));
+            Converters.RegisterTypeConverter(new ValueTypeConverter<TeilstreckenTyp, string>(TeilstreckenTyp.ConvertToString, TeilstreckenTyp.ConvertFromString));
+            Converters.RegisterTypeConverter(new ValueTypeConverter<DämmstoffBerechnungsArt, string>(
+                v => v.ToString(),
+                v => (DämmstoffBerechnungsArt)Enum.Parse(typeof(DämmstoffBerechnungsArt), v)));
+        }
+    }
+}

@@ -90,11 +90,21 @@ namespace Talrovel.Core.IronPersistence.Data
         }
 
 
-        protected T GetValue<T>(string propertyName)
+        /// <summary>The value of the named property; without a name, that of the calling property.</summary>
+        protected T GetValue<T>([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             // An absent name gives default(T); the cast unboxes, so a stored int read as long
             // throws InvalidCastException.
             return HasValue(propertyName) ? (T)this[propertyName] : default(T);
+        }
+
+        /// <summary>
+        /// Sets the value of the calling property, by its name. The unused last parameter keeps a call with a name and a
+        /// text, SetValue("Name", "text"), on the overload below.
+        /// </summary>
+        protected void SetValue(object value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null, bool byCaller = true)
+        {
+            SetValue(propertyName, value);
         }
 
         protected void SetValue(string propertyName, object value)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.Data;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;

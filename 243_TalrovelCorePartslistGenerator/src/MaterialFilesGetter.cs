@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Common.Partslist.Persistence;
 using Talrovel.Common.Partslist.Services;
 using Talrovel.Core.Partslist.Generator.DocumentProvider;
 

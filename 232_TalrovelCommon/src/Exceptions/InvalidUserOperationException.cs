@@ -36,5 +36,10 @@ namespace Talrovel.Common.Exceptions
         protected InvalidUserOperationException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
         }
+
+        public InvalidUserOperationException(bool logout)
+        {
+            Logout = logout;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Talrovel.Common.Partslist.Persistence;
 using Talrovel.Common.Partslist.Services;
 
 namespace Talrovel.Core.Partslist.Generator.DocumentProvider

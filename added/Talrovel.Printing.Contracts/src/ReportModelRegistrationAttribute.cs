@@ -38,5 +38,8 @@ namespace Talrovel.Printing.Contracts
         public int? MaximumRecursionDepth { get; }
 
         public bool IsMainReport { get; }
+
+        /// <summary>The report model type that carries this registration; set by whoever finds it.</summary>
+        public Type ReportModelType { get; set; }
     }
 }

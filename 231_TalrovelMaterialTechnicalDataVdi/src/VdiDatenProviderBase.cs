@@ -85,6 +85,8 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 					return new DachAblaufAdapterFactory().CreateAdapter(datanormLink, dachAblauf);
 				case VDI3805.Blatt43.Records.Produktelementdaten druckhalteEinrichtung:
 					return new DruckhalteEinrichtungAdapterFactory().CreateAdapter(datanormLink, druckhalteEinrichtung, erweiterungsDaten);
+				case VDI3805.Blatt44.Records.WohnungsUebergabeStationGrunddaten wohnungsstation:
+					return new Adapters.Blatt44.WohnungsUebergabestationAdapterFactory().CreateAdapter(datanormLink, wohnungsstation, erweiterungsDaten as VDIErweiterungen.Model.Blatt44.Blatt44ErweiterungsDaten);
 				case VDI3805.Blatt45.Records.SanitärobjekteGrunddaten sanitärobjekt:
 					return new Adapters.Blatt45.SanitärobjekteAdapterFactory().CreateAdapter(datanormLink, sanitärobjekt, erweiterungsDaten as VDIErweiterungen.Model.Blatt45.Blatt45ErweiterungsDaten);
 				case VDI3805.Blatt1000.Records.DaemmungsGrunddaten dämmung:

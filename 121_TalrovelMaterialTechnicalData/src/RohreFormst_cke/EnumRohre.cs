@@ -45,6 +45,11 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         /// Angabe nach US-Maß (von der Verzweigungsstück-Suche der Produktdaten-Services genannt)
         /// </summary>
         USA = 2,
+
+        /// <summary>
+        /// Angabe als Rohrgewinde (Rp, Whitworth-Innengewinde), wie an den Anschlüssen der Trinkwassererwärmer
+        /// </summary>
+        Rp = 3,
     }
 
     /// <summary>

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Hydraulik;
 
 namespace Talrovel.VDIErweiterungen.Model.Blatt44
 {
@@ -12,7 +14,28 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt44
         public List<WohnungsstationErweiterung> NeutraleWohnungsstationErweiterungen { get; set; } = new List<WohnungsstationErweiterung>();
     }
 
-    public class WohnungsstationErweiterung : TechnischeDatenErweiterung
+    /// <summary>
+    /// Erweiterung einer neutralen Wohnungsstation (Übergabestation ohne eigenen Wärmetauscher).
+    /// </summary>
+    public class WohnungsstationErweiterungBase : TechnischeDatenErweiterung
     {
+        public DatanormLink DatanormLinkPwhcPumpe { get; set; }
+
+        public bool MitHeizungsanbindung { get; set; }
+
+        public bool MitPwhC { get; set; }
+    }
+
+    /// <summary>
+    /// Erweiterung einer Wohnungsstation: Kv-Wert, oder Plattenanzahl und maximaler
+    /// Heizungsmassenstrom des Wärmetauschers.
+    /// </summary>
+    public class WohnungsstationErweiterung : WohnungsstationErweiterungBase
+    {
+        public KvWert? KvWert { get; set; }
+
+        public int? AnzahlPlatten { get; set; }
+
+        public Massenstrom? MaximalerHeizungsMassenstrom { get; set; }
     }
 }

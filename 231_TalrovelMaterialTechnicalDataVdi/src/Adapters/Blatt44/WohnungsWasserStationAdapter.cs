@@ -39,7 +39,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt44
 
         public override string Beschreibung => Bauteildaten.Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.Wohnungsstation;
+        public override ProductCategory ProductCategory => ProductCategory.AppartmentDeliveryStation;
 
         /// <summary>
         /// Heating water, cold water, buffer water and hot water all map to the potable-side

@@ -40,7 +40,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt44
 
         public override string Beschreibung => Bauteildaten.Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.Wohnungsstation;
+        public override ProductCategory ProductCategory => ProductCategory.AppartmentDeliveryStation;
 
         /// <summary>
         /// This station type supplies no operating pressure limit for any medium.

@@ -7,6 +7,8 @@ namespace Talrovel.Messages.Contracts
         Warning = 2,
         Error = 3,
         FatalError = 4,
+        /// <summary>Ein Fehler, den erst die abschließende Prüfung des Netzes vor der Auslegung findet.</summary>
+        FinalCheckError = 5,
     }
 
     public interface IMessage

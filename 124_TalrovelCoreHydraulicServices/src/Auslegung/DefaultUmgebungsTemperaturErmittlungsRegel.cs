@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
         public void ErmittleUmgebungsTemperatur(IEnumerable<Teilstrecke> teilstrecken, TeilstreckenTypSpezifischeOptionen options)
         {
             var teilstreckenMitMedium = teilstrecken.Where(ts =>
-            ts.Medium != Common.Domaintypes.Hydraulik.Medium.Kein_Medium && ts.Merkmale.TeilstreckenTyp != null);
+            ts.Medium != Common.Domaintypes.Hydraulik.Medium.Unspecified && ts.Merkmale.TeilstreckenTyp != null);
 
             foreach (var teilstrecke in teilstreckenMitMedium)
             {

@@ -4,6 +4,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
+    using Bauteile;
     using Bauteile.KomplexeBauteile;
     using Bauteile.Einbauteile;
     using PipeNetwork.Model.Bauteile;

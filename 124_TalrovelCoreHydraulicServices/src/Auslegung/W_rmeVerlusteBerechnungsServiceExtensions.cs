@@ -52,8 +52,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
             }
 
             // Any value other than the two explicit ones, including future enum members, falls
-            // back to Mixed.
-            return ThermalChangeComputationMode.Mixed;
+            // back to Default (both directions).
+            return ThermalChangeComputationMode.Default;
         }
     }
 }

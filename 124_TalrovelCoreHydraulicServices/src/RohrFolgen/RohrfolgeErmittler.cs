@@ -21,7 +21,7 @@ namespace Talrovel.Core.Hydraulic.Services.RohrFolgen
         public Produktfolge GetRohrfolge(Teilstrecke teilstrecke)
         {
             return _rohrfolgeProvider.GetRohrfolge(
-                festgelegteRohrFolgeId: teilstrecke.Merkmale.FestgelegteRohrFolgeId,
+                festgelegteRohrfolgeId: teilstrecke.Merkmale.FestgelegteRohrFolgeId,
                 teilstreckenTyp: teilstrecke.Merkmale.TeilstreckenTyp.Value,
                 medium: teilstrecke.Medium);
         }
@@ -32,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.Services.RohrFolgen
         public Produktfolge GetRohrfolge(TeilstreckenTyp teilstreckenTyp, Medium medium)
         {
             return _rohrfolgeProvider.GetRohrfolge(
-                festgelegteRohrFolgeId: null,
+                festgelegteRohrfolgeId: null,
                 teilstreckenTyp: teilstreckenTyp,
                 medium: medium);
         }

@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
     /// Medium und Volumenstrom gleich bleiben. Die Daten je Betriebsfall hängen an der Teilstrecke.
     /// </summary>
     [Serializable]
-    public class Teilstrecke
+    public partial class Teilstrecke
     {
         private readonly List<Einbauteil> _einbauteile;
         private readonly Dictionary<BetriebsFall, ITeilstreckenDatenDesBetriebsFalls> _datenDerBetriebsFälle = new Dictionary<BetriebsFall, ITeilstreckenDatenDesBetriebsFalls>();

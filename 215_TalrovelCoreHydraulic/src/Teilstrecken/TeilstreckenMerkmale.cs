@@ -10,7 +10,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
     /// Die Winkel- und Muffenanzahlen werden von den generierten Formstücken der Teilstrecke gelesen.
     /// </summary>
     [Serializable]
-    public class TeilstreckenMerkmale : BauteilMerkmale
+    public partial class TeilstreckenMerkmale : BauteilMerkmale
     {
         public string TeilstreckenId { get; set; }
 

@@ -54,7 +54,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.ErgebnisValidierung
                                               select new { a, bauteilMitProdukt = a.bauteil as IBauteilMitProdukt } into a
                                               select new { a, produktMitMaximalerBetriebsTemperatur = a.bauteilMitProdukt?.Produkt as IProduktMitMaximalerBetriebsTemperatur } into a
                                               where a.produktMitMaximalerBetriebsTemperatur != null
-                                              select new BauteilTeilstreckeProdukt(a.a.bauteil, a.a.teilstrecke, a.produktMitMaximalerBetriebsTemperatur);
+                                              select new BauteilTeilstreckeProdukt(a.a.a.bauteil, a.a.a.teilstrecke, a.produktMitMaximalerBetriebsTemperatur);
 
             // Components are kept only if they implement IBauteilMitProdukt and their product has
             // a maximum operating temperature; all others drop out through the null checks above.

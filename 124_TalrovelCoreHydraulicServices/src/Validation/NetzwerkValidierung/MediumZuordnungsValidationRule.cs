@@ -36,13 +36,13 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
             return network.Bauteile
                 .Where(bauteil => !bauteil.IstGeneriertesBauteil)
                 .SelectMany(bauteil => bauteil.Anschlüsse, (bauteil, anschluss) => new { bauteil, anschluss })
-                .Where(a => a.anschluss.Medium == Medium.Undefined)
+                .Where(a => a.anschluss.Medium == Medium.Unspecified)
                 .Select(a => a.anschluss)
                 .Where((Anschluss anschluss) => anschluss.TryGetAnschlussPosition().HasValue)
                 .Where((Anschluss anschluss) => network.GetNodesAnGleicherPosition(anschluss.TryGetAnschlussPosition().Value).Count((NetworkNode node) => !node.Anschlüsse.Any((Anschluss a) => a.Bauteil.IstGeneriertesBauteil)) > 1)
                 .Select((Anschluss anschluss) => anschluss.Bauteil)
                 .Distinct()
-                .Select((IRohrnetzBauteil bauteil) => MessageFactory.CreateMessage(new InvalidBauteilException(bauteil, DitaTextFactory.MindestensEinAnschlussDesBauteilsKannKeinemLayerZugeordnetWerden(), null), MessageLevel.Fatal));
+                .Select((IRohrnetzBauteil bauteil) => MessageFactory.CreateMessage(new InvalidBauteilException(bauteil, DitaTextFactory.MindestensEinAnschlussDesBauteilsKannKeinemLayerZugeordnetWerden(), null), MessageLevel.FatalError));
         }
     }
 }

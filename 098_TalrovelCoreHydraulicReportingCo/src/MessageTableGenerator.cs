@@ -71,10 +71,10 @@ namespace Talrovel.Core.Hydraulic.Reporting.Common
             switch (messageLevel)
             {
                 case MessageLevel.Success: imageRelPath = "/Images/OkCommand_16_gruen.png"; break;
-                case MessageLevel.Info: imageRelPath = "/Images/information_16_blau.png"; break;
+                case MessageLevel.Information: imageRelPath = "/Images/information_16_blau.png"; break;
                 case MessageLevel.Warning: imageRelPath = "/Images/sign_warning_16_gelb.png"; break;
                 case MessageLevel.Error: imageRelPath = "/Images/Error_16_rot.png"; break;
-                case MessageLevel.Fatal: imageRelPath = "/Images/Error_16_rot.png"; break;
+                case MessageLevel.FatalError: imageRelPath = "/Images/Error_16_rot.png"; break;
                 default: throw new TalrovelException(DitaTextFactory.Internal_UnknownEnumValue(messageLevel.ToString()));
             }
 

@@ -12,5 +12,49 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
         Abwasser,
 
         Heizung,
+
+        CWS,
+
+        Climate_SanitaryWaterHeating,
+
+        HWSA,
+
+        Hydraulic,
+
+        Hydraulik,
+
+        Hygiene,
+
+        Installation,
+
+        Installationswasser,
+
+        NoTrade,
+
+        Pentalpha,
+
+        SHK_TrinkwarmwasserversorgungAnlagen,
+
+        SK,
+
+        Sanitär,
+
+        SanitaerHeizung,
+
+        SanitaryHeatingAC,
+
+        TRINKWASSER,
+
+        Trinkwasser_Kaeltewasser,
+
+        Wasserversorgung,
+
+        fVents,
+        Bauwesen,
+        Cad,
+        Fluid,
+        KG,
+        SanitaerTrinkwasserUndEntwaesserungsanlagen,
+        santInstallation,
     }
 }

@@ -37,6 +37,7 @@ namespace Talrovel.Material.TechnicalData.Anschlüsse
 		// Through connection (the inlet of a fitting such as a wall disc), also as a consumer
 		// connection; named by the fitting search of the product data services.
 		Durchgang,
-		DurchgangAlsVerbraucheranschluss
-	}
+		DurchgangAlsVerbraucheranschluss,
+        Vorlauf,
+    }
 }

@@ -144,6 +144,16 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         GitterT28A, // 120
         FormstueckT32A, // 121
         FormstückCT33A, // 122
-        GitterCT34A, // 123
+        GitterCT34A, // 123,
+        Z12,
+        Z13,
+        PwhAbgang,
+        PwhDurchgang,
+        PwcAbgang,
+        PwcDurchgang,
+        __A,
+        __X_,
+        zy,
+        zw,
     }
 }

@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
@@ -91,6 +92,6 @@ public static partial class TeilstreckenUtils
     /// <typeparam name="TThermischerErzeugerMitZirkulation">Der <see cref="Type"/> des <see cref="IThermischerErzeugerMitZirkulation"/>.</typeparam>
     /// <param name="teilstrecke">Die <see cref="Teilstrecke"/>.</param>
     /// <returns>Alle <see cref="TThermischerErzeugerMitZirkulation"/>-Bauteile innerhalb einer Teilstrecke.</returns>
-    public static TThermischerErzeugerMitZirkulation[] GetThermischeErzeugerBauteile<TThermischerErzeugerMitZirkulation>(Teilstrecke teilstrecke) where TThermischerErzeugerMitZirkulation : IThermischerErzeugerMitZirkulation => teilstrecke.Einbauteile.GetThermischeErzeugerBauteile<TThermischerErzeugerMitZirkulation>();
+    public static TThermischerErzeugerMitZirkulation[] GetThermischeErzeugerBauteile<TThermischerErzeugerMitZirkulation>(this Teilstrecke teilstrecke) where TThermischerErzeugerMitZirkulation : IThermischerErzeugerMitZirkulation => teilstrecke.Einbauteile.GetThermischeErzeugerBauteile<TThermischerErzeugerMitZirkulation>();
 
 }

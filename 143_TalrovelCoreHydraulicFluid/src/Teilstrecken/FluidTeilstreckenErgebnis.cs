@@ -49,8 +49,8 @@ namespace Talrovel.Core.Hydraulic.Fluid.Teilstrecken
                     // pipe with an optional fixed roughness. Both require a design temperature,
                     // since .Value throws when it is unset.
                     _volumenstromAbhängigeDaten =
-                        TeilstreckenDatenDesBetriebsFalls.Teilstrecke.Merkmale.TeilstreckenTyp ==
-                        TeilstreckenTyp.Trinkwasser
+                        TeilstreckenDatenDesBetriebsFalls.Teilstrecke.Merkmale.TeilstreckenTyp?.EnumTyp ==
+                        TeilstreckenTyp.TeilstreckenTypGewerk.Trinkwasser
                             ? (IVolumenstromAbhängigeTeilstreckenDaten) new
                                 VolumenstromAbhängigeInlinerHüllrohrTeilstreckenDaten(Fluid,
                                     TeilstreckenDatenDesBetriebsFalls.Teilstrecke,

@@ -21,6 +21,10 @@ namespace Talrovel.Core.Hydraulic.Bauteile
         Ignorieren,
         [EnumDescriptionAttribute("DurchflussBerechnungsTyp_Dauerverbraucher", typeof(BauteileResourceLoader))]
         [Description("Dauerverbraucher")]
-        Dauerverbraucher
+        Dauerverbraucher,
+        FeststehendeNennweite,
+        DurchflussaufTypBezogen,
+        FließwirkungMitKorrekturFaktorNennweitenAbhängig,
+        DM_Minusleitung,
     }
 }

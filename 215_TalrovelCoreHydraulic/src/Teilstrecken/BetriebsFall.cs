@@ -16,7 +16,20 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         Spülung,
         GasVersorgung,
         Abwasser,
-        Kälte
+        Kälte,
+        // Operating cases of the fluid design (143): standstill, run-down, load case and distributor design
+        Stillstand,
+        Auslauf,
+        Lastfall,
+        Verteilerauslegung,
+        Gespült,
+        Spülend,
+        ThermischeDesinfektion,
+        Warmwasserzirkulation,
+        Kaltwasserzirkulation,
+        Löschfall,
+        Spülfall,
+        ErsterAngenommenerBetriebsfall,
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
     /// that its zeta value is read for.
     /// </summary>
     [Serializable]
-    public class VerzweigungsSegmentDaten
+    public partial class VerzweigungsSegmentDaten
     {
         public VerzweigungsSegmentDaten(IVerzweigungsSegment verzweigungsSegment)
         {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.BauteilLibrary;
-using Talrovel.Core.BauteilLibrary.Interfaces;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
@@ -38,6 +37,9 @@ public abstract class ApparatBasis : BauteilMitZweiAnschlüssen<ApparatMerkmale>
     }
 
     /// <inheritdoc />
+    public Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
+    /// <inheritdoc />
     public override string[] TypNamen => [Resources.BauteilTyp_Apparat];
 
     /// <inheritdoc />
@@ -55,8 +57,8 @@ public abstract class ApparatBasis : BauteilMitZweiAnschlüssen<ApparatMerkmale>
         {
             var anschluss1 = Anschlüsse![0];
             // Both connections and the backing field always receive the same medium, keeping the
-            // apparatus and its ends consistent.
-            anschluss1.Medium = Anschlüsse[1].Medium = _medium = value;
+            // apparatus and its ends consistent; the connections hold Unspecified for no medium.
+            anschluss1.Medium = Anschlüsse[1].Medium = (_medium = value) ?? Common.Domaintypes.Hydraulik.Medium.Unspecified;
         }
     }
 

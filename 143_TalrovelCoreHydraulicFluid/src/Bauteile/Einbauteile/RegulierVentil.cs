@@ -15,6 +15,8 @@ namespace Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile
     {
         private Medium _medium;
 
+        public Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         public new virtual ZweiVerbundeneAnschlüsse<HydraulikAnschluss> Anschlüsse
         {
             get => base.Anschlüsse as ZweiVerbundeneAnschlüsse<HydraulikAnschluss>;

@@ -107,7 +107,7 @@ public abstract class ZirkulationsAnlagenErmittlungsRegel
                                  );
         if (pumpenExceptions.Any())
         {
-            throw new TalrovelAggregateException(DitaText.Empty, pumpenExceptions);
+            throw new TalrovelAggregateException(Talrovel.Common.Exceptions.DitaText.Empty, pumpenExceptions);
         }
     }
 

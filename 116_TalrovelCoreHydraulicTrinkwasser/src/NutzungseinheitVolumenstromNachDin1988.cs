@@ -82,7 +82,7 @@ public partial class NutzungseinheitVolumenstromNachDin1988 : INutzungseinheitVo
     {
         // Non-standard fixtures become Zero rather than being dropped. They sort last, so they
         // never displace a real flow from the sum.
-        return VerbraucherDaten.Select(v => v.DurchflussBerechnungsTyp == DurchflussBerechnungsTyp.Standard ? v.Volumenstrom : Volumenstrom.Zero);
+        return VerbraucherDaten.Select(v => v.DurchflussBerechnungsTyp == DurchflussBerechnungsTyp.Normal ? v.Volumenstrom : Volumenstrom.Zero);
     }
 
     private IEnumerable<Volumenstrom> GetVolumenStrömeOhneNonStandardVerbraucher()
@@ -112,14 +112,14 @@ public partial class NutzungseinheitVolumenstromNachDin1988 : INutzungseinheitVo
     private VerbraucherDaten? GetGrößtenWaschtisch()
     {
         var waschtische = VerbraucherDaten
-            .Where(verbraucher => verbraucher.VerbraucherVariante == VerbraucherVariante.Waschtisch && verbraucher.DurchflussBerechnungsTyp == DurchflussBerechnungsTyp.Standard);
+            .Where(verbraucher => verbraucher.VerbraucherVariante == VerbraucherVariante.Waschtisch && verbraucher.DurchflussBerechnungsTyp == DurchflussBerechnungsTyp.Normal);
         return waschtische.OrderByDescending(t => t.Volumenstrom).FirstOrDefault();
     }
 
     private VerbraucherDaten? GetMaßgeblicheDuscheOderWanne()
     {
         var verbraucherDaten = VerbraucherDaten
-            .Where(verbraucher => (verbraucher.VerbraucherVariante == VerbraucherVariante.Dusche || verbraucher.VerbraucherVariante == VerbraucherVariante.Wanne) && verbraucher.DurchflussBerechnungsTyp == DurchflussBerechnungsTyp.Standard);
+            .Where(verbraucher => (verbraucher.VerbraucherVariante == VerbraucherVariante.Dusche || verbraucher.VerbraucherVariante == VerbraucherVariante.Badewanne) && verbraucher.DurchflussBerechnungsTyp == DurchflussBerechnungsTyp.Normal);
         return verbraucherDaten.OrderByDescending(t => t.Volumenstrom).FirstOrDefault();
     }
 }

@@ -318,7 +318,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Mod
           // For a connection part, its summed flow is used in place of the per-consumer flow in
           // the sums, while the largest-consumer value stays the consumer's own flow.
           if (einzelVerbraucher is Anschlussteil anschlussteil)
-            nullable = new Volumenstrom?(anschlussteil.Merkmale.SummenVolumenstrom);
+            nullable = anschlussteil.Merkmale.SummenVolumenstrom;
           this.SetzeNutzungsartenVolumenstrom(einzelVerbraucher, nutzungsarten, defaultNutzungsart, verbraucherVolumenstrom, nullable);
           this.SetzeNutzungseinheitenVolumenstrom(einzelVerbraucher, nutzungseinheiten, verbraucherVolumenstrom, nullable);
           break;
@@ -339,7 +339,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Mod
       this.GrößterVerbraucher = einzelVerbraucher;
       // Continuous consumers go only into the continuous total. They are not the largest consumer,
       // but they are still recorded with zero under their usage type.
-      if (merkmale.GetDurchflussBerechnungsTyp() == DurchflussBerechnungsTyp.Dauerverbrauch)
+      if (merkmale.GetDurchflussBerechnungsTyp() == DurchflussBerechnungsTyp.Dauerverbraucher)
       {
         this.VolumenstromDauerVerbraucherOhneDruckErhöhungsAnlagen = anschlussteilSummenVolumenstrom ?? volumenstrom;
       }
@@ -380,9 +380,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Mod
       else
       {
         // Consumers without a usage unit add to the unit-less flow only when their type is
-        // Berechnen. A non-zero unit-less flow disables the usage-unit rule in
+        // Normal. A non-zero unit-less flow disables the usage-unit rule in
         // SpitzenVolumenstrom.
-        if (merkmale.GetDurchflussBerechnungsTyp() != DurchflussBerechnungsTyp.Berechnen)
+        if (merkmale.GetDurchflussBerechnungsTyp() != DurchflussBerechnungsTyp.Normal)
           return;
         this.VolumenstromVonVerbrauchernOhneNutzungseinheit += volumenstrom1;
       }
@@ -410,10 +410,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Mod
       string defaultNutzungsart)
     {
       this.AddVolumenstrom(ausgehenderVolumenstrom);
-      // A null type is treated as Berechnen, which leaves the merged flows unchanged.
-      switch (durchflussBerechnungsTyp ?? DurchflussBerechnungsTyp.Berechnen)
+      // A null type is treated as Normal, which leaves the merged flows unchanged.
+      switch (durchflussBerechnungsTyp ?? DurchflussBerechnungsTyp.Normal)
       {
-        case DurchflussBerechnungsTyp.Dauerverbrauch:
+        case DurchflussBerechnungsTyp.Dauerverbraucher:
           this.SetzeVolumenstromFürDruckErhöhungsAnlageMitDauerVerbrauch();
           break;
         case DurchflussBerechnungsTyp.Ignorieren:

@@ -20,7 +20,6 @@ using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Contracts.Optionen;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.Contracts.PumpenWarmwasserbereitung;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;

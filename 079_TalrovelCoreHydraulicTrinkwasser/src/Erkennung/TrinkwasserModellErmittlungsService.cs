@@ -11,7 +11,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Common.Domaintypes.GeneralMessages;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Services.Events;
 using Talrovel.Common.UiServices.Messages;

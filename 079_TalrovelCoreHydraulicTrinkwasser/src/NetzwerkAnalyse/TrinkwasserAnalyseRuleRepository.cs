@@ -8,7 +8,6 @@
  * keeps the objects it was created with.
  */
 using Talrovel.Common.Services.Contracts.Analyse;
-using Talrovel.Core.Hydraulic.Contracts.Optionen.Mutable.Entities;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;

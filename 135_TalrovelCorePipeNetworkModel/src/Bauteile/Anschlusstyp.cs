@@ -23,6 +23,35 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         // Supply and return side of a component that starts or ends a pipe section.
         VorlaufTeilstrecke,
 
-        RücklaufTeilstrecke
+        RücklaufTeilstrecke,
+
+        // A connection whose type is not set yet.
+        Undefinierter,
+
+        // The draw-off connection of a consumer.
+        Entnahme,
+        Drucklos,
+        Innen,
+        Außen,
+        Gewinde,
+        Entnehmend,
+        Einspeisend,
+        Bogen,
+        Streckstück,
+        T_Stück,
+        Verbrauch,
+        Pfeilanschluss,
+        Eingang,
+        Ausgang,
+        AusgangAmEnde,
+        Verteilung,
+        Einlass,
+        Auslass,
+        StartAnschluss,
+        ZielAnschluss,
+        External,
+        Internal,
+        Technikanschluss,
+        InternerAnschluss,
     }
 }

@@ -8,5 +8,8 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         Unbekannt = 0,
         VonStartNachEnde = 1,
         VonEndeNachStart = 2,
+        Auslegungsrichtung,
+        VonEndKnotenNachStartKnoten,
+        Ausström_Stich_Übergang,
     }
 }

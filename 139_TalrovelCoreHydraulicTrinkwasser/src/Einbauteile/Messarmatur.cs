@@ -5,7 +5,6 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using UserValuePropertyAttribute = Talrovel.Core.PipeNetwork.Model.Bauteile.UserValuePropertyAttribute;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile
 {

@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Anschlüsse;
-using Talrovel.Material.TechnicalData.Bauteil;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile

@@ -1,5 +1,4 @@
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Core.Hydraulic.Shared.Ergebnisse;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse

@@ -168,5 +168,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         FireFightingWater,
         ColdAndHotWater,
         Unset,
+        U,
+        Trinkwasser_kalt,
+        Trinkwasser_warm,
     }
 }

@@ -5,14 +5,10 @@ using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.Hydraulik;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Filter;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Zaehler;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.ExtensionMethods;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse
 {

@@ -1,7 +1,6 @@
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Zaehler;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse
 {

@@ -13,7 +13,6 @@ using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Core.BauteilLibrary;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile;

@@ -14,7 +14,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.BauteilLibrary;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Fluid.Bauteile.Ergebnisse;
 using DimensionierungsGrundlagen = Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen.Trinkwasser;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;

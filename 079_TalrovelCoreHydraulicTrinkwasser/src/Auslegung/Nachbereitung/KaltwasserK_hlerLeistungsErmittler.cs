@@ -16,7 +16,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Extensions;
-using Talrovel.Core.Hydraulic.Fluid.Berechnungen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Nachbereitung
 {

@@ -10,7 +10,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Fluid.Bauteile.Knoten;
 using Talrovel.Core.Hydraulic.Fluid.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;

@@ -8,7 +8,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse.Druckverluste;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 

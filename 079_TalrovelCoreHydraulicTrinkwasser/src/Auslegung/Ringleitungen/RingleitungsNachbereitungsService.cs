@@ -17,8 +17,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Strömungsteiler;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Bauteile;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.Ringleitungsberechnung;

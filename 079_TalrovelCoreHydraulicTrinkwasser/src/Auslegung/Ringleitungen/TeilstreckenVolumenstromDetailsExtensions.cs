@@ -4,9 +4,6 @@
  * single largest consumer.
  */
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.Hydraulic.Bauteile.Contracts.Ergebnisse.Volumenstroeme;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Bauteile.Ergebnisse;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Bauteile.Hydranten;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen

@@ -14,7 +14,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Utilities;
-using Talrovel.Core.Hydraulic.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter.Exceptions;

@@ -14,7 +14,6 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
 using Talrovel.Core.Hydraulic.Shared;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher.Tresore;

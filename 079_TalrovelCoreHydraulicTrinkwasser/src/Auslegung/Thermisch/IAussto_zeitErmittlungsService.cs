@@ -1,6 +1,5 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Materialeigenschaften;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Core.Hydraulic.Teilstrecken;

@@ -20,7 +20,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
-using Talrovel.Core.PipeNetwork.Model.Subnetz;
 using Talrovel.Messages.Contracts;
 using Talrovel.Common.UiServices.Messages;
 

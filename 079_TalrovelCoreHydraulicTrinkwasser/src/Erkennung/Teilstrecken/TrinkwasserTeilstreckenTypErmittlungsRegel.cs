@@ -9,7 +9,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Common.Domaintypes.Exceptions;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
@@ -20,7 +19,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Inliner;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Knoten;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 {

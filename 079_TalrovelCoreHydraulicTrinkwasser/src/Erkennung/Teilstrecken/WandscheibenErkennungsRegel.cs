@@ -11,7 +11,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Knoten;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 {

@@ -21,7 +21,6 @@ using Erkennung.Teilstrecken;
 using Fluid.Extensions;
 using Bauteile.Einbauteile.Verbraucher;
 using Bauteile.Ergebnisse;
-using Bauteile.Ergebnisse.Extensions;
 using Bauteile.KomplexeBauteile.Strömungsteiler;
 using Bauteile.Teilstrecken;
 using Contracts.Ergebnisse;
@@ -33,7 +32,6 @@ using Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Core.Material.Extensions;
 using Core.PipeNetwork.Model.Bauteile;
 using Produktdaten.Services.Contracts;
-using Shared.Services.Charakterisierung.wcs;
 using Core.Hydraulic.Teilstrecken;
 using Validation.ErgebnisValidierung.Trinkwasser;
 

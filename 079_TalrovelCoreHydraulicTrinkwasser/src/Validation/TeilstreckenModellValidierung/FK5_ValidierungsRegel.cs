@@ -23,16 +23,12 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.FK5_deprecated;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Contracts.Bauteile.Apparate;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Extensions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Core.Hydraulic.Teilstrecken.Merkmale;
-using Talrovel.Core.Hydraulic.Contracts.Teilstrecken.Merkmale;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Extensions;
-using Talrovel.Common.Utilities.Extensions;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenModellValidierung;
 

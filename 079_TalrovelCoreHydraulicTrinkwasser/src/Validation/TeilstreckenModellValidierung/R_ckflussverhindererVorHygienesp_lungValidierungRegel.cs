@@ -12,10 +12,8 @@ using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Validation.TeilstreckenModellValidierung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Teilstrecken.Merkmale;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.New;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Fließwege;
 using Talrovel.Core.PipeNetwork.Model;
@@ -24,7 +22,6 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Extensions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
-using Talrovel.Core.Hydraulic.Contracts.Teilstrecken.Merkmale;
 using Talrovel.Common.UiServices.Messages;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenModellValidierung;

@@ -16,7 +16,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Inliner;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
-using Talrovel.Core.PipeNetwork.Model.Shared;
 using Talrovel.Messages.Contracts;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Messages.Services;

@@ -8,7 +8,6 @@
 using System;
 
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Globalization;
 
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;

@@ -6,11 +6,9 @@
 using System;
 
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Globalization;
 
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Shared.EnergieBerechnung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.Messages.Contracts;

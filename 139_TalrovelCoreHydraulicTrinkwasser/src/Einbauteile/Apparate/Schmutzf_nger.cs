@@ -5,7 +5,6 @@
 using System;
 
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Globalization;
 
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;

@@ -8,7 +8,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Globalization;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 

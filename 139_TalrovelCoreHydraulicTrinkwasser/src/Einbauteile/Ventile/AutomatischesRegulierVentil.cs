@@ -3,7 +3,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Common;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Persistence;
@@ -12,7 +11,6 @@ using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Common.Physics.Kennlinien;
-using Talrovel.Material.TechnicalData.Trinkwasserwerk;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile

@@ -7,7 +7,6 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Rohrnetze;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 

@@ -4,20 +4,15 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics;
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Common;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Produktfolgen;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Rohrnetze;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.TransferObjects.Hydraulic.ErgebnisDaten;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Core.Hydraulic.Produkte.Degradation;
-using Talrovel.Material.TechnicalData.Trinkwasserwerk;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile
 {

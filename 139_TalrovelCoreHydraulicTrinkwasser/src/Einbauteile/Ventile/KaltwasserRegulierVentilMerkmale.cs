@@ -8,7 +8,6 @@ using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Produktfolgen;
-using Talrovel.Core.Hydraulic.Produkte.Degradation;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile
 {

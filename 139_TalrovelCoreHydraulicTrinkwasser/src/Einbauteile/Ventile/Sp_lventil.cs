@@ -3,15 +3,12 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.BauteilLibrary.Attributes;
-using Talrovel.Core.BauteilLibrary.Common;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Rohrnetze;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Hydraulic.Produkte.Degradation;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Hydraulic.Produkte.Degradation;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile
 {

@@ -2,7 +2,7 @@ using System;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
-using Talrovel.Core.Produktdaten.Armaturen;
+using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
 {

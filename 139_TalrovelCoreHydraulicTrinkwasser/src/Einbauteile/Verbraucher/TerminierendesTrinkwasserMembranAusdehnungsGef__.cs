@@ -10,7 +10,6 @@ using Talrovel.Material.TechnicalData;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Anschlüsse;
-using Talrovel.Core.Hydraulic.Produkte.Faktories;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher

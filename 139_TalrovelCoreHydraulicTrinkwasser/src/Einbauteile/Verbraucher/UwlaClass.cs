@@ -6,7 +6,6 @@ using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
-using Talrovel.Material.TechnicalData.TrinkwasserArmaturen.Spülkästen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
 {

@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Material.TechnicalData.TrinkwasserArmaturen.Spülkästen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
 {

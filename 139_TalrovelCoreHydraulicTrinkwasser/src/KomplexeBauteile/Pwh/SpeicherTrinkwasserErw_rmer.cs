@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.Common.Domaintypes.FluidData;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.PinkPersistence;
@@ -13,7 +12,6 @@ using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Properties;
 using Talrovel.Core.PipeNetwork.Model;
-using Talrovel.Common.Annotations;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
 {

@@ -15,9 +15,7 @@ using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Properties;
-using Talrovel.Material.TechnicalData.BrunnenPumpe;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
-using Talrovel.Common.Annotations;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
 {

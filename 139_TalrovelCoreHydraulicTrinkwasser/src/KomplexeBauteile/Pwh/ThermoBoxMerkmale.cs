@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Common.Annotations;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
 {

@@ -9,7 +9,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventil;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.BauteilLibrary.Rohrnetz;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;

@@ -2,7 +2,6 @@ using System;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventil;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.BauteilLibrary.Rohrnetz;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Produkte;

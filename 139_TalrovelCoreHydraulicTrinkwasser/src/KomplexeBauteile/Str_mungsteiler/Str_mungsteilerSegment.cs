@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Media.Media3D;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.BauteilLibrary.Rohrnetz;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse.Marker;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

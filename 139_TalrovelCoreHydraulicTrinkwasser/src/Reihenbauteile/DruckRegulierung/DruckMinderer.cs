@@ -9,7 +9,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Properties;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
-using Talrovel.Material.TechnicalData.Trinkwasser;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung

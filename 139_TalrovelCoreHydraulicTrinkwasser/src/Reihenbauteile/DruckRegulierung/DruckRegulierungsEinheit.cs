@@ -6,12 +6,10 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Persistence.Datanorm;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Produktfolgen.Produktdaten;
 using Talrovel.Material.TechnicalData;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung

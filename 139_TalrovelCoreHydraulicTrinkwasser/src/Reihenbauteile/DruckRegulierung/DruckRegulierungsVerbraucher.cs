@@ -5,7 +5,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Utilities;
-using Talrovel.Common.Utilities.Notification;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
@@ -20,8 +19,6 @@ using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Material.TechnicalData.TrinkwasserPlatteAggregate;
-using Talrovel.Material.TechnicalData.TrinkwasserRegelventile;
 using IFeatureContainer = Talrovel.Material.TechnicalData.TrinkwasserArmaturen.IFeatureContainer;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung

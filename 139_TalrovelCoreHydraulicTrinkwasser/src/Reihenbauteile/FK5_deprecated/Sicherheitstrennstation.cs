@@ -16,9 +16,7 @@ using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Pumpen;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Material.TechnicalData.Wege;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
-using Talrovel.Core.Produktfolgen.VdhBeschaffenheitsAnforderungen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.FK5_deprecated
 {

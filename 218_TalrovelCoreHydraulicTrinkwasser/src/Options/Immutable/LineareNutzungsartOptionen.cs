@@ -1,7 +1,6 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Calculations;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Messpunkt;
 using System;
 using System.Diagnostics.CodeAnalysis;
 

@@ -23,7 +23,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable
 
         public bool GetAusschließlichNachFließgeschwindigkeitDimensionieren(TeilstreckenTyp teilstreckenTyp, Medium medium)
         {
-            if (teilstreckenTyp == TeilstreckenTyp.Trinkwasser_Ringleitung)
+            if (teilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)
             {
                 return true;
             }
@@ -43,10 +43,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable
                 return false;
             }
 
-            return (teilstreckenTyp == TeilstreckenTyp.Trinkwasser_Einzelzuleitung ||
-                    teilstreckenTyp == TeilstreckenTyp.Trinkwasser_Stockwerksleitung ||
-                    teilstreckenTyp == TeilstreckenTyp.Heizung_Einzelzuleitung ||
-                    teilstreckenTyp == TeilstreckenTyp.Heizung_Stockwerksleitung) && 
+            return (teilstreckenTyp == TeilstreckenTyp.Trinkwasser.EinzelZuleitung ||
+                    teilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksLeitung ||
+                    teilstreckenTyp == TeilstreckenTyp.Heizung.EinzelZuleitung ||
+                    teilstreckenTyp == TeilstreckenTyp.Heizung.StockwerksLeitung) && 
                 medium != Medium.DruckLuft && medium != Medium.AbwasserNEU; 
         }
     }

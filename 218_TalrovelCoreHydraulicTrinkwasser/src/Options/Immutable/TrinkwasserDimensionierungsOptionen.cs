@@ -121,7 +121,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable
         {
             // First throws InvalidOperationException if no entry matches the type's full string,
             // so every type used needs an entry for each medium.
-            return GetMediumOptions(medium).Options.First(teilstreckenOptions => teilstreckenOptions.TeilstreckenTypAsString == typ.ToFullString());
+            return GetMediumOptions(medium).Options.First(teilstreckenOptions => teilstreckenOptions.TeilstreckenTypAsString == typ.WertAlsString);
         }
 
         private MediumOptionen GetMediumOptions(Medium medium)

@@ -33,7 +33,6 @@ using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Properties;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmittlung.Aktualisierung;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmittlung.Algorithmus

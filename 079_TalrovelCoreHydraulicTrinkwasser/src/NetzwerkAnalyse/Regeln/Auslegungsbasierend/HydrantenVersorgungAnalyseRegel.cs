@@ -13,7 +13,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Contracts.Optionen;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Model;
-using Talrovel.Core.Hydraulic.Model.AuslegungsFaelle.Ergebnisse;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Services.Contracts.Analyse;

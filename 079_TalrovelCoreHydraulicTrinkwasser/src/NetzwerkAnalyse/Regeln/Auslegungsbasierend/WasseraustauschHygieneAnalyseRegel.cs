@@ -5,7 +5,6 @@ using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Hygiene.Allgemein;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Properties;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.UiServices;
 
 // ReSharper disable once CheckNamespace
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Auslegungsbasierend // hierhin verschoben, weil die Analyse auslegungsbasierend ist.

@@ -4,7 +4,6 @@
  * everything from 2.5 m/s upward falls through to the last band.
  */
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Products;
 using Talrovel.Core.Hydraulic.Model;
 using System;
 using System.Windows.Media;

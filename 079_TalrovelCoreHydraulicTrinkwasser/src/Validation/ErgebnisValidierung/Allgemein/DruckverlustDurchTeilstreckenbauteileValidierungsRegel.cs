@@ -16,7 +16,6 @@ using Talrovel.Common.Services;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -34,8 +33,6 @@ using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-using Talrovel.Core.Hydraulic.Contracts.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Optionen.Immutable;
 using Talrovel.Messages.Services;
 
 #endregion

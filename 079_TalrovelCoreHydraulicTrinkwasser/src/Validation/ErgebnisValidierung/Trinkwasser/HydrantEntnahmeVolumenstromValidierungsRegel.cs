@@ -18,8 +18,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
-using Talrovel.Core.Hydraulic.Models;
-using Talrovel.Common.UiServices.Settings;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidierung.Trinkwasser
 {

@@ -25,7 +25,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Inliner;
-using Talrovel.Core.PipeNetwork.Model.Shared;
 using Talrovel.Messages.Services;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidierung.Trinkwasser

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-using Talrovel.Core.Hydraulic.Shared.Contracts.Validation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Strömungsteiler;

@@ -3,25 +3,15 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Domaintypes.Chemie;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Physics;
 using Talrovel.Core.Hydraulic.Bauteile;
-using Talrovel.Core.Hydraulic.Common;
 using Talrovel.Core.Hydraulic.Persistence;
-using Talrovel.Core.Hydraulic.Rohrnetze;
 using Talrovel.Core.Produktfolgen;
-using Talrovel.Core.Produktsuchen;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Datanorm;
-using Talrovel.Material.TechnicalData.Rohrwerk.Bausatz;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Material.Work;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Hydraulic.Trinkwasser.Anschlussstrecke;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Produkte;
 using Talrovel.Material.TechnicalData.Tresore;
-using Talrovel.Material.TechnicalData.Trinkwasserwerk;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher.Tresore
 {

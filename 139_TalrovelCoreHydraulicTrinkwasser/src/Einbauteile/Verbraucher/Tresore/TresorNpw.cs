@@ -2,22 +2,17 @@ using System;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Domaintypes.Chemie;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.Hydraulic.Common;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.Hydraulic.Services;
-using Talrovel.Core.Hydraulic.Trinkwasser.Anschlussstrecke;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Rohrwerk.Bausatz;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Material.Work;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher.Tresore;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher.Tresore

@@ -45,7 +45,7 @@ namespace Talrovel.Common.UiServices.Messages
       return collection.Add(message);
     }
 
-    public static IMessage Add(this IMessageCollection collection, TalrovelException exception, MessageLevel messageLevel)
+    public static IMessage Add(this IMessageCollection collection, TalrovelException exception, MessageLevel messageLevel = MessageLevel.Error)
     {
       IMessage message = MessageFactory.CreateMessage(exception, messageLevel);
       return collection.Add(message);

@@ -16,5 +16,7 @@ namespace Talrovel.Core.BauteilLibrary.Contracts
         ComponentProductInformation ComponentProductInformation { get; }
 
         Persistence.componentKind ComponentKind { get; }
+
+        ComponentData ComponentData { get; }
     }
 }

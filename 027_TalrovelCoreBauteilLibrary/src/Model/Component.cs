@@ -2,7 +2,7 @@ using Talrovel.Core.BauteilLibrary.Contracts;
 
 namespace Talrovel.Core.BauteilLibrary.Model
 {
-    public class Component : IComponent
+    public partial class Component : IComponent
     {
         public ComponentId Id { get; set; }
 

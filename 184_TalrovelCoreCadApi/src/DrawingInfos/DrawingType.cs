@@ -13,5 +13,9 @@ namespace Talrovel.Core.CadApi.DrawingInfos
 		plan,
 		[Description("Modellbereich")]
 		ModelSpace,
+		[Description("Raumbuch")]
+		Rbz,
+		[Description("Raumzonen")]
+		RoomZones,
 	}
 }

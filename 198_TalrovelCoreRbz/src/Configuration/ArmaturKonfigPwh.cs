@@ -1,4 +1,3 @@
-using Talrovel.Core.Rbz.Settings;
 using System.Xml.Serialization;
 
 namespace Talrovel.Core.Rbz.Configuration

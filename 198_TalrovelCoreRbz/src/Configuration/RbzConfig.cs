@@ -1,4 +1,3 @@
-using Talrovel.Core.Rbz.Settings;
 
 using System.IO;
 using System.Xml;

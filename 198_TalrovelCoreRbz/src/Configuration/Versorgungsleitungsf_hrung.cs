@@ -1,5 +1,3 @@
-using Talrovel.Core.EntityModel.Pipework.SaniaryModel.RolleBelüftung;
-using Talrovel.Core.EntityModel.Pipework.SaniaryModel.RolleSchall;
 
 namespace Talrovel.Core.Rbz.Configuration
 {

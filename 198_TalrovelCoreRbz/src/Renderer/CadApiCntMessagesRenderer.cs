@@ -3,6 +3,7 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using System.Collections.Generic;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 
 namespace Talrovel.Core.Rbz.Renderer
 {

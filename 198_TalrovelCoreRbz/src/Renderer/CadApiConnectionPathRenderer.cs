@@ -157,7 +157,7 @@ namespace Talrovel.Core.Rbz.Renderer
                     break;
 
                 default:
-                    horzAlignment = CadText.HorizontalJustify.Undefined;
+                    horzAlignment = CadText.HorizontalJustify.Default;
                     textPos = insertionPoint;
                     break;
             }

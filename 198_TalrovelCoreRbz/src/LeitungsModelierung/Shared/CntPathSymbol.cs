@@ -9,7 +9,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Shared
     public class CntPathSymbol : CntPathPoint
     {
         public CntPathSymbol(Point3d startPosition, Point3d symbolPosition, Point3d endPosition,
-            string symbolId, string pipeLayer, string insertionLayer, double rotation)
+            string symbolId, string pipeLayer, string insertionLayer, double rotation = 0)
             : base(endPosition, pipeLayer, symbolId, null, rotation)
         {
             this.StartPosition = startPosition;

@@ -4,6 +4,7 @@ using System.Linq;
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 
 namespace Talrovel.Core.Rbz.RaumErfassung.Exceptions
 {

@@ -11,7 +11,7 @@ namespace Talrovel.Core.Rbz.RaumErfassung.RbzComponents
     public abstract class RbzBase
     {
         public static readonly string RbzRoomLayer =
-            LogicalLayers.Instance[TalrovelLayerId.RbzRaum].CadLayerID;
+            LogicalLayers.Instance[TalrovelLayerId.Raum].CadLayerID;
         public abstract void RemoveFromDrawing(IDrawing cadDocument);
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace Talrovel.Core.Rbz.RaumErfassung.Services
         public bool IsValidRoom(CntRoom cntRoom, GewerkId gewerkId)
         {
             // Only the Sewa trade is checked. Every other trade accepts any room.
-            if (gewerkId == GewerkId.Sewa && HasInvalidValidComponents(cntRoom.CntComponents))
+            if (gewerkId == GewerkId.AW && HasInvalidValidComponents(cntRoom.CntComponents))
             {
                 return false;
             }

@@ -23,8 +23,8 @@ namespace Talrovel.Core.Rbz.RaumErfassung.Services
         public void CleanUpRoom(RbzComponents.RbzRoom rbzRoom, string[] layersToCleanup, EntityModel.Pipework.GewerkModel.GewerkId gewerkId)
         {
             // delete CAD Objects
-            if (gewerkId == EntityModel.Pipework.GewerkModel.GewerkId.WSdruck ||
-                gewerkId == EntityModel.Pipework.GewerkModel.GewerkId.RLT)
+            if (gewerkId == EntityModel.Pipework.GewerkModel.GewerkId.TW ||
+                gewerkId == EntityModel.Pipework.GewerkModel.GewerkId.HZ)
             {
                 // Arc symbols are erased on any layer, before the layer check that applies to
                 // lines and components.
@@ -63,7 +63,7 @@ namespace Talrovel.Core.Rbz.RaumErfassung.Services
                     else if (rbzLine.RbzLineType == RbzLineType.Throughout)
                     {
                         // For WSzirk, lines running fully through the room are left whole.
-                        if (gewerkId != EntityModel.Pipework.GewerkModel.GewerkId.WSzirk)
+                        if (gewerkId != EntityModel.Pipework.GewerkModel.GewerkId.AW)
                         {
                             TrimToOuterThroughout(rbzLine);
                         }

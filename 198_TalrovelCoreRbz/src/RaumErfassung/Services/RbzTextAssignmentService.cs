@@ -32,14 +32,14 @@ public class RbzTextAssignmentService
         else
         {
             if (beschriftung.Allgemein.AusrichtungRaumname !=
-                BeschriftungAllgemein.BeschriftungsAusrichtung.KeineBeschriftung)
+                BeschriftungAllgemein.BeschriftungsAusrichtung.Ohne)
             {
                 CreateBeschriftungsPathPoint(beschriftung, boundingBox, rbzRoomInfo.RaumName,
                     beschriftung.Allgemein.AusrichtungRaumname);
             }
 
             if (beschriftung.Allgemein.AusrichtungRaumnummer !=
-                BeschriftungAllgemein.BeschriftungsAusrichtung.KeineBeschriftung)
+                BeschriftungAllgemein.BeschriftungsAusrichtung.Ohne)
             {
                 CreateBeschriftungsPathPoint(beschriftung, boundingBox, rbzRoomInfo.RaumNummer,
                     beschriftung.Allgemein.AusrichtungRaumnummer);

@@ -4,7 +4,6 @@ using System.Linq;
 using Talrovel.Core.Rbz.Configuration;
 using Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Ergebnisse;
 using Talrovel.Core.Rbz.LeitungsModelierung.Shared;
-using Talrovel.Core.Rbz.LeitungsModelierung.Suchstrategien;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;

@@ -12,6 +12,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Base
     using Talrovel.Messages.Services;
     
     using Teigha.Geometry;
+    using Point3d = Teigha.Geometry.Point3d;
 
     /// <summary>
     /// Base EinzelAnschluss-Strategy that handles Belüftung, Umlüftung and IndirekteNebenlüftung.

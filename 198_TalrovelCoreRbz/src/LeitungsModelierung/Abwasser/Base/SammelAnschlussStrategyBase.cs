@@ -1,5 +1,6 @@
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Geometrie;
+using Point3d = Teigha.Geometry.Point3d;
 using Talrovel.Core.Rbz.Configuration;
 using Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Ergebnisse;
 using Talrovel.Core.Rbz.LeitungsModelierung.Shared;

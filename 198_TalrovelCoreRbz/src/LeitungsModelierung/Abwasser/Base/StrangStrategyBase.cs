@@ -166,9 +166,9 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Base
             var newList = result.OrderByDescending(m => m.Position.Y).ToList();
 
             //einzigartig machen
-            newList = CntPathPoint.RemoveDuplicatePathPoints(newList);
+            newList = CntPathPoint.RemoveDuplicatePathPoints(newList, LayerPriorities.FirstOrDefault());
 
-            var power1 = CntPathPoint.LinkPointList(newList, LayerPriorities.FirstOrDefault(), LayerPriorities);
+            var power1 = CntPathPoint.LinkPointList(newList, LayerPriorities);
 
             return power1;
         }

@@ -18,7 +18,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Services
     {
         private List<SammelAnschlussRenderPaths> _sammelAnschlussErgebnisse;
 
-        public override GewerkId GewerkId => GewerkId.Abwasser;
+        public override GewerkId GewerkId => GewerkId.AW;
 
         /// <summary>
         /// Only non-null results that actually contain something are passed on to the stack step.

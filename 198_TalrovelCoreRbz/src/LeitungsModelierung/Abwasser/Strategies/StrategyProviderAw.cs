@@ -111,12 +111,12 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Strategies
         {
             switch (gewerkId)
             {
-                case GewerkId.Sprinkleranlagen:
+                case GewerkId.TW:
                 {
                     // This is a single string that contains commas, not three separate entries.
                     return new List<string> { "TW,WW,TWZ" };
                 }
-                case GewerkId.Abwasser:
+                case GewerkId.AW:
                 {
                     return new List<string> { "FT", "SW" };
                 }

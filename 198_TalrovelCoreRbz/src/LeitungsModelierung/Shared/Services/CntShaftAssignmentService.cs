@@ -349,14 +349,14 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Shared.Services
                 if (schachtXPositionLinks && paths.All(p => Math.Abs(p.Position.X - schachtXPositionLinksPlate) > CntBase.Tolerance))
                 {
                     var links = new CntPathPoint(new Point3d(schachtXPositionLinksPlate, roomBoundingBox.MinYPos, 0), CntBase.SchachtLayer);
-                    links.NextPathPoint = links.LinkMovedTo(new Point3d(schachtXPositionLinksPlate, roomBoundingBox.MaxYPos, 0), updatePosition: false);
+                    links.NextPathPoint = links.LinkMovedTo(new Point3d(schachtXPositionLinksPlate, roomBoundingBox.MaxYPos, 0), ignoreEquals: false);
                     paths.Add(links);
                 }
 
                 if (schachtXPositionrRechts && paths.All(p => Math.Abs(p.Position.X - schachtXPositionrRechtsPlate) > CntBase.Tolerance))
                 {
                     var rechts = new CntPathPoint(new Point3d(schachtXPositionrRechtsPlate, roomBoundingBox.MinYPos, 0), CntBase.SchachtLayer);
-                    rechts.NextPathPoint = rechts.LinkMovedTo(new Point3d(schachtXPositionrRechtsPlate, roomBoundingBox.MaxYPos, 0), updatePosition: false);
+                    rechts.NextPathPoint = rechts.LinkMovedTo(new Point3d(schachtXPositionrRechtsPlate, roomBoundingBox.MaxYPos, 0), ignoreEquals: false);
                     paths.Add(rechts);
                 }
             }
@@ -397,7 +397,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Shared.Services
                 if (schachtYPositionUnten.HasValue && paths.All(p => Math.Abs(p.Position.Y - schachtYPositionUnten.Value) > CntBase.Tolerance))
                 {
                     var unten = new CntPathPoint(new Point3d(roomBoundingBox.MinXPos, schachtYPositionUnten.Value, 0), CntBase.SchachtLayer);
-                    unten.NextPathPoint = unten.LinkMovedTo(new Point3d(roomBoundingBox.MaxXPos, schachtYPositionUnten.Value, 0), updatePosition: false);
+                    unten.NextPathPoint = unten.LinkMovedTo(new Point3d(roomBoundingBox.MaxXPos, schachtYPositionUnten.Value, 0), ignoreEquals: false);
                     paths.Add(unten);
                 }
             }

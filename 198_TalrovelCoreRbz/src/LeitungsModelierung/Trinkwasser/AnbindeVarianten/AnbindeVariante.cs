@@ -170,7 +170,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AnbindeVarianten
 
 			// Any circulation position other than VorAbsperr takes the circulation connection and
 			// skips the ring checks.
-			if (componentInfo.ZirkPosition != InstallationsPositionZirkulation.VorAbsperr)
+			if (componentInfo.ZirkPosition != ZirkPositionType.None)
 				return CreateZirkulationsAnbindung(curPathPoints, sPath, componentInfo, pipeLayer, bottomPositionY);
 
 			if (componentInfo.EndLeitungsabschnitt == null)

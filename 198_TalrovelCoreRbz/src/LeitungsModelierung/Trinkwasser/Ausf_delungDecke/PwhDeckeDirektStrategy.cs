@@ -30,7 +30,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungDecke
 			// Applies only with ceiling routing, the hot-water layer present and a direct
 			// hot-water system.
 			if (rbzConfig.Trinkwasser.Versorgung.Versorgungsanbindung !=
-				Versorgungsanbindung.LeitungsmodierungDecke) //Nur im Fall LeitungsmodierungDecke aktiv
+				Versorgungsanbindung.DeckeDirekt) //Nur im Fall LeitungsmodierungDecke aktiv
 				return false;
 
 			if (currentLayer != PipeLayer)

@@ -34,7 +34,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungDecke
 		{
 
 			if (rbzConfig.Trinkwasser.Versorgung.Versorgungsanbindung !=
-				Versorgungsanbindung.LeitungsmodierungDecke) //Nur im Fall LeitungsmodierungDecke aktiv
+				Versorgungsanbindung.DeckeDirekt) //Nur im Fall LeitungsmodierungDecke aktiv
 				return false;
 
 			if (currentLayer != PipeLayer)

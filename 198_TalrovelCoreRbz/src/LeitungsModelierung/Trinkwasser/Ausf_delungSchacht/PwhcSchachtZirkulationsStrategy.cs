@@ -102,7 +102,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungSchacht
                     GetZirkulationsRegulierventil(rbzConfig),
                     ZirkulationsLayer,
                     "DEND_OBJ_TW",
-                    Rotation: 90);
+                    rotation: 90);
 
                 ausfädelungsStart2.NextPathPoint = ausfädelungsPathSymbol2;
                 // Only the stop flag is kept; the discard assignment just completes the chain.
@@ -146,7 +146,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungSchacht
                         GetZirkulationsRegulierventil(rbzConfig),
                         ZirkulationsLayer,
                         "DEND_OBJ_TW",
-                        Rotation: 90);
+                        rotation: 90);
 
                 _ = aufädelungsPathSymbol2
                     .LinkVerticalMovedTo(sideParameter.AusfädelungsYPosition2)

@@ -103,7 +103,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungSchacht
 
             // A single circulation connection on any branch switches all sides to the PWH-C
             // positions below.
-            bool hasZirkulationsAnbindung = currentPipeInfo.AusfädelungsInfos.Any(a => a.ZirkulationsAnbindungsTyp != Zirkulationsanbindungstyp.None);
+            bool hasZirkulationsAnbindung = currentPipeInfo.AusfädelungsInfos.Any(a => a.ZirkulationsAnbindungsTyp != ZirkulationsAnbindungsTyp.None);
 
             double? pwhStrangXPosition = null;
             if (hasZirkulationsAnbindung)
@@ -283,7 +283,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungSchacht
                 string[] placementHandles = components.Select(c => c.Handle).ToArray();
                 RbzMessage message = new RbzMessage(
                     DitaTextFactory.RBZ_KonstruktionInnerhalbRaumgrenzeNichtMoeglich(), placementHandles,
-                    Messages.Contracts.MessageLevel.Fehler);
+                    Talrovel.Messages.Contracts.MessageLevel.Error);
 
                 if (!message.IsDuplicateRbzMessage(globalMessages))
                 {
@@ -540,7 +540,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungSchacht
                             Point3d endPosition = new Point3d(applicationBottomPoint.X, applicationBottomPoint.Y + BeschriftungsDistance + BeschriftungsPipeLength, applicationBottomPoint.Z);
                             CntPathSymbol pathSymbol = new CntPathSymbol(position, position, endPosition, 
                                 "TS_OBEN", strangPipeInfo.Layer, strangPipeInfo.Layer, 
-                                attributRotation:90); ;
+                                rotation:90); ;
 
                             currentPathPoint.NextPathPoint = pathSymbol;
                             currentPathPoint = pathSymbol;
@@ -656,7 +656,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungSchacht
 
                 RbzMessage message = new RbzMessage(
                     DitaTextFactory.RBZ_VerbraucherImAusfaedelungsbereich(), handles,
-                    Messages.Contracts.MessageLevel.Fehler);
+                    Talrovel.Messages.Contracts.MessageLevel.Error);
 
                 if (!message.IsDuplicateRbzMessage(globalMessages))
                 {

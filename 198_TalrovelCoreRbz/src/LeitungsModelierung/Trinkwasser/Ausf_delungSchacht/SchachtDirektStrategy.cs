@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Talrovel.Core.Rbz.Configuration;
-using Talrovel.Core.Rbz.Extensions;
 using Talrovel.Core.Rbz.LeitungsModelierung.Shared;
 using Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Ergebnisse;
 using Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Helpers;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Talrovel.Core.Rbz.Configuration;
-using Talrovel.Core.Rbz.Extensions;
 using Talrovel.Core.Rbz.LeitungsModelierung.Shared;
 using Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Ergebnisse;
 using Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Helpers;

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Services
             // produces vertical ones from top and bottom connections. Any other value throws.
             switch (versorgungsanbindungConfig)
             {
-                case Versorgungsanbindung.Boden:
+                case Versorgungsanbindung.DeckeDirekt:
                     return CreateHorizontalStrangPipeInfos(cntRoom, versorgungsrichtungConfig);
                 case Versorgungsanbindung.Schacht:
                     return CreateVerticalStrangPipeInfos(cntRoom, versorgungsrichtungConfig, pwhLeitungsSystemConfig);

@@ -1,0 +1,7 @@
+namespace Talrovel.Core.BauteilLibrary.Model
+{
+    public partial class Component
+    {
+        public ComponentData ComponentData { get; set; } = new ComponentData();
+    }
+}

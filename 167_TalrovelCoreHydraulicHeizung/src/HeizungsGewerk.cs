@@ -1,35 +1,16 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.Common.DomainTypes.RoomTemperatureLevel;
 using Talrovel.Core.Hydraulic.Shared;
-using Talrovel.Core.PipeNetwork.Model.Suchen.ViewBuilder;
-using Talrovel.Core.PipeNetwork.Model.Vernetzung;
 using Talrovel.Core.Hydraulic.Bauteile;
-using Talrovel.Core.Hydraulic.Services.Bauteile;
-using Talrovel.Core.Hydraulic.Services.Bauteile.Types;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
-using Talrovel.Core.Hydraulic.TextGenerierung;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Attribute;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Attribute.AttributeValues;
-using Talrovel.Core.PipeNetwork.Model.Elemente;
 using Talrovel.Core.PipeNetwork.Model.Extensions;
-using Talrovel.Core.PipeNetwork.Model.Extensions.AttributeValues;
 using Talrovel.Material.Articles;
-using Talrovel.Material.Articles.Services;
-using Talrovel.Material.Articles.Wasserkette;
-using Talrovel.Material.TechnicalData.Types.Anschluss;
-using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Sensoren;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Heizung.Types;
-using Talrovel.Core.Hydraulic.Heizung.Types.Technical;
-using Talrovel.Core.Hydraulic.Heizung.TextGenerierung.ArtikelReports.ArtikelGenerierung.ZählerZuordnung;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
-using Talrovel.Core.Hydraulic.Heizung.TextGenerierung.ArtikelReports;
 
 namespace Talrovel.Core.Hydraulic.Heizung
 {

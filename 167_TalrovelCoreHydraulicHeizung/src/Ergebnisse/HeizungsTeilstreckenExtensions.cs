@@ -4,8 +4,6 @@ using System.Linq;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Heizung;
-using Talrovel.Core.Hydraulic.Shared.Ergebnisse;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Ergebnisse

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.Core.Hydraulic.Services.Teilstrecken.Exceptions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Messages.Contracts;

@@ -5,7 +5,6 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
-using Talrovel.Core.Hydraulic.Shared.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Extensions

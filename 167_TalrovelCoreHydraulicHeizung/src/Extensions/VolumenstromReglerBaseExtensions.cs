@@ -1,9 +1,6 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Material.Articles.Armaturen;
-using Talrovel.Material.Articles.Water;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
-using Talrovel.Material.TechnicalData.KälteArmaturen;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Extensions
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.Common.Utilities.Serialization;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Model;

@@ -4,8 +4,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.Besonderheiten;
-using Talrovel.Core.Hydraulic.Heizung.Besonderheiten.Transferkreis;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Model

@@ -8,7 +8,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
     using Talrovel.Common.Physics.Fluids;
     using Talrovel.Common.Physics.Hydraulics;
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-    using Talrovel.Core.Hydraulic.Bauteile.Einzelwiderstände.Bögen;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
     [Serializable]

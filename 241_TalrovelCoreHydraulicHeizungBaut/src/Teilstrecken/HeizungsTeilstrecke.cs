@@ -3,9 +3,6 @@ using Talrovel.Common;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.Simulationsergebnisse;
-using Talrovel.Core.PipeNetwork.Model.Nodes;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken

@@ -70,7 +70,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 {
-    using Material.TechnicalData;
 
     /// <summary>
     /// Schnittstelle für thermische Verbraucher der Gebäudeheizung.

@@ -12,7 +12,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 
     using Core.PipeNetwork.Model.Bauteile;
 
-    using Material.TechnicalData;
 
     /// <summary>
     /// Schnittstelle für alle Übergabestationen.

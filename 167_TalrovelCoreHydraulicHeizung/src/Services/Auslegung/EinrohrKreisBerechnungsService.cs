@@ -9,8 +9,6 @@ using Talrovel.Core.Hydraulic.Heizung.Exceptions;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.AbgleichServices;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Services.Exceptions;
-using Talrovel.Core.Hydraulic.Heizung.Services.Globalization;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;

@@ -9,7 +9,6 @@ using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Comparer;

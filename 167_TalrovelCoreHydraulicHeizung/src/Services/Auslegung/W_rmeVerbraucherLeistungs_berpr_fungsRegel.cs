@@ -1,6 +1,5 @@
 using System.Linq;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Tauscher;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;

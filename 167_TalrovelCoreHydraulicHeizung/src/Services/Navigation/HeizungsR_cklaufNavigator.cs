@@ -1,6 +1,5 @@
 #region Using directives
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.PipeNetwork;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler;
 using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

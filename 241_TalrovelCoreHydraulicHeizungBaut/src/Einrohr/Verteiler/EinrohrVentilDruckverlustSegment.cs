@@ -5,7 +5,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Berechnungen;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler

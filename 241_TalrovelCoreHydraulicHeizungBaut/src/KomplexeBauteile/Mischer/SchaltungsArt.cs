@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Talrovel.Common.Utilities.Attributes;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.HydraulischeWeiche;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

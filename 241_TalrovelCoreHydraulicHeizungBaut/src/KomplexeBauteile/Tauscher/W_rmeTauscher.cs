@@ -1,19 +1,11 @@
 using System;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Hydraulik.Koeffizient;
-using Talrovel.Common.Domaintypes.Temperatur;
-using Talrovel.Common.Physics.FluidFlowModel;
-using Talrovel.Core.Hydraulic.Bauteile.Dokumentation;
-using Talrovel.Core.Hydraulic.Bauteile.Dokumentation.BauteilDokumentation;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Fluid;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
-using Talrovel.Core.Hydraulic.Heizung.Jobs.DampfBerechnung;
-using Talrovel.Core.Hydraulic.Heizung.RohnetzObjektTyps;
-using Talrovel.Core.Hydraulic.Heizung.RohrnetzBauteilDokumentations;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Tauscher;

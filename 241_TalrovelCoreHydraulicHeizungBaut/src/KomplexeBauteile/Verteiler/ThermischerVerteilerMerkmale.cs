@@ -3,7 +3,6 @@ using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Material.TechnicalData.Serialization;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Verteiler
 {

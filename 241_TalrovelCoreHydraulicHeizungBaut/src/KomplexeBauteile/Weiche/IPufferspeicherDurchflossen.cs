@@ -5,12 +5,7 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.HydraulischeWeiche;
-using Talrovel.Core.Hydraulic.Fluids;
-using Talrovel.Core.Hydraulic.Fluids.Standard;
-using Talrovel.Core.Hydraulic.Xterms.Variablen;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Material.TechnicalData.Armaturen;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
 

@@ -2,7 +2,6 @@ using System;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.People;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 

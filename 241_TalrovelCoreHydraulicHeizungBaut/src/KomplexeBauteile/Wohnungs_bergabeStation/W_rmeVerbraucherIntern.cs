@@ -11,7 +11,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.WohnungsÜbe
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Common.Physics.Fluids;
     using Talrovel.Common.Physics.Hydraulics;
-    using Talrovel.Common.Utilities.Extensions;
 
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;

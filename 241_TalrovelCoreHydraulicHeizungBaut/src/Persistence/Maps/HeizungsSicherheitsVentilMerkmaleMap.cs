@@ -1,7 +1,6 @@
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
 {
 	using System;
-	using Talrovel.Core.Hydraulic.Bauteile.Persistence.Maps;
 	using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 	using Talrovel.Core.Hydraulic.Persistence.Data;
 	using Talrovel.Core.IronPersistence.Mapper;

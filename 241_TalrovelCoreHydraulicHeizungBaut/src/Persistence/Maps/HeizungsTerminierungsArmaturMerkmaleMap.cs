@@ -1,6 +1,5 @@
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
 {
-	using Talrovel.Core.Hydraulic.Bauteile.Persistence.Maps;
 	using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 	using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 	using Talrovel.Core.Hydraulic.Persistence.Data;

@@ -1,6 +1,5 @@
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
 {
-    using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Data;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
     using Talrovel.Core.Hydraulic.Persistence.Data;
     using Talrovel.Core.IronPersistence.Mapper;

@@ -1,5 +1,4 @@
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Data;
 using Talrovel.Core.Hydraulic.Persistence.Data;
 using Talrovel.Core.IronPersistence.Mapper;
 

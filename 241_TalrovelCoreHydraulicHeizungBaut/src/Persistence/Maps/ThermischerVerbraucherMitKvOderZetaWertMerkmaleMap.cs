@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Data;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Persistence.Data;
 using Talrovel.Core.IronPersistence.Mapper;

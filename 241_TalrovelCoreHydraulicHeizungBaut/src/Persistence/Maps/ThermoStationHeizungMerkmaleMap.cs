@@ -5,7 +5,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
     using Talrovel.Common.Domaintypes.Geometrie;
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Common.Domaintypes.Thermodynamik;
-    using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Data;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.ThermoStation;
     using Talrovel.Core.Hydraulic.Persistence.Data;
     using Talrovel.Core.IronPersistence.Mapper;

@@ -2,16 +2,8 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Utilities;
 using System;
-using Talrovel.Core.BauteilLibrary.BauteilElm.Templates;
-using Talrovel.Core.BauteilLibrary.Merkmale;
-using Talrovel.Core.BauteilLibrary.Persistence.Merkmale;
-using Talrovel.Core.Hydraulic.Persistence.DataTables;
 using Talrovel.Core.PipeNetwork.Model;
-using Talrovel.Core.PipeNetwork.Model.Attributes;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Attributes;
-using Talrovel.Core.PipeNetwork.Model.OfflineDimensionierung.Heizung;
-using Talrovel.Core.PipeNetwork.Model.Types;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
 {

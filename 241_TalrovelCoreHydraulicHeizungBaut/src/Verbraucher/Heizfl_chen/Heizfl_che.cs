@@ -6,21 +6,10 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.BauteilLibrary.Properties;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Leitungselemente;
-using Talrovel.Core.Hydraulic.Einbauitems;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Attributes;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Teilstrecken;
-using Talrovel.Core.PipeNetwork.Model.Nodes;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
-using Talrovel.Core.Hydraulic.Heizung.Verbraucher.Heizflächen;
-using Talrovel.Material.TechnicalData.DomainEntities;
 using Talrovel.Material.TechnicalData.Repositories;
-using Talrovel.Material.TechnicalData.TechnischeAnlagen.Verbraucher.Durchfluss;
-using Talrovel.Material.TechnicalData.TechnischeAnlagen.Verbraucher.Leistung;
-using Talrovel.Core.Hydraulic.ElementReferenzen;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen

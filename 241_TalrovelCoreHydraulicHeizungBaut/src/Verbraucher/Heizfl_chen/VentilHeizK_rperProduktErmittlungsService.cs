@@ -3,12 +3,8 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Heizung.Heizwert;
-using Talrovel.Core.Hydraulic.Heizung.Produkte;
 using Talrovel.Core.Hydraulic.Produkte;
-using Talrovel.Material.TechnicalData.DomainEntities;
 using Talrovel.Material.TechnicalData.Repositories;
-using Talrovel.Material.TechnicalData.Typgruppen;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen

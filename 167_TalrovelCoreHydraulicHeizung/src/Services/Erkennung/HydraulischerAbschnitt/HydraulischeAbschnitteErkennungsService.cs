@@ -1,24 +1,16 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Globalization.DaV;
-using Talrovel.Common.Types.Technik;
 using Talrovel.Core.Hydraulic.Contracts.Auslegung;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Model;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile.Basis;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Heizkreisverteiler;
 using Talrovel.Core.Hydraulic.Heizung.Exceptions;
-using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischeSchaltungsErkennung;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.AbgleichServices;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Services.Erschließung;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulik.Contracts.Kontext;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Rohrleitungsabschnitte;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.Core.Hydraulic.Contracts.Teilstrecken;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Model;
@@ -9,7 +8,6 @@ using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Services;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 

@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Contracts.Teilstrecken;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 

@@ -5,7 +5,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mischer
     using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer;
-    using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
     using Talrovel.Core.Hydraulic.Heizung.Exceptions;
     using Talrovel.Core.Hydraulic.Heizung.Model;
     using Talrovel.Core.Hydraulic.Teilstrecken;

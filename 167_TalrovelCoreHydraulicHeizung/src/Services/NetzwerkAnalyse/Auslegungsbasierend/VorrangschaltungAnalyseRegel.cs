@@ -4,7 +4,6 @@ using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
-using T = Talrovel.Core.Hydraulic.Heizung.Properties.Resources;
 using Talrovel.Common.Services.Contracts.Analyse;
 using System.Windows.Media;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;

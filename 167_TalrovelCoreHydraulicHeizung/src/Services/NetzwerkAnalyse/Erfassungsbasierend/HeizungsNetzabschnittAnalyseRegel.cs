@@ -2,7 +2,6 @@ using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Common.Utilities.Attributes;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using System;

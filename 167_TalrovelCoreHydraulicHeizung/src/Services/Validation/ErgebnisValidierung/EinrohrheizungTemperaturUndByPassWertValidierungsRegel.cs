@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.Abzweig;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.Hydraulic.Services.Validation.ErgebnisValidierung;

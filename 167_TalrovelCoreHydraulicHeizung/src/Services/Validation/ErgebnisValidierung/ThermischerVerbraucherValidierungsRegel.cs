@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
-using Talrovel.Core.Hydraulic.Heizung.Contracts.Services;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Messages.Contracts;

@@ -4,7 +4,6 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Teilstrecken;

@@ -5,7 +5,6 @@ using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Common.Services;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.ThermoStation;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Teilstrecken;

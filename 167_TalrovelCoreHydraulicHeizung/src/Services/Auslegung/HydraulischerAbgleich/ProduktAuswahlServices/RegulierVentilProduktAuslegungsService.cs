@@ -18,7 +18,6 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.AbgleichServices;
-using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.ProduktAuswahlServices.Extensions;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.Logger;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -31,7 +30,6 @@ using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.Messages.Services;
-using static Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.AbgleichServices.AbgleichHostModel;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.ProduktAuswahlServices
 {

@@ -1,7 +1,5 @@
-using Talrovel.Core.Hydraulic.Bauteile.RohrnetzBauteile;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Hydraulik.Systemtrennscheiden;
 using System.Collections.Generic;
 using System.Linq;
 using T = Talrovel.Core.Hydraulic.Teilstrecken.Teilstrecke;

@@ -204,7 +204,7 @@ namespace Teigha.Geometry {
         public override Entity3d TransformBy(Matrix3d m) { for (int i = 0; i < points.Count; i++) points[i] = points[i].TransformBy(m); return this; }
     }
 
-    public class Plane {
+    public partial class Plane {
         public Plane() : this(Point3d.Origin, Vector3d.ZAxis) { }
         public Plane(Point3d origin, Vector3d normal) {
             PointOnPlane = origin; Normal = normal.GetNormal();

@@ -1,0 +1,57 @@
+using System.IO;
+using Talrovel.Studio.Heizlast.Config;
+using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
+using Talrovel.Studio.Heizlast.ViewModels.CreateDachDialog;
+using Teigha.Geometry;
+using Xunit;
+
+namespace Heizlast.Tests
+{
+    public class HeizlastTests
+    {
+        // The roof dialog lays a plane through three picked points; a changed height recomputes the slope,
+        // and a plane facing down (points picked the other way round) gives the same slope as one facing up.
+        [Fact]
+        public void RoofSlopeFromThreePointsFollowsHeightAndIsFoldedIntoZeroToNinety()
+        {
+            var vm = new CreateDachAnhandDreierPunkteViewModel();
+            vm.SetPoints(new[] { new Point3d(0, 0, 0), new Point3d(4, 0, 0), new Point3d(0, 4, 0) });
+            Assert.Equal(0, vm.Neigung, 6);
+
+            vm.HoehePunkt3 = 4;
+            Assert.Equal(45, vm.Neigung, 6);
+
+            var reversed = new CreateDachAnhandDreierPunkteViewModel();
+            reversed.SetPoints(new[] { new Point3d(0, 0, 0), new Point3d(0, 4, 4), new Point3d(4, 0, 0) });
+            Assert.Equal(45, reversed.Neigung, 6);
+        }
+
+        // Component types map to one coarse group; names that are no type give null instead of throwing.
+        [Fact]
+        public void BauteilTypGroupsAndParsing()
+        {
+            Assert.Equal(BauteilTypGruppe.Fenster, BauteilTyp.DF.GetBauteilTypGruppe());
+            Assert.Equal(BauteilTypGruppe.Wand, BauteilTyp.WD.GetBauteilTypGruppe());
+            Assert.Equal(BauteilTypGruppe.Dach, BauteilTyp.PRGA.GetBauteilTypGruppe());
+            Assert.Equal(BauteilTyp.AW, BauteilTypExtensions.GetTypeFromString("AW"));
+            Assert.Null(BauteilTypExtensions.GetTypeFromString("XY"));
+            Assert.Null(BauteilTypExtensions.GetTypeFromString(""));
+        }
+
+        // Only the listed sections stay (names compared case-insensitively); lines before the first section go.
+        [Fact]
+        public void IniCleanerKeepsListedSectionsOnly()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "heizlast_" + System.Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllLines(file, new[] { "x=1", "[Keep]", "a=1", "[Drop]", "b=2", "[keep2]", "c=3" });
+            try
+            {
+                new IniCleaner(file).Clean(new[] { "keep", "KEEP2" });
+                Assert.Equal(new[] { "[Keep]", "a=1", "[keep2]", "c=3" }, File.ReadAllLines(file));
+            }
+            finally { File.Delete(file); }
+
+            Assert.Throws<FileNotFoundException>(() => new IniCleaner(file));
+        }
+    }
+}

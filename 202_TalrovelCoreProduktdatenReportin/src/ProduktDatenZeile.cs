@@ -17,7 +17,7 @@ namespace Talrovel.Core.Produktdaten.Reporting
         public string ArtikelId { get; set; }
         public string Kurztext1 { get; set; }
         public string Kurztext2 { get; set; }
-        public bool IstHistorisch => SalesStatus == Talrovel.Material.Articles.Contract.SalesStatus.Discontinued;
+        public bool IstHistorisch => SalesStatus == Talrovel.Material.Articles.Contract.SalesStatus.NoLongerAvailable;
         public Talrovel.Material.Articles.Contract.SalesStatus SalesStatus { get; set; }
 		public DateTime? DiscontinuedStart { get; set; }
 		public string? NachfolgerProduktLinks { get; set; }

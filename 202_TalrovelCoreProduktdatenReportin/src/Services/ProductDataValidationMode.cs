@@ -1,0 +1,12 @@
+namespace Talrovel.Core.Produktdaten.Reporting.Services
+{
+	/// <summary>
+	/// Wie Produkte mit unvollständigen Daten behandelt werden.
+	/// </summary>
+	public enum ProductDataValidationMode
+	{
+		UnterdrückeUnvollständigeProdukte,
+		UnvollständigeProdukteListen,
+		BreakOnUnvollständigeProdukte
+	}
+}

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using Talrovel.Core.Hydraulic.UI.Common.Extensions;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.Articles;
@@ -21,6 +24,27 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenBauteile
         protected TeilstreckenBauteilViewModelFactory(IMaterialRepository materialRepository)
         {
             _materialRepository = materialRepository;
+        }
+
+        /// <summary>
+        /// Makes the row of one component from the fittings it has in the section; null when there are none.
+        /// </summary>
+        public TeilstreckenBauteilViewModel TryCreate(IEnumerable<Einbauteil> einbauteileVonBauteil, Teilstrecke teilstrecke, ITeilstreckenDatenDesBetriebsFalls teilstreckenDaten)
+        {
+            var einbauteile = einbauteileVonBauteil?.ToArray();
+            if (einbauteile == null || einbauteile.Length == 0)
+                return null;
+
+            var rohrnetzBauteil = (RohrnetzBauteil) einbauteile.First().HauptBauteil;
+            var bauteilDetails = rohrnetzBauteil.DisplayName;
+            if (rohrnetzBauteil.Produkt != null)
+                ImproveProduktDetails(rohrnetzBauteil.Produkt, rohrnetzBauteil, teilstrecke, ref bauteilDetails);
+
+            var viewModel = CreateTeilstreckenBauteilViewModel();
+            viewModel.TeilstreckenEinbauteileVonBauteil = einbauteile;
+            viewModel.BauteilBezeichnung = rohrnetzBauteil.GetBauteilBeschreibung(_materialRepository);
+            viewModel.BauteilDetails = bauteilDetails;
+            return viewModel;
         }
 
         /// <summary>

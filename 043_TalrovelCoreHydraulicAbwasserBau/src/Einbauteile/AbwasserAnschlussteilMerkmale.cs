@@ -2,6 +2,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using System;
+using Talrovel.Core.Hydraulic.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

@@ -2,7 +2,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.DataPrecisionHandling;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;
 

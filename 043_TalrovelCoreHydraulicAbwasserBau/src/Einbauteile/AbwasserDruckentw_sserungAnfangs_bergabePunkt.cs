@@ -1,7 +1,6 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.DruckentwässerungsAnlage;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

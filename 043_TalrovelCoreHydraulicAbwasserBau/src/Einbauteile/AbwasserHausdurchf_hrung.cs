@@ -6,12 +6,8 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Reports;
-using Talrovel.Core.Hydraulic.DataPrecisionHandling;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Dataschema;
-using Talrovel.Material.TechnicalData.Filter;
 using System;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile

@@ -38,6 +38,6 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
         /// <summary>
         /// Flow is calculated as variable by default, unlike the base default.
         /// </summary>
-        public override DurchflussBerechnungsTyp DurchflussBerechnungsTypDefault { get; set; } = DurchflussBerechnungsTyp.VolumenstromVariabel;
+        public override DurchflussBerechnungsTyp DurchflussBerechnungsTypDefault { get; set; } = Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp.VolumenstromVariabel;
     }
 }

@@ -45,6 +45,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
         /// </summary>
         public new ISanitärObjekt Produkt => (ISanitärObjekt)base.Produkt;
 
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         public override string[] TypNamen => new[] { Resources.BauteilTyp_RW_Anschlussteil };
         public override void SetProdukt(IProdukt produkt)
         {

@@ -6,11 +6,8 @@
  */
 using System;
 
-using Talrovel.Common.Chemistry;
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Common.Domaintypes.Geometrie.Abstract;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.TechnischeKlasse;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions;
@@ -20,7 +17,6 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Contracts.Iso135084;
 using Talrovel.Material.TechnicalData.Extensions;
 using Talrovel.Material.TechnicalData.SanitärObjekte;
 

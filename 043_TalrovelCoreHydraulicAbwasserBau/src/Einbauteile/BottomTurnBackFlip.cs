@@ -17,7 +17,6 @@ using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Extensions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 
-using static Talrovel.Core.Hydraulic.Bauteile.Einbauteile.SHelper;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

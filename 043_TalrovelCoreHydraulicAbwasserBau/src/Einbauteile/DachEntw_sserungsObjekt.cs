@@ -19,7 +19,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Dachabläufe;
-using Talrovel.Material.TechnicalData.Materials;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 // ReSharper disable InheritdocConsiderUsage
 

@@ -7,14 +7,11 @@
 using System;
 
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Common.Domaintypes.Geometrie.Abstract;
-using Talrovel.Common.Domaintypes.Geometrie.Vektoren;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts;
-using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

@@ -5,7 +5,6 @@
 using System;
 
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Common.Domaintypes.Geometrie.Abstract;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;

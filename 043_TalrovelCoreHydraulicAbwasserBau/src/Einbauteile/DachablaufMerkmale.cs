@@ -10,6 +10,8 @@ using System;
 using System.Collections.Generic;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Utilities;
+using Talrovel.Core.Hydraulic.Bauteile;
+using Talrovel.Common;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Market;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Anschlüsse;
@@ -10,10 +9,8 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Persistence.v1_0_0.Pipenetwork;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Persistence;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using static Talrovel.Core.BauteilLibrary.Persistence.componentTrade;
@@ -25,7 +22,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilRegistration]
-    [ComponentKind(type, componentKind.Notablauf)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.Notablauf)]
     public class Notablauf : DachEntwässerungsObjekt
     {
         /// <summary>

@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions;
-using Talrovel.Core.Persistence;
 using static Talrovel.Core.BauteilLibrary.Persistence.componentTrade;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
@@ -14,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilRegistration]
-    [ComponentKind(type, componentKind.NotablaufDruckentwässerung)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.NotablaufDruckentwässerung)]
     public class NotablaufDruckentwässerung : Notablauf
     {
         /// <summary>

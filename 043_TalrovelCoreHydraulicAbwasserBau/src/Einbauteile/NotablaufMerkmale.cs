@@ -1,6 +1,6 @@
 using System;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
-using Talrovel.Core.Persistence.Contracts.Attributes;
+using Talrovel.Core.Hydraulic.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

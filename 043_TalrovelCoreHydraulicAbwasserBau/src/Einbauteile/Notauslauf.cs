@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilRegistration]
-    [ComponentKind(type, componentKind.Notauslauf)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.Notauslauf)]
     public class Notauslauf : BauteilMitEinemAnschluss, IAbwasserRoot, IHatEntwässerungsflächenbezeichnung
     {
         /// <inheritdoc/>

@@ -10,7 +10,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilRegistration]
-    [ComponentKind(type, componentKind.RückstauSchacht)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.RückstauSchacht)]
     public class RückstauSchacht : Schacht, IGegenRückstauSicherndesBauteil
     {
     }

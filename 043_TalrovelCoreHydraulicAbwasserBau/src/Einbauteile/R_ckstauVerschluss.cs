@@ -1,14 +1,12 @@
 using System;
-using Talrovel.Common.Contracts.Persistence.SharedModel.Domaintypes;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Persistence.v1_0_0.Pipenetwork;
-using Talrovel.Core.Persistence;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using static Talrovel.Core.BauteilLibrary.Persistence.componentTrade;
+using Talrovel.Core.Hydraulic.Anschlüsse;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {
@@ -17,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilRegistration]
-    [ComponentKind(type, componentKind.RückstauVerschluss)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.RückstauVerschluss)]
     public class RückstauVerschluss : BauteilMitZweiAnschlüssen<BauteilMerkmale>, IBauteilMitProdukt, IGegenRückstauSicherndesBauteil
     {
         /// <inheritdoc/>
@@ -38,7 +36,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
         }
 
         /// <inheritdoc cref="BauteilMitZweiAnschlüssen{TMerkmale}.Produkt"/>
-        public new Material.TechnicalData.KlappenBlendenVolumenstromregler.IRückstauVerschluss Produkt => (Material.TechnicalData.KlappenBlendenVolumenstromregler.IRückstauVerschluss)base.Produkt;
+        public new Talrovel.Material.TechnicalData.KlappenBlendenVolumenstromregler.IRückstauVerschluss Produkt => (Talrovel.Material.TechnicalData.KlappenBlendenVolumenstromregler.IRückstauVerschluss)base.Produkt;
 
         /// <summary>
         /// Anzahl der Klappen des Rückstauverschlusses.

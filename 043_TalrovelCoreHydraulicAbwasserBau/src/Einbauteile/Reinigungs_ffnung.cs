@@ -1,5 +1,4 @@
 using System;
-using Talrovel.Common.Contracts.Persistence.SharedModel.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
@@ -8,9 +7,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
-using Talrovel.Core.Hydraulic.Persistence.v1_0_0.Pipenetwork;
-using Talrovel.Core.Persistence;
-using Talrovel.Core.PipeNetwork.Model.Builder;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
@@ -23,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
     /// </summary>
     [Serializable]
     [BauteilRegistration]
-    [ComponentKind(type, componentKind.Reinigungsöffnung)]
+    [ComponentKind(componentTrade.Abwasser, componentKind.Reinigungsöffnung)]
     public class Reinigungsöffnung : BauteilMitZweiAnschlüssen<BauteilMerkmale>, IBauteilHatFunktionEinerReinigungsÖffnung, IFormstückMitEinzelwiderstandsKurzzeichen, IBauteilHatSetProduktMitEingangsAnschluss
     {
         /// <inheritdoc/>

@@ -1,4 +1,3 @@
-using Talrovel.Material.DatanormLinks;
 using System;
 
 using Talrovel.Common.Domaintypes.Geometrie;
@@ -6,18 +5,13 @@ using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Produkte.Calculation;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Material.DatanormLinks.Produktlinks;
-using Talrovel.Material.TechnicalData.KanalSysteme;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Core.Produktfolgen;
-using Talrovel.Material.DatanormLinks.Produktlinks.KanalSysteme;
-using Talrovel.Material.TechnicalData.KanalSysteme.Produktattribute;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

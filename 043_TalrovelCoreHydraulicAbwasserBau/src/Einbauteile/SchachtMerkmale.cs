@@ -1,6 +1,7 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;
+using Talrovel.Core.Hydraulic.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

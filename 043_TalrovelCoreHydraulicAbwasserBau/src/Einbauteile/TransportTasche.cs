@@ -1,4 +1,3 @@
-using Talrovel.Material.DatanormLinks;
 using System;
 
 using Talrovel.Common.Domaintypes.Geometrie;
@@ -6,10 +5,10 @@ using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Produktfolgen;
-using Talrovel.Material.DatanormLinks.Produktlinks.RohreFormstücke;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
 using Talrovel.Material.TechnicalData;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

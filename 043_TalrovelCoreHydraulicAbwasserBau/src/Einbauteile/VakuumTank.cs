@@ -3,22 +3,16 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Material.DatanormLinks.Produktlinks;
-using Talrovel.Material.DatanormLinks.Produktlinks.KanalSysteme;
-using Talrovel.Material.DatanormLinks.Produktlinks.RohreFormstücke;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.DruckhalteEinrichtungen;
-using Talrovel.Material.TechnicalData.Häuser;
-using Talrovel.Material.TechnicalData.KanalSysteme;
-using Talrovel.Material.TechnicalData.KanalSysteme.Produktattribute;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using System;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.Hydraulic.Produkte.Calculation;
 using Talrovel.Core.Produktfolgen;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties;
+using Talrovel.Core.Hydraulic.Anschlüsse;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 {

@@ -4,6 +4,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Material.TechnicalData.Dachabläufe;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions
 {

@@ -6,7 +6,6 @@ using Talrovel.Material.TechnicalData.RohreFormstücke;
 using System;
 using System.ComponentModel;
 using System.Linq;
-using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile
 {

@@ -3,7 +3,6 @@ using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Persistence.BauteilModelle.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile
 {
@@ -60,9 +59,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile
             Einbauteile = new PipeNetwork.Model.Bauteile.BauteilMitZweiAnschlüssen[2] { FettLeitungsSegment, SchmutzwasserSegment };
         }
 
-        public new Material.TechnicalData.Abscheideranlagen.IFettAbscheider Produkt => (Material.TechnicalData.Abscheideranlagen.IFettAbscheider)base.Produkt;
+        public new Talrovel.Material.TechnicalData.Abscheideranlagen.IFettAbscheider Produkt => (Talrovel.Material.TechnicalData.Abscheideranlagen.IFettAbscheider)base.Produkt;
 
-        public override void SetProdukt(Material.TechnicalData.IProdukt produkt)
+        public override void SetProdukt(Talrovel.Material.TechnicalData.IProdukt produkt)
         {
             base.SetProdukt(produkt);
             Anschluss1.GeometrieDaten = Produkt?.Zulauf;

@@ -1,10 +1,9 @@
 using System;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Physics.Hydraulic.Consts;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Utilities;
 using Talrovel.Common.DomainTypes.Globalization;
+using Talrovel.Core.Hydraulic.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile
 {

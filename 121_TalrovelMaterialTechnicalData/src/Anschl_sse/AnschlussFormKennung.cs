@@ -47,6 +47,8 @@ namespace Talrovel.Material.TechnicalData.Anschlüsse
 		Flatmuff = 8,
 		NippelE = 9,
 		Standard = 10,
-		Flachdichtend = 11
+		Flachdichtend = 11,
+        Eckig,
+        Rund,
 	}
 }

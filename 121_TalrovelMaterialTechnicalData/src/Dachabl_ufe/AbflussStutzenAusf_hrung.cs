@@ -27,6 +27,7 @@ namespace Talrovel.Material.TechnicalData.Dachabläufe
 		///  Sonstige Ausführung
 		/// </summary>
 		[EnumDescription(nameof(Resources.AbflussStutzenAusführung_Sonstige), typeof(TechnicalDataResourceLoader))]
-		Sonstige = 100
+		Sonstige = 100,
+        Ausschnitt,
 	}
 }

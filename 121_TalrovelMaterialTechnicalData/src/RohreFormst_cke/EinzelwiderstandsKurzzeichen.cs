@@ -155,5 +155,10 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         __X_,
         zy,
         zw,
+        FortsatzTichelmann1U,
+        Fußstück,
+        Q,
+        Transporttasche,
+        UmsetzungZwischenStrangKlein,
     }
 }

@@ -96,7 +96,9 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         Bogen_Rückführung,
         Bogen,
         Bogen_Rücklauf,
-        FalscheRichtung
+        FalscheRichtung,
+        Abzweig,
+        Kreuz,
     }
 
     /// <summary>

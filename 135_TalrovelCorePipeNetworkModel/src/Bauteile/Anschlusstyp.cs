@@ -53,5 +53,18 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         Internal,
         Technikanschluss,
         InternerAnschluss,
+        Abwasser,
+        Abwasserableitung,
+        Auslassventil,
+        Außenflansch,
+        Dachentwässerung,
+        Einlauf,
+        EinlaufAnschluss,
+        Extern,
+        FlanschAnsaugstutzen,
+        Innenflansch,
+        Internalanschluss,
+        RWAnschlusswertEbene,
+        Zuleitung,
     }
 }

@@ -171,5 +171,20 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         U,
         Trinkwasser_kalt,
         Trinkwasser_warm,
+        Fett,
+        Mischwasser,
+        Regenabwasser,
+        Schmutzwasser,
+        Urinfrei,
+        Ölhaltigesschmutzwasser,
+        Tertiärluft,
+        // Start-part media of the network validation (124) that no value above stands for
+        WasserMischer,
+        WasserKonstant,
+        WasserDampfMischer,
+        DampfMischer,
+        DampfKonstant,
+        Ultraschallsignal,
+        Laserstrahl,
     }
 }

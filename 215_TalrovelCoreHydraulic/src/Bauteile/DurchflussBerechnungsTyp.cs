@@ -26,5 +26,7 @@ namespace Talrovel.Core.Hydraulic.Bauteile
         DurchflussaufTypBezogen,
         FließwirkungMitKorrekturFaktorNennweitenAbhängig,
         DM_Minusleitung,
+        Dauerabfluss,
+        VolumenstromVariabel,
     }
 }

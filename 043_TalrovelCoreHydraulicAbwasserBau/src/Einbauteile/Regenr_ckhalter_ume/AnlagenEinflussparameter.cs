@@ -2,6 +2,7 @@ using System;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Core.Hydraulic.Bauteile;
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenrückhalteräume
 {
     /// <summary>

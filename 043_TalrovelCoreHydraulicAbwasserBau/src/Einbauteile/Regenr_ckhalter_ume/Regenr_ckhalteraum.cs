@@ -8,7 +8,6 @@ using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.LogBook;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenrückhalteräume
 {

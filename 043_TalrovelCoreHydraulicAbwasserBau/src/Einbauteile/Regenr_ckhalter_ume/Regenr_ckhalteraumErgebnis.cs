@@ -6,7 +6,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.LogBook;
 using Talrovel.Common;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenrückhalteräume

@@ -6,11 +6,8 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Extensions;
-using Talrovel.Core.Hydraulic.Bauteile.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.LogBook;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenspendenwechsler
 {
@@ -104,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenspendenwech
         BauteilMerkmale IRohrnetzBauteil.Merkmale
         {
             get => base.Merkmale;
-            set => base.Merkmale = value;
+            set => base.Merkmale = (RegenspendenwechselMerkmale) value;
         }
 
         #endregion

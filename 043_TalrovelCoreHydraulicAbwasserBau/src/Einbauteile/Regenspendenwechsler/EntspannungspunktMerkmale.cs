@@ -5,7 +5,6 @@ using System;
 using Talrovel.Common;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Extensions;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.LogBook;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenspendenwechsler
 {

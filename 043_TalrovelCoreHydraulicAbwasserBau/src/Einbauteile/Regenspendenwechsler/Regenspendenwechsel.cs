@@ -8,13 +8,10 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Persistence;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;
 using Talrovel.Common;
-using Talrovel.Core.Hydraulic.Bauteile.Trivial;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.LogBook;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenspendenwechsler
 {

@@ -2,6 +2,7 @@ using Talrovel.Common.DomainTypes;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;
+using Talrovel.Core.Hydraulic.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenspendenwechsler
 {

@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
-using Talrovel.Core.Hydraulic.Gebäudeanschlüsse;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Abscheideranlagen;

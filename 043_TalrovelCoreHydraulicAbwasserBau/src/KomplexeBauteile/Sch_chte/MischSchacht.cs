@@ -3,7 +3,6 @@ using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Utilities;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

@@ -74,16 +74,16 @@ public class VakuumVerteiler : KomplexesBauteil, IBauteilMitInitMethode, IBautei
         };
     }
 
-    public Material.TechnicalData.RohreFormstücke.IGeometrieAnschlussDaten Ausgang => this.Produkt?.SeitlicherStutzenAnschluss;
+    public Talrovel.Material.TechnicalData.RohreFormstücke.IGeometrieAnschlussDaten Ausgang => this.Produkt?.SeitlicherStutzenAnschluss;
 
-    public new Material.TechnicalData.Verteiler.IVerteiler Produkt => (Material.TechnicalData.Verteiler.IVerteiler)base.Produkt;
+    public new Talrovel.Material.TechnicalData.Verteiler.IVerteiler Produkt => (Talrovel.Material.TechnicalData.Verteiler.IVerteiler)base.Produkt;
 
     /// <summary>
     /// Applies the product's outlet geometry to every connection, then overrides the first one (the
     /// outlet from Init) with the side socket geometry. The order matters: reversing it would
     /// overwrite the outlet geometry.
     /// </summary>
-    public override void SetProdukt(Material.TechnicalData.IProdukt produkt)
+    public override void SetProdukt(Talrovel.Material.TechnicalData.IProdukt produkt)
     {
         base.SetProdukt(produkt);
 

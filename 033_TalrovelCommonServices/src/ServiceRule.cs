@@ -22,7 +22,7 @@ namespace Talrovel.Common.Services
 
         public int Priority { get; protected set; }
 
-        public IServiceRuleOptions Options { get; protected set; }
+        public IServiceRuleOptions Options { get; protected set; } = new ServiceRuleOptions { IsEnabled = true };
 
         public virtual void LoadOptions()
         {

@@ -12,7 +12,6 @@ using Talrovel.Core.Hydraulic.Services.Validation.TeilstreckenModellValidierung;
 using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.ValidatableMessages;
 using static Talrovel.Common.UiServices.Messages.MessageCollectionExtensions;
 
 #endregion
@@ -105,7 +104,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
                     // The last critical network message is taken before section detection, so
                     // later messages cannot replace it.
                     var schwerwiegenderNetzwerkFehler =
-                        netzwerkValidierungsMessages?.LastOrDefault(m => m.Level == MessageLevel.Critical);
+                        netzwerkValidierungsMessages?.LastOrDefault(m => m.Level == MessageLevel.Error);
                     teilstreckenModell = _teilstreckenModellErmittlungsService.BerechneTeilstreckenModell(
                         hydraulikNetzwerk,
                         optionen);
@@ -113,7 +112,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
 
                     // If validation found nothing, a fatal error from section detection becomes
                     // the recorded error.
-                    schwerwiegenderNetzwerkFehler ??= MessageCollection.GetLastMessageOfCurrentServiceWithMinimumMessageLevel(MessageLevel.Fatal);
+                    schwerwiegenderNetzwerkFehler ??= MessageCollection.GetLastMessageOfCurrentServiceWithMinimumMessageLevel(MessageLevel.FatalError);
 
                     // Section validation runs only on a model free of severe errors. Otherwise the
                     // error is attached to the model for the caller to show.
@@ -132,7 +131,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
                 // A model with no recorded error still gets the last critical message of this
                 // service, if there is one.
                 if (teilstreckenModell != null && teilstreckenModell.ErsterSchwerwiegenderFehler is null) {
-                    teilstreckenModell.ErsterSchwerwiegenderFehler = MessageCollection.GetLastMessageOfCurrentServiceWithMinimumMessageLevel(MessageLevel.Critical);
+                    teilstreckenModell.ErsterSchwerwiegenderFehler = MessageCollection.GetLastMessageOfCurrentServiceWithMinimumMessageLevel(MessageLevel.Error);
                 }
             }
 
@@ -165,7 +164,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
 
                 // Checks the whole collection, not just this block, so an earlier fatal message
                 // also skips sizing.
-                if (MessageCollection.All(m => m.Level != MessageLevel.Fatal)) {
+                if (MessageCollection.All(m => m.Level != MessageLevel.FatalError)) {
                     DimensionierungsIterationsService.BerechneAuslegung(auslegungsErgebnis, dimensioningOptions, rohrOptions);
                     _progressManager.PublishProgress(new ProgressEvent(Resources.AuslegungsService_Dimensionierung_nachbereiten));
                     _dimensionierungsNachbereitungsService.Execute(auslegungsErgebnis, dimensioningOptions, rohrOptions);
@@ -185,7 +184,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
 
             // Success means no message at Critical level or above, including messages from the
             // exception handler.
-            auslegungsErgebnis.HasBeenComputedSuccessfully = MessageCollection.All(m => m.Level < MessageLevel.Critical);
+            auslegungsErgebnis.HasBeenComputedSuccessfully = MessageCollection.All(m => m.Level < MessageLevel.Error);
             // Called after the flag is set, so an abort still leaves the result marked as failed.
             AbortIfServiceCreatedAnyFatalErrorMessage();
             return auslegungsErgebnis;

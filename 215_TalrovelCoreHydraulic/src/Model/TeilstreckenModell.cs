@@ -10,7 +10,7 @@ namespace Talrovel.Core.Hydraulic.Model
     /// The trades' recognition fills it and adds their own systems in subclasses.
     /// </summary>
     [Serializable]
-    public class TeilstreckenModell
+    public partial class TeilstreckenModell
     {
         public IEnumerable<Teilstrecke> AlleTeilstrecken { get; set; } = Array.Empty<Teilstrecke>();
 

@@ -2,6 +2,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Talrovel.Common;
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Common.Services;
     using Talrovel.Common.UiServices.Messages;
@@ -63,8 +64,8 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
                     case Medium.WasserKonstant:
                         zusatzMedien.Add(Medium.Wasser);
                         break;
-                    case Medium.WasserDampf:
-                        zusatzMedien.Add(Medium.WasserWarm);
+                    case Medium.Wasserdampf:
+                        zusatzMedien.Add(Medium.Wasser_Warm);
                         break;
                     case Medium.WasserDampfMischer:
                         zusatzMedien.Add(Medium.Wasser);
@@ -76,8 +77,8 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
                     case Medium.DampfMischer:
                         zusatzMedien.Add(Medium.DampfKonstant);
                         break;
-                    case Medium.HeizungVorlauf:
-                        zusatzMedien.Add(Medium.HeizungRücklauf);
+                    case Medium.VorlaufHeizung:
+                        zusatzMedien.Add(Medium.RücklaufHeizung);
                         break;
                     case Medium.Abwasser:
                         zusatzMedien.Add(Medium.Mischwasser);

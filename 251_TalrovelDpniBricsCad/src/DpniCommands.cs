@@ -1,7 +1,6 @@
 using Talrovel.Common;
 using Talrovel.Common.Installation;
 using Talrovel.Common.OnlineHelp;
-using Talrovel.Core.CadApi.BricsCad.UiHelpers;
 using Talrovel.Dpni.BricsCad.Views.ToolPanels;
 using Talrovel.Licensing.Dialogs;
 using System.Diagnostics;

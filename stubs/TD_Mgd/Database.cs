@@ -61,7 +61,7 @@ namespace Teigha.DatabaseServices {
         public void Dispose() { }
     }
 
-    public enum DxfCode { Start = 0, Text = 1, XRefPath = 1, BlockName = 2, LayerName = 8, ExtendedDataRegAppName = 1001, ExtendedDataAsciiString = 1000, ExtendedDataBinaryChunk = 1004 }
+    public enum DxfCode { Start = 0, Text = 1, XRefPath = 1, BlockName = 2, LayerName = 8, ExtendedDataRegAppName = 1001, ExtendedDataAsciiString = 1000, ExtendedDataBinaryChunk = 1004, Bool = 290 }
 
     public struct TypedValue {
         public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
@@ -160,7 +160,7 @@ namespace Teigha.DatabaseServices {
         public void Dispose() { if (!_done) Abort(); }
     }
 
-    public class TransactionManager {
+    public partial class TransactionManager {
         private readonly Stack<Transaction> _open = new Stack<Transaction>();
         internal TransactionManager(Database database) { Database = database; }
         internal Database Database { get; }

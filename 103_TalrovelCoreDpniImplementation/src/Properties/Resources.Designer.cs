@@ -105,6 +105,15 @@ namespace Talrovel.Core.Dpni.Implementation.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Der Hersteller &apos;{0}&apos; wird in dieser Programmversion nicht unterstützt..
+        /// </summary>
+        public static string ManufacturerNotAllowed {
+            get {
+                return ResourceManager.GetString("ManufacturerNotAllowed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Der Vorgang wurde nicht vollständig abgeschlossen..
         /// </summary>
         public static string LorrivanStrategyNetworkContainer_Fehler_beim_Abbruch_der_Simulation {

@@ -7,6 +7,9 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
     {
         Lock,
         Light,
-        Free
+        Free,
+
+        /// <summary>No licence for the trade: the name the trades' licence checks test for, the same as <see cref="Lock"/>.</summary>
+        None = Lock
     }
 }

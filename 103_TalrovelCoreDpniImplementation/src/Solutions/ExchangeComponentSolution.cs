@@ -12,7 +12,7 @@ namespace Talrovel.Core.Dpni.Implementation.Solutions
         /// IdOfNewComponentParameter; the solution id is chosen by the caller.
         /// </summary>
         public ExchangeComponentSolution(string id, string[] ids, string idOfNewComponent)
-            : base(id, ids, new SolutionParameter(IdOfNewComponentParameter, idOfNewComponent))
+            : base(id, ids, new[] { new SolutionParameter(IdOfNewComponentParameter, idOfNewComponent) })
         {
         }
     }

@@ -13,7 +13,7 @@ namespace Talrovel.Core.Dpni.Implementation.Solutions
         /// a null parameter value. A null array throws.
         /// </summary>
         public ShowLorrivanComponentsSolution(string[] componentIds, string[] sequenceIds) : 
-            base("ShowLorrivanComponents", componentIds, new SolutionParameter(SequenceIdParameter, sequenceIds.FirstOrDefault()))
+            base("ShowLorrivanComponents", componentIds, new[] { new SolutionParameter(SequenceIdParameter, sequenceIds.FirstOrDefault()) })
         {
         }
     }

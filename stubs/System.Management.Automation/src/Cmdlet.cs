@@ -7,7 +7,7 @@ using System.IO;
 
 namespace System.Management.Automation
 {
-    public abstract class Cmdlet
+    public abstract partial class Cmdlet
     {
         private List<object> _output;
 

@@ -1,0 +1,32 @@
+using Bricscad.ApplicationServices;
+using Talrovel.Dpni.BricsCad.BricsCadTools;
+using Teigha.DatabaseServices;
+using Xunit;
+
+namespace Dpni.Tests
+{
+    /// <summary>The plug-in's tools on a drawing that the BricsCAD stand-in opens.</summary>
+    public class BricsCadPlugInTests
+    {
+        [Fact]
+        public void TheLayerStatesOfTheDrawingAreReadByName()
+        {
+            var document = Application.DocumentManager.Add("Layer.dwg");
+            using (var transaction = document.Database.TransactionManager.StartTransaction())
+            {
+                var layers = (LayerTable)transaction.GetObject(document.Database.LayerTableId, OpenMode.ForWrite);
+                layers.Add(new LayerTableRecord { Name = "TW_Rohre", IsOff = true });
+                layers.Add(new LayerTableRecord { Name = "HZ_Rohre", IsFrozen = true, IsLocked = true });
+                transaction.Commit();
+            }
+
+            var properties = LayerCadTools.GetCurrentLayerPropertiesDict(document);
+
+            Assert.Equal(new[] { "0", "TW_Rohre", "HZ_Rohre" }, properties.Keys);
+            Assert.True(properties["TW_Rohre"].IsOff);
+            Assert.False(properties["TW_Rohre"].IsFrozen);
+            Assert.True(properties["HZ_Rohre"].IsFrozen && properties["HZ_Rohre"].IsLocked && !properties["HZ_Rohre"].IsOff);
+            Assert.False(properties["0"].IsOff || properties["0"].IsFrozen || properties["0"].IsLocked);
+        }
+    }
+}

@@ -8,7 +8,6 @@
 using System.Collections.Generic;
 using Talrovel.Common.Graphics;
 using Talrovel.Studio.CadApi.DocumentHandling;
-using Talrovel.Studio.CadApi.Resources;
 
 namespace Talrovel.Studio.CadApi.Configuration
 {

@@ -8,7 +8,6 @@ using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Common.Graphics;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Studio.CadApi.DocumentHandling;
-using Talrovel.Studio.CadApi.Resources;
 using Microsoft.Practices.ObjectBuilder2;
 using System.Configuration;
 

@@ -1,7 +1,7 @@
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
+using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Studio.CadApi.CadExtensions;
-using Talrovel.Studio.Engine.ProjectModel;
 using System;
 using System.Collections.Generic;
 
@@ -20,6 +20,11 @@ namespace Talrovel.Studio.CadApi.DocumentHandling
         /// CAD-Befehle
         /// </summary>
         CadDocumentCommands CadCommands { get; }
+
+        /// <summary>
+        /// CAD-Objekte der Zeichnung
+        /// </summary>
+        ICadObjectRepository CadObjects { get; }
 
         /// <summary>
         /// Services des Dokuments

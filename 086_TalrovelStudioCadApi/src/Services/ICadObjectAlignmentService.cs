@@ -1,4 +1,5 @@
 using Teigha.Geometry;
+using Point3d = Teigha.Geometry.Point3d;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.CadApi;
 using System.Collections.Generic;

@@ -10,6 +10,8 @@ using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Talrovel.Messages.Contracts;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Exceptions
 {

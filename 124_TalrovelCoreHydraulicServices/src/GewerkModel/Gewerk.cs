@@ -94,5 +94,13 @@ namespace Talrovel.Core.Hydraulic.Services.GewerkModel
         }
 
         public string ImageFileName { get; set; }
+
+        /// <summary>
+        /// A trade known only by its id (the drinking-water trade): the id is also its old id and
+        /// name, with no media, image or tags.
+        /// </summary>
+        public Gewerk(string id) : this(id, id, 0, id, id, new Medium[0], default(Medium), null, new string[0])
+        {
+        }
     }
 }

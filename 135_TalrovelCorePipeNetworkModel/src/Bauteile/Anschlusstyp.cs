@@ -66,5 +66,7 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         Internalanschluss,
         RWAnschlusswertEbene,
         Zuleitung,
+        // The outlet of a pressure-regulating consumer towards its downstream stage.
+        Verbraucher,
     }
 }

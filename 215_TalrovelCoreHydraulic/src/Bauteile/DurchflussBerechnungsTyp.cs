@@ -28,5 +28,11 @@ namespace Talrovel.Core.Hydraulic.Bauteile
         DM_Minusleitung,
         Dauerabfluss,
         VolumenstromVariabel,
+        VolumenstromGemäßAnschlusseditor,
+        MitMindestDruck,
+        Volumenstrom,
+        Kennlinie,
+        Bauteilmerkmale,
+        VolumenstromVorgegeben,
     }
 }

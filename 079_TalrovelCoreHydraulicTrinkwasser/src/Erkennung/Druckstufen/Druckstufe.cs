@@ -53,13 +53,13 @@ public class Druckstufe : IDruckstufe
 
     /// <summary>
     /// The type depends only on the main component: a pump station or a pressure reducer gives its
-    /// own type, and any other component gives Umlauf.
+    /// own type, and any other component (the house connection) gives Hausanschluss.
     /// </summary>
     public DruckstufenTyp DruckstufenTyp => this.StartBauteil.HauptBauteil switch
     {
-        DruckErhöhungsAnlage => DruckstufenTyp.Pumpendruckerhöhung,
-        DruckMinderer => DruckstufenTyp.Druckreduzierung,
-        _ => DruckstufenTyp.Umlauf
+        DruckErhöhungsAnlage => DruckstufenTyp.Druckerhöhung,
+        DruckMinderer => DruckstufenTyp.Druckminderung,
+        _ => DruckstufenTyp.Hausanschluss
     };
 
     public IEnumerable<ITrinkwasserFließweg> Fließwege

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
             // constructor, since no function can be set yet.
             ZapfStelle.Volumenstrom = Volumenstrom.Zero;
             ZapfStelle.MindestFließDruck = Druck.Zero;
-            DurchflussBerechnungsTypDefault = DurchflussBerechnungsTyp.MitMindestDruck;
+            DurchflussBerechnungsTypDefault = Hydraulic.Bauteile.DurchflussBerechnungsTyp.MitMindestDruck;
         }
         #endregion
     }

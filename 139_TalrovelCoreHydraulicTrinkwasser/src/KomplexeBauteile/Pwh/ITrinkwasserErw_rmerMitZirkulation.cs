@@ -3,7 +3,7 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
 
-public interface ITrinkwasserErwärmerMitZirkulation : ITrinkwasserErwärmer, IThermischerErzeugerMitZirkulation
+public interface ITrinkwasserErwärmerMitZirkulation : ITrinkwasserErwärmer, IThermischeEnergieErzeugerMitZirkulation
 {
     /// <summary>
     /// Hides the base Merkmale so that callers get circulation features.

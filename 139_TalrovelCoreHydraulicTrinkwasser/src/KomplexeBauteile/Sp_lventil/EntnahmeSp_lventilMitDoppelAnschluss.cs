@@ -40,6 +40,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Spülven
         IBauteilMitProduktAbhängigemRegelungsTyp,
         ISpülBauteil
     {
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         public EntnahmeSpülventilMitDoppelAnschluss()
         {
             // Properties must exist before the adapters, because the adapters read and wire them

@@ -28,6 +28,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Strömun
         IBauteilMitDatanormLink,
         ITeilstreckenBeendendesBauteil
     {
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         /// <summary>
         /// Erzeugt ein neues <see cref="StrömungsteilerSegmentMitDruckVerlust"/>
         /// </summary>

@@ -19,7 +19,6 @@ using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using IFeatureContainer = Talrovel.Material.TechnicalData.TrinkwasserArmaturen.IFeatureContainer;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung
 {

@@ -17,6 +17,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Trennstati
     [Serializable]
     public abstract class Trennstation : ReihenBauteil, IDruckRegulierungsEinheit, ITrennstationBauteil
     {
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         public abstract Volumenstrom? Förderstrom { get; }
         DruckRegulierungsEinheitMerkmale IDruckRegulierungsEinheit.Merkmale => Merkmale;
 

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Trennstati
     /// pressure loss.
     /// </summary>
     [Serializable]
-    public class TrennstationVerbraucher : BauteilMitZweiAnschlüssen, IEinzelVerbraucher
+    public class TrennstationVerbraucher : BauteilMitZweiAnschlüssen, IEinzelVerbraucher, IDruckRegulierungsVerbraucher
     {
         IDruckRegulierungsEinheit IDruckRegulierungsVerbraucher.DruckRegulierungsEinheit => Trennstation;
 

@@ -21,6 +21,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.WzStrecke
     [ComponentKind(componentTrade.Sanitär, componentKind.AO_Wasserzähler_Strecke)]
     public class WasserzählerStrecke : ReihenBauteil, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink
     {
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         public override string[] TypNamen => new[] {Resources.BauteilTyp_Wasserzähler};
 
         public override string BauteilKürzel => "WZ";

@@ -25,6 +25,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh.Wohn
 public class WohnungsÜbergabeStation : KomplexesBauteil, ITrinkwasserErwärmer, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink, IBauteilMitFixemProdukt, IDeserializable
 
 {
+    public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
     public WohnungsÜbergabeStationSegment PwcEingang { get; }
 
     BauteilMitZweiAnschlüssen ITrinkwasserErwärmer.PwcEingangsBauteil => PwcEingang;

@@ -56,5 +56,15 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
         KG,
         SanitaerTrinkwasserUndEntwaesserungsanlagen,
         santInstallation,
+        CentralHeating,
+        DOMAIN_SWP_SK,
+        Heating,
+        Heizung2,
+        HeizungSanitaerLueftung,
+        Heizung_Sanitär,
+        Heizungsanlagen,
+        HgkHeizung,
+        ThermalTechnic,
+        hvac,
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 

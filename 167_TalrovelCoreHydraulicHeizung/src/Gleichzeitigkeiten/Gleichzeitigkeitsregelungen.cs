@@ -3,6 +3,7 @@
  * formula, Id and display name to GleichzeitigkeitsBerechnungsRegel.
  */
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using System;

@@ -3,6 +3,7 @@ using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ApplicationData;
 using Talrovel.Core.ProjectAndApplicationData.UI.Views.ApplicationData;
 using Talrovel.Printing.Contracts.Variables;
+using Talrovel.Studio.Engine.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

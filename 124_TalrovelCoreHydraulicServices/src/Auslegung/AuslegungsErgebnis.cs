@@ -7,8 +7,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Material.Produkte;
-using Talrovel.Core.Produkte.Anforderungen;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 #endregion

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 	using Common.UiServices.Messages;
 	using Exceptions;
 	using Talrovel.Material.TechnicalData;
-	using Messages.Services;
+	using Talrovel.Messages.Services;
 	using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 
 

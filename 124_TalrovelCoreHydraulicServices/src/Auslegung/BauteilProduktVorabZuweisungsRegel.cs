@@ -49,7 +49,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
                 catch (Exception ex)
                 {
                     var invalidBauteilException = new InvalidBauteilException(bauteil, DitaText.Create_Deprecated("Fehler beim Bestimmen des Bauteilprodukts: " + ex.Message, "DITA_BestimmeProdukt"));
-                    messages.Add(MessageFactory.CreateMessage(invalidBauteilException, MessageLevel.ApplicationError));
+                    messages.Add(MessageFactory.CreateMessage(invalidBauteilException, MessageLevel.FatalError));
                 }
             }
             return messages;
@@ -97,7 +97,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
                     produkt = _productData.Invoke().TechnischeDatenRepository.GetProdukt(datanormLink, bauteil.GetProduktType());
 
                     // Stores the link of the loaded product, not the link from the sequence.
-                    bauteil.SetProduktMitProduktErmittlungsAttribut(_productData.Invoke().TechnischeDatenRepository, produkt.DatanormLink);
+                    ((IBauteilMitDatanormLink)bauteil).SetProduktMitProduktErmittlungsAttribut(_productData.Invoke().TechnischeDatenRepository, produkt.DatanormLink);
                 }
                 else
                 {   //bauteil is invalid

@@ -10,7 +10,7 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Produkte;
 using Talrovel.Core.Hydraulic.Services.Extensions;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData;
@@ -58,7 +58,7 @@ public class ProduktErmittlungsRegel : IProduktErmittlungsRegel
         // Lazy query; BestimmeArmatur materializes it once so the filters and lookups run a single
         // time.
         var produkte = produktfolge
-                      .Select(prod => bauteil.GetProdukt(_productData.TechnischeDatenRepository, prod,
+                      .Select(prod => ((IBauteilMitDatanormLink)bauteil).GetProdukt(_productData.TechnischeDatenRepository, prod,
                            bauteil.GetProduktType()))
                       .OfType<IArmatur>().Where(armatur => !validateMedium || armatur.IsMediumAllowed(medium))
                       .Where(armatur => isPossibleProduct == null || isPossibleProduct(armatur));

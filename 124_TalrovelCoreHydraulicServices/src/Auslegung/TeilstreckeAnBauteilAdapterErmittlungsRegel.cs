@@ -13,7 +13,6 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
     using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
     using Talrovel.Core.Products;
-    using Talrovel.Material.TechnicalData.ProduktZusatzDaten.RohreFormstücke;
     using Talrovel.Material.TechnicalData.RohreFormstücke;
     using Talrovel.Messages.Contracts;
     using Talrovel.Messages.Services;
@@ -102,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
             // Wenn Teilstrecke Anschluss1-seitig von Rohr aus betrachtet ausgeht, dann liegt sie stromabwärts in
             // der Auslegung ist also von Anschluss2 nach Anschluss1 hin zu durchfließen. Der Adapter erhält in
             // diesem Fall die Eigenschaft IstAnschluss2NäherAlsAnschluss1AnTeilstreckenStartKnoten.
-            if (eingehendeTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.InAnschluss1HineintretendEntlang)
+            if (eingehendeTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 // The flag is set after any reversal and applies to every adapter alike, so it
                 // reflects only the flow direction, not the position in the list.

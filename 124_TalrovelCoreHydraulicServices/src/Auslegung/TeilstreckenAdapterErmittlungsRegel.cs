@@ -197,7 +197,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 
             // For this flow direction the connection order is reversed relative to the section's
             // start node, so every reducer is flagged accordingly.
-            if (eingehendeTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Ergebend)
+            if (eingehendeTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 foreach (var teilstreckenReduzierStück in teilstreckenReduzierStücke)
                 {

@@ -101,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 			// Abbruch, wenn schon mal ein Fehler vorliegt
 			if (errorMessage != null)
 			{
-				var ditaText = DitaText.Create(errorMessage.Text, errorMessage.MessageId);
+				var ditaText = Talrovel.Common.Exceptions.DitaText.Create_Deprecated(errorMessage.Text, errorMessage.MessageId);
 
 				throw new FatalServiceException(ditaText);
 			}

@@ -7,7 +7,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
     using Talrovel.Core.Hydraulic.Extensions;
-    using Talrovel.Core.Hydraulic.Fliesswege;
+    using Talrovel.Core.Hydraulic.Fließwege;
     using Talrovel.Core.Hydraulic.Teilstrecken;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
@@ -69,7 +69,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             // und ggf erneutes Entfernen von geprüften Teilstrecken
             var vorlaufKetten = this.ErkenneTeilstreckenKetten(
                 vorlaufTeilstrecken,
-                Fließrichtung.Vorlauf,
+                Fließrichtung.VonStartNachEnde,
                 this.OnVorlaufTeilstreckenBesuch)
                 .ToArray();
 
@@ -84,7 +84,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             // Innerhalb der Verteilung sich aus dem Vorlauf ergebende Rekuflaufteilstrecken behandeln (Ausgang zu Anschluss bzw. umgekehrt)
             var rücklaufKetten = this.ErkenneTeilstreckenKetten(
                 rücklaufTeilstrecken,
-                Fließrichtung.Rücklauf,
+                Fließrichtung.VonEndeNachStart,
                 this.OnRücklaufTeilstreckenBesuch)
                 .ToArray();
 
@@ -153,8 +153,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             }
 
             // der Ring endet nicht im Verzweiger
-            if (vorgängerTeilstrecke?.Merkmale.TeilstreckenTypAusZeichnung
-                != TeilstreckenTyp.Trinkwasser)
+            if (vorgängerTeilstrecke?.Merkmale.TeilstreckenTypAusZeichnung?.IsTrinkwasser() != true)
             {
                 return;
             }
@@ -294,12 +293,12 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
                 // The start section is entered from the node matching the walking direction,
                 // taking its own design flow direction into account. Return-direction sections are
                 // entered from their start node.
-                case Fließrichtung.Vorlauf:
-                    return startTeilstrecke.AuslegungsFall.Fließrichtung != Fließrichtung.Rücklauf
+                case Fließrichtung.VonStartNachEnde:
+                    return startTeilstrecke.AuslegungsFall.Fließrichtung != Fließrichtung.VonEndeNachStart
                                ? startTeilstrecke.EndNode
                                : startTeilstrecke.StartNode;
-                case Fließrichtung.Rücklauf:
-                    return startTeilstrecke.AuslegungsFall.Fließrichtung != Fließrichtung.Rücklauf
+                case Fließrichtung.VonEndeNachStart:
+                    return startTeilstrecke.AuslegungsFall.Fließrichtung != Fließrichtung.VonEndeNachStart
                                ? startTeilstrecke.StartNode
                                : startTeilstrecke.EndNode;
                 // Any direction other than Vorlauf or Rücklauf has no start node and is rejected.
@@ -341,15 +340,15 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             }
 
             // natürlich immer mit aktuellem Node in die entsprechende Fließrichtung der Teilstreckenkette verfolgen !!
-            if (navigationsRichtung == Fließrichtung.Rücklauf)
+            if (navigationsRichtung == Fließrichtung.VonEndeNachStart)
             {
-                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Vorlauf
+                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonStartNachEnde
                     && zuDurchlaufenderNode != teilstrecke.StartNode)
                 {
                     return;
                 }
 
-                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Rücklauf
+                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart
                     && zuDurchlaufenderNode != teilstrecke.EndNode)
                 {
                     return;
@@ -357,13 +356,13 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             }
             else
             {
-                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Vorlauf
+                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonStartNachEnde
                     && zuDurchlaufenderNode != teilstrecke.EndNode)
                 {
                     return;
                 }
 
-                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Rücklauf
+                if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart
                     && zuDurchlaufenderNode != teilstrecke.StartNode)
                 {
                     return;

@@ -162,9 +162,9 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             if (anpassenErforderlich)
             {
                 aktuelleTeilstrecke.AuslegungsFließrichtung =
-                    aktuelleTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Vorlauf
-                        ? Fließrichtung.Rücklauf
-                        : Fließrichtung.Vorlauf;
+                    aktuelleTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonStartNachEnde
+                        ? Fließrichtung.VonEndeNachStart
+                        : Fließrichtung.VonStartNachEnde;
                 // The case direction is kept in step with the section's design direction, so the
                 // two never disagree after a flip.
                 aktuelleTeilstrecke.AuslegungsFall.Fließrichtung = aktuelleTeilstrecke.AuslegungsFließrichtung;
@@ -194,9 +194,9 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             if (anpassenErforderlich)
             {
                 aktuelleTeilstrecke.AuslegungsFließrichtung =
-                    aktuelleTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Vorlauf
-                        ? Fließrichtung.Rücklauf
-                        : Fließrichtung.Vorlauf;
+                    aktuelleTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonStartNachEnde
+                        ? Fließrichtung.VonEndeNachStart
+                        : Fließrichtung.VonStartNachEnde;
                 aktuelleTeilstrecke.AuslegungsFall.Fließrichtung = aktuelleTeilstrecke.AuslegungsFließrichtung;
             }
         }

@@ -109,7 +109,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
         /// </summary>
         private void AddRingIfNotExists(Teilstrecke[] ringTeilstrecken)
         {
-            var reversedRingTeilstrecken = ringTeilstrecken.Reverse().ToArray();
+            var reversedRingTeilstrecken = Enumerable.Reverse(ringTeilstrecken).ToArray();
             if (_ringleitungen.Any(kette => kette.Teilstrecken.SequenceEqual(ringTeilstrecken) || kette.Teilstrecken.SequenceEqual(reversedRingTeilstrecken)))
                 return;
 

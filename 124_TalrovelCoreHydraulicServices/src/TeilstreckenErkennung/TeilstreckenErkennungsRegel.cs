@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.Hydraulic.Services.HydraulischesModellAufloesen;
 using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Formstücke;
 using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -142,7 +141,7 @@ public class TeilstreckenKorrekturRegel<T>(ITeilstreckenFactory<T> teilstreckenF
         ITeilstreckenNode teilstreckenNode;
         // With reverse flow the inlet fitting lies at the end node, so the mapping from fitting to
         // node is swapped.
-        if (teilstrecke.AuslegungsFließrichtung == Fließrichtung.Gegenrichtung)
+        if (teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart)
         {
             // Compared by reference: only the same fitting object matches; any other fitting,
             // including null, maps to the opposite node.
@@ -163,7 +162,7 @@ public class TeilstreckenKorrekturRegel<T>(ITeilstreckenFactory<T> teilstreckenF
     private T ErzeugeTeilstreckenKopieMitAngepasstemMedium(T einzelTeilstrecke, T verbundeneTeilstrecke)
     {
         // Multi-zeta components are left out of the component list handed to the factory.
-        var bauteile = einzelTeilstrecke.GetStatischeEinbauteileInFließrichtung(Fließrichtung.Flussrichtung)
+        var bauteile = einzelTeilstrecke.GetEinbauteile(Fließrichtung.VonStartNachEnde)
             .Where(eb => eb is not MultiZetaWertBauteil).ToArray();
 
         // The copy keeps the section id and the boundary fittings of the original, so id-based

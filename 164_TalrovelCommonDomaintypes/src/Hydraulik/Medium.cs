@@ -186,5 +186,52 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         DampfKonstant,
         Ultraschallsignal,
         Laserstrahl,
+
+        // Media of the section options factory and the flow-path detection (124)
+        TWWarm,
+        TWKalt,
+        Kondensatleitung,
+        Undefiniert,
+        Heizdampf,
+        Gruppenvorlauf,
+        Strangvorlauf,
+        Strangrücklauf,
+
+        // Media of the adapter connection table of the design (124)
+        Wasserdampfkondensat,
+        Wasserdampfpharmakondensat,
+        Pharmatauglich,
+        Pharmawasser,
+        PurifiedWater,
+        WasserfürInjektionszwecke,
+        WasserVE,
+        Wasserdemineralisiert,
+        Deionisiertewasser,
+        VollentsalztesWasser,
+        LochwasserMit3BarNutzdruck,
+        WasserfürLaborzwecke,
+        WasserfürBäder,
+        WasserfürLandwirtschaftlicheZwecke,
+        MagnetventilfreundlichesWasser,
+        Hauptleitung,
+        // Connection media of the medium determination of the flow paths (124)
+        WTAnschluss,
+        LTAnschluss,
+        KWAnschluss,
+        HeizungHoch,
+        HeizungNieder,
+        WWKV,
+
+        // Media of the wastewater calculation (209): vents, vacuum drainage
+        Belüftung,
+        Lüftung,
+        AW_Lueftung,
+        Fettlueftung,
+        Vakuum,
+        Vakuumwasser,
+        Wärmeträgerflüssigkeit,
+        // Media of the wastewater test sections (259): vacuum drainage, combined rain and foul water
+        Avs,
+        Regenwasserschmutzwasser,
     }
 }

@@ -9,6 +9,6 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Ergebnisse
     [System.Serializable]
     public class DruckentwässerungsIstDaten : DruckentwässerungsDaten
     {
-        protected override Volumenstrom SafeVolumenstrom => Volumenstrom ?? Volumenstrom.Zero;
+        protected override Volumenstrom SafeVolumenstrom => Volumenstrom ?? global::Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom.Zero;
     }
 }

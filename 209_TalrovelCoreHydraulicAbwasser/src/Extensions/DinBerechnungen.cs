@@ -102,7 +102,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
                 case TeilstreckenTyp.Abwasser.Liegende_Entlüftungsleitung:
                     // Rainwater-compatible media and heating water allow a fill of 0.7; other
                     // media allow 0.5.
-                    return new Verhältnis(medium.IstRegenwasserKompatiblesMedium() || medium == Medium.Heizungswasser ? 0.7 : 0.5);
+                    return new Verhältnis(medium.IstRegenwasserKompatiblesMedium() || medium == Medium.HeizungsWasser ? 0.7 : 0.5);
                 default:
                     return Verhältnis.Zero;
             }

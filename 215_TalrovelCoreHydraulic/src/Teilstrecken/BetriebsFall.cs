@@ -47,6 +47,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         Ungedämmt,
 
         Vorgedämmt,
+
+        Wärmedurchgang,
     }
 
     public enum HydraulischerAbschnittsTyp

@@ -27,5 +27,10 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         }
 
         public override string ToString() => "Node " + Id;
+
+        public void Remove(Teilstrecke teilstrecke)
+        {
+            _teilstrecken.Remove(teilstrecke);
+        }
     }
 }

@@ -241,6 +241,18 @@ InlinerAußenrohr,
             [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("TW_Spülleitung", typeof(Properties.BauteileResourceLoader))]
 [System.ComponentModel.Description(@"Spülleitung")]
 Spülleitung,
+
+            /// <summary>
+            /// Leitung nach vorn am Wassererwärmer im Warmwasserzirkulationssystem
+            /// </summary>
+            [System.ComponentModel.Description(@"Leitung am Wassererwärmer im Zirkulationssystem")]
+NachVornWassererwärmerWarmwasserzirkulationssystem,
+
+            /// <summary>
+            /// Leitung vom Hauswasseranschluss bis 1 m nach der Hauswasserstation
+            /// </summary>
+            [System.ComponentModel.Description(@"Hauswasseranschluss bis 1 m nach HWR")]
+VonHausWasseranschlussbis1mNachHWRLeitung,
         }
 
         /// <summary>
@@ -415,6 +427,21 @@ Umlüftung,
             [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("AW_RegenwasserLaufend", typeof(Properties.BauteileResourceLoader))]
             [System.ComponentModel.Description(@"Regenwasser laufend")]
             RegenwasserLaufend,
+
+            // Section types that the wastewater calculation (209) reads: sewer, collecting pipes per
+            // medium and vent pipes
+            [System.ComponentModel.Description(@"Kanal")]
+            Kanal,
+            [System.ComponentModel.Description(@"Sammelleitung Mischwasser")]
+            Sammelleitung_Mischwasser,
+            [System.ComponentModel.Description(@"Sammelleitung Schmutzwasser")]
+            Sammelleitung_Schmutzwasser,
+            [System.ComponentModel.Description(@"Sammelleitung Regenwasser")]
+            Sammelleitung_Regenwasser,
+            [System.ComponentModel.Description(@"Entlüftungsleitung")]
+            Entlüftungsleitung,
+            [System.ComponentModel.Description(@"Liegende Entlüftungsleitung")]
+            Liegende_Entlüftungsleitung,
         }
 
         /// <summary>

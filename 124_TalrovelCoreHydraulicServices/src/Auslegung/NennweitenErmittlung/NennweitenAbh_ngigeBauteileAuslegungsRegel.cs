@@ -1,15 +1,10 @@
 namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 {
-	using Model.CollectionExtensions;
-	using Model.UnitExtensions;
 	using Bauteile;
-	using Bauteile.DimensionsAbhängigeBauteile;
 	using Bauteile.Einbauteile;
 	using Bauteile.KomplexeBauteile;
-	using Services.Produkte.FormstückErmittlung;
 	using Teilstrecken;
 	using Teilstrecken.Exceptions;
-	using Teilstrecken.TechnischeDaten;
 	using Common.Domaintypes;
 	using Common.Domaintypes.Geometrie;
 	using Common.UiServices;
@@ -17,25 +12,18 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 	using Contracts.Auslegung.NennweitenErmittlung;
 	using Contracts.Optionen.Immutable;
 	using Contracts.RohrFolgen;
-	using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+	using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 	using Talrovel.Core.Produktdaten.Services.Contracts;
 	using Talrovel.Core.Products;
 	using Talrovel.Core.Products.Exceptions;
 	using Talrovel.Core.PipeNetwork.Model.Bauteile;
 	using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
-	using Messages.Services;
+	using Talrovel.Messages.Services;
 	using Model;
-	using Model.Bauteile;
-	using Model.Bauteile.Exceptions;
-	using Model.Exceptions;
 	using Produktfolgen.Contracts;
 	using Talrovel.Material.TechnicalData;
 	using Talrovel.Material.TechnicalData.Exceptions;
 	using Talrovel.Material.TechnicalData.RohreFormstücke;
-	using Talrovel.Core.Hydraulic.Bauteile.Restbauteile;
-	using Talrovel.Core.Hydraulic.Bauteile.ZusätzlicheIsolation;
-	using Talrovel.Core.Hydraulic.Bauteile.ZusätzlicheIsolierung;
-	using Talrovel.Core.Hydraulic.Bauteile.ZusätzlicherKorrosionsSchutz;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
@@ -163,7 +151,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 				// lost all its adapters; connections that kept an adapter are left as they are.
 				if (!Equals(anschlussDaten.AlteGeometrieDaten, anschlussDaten.Anschluss.GeometrieDaten) && !anschlussDaten.Anschluss.Adapters.Any())
 				{
-					_bauteilAdapterErmittlungsRegel.SetzeBauteilAnschlussAdapter(rohrfolgeErmittler, anschlussDaten.Anschluss.Einbauteil, anschlussDaten.Teilstrecke, null, anschlussDaten.Rohr, anschlussDaten.Anschluss);
+					_bauteilAdapterErmittlungsRegel.SetzeBauteilAnschlussAdapter(rohrfolgeErmittler, anschlussDaten.Anschluss.Einbauteil, anschlussDaten.Teilstrecke, null, anschlussDaten.Rohr, new[] { anschlussDaten.Anschluss });
 				}
 			}
 		}
@@ -294,11 +282,11 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 		private static readonly Dictionary<EinzelwiderstandsKurzzeichen, int> WinkelMapping =
 			new Dictionary<EinzelwiderstandsKurzzeichen, int>
 			{
-				{EinzelwiderstandsKurzzeichen.Bogen45Grad, 45},
-				{EinzelwiderstandsKurzzeichen.Bogen90Grad, 90},
-				{EinzelwiderstandsKurzzeichen.Winkel15Grad, 15},
-				{EinzelwiderstandsKurzzeichen.Winkel30Grad, 30},
-				{EinzelwiderstandsKurzzeichen.Winkel70Grad, 70},
+				{EinzelwiderstandsKurzzeichen.W45, 45},
+				{EinzelwiderstandsKurzzeichen.W90, 90},
+				{EinzelwiderstandsKurzzeichen.W15, 15},
+				{EinzelwiderstandsKurzzeichen.W30, 30},
+				{EinzelwiderstandsKurzzeichen.W70, 70},
 			};
 
 		/// <summary>
@@ -308,8 +296,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 		protected virtual void SetWinkelDaten(Teilstrecke teilstrecke,
 			MultiWinkelBauteil[] multiWinkelBauteile, Produktfolge rohrfolge)
 		{
-			SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.Bogen45Grad, rohrfolge);
-			SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.Bogen90Grad, rohrfolge);
+			SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.W45, rohrfolge);
+			SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.W90, rohrfolge);
 		}
 
 		protected void SetWinkelDaten(Teilstrecke teilstrecke,

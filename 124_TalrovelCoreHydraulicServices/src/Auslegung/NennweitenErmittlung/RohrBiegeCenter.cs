@@ -2,9 +2,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung {
 
     using Contracts.Auslegung.NennweitenErmittlung;
     using Contracts.Optionen.Immutable;
-    using Talrovel.Core.Hydraulic.Contracts.Extensions;
     using Talrovel.Material.TechnicalData.RohreFormstücke;
-    using Talrovel.Material.TechnicalData.RohreFormstücke.Constants;
     using Material.Extensions;
     using System.Linq;
 

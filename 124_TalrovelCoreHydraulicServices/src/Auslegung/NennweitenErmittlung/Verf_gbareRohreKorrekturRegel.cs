@@ -2,9 +2,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung {
 
     using System.Collections.Generic;
     using System.Linq;
-    using Contracts.Extensions;
-    using Talrovel.Common.Domaintypes.Hydraulik.Medium;
-    using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+    using Talrovel.Common.Domaintypes.Hydraulik;
+    using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
     using Talrovel.Core.Hydraulic.Teilstrecken;
     using Talrovel.Material.TechnicalData.Extensions;
     using Talrovel.Material.TechnicalData.RohreFormstücke;

@@ -3,7 +3,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Core.Products;
@@ -135,8 +135,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
             // Calling .Value throws when TeilstreckenTyp is null, so every section at a 3-way
             // fitting must have a type set.
             return teilstreckenTyp.Value.IsTrinkwasser()
-                   && (teilstreckenTyp == TeilstreckenTyp.TrinkwasserZirkulationAbsenkung
-                       || teilstreckenTyp == TeilstreckenTyp.TrinkwasserZirkulation);
+                   && (teilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr
+                       || teilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr);
         }
 
         private void BestimmeVerzweigungsProduktMit3Anschlüssen(VerzweigungMit3Anschlüssen verzweigungsBauteil, VerzweigungsSegmentDetails segment1, VerzweigungsSegmentDetails segment2, VerzweigungsSegmentDetails segmentAbzweig,

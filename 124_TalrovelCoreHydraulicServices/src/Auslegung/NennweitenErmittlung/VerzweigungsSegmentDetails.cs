@@ -110,8 +110,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 					// Start segment with flow In, or end segment with flow not In, takes the far
 					// side; the other two cases take the inlet itself.
 					var anschluss = VerzweigungsSegment == Teilstrecke.StartNodeVerzweigungsSegment ?
-						Teilstrecke.AuslegungsFließrichtung == Fließrichtung.In ? anderenAnschluss : ownAnschluss :
-						Teilstrecke.AuslegungsFließrichtung == Fließrichtung.In ? ownAnschluss : anderenAnschluss;
+						Teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? anderenAnschluss : ownAnschluss :
+						Teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? ownAnschluss : anderenAnschluss;
 
 					if (position is null)
 						return anschluss;
@@ -172,11 +172,11 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
 			// the mirror case.
 			if (VerzweigungsSegment == Teilstrecke.StartNodeVerzweigungsSegment)
 			{
-				return Teilstrecke.AuslegungsFließrichtung == Fließrichtung.In ? Rohr.Ausgang : Rohr.Eingang;
+				return Teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Rohr.Ausgang : Rohr.Eingang;
 			}
 			else if (VerzweigungsSegment == Teilstrecke.EndNodeVerzweigungsSegment)
 			{
-				return Teilstrecke.AuslegungsFließrichtung == Fließrichtung.In ? Rohr.Eingang : Rohr.Ausgang;
+				return Teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Rohr.Eingang : Rohr.Ausgang;
 			}
 			else
 			{

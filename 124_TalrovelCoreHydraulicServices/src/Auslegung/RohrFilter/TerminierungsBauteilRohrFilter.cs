@@ -3,7 +3,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter.Exceptions;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

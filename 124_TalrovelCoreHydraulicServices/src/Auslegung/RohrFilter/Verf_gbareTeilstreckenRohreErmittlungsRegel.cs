@@ -16,9 +16,8 @@ using Talrovel.Core.Products.Exceptions;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Messages.Contracts;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Messages.Services;
-using Talrovel.Common.UiServices.Extensions;
 using Talrovel.Common.UiServices;
 using Talrovel.Material.TechnicalData.Extensions;
 using Talrovel.Core.Hydraulic.Contracts;
@@ -400,7 +399,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter
             Teilstrecke nachfolgendeTeilstrecke = null;
             // Walks the chain from the end, so a lower bound from a later section is carried back
             // through every earlier section in one pass.
-            foreach (var teilstrecke in teilstreckenFolge.Reverse())
+            foreach (var teilstrecke in Enumerable.Reverse(teilstreckenFolge))
             {
                 if (nachfolgendeTeilstrecke != null)
                 {
@@ -540,7 +539,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter
         {
             // Growth in cooling mode is raised to a critical error; all other operating modes give
             // a normal error.
-            return teilstrecke.AuslegungsFall.BetriebsFall == BetriebsFall.Kühlen ? MessageLevel.CriticalError : MessageLevel.Error;
+            return teilstrecke.AuslegungsFall.BetriebsFall == BetriebsFall.Kälte ? MessageLevel.FatalError : MessageLevel.Error;
         }
 
         private IMessage ErzeugeNennweitenVerkleinerungsMessage(Teilstrecke vorhergehendeTeilstrecke, Teilstrecke teilstrecke, IRohr größtesRohr, IRohr[] vorhergehendeRohre)

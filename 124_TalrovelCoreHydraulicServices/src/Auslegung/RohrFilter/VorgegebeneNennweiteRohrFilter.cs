@@ -1,7 +1,7 @@
 using System.Linq;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter.Exceptions;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

@@ -67,13 +67,13 @@ public abstract class FließwegSplitRegel
         // flow and return directions is reversed or kept as a whole. Throws on an empty path,
         // because First() has no element.
         var teilstreckenInFließrichtung = fließwegTeilstrecken.First().IstRücklaufTeilstrecke()
-            ? fließwegTeilstrecken.Reverse().ToArray()
+            ? Enumerable.Reverse(fließwegTeilstrecken).ToArray()
             : fließwegTeilstrecken.ToArray();
 
         var einbauteilKetten = new List<List<EinbauteilOrientierung>>();
         var aktuelleKette = new List<EinbauteilOrientierung>();
         einbauteilKetten.Add(aktuelleKette);
-        var aktuellerKettenTyp = StreckenOrientierungsTyp.neutral;
+        var aktuellerKettenTyp = StreckenOrientierungsTyp.Unbestimmt;
 
         teilstreckeVonEinbauteil = new Dictionary<Einbauteil, Teilstrecke>();
 
@@ -89,7 +89,7 @@ public abstract class FließwegSplitRegel
             {
                 aktuelleKette = new List<EinbauteilOrientierung>();
                 einbauteilKetten.Add(aktuelleKette);
-                aktuellerKettenTyp = StreckenOrientierungsTyp.neutral;
+                aktuellerKettenTyp = StreckenOrientierungsTyp.Unbestimmt;
             }
 
             var einbauteile = GetRelevanteEinbauteile(teilstrecke).ToArray();
@@ -129,7 +129,7 @@ public abstract class FließwegSplitRegel
     {
         // Neutral parts never reset the chain type, so the last part that is not neutral decides
         // it.
-        if (einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.neutral)
+        if (einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Unbestimmt)
         {
             aktuellerKettenTyp = einbauteilMitOrientierung.Typ;
         }
@@ -196,7 +196,7 @@ public abstract class FließwegSplitRegel
         Länge längsVersatz = Länge.Zero;
         Länge vertikalerVersatz = Länge.Zero;
 
-        var kettenTyp = StreckenOrientierungsTyp.neutral;
+        var kettenTyp = StreckenOrientierungsTyp.Unbestimmt;
         var einbauteilArray = einbauteile as EinbauteilOrientierung[] ?? einbauteile.ToArray();
 
         foreach (var einbauteil in einbauteilArray)
@@ -206,13 +206,13 @@ public abstract class FließwegSplitRegel
             längsVersatz += einbauteil.HorizontalerVersatz;
             vertikalerVersatz += einbauteil.VertikalerVersatz;
 
-            if (einbauteil.Typ != StreckenOrientierungsTyp.neutral)
+            if (einbauteil.Typ != StreckenOrientierungsTyp.Unbestimmt)
             {
                 kettenTyp = einbauteil.Typ;
             }
         }
 
-        if (kettenTyp == StreckenOrientierungsTyp.horizontal && längsVersatz.Abs() >= MindestHorizontalerVersatz)
+        if (kettenTyp == StreckenOrientierungsTyp.Horizontal && längsVersatz.Abs() >= MindestHorizontalerVersatz)
         {
             return true;
         }
@@ -313,21 +313,21 @@ public abstract class FließwegSplitRegel
         }
 
         // Teilstrecke an dem Einbauteil splitten.
-        var startNode = (TeilstreckenNode)(teilstrecke.AuslegungsFließrichtung == Fließrichtung.von2Nach1
+        var startNode = (TeilstreckenNode)(teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart
             ?
             teilstrecke.EndNode
             : teilstrecke.StartNode);
 
         // The original is taken off both nodes before the new pieces are attached. Otherwise the
         // nodes would list the old section next to its replacements.
-        startNode.Teilstrecken.Remove(teilstrecke);
+        startNode.Remove(teilstrecke);
 
 
-        var endNode = (TeilstreckenNode)(teilstrecke.AuslegungsFließrichtung == Fließrichtung.von2Nach1
+        var endNode = (TeilstreckenNode)(teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart
             ?
             teilstrecke.StartNode
             : teilstrecke.EndNode);
-        endNode.Teilstrecken.Remove(teilstrecke);
+        endNode.Remove(teilstrecke);
 
         // The predecessor ID comes from whatever section is left at the start node after the
         // removal. It is null if the original was the only one there.
@@ -406,8 +406,8 @@ public abstract class FließwegSplitRegel
 
         // New pieces are always built with their parts in flow direction, so they get von1Nach2 no
         // matter what direction the original had.
-        teilstr.AuslegungsFall.Fließrichtung = Fließrichtung.von1Nach2;
-        teilstr.AuslegungsFließrichtung = Fließrichtung.von1Nach2;
+        teilstr.AuslegungsFall.Fließrichtung = Fließrichtung.VonStartNachEnde;
+        teilstr.AuslegungsFließrichtung = Fließrichtung.VonStartNachEnde;
 
         // The type from the drawing is copied only when it is set, so a value that
         // CreateTeilstrecke has already set is not overwritten with null.

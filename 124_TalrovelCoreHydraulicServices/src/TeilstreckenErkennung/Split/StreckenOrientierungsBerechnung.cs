@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
         public static StreckenOrientierungsTyp GetOrientierung(Point3D? position1, Point3D? position2)
         {
             if (!position1.HasValue || !position2.HasValue)
-                return StreckenOrientierungsTyp.Unbekannt;
+                return StreckenOrientierungsTyp.Unbestimmt;
 
             // Missing endpoints give Unbekannt; otherwise length is the straight 3D distance
             // between the points.
@@ -42,11 +42,11 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
                 if (horizontalerVersatz < vertikalerVersatz)
                 {
                     if (vertikalerVersatz >= Länge.Zero)
-                        return StreckenOrientierungsTyp.Steigend;
-                    return StreckenOrientierungsTyp.Fallend;
+                        return StreckenOrientierungsTyp.VertikalHoch;
+                    return StreckenOrientierungsTyp.VertikalRunter;
                 }
 
-                return StreckenOrientierungsTyp.Unbekannt;
+                return StreckenOrientierungsTyp.Unbestimmt;
             }
 
             // Clamping keeps Asin in its domain; a ratio just above 1 from rounding would
@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
             else if (sinus < -1)
                 sinus = -1;
 
-            Winkel winkel = länge > Länge.Zero ? new Winkel(System.Math.Asin(sinus)) : Winkel.Zero;
+            Winkel winkel = länge > Länge.Zero ? Winkel.FromGrad(System.Math.Asin(sinus) * 180.0 / System.Math.PI) : Winkel.Zero;
             // The angle is compared by magnitude only; the sign of the vertical offset alone picks
             // rising or falling below.
             if (winkel.InGrad < 0)
@@ -71,9 +71,9 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
             // A vertical offset of exactly zero with a steep angle cannot occur here, so ">=" only
             // matters for positive offsets.
             if (vertikalerVersatz >= Länge.Zero)
-                return StreckenOrientierungsTyp.Steigend;
+                return StreckenOrientierungsTyp.VertikalHoch;
 
-            return StreckenOrientierungsTyp.Fallend;
+            return StreckenOrientierungsTyp.VertikalRunter;
         }
     }
 }

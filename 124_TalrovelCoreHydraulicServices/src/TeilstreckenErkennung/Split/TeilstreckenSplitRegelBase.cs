@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.Fließwege.Erzeugung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -33,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
         /// </summary>
         public static StreckenOrientierungsTyp BerechneTeilstreckenOrientierungsTyp(Teilstrecke teilstrecke)
         {
-            bool hatEingehendeLüftung = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any(ts => ts.Medium == Medium.Air);
+            bool hatEingehendeLüftung = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any(ts => ts.Medium == Medium.Luft);
             return BerechneTeilstreckenOrientierungsTyp(FließwegSplitRegel.GetRelevanteEinbauteile(teilstrecke)
                 .Select(eb => new EinbauteilOrientierung(eb, teilstrecke.AuslegungsFließrichtung, hatEingehendeLüftung).Typ).ToArray());
         }
@@ -48,31 +47,31 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
         {
             StreckenOrientierungsTyp teilstreckenOrientierung;
 
-            if (einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.Unbekannt))
+            if (einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.Unbestimmt))
             {
-                teilstreckenOrientierung = StreckenOrientierungsTyp.Unbekannt;
+                teilstreckenOrientierung = StreckenOrientierungsTyp.Unbestimmt;
             }
             else if (
-                einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.Fallend ||
-                                                  o == StreckenOrientierungsTyp.Unbekannt))
+                einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.VertikalRunter ||
+                                                  o == StreckenOrientierungsTyp.Unbestimmt))
             {
-                teilstreckenOrientierung = StreckenOrientierungsTyp.Fallend;
+                teilstreckenOrientierung = StreckenOrientierungsTyp.VertikalRunter;
             }
             else if (
-                einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.Steigend ||
-                                                  o == StreckenOrientierungsTyp.Unbekannt))
+                einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.VertikalHoch ||
+                                                  o == StreckenOrientierungsTyp.Unbestimmt))
             {
-                teilstreckenOrientierung = StreckenOrientierungsTyp.Steigend;
+                teilstreckenOrientierung = StreckenOrientierungsTyp.VertikalHoch;
             }
             else if (
                 einbauteilOrientierungen.All(o => o == StreckenOrientierungsTyp.Horizontal ||
-                                                  o == StreckenOrientierungsTyp.Unbekannt))
+                                                  o == StreckenOrientierungsTyp.Unbestimmt))
             {
                 teilstreckenOrientierung = StreckenOrientierungsTyp.Horizontal;
             }
             else
             {
-                teilstreckenOrientierung = StreckenOrientierungsTyp.Unbekannt;
+                teilstreckenOrientierung = StreckenOrientierungsTyp.Unbestimmt;
             }
 
             return teilstreckenOrientierung;
@@ -115,7 +114,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
             var einbauteileOrientierung = new Dictionary<Einbauteil, EinbauteilOrientierung>();
             foreach (Teilstrecke teilstrecke in alleTeilstrecken)
             {
-                bool hatEingehendeLüftung = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any(ts => ts.Medium == Medium.Air);
+                bool hatEingehendeLüftung = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any(ts => ts.Medium == Medium.Luft);
                 foreach (Einbauteil einbauteil in FließwegSplitRegel.GetRelevanteEinbauteile(teilstrecke))
                     einbauteileOrientierung.Add(einbauteil, new EinbauteilOrientierung(einbauteil, teilstrecke.AuslegungsFließrichtung, hatEingehendeLüftung));
             }
@@ -144,7 +143,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
                 {
                     this.MessageCollection.Add(new InvalidTeilstreckenException(hinzugefügteTeilstrecken,
                         DitaTextFactory.DurchSplitErzeugteTeilstrecken(hinzugefügteTeilstrecken.Length.ToString()))
-                    , Messages.Contracts.MessageLevel.FehlerKritisch);
+                    , Messages.Contracts.MessageLevel.FatalError);
                 }
             }
 

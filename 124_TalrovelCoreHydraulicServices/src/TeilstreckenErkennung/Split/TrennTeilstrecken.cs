@@ -5,14 +5,10 @@ using Talrovel.Common;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Shared;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Constants;
-using Talrovel.Core.PipeNetwork.Model.Netzwerk;
-using Talrovel.Core.PipeNetwork.Model.Projektion;
 
 namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
 {
@@ -26,7 +22,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split
         /// Values stay at their defaults (NichtDefiniert, zero, null heights) when the part does
         /// not have two connections or a position is missing.
         /// </summary>
-        public StreckenOrientierungsTyp Typ { get; } = StreckenOrientierungsTyp.NichtDefiniert;
+        public StreckenOrientierungsTyp Typ { get; } = StreckenOrientierungsTyp.Unbestimmt;
         public Einbauteil Einbauteil { get; }
         public Länge HorizontalerVersatz { get; } = Länge.Zero;
         public Länge VertikalerVersatz { get; } = Länge.Zero;

@@ -79,7 +79,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflu
 				// fixture.
 				abwasserDaten.DauerAbflussQc = teilstreckenEntwässerungsObjekte
 				                               .Where(b => b.Merkmale.GetAbflussBerechnungsTyp() ==
-				                                           AbflussBerechnungsTyp.Dauerabfluss)
+				                                           AbflussBerechnungsTyp.Dauereinleitung)
 				                               .Select(b => b.GetSummenVolumenstrom())
 				                               .Sum();
 
@@ -88,7 +88,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflu
 				abwasserDaten.MaximalerAnschlussWert = Volumenstrom.Zero;
 				foreach (var entwässerungsObjekt in teilstreckenEntwässerungsObjekte)
 				{
-					if (entwässerungsObjekt.Merkmale.GetAbflussBerechnungsTyp() != AbflussBerechnungsTyp.Dauerabfluss)
+					if (entwässerungsObjekt.Merkmale.GetAbflussBerechnungsTyp() != AbflussBerechnungsTyp.Dauereinleitung)
 					{
 						var anschlusswert = entwässerungsObjekt.GetAnschlussWert();
 						// A null check on the current largest object makes the first
@@ -427,7 +427,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflu
 				{
 					// The factor is dereferenced without a null check. It must be set whenever a
 					// section carries more than one coefficient group.
-					abflussQww += abflussKennzahlErgebnis.SchmutzwasserAbflussQww * gleichzeitigkeitsFaktor!.Value;
+					abflussQww += abflussKennzahlErgebnis.SchmutzwasserAbflussQww * gleichzeitigkeitsFaktor!.Value.Value;
 				}
 			}
 

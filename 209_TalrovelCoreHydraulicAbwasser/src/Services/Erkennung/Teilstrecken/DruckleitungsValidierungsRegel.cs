@@ -33,7 +33,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                 // 1. Prüfung: sind die Druckrohre an einer Hebeanlage angeschlossen?
                 if (druckRohrTeilstreckeKette.Teilstrecken.First().Bauteile.OfType<AbwasserHebeAnlageBase>().FirstOrDefault() == null)
                 {
-                    _messageCollection.Add(new InvalidTeilstreckenException(druckRohrTeilstreckeKette.Teilstrecken.First(), DitaText.AW_DruckleitungOhneHebeanlage()), MessageLevel.Fatal);
+                    _messageCollection.Add(new InvalidTeilstreckenException(druckRohrTeilstreckeKette.Teilstrecken.First(), DitaText.AW_DruckleitungOhneHebeanlage()), MessageLevel.FatalError);
                     continue;
                 }
                 var bereitsBesuchteTeilstrecken = new HashSet<Teilstrecke>();
@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         {
             if (bereitsBesuchteTeilstrecken.Contains(teilstrecke))
             {
-                _messageCollection.Add(new InvalidTeilstreckenException(bereitsBesuchteTeilstrecken, DitaText.AW_UnerlaubteSchleife()), MessageLevel.Fatal);
+                _messageCollection.Add(new InvalidTeilstreckenException(bereitsBesuchteTeilstrecken, DitaText.AW_UnerlaubteSchleife()), MessageLevel.FatalError);
                 return null;
             }
 

@@ -37,7 +37,7 @@ internal class MaximaleEntwässerungsflächeValidierungsRegel
             return MessageFactory.CreateMessage(
                 new TalrovelException(
                     DitaTextFactory.AW_GesamtFlaecheZuGross(maximaleFläche, text)),
-                MessageLevel.Fatal);
+                MessageLevel.FatalError);
         }
 
         // Null means no violation, so callers must handle a missing message.

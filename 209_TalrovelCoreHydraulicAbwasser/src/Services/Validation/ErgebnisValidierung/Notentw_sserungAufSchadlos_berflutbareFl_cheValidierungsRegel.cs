@@ -82,7 +82,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                     var message = MessageFactory.CreateMessage(
                         new InvalidBauteilExceptionWithoutDeleteQuickFix(notauslauf,
                             DitaTextFactory.AW_NotentwässerungAufSchadlosÜberflutbareFlächeValidierung(notauslauf
-                                .DisplayName), null), MessageLevel.Fehler);
+                                .DisplayName), null), MessageLevel.Error);
                     meldungen.Add(message);
                 }
             }

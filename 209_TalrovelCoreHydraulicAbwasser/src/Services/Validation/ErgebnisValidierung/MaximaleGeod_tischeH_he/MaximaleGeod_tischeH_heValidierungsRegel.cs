@@ -64,7 +64,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                 // is shown as "12.3".
                 yield return MessageFactory.CreateMessage(
                                 new Talrovel.Core.Hydraulic.Teilstrecken.Exceptions.InvalidTeilstreckenException(gruppe.Select(g => g.Key), Messages.RW_EinsatzRohrsystemStauhoehe(LängeMGlobalizer.Global.GetDisplayString(maxGetth!.Value), rohrSystemDisplayName, maximaleHöheInTeilstrecken.InMeter.ToString("F1"), herstellerVerweisString)),
-                              MessageLevel.Hint);
+                              MessageLevel.Information);
             }
         }
 

@@ -78,7 +78,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
             {
                 return MessageFactory.CreateMessage(
                     new FehlendesBauteilInTeilstreckenException("VAKUUMTANK", new Teilstrecke[] { pumpenTeilstrecke }, Messages.AW_VAC_MindestvolumenRohrnetz(pumpe.MindestSammelleitungsNetzVolumen.Value.GetGlobalDisplayStringInLtr(), pumpe.SammelleitungsNetzVolumen.Value.GetGlobalDisplayStringInLtr())),
-                    MessageLevel.Hint);
+                    MessageLevel.Information);
             }
 
             return null;

@@ -3,7 +3,7 @@ using De.Hochstaetter.CommandLine.Attributes;
 
 namespace Talrovel.Studio.UI.WPF.Contracts
 {
-    internal class StudioCommandLineArgs : CommandLineArgs
+    internal partial class StudioCommandLineArgs : CommandLineArgs
     {
         [GetOpt(LongName = "TIMELOG", ShortName = 't', HasArgument = false, Help = "Optional: aktiviert das Logging von Progress-Aktivitäten")]
         public bool UseTimeLog { get; set; }

@@ -6,6 +6,7 @@ using Talrovel.Core.Printing.Contracts;
 using Talrovel.Core.ProjectAndApplicationData.UI.Views.ApplicationData;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Studio.Engine.Events;
+using Talrovel.Studio.Engine.Services;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Unity;
 

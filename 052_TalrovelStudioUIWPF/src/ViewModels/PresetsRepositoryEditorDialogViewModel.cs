@@ -12,6 +12,7 @@ using Talrovel.Common.ViewModels;
 using Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor.ViewModels;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Ui.Wpf.ViewModels;
+using IViewModelFactory = Talrovel.Common.ViewModels.IViewModelFactory;
 
 namespace Talrovel.Studio.UI.WPF.ViewModels
 {

@@ -13,7 +13,6 @@ using Talrovel.Common.CommandLine;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.ProjectData.Report.Reporting;
 using Talrovel.Common.Services.Contracts.Configuration;
-using Talrovel.Common.Services.Contracts.Plugins;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.LogBox;
 using Talrovel.Common.UiServices.Messages;
@@ -71,6 +70,9 @@ using Application = System.Windows.Application;
 using MessageBox = Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox;
 using Path = System.IO.Path;
 using Talrovel.Studio.UI.WPF.Properties;
+using IOverlayViewer = Talrovel.Studio.Engine.Contracts.UserInterface.IOverlayViewer;
+using IViewModelFactory = Talrovel.Common.ViewModels.IViewModelFactory;
+using ViewModelFactory = Talrovel.Common.ViewModels.ViewModelFactory;
 
 namespace Talrovel.Studio.UI.WPF.Views
 {

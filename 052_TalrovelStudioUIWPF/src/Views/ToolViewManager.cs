@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
-using Talrovel.Common.Services.Contracts.Plugins;
 using Talrovel.Studio.Engine.Perspectives;
 using Talrovel.Studio.UI.WPF.Views.Container;
 using Microsoft.Practices.Unity;

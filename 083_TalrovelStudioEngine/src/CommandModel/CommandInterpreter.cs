@@ -603,7 +603,7 @@ namespace Talrovel.Studio.Engine.CommandModel
     ///     Attribut wird von <see cref="CommandInterpreter" /> ausgewertet, um alle registrierten Kommandos anzuzeigen.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
-    public sealed class CommandRegistrationAttribute : Attribute, INotifyPropertyChanged
+    public sealed partial class CommandRegistrationAttribute : Attribute, INotifyPropertyChanged
     {
         private string _commandIconFilename;
         private ImageSource _imageSource;

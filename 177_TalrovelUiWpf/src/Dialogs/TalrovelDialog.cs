@@ -9,7 +9,7 @@ using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.Ui.Wpf.Dialogs
 {
-  public class TalrovelDialog : Window, INotifyPropertyChanged
+  public partial class TalrovelDialog : Window, INotifyPropertyChanged
   {
     public event PropertyChangedEventHandler PropertyChanged;
 

@@ -6,7 +6,7 @@ using System.Windows;
 
 namespace Talrovel.Ui.Wpf.Dialogs
 {
-  public class TalrovelWindow : Window
+  public partial class TalrovelWindow : Window
   {
   }
 }

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using TelerikControls = Telerik.Windows.Controls;
+using Label = System.Windows.Controls.Label;
 
 namespace Talrovel.Studio.UI.WPF.Views.Container
 {

@@ -7,7 +7,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Talrovel.Common.Services.Contracts.Plugins;
 
 namespace Talrovel.Studio.UI.WPF.Views.Intern
 {

@@ -5,7 +5,6 @@
  */
 using System.Windows.Forms;
 using Talrovel.Studio.Engine.Perspectives;
-using Talrovel.Studio.UI.WPF.Helper;
 
 namespace Talrovel.Studio.UI.WPF.Views.Intern
 {
@@ -43,7 +42,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Intern
                 string msg = errorInfo.Error;
                 if (!string.IsNullOrEmpty(msg))
                     StudioDialogs.ShowMessageBox(msg, "Hinweis",
-                        Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxButton.Ok,
+                        Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxButton.OK,
                         Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxImage.Warning);
             }
             // Passes on the grid as the sender, unlike SelectedObjectsChanged, which sends this

@@ -6,6 +6,20 @@ using Talrovel.Core.Products;
 using Talrovel.KTS.AuslegungsWizard;
 using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro;
+using Talrovel.Common.UiServices.Fakes;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.Services.Berechnung;
+using Talrovel.KTS.Services.Berechnung.Hydraulik;
+using Talrovel.KTS.Services.Berechnung.Thermobox;
+using Talrovel.KTS.Services.Berechnung.Thermotank;
+using Talrovel.KTS.Services.Validation;
+using Talrovel.KTS.UI.KtsDocument;
+using Talrovel.Material.Articles.Contract;
+using Talrovel.Material.Articles.Contract.Model;
+using Talrovel.Material.Articles.Contract.Repositories;
+using Talrovel.Material.Articles.Model;
 using Xunit;
 
 namespace Kts.Tests
@@ -45,6 +59,56 @@ namespace Kts.Tests
             Assert.All(stationen, s => Assert.Equal("KTS-FRISCHWASSERSTATION", s.ProduktfolgenGruppenId));
             Assert.Equal("Thermotanks", adapter.GetProduktfolgenName("tt"));
             Assert.Null(adapter.GetProduktfolgenName("unbekannt"));
+        }
+    
+        /// <summary>
+        /// The wizard's document state from its start page: one station of the product line is
+        /// offered, the result page starts the calculation, and only that station's combinations are
+        /// listed; without a change of the options the next activation keeps the results.
+        /// </summary>
+        [Fact]
+        public void Result_page_calculates_the_combinations_of_the_offered_station_once_per_change_of_the_options()
+        {
+            var productData = KtsVariantTests.ProductData();
+            var hersteller = new Mock<IManufacturerRepository>();
+            hersteller.Setup(h => h.GetManufacturers()).Returns(new[] { new Manufacturer("tal", "Talrovel", null, null, null, null, null, null, null, null, null) });
+            var berechnung = new KtsBerechnungsService(new ThermoboxBerechnung(new WärmetauscherBerechnungNachTelviroService()), new ThermoboxHydraulikBerechnungsService(productData),
+                new ThermotankFühlerBerechnungsService(), new KtsValidationService(new Talrovel.KTS.Services.Validation.Rules.ValidationRule[0]), productData, null);
+            var varianten = new KtsVariantenBerechnungsService(berechnung, new FakeExceptionalProgressIndicator(), KtsVariantTests.Preise(), hersteller.Object, productData);
+
+            var dokument = new KtsDocumentData();
+            var optionen = dokument.BerechnungsOptionen;
+            optionen.ThermoBoxOptionen.SelectedThermoBoxAusführung = Talrovel.KTS.ObjectModel.ThermoBoxAusführung.Cu;
+            optionen.ThermoTankOptionen.SelectedAnzahlThermotanks = 2;
+            optionen.PrimärkreisOptionen.AnzahlWinkel = 0;
+            optionen.PrimärkreisOptionen.MitDreiwegeVentil = false;
+            var profil = new BedarfsprofilZusätzlicheEntnahmen { Name = "Morgen" };
+            profil.Entnahmen.Add(new Entnahme { UhrzeitVon = System.TimeSpan.FromHours(7), UhrzeitBis = System.TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.4) });
+            optionen.VerbrauchsProfile.Add(profil);
+            berechnung.SetBedarfsAbhängigeDefaultOptions(optionen);
+            var angeboten = new DatanormLink("tal", "9152000200");
+            var controller = new KtsDocumentStateController(dokument, varianten, new[] { KtsVariantTests.Station("9152000200", 2) });
+            var ereignisse = new List<string>();
+            controller.CalculationStarted += (s, e) => ereignisse.Add("start");
+            controller.CalculationFinished += (s, e) => ereignisse.Add("fertig:" + e.CalculationFinished);
+
+            controller.StartCalculation();
+
+            Assert.Equal(new[] { "start", "fertig:True" }, ereignisse);
+            var ergebnisse = controller.BerechnungsErgebnisse;
+            Assert.Equal(2, ergebnisse.Length);
+            Assert.All(ergebnisse, e => Assert.Equal(angeboten, e.KtsBaugruppe.ThermoBox.Produkt.DatanormLink));
+            Assert.Equal(ergebnisse, controller.PlausibleBerechnungsErgebnisse);
+            controller.SelectedBerechnungsErgebnis = controller.PlausibleBerechnungsErgebnisse.First();
+
+            controller.StartCalculation();
+            Assert.Same(ergebnisse, controller.BerechnungsErgebnisse);
+            Assert.NotNull(controller.SelectedBerechnungsErgebnis);
+
+            controller.SetBerechnungsoptionenToModified();
+            controller.StartCalculation();
+            Assert.NotSame(ergebnisse, controller.BerechnungsErgebnisse);
+            Assert.Null(controller.SelectedBerechnungsErgebnis);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Kts.Tests
         private static ProduktfolgenGruppe Gruppe(string id, params DatanormLink[] links) =>
             new ProduktfolgenGruppe(id, new List<Produktfolge> { new Produktfolge { Id = "76", Name = "Kupfer", Produkte = links.Select(l => new ProduktfolgeItem { DatanormLink = l }).ToList() } });
 
-        private static IFrischwasserStation Station(string artikel, int geräte)
+        internal static IFrischwasserStation Station(string artikel, int geräte)
         {
             var druckverlust = new Mock<INennweitenUnabhängigerKennlinienDruckverlust>();
             druckverlust.Setup(d => d.BerechneDruckverlust(It.IsAny<Volumenstrom>(), It.IsAny<double?>()))
@@ -72,7 +72,7 @@ namespace Kts.Tests
             return tank.Object;
         }
 
-        private static IProductData ProductData()
+        internal static IProductData ProductData()
         {
             var stationen = new[] { Station("9152010100", 1), Station("9152000200", 2) };
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
@@ -113,7 +113,7 @@ namespace Kts.Tests
             return productData.Object;
         }
 
-        private static IMaterialRepository Preise()
+        internal static IMaterialRepository Preise()
         {
             var preise = new Dictionary<string, decimal> { ["9152010100"] = 3000m, ["9152000200"] = 5000m, ["TANK1000"] = 2500m, ["PUMPE"] = 300m };
             var material = new Mock<IMaterialRepository>();

@@ -16,6 +16,7 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
     using Talrovel.Common.Domaintypes;
     using Talrovel.Common.Partslist.Model;
     using Talrovel.Common.UiServices.Progress;
+    using Talrovel.Common;
     using Talrovel.Common.Utilities;
     using Talrovel.Core.Material.Contracts;
     using Talrovel.Core.Material.Model;

@@ -16,35 +16,35 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
 		/// Berechnete Dokumente
 		/// </summary>
 		[Display(Description = "Berechnete Dokumente")]
-		[EnumDescription(nameof(ResourceLoader.FilterGroup_Berechnete_Dokumente), typeof(ResourceLoader))]
+		[EnumDescription(nameof(Resources.FilterGroup_Berechnete_Dokumente), typeof(ResourceLoader))]
 		Dokument,
 
 		/// <summary>
 		/// Gewerke
 		/// </summary>
 		[Display(Description = "Gewerke")]
-		[EnumDescription(nameof(ResourceLoader.FilterGroup_Gewerke), typeof(ResourceLoader))]
+		[EnumDescription(nameof(Resources.FilterGroup_Gewerke), typeof(ResourceLoader))]
 		Gewerk,
 
 		/// <summary>
 		/// Bauabschnitt
 		/// </summary>
 		[Display(Description = "Bauabschnitte")]
-		[EnumDescription(nameof(ResourceLoader.FilterGroup_Bauabschnitte), typeof(ResourceLoader))]
+		[EnumDescription(nameof(Resources.FilterGroup_Bauabschnitte), typeof(ResourceLoader))]
 		Bauabschnitt,
 
 		/// <summary>
 		/// Medium
 		/// </summary>
 		[Display(Description = "Medien")]
-		[EnumDescription(nameof(ResourceLoader.FilterGroup_Medien), typeof(ResourceLoader))]
+		[EnumDescription(nameof(Resources.FilterGroup_Medien), typeof(ResourceLoader))]
 		Medium,
 
 		/// <summary>
 		/// Hersteller
 		/// </summary>
 		[Display(Description = "Hersteller")]
-		[EnumDescription(nameof(ResourceLoader.FilterGroup_Hersteller), typeof(ResourceLoader))]
+		[EnumDescription(nameof(Resources.FilterGroup_Hersteller), typeof(ResourceLoader))]
 		Hersteller
 	}
 }

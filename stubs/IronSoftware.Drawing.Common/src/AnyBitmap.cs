@@ -3,7 +3,7 @@
 // encoded image bytes it was made from.
 namespace IronSoftware.Drawing
 {
-    public class AnyBitmap
+    public partial class AnyBitmap
     {
         private readonly byte[] _bytes;
 

@@ -13,7 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using Talrovel.KTS.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.ProgramContainer;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.UI.Views.Controls.Bedarfsprofile;

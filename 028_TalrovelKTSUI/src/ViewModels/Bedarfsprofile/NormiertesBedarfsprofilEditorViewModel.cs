@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
 using Talrovel.Ui.Wpf;
 using Talrovel.Ui.Wpf.Commands;

@@ -1,5 +1,5 @@
 using Talrovel.KTS.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Extensions;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;

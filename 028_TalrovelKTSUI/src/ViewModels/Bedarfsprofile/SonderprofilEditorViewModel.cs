@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Talrovel.KTS.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using Talrovel.Ui.Wpf;

@@ -10,7 +10,7 @@ using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708;
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Extensions;
 using Talrovel.KTS.Factories;
 using Talrovel.KTS.Repositories;

@@ -6,7 +6,7 @@ using Talrovel.Common.Services;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.KTS.Contracts;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Material;
 using Talrovel.KTS.Products.Repositories;
 using Talrovel.KTS.UI.Repositories;

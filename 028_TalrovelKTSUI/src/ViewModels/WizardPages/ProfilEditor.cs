@@ -1,5 +1,5 @@
 using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.KTS.UI.ViewModels.Bedarfsprofile;

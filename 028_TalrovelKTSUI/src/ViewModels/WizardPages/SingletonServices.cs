@@ -2,7 +2,7 @@ using Talrovel.Common.Services.Contracts.Interfaces;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.KTS.Contracts;
 using Talrovel.KTS.Contracts.Bedarfsprofile.Model;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Material.ArticleInfo;
 using Talrovel.KTS.Material.Material;
 using Talrovel.KTS.Options.Repositories;

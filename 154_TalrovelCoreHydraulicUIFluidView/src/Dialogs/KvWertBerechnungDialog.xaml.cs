@@ -1,6 +1,5 @@
 using System.Windows;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Einstellliste;
-using Talrovel.Telerik.Custom.Data;
 using Talrovel.Ui.Wpf.Dialogs;
 
 namespace Talrovel.Core.Hydraulic.UI.Fluid.Views.Dialogs;

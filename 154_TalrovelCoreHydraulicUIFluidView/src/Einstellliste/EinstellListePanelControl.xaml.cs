@@ -278,7 +278,7 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste
 
             var anz = bauteileSortiert.Length;
             _alleBauteileGruppe = new BauteilGruppe(AlleBauteileGruppe, bauteileSortiert.ToArray(),
-                string.Format(Resources.EinstellListePanelControl_InitBauteilGruppen_Alle___0__, anz));
+                string.Format(Properties.Resources.EinstellListePanelControl_InitBauteilGruppen_Alle___0__, anz));
             // The all group sits at index 0, and the type groups follow in name order.
             groups.Insert(0, _alleBauteileGruppe);
             this.AuswählbareBauteilGruppen = groups;

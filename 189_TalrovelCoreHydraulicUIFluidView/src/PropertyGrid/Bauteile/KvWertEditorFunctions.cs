@@ -1,5 +1,6 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.UiServices.ViewModels;
 
 namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile
@@ -32,6 +33,14 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile
             if (_kvWertBerechnungDialogViewer.ShowDialog())
                 return vm.KvWert;
             return null;
+        }
+
+        /// <summary>
+        /// Reads a kv value typed in m³/h, as the property grid shows it.
+        /// </summary>
+        public static KvWert GetKvWertFromStringInM3PerHour(string kvWertInM3PerHour)
+        {
+            return KvWert.FromM3ProH(double.Parse(kvWertInM3PerHour));
         }
     }
 }

@@ -12,7 +12,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Windows.Input;
 using System.Windows.Media;
-using Talrovel.Studio.UI.WPF.Dialogs.StudioDialogs;
+using Talrovel.Studio;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using System.Xml.Serialization;
 

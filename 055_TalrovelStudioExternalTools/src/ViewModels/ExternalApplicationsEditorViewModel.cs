@@ -3,9 +3,7 @@ using System.Collections.ObjectModel;
 using Talrovel.Studio.Engine.ViewModels;
 using Talrovel.Studio.ExternalTools.Model;
 
-using Talrovel.Util.Collections;
-using Talrovel.Util.IO;
-using Talrovel.Util.Patterns.MVVM;
+using Talrovel.Ui.Wpf.Commands;
 
 
 namespace Talrovel.Studio.ExternalTools.ViewModels

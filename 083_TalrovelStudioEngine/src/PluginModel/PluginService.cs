@@ -56,6 +56,8 @@ namespace Talrovel.Studio.Engine.PluginModel
         {
             foreach (var plugin in _loadedPlugins)
             {
+                // A plug-in's [Dependency] properties may name services that a plug-in loaded after it registers.
+                _unityContainer.BuildUp(plugin.GetType(), plugin);
                 plugin.OnPluginsLoaded();
             }
         }

@@ -225,5 +225,13 @@ namespace Talrovel.Core.Hydraulic.Services.NetzwerkNavigation
 
             #endregion
         }
+
+        /// <summary>
+        /// The form the navigation filters call: each start predicate as its own argument.
+        /// </summary>
+        protected IEnumerable<MediumAnschlüsse> ErmittleAnfangsAnschlüsse(IPipeNetwork netzwerk, Medium[] besuchbareMedien, Predicate<Anschluss> startAnschlussPredicate, params Predicate<Anschluss>[] weitereStartAnschlussPredicates)
+        {
+            return ErmittleAnfangsAnschlüsse(netzwerk, besuchbareMedien, new[] { startAnschlussPredicate }.Concat(weitereStartAnschlussPredicates).ToArray());
+        }
     }
 }

@@ -233,5 +233,16 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         // Media of the wastewater test sections (259): vacuum drainage, combined rain and foul water
         Avs,
         Regenwasserschmutzwasser,
+        // Cold drinking water that has warmed up, sorted as its own group by the pressure stages (079)
+        KaltwasserErwärmt,
+        // Heating return-side media the heating return navigator (167) walks with the return: circulation and embedded circuits
+        Umwälzung,
+        EingebetteterKreis,
+        // Wastewater trade and section options (209) that no value above stands for: emergency drainage,
+        // the sample drawing, pressure drainage of mixed water and infiltration trenches
+        NotEntwässerung,
+        StandardGewerk,
+        DruckentwässerungMischwasser,
+        Rigolenversickerung,
     }
 }

@@ -11,7 +11,7 @@ public class ThermischerAnschluss : HydraulikAnschluss
     /// <summary>
     /// The parameterless constructor gives an undefined connection type.
     /// </summary>
-    public ThermischerAnschluss() : this(Anschlusstyp.Undefiniert) { }
+    public ThermischerAnschluss() : this(Anschlusstyp.Undefinierter) { }
 
     public ThermischerAnschluss(Anschlusstyp anschlusstyp)
     {
@@ -36,7 +36,7 @@ public class ThermischerAnschluss : HydraulikAnschluss
     /// </summary>
     public static ThermischerAnschluss CreateNeutralenAnschluss(string anschlussName)
     {
-        return new ThermischerAnschluss(Anschlusstyp.Undefiniert)
+        return new ThermischerAnschluss(Anschlusstyp.Undefinierter)
         {
             Medium = Medium.Undefiniert,
             Name = anschlussName,

@@ -7,13 +7,11 @@ using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
-using Talrovel.Core.Hydraulic.Exceptions;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fluid;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Extensions;
-using Talrovel.Core.PipeNetwork.Model.Anlagenerkennung;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
@@ -43,7 +41,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
         /// segment and, through the three-argument call, allows adapters.
         /// </summary>
         protected Einspritzventil(Medium vorlaufMedium, Medium rücklaufMedium)
-            : base(vorlaufMedium, rücklaufMedium, new EinspritzventilSegmentMitDruckverlust(new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.Vorlauf, Medium = vorlaufMedium, Name = "VorlaufAnschluss"}, new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.Vorlauf, Medium = vorlaufMedium, Name = "InternerVorlaufAnschluss"}) )
+            : base(vorlaufMedium, rücklaufMedium, new EinspritzventilSegmentMitDruckverlust(new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.VorlaufTeilstrecke, Medium = vorlaufMedium, Name = "VorlaufAnschluss"}, new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.VorlaufTeilstrecke, Medium = vorlaufMedium, Name = "InternerVorlaufAnschluss"}) )
         {
         }
 
@@ -149,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
     public class HeizungsEinspritzventil : Einspritzventil
     {
         public HeizungsEinspritzventil()
-            : base(Medium.Vorlauf, Medium.Rücklauf)
+            : base(Medium.HeizwasserVorlauf, Medium.HeizwasserRücklauf)
         {
         }
     }
@@ -188,7 +186,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
     public class HeizungsÜbergangEinspritzleitung : ÜbergangEinspritzleitung
     {
         public HeizungsÜbergangEinspritzleitung()
-            : base(Medium.Vorlauf, Medium.Rücklauf)
+            : base(Medium.HeizwasserVorlauf, Medium.HeizwasserRücklauf)
         {
         }
     }
@@ -239,8 +237,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
             else
             {
                 VorlaufSegment = new ÜbergangEinspritzleitungsSegment(
-                    new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.Vorlauf, Medium = vorlaufMedium, Name = "VorlaufAnschluss"},
-                    new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.Vorlauf, Medium = vorlaufMedium, Name = "InternerVorlaufAnschluss"},
+                    new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.VorlaufTeilstrecke, Medium = vorlaufMedium, Name = "VorlaufAnschluss"},
+                    new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.VorlaufTeilstrecke, Medium = vorlaufMedium, Name = "InternerVorlaufAnschluss"},
                     canHaveAdapters)
                 {
                     Name = "VorlaufSegment"
@@ -253,11 +251,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
             RücklaufSegment = new ÜbergangEinspritzleitungsSegment(
                 new ThermischerAnschluss
                 {
-                    Anschlusstyp = Anschlusstyp.Vorlauf,
+                    Anschlusstyp = Anschlusstyp.VorlaufTeilstrecke,
                     Medium = rücklaufMedium,
                     Name = "InternerRücklaufAnschluss"
                 },
-                new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.Vorlauf, Medium = rücklaufMedium, Name = "RücklaufAnschluss"},
+                new ThermischerAnschluss {Anschlusstyp = Anschlusstyp.VorlaufTeilstrecke, Medium = rücklaufMedium, Name = "RücklaufAnschluss"},
                 canHaveAdapters)
             {
                 Name = "RücklaufSegment"

@@ -47,7 +47,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Navigation
         {
             // The base search also yields other media; only heating-return connections are kept as
             // starts.
-            return SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, true).Where(a => a.Medium == Medium.Heizungsrücklauf);
+            return SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, true).Where(a => a.Medium == Medium.HeizwasserRücklauf);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Navigation
         /// </summary>
         public override Medium[] BesuchbareMedien
         {
-            get { return new[] { Medium.Heizungsrücklauf, Medium.Umwälzung, Medium.EingebetteterKreis }; }
+            get { return new[] { Medium.HeizwasserRücklauf, Medium.Umwälzung, Medium.EingebetteterKreis }; }
         }
 
         public override bool IstSammelNetzwerkNavigator { get { return true; } }

@@ -16,7 +16,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Navigation
       /// <summary>
       /// Heizung und TWW möglich
       /// </summary>
-      public override Medium[] BesuchbareMedien => new[] { Medium.Trinkwarmwasser, Medium.HeizungVorlauf, Medium.Kaltwasser };
+      public override Medium[] BesuchbareMedien => new[] { Medium.Trinkwarmwasser, Medium.HeizwasserVorlauf, Medium.Kaltwasser };
 
       public override bool IstSammelNetzwerkNavigator { get { return false; } }
 

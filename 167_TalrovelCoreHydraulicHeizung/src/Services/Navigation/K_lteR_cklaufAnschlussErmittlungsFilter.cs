@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Navigation
       protected override IEnumerable<Anschluss> SucheAnfangsAnschlüsseVonAnschlussInBauteil(Anschluss anschluss)
       {
          // alle anfangsanschlüsse suchen, dann nach der kälteerzeugung filtern
-         return base.SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, true).Where(a => a.Medium == Medium.Kaltwasser2);
+         return base.SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, true).Where(a => a.Medium == Medium.KaltwasserRücklauf);
       }
 
       #endregion

@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Navigation
    {
       #region properties
 
-      public override Medium[] BesuchbareMedien => new[] { Medium.Kaltwasser2, Medium.Kaltwasser };
+      public override Medium[] BesuchbareMedien => new[] { Medium.KaltwasserRücklauf, Medium.Kaltwasser };
 
       /// <summary>
       /// True here, while both supply navigators return false.

@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Navigation
    {
       #region properties
 
-      public override Medium[] BesuchbareMedien => new[] { Medium.Kaltwasser1, Medium.Kaltwasser };
+      public override Medium[] BesuchbareMedien => new[] { Medium.KaltwasserVorlauf, Medium.Kaltwasser };
 
       public override bool IstSammelNetzwerkNavigator { get { return false; } }
 

@@ -71,31 +71,31 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler
             EinrohrEingangsSegment = new EinrohrVentilSegment(new AnschlussCollection(new[]
             {
                 ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Innen, "EH_1"),
-                ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Aussen, "EH_1_int"),
+                ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Außen, "EH_1_int"),
             }));
             // The Kv value is read lazily so that changes to product or bypass ratio take effect
             // at the next calculation.
             VorlaufAusgangsSegment = new EinrohrVentilDruckverlustSegment(() => GetKvWertHzkPass,
                 new AnschlussCollection(new[]
                 {
-                    ThermischerAnschluss.CreateAnschluss(Medium.Heizungsvorlaufwasser, Anschlusstyp.Innen, "VL_int"),
-                    ThermischerAnschluss.CreateAnschluss(Medium.Heizungsvorlaufwasser, Anschlusstyp.Aussen, "VL"),
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserVorlauf, Anschlusstyp.Innen, "VL_int"),
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserVorlauf, Anschlusstyp.Außen, "VL"),
                 }));
             RücklaufEingangsSegment = new EinrohrVentilSegment(new AnschlussCollection(new[]
             {
-                ThermischerAnschluss.CreateAnschluss(Medium.Heizungsrücklaufwasser, Anschlusstyp.Innen, "RL"),
-                ThermischerAnschluss.CreateAnschluss(Medium.Heizungsrücklaufwasser, Anschlusstyp.Aussen, "RL_int"),
+                ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserRücklauf, Anschlusstyp.Innen, "RL"),
+                ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserRücklauf, Anschlusstyp.Außen, "RL_int"),
             }));
             EinrohrAusgangsSegment = new EinrohrVentilSegment(new AnschlussCollection(new[]
             {
                 ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Innen, "EH_2_int"),
-                ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Aussen, "EH_2"),
+                ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Außen, "EH_2"),
             }));
             EinrohrBypassSegment = new EinrohrVentilDruckverlustSegment(() => GetKvWertByPass,
                 new AnschlussCollection(new[]
                 {
                     ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Innen, "EH_D_1_int"),
-                    ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Aussen, "EH_D_2_int"),
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Außen, "EH_D_2_int"),
                 }));
 
             EinrohrEingang = EinrohrEingangsSegment.Anschluss1;
@@ -134,7 +134,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler
             {
                 // Without a product or bypass ratio the Kv is zero. If no setting matches the
                 // ratio, the curves are read with a null setting.
-                if (Produkt == null || !BypassWert.HasValue) return KvWert.Zero;
+                if (Produkt == null || !BypassWert.HasValue) return Common.Domaintypes.Hydraulik.KvWert.Zero;
                 var ventilEinstellung = TryGetVentilEinstellung(BypassWert.Value);
 
                 KvWert kvBPass = Produkt.KvBKennlinie.GetYWert(ventilEinstellung);
@@ -147,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler
         {
             get
             {
-                if (Produkt == null || !BypassWert.HasValue) return KvWert.Zero;
+                if (Produkt == null || !BypassWert.HasValue) return Common.Domaintypes.Hydraulik.KvWert.Zero;
                 var ventilEinstellung = TryGetVentilEinstellung(BypassWert.Value);
 
                 return Produkt.KvBKennlinie.GetYWert(ventilEinstellung);
@@ -158,7 +158,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler
         {
             get
             {
-                if (Produkt == null || !BypassWert.HasValue) return KvWert.Zero;
+                if (Produkt == null || !BypassWert.HasValue) return Common.Domaintypes.Hydraulik.KvWert.Zero;
                 var ventilEinstellung = TryGetVentilEinstellung(BypassWert.Value);
                 return Produkt.KvHKennlinie.GetYWert(ventilEinstellung);
             }

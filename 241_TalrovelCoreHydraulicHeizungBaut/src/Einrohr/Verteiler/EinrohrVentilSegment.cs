@@ -1,4 +1,5 @@
 using System;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

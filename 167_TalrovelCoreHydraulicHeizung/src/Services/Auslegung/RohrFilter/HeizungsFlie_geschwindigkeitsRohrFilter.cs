@@ -62,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.RohrFilter
                     var ditaText = DitaTextFactory.MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschritten(heizungsErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter.Value.GetGlobalDisplayStringInMs(),
                         teilstrecke.Merkmale.FestgelegteNennweite.ToString(), mittlereFließgeschwindigkeitVonGrößtemRohr.GetGlobalDisplayStringInMs(),
                         heizungsErgebnis.Volumenstrom.Value.GetGlobalDisplayStringInLs()); 
-                    throw new RohrFilterException(teilstrecke, größtesRohr, ditaText) { MessageLevel = MessageLevel.Fehler };
+                    throw new RohrFilterException(teilstrecke, größtesRohr, ditaText) { MessageLevel = MessageLevel.Error };
                 }
                 else
                 {
@@ -70,7 +70,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.RohrFilter
 
                     var ditaText = DitaTextFactory.FliessgeschwindigkeitDerVerfuegbarenNennweitenIstZuGross(heizungsErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter.Value.GetGlobalDisplayStringInMs(),
                         größtesRohr.Nennweite.ToString(), mittlereFließgeschwindigkeitVonGrößtemRohr.GetGlobalDisplayStringInMs(), heizungsErgebnis.Volumenstrom.Value.GetGlobalDisplayStringInLs());
-                    throw new RohrFilterException(teilstrecke, größtesRohr, ditaText) { MessageLevel = MessageLevel.Fehler };
+                    throw new RohrFilterException(teilstrecke, größtesRohr, ditaText) { MessageLevel = MessageLevel.Error };
                 }
             }
 

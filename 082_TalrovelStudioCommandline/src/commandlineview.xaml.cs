@@ -12,7 +12,7 @@ namespace Talrovel.Studio.Commandline
     public partial class CommandlineView : ToolView
     {
         public CommandlineView() :
-            base((Talrovel.Studio.UI.WPF.Views.ViewDockingLocation)ViewDockingLocation.Bottom, true)
+            base((Talrovel.Studio.UI.WPF.Views.ViewDockingLocation)ViewDockingLocation.ToolBottom, true)
         {
             InitializeComponent();
 

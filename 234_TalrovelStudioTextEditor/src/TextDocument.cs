@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
-using Talrovel.Common.Database;
 using Talrovel.Common.Graphics;
 using Talrovel.Common.Utilities;
-using Talrovel.Common.Xml;
 using Talrovel.Studio.Engine.Commands;
 using Talrovel.Studio.Engine.Commands.DocumentHandling;
 using Talrovel.Studio.Engine.CommandModel;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Talrovel.Common.Database;
 using Talrovel.Studio.Engine.Perspectives;
 using Talrovel.Studio.UI.WPF.Views;
 

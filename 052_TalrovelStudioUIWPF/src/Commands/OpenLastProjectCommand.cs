@@ -60,7 +60,7 @@ namespace Talrovel.Studio.UI.WPF.Commands
                 // The default answer is No, so confirming with Enter keeps the entry in the list.
                 if ( _messageBox.Show( string.Format( "Das Projekt '{0}' wurde nicht gefunden. Soll es aus der Liste entfernt werden?", ProjectListItem ), "Achtung", TalrovelMessageBoxButton.YesNo, TalrovelMessageBoxImage.Question, TalrovelMessageBoxResult.No ) == TalrovelMessageBoxResult.Yes )
                 {
-                    _projectServices.RecentProjects.RemoveRecentProject( ProjectListItem );
+                    _projectServices.RecentProjects.RemoveRecentProject( ProjectListItem.ProjektDateiPfad );
                 }
 
                 return;

@@ -123,7 +123,7 @@ namespace Talrovel.Studio.UI.WPF.Commands
                 var topDir = Path.Combine(_projectServices.ActiveProject.Name, new FileInfo(tempProject.FullFileName).Name);
                 // Entries are stored relative to appDir, the parent of the project folder.
                 var zipFile = new ZipFile( ZipFileName, appDir );
-                zipFile.CreateZipFile( docsToZip, includeFoldersWithoutFiles: false );
+                zipFile.CreateZipFile( docsToZip );
                 // The project file is added last, after the document archive has been created.
                 zipFile.AddToZip( tempProject.FullFileName, topDir );
             }

@@ -127,7 +127,7 @@ namespace Talrovel.Studio.UI.WPF.Views
 
         protected IGlobalEventAggregator GlobalEventAggregator => ServiceLocator.Resolve<IGlobalEventAggregator>();
 
-        public void Show()
+        public virtual void Show()
         {
             EnsureContainer();
             _container.IsVisible = true;

@@ -8,7 +8,7 @@ using Talrovel.Messages.Services;
 
 namespace Talrovel.Common.UiServices.Messages
 {
-  public static class MessageFactory
+  public static partial class MessageFactory
   {
     public static IMessage CreateMessage(Exception exception, string messageId, MessageLevel messageLevel)
     {

@@ -246,7 +246,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         {
             // Only drinking-water type sections count, so building-service line fittings in other
             // section types are excluded.
-            var hausanschlussLeitungDruckverlust = GetApparateDruckverlustVomArmaturenTyp<HausanschlussLeitung>(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser);
+            var hausanschlussLeitungDruckverlust = GetApparateDruckverlustVomArmaturenTyp<HausanschlussLeitung>(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true);
             return hausanschlussLeitungDruckverlust;
         }
 
@@ -272,14 +272,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         public DruckVerlust GetDruckverlustHausanschlussZähler()
         {
             // Meters in drinking-water type sections count as the main building meter.
-            return GetApparateDruckverlustVomArmaturenTyp<Wasserzähler>(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser);
+            return GetApparateDruckverlustVomArmaturenTyp<Wasserzähler>(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true);
         }
 
         public DruckVerlust GetDruckverlustWohnungsZähler()
         {
             // Meters in any other section type count as apartment meters, the complement of the
             // main-meter filter.
-            return GetApparateDruckverlustVomArmaturenTyp<Wasserzähler>(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser);
+            return GetApparateDruckverlustVomArmaturenTyp<Wasserzähler>(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true);
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
             var text = DitaTextFactory.OptionenDeaktiviertWeilVerfuegbarerDruckZuKlein(FromMeterProSec(2).GetGlobalDisplayStringInMs(), FromHPaProM(verfügbarProMeter).GetGlobalDisplayStringInHpaProM(),
                 FromHPaProM(minimumDruck).GetGlobalDisplayStringInHpaProM());
             // The exception object is only stored at Info level, so the calculation continues.
-            _messageCollection.Add(new InvalidNennweitenBerechnungsOptionenException(ungünstigsterFließweg, text, null), MessageLevel.Info);
+            _messageCollection.Add(new InvalidNennweitenBerechnungsOptionenException(ungünstigsterFließweg, text, null), MessageLevel.Information);
         }
     }
 }

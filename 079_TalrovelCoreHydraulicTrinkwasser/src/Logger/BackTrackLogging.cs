@@ -153,8 +153,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
             // path carries circulation or heating water.
             if ( mediumErsterFließweg == Medium.Zirkulation || mediumErsterFließweg == Medium.Heizung )
             {
-                LoggeZirkulationsOptionen( optionen.PwcImZirkulationsDimensionierungsOptionen, Medium.Pwc );
-                LoggeZirkulationsOptionen( optionen.PwhImZirkulationsDimensionierungsOptionen, Medium.Pwh );
+                LoggeZirkulationsOptionen( optionen.PwcImZirkulationsDimensionierungsOptionen, Medium.PWC );
+                LoggeZirkulationsOptionen( optionen.PwhImZirkulationsDimensionierungsOptionen, Medium.PWH );
             }
 
             // Opens the level that nests the constraint list and the velocity limits under the

@@ -116,5 +116,24 @@ namespace Talrovel.Studio.Engine.Properties {
 
         /// <summary>„Das Verzeichnis ist schreibgeschützt.“</summary>
         public static string StudioEngine_Schreibgeschütztes_Verzeichnis => ResourceManager.GetString("StudioEngine_Schreibgeschütztes_Verzeichnis", resourceCulture);
+    
+
+        /// <summary>„Ansicht“</summary>
+        public static string MainWindow_CreateToolViewButtons_Ansicht => ResourceManager.GetString("MainWindow_CreateToolViewButtons_Ansicht", resourceCulture);
+
+        /// <summary>„{0} anzeigen“</summary>
+        public static string MainWindow_CreateToolViewButtons__0__anzeigen => ResourceManager.GetString("MainWindow_CreateToolViewButtons__0__anzeigen", resourceCulture);
+
+        /// <summary>„Bitte beenden Sie den '{0}' Befehl vor dem Schließen des Projektes.“</summary>
+        public static string MainWindow_Project_Closing_Bitte_beenden_Sie_den___0___Befehl_vor_dem_Schließen_des_Projektes_ => ResourceManager.GetString("MainWindow_Project_Closing_Bitte_beenden_Sie_den___0___Befehl_vor_dem_Schließen_des_Projektes_", resourceCulture);
+
+        /// <summary>„Dokumente speichern“</summary>
+        public static string MainWindow_Project_Closing_Dokumente_speichern => ResourceManager.GetString("MainWindow_Project_Closing_Dokumente_speichern", resourceCulture);
+
+        /// <summary>„Möchten Sie die Änderungen in '{0}' speichern?“</summary>
+        public static string MainWindow_Project_DocumentClosing_Möchten_Sie_die_Änderungen_in_speichern_ => ResourceManager.GetString("MainWindow_Project_DocumentClosing_Möchten_Sie_die_Änderungen_in_speichern_", resourceCulture);
+
+        /// <summary>„Achtung“</summary>
+        public static string MainWindow_Project_DocumentClosing_Achtung => ResourceManager.GetString("MainWindow_Project_DocumentClosing_Achtung", resourceCulture);
     }
 }

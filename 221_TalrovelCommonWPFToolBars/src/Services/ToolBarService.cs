@@ -16,7 +16,7 @@ using Talrovel.Common.WPF.ToolBars.Views.ToolBarControls;
 
 namespace Talrovel.Common.WPF.ToolBars.Services
 {
-    public class ToolBarService : IToolBarService
+    public partial class ToolBarService : IToolBarService
     {
         private string _perspective;
         private ToolbarSet _activeToolbarSet;

@@ -72,7 +72,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.FK5
                 _messageCollection.Add(exception, MessageLevel.Warning);
                 trennstation.AngewandteAuslegungsRegeln = global::Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen.Hydraulic.GetGrundBauteilNichtDimensioniert(trennstation.DisplayName, exception.Message);
                 var umgewandeltesException = new InvalidBauteilException(trennstation, DitaTextFactory.BauteilDimensionierungNichtMoeglich(trennstation.DisplayName, exception.Message)) { CanDeleteBauteil = false };
-                _messageCollection.Add(umgewandeltesException, MessageLevel.Critical);
+                _messageCollection.Add(umgewandeltesException, MessageLevel.FatalError);
             }
         }
 

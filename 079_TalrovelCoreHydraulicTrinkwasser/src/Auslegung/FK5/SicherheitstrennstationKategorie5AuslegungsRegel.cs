@@ -107,7 +107,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.FK5
             }
             catch (InvalidBauteilException invalidBauteilException)
             {
-                this._messageCollection.Add(invalidBauteilException, MessageLevel.Info);
+                this._messageCollection.Add(invalidBauteilException, MessageLevel.Information);
                 // This assignment replaces the applied rules, including any rule appended before
                 // the failure.
                 station.AngewandteAuslegungsRegeln = DimensionierungsGrundlagen.Hydraulic.GetGrundBauteilNichtDimensioniert(station.DisplayName, invalidBauteilException.Message);

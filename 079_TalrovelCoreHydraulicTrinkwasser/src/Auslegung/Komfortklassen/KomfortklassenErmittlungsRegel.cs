@@ -273,7 +273,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
         {
             // Only hot-water (Pwh) paths are rated and given a Komfortklasse; paths of other media
             // keep whatever value they already had.
-            foreach (var f in fließwege.Where(f => f.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Pwh))
+            foreach (var f in fließwege.Where(f => f.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH))
             {
                 f.Komfortklasse = BerechneKomfortklasse(f, ausstoßzeitBerechnungsArt);
             }

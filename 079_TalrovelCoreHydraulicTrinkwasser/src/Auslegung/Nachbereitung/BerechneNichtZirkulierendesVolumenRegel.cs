@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Nachbereitung
                 // resets the count. Hot water never reads the flag and always counts every
                 // non-circulating section.
                 BerechneNichtZirkulierendesVolumen(druckstufeMitMedien.Key, Volumen.Zero, Medium.Trinkwasser, true);
-                BerechneNichtZirkulierendesVolumen(druckstufeMitMedien.Key, Volumen.Zero, Medium.Pwh, false);
+                BerechneNichtZirkulierendesVolumen(druckstufeMitMedien.Key, Volumen.Zero, Medium.PWH, false);
             }
         }
 

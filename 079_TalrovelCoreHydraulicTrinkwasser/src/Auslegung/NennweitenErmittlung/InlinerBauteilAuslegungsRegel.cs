@@ -52,7 +52,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
             // Because && binds tighter than ||, return-medium sections are always kept, while
             // supply-medium sections are kept only when their drawing type is Trinkwasser.
             var inlinerTeilstrecken = teilstrecken
-                .Where(ts => ts.Medium == rücklaufMedium || ts.Medium == vorlaufMedium && ts.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser)
+                .Where(ts => ts.Medium == rücklaufMedium || ts.Medium == vorlaufMedium && ts.Merkmale.TeilstreckenTypAusZeichnung?.IsTrinkwasser() == true)
                 .ToArray();
 
             foreach (var kvp in GetInlinerBauteileMitTeilstrecken<InlinerFußBauteil>(inlinerTeilstrecken))

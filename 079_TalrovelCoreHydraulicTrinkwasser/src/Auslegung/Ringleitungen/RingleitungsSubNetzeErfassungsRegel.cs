@@ -122,8 +122,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
 
          // Searches the start node first, then the end node, for another section with medium Pwh
          // that contains the same heater instance. It returns null if neither node has one.
-         return (TrinkwasserTeilstrecke) (teilstrecke.StartNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.Pwh && ts.Bauteile.Contains(twe))
-                                          ?? teilstrecke.EndNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.Pwh && ts.Bauteile.Contains(twe)));
+         return (TrinkwasserTeilstrecke) (teilstrecke.StartNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.PWH && ts.Bauteile.Contains(twe))
+                                          ?? teilstrecke.EndNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.PWH && ts.Bauteile.Contains(twe)));
       }
 
       private TrinkwasserTeilstrecke TryGetPwccTeilstreckeVonKaltwasserKühler(TrinkwasserTeilstrecke teilstrecke)
@@ -133,8 +133,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
             return null;
 
          // Same search as for heaters, but with medium Pwc and the cooler instance.
-         return (TrinkwasserTeilstrecke) (teilstrecke.StartNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.Pwc && ts.Bauteile.Contains(kaltwasserKühler))
-                                          ?? teilstrecke.EndNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.Pwc && ts.Bauteile.Contains(kaltwasserKühler)));
+         return (TrinkwasserTeilstrecke) (teilstrecke.StartNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.PWC && ts.Bauteile.Contains(kaltwasserKühler))
+                                          ?? teilstrecke.EndNode.Teilstrecken.FirstOrDefault(ts => ts != teilstrecke && ts.Medium == Medium.PWC && ts.Bauteile.Contains(kaltwasserKühler)));
       }
    }
 }

@@ -149,7 +149,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                     var displayFließgDesKleinstenRohrs = mittlereFließgeschwindigkeitKleinstesRohr.Value.GetGlobalDisplayStringInMs();
                     var displayVolumenstrom = teilstreckenErgebnis.Volumenstrom.Value.GetGlobalDisplayStringInLs();
                     var meldung = DitaTextFactory.MaximaleFliessgeschwindigkeitBeiFestgelegterNennweiteUeberschrittenTw(auswahlGrundZusatz, displayMaxFließg, ausgewählteNennweite!, displayFließgDesKleinstenRohrs, displayVolumenstrom);
-                    throw new RohrFilterException(teilstrecke, kleinstesRohrDeklassiert, meldung) { MessageLevel = MessageLevel.Info };
+                    throw new RohrFilterException(teilstrecke, kleinstesRohrDeklassiert, meldung) { MessageLevel = MessageLevel.Information };
                 }
                 
                 // Unlike the fixed-size case, the reason is added to the section before the
@@ -162,7 +162,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                 var nennweite = kleinstesRohrDeklassiert.Nennweite.ToString();
                 var messageText = DitaTextFactory.FliessgeschwindigkeitDerVerfuegbarenNennweitenIstZuGrossTw(auswahlGrundZusatz, displayMaxFließgeschwindigkeit, nennweite, displayFließgeschwindigkeit, displayVolumenStrom);
 
-                throw new RohrFilterException(teilstrecke, kleinstesRohrDeklassiert, messageText) { MessageLevel = MessageLevel.Info};
+                throw new RohrFilterException(teilstrecke, kleinstesRohrDeklassiert, messageText) { MessageLevel = MessageLevel.Information};
             }
 
             // Some, but not all, pipes pass. Example: candidates DN32, DN25 and DN20, a 2 m/s

@@ -32,7 +32,7 @@ public class KeineApparateInZirkulationValidationRule : ITeilstreckenModellValid
                      .SelectMany(ts => ts.Bauteile.OfType<Apparat>()))
         {
             var message = MessageFactory.CreateMessage(
-                new InvalidBauteilException(apparat, DitaTextFactory.ApparatInZirkulationsteilstreckeWirdNichtUnterstuetzt(apparat.DisplayName)), MessageLevel.Info);
+                new InvalidBauteilException(apparat, DitaTextFactory.ApparatInZirkulationsteilstreckeWirdNichtUnterstuetzt(apparat.DisplayName)), MessageLevel.Information);
             results.Add(message);
         }
 

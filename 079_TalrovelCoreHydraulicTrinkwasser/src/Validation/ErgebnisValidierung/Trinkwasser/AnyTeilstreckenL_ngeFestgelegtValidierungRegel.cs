@@ -31,7 +31,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             var messages = new List<IMessage>();
             if (auslegungsErgebnis.IsNetworkSourceSchematicDrawing)
             {
-                Teilstrecke[] verteilungsTeilstrecken = auslegungsErgebnis.Teilstrecken.Where(t => t.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser).ToArray();
+                Teilstrecke[] verteilungsTeilstrecken = auslegungsErgebnis.Teilstrecken.Where(t => t.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true).ToArray();
 
                 Teilstrecke[] teilstreckenOhneFestgelegteLänge =
                     verteilungsTeilstrecken.Where(t => t.IstBauteilInterneTeilstrecke == false &&

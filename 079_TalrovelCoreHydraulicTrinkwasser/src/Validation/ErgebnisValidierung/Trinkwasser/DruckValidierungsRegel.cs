@@ -94,7 +94,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                     // at InvalidInput level rather than Warning.
                     yield return MessageFactory.CreateMessage(
                     new InvalidBauteilException(mischverbraucher.Verbraucher, messageText) { CanDeleteBauteil = false },
-                        MessageLevel.InvalidInput);
+                        MessageLevel.Error);
                 }
             }
         }

@@ -76,7 +76,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                     DitaText druckFehlerTextItem = DitaTextFactory.TW_DruckmindererHinterdruck(mindestVersorgungsdruck.Value.GetGlobalDisplayStringInHPa(), minYWert.GetGlobalDisplayStringInHPa(), maxYWert.GetGlobalDisplayStringInHPa());
                     // The exception ties the message to this reducer, and the level marks it as an
                     // error rather than a warning.
-                    IMessage druckFehlerTextItemMessage = MessageFactory.CreateMessage(new InvalidBauteilException(druckminderer, druckFehlerTextItem), MessageLevel.Fehler);
+                    IMessage druckFehlerTextItemMessage = MessageFactory.CreateMessage(new InvalidBauteilException(druckminderer, druckFehlerTextItem), MessageLevel.Error);
                     messages.Add(druckFehlerTextItemMessage);
                 }
             }

@@ -158,7 +158,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 						}
 						else if (druckDifferenz < minimuAusgangsdruckAbweichung)
 						{
-							yield return MessageFactory.CreateMessage(new InvalidBauteilException(druckMinderer, DitaTextFactory.TW_DruckMindererDifferenzZuKlein(DruckverlustHPaGlobalizer.Global.GetDisplayString(druckDifferenz), DruckverlustHPaGlobalizer.Global.GetDisplayString(minimuAusgangsdruckAbweichung))), MessageLevel.Info);
+							yield return MessageFactory.CreateMessage(new InvalidBauteilException(druckMinderer, DitaTextFactory.TW_DruckMindererDifferenzZuKlein(DruckverlustHPaGlobalizer.Global.GetDisplayString(druckDifferenz), DruckverlustHPaGlobalizer.Global.GetDisplayString(minimuAusgangsdruckAbweichung))), MessageLevel.Information);
 						}
 					}
 					// The size check runs regardless of the pressure results and is skipped when

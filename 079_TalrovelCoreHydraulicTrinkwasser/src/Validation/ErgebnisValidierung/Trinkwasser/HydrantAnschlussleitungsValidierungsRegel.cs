@@ -53,7 +53,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                             {
                                var newMessage= MessageFactory.CreateMessage(
                                                 new InvalidTeilstreckenException(lastTs, DitaTextFactory.AnschlussleitungsLaengeHydrantS()),
-                                                MessageLevel.InvalidInput);
+                                                MessageLevel.Error);
                                 messages.Add(newMessage);
                             }
                         }

@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 				new ErsetzeThermischeVentileDurchStatischeVentileException(
 					zirkulationskreis.Bauteile.OfType<AutomatischesRegulierVentilBase>().Distinct().Skip(1).ToArray(),
 					DitaTextFactory.ProZirkulationskreisIstNurEinThermischesVentilZulaessig()),
-				MessageLevel.Critical);
+				MessageLevel.FatalError);
 		}
 	}
 }

@@ -111,7 +111,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 						else
 						{
 							// 75 % or less, exactly 75 % included, is reported only as info.
-							yield return MindestVolumenstromFürTurbulenteRingStrömungValidierungsRegel.ErstelleNichtTurbulentMessage(MessageLevel.Info, ringleitung, ringleitungBeginnendesBauteil, benötigterAnteilVomSpitzenvolumenstromFürTurbulenteRingströmung);
+							yield return MindestVolumenstromFürTurbulenteRingStrömungValidierungsRegel.ErstelleNichtTurbulentMessage(MessageLevel.Information, ringleitung, ringleitungBeginnendesBauteil, benötigterAnteilVomSpitzenvolumenstromFürTurbulenteRingströmung);
 						}
 					}
 				}

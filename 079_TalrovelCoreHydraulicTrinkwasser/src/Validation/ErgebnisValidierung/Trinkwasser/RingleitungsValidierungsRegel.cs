@@ -137,7 +137,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 					// implement IRohrnetzBauteil.
 					messages.Add(MessageFactory.CreateMessage(
 						new InvalidBauteilException((Talrovel.Core.PipeNetwork.Model.Bauteile.IRohrnetzBauteil) armatur, DitaTextFactory.ImRingDuerfenNurVavVerwendetWerden()),
-						MessageLevel.Info));
+						MessageLevel.Information));
 				}
 			}
 

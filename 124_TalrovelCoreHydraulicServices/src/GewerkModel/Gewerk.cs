@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Services.GewerkModel
     public class Gewerk : IGewerk
     {
         public static readonly Gewerk HeizUndKühlLast;
-        private static readonly Dictionary<string, Gewerk> RegistrierteGewerke;
+        private static readonly Dictionary<string, Gewerk> RegistrierteGewerke = new Dictionary<string, Gewerk>();
 
         /// <summary>
         /// Each tag string becomes a Tag once, here. A null tags array throws at construction.

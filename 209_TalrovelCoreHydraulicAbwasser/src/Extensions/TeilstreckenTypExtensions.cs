@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
         public static bool IstFallleitungOderVerzug(this TeilstreckenTyp? teilstreckenTyp)
         {
             return teilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung ||
-                   teilstreckenTyp == TeilstreckenTyp.Abwasser.Verzug;
+                   teilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitungsverzug;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
         /// </summary>
         public static readonly HashSet<Medium> DruckentwässerungsMedien = new HashSet<Medium>
             {
-                Medium.DruckentwässerungSchmutzwasser,
+                Medium.DruckentwässerungAbwasser,
                 Medium.DruckentwässerungMischwasser
             };
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Privat.Analyse;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Persistence;
 

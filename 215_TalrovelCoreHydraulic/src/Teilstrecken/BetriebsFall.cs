@@ -30,6 +30,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         Löschfall,
         Spülfall,
         ErsterAngenommenerBetriebsfall,
+        // Design case: the characteristic curves (073) and the wastewater report (277) read the results of this case
+        Auslegung,
     }
 
     /// <summary>

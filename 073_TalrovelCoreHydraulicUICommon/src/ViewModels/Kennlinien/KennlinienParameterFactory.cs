@@ -321,7 +321,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
           // An explicit case wins; otherwise the section's design case, else the general design
           // case.
           var betriebsFall = inputBetriebsFall ??
-                             (teilstrecke != null ? teilstrecke.AuslegungsFall.BetriebsFall : BetriebsFall.DesignCase);
+                             (teilstrecke != null ? teilstrecke.AuslegungsFall.BetriebsFall : BetriebsFall.Auslegung);
 
           try
           {
@@ -349,7 +349,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
     /// <param name="betriebsFall">The betriebsfall</param>
     /// <returns></returns>
     public static KennlinienParameter Create(IKennlinienDependencies dependencies, IProdukt produkt, bool forReport,
-      BetriebsFall betriebsFall = BetriebsFall.DesignCase)
+      BetriebsFall betriebsFall = BetriebsFall.Auslegung)
     {
       // Used for previews, so no einbauteil, fließweg or teilstrecke are needed.
       var factory = KennlinienParameterFactoryFactory.TryCreateFactory(dependencies);

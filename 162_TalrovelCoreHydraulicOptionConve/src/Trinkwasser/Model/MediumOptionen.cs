@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.Hydraulic.Contracts.DomainType;
 
 namespace Talrovel.Core.Hydraulic.OptionConverter.Trinkwasser.Model
 {

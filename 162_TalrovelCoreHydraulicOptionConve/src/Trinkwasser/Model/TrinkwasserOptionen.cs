@@ -5,6 +5,7 @@
 using System;
 using System.Collections.ObjectModel;
 using Talrovel.Core.Hydraulic.OptionConverter.Shared;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.OptionConverter.Trinkwasser.Model
 {

@@ -91,7 +91,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
 
 			if (kleinHebeAnlage)
 			{
-				MessageCollection.Add(DitaTextFactory.AW_HebeanlageBegrenzteVerwendung(), MessageLevel.Info);
+				MessageCollection.Add(DitaTextFactory.AW_HebeanlageBegrenzteVerwendung(), MessageLevel.Information);
 			}
 
 			// Ventilation is sized last because it reads the product that the pressure-pipe sizing
@@ -250,7 +250,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
 			}
 			else
 			{
-				MessageCollection.Add(new InvalidBauteilExceptionWithoutDeleteQuickFix(hebeanlage, DitaTextFactory.AW_HebeanlageZuKlein(hebeanlage.DisplayName)), MessageLevel.Info);
+				MessageCollection.Add(new InvalidBauteilExceptionWithoutDeleteQuickFix(hebeanlage, DitaTextFactory.AW_HebeanlageZuKlein(hebeanlage.DisplayName)), MessageLevel.Information);
 			}
 		}
 

@@ -83,7 +83,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
 
             if (istKleinHebeAnlageBenutzt)
             {
-                MessageCollection.Add(DitaText.AW_HebeanlageBegrenzteVerwendung(), MessageLevel.Info);
+                MessageCollection.Add(DitaText.AW_HebeanlageBegrenzteVerwendung(), MessageLevel.Information);
             }
 
             // Lüftungsleitungen von Hebeanlagen dimensionieren
@@ -214,7 +214,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
             }
             else
             {
-                MessageCollection.Add(new InvalidBauteilExceptionWithoutDeleteQuickFix(hebeAnlage, DitaText.AW_HebeanlageZuKlein(hebeAnlage.DisplayName)), MessageLevel.Info);
+                MessageCollection.Add(new InvalidBauteilExceptionWithoutDeleteQuickFix(hebeAnlage, DitaText.AW_HebeanlageZuKlein(hebeAnlage.DisplayName)), MessageLevel.Information);
             }
         }
 

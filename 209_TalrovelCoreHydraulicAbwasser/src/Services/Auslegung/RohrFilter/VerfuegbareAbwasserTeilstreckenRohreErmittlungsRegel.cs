@@ -121,7 +121,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter
         {
             if (_rohrverjüngungInEinzelanschluss && teilstrecke is DruckentwässerungsTeilstrecke)
             {
-                return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Dachablauf ? MessageLevel.Error : MessageLevel.Info;
+                return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Dachablauf ? MessageLevel.Error : MessageLevel.Information;
             }
 
             return base.GetMessageLevelFürNennweitenVergrößerungsMessage(teilstrecke);

@@ -35,13 +35,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       new[]
       {
         Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung,
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlueftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
@@ -50,7 +50,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
@@ -62,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlueftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.DirekteNebenlueftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
@@ -74,7 +74,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlueftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung),
@@ -86,7 +86,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
@@ -98,7 +98,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
@@ -110,7 +110,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlueftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
@@ -247,7 +247,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
             MessageLevel.Warning);
         }
 
-        return TeilstreckenTyp.Abwasser.Hauptlueftung;
+        return TeilstreckenTyp.Abwasser.Hauptlüftung;
       }
 
       if (IsDirekteNebenlüftung(teilstrecke))
@@ -263,7 +263,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       var teilstreckenTypBeiAbgehendenLüftungsteilstrecken =
         TryGetTeilstreckenTypBeiAbgehendenLüftungsteilstrecken(teilstrecke, abgehendeTeilstreckenTypen);
       if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Sammelhauptlueftung
-          || teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Hauptlueftung)
+          || teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Hauptlüftung)
       {
         if (teilstrecke.Bauteile.OfType<LüftungsStartBauteil>().Any(sb => sb is BelüftungsVentil))
         {
@@ -539,7 +539,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       {
         if (this.GetTeilstreckenTyp(direkteNebenOderHauptlüftung) == TeilstreckenTyp.Abwasser.DirekteNebenlueftung)
         {
-          direkteNebenOderHauptlüftung.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Hauptlueftung;
+          direkteNebenOderHauptlüftung.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Hauptlüftung;
         }
 
         return false;
@@ -568,12 +568,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
 
       if (this.GetTeilstreckenTyp(direkteNebenOderHauptlüftung) == TeilstreckenTyp.Abwasser.DirekteNebenlueftung)
       {
-        direkteNebenOderHauptlüftung.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Hauptlueftung;
+        direkteNebenOderHauptlüftung.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Hauptlüftung;
         // At least two main vents leaving one predecessor turn that predecessor, and its
         // ventilation ancestors, into a collective main.
         if (
           einzigeVorgänger.AuslegungsFall.AbgehendeTeilstrecken.Count(
-            t => this.GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Hauptlueftung) >= 2)
+            t => this.GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Hauptlüftung) >= 2)
         {
           this.TryÄndereVorgängerZuSammelhauptlüftung(einzigeVorgänger);
         }
@@ -679,7 +679,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
 
         if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken.HasValue)
         {
-            if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Hauptlueftung
+            if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Hauptlüftung
                     || teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Sammelhauptlueftung)
             {
                 // A main or collective main vent may not have incoming non-ventilation sections;

@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                 // Only the leading connection pipes of the flow path are checked. Everything from
                 // the first section that is neither a single nor a collective connection pipe
                 // onward is ignored.
-                var anschlussleitungen = GetLeitungen(fließweg.TeilstreckenInFließrichtung(), TeilstreckenTyp.Abwasser.EinzelAnschlussleitung, TeilstreckenTyp.Abwasser.SammelAnschlussleitung);
+                var anschlussleitungen = GetLeitungen(fließweg.TeilstreckenInFließrichtung(), TeilstreckenTyp.Abwasser.Einzelanschlussleitung, TeilstreckenTyp.Abwasser.SammelAnschlussleitung);
                 var positionValidation = Validate(anschlussleitungen);
                 var messagesArray = positionValidation.ToArray();
 
@@ -63,12 +63,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
             var messages = new List<IMessage>();
 
             //Überprüfung der Länge von belüfteten Einzelanschlussleitungen
-            var belüfteteEinzelzuleitungen = GetLeitungen(teilstrecken, TeilstreckenTyp.Abwasser.EinzelAnschlussleitung)
+            var belüfteteEinzelzuleitungen = GetLeitungen(teilstrecken, TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                 .ToArray().Where(ts => ts.AuslegungsFall.GetAbwasserDaten().IstBelüftet).ToArray();
             messages.AddRange(ValidateLängeBelüfteteEinzelzuleitung(belüfteteEinzelzuleitungen));
 
             //Überprüfung des vertikalen Versatzes von belüfteten Einzel- und Sammelanschlussleitungen
-            var belüfteteSalUndEal = GetLeitungen(teilstrecken, TeilstreckenTyp.Abwasser.EinzelAnschlussleitung, TeilstreckenTyp.Abwasser.SammelAnschlussleitung).ToArray();
+            var belüfteteSalUndEal = GetLeitungen(teilstrecken, TeilstreckenTyp.Abwasser.Einzelanschlussleitung, TeilstreckenTyp.Abwasser.SammelAnschlussleitung).ToArray();
 
             // The vertical check runs over the whole leading connection set as soon as one section
             // in it is ventilated, so unventilated sections also count toward the 3 m limit. In
@@ -101,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
 
         internal IEnumerable<IMessage> ValidateLängeUnbelüfteteSammelanschlussUndEinzelzuleitungen(AbwasserTeilstrecke[] unbelüfteteSalUndEal)
         {
-            var unbelüfteteEinzelzuleitungen = unbelüfteteSalUndEal.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.EinzelAnschlussleitung).ToArray();
+            var unbelüfteteEinzelzuleitungen = unbelüfteteSalUndEal.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung).ToArray();
 
             var robustnessMessage = ValidateLängeUnbelüfteteEinzelzuleitung(unbelüfteteEinzelzuleitungen);
 

@@ -97,7 +97,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                     // This level is used only by the 45 mm rule. The 70 mm rule is always an
                     // Error, the 35 mm rule always Info, and the 55 mm pressure rule always a
                     // Warning, whatever the section type.
-                    MessageLevel messageLevel = ts is DruckentwässerungsTeilstrecke ? MessageLevel.Warning : MessageLevel.Info;
+                    MessageLevel messageLevel = ts is DruckentwässerungsTeilstrecke ? MessageLevel.Warning : MessageLevel.Information;
                     // The minimum connection diameter is rounded to a whole millimetre here. The
                     // 125 mm split then decides between the 45 mm and the 35 mm limit.
                     int nennweite = Convert.ToInt32(dach.Produkt.Anschluss.MinimalerVerbindungsdurchmesserInMillimeter);
@@ -136,7 +136,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                                 new InvalidBauteilException(dach,
                                     DitaTextFactory.AW_UeberschreitungAufstauhöhe_35mmKleinerDN125(
                                         Länge.FromMilliMeter(aufstauhöheInMm).GetGlobalDisplayStringInMm(),
-                                        Länge.FromMilliMeter(35).GetGlobalDisplayStringInMm())), MessageLevel.Info);
+                                        Länge.FromMilliMeter(35).GetGlobalDisplayStringInMm())), MessageLevel.Information);
                             result.Add(message);
                         }
                     }

@@ -52,7 +52,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                                 MessageFactory.CreateMessage(new InvalidTeilstreckenException(ts,
                                         DitaText.AW_DruckleitungFließgeschwindigkeitsbereichverlassen(
                                             vTeilstrecke.InMeterProSec.ToString("F2"))),
-                                    MessageLevel.Info);
+                                    MessageLevel.Information);
 
                             messages.Add(message);
                         }

@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                     {
                         // The minimum is shown without decimals and the actual value with one, for
                         // example "50" against "42.3".
-                        var message = MessageFactory.CreateMessage(new InvalidTeilstreckenException(t, DitaTextFactory.MinimalerFüllungsgradUnterschritten(minimalerFüllungsgrad.InProzent.ToString("F0"), füllungsgrad.Value.InProzent.ToString("F1"))), MessageLevel.Info);
+                        var message = MessageFactory.CreateMessage(new InvalidTeilstreckenException(t, DitaTextFactory.MinimalerFüllungsgradUnterschritten(minimalerFüllungsgrad.InProzent.ToString("F0"), füllungsgrad.Value.InProzent.ToString("F1"))), MessageLevel.Information);
                         messages.Add(message);
                     }
                 }

@@ -72,7 +72,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                     {
                         messages.Add(Talrovel.Common.UiServices.Messages.MessageFactory.CreateMessage(
                             new InvalidTeilstreckenException(aktuell, DitaTextFactory.AW_DR_FallNennweitenVergroesserung()),
-                            MessageLevel.Warn));
+                            MessageLevel.Warning));
                     }
                     previous = aktuell.Rohr;
                 }
@@ -458,7 +458,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
             return Talrovel.Common.UiServices.Messages.MessageFactory.CreateMessage(
                 new InvalidTeilstreckenException(teilstreckenImMeter,
                     DitaTextFactory.AW_AnschlussfreieZoneNachBackFlip(MindestLängeAnschlussFreiNachBackFlip.InMeter.ToString("F1"), anschlussfreieStrecke.InMeter.ToString("F2"))),
-                MessageLevel.Warn);
+                MessageLevel.Warning);
         }
     }
 }

@@ -170,7 +170,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                     ergebnisMessages.Add(MessageFactory.CreateMessage(new InvalidTeilstreckenException(
                             falscheEinleitungen,
                             DitaTextFactory.AW_FallleitungsverzugKleinerGleich2m()),
-                        MessageLevel.Info));
+                        MessageLevel.Information));
                 }
             }
 

@@ -100,7 +100,7 @@ public class HebeanlagenValidierungsRegel : ServiceRule, IAbwasserResultValidati
                 DitaTextFactory.AW_HebeanlageNutzvolumen(
                     minBehälterVolumen.GetGlobalDisplayStringInLtr(),
                     hebeAnlage.NutzVolumen.Value.GetGlobalDisplayStringInLtr()));
-            return MessageFactory.CreateMessage(exception, MessageLevel.Info);
+            return MessageFactory.CreateMessage(exception, MessageLevel.Information);
         }
 
         return null;

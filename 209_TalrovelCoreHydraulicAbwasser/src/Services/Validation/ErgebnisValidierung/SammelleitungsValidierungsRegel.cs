@@ -52,7 +52,7 @@ public class SammelleitungsValidierungsRegel : ServiceRule, IAbwasserResultValid
             {
                 if (!teilstrecke.AuslegungsFall.GetAbwasserDaten().IstBelüftet)
                 {
-                    var message = MessageFactory.CreateMessage(new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_UnbeluefteteSammelleitungBrauchtDn70UeberDach()), MessageLevel.Info);
+                    var message = MessageFactory.CreateMessage(new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_UnbeluefteteSammelleitungBrauchtDn70UeberDach()), MessageLevel.Information);
                     // A collecting line can lie on several flow paths; this skips it if a message
                     // already names the same section, so each one is reported once.
                     if (!meldungen.Select(m => new { m, ex = m.TryGetExceptionOfType<InvalidTeilstreckenException>() }).Where(a => a.ex?.Teilstrecken.Contains(teilstrecke) == true).Select(a => a.m).Any())

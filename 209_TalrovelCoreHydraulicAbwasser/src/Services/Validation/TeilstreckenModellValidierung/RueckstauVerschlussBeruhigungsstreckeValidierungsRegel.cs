@@ -60,7 +60,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                         new InvalidBauteilExceptionWithoutDeleteQuickFix(
                             invalidbauteile,
                             DitaTextFactory.AW_RückstauVerschlussOhneBeruhigungsstrecke()),
-                        Messages.Contracts.MessageLevel.Warn);
+                        Messages.Contracts.MessageLevel.Warning);
 
                     result.Add(result1);
                 }

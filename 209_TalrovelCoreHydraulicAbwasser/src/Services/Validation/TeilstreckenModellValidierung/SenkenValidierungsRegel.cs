@@ -78,7 +78,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             // paths touch it.
             return invalidBauteile.Select(t => MessageFactory.CreateMessage(
                 new InvalidTeilstreckenException(t, DitaTextFactory.AW_ZeichnungSenkeInLeitungssystem()),
-                Messages.Contracts.MessageLevel.Warn));
+                Messages.Contracts.MessageLevel.Warning));
         }
 
         private void PrüfePosition(

@@ -45,7 +45,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken.Split
     {
       // The chain type is fixed by the first component with a defined orientation and never
       // changes for the rest of the chain.
-      if (aktuellerKettenTyp != StreckenOrientierungsTyp.Undefiniert)
+      if (aktuellerKettenTyp != StreckenOrientierungsTyp.Unbestimmt)
         return;
       aktuellerKettenTyp = einbauteilMitOrientierung.Typ;
     }

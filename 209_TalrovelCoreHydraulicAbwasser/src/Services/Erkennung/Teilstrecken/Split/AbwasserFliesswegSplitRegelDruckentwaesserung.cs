@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken.Split
     {
       // A split is a candidate only when both orientations are defined and differ, and the
       // component is not a bevel closing a section after a horizontal run.
-      var latentSplitten = aktuellerKettenTyp != einbauteilMitOrientierung.Typ && einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Undefiniert && aktuellerKettenTyp != StreckenOrientierungsTyp.Undefiniert && !einbauteilMitOrientierung.IstFaseAmEndeVonTeilstreckeNachHorizontalemAbschnitt(aktuellerKettenTyp, relevanteEinbauteile);
+      var latentSplitten = aktuellerKettenTyp != einbauteilMitOrientierung.Typ && einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Unbestimmt && aktuellerKettenTyp != StreckenOrientierungsTyp.Unbestimmt && !einbauteilMitOrientierung.IstFaseAmEndeVonTeilstreckeNachHorizontalemAbschnitt(aktuellerKettenTyp, relevanteEinbauteile);
       // The checks run in order and at most one applies: a short vertical bevel cancels a
       // candidate split, while a step onto a purely vertical component or a long pipe after pipes
       // forces one.

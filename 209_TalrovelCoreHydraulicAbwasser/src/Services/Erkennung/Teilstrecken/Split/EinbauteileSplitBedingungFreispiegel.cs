@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken.Split
     /// </summary>
     public static bool PrüfeObNeueKette(EinbauteilOrientierung einbauteilMitOrientierung, Einbauteil[] relevanteEinbauteile, StreckenOrientierungsTyp aktuellerKettenTyp)
     {
-      return aktuellerKettenTyp != einbauteilMitOrientierung.Typ && einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Undefiniert && aktuellerKettenTyp != StreckenOrientierungsTyp.Undefiniert && !einbauteilMitOrientierung.IstFaseAmEndeVonTeilstreckeNachHorizontalemAbschnitt(aktuellerKettenTyp, relevanteEinbauteile);
+      return aktuellerKettenTyp != einbauteilMitOrientierung.Typ && einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Unbestimmt && aktuellerKettenTyp != StreckenOrientierungsTyp.Unbestimmt && !einbauteilMitOrientierung.IstFaseAmEndeVonTeilstreckeNachHorizontalemAbschnitt(aktuellerKettenTyp, relevanteEinbauteile);
     }
   }
 }

@@ -147,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             {
                 // A cover with no area name only produces an info message, but it still blocks the
                 // success message for its height.
-                errors.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(schacht, DitaTextFactory.AW_BauteilOhneFreiflaeche(schacht.DisplayName)), MessageLevel.Info));
+                errors.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(schacht, DitaTextFactory.AW_BauteilOhneFreiflaeche(schacht.DisplayName)), MessageLevel.Information));
 
                 return null;
             }

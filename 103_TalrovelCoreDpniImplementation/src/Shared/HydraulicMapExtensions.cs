@@ -110,7 +110,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         {
             // Only a drinking-water result has pressure stages with circulation systems; any other
             // result yields an empty array.
-            if (auslegungsErgebnis is not TrinkwasserAuslegungsErgebnis ergebnis)
+            if (auslegungsErgebnis is not ITrinkwasserAuslegungsErgebnis ergebnis)
             {
                 return [];
             }
@@ -156,7 +156,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
                 {
                     // AnRingleitung becomes true as soon as one of the component's flow paths has
                     // a section typed Trinkwasser; sections without Merkmale never count.
-                    if (val.Select(ts => ts.Merkmale?.TeilstreckenTyp).Any(teilstreckenTyp => teilstreckenTyp == TeilstreckenTyp.Trinkwasser))
+                    if (val.Select(ts => ts.Merkmale?.TeilstreckenTyp).Any(teilstreckenTyp => teilstreckenTyp?.IsTrinkwasser() == true))
                     {
                         anRingleitung = true;
                         continue;

@@ -8,7 +8,7 @@ namespace Talrovel.Common.Installation
   /// A product derivative such as "DE-N": the assortment ("DE") and the installation
   /// specification ("N"), joined by '-'. Two derivatives are equal when their ids are.
   /// </summary>
-  public sealed class Derivat : IEquatable<Derivat>
+  public sealed partial class Derivat : IEquatable<Derivat>
   {
     public Derivat(string id)
     {

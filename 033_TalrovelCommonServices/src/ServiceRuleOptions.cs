@@ -7,7 +7,7 @@ namespace Talrovel.Common.Services
     /// Options of a service rule; a rule runs only while its options are enabled.
     /// </summary>
     [Serializable]
-    public class ServiceRuleOptions : IServiceRuleOptions
+    public partial class ServiceRuleOptions : IServiceRuleOptions
     {
         public bool IsEnabled { get; set; }
     }

@@ -20,7 +20,7 @@ namespace Talrovel.Studio.InternalTools
         /// No dependency list is passed to the base, so this plugin declares none.
         /// </summary>
         public Plugin(IApplicationFolders applicationFolders)
-            : base("GetAllElementProperties", "GetAllElementProperties für Talrovel Studio", (IEnumerable<string>)null)
+            : base("GetAllElementProperties", "GetAllElementProperties für Talrovel Studio", null)
         {
             _applicationFolders = applicationFolders;
             SetImage("Images/plugin_32.png");

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using Talrovel.Core.Partslist.Generator;
+using Talrovel.Common.Partslist.Services;
 
 namespace Talrovel.Studio.Partslist.Commands
 {
@@ -74,7 +75,7 @@ namespace Talrovel.Studio.Partslist.Commands
                 if (result == StücklistenActionInterpreter.Result.Cancel)
                     return false;
 
-                if (result == StücklistenActionInterpreter.Result.ContinueWithoutSave)
+                if (result == StücklistenActionInterpreter.Result.No)
                     _executeAction = null;
                 else
                 {
@@ -117,9 +118,9 @@ namespace Talrovel.Studio.Partslist.Commands
             switch (TalrovelMessageBoxResult)
             {
                 case TalrovelMessageBoxResult.Yes:
-                    return StücklistenActionInterpreter.Result.Execute;
+                    return StücklistenActionInterpreter.Result.Yes;
                 case TalrovelMessageBoxResult.No:
-                    return StücklistenActionInterpreter.Result.ContinueWithoutSave;
+                    return StücklistenActionInterpreter.Result.No;
                 case TalrovelMessageBoxResult.Cancel:
                     return StücklistenActionInterpreter.Result.Cancel;
                 default:

@@ -2,7 +2,6 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Graphics;
-using Talrovel.Common.Logging;
 using Talrovel.Common.Printing.Contracts.UniversalReportModel;
 using Talrovel.Common.Services.Catalogs;
 using Talrovel.Common.Services.Localization;

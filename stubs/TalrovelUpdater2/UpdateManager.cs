@@ -7,10 +7,11 @@ namespace TalrovelUpdater2
     {
         /// <summary>
         /// Looks for an update of the program at exePath (null: the running program); silent
-        /// checks show no message.
+        /// checks show no message. True when an update was found and is to be installed.
         /// </summary>
-        public static void CheckForUpdate(bool silent, string exePath)
+        public static bool CheckForUpdate(bool silent, string exePath)
         {
+            return false;
         }
 
         /// <summary>

@@ -19,8 +19,13 @@ namespace Wastewater.Tests
     /// The foul-water flow of a small drainage system: three fixtures on their connection pipes run
     /// into one collecting pipe; the discharge units are summed there to Qww = K * sqrt(sum DU).
     /// </summary>
+    [Collection(BauteilbibliothekStub)]
     public class WastewaterFlowTests
     {
+        // Rhino Mocks records stubs in shared state: the classes that stub the component library
+        // run one after another.
+        internal const string BauteilbibliothekStub = "Bauteilbibliothek-Stub";
+
         private static readonly GleichzeitigkeitOptionen K05 = new GleichzeitigkeitOptionen("K05", false, 0.5, "Wohnungen");
         private static readonly GleichzeitigkeitOptionen K10 = new GleichzeitigkeitOptionen("K10", true, 1.0, "Labor");
 

@@ -1,4 +1,5 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using System;
 using System.Globalization;

@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Converters
     /// Appends to the view model's collections without clearing them, so calling twice on the same
     /// view model duplicates every entry.
     /// </summary>
-    public static void ConvertRohrUndProduktOptions(OptionenViewModel optionenViewModel, Contracts.Optionen.Immutable.Optionen opts)
+    public static void ConvertRohrUndProduktOptions(OptionenViewModel optionenViewModel, Hydraulic.Contracts.Optionen.Immutable.Optionen opts)
     {
       optionenViewModel.AktiveProduktFolgen.AddRange(opts.SymbolToProduktfolgeMappings.Select((s) =>
       {

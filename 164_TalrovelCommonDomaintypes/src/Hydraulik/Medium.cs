@@ -244,5 +244,25 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         StandardGewerk,
         DruckentwässerungMischwasser,
         Rigolenversickerung,
+        // Storage-charging media that the drinking-water pipe sizing (079) keeps out of the smaller main distribution lines
+        Speicherladung_RLT,
+        Speicherladung_TWE,
+        // Media that the section type options (073) list in their display order
+        Heißreinwasser,
+        Niederschlagswasser,
+        SchichtungswasserA,
+        SchichtungswasserB,
+        SchichtungswasserC,
+        SchichtungswasserD,
+        Grauwasser,
+        Trappenfett,
+        Trappenwasser,
+        Schmutzabwasser,
+        Mischabwasser,
+        Gas,
+        // The return partner of Vorlauf (heating valve blocks, 241).
+        Rücklauf,
+        // The connection sections of a single-pipe heating loop (167).
+        Heizung_EinrohrAnbindung,
     }
 }

@@ -1,4 +1,3 @@
-using Talrovel.Core.Produktdaten.Services.Dtos;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Extensions

@@ -10,11 +10,8 @@ using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
-using Talrovel.Core.Hydraulic.Services.Betriebsdaten.MindestFließgeschwindigkeit;
-using Talrovel.Core.Hydraulic.Services.Betriebsdaten.SollFüllungsgrad;
 using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Teilstrecken.Immutable;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Extensions;
@@ -61,7 +58,7 @@ public static class TeilstreckeExtensions
     public static bool IstEinzelOderSammelAnschlussLeitung(this Teilstrecke teilstrecke)
     {
         // Only these two types count. Other types, including a missing type, give false.
-        return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanlage ||
+        return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung ||
                teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung;
     }
 
@@ -230,13 +227,13 @@ public static class TeilstreckeExtensions
     #region collection extensions
 
     /// <summary>
-    /// Ermittelt die Summe der Längen aller Teilstrecken, die dem Typ <see cref="TeilstreckenTyp.Abwasser.Einzelanlage"/> entsprechen.
+    /// Ermittelt die Summe der Längen aller Teilstrecken, die dem Typ <see cref="TeilstreckenTyp.Abwasser.Einzelanschlussleitung"/> entsprechen.
     /// </summary>
     /// <param name="teilstrecken">Die Menge von Teilstrecken</param>
-    /// <returns>Die Summe der Längen der Teilstrecken, die dem Typ <see cref="TeilstreckenTyp.Abwasser.Einzelanlage"/> entsprechen</returns>
+    /// <returns>Die Summe der Längen der Teilstrecken, die dem Typ <see cref="TeilstreckenTyp.Abwasser.Einzelanschlussleitung"/> entsprechen</returns>
     public static Länge GetEinzelanschlussleitungslänge(this IEnumerable<Teilstrecke> teilstrecken)
     {
-        return GetLeitungsLängeFürTeilstreckenTyp(teilstrecken, TeilstreckenTyp.Abwasser.Einzelanlage);
+        return GetLeitungsLängeFürTeilstreckenTyp(teilstrecken, TeilstreckenTyp.Abwasser.Einzelanschlussleitung);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
     /// or laid out by the design.
     /// </summary>
     [Serializable]
-    public class Dämmung
+    public partial class Dämmung
     {
         public Dämmung()
         {

@@ -10,6 +10,8 @@ using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Studio.ProduktFolgenEditor.Repositories;
 using Produktfolge = Talrovel.KTS.Products.Produktfolgen.Model.Produktfolge;
 using ProduktfolgeItem = Talrovel.Material.ProductSeries.Model.Produktfolgen.ProduktfolgeItem;
+using ProduktfolgenGruppe = Talrovel.Material.ProductSeries.Model.Produktfolgen.ProduktfolgenGruppe;
+using RohreFormstücke = Talrovel.Material.TechnicalData.RohreFormstücke;
 
 namespace Talrovel.Studio.ProduktFolgenEditor.Services
 {
@@ -83,7 +85,7 @@ namespace Talrovel.Studio.ProduktFolgenEditor.Services
             {
                 IFormstückMit2Anschlüssen formstück2Anschlüsse = technischeDaten as IFormstückMit2Anschlüssen;
                 return formstück2Anschlüsse != null &&
-                    formstück2Anschlüsse.EinzelwiderstandsKurzzeichen == RohreFormstücke.EinzelwiderstandsKurzzeichen.Bogen90 &&
+                    formstück2Anschlüsse.EinzelwiderstandsKurzzeichen == RohreFormstücke.EinzelwiderstandsKurzzeichen.W90 &&
                     formstück2Anschlüsse.Anschluss1.MinimalerVerbindungsdurchmesserInMillimeter >= kleinsteNennweite - 0.1 && formstück2Anschlüsse.Anschluss1.MinimalerVerbindungsdurchmesserInMillimeter <= größteNennweite + 0.1;
             }
         }

@@ -7,6 +7,7 @@ using Talrovel.Core.Material.Model;
 using Talrovel.Material.Articles.Contract;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.Articles.Contract.Repositories;
+using IManufacturerRepository = Talrovel.Core.Material.Model.IManufacturerRepository;
 
 namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
 {

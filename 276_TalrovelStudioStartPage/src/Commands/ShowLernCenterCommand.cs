@@ -1,6 +1,5 @@
 using Talrovel.Common.Utilities;
 using Talrovel.Studio.Engine.CommandModel;
-using Talrovel.Studio.Engine.Services.Interaction;
 using Talrovel.Studio.StartPage.ViewModels;
 
 namespace Talrovel.Studio.StartPage.Commands

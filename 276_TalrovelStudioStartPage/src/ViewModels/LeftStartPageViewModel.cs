@@ -185,7 +185,7 @@ namespace Talrovel.Studio.StartPage.ViewModels
         { 
             get
             {
-                return OnlineHelpUtils.GetOnlineHelpBaseUrl(_licenseService.Installations.LicenseVersion);
+                return OnlineHelpUtils.GetOnlineHelpBaseUrl(_licenseService.Installations.LicenseVersion, OnlineHelpProductId.None);
             } 
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using Talrovel.Common.Utilities.Internet;
+using Talrovel.Common.Internet;
 using Talrovel.Studio.Engine.Annotations;
 using Talrovel.Ui.Wpf.Commands;
 

@@ -14,13 +14,13 @@ using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Engine.Infos;
 using Talrovel.Studio.Engine.Perspectives;
 using Talrovel.Studio.Engine.Services.Licensing;
-using Talrovel.Studio.Engine.UI;
-using Talrovel.Studio.Engine.Windows.Startup;
 using Talrovel.Studio.Services;
 using Talrovel.Studio.StartPage.Properties;
 using Talrovel.Studio.UI.WPF.Commands;
 using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Ui.Wpf.ViewModels;
+using OpenProjectCommand = Talrovel.Studio.UI.WPF.Commands.OpenProjectCommand;
+using OpenLastProjectCommand = Talrovel.Studio.UI.WPF.Commands.OpenLastProjectCommand;
 
 namespace Talrovel.Studio.StartPage.ViewModels
 {

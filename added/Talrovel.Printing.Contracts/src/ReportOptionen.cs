@@ -5,7 +5,7 @@ namespace Talrovel.Printing.Contracts
     /// <summary>
     /// Die Optionen eines Reports als Baum von Druck-Variablen.
     /// </summary>
-    public class ReportOptionen
+    public partial class ReportOptionen
     {
         public List<PrintVariable> Variables { get; set; }
     }

@@ -127,7 +127,7 @@ namespace Talrovel.Studio.Wizards.ProjectWizards.Controls
             {
                 StudioDialogs.ShowMessageBox(string.Format("Das Projekt '{0}' ist noch geöffnet. Bitte zuerst schließen.",
                                                            this.Filename), "Projekt aktiv",
-                                             Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxButton.Ok,
+                                             Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxButton.OK,
                                              Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxImage.Error,
                                              Ui.Wpf.Dialogs.MessageBox.TalrovelMessageBoxResult.None);
                 return;

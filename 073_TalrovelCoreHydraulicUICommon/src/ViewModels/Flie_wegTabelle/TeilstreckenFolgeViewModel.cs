@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Common.WPF.Annotations;
 using Talrovel.Core.Hydraulic.Fließwege;

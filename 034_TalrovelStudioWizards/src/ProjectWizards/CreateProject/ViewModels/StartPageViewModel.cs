@@ -14,7 +14,6 @@ using Talrovel.Common.Exceptions;
 using System.Windows;
 using Talrovel.Studio.Engine.Infos;
 using Talrovel.Studio.Services;
-using Talrovel.Studio.Engine.Services.ResourceManagers;
 using Talrovel.Ui.Wpf.Graphics;
 
 namespace Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Talrovel.Studio.Engine.DocumentModel.ProjectTemplate;
+using static Talrovel.Studio.Engine.DocumentModel.ProjectTemplate;
 using Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels;
 using Telerik.Windows.Controls;
 

@@ -7,7 +7,7 @@ public class OpenProjectViewModel : WizardPageViewModel
 {
     public OpenProjectViewModel() : base("Projekt öffnen")
     {
-        var bitmap = this.CreateBitmapImageFromResource("Images/OpenProjectWizard.png");
+        var bitmap = ImageHelper.CreateBitmapImageFromResource(this, "Images/OpenProjectWizard.png");
         Image = bitmap;
     }
 

@@ -188,7 +188,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
             if (istUngedämmtByDefault == null)
                 istUngedämmtByDefault = medium.IstAbwasserSammelMedium() || medium == Medium.Luft;
             if ((bool)istUngedämmtByDefault)
-                tso.Dämmung.DämmstoffBerechnungsArt = DämmstoffBerechnungsArt.Kein;
+                tso.Dämmung.DämmstoffBerechnungsArt = DämmstoffBerechnungsArt.Ungedämmt;
             TeilstreckenTypen.Add(tso);
         }
     }

@@ -15,6 +15,10 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Common
             DisplayName = displayName;
             Description = description;
         }
+
+        public LocalizedObject(T key, string displayName) : this(key, displayName, null)
+        {
+        }
         
         public override string ToString()
         {

@@ -1,5 +1,6 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Extensions;
@@ -350,7 +351,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Teilstrecken
             Bauabschnitt = BauabschnittFactory();
             Bauabschnitt.Initialize(
                 () => Merkmale.BauabschnittId != null ? new Bauabschnitt(Merkmale.BauabschnittId) : null,
-                value => { Merkmale.BauabschnittId = value?.BauabschnittId; },
+                value => { Merkmale.BauabschnittId = value?.Name; },
                 () => Merkmale.BauabschnittId != null);
 
             // **** Rohrfolge ****

@@ -11,7 +11,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Ergebnisse;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Topologies;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
 {

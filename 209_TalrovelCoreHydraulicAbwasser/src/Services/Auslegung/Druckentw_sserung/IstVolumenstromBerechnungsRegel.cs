@@ -7,7 +7,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Ergebnisse;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Topologies;
 using Talrovel.Core.Hydraulic.Fließwege;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung

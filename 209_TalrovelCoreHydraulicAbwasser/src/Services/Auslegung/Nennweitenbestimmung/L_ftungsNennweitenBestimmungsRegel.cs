@@ -101,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 				case TeilstreckenTyp.Abwasser.Hauptlüftung:
 					DimensioniereHauptlüftung(teilstrecke, verfügbareRohre, abgehendeTeilstrecken);
 					break;
-				case TeilstreckenTyp.Abwasser.SammelHauptlüftung:
+				case TeilstreckenTyp.Abwasser.Sammelhauptlüftung:
 					DimensioniereSammelhauptlüftung(teilstrecke, verfügbareRohre, abgehendeTeilstrecken);
 					break;
 				case TeilstreckenTyp.Abwasser.Belüftungsventil:
@@ -270,7 +270,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 					// hat Hauptlüftungen gefunden
 					ergebnis.Add(teilstrecke);
 				}
-				else if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.SammelHauptlüftung)
+				else if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelhauptlüftung)
 				{
 					// ist Sammelhauptlüftung, suche rekursiv weiter
 					ergebnis.AddRange(ErmittleAnhängigeHauptlüftungen(teilstrecke.AuslegungsFall.AbgehendeTeilstrecken));

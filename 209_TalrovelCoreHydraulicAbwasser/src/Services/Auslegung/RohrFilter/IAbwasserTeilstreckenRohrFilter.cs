@@ -1,17 +1,9 @@
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Fließweg;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Properties;
-using Talrovel.Core.Hydraulic.Contracts.Extensions;
-using Talrovel.Core.Hydraulic.Model.AuslegungsTypen;
-using Talrovel.Core.Hydraulic.Services.Auslegung.Auswahlregeln.Implementierungsfelder;
-using Talrovel.Core.Hydraulic.Services.Auslegung.Auswahlregeln.MedienErmittler;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Material;
-using Talrovel.Material.Articles.ArticleCatalog.ArticleType;
-using Talrovel.Material.Articles.ArticleCatalog.HydraulicData;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Model;
 using System;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter

@@ -38,85 +38,85 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
           }),
         Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung,
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung,
           new[]
           {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Sammelhauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
           }),
         Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung,
-          new[]
-          {
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.DirekteNebenlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
-          }),
-        Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung,
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung,
           new[]
           {
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.DirekteNebenlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
           }),
         Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung,
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung,
+          new[]
+          {
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Hauptlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
+          }),
+        Tuple.Create(
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung,
           new[]
           {
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Umlueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Umlüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
           }),
         Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung,
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung,
           new[]
           {
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Umgehungslueftung),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)TeilstreckenTyp.Abwasser.Umgehungslüftung),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
           }),
         Tuple.Create(
-          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil,
+          (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil,
           new[]
           {
             Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Hauptlüftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslueftung, (TeilstreckenTyp?)null),
-            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belueftungsventil, (TeilstreckenTyp?)null)
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Sammelhauptlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.DirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.IndirekteNebenlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umlüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Umgehungslüftung, (TeilstreckenTyp?)null),
+            Tuple.Create((TeilstreckenTyp)TeilstreckenTyp.Abwasser.Belüftungsventil, (TeilstreckenTyp?)null)
           }),
       };
 
@@ -229,12 +229,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
 
       if (IsUmgehungslüftung(teilstrecke, besuchteTeilstrecken))
       {
-        return TeilstreckenTyp.Abwasser.Umgehungslueftung;
+        return TeilstreckenTyp.Abwasser.Umgehungslüftung;
       }
 
       if (IsBelüftungsVentil(teilstrecke))
       {
-        return TeilstreckenTyp.Abwasser.Belueftungsventil;
+        return TeilstreckenTyp.Abwasser.Belüftungsventil;
       }
 
       if (IsHauptlüftung(teilstrecke, abgehendeTeilstreckenTypen))
@@ -252,17 +252,17 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
 
       if (IsDirekteNebenlüftung(teilstrecke))
       {
-        return TeilstreckenTyp.Abwasser.DirekteNebenlueftung;
+        return TeilstreckenTyp.Abwasser.DirekteNebenlüftung;
       }
 
       if (IsIndirekteNebenlüftung(teilstrecke))
       {
-        return TeilstreckenTyp.Abwasser.IndirekteNebenlueftung;
+        return TeilstreckenTyp.Abwasser.IndirekteNebenlüftung;
       }
 
       var teilstreckenTypBeiAbgehendenLüftungsteilstrecken =
         TryGetTeilstreckenTypBeiAbgehendenLüftungsteilstrecken(teilstrecke, abgehendeTeilstreckenTypen);
-      if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Sammelhauptlueftung
+      if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Sammelhauptlüftung
           || teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Hauptlüftung)
       {
         if (teilstrecke.Bauteile.OfType<LüftungsStartBauteil>().Any(sb => sb is BelüftungsVentil))
@@ -349,7 +349,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         return true;
       }
 
-      if (abgehendeTeilstreckenTypen.Contains(TeilstreckenTyp.Abwasser.Sammelhauptlueftung))
+      if (abgehendeTeilstreckenTypen.Contains(TeilstreckenTyp.Abwasser.Sammelhauptlüftung))
       {
         return false;
       }
@@ -417,7 +417,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
     {
       if (direkteNebenOderHauptlüftung.AuslegungsFall.AbgehendeTeilstrecken.Any(
         ts => ts != teilstreckeToIgnore
-              && GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.DirekteNebenlueftung
+              && GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.DirekteNebenlüftung
               && this.IstMitNachfolgenderFallleitungVerbunden(ts, null)
               || GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.Fallleitung))
       {
@@ -537,7 +537,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
           .ToArray();
       if (!vorgänger.Any())
       {
-        if (this.GetTeilstreckenTyp(direkteNebenOderHauptlüftung) == TeilstreckenTyp.Abwasser.DirekteNebenlueftung)
+        if (this.GetTeilstreckenTyp(direkteNebenOderHauptlüftung) == TeilstreckenTyp.Abwasser.DirekteNebenlüftung)
         {
           direkteNebenOderHauptlüftung.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Hauptlüftung;
         }
@@ -566,7 +566,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         return true;
       }
 
-      if (this.GetTeilstreckenTyp(direkteNebenOderHauptlüftung) == TeilstreckenTyp.Abwasser.DirekteNebenlueftung)
+      if (this.GetTeilstreckenTyp(direkteNebenOderHauptlüftung) == TeilstreckenTyp.Abwasser.DirekteNebenlüftung)
       {
         direkteNebenOderHauptlüftung.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Hauptlüftung;
         // At least two main vents leaving one predecessor turn that predecessor, and its
@@ -601,7 +601,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         }
       }
 
-      teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelhauptlueftung;
+      teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelhauptlüftung;
       return true;
     }
 
@@ -680,7 +680,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken.HasValue)
         {
             if (teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Hauptlüftung
-                    || teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Sammelhauptlueftung)
+                    || teilstreckenTypBeiAbgehendenLüftungsteilstrecken == TeilstreckenTyp.Abwasser.Sammelhauptlüftung)
             {
                 // A main or collective main vent may not have incoming non-ventilation sections;
                 // that layout is reported and the section stays untyped.
@@ -776,7 +776,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
     {
       var results = abwasserFließwege.Where(fl => fl.Medium == Medium.AW_Lueftung).SelectMany(
           fl => fl.Teilstrecken.Where(
-            ts => this.GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.DirekteNebenlueftung && ts.AuslegungsFall.AbgehendeTeilstrecken.All(
+            ts => this.GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.DirekteNebenlüftung && ts.AuslegungsFall.AbgehendeTeilstrecken.All(
               t => this.GetTeilstreckenTyp(t) != TeilstreckenTyp.Abwasser.Fallleitung && t.Medium.IstAbwasserSammelMedium()))).Distinct().ToArray();
       this.ErkenneHauptlüftungBeginnendBeiDirekterNebenlüftung(results);
     }
@@ -789,7 +789,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
     {
       var umgehungsLüftungsKetten = TeilstreckenTypKettenErkennungsService.ErkenneTeilstreckenTypDictionary(
         abwasserFließwege,
-        ts => GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.Umgehungslueftung);
+        ts => GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.Umgehungslüftung);
       if (!umgehungsLüftungsKetten.Any())
       {
         return;
@@ -933,7 +933,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
 
         foreach (var umlüftungsteilstrecke in umlüftungsTeilstrecken)
         {
-          umlüftungsteilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Umlueftung;
+          umlüftungsteilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Umlüftung;
         }
       }
     }

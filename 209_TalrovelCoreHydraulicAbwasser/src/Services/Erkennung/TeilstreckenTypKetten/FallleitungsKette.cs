@@ -111,12 +111,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
                     return MessageFactory.CreateMessage(new InvalidTeilstreckenException(tsWithFestgelegteNennweiten,
                         DitaTextFactory.AW_KeinGemeinsamesFallLeitungsRohrWegenFestgelegtenNennweiten(
                             string.Join(", ", tsWithFestgelegteNennweiten.Select(ts =>
-                                "DN" + ts.Merkmale.FestgelegteNennweite)))), MessageLevel.Warnung);
+                                "DN" + ts.Merkmale.FestgelegteNennweite)))), MessageLevel.Warning);
                 }
 
                 return MessageFactory.CreateMessage(
                     new InvalidTeilstreckenException(teilstreckenToAdjust,
-                        DitaTextFactory.KeinGemeinsamesFallLeitungsRohr()), MessageLevel.Warnung);
+                        DitaTextFactory.KeinGemeinsamesFallLeitungsRohr()), MessageLevel.Warning);
             }
 
             // Null means a shared size exists and every section was narrowed to it.

@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                 // Only the leading connection pipes of the flow path are checked. Everything from
                 // the first section that is neither a single nor a collective connection pipe
                 // onward is ignored.
-                var anschlussleitungen = GetLeitungen(fließweg.TeilstreckenInFließrichtung(), TeilstreckenTyp.Abwasser.Einzelanschlussleitung, TeilstreckenTyp.Abwasser.SammelAnschlussleitung);
+                var anschlussleitungen = GetLeitungen(fließweg.TeilstreckenInFließrichtung(), TeilstreckenTyp.Abwasser.Einzelanschlussleitung, TeilstreckenTyp.Abwasser.Sammelanschlussleitung);
                 var positionValidation = Validate(anschlussleitungen);
                 var messagesArray = positionValidation.ToArray();
 
@@ -68,7 +68,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
             messages.AddRange(ValidateLängeBelüfteteEinzelzuleitung(belüfteteEinzelzuleitungen));
 
             //Überprüfung des vertikalen Versatzes von belüfteten Einzel- und Sammelanschlussleitungen
-            var belüfteteSalUndEal = GetLeitungen(teilstrecken, TeilstreckenTyp.Abwasser.Einzelanschlussleitung, TeilstreckenTyp.Abwasser.SammelAnschlussleitung).ToArray();
+            var belüfteteSalUndEal = GetLeitungen(teilstrecken, TeilstreckenTyp.Abwasser.Einzelanschlussleitung, TeilstreckenTyp.Abwasser.Sammelanschlussleitung).ToArray();
 
             // The vertical check runs over the whole leading connection set as soon as one section
             // in it is ventilated, so unventilated sections also count toward the 3 m limit. In

@@ -71,7 +71,7 @@ public abstract class AbwasserTeilstreckenTypDimenionierungsStrategie
         // Only when the basis is still the Weltavia rule and the pipe has no SuperTube downpipe
         // diameter is the basis switched to Prandtl-Colebrook, rainwater or wastewater variant by
         // medium.
-        if (beaufschlagungsFall.QzulBerechnungsgrundlage == DimensionierungsGrundlagen.Abwasser.RegelwerkWeltavia)
+        if (beaufschlagungsFall.QzulBerechnungsgrundlage == DimensionierungsGrundlagen.Abwasser.RegelwerkGeberit)
         {
             if (!(rohr.HatSuperTubeFallleitungsNennweite()))
             {
@@ -179,7 +179,7 @@ public abstract class AbwasserTeilstreckenTypDimenionierungsStrategie
         // Skipped for sections with DU value 0 and while the Weltavia rule is the basis. The
         // -0.009 tolerance lets e.g. 0.695 m/s pass against 0.70 m/s, but not 0.69 m/s.
         if (!teilstrecke.AuslegungsFall.GetAbwasserDaten().IstTeilstreckeMitDuWert0
-            && DimensionierungsGrundlagen.Abwasser.RegelwerkWeltavia != teilstrecke.AuslegungsFall.GetAbwasserDaten().QzulBerechnungsgrundlage
+            && DimensionierungsGrundlagen.Abwasser.RegelwerkGeberit != teilstrecke.AuslegungsFall.GetAbwasserDaten().QzulBerechnungsgrundlage
             && effektiveFließgeschwindigkeit.InMeterProSec - mindestfließGeschwindigkeit.InMeterProSec < -0.009)
         {
             var zuDimensionierendTeilstrangTyp = teilstrecke.ErmittleZuDimensionierendenTeilstreckenTyp();

@@ -10,6 +10,7 @@ using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Talrovel.Common.UiServices.Messages;
 

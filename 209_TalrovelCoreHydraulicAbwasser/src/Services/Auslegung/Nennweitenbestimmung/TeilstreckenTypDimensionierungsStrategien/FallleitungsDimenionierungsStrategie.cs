@@ -584,7 +584,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                 // nominal sizes, which matches the fallback to the formulas.
                 if (hatSuperTubeRohrfolge && teilstrecke.Rohr.HatSuperTubeFallleitungsNennweite())
                 {
-                    daten.QzulBerechnungsgrundlage = DimensionierungsGrundlagen.Abwasser.RegelwerkWeltavia;
+                    daten.QzulBerechnungsgrundlage = DimensionierungsGrundlagen.Abwasser.RegelwerkGeberit;
                 }
                 else
                 {

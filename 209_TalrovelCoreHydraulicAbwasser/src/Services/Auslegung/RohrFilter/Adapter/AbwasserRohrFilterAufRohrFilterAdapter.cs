@@ -3,7 +3,6 @@ using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Teilstrecken.Environments;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Adapter

@@ -97,7 +97,7 @@ internal class DeckelGrößerRohrsohlePlusFrostfreieTiefeRegel
     DitaTextFactory.AW_DeckelGrößerRohrsohlePlusFrostfreieTiefe(anzahlFehlerhafteBauteile.ToString()),
                     null
                 ),
-                MessageLevel.Warnung
+                MessageLevel.Warning
             );
         }
     }

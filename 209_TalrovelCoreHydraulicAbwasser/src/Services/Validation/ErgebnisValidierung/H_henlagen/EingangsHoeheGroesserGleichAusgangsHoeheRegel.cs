@@ -82,7 +82,7 @@ internal class EingangsHöheGrößerGleichAusgangsHöheRegel
     DitaTextFactory.AW_EingangsHöheGrößerGleichAusgangsHöhe(bauteil.FestgelegteEingangsHöhe.Value.GetGlobalDisplayStringInM(),
                                                     ausgang.BerechneteAusgangsHöhe.Value.GetGlobalDisplayStringInM()),
                         null),
-                    MessageLevel.Warnung
+                    MessageLevel.Warning
                 );
             }
         }

@@ -11,7 +11,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Common.Services;
-using Talrovel.Common.Logging;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.FließwegErkennung;

@@ -1,0 +1,146 @@
+using System.Linq;
+using System.Windows.Media.Media3D;
+using Rhino.Mocks;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Core.BauteilLibrary.Contracts;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Abwasser.Extensions;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflussberechnung;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidierung;
+using Talrovel.Core.Hydraulic.Abwasser.TestInfrastructure.TestKlassen;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Fließwege;
+using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
+using Talrovel.Core.PipeNetwork.Model;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
+using Xunit;
+
+namespace Wastewater.Tests
+{
+    /// <summary>
+    /// The connection-pipe check of a wastewater design result: a WC and a washbasin on their
+    /// single connection pipes, a collecting connection pipe, a stack and a collecting pipe. The
+    /// discharge units are summed first, then the result's flow paths are validated.
+    /// </summary>
+    [Collection(WastewaterFlowTests.BauteilbibliothekStub)]
+    public class WastewaterResultValidationTests
+    {
+        private static PipeSegment Rohr(Point3D von, Point3D nach)
+        {
+            var rohr = new PipeSegment();
+            rohr.Anschluss1.ConnectTo(NetworkNode.CreateNode(von));
+            rohr.Anschluss2.ConnectTo(NetworkNode.CreateNode(nach));
+            return rohr;
+        }
+
+        private static Einbauteil[] Anschlussleitung(EntwässerungsObjekt objekt, Point3D von, Point3D nach)
+        {
+            objekt.Anschluss1.ConnectTo(NetworkNode.CreateNode(von));
+            return new Einbauteil[] { objekt, Rohr(von, nach) };
+        }
+
+        private static AbwasserTestTeilstrecke Teilstrecke(TeilstreckenTyp.Abwasser typ, double längeInMeter, int nennweite,
+            ITeilstreckenNode start, ITeilstreckenNode ende, params Einbauteil[] einbauteile)
+        {
+            var teilstrecke = new AbwasserTestTeilstrecke(einbauteile, start, ende, medium: Medium.Sammelleitung);
+            teilstrecke.Merkmale.TeilstreckenTyp = typ;
+            teilstrecke.Merkmale.FestgelegteLänge = Länge.FromMeter(längeInMeter);
+            teilstrecke.Rohr = new Rohr { Nennweite = nennweite, Innendurchmesser = Durchmesser.FromMilliMeter(nennweite), Aussendurchmesser = Durchmesser.FromMilliMeter(nennweite + 6) };
+            return teilstrecke;
+        }
+
+        private static EntwässerungsObjekt Objekt(double duInLtrProSek)
+        {
+            var objekt = new EntwässerungsObjekt();
+            objekt.Merkmale.FestgelegterAnschlusswert = Volumenstrom.FromLtrProSek(duInLtrProSek);
+            return objekt;
+        }
+
+        /// <summary>A flow path of the collecting medium is held from the sewer up to the fixture.</summary>
+        private static IAbwassersystemFließweg Fließweg(params Teilstrecke[] teilstreckenInFließrichtung)
+        {
+            return new FreispiegelFließweg(new GesamtFließweg(teilstreckenInFließrichtung.Reverse()));
+        }
+
+        [Fact]
+        public void Zu_lange_unbelueftete_Einzelanschlussleitung_wird_im_Auslegungsergebnis_gemeldet()
+        {
+            var sammelpunkt = new TeilstreckenNode("Sammelanschluss");
+            var fallleitungsAnschluss = new TeilstreckenNode("Fallleitung");
+            var fußpunkt = new TeilstreckenNode("Fußpunkt");
+            var wc = Teilstrecke(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, 5, 100, new TeilstreckenNode(), sammelpunkt,
+                Anschlussleitung(Objekt(2.0), new Point3D(0, 0, 0.05), new Point3D(5, 0, 0)));
+            var waschtisch = Teilstrecke(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, 1, 50, new TeilstreckenNode(), sammelpunkt,
+                Anschlussleitung(Objekt(0.5), new Point3D(5, -1, 0.01), new Point3D(5, 0, 0)));
+            var sammelanschluss = Teilstrecke(TeilstreckenTyp.Abwasser.Sammelanschlussleitung, 2, 100, sammelpunkt, fallleitungsAnschluss,
+                Rohr(new Point3D(5, 0, 0), new Point3D(7, 0, -0.02)));
+            var fallleitung = Teilstrecke(TeilstreckenTyp.Abwasser.Fallleitung, 6, 100, fallleitungsAnschluss, fußpunkt,
+                Rohr(new Point3D(7, 0, -0.02), new Point3D(7, 0, -6)));
+            var sammelleitung = Teilstrecke(TeilstreckenTyp.Abwasser.Sammelleitung, 8, 100, fußpunkt, new TeilstreckenNode("Kanal"),
+                Rohr(new Point3D(7, 0, -6), new Point3D(15, 0, -6.1)));
+            var alle = new Teilstrecke[] { wc, waschtisch, sammelanschluss, fallleitung, sammelleitung };
+
+            var bauteilRepository = MockRepository.GenerateStub<IComponentRepository>();
+            bauteilRepository.Stub(r => r.Components).Return(new IComponent[0]);
+            new SchmutzwasserAbflussBerechnungsService(bauteilRepository).BerechneSchmutzwasserAbfluss(alle, "K05",
+                new[] { new GleichzeitigkeitOptionen("K05", false, 0.5, "Wohnungen") }, null);
+            Assert.Equal(2.5, sammelleitung.AuslegungsFall.GetAbwasserDaten().SummeAnschlusswerte.InLtrProSek, 6);
+
+            var ergebnis = new AbwasserAuslegungsErgebnis(new[]
+            {
+                Fließweg(wc, sammelanschluss, fallleitung, sammelleitung),
+                Fließweg(waschtisch, sammelanschluss, fallleitung, sammelleitung)
+            }, alle, new IAbwassersystem[0]);
+
+            var meldungen = new AnschlussleitungsValidierungRegel().Execute(ergebnis, null).ToArray();
+
+            // 5 m unventilated is over the 4 m limit; the washbasin's 1 m and the DN 100
+            // collecting connection pipe pass.
+            var meldung = Assert.Single(meldungen);
+            Assert.Equal(MessageLevel.Error, meldung.Level);
+            Assert.Equal("AW_EinzelanschlussleitungLaengeUnbelueftet", meldung.MessageId);
+            Assert.Equal(new Teilstrecke[] { wc }, meldung.TryGetExceptionOfType<InvalidTeilstreckenException>().Teilstrecken);
+        }
+
+        [Fact]
+        public void Unbelueftete_Anschlussleitungen_Grenzen_10_m_gesamt_und_4_m_bis_DN_70_ausser_bei_DU_0()
+        {
+            var regel = new AnschlussleitungsValidierungRegel();
+            AbwasserTestTeilstrecke Leitung(TeilstreckenTyp.Abwasser typ, double länge, int dn, double du)
+            {
+                var teilstrecke = Teilstrecke(typ, länge, dn, null, null);
+                teilstrecke.AuslegungsFall.GetAbwasserDaten().SummeAnschlusswerte = Volumenstrom.FromLtrProSek(du);
+                return teilstrecke;
+            }
+
+            // 3 m + 8 m = 11 m together are over 10 m.
+            var einzel = Leitung(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, 3, 100, 2.0);
+            var sammel = Leitung(TeilstreckenTyp.Abwasser.Sammelanschlussleitung, 8, 100, 2.0);
+            var zuLang = Assert.Single(regel.ValidateLängeUnbelüfteteSammelanschlussUndEinzelzuleitungen(new[] { einzel, sammel }));
+            Assert.Equal("AW_ObjektZuFallleitungtLaengeUnbelueftet", zuLang.MessageId);
+
+            // 3 m in DN 50 and 2 m in DN 70 lead the way: 5 m up to DN 70 is over 4 m. The DN 100
+            // section after them is not counted.
+            var dn50 = Leitung(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, 3, 50, 0.5);
+            var dn70 = Leitung(TeilstreckenTyp.Abwasser.Sammelanschlussleitung, 2, 70, 1.0);
+            var dn100 = Leitung(TeilstreckenTyp.Abwasser.Sammelanschlussleitung, 2, 100, 1.5);
+            var bisDn70 = Assert.Single(regel.ValidateLängeUnbelüfteteSammelanschlussUndEinzelzuleitungen(new[] { dn50, dn70, dn100 }));
+            Assert.Equal("AW_ObjektbisEndeDN70Unbelueftet", bisDn70.MessageId);
+            Assert.Equal(new Teilstrecke[] { dn50, dn70 }, bisDn70.TryGetExceptionOfType<InvalidTeilstreckenException>().Teilstrecken);
+            Assert.Empty(regel.ValidateLängeUnbelüfteteSammelanschlussUndEinzelzuleitungen(new[] { dn50, dn100 }));
+
+            // Sections without discharge units are never reported.
+            var ohneDu = new[] { Leitung(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, 6, 50, 0), Leitung(TeilstreckenTyp.Abwasser.Sammelanschlussleitung, 8, 100, 0) };
+            Assert.Empty(regel.ValidateLängeUnbelüfteteSammelanschlussUndEinzelzuleitungen(ohneDu));
+        }
+    }
+}

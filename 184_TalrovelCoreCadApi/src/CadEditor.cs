@@ -259,6 +259,11 @@ namespace Talrovel.Core.CadApi
 		ThreeHorizontal,
 		FourEqual,
 		FourRight,
-		FourLeft
+		FourLeft,
+		// The names the VectorDraw provider (069) switches on, for the same layouts.
+		Split2Vertical = TwoVertical,
+		Split2Horizontal = TwoHorizontal,
+		Split3Vertical = ThreeVertical,
+		Split4Equal = FourEqual
 	}
 }

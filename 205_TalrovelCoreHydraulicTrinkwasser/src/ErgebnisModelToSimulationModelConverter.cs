@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
-using Microsoft.Extensions.Logging.Abstractions;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
@@ -100,7 +99,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
     private boiler CloneBoiler(boiler source)
     {
       // Nutze AutoMapper für eine flache Kopie der Properties. 
-      var config = new MapperConfiguration(cfg => cfg.CreateMap<boiler, boiler>(), NullLoggerFactory.Instance);
+      var config = new MapperConfiguration(cfg => cfg.CreateMap<boiler, boiler>());
       var mapper = config.CreateMapper();
 
       return mapper.Map<boiler>(source);

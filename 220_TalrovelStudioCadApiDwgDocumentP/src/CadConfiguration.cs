@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.Utilities;
 using Talrovel.Studio.CadApi.Configuration;

@@ -16,9 +16,9 @@ using Talrovel.Studio.CadApi.Configuration;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.Services;
 using Talrovel.Studio.Engine.DocumentModel;
+using Talrovel.Studio.Engine.DocumentModel.Exceptions;
 using Talrovel.Studio.Engine.DocumentModel.Persistence;
 using Talrovel.Studio.Engine.Resolver;
-using Talrovel.Studio.EntityModel.ExtensionMethods;
 using Talrovel.Studio.UI.WPF.Services.Docking;
 using Talrovel.Ui.Wpf.Commands;
 using Microsoft.Practices.Unity;
@@ -33,6 +33,8 @@ using Talrovel.Studio.CadApi.VectorDrawProvider.Services;
 
 namespace Talrovel.Studio.CadApi.DwgDocumentProvider
 {
+  using DrawingObjectEventArgs = Talrovel.Core.CadApi.DrawingObjectEventArgs;
+
   /// <summary>
   /// A drawing document whose side data (object repository, drawing settings, project data store)
   /// lives in a sibling archive named after the drawing file plus ".archiv".
@@ -210,7 +212,7 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
             // opened drawing does not count as changed.
             Modified = false;
 
-            new CadAccentuationService(cadEditor).ClearAllEntityAccentuations(); // Aufhellen nach Laden löschen!
+            new CadAccentuationService(cadEditor).ClearAccentuations(); // Aufhellen nach Laden löschen!
 
             // These handlers are detached again in Drawing_DrawingClosed; both lists must stay in
             // sync to avoid leaked subscriptions on repeated edits.

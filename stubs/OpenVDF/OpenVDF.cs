@@ -10,7 +10,7 @@ namespace OpenVDF {
         public static bool ReadDocument(vdfReader reader, vdDocument document) => false;
     }
 
-    public static class ConversionUtilities {
+    public static partial class ConversionUtilities {
         public static MemoryStream OpenVdf_ConvertToStream(vdDocument document, string fileName, object progress) => null;
     }
 }

@@ -65,7 +65,7 @@ namespace VectorDraw.Render {
 
 namespace VectorDraw.Professional.ComponentModel {
     /// <summary>The extended data of a figure.</summary>
-    public class vdXProperties : IEnumerable<vdXProperty> {
+    public partial class vdXProperties : IEnumerable<vdXProperty> {
         private readonly List<vdXProperty> items = new List<vdXProperty>();
         public int Count => items.Count;
         public void AddItem(vdXProperty property) => items.Add(property);
@@ -375,7 +375,7 @@ namespace VectorDraw.Professional.vdCollections {
         }
     }
 
-    public class vdLayouts : List<vdLayout> {
+    public partial class vdLayouts : List<vdLayout> {
         public void AddItem(vdLayout layout) => Add(layout);
     }
 

@@ -134,7 +134,7 @@ namespace VectorDraw.Professional.vdObjects {
 
 namespace VectorDraw.Professional.ActionUtilities {
     /// <summary>The interactive prompts; with no user at a drawing view, each reports Cancel.</summary>
-    public class vdActionUtility {
+    public partial class vdActionUtility {
         public StatusCode getUserEntity(out vdFigure entity, out gPoint point) { entity = null; point = null; return StatusCode.Cancel; }
         public StatusCode getUserPointDCS(out gPoint point) { point = null; return StatusCode.Cancel; }
         public StatusCode getUserStartWindowSelection(bool crossing, gPoint start, out vdSelection selection, out Box box) {

@@ -17,7 +17,7 @@ namespace VectorDraw.Professional.vdObjects {
     }
 
     /// <summary>The printing of a layout: a window of the drawing is scaled onto a paper (sizes in hundredths of an inch).</summary>
-    public class vdPrint {
+    public partial class vdPrint {
         private readonly vdPrimaries.vdLayout layout;
         public vdPrint(vdPrimaries.vdLayout layout) { this.layout = layout; }
         /// <summary>Dots per inch.</summary>

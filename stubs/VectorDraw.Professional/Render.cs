@@ -67,7 +67,7 @@ namespace VectorDraw.Professional.Serialize {
 
 namespace VectorDraw.Professional.vdFigures {
     public partial class vdMText : vdText { }
-    public class vdDimension : vdFigure { }
+    public partial class vdDimension : vdFigure { }
 }
 
 namespace VectorDraw.Professional.vdObjects {
@@ -123,7 +123,7 @@ namespace VectorDraw.Professional.vdPrimaries {
         public bool HighLight { get; set; }
     }
 
-    public class vdLayoutSplit : vdLayout {
+    public partial class vdLayoutSplit : vdLayout {
         public vdLayoutSplit(vdDocument document, string name) : base(document, name) { }
     }
 

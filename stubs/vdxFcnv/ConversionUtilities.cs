@@ -6,7 +6,7 @@ using System.Text;
 using VectorDraw.Professional.vdObjects;
 
 namespace vdxFcnv {
-    public static class ConversionUtilities {
+    public static partial class ConversionUtilities {
         public static bool OpenDwg(vdDocument document, string fileName) {
             if (document == null || string.IsNullOrEmpty(fileName) || !File.Exists(fileName)) return false;
             var head = new byte[6];

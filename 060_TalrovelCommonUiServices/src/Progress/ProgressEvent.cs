@@ -6,7 +6,7 @@ namespace Talrovel.Common.UiServices.Progress
   /// State of a long-running work that is published to a progress indicator; the indicator sets
   /// IsCanceled when the user cancels, and the work checks it.
   /// </summary>
-  public class ProgressEvent : EventArgs
+  public partial class ProgressEvent : EventArgs
   {
     public ProgressEvent()
     {

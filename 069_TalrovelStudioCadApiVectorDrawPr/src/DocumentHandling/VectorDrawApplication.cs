@@ -5,6 +5,7 @@ using Talrovel.Core.CadApi.VectorDraw.Adapters;
 using Talrovel.Studio.CadApi.Configuration;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider.Views;
+using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.UI.WPF.Views;
 using System.Windows;
@@ -68,9 +69,17 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
 			return IntPtr.Zero;
 		}
 
+		/// <summary>
+		/// Shows the drawing in a new CAD view; the document works on the view's VectorDraw document and is
+		/// handed to the engine document before the view edits it.
+		/// </summary>
 		public override CadDocument OpenFile(IDwgDocument engineDocument)
 		{
-			return null;
+			_pelneFenView = ServiceLocator.Resolve<IPelneFenView>();
+			var document = new VectorDrawDocument(this, engineDocument, _pelneFenView.vdDocument, _fileDialogFactory);
+			engineDocument.CadDocument = document;
+			_pelneFenView.EditDocument(engineDocument as DocumentBase);
+			return document;
 		}
 
 		/// <summary>

@@ -183,7 +183,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
                         var maxFließGeschwindigkeit =
                             teilstreckenTypDimensionierungOptionen.GetMaxFließgeschwindigkeit( optionen.NennweitenBerechnungsOptionen,
                                 mediumOptionen.Medium,
-                                ref dimensionierungsGrund );
+                                out dimensionierungsGrund );
                         // Converts the stored type string back into a section type to ask whether
                         // that type is sized by velocity alone; if so, the line gets a suffix
                         // saying so.
@@ -304,7 +304,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
                 // For hot drinking water, the circulation operating case is shown; every other
                 // medium shows the design case.
                 var teilstreckenDatenDesBetriebsFalls = fließwegMedium == Medium.Trinkwarmwasser
-                    ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.Zirkulation )
+                    ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation )
                     : teilstrecke.AuslegungsFall;
 
                 var teilstreckenVolumenstromDetails = teilstreckenDatenDesBetriebsFalls.TryGetErgebnis<ITeilstreckenVolumenstromDetails>(out var details);
@@ -572,7 +572,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
             // Chooses the operating case the same way as the flow lines: circulation for hot
             // drinking water, design case otherwise.
             var betriebsFallDaten = fließwegMedium == Medium.Trinkwarmwasser
-                ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.Zirkulation )
+                ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation )
                 : teilstrecke.AuslegungsFall;
 
             // Zeta-Wert
@@ -610,7 +610,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
                     // shared detail formatter.
                     Teilstrecke trikwasserteilstrecke = teilstrecke;
                     var teilstreckenDatenDesBetriebsFalls = fließweg.Medium == Medium.Trinkwarmwasser
-                        ? trikwasserteilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.Zirkulation )
+                        ? trikwasserteilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation )
                         : trikwasserteilstrecke.AuslegungsFall;
                     teilstreckenCounter++;
 

@@ -7,7 +7,7 @@ namespace Talrovel.Ui.Wpf.Commands
   /// Command that calls the given delegate with the command parameter (for example the list item a
   /// button of an item template stands for), like <see cref="DelegateCommand"/> does without one.
   /// </summary>
-  public class DelegateCommand<T> : ICommand
+  public partial class DelegateCommand<T> : ICommand
   {
     private readonly Action<T> _execute;
 
@@ -27,7 +27,7 @@ namespace Talrovel.Ui.Wpf.Commands
       _execute(parameter);
     }
 
-    bool ICommand.CanExecute(object parameter) => true;
+    bool ICommand.CanExecute(object parameter) => CanExecute(parameter is T t ? t : default);
 
     void ICommand.Execute(object parameter) => Execute((T)parameter);
   }

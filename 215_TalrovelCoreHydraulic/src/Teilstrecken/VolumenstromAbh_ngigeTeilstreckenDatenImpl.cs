@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
     /// roughness is used unless a fixed one is given.
     /// </summary>
     [Serializable]
-    public class VolumenstromAbhängigeTeilstreckenDaten : IVolumenstromAbhängigeTeilstreckenDaten
+    public partial class VolumenstromAbhängigeTeilstreckenDaten : IVolumenstromAbhängigeTeilstreckenDaten
     {
         public VolumenstromAbhängigeTeilstreckenDaten(IFluid fluid, Teilstrecke teilstrecke, IRohr rohr, Volumenstrom volumenstrom, Temperatur temperatur, Länge? rohrRauheit = null)
         {

@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using Talrovel.Services.PropertyHistory;
-using Talrovel.Studio.Engine.Util;
 
 namespace Talrovel.Studio.CadApi.DwgDocumentProvider.Views
 {

@@ -24,7 +24,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
 
         public IRohr ErmittleInlinerInnenrohr(Teilstrecke teilstrecke, IRohrfolgeErmittler rohrfolgeErmittler, Medium rücklaufMedium)
         {
-            Produktfolge produktFolge = rohrfolgeErmittler.GetRohrfolge(TeilstreckenTyp.TrinkwasserZirkulation, rücklaufMedium);
+            Produktfolge produktFolge = rohrfolgeErmittler.GetRohrfolge(TeilstreckenTyp.Trinkwasser.InlinerInnenrohr, rücklaufMedium);
             // First throws an InvalidOperationException when the section yields no pipe for this
             // sequence.
             return teilstrecke.GetRohre(_productData.TechnischeDatenRepository, produktFolge).First();

@@ -15,7 +15,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Fließwege;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
@@ -44,7 +43,7 @@ public class RückflussverhindererVorHygienespülungValidierungRegel : ITeilstre
         foreach (var hygieneFließweg in hygieneFließwege.ToArray())
         {
             var hygieneTeilstrecken = hygieneFließweg.Teilstrecken
-                .Where(e => e.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser)
+                .Where(e => e.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true)
                 .Select(e => e);
             foreach (var hygieneTeilstrecke in hygieneTeilstrecken.ToArray())
             {

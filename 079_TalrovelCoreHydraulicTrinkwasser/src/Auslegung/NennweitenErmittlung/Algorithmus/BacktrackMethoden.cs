@@ -99,13 +99,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                         // Nominal-size ceiling: 12 for a Trinkwasser-type section up to 2 m long,
                         // 15 if it is longer, 20 otherwise. This test uses TeilstreckenTyp, not
                         // the type from the drawing.
-                        if (IstTeilstreckeVonTyp(aktuelleTeilstrecke, TeilstreckenTyp.Trinkwasser))
+                        if (TrinkwasserTeilstreckenTypen.IstTrinkwasserTeilstrecke(aktuelleTeilstrecke?.Teilstrecke, false))
                         {
                             maximaleNennweite = aktuelleTeilstrecke.Teilstrecke.Länge <= Talrovel.Common.Domaintypes.Geometrie.Länge.FromMeter(2)
                                 ? 12
                                 : 15;
                         }
-                        else if (IstTeilstreckeVonTyp(aktuelleTeilstrecke, TeilstreckenTyp.Warmwasser))
+                        else if (TrinkwasserTeilstreckenTypen.IstTrinkwasserTeilstrecke(aktuelleTeilstrecke?.Teilstrecke, true))
                         {
                             maximaleNennweite = 20;
                         }
@@ -258,7 +258,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
         private static bool IstStockwerksTeilstrecke(DimensionierungsTeilstrecke teilstrecke)
         {
             // Judged by the type from the drawing; a null section is never a floor section.
-            return teilstrecke != null && (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser || teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Warmwasser);
+            return teilstrecke != null && (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser.StockwerksLeitung || teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsLeitung);
         }
 
         private static bool IstTeilstreckeVonTyp(DimensionierungsTeilstrecke teilstrecke, TeilstreckenTyp typ)

@@ -69,7 +69,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                 // Maps section ID to current volume flow for all drinking-water sections of all
                 // paths, inserted in ascending ID order so the history comparison meets the
                 // entries in that order each round.
-                var teilstreckeIdZuVolumenStrom = fließwegeArray.SelectMany(fw => fw.Teilstrecken.Where(ts => ts.Teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser)).Distinct().OrderBy(ts => ts.TeilstreckenId).ToDictionary(ts => ts.Teilstrecke.TeilstreckenId, ts => ts.Teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom.Value);
+                var teilstreckeIdZuVolumenStrom = fließwegeArray.SelectMany(fw => fw.Teilstrecken.Where(ts => ts.Teilstrecke.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true)).Distinct().OrderBy(ts => ts.TeilstreckenId).ToDictionary(ts => ts.Teilstrecke.TeilstreckenId, ts => ts.Teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom.Value);
 
                 var dimensionierbarkeitsDaten = new DimensionierbarkeitsDaten
                 {

@@ -93,6 +93,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
 
 		public void SetzeRohrUndErmittleNennweitenAbhängigeBauteile(RohrOptions rohrOptions, IRohr rohr, IRohr rohrVonVorgängerTeilstrecke = null)
 		{
+			// The section data cache the values of the pipe they were first read with: a new pipe needs them anew.
+			Teilstrecke.AuslegungsFall?.GetTrinkwasserDaten().ResetVolumenstromabhängigeDaten();
 			_nennweitenAbhängigeBauteileAuslegungsRegel.SetzeRohrUndErmittleNennweitenAbhängigeBauteile(rohrOptions, Teilstrecke, rohr, DimensionierungsVorgängerTeilstrecke, rohrVonVorgängerTeilstrecke);
 		}
 

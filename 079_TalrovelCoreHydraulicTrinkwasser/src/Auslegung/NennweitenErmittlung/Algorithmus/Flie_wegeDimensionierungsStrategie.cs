@@ -34,6 +34,8 @@ using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Properties;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmittlung.Algorithmus
 {

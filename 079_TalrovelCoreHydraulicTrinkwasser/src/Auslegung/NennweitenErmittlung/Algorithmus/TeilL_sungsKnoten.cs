@@ -539,7 +539,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                     Logger.WriteLine(this, "Backtrack: zu wenig Druck. Verfügbar: {0:F1} hPa. Druckverlust bis Teilstrecke: {1:F1} hPa. Reserviert: {2:F1} hPa. Feststehende Druckverluste danach: {3:F1} hPa", verfügbareRohrDruckdifferenz.InHPa, rohrDimensionierungsDruckverlusteBisTeilstrecke.InHPa, fließweg.ReservierterDruckVerlust.InHPa, feststehenderDruckverlustRest.InHPa);
                     WerfeExceptionFallsErsteTeilstreckeVonFließweg(exception.Message);
                     // BackTrack
-                    var minimalerBenötigterDruckverlustFürTeilstreckenSequenz = BacktrackMethoden.BerechneMinimalenDruckVerlustFürTeilstreckenSequenz(AktuellerDimensionierungsFließweg, IndexDerTeilstreckeImFließweg, AktuellerDimensionierungsFließweg.Teilstrecken.Length - 1);
+                    var minimalerBenötigterDruckverlustFürTeilstreckenSequenz = BacktrackMethoden.BerechneMinimalenDruckVerlustFürTeilstreckenSequenz(AktuellerDimensionierungsFließweg, IndexDerTeilstreckeImFließweg, AktuellerDimensionierungsFließweg.Teilstrecken.Length - 1, false, true);
                     // A targeted backtrack is built only when even the smallest possible loss of
                     // the sections from here to the path's end exceeds the budget. Example: 130
                     // hPa left and 150 hPa minimum gives 20 hPa that earlier sections must free,
@@ -617,7 +617,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
             var teilstrecke = AktuelleDimensionierungsTeilstrecke.Teilstrecke;
             // The second check runs only for warm drinking-water and warm storage-charging
             // sections that are not return sections, and only if the first pass produced a pipe.
-            if (rohr != null && !teilstrecke.IstRücklaufTeilstrecke() && (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserWarm || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.SpeicherladungTrinkwasserWarm))
+            if (rohr != null && !teilstrecke.IstRücklaufTeilstrecke() && TrinkwasserTeilstreckenTypen.IstTrinkwasserTeilstrecke(teilstrecke, true))
             {
                 // The loss beyond pipe friction is the section's total design loss minus its
                 // friction loss, both computed for the pipe just set.
@@ -1023,7 +1023,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                    AktuellerDimensionierungsFließweg == DimensionierungsFließwegCollection.DimensionierungsFließwege.FirstOrDefault() &&
                    AktuellerDimensionierungsFließweg.FluidFließweg.Medium != Common.Domaintypes.Hydraulik.Medium.Speicherladung_RLT &&
                    AktuellerDimensionierungsFließweg.FluidFließweg.Medium != Common.Domaintypes.Hydraulik.Medium.Speicherladung_TWE &&
-                   (teilstreckenTyp == TeilstreckenTyp.Trinkwasser || teilstreckenTyp == TeilstreckenTyp.SpeicherladungTrinkwasser);
+                   TrinkwasserTeilstreckenTypen.IstTrinkwasserTeilstrecke(AktuelleDimensionierungsTeilstrecke.Teilstrecke, false);
         }
 
         /// <summary>

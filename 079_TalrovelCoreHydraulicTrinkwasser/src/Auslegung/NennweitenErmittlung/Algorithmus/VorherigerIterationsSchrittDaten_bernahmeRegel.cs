@@ -57,7 +57,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
       (IterativeDimensionierungsDaten iterativeDimensionierungsDaten,
        IDimensionierungsFließweg[] fließwege)
     {
-      this.Logger.LoggeReservierteDrücke(iterativeDimensionierungsDaten.ReservierteDruckverluste, (IMessageCollection) null);
+      this.Logger.LoggeReservierteDrücke(iterativeDimensionierungsDaten.ReservierteDruckverluste, (IDictionary<IFluidFließweg, DruckVerlust>) null);
       this.MerkeReservierteDruckVerluste(iterativeDimensionierungsDaten, (IEnumerable<IDimensionierungsFließweg>) fließwege);
     }
 

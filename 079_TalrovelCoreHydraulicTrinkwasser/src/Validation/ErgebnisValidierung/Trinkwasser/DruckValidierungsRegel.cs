@@ -17,7 +17,6 @@ using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Fließwege.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;

@@ -52,7 +52,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
     {
       TeilstreckenTyp? teilstreckenTyp = teilstrecke.Teilstrecke.Merkmale.TeilstreckenTyp;
       // A section whose type is null counts as not being a liner section.
-      return teilstreckenTyp == TeilstreckenTyp.FM || teilstreckenTyp == TeilstreckenTyp.PWC;
+      return teilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr || teilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr;
     }
   }
 }

@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using Microsoft.Practices.Unity;
+using Talrovel.Common.Commands;
+using Talrovel.Common.Exceptions;
+using Talrovel.Common.PinkPersistence.Archiv;
+using Talrovel.Common.Services.Contracts.Persistence;
+using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Core.CadApi;
+using Talrovel.Core.CadApi.DrawingInfos;
+using Talrovel.Core.CadApi.GraphicPrimitives;
+using Talrovel.Studio.CadApi.Configuration;
+using Talrovel.Studio.CadApi.DocumentHandling;
+using Talrovel.Studio.CadApi.VectorDrawProvider;
+using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Views;
+using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.Engine.DocumentModel;
+using Talrovel.Studio.Engine.Resolver;
+using VectorDraw.Professional.Components;
+using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.vdPrimaries;
+using Xunit;
+using Point3d = Teigha.Geometry.Point3d;
+
+namespace StudioCad.Tests
+{
+    /// <summary>
+    /// The built-in VectorDraw CAD version (part 069) opening a drawing of an engine document and working on it
+    /// through the CAD document API of part 086, as the drawing document of the studio does.
+    /// </summary>
+    public class VectorDrawDocumentTests : IDisposable
+    {
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "StudioCad.Tests." + Guid.NewGuid().ToString("N"));
+        private readonly List<CadDocument> _documents = new List<CadDocument>();
+
+        public VectorDrawDocumentTests()
+        {
+            Directory.CreateDirectory(_directory);
+            // Mono has no WPF application; the stand-in gets one, as the studio's start creates it.
+            if (System.Windows.Application.Current == null)
+            {
+                typeof(System.Windows.Application).GetProperty("Current").SetValue(null, new System.Windows.Application());
+            }
+
+            ServiceLocator.UnityContainer.RegisterInstance<Func<ITalrovelFileDialog>>(() => new TalrovelFileDialog());
+            // The studio's command interpreter loads WPF icons; the command line is not used here.
+            ServiceLocator.UnityContainer.RegisterType<ICommandInterpreter>(new InjectionFactory(c => null));
+            ServiceLocator.UnityContainer.RegisterType<IPelneFenView, CadView>();
+        }
+
+        public void Dispose()
+        {
+            foreach (var document in _documents)
+            {
+                document.Close();
+            }
+
+            Directory.Delete(_directory, true);
+        }
+
+        private VectorDrawDocument Open(string name = "Plan.vdml")
+        {
+            var fileName = Path.Combine(_directory, name);
+            File.WriteAllText(fileName, "Zeichnung");
+            var engineDocument = new Zeichnung(fileName);
+            var application = (CadApplication)new VectorDrawVersion().CreateAndStartApplication(fileName);
+
+            var cadDocument = application.EditDocument(engineDocument);
+            cadDocument.OnDocumentTypeProviderLoadedDocument();
+            _documents.Add(cadDocument);
+            return Assert.IsType<VectorDrawDocument>(cadDocument);
+        }
+
+        [Fact]
+        public void ADrawingIsOpenedAndWorkedOnThroughTheCadDocument()
+        {
+            var document = Open();
+
+            Assert.Same(document, document.Application.ActiveDocument);
+            Assert.Same(document, ((Zeichnung)document.EngineDocument).CadDocument);
+            // While it is open the drawing file is locked against writing by others.
+            Assert.Throws<IOException>(() => File.OpenWrite(document.FileName).Dispose());
+
+            document.Drawing.CadObjects.Add(new CadLine(new Point3d(1, 2, 0), new Point3d(4, 6, 0)) { LayerID = "0" });
+            document.Properties.GridSpaceX = 0.5;
+            document.CadCommands.ZoomExtend();
+            document.CadCommands.SetViewPointToTop();
+            document.Printer.PrintWithoutDialog();
+
+            Assert.Equal(50, document.vdDocument.GridSpaceX);
+            // The view shows the 4 m high line, in drawing units.
+            Assert.Equal(400, document.vdDocument.ActiveLayOut.ViewSize, 6);
+            Assert.Equal("VTOP", document.vdDocument.CommandAction.CurrentView);
+            Assert.Equal(1, document.vdDocument.ActiveLayOut.Printer.PrintedCount);
+            // No user works at the view: an interactive pick gives nothing.
+            Assert.Null(document.UserActions.StartOnePointSelection("Punkt wählen"));
+
+            var copy = Path.Combine(_directory, "Kopie.vdml");
+            document.SaveAs(copy);
+            Assert.True(File.Exists(copy));
+        }
+
+        [Fact]
+        public void ReadOnlyHidesTheGripsAndObjectSnapIsTheClearedDisableFlag()
+        {
+            var document = Open();
+            document.Properties.GripSize = 7;
+
+            document.IsReadOnly = true;
+            Assert.Equal(0, document.Properties.GripSize);
+            document.IsReadOnly = true;
+            document.IsReadOnly = false;
+            Assert.Equal(7, document.Properties.GripSize);
+
+            document.Properties.OsnapMode = false;
+            Assert.True((document.vdDocument.osnapMode & OsnapMode.DISABLE) == OsnapMode.DISABLE);
+            Assert.True((document.vdDocument.osnapMode & OsnapMode.END) == OsnapMode.END);
+            document.Properties.OsnapMode = true;
+            Assert.True(document.OSNAP);
+        }
+
+        [Fact]
+        public void ExtentsAreGivenInMetersAndCanIncludeTheOrigin()
+        {
+            var document = Open();
+            document.Drawing.CadObjects.Add(new CadLine(new Point3d(1, 2, 0), new Point3d(4, 6, 0)) { LayerID = "0" });
+
+            var extents = document.GetDrawingExtends(false);
+            var withOrigin = document.GetDrawingExtends(true);
+
+            Assert.Equal(new Point3d(1, 2, 0), extents.BottomLeft);
+            Assert.Equal(new Point3d(4, 6, 0), extents.TopRight);
+            Assert.Equal(new Point3d(0, 0, 0), withOrigin.BottomLeft);
+        }
+
+        [Fact]
+        public void OnlyOneSplitViewExistsAndSingleRemovesIt()
+        {
+            var document = Open();
+
+            document.SetViewPort(ViewportType.TwoVertical);
+            document.SetViewPort(ViewportType.FourEqual);
+            var split = Assert.IsType<vdLayoutSplit>(Assert.Single(document.vdDocument.LayOuts));
+            Assert.Same(split, document.vdDocument.ActiveLayOut);
+            Assert.Equal(4, split.Entities.Count);
+
+            document.SetViewPort(ViewportType.Single);
+            Assert.Empty(document.vdDocument.LayOuts);
+            Assert.Same(document.vdDocument.Model, document.vdDocument.ActiveLayOut);
+        }
+
+        [Fact]
+        public void SavingKeepsACopyOfTheOldFileAndAFailedSaveIsReportedAndRelocks()
+        {
+            var document = Open();
+            var target = Path.Combine(_directory, "Ziel.dwg");
+            File.WriteAllText(target, "alt");
+
+            document.SaveAs(target);
+            Assert.Equal("alt", File.ReadAllText(target + ".~bak"));
+            Assert.StartsWith("AC10", File.ReadAllText(target));
+
+            var missingFolder = Path.Combine(_directory, "fehlt", "Plan.vdml");
+            Assert.Throws<InvalidUserOperationException>(() => document.SaveAs(missingFolder));
+            Assert.Throws<IOException>(() => File.OpenWrite(document.FileName).Dispose());
+        }
+
+        [Fact]
+        public void ARecoverySaveLeavesNameAndModifiedStateOfTheDrawing()
+        {
+            var document = Open();
+            document.vdDocument.FileName = document.FileName;
+            document.vdDocument.IsModified = true;
+            var recovery = Path.Combine(_directory, "Plan.vdml.bak");
+
+            document.SaveAsRecoveryFile(recovery);
+
+            Assert.Equal(document.FileName, document.vdDocument.FileName);
+            Assert.True(document.vdDocument.IsModified);
+            Assert.Equal(document.FileName + VectorDrawDocument.BackupFileExtension, document.RecoveryFileName);
+        }
+
+        /// <summary>
+        /// The CAD view of the studio (part 145, WPF) in place: it holds the VectorDraw document the drawing is
+        /// shown in.
+        /// </summary>
+        public sealed class CadView : IPelneFenView
+        {
+            public vdDocument vdDocument { get; } = new vdDocumentComponent().Document;
+            public bool ReadOnly { get; set; }
+            public bool IsCommandLineVisible { get; set; }
+            public DocumentBase EditedDocument { get; private set; }
+            public void Close() { }
+            public void EditDocument(DocumentBase doc) => EditedDocument = doc;
+            public void FocusDrawing() { }
+        }
+
+        private sealed class Massstab : IDrawingInfo
+        {
+            public bool IsValid { get; set; } = true;
+            public DrawingType DrawingType { get; set; } = DrawingType.plan;
+            public double DrawingScale { get; set; } = 100;
+            public event EventHandler IsValidChanged { add { } remove { } }
+            public event EventHandler DrawingTypeChanged { add { } remove { } }
+        }
+
+        /// <summary>The engine's drawing document (part 220) in place: a file name and its drawing scale.</summary>
+        private sealed class Zeichnung : IDwgDocument
+        {
+            public Zeichnung(string fileName) { FileName = fileName; }
+            public IDrawingInfo DrawingInfo { get; } = new Massstab();
+            public CadDocument CadDocument { get; set; }
+            public string FileName { get; }
+            public string RecoveryFileName => FileName + ".recovery";
+            public bool Modified { get; set; }
+            public event EventHandler<DocumentEventArgs> Saving { add { } remove { } }
+            public void Edit(CadVersion cadVersion) => throw new NotSupportedException();
+            public PinkArchiv Archive => null;
+            public PinkArchiv AutoSaveArchive => null;
+            public Guid GetDocumentGuid() => Guid.Empty;
+            public bool MustConfirmMigrationOfOldVersion { get; set; }
+            public void Activate() { }
+            public bool Close(bool canCancel = false) => true;
+            public event EventHandler<DocumentEventArgs> Closed { add { } remove { } }
+            public event EventHandler<CancelEventArgs> Closing { add { } remove { } }
+            public bool OnClosing() => true;
+            public void OnAddedToProject() { }
+            public IEnumerable<Command> Commands => Enumerable.Empty<Command>();
+            public void Delete() { }
+            public DocumentTypeProvider DocumentTypeProvider { get; set; }
+            public string FileNameWithoutPath { get; set; }
+            public IObjectRepository ObjectRepository => null;
+            public void Open() { }
+            public DocumentFolder ParentFolder { get; set; }
+            public Project Project { get; set; }
+            public void ReceiveVisitor(Talrovel.Common.Patterns.IVisitor visitor) { }
+            public void Rename(string newName) { }
+            public IDocumentEditor Editor => null;
+            public void Edit() { }
+            public void Save() { }
+            public bool IsOpen => true;
+            public bool IsNew { get; set; }
+            public IUnityContainer UnityContainer => null;
+            public event EventHandler ModifiedChanged { add { } remove { } }
+            public DocumentProperties DocumentProperties => null;
+            public string FileNameRelativeToProject => FileName;
+            public event EventHandler<IDocument> SavingAsRecovery { add { } remove { } }
+            public void Redraw() { }
+            public IDocument Document => this;
+            public void EditDocument(DocumentBase doc) { }
+        }
+    }
+}

@@ -7,7 +7,7 @@ namespace Talrovel.Core.Dpni.Contracts.Ui
     /// <summary>
     /// Stellt die Benutzeroberfläche dar.
     /// </summary>
-    public interface IDpniUi
+    public partial interface IDpniUi
     {
         /// <summary>
         /// Ereignis gibt an, dass eine Ansicht veraltet ist und bei Bedarf neu geladen werden muss.

@@ -1,6 +1,7 @@
 using System.Windows;
 using Talrovel.Studio.Hydraulic.Cad.ViewModels;
 using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Dialogs
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 using Talrovel.Studio.Hydraulic.Cad.ViewModels;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Dialogs

@@ -1,5 +1,6 @@
 using Talrovel.Studio.Hydraulic.Cad.ViewModels.LayerTree;
 using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Talrovel.Studio.Hydraulic.Cad.ViewModels;
 using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Dialogs
 {

@@ -5,6 +5,7 @@ using Talrovel.Studio.Hydraulic.Cad.Entities;
 using Talrovel.Studio.Hydraulic.Cad.Properties;
 using Talrovel.Studio.Hydraulic.Cad.Services;
 using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 using Talrovel.Core.CadApi.Extensions;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Dialogs

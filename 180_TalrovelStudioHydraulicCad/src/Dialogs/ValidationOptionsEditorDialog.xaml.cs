@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Talrovel.Common.Wpf.BusyIndicators;
 using Talrovel.Common.WPF.Dialogs;
+using Talrovel.Ui.Wpf.Dialogs;
 using Talrovel.Common.WPF.Extensions;
 using Talrovel.Studio.Common.Wpf.CommandModel.Commands;
 using Talrovel.Studio.Hydraulic.Cad.ViewModels;

@@ -6,6 +6,7 @@
 using System.Windows;
 using System.Windows.Input;
 using Talrovel.Common.ViewManagement;
+using Talrovel.Ui.Wpf.Commands;
 
 namespace Talrovel.Core.Calculation.Ui.Controls
 {

@@ -27,6 +27,6 @@ namespace Talrovel.Core.Calculation.Ui.ControlCenter.Context
         /// Looked up from the document on every read, so the result follows whatever trade item the
         /// document holds at that moment.
         /// </summary>
-        public override IDpniTradeItem Trade => Document.GetTradeItem(Dpni.Contracts.Trade.Tw);
+        public override IDpniTradeItem Trade => Document.GetTradeItem(Dpni.Contracts.Trade.PotableWater);
     }
 }

@@ -26,6 +26,6 @@ namespace Talrovel.Core.Calculation.Ui.ControlCenter.Context
         /// Looked up from the document on every read, so the result follows whatever trade item the
         /// document holds at that moment.
         /// </summary>
-        public override IDpniTradeItem Trade => Document.GetTradeItem(Dpni.Contracts.Trade.Ss);
+        public override IDpniTradeItem Trade => Document.GetTradeItem(Dpni.Contracts.Trade.WasteWater);
     }
 }

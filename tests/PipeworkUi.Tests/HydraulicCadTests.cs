@@ -1,0 +1,49 @@
+using System.Linq;
+using Talrovel.Api.Upw;
+using Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.Upw;
+using Xunit;
+
+namespace PipeworkUi.Tests
+{
+    /// <summary>The component tree of the Studio's hydraulic CAD plug-in (180) that the isometric workbench builds from a UPW network.</summary>
+    public class HydraulicCadTests
+    {
+        private static UpwConnection At(string id, double x, double y, double z) => new UpwConnection(id, new UpwPosition(x, y, z), 0);
+
+        private static UpwComponent Component(string id, string symbolId, params UpwConnection[] connections) =>
+            new UpwComponent(id, symbolId, default(UpwMedium), connections, null);
+
+        [Fact]
+        public void TheTreeFollowsSharedPointsAndShrinkingLengthensPipesAwayFromTheStart()
+        {
+            var start = Component("S", "Heater", At("s1", 0, 0, 0));
+            var pipe = Component("P", "PipeSegment", At("p1", 0, 0, 0), At("p2", 2, 0, 0.0004));
+            var end = Component("E", "Valve", At("e1", 2, 0, 0));
+
+            var tree = new UpwTreeBuilder(new[] { start, pipe, end }).BuildTree(start);
+
+            var pipeNode = Assert.Single(tree.Children);
+            Assert.Equal("P", pipeNode.Node.Id);
+            var endNode = Assert.Single(pipeNode.Children);
+            Assert.Equal("E", endNode.Node.Id);
+            Assert.Equal(2, endNode.StartPosition.X);
+
+            var longer = UpwTreeModifier.ShrinkLines(tree, 0.5);
+            var longerPipe = longer.Children.Single();
+            Assert.Equal(3, longerPipe.Node.Connections.Last().Position.X, 6);
+            Assert.Equal(1, longerPipe.Offset.X, 6);
+
+            // The pieces after the pipe move along with its far end.
+            var document = longer.ToUpwDocument();
+            Assert.Equal(new[] { "S", "P", "E" }, document.Components.Select(c => c.Id).ToArray());
+            Assert.Equal(3, document.Components.Last().Connections.Single().Position.X, 6);
+        }
+
+        [Fact]
+        public void AStartComponentNeedsExactlyOneConnection()
+        {
+            var tee = Component("T", "Tee", At("t1", 0, 0, 0), At("t2", 1, 0, 0));
+            Assert.Throws<System.InvalidOperationException>(() => new UpwTreeBuilder(new[] { tee }).BuildTree(tee));
+        }
+    }
+}

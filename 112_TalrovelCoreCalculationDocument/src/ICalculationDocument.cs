@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Contracts.Persistence;
 using Talrovel.Core.Dpni.Contracts.Ui;
-using Talrovel.Core.Partslist.Services;
+using Talrovel.Core.Partslist.Generator;
 
 namespace Talrovel.Core.Calculation.Document
 {

@@ -56,5 +56,10 @@ namespace System.Windows
         {
             return Show(messageBoxText, caption);
         }
+
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
+        {
+            return Show(messageBoxText, caption);
+        }
     }
 }

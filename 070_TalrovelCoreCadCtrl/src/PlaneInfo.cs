@@ -6,6 +6,10 @@ namespace Talrovel.Core.CadCtrl
 {
     public class PlaneInfo
     {
+        public PlaneInfo(string name) : this(name, null)
+        {
+        }
+
         public PlaneInfo(string name, double? elevation)
         {
             Name = name;

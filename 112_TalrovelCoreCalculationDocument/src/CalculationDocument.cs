@@ -9,7 +9,7 @@ using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.Ui.Contracts;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Services.Contracts.Analyse;

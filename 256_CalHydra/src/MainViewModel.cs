@@ -33,7 +33,7 @@ using Talrovel.Api.ComponentParameter;
 using Talrovel.Api.Hydraulic;
 using Talrovel.Api.Hydraulic.Common;
 using Talrovel.Api.Upw;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.Installation;
 using Talrovel.Common.OnlineHelp;
 using Talrovel.Common.ProjectData.Model;

@@ -12,7 +12,7 @@ using CalHydra.Services;
 using Talrovel.Api.CalHydra;
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.Ui.Contracts;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Utilities;

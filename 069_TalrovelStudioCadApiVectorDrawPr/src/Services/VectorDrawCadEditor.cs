@@ -13,7 +13,7 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.CadFormat;
 using System.Windows.Threading;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Core.CadApi.TeighaExtensions;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services

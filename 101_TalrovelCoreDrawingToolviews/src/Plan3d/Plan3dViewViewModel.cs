@@ -14,7 +14,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Talrovel.Api.Upw;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Core.Calculation.Contracts;
 using Talrovel.Core.Calculation.Document.ExtensionMethods;
 using Talrovel.Core.Calculation.Ui;

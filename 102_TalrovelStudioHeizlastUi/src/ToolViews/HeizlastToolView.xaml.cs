@@ -10,7 +10,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.Installation;
 using Talrovel.Common.ViewManagement;
 using Talrovel.Core.CadApi.Ui.Controls;

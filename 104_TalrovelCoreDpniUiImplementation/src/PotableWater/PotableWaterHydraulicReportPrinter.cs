@@ -1,7 +1,7 @@
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.Ui;
 using PelneFen.Api;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.DomainTypes;
 using Talrovel.Common.Installation;
 using Talrovel.Common.ProjectData.Model;

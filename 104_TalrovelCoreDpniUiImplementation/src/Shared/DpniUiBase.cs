@@ -1,5 +1,5 @@
 using Talrovel.Api.Upw;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.Installation;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.QuickFixes;

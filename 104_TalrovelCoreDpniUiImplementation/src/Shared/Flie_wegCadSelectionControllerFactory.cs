@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Talrovel.Api.Upw;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.FließwegAuswahl;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using System.Windows.Controls;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.Shared

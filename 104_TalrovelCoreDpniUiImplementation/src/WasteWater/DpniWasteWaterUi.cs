@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
 using Talrovel.Api.Upw;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.Installation;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.QuickFixes;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Core.Calculation.Contracts;
 using Talrovel.Core.Calculation.Document.Properties;
 

@@ -8,7 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Talrovel.Api.Upw.Dpni.Contracts;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.Installation;
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.Services.Contracts.Configuration;

@@ -10,7 +10,7 @@ namespace Talrovel.Dpni.BricsCad.BricsCadTools
     using System.Collections.Generic;
     using System.Linq;
 
-    using PelneFen.CadCtrl;
+    using Talrovel.Core.CadCtrl;
     using Talrovel.Core.CadApi.Drawing;
 
     public static class EditorExtensions

@@ -184,11 +184,11 @@ namespace CalHydra.gRpc
         {
             // The first entry is always the default plane with a null height, followed by the
             // planes from the request in their given order.
-            var availablePlaneInfos = new List<PelneFen.CadCtrl.PlaneInfo>
+            var availablePlaneInfos = new List<Talrovel.Core.CadCtrl.PlaneInfo>
             {
                 new(Properties.Resources.CalHydra_DefaultPlaneInfo_All,null),
             };
-            availablePlaneInfos.AddRange(request.Planes.Select(p => new PelneFen.CadCtrl.PlaneInfo(p.Name, p.Height)));
+            availablePlaneInfos.AddRange(request.Planes.Select(p => new Talrovel.Core.CadCtrl.PlaneInfo(p.Name, p.Height)));
 
             _mainViewModel.AvailablePlaneInfos = availablePlaneInfos.ToArray();
             return Task.FromResult(new State

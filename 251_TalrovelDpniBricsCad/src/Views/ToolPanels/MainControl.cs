@@ -19,7 +19,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Talrovel.Api.HeatingSurfaces;
 using Talrovel.Api.Upw;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.QuickFixes.Implementation;
 using Talrovel.Common.UiServices.Messages;

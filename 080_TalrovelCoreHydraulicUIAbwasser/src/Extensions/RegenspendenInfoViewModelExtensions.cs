@@ -2,6 +2,7 @@ using System.Linq;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor;
 using Talrovel.Common.Domaintypes.Geometrie;
+using Regenspende = Talrovel.Common.Domaintypes.Geometrie.Regenspende;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.Extensions;
 

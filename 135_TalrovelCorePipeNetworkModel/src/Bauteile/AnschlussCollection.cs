@@ -13,7 +13,7 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
     using Talrovel.Messages.Services;
 
     [Serializable]
-    public class AnschlussCollection : IEnumerable<Anschluss>
+    public partial class AnschlussCollection : IEnumerable<Anschluss>
     {
         private readonly List<Anschluss> _anschlüsse;
 

@@ -68,5 +68,16 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         Zuleitung,
         // The outlet of a pressure-regulating consumer towards its downstream stage.
         Verbraucher,
+        // The outer connections of heating generators and consumers (241).
+        DA,
+        DI,
+        Vorlauf,
+        FlanschArmatur,
+        Zufluss,
+        Rücklauf,
+        Intern,
+        Durchgang,
+        Abfluss,
+        Neutral,
     }
 }

@@ -26,12 +26,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Ergebnisse
         {
             get
             {
-                var vs = Volumenstrom.Zero;
+                var vs = Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom.Zero;
                 // In the Fehlstrom operating case only circulating sections keep their flow; every
                 // other section reports zero, and a missing flow also becomes zero.
                 if (TeilstreckenDatenDesBetriebsFalls.BetriebsFall != BetriebsFall.Fehlstrom ||
                     TeilstreckenDatenDesBetriebsFalls.Teilstrecke.IstZirkulierend)
-                    vs = Volumenstrom ?? Volumenstrom.Zero;
+                    vs = Volumenstrom ?? Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom.Zero;
                 return vs;
             }
         }
@@ -161,7 +161,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Ergebnisse
             // total.
             return TeilstreckenDatenDesBetriebsFalls.Teilstrecke.Einbauteile
                 .OfType<TNennweitenUnabhängigerDruckverlust>()
-                .Select(bauteil => bauteil.GetDruckverlust(volumenstrom))
+                .Select(bauteil => bauteil.BerechneDruckverlust(volumenstrom ?? Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom.Zero))
                 .Sum();
         }
 
@@ -187,7 +187,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Ergebnisse
                 .OfType<TEinzelWiderstand>()
                 .Select(bauteil =>
                     bauteil.BerechneDruckverlust(Fluid,
-                        volumenstrom ?? Volumenstrom.Zero,
+                        volumenstrom ?? Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom.Zero,
                         temperatur ?? Temperatur.Zero,
                         innenDurchmesser, TeilstreckenDatenDesBetriebsFalls.Fließrichtung)).Sum();
 

@@ -17,7 +17,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions
             // ones that are neither heating nor cooling.
             var isKälteErzeuger = erzeuger is IKälteErzeuger;
             vorlaufMedium = isKälteErzeuger ? Medium.NotIcheis : Medium.Heizung;
-            rücklaufMedium = isKälteErzeuger ? Medium.NotIcewasserZurück : Medium.HeizungZurück;
+            rücklaufMedium = isKälteErzeuger ? Medium.NotIcewasserZurück : Medium.HeizwasserRücklauf;
         }
         
         public static BetriebsFall GetBetriebsFall(this IThermischerErzeugerMitZirkulation erzeuger)

@@ -9,7 +9,6 @@ using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.E
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.PipeNetwork.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;
 using System.Collections.Generic;

@@ -69,10 +69,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
             List<IFluidFließweg> rückflussWarmwasser = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.WW2).ToList();
             rückflussWarmwasser.Sort(new FließwegNachLängeComparer<IFluidFließweg>(rückflussWarmwasser));
 
-            List<IFluidFließweg> vorlaufHeizung = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Heizung1).ToList();
+            List<IFluidFließweg> vorlaufHeizung = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.HeizwasserVorlauf).ToList();
             vorlaufHeizung.Sort(new FließwegNachLängeComparer<IFluidFließweg>(vorlaufHeizung));
 
-            List<IFluidFließweg> rückflussHeizung = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Heizung2).ToList();
+            List<IFluidFließweg> rückflussHeizung = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.HeizwasserRücklauf).ToList();
             rückflussHeizung.Sort(new FließwegNachLängeComparer<IFluidFließweg>(rückflussHeizung));
 
             List<IFluidFließweg> vorlaufZirkulation = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Zirkulation1).ToList();

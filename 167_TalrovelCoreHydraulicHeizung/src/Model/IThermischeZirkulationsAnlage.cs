@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.Besonderheiten;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Model
 {

@@ -32,6 +32,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         ErsterAngenommenerBetriebsfall,
         // Design case: the characteristic curves (073) and the wastewater report (277) read the results of this case
         Auslegung,
+        // The heating design's wrong-flow case: only circulating sections carry flow (167).
+        Fehlstrom,
     }
 
     /// <summary>
@@ -51,6 +53,9 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         Vorgedämmt,
 
         Wärmedurchgang,
+
+        // The insulation of the section still has to be designed (124's insulation service).
+        AuslegungDämmungBenötigt,
     }
 
     public enum HydraulischerAbschnittsTyp

@@ -294,6 +294,12 @@ StockwerksLeitung,
             [Talrovel.Common.Utilities.Attributes.EnumDescriptionAttribute("HZ_EinzelZuleitung", typeof(Properties.BauteileResourceLoader))]
 [System.ComponentModel.Description(@"Anschlussleitung")]
 EinzelZuleitung,
+            // The network sections of the heating result (167): primary, secondary and tertiary sections.
+            Direktanschluss,
+            Einspeisung,
+            Zwischenanschluss,
+            GetrennterStrang,
+            UntergeordneterStrang,
         }
 
         // ACHTUNG dieser Enum wird vom PIPE-System in die DB geschrieben und darf deswegen nicht verändet werden (ab GiP Hydraulik 7.0)

@@ -1,10 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Localization.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
-using Talrovel.Core.IronPersistence.Serialisierung;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 

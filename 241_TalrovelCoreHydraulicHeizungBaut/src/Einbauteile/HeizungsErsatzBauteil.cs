@@ -3,7 +3,6 @@ using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Anschlüsse;
-using Talrovel.Core.IronPersistence.Serialisierung;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Common.Physics.Hydraulics;
 

@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 

@@ -31,6 +31,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 [ComponentKind(componentTrade.Heating, componentKind.Lockshieldvalve)]
 public class Rücklaufverschraubung : StatischesHeizungsRegulierVentil, IBauteilMitZuDimensionierendemProdukt, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink, IAufKvWertEinstellbaresHeizungsVentil, IEinAusgangsAutomatik
 {
+	public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
 	public override string[] TypNamen => new string[1] { Properties.Resources.BauteilTyp_Rücklaufverschraubung };
 
 	public IAufKvWertEinstellbaresVentil Produkt => (IAufKvWertEinstellbaresVentil)base.Produkt;

@@ -32,6 +32,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 [ComponentKind(componentTrade.Heating, componentKind.Thermostaticvalve)]
 public class StatischesThermostatventil : StatischesHeizungsRegulierVentil, IAufKvWertEinstellbaresHeizungsVentil, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink, IThermostatventil, IBauteilMitZuDimensionierendemProdukt, INennweitenUnabhängigerDruckverlust, IBerechneDruckverlustAble, IHatThermostatKopf, IBauteilMitZubehör, IVentilMitAutorität, IEinAusgangsAutomatik
 {
+	public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
 	private DatanormLink? _thermostatKopf;
 
 	[InjectionConstructor]

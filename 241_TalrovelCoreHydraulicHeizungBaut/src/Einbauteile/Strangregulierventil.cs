@@ -26,6 +26,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 [ComponentKind(componentTrade.Heating, componentKind.Strandlockvalve)]
 public class Strangregulierventil : StatischesHeizungsRegulierVentil, IBauteilMitZuDimensionierendemProdukt, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink, ITeilstreckenStartendesBauteil, IHeizungsStrangRegulierVentil, IEinfachesHeizungsStrangRegulierVentil, INennweitenUnabhängigerDruckverlust, IBerechneDruckverlustAble, IAufKvWertEinstellbaresHeizungsVentil
 {
+	public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
 	public IAufKvWertEinstellbaresVentil Produkt => (IAufKvWertEinstellbaresVentil)base.Produkt;
 
 	public override VentilEinstellung VentilEinstellung => this.TryGetVentilEinstellung();

@@ -20,7 +20,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         {
             get
             {
-                return Medium.KaltwasserHP;
+                return Medium.HeizwasserVorlauf;
             }
         }
 
@@ -28,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         {
             get
             {
-                return Medium.KaltwasserRP;
+                return Medium.HeizwasserRücklauf;
             }
         }
     }

@@ -20,7 +20,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         {
             get
             {
-                return Medium.RücklaufKühlTyp3;
+                return Medium.KaltwasserRücklauf;
             }
         }
 
@@ -28,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         {
             get
             {
-                return Medium.VorlaufKühlTyp3;
+                return Medium.KaltwasserVorlauf;
             }
         }
     }

@@ -25,7 +25,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         {
             get
             {
-                return Medium.RücklaufKühlTyp3;
+                return Medium.KaltwasserRücklauf;
             }
         }
 
@@ -33,7 +33,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         {
             get
             {
-                return Medium.VorlaufKühlTyp3;
+                return Medium.KaltwasserVorlauf;
             }
         }
    }

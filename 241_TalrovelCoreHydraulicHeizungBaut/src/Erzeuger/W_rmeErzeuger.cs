@@ -27,9 +27,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         /// Flow and return media are fixed to the thermal pair, so connections of this generator
         /// always use thermal flow and return.
         /// </summary>
-        public override Medium VorlaufMedium => Medium.ThermischerVorlauf;
+        public override Medium VorlaufMedium => Medium.HeizwasserVorlauf;
 
-        public override Medium RücklaufMedium => Medium.ThermischerRücklauf;
+        public override Medium RücklaufMedium => Medium.HeizwasserRücklauf;
     }
 #pragma warning restore CS0809 // Obsolete member overrides non-obsolete member
 }

@@ -3,7 +3,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
-    using Talrovel.Core.Produktdaten.Verteiler;
+    using Talrovel.Material.TechnicalData.Verteiler;
 
     public interface IBauteilMitVerteilerProdukt
         : IBauteilMitProdukt,
@@ -11,7 +11,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
         IRohrnetzBauteil,
         IBeschriftbar,
         IBauteilMitDatanormLink,
-        IBauteilMitUnterbauteilen
+        IBauteilMitUnterbauteilen,
+        Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.IBauteilMitVerteilerProdukt
     {
         IVerteiler? Produkt { get; }
 

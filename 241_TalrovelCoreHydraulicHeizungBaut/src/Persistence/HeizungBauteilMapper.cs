@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Bauteile.Sicherheit.SicherheitsVentil.Maps;
 using Talrovel.Core.Hydraulic.Fluid.Persistence;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler;

@@ -6,7 +6,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
     using Talrovel.Common.Domaintypes.Thermodynamik;
     using Talrovel.Core.BauteilLibrary.Attributes;
     using Talrovel.Core.BauteilLibrary.Persistence;
-    using Talrovel.Core.Hydraulic.Bauteile.Anschlüsse;
     using Talrovel.Material.TechnicalData;
     using Talrovel.Material.TechnicalData.DruckhalteEinrichtungen;
     using Talrovel.Material.TechnicalData.HeizungsArmaturen;

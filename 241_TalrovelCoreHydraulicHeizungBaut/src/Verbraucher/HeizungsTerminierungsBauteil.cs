@@ -16,6 +16,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
     public abstract class HeizungsTerminierungsBauteil : BauteilMitEinemAnschluss,
         IEndbauteil, ITerminierungsBauteil, IBauteilMitProdukt, IMaterialListenBauteil, IBauteilMitDatanormLink
     {
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
         protected HeizungsTerminierungsBauteil()
             : base()
         {

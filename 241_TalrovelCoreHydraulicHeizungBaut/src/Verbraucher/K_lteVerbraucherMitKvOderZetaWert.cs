@@ -14,9 +14,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
     [ComponentKind(componentTrade.Heizung2, componentKind.KälteVerbraucher)]
     public class KälteVerbraucherMitKvOderZetaWert : ThermischerVerbraucherMitKvOderZetaWert, IKälteVerbraucher
     {
-        public override Medium VorlaufMedium => Medium.KälteträgerVorlauf;
+        public override Medium VorlaufMedium => Medium.KaltwasserVorlauf;
 
-        public override Medium RücklaufMedium => Medium.KälteträgerRücklauf;
+        public override Medium RücklaufMedium => Medium.KaltwasserRücklauf;
 
         public override string[] TypNamen => new string[] { Properties.Resources.BauteilTyp_Kälteverbraucher };
     }

@@ -29,12 +29,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 	{
 		public override Hydraulik.Medium VorlaufMedium
 		{
-			get { return Hydraulik.Medium.PwbVorlauf; }
+			get { return Hydraulik.Medium.HeizwasserVorlauf; }
 		}
 
 		public override Hydraulik.Medium RücklaufMedium
 		{
-			get { return Hydraulik.Medium.PwbRücklauf; }
+			get { return Hydraulik.Medium.HeizwasserRücklauf; }
 		}
 
 		[InjectionConstructor]
@@ -49,8 +49,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 		public TrinkwasserErwärmerHeizung(string anschlussNamenPrefix)
 			: this(anschlussNamenPrefix, null, new TrinkwasserErwärmerHeizungsSegment(new AnschlussCollection(new Anschluss[]
 			{
-				ThermischerAnschluss.CreateAnschluss(Medium.PwbRücklauf, Anschlusstyp.Zufluss, "RücklaufInt"),
-				ThermischerAnschluss.CreateAnschluss(Medium.PwbRücklauf, Anschlusstyp.Abfluss, "Vorlauf")
+				ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserRücklauf, Anschlusstyp.Zufluss, "RücklaufInt"),
+				ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserRücklauf, Anschlusstyp.Abfluss, "Vorlauf")
 			})))
 		{
 		}

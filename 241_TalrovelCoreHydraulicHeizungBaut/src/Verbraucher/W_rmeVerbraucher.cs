@@ -6,7 +6,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Leitungen;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher {

@@ -16,12 +16,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 	{
 		public override Hydraulik.Medium VorlaufMedium
 		{
-			get { return Hydraulik.Medium.PwbVorlauf; }
+			get { return Hydraulik.Medium.HeizwasserVorlauf; }
 		}
 
 		public override Hydraulik.Medium RücklaufMedium
 		{
-			get { return Hydraulik.Medium.PwbRücklauf; }
+			get { return Hydraulik.Medium.HeizwasserRücklauf; }
 		}
 	}
 }

@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Products;
-using Talrovel.Core.Products.Dto;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
 

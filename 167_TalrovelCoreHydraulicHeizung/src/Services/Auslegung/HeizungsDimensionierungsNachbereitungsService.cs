@@ -8,7 +8,6 @@ using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Mischer;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
-using Talrovel.Core.Hydraulic.Services.Auslegung.HydraulischerAbgleich.AbgleichServices;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung {

@@ -20,7 +20,6 @@ using Talrovel.Core.Hydraulic.Heizung.Services.Validation.ZirkulationsAnlagenVal
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Properties;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
-using Talrovel.Core.Hydraulic.Services.Auslegung.HydraulischerAbgleich.AbgleichServices;
 using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.Hydraulic.Teilstrecken;

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Common.Physics.Thermodynamics;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Heizung.Services.Validation.ZirkulationsAnlagenValidierung;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;

@@ -189,7 +189,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 return errors;
             }
 
-            if (fließweg.Medium == Medium.HeizungsRl)
+            if (fließweg.Medium == Medium.HeizwasserRücklauf)
             {
                 // The walk over the return path tracks with imVentil whether the flow is currently
                 // between a valve's inlet and outlet segment. A lone segment then closes the valve
@@ -319,7 +319,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             // Für alle regulären Fließwege mit Einrohr-Anteil, die von der Heizungsanlage kommen müssen die TS, die den Einrohr-Anteil vom letzten Einrohrbauteil bis zum regulären System enthalten, für den druckunabhängigen Bypass mit dem selben Volumenstrom durchflossen werden wie die letzte TS des Einrohrstrangs
             var bauteile = fließweg.TeilstreckenInFließrichtung.ToArray();
 
-            if (fließweg.Medium == Medium.HeizungsRl)
+            if (fließweg.Medium == Medium.HeizwasserRücklauf)
             {
                 var letzteEinrohrTeilstrecke = bauteile.LastOrDefault(ts => ts.Medium == Medium.EinrohrHz_Vl);
                 if (letzteEinrohrTeilstrecke != null)

@@ -1,6 +1,5 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Leistungen;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Physics.Extensions;

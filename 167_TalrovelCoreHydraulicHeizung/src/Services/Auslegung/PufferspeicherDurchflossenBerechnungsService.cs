@@ -11,7 +11,6 @@ using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Produktfolgen.Contracts;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.Mappings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

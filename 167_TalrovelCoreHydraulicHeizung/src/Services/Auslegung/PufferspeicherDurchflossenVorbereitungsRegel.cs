@@ -1,10 +1,8 @@
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.IterationsParameter;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Messages.Contracts;

@@ -5,7 +5,6 @@ using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using System.Linq;
-using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.IterationsParameter;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 {

@@ -227,8 +227,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             return heizungsFließwege.Except(endständigeFließwege)
                 .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.Kaltwasser))
                 .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.Warmwasser))
-                .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.Heizung_Rücklauf))
-                .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.Heizung_Vorlauf))
+                .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.HeizwasserRücklauf))
+                .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.HeizwasserVorlauf))
                 .Concat(endständigeFließwege.Where(fw => fw.Medium == Medium.Heizungswasser_DH_Station))
                 .ToArray();
         }

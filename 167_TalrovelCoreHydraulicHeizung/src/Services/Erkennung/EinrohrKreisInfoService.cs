@@ -21,7 +21,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
 
          foreach (IFließweg lauf in fließwege.Where(fl => fl.Medium.IstVorlaufMedium()))
          {
-            Teilstrecke startTeilstrecke = lauf.Teilstrecken.FirstOrDefault(ts => ts.Medium == Medium.HeizungVorlauf);
+            Teilstrecke startTeilstrecke = lauf.Teilstrecken.FirstOrDefault(ts => ts.Medium == Medium.HeizwasserVorlauf);
 
             // Several flow paths can share a start section; the first one creates the entry and
             // later ones are ignored, so no duplicate key is added.

@@ -4,7 +4,6 @@ using Talrovel.Common.Services.Events;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Bauteile;
-using Talrovel.Core.Hydraulic.Customization;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Fluid;
@@ -14,7 +13,6 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Fließwege;
 using Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mehrkessel;
@@ -24,7 +22,6 @@ using Talrovel.Core.Hydraulic.Heizung.Services.Navigation;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
-using Talrovel.Core.Hydraulic.Services.ErrorManagedServices;
 using Talrovel.Core.Hydraulic.Services.FließwegErkennung;
 using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
 using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung;
@@ -32,7 +29,6 @@ using Talrovel.Core.Hydraulic.Services.Validation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Contracts.Globalitaeten;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Microsoft.Practices.Unity;
@@ -145,9 +141,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
 
             // Flow and return are paired once per medium pair. Superheated steam is paired with
             // the heating return, not with a steam return.
-            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Vorlauf_Heizung, Medium.Rücklauf_Heizung);
+            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.HeizwasserVorlauf, Medium.HeizwasserRücklauf);
             _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Vorlauf_Solar, Medium.Rücklauf_Solar);
-            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Heißdampf, Medium.Rücklauf_Heizung);
+            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Heißdampf, Medium.HeizwasserRücklauf);
 
             FindOpenPipes(teilstrecken);
 
@@ -185,7 +181,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
             _teilstreckenMediumBestimmungsRegel.SetzeTeilstreckenMediumWennEindeutig(finaleTeilstrecken);
             // Media still open after the unambiguous pass are resolved along each flow path, with
             // heating flow as the given start medium.
-            _teilstreckenMediumBestimmungsRegel.BestimmeMedienAllerFließwegTeilstrecken(gesamtFließwege, Medium.Vorlauf_Heizung);
+            _teilstreckenMediumBestimmungsRegel.BestimmeMedienAllerFließwegTeilstrecken(gesamtFließwege, Medium.HeizwasserVorlauf);
             var validiereteFließwege = _heizungsFließwegValidierungsRegel.ValidiereFließwege(gesamtFließwege).ToArray();
 
             // Validation only records errors. This stops the build before any flow path objects
@@ -217,8 +213,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
             _progressManager.PublishProgress(new ProgressEvent(Resources.HeizungsModellErmittlungsService_Zirkulationsanlagen_ermitteln));
             // Heating and solar circuits are built separately from the same flow paths, each
             // filtered by its own flow and return media, and both start with RWert.Zero.
-            var heizungsZirkulationsAnlagen = _thermischeZirkulationsAnlagenErmittlungsRegel.ErzeugeZirkulationsAnlagen(BetriebsFall.Heizung, Medium.Vorlauf_Heizung,
-                Medium.Rücklauf_Heizung, fluidFließwege, RWert.Zero)
+            var heizungsZirkulationsAnlagen = _thermischeZirkulationsAnlagenErmittlungsRegel.ErzeugeZirkulationsAnlagen(BetriebsFall.Heizung, Medium.HeizwasserVorlauf,
+                Medium.HeizwasserRücklauf, fluidFließwege, RWert.Zero)
                 .Cast<IThermischeZirkulationsAnlage>().ToArray();
 
             var solarZirkulationsAnlagen = _thermischeZirkulationsAnlagenErmittlungsRegel.ErzeugeZirkulationsAnlagen(BetriebsFall.Solar, Medium.Vorlauf_Solar,

@@ -29,6 +29,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Volumenstromregler
         IBauteilMitDatanormLink,
         IDeserializable
     {
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
         #region Props and Fields
 
         public override string[] TypNamen => new[] { Properties.BauteilTyp_Volumenstromregler };
@@ -70,10 +71,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Volumenstromregler
             {
                 Anschlüsse = new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(
                     ThermischerAnschluss.CreateAnschluss(
-                        Medium.ThermischerRücklauf,
+                        Medium.HeizwasserRücklauf,
                         Anschlusstyp.Aussen, "Anschluss2_int"),
                     ThermischerAnschluss.CreateAnschluss(
-                        Medium.ThermischerRücklauf,
+                        Medium.HeizwasserRücklauf,
                         Anschlusstyp.Innen, "Anschluss2")
                 )
             };

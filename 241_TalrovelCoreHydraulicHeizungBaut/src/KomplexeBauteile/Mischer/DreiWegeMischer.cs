@@ -22,6 +22,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer
 	[Serializable]
 	public abstract class DreiWegeMischer : KomplexesBauteil, IBauteilMitProdukt, IMaterialListenBauteil, IRohrnetzBauteil, IBauteilMitDatanormLink
 	{
+		public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
 		public DreiWegeMischerSegment Segment1 { get; private set; }
 		public DreiWegeMischerSegment Segment2 { get; private set; }
 		public DreiWegeMischerBypassSegment BypassSegment { get; private set; }

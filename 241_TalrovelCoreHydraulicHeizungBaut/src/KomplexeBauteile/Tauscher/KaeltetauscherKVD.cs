@@ -41,7 +41,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Tauscher
     /// Passes the cold supply and return media, so all eight connections created by the base
     /// constructor carry cold media.
     /// </summary>
-    public KälteTauscher() : base(Medium.KälteVorlauf, Medium.KälteRücklauf)
+    public KälteTauscher() : base(Medium.KaltwasserVorlauf, Medium.KaltwasserRücklauf)
     {
     }
 

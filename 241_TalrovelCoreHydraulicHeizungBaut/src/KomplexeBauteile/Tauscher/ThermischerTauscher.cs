@@ -80,15 +80,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Tauscher
         ThermischerAnschluss.CreateAnschluss(vorlaufMedium, Anschlusstyp.Vorlauf, "vl1"),
         ThermischerAnschluss.CreateAnschluss(vorlaufMedium, Anschlusstyp.Rücklauf, "vl1-int")));
       Rücklauf1 = new BauteilMitZweiAnschlüssen(new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(
-         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefiniert, "rl1"),
-         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefiniert, "rl1-int")));
+         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefinierter, "rl1"),
+         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefinierter, "rl1-int")));
 
       Vorlauf2 = new ThermischerTauscherErzeugerStartSegment(this, _erzeugerService, new AnschlussCollection(
-          ThermischerAnschluss.CreateAnschluss(vorlaufMedium, Anschlusstyp.Undefiniert, "vl2"),
-          ThermischerAnschluss.CreateAnschluss(vorlaufMedium, Anschlusstyp.Undefiniert, "vl2-int")));
+          ThermischerAnschluss.CreateAnschluss(vorlaufMedium, Anschlusstyp.Undefinierter, "vl2"),
+          ThermischerAnschluss.CreateAnschluss(vorlaufMedium, Anschlusstyp.Undefinierter, "vl2-int")));
       Rücklauf2 = new BauteilMitZweiAnschlüssen(new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(
-         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefiniert, "rl2"),
-         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefiniert, "rl2-int")));
+         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefinierter, "rl2"),
+         ThermischerAnschluss.CreateAnschluss(rücklaufMedium, Anschlusstyp.Undefinierter, "rl2-int")));
 
       // The order of the built-in parts is Vorlauf1, Rücklauf1, Vorlauf2, Rücklauf2. The outer
       // connections below follow the same order.

@@ -36,7 +36,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Tauscher
     /// Uses the heating supply and return media for all connections. TypNamen keeps the base
     /// default of heat exchanger and heat generator.
     /// </summary>
-    public WärmeTauscher() : base(Medium.HeizungVorlauf, Medium.HeizungRücklauf)
+    public WärmeTauscher() : base(Medium.HeizwasserVorlauf, Medium.HeizwasserRücklauf)
     {
     }
    

@@ -6,7 +6,6 @@ using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
-using Talrovel.Core.Hydraulic.Persistence.NameMetadata;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Common.DomainTypes.Globalization;

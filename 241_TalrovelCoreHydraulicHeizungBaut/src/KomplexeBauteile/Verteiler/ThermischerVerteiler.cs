@@ -7,7 +7,6 @@ using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Marker;
-using Talrovel.Core.Hydraulic.Persistence.NameMetadata;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
@@ -24,6 +23,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Verteiler
 	[Serializable]
 	public abstract class ThermischerVerteiler : KomplexesBauteil, IBauteilMitInitMethode, IstEingeschränktesMaterialListenBauteil, IBauteilMitVerteilerProdukt
 	{
+		// IBeschriftbar: the label type is the component type; the layer is assigned by the drawing.
+		public string GetBeschriftungsTyp() => GetType().Name;
+		public string BeschriftetesObjektId => ObjectId;
+		public string BeschriftungsLayer { get; set; }
+		public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
 		#region Methods
 
 		public new ThermischerVerteilerMerkmale Merkmale

@@ -16,8 +16,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche
 
         public HeizungsHydraulischeWeiche()
             : base(
-            Medium.Heizungsvorlauf,
-            Medium.Heizungsrücklauf)
+            Medium.HeizwasserVorlauf,
+            Medium.HeizwasserRücklauf)
         { }
 
         #endregion

@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Fluid;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
@@ -27,6 +26,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche
     [Serializable]
     public  abstract class HydraulischeWeiche : KomplexesBauteil, IBauteilMitZuDimensionierendemProdukt, IBauteilMitVerteilerProdukt
     {
+        // IBeschriftbar: the label type is the component type; the layer is assigned by the drawing.
+        public string GetBeschriftungsTyp() => GetType().Name;
+        public string BeschriftetesObjektId => ObjectId;
+        public string BeschriftungsLayer { get; set; }
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
         #region Membervariablen
 
         public HydraulischeWeicheSegment Vorlauf1 { get; }

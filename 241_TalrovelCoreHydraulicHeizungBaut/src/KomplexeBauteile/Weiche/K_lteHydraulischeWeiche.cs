@@ -2,10 +2,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.Anschlüsse;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Fluid;
-using Talrovel.Core.PipeNetwork.Contracts;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.Verteiler;
@@ -31,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche
         /// the base type name and Merkmale.
         /// </summary>
         public KälteHydraulischeWeiche()
-            : base(Medium.KaelteträgerVorlauf, Medium.KaelteträgerRücklauf)
+            : base(Medium.KaltwasserVorlauf, Medium.KaltwasserRücklauf)
         {
         }
     }

@@ -7,12 +7,9 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Fluid;
-using Talrovel.Core.PipeNetwork.Contracts;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Material.TechnicalData.Individual;
 using Talrovel.Material.TechnicalData.Verteiler;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
@@ -72,7 +69,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche
         #region Konstruktor
 
         public KältePufferspeicherDurchflossen()
-            : base(Medium.KaelteträgerVorlauf, Medium.KaelteträgerRücklauf)
+            : base(Medium.KaltwasserVorlauf, Medium.KaltwasserRücklauf)
         {
             // This overwrites the base HydraulischeWeicheMerkmale with the tank subtype. The typed
             // Merkmale getter relies on it.

@@ -35,9 +35,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.WohnungsÜbe
 
         public IThermischerVerbraucher Parent { get; }
 
-        public override Medium VorlaufMedium => Talrovel.Common.Domaintypes.Hydraulik.Medium.Heizungsvorlauf;
+        public override Medium VorlaufMedium => Talrovel.Common.Domaintypes.Hydraulik.Medium.HeizwasserVorlauf;
 
-        public override Medium RücklaufMedium => Talrovel.Common.Domaintypes.Hydraulik.Medium.Heizungsrücklauf;
+        public override Medium RücklaufMedium => Talrovel.Common.Domaintypes.Hydraulik.Medium.HeizwasserRücklauf;
         #endregion
 
         #region

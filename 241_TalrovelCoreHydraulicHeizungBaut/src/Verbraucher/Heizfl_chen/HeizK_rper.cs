@@ -9,8 +9,7 @@ using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.Verbraucher.Heizflächen;
+using Microsoft.Practices.Unity;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
 {

@@ -25,8 +25,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
         /// Flow and return media are fixed to the heating circuit for every subclass, so
         /// connections created from them belong to the heating medium.
         /// </summary>
-        public override Medium VorlaufMedium { get { return Medium.Heizung_Vorlauf; } }
-        public override Medium RücklaufMedium { get { return Medium.Heizung_Rücklauf; } }
+        public override Medium VorlaufMedium { get { return Medium.HeizwasserVorlauf; } }
+        public override Medium RücklaufMedium { get { return Medium.HeizwasserRücklauf; } }
 
         /// <summary>
         /// Narrows the base feature set to HeizflächenMerkmale. Assigning a feature set of another

@@ -6,20 +6,13 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Heizung.ElementReferenzen;
-using Talrovel.Core.Hydraulic.Heizung.Heizwert;
-using Talrovel.Core.Hydraulic.Heizung.Simulationsergebnisse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Hydraulic.Heizung.Verbraucher.Heizflächen;
-using Talrovel.Material.TechnicalData.DomainEntities;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Core.Hydraulic.Produkte;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Leitungselemente;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Microsoft.Practices.Unity;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Extensions;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
@@ -212,15 +205,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
             ThermischerVerbraucher = new ThermischerVerbraucherSegmentMitKvOderZetaWert(
                 ventilHeizkörper,
                 new AnschlussCollection(
-                    ThermischerAnschluss.CreateAnschluss(Medium.Heizung_Vorlauf, Anschlusstyp.Extern, "HzkVL"),
-                    ThermischerAnschluss.CreateAnschluss(Medium.Heizung_Vorlauf, Anschlusstyp.Intern,"HzkVL1")
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserVorlauf, Anschlusstyp.Extern, "HzkVL"),
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserVorlauf, Anschlusstyp.Intern,"HzkVL1")
                 ));
 
             Thermostatventil = new IntegriertesStatischesThermostatventil(
 
                 new AnschlussCollection(
-                    ThermischerAnschluss.CreateAnschluss(Medium.Heizung_Vorlauf, Anschlusstyp.Extern, "HzkVL2"),
-                    ThermischerAnschluss.CreateAnschluss(Medium.Heizung_Vorlauf, Anschlusstyp.Intern,"HzkVL3")
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserVorlauf, Anschlusstyp.Extern, "HzkVL2"),
+                    ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserVorlauf, Anschlusstyp.Intern,"HzkVL3")
                 ));
 
             Einbauteile = new BauteilMitZweiAnschlüssen[]

@@ -19,12 +19,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.WohnungsÜbergabe
 			// All four connections carry the return medium, because both parts lie on the primary
 			// return.
 			TrinkwasserErwärmerHeizungsSegment = new TrinkwasserErwärmerHeizung.TrinkwasserErwärmerHeizungsSegment(new AnschlussCollection(new[] {
-                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.PwbRücklauf, Anschlusstyp.Zufluss, "HzkVL"),
-                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.PwbRücklauf, Anschlusstyp.Abfluss, "HzkVL1")
+                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.HeizwasserRücklauf, Anschlusstyp.Zufluss, "HzkVL"),
+                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.HeizwasserRücklauf, Anschlusstyp.Abfluss, "HzkVL1")
             }));
 			RegulierVentilMitKvWert = new RegulierVentilMitKvWert(new AnschlussCollection(new[] {
-                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.PwbRücklauf, Anschlusstyp.Zufluss, "HzkVL2"),
-                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.PwbRücklauf, Anschlusstyp.Abfluss, "HzkVL3")
+                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.HeizwasserRücklauf, Anschlusstyp.Zufluss, "HzkVL2"),
+                ThermischerAnschluss.CreateAnschluss(Hydraulik.Medium.HeizwasserRücklauf, Anschlusstyp.Abfluss, "HzkVL3")
             }));
 			this.Einbauteile = new BauteilMitZweiAnschlüssen[] { RegulierVentilMitKvWert, TrinkwasserErwärmerHeizungsSegment };
 		}

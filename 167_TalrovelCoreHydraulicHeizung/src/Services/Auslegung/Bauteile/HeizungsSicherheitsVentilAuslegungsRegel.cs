@@ -6,7 +6,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
-using Talrovel.Core.Hydraulic.Services.Auslegung.Bauteile;
 using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;

@@ -6,7 +6,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
     using Common.Domaintypes;
     using Common.Domaintypes.Hydraulik;
     using Common.Domaintypes.Thermodynamik;
-    using Common.Physics.KnownQuantities;
     using Talrovel.Core.Hydraulic.Extensions;
     using Talrovel.Core.Hydraulic.Fluid.Contracts;
     using Talrovel.Core.Hydraulic.Fluid.Model;

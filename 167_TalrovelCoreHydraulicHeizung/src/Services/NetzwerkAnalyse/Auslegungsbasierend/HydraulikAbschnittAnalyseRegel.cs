@@ -1,11 +1,9 @@
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Services.Contracts.Analyse;
-using Talrovel.Core.Hydraulic.Bauteile.Quellen;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.Ergebnis;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;

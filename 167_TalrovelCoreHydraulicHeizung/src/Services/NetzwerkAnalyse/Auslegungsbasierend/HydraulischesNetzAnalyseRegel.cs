@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Auslegungsbasierend
 {

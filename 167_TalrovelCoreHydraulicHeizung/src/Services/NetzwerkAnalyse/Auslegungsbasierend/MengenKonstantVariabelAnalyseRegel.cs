@@ -8,7 +8,6 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Common.Services.Contracts.Analyse;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
-using Talrovel.Core.Hydraulic.Bauteile.Verbraucher;
 using System.Windows.Media;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Erfassungsbasierend

@@ -1,7 +1,5 @@
 using Talrovel.Common.Services.Contracts.Analyse;
-using Talrovel.Core.Hydraulic.Auslegung.Eingabe.Konstanten;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Core.Hydraulic.Contracts.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
@@ -17,11 +16,8 @@ using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Extensions;
-using Talrovel.Messages.Localization;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Common.UiServices.Messages.MessageHandler;
-using Talrovel.Core.Hydraulic.Contracts.Fließwege;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Messages.Contracts;

@@ -2,6 +2,8 @@ using Talrovel.Core.Calculation.Contracts.EventArgs;
 using Talrovel.Core.Calculation.Contracts.Persistence;
 using System;
 using System.Collections.Generic;
+using Talrovel.Core.Dpni.Contracts;
+using Talrovel.Core.Dpni.Contracts.Ui;
 
 namespace Talrovel.Core.Calculation.Contracts
 {
@@ -31,6 +33,7 @@ namespace Talrovel.Core.Calculation.Contracts
         bool SelectManufacturer(bool showWarning = true);
         void SetParentHandle(IntPtr handle);
         bool CanValidateRaumbuch();
+        IDpniTradeItem GetTradeItem(Trade trade);
         event EventHandler<RaumbuchAvailableEventArgs> RaumbuchAvailable;
     }
 }

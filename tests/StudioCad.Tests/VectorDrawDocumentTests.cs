@@ -209,7 +209,7 @@ namespace StudioCad.Tests
         }
 
         /// <summary>The engine's drawing document (part 220) in place: a file name and its drawing scale.</summary>
-        private sealed class Zeichnung : IDwgDocument
+        internal sealed class Zeichnung : IDwgDocument
         {
             public Zeichnung(string fileName) { FileName = fileName; }
             public IDrawingInfo DrawingInfo { get; } = new Massstab();

@@ -2,7 +2,6 @@ namespace Talrovel.Studio.PlotWizard.ViewModels
 {
     using System.Windows.Media;
 
-    using Talrovel.Studio.PlotWizard.ViewModels.ViewHelper;
     using Talrovel.Studio.PlotWizard.Views;
     using Talrovel.Ui.Wpf.Graphics;
 

@@ -1,6 +1,5 @@
 namespace Talrovel.Studio.PlotWizard.ViewModels
 {
-    using Talrovel.Studio.PlotWizard.ViewModels.ViewHelper;
     using Talrovel.Studio.PlotWizard.Views;
 
     public class SetPlotTargetPage : PlotWizardPage

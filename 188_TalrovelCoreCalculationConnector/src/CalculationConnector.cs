@@ -11,6 +11,7 @@ using Talrovel.Core.Hydraulic.UI.Common.Views.Services;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Model;
 using Talrovel.Core.Products;
+using Talrovel.Studio.Engine.Services;
 
 namespace Talrovel.Core.Calculation.Connector
 {

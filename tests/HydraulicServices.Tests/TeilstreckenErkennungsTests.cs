@@ -51,7 +51,7 @@ namespace HydraulicServices.Tests
             return rohr;
         }
 
-        private static Teilstrecke[] Erkenne(TestNetzwerk netz, Anschluss start)
+        internal static Teilstrecke[] Erkenne(TestNetzwerk netz, Anschluss start)
         {
             var visitor = new TeilstreckenVisitor<Teilstrecke>(
                 new TeilstreckenFactory<Teilstrecke>((e, m, a1, a2, a3, a4, id) => new Teilstrecke(e, m, a1, a2, a3, a4, id)));

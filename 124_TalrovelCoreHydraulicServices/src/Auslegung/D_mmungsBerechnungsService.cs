@@ -26,7 +26,7 @@ using Talrovel.Messages.Services;
 
 namespace Talrovel.Core.Hydraulic.Services.Auslegung
 {
-    internal class DämmungsBerechnungsService : IDämmungsBerechnungsService
+    public class DämmungsBerechnungsService : IDämmungsBerechnungsService
     {
         private readonly Talrovel.Core.Products.IProductData _productData;
 
@@ -388,10 +388,10 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
                             {
                                 switch (teilstrecke.Dämmung.DämmstoffBerechnungsArt)
                                 {
-                                    case DämmstoffBerechnungsArt.Berechnung:
+                                    case DämmstoffBerechnungsArt.NachKatalog:
                                         teilstrecke.Dämmung = this.BestimmeDämmungsProduktMitNormAnforderungen(teilstrecke, teilstrecke.Dämmung, out dämmstärke100Prozent, new Talrovel.Common.BuildingServices.Contracts.DämmNormId(dämmNormId));
                                         break;
-                                    case DämmstoffBerechnungsArt.Norm:
+                                    case DämmstoffBerechnungsArt.NachNorm:
                                         dämmstärke100Prozent = this.GetDämmstärke100Prozent(teilstrecke, teilstrecke.Dämmung.Wärmeleitfähigkeit.Value, new Talrovel.Common.BuildingServices.Contracts.DämmNormId(dämmNormId));
                                         // Norm mode sets the thickness to the chosen percentage of
                                         // the full norm thickness. It assumes
@@ -425,10 +425,10 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
                             {
                                 switch (teilstrecke.Dämmung.DämmstoffBerechnungsArt)
                                 {
-                                    case DämmstoffBerechnungsArt.Berechnung:
+                                    case DämmstoffBerechnungsArt.NachKatalog:
                                         teilstrecke.Dämmung = this.BestimmeDämmungProduktOhneNormAnforderungen(teilstrecke, teilstrecke.Dämmung);
                                         break;
-                                    case DämmstoffBerechnungsArt.Norm:
+                                    case DämmstoffBerechnungsArt.NachNorm:
                                         // Norm mode cannot run without a norm requirement, so this
                                         // is treated as an internal error.
                                         throw new InvalidOperationException(string.Format("Interner Fehler bei der Dämmstoffberechnung. Eingestellte Dämmstoffberechnungsart '{0}' nicht erlaubt, da es beim Medium '{1}' keine Norm-Anforderungen an die Dämmung gibt.", teilstrecke.Dämmung.DämmstoffBerechnungsArt, teilstrecke.Medium));
@@ -517,7 +517,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
         }
 
         /// <summary>
-        /// Maps the section type to the warm or cold water flags for the requirement lookup. Types
+        /// Maps the section type to the floor/single/ring-line and distribution/riser flags of the
+        /// requirement lookup. Types
         /// outside both lists pass false for both. TeilstreckenTyp and UmgebungsTemperatur must be
         /// set.
         /// </summary>
@@ -525,26 +526,24 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
         {
             TeilstreckenTyp? mediumTyp = teilstrecke.Merkmale.TeilstreckenTyp;
             var anforderungen = Talrovel.Common.BuildingServices.Contracts.DämmNormAnforderungenRepository.Anforderungen[dämmNormId];
-            bool isAnforderungWarmwasser;
-            bool isAnforderungKaltwasser;
+            bool istEinzelStockwerksOderRingleitung;
+            bool istVerteilOderSteigleitung;
             if (mediumTyp.Value.IsTrinkwasser())
             {
-                isAnforderungWarmwasser = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Warmwasserverteilung
-                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Warmwasser
-                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Zirkulation);
-                isAnforderungKaltwasser = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Kaltwasserverteilung
-                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Kaltwasser);
+                istEinzelStockwerksOderRingleitung = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.StockwerksLeitung
+                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.EinzelZuleitung
+                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.StockwerksRingleitung);
+                istVerteilOderSteigleitung = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.VerteilungsLeitung
+                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung);
             }
             else
             {
-                bool flag = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.Vorlauf
-                             || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.Rücklauf);
-                isAnforderungWarmwasser = flag;
-                isAnforderungKaltwasser = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.KühlVorlauf
-                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.KühlRücklauf
-                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.Kondensat);
+                istEinzelStockwerksOderRingleitung = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.StockwerksLeitung
+                             || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.EinzelZuleitung);
+                istVerteilOderSteigleitung = (mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.VerteilungsLeitung
+                                           || mediumTyp == (TeilstreckenTyp)TeilstreckenTyp.Heizung.SteigOderFallLeitung);
             }
-            return anforderungen.GetAnforderung(teilstrecke.Rohr.Innendurchmesser, teilstrecke.Rohr.Aussendurchmesser, teilstrecke.Rohr.Nennweite, teilstrecke.UmgebungsTemperatur.Value, teilstrecke.Medium, teilstrecke.IstZirkulierend, isAnforderungWarmwasser, isAnforderungKaltwasser, teilstrecke.AuslegungsTemperatur);
+            return anforderungen.GetAnforderung(teilstrecke.Rohr.Innendurchmesser, teilstrecke.Rohr.Aussendurchmesser, teilstrecke.Rohr.Nennweite, teilstrecke.UmgebungsTemperatur.Value, teilstrecke.Medium, teilstrecke.IstZirkulierend, istEinzelStockwerksOderRingleitung, istVerteilOderSteigleitung, teilstrecke.AuslegungsTemperatur);
         }
     }
 }

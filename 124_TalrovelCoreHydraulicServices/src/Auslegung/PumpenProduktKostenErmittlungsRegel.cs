@@ -7,6 +7,7 @@ using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Material.TechnicalData.Extensions;
 using Talrovel.Material.TechnicalData.Pumpen;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 
 namespace Talrovel.Core.Hydraulic.Services.Auslegung
 {

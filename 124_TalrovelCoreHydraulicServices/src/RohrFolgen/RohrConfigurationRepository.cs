@@ -8,7 +8,7 @@ namespace Talrovel.Core.Hydraulic.Services.RohrFolgen
 {
     public class RohrConfigurationRepository : IRohrConfigurationRepository
     {
-        public RohrConfigurationRepository(Optionen optionen)
+        public RohrConfigurationRepository(Contracts.Optionen.Immutable.Optionen optionen)
         {
             AusgeblendeteRohre = optionen.AusgeblendeteRohre;
         }

@@ -24,7 +24,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation
 
         public ValidationResult Execute(IAuslegungsErgebnis auslegungsErgebnis, TValidationOptions validationOptions)
         {
-            using (MessageCollection.CreateLoggingBlock(GetType().Name, needed:false))
+            using (MessageCollection.CreateLoggingBlock(GetType().Name, false))
             {
                 var result = new ValidationResult();
 

@@ -1,5 +1,4 @@
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Schaltelemente.Schaltorgane;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;

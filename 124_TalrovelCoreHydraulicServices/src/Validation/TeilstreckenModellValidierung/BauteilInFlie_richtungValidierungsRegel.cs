@@ -93,13 +93,13 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.TeilstreckenModellValidier
             if (messages.All(m =>
                     Talrovel.Messages.Services.MessageExtensions.GetMessageId(m) != "BauteilIstFalschHerumEingebaut"))
             {
-                messages.Add(DitaTextFactory.BauteilIstFalschHerumEingebaut_Success().ToIMessage(MessageLevel.FinalCheckSuccess));
+                messages.Add(DitaTextFactory.BauteilIstFalschHerumEingebaut_Success().ToIMessage(MessageLevel.Success));
             }
         }
 
         protected virtual MessageLevel GetMessageLevel(IRohrnetzBauteil falschEingebautesBauteil)
         {
-            return MessageLevel.FinalCheckWarning;
+            return MessageLevel.Warning;
         }
 
         private void ValidiereFließrichtungVonTeilstreckenBauteilen(Teilstrecke teilstrecke, IList<IRohrnetzBauteil> bauteileMitFalscherFließrichtung)

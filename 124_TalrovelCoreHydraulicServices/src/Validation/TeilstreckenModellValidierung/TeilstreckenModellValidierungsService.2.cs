@@ -11,7 +11,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.TeilstreckenModellValidier
 {
    public interface ITeilstreckenModellValidationRule
    {
-      IEnumerable<IMessage> Execute(TeilstreckenModell teilstreckenModell);
+      IEnumerable<Talrovel.Messages.Contracts.IMessage> Execute(TeilstreckenModell teilstreckenModell);
    }
 
    public interface ITeilstreckenModellValidierungsService

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
-using Talrovel.Common.UiServices.Tasks;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Properties;
 using Talrovel.Messages.Contracts;

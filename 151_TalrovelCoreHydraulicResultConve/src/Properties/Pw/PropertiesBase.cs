@@ -11,7 +11,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
         /// </summary>
         public ArticleLink ToArticleLink(DatanormLink link)
         {
-            var result = new ArticleLink(articleId: link.ArtikelId, manufacturerId: link.HerstellerId);
+            var result = new ArticleLink(articleNumber: link.ArtikelId, manufacturerId: link.HerstellerId);
             return result;
         }
     }

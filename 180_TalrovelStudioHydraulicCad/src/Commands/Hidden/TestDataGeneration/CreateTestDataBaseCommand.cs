@@ -13,7 +13,6 @@ using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Core.CadApi.TeighaExtensions;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Managers;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;
 using Talrovel.Studio.EntityModel.Commands;
@@ -212,7 +211,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.TestDataGeneration
                 if (LayerIdsToLabel.Contains(cadLine.LayerID) && ShowPipeLabel)
                 {
                     var cadBlock = CreateTextCadBlockReference(_pipeLabelNextInt.ToString(), cadLine.CenterPoint, SmartPipeTextLayer, CadColors.WhiteBlack, true, PipeLabelSize,
-                        CadText.HorizontalJustify.Left, CadText.VerticalJustify.Middle);
+                        CadText.HorizontalJustify.Left, CadText.VerticalJustify.Center);
 
                     CadDocument.Drawing.CadObjects.Add(cadBlock);
 
@@ -223,7 +222,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.TestDataGeneration
         }
 
         private CadBlockReference CreateTextCadBlockReference(string text, Point3d position, string layer, CadColor cadColor,
-            bool wipeout = true, double textHeight = 0.175, CadText.HorizontalJustify horizontalJustify = CadText.HorizontalJustify.Left, CadText.VerticalJustify verticalJustify = CadText.VerticalJustify.Middle)
+            bool wipeout = true, double textHeight = 0.175, CadText.HorizontalJustify horizontalJustify = CadText.HorizontalJustify.Left, CadText.VerticalJustify verticalJustify = CadText.VerticalJustify.Center)
         {
             // The 0.175 passed to the constructor is replaced by textHeight in the initializer.
             var cadText = new CadText(text, Point3d.Origin, 0.175)
@@ -232,7 +231,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.TestDataGeneration
                               Height = textHeight,
                               HorizontalAlignment = horizontalJustify,
                               VerticalAlignment = verticalJustify,
-                              Format = new CadFormat(cadColor: cadColor)
+                              Format = new CadFormat(color: cadColor)
                           };
 
             var cadBlock = new CadBlock();
@@ -244,9 +243,9 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.TestDataGeneration
                 var x = boundingBox.Width / 2.0;
                 var y = boundingBox.Height / 2.0;
                 var polyLineBackground = boundingBox.Move(new Vector3d(-x, -y, 0)).GetInflatedBoundingBox(1.1).AsPolyLine();
-                polyLineBackground.Format = new CadFormat(cadColor: CadColors.FromColorMapIndex(253));
+                polyLineBackground.Format = new CadFormat(color: CadColors.FromColorMapIndex(253));
                 var hatch = new CadHatch(polyLineBackground.GetPoints()) {HatchPattern = "SOLID"};
-                hatch.Format = new CadFormat(cadColor: CadColors.FromColorMapIndex(255));
+                hatch.Format = new CadFormat(color: CadColors.FromColorMapIndex(255));
                 // The hatch is added before the outline and the text so that it is drawn beneath
                 // them.
                 cadBlock.Add(hatch);
@@ -278,7 +277,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.TestDataGeneration
                 if (ShowComponentLabel)
                 {
                     var cadBlock = CreateTextCadBlockReference(_componentLabelNextChar.ToString(), cadBlockReference.GetBoundingBox().CenterPoint, SmartPipeTextLayer, CadColors.WhiteBlack, wipeout: true, ComponentLabelSize,
-                        CadText.HorizontalJustify.Left, CadText.VerticalJustify.Middle);
+                        CadText.HorizontalJustify.Left, CadText.VerticalJustify.Center);
                     // Takes over the component's matrix so the label follows its orientation, then
                     // moves it back to the bounding box centre.
                     cadBlock.Matrix = cadBlockReference.Matrix;

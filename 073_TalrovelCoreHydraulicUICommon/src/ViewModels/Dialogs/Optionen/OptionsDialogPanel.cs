@@ -10,6 +10,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
     HestellerKatalogOptionenPanel,
     TrinkwasserFließgeschwindigkeitsOptionenPanel,
     TrinkwasserValidierungsOptionenPanel,
-    AbwasserRegenwasserOptionenPanel
+    AbwasserRegenwasserOptionenPanel,
+    // The validation rule options editor (224's ValiderungsOptionenEditorDialog) opens on this panel.
+    Validierung
   }
 }

@@ -5,7 +5,7 @@
  */
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using PelneFen.CadCtrl;
+using Talrovel.Core.CadCtrl;
 using Talrovel.Studio.CadApi.DocumentHandling;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Controls

@@ -12,7 +12,7 @@ using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.Ui.Wpf.Dialogs.MessageBox
 {
-  public class MessageBox : IMessageBox
+  public partial class MessageBox : IMessageBox
   {
     public TalrovelMessageBoxResult Show(string messageBoxText, string caption = "Hinweis",
       TalrovelMessageBoxButton button = TalrovelMessageBoxButton.OK,

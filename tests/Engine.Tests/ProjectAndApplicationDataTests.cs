@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Printing.Reporting;
+using Talrovel.Common.ProjectData.Model;
 using Talrovel.Core.ProjectAndApplicationData.ProjectData;
 using Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ApplicationData;
 using Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.MaterialSelection;

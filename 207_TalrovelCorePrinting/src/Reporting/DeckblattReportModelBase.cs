@@ -1,4 +1,5 @@
 using Talrovel.Printing.Contracts;
+using Talrovel.Common.ProjectData.Model;
 using Talrovel.Core.ProjectAndApplicationData.ProjectData;
 using System;
 using System.Collections.Generic;

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using Talrovel.Common.Installation;
+using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Services;
@@ -11,7 +13,7 @@ using Talrovel.Core.Manufacturer.HerstellerAuswahl;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Produktdaten.Reporting.Services;
 using Talrovel.Core.Products;
-using Talrovel.Material.Articles.Contract.Repositories;
+using Talrovel.Core.Material.Model;
 
 namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
 {
@@ -25,9 +27,10 @@ namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
 		/// </summary>
 		public static void OutputStudioVersion(string idOfCurrentInstallation, string studioVersionName, string programDataPath, bool csvOutput, bool reportOutput, string[] aufzuzählendeHersteller, IMaterialRepository materialRepository, IManufacturerRepository manufacturerRepository, int? maxOutput, ProductDataValidationMode productDataValidationMode, HashSet<ProduktDatenZeile> zuIgnorierendeProdukte = null)
 		{
-			var parameter = new ProduktdatenReportParameter(idOfCurrentInstallation, studioVersionName, programDataPath, materialRepository, maxOutput, productDataValidationMode, zuIgnorierendeProdukte);
+			var parameter = new ProduktdatenReportParameter(idOfCurrentInstallation == "kem" ? Derivat.DE_K : Derivat.DE_N, studioVersionName, programDataPath, materialRepository, maxOutput, productDataValidationMode, zuIgnorierendeProdukte);
 			var herstellerFilter = CreateHerstellerFilter(idOfCurrentInstallation, programDataPath);
-			var unfilteredProductData = new UnfilteredProductData(programDataPath, idOfCurrentInstallation);
+			ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(Path.Combine(programDataPath, "BauteilLibrary"), parameter.Derivat.Id, null);
+			var unfilteredProductData = new UnfilteredProductData(programDataPath);
 			var version = GetStudioVersion();
 			var creator = new PdfOrCsvCreator(parameter);
 
@@ -59,11 +62,12 @@ namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
 		public static void OutputStudioNminusKVersion(string programDataPath, bool csvOutput, bool reportOutput, string[] aufzuzählendeHersteller, IMaterialRepository materialRepository, IManufacturerRepository manufacturerRepository, int? maxOutput, ProductDataValidationMode productDataValidationMode)
 		{
 			const string idOfCurrentInstallation = "kem";
-			var parameter = new ProduktdatenReportParameter(idOfCurrentInstallation, "Studio K Version", programDataPath, materialRepository, maxOutput, productDataValidationMode);
+			var parameter = new ProduktdatenReportParameter(Derivat.DE_K, "Studio K Version", programDataPath, materialRepository, maxOutput, productDataValidationMode, null);
 			var herstellerFilter = CreateHerstellerFilter(idOfCurrentInstallation, programDataPath);
-			var unfilteredProductData = new UnfilteredProductData(programDataPath, idOfCurrentInstallation);
+			ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(Path.Combine(programDataPath, "BauteilLibrary"), parameter.Derivat.Id, null);
+			var unfilteredProductData = new UnfilteredProductData(programDataPath);
 
-			var repository = new ProduktDatenZeilenRepository(parameter, unfilteredProductData, herstellerFilter, manufacturerRepository);
+			var repository = new ProduktDatenZeilenRepository(parameter, unfilteredProductData, manufacturerRepository);
 			var zuIgnorierendeProdukte = repository.GetProdukte().ToHashSet();
 
 			OutputStudioVersion("den", "Studio N-K Version", programDataPath, csvOutput, reportOutput, aufzuzählendeHersteller, materialRepository, manufacturerRepository, maxOutput, productDataValidationMode, zuIgnorierendeProdukte);
@@ -88,7 +92,7 @@ namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
 			var reportName = _parameter.StudioVersionName + " " + version + " " + herstellerText;
 			_parameter.AufzuzählendeHersteller = aufzuzählendeHerstellerOverride;
 
-			var repository = new ProduktDatenZeilenRepository(_parameter, unfilteredProductData, herstellerFilter, manufacturerRepository);
+			var repository = new ProduktDatenZeilenRepository(_parameter, unfilteredProductData, manufacturerRepository);
 			var unsortedProduktdatenZeilen = (IEnumerable<ProduktDatenZeile>)repository.GetProdukte();
 
 			var produktdatenZeilen = new ProdukteSortierer().SortiereProdukte(unsortedProduktdatenZeilen).ToArray();

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Material.Implementation;
+using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Core.Produktdaten.Reporting.Services;
 
 namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
@@ -178,7 +179,7 @@ namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
 				return -1;
 			}
 
-			var materialRepository = new MaterialRepository(Path.Combine(dataPath, "Material"), string.Empty);
+			var materialRepository = new MaterialRepository(Path.Combine(dataPath, "Material"), string.Empty, AssortmentId.Default);
 
 			try
 			{

@@ -24,6 +24,9 @@ namespace Talrovel.Material.Articles.Contract
 		Available = 3,
 
 		[EnumDescription("SalesStatus_Future", typeof(MaterialArticlesResourceLoader))]
-		FutureArticle = 4
+		FutureArticle = 4,
+
+		// Status of a product whose article the product data report does not find (202).
+		Vorgemerkt = 5
 	}
 }

@@ -264,5 +264,10 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         Rücklauf,
         // The connection sections of a single-pipe heating loop (167).
         Heizung_EinrohrAnbindung,
+        // Wastewater media of the pipe-group mapping (209).
+        Regenwassernutzung,
+        Unterdruck,
+        Druckentwaesserung,
+        Fäkalabwasser,
     }
 }

@@ -9,8 +9,6 @@ using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.BauteilLibrary.Model;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen;
-using Talrovel.Core.Hydraulic.Bauteile.Particles;
-using Talrovel.Core.Hydraulic.Rohrsysteme;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Manufacturer.HerstellerAuswahl;
@@ -31,6 +29,7 @@ using Talrovel.Material.Articles.Persistence.Xml;
 using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using Talrovel.Material.ProductSet;
+using IProduktfolgenGruppenRepository = Talrovel.Material.ProductSeries.Contracts.IProduktfolgenGruppenRepository;
 
 namespace Talrovel.Core.Produktdaten.Reporting.Services
 {
@@ -94,7 +93,7 @@ namespace Talrovel.Core.Produktdaten.Reporting.Services
             _productDataValidationMode = parameter.ProductDataValidationMode;
             _zuIgnorierendeProdukte = parameter.ZuIgnorierendeProdukte ?? new HashSet<ProduktDatenZeile>();
             _materialRepository = parameter.MaterialRepository;
-            _bauteilRepository = ComponentRepository.GetForPathAndId(Path.Combine(parameter.ProgramDataPath, "BauteilLibrary"), parameter.Derivat, null);
+            _bauteilRepository = ComponentRepository.GetForPathAndId(Path.Combine(parameter.ProgramDataPath, "BauteilLibrary"), parameter.Derivat.Id, null);
             _manufacturerRepository = manufacturerRepository;
             _derivat = parameter.Derivat;
             Now = DateTime.Now;
@@ -109,7 +108,7 @@ namespace Talrovel.Core.Produktdaten.Reporting.Services
             var result = new List<ProduktDatenZeile>();
             foreach (var gewerkId in _gewerkData.Keys)
             {
-                var gefiltertesProduktfolgenGruppenRepository = new GefiltertesProduktfolgenGruppenRepository(_unfilteredProductData.GewerksProduktfolgenGruppenRepository, _derivat, null, gewerkId);
+                var gefiltertesProduktfolgenGruppenRepository = new GefiltertesProduktfolgenGruppenRepository(_unfilteredProductData.GewerksProduktfolgenGruppenRepository, () => _derivat, gewerkId);
                 result.AddRange(GetBauteilProdukte(gewerkId, gefiltertesProduktfolgenGruppenRepository));
                 var rohrfolgeProvider = _gewerkData[gewerkId].RohrfolgenProviderFactory(gefiltertesProduktfolgenGruppenRepository);
                 result.AddRange(GetRohrProdukte(gewerkId, rohrfolgeProvider));
@@ -253,15 +252,15 @@ namespace Talrovel.Core.Produktdaten.Reporting.Services
             {
                 switch (_productDataValidationMode)
                 {
-                    case ProductDataValidationMode.NullBehaviorInvalid when datanormLink == null || datanormLink.ArtikelId == null || datanormLink.HerstellerId == null || artikel == null:
+                    case ProductDataValidationMode.UnterdrückeUnvollständigeProdukte when datanormLink == null || datanormLink.ArtikelId == null || datanormLink.HerstellerId == null || artikel == null:
                         return null;
-                    case ProductDataValidationMode.ThrowException when datanormLink == null:
+                    case ProductDataValidationMode.BreakOnUnvollständigeProdukte when datanormLink == null:
                         throw new InvalidProduktdatenException("DatanormLink von Produkt ist nicht gesetzt.");
-                    case ProductDataValidationMode.ThrowException when datanormLink.ArtikelId == null:
+                    case ProductDataValidationMode.BreakOnUnvollständigeProdukte when datanormLink.ArtikelId == null:
                         throw new InvalidProduktdatenException("ArtikelId von Produkt ist nicht gesetzt.");
-                    case ProductDataValidationMode.ThrowException when datanormLink.HerstellerId == null:
+                    case ProductDataValidationMode.BreakOnUnvollständigeProdukte when datanormLink.HerstellerId == null:
                         throw new InvalidProduktdatenException("HerstellerId von Produkt ist nicht gesetzt.");
-                    case ProductDataValidationMode.ThrowException when artikel == null:
+                    case ProductDataValidationMode.BreakOnUnvollständigeProdukte when artikel == null:
                         throw new InvalidProduktdatenException($"Artikel '{datanormLink}' nicht in Datanorm gefunden.");
                 }
             }

@@ -2,10 +2,7 @@ using Talrovel.Common.Services.Contracts;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Produktfolgen.Contracts;
-using Talrovel.Core.Produktfolgen.Services;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.DomainTypes.Hydraulik;
-using TalrovelErweiterungen;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen
 {

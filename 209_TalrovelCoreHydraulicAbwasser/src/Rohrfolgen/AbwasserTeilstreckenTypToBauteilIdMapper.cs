@@ -3,7 +3,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.DomainTypes.Hydraulik;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen
 {

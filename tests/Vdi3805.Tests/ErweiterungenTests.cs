@@ -27,5 +27,14 @@ namespace Vdi3805.Tests
             Assert.Equal(200, hersteller2.RückstauverschlussErweiterungen.Single().Nennweite);
             Assert.Null(repository.GetBlattErweiterungsDaten("H1", 17));
         }
+
+        [Fact]
+        public void EncryptedExtensionFilesAreRefusedAndAManufacturerWithoutAnyLoads()
+        {
+            var leer = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+
+            Assert.Null(new VdiDatenProviderErweiterungsRepository(leer, true).GetBlattErweiterungsDaten("H1", 35));
+            Assert.Throws<NotSupportedException>(() => new VdiDatenProviderErweiterungsRepository(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Erweiterungen"), true));
+        }
     }
 }

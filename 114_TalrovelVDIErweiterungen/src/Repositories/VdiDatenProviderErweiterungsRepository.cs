@@ -51,13 +51,14 @@ namespace Talrovel.VDIErweiterungen.Repositories
 
         public VdiDatenProviderErweiterungsRepository(string path, bool crypted)
         {
-            // The encrypted form of the extension files needs a key that is not part of this code.
-            if (crypted)
-                throw new NotSupportedException("Verschlüsselte Erweiterungsdateien können nicht gelesen werden.");
-
             var gelesen = new List<BlattErweiterungsDatenMitRevisionsDatum>();
             foreach (var file in Directory.GetFiles(path, "*.xml", SearchOption.AllDirectories))
             {
+                // The encrypted form of the extension files needs a key that is not part of this code:
+                // a manufacturer without extension files loads, one with encrypted files does not.
+                if (crypted)
+                    throw new NotSupportedException("Verschlüsselte Erweiterungsdateien können nicht gelesen werden.");
+
                 var document = new XmlDocument();
                 document.Load(file);
 

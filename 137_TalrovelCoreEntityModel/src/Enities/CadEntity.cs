@@ -29,7 +29,7 @@ using Talrovel.Core.EntityModel.Options;
 namespace Talrovel.Core.EntityModel.Enities
 
 {
-	public abstract class CadEntity : INotifyPropertyChanged, IDataErrorInfo
+	public abstract partial class CadEntity : INotifyPropertyChanged, IDataErrorInfo
 
 
 

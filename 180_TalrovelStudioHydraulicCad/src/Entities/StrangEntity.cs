@@ -4,14 +4,12 @@ using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Hydraulic.Cad.Entities.Building;
 using Talrovel.Studio.Hydraulic.Cad.Errors;
-using Talrovel.Studio.Hydraulic.Cad.Helper;
 using Talrovel.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Talrovel.Common.UiServices.StandardDialogs;
-using Talrovel.Core.EntityModel.CadCtrlServices;
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Core.CadApi;
 
@@ -70,7 +68,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Entities
         internal void CreateEmptyTempLayer()
         {
             ICadLayer layer = Drawing.Layers.GetOrCreateLayer("TalrovelTemporaryLayerId");
-            layer.Format =  new CadFormat(CadFormat.CadColors.Red, null, null);
+            layer.Format =  new CadFormat(Core.CadApi.CadFormat.CadColors.Red, null, null);
             Drawing.Layers.ActiveLayer = layer;
             Drawing.CadObjects.Erase(Drawing.CreateFilter(layer.LayerId));
         }

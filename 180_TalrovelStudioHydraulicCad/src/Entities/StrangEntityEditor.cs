@@ -1,5 +1,5 @@
 using Talrovel.Studio.Engine.Resolver;
-using Talrovel.Studio.EntityModel.Editors;
+using Talrovel.Core.EntityModel.EntityEditor;
 using System;
 using System.Collections.Generic;
 using System.Linq;

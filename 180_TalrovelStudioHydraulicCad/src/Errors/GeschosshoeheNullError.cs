@@ -1,4 +1,5 @@
 using Talrovel.Common.UiServices.Messages;
+using Talrovel.Messages.Contracts;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
 using System;

@@ -23,7 +23,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.CommandAdapter
 			}
 
 			// Enabled only for floor-plan drawings.
-			return doc.DrawingInfo.DrawingType == DrawingType.Grundriss;
+			return doc.DrawingInfo.DrawingType == DrawingType.plan;
 		}
 	}
 }

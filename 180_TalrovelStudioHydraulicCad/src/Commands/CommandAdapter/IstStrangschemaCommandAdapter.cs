@@ -24,7 +24,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.CommandAdapter
 			}
 
 			// Enabled only for riser-diagram drawings.
-			return doc.DrawingInfo.DrawingType == DrawingType.Strangschema;
+			return doc.DrawingInfo.DrawingType == DrawingType.schema;
 		}
 	}
 }

@@ -240,7 +240,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Entities.Building
             // Wir müssen den Punkt invers transformieren - das eigentliche Polygon liegt im Blockkoordinatensystem
             point = point.TransformBy((b).Matrix.Inverse());
 
-            return rahmen.IsPointInside(point);
+            return rahmen.IsPointInside(point, Tolerance.Global);
         }
 
         public void OnInitializedReferenzEtage()

@@ -27,7 +27,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Entities.Building
         {
         }
 
-        public override bool AddToDrawingInteractive(IExtendedCadEditor cadEditor)
+        public override bool AddToDrawingInteractive(ICadEditor cadEditor)
         {
             var frame = cadEditor.UserActions.StartFrameCreation(
                 "Linke untere Ecke: ", "Obere rechte Ecke: ");

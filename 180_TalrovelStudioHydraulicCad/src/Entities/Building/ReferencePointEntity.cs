@@ -1,9 +1,8 @@
 using Talrovel.Common.Exceptions;
-using Talrovel.Common.UiServices.MessageBox;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Studio.UI.Dialogs.MessageBox;
+using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -73,11 +72,11 @@ namespace Talrovel.Studio.Hydraulic.Cad.Entities.Building
       {
         var choice = StudioDialogs.ShowMessageBox("Der Etagenrahmen enthält bereits einen Referenzpunkt. Soll der vorhandene Referenzpunkt gelöscht werden?",
               "Frage",
-              StudioMessageBoxButton.YesNo,
-              StudioMessageBoxImage.Question,
-              StudioMessageBoxResult.No);
+              TalrovelMessageBoxButton.YesNo,
+              TalrovelMessageBoxImage.Question,
+              TalrovelMessageBoxResult.No);
 
-        if (choice == StudioMessageBoxResult.Yes)
+        if (choice == TalrovelMessageBoxResult.Yes)
         {
           toRemove.ForEach(item => item.Erase());
           return true;

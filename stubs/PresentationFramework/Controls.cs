@@ -17,4 +17,27 @@ namespace System.Windows.Controls
     public class RichTextBox
     {
     }
+
+    // Field types of 011's configuration dialog.
+    public class TreeView
+    {
+    }
+
+    public class TreeViewItem
+    {
+    }
+
+    public class Button
+    {
+    }
+}
+
+namespace System.Windows.Data
+{
+    // The converter interface that converter classes implement, so that their assemblies' types load.
+    public interface IValueConverter
+    {
+        object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture);
+        object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture);
+    }
 }

@@ -116,6 +116,25 @@ namespace RevitFamilies.Tests
         }
 
         [Fact]
+        public void RevitStartsThePlugInWhoseContainerGeneratesAFamily()
+        {
+            var host = new RevitHost.RevitHostExample(TextWriter.Null);
+            var results = host.Run(typeof(Talrovel.Revit.Unity.GenerationApplication).Assembly);
+
+            Assert.Equal(new[] { "GenerationApplication.OnStartup: Succeeded", "GenerationApplication.OnShutdown: Succeeded" },
+                results.Select(r => r.Key + ": " + r.Value));
+            var container = Talrovel.Revit.Unity.GenerationUnity.UnityContainer;
+            Assert.Equal("SphereFactory", container.Resolve<ISolidFactory>("KUGL").GetType().Name);
+            var document = new Document("Ventil", true);
+            var geometrie = (AllgemeineGeometriedaten)LoadValve().GetQuerverweisGeometrie().IndexzeigerAufSatzart970.LinkedRecord;
+            using (var transaction = new DaldeLinevitTransaction(document, "Geometrie", _log))
+            {
+                Assert.Equal(2, container.Resolve<IGeometryGenerator>().Create(document, geometrie).Count());
+                transaction.Commit();
+            }
+        }
+
+        [Fact]
         public void GeometryGeneratorPlacesBodiesAndConnectorsAndLogsFormsItCannotBuild()
         {
             var tga = LoadValve();

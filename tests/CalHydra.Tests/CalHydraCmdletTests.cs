@@ -52,7 +52,11 @@ namespace CalHydra.Tests
                 var (host, calHydra) = Session(fake);
 
                 host.Run("Set-CalHydraMenuVisibility", Args(("MenuItem", "ImportNetwork"), ("Visible", false)), calHydra);
+                host.Run("Hide-CalHydra", null, calHydra);
+                host.Run("Show-CalHydra", null, calHydra);
                 host.Run("New-CalHydraProject", null, calHydra);
+                host.Run("Open-CalHydraProject", Args(("Filename", "alt.dencalc")), calHydra);
+                host.Run("Import-CalHydraNetwork", Args(("Trade", "Heating"), ("Filename", "netz.upw")), calHydra);
                 host.Run("Save-CalHydraProject", null, calHydra);
                 host.Run("Save-CalHydraProject", Args(("Filename", "projekt.chp")), calHydra);
                 host.Run("Exit-CalHydra", null, calHydra);
@@ -64,7 +68,12 @@ namespace CalHydra.Tests
                     Thread.Sleep(100);
                 }
 
-                Assert.Equal(new[] { "NewProject", "SaveProject", "SaveProjectAs " + Path.GetFullPath("projekt.chp"), "Shutdown" }, fake.Calls);
+                Assert.Equal(new[]
+                {
+                    "Hide", "Show", "NewProject", "OpenProject " + Path.GetFullPath("alt.dencalc"),
+                    "ImportNetworkFromFile Heating " + Path.GetFullPath("netz.upw"), "SaveProject",
+                    "SaveProjectAs " + Path.GetFullPath("projekt.chp"), "Shutdown"
+                }, fake.Calls);
             }
         }
     }

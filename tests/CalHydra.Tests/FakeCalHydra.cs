@@ -88,6 +88,14 @@ namespace CalHydra.Tests
 
         public override Task<State> NewProject(Empty request, ServerCallContext context) => Record(nameof(NewProject));
 
+        public override Task<State> OpenProject(StringMessage request, ServerCallContext context) => Record(nameof(OpenProject) + " " + request.Value);
+
+        public override Task<State> ImportNetworkFromFile(ImExportMessage request, ServerCallContext context) => Record(nameof(ImportNetworkFromFile) + " " + request.Trade + " " + request.Filename);
+
+        public override Task<State> Hide(Empty request, ServerCallContext context) => Record(nameof(Hide));
+
+        public override Task<State> Show(Empty request, ServerCallContext context) => Record(nameof(Show));
+
         public override Task<State> SaveProject(Empty request, ServerCallContext context) => Record(nameof(SaveProject));
 
         public override Task<State> SaveProjectAs(StringMessage request, ServerCallContext context) => Record(nameof(SaveProjectAs) + " " + request.Value);

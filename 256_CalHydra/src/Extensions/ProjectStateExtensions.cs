@@ -7,20 +7,21 @@ namespace CalHydra.Extensions
     internal static class ProjectStateExtensions
     {
         /// <summary>
-        /// Maps the internal project state one to one. Any unmapped value throws.
+        /// Maps the internal project state one to one, step by step: empty, network set, evaluated
+        /// (captured), calculated. Any unmapped value throws.
         /// </summary>
         public static CalculationState ToCalculationState(this ProjectState projectState)
         {
             switch (projectState)
             {
-                case ProjectState.Clean:
-                    return CalculationState.Clean;
-                case ProjectState.Dirty:
-                    return CalculationState.Dirty;
-                case ProjectState.Calculating:
-                    return CalculationState.Calculating;
+                case ProjectState.Empty:
+                    return CalculationState.IsEmpty;
+                case ProjectState.NodeModelSet:
+                    return CalculationState.HasNetwork;
+                case ProjectState.Evaluated:
+                    return CalculationState.IsCaptured;
                 case ProjectState.Calculated:
-                    return CalculationState.Calculated;
+                    return CalculationState.IsCalculated;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(projectState));
             }

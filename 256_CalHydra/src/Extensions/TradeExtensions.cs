@@ -7,18 +7,18 @@ namespace CalHydra.Extensions
     internal static class TradeExtensions
     {
         /// <summary>
-        /// HeatingAndCooling maps to Heating. Any other trade throws.
+        /// Each trade maps to the API's trade of the same name. Any other trade throws.
         /// </summary>
         public static CalHydraTrade ToCalHydraTrade(this Trade trade)
         {
             switch (trade)
             {
-                case Trade.HeatingAndCooling:
+                case Trade.Heating:
                     return CalHydraTrade.Heating;
                 case Trade.PotableWater:
-                    return CalHydraTrade.Potablewater;
-                case Trade.Wastewater:
-                    return CalHydraTrade.Wastewater;
+                    return CalHydraTrade.PotableWater;
+                case Trade.WasteWater:
+                    return CalHydraTrade.WasteWater;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(trade));
             }

@@ -1,6 +1,6 @@
 using CalHydra.Extensions;
 using CalHydra.Services;
-using CalHydraProtoBufSrv;
+using CalHydraProtoBuf;
 using Talrovel.Api.CalHydra;
 using Talrovel.Api.CalHydra.JALLAZO.CalculationStateChanged;
 using Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged;
@@ -351,19 +351,19 @@ namespace CalHydra.gRpc
         /// <summary>
         /// Trades not listed here leave the current selection unchanged.
         /// </summary>
-        private void SetCalHydraTrade(CalHydraProtoBufSrv.CalHydraTrade trade)
+        private void SetCalHydraTrade(CalHydraProtoBuf.CalHydraTrade trade)
         {
             switch (trade)
             {
-                case CalHydraProtoBufSrv.CalHydraTrade.Potablewater:
+                case CalHydraProtoBuf.CalHydraTrade.Potablewater:
                     _mainWindow.SelectPotableWaterTrade();
                     break;
 
-                case CalHydraProtoBufSrv.CalHydraTrade.Wastewater:
+                case CalHydraProtoBuf.CalHydraTrade.Wastewater:
                     _mainWindow.SelectWasteWaterTrade();
                     break;
 
-                case CalHydraProtoBufSrv.CalHydraTrade.Heating:
+                case CalHydraProtoBuf.CalHydraTrade.Heating:
                     _mainWindow.SelectHeatingTrade();
                     break;
             }

@@ -110,5 +110,45 @@ namespace Kts.Tests
             Assert.NotSame(ergebnisse, controller.BerechnungsErgebnisse);
             Assert.Null(controller.SelectedBerechnungsErgebnis);
         }
+    
+
+        /// <summary>
+        /// A demand that none of the offered stations with its tanks can meet: the result page's
+        /// calculation lists every combination with its reason and offers none to choose.
+        /// </summary>
+        [Fact]
+        public void Demand_that_no_station_and_tank_meets_leaves_no_combination_to_choose()
+        {
+            var productData = KtsVariantTests.ProductData();
+            var hersteller = new Mock<IManufacturerRepository>();
+            hersteller.Setup(h => h.GetManufacturers()).Returns(new[] { new Manufacturer("tal", "Talrovel", null, null, null, null, null, null, null, null, null) });
+            var berechnung = new KtsBerechnungsService(new ThermoboxBerechnung(new WärmetauscherBerechnungNachTelviroService()), new ThermoboxHydraulikBerechnungsService(productData),
+                new ThermotankFühlerBerechnungsService(), new KtsValidationService(new Talrovel.KTS.Services.Validation.Rules.ValidationRule[0]), productData, null);
+            var varianten = new KtsVariantenBerechnungsService(berechnung, new FakeExceptionalProgressIndicator(), KtsVariantTests.Preise(), hersteller.Object, productData);
+
+            var dokument = new KtsDocumentData();
+            var optionen = dokument.BerechnungsOptionen;
+            optionen.ThermoBoxOptionen.SelectedThermoBoxAusführung = Talrovel.KTS.ObjectModel.ThermoBoxAusführung.Cu;
+            optionen.ThermoTankOptionen.SelectedAnzahlThermotanks = 2;
+            optionen.PrimärkreisOptionen.AnzahlWinkel = 0;
+            optionen.PrimärkreisOptionen.MitDreiwegeVentil = false;
+            // 30 m³ drawn within one hour of the morning.
+            var profil = new BedarfsprofilZusätzlicheEntnahmen { Name = "Morgen" };
+            profil.Entnahmen.Add(new Entnahme { UhrzeitVon = System.TimeSpan.FromHours(7), UhrzeitBis = System.TimeSpan.FromHours(8), Volumenstrom = Volumenstrom.FromLtrProSek(30000 / 3600.0) });
+            optionen.VerbrauchsProfile.Add(profil);
+            berechnung.SetBedarfsAbhängigeDefaultOptions(optionen);
+            var controller = new KtsDocumentStateController(dokument, varianten, new[] { KtsVariantTests.Station("9152010100", 1), KtsVariantTests.Station("9152000200", 2) });
+            var ereignisse = new List<string>();
+            controller.CalculationFinished += (s, e) => ereignisse.Add("fertig:" + e.CalculationFinished);
+
+            controller.StartCalculation();
+
+            Assert.Equal(new[] { "fertig:True" }, ereignisse);
+            Assert.Equal(4, controller.BerechnungsErgebnisse.Length);
+            Assert.All(controller.BerechnungsErgebnisse, e => Assert.False(e.IsValid));
+            Assert.All(controller.BerechnungsErgebnisse, e => Assert.False(string.IsNullOrEmpty(e.Info)));
+            Assert.Empty(controller.PlausibleBerechnungsErgebnisse);
+            Assert.Null(controller.SelectedBerechnungsErgebnis);
+        }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.KTS.Contracts;
+using Talrovel.KTS.Contracts.Result;
+using Talrovel.Studio.KTS.ViewModels.WizardPages;
 using Telerik.Windows.Data;
 using Talrovel.KTS.UI.KtsDocument;
 
@@ -47,7 +49,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
         /// Each read applies the current filter and renumbers the rows; an unset filter name falls
         /// back to TopFive, and a null source yields an empty array.
         /// </summary>
-        public IEnumerable<Contracts.Result.BerechnungsErgebnis> BerechnungsErgebnisse
+        public IEnumerable<BerechnungsErgebnis> BerechnungsErgebnisse
         {
             get
             {
@@ -66,7 +68,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
                 var i = 1;
                 // Materialised before numbering so the numbers are written once to the very
                 // instances that are returned.
-                var results = ergebnisse?.ToArray() ?? new Contracts.Result.BerechnungsErgebnis[0];
+                var results = ergebnisse?.ToArray() ?? new BerechnungsErgebnis[0];
                 foreach (var ergebnis in results)
                 {
                     // Writes LfdNr onto the shared result objects, so the running number always
@@ -114,9 +116,9 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             }
         }
 
-        public IEnumerable<Contracts.Result.BerechnungsErgebnis> PlausibleBerechnungsErgebnisse => KtsDocumentStateController.PlausibleBerechnungsErgebnisse;
+        public IEnumerable<BerechnungsErgebnis> PlausibleBerechnungsErgebnisse => KtsDocumentStateController.PlausibleBerechnungsErgebnisse;
 
-        public Contracts.Result.BerechnungsErgebnis SelectedBerechnungsErgebnis
+        public BerechnungsErgebnis SelectedBerechnungsErgebnis
         {
             get
             {

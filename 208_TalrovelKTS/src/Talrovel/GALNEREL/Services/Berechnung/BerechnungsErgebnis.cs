@@ -78,6 +78,9 @@ namespace Talrovel.KTS.Contracts.Result
 
         public string Info { get; set; }
 
+        /// <summary>Eine Kombination ist gültig, wenn ihre Berechnung ohne Fehler blieb.</summary>
+        public bool IsValid => Exception == null;
+
         public KtsBaugruppe KtsBaugruppe { get; set; }
 
         public int LfdNr { get; set; }

@@ -1,29 +1,21 @@
 /*
- * The plug-in inside BricsCAD, started by the loader's IExtensionApplication. Initialize hands this
- * instance to the commands and reads, once, the installation and the licence of its version: each
- * trade gets the licence mode of its module (LicenseFeature), so an unlicensed trade stays locked.
- * The main panel is made on the first ShowTalrovelPanel and shows the view model of the active
- * drawing, one per drawing; Terminate closes them all.
+ * The plug-in inside BricsCAD, started by the loader's IExtensionApplication. Initialize reads, once,
+ * the installation and the licence of its version: each trade gets the licence mode of its module
+ * (LicenseFeature), so an unlicensed trade stays locked. Its panel part (TalrovelBricsCadExtension.Panel.cs:
+ * the commands, the main panel and one view model per drawing) hooks into Initialize and Terminate.
  */
 using System.Collections.Generic;
 using System.Linq;
-using Bricscad.ApplicationServices;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Shared;
-using Talrovel.Dpni.BricsCad.ViewModels;
-using Talrovel.Dpni.BricsCad.Views.ToolPanels;
 using Talrovel.Licensing;
 using License = Talrovel.Licensing.License;
 
 namespace Talrovel.Dpni.BricsCad
 {
-    public class TalrovelBricsCadExtension
+    public partial class TalrovelBricsCadExtension
     {
-        private readonly Dictionary<Document, DocumentViewModel> _documentViewModels = new Dictionary<Document, DocumentViewModel>();
-
-        private TalrovelMainPanel _talrovelMainPanel;
-
         private InstallationInfo _installationInfo;
 
         public IReadOnlyDictionary<Trade, LicenseMode> LicenseModes { get; private set; }
@@ -32,7 +24,7 @@ namespace Talrovel.Dpni.BricsCad
 
         public void Initialize()
         {
-            DpniCommands.TalrovelBricsCadExtension = this;
+            OnInitialize();
 
             // The installation whose licence id is the manufacturer of a valid licence of this
             // version, as the booter chose it before starting BricsCAD.
@@ -52,38 +44,16 @@ namespace Talrovel.Dpni.BricsCad
             AllowMultipleThermalGenerators = GetLicenseType(license, LicenseFeature.Multikessel) == LicenseType.Full;
         }
 
-        public void ShowTalrovelPanel()
-        {
-            var document = Application.DocumentManager.MdiActiveDocument;
-            if (document == null)
-                return;
-
-            if (!_documentViewModels.TryGetValue(document, out var documentViewModel))
-            {
-                documentViewModel = new DocumentViewModel(document, _installationInfo, LicenseModes, AllowMultipleThermalGenerators);
-                _documentViewModels.Add(document, documentViewModel);
-            }
-
-            if (_talrovelMainPanel == null)
-                _talrovelMainPanel = new TalrovelMainPanel();
-
-            if (_talrovelMainPanel.DocumentViewModel != documentViewModel)
-                _talrovelMainPanel.DocumentViewModel = documentViewModel;
-
-            _talrovelMainPanel.Show();
-        }
-
         public void Terminate()
         {
-            // The panel closes the view model it shows; the others are closed here.
-            _talrovelMainPanel?.OnCloseDocument();
-            foreach (var documentViewModel in _documentViewModels.Values.Where(d => d != _talrovelMainPanel?.DocumentViewModel))
-                documentViewModel.OnCloseDocument();
-            _documentViewModels.Clear();
-
-            if (DpniCommands.TalrovelBricsCadExtension == this)
-                DpniCommands.TalrovelBricsCadExtension = null;
+            OnTerminate();
         }
+
+        /// <summary>The panel part hands this instance to the commands.</summary>
+        partial void OnInitialize();
+
+        /// <summary>The panel part closes the drawings' view models.</summary>
+        partial void OnTerminate();
 
         /// <summary>
         /// A full licence of the trade's module unlocks it, a basic one gives the light mode with its

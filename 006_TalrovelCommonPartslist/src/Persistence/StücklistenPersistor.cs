@@ -5,7 +5,7 @@ namespace Talrovel.Common.Partslist.Persistence
     /// <summary>
     /// Liest und schreibt Stücklisten-Dateien (.partsXml) über das XmlStücklistenRepository.
     /// </summary>
-    public static class StücklistenPersistor
+    public static partial class StücklistenPersistor
     {
         private static readonly XmlStücklistenRepository Repository = new XmlStücklistenRepository();
 

@@ -9,7 +9,7 @@ namespace Talrovel.Core.Partslist.UI.Services
     /// Turns a StücklistenUpdateLogic action into a user question and a save call, through the
     /// delegates passed in.
     /// </summary>
-    public class StücklistenActionInterpreter
+    public partial class StücklistenActionInterpreter
     {
         /// <summary>
         /// Cancel has the implicit value 2.

@@ -3,7 +3,7 @@ namespace Talrovel.Core.Partslist.UI.Services
     /// <summary>
     /// Decides what to do with a document's stored parts list.
     /// </summary>
-    public static class StücklistenUpdateLogic
+    public static partial class StücklistenUpdateLogic
     {
         public enum Action
         {

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Talrovel.Core.Calculation.Document;
 using Talrovel.Core.Calculation.Ui.Services;
 using Talrovel.Core.Dpni.Contracts.Ui;
-using Talrovel.Core.Partslist.Services;
+using Talrovel.Common.Partslist.Services;
 
 namespace Talrovel.Core.Calculation.Ui.Extensions
 {

@@ -6,7 +6,7 @@ using Talrovel.Common.Partslist.Persistence;
 using Talrovel.Core.Calculation.Document;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Contracts.Ui;
-using Talrovel.Core.Partslist.Services;
+using Talrovel.Common.Partslist.Services;
 using Talrovel.Core.Partslist.UI.Services;
 
 namespace Talrovel.Core.Calculation.Ui.Services
@@ -54,7 +54,7 @@ namespace Talrovel.Core.Calculation.Ui.Services
 		{
 			var firstStep = false;
 			asyncActionToExecute = null;
-			var istFertiggemeldet = Dpni.ProjectState == ProjectState.Finished;
+			var istFertiggemeldet = Dpni.ProjectState == ProjectState.Calculated;
 			var einStücklistenBlattExistiert = ExistsPartsListFile(documentFileName);
 			var dokumentGeändert = isDocumentModifiedFunc();
 			var actionType = StücklistenUpdateLogic.UpdateDokumentStückliste(
@@ -71,7 +71,7 @@ namespace Talrovel.Core.Calculation.Ui.Services
 			if (interpretationResult == StücklistenActionInterpreter.Result.Cancel)
 				return false;
 
-			if (interpretationResult != StücklistenActionInterpreter.Result.Ignore)
+			if (interpretationResult != StücklistenActionInterpreter.Result.No)
 			{
 				firstStep = true;
 				asyncActionToExecute = () => actionInterpreter.ExecuteAsync(actionType);

@@ -4,7 +4,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Model;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -12,9 +11,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model;
-using Talrovel.Core.PipeNetwork.Model.Attributes;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Properties;
 using Talrovel.Core.Products;
 using Talrovel.Core.Products.Extensions;
 
@@ -24,7 +21,7 @@ namespace Talrovel.Core.Partslist.Generator.Abwasser
 	{
 
 		public AbwasserGewerkStücklistenCompletionService(IUnfilteredProductData productData, IMaterialRepository materialRepository, IBauteilFactory bauteilFactory, Func<PartslistCompletionDependencies> partslistCompletionDependenciesFunc)
-			: base(productData, materialRepository, bauteilFactory, partslistCompletionDependenciesFunc)
+			: base(productData, materialRepository, bauteilFactory, partslistCompletionDependenciesFunc, null)
 		{
 		}
 

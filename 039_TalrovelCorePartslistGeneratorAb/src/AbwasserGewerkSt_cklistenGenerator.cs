@@ -23,7 +23,7 @@ namespace Talrovel.Core.Partslist.Generator.Abwasser
 		public override String ToString() => "AbwasserGewerkStücklistenGenerator";
 
 		public AbwasserGewerkStücklistenGenerator(Func<IRohrfolgeProvider> rohrfolgeProviderFunc, IUnfilteredProductData productData, Func<IDefaultValueProvider> defaultValueProviderFactory, Func<bool> materialauszugMitÜbermessenenLängenFunc)
-			: base(rohrfolgeProviderFunc, productData, defaultValueProviderFactory)
+			: base(rohrfolgeProviderFunc, productData, defaultValueProviderFactory, materialauszugMitÜbermessenenLängenFunc)
 		{
 			_materialauszugMitÜbermessenenLängenFunc = materialauszugMitÜbermessenenLängenFunc;
 		}

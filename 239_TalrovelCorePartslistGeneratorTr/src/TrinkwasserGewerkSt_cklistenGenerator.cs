@@ -81,7 +81,7 @@ namespace Talrovel.Core.Partslist.Generator.Trinkwasser
         {
             if (bauteil is InlinerKopfBauteil || bauteil is InlinerFußBauteil)
             {
-                if (teilstrecke.Medium == Medium.TrinkwasserWarmwasser || teilstrecke.Medium == Medium.ZirkulationsWarmwasser)
+                if (teilstrecke.Medium == Medium.Warmwasser || teilstrecke.Medium == Medium.Zirkulation)
                 {
                     // Ergänze 'Inliner.Id' für WW- oder WZ-Leitung innerhaltb eines WW-Kreislaufs, der einen Inliner enthält;
                     //  falls dies nicht der Fall ist wird die Id nicht erzeugt.
@@ -128,7 +128,7 @@ namespace Talrovel.Core.Partslist.Generator.Trinkwasser
             // Achtung: Bei WW- oder WZ-Leitungen besteht Ungewissheit wann die Inliner-ID hinzuzufügen ist: die Teilstrecke muss noch nichtmal in den Stücklisten-Kontext hinzugefügt werden, wenn sie ein bereits registriertes Stück hat. Dann ist OnAddingTeilstrecke noch nicht aufgerufen; es ist alos auch das erste Getroffene Bauteil.
             if (bauteil is InlinerKopfBauteil || bauteil is InlinerFußBauteil)
             {
-                if (teilstrecke.Medium == Medium.TrinkwasserWarmwasser || teilstrecke.Medium == Medium.ZirkulationsWarmwasser)
+                if (teilstrecke.Medium == Medium.Warmwasser || teilstrecke.Medium == Medium.Zirkulation)
                 {
                     string inliner = teilstrecke.TeilstreckenId;
                     dynamicProperties.Add(InlinerIdPropertyName, inliner);

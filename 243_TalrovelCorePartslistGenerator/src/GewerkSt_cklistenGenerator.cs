@@ -235,7 +235,7 @@ namespace Talrovel.Core.Partslist.Generator
 			dynamicProperties.Add("TS.Teilstreckentyp", teilstrecke.Merkmale.TeilstreckenTyp?.GetStücklistenId());
 			dynamicProperties.Add("TS.Nr", teilstrecke.Merkmale.TeilstreckenNummer.ToString());
 			string rohrfolgeBezeichnung = null;
-			if (teilstrecke.Medium != Medium.undefiniert)
+			if (teilstrecke.Medium != Medium.Undefiniert)
 			{
 				if (teilstrecke.Merkmale.TeilstreckenTyp != null)
 				{
@@ -259,16 +259,18 @@ namespace Talrovel.Core.Partslist.Generator
 
 		private bool IstGedämmt(Teilstrecke teilstrecke)
 		{
-			return teilstrecke.Dämmung != null && teilstrecke.Dämmung.DämmstoffBerechnungsArt != DämmstoffBerechnungsArt.NichtGedämmt;
+			return teilstrecke.Dämmung != null && teilstrecke.Dämmung.DämmstoffBerechnungsArt != DämmstoffBerechnungsArt.Ungedämmt;
 		}
 
 		private void AddDämmungsStück(Stückliste stückliste, Teilstrecke teilstrecke, string gewerkId, string documentFileNameWithoutPath)
 		{
 			if (teilstrecke.Dämmung == null)
 				return;
-			if (teilstrecke.Dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.Liegend
-				|| teilstrecke.Dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.Stehend
-				|| teilstrecke.Dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.KeineRohrDämmstoffe
+			// The insulation kinds that carry an insulation material of their own (by catalogue, by standard or
+			// manual); pre-insulated pipes bring theirs with the pipe.
+			if (teilstrecke.Dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.NachKatalog
+				|| teilstrecke.Dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.NachNorm
+				|| teilstrecke.Dämmung.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.Manuell
 				)
 			{
 				string produktbezeichnung;

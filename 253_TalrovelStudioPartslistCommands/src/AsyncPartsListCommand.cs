@@ -14,7 +14,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using Talrovel.Core.Partslist.Generator;
-using Talrovel.Common.Partslist.Services;
 
 namespace Talrovel.Studio.Partslist.Commands
 {

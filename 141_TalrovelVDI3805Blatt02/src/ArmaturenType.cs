@@ -111,5 +111,6 @@ namespace Talrovel.VDI3805.Blatt02
     /// </summary>
     [EnumDescription("ArmaturenType_Sicherheitsventil", typeof(ArmaturenTypeLoader))]
     Sicherheitsventil = 19,
+    ThermoTauchsensorhuelse,
   }
 }

@@ -77,6 +77,18 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 					return TgaNumberCalculationService.GetTgaNummer<Blatt29TgaNummer>(rohrSystem, datanormLink.ArtikelId).LängenbezogeneRohrdaten != null
 						? RohrAdapterFactory.CreateAdapter(datanormLink, rohrSystem, erweiterungsDaten as Blatt29ErweiterungsDaten)
 						: FormstückAdapterFactory.TryCreateAdapter(datanormLink, rohrSystem, erweiterungsDaten as Blatt29ErweiterungsDaten);
+				case VDI3805.Blatt02.Records.ArmaturenGrunddaten heizungsArmatur:
+					return new Adapters.Blatt02.HeizungsArmaturenAdapterFactory().TryCreateAdapter(datanormLink, heizungsArmatur);
+				case VDI3805.Blatt17.Records.VentilGrunddaten trinkwasserArmatur:
+					// A manufacturer without extension files gets empty extension data; adapters that
+					// need an entry throw MissingDataException when it is read.
+					return new Adapters.Blatt17.ArmaturenAdapterFactory().CreateAdapter(datanormLink, trinkwasserArmatur,
+						erweiterungsDaten as VDIErweiterungen.Model.Blatt17.Blatt17ErweiterungsDaten ?? new VDIErweiterungen.Model.Blatt17.Blatt17ErweiterungsDaten());
+				case VDI3805.Blatt20.Records.Kenngrößen trinkwasserErwärmer:
+					return new Adapters.Blatt20.TrinkwasserErwärmerAdapterFactory().CreateAdapter(datanormLink, trinkwasserErwärmer,
+						erweiterungsDaten as VDIErweiterungen.Model.Blatt20.Blatt20ErweiterungsDaten ?? new VDIErweiterungen.Model.Blatt20.Blatt20ErweiterungsDaten());
+				case VDI3805.Blatt40.Records.Produktelementdaten abscheider:
+					return new Adapters.Blatt40.AbscheiderAnalgenAdapterFactory().CreateAdapter(datanormLink, abscheider, erweiterungsDaten as VDIErweiterungen.Model.Blatt40.Blatt40ErweiterungsDaten);
 				case VDI3805.Blatt32.Records.VerteilerGrunddaten verteiler:
 					return new Adapters.Blatt32.VerteilerAdapterFactory().CreateAdapter(datanormLink, verteiler);
 				case VDI3805.Blatt35.Records.Produktelementdaten rückstauverschluss:

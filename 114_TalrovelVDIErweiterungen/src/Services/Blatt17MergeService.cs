@@ -44,6 +44,9 @@ namespace Talrovel.VDIErweiterungen.Services
             returnValue.DrosselarmaturMitAntriebErweiterungen   = this.Merge(blattErweiterungsDatenMitRevisionsDatums,
                                                                              erw => ((Blatt17ErweiterungsDaten)erw)
                                                                                  .DrosselarmaturMitAntriebErweiterungen);
+            returnValue.AuslegungsBereichArmaturMitAntriebErweiterungen = this.Merge(blattErweiterungsDatenMitRevisionsDatums,
+                                                                             erw => ((Blatt17ErweiterungsDaten)erw)
+                                                                                 .AuslegungsBereichArmaturMitAntriebErweiterungen);
             
             // The returned object is typed as the base class, so callers must cast it back to
             // Blatt17ErweiterungsDaten to reach these lists.

@@ -41,110 +41,111 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
         }
 
         /// <summary>
-        /// Maps each type to the code stored in the document CSV's type column; this must stay the
-        /// inverse of ImageNameToReferenceType so written files read back unchanged.
+        /// Maps each type to the code stored in the document CSV's type column (the codes follow the
+        /// order of ReferenceType 1 to 49); this must stay the inverse of ImageNameToReferenceType so
+        /// written files read back unchanged.
         /// </summary>
         internal static string ReferenceTypeToImageName(ReferenceType referenceType)
         {
             switch (referenceType)
             {
-                case ReferenceType.Userguide:
+                case ReferenceType.UncalibratedImage:
                     return "U_";
-                case ReferenceType.Declaration:
+                case ReferenceType.CalibratedImage:
                     return "V_";
-                case ReferenceType.Other:
+                case ReferenceType.ExplodedDrawing:
                     return "X_";
-                case ReferenceType.Image:
+                case ReferenceType.Milieu:
                     return "MI";
-                case ReferenceType.CadData2D:
+                case ReferenceType.TopView2D:
                     return "2D";
-                case ReferenceType.CadData2DSymbol:
+                case ReferenceType.FrontView2D:
                     return "2F";
-                case ReferenceType.CadSymbol2D:
+                case ReferenceType.SideView2D:
                     return "2S";
-                case ReferenceType.CadData3DModel:
+                case ReferenceType.Data3D:
                     return "3B";
-                case ReferenceType.CadData3DSymbol:
+                case ReferenceType.Data3DWeb:
                     return "3A";
-                case ReferenceType.CadData3DBim:
+                case ReferenceType.Animation:
                     return "AN";
-                case ReferenceType.Manual2D:
+                case ReferenceType.DataSheet:
                     return "DB";
-                case ReferenceType.AdditionalForm2D:
+                case ReferenceType.DataSheetHazardous:
                     return "GG";
-                case ReferenceType.Installationtool:
+                case ReferenceType.Manual:
                     return "IS";
-                case ReferenceType.Application:
+                case ReferenceType.AssemblyInstruction:
                     return "MA";
-                case ReferenceType.ElectronicEstimatingWizard:
+                case ReferenceType.AssemblyVideo:
                     return "VM";
-                case ReferenceType.VideoTraining:
+                case ReferenceType.TechnicalInfo:
                     return "TI";
-                case ReferenceType.VideoTechnicalExplanation:
+                case ReferenceType.Tutorial:
                     return "VT";
-                case ReferenceType.VideoFitting:
+                case ReferenceType.TechnicalDrawing:
                     return "TZ";
-                case ReferenceType.VideoApplication:
+                case ReferenceType.Video:
                     return "VI";
-                case ReferenceType.Assemblyinstruction:
+                case ReferenceType.MaintenanceManual:
                     return "WA";
-                case ReferenceType.ElectricalDiagram:
+                case ReferenceType.ProductVideo:
                     return "VP";
-                case ReferenceType.WeldingInstruction:
+                case ReferenceType.PlanningInstruction:
                     return "PA";
-                case ReferenceType.FlightHandbook:
+                case ReferenceType.Brochures:
                     return "PP";
-                case ReferenceType.Seismiccoordinate:
+                case ReferenceType.Permission:
                     return "ZL";
-                case ReferenceType.StressManual:
+                case ReferenceType.SchematicDiagram:
                     return "SB";
-                case ReferenceType.Slidechart:
+                case ReferenceType.Slide:
                     return "SF";
-                case ReferenceType.TechnicalInformation:
+                case ReferenceType.DetailView:
                     return "DT";
-                case ReferenceType.LoadChart:
+                case ReferenceType.MaintenanceInstruction:
                     return "PF";
-                case ReferenceType.Pricelist:
+                case ReferenceType.KeyVisuals:
                     return "KV";
-                case ReferenceType.TenderSpecification:
+                case ReferenceType.Lifestyle:
                     return "LS";
-                case ReferenceType.SolutionTenderSpecification:
+                case ReferenceType.Logo:
                     return "LO";
-                case ReferenceType.BimTenderSpecification:
+                case ReferenceType.BuildingProductAct:
                     return "LE";
-                case ReferenceType.ElectronicTenderSpecification:
+                case ReferenceType.ErPLabel:
                     return "EL";
-                case ReferenceType.BimElectronicTenderSpecification:
+                case ReferenceType.SingleBrochure:
                     return "EP";
-                case ReferenceType.CompatibilityTenderSpecification:
+                case ReferenceType.UbaWhiteList:
                     return "UP";
-                case ReferenceType.BimFinishingTenderSpecification:
+                case ReferenceType.WELLLabel:
                     return "WL";
-                case ReferenceType.Brochure:
+                case ReferenceType.FireProtection:
                     return "BS";
-                case ReferenceType.ATEX:
+                case ReferenceType.ExplosionProtection:
                     return "EX";
-                case ReferenceType.BrandDataSheet:
+                case ReferenceType.WorkSafety:
                     return "AS";
-                case ReferenceType.SupportArm:
+                case ReferenceType.CorrosionProtection:
                     return "KS";
-                case ReferenceType.BoundaryConditionValidationForOneClock:
+                case ReferenceType.CEConformityCertificate:
                     return "CE";
-                case ReferenceType.VdmaSheet:
+                case ReferenceType.VdsPermission:
                     return "VD";
-                case ReferenceType.SafetyDataSheet:
+                case ReferenceType.SoundProtectionCertificate:
                     return "SS";
-                case ReferenceType.HasCode:
+                case ReferenceType.HtmlDocument:
                     return "HL";
-                case ReferenceType.AutodeskRevit:
+                case ReferenceType.Rfa:
                     return "RFA";
-                case ReferenceType.DwgImportantlyForSpecialFormatsOfIR:
+                case ReferenceType.Dwg:
                     return "DWG";
-                case ReferenceType.StepImportantlyForSpecialFormatsOfIR:
+                case ReferenceType.Step:
                     return "STEP";
-                case ReferenceType.DxfImportantlyForSpecialFormatsOfIR:
+                case ReferenceType.Dxf:
                     return "DXF";
-                case ReferenceType.IfcImportantlyForSpecialFormatsOfIR:
+                case ReferenceType.Ifc:
                     return "IFC";
             }
             // Any value without a code, Unspecified included, is written as this text, which does
@@ -159,58 +160,58 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
         {
             switch (s)
             {
-                case "U_":return ReferenceType.Userguide;
-                case "V_":  return ReferenceType.Declaration;
-                case "X_":  return ReferenceType.Other;
-                case "MI": return ReferenceType.Image;
-                case "2D": return ReferenceType.CadData2D;
-                case "2F": return ReferenceType.CadData2DSymbol;
-                case "2S": return ReferenceType.CadSymbol2D;
+                case "U_":return ReferenceType.UncalibratedImage;
+                case "V_":  return ReferenceType.CalibratedImage;
+                case "X_":  return ReferenceType.ExplodedDrawing;
+                case "MI": return ReferenceType.Milieu;
+                case "2D": return ReferenceType.TopView2D;
+                case "2F": return ReferenceType.FrontView2D;
+                case "2S": return ReferenceType.SideView2D;
                 case "3B":
                 // Two codes read as the same type, but writing always emits the first, so a file
                 // read and rewritten turns the second code into the first.
-                case "3C": return ReferenceType.CadData3DModel;
-                case "3A": return ReferenceType.CadData3DSymbol;
-                case "AN": return ReferenceType.CadData3DBim;
-                case "DB": return ReferenceType.Manual2D;
-                case "GG": return ReferenceType.AdditionalForm2D;
-                case "IS": return ReferenceType.Installationtool;
-                case "MA": return ReferenceType.Application;
-                case "VM": return ReferenceType.ElectronicEstimatingWizard;
-                case "TI": return ReferenceType.VideoTraining;
-                case "VT": return ReferenceType.VideoTechnicalExplanation;
-                case "TZ": return ReferenceType.VideoFitting;
-                case "VI": return ReferenceType.VideoApplication;
-                case "WA": return ReferenceType.Assemblyinstruction;
-                case "VP": return ReferenceType.ElectricalDiagram;
-                case "PA": return ReferenceType.WeldingInstruction;
-                case "PP": return ReferenceType.FlightHandbook;
-                case "ZL": return ReferenceType.Seismiccoordinate;
-                case "SB": return ReferenceType.StressManual;
-                case "SF": return ReferenceType.Slidechart;
-                case "DT": return ReferenceType.TechnicalInformation;
-                case "PF": return ReferenceType.LoadChart;
-                case "KV": return ReferenceType.Pricelist;
-                case "LS": return ReferenceType.TenderSpecification;
-                case "LO": return ReferenceType.SolutionTenderSpecification;
-                case "LE": return ReferenceType.BimTenderSpecification;
-                case "EL": return ReferenceType.ElectronicTenderSpecification;
-                case "EP": return ReferenceType.BimElectronicTenderSpecification;
-                case "UP": return ReferenceType.CompatibilityTenderSpecification;
-                case "WL": return ReferenceType.BimFinishingTenderSpecification;
-                case "BS": return ReferenceType.Brochure;
-                case "EX": return ReferenceType.ATEX;
-                case "AS": return ReferenceType.BrandDataSheet;
-                case "KS": return ReferenceType.SupportArm;
-                case "CE":return ReferenceType.BoundaryConditionValidationForOneClock;
-                case "VD": return ReferenceType.VdmaSheet;
-                case "SS": return ReferenceType.SafetyDataSheet;
-                case "HL": return ReferenceType.HasCode;
-                case "RFA": return ReferenceType.AutodeskRevit;
-                case "DWG": return ReferenceType.DwgImportantlyForSpecialFormatsOfIR;
-                case "STEP": return ReferenceType.StepImportantlyForSpecialFormatsOfIR;
-                case "DXF": return ReferenceType.DxfImportantlyForSpecialFormatsOfIR;
-                case "IFC": return ReferenceType.IfcImportantlyForSpecialFormatsOfIR;
+                case "3C": return ReferenceType.Data3D;
+                case "3A": return ReferenceType.Data3DWeb;
+                case "AN": return ReferenceType.Animation;
+                case "DB": return ReferenceType.DataSheet;
+                case "GG": return ReferenceType.DataSheetHazardous;
+                case "IS": return ReferenceType.Manual;
+                case "MA": return ReferenceType.AssemblyInstruction;
+                case "VM": return ReferenceType.AssemblyVideo;
+                case "TI": return ReferenceType.TechnicalInfo;
+                case "VT": return ReferenceType.Tutorial;
+                case "TZ": return ReferenceType.TechnicalDrawing;
+                case "VI": return ReferenceType.Video;
+                case "WA": return ReferenceType.MaintenanceManual;
+                case "VP": return ReferenceType.ProductVideo;
+                case "PA": return ReferenceType.PlanningInstruction;
+                case "PP": return ReferenceType.Brochures;
+                case "ZL": return ReferenceType.Permission;
+                case "SB": return ReferenceType.SchematicDiagram;
+                case "SF": return ReferenceType.Slide;
+                case "DT": return ReferenceType.DetailView;
+                case "PF": return ReferenceType.MaintenanceInstruction;
+                case "KV": return ReferenceType.KeyVisuals;
+                case "LS": return ReferenceType.Lifestyle;
+                case "LO": return ReferenceType.Logo;
+                case "LE": return ReferenceType.BuildingProductAct;
+                case "EL": return ReferenceType.ErPLabel;
+                case "EP": return ReferenceType.SingleBrochure;
+                case "UP": return ReferenceType.UbaWhiteList;
+                case "WL": return ReferenceType.WELLLabel;
+                case "BS": return ReferenceType.FireProtection;
+                case "EX": return ReferenceType.ExplosionProtection;
+                case "AS": return ReferenceType.WorkSafety;
+                case "KS": return ReferenceType.CorrosionProtection;
+                case "CE":return ReferenceType.CEConformityCertificate;
+                case "VD": return ReferenceType.VdsPermission;
+                case "SS": return ReferenceType.SoundProtectionCertificate;
+                case "HL": return ReferenceType.HtmlDocument;
+                case "RFA": return ReferenceType.Rfa;
+                case "DWG": return ReferenceType.Dwg;
+                case "STEP": return ReferenceType.Step;
+                case "DXF": return ReferenceType.Dxf;
+                case "IFC": return ReferenceType.Ifc;
             }
 
             return ReferenceType.Unspecified;

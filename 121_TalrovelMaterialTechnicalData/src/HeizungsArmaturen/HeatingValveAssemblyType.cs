@@ -113,7 +113,9 @@ namespace Talrovel.Material.TechnicalData.HeizungsArmaturen
     /// Sicherheitsventil
     /// </summary>
     [EnumDescription("HeatingValveAssemblyType_Sicherheitsventil", typeof(TechnicalDataResourceLoader))]
-    Sicherheitsventil = 19
+    Sicherheitsventil = 19,
+    HeizkörperRücklaufventil,
+    Regelkugelhahn
 
   }
 }

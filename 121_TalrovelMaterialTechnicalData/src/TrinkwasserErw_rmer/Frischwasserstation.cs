@@ -79,7 +79,8 @@ namespace Talrovel.Material.TechnicalData.TrinkwasserErwärmer
     /// </summary>
     public enum GeräteTyp
     {
-        S, M, L
+        S, M, L,
+        Kompakt
     }
     /// <summary>
     /// Converted through VdiEnumConverter, which uses the localized descriptions below.
@@ -94,6 +95,8 @@ namespace Talrovel.Material.TechnicalData.TrinkwasserErwärmer
         [EnumDescription(nameof(Resources.WärmetauscherAusführung_Cu), typeof(TechnicalDataResourceLoader))]
         Cu,
         [EnumDescription(nameof(Resources.WärmetauscherAusführung_Edelstahl), typeof(TechnicalDataResourceLoader))]
-        VollEdelstahl
+        VollEdelstahl,
+        Plattenerwärmer,
+        Rohrbündelerwärmer
     }
 }

@@ -11,6 +11,7 @@ using Talrovel.Material.CharacteristicCurves.Model;
 using Talrovel.Material.CharacteristicCurves.Properties;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
+using Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt44;
 using OxyPlot;
 
 using System.Globalization;

@@ -63,11 +63,11 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters
             // order for both curve kinds. A single point counts as falling.
             var sortierteKennlinie = IstBlatt17Kennlinie ?
                 istEineFallendeKennlinie == null || istEineFallendeKennlinie == true
-                    ? kennlinienPunkte.Reverse().ToArray()
+                    ? Enumerable.Reverse(kennlinienPunkte).ToArray()
                     : kennlinienPunkte :
                 istEineFallendeKennlinie == null || istEineFallendeKennlinie == true
                     ? kennlinienPunkte
-                    : kennlinienPunkte.Reverse().ToArray();
+                    : Enumerable.Reverse(kennlinienPunkte).ToArray();
             
 
             for (var index = 0; index < sortierteKennlinie.Length; index++)
@@ -81,7 +81,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters
                     var einstellungWertIst = kennlinienPunkt.EinstellungNumerisch.Value;
                     // Dictionary.Add throws on duplicate settings, including an intermediate
                     // setting equal to a listed point.
-                    einstellung = new VentilEinstellung(einstellungWertIst, false, stufenloseEinstellung: kennlinienPunkt.IsStufenloseEinstellung);
+                    einstellung = new VentilEinstellung(einstellungWertIst, false, isStufenloseEinstellung: kennlinienPunkt.IsStufenloseEinstellung);
                     kennlinie.Add(einstellung, ToDomain(kennlinienPunkt.Value.Value));
 
                     if (!kennlinienPunkt.IsStufenloseEinstellung)
@@ -125,7 +125,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters
                             while (runningX < absDelta - EinstellungsTolerance)
                             {
                                 einstellungWertIst += vorzeichen ? zwischenSchritt : -zwischenSchritt;
-                                einstellung = new VentilEinstellung(einstellungWertIst, true);
+                                einstellung = new VentilEinstellung(einstellungWertIst, true, false);
                                 // Linear interpolation between this point and the next.
                                 var v = ToDomain(kennlinienPunkt.Value.Value +
                                                  deltaValue * ((einstellungWertIst -

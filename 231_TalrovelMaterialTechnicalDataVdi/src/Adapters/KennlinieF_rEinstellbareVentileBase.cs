@@ -239,7 +239,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters
                     (ventilEinstellung.EinstellungNumerisch.Value -
                      ventilEinstellungDrunter.EinstellungNumerisch.Value),
                     true,
-                    stufenloseEinstellung: true);
+                    isStufenloseEinstellung: true);
             }
 
             // The value lies beyond the last entry. This throws unless nearest is set; then the

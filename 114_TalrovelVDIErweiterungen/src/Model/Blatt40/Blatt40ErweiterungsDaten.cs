@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Talrovel.Common.Domaintypes.Geometrie;
 
 namespace Talrovel.VDIErweiterungen.Model.Blatt40
 {
@@ -10,7 +11,19 @@ namespace Talrovel.VDIErweiterungen.Model.Blatt40
         public List<FettabscheiderErweiterung> FettabscheiderErweiterungen { get; set; } = new List<FettabscheiderErweiterung>();
     }
 
+    /// <summary>
+    /// Aufstellung, Werkstoff und Inhalte eines Fettabscheiders.
+    /// </summary>
     public class FettabscheiderErweiterung : TechnischeDatenErweiterung
     {
+        public string Aufstellung { get; set; }
+
+        public string Material { get; set; }
+
+        public Volumen? SchlammfangInhalt { get; set; }
+
+        public Volumen? FettspeicherInhalt { get; set; }
+
+        public Volumen GesamtInhalt { get; set; }
     }
 }

@@ -82,7 +82,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
         /// </summary>
         private DruckVerlust? BerechneMaximalenDruckverlust(double? regelDifferenz)
         {
-            var td = this.GetTypspezifischeDatenAs(this.Bauteildaten, regelDifferenz);
+            var td = GetTypspezifischeDatenAs(this.Bauteildaten, regelDifferenz);
 
             DruckVerlust? maximalerDruckverlust = null;
             foreach (var typspezifischeDatenA in td)
@@ -102,7 +102,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
 
         protected override KennlinienPunkt[] GetKennlinienPunkte(ArmaturenGrunddaten armaturenGrunddaten, double? regelDifferenz = null)
         {
-            var typspezifischeDatenAs = this.GetTypspezifischeDatenAs(armaturenGrunddaten, regelDifferenz);
+            var typspezifischeDatenAs = GetTypspezifischeDatenAs(armaturenGrunddaten, regelDifferenz);
 
             KennlinienPunkt[] kennlinienpunkte =
                 typspezifischeDatenAs.Select(td => (KennlinienPunkt)new TypSpezifischeDatenAAufKennlinienPunktAdapter(td))

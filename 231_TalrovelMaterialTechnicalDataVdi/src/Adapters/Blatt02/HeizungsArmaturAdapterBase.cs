@@ -5,6 +5,7 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Hydraulics;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Material.Articles;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;

@@ -25,25 +25,26 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
             = (datanormLink, bauteilDaten) => new HeizungsFestwiderstandAdapter(datanormLink, bauteilDaten);
 
         /// <summary>
-        /// Keyed by the integer value of HeatingValveAssemblyType. Several types share one adapter
-        /// class; for example Balancing reuses the flow-regulator adapter and Regelkugelhahn the
-        /// fixed-resistance adapter.
+        /// Keyed by the integer value of HeatingValveAssemblyType, the valve type code of the sheet.
+        /// Several types share one adapter class; for example the pressure-independent control
+        /// valve reuses the flow-regulator adapter and Regelkugelhahn the fixed-resistance adapter.
+        /// HeizkörperRücklaufventil and Regelkugelhahn have no code of the sheet (appended after 19).
         /// </summary>
         [NotNull]
         private static readonly Dictionary<int, Func<DatanormLink, ArmaturenGrunddaten, ProduktAdapter<ArmaturenGrunddaten>>> ArmaturenConstructors =
             new Dictionary<int, Func<DatanormLink, ArmaturenGrunddaten, ProduktAdapter<ArmaturenGrunddaten>>>
             {
-                {(int) HeatingValveAssemblyType.AufKvWertEinstellbaresVentil, (datanormLink, bauteilDaten) => new AufKvWertEinstellbaresVentilAdapter(datanormLink, bauteilDaten)},
-                {(int) HeatingValveAssemblyType.RücklaufVerschraubung, (datanormLink, bauteilDaten) => new RücklaufVerschraubungAdapter(datanormLink, bauteilDaten)},
-                {(int) HeatingValveAssemblyType.EinrohrSpezialVentil, (datanormLink, bauteilDaten) => new EinrohrSpezialVentilAdapter(datanormLink, bauteilDaten)},
+                {(int) HeatingValveAssemblyType.Thermostatventil, (datanormLink, bauteilDaten) => new AufKvWertEinstellbaresVentilAdapter(datanormLink, bauteilDaten)},
+                {(int) HeatingValveAssemblyType.Rücklaufverschraubung, (datanormLink, bauteilDaten) => new RücklaufVerschraubungAdapter(datanormLink, bauteilDaten)},
+                {(int) HeatingValveAssemblyType.Einrohrventil, (datanormLink, bauteilDaten) => new EinrohrSpezialVentilAdapter(datanormLink, bauteilDaten)},
                 {(int) HeatingValveAssemblyType.HeizkörperRücklaufventil, (datanormLink, bauteilDaten) => new AufKvWertEinstellbaresVentilAdapter(datanormLink,bauteilDaten)},
                 {(int) HeatingValveAssemblyType.Differenzdruckregler, (datanormLink, bauteilDaten) => new DifferenzdruckReglerAdapter(datanormLink, bauteilDaten)},
-                {(int) HeatingValveAssemblyType.Volumenstromregler, (datanormLink, bauteilDaten) => new VolumenstromReglerAdapter(datanormLink, bauteilDaten)},
+                {(int) HeatingValveAssemblyType.Durchflussregler, (datanormLink, bauteilDaten) => new VolumenstromReglerAdapter(datanormLink, bauteilDaten)},
                 {(int)HeatingValveAssemblyType.Regelkugelhahn, (datanormLink, bauteilDaten) => new HeizungsFestwiderstandAdapter(datanormLink, bauteilDaten)},
-                {(int)HeatingValveAssemblyType.ThermostatVentilMitVolumenstromregler, (datanormLink, bauteilDaten) => new ThermostatVentilMitVolumenstromReglerAdapter(datanormLink, bauteilDaten)},
+                {(int)HeatingValveAssemblyType.DruckunabhängigesThermostatventilmitDurchflussregelung, (datanormLink, bauteilDaten) => new ThermostatVentilMitVolumenstromReglerAdapter(datanormLink, bauteilDaten)},
                 {(int)HeatingValveAssemblyType.RegelungsArmaturMitAntrieb, (datanormLink, bauteilDaten) => new RegelungsArmaturMitAntriebAdapter(datanormLink, bauteilDaten)},
-                {(int)HeatingValveAssemblyType.Balancing, (datanormLink, bauteilDaten) => new VolumenstromReglerAdapter(datanormLink, bauteilDaten)},
-                {(int)HeatingValveAssemblyType.HeizungsSicherheitsventil, (datanormLink, bauteilDaten) => new HeizungsSicherheitsVentilAdapter(datanormLink, bauteilDaten)}
+                {(int)HeatingValveAssemblyType.DruckunabhängigesRegelventil, (datanormLink, bauteilDaten) => new VolumenstromReglerAdapter(datanormLink, bauteilDaten)},
+                {(int)HeatingValveAssemblyType.Sicherheitsventil, (datanormLink, bauteilDaten) => new HeizungsSicherheitsVentilAdapter(datanormLink, bauteilDaten)}
             };
 
         [CanBeNull]

@@ -36,7 +36,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
         public override bool IsMediumAllowed(Talrovel.Common.Domaintypes.Hydraulik.Medium medium)
         {
             if (!medium.IstHeizungsMedium() && !medium.IstKälteMedium()) return false;
-            var eingebautIn = medium.IstVorlaufMedium() ? EinbauSituation.EingebautInVorlauf : EinbauSituation.EingebautInRücklauf;
+            var eingebautIn = medium.IstVorlaufMedium() ? EinbauSituation.Vorlauf : EinbauSituation.Rücklauf;
             return EinbauSituationen.Length == 0 || EinbauSituationen.Contains(eingebautIn);
         }
 

@@ -97,7 +97,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
             {
                 if (_kühlsystemAusdehnungsgefäßKennlinien == null)
                 {
-                    var typSpezifischeDaten = TryGetTypspezifischeDaten(EinsatzBereich.Kühlsystem);
+                    var typSpezifischeDaten = TryGetTypspezifischeDaten(EinsatzBereich.Kühlsysteme);
                     if (typSpezifischeDaten != null)
                     {
                         _kühlsystemAusdehnungsgefäßKennlinien =
@@ -120,7 +120,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
             {
                 if (_solaranlagenKennlinien == null)
                 {
-                    var typSpezifischeDaten = TryGetTypspezifischeDaten(EinsatzBereich.Solaranlage);
+                    var typSpezifischeDaten = TryGetTypspezifischeDaten(EinsatzBereich.Solaranlagen);
                     if (typSpezifischeDaten != null)
                     {
                         _solaranlagenKennlinien =
@@ -241,7 +241,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
                 // 3.0, 2.5, while a sequence that is not ordered is left as it is.
                 if (typSpezifischeDaten.Last().Ansprechdruck > typSpezifischeDaten.First().Ansprechdruck)
                 {
-                    typSpezifischeDaten = typSpezifischeDaten.Reverse().ToArray();
+                    typSpezifischeDaten = Enumerable.Reverse(typSpezifischeDaten).ToArray();
                 }
             }
 

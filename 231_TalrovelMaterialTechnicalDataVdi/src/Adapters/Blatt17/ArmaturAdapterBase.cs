@@ -4,6 +4,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Common.Physics.Kennlinien;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Material.TechnicalData.ProductCategories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;

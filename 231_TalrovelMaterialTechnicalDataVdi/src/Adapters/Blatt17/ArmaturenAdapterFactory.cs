@@ -6,6 +6,7 @@ using Talrovel.Material.Articles;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.VDI3805.Blatt17;
 using Talrovel.VDI3805.Blatt17.Records;
+using Talrovel.VDI3805.Records;
 using Talrovel.VDIErweiterungen.Model.Blatt17;
 using AuslegungsBereich = Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17.AuslegungsBereich;
 
@@ -110,15 +111,15 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
         public override ProduktAdapter<VentilGrunddaten> CreateAdapter(DatanormLink datanormLink,
             VentilGrunddaten bauteilGrunddaten, Blatt17ErweiterungsDaten erweiterungsDaten)
         {
-            // The field of use is the index of the grandparent record of the drawing record. This
-            // assumes both parent links and the index value are present.
-            var einsatzBereich = (EinsatzBereich)bauteilGrunddaten.ZeichnungMitListenummer.ParentRecord.ParentRecord
+            // The field of use is the index of the grandparent record of the component data, as
+            // ArmaturAdapterBase reads it. This assumes both parent links and the index value are present.
+            var einsatzBereich = (EinsatzBereich)((Vdi3805RecordIndexed)bauteilGrunddaten.ParentRecord.ParentRecord)
                 .Index.Value;
 
             switch (einsatzBereich)
             {
-                // Cold-water valves always get a shut-off adapter, whatever their valve type.
-                case EinsatzBereich.Kaltwasser:
+                // Shut-off valves always get a shut-off adapter, whatever their valve type.
+                case EinsatzBereich.Absperrarmatur:
                     return new AbsperrArmaturAdapter(datanormLink, bauteilGrunddaten, erweiterungsDaten);
 
                 default:

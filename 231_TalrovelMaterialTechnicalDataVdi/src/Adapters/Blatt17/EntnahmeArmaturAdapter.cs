@@ -286,7 +286,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
         {
             // More than one inlet, typically cold and hot, marks the outlet as a mixer, which
             // halves or doubles flows above.
-            get => Anschlüsse.Count(a => a.AnschlussFunktion == AnschlussFunktion.Einlass) > 1;
+            get => Anschlüsse.Count(a => a.AnschlussFunktion == AnschlussFunktion.E) > 1;
         }
     }
 }

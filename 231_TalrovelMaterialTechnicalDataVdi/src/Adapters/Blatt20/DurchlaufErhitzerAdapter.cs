@@ -30,7 +30,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
         /// Computed once and cached. A missing value throws on every access, because nothing is
         /// cached in that case.
         /// </summary>
-        public DruckVerlust DruckVerlust => _druckVerlust ?? ( _druckVerlust = GetDruckVerlust() );
+        public DruckVerlust DruckVerlust => _druckVerlust ??= GetDruckVerlust();
 
         private DruckVerlust GetDruckVerlust()
         {

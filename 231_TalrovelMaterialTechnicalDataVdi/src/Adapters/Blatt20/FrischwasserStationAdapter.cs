@@ -62,17 +62,17 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
 
         public int AnzahlGeräte => FrischwasserstationDaten.AnzahlKaskade;
 
-        public TrinkwasserErwärmer.WärmetauscherAusführung WärmetauscherAusführung
+        public TechnicalData.TrinkwasserErwärmer.WärmetauscherAusführung WärmetauscherAusführung
         {
             get
             {
                 switch ( FrischwasserstationDaten.WärmetauscherAusführung )
                 {
-                    case global::Talrovel.VDIErweiterungen.Model.Blatt20.WärmetauscherAusführung.Platten:
-                        return TrinkwasserErwärmer.WärmetauscherAusführung.Platten;
+                    case global::Talrovel.VDIErweiterungen.Model.Blatt20.WärmetauscherAusführung.Plattenerwärmer:
+                        return TechnicalData.TrinkwasserErwärmer.WärmetauscherAusführung.Plattenerwärmer;
 
-                    case global::Talrovel.VDIErweiterungen.Model.Blatt20.WärmetauscherAusführung.Rohr:
-                        return TrinkwasserErwärmer.WärmetauscherAusführung.Rohr;
+                    case global::Talrovel.VDIErweiterungen.Model.Blatt20.WärmetauscherAusführung.Rohrbündelerwärmer:
+                        return TechnicalData.TrinkwasserErwärmer.WärmetauscherAusführung.Rohrbündelerwärmer;
 
                     default:
                         // Any heat-exchanger design other than plate or tube cannot be converted
@@ -85,7 +85,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
         /// <summary>
         /// A station without a device type is treated as compact.
         /// </summary>
-        public GeräteTyp GeräteTyp => FrischwasserstationDaten.Gerät ?? GeräteTyp.Kompakt;
+        public GeräteTyp GeräteTyp => FrischwasserstationDaten.Gerät is Gerät gerät ? (GeräteTyp)gerät : GeräteTyp.Kompakt;
 
         public int Nennweite => FrischwasserstationDaten.Nennweite;
 

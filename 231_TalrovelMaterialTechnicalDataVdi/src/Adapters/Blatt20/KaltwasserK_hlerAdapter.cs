@@ -14,7 +14,7 @@ using Talrovel.VDI3805.Services;
 using Talrovel.VDIErweiterungen.Model.Blatt20;
 using System.Collections.Generic;
 using System.Linq;
-using static Talrovel.VDI3805.Records.Vdi3805Constants;
+
 using Hydraulik = Talrovel.Common.Domaintypes.Hydraulik;
 using Records = Talrovel.VDI3805.Blatt20.Records;
 
@@ -97,12 +97,12 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
         public IGeometrieAnschlussDaten PwcAusgang =>
             _pwcAusgang ?? (_pwcAusgang =
                 new KaltWasserKühlerGeometrieAnschlussDatenAdapter(
-                    TryGetAnschlussDaten(AnschlussFunktion.Pwca)));
+                    TryGetAnschlussDaten(AnschlussFunktion.A)));
 
         public IGeometrieAnschlussDaten PwccEingang =>
             _pwccEingang ?? (_pwccEingang =
                 new KaltWasserKühlerGeometrieAnschlussDatenAdapter(
-                    TryGetAnschlussDaten(AnschlussFunktion.Pwce)));
+                    TryGetAnschlussDaten(AnschlussFunktion.E)));
 
 
         /// <summary>

@@ -16,7 +16,7 @@ using Talrovel.VDI3805.Services;
 using Talrovel.VDIErweiterungen.Model.Blatt20;
 using System.Collections.Generic;
 using System.Linq;
-using static Talrovel.VDI3805.Records.Vdi3805Constants;
+
 using Hydraulik = Talrovel.Common.Domaintypes.Hydraulik;
 using Records = Talrovel.VDI3805.Blatt20.Records;
 

@@ -22,7 +22,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
 
         public override string Produktname => Bauteildaten.Produktname;
         public override string Beschreibung => Bauteildaten.Produktname;
-        public override ProductCategory ProductCategory => ProductCategory.TrinkwasserSpeicher;
+        public override ProductCategory ProductCategory => ProductCategory.StorageTanksAndInstantaneousWaterHeater;
 
         protected PwErwärmerBase(
             DatanormLink datanormLink,

@@ -169,7 +169,7 @@ public class ThermoBoxAdapter : DurchlaufErhitzerAdapterBase, IThermoBox, IProdu
 	{
 		return medium switch
 		{
-			Medium.Heizwasser50 => GetErwärmerTypeDaten<Durchlauferhitzer>()?.ZulässigerBetrierbsüberdruckHeizwasserseite.FromNullable(Druck.FromBar), 
+			Medium.Heizwasser50 => GetErwärmerTypeDaten<Durchlauferhitzer>()?.ZulässigerBetrierbsüberdruckHeizwasserseite is double bar ? Druck.FromBar(bar) : null, 
 			_ => null, 
 		};
 	}

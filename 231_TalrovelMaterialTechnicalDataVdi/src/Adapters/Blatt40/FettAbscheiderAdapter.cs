@@ -26,14 +26,14 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt40
             FettabscheiderErweiterung = blatt40ErweiterungsDaten?.FettabscheiderErweiterungen
                 ?.SingleOrDefault(fae => fae.ArtikelNummer == datanormLink.ArtikelId);
         }
-         public override string Produktname => ((Bauteildaten)Bauteildaten).Produktname;
+         public override string Produktname => Bauteildaten.Produktname;
 
         /// <summary>
         /// Returns the product name, so description and name always match.
         /// </summary>
-        public override string Beschreibung => ((Bauteildaten)Bauteildaten).Produktname;
+        public override string Beschreibung => Bauteildaten.Produktname;
 
-        public override ProductCategory ProductCategory => ProductCategory.Fettabscheider;
+        public override ProductCategory ProductCategory => ProductCategory.Interceptors;
 
         /// <summary>
         /// The ventilation connection is listed only when the record provides one; inlet and outlet
@@ -49,12 +49,12 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt40
 
         private IGeometrieAnschlussDaten _zulauf;
         public IGeometrieAnschlussDaten Zulauf => _zulauf
-            ?? (_zulauf = new GeometrieAnschlussDatenAdapter(TryGetAnschlussDaten( AnschlussFunktion.Zulauf)));
+            ?? (_zulauf = new GeometrieAnschlussDatenAdapter(TryGetAnschlussDaten( AnschlussFunktion.E)));
 
 
         private IGeometrieAnschlussDaten _ablauf;
         public IGeometrieAnschlussDaten Ablauf => _ablauf
-            ?? (_ablauf = new GeometrieAnschlussDatenAdapter(TryGetAnschlussDaten( AnschlussFunktion.Ablauf)));
+            ?? (_ablauf = new GeometrieAnschlussDatenAdapter(TryGetAnschlussDaten( AnschlussFunktion.A)));
 
         private IGeometrieAnschlussDaten _lüftung;
         /// <summary>
@@ -62,8 +62,8 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt40
         /// access instead of being cached.
         /// </summary>
         public IGeometrieAnschlussDaten Lüftung => _lüftung
-            ??  (_lüftung = TryGetAnschlussDaten(AnschlussFunktion.Lüftung) != null
-            ? new GeometrieAnschlussDatenAdapter(TryGetAnschlussDaten(AnschlussFunktion.Lüftung))
+            ??  (_lüftung = TryGetAnschlussDaten(AnschlussFunktion.U) != null
+            ? new GeometrieAnschlussDatenAdapter(TryGetAnschlussDaten(AnschlussFunktion.U))
             : (IGeometrieAnschlussDaten)null);
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Services.Berechnungen
 
       var minimaleAuslegungsdaten = aufsteigendeEinstellwerte
         ? typDatenArray
-        : typDatenArray.Reverse();
+        : Enumerable.Reverse(typDatenArray);
 
       foreach (var daten in minimaleAuslegungsdaten)
       {
@@ -121,7 +121,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Services.Berechnungen
 
       var minimaleAuslegungsdaten = aufsteigendeEinstellwerte
         ? typDatenArray
-        : typDatenArray.Reverse();
+        : Enumerable.Reverse(typDatenArray);
 
       var result = minimaleAuslegungsdaten
         .Select(td => new Adapters.Blatt17.Blatt17DatenAaufKennlinienPunktAdapter(td))

@@ -4,7 +4,7 @@
  * is converted, because the later conversions ask it whether a connection is linked. It then
  * converts fittings, label symbols and pipe segments into components and appends drainage areas
  * and captured rooms. Every point passes through the drawing's coordinate transformation and then
- * Point3dToUpwPosition, which swaps axes for plain drawings. Collecting drainage areas changes the
+ * Point3dToUpwPosition, which swaps axes for schematic drawings. Collecting drainage areas changes the
  * drawing: it replaces raw outlines on the area layers with area symbols.
  */
 using System;
@@ -15,11 +15,11 @@ using Teigha.Geometry;
 using Talrovel.Api.Upw;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.DrawingInfos;
+using DrawingType = Talrovel.Core.CadApi.DrawingInfos.DrawingType;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
-using Talrovel.Core.EntityModel.Pipework.Entities.Pipework;
 using Talrovel.Core.EntityModel.Pipework.ExtensionMethods;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
@@ -39,34 +39,34 @@ namespace Talrovel.Core.Upw.CadApi
     {
         /// <summary>
         /// Maps a CAD layer id to its medium with the default case-sensitive comparer. Each medium
-        /// occurs once, so MediumToLayer's reverse lookup is unambiguous. VORLAUF is not a value
+        /// occurs once, so MediumToLayer's reverse lookup is unambiguous. None is not a value
         /// here, so it only ever comes from the fallback in LayerToUpwMedium.
         /// </summary>
         public static readonly IReadOnlyDictionary<string, UpwMedium> MediumMappings = new Dictionary<string, UpwMedium>
         {
-            { "DEND_TW", UpwMedium.VORLAUF_WW },
-            { "DEND_TWW", UpwMedium.VORLAUF_TWW },
-            { "DEND_TWZ", UpwMedium.ZIRKULATION_WW },
-            { "DEND_TWC", UpwMedium.VORLAUF_WC },
-            { "DEND_TWAB", UpwMedium.ABWASCHUNG_WW },
-            { "DEND_NPW", UpwMedium.NUTZ_PW },
-            { "DEND_HYDR", UpwMedium.HYDRANT },
-            { "DEND_SW", UpwMedium.SCHMUTZWASSER },
-            { "DEND_SW_G", UpwMedium.SCHMUTZWASSER_GETRENNT },
-            { "DEND_RW", UpwMedium.REGENWASSER },
-            { "DEND_RW_G", UpwMedium.REGENWASSER_GETRENNT },
-            { "DEND_NE", UpwMedium.NOT_ENTWAESSERUNG },
-            { "DEND_LT", UpwMedium.LUFTUNG },
-            { "DEND_AMW", UpwMedium.ABLUFTMUELLWAESCHE },
-            { "DEND_RWDR", UpwMedium.RUECKKUEHLUNG_REMPERATUR },
-            { "DEND_NEDR", UpwMedium.NOTENTW_DRUCKEIN },
-            { "DEND_FT", UpwMedium.VORLAUF_FERN },
-            { "DEND_VAC", UpwMedium.VAKUUM },
-            { "DEND_VL", UpwMedium.VORLAUF_BAUTEIL },
-            { "DEND_RL", UpwMedium.RUECKLAUF_BAUTEIL },
-            { "DEND_KVL", UpwMedium.VORLAUF_KAELTE },
-            { "DEND_KRL",UpwMedium.RUECKLAUF_KAELTE },
-            { "DEND_EH",UpwMedium.ERDUNG_HAUPT}
+            { "DEND_TW", UpwMedium.PWC },
+            { "DEND_TWW", UpwMedium.PWH },
+            { "DEND_TWZ", UpwMedium.PWH_C },
+            { "DEND_TWC", UpwMedium.PWC_C },
+            { "DEND_TWAB", UpwMedium.PWC_AB },
+            { "DEND_NPW", UpwMedium.NPW },
+            { "DEND_HYDR", UpwMedium.HYDR },
+            { "DEND_SW", UpwMedium.SW },
+            { "DEND_SW_G", UpwMedium.SW_G },
+            { "DEND_RW", UpwMedium.RW },
+            { "DEND_RW_G", UpwMedium.RW_G },
+            { "DEND_NE", UpwMedium.NE },
+            { "DEND_LT", UpwMedium.LT },
+            { "DEND_AMW", UpwMedium.AMW },
+            { "DEND_RWDR", UpwMedium.RWDR },
+            { "DEND_NEDR", UpwMedium.NEDR },
+            { "DEND_FT", UpwMedium.FT },
+            { "DEND_VAC", UpwMedium.VAC },
+            { "DEND_VL", UpwMedium.VL },
+            { "DEND_RL", UpwMedium.RL },
+            { "DEND_KVL", UpwMedium.KVL },
+            { "DEND_KRL",UpwMedium.KRL },
+            { "DEND_EH",UpwMedium.EH}
         };
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace Talrovel.Core.Upw.CadApi
         /// <summary>
         /// Builds one room per available room info. Each room gets a footprint and a vertical range
         /// that depend on the drawing type; other drawing types produce no room. Every room gets
-        /// type Wohn.
+        /// type BuildingRoom.
         /// </summary>
         public static IEnumerable<UpwBuildingRoom> CaptureRbzRooms(IDrawing drawing)
         {
@@ -130,7 +130,7 @@ namespace Talrovel.Core.Upw.CadApi
             double boundigBoxMaxZ;
             // The transformation exists only for storey drawings and is only used in that branch,
             // so it stays null everywhere else.
-            var etagenTransformation = drawingType == DrawingType.Etagen
+            var etagenTransformation = drawingType == DrawingType.plan
                 ? new EtagenZeichnungsKoordinatenTransformation(drawing.GetEntityRepository())
                 : null;
 
@@ -139,7 +139,7 @@ namespace Talrovel.Core.Upw.CadApi
                 List<UpwPosition> vertices;
                 switch (drawingType)
                 {
-                    case DrawingType.Drawing:
+                    case DrawingType.schema:
                         {
                             // Uses only the bottom edge of the box as a two-point footprint, with
                             // drawing Y as height. Example: bottom-left (2,5), bottom-right (8,5),
@@ -154,7 +154,7 @@ namespace Talrovel.Core.Upw.CadApi
                             vertices = new List<UpwPosition>() { p1, p2 };
                         }
                         break;
-                    case DrawingType.Etagen:
+                    case DrawingType.plan:
                         {
                             // Both heights stay 0 when the room has no vertices; the initial
                             // values also satisfy definite assignment.
@@ -165,7 +165,7 @@ namespace Talrovel.Core.Upw.CadApi
                             {
                                 var res = etagenTransformation.To3dModelWithEtagenInfo(v);
                                 var point = res.point;
-                                var etage = res.etage;
+                                var etage = res.etagenEntity;
                                 // Only the first vertex sets the range. Example: first vertex at
                                 // model Z 3.0 on a storey 2.8 high gives minz 3.0 and maxz 5.8.
                                 if(first)
@@ -188,10 +188,10 @@ namespace Talrovel.Core.Upw.CadApi
                     name: info.RaumName,
                     id: info.RaumNummer,
                     storey: info.GeschossName,
-                    storeyId: info.GeschossNummer,
+                    storeyId: info.GeschossNummer.ToString(),
                     building: info.GebäudeName,
-                    buildingId: info.GebäudeNummer,
-                    type: UpwRoomType.Wohn,
+                    buildingId: info.GebäudeNummer.ToString(),
+                    type: UpwRoomType.BuildingRoom,
                     vertices.ToArray(),
                     minz: boundigBoxMinZ,
                     maxz: boundigBoxMaxZ);
@@ -201,7 +201,7 @@ namespace Talrovel.Core.Upw.CadApi
         }
 
         /// <summary>
-        /// Turns roof areas into Begehbar rooms, then open areas into Aussen rooms, all with an
+        /// Turns roof areas into RoofArea rooms, then open areas into OpenArea rooms, all with an
         /// empty name. Entities that are not backed by a polyline are skipped. Calling this
         /// rewrites raw outlines on the area layers into symbols.
         /// </summary>
@@ -216,7 +216,7 @@ namespace Talrovel.Core.Upw.CadApi
 
             foreach (var roofAreaEntity in GetSaveDachflächenEntities(drawing))
             {
-                var room = TryCreateUpwRoom(roofAreaEntity, drawingType, UpwRoomType.Begehbar, string.Empty, etagenTransformation);
+                var room = TryCreateUpwRoom(roofAreaEntity, drawingType, UpwRoomType.RoofArea, string.Empty, etagenTransformation);
                 if (room != null)
                 {
                     roomsList.Add(room);
@@ -226,7 +226,7 @@ namespace Talrovel.Core.Upw.CadApi
 
             foreach (var openAreaEntity in GetSaveFreiflächenEntities(drawing))
             {
-                var room = TryCreateUpwRoom(openAreaEntity, drawingType, UpwRoomType.Aussen, string.Empty, etagenTransformation);
+                var room = TryCreateUpwRoom(openAreaEntity, drawingType, UpwRoomType.OpenArea, string.Empty, etagenTransformation);
                 if (room != null)
                 {
                     roomsList.Add(room);
@@ -244,9 +244,9 @@ namespace Talrovel.Core.Upw.CadApi
         /// <returns>The UpwMedium.<see cref="UpwMedium"/> representation of the input string.</returns>
         public static UpwMedium LayerToUpwMedium(string layerId)
         {
-            // Any unmapped layer yields VORLAUF, which GetBlockComponents treats as "unknown". A
+            // Any unmapped layer yields None, which GetBlockComponents treats as "unknown". A
             // null id throws, as Dictionary.TryGetValue does.
-            return MediumMappings.TryGetValue(layerId, out var medium) ? medium : UpwMedium.VORLAUF;
+            return MediumMappings.TryGetValue(layerId, out var medium) ? medium : UpwMedium.None;
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace Talrovel.Core.Upw.CadApi
         public static string MediumToLayer(UpwMedium medium)
         {
             // When nothing matches, FirstOrDefault returns the default pair, and IsDefault turns
-            // that into null. This happens for example for VORLAUF.
+            // that into null. This happens for example for None.
             var layer = MediumMappings.FirstOrDefault(m => m.Value.Equals(medium));
             return IsDefault(layer) ? null : layer.Key;
         }
@@ -310,8 +310,8 @@ namespace Talrovel.Core.Upw.CadApi
             var logicalPipeLayerNames = logicalLayers.Where(l => l.IsPipeLayer).Select(l => l.CadLayerID).ToArray();
 
             // The ignore filter runs on SymbolId before the type filter.
-            var rohrnetzEntitiesBaseEntities = repo.GetEntities(layerNames: logicalLayerNames).Where(e => !SymboldIdsToIgnore.Contains(e.SymbolId)).OfType<RohrnetzEntity>().ToArray();
-            var rohrnetzEntitiesRohrsegmentEntities = repo.GetEntities<RohrsegmentEntity>(layerNames: logicalPipeLayerNames).ToArray();
+            var rohrnetzEntitiesBaseEntities = repo.GetEntities(searchedLayers: logicalLayerNames).Where(e => !SymboldIdsToIgnore.Contains(e.SymbolId)).OfType<RohrnetzEntity>().ToArray();
+            var rohrnetzEntitiesRohrsegmentEntities = repo.GetEntities<RohrsegmentEntity>(searchedLayers: logicalPipeLayerNames).ToArray();
 
             var isConnectedAlgorithmus = new IsConnectedAlgorithmus();
             // Segments and fittings are both added before Execute, so links between them are
@@ -332,16 +332,16 @@ namespace Talrovel.Core.Upw.CadApi
             components.AddRange(lineComponents);
             var roomsList = new List<UpwRoom>();
 
-            // Drainage areas are added only for the Rohrleitung trade on storey drawings. Captured
+            // Drainage areas are added only for all trades together (ALL) on storey drawings (floor plans). Captured
             // rooms are always appended after them.
-            if (gewerk == GewerkId.Rohrleitung && drawingType == DrawingType.Etagen)
+            if (gewerk == GewerkId.ALL && drawingType == DrawingType.plan)
             {
                 roomsList.AddRange(ErfasseEntwässerungsflächen(drawing));
             }
 
             var rbzRooms = CaptureRbzRooms(drawing);
             roomsList.AddRange(rbzRooms);
-            var upwDocument = new UpwDocument(components.ToArray(), null, null, roomsList: roomsList.ToArray());
+            var upwDocument = new UpwDocument(components.ToArray(), null, null, rooms: roomsList.ToArray());
             return upwDocument;
         }
 
@@ -351,7 +351,7 @@ namespace Talrovel.Core.Upw.CadApi
             if (areaEntity.GetCadObject() is CadPolyLine cadPolyLine)
             {
                 // Each point is transformed to model coordinates and then mapped to exchange axes,
-                // so for plain drawings the exchange Z holds model Y.
+                // so for schematic drawings the exchange Z holds model Y.
                 var vertex = cadPolyLine
                             .GetPoints()
                             .ToArray()
@@ -427,7 +427,7 @@ namespace Talrovel.Core.Upw.CadApi
 
                 // On storey drawings, a non-zero geodetic height moves the reported connection
                 // point up by that height before transformation.
-                if (drawingType == DrawingType.Etagen && höhe != 0)
+                if (drawingType == DrawingType.plan && höhe != 0)
                 {
                     adjustedConnectionPosition = new Point3d(cadEntityConnection.VerbindungsPunkt.X, cadEntityConnection.VerbindungsPunkt.Y, cadEntityConnection.VerbindungsPunkt.Z + cadEntityConnection.GeodaetischeHoehe);
                     adjustedConnectionPosition = etagenTransformation.To3dModel(adjustedConnectionPosition);
@@ -536,9 +536,9 @@ namespace Talrovel.Core.Upw.CadApi
 
                 // When the own layer is unknown and every connection shares one non-empty layer,
                 // that layer decides the medium. Example: a fitting on an unmapped layer with all
-                // connections on "DEND_SW" becomes SCHMUTZWASSER. With mixed connection layers it
-                // stays VORLAUF.
-                if (layer == UpwMedium.VORLAUF // wenn der layer unbekannt ist her adaptiere den Layer an die Verbindungen
+                // connections on "DEND_SW" becomes SW. With mixed connection layers it
+                // stays None.
+                if (layer == UpwMedium.None // wenn der layer unbekannt ist her adaptiere den Layer an die Verbindungen
                     && entity.Connections?.Any() == true)
                 {
                     var connectionLayer = entity.Connections.First().LayerID;
@@ -692,13 +692,13 @@ namespace Talrovel.Core.Upw.CadApi
         }
 
         /// <summary>
-        /// For plain drawings, drawing Z becomes exchange Y and drawing Y becomes exchange Z.
+        /// For schematic drawings, drawing Z becomes exchange Y and drawing Y becomes exchange Z.
         /// Example: (2,7,1) gives (2,1,7). Other types keep the axis order. All calls here use the
         /// default scale of 1.
         /// </summary>
         private static UpwPosition Point3dToUpwPosition(Point3d point, DrawingType drawingType, double scaleFactor = 1)
         {
-            if (drawingType == DrawingType.Drawing) return new UpwPosition(x: point.X * scaleFactor, y: point.Z * scaleFactor, z: point.Y * scaleFactor);
+            if (drawingType == DrawingType.schema) return new UpwPosition(x: point.X * scaleFactor, y: point.Z * scaleFactor, z: point.Y * scaleFactor);
             return new UpwPosition(x: point.X * scaleFactor, y: point.Y * scaleFactor, z: point.Z * scaleFactor);
         }
 

@@ -20,6 +20,7 @@ using Talrovel.Core.Isometric.ExtensionMethods;
 using Talrovel.Core.Isometric.Model;
 using Talrovel.Core.Upw.CadApi;
 using Teigha.Geometry;
+using CadHandle = Talrovel.Api.Hydraulic.Cad.CadHandle;
 
 namespace Talrovel.Core.Isometric
 {
@@ -43,7 +44,7 @@ namespace Talrovel.Core.Isometric
 
         public CadBlock TryCreateBlock(IDrawing drawing, IsoParameters isoParameters, CalculationResult calculationResult)
         {
-            var document = Drawing2UpwDocumentConverter.ToUpwDocument(drawing, GewerkId.Abwasser);
+            var document = Drawing2UpwDocumentConverter.ToUpwDocument(drawing, GewerkId.AW);
             var orientations = GetOrientations(document);
 
             var isoDocument = UpwIsoConverter.ConvertToIso(document, isoParameters.ViewingDirection);
@@ -402,7 +403,7 @@ namespace Talrovel.Core.Isometric
         private static IsoTree GetTree(UpwDocument isoDocument, CalculationResult calculationResult, UpwComponent startComponent, IsoParameters isoParameters)
         {
             var components = isoParameters.InsertÜbergangAufRwCadBlock
-                ? isoDocument.Components.Where(c => c.Medium != UpwMedium.Niederschlagswasser)
+                ? isoDocument.Components.Where(c => c.Medium != UpwMedium.RW)
                 : isoDocument.Components;
 
             var solver = new IsoTreeBuilder(components, calculationResult);

@@ -181,7 +181,7 @@ namespace Teigha.Geometry {
         }
     }
 
-    public class PolylineCurve3d : Curve3d {
+    public partial class PolylineCurve3d : Curve3d {
         private readonly List<Point3d> points;
         public PolylineCurve3d() { points = new List<Point3d>(); }
         public PolylineCurve3d(IEnumerable<Point3d> vertices) { points = vertices.ToList(); }

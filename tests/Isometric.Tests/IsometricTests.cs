@@ -24,6 +24,7 @@ using ComponentId = Talrovel.Core.BauteilLibrary.Model.ComponentId;
 namespace Isometric.Tests
 {
     /// <summary>The isometric drawing of the drainage pipework, its dialog's view model and the labelling editor's settings.</summary>
+    [Collection("Bauteilbibliothek")]
     public class IsometricTests
     {
         private sealed class Isometrie : IDrawingInfo

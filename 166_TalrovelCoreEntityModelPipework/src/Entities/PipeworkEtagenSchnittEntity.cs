@@ -1,6 +1,5 @@
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.SimplifiedLayerSystem;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Services.EtagenGenerator;
@@ -102,7 +101,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities
                     fussboden,
                     string.Empty,
                     null,
-                    CadApi.DrawingInfos.InsUnit.Nichts,
+                    CadApi.DrawingInfos.InsUnit.FromDrawing,
                     UpdateType.None);
                 xRefEntityInfos.Add(xRefEntityInfo);
             }

@@ -2,7 +2,6 @@ using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.ExtensionMethods;
 using Talrovel.Core.EntityModel.Pipework.Etagen;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
@@ -16,16 +15,15 @@ namespace Talrovel.Core.EntityModel.Pipework.ExtensionMethods
     {
         public static IZeichnungsKoordinatenTransformation CreateZeichnungsKoordinatenTransformation(this IDrawing drawing)
         {
-            // Only building drawings get per-floor coordinate mapping; every other drawing type
+            // Only floor plans (the building drawing of the storeys) get per-floor coordinate mapping; every other drawing type
             // keeps its coordinates unchanged.
-            if (drawing.DrawingInfo.DrawingType != DrawingType.Gebaeude)
+            if (drawing.DrawingInfo.DrawingType != DrawingType.plan)
                 return new IdentityKoordinatenTransformation();
 
             var entityRepository = drawing.GetEntityRepository();
 
             // Floor extents come from the entity repository rather than being created manually.
-            return new EtagenZeichnungsKoordinatenTransformation(entityRepository,
-              createManuelExtents: false);
+            return new EtagenZeichnungsKoordinatenTransformation(entityRepository);
         }
         public static IEnumerable<CadEntity> GetAllEntitiesFromGewerk(this IDrawing cadDocument, GewerkId gewerkId, BoundingBox searchBox = null)
         {

@@ -106,7 +106,7 @@ namespace Talrovel.Core.Isometric.Model
             }
 
             var lastSection = _calculationResult.Sections
-                .Where(s => s.Medium == Medium.AbwasserSchmutzwasser || s.Medium == Medium.AbwasserMischwasser)
+                .Where(s => s.Medium == Medium.SW || s.Medium == Medium.AMW)
                 .OrderBy(ts => ts.Teilstreckennummer)
                 .LastOrDefault();
 
@@ -120,11 +120,10 @@ namespace Talrovel.Core.Isometric.Model
 
         private double GetSollVolumenstromInLitersPerSecond(UpwComponent startComponent)
         {
-            // First() throws InvalidOperationException when no section has medium Reinluft or
-            // AbwasserRegenwasser. A matching section that is not a PressureDrainageSection gives
-            // 0.
+            // First() throws InvalidOperationException when no section has medium RW (181 has no
+            // clean-air medium). A matching section that is not a PressureDrainageSection gives 0.
             var section = _calculationResult.Sections
-                .Where(s => s.Medium == Medium.Reinluft || s.Medium == Medium.AbwasserRegenwasser)
+                .Where(s => s.Medium == Medium.RW)
                 .OrderBy(x => x.Teilstreckennummer)
                 .First();
 
@@ -151,8 +150,8 @@ namespace Talrovel.Core.Isometric.Model
             var connectionAtPos = component.Connections.FirstOrDefault(c => AreEqual(ToVec3d(c.Position), startPosition));
 
             // The branch ends when no other component shares the point, or when the current
-            // component carries rainwater or rainwater ventilation.
-            if (!componentsWithConnection.Any() || component.Medium == UpwMedium.AbwasserRegenwasser || component.Medium == UpwMedium.AbwasserRegenwasserLüftung)
+            // component carries rain water (254 has no medium for rain-water ventilation).
+            if (!componentsWithConnection.Any() || component.Medium == UpwMedium.RW)
             {
                 return Array.Empty<IsoTree>();
             }

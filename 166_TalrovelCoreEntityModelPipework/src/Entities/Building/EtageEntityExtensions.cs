@@ -2,14 +2,9 @@
 
 
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.Drawing.Base.Services;
-using Talrovel.Core.EntityModel.Base;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Manager;
-using Talrovel.Core.EntityModel.Matching;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.Hydraulic.Bauteile.Rohrleitungsstrang.Systemtrenner;
 
 using JetBrains.Annotations;
 

@@ -6,10 +6,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities.Building {
   using System.Xml.Serialization;
 
   using Talrovel.Core.CadApi.GraphicPrimitives;
-  using Talrovel.Core.EntityModel.Drawing.Services;
   using Talrovel.Core.EntityModel.Enities;
-  using Talrovel.Core.EntityModel.EntityFilter;
-  using Talrovel.Core.EntityModel.Extensions;
   using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
   using Talrovel.Core.EntityModel.Pipework.Layermodel;
 
@@ -406,7 +403,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities.Building {
       // The point is transformed into block coordinates, so it is tested against the untransformed
       // block polyline.
       point = point.TransformBy(blockRef.Matrix.Inverse());
-      return polyLine.IsPointInside(point);
+      return polyLine.IsPointInside(point, new Tolerance());
     }
   }
 }

@@ -149,7 +149,7 @@ public class KreuzungsPunktErsetzungsService
         Teigha.Geometry.Point3d endPoint = cadLineInfo1.LineSegment3D.EndPoint;
         cadLine1.SetPoints(point,
             endPoint);
-        cadDocument.CadObjects.Update(cadLine1, forceUpdate: true);
+        cadDocument.CadObjects.Update(cadLine1);
 
         CadLineInfo cadLineInfo2 = cadLineInfos.Infos[1];
         CadLine? cadLine2 = cadLineInfo2.Cadline;
@@ -158,7 +158,7 @@ public class KreuzungsPunktErsetzungsService
         endPoint = cadLineInfo2.LineSegment3D.EndPoint;
         cadLine2.SetPoints(point,
             endPoint);
-        cadDocument.CadObjects.Update(cadLine2, forceUpdate: true);
+        cadDocument.CadObjects.Update(cadLine2);
 
         CadLineInfo cadLineInfo3 = cadLineInfos.Infos[2];
         CadLine? cadLine3 = cadLineInfo3.Cadline;
@@ -168,7 +168,7 @@ public class KreuzungsPunktErsetzungsService
         endPoint = cadLineInfo3.LineSegment3D.EndPoint;
         cadLine3.SetPoints(point,
             endPoint);
-        cadDocument.CadObjects.Update(cadLine3, forceUpdate: true);
+        cadDocument.CadObjects.Update(cadLine3);
 
         CadLineInfo cadLineInfo4 = cadLineInfos.Infos[3];
         CadLine? cadLine4 = cadLineInfo4.Cadline;
@@ -176,7 +176,7 @@ public class KreuzungsPunktErsetzungsService
         endPoint = cadLineInfo4.LineSegment3D.EndPoint;
         cadLine4.SetPoints(point,
             endPoint);
-        cadDocument.CadObjects.Update(cadLine4, forceUpdate: true);
+        cadDocument.CadObjects.Update(cadLine4);
 
         // The bypass is drawn as a corner: one step of FaseDistance along line 2's direction from
         // line 1's new start, then a straight line to line 2's new start.
@@ -188,13 +188,13 @@ public class KreuzungsPunktErsetzungsService
             Format = cadLine1.Format,
             LayerID = cadLine1.LayerID
         };
-        cadDocument.CadObjects.Add(newCadLine, forceUpdate: true);
+        cadDocument.CadObjects.Add(newCadLine);
 
         newCadLine = new CadLine(startPoint, cadLine2.StartPoint)
         {
             Format = cadLine1.Format,
             LayerID = cadLine1.LayerID
         };
-        cadDocument.CadObjects.Add(newCadLine, forceUpdate: true);
+        cadDocument.CadObjects.Add(newCadLine);
     }
 }

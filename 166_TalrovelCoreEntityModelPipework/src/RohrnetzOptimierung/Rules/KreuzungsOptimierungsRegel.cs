@@ -8,7 +8,6 @@ using Talrovel.Core.CadApi.CodeSections;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.TeighaExtensions;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.ExtensionMethods;
 using Talrovel.Core.EntityModel.Options;
 using Talrovel.Core.EntityModel.Pipework.DrawingValidation.ValidationRules.Services;
 using Talrovel.Core.EntityModel.Pipework.Entities;

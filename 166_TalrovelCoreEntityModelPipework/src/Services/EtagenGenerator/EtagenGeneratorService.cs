@@ -278,7 +278,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.EtagenGenerator
             var geschossBezeichnungText_ = new CadText(geschossBezeichung, new Teigha.Geometry.Point3d(geschossBezeichnungText_X, geschossBezeichnungText_Y, 0), 0.175)
             {
                 HorizontalAlignment = CadText.HorizontalJustify.Center,
-                VerticalAlignment = CadText.VerticalJustify.VerticalCenter
+                VerticalAlignment = CadText.VerticalJustify.Center
             };
             geschossBezeichnungText_.RotateZ(90);
 

@@ -25,7 +25,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
             IEnumerable<string> aktivesGewerkLayer)
         {
             return BuildLineInfoObjects(drawing.GetEntityRepository()
-                .GetEntities<RohrsegmentEntity>(layers: aktivesGewerkLayer.ToArray()));
+                .GetEntities<RohrsegmentEntity>(searchedLayers: aktivesGewerkLayer.ToArray()));
         }
 
         /// <summary>

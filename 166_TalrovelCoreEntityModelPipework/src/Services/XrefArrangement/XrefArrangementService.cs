@@ -7,11 +7,9 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.Common.UiEntityImport;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Core.EntityModel.Pipework.Services;
-using Talrovel.Core.Hydraulic.Bauteile.BerechnungsEntities;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Teigha.Geometry;
@@ -54,7 +52,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
                                                         etagenEntity.FussbodenAufbau,
                                                         etagenEntity.XRefPath,
                                                         xRefHandle,
-                                                        InsUnit.Undefined,
+                                                        InsUnit.FromDrawing,
                                                         UpdateType.None);
                 xRefEntityInfos.Add(xrefEntityInfo);
             }
@@ -100,26 +98,26 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
         {
             // A user-chosen unit overrides the unit stored in the file. Scalable uses the user's
             // value, and anything unknown falls back to millimetres (0.001).
-            var insUnit = insertionUnitUserInput == InsUnit.Undefined ? insertionUnitFromInsert : insertionUnitUserInput;
+            var insUnit = insertionUnitUserInput == InsUnit.FromDrawing ? insertionUnitFromInsert : insertionUnitUserInput;
             switch (insUnit)
             {
-                case InsUnit.Kilometer:
+                case InsUnit.Kilometers:
                     return 1000;
-                case InsUnit.Meter:
+                case InsUnit.Meters:
                     return 1;
-                case InsUnit.Decimeter:
+                case InsUnit.Decimeters:
                     return 0.1;
-                case InsUnit.Centimeter:
+                case InsUnit.Centimeters:
                     return 0.01;
-                case InsUnit.Millimeter:
+                case InsUnit.Millimeters:
                     return 0.001;
-                case InsUnit.Inch:
+                case InsUnit.Inches:
                     return 0.0254;
-                case InsUnit.Foot:
+                case InsUnit.Feet:
                     return 0.3048;
-                case InsUnit.Mile:
+                case InsUnit.Miles:
                     return 1609.344;
-                case InsUnit.Scalable:
+                case InsUnit.User:
                     // When no user value is given, the scale falls back to millimetres, the same
                     // as the default case.
                     return userScaleValue.GetValueOrDefault(0.001);

@@ -7,6 +7,7 @@ using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.Entities;
+using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using Talrovel.Core.Rbz.RaumErfassung.RbzEntity;
 using Teigha.Geometry;

@@ -66,6 +66,7 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
                 switch (_textAlignment)
                 {
                     case IsoTextAlignment.Center:
+                    case IsoTextAlignment.MiddleCenterGrader0:
                         x = originX;
                         y = originY;
                         break;
@@ -85,6 +86,11 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
                         x = originX;
                         y = originY + totalHeight / 2 + _distance;
                         break;
+                    case IsoTextAlignment.MiddleCenterGrader90:
+                        // Centred as above, then turned by 90 degrees about the position.
+                        x = Position.X - (originY - Position.Y);
+                        y = Position.Y + (originX - Position.X);
+                        break;
                     default:
                         throw new NotImplementedException();
                 }
@@ -97,6 +103,8 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
                     HorizontalAlignment = CadText.HorizontalJustify.Left,
                     VerticalAlignment = CadText.VerticalJustify.Center
                 };
+                if (_textAlignment == IsoTextAlignment.MiddleCenterGrader90)
+                    isoText.RotateZ(90);
 
                 isometricCadBlock.Add(isoText);
             }

@@ -7,7 +7,11 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
         Left,
         Right,
         Bottom,
-        Top
+        Top,
+        /// <summary>Centred on the position, read left to right.</summary>
+        MiddleCenterGrader0,
+        /// <summary>Centred on the position, turned by 90 degrees (read upwards).</summary>
+        MiddleCenterGrader90
     }
 
 }

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Teigha.Geometry;
+using Point3d = Teigha.Geometry.Point3d;
 
 namespace Talrovel.Core.EntityModel.Pipework.DrawingValidation.ValidationRules.Services;
 
@@ -41,7 +42,7 @@ public class HöhenlagenSymbolLabelingService
     {
         // Only planning drawings carry these height labels; other drawing types are left
         // untouched.
-        if (_drawing.DrawingInfo.DrawingType != DrawingType.Planungszeichnung)
+        if (_drawing.DrawingInfo.DrawingType != DrawingType.plan)
             return;
 
         var entityRepository = _drawing.GetEntityRepository();

@@ -19,6 +19,7 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
@@ -141,6 +142,31 @@ namespace Wastewater.Tests
             // Sections without discharge units are never reported.
             var ohneDu = new[] { Leitung(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, 6, 50, 0), Leitung(TeilstreckenTyp.Abwasser.Sammelanschlussleitung, 8, 100, 0) };
             Assert.Empty(regel.ValidateLängeUnbelüfteteSammelanschlussUndEinzelzuleitungen(ohneDu));
+        }
+        [Fact]
+        public void Hausdurchfuehrung_in_Fallleitung_oder_Verzug_ist_ein_Fehler_in_der_Sammelleitung_nicht()
+        {
+            var inFallleitung = new AbwasserHausdurchführung();
+            var inVerzug = new AbwasserHausdurchführung();
+            var inSammelleitung = new AbwasserHausdurchführung();
+            var knoten = Enumerable.Range(0, 4).Select(i => new TeilstreckenNode("K" + i)).ToArray();
+            var alle = new Teilstrecke[]
+            {
+                Teilstrecke(TeilstreckenTyp.Abwasser.Fallleitung, 3, 100, knoten[0], knoten[1], inFallleitung),
+                Teilstrecke(TeilstreckenTyp.Abwasser.Fallleitungsverzug, 1, 100, knoten[1], knoten[2], inVerzug),
+                Teilstrecke(TeilstreckenTyp.Abwasser.Sammelleitung, 5, 100, knoten[2], knoten[3], inSammelleitung),
+            };
+            var ergebnis = new AbwasserAuslegungsErgebnis(new[] { Fließweg(alle) }, alle, new IAbwassersystem[0]);
+
+            var meldung = Assert.Single(new ÜbergangInnenAußenValidierungsRegel().Execute(ergebnis, null));
+
+            // One message lists every transition found in a stack or stack offset.
+            Assert.Equal(MessageLevel.Error, meldung.Level);
+            Assert.Equal("AW_UebergangInnenAussenInFallleitung", meldung.MessageId);
+            var gemeldet = meldung.TryGetExceptionOfType<InvalidBauteilException>().RohrnetzBauteile;
+            Assert.Equal(2, gemeldet.Length);
+            Assert.Contains(inFallleitung, gemeldet);
+            Assert.Contains(inVerzug, gemeldet);
         }
     }
 }

@@ -1,6 +1,7 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
+using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using System;

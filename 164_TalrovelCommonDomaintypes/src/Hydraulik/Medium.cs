@@ -269,5 +269,13 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         Unterdruck,
         Druckentwaesserung,
         Fäkalabwasser,
+        // Open connections of a pumping station in this medium are not reported by the wastewater open-connections rule (209).
+        RohwasserOhneDecke,
+        // The combined cold and hot circulation network the drinking-water navigation walks (079).
+        ColdAndHotWaterCirculation,
+        // The loop line of a single-pipe heating circuit, whose bypass may hold no thermostat or return valve (167).
+        EinrohrLeitung,
+        // Cold drinking water kept cold by a night storage, a cold medium of the ejection times (079).
+        PWCMitNachtSpeicher,
     }
 }

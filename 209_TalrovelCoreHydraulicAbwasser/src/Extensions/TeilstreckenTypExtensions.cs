@@ -25,7 +25,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
         }
 
         /// <summary>
-        /// Checks the medium first; a connection line is then accepted regardless of burial, while
+        /// Checks the medium first; a connection line (single or collecting) is then accepted regardless of burial, while
         /// every other type must be a ground-line type exactly when it is buried.
         /// </summary>
         public static bool IsValidTeilstreckenTyp(this TeilstreckenTyp.Abwasser teilstreckenTyp, Medium medium, bool istErdverlegt)
@@ -35,7 +35,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
                 return false;
             }
 
-            if (teilstreckenTyp == TeilstreckenTyp.Abwasser.Anschlussleitung)
+            if (teilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung || teilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung)
             {
                 return true;
             }

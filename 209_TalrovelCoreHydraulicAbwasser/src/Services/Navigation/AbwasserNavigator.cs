@@ -11,8 +11,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Navigation;
 public class AbwasserNavigator : NetworkNavigator
 {
     /// <inheritdoc />
-    public override Medium[] BesuchbareMedien => [Medium.CollectedWaste, Medium.Nontoxic, Medium.Clean,
-        Medium.RainWater, Medium.CombinedWater, Medium.StormWater, Medium.Mechanical, Medium.Drainage, Medium.Undefined];
+    public override Medium[] BesuchbareMedien => [Medium.SchmutzWasser, Medium.Schmutzwasser, Medium.Abwasser, Medium.Fett,
+        Medium.RegenWasser, Medium.Regenwasser, Medium.Mischwasser, Medium.NotEntwässerung, Medium.DruckentwässerungHebeanlage, Medium.Ölhaltigesschmutzwasser, Medium.Undefined];
 
     /// <inheritdoc />
     public override bool IstSammelNetzwerkNavigator => true;

@@ -29,24 +29,24 @@ public class LüftungsAnschlussErmittlungsFilter : AnschlussErmittlungsFilter
             return anschluss.Einbauteil.HauptBauteil is LüftungsStartBauteil;
         }
 
-        // The extra predicate also admits Amosrh connections that sit on a node shared with
+        // The extra predicate also admits Luft (vent) connections that sit on a node shared with
         // wastewater components.
         return base.ErmittleAnfangsAnschlüsse(netzwerk, NetworkNavigator.BesuchbareMedien.ToArray(), IstLüftungsStartBauteil, IstMitAbwasserVerbundenerLüftungsAnschluss);
     }
 
     private static bool IstMitAbwasserVerbundenerLüftungsAnschluss(Anschluss anschluss)
     {
-        // True only for an Amosrh connection on a node where at least one attached component has a
+        // True only for a Luft (vent) connection on a node where at least one attached component has a
         // connection of another medium.
-        if (anschluss.Medium != Common.Domaintypes.Hydraulik.Medium.Amosrh)
+        if (anschluss.Medium != Common.Domaintypes.Hydraulik.Medium.Luft)
             return false;
 
         if (anschluss.Node is null)
             return false;
 
-        // A node whose components carry only Amosrh connections lies inside the ventilation
+        // A node whose components carry only Luft (vent) connections lies inside the ventilation
         // network and is not a start.
-        if (anschluss.Node.AngeschlosseneEinbauteile.All(eb => eb.HauptBauteil.Anschlüsse.All(a => a.Medium == Common.Domaintypes.Hydraulik.Medium.Amosrh)))
+        if (anschluss.Node.AngeschlosseneEinbauteile.All(eb => eb.HauptBauteil.Anschlüsse.All(a => a.Medium == Common.Domaintypes.Hydraulik.Medium.Luft)))
             return false;
 
         return true;
@@ -54,8 +54,8 @@ public class LüftungsAnschlussErmittlungsFilter : AnschlussErmittlungsFilter
 
     protected override bool KannVonAnschlussZuAnderenHauptBauteilenNavigiertWerden(Anschluss anschluss)
     {
-        // Beyond the base rule, navigation may also leave an Amosrh pipe segment that joins a
-        // CollectedWaste segment.
+        // Beyond the base rule, navigation may also leave a Luft pipe segment that joins a
+        // SchmutzWasser segment.
         if (base.KannVonAnschlussZuAnderenHauptBauteilenNavigiertWerden(anschluss))
         {
             return true;
@@ -73,11 +73,11 @@ public class LüftungsAnschlussErmittlungsFilter : AnschlussErmittlungsFilter
     {
         if (anschluss.Einbauteil.HauptBauteil is PipeSegment pipeSegment)
         {
-            if (pipeSegment.Medium == Common.Domaintypes.Hydraulik.Medium.Amosrh)
+            if (pipeSegment.Medium == Common.Domaintypes.Hydraulik.Medium.Luft)
             {
                 // Only pipe segments attached to this connection are checked, so other components
-                // carrying CollectedWaste do not count.
-                if (anschluss.AngeschlosseneEinbauteile.OfType<PipeSegment>().Any(b => b.Medium == Common.Domaintypes.Hydraulik.Medium.CollectedWaste))
+                // carrying SchmutzWasser do not count.
+                if (anschluss.AngeschlosseneEinbauteile.OfType<PipeSegment>().Any(b => b.Medium == Common.Domaintypes.Hydraulik.Medium.SchmutzWasser))
                 {
                     return true;
                 }
@@ -97,10 +97,10 @@ public class LüftungsAnschlussErmittlungsFilter : AnschlussErmittlungsFilter
             return [anschluss];
         }
 
-        // Keeps only Amosrh venting connections and Sender connections of any medium.
+        // Keeps only Luft venting connections and outlet connections of any medium.
         return SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, false)
-            .Where(a => (a.Medium == Common.Domaintypes.Hydraulik.Medium.Amosrh && a.Anschlusstyp == Anschlusstyp.Entlüftung) ||
-                        a.Anschlusstyp == Anschlusstyp.Sender)
+            .Where(a => (a.Medium == Common.Domaintypes.Hydraulik.Medium.Luft && a.Anschlusstyp == Anschlusstyp.Abwasser) ||
+                        a.Anschlusstyp == Anschlusstyp.Ausgang)
             .ToArray();
     }
 }

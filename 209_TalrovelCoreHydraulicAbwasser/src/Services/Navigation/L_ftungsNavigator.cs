@@ -9,7 +9,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Navigation;
 public class LüftungsNavigator : NetworkNavigator
 {
     /// <inheritdoc />
-    public override Medium[] BesuchbareMedien => [Medium.Amosrh, Medium.Undefined];
+    public override Medium[] BesuchbareMedien => [Medium.Luft, Medium.Undefined];
 
     /// <inheritdoc />
     public override bool IstSammelNetzwerkNavigator => false;

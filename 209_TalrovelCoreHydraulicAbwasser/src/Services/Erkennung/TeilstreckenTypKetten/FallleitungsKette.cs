@@ -35,10 +35,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
         public override IEnumerable<AbwasserTeilstrecke> Teilstrecken => _kette.Teilstrecken;
 
         public IEnumerable<AbwasserTeilstrecke> FallleitungsTeilstrecken =>
-            _kette.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Fallleitung);
+            _kette.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung);
 
         public IEnumerable<AbwasserTeilstrecke> FallleitungsverzugsTeilstrecken =>
-            _kette.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Fallleitungsverzug);
+            _kette.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitungsverzug);
 
 
         public IMessage TryBestimmeGemeinsameNennweiten(
@@ -161,11 +161,11 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
 
                     var anschlussBauteile = ts.AuslegungsFall.EingehendeTeilstrecken
                         .SelectMany(t => t.AuslegungsFall.EingehendeTeilstrecken
-                            .Where(z => z.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Fallleitung || z.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Fallleitungsverzug || z.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Sammelleitung));
+                            .Where(z => z.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung || z.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitungsverzug || z.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung));
 
-                    if (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Fallleitung)
+                    if (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung)
                     {
-                        if (eingehendeTsTypen.All(t => t != TeilstreckenTyp.Abwasser_Entwaesserungsbauteil_less_Fallleitung) && !anschlussTs && !anschlussBauteile.Any())
+                        if (eingehendeTsTypen.All(t => t != TeilstreckenTyp.Abwasser.Hauptlüftung) && !anschlussTs && !anschlussBauteile.Any())
                         {
                             return new InvalidTeilstreckenException(ts,
                                 DitaTextFactory.FallleitungMussMitHauptLueftungAnfangen());
@@ -175,7 +175,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
 
                 // Any incoming side vent marks the whole stack as side-vented; a later unvented
                 // section still overrides this.
-                if (eingehendeTsTypen.Any(t => t == TeilstreckenTyp.Abwasser_Nebenlueftungsleitung))
+                if (eingehendeTsTypen.Any(t => t == TeilstreckenTyp.Abwasser.DirekteNebenlüftung || t == TeilstreckenTyp.Abwasser.IndirekteNebenlüftung))
                 {
                     BelüftungsTyp = FallleitungsBelüftungsTyp.Nebenlüftung;
                 }

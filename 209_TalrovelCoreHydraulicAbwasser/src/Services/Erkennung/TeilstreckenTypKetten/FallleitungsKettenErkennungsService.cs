@@ -79,7 +79,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
             foreach (var ts in kette.Teilstrecken)
             {
                 var tsTyp = ts.Merkmale.TeilstreckenTyp;
-                if (tsTyp == TeilstreckenTyp.Fallleitungsverzug)
+                if (tsTyp == TeilstreckenTyp.Abwasser.Fallleitungsverzug)
                 {
                     verzugsTeilstrecken.Add(ts);
                     continue;

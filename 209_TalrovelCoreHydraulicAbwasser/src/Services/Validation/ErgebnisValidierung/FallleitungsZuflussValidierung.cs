@@ -34,9 +34,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
             var angularDegree90 = Winkel.FromGrad(90); 
             var angularDegree45 = Winkel.FromGrad(45); 
 
-            // Only sections typed Abwasser are treated as stacks; a section whose first fitting is
+            // Only stack sections are checked; a section whose first fitting is
             // not a VerzweigungsSegment is skipped.
-            foreach (var fallleitungsTeilstrecke in teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser))
+            foreach (var fallleitungsTeilstrecke in teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung))
             {
                 var verzweigungsSegment = fallleitungsTeilstrecke.Einbauteile.First() as VerzweigungsSegment;
                 if (verzweigungsSegment == null) continue;
@@ -70,7 +70,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                 // Ventilation inflows are checked the other way round: a 90-degree connection is
                 // reported.
                 var lüftungsteilstrecke90Grad = eingehendeSegmente
-                    .Where(s => s.Value.Medium == Common.Domaintypes.Hydraulik.Medium.Luftung && IstUngefährGleich(s.Key.TryGetAbzweigWinkel(), angularDegree90));
+                    .Where(s => s.Value.Medium == Common.Domaintypes.Hydraulik.Medium.Luft && IstUngefährGleich(s.Key.TryGetAbzweigWinkel(), angularDegree90));
 
                 foreach (var verzweigung in lüftungsteilstrecke90Grad)
                 {

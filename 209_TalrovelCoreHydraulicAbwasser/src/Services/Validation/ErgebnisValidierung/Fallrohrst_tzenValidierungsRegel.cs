@@ -30,7 +30,7 @@ internal class FallrohrstützenValidierungsRegel : ServiceRule, IAbwasserResultV
     {
         // Only Abwasser-typed sections on free-surface flow paths are grouped into chains.
         var teilstreckenKettenDictionary = TeilstreckenTypKettenErkennungsService
-            .ErkenneTeilstreckenTypDictionary(auslegungsErgebnis.Fließwege.OfType<IFreispiegelFließweg>(), ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser);
+            .ErkenneTeilstreckenTypDictionary(auslegungsErgebnis.Fließwege.OfType<IFreispiegelFließweg>(), ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung);
 
         var ketten = TeilstreckenTypKettenErkennungsService.GetKetten(teilstreckenKettenDictionary);
 

@@ -28,7 +28,7 @@ public class SammelHauptlüftungsValidierungsRegel : ServiceRule, IAbwasserResul
         // The cast assumes the result is a wastewater design result; any other result type throws
         // an invalid cast exception here rather than yielding no messages.
         var sammelHauptlüftungen = ((IAbwasserAuslegungsErgebnis)auslegungsErgebnis).Teilstrecken
-            .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AwSammelHauptlüftung)
+            .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelhauptlüftung)
             .Select(ts => ts).ToArray();
 
         meldungen.AddRange(ValidiereUmlenkungen(sammelHauptlüftungen));

@@ -30,7 +30,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.NetzwerkValidieru
             }
 
             // An open outlet connection on a condensate collection tank is never reported.
-            if (bauteile.First() is KondensatSammeltank && anschluss.Anschlusstyp == Anschlusstyp.Senke)
+            if (bauteile.First() is KondensatSammeltank && anschluss.Anschlusstyp == Anschlusstyp.Ausgang)
             {
                 return null;
             }

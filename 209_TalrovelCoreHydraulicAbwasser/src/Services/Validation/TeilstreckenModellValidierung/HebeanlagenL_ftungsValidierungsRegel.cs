@@ -77,12 +77,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 		}
 
 		/// <summary>
-		/// Returns a warning if any section at the inlet node of the vent section is of waste water
-		/// type, otherwise null.
+		/// Returns a warning if any section at the inlet node of the vent section is a stack,
+		/// otherwise null.
 		/// </summary>
 		internal IMessage ValidiereFehlerhafteAnbindungAnFallleituung(AbwasserTeilstrecke lüftungsTeilstreckeAnHebeanlage)
 		{
-			var fehlerhafteAnbindung = lüftungsTeilstreckeAnHebeanlage.GetEingangsKnoten().Teilstrecken.Any(t => t.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser);
+			var fehlerhafteAnbindung = lüftungsTeilstreckeAnHebeanlage.GetEingangsKnoten().Teilstrecken.Any(t => t.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung);
 
 			if (fehlerhafteAnbindung)
 			{

@@ -87,7 +87,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             ISet<Teilstrecke> invalidTeilstrecken,
             Teilstrecke teilstrecke)
         {
-            if (teilstrecke.Merkmale.TeilstreckenTyp == global::Talrovel.Core.Hydraulic.Teilstrecken.TeilstreckenTyp.AbwasserÜberdruck)
+            if (teilstrecke.Merkmale.TeilstreckenTyp == global::Talrovel.Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Abwasser.Druckrohr)
             {
                 // Pressure sections may rise, so comparisons that end in them are never flagged.
                 return;

@@ -33,7 +33,7 @@ internal class DükerValidierungsRegel : AbwasserTeilstreckenModellValidationRul
         foreach (var fallleitungsGroup in fallleitungsGroups)
         {
             var sammelleitungen = fallleitungsGroup.First().TeilstreckenInFließrichtung.Cast<VakuumTeilstrecke>()
-                .Where(ts => ts.Merkmale.TeilstreckenTyp == Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Sammelleitung).ToArray();
+                .Where(ts => ts.Merkmale.TeilstreckenTyp == Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Abwasser.Sammelleitung).ToArray();
             // The count check runs only when no pocket is out of level, so a group never gets both
             // findings at once.
             var waagerechtMessages = ValidiereDükerAusrichtung(sammelleitungen).ToArray();

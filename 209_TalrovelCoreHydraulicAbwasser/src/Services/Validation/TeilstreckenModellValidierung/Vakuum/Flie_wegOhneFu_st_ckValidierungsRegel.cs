@@ -38,7 +38,7 @@ internal class FließwegOhneFußstückValidierungsRegel : AbwasserTeilstreckenMo
                 // Falls back to the first pipe when the path has no downpipe; First throws on a
                 // path with no pipes.
                 var fallleitung = vakuumFließweg.TeilstreckenInFließrichtung
-                    .FirstOrDefault(t => t.ErmittleZuDimensionierendenTeilstreckenTyp() == Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Fallleitung) ??
+                    .FirstOrDefault(t => t.ErmittleZuDimensionierendenTeilstreckenTyp() == Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Abwasser.Fallleitung) ??
                                   vakuumFließweg.TeilstreckenInFließrichtung.First();
                 // Several paths can share the same first downpipe, and this check makes sure each
                 // one is reported only once, in the order it was first found.

@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
         internal IMessage ValidiereEinzelanschlussLänge(IVakuumFließweg fließweg)
         {
             Teilstrecke[] einzelanschlussLeitung = fließweg.TeilstreckenInFließrichtung
-                .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.VakuumEinzelanschluss).ToArray();
+                .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung).ToArray();
 
             Länge längeDerEinzelteilstrecken = einzelanschlussLeitung.Sum(ts => ts.Länge);
             if (längeDerEinzelteilstrecken > MaxEinzelanschlussLänge)

@@ -31,7 +31,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
     ///     Auslegungsergebnis, und führt sie durch die Projektzustände (Netzwerk gesetzt, erfasst, berechnet).
     ///     Die Gewerke liefern den Rechenkern, die Optionen und die Lizenzprüfung.
     /// </summary>
-    public abstract class DpniCalculationBase : IDpni, IDisposable
+    public abstract partial class DpniCalculationBase : IDpni, IDisposable
     {
         private readonly Dictionary<string, byte[]> _componentData = new Dictionary<string, byte[]>();
         private readonly Persistor _persistor;

@@ -7,6 +7,7 @@ using Talrovel.Core.Partslist.Generator.Trinkwasser;
 using Talrovel.Core.Products;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
+using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using JetBrains.Annotations;
 
@@ -19,24 +20,27 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
         private readonly IUnfilteredProductData _productData;
         private readonly Func<IDefaultValueProvider> _defaultValueProviderFactory;
         private readonly Func<PartslistCompletionDependencies> _partslistCompletionDependenciesFunc;
+        private readonly Func<bool> _materialauszugMitÜbermessenenLängenFunc;
 
         /// <summary>
         /// <see cref="PartlistController"/>.
         /// </summary>
         public PotableWaterPartlistController(
-            [NotNull]DpniPotableWater dpniPotableWater,
+            [NotNull]DpniCalculationBase dpniPotableWater,
             Func<IRohrfolgeProvider> rohrfolgeProviderFunc,
             IUnfilteredProductData productData,
             IMaterialRepository materialRepository,
             IBauteilFactory bauteilFactory,
             Func<IDefaultValueProvider> defaultValueProviderFactory,
-            Func<PartslistCompletionDependencies> partslistCompletionDependenciesFunc)
+            Func<PartslistCompletionDependencies> partslistCompletionDependenciesFunc,
+            Func<bool> materialauszugMitÜbermessenenLängenFunc)
             : base(dpniPotableWater, materialRepository, bauteilFactory)
         {
             _rohrfolgeProviderFunc = rohrfolgeProviderFunc;
             _productData = productData;
             _defaultValueProviderFactory = defaultValueProviderFactory;
             _partslistCompletionDependenciesFunc = partslistCompletionDependenciesFunc;
+            _materialauszugMitÜbermessenenLängenFunc = materialauszugMitÜbermessenenLängenFunc;
         }
 
         /// <inheritdoc />
@@ -47,12 +51,14 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                 new TrinkwasserGewerkStücklistenGenerator(
                     _rohrfolgeProviderFunc,
                     _productData,
-                    _defaultValueProviderFactory),
+                    _defaultValueProviderFactory,
+                    _materialauszugMitÜbermessenenLängenFunc),
                 new TrinkwasserGewerkStücklistenCompletionService(
                     _productData,
                     MaterialRepository,
                     BauteilFactory,
-                    _partslistCompletionDependenciesFunc)
+                    _partslistCompletionDependenciesFunc,
+                    _materialauszugMitÜbermessenenLängenFunc)
             };
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using Talrovel.Common.Data;
+using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Implementation.WasteWater;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Services;
@@ -19,7 +20,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
         private readonly Func<bool> _materialauszugMitÜbermessenenLängenFunc;
         private Func<PartslistCompletionDependencies> _partslistCompletionDependenciesFunc;
 
-        public WasteWaterPartlistController(DpniWasteWater dpniWasteWater,
+        public WasteWaterPartlistController(DpniCalculationBase dpniWasteWater,
                                             Func<IRohrfolgeProvider> rohrfolgeProviderFunc,
                                             IUnfilteredProductData productData,
                                             IMaterialRepository materialRepository,

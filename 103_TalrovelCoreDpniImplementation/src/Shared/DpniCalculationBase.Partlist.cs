@@ -1,0 +1,28 @@
+using Talrovel.Common.Partslist.Model;
+using Talrovel.Core.Dpni.Contracts;
+
+namespace Talrovel.Core.Dpni.Implementation.Shared
+{
+    public abstract partial class DpniCalculationBase
+    {
+        /// <summary>
+        ///     Die Stückliste des Gewerks, wie sie seine Generatoren aus dem Auslegungsergebnis erzeugen; null, solange
+        ///     das Gewerk nicht berechnet ist oder keine Stückliste hat.
+        /// </summary>
+        public Stückliste GetRohStückliste()
+        {
+            if (ProjectState != ProjectState.Calculated)
+            {
+                return null;
+            }
+
+            return CreatePartlistController()?.CreateStückliste(Gewerk.Id);
+        }
+
+        /// <summary>Der Stücklisten-Controller des Gewerks; ein Gewerk ohne Stückliste hat keinen.</summary>
+        protected virtual PartlistController CreatePartlistController()
+        {
+            return null;
+        }
+    }
+}

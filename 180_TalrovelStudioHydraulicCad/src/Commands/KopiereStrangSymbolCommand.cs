@@ -3,7 +3,6 @@ using Talrovel.Core.BauteilLibrary.Model;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Studio.CadApi.Services;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.EntityModel.Commands;
 using Talrovel.Studio.Hydraulic.Cad.Entities;
@@ -31,7 +30,7 @@ public class KopiereStrangSymbolCommand : CadEntityCommand
     
     public override bool GetUserInput()
     {
-        CadEntityEditor editor = new CadEntityEditor(new StudioCadEditor(CadDocument), EntityRepository);
+        CadEntityEditor editor = new CadEntityEditor(CadEditor, EntityRepository);
 
         if (SelectedEntity is StrangEntity strangEntity)
         {

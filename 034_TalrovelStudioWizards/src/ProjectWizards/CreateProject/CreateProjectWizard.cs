@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using Talrovel.Common.WPF.Wizards;
 using Talrovel.Studio.Engine.Contracts.UserInterface;
@@ -22,6 +23,6 @@ internal class CreateProjectWizard : ICreateProjectWizard
     public void Execute()
     {
         // Shown with a fixed 800 value and a resize grip; no result is returned.
-        _wizard.ShowDialog(_startPageViewModel, true, 800, resizeMode: ResizeMode.CanResizeWithGrip);
+        _wizard.ShowDialog(_startPageViewModel, true, 800, resizeMode: ResizeMode.CanResizeWithGrip, additionalResources: new ResourceDictionary { Source = new Uri("pack://application:,,,/Talrovel.Studio.Wizards.plugin;component/ProjectWizards/ProjectWizardResources.xaml") });
     }
 }

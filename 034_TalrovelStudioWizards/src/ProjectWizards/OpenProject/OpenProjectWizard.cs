@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using Talrovel.Common.WPF.Wizards;
 using Talrovel.Studio.Engine.Contracts.UserInterface;
@@ -25,7 +26,7 @@ public class OpenProjectWizard : IOpenProjectWizard
     /// </summary>
     public string Execute()
     {
-        _wizard.ShowDialog(_openProjectViewModel, resizeMode: ResizeMode.CanResizeWithGrip);
+        _wizard.ShowDialog(_openProjectViewModel, resizeMode: ResizeMode.CanResizeWithGrip, additionalResources: new ResourceDictionary { Source = new Uri("pack://application:,,,/Talrovel.Studio.Wizards.plugin;component/ProjectWizards/ProjectWizardResources.xaml") });
 
         return _openProjectViewModel.Filename;
     }

@@ -17,7 +17,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
     {
         public override void ExecuteNonInteractive()
         {
-            foreach (StrangEntity strangEntity in EntityRepository.GetEntities(null).OfType<StrangEntity>().ToArray())
+            foreach (StrangEntity strangEntity in EntityRepository.GetEntities((BoundingBox)null).OfType<StrangEntity>().ToArray())
             {
                 var symbolId = strangEntity.OriginalSymbolId ?? strangEntity.SymbolId;
                 IComponent component = BauteilLibrary.Instance.TryGetSymbol(new ComponentId(symbolId));

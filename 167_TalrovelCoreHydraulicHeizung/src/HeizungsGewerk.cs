@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
@@ -23,68 +24,25 @@ namespace Talrovel.Core.Hydraulic.Heizung
         public static Gewerk Gewerk { get; }
 
         /// <summary>
-        /// Runs once before the first access to Gewerk, so every component definition below is
-        /// created exactly once and reused.
+        /// Runs once before the first access to Gewerk, so the trade is created and registered
+        /// exactly once.
         /// </summary>
         static HeizungsGewerk()
         {
-            // The component group is orientation-independent and stored lying; its default article
-            // and material type is the single pair given here, used where no other article is
-            // chosen.
-            var bauteilGruppe = BauteilGruppeErstellung.Create(
-                "Heizung", Bauteilart.NichtArmaturBauteil, ausrichtung: Ausrichtung.RichtungsunabhängigBauteil,
-                lagerung: Lagerung.Liegend, standardArtikelUndMaterialtyp: new[] { (Bezeichnung.DIN_EN_1057_R220Bogenstück90Grad45Typ, MaterialtypKatalog.DIN_EN_1057_R220Bogenstück) },
-                bauteile: new IBauteilDefinition[]
-                {
-					new WandreguliererDefinition(),
-                    new TemperaturFühlerAmHeizkörperDefinition(),
-                    new RücklaufverschraubungDefinition(),
-                    new StrangregulierventilDefinition(),
-                    new ThermostatventilDefinition(),
-                    new EinzelverbraucherRegulierventilDefinition(),
-                    new HeizflächenDefinition(),
-                    new Starter1Definition(),
-                    new KesselDefinition(),
-                    new SolarwärmetauscherDefinition(),
-                    new WärmepumpeDefinition(),
-                    new StarterPufferDefinition(),
-                    new AbsperrventilDefinition(),
-                    new SicherungseinrichtungDefinition(),
-                    new KesselpumpeDefinition(),
-                    new StarterUpteDefinition(),
-                    new PufferDefinition(),
-                    new AbsperrklappeDefinition(),
-                    new BatterieventilDefinition(),
-                    new SolarpumpeDefinition(),
-                    new AbscheiderDefinition(),
-                    new MembranausdehnungsgefaessDefinition(),
-                    new EinbauventilDefinition(),
-                    new RüttelsichererRücklaufanschlusskombinationDefinition(),
-                    new StellventilDefinition(),
-                    new RücklaufverschraubungMitMotorventilundArmaturengruppeDefinition(),
-                    new RücklaufverschraubungMitMotorventilDefinition(),
-                    new TemperaturFühlerAnTeilstreckeDefinition(),
-                    new RücklaufverschraubungMitMotorventilUndTrinkwasserWWKombiDefinition(),
-                    new RücklaufverschraubungMitMotorventilUndTrinkwasserHeizungsventilkombiDefinition(),
-                    new ventilkombinationDefinition(),
-                    new InstallationswandFußbodenheizungDefinition(),
-                    new RaumtemperaturReglerDefinition(),
-                    new StrangregulierventilMitMotorventilUndRaumtemperaturreglerDefinition(),
-                    new FünffachTeileinheitDefinition(),
-                    new HeizkreisverteilerDefinition(),
-                    new RücklaufverschraubungMitArmaturengruppeDefinition(),
-                    new RücklaufverschraubungMitMotorventilTrinkwasserWWKombiSolarkreiskombiDefinition(),
-                    new SicherheitseinrichtungDefinition(),
-                    new ElektroheizungDefinition(),
-                });
-
-            // The trade is valid from its start date onward with no end, and holds only this one
-            // component group.
+            // This version's trade holds its id, name and media (124's Gewerk); the media list and
+            // the layer name list are paired by position.
             var heizungsGewerk = new Gewerk(
-                gültigkeit: Range<DateTime>.AllFrom(new DateTime(2014, 12, 17)),
-                bauteilGruppen: new BauteilGruppe[] { bauteilGruppe },
-                defaultModulUppPositions: new List<IPositionDefinition>() {new Teilsumme("HZG002", "Rücklaufverschraubung deltamodul"),new Teilsumme("HZG003", "TWW-Anschlusskombination deltamodul") });
+                "Heizung",
+                "HZ",
+                20,
+                "Heizung",
+                "Heizungs Rohrnetze bearbeiten",
+                new[] { Medium.HeizwasserVorlauf, Medium.HeizwasserRücklauf, Medium.KaltwasserVorlauf, Medium.KaltwasserRücklauf },
+                Medium.HeizwasserVorlauf,
+                null,
+                new[] { "Heizung Vorlauf", "Heizung Rücklauf", "Kälte Vorlauf", "Kälte Rücklauf" });
 
+            Gewerk.AddGewerk(heizungsGewerk);
             Gewerk = heizungsGewerk;
         }
     }

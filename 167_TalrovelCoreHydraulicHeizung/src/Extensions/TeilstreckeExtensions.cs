@@ -43,8 +43,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions
         /// </summary>
         public static bool IstNennweitenVergrößerungErlaubt(this Teilstrecke vorhergehendeTeilstrecke, Teilstrecke aktuelleTeilstrecke)
         {
-            return vorhergehendeTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Heizung
-                   && aktuelleTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Heizung
+            return vorhergehendeTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung?.IsHeizung() == true
+                   && aktuelleTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung?.IsHeizung() == true
                    && vorhergehendeTeilstrecke.TryGetMehrkesselTstück(aktuelleTeilstrecke) is not null;
         }
 

@@ -63,10 +63,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
         /// </summary>
         internal IEnumerable<IFluidFließweg> SortiereFließwegeNachMediumUndLänge(IFluidFließweg[] fließwege)
         {
-            List<IFluidFließweg> vorlaufWarmwasser = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.WW1).ToList();
+            List<IFluidFließweg> vorlaufWarmwasser = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Warmwasser).ToList();
             vorlaufWarmwasser.Sort(new FließwegNachLängeComparer<IFluidFließweg>(vorlaufWarmwasser));
 
-            List<IFluidFließweg> rückflussWarmwasser = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.WW2).ToList();
+            List<IFluidFließweg> rückflussWarmwasser = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.WasserRücklauf).ToList();
             rückflussWarmwasser.Sort(new FließwegNachLängeComparer<IFluidFließweg>(rückflussWarmwasser));
 
             List<IFluidFließweg> vorlaufHeizung = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.HeizwasserVorlauf).ToList();
@@ -75,7 +75,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
             List<IFluidFließweg> rückflussHeizung = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.HeizwasserRücklauf).ToList();
             rückflussHeizung.Sort(new FließwegNachLängeComparer<IFluidFließweg>(rückflussHeizung));
 
-            List<IFluidFließweg> vorlaufZirkulation = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Zirkulation1).ToList();
+            List<IFluidFließweg> vorlaufZirkulation = fließwege.Where(fw => fw.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Zirkulation).ToList();
             vorlaufZirkulation.Sort(new FließwegNachLängeComparer<IFluidFließweg>(vorlaufZirkulation));
 
 
@@ -103,7 +103,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
                 hydraulischerKreis.LaufendeNummer = nummer;
             }
         }
-        public override IEnumerable<ITeilstreckenFolge> TeilstreckenFolgen
+        public IEnumerable<ITeilstreckenFolge> TeilstreckenFolgen
         {
             get
             {

@@ -29,6 +29,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
         MengenKonstant = 0,
         [Talrovel.Common.Utilities.Attributes.EnumDescription("KreisstromTyp_Mengenvariabel", typeof(Properties.HeizungResourceLoader))]
         [System.ComponentModel.Description("Mengenvariabel")]
-        MengenVariabel = 1
+        MengenVariabel = 1,
+        // The flow kinds on either side of a mixer system (MischSysteme).
+        [System.ComponentModel.Description("Offen")]
+        Offen,
+        [System.ComponentModel.Description("Geschlossen")]
+        Geschlossen
     }
 }

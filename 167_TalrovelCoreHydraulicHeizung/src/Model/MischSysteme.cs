@@ -164,7 +164,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
         /// Input side is Geschlossen for Einspritzschaltung and Beistellschaltung, otherwise Offen.
         /// </summary>
         public override KreisstromTyp? EingangsKreisstromTyp =>
-            SchaltungsArt == SchaltungsArt.Einspritzschaltung || SchaltungsArt == SchaltungsArt.Beistellschaltung ? KreisstromTyp.Geschlossen : KreisstromTyp.Offen;
+            SchaltungsArt == SchaltungsArt.EinspritzSchaltung || SchaltungsArt == SchaltungsArt.Beistellschaltung ? KreisstromTyp.Geschlossen : KreisstromTyp.Offen;
 
         /// <summary>
         /// Only TrenndruckschaltungMitPumpe counts as separating circuits; the separator class

@@ -5,6 +5,9 @@ using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
+using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
+
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 

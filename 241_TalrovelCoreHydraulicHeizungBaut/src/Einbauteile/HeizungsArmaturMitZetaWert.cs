@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 
 /// <summary>

@@ -6,6 +6,8 @@ using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Common.Physics.Hydraulics;
 
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 
 /// <summary>

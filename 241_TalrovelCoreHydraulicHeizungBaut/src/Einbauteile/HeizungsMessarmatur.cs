@@ -1,6 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using Talrovel.Core.Hydraulic.Anschlüsse;
 
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 
 /// <summary>

@@ -13,6 +13,7 @@ using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Extensions;
+using Talrovel.Material.TechnicalData;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;
@@ -129,6 +130,6 @@ public class ThermostatventilMitVolumenstromRegler : VolumenstromReglerBase, ITh
 
     public void SetzeGeometrieDatenFürEinUndAusgang(Teilstrecke teilstrecke)
     {
-        this.SetzeGeometrieDatenFürEinUndAusgang(Produkt, teilstrecke);
+        EinAusgangsAutomatikExtensions.SetzeGeometrieDatenFürEinUndAusgang(this, Produkt as IProduktMitEinUndAusgang, teilstrecke);
     }
 }

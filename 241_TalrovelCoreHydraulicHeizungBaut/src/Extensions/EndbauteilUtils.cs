@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Extensions
             return GetEndbauteile<TEndbauteil>(fließweg.Teilstrecken.SelectMany(ts => ts.Einbauteile).ToArray());
         }
 
-        public static TEndbauteil[] GetEndbauteile<TEndbauteil>(Teilstrecke teilstrecke) where TEndbauteil : IEndbauteil
+        public static TEndbauteil[] GetEndbauteile<TEndbauteil>(this Teilstrecke teilstrecke) where TEndbauteil : IEndbauteil
         {
             return GetEndbauteile<TEndbauteil>(teilstrecke.Einbauteile);
         }

@@ -54,7 +54,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
                 }
                 else if (produkt is IEntnahmeArmatur entnahmeArmatur)
                 {
-                    this.Anschluss1.GeometrieDaten = entnahmeArmatur.Anschluss1;
+                    this.Anschluss1.GeometrieDaten = entnahmeArmatur.Eingang;
                 }
                 else if (produkt is IApparat appArmatur)
                 {

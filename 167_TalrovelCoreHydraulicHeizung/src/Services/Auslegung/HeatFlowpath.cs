@@ -46,5 +46,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 		/// </summary>
 		public IEndbauteil GetEndbauteil()
 			=> base.Teilstrecken.Last().TryGetEndbauteil();
+
+		/// <summary>
+		/// A heating path asks for no flow pressure at its end, so what is left over is the
+		/// pressure still available for pipe friction.
+		/// </summary>
+		public override Druck GetÜberschüssigenDruck() => VerfügbareRohrreibungsDruckdifferenz;
 	}
 }

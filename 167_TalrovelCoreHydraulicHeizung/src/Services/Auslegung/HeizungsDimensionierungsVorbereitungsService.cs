@@ -10,6 +10,7 @@ using Talrovel.Core.Hydraulic.Heizung.Services.Validation.ZirkulationsAnlagenVal
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Heizung.Properties;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 {

@@ -12,10 +12,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 	{
 		public HeizungsRücklaufFließweg(BasisFließweg fließweg) : base(fließweg)
 		{
-			// The path number of the wrapped flow path is hidden from the user as a side effect of
-			// construction.
-			fließweg.IstFließwegNummerFürAnwenderUnsichtbar = true;
 		}
+
+		/// <summary>
+		/// The path number of a return path is hidden from the user.
+		/// </summary>
+		public override bool IstFließwegNummerFürAnwenderUnsichtbar => true;
 
 		/// <summary>
 		/// Pressure loss on the return path is always calculated from the design case.

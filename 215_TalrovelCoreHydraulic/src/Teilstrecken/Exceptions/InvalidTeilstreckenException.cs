@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken.Exceptions
     /// Fehler an einer oder mehreren Teilstrecken; die CAD-Handles zeigen auf deren Bauteile.
     /// </summary>
     [Serializable]
-    public class InvalidTeilstreckenException : TalrovelException, IHasCadHandles
+    public partial class InvalidTeilstreckenException : TalrovelException, IHasCadHandles
     {
         public IEnumerable<Teilstrecke> Teilstrecken { get; }
 

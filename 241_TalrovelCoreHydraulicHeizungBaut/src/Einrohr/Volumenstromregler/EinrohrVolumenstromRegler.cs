@@ -53,11 +53,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Volumenstromregler
                     new Anschluss[]
                     {
                         ThermischerAnschluss.CreateAnschluss(
-                            Medium.MischmediumThermischerVorlaufThermischerRücklaufVolumenstromUndTemperatur,
-                            Anschlusstyp.Aussen, "Anschluss1"
+                            Medium.EinrohrLeitung,
+                            Anschlusstyp.Außen, "Anschluss1"
                         ),
                         ThermischerAnschluss.CreateAnschluss(
-                            Medium.MischmediumThermischerVorlaufThermischerRücklaufVolumenstromUndTemperatur,
+                            Medium.EinrohrLeitung,
                             Anschlusstyp.Innen, "Anschluss1_int"
                         )
                     }
@@ -72,7 +72,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Volumenstromregler
                 Anschlüsse = new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(
                     ThermischerAnschluss.CreateAnschluss(
                         Medium.HeizwasserRücklauf,
-                        Anschlusstyp.Aussen, "Anschluss2_int"),
+                        Anschlusstyp.Außen, "Anschluss2_int"),
                     ThermischerAnschluss.CreateAnschluss(
                         Medium.HeizwasserRücklauf,
                         Anschlusstyp.Innen, "Anschluss2")

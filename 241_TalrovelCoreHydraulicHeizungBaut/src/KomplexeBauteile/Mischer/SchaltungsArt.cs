@@ -28,5 +28,14 @@ public enum SchaltungsArt
     EinspritzSchaltung,
     [EnumDescription(nameof(Resources.SchaltungsArt_Hydraulische_Weiche), typeof(BauteileResourceLoader))]
     [Description(@"Hydraulische Weiche")]
-    HydraulischeWeicheSchaltung
+    HydraulischeWeicheSchaltung,
+    // Circuit kinds of 167's mixer systems that the kinds above do not cover.
+    [Description(@"Mitlaufschaltung")]
+    Mitlaufschaltung,
+    [Description(@"Beistellschaltung")]
+    Beistellschaltung,
+    [Description(@"Trenndruckschaltung mit Pumpe")]
+    TrenndruckschaltungMitPumpe,
+    [Description(@"Überströmschaltung")]
+    Überström
 }

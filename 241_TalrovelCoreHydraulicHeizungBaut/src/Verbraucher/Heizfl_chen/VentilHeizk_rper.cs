@@ -14,6 +14,8 @@ using Microsoft.Practices.Unity;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Core.Hydraulic.Extensions;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
+using Talrovel.Common.Domaintypes;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
 {

@@ -32,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
             if (auslegungsErgebnis.IsNetworkSourceSchematicDrawing)
             {
                 var heizungsteilstrecken = auslegungsErgebnis.Teilstrecken.Where(t =>
-                    t.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Heizung).ToArray();
+                    t.Merkmale.TeilstreckenTyp?.IsHeizung() == true).ToArray();
                 // Internal sections of parts and sections with a fixed length are excluded. Only
                 // drawn sections whose length was never set count.
                 var zeichnerischeBauteileTeilstrecken = heizungsteilstrecken.Where(t =>
@@ -53,7 +53,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
                     // A single info message covers all affected parts rather than one message per
                     // section.
                     var meldung = MessageFactory.CreateMessage(
-                        new InvalidBauteilExceptionWithoutDeleteQuickFix(zeichnerischeBauteile, infomeldung), MessageLevel.Info);
+                        new InvalidBauteilExceptionWithoutDeleteQuickFix(zeichnerischeBauteile, infomeldung), MessageLevel.Information);
                     nachrichten.Add(meldung);
                 }
             }

@@ -10,6 +10,8 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Contracts;
 using Talrovel.Common.UiServices.Messages;
 
+using Talrovel.Messages.Services;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierung
 {
     /// <summary>

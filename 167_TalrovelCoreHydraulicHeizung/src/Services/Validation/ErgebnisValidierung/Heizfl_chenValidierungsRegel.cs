@@ -8,6 +8,8 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 
+using Talrovel.Messages.Services;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierung
 {
   public class HeizflächenValidierungsRegel : HeizungErgebnisValidierungsRegel
@@ -30,8 +32,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
         if (leistung < this._minHeizflächenLeistung)
           yield return MessageFactory.CreateMessage(
             new InvalidBauteilExceptionWithoutDeleteQuickFix((IRohrnetzBauteil) wärmeVerbraucher,
-              DitaText.HZ_Mindest_Leistung_Hinweis(leistung.InWatt.ToString("F0"),
-                _minHeizflächenLeistung.InWatt.ToString("F0"))), MessageLevel.Hinweis);
+              DitaTextFactory.HZ_Mindest_Leistung_Hinweis(leistung.InWatt.ToString("F0"),
+                _minHeizflächenLeistung.InWatt.ToString("F0"))), MessageLevel.Information);
       }
     }
   }

@@ -4,6 +4,7 @@ using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;

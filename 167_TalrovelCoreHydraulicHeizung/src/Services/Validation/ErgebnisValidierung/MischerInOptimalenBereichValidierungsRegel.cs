@@ -55,7 +55,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
 					DitaTextFactory.MischerDruckverlustNichtOptimal(
 					DreiWegeMischer.OptimalerDruckVerlustMin.GetGlobalDisplayStringInHPa(), 
 					DreiWegeMischer.OptimalerDruckVerlustMax.GetGlobalDisplayStringInHPa(), 
-					druckVerlust.GetGlobalDisplayStringInHPa())), MessageLevel.Info);
+					druckVerlust.GetGlobalDisplayStringInHPa())), MessageLevel.Information);
 			}
 		}
 	}

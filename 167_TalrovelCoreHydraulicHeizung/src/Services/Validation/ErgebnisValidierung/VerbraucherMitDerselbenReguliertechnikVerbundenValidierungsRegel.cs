@@ -80,7 +80,7 @@ public class VerbraucherMitDerselbenReguliertechnikVerbundenValidierungsRegel : 
             if (intersect != null && intersect.Length == 0)
             {
                 // Teilstrecken shared by several circuits are reported once through Distinct.
-                yield return MessageFactory.CreateMessage(new InvalidTeilstreckenException(hydraulischeKreise.SelectMany(k => k.Teilstrecken).Distinct(), DitaTextFactory.HZ_VerbraucherAnUnterschiedlichenHydraulischenAbschnitten()), MessageLevel.Info);
+                yield return MessageFactory.CreateMessage(new InvalidTeilstreckenException(hydraulischeKreise.SelectMany(k => k.Teilstrecken).Distinct(), DitaTextFactory.HZ_VerbraucherAnUnterschiedlichenHydraulischenAbschnitten()), MessageLevel.Information);
             }
         }
     }

@@ -10,6 +10,8 @@ using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
+using Talrovel.Messages.Services;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierung
 {
   public class WärmeErzeugerValidierungsRegel : HeizungErgebnisValidierungsRegel
@@ -33,7 +35,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
       IHeizungsAuslegungsErgebnis heizungsAuslegungsErgebnis)
     {
       return heizungsAuslegungsErgebnis.Bauteile.OfType<WärmeErzeuger>().Where(we => !we.Merkmale.AbgabeLeistung.HasValue).Select(
-        we => MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(we, DitaText.HZ_QAbgabeWaermeErzeugerNichtAngegeben()), MessageLevel.Information));
+        we => MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(we, DitaTextFactory.HZ_QAbgabeWaermeErzeugerNichtAngegeben()), MessageLevel.Information));
     }
 
     private static IEnumerable<IMessage> ValidiereQAbgabeReichtFürGrößtenVerbraucher(
@@ -50,9 +52,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
           if (wärmeErzeuger.Merkmale.AbgabeLeistung.Value < größterBedarf)
           {
             messages.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(
-              (IRohrnetzBauteil) wärmeErzeuger, DitaText.HZ_QAbgabeWaermeErzeugerZuKlein(
+              (IRohrnetzBauteil) wärmeErzeuger, DitaTextFactory.HZ_QAbgabeWaermeErzeugerZuKlein(
                 string.Format("{0:F1}", wärmeErzeuger.Merkmale.AbgabeLeistung.Value.InKW),
-                string.Format("{0:F1}", größterBedarf.InKW))), MessageLevel.Warnung));
+                string.Format("{0:F1}", größterBedarf.InKW))), MessageLevel.Warning));
           }
         }
       }
@@ -71,7 +73,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
         {
           Leistung gesamtBedarf = grouping.First().Teilstrecken.First().AuslegungsFall.GetHeizungsDaten().TeilstreckenLeistungen.SummeBedarf;
           Verhältnis verhältnis = new Verhältnis(wärmeErzeuger.Merkmale.AbgabeLeistung.Value / gesamtBedarf);
-          messages.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix((IRohrnetzBauteil) wärmeErzeuger, DitaText.HZ_QAbgabeWaermeErzeugerAnteilBedarf(string.Format("{0:F0}", verhältnis.InProzent))), MessageLevel.Hinweis));
+          messages.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix((IRohrnetzBauteil) wärmeErzeuger, DitaTextFactory.HZ_QAbgabeWaermeErzeugerAnteilBedarf(string.Format("{0:F0}", verhältnis.InProzent))), MessageLevel.Information));
         }
       }
       return messages;

@@ -7,6 +7,8 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using System.Collections.Generic;
 using System.Linq;
 
+using Talrovel.Messages.Services;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerteilsystemValidierung
 {
     public class EinzelverbraucherRegulierventilNichtInVerbraucherTeilstreckeValidierungsRegel : IHydraulischesVerteilsystemValidierungsRegel
@@ -25,15 +27,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerte
                         yield return MessageFactory.CreateMessage(
                             new InvalidBauteilException(
                                 thermostatVentil,
-                                DitaText.ThermostatventilBefindetSichNichtInVerbraucherTeilstrecke()),
-                            MessageLevel.InconsistentDataOrModelError);
+                                DitaTextFactory.ThermostatventilBefindetSichNichtInVerbraucherTeilstrecke()),
+                            MessageLevel.Error);
                     }
 
                     foreach (var rlv in rücklaufverschraubungen)
                     {
                         yield return MessageFactory.CreateMessage(
-                            new InvalidBauteilException(rlv, DitaText.RlvBefindetSichNichtInVerbraucherTeilstrecke()),
-                            MessageLevel.InconsistentDataOrModelError);
+                            new InvalidBauteilException(rlv, DitaTextFactory.RlvBefindetSichNichtInVerbraucherTeilstrecke()),
+                            MessageLevel.Error);
                     }
                 }
             }

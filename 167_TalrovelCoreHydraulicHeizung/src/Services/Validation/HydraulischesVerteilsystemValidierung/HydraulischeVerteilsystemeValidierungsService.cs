@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;

@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Exceptions;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Fluid.Exceptions;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
+
+using Talrovel.Messages.Services;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerteilsystemValidierung
 {
@@ -30,7 +33,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerte
 
             void AddMessage(DitaText ditaText)
             {
-                messages.Add(MessageFactory.CreateMessage(new InvalidZirkulationsKreisException(kreis, ditaText), MessageLevel.InconsistentDataOrModelError));
+                messages.Add(MessageFactory.CreateMessage(new InvalidZirkulationsKreisException(kreis, ditaText), MessageLevel.Error));
             }
 
             var thermostatventile = new List<IThermostatventil>();
@@ -71,24 +74,24 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerte
 
             if (heizKörpers.Any() && thermostatventile.Any())
             {
-                AddMessage(DitaText.FliesswegVentilHkMitThermostatventil());
+                AddMessage(DitaTextFactory.FliesswegVentilHkMitThermostatventil());
             }
             else if (thermostatventile.Count > 1)
             {
-                AddMessage(DitaText.HeizungsFliesswegEnthaeltMehrAlsEinThermostatventil());
+                AddMessage(DitaTextFactory.HeizungsFliesswegEnthaeltMehrAlsEinThermostatventil());
             }
 
 
             if (rlvs.Count > 1)
             {
-                AddMessage(DitaText.HeizungsFliesswegEnthaeltMehrAlsEineRücklaufverschraubung());
+                AddMessage(DitaTextFactory.HeizungsFliesswegEnthaeltMehrAlsEineRücklaufverschraubung());
             }
 
             if (thermostatVentileMitVolumenstromRegler.Any())
             {
                 if (regulierVentile.Any(v => !(v is Strangregulierventil)))
                 {
-                    AddMessage(DitaText.DynamischeVentileDuerfenNichtInReiheGeschaltetWerden());
+                    AddMessage(DitaTextFactory.DynamischeVentileDuerfenNichtInReiheGeschaltetWerden());
                 }
             }
 

@@ -9,6 +9,8 @@ using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
+using Talrovel.Messages.Services;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerteilsystemValidierung
 {
     public class ZonenRegulierventilValidierungsRegel : IHydraulischesVerteilsystemValidierungsRegel
@@ -39,7 +41,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.HydraulischesVerte
                         .OfType<Rücklaufverschraubung>().ToArray();
                     if (!rlvs.Any())
                     {
-                        messages.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(heizkörper, DitaText.ZonenregulierVentilFolgtKeineRücklaufverschraubung()), MessageLevel.InconsistentDataOrModelError));
+                        messages.Add(MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(heizkörper, DitaTextFactory.ZonenregulierVentilFolgtKeineRücklaufverschraubung()), MessageLevel.Error));
                     }
                 }
             }

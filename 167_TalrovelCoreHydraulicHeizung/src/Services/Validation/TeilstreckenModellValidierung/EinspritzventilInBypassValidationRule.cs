@@ -67,7 +67,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
 				var text = ventil is Einspritzventil
 					? DitaTextFactory.EinspritzventilAusserhalbVonBypass()
 					: DitaTextFactory.UebergangEinspritzleitungAusserhalbVonBypass();
-				messages.Add(MessageFactory.CreateMessage(new InvalidBauteilException(ventil, text), MessageLevel.Abort));
+				messages.Add(MessageFactory.CreateMessage(new InvalidBauteilException(ventil, text), MessageLevel.FatalError));
 			}
 
 			return messages;
@@ -86,12 +86,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
 			// Only MischerSchaltung instances are checked, and other mixing systems are skipped.
 			foreach (var mischSystem in verteilsystem.MischSysteme.OfType<MischerSchaltung>())
 			{
-				if (mischSystem.SchaltungsArt == SchaltungsArt.Bypass)
+				if (mischSystem.SchaltungsArt == SchaltungsArt.BypassSchaltung)
 				{
 					messages.AddRange(ÜberprüfeObBypassSchaltungGenau1EinspritzventilEnthält(mischSystem, überprüfteVentile));
 				}
 
-				if (mischSystem.SchaltungsArt == SchaltungsArt.Einspritz)
+				if (mischSystem.SchaltungsArt == SchaltungsArt.EinspritzSchaltung)
 				{
 					messages.AddRange(ÜberprüfeObEinspritzSchaltungGenau1ÜbergangEinspritzleitungEnthält(mischSystem, überprüfteVentile));
 				}
@@ -126,7 +126,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
 				// counts the same as finding nothing. The result is a missing-valve message.
 				if (!einspritzventile.Any() || !(einspritzventile.Single() is Einspritzventil))
 				{
-					var message = MessageFactory.CreateMessage(new FehlendesEinspritzventilException(bypassSchaltung.Einspritzleitung, DitaTextFactory.EinspritzventilFehltInBypass()), MessageLevel.Abort);
+					var message = MessageFactory.CreateMessage(new FehlendesEinspritzventilException(bypassSchaltung.Einspritzleitung, DitaTextFactory.EinspritzventilFehltInBypass()), MessageLevel.FatalError);
 					return new IMessage[] { message };
 				}
 
@@ -135,7 +135,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
 			{
 				// The first component is taken as the valid one, and only the rest are marked. For
 				// example, 3 components found gives 2 marked as surplus.
-				var message = MessageFactory.CreateMessage(new InvalidBauteilException(einspritzventile.Skip(1), DitaTextFactory.MehrAls1Einspritzventil()), MessageLevel.Abort);
+				var message = MessageFactory.CreateMessage(new InvalidBauteilException(einspritzventile.Skip(1), DitaTextFactory.MehrAls1Einspritzventil()), MessageLevel.FatalError);
 				return new IMessage[] { message };
 			}
 			return Enumerable.Empty<IMessage>();
@@ -163,7 +163,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
 				// message.
 				if (!einspritzventile.Any() || einspritzventile.Single() is Einspritzventil)
 				{
-					var message = MessageFactory.CreateMessage(new FehlenderÜbergangEinspritzleitungException(einspritzSchaltung.Einspritzleitung, DitaTextFactory.UebergangEinspritzleitungFehltInEinspritzschaltung()), MessageLevel.Abort);
+					var message = MessageFactory.CreateMessage(new FehlenderÜbergangEinspritzleitungException(einspritzSchaltung.Einspritzleitung, DitaTextFactory.UebergangEinspritzleitungFehltInEinspritzschaltung()), MessageLevel.FatalError);
 					return new IMessage[] { message };
 				}
 
@@ -172,7 +172,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
 			{
 				// The first transition is kept and all later ones are reported. For example, 2
 				// found gives 1 marked.
-				var message = MessageFactory.CreateMessage(new InvalidBauteilException(einspritzventile.Skip(1), DitaTextFactory.MehrAls1UebergangEinspritzleitungBauteil()), MessageLevel.Abort);
+				var message = MessageFactory.CreateMessage(new InvalidBauteilException(einspritzventile.Skip(1), DitaTextFactory.MehrAls1UebergangEinspritzleitungBauteil()), MessageLevel.FatalError);
 				return new IMessage[] { message };
 			}
 			return Enumerable.Empty<IMessage>();

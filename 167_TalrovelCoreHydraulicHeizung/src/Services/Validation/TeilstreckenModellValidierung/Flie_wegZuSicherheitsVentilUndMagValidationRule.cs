@@ -104,7 +104,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
         {
             var messages = new List<IMessage>();
             // Closed vessels may sit behind shut-off fittings, so only open vessels are checked.
-            if (magTyp == MagTyp.Geschlossen)
+            if (magTyp == MagTyp.NurRohrnetz)
             {
                 return messages;
             }
@@ -198,7 +198,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModell
             // expect 4 vessels.
             var expectedNumberOfMags = thermischeZirkulationsAnlagenOhneUebergabestation.Length == 1 ? 1 : thermischeZirkulationsAnlagenOhneUebergabestation.Length + 1;
             // In this method, closed vessels count as used pipe-network vessels.
-            var usedMags = magGroup.Where(mag => mag.MagTyp ==MagTyp.Geschlossen).ToArray();
+            var usedMags = magGroup.Where(mag => mag.MagTyp ==MagTyp.NurRohrnetz).ToArray();
             // These are the return sections that are not on any vessel path. They are the
             // suggested places for a missing vessel.
             var teilstreckenWithAllMags =

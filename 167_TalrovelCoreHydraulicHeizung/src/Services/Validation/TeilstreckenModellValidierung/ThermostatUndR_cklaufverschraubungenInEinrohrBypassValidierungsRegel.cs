@@ -13,6 +13,8 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
 
+using Talrovel.Messages.Services;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.TeilstreckenModellValidierung
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Common.Services;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Heizung.Model;

@@ -110,7 +110,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButtonStatus status = DashboardButtonStatus.NotAvailable;
             // In flushing mode the status stays NotAvailable, although the value is still computed
             // and shown.
-            if (boiler.Mode != SimulationMode.Flushing)
+            if (boiler.Mode != SimulationMode.Disinfect)
             {
                 status = DashboardButtonStatus.Standard;
                 // Absolute values are compared so that heat gain in a cooler, which may be
@@ -183,7 +183,7 @@ namespace Talrovel.Core.Simulation.UI
             var maxDpValve = boiler.Valves?.OrderByDescending(v => v.Druckverlust).FirstOrDefault();
             var dp = maxDpValve?.Druckverlust ?? DruckVerlust.Zero;
             DashboardButtonStatus status = DashboardButtonStatus.NotAvailable;
-            if (boiler.Mode != SimulationMode.Flushing)
+            if (boiler.Mode != SimulationMode.Disinfect)
             {
                 // Status is not derived from the pressure drop itself. It is Attention only if the
                 // simulation reported a MaxDpStatVentilSimulationMessage.
@@ -220,7 +220,7 @@ namespace Talrovel.Core.Simulation.UI
             var maxDpValve = boiler.ThermValves?.OrderByDescending(v => v.Druckverlust).FirstOrDefault();
             var dp = maxDpValve?.Druckverlust ?? DruckVerlust.Zero;
             DashboardButtonStatus status = DashboardButtonStatus.NotAvailable;
-            if (boiler.Mode != SimulationMode.Flushing)
+            if (boiler.Mode != SimulationMode.Disinfect)
             {
                 status = boiler.Messages.Any(m => m is MaxDpThermVentilSimulationMessage) ? DashboardButtonStatus.Attention : DashboardButtonStatus.Standard;
             }
@@ -253,7 +253,7 @@ namespace Talrovel.Core.Simulation.UI
             var maxFlowSpeedSection = boiler.Sections.OrderByDescending(s => s.V).First();
             var maxValue = maxFlowSpeedSection.V;
             DashboardButtonStatus status = DashboardButtonStatus.NotAvailable;
-            if (boiler.Mode != SimulationMode.Flushing)
+            if (boiler.Mode != SimulationMode.Disinfect)
             {
                 // Attention depends only on the simulation having raised a
                 // MaxFließgeschwindigkeitSimulationMessage; the limit itself comes from the
@@ -304,7 +304,7 @@ namespace Talrovel.Core.Simulation.UI
                                      };
 
             // Flushing mode and an unsimulated core both hide the value.
-            if (boiler.Mode == SimulationMode.Flushing || !boiler.SimulationCore.IsSimulated)
+            if (boiler.Mode == SimulationMode.Disinfect || !boiler.SimulationCore.IsSimulated)
             {
                 DeactivateButton(t);
             }
@@ -323,7 +323,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButtonStatus status = default(DashboardButtonStatus);
             // Only heating mode grades the minimum temperature; every other mode shows Standard.
             // The tile is not deactivated in flushing mode.
-            if (boiler.Mode == SimulationMode.Heating)
+            if (boiler.Mode == SimulationMode.Normal)
             {
                 status = teilstreckeMitKleinsterTemperatur.MinTemp >= minSollTemp ? DashboardButtonStatus.Standard : DashboardButtonStatus.Warning;
             }
@@ -358,7 +358,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButtonStatus status = DashboardButtonStatus.Standard;
             // Outside flushing mode, an operating point outside the pump's working area is a
             // Warning. In flushing mode the status is always Standard.
-            if (boiler.Mode != SimulationMode.Flushing)
+            if (boiler.Mode != SimulationMode.Disinfect)
             {
                 status = pump.IsInWorkingArea ? DashboardButtonStatus.Standard : DashboardButtonStatus.Warning;
             }
@@ -485,7 +485,7 @@ namespace Talrovel.Core.Simulation.UI
                     buttonState = maxSollTemp.InGradC <= 25 ? DashboardButtonStatus.Standard : DashboardButtonStatus.Warning;
                 }
 
-                if (boiler.Mode == SimulationMode.Flushing)
+                if (boiler.Mode == SimulationMode.Disinfect)
                 {
                     buttonState = maxSollTemp.InGradC >= 70 ? DashboardButtonStatus.Standard : DashboardButtonStatus.Warning;
                 }
@@ -493,7 +493,7 @@ namespace Talrovel.Core.Simulation.UI
 
             // In flushing mode the second displayed temperature is fixed at 70 °C instead of the
             // computed target.
-            Temperatur maxSollTempDisplayValue = boiler.Mode == SimulationMode.Flushing ? Temperatur.FromGradC(70) : maxSollTemp;
+            Temperatur maxSollTempDisplayValue = boiler.Mode == SimulationMode.Disinfect ? Temperatur.FromGradC(70) : maxSollTemp;
 
             DashboardButton b = new DashboardButton(boiler.UserText,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/low_battery_48.png")),
@@ -530,7 +530,7 @@ namespace Talrovel.Core.Simulation.UI
                                           string.Format(Properties.Resources.DashboardItemFactory_rot_Eingangstemperatur_größer_25, TemperaturGlobalizer.Global.GetDisplayString(Temperatur.FromGradC(25))));
             }
 
-            if (boiler.Mode == SimulationMode.Flushing)
+            if (boiler.Mode == SimulationMode.Disinfect)
             {
                 b.ToolTip = string.Format(Properties.Resources.DashboardItemFactory_grün_Eingangstemperatur_größer_gleich_70,
                                           TemperaturGlobalizer.Global.GetDisplayString(Temperatur.FromGradC(70)));
@@ -551,7 +551,7 @@ namespace Talrovel.Core.Simulation.UI
                                          new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/home_fire_48.png")),
                                          DashboardButtonStatus.NotAvailable,
                                          null,
-                                         LeistungWGlobalizer.Global.GetDisplayString(leistung));
+                                         LeistungWGlobalizer.Global.GetDisplayString(leistung), null, null);
 
             // Without a simulation, the heat loss is still computed above, but its text is
             // overwritten.

@@ -51,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation
 
         private string GetArticleUrl(string manufacturerId, string articleNumber)
         {
-            return manufacturerId.TryGetRalmeriaArticlesUrl(articleNumber, this._derivat.Sortiment);
+            return ArticlesExtensions.TryGetRalmeriaArticlesUrl(manufacturerId, articleNumber, this._derivat.Sortiment);
         }
 
         public LorrivanSimulationReportPrintService(Talrovel.Printing.UI.IPrintServiceUI printService, IMaterialRepository materialRepository,
@@ -148,12 +148,12 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation
                 (from c in containers
                  select (c.Strategy, c.SimulationResult, c.Network, c.Map, c.Name)).ToArray();
 
-            var resultList = new List<Ui.ExtendedSimulationResult>();
+            var resultList = new List<Lorrivan.Simulation.Ui.Model.ExtendedSimulationResult>();
             var minimumMap = variants.First().Map;
             foreach (var container in variants)
-                resultList.Add(new Ui.ExtendedSimulationResult(type: container.Strategy,
-                    result: container.SimulationResult, data: container.SimulationResult.CreateFlushingResultsDictionaries(container.Map),
-                    network: container.Network, name: container.Name));
+                resultList.Add(new Lorrivan.Simulation.Ui.Model.ExtendedSimulationResult(container.Strategy,
+                    container.SimulationResult, container.SimulationResult.CreateFlushingResultsDictionaries(container.Map),
+                    container.Network, container.Name));
 
             if (!resultList.ToArray().CheckForValidReportDatas())
                 return null;

@@ -11,6 +11,7 @@ using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Core.Simulation.DiagrammCreators;
 using Talrovel.Core.Simulation.UI;
+using Talrovel.Core.Simulation.UI.ViewModels;
 using Xunit;
 
 namespace CoreSimulation.Tests
@@ -31,13 +32,20 @@ namespace CoreSimulation.Tests
         {
             var core = NewCore();
             core.SetModel(model);
+            Run(core);
+            return core;
+        }
+
+        private static void Run(SimulationCore core)
+        {
             using (var stopped = new ManualResetEvent(false))
             {
-                core.SimulationStoped += (s, e) => stopped.Set();
+                EventHandler handler = (s, e) => stopped.Set();
+                core.SimulationStoped += handler;
                 core.Simulation();
                 Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
+                core.SimulationStoped -= handler;
             }
-            return core;
         }
 
         [Fact]
@@ -153,6 +161,26 @@ namespace CoreSimulation.Tests
                 Assert.Contains(Color.Red.ToArgb(), colours);
                 Assert.Contains(Color.Purple.ToArgb(), colours);
             }
+        }
+
+        [Fact]
+        public void PumpDialogChangesThePumpOnlyOnCommitAndTheNextRunUsesIt()
+        {
+            var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+            var pump = core.Boilers.Single().Pumps.Single();
+            double before = core.Boilers.Single().Flowpathes.Single(f => f.Id == "A").Vs.InLtrProH;
+            var dialog = new PumpDialogViewModel(pump, core.MaterialRepository, core.ManufacturerRepository);
+
+            dialog.ManualDeltaP = 300;
+            Assert.Equal(100, pump.DeltaP.InHPa);
+            Assert.Single(dialog.CurveParameters);
+
+            dialog.Commit(pump);
+            Assert.Equal(dialog.ManualDeltaP, pump.DeltaP.InHPa);
+            Assert.True(pump.DeltaP.InHPa > 100);
+            Run(core);
+            // More pressure drives more water round the circulation.
+            Assert.True(core.Boilers.Single().Flowpathes.Single(f => f.Id == "A").Vs.InLtrProH > before);
         }
     }
 }

@@ -17,6 +17,8 @@ using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Ui.Wpf.Graphics;
 using Math = System.Math;
 using MathNet.Numerics;
+using Precision = MathNet.Numerics.Precision;
+using CurveTypes = Talrovel.Material.CharacteristicCurves.Model.CurveTypes;
 using SolidColorBrush = System.Windows.Media.SolidColorBrush;
 using Brushes = System.Drawing.Brushes;
 using Color = System.Drawing.Color;
@@ -94,7 +96,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                             : null;
                     }
                     curveParameters = new DrosselArmaturManuellCurveParameters(_valve.Armatur,
-                        CurveTypes.EinstellbaresVentilCurveType, null, true, staticOp,
+                        CurveTypes.EinstellbaresVentilCurveType.DruckverlustCurve, null, true, staticOp,
                         measuredOp);
                 }
                 else
@@ -335,7 +337,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
             }
 
             if (thermValve.Image != null)
-                using (Image img = thermValve.Image.GetResizedBitmap())
+                using (Image img = ImageHelper.GetResizedBitmap(thermValve.Image))
                 {
                     var imagePos = new Point(_diagrammArea.Right - img.Size.Width - 2,
                         _diagrammArea.Top + 2);
@@ -475,7 +477,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
             }
 
             if (valve.Image != null)
-                using (Image img = valve.Image.GetResizedBitmap())
+                using (Image img = ImageHelper.GetResizedBitmap(valve.Image))
                 {
                     var imagePos = new Point(_diagrammArea.Right - img.Size.Width - 2,
                         _diagrammArea.Top + 2);

@@ -15,7 +15,7 @@ namespace Talrovel.Core.Simulation.Extensions
         public static BitmapImage WithCross(
             this BitmapImage source,
             Color lineColor,
-            double lineThickness)
+            double lineThickness = 2)
         {
             if (source == null) throw new ArgumentNullException(nameof(source));
 

@@ -13,7 +13,7 @@ using System.Linq;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Domaintypes.Verhältnis;
+using Talrovel.Common.Domaintypes;
 using Talrovel.Common.ExtendedRingleitung;
 using Talrovel.Common.HardyCross.Exceptions;
 using Talrovel.Common.HardyCross.Model;
@@ -43,7 +43,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung {
 
     public HardyCrossService()
     {
-      this._hardyCrossCalculation = new ExtendedRingBerechnungsService((IProgressService) new ProgressManager());
+      this._hardyCrossCalculation = new ExtendedRingBerechnungsService(new ProgressManager());
     }
 
     public IDictionary<Teilstrecke, Volumenstrom> BerechneFließrichtungenUndVolumenströme(
@@ -211,19 +211,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung {
       {
         Teilstrecke teilstrecke = current.Key;
         Volumenstrom volumenstrom = current.Value;
-        // Falls back to the Standard operating case's data when the given case has none.
-        Fließrichtung fließrichtung = (teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall) ?? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Standard)).Fließrichtung;
+        // Falls back to the draw-off (Entnahme) operating case's data when the given case has none.
+        Fließrichtung fließrichtung = (teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall) ?? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Entnahme)).Fließrichtung;
         ITeilstreckenNode vonNode;
         ITeilstreckenNode nachNode;
         switch (fließrichtung)
         {
           // An undetermined direction is treated like the regular Start-to-End direction.
-          case Fließrichtung.Unbestimmt:
-          case Fließrichtung.Regulär:
+          case Fließrichtung.Unbekannt:
+          case Fließrichtung.VonStartNachEnde:
             vonNode = teilstrecke.StartNode;
             nachNode = teilstrecke.EndNode;
             break;
-          case Fließrichtung.Invertiert:
+          case Fließrichtung.VonEndeNachStart:
             vonNode = teilstrecke.EndNode;
             nachNode = teilstrecke.StartNode;
             break;

@@ -51,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
 			// First throws if the collecting path holds no EntnahmeSpülventilB.
 			EntnahmeSpülventilB = bauteile.OfType<EntnahmeSpülventilB>().First();
 			// Value is read unchecked, so valve B must report a flow for flushing mixed water.
-			SpülVolumenstrom = EntnahmeSpülventilB.TryGetVolumenstrom(Medium.SpülmischWasser).Value;
+			SpülVolumenstrom = EntnahmeSpülventilB.TryGetVolumenstrom(Talrovel.Common.Domaintypes.Hydraulik.Medium.Gemischt).Value;
 			InitialisiereSpülBetriebsFälle(volumenstromDetailsFactory);
 		}
 

@@ -43,11 +43,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
 
             bool SucheTrinkwasserErwärmerAufSekundärseite(Anschluss anschluss)
             {
-                // For a heater, a ColdWater connection is rejected and every other medium is
+                // For a heater, a PWC connection is rejected and every other medium is
                 // accepted, so a heater contributes its non-cold connections as starts but never
                 // its cold-water connection.
                 return ((RohrnetzBauteil)anschluss.Einbauteil).HauptBauteil is ITrinkwasserErwärmer &&
-                       anschluss.Medium != Medium.ColdWater;
+                       anschluss.Medium != Medium.PWC;
             }
 
             return this.ErmittleAnfangsAnschlüsse(

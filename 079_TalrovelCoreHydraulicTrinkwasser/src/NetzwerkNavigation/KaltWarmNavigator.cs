@@ -12,14 +12,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5;
     using Talrovel.Core.PipeNetwork.Model;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
-    using PipeNetwork.Model.Transport;
 
     public class KaltWarmNavigator : NetworkNavigator
     {
         #region Properties
 
         public override Medium[] BesuchbareMedien =>
-            new[] { Medium.ColdWater, Medium.HotWater, Medium.ColdAndHotWater };
+            new[] { Medium.PWC, Medium.PWH, Medium.ColdAndHotWater };
 
         public override bool IstSammelNetzwerkNavigator => false;
 

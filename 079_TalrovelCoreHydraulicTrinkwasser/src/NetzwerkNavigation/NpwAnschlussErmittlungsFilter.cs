@@ -1,8 +1,8 @@
 /*
- * Finds where a walk of the non-potable network begins, with the media ColdPotableWater and
+ * Finds where a walk of the non-potable network begins, with the media NPW and
  * ColdAndHotWater from NpwNavigator. Three predicates go to the base search: transfer points
  * (start parts, safety separation stations and both FK5 kinds), outlets of pressure stages not
- * tied in, and the ColdPotableWater-side connection of a RohrTrennerPwNpw. The search for starting
+ * tied in, and the NPW-side connection of a RohrTrennerPwNpw. The search for starting
  * connections inside a part passes false to the base overload and leaves its result unfiltered.
  */
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
@@ -65,9 +65,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
                     return false;
                 }
 
-                // Of the separator's connections only the ColdPotableWater one qualifies; all its
+                // Of the separator's connections only the NPW one qualifies; all its
                 // other connections give false.
-                return anschluss.Medium == Medium.ColdPotableWater;
+                return anschluss.Medium == Medium.NPW;
             }
         }
 

@@ -1,5 +1,5 @@
 /*
- * Limits a non-potable walk to ColdPotableWater and ColdAndHotWater and controls travel between
+ * Limits a non-potable walk to NPW and ColdAndHotWater and controls travel between
  * FK5 start and consumer segments.
  */
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
@@ -10,7 +10,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5;
     using Talrovel.Core.PipeNetwork.Model;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
-    using PipeNetwork.Model.Transport;
     using System.Collections.Generic;
     using System.Linq;
 
@@ -18,7 +17,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
     {
         #region Properties
 
-        public override Medium[] BesuchbareMedien => new[] { Medium.ColdPotableWater, Medium.ColdAndHotWater };
+        public override Medium[] BesuchbareMedien => new[] { Medium.NPW, Medium.ColdAndHotWater };
 
         public override bool IstSammelNetzwerkNavigator => false;
 

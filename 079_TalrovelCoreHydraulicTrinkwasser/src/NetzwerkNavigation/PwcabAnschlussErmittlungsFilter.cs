@@ -13,9 +13,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
     using Talrovel.Core.PipeNetwork.Model;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
-    using Talrovel.Core.PipeNetwork.Model.Bauteile.Netzpunkte;
     using Talrovel.Common.Domaintypes.Hydraulik;
-    using PipeNetwork.Model.Transport;
 
     public class PwcabAnschlussErmittlungsFilter : AnschlussErmittlungsFilter
     {

@@ -6,7 +6,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
 {
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
-    using PipeNetwork.Model.Transport;
 
     public class PwcabNavigator : NetworkNavigator
     {

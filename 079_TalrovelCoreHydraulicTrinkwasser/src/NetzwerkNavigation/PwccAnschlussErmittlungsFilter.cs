@@ -1,7 +1,7 @@
 /*
  * Finds where a walk of the cold-water circulation network begins: connections whose main part is
  * a KaltwasserKühler, using media from PwccNavigator. Inside a part, the base overload is called
- * with true and only its ColdWaterCirculation connections are returned. So ColdAndHotWater
+ * with true and only its KaltwasserZirkulation connections are returned. So ColdAndHotWater
  * connections, which the navigator does visit, never become starts here.
  */
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
@@ -12,7 +12,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
-    using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Punkte;
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwc;
     using Talrovel.Core.PipeNetwork.Model;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -41,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
         protected override IEnumerable<Anschluss> SucheAnfangsAnschlüsseVonAnschlussInBauteil(Anschluss anschluss)
         {
             var haupt = this.SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, true);
-            return haupt.Where(a => a.Medium == Medium.ColdWaterCirculation);
+            return haupt.Where(a => a.Medium == Medium.KaltwasserZirkulation);
         }
     }
 }

@@ -6,13 +6,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
 {
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
-    using PipeNetwork.Model.Transport;
 
     public class PwccNavigator : NetworkNavigator
     {
         #region Properties
 
-        public override Medium[] BesuchbareMedien => new[] { Medium.ColdWaterCirculation, Medium.ColdAndHotWater };
+        public override Medium[] BesuchbareMedien => new[] { Medium.KaltwasserZirkulation, Medium.ColdAndHotWater };
 
         public override bool IstSammelNetzwerkNavigator => true;
 

@@ -11,7 +11,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
     using Talrovel.Common.Domaintypes.Hydraulik;
     using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
-    using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.HausAnschlusssysteme;
     using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
     using Talrovel.Core.PipeNetwork.Model;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -41,10 +40,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkNavigation
         protected override IEnumerable<Anschluss> SucheAnfangsAnschlüsseVonAnschlussInBauteil(Anschluss anschluss)
         {
             var haupt = this.SucheAnfangsAnschlüsseVonAnschlussInBauteil(anschluss, true);
-            // Keeps only the HotWaterCirculation connections from the base result, which is
+            // Keeps only the PWH_C connections from the base result, which is
             // fetched with flag true. A ColdAndHotWater connection is dropped even though
             // PwhcNavigator visits that medium.
-            return haupt.Where(a => a.Medium == Medium.HotWaterCirculation);
+            return haupt.Where(a => a.Medium == Medium.PWH_C);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile);
 
         /// <summary>
-        /// Called only for ProbenahmeValidierung.Detailed, right after ValidiereEinfach for the
+        /// Called only for ProbenahmeValidierung.Ausführlich, right after ValidiereEinfach for the
         /// same component, and receives only the following sections.
         /// </summary>
         protected abstract void ValidiereAusführlich(IFließweg fließweg, IRohrnetzBauteil bauteil,
@@ -56,7 +56,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
 
             // None skips all work and yields an empty list; any other value runs at least the
             // simple check.
-            if (probenahmeValidierung == ProbenahmeValidierung.None)
+            if (probenahmeValidierung == ProbenahmeValidierung.Nein)
                 return probenahmeMessages;
 
             // Terminating status depends on the fließwege passed in, so answers cached in a
@@ -119,7 +119,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
                             eingehendeTeilstrecken_relevant,
                             validierteBauteile);
 
-                        if (probenahmeValidierung == ProbenahmeValidierung.Detailed)
+                        if (probenahmeValidierung == ProbenahmeValidierung.Ausführlich)
                         {
                             ValidiereAusführlich(fließweg, bauteil, teilstrecke, abgehendeTeilstreckenRelevant,
                                 validierteBauteile);
@@ -261,7 +261,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
             Teilstrecke[] eingehendeTeilstrecken)
         {
             var teilstreckeEinbauteileBis = new List<Einbauteil>();
-            foreach (var eb in teilstrecke.StatischeEinbauteileInFließrichtung)
+            foreach (var eb in teilstrecke.GetEinbauteile(teilstrecke.AuslegungsFließrichtung))
             {
                 teilstreckeEinbauteileBis.Add(eb);
                 if (eb == einbauteil) break;
@@ -280,7 +280,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
         {
             var teilstreckeEinbauteileAb = new List<Einbauteil>();
             var found = false;
-            foreach (var eb in teilstrecke.StatischeEinbauteileInFließrichtung)
+            foreach (var eb in teilstrecke.GetEinbauteile(teilstrecke.AuslegungsFließrichtung))
             {
                 if (eb == einbauteil) found = true;
                 if (found)
@@ -365,7 +365,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
             var relevanteTeilstrecken = new List<Teilstrecke>();
             // Walks backwards from the section nearest the component, testing the side branches at
             // each entry node.
-            foreach (var eingehend in eingehendeTeilstrecken.Reverse())
+            foreach (var eingehend in Enumerable.Reverse(eingehendeTeilstrecken))
             {
                 relevanteTeilstrecken.Add(eingehend);
 
@@ -393,7 +393,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
 
             // Reversing again restores path order: [A,B] with B nearest is visited B then A and
             // returned as [A,B].
-            return relevanteTeilstrecken.ToArray().Reverse();
+            return Enumerable.Reverse(relevanteTeilstrecken.ToArray());
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
     using Core.Hydraulic.Teilstrecken;
     using Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
     using Talrovel.Common.Domaintypes;
+    using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Contracts;
 
     public class ZirkulationsVerlusteBerechnungsRegelNachDin : IZirkulationsVerlusteBerechnungsRegel
     {
@@ -41,7 +42,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
                 {
                     // Only the circulation operating case counts all heat losses. Every other case
                     // asks for none. AuslegungsTemperatur must have a value here.
-                    teilstreckenWärmeVerlust = this._wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(teilstrecke, teilstrecke.AuslegungsTemperatur.Value, betriebsFall == BetriebsFall.Zirkulation ? AnzurechnendeWärmeVerluste.AlleWärmeverluste : AnzurechnendeWärmeVerluste.KeineWärmeverluste);
+                    teilstreckenWärmeVerlust = this._wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(teilstrecke, teilstrecke.AuslegungsTemperatur.Value, betriebsFall == BetriebsFall.PwhZirkulation ? AnzurechnendeWärmeVerluste.AlleWärmeverluste : AnzurechnendeWärmeVerluste.KeineWärmeverluste);
                 }
 
                 teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).AddErgebnis(new WärmeVerlustFürZirkulationsAuslegungNachDin(teilstreckenWärmeVerlust));

@@ -22,5 +22,13 @@ namespace Talrovel.Material.TechnicalData.TrinkwasserArmaturen
         /// Gibt die Anschlussdaten des Ausgangs der Sicherheitstrennstation an
         /// </summary>
         IGeometrieAnschlussDaten AwAusgang { get;}
+
+        /// <summary>
+        ///     Anschlussdaten von Eingang und Ausgang (the FK5 stations of 139 take their connection geometry from
+        ///     them; the product adapters give them through ArmaturAdapterBase)
+        /// </summary>
+        IGeometrieAnschlussDaten Anschluss1 { get; }
+
+        IGeometrieAnschlussDaten Anschluss2 { get; }
     }
 }

@@ -22,7 +22,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
   [BauteilRegistration]
   [ProduktErmittlungsService(typeof(ProduktErmittlungsServiceFactory<SicherheitstrennstationPumpenProduktErmittlungsService>))]
   [ProduktWirdFürDimensionierungGebraucht]
-  [ComponentKind((componentTrade)Trade.Pentalpha, (componentKind)ComponentKind.FK5)]
+  [ComponentKind(componentTrade.Trinkwasser_Kaeltewasser, componentKind.Sicherheitstrennstation_5)]
   public class FK5 : Trennstation, IFK5Bauteil
   {
     #region IImGebäudeSammelBauteil

@@ -7,6 +7,7 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
+using Talrovel.Core.Hydraulic.Anschlüsse;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Produkte;
@@ -30,7 +31,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
     [ProduktWirdFürDimensionierungGebraucht]
     [BauteilRegistration]
     [Serializable]
-    public class FK5_2Zuläufe : KomplexesBauteil, IDeserializable, IBauteilMitFixemProdukt, IFK5Bauteil, ISicherheitsTrennstationBauteil
+    public class FK5_2Zuläufe : KomplexesBauteil, IDeserializable, IBauteilMitFixemProdukt, IFK5Bauteil, ISicherheitsTrennstationBauteil, IDruckRegulierungsEinheit
     {
         /// <summary>
         /// Returns a new array on every call, so callers may change it without side effects.
@@ -52,6 +53,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
         DruckRegulierungsEinheitMerkmale IDruckRegulierungsEinheit.Merkmale => Merkmale;
 
         public bool DefaultWertFürNachRegelnDerDruckerhöhungErmitteln => false;
+
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
 
         public FK5StartBauteilSegment StartBauteil { get; }
         public Pumpe Pumpe { get; }

@@ -44,7 +44,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile
     {
       get
       {
-        return VerzweigungsBauteilTyp.Doppeldose;
+        return VerzweigungsBauteilTyp.DoppelDose;
       }
     }
 

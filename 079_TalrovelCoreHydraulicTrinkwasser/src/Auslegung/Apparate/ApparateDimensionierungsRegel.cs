@@ -33,6 +33,8 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
 {

@@ -28,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
         /// later to list candidates.
         /// </summary>
         public ApparateDimensionierungsStrategie(IProductData productData)
-            : base(ApparateDimensionierungsArt.Apparate, productData)
+            : base(ApparateDimensionierungsArt.ApparateSpezifisch, productData)
         {
         }
 

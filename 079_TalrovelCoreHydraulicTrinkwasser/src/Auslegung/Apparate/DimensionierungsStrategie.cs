@@ -83,9 +83,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
         {
             if (apparat is Enthärtungsanlage)
             {
-                return ApparateTyp.Enthärtungsanlage;
+                return ApparateTyp.Wasserenthärter;
             }
-            return ApparateTyp.Apparate;
+            return ApparateTyp.Sonstige;
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
         {
         }
         
-        public FilterDimensionierungsStrategie(IProductData productData) : base(ApparateDimensionierungsArt.Filter, productData)
+        public FilterDimensionierungsStrategie(IProductData productData) : base(ApparateDimensionierungsArt.FilterSpezifisch, productData)
         {
         }
         

@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
         {
         }
         
-        public RohrtrennerDimensionierungsStrategie(IProductData productData) : base(ApparateDimensionierungsArt.Rohrtrenner, productData)
+        public RohrtrennerDimensionierungsStrategie(IProductData productData) : base(ApparateDimensionierungsArt.RohrtrennerSpezifisch, productData)
         {
         }
 

@@ -32,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
     public class ZählerDimensionierungsStrategie : DimensionierungsStrategie
     {
         public ZählerDimensionierungsStrategie(IProductData productData)
-            : base(ApparateDimensionierungsArt.Zähler, productData)
+            : base(ApparateDimensionierungsArt.ZählerSpezifisch, productData)
         {
         }
 
@@ -88,10 +88,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
         public override ApparateTyp GetApparateTyp(ApparatBasis apparat, TeilstreckenTyp? teilstreckenTyp)
         {
             // A missing section type counts as drinking water, and every other section type maps
-            // to Unknown before the options lookup.
-            return teilstreckenTyp == null || teilstreckenTyp == TeilstreckenTyp.Trinkwasser
-                ? ApparateTyp.Wasserzähler
-                : ApparateTyp.Unknown;
+            // to Sonstige before the options lookup.
+            return teilstreckenTyp == null || teilstreckenTyp.Value.IsTrinkwasser()
+                ? ApparateTyp.HausZähler
+                : ApparateTyp.Sonstige;
         }
     }
 }

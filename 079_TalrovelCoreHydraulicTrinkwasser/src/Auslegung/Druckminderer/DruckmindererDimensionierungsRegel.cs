@@ -236,7 +236,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Druckminderer
                 // Zero marks a product with no table entry; such products fail the check below and
                 // never become candidates.
                 var maxVolumenStrom = Volumenstrom.Zero;
-                if (teilstreckenTyp == TeilstreckenTyp.Trinkwasser || teilstreckenTyp == TeilstreckenTyp.Zirkulation)
+                if (teilstreckenTyp.IsTrinkwasser())
                 {
                     double maxVolumenStromFortrinkWasser;
                     if (NennweiteMitMaximalemDurchflussnachDinTab11.TryGetValue(nennweite,

@@ -113,7 +113,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.FK5
                         break;
                     }
 
-                    _messageCollection.Add(new InvalidBauteilMerkmalException(InvalidBauteilMerkmal.Warning, station
+                    _messageCollection.Add(new InvalidBauteilMerkmalException(InvalidBauteilMerkmal.AktiviereZweitenZulauf, station
                                                                             , DitaTextFactory.TW_TrennstationZweiterZulaufWirdBenoetigt(VolumenstromLsGlobalizer.Global.GetDisplayString(erforderlicherFörderstrom))) { CanDeleteBauteil = false }, MessageLevel.Warning);
                     break;
                 }

@@ -91,7 +91,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                             Komfortkriterien =
                                 {
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe2,
+                                        AnforderungsstufeNachVdi6003.I,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.03),
@@ -99,7 +99,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe3,
+                                        AnforderungsstufeNachVdi6003.II,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.06),
@@ -107,7 +107,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe4,
+                                        AnforderungsstufeNachVdi6003.III,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.07),
@@ -122,7 +122,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                             Komfortkriterien =
                                 {
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe2,
+                                        AnforderungsstufeNachVdi6003.I,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.08),
@@ -130,7 +130,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe3,
+                                        AnforderungsstufeNachVdi6003.II,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.11),
@@ -138,7 +138,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe4,
+                                        AnforderungsstufeNachVdi6003.III,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.11),
@@ -153,7 +153,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                             Komfortkriterien =
                                 {
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe2,
+                                        AnforderungsstufeNachVdi6003.I,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.09),
@@ -161,7 +161,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe3,
+                                        AnforderungsstufeNachVdi6003.II,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.13),
@@ -169,7 +169,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe4,
+                                        AnforderungsstufeNachVdi6003.III,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.16),
@@ -184,7 +184,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                             Komfortkriterien =
                                 {
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe2,
+                                        AnforderungsstufeNachVdi6003.I,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.04),
@@ -192,7 +192,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe3,
+                                        AnforderungsstufeNachVdi6003.II,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.07),
@@ -200,7 +200,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe4,
+                                        AnforderungsstufeNachVdi6003.III,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.08),
@@ -215,7 +215,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                             Komfortkriterien =
                                 {
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe3,
+                                        AnforderungsstufeNachVdi6003.II,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.03),
@@ -223,7 +223,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
                                             }
                                     },
                                     {
-                                        AnforderungsstufeNachVdi6003.Anforderungsstufe4,
+                                        AnforderungsstufeNachVdi6003.III,
                                         new Komfortkriterium
                                             {
                                                 Mindestentnahmerate = Volumenstrom.FromLtrProSek(0.03),
@@ -292,7 +292,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
             if (fließweg.Austoßzeit != null)
                 return BerechneKomfortklasse(verbraucher.HauptBauteil.BauteilSymbolId, entnahmeVolumenstrom, (TimeSpan)fließweg.Austoßzeit);
 
-            return AnforderungsstufeNachVdi6003.Unzureichend;
+            return AnforderungsstufeNachVdi6003.Keine;
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
             // row.
             if (!tabellen
                     .Where(bt => bt.SymbolIds.Contains(verbraucherSymbolId)).Any())
-                return AnforderungsstufeNachVdi6003.Unzureichend;
+                return AnforderungsstufeNachVdi6003.Keine;
 
             // A row is met when the path's delay is no longer than the row's delay and its flow is
             // at least the row's minimum. Example for a washbasin with 0.065 l/s and 15 s: level 2
@@ -332,7 +332,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen
             // Example: a washbasin with a 70 s delay exceeds even the 60 s of level 2, so nothing
             // matches and level 1 is returned.
             if (!anforderungsstufen.Any())
-                return AnforderungsstufeNachVdi6003.Anforderungsstufe1;
+                return AnforderungsstufeNachVdi6003.Null;
 
             // Last takes the final match in the order the entries were added, which is how a
             // Dictionary filled only by Add enumerates them. For these tables that order is level

@@ -42,12 +42,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Nachbereitung
             // InvalidOperationException when a temperature or flow is unset.
             var leitung = auslegungsErgebnis.GetTeilstrecke(kaltwasserKühler.PwcAusgang);
             var compareEntity = auslegungsErgebnis.GetTeilstrecke(kaltwasserKühler.PwccReihenBauteil.Repräsentant)
-                    .GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.KaltwasserBemessungssommer)
+                    .GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Kaltwasserzirkulation)
                     .GetTrinkwasserDaten();
 
             var leistung = BerechneLeistung(
                     compareEntity.AusgangsTemperatur.Value,
-                    leitung.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.KaltwasserBemessungssommer)
+                    leitung.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Kaltwasserzirkulation)
                     .GetTrinkwasserDaten().EingangsTemperatur.Value,
                     compareEntity.Volumenstrom.Value);
             

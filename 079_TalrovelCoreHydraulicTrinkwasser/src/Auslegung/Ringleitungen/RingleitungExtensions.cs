@@ -8,6 +8,7 @@
  */
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 

@@ -80,7 +80,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
                 }
                 // Thrown only after every message has been added, so the user sees all findings
                 // rather than just the first.
-                throw new FatalServiceException(DitaTextFactory.UengueltigeRingleitungGefunden());
+                throw new FatalServiceException(Talrovel.Common.Exceptions.DitaText.UengueltigeRingleitungGefunden());
             }
         }
 
@@ -158,7 +158,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
             {
                 // Takes the other segments at the node where flow enters this segment: the start
                 // node for Stromab, otherwise the end node.
-                var anknüpfendeTeilstrecken = (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Stromab ? teilstrecke.StartNode : teilstrecke.EndNode).Teilstrecken.Where(ts => ts != teilstrecke).ToArray();
+                var anknüpfendeTeilstrecken = (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonStartNachEnde ? teilstrecke.StartNode : teilstrecke.EndNode).Teilstrecken.Where(ts => ts != teilstrecke).ToArray();
                 // A cold-water segment inside the sub-network, or the first cold-water neighbour,
                 // counts as a flushing line behind the ring. In that case the circulation check is
                 // skipped for this segment.
@@ -178,9 +178,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
                         // The text is chosen by the medium: TrinkwasserWarmZirk gives the PWH
                         // text, TrinkwasserZirk gives the PWC text, and any other medium gives the
                         // generic text.
-                        var dittaKey = massgebendeZirkulationStrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.TrinkwasserWarmZirk
+                        var dittaKey = massgebendeZirkulationStrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH_C
                                            ? DitaTextFactory.UngueltigePwhZirkulationHinterRing()
-                                           : (massgebendeZirkulationStrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.TrinkwasserZirk ? DitaTextFactory.UngueltigePwcZirkulationHinterRing() : DitaTextFactory.UngueltigeTeilstreckeHinterRing());
+                                           : (massgebendeZirkulationStrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.KaltwasserZirkulation ? DitaTextFactory.UngueltigePwcZirkulationHinterRing() : DitaTextFactory.UngueltigeTeilstreckeHinterRing());
                         var exception = new InvalidTeilstreckenException(massgebendeZirkulationStrecke, dittaKey);
                         messages.Add(Talrovel.Common.UiServices.Messages.MessageFactory.CreateMessage(exception, MessageLevel.Error));
                     }
@@ -202,7 +202,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
                 // and passes.
                 if (!string.IsNullOrEmpty(verbraucher.Merkmale.NutzungseinheitId))
                 {
-                    var exception = new InvalidBauteilMerkmalException(InvalidBauteilMerkmal.NutzungseinheitZugewiesen, verbraucher,
+                    var exception = new InvalidBauteilMerkmalException(InvalidBauteilMerkmal.DeaktiviereNutzungsEinheitInRing, verbraucher,
                         DitaTextFactory.EinVomRingVersorgterVerbraucherDarfKeinerNutzungseinheitAngehoeren());
                     messages.Add(Talrovel.Common.UiServices.Messages.MessageFactory.CreateMessage(exception, MessageLevel.Warning));
                 }

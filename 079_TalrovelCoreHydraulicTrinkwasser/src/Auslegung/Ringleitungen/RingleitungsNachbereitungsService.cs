@@ -26,6 +26,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Services.Properties;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Berechnung.Ringleitungsberechnung;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
 {

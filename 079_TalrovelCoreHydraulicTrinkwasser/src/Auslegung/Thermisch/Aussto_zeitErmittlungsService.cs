@@ -26,7 +26,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using WasserFluid = Talrovel.Common.Physics.Fluids.Wasser.Fluid;
+using Talrovel.Common.Physics.Fluids;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
 {
@@ -86,7 +86,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
 
             switch (ausstoßzeitBerechnungsArt)
             {
-                case AusstoßzeitBerechnungsArt.Durchfluss:
+                case AusstoßzeitBerechnungsArt.VolumenstromBeiFließdruck:
                     if (verbraucher.Produkt?.ObererDurchfluss == null || verbraucher.Produkt.ObererDurchfluss == Volumenstrom.Zero)
                         return Volumenstrom.Zero;
 
@@ -99,7 +99,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
                     zapfVolumenstrom = EntnahmeArmaturKennline.BerechneEntnahmeVolumenstromAnhandOberenDurchfluss(verbraucher.Produkt.ObererDurchfluss.Value, fließdruck);
                     break;
 
-                case AusstoßzeitBerechnungsArt.Geodätisch:
+                case AusstoßzeitBerechnungsArt.VolumenstromBeiRuhedruck:
                     {
                         if (verbraucher.Produkt?.ObererDurchfluss == null || verbraucher.Produkt.ObererDurchfluss == Volumenstrom.Zero)
                             return Volumenstrom.Zero;
@@ -107,7 +107,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
                         var geodätischeHöhendifferenz = fließweg.GetGeodätischeHöhendifferenz();
                         // Takes the minimum supply pressure, converted through hPa into Druck,
                         // minus the static pressure of the height difference. Unlike the
-                        // Durchfluss branch, exactly zero pressure is still passed to the
+                        // VolumenstromBeiFließdruck branch, exactly zero pressure is still passed to the
                         // characteristic.
                         var fließdruck2 = Druck.FromHPa(fließweg.GetMindestVersorgungsdruck().InHPa) - DruckVerlust.FromHeight(geodätischeHöhendifferenz);
                         if (fließdruck2 < Druck.Zero)
@@ -117,7 +117,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
                         break;
                     }
 
-                case AusstoßzeitBerechnungsArt.NennVolumenstrom:
+                case AusstoßzeitBerechnungsArt.VolumenstromVr:
                     {
                         if (verbraucher.Produkt?.ObererDurchfluss == null || verbraucher.Produkt.ObererDurchfluss == Volumenstrom.Zero)
                             return Volumenstrom.Zero;
@@ -174,7 +174,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
         {
             // Takes the trailing run of hot-water sections, including circulating ones, whose
             // outlet temperature BerechneZapfprofil then uses.
-            var zapfTeilstrecken = fließweg.Teilstrecken.Reverse().TakeWhile(t => t.Medium == Medium.HeißWasser).Cast<Teilstrecke>().ToArray();
+            var zapfTeilstrecken = fließweg.Teilstrecken.Reverse().TakeWhile(t => t.Medium == Medium.PWH).Cast<Teilstrecke>().ToArray();
             return BerechneZapfprofil(fließweg, zapfTeilstrecken, maxStagnationszeit, ausstoßzeitBerechnungsArt);
         }
 
@@ -193,7 +193,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
             var wärmeDurchgungskoeffizientRohr = _wärmeVerlusteBerechnungsService.BerechneWärmeDurchgangskoeffizient(teilstrecke.Rohr, teilstrecke.Dämmung);
             // Density is always taken at 20 °C, whatever the water temperature.
             var sekunden =
-                -((WasserFluid.SpezifischeWärmekapazitätMittel.WattSecProKgUndKelvin * WasserFluid.GetDichte(Temperatur.FromGradC(20)).InKgProM3 * Volumen.FromLtr(teilstrecke.Rohr.InhaltInLiterProMeter).InM3) /
+                -((Wasser.Fluid.SpezifischeWärmekapazitätMittel.WattSecProKgUndKelvin * Wasser.Fluid.GetDichte(Temperatur.FromGradC(20)).InKgProM3 * Volumen.FromLtr(teilstrecke.Rohr.InhaltInLiterProMeter).InM3) /
                   wärmeDurchgungskoeffizientRohr.InWattProMeterKelvin) *
                 Math.Log((umgebungsTemperatur - zielTemperaturTeilstrecke) / temperaturdifferenzUmgebung);
 
@@ -225,7 +225,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
 
             var wärmeDurchgungskoeffizientRohr = _wärmeVerlusteBerechnungsService.BerechneWärmeDurchgangskoeffizient(teilstrecke.Rohr, teilstrecke.Dämmung);
             var exponent = -wärmeDurchgungskoeffizientRohr.InWattProMeterKelvin * stagnationszeit.TotalSeconds /
-                           (WasserFluid.SpezifischeWärmekapazitätMittel.WattSecProKgUndKelvin * WasserFluid.GetDichte(Temperatur.FromGradC(20)).InKgProM3 * Volumen.FromLtr(teilstrecke.Rohr.InhaltInLiterProMeter).InM3);
+                           (Wasser.Fluid.SpezifischeWärmekapazitätMittel.WattSecProKgUndKelvin * Wasser.Fluid.GetDichte(Temperatur.FromGradC(20)).InKgProM3 * Volumen.FromLtr(teilstrecke.Rohr.InhaltInLiterProMeter).InM3);
 
             return umgebungsTemperatur - temperaturdifferenz * Math.Pow(Math.E, exponent);
         }
@@ -268,7 +268,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
         private IEnumerable<Teilstrecke> GetZuSpülendeTeilstreckenPwh(IPwcPwhEntnahmeFließweg fließweg)
         {
             // Circulating hot sections stay warm, so only the non-circulating tail needs flushing.
-            var teilstreckenAb60Grad = fließweg.Teilstrecken.Reverse().TakeWhile(t => !t.IstZirkulierend && t.Medium == Medium.HeißWasser);
+            var teilstreckenAb60Grad = fließweg.Teilstrecken.Reverse().TakeWhile(t => !t.IstZirkulierend && t.Medium == Medium.PWH);
             return teilstreckenAb60Grad;
         }
 
@@ -281,7 +281,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
             var zapfVolumenstrom = BerechneZapfvolumenstrom(fließweg, ausstoßzeitBerechnungsArt);
             if (zapfVolumenstrom == Volumenstrom.Zero)
                 return null;
-            if (zapfTeilstrecken.Any(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserZirkulationsleitung && ts.AuslegungsFall.GetTrinkwasserDaten().IstGespült == false && !ts.IstZirkulierend))
+            if (zapfTeilstrecken.Any(ts => ts.Medium == Medium.PWH_C && ts.AuslegungsFall.GetTrinkwasserDaten().IstGespült == false && !ts.IstZirkulierend))
                 return null;
             var zapfProfil = new List<KeyValuePair<Teilstrecke, WertePaar>>();
 
@@ -319,14 +319,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
                 switch (fließweg.Medium)
                 {
                     case Medium.PWC:
-                    case Medium.KaltWasserZirku:
+                    case Medium.KaltwasserZirkulation:
                     case Medium.PWCMitNachtSpeicher:
                         // Cold media end at the summer inlet temperature; any other medium adds no
                         // final point.
                         var temp = ersteTeilstrecke.AuslegungsFall.GetTrinkwasserDaten().KaltWasserEintrittsTemperaturSommer.Value;
                         zapfProfil.Add(new KeyValuePair<Teilstrecke, WertePaar>(ersteTeilstrecke, new WertePaar(aktuelleZeit.TotalSeconds, temp.InGradC)));
                         break;
-                    case Medium.HeißWasser:
+                    case Medium.PWH:
                         var temp2 = ersteTeilstrecke.AuslegungsTemperatur.Value;
                         zapfProfil.Add(new KeyValuePair<Teilstrecke, WertePaar>(ersteTeilstrecke, new WertePaar(aktuelleZeit.TotalSeconds, temp2.InGradC)));
                         break;
@@ -346,9 +346,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
             {
                 case Medium.PWC:
                 case Medium.PWCMitNachtSpeicher:
-                case Medium.KaltWasserZirku:
+                case Medium.KaltwasserZirkulation:
                     return BetriebsFall.PwcZirkulation;
-                case Medium.HeißWasser:
+                case Medium.PWH:
                     return BetriebsFall.PwhZirkulation;
                 default:
                     throw new ArgumentException($"Für das Medium '{medium}' kann kein Zirkulationsbetriebsfall bestimmt werden", nameof(medium));

@@ -76,8 +76,8 @@ public class ThermoBoxVorAuslegungsService
     var zirkulationsKreis = zirkulationsAnlage.ZirkulationsKreise.First(); // Es wird immer der erste Kreis hergenommen, wir gehen davon aus, dass die Systeme ohne Mantel sind.
     // Peak flow comes from the first supply section in the peak case, circulation flow from the
     // last return section in the circulation peak case.
-    var spitzenVolumenstrom = ( (FluidTeilstreckenErgebnis)zirkulationsKreis.ErsteVorlaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.Spitzenstrom ).GetTrinkwasserDaten() ).Volumenstrom!.Value;
-    var zirkulationsVolumenstrom = ( (FluidTeilstreckenErgebnis)zirkulationsKreis.LetzteRücklaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.ZirkulationSpitzenstrom ).GetTrinkwasserDaten() ).Volumenstrom!.Value;
+    var spitzenVolumenstrom = ( (FluidTeilstreckenErgebnis)zirkulationsKreis.ErsteVorlaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.Entnahme ).GetTrinkwasserDaten() ).Volumenstrom!.Value;
+    var zirkulationsVolumenstrom = ( (FluidTeilstreckenErgebnis)zirkulationsKreis.LetzteRücklaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation ).GetTrinkwasserDaten() ).Volumenstrom!.Value;
 
     ErmittleThermoBoxProdukt( thermoBox, spitzenVolumenstrom, zirkulationsVolumenstrom );
   }
@@ -100,11 +100,11 @@ public class ThermoBoxVorAuslegungsService
 
     // The demand is the draw-off power, plus the circulation power only when a circulation flow is
     // passed in.
-    var geforderteLeistung = Fluids.Wasser.Fluid.ConvertVolumenstromToLeistung( spitzenVolumenstrom, _pwcTemperatur, _pwhTemperatur );
+    var geforderteLeistung = Talrovel.Common.Physics.Fluids.Wasser.Fluid.ConvertVolumenstromToLeistung( spitzenVolumenstrom, _pwcTemperatur, _pwhTemperatur );
 
     if (zirkulationsVolumenstrom != null)
     {
-      geforderteLeistung += Fluids.Wasser.Fluid.ConvertVolumenstromToLeistung( zirkulationsVolumenstrom.Value, _pwhcTemperatur, _pwhTemperatur );
+      geforderteLeistung += Talrovel.Common.Physics.Fluids.Wasser.Fluid.ConvertVolumenstromToLeistung( zirkulationsVolumenstrom.Value, _pwhcTemperatur, _pwhTemperatur );
     }
 
     // Sorting ascending and taking the first entry that reaches the demand yields the smallest

@@ -21,6 +21,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
 using Talrovel.Common.UiServices.Messages;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Ergebnisse.Verteilung
@@ -84,11 +85,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Ergebnisse.Verteilung
                         {
                             if (vorgänger == null)
                             {
-                                messages.Add(enthärter, MessageFactory.CreateMessage(new InvalidBauteilException(enthärter, DitaTextFactory.TW_EnthaerterOhneWasserhaerte()), MessageLevel.ErrorMessage));
+                                messages.Add(enthärter, MessageFactory.CreateMessage(new InvalidBauteilException(enthärter, DitaTextFactory.TW_EnthaerterOhneWasserhaerte()), MessageLevel.Error));
                             }
                             else if (vorgänger.Value <= enthärter.Merkmale.ZielWasserhärte)
                             {
-                                messages.Add(enthärter, MessageFactory.CreateMessage(new InvalidBauteilException(enthärter, DitaTextFactory.TW_UeberfluessigerEnthaerter(vorgänger.Value.GetGlobalDisplayString(), enthärter.Merkmale.ZielWasserhärte.GetGlobalDisplayString())), MessageLevel.WarningMessage));
+                                messages.Add(enthärter, MessageFactory.CreateMessage(new InvalidBauteilException(enthärter, DitaTextFactory.TW_UeberfluessigerEnthaerter(vorgänger.Value.GetGlobalDisplayString(), enthärter.Merkmale.ZielWasserhärte.GetGlobalDisplayString())), MessageLevel.Warning));
                             }
                         }
 

@@ -70,16 +70,16 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Druckstufen
 
 		private Einbauteil BestimmeAnfangsEinbauteil(ITrinkwasserFließweg fließweg)
 		{
-			// TWW and TWW_Warm_Zirkulation paths use the last non-generated fitting of the first
-			// segment, Kalt_Wasser_Kühlung the last of the last segment, and any other medium the
+			// PWH and PWH_C paths use the last non-generated fitting of the first
+			// segment, KaltwasserZirkulation the last of the last segment, and any other medium the
 			// first of the first segment. First and Last throw if a path has no segments or only
 			// generated parts.
-			if (fließweg.Medium == Medium.TWW || fließweg.Medium == Medium.TWW_Warm_Zirkulation)
+			if (fließweg.Medium == Medium.PWH || fließweg.Medium == Medium.PWH_C)
 			{
 				return fließweg.Teilstrecken.First().Einbauteile.Last(e => !e.HauptBauteil.IstGeneriertesBauteil);
 			}
 
-			if (fließweg.Medium == Medium.Kalt_Wasser_Kühlung)
+			if (fließweg.Medium == Medium.KaltwasserZirkulation)
 			{
 				return fließweg.Teilstrecken.Last().Einbauteile.Last(e => !e.HauptBauteil.IstGeneriertesBauteil);
 			}

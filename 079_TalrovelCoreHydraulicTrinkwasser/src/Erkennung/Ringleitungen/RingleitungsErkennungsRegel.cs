@@ -239,7 +239,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
             // This must run before orientation. The direction walk stops at the first node where a
             // section without the ring type attaches, so unmarked ring sections would stop it at
             // once.
-            SetzeTeilstreckenTypAusZeichnung(teilstreckenDesRingesInklusiveDerRingTstücke, TeilstreckenTyp.Trinkwasser_Ring);
+            SetzeTeilstreckenTypAusZeichnung(teilstreckenDesRingesInklusiveDerRingTstücke, TeilstreckenTyp.Trinkwasser.StockwerksRingleitung);
 
             SetzeInitialeFließrichtungen(ringleitungBeginnendesBauteil, teilstreckenDesRings);
 
@@ -288,7 +288,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
 
             // interne Strömungsteilerteilstrecke und Abgangsteilstrecke haben die gleiche Fließrichtung
             durchgangsTeilstrecke.AuslegungsFall.Fließrichtung =
-                durchgangsTeilstrecke.StartNode == ausgangsNode ? Fließrichtung.Vorwärts : Fließrichtung.Rückwärts;
+                durchgangsTeilstrecke.StartNode == ausgangsNode ? Fließrichtung.VonStartNachEnde : Fließrichtung.VonEndeNachStart;
 
             durchgangsTeilstrecke.AuslegungsFließrichtung =
                 durchgangsTeilstrecke.AuslegungsFall.Fließrichtung;
@@ -298,19 +298,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
             // Beginnend mit der 1. Teilstrecke... alle anderen Teilstrecken des Rings werden an der vorherigen Teilstrecke ausgerichtet
             foreach (TrinkwasserTeilstrecke teilstrecke in ringTeilstrecken)
             {
-                // A section is Vorwärts when it starts at the current node and Rückwärts
+                // A section is VonStartNachEnde when it starts at the current node and VonEndeNachStart
                 // otherwise; either way the walk moves on to the section's far node.
                 if (teilstrecke.StartNode == ausgangsNode)
                 {
-                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.Vorwärts;
-                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.Vorwärts;
+                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonStartNachEnde;
+                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonStartNachEnde;
 
                     ausgangsNode = teilstrecke.EndNode;
                 }
                 else
                 {
-                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.Rückwärts;
-                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.Rückwärts;
+                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonEndeNachStart;
+                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonEndeNachStart;
 
                     ausgangsNode = teilstrecke.StartNode;
                 }
@@ -319,7 +319,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
                 if (ausgangsNode.Teilstrecken.Any(ts =>
                     {
                         var teilstreckenTyp = ts.Merkmale.TeilstreckenTypAusZeichnung;
-                        return teilstreckenTyp == null || teilstreckenTyp != TeilstreckenTyp.Trinkwasser_Ring;
+                        return teilstreckenTyp == null || teilstreckenTyp != TeilstreckenTyp.Trinkwasser.StockwerksRingleitung;
                     })
                 )
                 {
@@ -349,7 +349,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
                 zugang.StartNode : zugang.EndNode;
 
             // ...bis zum Formstück (teilstreckeMitFittings) werden auch alle anderen Teilstrecken des Rings an der zuvor festgelegten Teilstrecke ausgerichtet
-            foreach (TrinkwasserTeilstrecke teilstrecke in ringTeilstrecken.ToArray().Reverse())
+            foreach (TrinkwasserTeilstrecke teilstrecke in Enumerable.Reverse(ringTeilstrecken.ToArray()))
             {
                 // The backward walk starts at the Zugang section's node shared with the internal
                 // section (EndNode when StartNode is not shared) and orients sections in reverse
@@ -362,15 +362,15 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
 
                 if (teilstrecke.StartNode == ausgangsNode)
                 {
-                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.Vorwärts;
-                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.Vorwärts;
+                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonStartNachEnde;
+                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonStartNachEnde;
 
                     ausgangsNode = teilstrecke.EndNode;
                 }
                 else
                 {
-                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.Rückwärts;
-                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.Rückwärts;
+                    teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonEndeNachStart;
+                    teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonEndeNachStart;
 
                     ausgangsNode = teilstrecke.StartNode;
                 }
@@ -378,8 +378,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
 
             // Once both halves are oriented, the internal section is left with no design
             // direction.
-            durchgangsTeilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.Undefiniert;
-            durchgangsTeilstrecke.AuslegungsFließrichtung = Fließrichtung.Undefiniert;
+            durchgangsTeilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.Unbekannt;
+            durchgangsTeilstrecke.AuslegungsFließrichtung = Fließrichtung.Unbekannt;
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
             public TrinkwasserTeilstrecke EingangsTeilstrecke => TryGetAbgehendeTeilstrecke(Bauteil.Eingang);
 
             /// <summary>
-            /// Vorwärts when the Abgang section's StartNode also holds the internal section, so the
+            /// VonStartNachEnde when the Abgang section's StartNode also holds the internal section, so the
             /// search follows that section from its start.
             /// </summary>
             public Fließrichtung StartDurchflussRichtung
@@ -408,8 +408,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
                 get
                 {
                     return AbgangsTeilstrecke.StartNode.Teilstrecken.Contains(InterneTeilstrecke)
-                        ? Fließrichtung.Vorwärts
-                        : Fließrichtung.Rückwärts;
+                        ? Fließrichtung.VonStartNachEnde
+                        : Fließrichtung.VonEndeNachStart;
                 }
             }
 

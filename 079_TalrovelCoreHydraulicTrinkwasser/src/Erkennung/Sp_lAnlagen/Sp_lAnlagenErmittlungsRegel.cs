@@ -79,9 +79,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.SpülAnlagen
                         return vorlaufteilstrecken;
                         
                     }
-                    // A connection is also accepted if it exists only in the PWCS operating case
+                    // A connection is also accepted if it exists only in the flushing (Spülung) operating case
                     // rather than in the design case.
-                    if (trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PWCS).AbgehendeTeilstrecken.Contains(ruckLaufFliesswegletzteTeilstrecke))
+                    if (trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Spülung).AbgehendeTeilstrecken.Contains(ruckLaufFliesswegletzteTeilstrecke))
                     {
                         return vorlaufteilstrecken;
                     }

@@ -34,7 +34,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken {
 			foreach (TrinkwasserTeilstrecke teilstrecke in druckstufe.Teilstrecken) {
 				// Overwrites any earlier value, so every section here starts from a non-null flag
 				// that is true only for flush water.
-				teilstrecke.AuslegungsFall.GetTrinkwasserDaten().IstGespült = teilstrecke.Medium == Medium.Spülwasser;
+				teilstrecke.AuslegungsFall.GetTrinkwasserDaten().IstGespült = teilstrecke.Medium == Medium.Spüllauf;
 			}
 
 			IEntnahmeFließweg[] entnahmeFließwege = druckstufe.Fließwege.OfType<IEntnahmeFließweg>().ToArray();

@@ -24,7 +24,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege.Merkmale;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;

@@ -1,6 +1,6 @@
 /*
  * Keeps the wall plate of each section's single consumer in line with how that consumer is
- * connected. Consumers without a direct connection, or sitting on the branch of a three-way
+ * connected. Consumers not connected through a wall plate, or sitting on the branch of a three-way
  * branching that carries a consumer at its branch, lose their plate. A plate is created only when
  * the section holds none yet.
  */
@@ -33,7 +33,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             {
                 return;
             }
-            if (((VerbraucherMerkmale)verbraucher.Merkmale).StandardAnbindeArt != StandardAnbindeArt.Direkt)
+            if (((VerbraucherMerkmale)verbraucher.Merkmale).StandardAnbindeArt != StandardAnbindeArt.Wandscheibe)
             {
                 verbraucher.SetzeWandscheibe(null);
                 return;

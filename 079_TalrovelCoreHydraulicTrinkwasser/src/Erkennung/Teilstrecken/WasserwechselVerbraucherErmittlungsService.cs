@@ -282,7 +282,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 		private bool IstRingTeilstrecke(Core.Hydraulic.Teilstrecken.Teilstrecke teilstrecke)
 		{
 			return teilstrecke.Merkmale.TeilstreckenTypAusZeichnung ==
-			       Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Trinkwasser_Ringleitung;
+			       Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Trinkwasser.StockwerksRingleitung;
 		}
 
 	    /// <summary>

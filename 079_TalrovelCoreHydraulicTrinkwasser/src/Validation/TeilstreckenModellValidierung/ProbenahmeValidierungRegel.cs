@@ -116,7 +116,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
             // Pumps on cold or warm paths are ignored here.
-            if (fließweg.Medium != Medium.TW_Zirkulation) return;
+            if (fließweg.Medium != Medium.PWH_C) return;
             if (bauteil is not Pumpe pumpe) return;
 
             // The upstream search uses the incoming segments, so this check and
@@ -181,7 +181,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
             // Softening units on warm or circulation paths are not checked.
-            if (fließweg.Medium != Medium.TW_Kalt) return;
+            if (fließweg.Medium != Medium.PWC) return;
             if (bauteil is not Enthärtungsanlage enthärtungsanlage) return;
 
             // Collects the parts before the unit from the current and incoming segments.
@@ -230,7 +230,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             Teilstrecke[] abgehendeTeilstrecken,
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
-            if (fließweg.Medium != Medium.TW_Kalt) return;
+            if (fließweg.Medium != Medium.PWC) return;
             if (bauteil is not Enthärtungsanlage enthärtungsanlage) return;
 
             // Collects the parts after the unit from the current and outgoing segments.
@@ -276,7 +276,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             Teilstrecke[] abgehendeTeilstrecken,
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
-            if (fließweg.Medium != Medium.TW_Kalt) return;
+            if (fließweg.Medium != Medium.PWC) return;
             if (bauteil is not DruckErhöhungsAnlage druckErhöhungsAnlage) return;
             // Skips segments that do not contain the StartBauteil, so the check runs only where
             // the booster's start part actually sits.
@@ -329,7 +329,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             Teilstrecke[] eingehendeTeilstrecken,
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
-            if (fließweg.Medium != Medium.TW_Kalt) return;
+            if (fließweg.Medium != Medium.PWC) return;
             if (bauteil is not DruckErhöhungsAnlage druckErhöhungsAnlage) return;
             // Skips segments that do not contain the Verbraucher part of the booster.
             if (!teilstrecke.Einbauteile.Contains(druckErhöhungsAnlage.Verbraucher)) return;
@@ -382,7 +382,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             Teilstrecke[] abgehendeTeilstrecken,
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
-            if (fließweg.Medium != Medium.TW_Warm) return;
+            if (fließweg.Medium != Medium.PWH) return;
             if (bauteil is not ITrinkwasserErwärmerMitZirkulation twEqp) return;
             // Skips segments that do not contain the heater's PwhAusgangsBauteil.
             if (!teilstrecke.Einbauteile.Contains(twEqp.PwhAusgangsBauteil)) return;
@@ -437,7 +437,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             Teilstrecke[] eingehendeTeilstrecken,
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
-            if (fließweg.Medium != Medium.TW_Warm) return;
+            if (fließweg.Medium != Medium.PWH) return;
             if (bauteil is not ITrinkwasserErwärmerMitZirkulation twEqp) return;
             // Skips segments that do not contain PwcEingangsBauteil.
             if (!teilstrecke.Einbauteile.Contains(twEqp.PwcEingangsBauteil)) return;
@@ -496,7 +496,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             if (bauteil is not Wasserzähler wasserzähler) return;
 
             // Meters on segments of any other TeilstreckenTyp produce no result and no message.
-            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser)
+            if (teilstrecke.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true)
             {
                 // The parts after the meter are gathered from its own segment and the outgoing
                 // ones.
@@ -551,7 +551,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.TeilstreckenMo
             IDictionary<ValidationKey, IDictionary<string, TeilstreckenValidationResult>> validierteBauteile)
         {
             // Only circulation paths are considered.
-            if (fließweg.Medium != Medium.TW_Zirkulation) return;
+            if (fließweg.Medium != Medium.PWH_C) return;
             if (bauteil is not RegulierVentil regulierVentil) return;
 
             // Looks up the first RegulierVentil among the flow path's components in their listed

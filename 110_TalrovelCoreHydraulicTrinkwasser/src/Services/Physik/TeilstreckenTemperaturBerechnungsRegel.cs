@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik
             var wärmeverlust = _wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(Wasser.Fluid, teilstrecke,
                 trinkwasserDaten.EingangsTemperatur.Value,
                 trinkwasserDaten.Volumenstrom.Value,
-                zirkulationsBetriebsFall == BetriebsFall.Zirkulation ? AnzurechnendeWärmeVerluste.Gesamtkanal : AnzurechnendeWärmeVerluste.Leitungsseitig);
+                zirkulationsBetriebsFall == BetriebsFall.PwhZirkulation ? AnzurechnendeWärmeVerluste.Gesamtkanal : AnzurechnendeWärmeVerluste.Leitungsseitig);
 
             teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(zirkulationsBetriebsFall)
                 .AddErgebnis(new WärmeVerlustEffektiv(wärmeverlust));

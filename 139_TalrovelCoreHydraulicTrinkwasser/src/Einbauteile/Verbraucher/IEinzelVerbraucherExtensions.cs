@@ -3,6 +3,8 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
+using Talrovel.Messages.Services;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
 {
@@ -23,7 +25,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
             }
             catch (Exception exception)
             {
-                throw new InvalidBauteilException(einzelVerbraucher.HauptBauteil, DitaText.VolumenstromUnbekannt(), exception);
+                throw new InvalidBauteilException(einzelVerbraucher.HauptBauteil, DitaTextFactory.VolumenstromUnbekannt(), exception);
             }
         }
 

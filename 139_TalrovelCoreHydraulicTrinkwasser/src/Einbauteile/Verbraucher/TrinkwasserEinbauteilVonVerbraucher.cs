@@ -5,6 +5,7 @@ using System.Windows.Media.Media3D;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Media;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 

@@ -16,7 +16,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.ThermoTr
         /// and the two resistance codes below.
         /// </summary>
         public override string[] TypNamen { get { return new[] { Resources.BauteilTyp_Thermotrenner_PWH }; } }
-        public override VerzweigungsBauteilTyp VerzweigungsBauteilTyp { get { return VerzweigungsBauteilTyp.Thermotrenner_PWH; } }
+        public override VerzweigungsBauteilTyp VerzweigungsBauteilTyp { get { return VerzweigungsBauteilTyp.PwhThermoTrenner; } }
         /// <summary>
         /// Resistance code used for the consumer branch outlet of the hot-water separator.
         /// </summary>

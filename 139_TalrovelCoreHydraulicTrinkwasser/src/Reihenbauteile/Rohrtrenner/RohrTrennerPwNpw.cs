@@ -137,12 +137,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Rohrtrenne
                 new Bauteile.Anschlüsse.TrinkwasserAnschluss
             {
                 Anschlusstyp = Anschlusstyp.Verbrauch,
-                Medium = Medium.PW,
+                Medium = Talrovel.Common.Domaintypes.Hydraulik.Medium.PW,
                 Name = "PW"
             }, new Bauteile.Anschlüsse.TrinkwasserAnschluss
             {
                 Anschlusstyp = Anschlusstyp.Verteilung,
-                Medium = Medium.PW,
+                Medium = Talrovel.Common.Domaintypes.Hydraulik.Medium.PW,
                 Name = "PW-int"
             });
         }

@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventi
 
 	public class AbsperrbaresEntnahmeSpülventilB : EntnahmeSpülventilB {
 
-		public AbsperrbaresEntnahmeSpülventilB() : base (true) { }
+		public AbsperrbaresEntnahmeSpülventilB() : base () { }
 
 	}
 }

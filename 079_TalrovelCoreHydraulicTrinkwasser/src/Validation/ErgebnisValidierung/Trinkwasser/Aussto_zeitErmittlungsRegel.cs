@@ -84,14 +84,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                 // and discharge time.
                 if (einzelEntnahmeFließweg.Medium == Medium.Kaltwasser ||
                     einzelEntnahmeFließweg.Medium == Medium.Warmwasser ||
-                    einzelEntnahmeFließweg.Medium == Medium.RezirkulierendesKaltwasser ||
-                    einzelEntnahmeFließweg.Medium == Medium.RezirkulierendesWarmwasser)
+                    einzelEntnahmeFließweg.Medium == Medium.KaltwasserZirkulation ||
+                    einzelEntnahmeFließweg.Medium == Medium.PWH_C)
                 {
                     // A single unflushed, non-circulating drinking-water segment makes the whole
                     // path's discharge time unusable, so the time is cleared and no flow rate is
                     // computed.
                     if (einzelEntnahmeFließweg.Teilstrecken.Any(
-                        ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser &&
+                        ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true &&
                         ts.AuslegungsFall.GetTrinkwasserDaten().IstGespült == false &&
                         ts.IstZirkulierend == false))
                     {
@@ -113,8 +113,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                             einzelEntnahmeFließweg.Austoßzeit = einzelEntnahmeFließweg.GetAusstoßzeitPwh();
                         }
                         else if (einzelEntnahmeFließweg.Medium == Medium.Kaltwasser ||
-                                 einzelEntnahmeFließweg.Medium == Medium.RezirkulierendesKaltwasser ||
-                                 einzelEntnahmeFließweg.Medium == Medium.RezirkulierendesWarmwasser)
+                                 einzelEntnahmeFließweg.Medium == Medium.KaltwasserZirkulation ||
+                                 einzelEntnahmeFließweg.Medium == Medium.PWH_C)
                         {
 
                             einzelEntnahmeFließweg.Austoßzeit = _ausstoßzeitErmittlungsService.GetAusstoßzeitBeiKaltwasser(einzelEntnahmeFließweg, options.MaxPwcTemperatur, options.MaxStagnationszeit);
@@ -127,7 +127,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                             einzelEntnahmeFließweg.Austoßzeit = null;
                         }
                         else if (einzelEntnahmeFließweg.Austoßzeit > options.MaxAusstoßzeit &&
-                                 einzelEntnahmeFließweg.Medium != Medium.RezirkulierendesKaltwasser && einzelEntnahmeFließweg.Medium != Medium.RezirkulierendesWarmwasser)
+                                 einzelEntnahmeFließweg.Medium != Medium.KaltwasserZirkulation && einzelEntnahmeFließweg.Medium != Medium.PWH_C)
                         {
                             // The warning is attached to the path's last segment.
                             var teilstreckeMitHoechsterStagnationsTemperatur = einzelEntnahmeFließweg.Teilstrecken.Last();
@@ -147,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             // Recirculating paths never raise the warning above, so the success message needs at
             // least one non-recirculating path in the set. It is offered whether or not the loop
             // added a warning, and it is keyed by the warning text's name.
-            if (einzelEntnahmeFließwegeMit30SekRegelOded.Any(fw => fw.Medium != Medium.RezirkulierendesKaltwasser && fw.Medium != Medium.RezirkulierendesWarmwasser))
+            if (einzelEntnahmeFließwegeMit30SekRegelOded.Any(fw => fw.Medium != Medium.KaltwasserZirkulation && fw.Medium != Medium.PWH_C))
             {
                 var durationStringMaxStagnationszeit = GetDurationStringMaxStagnationszeit(options.MaxStagnationszeit);
                 var maxAusstoßZeit = options.MaxAusstoßzeit.TotalSeconds.ToString("F0");
@@ -173,7 +173,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             {
                 // Every segment except heating ones gets its stagnation temperature for the
                 // configured maximum stagnation time, which overwrites any earlier value.
-                teilstrecke.GetTrinkwasserDaten().StagnationsTemperatur = _ausstoßzeitErmittlungsService.BerechneStagnationsTemperatur(teilstrecke, options.MaxStagnationszeit, true);
+                teilstrecke.AuslegungsFall.GetTrinkwasserDaten().StagnationsTemperatur = _ausstoßzeitErmittlungsService.BerechneStagnationsTemperatur(teilstrecke, options.MaxStagnationszeit, true);
             }
         }
 
@@ -181,7 +181,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
         {
             // Only cold, recirculating cold and recirculating warm paths get a flush volume, and
             // plain warm-water paths keep whatever value they had.
-            foreach (var fließweg in fließwege.Where(fw => fw.Medium == Common.Domaintypes.Hydraulik.Medium.Kaltwasser || fw.Medium == Common.Domaintypes.Hydraulik.Medium.RezirkulierendesKaltwasser || fw.Medium == Common.Domaintypes.Hydraulik.Medium.RezirkulierendesWarmwasser))
+            foreach (var fließweg in fließwege.Where(fw => fw.Medium == Common.Domaintypes.Hydraulik.Medium.Kaltwasser || fw.Medium == Common.Domaintypes.Hydraulik.Medium.KaltwasserZirkulation || fw.Medium == Common.Domaintypes.Hydraulik.Medium.PWH_C))
             {
                 fließweg.ZuSpülendesPwcVolumen = _ausstoßzeitErmittlungsService.GetZuSpülendesVolumenBeiKaltwasser(fließweg, options.MaxPwcTemperatur, options.MaxStagnationszeit);
             }

@@ -55,7 +55,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 				{
 					// Drinking-water sections are ignored in both comparisons. When two paths have
 					// equal sets, the later one is dropped.
-					if (fehlerHafteFließfege[j].Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp != Teilstrecken.TeilstreckenTyp.Trinkwasser)
+					if (fehlerHafteFließfege[j].Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true)
 					                                                .All(ts => fließweg1.Teilstrecken.Contains(ts)))
 					{
 						fehlerHafteFließfege.RemoveAt(j);
@@ -63,7 +63,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 						// being skipped.
 						j--;
 					}
-					else if (fließweg1.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp != Teilstrecken.TeilstreckenTyp.Trinkwasser)
+					else if (fließweg1.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true)
 					                                    .All(ts => fehlerHafteFließfege[j].Teilstrecken.Contains(ts)))
 					{
 						fehlerHafteFließfege[i] = fehlerHafteFließfege[j];
@@ -92,7 +92,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 				{
 					_messageCollection.Add(message, true);
 				}
-				throw new FatalServiceException(DitaTextFactory.EineZirkulationsleitungDarfKeineDruckregulierendenBauteileEnthalten());
+				throw new FatalServiceException(Talrovel.Common.Exceptions.DitaText.EineZirkulationsleitungDarfKeineDruckregulierendenBauteileEnthalten());
 			}
 		}
 

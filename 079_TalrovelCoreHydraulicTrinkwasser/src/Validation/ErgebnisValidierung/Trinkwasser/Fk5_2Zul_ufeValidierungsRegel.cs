@@ -10,7 +10,6 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Fließwege.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;

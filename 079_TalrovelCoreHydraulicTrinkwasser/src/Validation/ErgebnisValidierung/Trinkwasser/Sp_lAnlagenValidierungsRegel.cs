@@ -42,10 +42,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
             foreach (var teilstrecke in fließwegeMitFehlendemAVentil)
             {
-                // If any section of the path carries Medium.Druckspülwasser, the regulating-valve
+                // If any section of the path carries Medium.KaltwasserZirkulation, the regulating-valve
                 // text is chosen, otherwise the A-valve text; either way the exception is attached
                 // to the path's SammelTeilstrecken.
-                var ex = teilstrecke.Teilstrecken.Any(ts => ts.Medium == Medium.Druckspülwasser)
+                var ex = teilstrecke.Teilstrecken.Any(ts => ts.Medium == Medium.KaltwasserZirkulation)
                              ? new FehlendesBauteilInTeilstreckenException("KALTWASSERREGULIERVENTIL",
                                    teilstrecke.SammelTeilstrecken, DitaTextFactory.SpuelfliesswegMitPwccMussGenauEinRegulierVentilEnthalten()
                                 )

@@ -65,8 +65,8 @@ public class WohnungsÜbergabeStation : KomplexesBauteil, ITrinkwasserErwärmer,
         };
 
         PwcAusgang = new ApparatAlsUnterBauteil(
-            name: "PWC Ausgang",
-            anschlusszuordung: new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
+            unterBauteilBeschreibung: "PWC Ausgang",
+            anschlüsse: new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
             new TrinkwasserAnschluss
             {
                 Anschlusstyp = Anschlusstyp.Eingang,
@@ -84,8 +84,8 @@ public class WohnungsÜbergabeStation : KomplexesBauteil, ITrinkwasserErwärmer,
         };
 
         PwhAusgang = new ApparatAlsUnterBauteil(
-            name: "PWH Ausgang",
-            anschlusszuordung: new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
+            unterBauteilBeschreibung: "PWH Ausgang",
+            anschlüsse: new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
             new TrinkwasserAnschluss
             {
                 Anschlusstyp = Anschlusstyp.Eingang,

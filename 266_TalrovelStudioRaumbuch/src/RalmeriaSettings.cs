@@ -10,7 +10,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using Talrovel.Common.Installation;
-using Talrovel.Common.Installation.Languages;
 using Talrovel.Raumbuch.UI.ralmeria;
 
 namespace Talrovel.Studio.Raumbuch

@@ -7,6 +7,7 @@
  */
 using System.IO;
 using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Common;
 using Talrovel.Licensing;
 using Talrovel.Raumbuch.Infrastructure.Persistence;
 using Talrovel.Studio.Engine.Perspectives;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Input;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Services.Contracts.Configuration;
-using Talrovel.Common.Services.Contracts.WpfServiceContracts;
+using Talrovel.Studio.Engine.Services;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using Talrovel.Printing.Contracts;
 using Talrovel.Raumbuch.Infrastructure.Persistence;

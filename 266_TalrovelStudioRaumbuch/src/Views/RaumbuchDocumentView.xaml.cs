@@ -39,7 +39,7 @@ namespace Talrovel.Studio.Raumbuch.Views
             get { return (RaumbuchDocument)DataContext; }
         }
 
-        private void RaumbuchEditorCtrl_RaumbuchEdited(object sender, Talrovel.Raumbuch.UI.Views.RaumbuchEditedArgs args)
+        private void RaumbuchEditorCtrl_RaumbuchEdited(object sender, Talrovel.Raumbuch.UI.RaumbuchEditedArgs args)
         {
             // The data context stays null until EditDocument has run.
             if(ViewModel != null)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Core.Hydraulic.Contracts.Options.Common;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen;

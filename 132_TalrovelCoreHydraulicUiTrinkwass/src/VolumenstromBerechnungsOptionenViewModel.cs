@@ -17,7 +17,7 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels
         string _defaultNutzungsartId;
         public VolumenstromBerechnungsOptionenViewModel()
         {
-            DefaultNutzungsartId = StandardNutzungsart.Wohnen.ToString();
+            DefaultNutzungsartId = StandardNutzungsart.Wohngebäude.ToString();
             NutzungsArtenFaktor = Verhältnis.Eins;
 
         }

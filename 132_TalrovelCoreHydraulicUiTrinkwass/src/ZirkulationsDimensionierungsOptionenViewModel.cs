@@ -1,7 +1,7 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Core.Hydraulic.Contracts.Options.Common;
+using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.PinkPersistence;
 using System;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts;

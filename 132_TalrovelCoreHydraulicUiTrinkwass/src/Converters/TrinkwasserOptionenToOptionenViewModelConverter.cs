@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Model.Extensions;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Mutable;
 using Talrovel.Core.Hydraulic.UI.Common.Converters;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 
@@ -145,7 +144,7 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters
                     Dämmung = t.GetAsDämmung(),
                     DefaultUmgebungsTemperatur = t.DefaultUmgebungsTemperatur,
                     Medium = t.Medium,
-                    TeilstreckenTyp = t.TeilstreckenTypAsString.FromFullString()
+                    TeilstreckenTyp = TeilstreckenTypConverter.FromFullString(t.TeilstreckenTypAsString)
                 }).ToList<ITeilstreckenTypSpezifischeOption>()
             };
         }
@@ -279,7 +278,7 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters
             return new TeilstreckenTypDimensionierungOptionenModel
             {
                 MaxFließgeschwindigkeit = opt.MaxFließgeschwindigkeit,
-                TeilstreckenTyp = opt.TeilstreckenTypAsString.FromFullString()
+                TeilstreckenTyp = TeilstreckenTypConverter.FromFullString(opt.TeilstreckenTypAsString)
             };
         }
 
@@ -315,13 +314,15 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters
             };
         }
         
-        private static SimulationOptionsViewModel Convert(SimulationOptions opt)
+        public static SimulationOptionsViewModel Convert(SimulationOptions opt)
         {
             return new SimulationOptionsViewModel
             {
                 SimulatePwc = opt.SimulatePwc,
                 SimulatePwh = opt.SimulatePwh,
                 SimulatePwhDesinfection = opt.SimulatePwhDesinfection,
+                SimulationStrategies = (opt.SimulationStrategies ?? new SimulationStrategy[0])
+                    .Select(s => new SimulationStrategyViewModel { StrategyId = s.StrategyId, IsOptional = s.IsOptional, IsActive = s.IsActive }).ToArray(),
             };
         }
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Immutable = Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Contracts.Symbols;
 using Talrovel.Core.Hydraulic.UI.Common.Converters;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen.Enums;
 using TrinkwasserDimensionierungsOptionen = Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable.TrinkwasserDimensionierungsOptionen;
 using Talrovel.Core.Hydraulic.Model.Extensions;
 
@@ -236,7 +234,8 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters
 
         private static SimulationOptions Convert(SimulationOptionsViewModel viewModel)
         {
-            return new SimulationOptions(viewModel.SimulatePwh, viewModel.SimulatePwhDesinfection, viewModel.SimulatePwc);
+            return new SimulationOptions(viewModel.SimulatePwh, viewModel.SimulatePwhDesinfection, viewModel.SimulatePwc,
+                viewModel.SimulationStrategies.Select(s => new SimulationStrategy(s.StrategyId, s.IsOptional, s.IsActive)).ToArray());
         }
 
         private static HydrantOptionen Convert(HydrantOptionenViewModel viewModel)

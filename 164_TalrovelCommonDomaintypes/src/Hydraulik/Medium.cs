@@ -277,5 +277,17 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         EinrohrLeitung,
         // Cold drinking water kept cold by a night storage, a cold medium of the ejection times (079).
         PWCMitNachtSpeicher,
+        // Drinking-water media whose section-type options 132's options view model creates and checks.
+        WarmWater,
+        CompleteWarmWater,
+        ColdWaterBooster,
+        CompleteColdWaterBooster,
+        // Wastewater media the pipe sizing strategies (209) check: drainage water needs DN 100 in ground pipes,
+        // blood and industrial wastewater DN 50 in collecting pipes.
+        Drainagewasser,
+        Blut,
+        IndustrieAbwasser,
+        // Make-up water of a fluid network, fed from cold drinking water (143's section type detection).
+        Nachspeisung,
     }
 }

@@ -19,9 +19,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Diagramme
             // a case of their own get an empty label.
             return (AusstoßzeitBerechnungsArt)value switch
             {
-                AusstoßzeitBerechnungsArt.ÜberMindestdruckMitVr => Resources.AusstoßzeitBerechnungsArtConverter_Vr,
-                AusstoßzeitBerechnungsArt.ÜberMindestruhedruck => Resources.AusstoßzeitBerechnungsArtConverter_bei_Ruhedruck,
-                AusstoßzeitBerechnungsArt.ÜberMindestfließdruck => Resources.AusstoßzeitBerechnungsArtConverter_bei_Fließdruck,
+                AusstoßzeitBerechnungsArt.VolumenstromVr => Resources.AusstoßzeitBerechnungsArtConverter_Vr,
+                AusstoßzeitBerechnungsArt.VolumenstromBeiRuhedruck => Resources.AusstoßzeitBerechnungsArtConverter_bei_Ruhedruck,
+                AusstoßzeitBerechnungsArt.VolumenstromBeiFließdruck => Resources.AusstoßzeitBerechnungsArtConverter_bei_Fließdruck,
 
                 _ => ""
             };

@@ -56,6 +56,9 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
 
         // The insulation of the section still has to be designed (124's insulation service).
         AuslegungDämmungBenötigt,
+
+        // Insulation by the drinking-water rules: 132's options set it on the hot-water pipes.
+        Trinkwasser,
     }
 
     public enum HydraulischerAbschnittsTyp

@@ -253,6 +253,12 @@ NachVornWassererwärmerWarmwasserzirkulationssystem,
             /// </summary>
             [System.ComponentModel.Description(@"Hauswasseranschluss bis 1 m nach HWR")]
 VonHausWasseranschlussbis1mNachHWRLeitung,
+
+            /// <summary>
+            /// Rohr im Schaltbild (132's options insulate the hot-water ones by the drinking-water rules)
+            /// </summary>
+            [System.ComponentModel.Description(@"Rohr im Schaltbild")]
+RohrSchaltbild,
         }
 
         /// <summary>

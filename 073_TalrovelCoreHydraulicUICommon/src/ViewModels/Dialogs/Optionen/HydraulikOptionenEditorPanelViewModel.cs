@@ -115,5 +115,20 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
                 ? CreateViewModelFromCode()
                 : CreateClone(DefaultHydraulicOptionen.Optionen.LoadObject<TModel>());
         }
+
+        private bool _isModified;
+
+        /// <summary>
+        /// Set by the panels when the user changes a value.
+        /// </summary>
+        public bool IsModified
+        {
+            get => _isModified;
+            set
+            {
+                _isModified = value;
+                OnPropertyChanged(nameof(IsModified));
+            }
+        }
     }
 }

@@ -12,6 +12,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
     TrinkwasserValidierungsOptionenPanel,
     AbwasserRegenwasserOptionenPanel,
     // The validation rule options editor (224's ValiderungsOptionenEditorDialog) opens on this panel.
-    Validierung
+    Validierung,
+    Rohre
   }
 }

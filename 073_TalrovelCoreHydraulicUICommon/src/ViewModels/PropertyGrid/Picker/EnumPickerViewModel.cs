@@ -2,8 +2,8 @@
  * Adapts an enum or nullable-enum property to the generic picker by wrapping each value in a
  * LocalizedObject paired with its display text. The constructor turns the typed getter and setter
  * into object-based delegates. The getter wraps the current value. The setter unwraps the chosen
- * item's Key, or writes default when nothing is chosen. The base is always given addNoSelection
- * true, while the caller's flag only controls whether the default value is listed.
+ * item's Key, or writes default when nothing is chosen. The caller's addNoSelection flag
+ * controls whether the default value is listed.
  */
 namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker
 {
@@ -41,8 +41,11 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker
                     () => ConvertToLocalizableEnum(getProperty(), noSelectionDisplayName),
                     value => setProperty(value != null ? ((LocalizedObject<TEnumType>)value).Key : default(TEnumType)),
                     getIsUserValue,
-                    getIsEditingEnabled: getIsEditingEnabled,
-                    addNoSelection: true)
+                    null,
+                    getIsEditingEnabled,
+                    null,
+                    true,
+                    null)
         {
         }
 

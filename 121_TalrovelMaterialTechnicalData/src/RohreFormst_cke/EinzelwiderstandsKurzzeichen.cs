@@ -160,5 +160,7 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         Q,
         Transporttasche,
         UmsetzungZwischenStrangKlein,
+        // Two straight inflows meeting at a branch component (124's connection situation of branches).
+        Schenkel,
     }
 }

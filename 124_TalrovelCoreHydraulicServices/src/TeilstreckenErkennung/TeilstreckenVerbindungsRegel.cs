@@ -92,7 +92,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung
         /// </summary>
         private ITeilstreckenNode ErmittleEingangsKnoten(Hydraulic.Teilstrecken.Teilstrecke vorlaufTeilstrecke)
         {
-            if (vorlaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Rücklauf)
+            if (vorlaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 return vorlaufTeilstrecke.EndNode;
             }
@@ -101,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung
         }
         private ITeilstreckenNode ErmittleAusgangsKnoten(Hydraulic.Teilstrecken.Teilstrecke vorlaufTeilstrecke)
         {
-            if (vorlaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Rücklauf)
+            if (vorlaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 return vorlaufTeilstrecke.StartNode;
             }
@@ -119,7 +119,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung
             }
             // Which node field counts as the input depends on the return segment's own flow
             // direction, mirroring the supply-side mapping.
-            if (rücklaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Rücklauf)
+            if (rücklaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 rücklaufTeilstrecke.EndNode = vorlaufKnoten;
             }
@@ -136,7 +136,7 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung
             {
                 return;
             }
-            if (rücklaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Rücklauf)
+            if (rücklaufTeilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 rücklaufTeilstrecke.StartNode = vorlaufKnoten;
             }
@@ -251,11 +251,11 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung
                 // is kept.
                 if (verbundeneTeilstrecke.StartNode == teilstrecke.StartNode)
                 {
-                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Rücklauf ? Fließrichtung.Vorlauf : Fließrichtung.Rücklauf;
+                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Fließrichtung.VonStartNachEnde : Fließrichtung.VonEndeNachStart;
                 }
                 else
                 {
-                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Rücklauf ? Fließrichtung.Rücklauf : Fließrichtung.Vorlauf;
+                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Fließrichtung.VonEndeNachStart : Fließrichtung.VonStartNachEnde;
                 }
                 teilstrecke.Medium = neuesMedium;
                 // Keeps the design case's flow direction in step with the segment's.
@@ -266,11 +266,11 @@ namespace Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung
             {
                 if (verbundeneTeilstrecke.EndNode == teilstrecke.EndNode)
                 {
-                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Rücklauf ? Fließrichtung.Vorlauf : Fließrichtung.Rücklauf;
+                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Fließrichtung.VonStartNachEnde : Fließrichtung.VonEndeNachStart;
                 }
                 else
                 {
-                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Rücklauf ? Fließrichtung.Rücklauf : Fließrichtung.Vorlauf;
+                    teilstrecke.AuslegungsFließrichtung = verbundeneTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Fließrichtung.VonEndeNachStart : Fließrichtung.VonStartNachEnde;
                 }
                 teilstrecke.Medium = neuesMedium;
                 teilstrecke.AuslegungsFall.Fließrichtung = teilstrecke.AuslegungsFließrichtung;

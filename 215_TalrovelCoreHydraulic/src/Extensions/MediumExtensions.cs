@@ -81,7 +81,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
             // The outer cooling line counts as flow, the inner one as return, in spite of the
             // heating wording.
             return medium == Medium.KälteLeitungAußen ||
-                   medium == Medium.VorlaufHeizung;
+                   medium == Medium.VorlaufHeizung || medium == Medium.HeizwasserVorlauf;
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
         /// </summary>
         public static bool IstRücklaufMedium(this Medium medium)
         {
-            return medium == Medium.RücklaufHeizung ||
+            return medium == Medium.RücklaufHeizung || medium == Medium.HeizwasserRücklauf ||
                    medium == Medium.KälteLeitungInnen;
         }
 
@@ -100,8 +100,8 @@ namespace Talrovel.Core.Hydraulic.Extensions
         {
             // Heizwasser is heating but neither flow nor return; cooling lines are flow or return
             // but not heating.
-            return medium == Medium.VorlaufHeizung ||
-                   medium == Medium.RücklaufHeizung ||
+            return medium == Medium.VorlaufHeizung || medium == Medium.HeizwasserVorlauf ||
+                   medium == Medium.RücklaufHeizung || medium == Medium.HeizwasserRücklauf ||
                    medium == Medium.Heizwasser;
         }
 

@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Model
     {
         public IEnumerable<Teilstrecke> AlleTeilstrecken { get; set; } = Array.Empty<Teilstrecke>();
 
-        public IEnumerable<GesamtFließweg> GesamtFließwege { get; set; } = Array.Empty<GesamtFließweg>();
+        public IEnumerable<IFließweg> GesamtFließwege { get; set; } = Array.Empty<GesamtFließweg>();
 
         public IEnumerable<Fließweg> Fließwege { get; set; } = Array.Empty<Fließweg>();
 

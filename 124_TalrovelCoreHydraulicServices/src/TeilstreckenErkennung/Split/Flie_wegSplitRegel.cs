@@ -332,9 +332,8 @@ public abstract class FließwegSplitRegel
         // The predecessor ID comes from whatever section is left at the start node after the
         // removal. It is null if the original was the only one there.
         var idVonVorgängerTeilstrecke = startNode.Teilstrecken.FirstOrDefault()?.TeilstreckenId;
-        var st1 = ErzeugeTeilstrecke(teilstrecke, einbauteile1, idVonVorgängerTeilstrecke, startNode);
-        // The second piece starts at the end node of the first piece. That node is created in
-        // CreateTeilstrecke, because st1 is given no end node here.
+        var st1 = ErzeugeTeilstrecke(teilstrecke, einbauteile1, idVonVorgängerTeilstrecke, startNode, new TeilstreckenNode());
+        // The second piece starts at the end node of the first piece, the new node at the split part.
         var st2 = ErzeugeTeilstrecke(teilstrecke, einbauteile2, st1.TeilstreckenId, st1.EndNode, endNode);
 
         // HINWEIS: Die ursprüngliche Teilstrecke wird von ihren Knoten gelöst.

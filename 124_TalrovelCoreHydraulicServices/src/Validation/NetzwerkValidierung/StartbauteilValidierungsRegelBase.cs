@@ -80,6 +80,9 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
                     case Medium.VorlaufHeizung:
                         zusatzMedien.Add(Medium.RücklaufHeizung);
                         break;
+                    case Medium.HeizwasserVorlauf:
+                        zusatzMedien.Add(Medium.HeizwasserRücklauf);
+                        break;
                     case Medium.Abwasser:
                         zusatzMedien.Add(Medium.Mischwasser);
                         break;

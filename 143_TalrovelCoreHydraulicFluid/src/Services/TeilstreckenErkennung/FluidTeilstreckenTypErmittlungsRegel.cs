@@ -290,15 +290,15 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.TeilstreckenErkennung
                     // Trinkwasser. The last section itself is then converted if it is a floor
                     // pipe.
                     if (indexTeilstrecke == anzahlTeilstreckenInReihenfolge - 1
-                        && (teilstrecke.Medium == Medium.KaltWasser || teilstrecke.Medium == Medium.Nachspeisung))
+                        && (teilstrecke.Medium == Medium.Kaltwasser || teilstrecke.Medium == Medium.Nachspeisung))
                     {
-                        var eingehendesMedium = teilstrecke.Medium == Medium.KaltWasser ? Medium.Trinkwasser : Medium.TrinkwasserKalt;
+                        var eingehendesMedium = teilstrecke.Medium == Medium.Kaltwasser ? Medium.Trinkwasser : Medium.TrinkwasserKalt;
                         var vorgängerTeilstrecke = teilstrecke.AuslegungsFall.EingehendeTeilstrecken
                             .FirstOrDefault(ts => ts.Medium == eingehendesMedium);
 #pragma warning restore CA1508 // Avoid dead conditional code
                         // If there is no feeding section with the expected medium, the flag stays
                         // unchanged.
-                        if (vorgängerTeilstrecke != null && vorgängerTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser)
+                        if (vorgängerTeilstrecke != null && vorgängerTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung?.IsTrinkwasser() == true)
                         {
                             verteilungsLeitungErkannt = true;
                         }

@@ -14,8 +14,6 @@ using Talrovel.Core.Products;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Produktfolgen;
 using Talrovel.Core.Produktfolgen.Contracts;
-using Talrovel.Core.Produktfolgen.Exceptions;
-using Talrovel.Core.Produktfolgen.Extensions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
@@ -93,7 +91,7 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.Auslegung.NennweitenErmittlung
                 teilstrecke.Rohr.Eingang,
                 formstück.EinzelwiderstandsKurzzeichen,
                 rohrFolge.Produkte,
-                erlaubeNippNipp, erlaubeMuffMuff, ProduktFormstückZusatz.Keiner);
+                erlaubeNippNipp, erlaubeMuffMuff, ProduktFormstückZusatz.Normal);
         }
 
         internal void BestimmeKonkreteMuffenBauteile(Teilstrecke teilstrecke, Produktfolge rohrfolge)

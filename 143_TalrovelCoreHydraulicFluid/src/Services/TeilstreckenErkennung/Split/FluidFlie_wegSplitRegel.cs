@@ -47,9 +47,9 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.TeilstreckenErkennung.Split
             var istNeueKette = false;
             // A change of orientation type only counts when the new type is not Keiner; drinking
             // water sections and a chain without a type yet never start a new chain here.
-            if (aktuellerKettenTyp != einbauteilMitOrientierung.Typ && einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Keiner)
+            if (aktuellerKettenTyp != einbauteilMitOrientierung.Typ && einbauteilMitOrientierung.Typ != StreckenOrientierungsTyp.Unbestimmt)
             {
-                if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Trinkwasser && aktuellerKettenTyp != StreckenOrientierungsTyp.Keiner)
+                if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung?.IsTrinkwasser() != true && aktuellerKettenTyp != StreckenOrientierungsTyp.Unbestimmt)
                 {
                     // A bevel at the end of a section after a horizontal run does not start a new
                     // chain.
@@ -75,7 +75,7 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.TeilstreckenErkennung.Split
             {
                 // Adds up the vertical offsets from the end of the current chain back to its last
                 // horizontal component, e.g. -2 m and -2 m give -4 m.
-                var vertikalerVersatz = aktuelleListe.ToArray().Reverse()
+                var vertikalerVersatz = aktuelleListe.AsEnumerable().Reverse()
                                                      .TakeWhile(eo => einbauteileOrientierung[eo.Einbauteil].Typ != StreckenOrientierungsTyp.Horizontal)
                                                      .ToArray()
                                                      .Sum(eo => eo.VertikalerVersatz);

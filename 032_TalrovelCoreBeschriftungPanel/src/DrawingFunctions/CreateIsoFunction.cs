@@ -4,13 +4,13 @@ using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Common.Services.Contracts.Progress;
 using Talrovel.Common.UiServices.ProgressDlg;
 using Talrovel.Core.Beschriftung.Panel.Properties;
-using Talrovel.Core.Beschriftung.Ui.Views;
+using Talrovel.Core.Beschriftung.UI.Views;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.Isometric;
 using Talrovel.Core.Isometric.Ui.ViewModels;
 using Talrovel.Core.Isometric.Ui.Views;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingTools;
+using MessageBox = Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 using System;
 using System.Collections.Generic;
@@ -47,7 +47,7 @@ public class CreateIsoFunction : DrawingFunction
         // Generator für iso 
         if (!GetAbwasserSystemStartKomponenten().Any())
         {
-            new MessageBox().Show(Resources.CreateIsoFunction_Isometrie_Generator_nicht_verfügbar, image: TalrovelMessageBoxImage.Exclamation);
+            new MessageBox().Show(Resources.CreateIsoFunction_Isometrie_Generator_nicht_verfügbar, icon: TalrovelMessageBoxImage.Exclamation);
             return DrawingFunctionReturnValue.Error;
         }
 
@@ -77,7 +77,7 @@ public class CreateIsoFunction : DrawingFunction
 
         isometric.InsertBlock(CadEditor, block);
 
-        return DrawingFunctionReturnValue.OK;
+        return DrawingFunctionReturnValue.Success;
     }
 
     /// <summary>

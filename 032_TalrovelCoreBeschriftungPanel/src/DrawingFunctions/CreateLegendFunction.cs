@@ -38,6 +38,6 @@ public class CreateLegendFunction : DrawingFunction
 
         Drawing.OnDrawingChanged();
 
-        return DrawingFunctionReturnValue.OK;
+        return DrawingFunctionReturnValue.Success;
     }
 }

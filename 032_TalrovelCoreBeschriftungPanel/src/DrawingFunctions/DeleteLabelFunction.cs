@@ -40,6 +40,6 @@ public class DeleteLabelFunction : DrawingFunction
         CadEditor.SetSelectedHandles(Enumerable.Empty<CadHandle>());
 
 
-        return DrawingFunctionReturnValue.OK;
+        return DrawingFunctionReturnValue.Success;
     }
 }

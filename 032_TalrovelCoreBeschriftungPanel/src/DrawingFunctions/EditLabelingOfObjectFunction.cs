@@ -48,7 +48,7 @@ public class EditLabelingOfObjectFunction : DrawingFunction
         // raised either way.
         if (be.EditLabelingOfObject(CadEditor, _labelingDataProvider, _beschriftungsVorlage, selectedLabelings))
         {
-            returnValue = DrawingFunctionReturnValue.OK;
+            returnValue = DrawingFunctionReturnValue.Success;
         }
         CadEditor.Drawing.OnDrawingChanged();
 

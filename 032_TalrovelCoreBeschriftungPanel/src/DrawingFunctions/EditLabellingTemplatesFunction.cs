@@ -42,6 +42,6 @@ public class EditLabellingTemplatesFunction : DrawingFunction
         {
             LabelingPersistence.SaveTemplatesToDirectory(_userConfigDirectory, templates);
         }
-        return DrawingFunctionReturnValue.OK;
+        return DrawingFunctionReturnValue.Success;
     }
 }

@@ -3,7 +3,7 @@ using Talrovel.Common.Services.Contracts.Progress;
 using Talrovel.Common.UiServices.ProgressDlg;
 using Talrovel.Core.Beschriftung.Panel.ExtensionMethods;
 using Talrovel.Core.Beschriftung.Panel.Properties;
-using Talrovel.Core.Beschriftung.Ui.Views;
+using Talrovel.Core.Beschriftung.UI.Views;
 using Talrovel.Core.Beschriftung.Services;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CodeSections;
@@ -64,7 +64,7 @@ public class LabelDrawingBaseFunction : BeschriftungsEngineBaseFunction
 
                 if (BeschriftungsEngine.LabelDrawing(Drawing, _labelingDataProvider, cadEntities, _labelingTemplate, _updateLabels))
                 {
-                    returnValue = DrawingFunctionReturnValue.OK;
+                    returnValue = DrawingFunctionReturnValue.Success;
                 }
                 // Section symbols are labelled even when LabelDrawing returned false, so a Cancel
                 // result can still change the drawing.

@@ -37,7 +37,7 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
 			var labelingEngine = new BeschriftungsEngine();
 			labelingEngine.LabelInvalidCalculationResult(beschriftungsEntities, Drawing);
 			new TeilstreckenSymbolLabelingService().LabelInvalidCalculationResult(Drawing, _gewerkId);
-			return DrawingFunctionReturnValue.OK;
+			return DrawingFunctionReturnValue.Success;
 		}
 
 		protected List<BeschriftungsEntity> GetBeschriftungsEntitiesFromActiveGewerk(

@@ -46,7 +46,7 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
 			}
 
 			Drawing.OnDrawingChanged();
-			return DrawingFunctionReturnValue.OK;
+			return DrawingFunctionReturnValue.Success;
 		}
 
 	}

@@ -33,11 +33,11 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
 				return DrawingFunctionReturnValue.Error;
 			}
 			var labelingEngine = new BeschriftungsEngine();
-			var result = DrawingFunctionReturnValue.Cancelled;
+			var result = DrawingFunctionReturnValue.Cancel;
 
 			if (labelingEngine.LabelObjectIndividual(CadEditor, _labelingDataProvider, _labelingTemplate, _entityHandle))
 			{
-				result = DrawingFunctionReturnValue.OK;
+				result = DrawingFunctionReturnValue.Success;
 			}
 			
 			// Raised even when nothing was labeled.

@@ -1,5 +1,6 @@
 using Talrovel.Core.Beschriftung.Services.Entities;
 using Talrovel.Core.CadApi;
+using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.SmartFunctions.SmartMove;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
@@ -24,8 +25,8 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
             while (MoveIt()) mindestensEinmalBeschriftungVerschoben = true;
 
             // Cancelled only if not a single label was moved.
-            if (!mindestensEinmalBeschriftungVerschoben) return DrawingFunctionReturnValue.Cancelled;
-            return DrawingFunctionReturnValue.OK;
+            if (!mindestensEinmalBeschriftungVerschoben) return DrawingFunctionReturnValue.Cancel;
+            return DrawingFunctionReturnValue.Success;
         }
 
         private bool MoveIt()

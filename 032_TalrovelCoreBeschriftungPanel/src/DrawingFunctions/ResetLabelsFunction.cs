@@ -33,7 +33,7 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
             // A null selection means the user aborted; an empty selection still runs the reset.
             if (cadEntities == null)
             {
-                return DrawingFunctionReturnValue.Cancelled;
+                return DrawingFunctionReturnValue.Cancel;
             }
 
             using (Progress = new Progress(Resources.BeschriftungsEngineBaseFunction_Beschriftung, null))
@@ -48,7 +48,7 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
                     BeschriftungsEngine.ResetLabeling(Drawing, cadEntities.OfType<IBeschriftbareEntity>());
                 }
                 Drawing.OnDrawingChanged();
-                return DrawingFunctionReturnValue.OK;
+                return DrawingFunctionReturnValue.Success;
             }
         }
     }

@@ -33,7 +33,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             {
                 var messBox = new MessageBox();
                 messBox.Show(ex.Message, 
-                    ex.Title, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.Ok,
+                    ex.Title, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.OK,
                     null);
             }
 

@@ -47,7 +47,7 @@ namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes
             var functionReturnValue = function.Execute();
             // Solved only when the user finishes the function with Ok, so a cancel leaves the
             // problem open.
-            HasProblemBeenSolved = functionReturnValue == DrawingFunctionReturnValue.Ok;
+            HasProblemBeenSolved = functionReturnValue == DrawingFunctionReturnValue.Success;
         }
 
         public override string Description => Resources.ModifyVerticalPipesQuickfix_Modifiziert_Steig_Fallleitungen;

@@ -24,7 +24,7 @@ namespace VectorDraw.Professional.vdObjects {
         public int Resolution { get; set; } = 96;
         public Rectangle paperSize { get; set; } = new Rectangle(0, 0, 827, 1169);
         /// <summary>The window of the drawing to print, in drawing units.</summary>
-        public Box PrintWindow { get; private set; } = new Box();
+        public Box PrintWindow { get; set; } = new Box();
         /// <summary>Drawing units per hundredth of an inch.</summary>
         public double Scale { get; private set; } = 1;
         /// <summary>Offset of the printed window on the paper, in hundredths of an inch.</summary>

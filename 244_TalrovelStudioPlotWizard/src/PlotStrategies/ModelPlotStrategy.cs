@@ -4,8 +4,6 @@ namespace Talrovel.Studio.PlotWizard.PlotStrategies
 
     using Talrovel.Core.CadApi.TeighaExtensions;
     using Talrovel.Core.EntityModel.Beschriftung.Legende.Legende;
-    using Talrovel.Studio.CadApi.VectorDrawProvider.Interfaces;
-    using Talrovel.Studio.EntityModel.Configuration;
 
     using VectorDraw.Geometry;
     using VectorDraw.Professional.vdObjects;

@@ -9,7 +9,6 @@ using Talrovel.Core.EntityModel.Beschriftung.Legende.Legende;
 using Talrovel.Studio.CadApi.Commands;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;
-using Talrovel.Studio.EntityModel.Cad.Line.Entity;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows;

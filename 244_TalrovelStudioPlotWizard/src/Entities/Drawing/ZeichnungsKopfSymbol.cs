@@ -92,7 +92,7 @@ namespace Talrovel.Studio.PlotWizard.Entities.Drawing
             
             return new CadBlockReference(block, origin, 1)
             {
-                LayerID = LogicalLayers.Instance[TalrovelLayerId.GrafischeDarstellungStudioZeichnungAllgemein].CadLayerID,
+                LayerID = LogicalLayers.Instance[TalrovelLayerId.Zeichnungsrahmen].CadLayerID,
                 Scale = _factor,
                 Position = origin
             };

@@ -109,7 +109,7 @@ namespace Talrovel.Studio.PlotWizard.Entities.Drawing
             // values themselves.
             var cadBlockReference = new CadBlockReference(block, Point3d.Origin, 1)
             {
-                LayerID = LogicalLayers.Instance[TalrovelLayerId.GrafischeDarstellungStudioZeichnungAllgemein].CadLayerID
+                LayerID = LogicalLayers.Instance[TalrovelLayerId.Zeichnungsrahmen].CadLayerID
             };
             return cadBlockReference;
         }

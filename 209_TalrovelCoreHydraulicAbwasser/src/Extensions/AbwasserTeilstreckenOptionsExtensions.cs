@@ -4,6 +4,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
+using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
@@ -45,7 +46,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
 
         public static AbwasserTeilstreckeOptionen? TryGetAbwasserTeilstreckeOptions(this AbwasserTeilstreckenOptionen abwasserTeilstreckenOptions, Medium medium, TeilstreckenTyp teilstreckenTyp, bool istBelüftet)
         {
-            var optionsForTheRequestedTeilstrecken = abwasserTeilstreckenOptions.AbwasserTeilstreckeOptionen.Where(o => (TeilstreckenTyp)o.TeilstreckenTyp.TeilstreckenTyp == teilstreckenTyp && o.TeilstreckenTyp.Medium == medium).ToArray();
+            // The options are kept by flow regime (206), the sections by pipe kind.
+            var strömungsTyp = teilstreckenTyp.IsAbwasser() ? ZuStrömungsTyp(teilstreckenTyp.AsAbwasser(), medium) : teilstreckenTyp;
+            var optionsForTheRequestedTeilstrecken = abwasserTeilstreckenOptions.AbwasserTeilstreckeOptionen.Where(o => (TeilstreckenTyp)o.TeilstreckenTyp.TeilstreckenTyp == strömungsTyp && o.TeilstreckenTyp.Medium == medium).ToArray();
 
             if (!optionsForTheRequestedTeilstrecken.Any())
                 return null;
@@ -56,6 +59,32 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
                 return optionsForTheRequestedTeilstrecken.Single();
 
             return optionsForTheRequestedTeilstrecken.FirstOrDefault(o => o.TeilstreckenTyp.IsBelüftet == istBelüftet);
+        }
+
+        /// <summary>
+        /// The flow regime of a pipe kind after DIN 1986-100: connection pipes run in ("anlaufend"),
+        /// collecting, ground and sewer pipes run full ("laufend"), stacks fall. Vent and pressure
+        /// pipes have no regime; they keep their own kind and so find no option.
+        /// </summary>
+        public static TeilstreckenTyp.Abwasser ZuStrömungsTyp(TeilstreckenTyp.Abwasser rohrTyp, Medium medium)
+        {
+            var regen = medium.IstRegenwasserKompatiblesMedium();
+            switch (rohrTyp)
+            {
+                case TeilstreckenTyp.Abwasser.Einzelanschlussleitung:
+                case TeilstreckenTyp.Abwasser.Sammelanschlussleitung:
+                    return regen ? TeilstreckenTyp.Abwasser.RegenwasserAnlaufend : TeilstreckenTyp.Abwasser.SchmutzwasserAnlaufend;
+                case TeilstreckenTyp.Abwasser.Sammelleitung:
+                case TeilstreckenTyp.Abwasser.Grundleitung:
+                case TeilstreckenTyp.Abwasser.Kanal:
+                case TeilstreckenTyp.Abwasser.Kanalanschluss:
+                    return regen ? TeilstreckenTyp.Abwasser.RegenwasserLaufend : TeilstreckenTyp.Abwasser.SchmutzwasserLaufend;
+                case TeilstreckenTyp.Abwasser.Fallleitung:
+                case TeilstreckenTyp.Abwasser.Fallleitungsverzug:
+                    return TeilstreckenTyp.Abwasser.SchmutzwasserFallend;
+                default:
+                    return rohrTyp;
+            }
         }
 
     }

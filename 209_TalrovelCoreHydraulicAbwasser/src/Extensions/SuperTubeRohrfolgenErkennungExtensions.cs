@@ -41,7 +41,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
 
             // A wastewater section ends the walk. It qualifies only with a SuperTube pipe sequence
             // and a bottom-turn part that is not a back-flip.
-            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser)
+            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung)
             {
                 if (!hatSuperTubeRohrfolge)
                     return false;
@@ -56,7 +56,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
 
             // Apart from the terminating wastewater section, only offset sections may appear in
             // the run; any other type fails.
-            if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.VerzugAbwasser && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.VerzugRegenwasser)
+            if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Fallleitungsverzug)
                 return false;
 
             // Length and direction changes accumulate over the whole chain of offset sections, so
@@ -68,12 +68,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
             // rejected by the first check, so the final else is only a guard.
             if (gewünschteRohrNennweite <= 90)
             {
-                if (längeVerzug > SuperTubeRohrfolgenErkennung.MaxLängeVerzugWeltaviaSuperTubeDn90)
+                if (längeVerzug > SuperTubeRohrfolgenErkennung.MaxLängeVerzugGeberitSuperTubeDn90)
                     return false;
             }
             else if (gewünschteRohrNennweite <= 100)
             {
-                if (längeVerzug > SuperTubeRohrfolgenErkennung.MaxLängeVerzugWeltaviaSuperTubeDn100)
+                if (längeVerzug > SuperTubeRohrfolgenErkennung.MaxLängeVerzugGeberitSuperTubeDn100)
                     return false;
             }
             else

@@ -72,10 +72,10 @@ public static class TeilstreckeExtensions
     {
         // A vent section is sized as a collective pipe. Every other section keeps its own type,
         // and the null-forgiving access assumes that type is set; a missing type throws here.
-        return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Lüftung
+        return teilstrecke.Merkmale.TeilstreckenTyp is { } typ && TeilstreckenTyp.IstLüftungsTeilstreckenTyp(typ)
             ? TeilstreckenTyp.Abwasser.Sammelleitung
             : 
-            teilstrecke.Merkmale.TeilstreckenTyp!.Value;
+            (TeilstreckenTyp.Abwasser)teilstrecke.Merkmale.TeilstreckenTyp!.Value;
     }
 
     /// <summary>
@@ -126,7 +126,7 @@ public static class TeilstreckeExtensions
     {
         vertikalerVersatz = Länge.Zero;
 
-        if (teilstrecke.Medium != Medium.Abwasser.Lüft)
+        if (teilstrecke.Medium != Medium.Lüftung)
         {
             // Nicht-Lüftungsleitungen werden ignoriert
             return false;
@@ -149,12 +149,12 @@ public static class TeilstreckeExtensions
 
     private static bool IstReinVertikaleLüftungsleitung(AbwasserTeilstrecke teilstrecke)
     {
-        if (teilstrecke.Medium != Medium.Abwasser.Lüft)
+        if (teilstrecke.Medium != Medium.Lüftung)
         {
             return false;
         }
 
-        if (teilstrecke.OrientierungsTyp != StreckenOrientierungsTyp.Vertikal)
+        if (teilstrecke.OrientierungsTyp != StreckenOrientierungsTyp.VertikalHoch && teilstrecke.OrientierungsTyp != StreckenOrientierungsTyp.VertikalRunter)
         {
             return false;
         }

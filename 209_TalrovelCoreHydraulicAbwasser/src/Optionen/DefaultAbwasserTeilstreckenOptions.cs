@@ -31,42 +31,37 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 
         /// <summary>
         /// Builds the section types offered for a medium, in a fixed order: Grundleitung,
-        /// Kanalleitung, Sammelleitung, Fallleitung, Leitungszusammenschluss. Types the validator
+        /// Kanal, Sammelleitung, Fallleitung, each by its flow regime. Types the validator
         /// rejects for the medium are skipped, so the result can be empty.
         /// </summary>
         public static IEnumerable<BelüftbarerAbwasserTeilstreckenTyp> CreateBelüftungsTypen(Medium medium)
         {
             var optionen = new List<BelüftbarerAbwasserTeilstreckenTyp>();
 
-            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Grundleitung, medium))
+            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Grundleitung, medium))
             {
-                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Grundleitung, belüftet: false));
+                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(TeilstreckenTyp.Abwasser.Grundleitung, medium), false));
             }
 
-            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Kanalleitung, medium))
+            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Kanal, medium))
             {
-                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Kanalleitung, belüftet: false));
+                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(TeilstreckenTyp.Abwasser.Kanal, medium), false));
             }
 
-            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Sammelleitung, medium))
+            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Sammelleitung, medium))
             {
-                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Sammelleitung, belüftet: false));
+                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(TeilstreckenTyp.Abwasser.Sammelleitung, medium), false));
             }
 
-            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Fallleitung, medium))
+            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Fallleitung, medium))
             {
-                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Fallleitung, belüftet: false));
+                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(TeilstreckenTyp.Abwasser.Fallleitung, medium), false));
                 // Only Fallleitung gets a second, vented variant, and only for media where venting
                 // makes sense; every other type is added unvented.
                 if (BelüftbarerAbwasserTeilstreckenTyp.GetIstBelüftungSinnvollFürMedium(medium))
                 {
-                    optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Fallleitung, belüftet: true));
+                    optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(TeilstreckenTyp.Abwasser.Fallleitung, medium), true));
                 }
-            }
-
-            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Leitungszusammenschluss, medium))
-            {
-                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Leitungszusammenschluss, belüftet: false));
             }
 
             return optionen;
@@ -96,7 +91,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
             BelüftbarerAbwasserTeilstreckenTyp teilstreckenTyp,
             IDictionary<Medium, bool> mediumNachDinBerechnen)
         {
-            return teilstreckenTyp.Initialize(mediumNachDinBerechnen);
+            return DinBerechnungen.Initialize(teilstreckenTyp, mediumNachDinBerechnen);
         }
     }
 }

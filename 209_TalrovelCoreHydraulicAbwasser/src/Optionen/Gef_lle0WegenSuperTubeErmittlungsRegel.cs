@@ -34,16 +34,16 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
         public void SetzeInitialenWert(Teilstrecke teilstrecke)
         {
             bool value;
-            // Druckleitung is checked first and left unchanged. The next check would exclude it as
+            // Druckrohr is checked first and left unchanged. The next check would exclude it as
             // well.
-            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Druckleitung)
+            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr)
             {
                 return;
             }
 
-            // Only these two types are evaluated. For any other type the flag keeps its existing
-            // value and is not reset.
-            if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Druckentwässerung && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Sammelleitung)
+            // Only collecting pipes are evaluated (pressure drainage is a section class here, no
+            // section type). For any other type the flag keeps its existing value and is not reset.
+            if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Sammelleitung)
             {
                 return;
             }

@@ -35,20 +35,18 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
             var mindestFließgeschwindigkeitNachDin = DinBerechnungen.GetGeschwindigkeitNachDin(teilstreckenTyp, belüftet, teilstrecke.Medium);
             switch (teilstreckenTyp)
             {
-                case TeilstreckenTyp.Grundleitung:
-                case TeilstreckenTyp.Kanalleitung:
-                case TeilstreckenTyp.Sammelleitung:
-                case TeilstreckenTyp.Fallleitung:
-                case TeilstreckenTyp.Druckentwässerung:
+                case TeilstreckenTyp.Abwasser.Grundleitung:
+                case TeilstreckenTyp.Abwasser.Kanal:
+                case TeilstreckenTyp.Abwasser.Sammelleitung:
+                case TeilstreckenTyp.Abwasser.Fallleitung:
                     return GetMindestFließgeschwindigkeitFürGrundUndKanalleitung(teilstrecke, mindestfließGeschwindigkeitOption, mindestFließgeschwindigkeitNachDin);
-                // Leitungszusammenschluss is allowed only for rainwater-compatible media.
+                // A single connection pipe is allowed only for rainwater-compatible media.
                 // Otherwise it falls through to the throwing case below, so the order of these
                 // cases matters.
-                case TeilstreckenTyp.Leitungszusammenschluss when teilstrecke.Medium.IstRegenwasserKompatiblesMedium():
+                case TeilstreckenTyp.Abwasser.Einzelanschlussleitung when teilstrecke.Medium.IstRegenwasserKompatiblesMedium():
                     return GetMindestFließgeschwindigkeitFürGrundUndKanalleitung(teilstrecke, mindestfließGeschwindigkeitOption, mindestFließgeschwindigkeitNachDin);
-                case TeilstreckenTyp.Druckleitung:
-                case TeilstreckenTyp.Überlauf:
-                case TeilstreckenTyp.Leitungszusammenschluss:
+                case TeilstreckenTyp.Abwasser.Einzelanschlussleitung:
+                case TeilstreckenTyp.Abwasser.Druckrohr:
                     throw new InvalidOperationException($@"'{nameof(GetMindestFließgeschwindigkeit)}': eine Rechnung mit der Mindestfließgeschwindigkeit ist für den Teilstreckentyp '{teilstreckenTyp}' nicht vorgesehen.");
                 default:
                     throw new NotImplementedException($@"'{nameof(GetMindestFließgeschwindigkeit)}': Unerwarteter Teilstreckentyp: {teilstreckenTyp}");
@@ -74,20 +72,19 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
             }
 
             var teilstreckenTyp = teilstrecke.ErmittleZuDimensionierendenTeilstreckenTyp();
-            if (!teilstreckenTyp.IstAbwasserSammelTeilstreckenTyp())
+            if (!TeilstreckenTyp.IstAbwasserSammelTeilstreckenTyp(teilstreckenTyp))
             {
                 return false;
             }
 
-            // Must come before the general Leitungszusammenschluss exclusion below.
-            if (teilstreckenTyp == TeilstreckenTyp.Leitungszusammenschluss && teilstrecke.Medium.IstRegenwasserKompatiblesMedium())
+            // Must come before the general single connection pipe exclusion below.
+            if (teilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung && teilstrecke.Medium.IstRegenwasserKompatiblesMedium())
             {
                 return true;
             }
 
-            if (teilstreckenTyp == TeilstreckenTyp.Leitungszusammenschluss
-                || teilstreckenTyp == TeilstreckenTyp.Druckleitung
-                || teilstreckenTyp == TeilstreckenTyp.Überlauf)
+            if (teilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung
+                || teilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr)
             {
                 return false;
             }

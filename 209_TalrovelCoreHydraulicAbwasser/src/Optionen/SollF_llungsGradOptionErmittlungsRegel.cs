@@ -36,9 +36,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 
         public Verhältnis? TryGetSollFüllungsGrad(AbwasserTeilstrecke teilstrecke, IRohr? rohrToSelect = null)
         {
-            if (teilstrecke.Merkmale.SollFüllungsGrad.HasValue)
+            if (((AbwasserTeilstreckenMerkmale)teilstrecke.Merkmale).SollFüllungsGrad.HasValue)
             {
-                return teilstrecke.Merkmale.SollFüllungsGrad.Value;
+                return ((AbwasserTeilstreckenMerkmale)teilstrecke.Merkmale).SollFüllungsGrad.Value;
             }
 
             var teilstreckenTyp = teilstrecke.ErmittleZuDimensionierendenTeilstreckenTyp();
@@ -48,10 +48,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
             var füllungsGradNachDin = DinBerechnungen.GetFüllungsgradNachDin(teilstreckenTyp, belüftet, teilstrecke.Medium);
             switch (teilstreckenTyp)
             {
-                case TeilstreckenTyp.Fallleitung:
+                case TeilstreckenTyp.Abwasser.Fallleitung:
                     return füllungsGradOption ?? füllungsGradNachDin;
-                case TeilstreckenTyp.Sammelleitung:
-                case TeilstreckenTyp.Druckentwässerung:
+                case TeilstreckenTyp.Abwasser.Sammelleitung:
                     var füllungsgradfallleitung = füllungsGradOption ?? füllungsGradNachDin;
                     if (teilstrecke.AuslegungsFall.GetAbwasserDaten().IstTeilstreckeNachHebeAnlage)
                     {
@@ -61,13 +60,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
                     }
 
                     return füllungsgradfallleitung;
-                case TeilstreckenTyp.Grundleitung:
-                case TeilstreckenTyp.Kanalleitung:
+                case TeilstreckenTyp.Abwasser.Grundleitung:
+                case TeilstreckenTyp.Abwasser.Kanal:
                     return TryGetSollFüllungsGradFürGrundUndKanalleitung(teilstrecke, füllungsGradOption, füllungsGradNachDin, rohrToSelect);
-                case TeilstreckenTyp.Leitungszusammenschluss:
+                case TeilstreckenTyp.Abwasser.Einzelanschlussleitung:
                     return füllungsGradOption ?? füllungsGradNachDin;
-                case TeilstreckenTyp.Druckleitung:
-                case TeilstreckenTyp.Überlauf:
+                case TeilstreckenTyp.Abwasser.Druckrohr:
                     throw new InvalidOperationException($@"'{nameof(GetSollFüllungsGrad)}': eine Rechnung mit dem SollFüllungsGrad einer '{teilstreckenTyp}' ist nicht vorgesehen.");
                 default:
                     throw new NotImplementedException($@"'{nameof(GetSollFüllungsGrad)}': Unerwarteter Teilstreckentyp: {teilstreckenTyp}");
@@ -75,7 +73,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
         }
 
         /// <summary>
-        /// Unlike the velocity check, Leitungszusammenschluss always qualifies here, whatever the
+        /// Unlike the velocity check, a single connection pipe always qualifies here, whatever the
         /// medium.
         /// </summary>
         public bool CanHaveSollFüllungsGrad(Teilstrecke teilstrecke)
@@ -91,12 +89,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
             }
 
             var teilstreckenTyp = teilstrecke.ErmittleZuDimensionierendenTeilstreckenTyp();
-            if (!teilstreckenTyp.IstAbwasserSammelTeilstreckenTyp())
+            if (!TeilstreckenTyp.IstAbwasserSammelTeilstreckenTyp(teilstreckenTyp))
             {
                 return false;
             }
 
-            if (teilstreckenTyp == TeilstreckenTyp.Druckleitung || teilstreckenTyp == TeilstreckenTyp.Überlauf)
+            if (teilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr)
             {
                 return false;
             }

@@ -52,7 +52,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 
             // Of several options for the medium and type, the one with the same ventilation wins.
             var optionen = (_abwasserTeilstreckenOptions?.AbwasserTeilstreckeOptionen ?? new AbwasserTeilstreckeOptionen[0])
-                .Where(o => o.TeilstreckenTyp.Medium == teilstrecke.Medium && o.TeilstreckenTyp.TeilstreckenTyp == teilstreckenTyp)
+                .Where(o => o.TeilstreckenTyp.Medium == teilstrecke.Medium && o.TeilstreckenTyp.TeilstreckenTyp == AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(teilstreckenTyp, teilstrecke.Medium))
                 .ToArray();
             var option = optionen.Length == 1 ? optionen[0] : optionen.FirstOrDefault(o => o.TeilstreckenTyp.IsBelüftet == belüftet);
             if (option != null)

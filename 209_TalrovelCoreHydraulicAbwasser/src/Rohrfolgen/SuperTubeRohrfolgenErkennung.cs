@@ -39,7 +39,7 @@ public class SuperTubeRohrfolgenErkennung : ISuperTubeRohrfolgenErkennung
             var isSuperTubeRohrfolge = rohrfolge.Produkte
                 .SelectMany(p => _productData.TechnischeDatenRepository.GetProdukte<
                        Talrovel.Material.TechnicalData.RohreFormstücke.IFormstückMit2Anschlüssen>(new[] { p }))
-                   .Any(f => f?.FormstückZusatz == Talrovel.VDIErweiterungen.Model.Blatt29.FormstückZusatz.Extern2);
+                   .Any(f => f?.FormstückZusatz == Talrovel.VDIErweiterungen.Model.Blatt29.FormstückZusatz.BottomTurn);
 
             _isSuperTubeRohrfolgenMapping.Add(rohrfolge.Id, isSuperTubeRohrfolge);
         }

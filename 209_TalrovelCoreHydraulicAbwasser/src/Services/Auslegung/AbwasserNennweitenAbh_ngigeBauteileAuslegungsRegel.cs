@@ -16,7 +16,6 @@ using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
-using Talrovel.Core.Hydraulic.Services.FormstückService;
 using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -108,7 +107,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                     if (bauteil is Einbauteil einbauteil)
                         eingangsAnschluss = einbauteil.GetEingangsAnschluss(teilstrecke.AuslegungsFließrichtung);
 
-                    TrySetzeFormstückProdukt<IFormstückMit2Anschlüssen>(formstückBauteil, rohrfolge, teilstrecke.Rohr.Nennweite, teilstrecke.Rohr.Eingang, teilstrecke.Rohr.Ausgang, ProduktFormstückZusatz.Unspezifiziert, eingangsAnschluss);
+                    TrySetzeFormstückProdukt<IFormstückMit2Anschlüssen>(formstückBauteil, rohrfolge, teilstrecke.Rohr.Nennweite, teilstrecke.Rohr.Eingang, teilstrecke.Rohr.Ausgang, ProduktFormstückZusatz.Normal, eingangsAnschluss);
                 }
                 else if (bauteil is RückstauVerschluss rückstauVerschluss)
                 {
@@ -149,7 +148,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
             rückstauVerschluss.AngewandteAuslegungsRegeln = DimensionierungsGrundlagen.Hydraulic.GetGrundBauteilInTeilstreckenNennweite(rückstauVerschluss.DisplayName);
         }
 
-        private void TrySetzeFormstückProdukt<TFormstück>(IFormstückMitEinzelwiderstandsKurzzeichen formstückBauteil, Produktfolge rohrfolge, int rohrNennweite, IGeometrieAnschlussDaten rohrEingang, IGeometrieAnschlussDaten rohrAusgang, ProduktFormstückZusatz formstückZusatz = ProduktFormstückZusatz.Unspezifiziert, Anschluss einbauteilEingangsAnschluss = null)
+        private void TrySetzeFormstückProdukt<TFormstück>(IFormstückMitEinzelwiderstandsKurzzeichen formstückBauteil, Produktfolge rohrfolge, int rohrNennweite, IGeometrieAnschlussDaten rohrEingang, IGeometrieAnschlussDaten rohrAusgang, ProduktFormstückZusatz formstückZusatz = ProduktFormstückZusatz.Normal, Anschluss einbauteilEingangsAnschluss = null)
                     where TFormstück : class, IFormstückMit2Anschlüssen
         {
             formstückBauteil.AngewandteAuslegungsRegeln = string.Empty;
@@ -230,7 +229,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
         {
             // Segments typed as pressure drainage that are not DruckentwässerungsTeilstrecke
             // instances get no branch fittings from here.
-            if (!(aktuelleTeilstrecke is DruckentwässerungsTeilstrecke) && aktuelleTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Druckentwässerung)
+            if (!(aktuelleTeilstrecke is DruckentwässerungsTeilstrecke) && aktuelleTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr)
             {
                 //Sonderfall mit Druckentwässerung; Verzweigungsbauteile gibt es hier in der berechneten Richtung nur am Ende der ersten Teilstrecke nach Pumpe
                 return;
@@ -298,7 +297,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                 }
 
                 // An exact match on the run is demanded only if every run segment (not a branch)
-                // is pressure drainage or one of the Abwasser3/Abwasser4 types.
+                // is a pressure pipe.
                 bool durchgangMussGenauMatchen = GetDurchgangMussGenauMatchen(tstück, angeschlosseneTeilstrecken, segment => tstück.IstAbzweig(segment));
 
                 verzweigungsBauteilAuslegungsRegel.BestimmeVerzweigungsProdukt(rohrfolgeErmittler,
@@ -310,7 +309,6 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                     },
                     3,
                     tstück.TryGetAbzweigWinkel(tstück.Abzweig),
-                    digitaleVernetzungAktiv: false,
                     durchgangMussGenauMatchen: durchgangMussGenauMatchen
                 );
             }
@@ -360,7 +358,6 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                             },
                             4,
                             kreuzstück.TryGetAbzweigWinkel(kreuzstück.Abzweig1),
-                            digitaleVernetzungAktiv: false,
                             durchgangMussGenauMatchen: durchgangMussGenauMatchen
                         );
                     }
@@ -390,15 +387,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
 
         private static bool IsTeilstreckenTypBeiDemDurchgangGenauMatchenMuss(Teilstrecke teilstrecke)
         {
-            return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Druckentwässerung
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser3
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser3Fl
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser3FlFs
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser3Fs
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser4
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser4Fl
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser4FlFs
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser4Fs;
+            // The Abwasser3/Abwasser4 kinds of another version stand in no section type here.
+            return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr;
         }
 
         protected override void ErmittleTeilstreckenReduzierstücke(IRohrfolgeErmittler rohrfolgeErmittler,
@@ -414,12 +404,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
 
         protected override void SetWinkelDaten(Teilstrecke teilstrecke, MultiWinkelBauteil[] multiWinkelBauteile, Produktfolge rohrfolge)
         {
-            // Besides the base angle data, the three tee kinds are handled explicitly as well.
             base.SetWinkelDaten(teilstrecke, multiWinkelBauteile, rohrfolge);
-
-            base.SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.T_StückSwRo, rohrfolge);
-            base.SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.T_StückSwKi, rohrfolge);
-            base.SetWinkelDaten(teilstrecke, multiWinkelBauteile, EinzelwiderstandsKurzzeichen.T_StückNuRo, rohrfolge);
         }
 
         protected override void ErmittleProdukt(IBauteilMitZuDimensionierendemProdukt bauteil, Teilstrecke teilstrecke)

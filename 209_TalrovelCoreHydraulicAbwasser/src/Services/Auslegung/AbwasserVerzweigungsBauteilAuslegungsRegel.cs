@@ -49,9 +49,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
             // null.
             if (letzteFallleitung is
                 {
-                    Merkmale.TeilstreckenTyp: TeilstreckenTyp.Abwasser,
                     Rohr: { } fallleitung
                 }
+                && letzteFallleitung.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung
                 && letzteFallleitung.Länge == Länge.Zero
                 && fallleitung.HatSuperTubeFallleitungsNennweite()
                 && abzweigNennweite is >= 70 and var abzweigNennweiteValue

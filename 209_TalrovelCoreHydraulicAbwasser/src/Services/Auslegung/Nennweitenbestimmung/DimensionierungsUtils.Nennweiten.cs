@@ -36,7 +36,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 
             // A return route is walked in reverse so that neighbours are sized before they act as
             // caps.
-            var fließrichtung = istRücklaufTrasse ? teilstrecken.Reverse() : teilstrecken;
+            var fließrichtung = istRücklaufTrasse ? Enumerable.Reverse(teilstrecken).ToArray() : teilstrecken;
 
             foreach (var teilstrecke in fließrichtung) {
                 // Segments that already have a pipe at or above the minimum are left unchanged.

@@ -17,7 +17,7 @@ using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Material.TechnicalData.Extensions;
@@ -206,7 +206,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 				         .Cast<AbwasserTeilstrecke>()
 				         .ToArray())
 			{
-				if (eingehendeTs.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser_Druckleitung)
+				if (eingehendeTs.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Druckrohr)
 				{
 					list.Add(eingehendeTs);
 				}
@@ -233,14 +233,14 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 			IRohrfolgeErmittler rohrfolgeErmittler,
 			ISuperTubeRohrfolgenErkennung superTubeRohrfolgenErkennung)
 		{
-			switch (teilstrecke.Merkmale.TeilstreckenTyp)
+			switch (teilstrecke.Merkmale.TeilstreckenTyp?.AsAbwasser())
 			{
 				// Pressure lines are left unsized by this rule.
-				case TeilstreckenTyp.Abwasser_Druckleitung:
+				case TeilstreckenTyp.Abwasser.Druckrohr:
 				{
 					break;
 				}
-				case TeilstreckenTyp.Abwasser_Einzelanschlussleitung:
+				case TeilstreckenTyp.Abwasser.Einzelanschlussleitung:
 				{
 					if (teilstrecke.Medium.IstRegenwasserKompatiblesMedium())
 						_einzelanschlussleitungDimensionierungsStrategie.DimensioniereRegenwasserTeilstrecke(
@@ -261,12 +261,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 								teilstrecke));
 					break;
 				}
-				case TeilstreckenTyp.Abwasser_Sammelanschlussleitung:
+				case TeilstreckenTyp.Abwasser.Sammelanschlussleitung:
 				{
 					// Rain-compatible collecting branch lines are sized like collectors. The jump
 					// also runs the collector code that resets the super-tube zero-gradient flag.
 					if (teilstrecke.Medium.IstRegenwasserKompatiblesMedium())
-						goto case TeilstreckenTyp.Abwasser_Hauptlueftung;
+						goto case TeilstreckenTyp.Abwasser.Hauptlüftung;
 
 					_sammelanschlussleitungDimensionierungsStrategie.DimensioniereTeilstrecke(teilstrecke,
 						größtesEingehendesRohr,
@@ -279,13 +279,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 							teilstrecke));
 					break;
 				}
-				case TeilstreckenTyp.Abwasser_Fallleitung:
+				case TeilstreckenTyp.Abwasser.Fallleitung:
 				{
 					_fallleitungsDimenionierungsStrategie.DimensioniereTeilstrecke(teilstrecke);
 					break;
 				}
-				case TeilstreckenTyp.Abwasser_Hauptlueftung:
-				case TeilstreckenTyp.Abwasser_Sammelleitung:
+				case TeilstreckenTyp.Abwasser.Hauptlüftung:
+				case TeilstreckenTyp.Abwasser.Sammelleitung:
 				{
 					// Reset before sizing, so that the collector strategy, which gets the
 					// super-tube detection, decides the flag again on each run.
@@ -302,8 +302,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 						superTubeRohrfolgenErkennung);
 					break;
 				}
-				case TeilstreckenTyp.Abwasser_Grundleitung:
-				case TeilstreckenTyp.Abwasser_Kanalleitung:
+				case TeilstreckenTyp.Abwasser.Grundleitung:
+				case TeilstreckenTyp.Abwasser.Kanal:
 				{
 					// Ground and sewer pipes receive the gradient and filling-degree rules
 					// themselves instead of single values, so the strategy can look them up
@@ -426,10 +426,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 		/// </summary>
 		private static bool IstLüftungsTeilstreckenTypMitEinflussAufAbwasserNennweite(Teilstrecke teilstrecke)
 		{
-			if (teilstrecke.Medium == Medium.Wasser_Regenwasser_Kompatibel)
+			if (teilstrecke.Medium.IstRegenwasserKompatiblesMedium())
 			{
-				if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Umgehungslüftung ||
-				    teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Umgehungsleitung)
+				if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Umgehungslüftung ||
+				    teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Umlüftung)
 					return true;
 			}
 
@@ -448,10 +448,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 
 			if (sammelanschlussleitung is not null)
 			{
-				if (lüftungsTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Umgehungsleitung)
+				if (lüftungsTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Umlüftung)
 				{
 					var fallleitung = lüftungsTeilstrecke.AuslegungsFall.EingehendeTeilstrecken.FirstOrDefault(ts =>
-						ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Fallleitung);
+						ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung);
 
 					if (fallleitung is not null)
 					{
@@ -485,7 +485,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 						eingehendeLeitungen.Except(new[] { sammelanschlussleitung }),
 						minNennweite,
 						lüftungsTeilstrecke.Merkmale.TeilstreckenTyp ==
-						TeilstreckenTyp.Abwasser_EinzelanschlussleitungRegenwasser
+						TeilstreckenTyp.Abwasser.Belüftungsventil
 							? AbwasserGrundlagen
 								.VentilQtotLetzteSammelOderEinzelanschluss
 							: AbwasserGrundlagen

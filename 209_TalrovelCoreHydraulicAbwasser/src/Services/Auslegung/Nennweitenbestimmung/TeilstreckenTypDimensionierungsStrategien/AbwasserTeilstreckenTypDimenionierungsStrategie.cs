@@ -123,8 +123,8 @@ public abstract class AbwasserTeilstreckenTypDimenionierungsStrategie
             grundFürAuswahlEinesGrößerenRohres = DimensionierungsGrundlagen.Abwasser.NachNennweiteVonEingehenderTeilstrecke;
             // The message is built lazily through a factory so it is only created when no pipe at
             // all fits.
-            meldungWennKeinRohrPasstFactory = () => new InvalidTeilstreckenException(teilstrecke,
-                DitaTextFactory.NennweitenVerkleinerungEingehend(rohr.Nennweite.ToString(), größtesEingehendesRohr.Nennweite.ToString())).CreateMessage(MessageLevel.Error);
+            meldungWennKeinRohrPasstFactory = () => MessageFactory.CreateMessage(new InvalidTeilstreckenException(teilstrecke,
+                DitaTextFactory.NennweitenVerkleinerungEingehend(rohr.Nennweite.ToString(), größtesEingehendesRohr.Nennweite.ToString())), MessageLevel.Error);
             return false;
         }
 
@@ -157,8 +157,8 @@ public abstract class AbwasserTeilstreckenTypDimenionierungsStrategie
             // Copied into a local so the deferred message uses this Qmax and not the out
             // parameter.
             var qmax = zulässigerSchmutzwasserabflussQmax;
-            meldungWennKeinRohrPasstFactory = () => new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_DimensionierungKeinRohrGrossGenug(rohr.Nennweite.ToString(),
-                schmutzwasserAbflussQtot.GetGlobalDisplayStringInLs(), qmax.Value.GetGlobalDisplayStringInLs())).CreateMessage(MessageLevel.Error);
+            meldungWennKeinRohrPasstFactory = () => MessageFactory.CreateMessage(new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_DimensionierungKeinRohrGrossGenug(rohr.Nennweite.ToString(),
+                schmutzwasserAbflussQtot.GetGlobalDisplayStringInLs(), qmax.Value.GetGlobalDisplayStringInLs())), MessageLevel.Error);
             return false;
         }
 
@@ -183,10 +183,10 @@ public abstract class AbwasserTeilstreckenTypDimenionierungsStrategie
             && effektiveFließgeschwindigkeit.InMeterProSec - mindestfließGeschwindigkeit.InMeterProSec < -0.009)
         {
             var zuDimensionierendTeilstrangTyp = teilstrecke.ErmittleZuDimensionierendenTeilstreckenTyp();
-            message = new InvalidTeilstreckenException(teilstrecke,
+            message = MessageFactory.CreateMessage(new InvalidTeilstreckenException(teilstrecke,
                     DitaTextFactory.FliessgeschwindigkeitMinUnterschritten(effektiveFließgeschwindigkeit.GetGlobalDisplayStringInMs(),
-                        ((TeilstreckenTyp)zuDimensionierendTeilstrangTyp).GetDescription(), mindestfließGeschwindigkeit.GetGlobalDisplayStringInMs()))
-                .CreateMessage(MessageLevel.Warning);
+                        ((TeilstreckenTyp)zuDimensionierendTeilstrangTyp).GetDescription(), mindestfließGeschwindigkeit.GetGlobalDisplayStringInMs())),
+                MessageLevel.Warning);
         }
     }
 

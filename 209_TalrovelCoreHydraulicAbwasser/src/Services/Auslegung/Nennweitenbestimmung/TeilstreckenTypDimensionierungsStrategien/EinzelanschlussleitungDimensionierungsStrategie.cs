@@ -176,9 +176,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                     duErfüllungenNachPrandtlColebrook, verfügbareRohre, meldungWennKeinRohrPasst.Level);
 
                 qmax = MaxSchmutzwasserabflussCalculator.BerechneMaximalenSchmutzwasserAbflussQmaxNachPrandtlColebrook(
-                    innendurchmesser: ergebnisRohr.Innendurchmesser,
-                    f: füllungsGrad,
-                    j: gefälle);
+                    innendurchMesser: ergebnisRohr.Innendurchmesser,
+                    füllungsGrad: füllungsGrad,
+                    gefälle: gefälle);
             }
 
             // qmax is non-null here: it is either set by the check that accepted the pipe or
@@ -206,7 +206,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
             }
 
             if(!IstRohrGroßGenugFürAbflussNachPrandtlColebrook(rohr, teilstrecke, gefälleFürVerfügbaresRohr, füllungsGrad,
-                pruefeQaSbAbflussImZustandVollgefüllt:true, grundFürPrandtlColebrook,
+                unterscheideInnenAußen: true, grundFürPrandtlColebrook,
                 out grundFürAuswahlEinesGrößerenRohres,
                 out meldungWennKeinRohrPasstFactory, out zulässigerSchmutzwasserabflussQmax))
             {

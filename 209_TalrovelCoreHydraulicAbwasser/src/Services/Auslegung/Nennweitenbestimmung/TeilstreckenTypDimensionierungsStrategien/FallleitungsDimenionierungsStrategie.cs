@@ -124,13 +124,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                 // are thrown and the main-vent ones are not reported.
                 if (unbelueftetFallleitungsExceptions.Any())
                 {
-                    throw new TalrovelAggregateException(DitaTextFactory.UnbeluefteteFallleitung(),
+                    throw new TalrovelAggregateException(Talrovel.Common.Exceptions.DitaText.UnbeluefteteFallleitung(),
                         unbelueftetFallleitungsExceptions);
                 }
 
                 if (fallleitungMussMitHauptLueftungAnfangen.Any())
                 {
-                    throw new TalrovelAggregateException(DitaTextFactory.FallleitungMussMitHauptLueftungAnfangen(),
+                    throw new TalrovelAggregateException(Talrovel.Common.Exceptions.DitaText.FallleitungMussMitHauptLueftungAnfangen(),
                         fallleitungMussMitHauptLueftungAnfangen);
                 }
             }
@@ -210,7 +210,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                 TryLegeEingehendesVerzweigungsBauteilAus(teilstrecke, sizedRohr);
             }
 
-            SchreibeTeilstreckenBerechnungsErgebnis(this, teilstrecke, sizedRohr, dimensionierungsgrund, messageException: messageIfRohrNotPossible);
+            SchreibeTeilstreckenBerechnungsErgebnis(this, teilstrecke, sizedRohr, dimensionierungsgrund, null, messageIfRohrNotPossible);
 
             // Qmax is written only once, after the last stack section of the chain has been sized,
             // because it needs the final pipes of all sections.
@@ -434,7 +434,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                     TryLegeEingehendesVerzweigungsBauteilAus(eingehendeFallleitung, neuePassendesRohr);
 
                     var dimensionierungsgrund = DimensionierungsGrundlagen.Abwasser.KeineNennweitenÄnderungInFallleitungen;
-                    SchreibeTeilstreckenBerechnungsErgebnis(this, teilstrecke: eingehendeFallleitung, sizedRohr: neuePassendesRohr, dimensionierungsgrund: dimensionierungsgrund);
+                    SchreibeTeilstreckenBerechnungsErgebnis(this, eingehendeFallleitung, neuePassendesRohr, dimensionierungsgrund, eingehendeFallleitung.AuslegungsFall.GetAbwasserDaten().ZulässigerAbwasserabflussQmax);
                 }
             }
         }

@@ -58,7 +58,7 @@ public class SammelanschlussleitungDimensionierungsStrategie : AbwasserTeilstrec
             else
             {
                 _messageCollection.Add(new InvalidTeilstreckenException(
-                    teilstrecke, DitaTextFactory.AW_SammelanschlussleitungAnwendungsgrenzenUeberschritten()), MessageLevel.Important);
+                    teilstrecke, DitaTextFactory.AW_SammelanschlussleitungAnwendungsgrenzenUeberschritten()), MessageLevel.Warning);
                 grundFürPrandtlColebrook = DimensionierungsGrundlagen.Abwasser.SchmutzwasserabflussQtotNachPrandtlColebrookWeilTabelle7NichtAnwendbar;
             }
         }

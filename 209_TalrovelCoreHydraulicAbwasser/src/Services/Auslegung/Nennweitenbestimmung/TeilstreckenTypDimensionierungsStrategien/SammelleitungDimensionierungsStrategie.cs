@@ -107,7 +107,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
             // and the Prandtl-Colebrook check is skipped entirely.
             if (erfülltBedingungenFürSuperTubeQMax && rohr.HatSuperTubeFallleitungsNennweite())
             {
-                zulässigerSchmutzwasserabflussQmax = FallleitungsDimenionierungsStrategie.TryGetAbflussQmaxFürGeberitSuperTube(rohr.Nennweite);
+                zulässigerSchmutzwasserabflussQmax = FallleitungsDimenionierungsStrategie.TryGetAbflussQmaxFürWeltaviaSuperTube(rohr.Nennweite);
                 if (zulässigerSchmutzwasserabflussQmax != null) //null passiert beim Super4Ryo, sollte nicht mehr relevant sein
                 {
                     var abwasserDaten = teilstrecke.AuslegungsFall.GetAbwasserDaten();
@@ -125,7 +125,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 
             }
 
-            if (!IstRohrGroßGenugFürAbflussNachPrandtlColebrook(rohr, teilstrecke, gefälleFürVerfügbaresRohr, füllungsGrad, strikt: true, null, out grundFürAuswahlEinesGrößerenRohres, out meldungWennKeinRohrPasstFactory, out zulässigerSchmutzwasserabflussQmax))
+            if (!IstRohrGroßGenugFürAbflussNachPrandtlColebrook(rohr, teilstrecke, gefälleFürVerfügbaresRohr, füllungsGrad, unterscheideInnenAußen: true, null, out grundFürAuswahlEinesGrößerenRohres, out meldungWennKeinRohrPasstFactory, out zulässigerSchmutzwasserabflussQmax))
             {
                 return false;
             }

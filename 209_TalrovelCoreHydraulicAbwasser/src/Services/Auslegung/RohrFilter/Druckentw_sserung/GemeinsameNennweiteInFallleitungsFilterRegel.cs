@@ -4,7 +4,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKetten;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Contracts;

@@ -12,7 +12,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Shared;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using Talrovel.Core.Hydraulic.Shared;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Druckentwässerung
 {

@@ -7,7 +7,7 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Services;
 
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using Talrovel.Core.Hydraulic.Shared;
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Druckentwässerung
 {
     /// <summary>

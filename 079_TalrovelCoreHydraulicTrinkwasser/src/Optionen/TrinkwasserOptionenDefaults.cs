@@ -240,7 +240,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen
                 Druck.FromHPa(500),
                 null);
 
-            // Stagnation check defaults: the count 10, a 5 h span, a 30 s span, 25 °C and the `Pw`
+            // Stagnation check defaults: the count 10, a 5 h span, a 30 s span, 25 °C and the `VolumenstromBeiFließdruck`
             // calculation type.
             StagnationBeiTerminierungsbauteilenValidierungsOptionen =
                 new StagnationBeiTerminierungsbauteilenValidierungsOptionen(
@@ -248,7 +248,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen
                     TimeSpan.FromHours(5),
                     TimeSpan.FromSeconds(30),
                     Temperatur.FromGradC(25),
-                    AusstoßzeitBerechnungsArt.Pw);
+                    AusstoßzeitBerechnungsArt.VolumenstromBeiFließdruck);
 
             // Validation defaults: two flags, both true.
             TrinkwasserValidierungsOptionen = new TrinkwasserValidierungsOptionen(
@@ -397,7 +397,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen
                     0.48,
                     0.13),
                 new NutzungsartNachDinOptionen(
-                    StandardNutzungsart.Verwaltung.ToString(),
+                    StandardNutzungsart.Verwaltungsgebäude.ToString(),
                     true,
                     "",
                     "",
@@ -455,7 +455,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen
                     0.94),
 
                 new LineareNutzungsartOptionen(
-                    StandardNutzungsart.Linear.ToString(),
+                    StandardNutzungsart.Linear100Prozent.ToString(),
                     true,
                     "",
                     "",

@@ -117,7 +117,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Persistence
 
             var mediumOption = TrinkwasserOptionenDefaults.InitTeilstreckenTypOptionenVonMedium(
                                    Medium.U,
-                                   Teilstrecken.TeilstreckenTyp.Trinkwasser.AlleHydrTeilstreckenTypen.ToArray() );
+                                   Teilstrecken.TeilstreckenTyp.AlleHydrTeilstreckenTypen.ToArray() );
             optionenList.Add( mediumOption );
 
             return optionenList.ToArray();

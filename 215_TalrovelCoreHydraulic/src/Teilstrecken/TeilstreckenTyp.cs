@@ -259,6 +259,9 @@ VonHausWasseranschlussbis1mNachHWRLeitung,
             /// </summary>
             [System.ComponentModel.Description(@"Rohr im Schaltbild")]
 RohrSchaltbild,
+            TripelstationsVerteiler,
+            VorzonensVerteilungen,
+            Anschlussleitungen,
         }
 
         /// <summary>

@@ -210,6 +210,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Properties
         ///   Looks up a localized string similar to Wohngebäude (W1 und W2).
         /// </summary>
         public static string StandardNutzungsart_Wohngebäude => ResourceManager.GetString("StandardNutzungsart_Wohngebäude", resourceCulture);
+        public static string StandardNutzungsart_Gaststätten => ResourceManager.GetString("StandardNutzungsart_Gaststätten", resourceCulture);
+        public static string StandardNutzungsart_Gewerbliche_Betriebe => ResourceManager.GetString("StandardNutzungsart_Gewerbliche_Betriebe", resourceCulture);
+        public static string StandardNutzungsart_Kaserne => ResourceManager.GetString("StandardNutzungsart_Kaserne", resourceCulture);
 
     }
 }

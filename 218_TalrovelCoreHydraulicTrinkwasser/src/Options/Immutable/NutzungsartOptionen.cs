@@ -85,6 +85,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable
                     return Resources.StandardNutzungsart_Seniorenheim;
                 case StandardNutzungsart.Linear100Prozent:
                     return Resources.StandardNutzungsart_Linear_100_Prozent;
+                case StandardNutzungsart.Gaststätten:
+                    return Resources.StandardNutzungsart_Gaststätten;
+                case StandardNutzungsart.Gewerbliche_Betriebe:
+                    return Resources.StandardNutzungsart_Gewerbliche_Betriebe;
+                case StandardNutzungsart.Kaserne:
+                    return Resources.StandardNutzungsart_Kaserne;
                 default:
                     throw new NotImplementedException($"{nameof(GetNameVonStandardNutzungsart)}: Die Nutzungsart '{nutzungsart}' wird hier noch nicht unterstützt.");
             }

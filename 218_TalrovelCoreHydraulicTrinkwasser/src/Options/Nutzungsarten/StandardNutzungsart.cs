@@ -15,5 +15,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Nutzungsarten
         Seniorenheim,
         Verwaltungsgebäude,
         Linear100Prozent,
+        Gaststätten,
+        Gewerbliche_Betriebe,
+        Kaserne,
     }
 }

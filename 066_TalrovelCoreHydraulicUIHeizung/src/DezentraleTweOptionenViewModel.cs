@@ -36,7 +36,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung
         {
             // ToString gives the enum member's name, so the identifier is that name as text, not a
             // number.
-            GleichzeitigkeitId = StandardGleichzeitigkeiten.Wohngebäude.ToString();
+            GleichzeitigkeitId = StandardGleichzeitigkeiten.Vdi2072.ToString();
             PwcEintrittsTemperatur = HeizungsOptionenDefaults.PwcEintrittsTemperatur;
             DezentralePwhTemperaturOhneZirkulation = HeizungsOptionenDefaults.DezentralePwhTemperaturOhneZirkulation;
             DezentralePwhTemperaturMitZirkulation = HeizungsOptionenDefaults.DezentralePwhTemperaturMitZirkulation;

@@ -1,4 +1,6 @@
+using System.Linq;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Model.Extensions;
 using Talrovel.Core.Hydraulic.UI.Common.Converters;

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Collections.Generic;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Extensions;

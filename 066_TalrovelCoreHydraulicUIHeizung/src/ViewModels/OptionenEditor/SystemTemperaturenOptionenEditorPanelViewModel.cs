@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Talrovel.Common.Services.Contracts.Persistence;
-using Talrovel.Core.Hydraulic.Contracts.Options;
 using Talrovel.Core.Hydraulic.UI.Common;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;

@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.UI.Common.Models.Options;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor;
 using System.Windows.Controls;

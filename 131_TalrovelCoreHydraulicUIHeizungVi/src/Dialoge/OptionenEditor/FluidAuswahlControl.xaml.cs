@@ -1,11 +1,8 @@
 using Telerik.Windows;
-using Talrovel.Core.Hydraulic.UI.Common.Models;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels;
-using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.TeileEditor;
 using System.Windows;
 using System.Windows.Controls;
-using Talrovel.Core.Hydraulic.UI.Common.Models.Options;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.Views.Dialoge.OptionenEditor

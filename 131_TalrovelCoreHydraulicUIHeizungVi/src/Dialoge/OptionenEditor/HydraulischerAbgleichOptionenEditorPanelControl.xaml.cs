@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Talrovel.Core.Hydraulic.UI.Common.Models.Options;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.Views.Dialoge.OptionenEditor
 {

@@ -1,5 +1,4 @@
 using Talrovel.Common;
-using Talrovel.Common.CadObjects;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Common.PinkPersistence.Exceptions;
@@ -14,7 +13,7 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel.Heating.Logic;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.Abwasser.Ergebnisse.AbwasserTeilstreckenErgebnis;
+using static Talrovel.Core.Hydraulic.Abwasser.Ergebnisse.AbwasserTeilstreckenErgebnis;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser;
 using Talrovel.Core.Hydraulic.Anschlüsse;
@@ -59,6 +58,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+// Both 118 and 232 hold a TalrovelException and a DitaText; the map lists 232's, which the hydraulic models throw and carry.
+using DitaText = Talrovel.Common.Exceptions.DitaText;
+using TalrovelException = Talrovel.Common.Exceptions.TalrovelException;
+// The engine's cancel exception (an InvalidUserOperationException, listed below as a root); 060's of the same name is a progress display's.
+using OperationCanceledByUserException = Talrovel.Studio.Engine.ExceptionHandling.OperationCanceledByUserException;
 
 namespace Talrovel.Studio.PinkPersistence.MapCreation
 {
@@ -150,8 +154,10 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                     typeof(Rohr),
                     typeof(RohrnetzBauteil),
                     typeof(SammelSpülAnlage),
-                    typeof(SerializableTalrovelSelectedObject),
-                    typeof(SerializableObjectLink),
+                    // waits: 271's SerializableHeizlastSelectableObjects.cs is out of its build (IObjectLink stands in no part)
+                    // typeof(SerializableTalrovelSelectedObject),
+                    // waits: 271's SerializableHeizlastSelectableObjects.cs is out of its build (IObjectLink stands in no part)
+                    // typeof(SerializableObjectLink),
                     typeof(Teilstrecke),
                     typeof(TeilstreckenDatenDesBetriebsFalls),
                     typeof(TeilstreckenErgebnis),
@@ -167,7 +173,8 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                     typeof(VerzweigungsSegmentDaten),
                     typeof(WärmetauscherBerechnungsException),
                     typeof(ZirkulationsAnlage),
-                    typeof(ThermischesVerteilsystem),
+                    // waits: 167's ThermischesVerteilsystem.cs is out of its build
+                    // typeof(ThermischesVerteilsystem),
                     typeof(ZirkulationsKreis),
                     typeof(LineareNutzungsartOptionen),
                     typeof(NutzungsartNachDinOptionen),

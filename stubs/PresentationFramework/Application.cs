@@ -61,5 +61,10 @@ namespace System.Windows
         {
             return Show(messageBoxText, caption);
         }
+
+        public static MessageBoxResult Show(string messageBoxText)
+        {
+            return Show(messageBoxText, string.Empty);
+        }
     }
 }

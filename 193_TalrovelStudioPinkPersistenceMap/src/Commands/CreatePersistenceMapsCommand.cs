@@ -5,6 +5,7 @@ using System.Windows;
 using System.IO;
 using Talrovel.Core.Hydraulic.Validation;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Common.Exceptions.DitaText;
 
 namespace Talrovel.Studio.PinkPersistence.MapCreation.Commands
 {

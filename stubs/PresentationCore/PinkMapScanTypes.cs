@@ -1,0 +1,40 @@
+// Stand-in for WPF's PresentationCore.dll under Mono (which has no WPF): the types that the fields and base
+// classes of the Studio engine name (the status bar's cursor, key and routed-event arguments, brushes), so that
+// the persistence-map writer of 193, which inspects every loaded Talrovel type, can read them. Nothing is shown.
+namespace System.Windows
+{
+    public interface IInputElement
+    {
+    }
+
+    public class RoutedEventArgs : EventArgs
+    {
+    }
+}
+
+namespace System.Windows.Input
+{
+    public sealed class Cursor
+    {
+    }
+
+    public class KeyEventArgs : System.Windows.RoutedEventArgs
+    {
+    }
+
+    public class KeyGestureConverter : System.ComponentModel.TypeConverter
+    {
+    }
+}
+
+namespace System.Windows.Media
+{
+    public abstract class Brush
+    {
+    }
+}
+
+namespace System.Windows
+{
+    public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
+}

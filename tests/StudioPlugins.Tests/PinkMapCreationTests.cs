@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Talrovel.Common.PinkPersistence.Schema;
+using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Studio.PinkPersistence.MapCreation;
+using Xunit;
+
+namespace StudioPlugins.Tests
+{
+    public class PinkMapCreationTests
+    {
+        /// <summary>
+        /// The map writer of the hidden command CreatePersistenceMaps scans every loaded Talrovel assembly. Under Mono
+        /// (no WPF) the types of the WPF assemblies that the other tests load (the Studio engine's among them) can't be
+        /// inspected, so the job runs in a domain of its own that loads only what the type lists name.
+        /// </summary>
+        [Fact(Skip = "Waits for 139: FK5 and FK5_deprecated both build Sicherheitstrennstation and SicherheitstrennstationMerkmale, and the map writer refuses two types of one name in a map.")]
+        public void Die_Persistence_Maps_der_Netz_und_Ergebnismodelle_werden_geschrieben_und_gelesen()
+        {
+            var ordner = Path.Combine(Path.GetTempPath(), "PinkMaps" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(ordner);
+            ImEigenenBereich(schreiber =>
+            {
+                Assert.Null(schreiber.SchreibeMaps(ordner));
+
+                var netz = PinkMap.ReadFromFile(Path.Combine(ordner, "NetworkModel.pinkmap"));
+                Assert.Equal("0.0.4000", netz.version);
+                Assert.Contains(netz.types, t => t.type == typeof(TeilstreckenMerkmale).AssemblyQualifiedName);
+                var ergebnis = PinkMap.ReadFromFile(Path.Combine(ordner, "ErgebnisModel.pinkmap"));
+                Assert.Equal("0.0.4001", ergebnis.version);
+                Assert.Contains(ergebnis.types, t => t.type == typeof(Teilstrecke).AssemblyQualifiedName);
+            });
+        }
+
+        [Fact]
+        public void Eine_Map_ohne_Eintrag_in_BaseTypesOnly_wird_beim_Bau_der_Typlisten_abgelehnt()
+        {
+            ImEigenenBereich(schreiber => Assert.Equal(typeof(KeyNotFoundException).FullName, schreiber.BaueListenMitMapOhneBaseTypesOnly()));
+        }
+
+        /// <summary>
+        /// The map writer of the hidden command CreatePersistenceMaps scans every loaded Talrovel assembly. Under Mono
+        /// (no WPF) the types of the WPF assemblies that the other tests load can't be inspected, so the job runs in a
+        /// domain of its own that loads only what the type lists name.
+        /// </summary>
+        private static void ImEigenenBereich(Action<MapSchreiber> aufgabe)
+        {
+            var domäne = AppDomain.CreateDomain("PinkMaps", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                aufgabe((MapSchreiber)domäne.CreateInstanceAndUnwrap(typeof(MapSchreiber).Assembly.FullName, typeof(MapSchreiber).FullName));
+            }
+            finally
+            {
+                AppDomain.Unload(domäne);
+            }
+        }
+
+        public class MapSchreiber : MarshalByRefObject
+        {
+            public string SchreibeMaps(string ordner)
+            {
+                try
+                {
+                    new PinkPersistenceMapsCreationService().StoreMaps(ordner);
+                    return null;
+                }
+                catch (Exception e)
+                {
+                    return e.ToString();
+                }
+            }
+
+            /// <summary>
+            /// A map in BaseTypes without its entry in BaseTypesOnly is rejected when the lists are built.
+            /// </summary>
+            public string BaueListenMitMapOhneBaseTypesOnly()
+            {
+                var felder = BindingFlags.NonPublic | BindingFlags.Static;
+                var baseTypes = (Dictionary<string, Type[]>)typeof(PersistenceTypes).GetField("BaseTypes", felder).GetValue(null);
+                baseTypes.Add("OhneBaseTypesOnly", new[] { typeof(Teilstrecke) });
+                typeof(PersistenceTypes).GetField("_typesOfMap", felder).SetValue(null, null);
+                try
+                {
+                    return PersistenceTypes.TypesOfMap.Count.ToString();
+                }
+                catch (Exception e)
+                {
+                    return e.GetType().FullName;
+                }
+            }
+        }
+    }
+}

@@ -173,8 +173,7 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                     typeof(VerzweigungsSegmentDaten),
                     typeof(WärmetauscherBerechnungsException),
                     typeof(ZirkulationsAnlage),
-                    // waits: 167's ThermischesVerteilsystem.cs is out of its build
-                    // typeof(ThermischesVerteilsystem),
+                    typeof(ThermischesVerteilsystem),
                     typeof(ZirkulationsKreis),
                     typeof(LineareNutzungsartOptionen),
                     typeof(NutzungsartNachDinOptionen),

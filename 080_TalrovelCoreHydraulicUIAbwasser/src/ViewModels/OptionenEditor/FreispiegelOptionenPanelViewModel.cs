@@ -142,9 +142,9 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
             // Each sub-panel gets this panel as its owner and is refreshed through
             // UpdateViewModels.
             SchmutzwasserViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Schmutzwasser, this);
-            FettLeitungsViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Fettleitung, this);
+            FettLeitungsViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Fett, this);
             RegenwasserViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Regenwasser, this);
-            NeViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Fremdwasser, this);
+            NeViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.NotEntwässerung, this);
             MischwasserViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Mischwasser, this);
 
             // Created after the sub-panels; the getter lambdas read Model when called, not when

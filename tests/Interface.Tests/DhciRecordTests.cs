@@ -1,6 +1,9 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Text;
+using Talrovel.Interface.Global;
 using Talrovel.Interface.DHCI;
 using Xunit;
 
@@ -122,6 +125,58 @@ namespace Interface.Tests
             }
             IDHCIObjHeizkoerper hk = (IDHCIObjHeizkoerper)Receive();
             Assert.Equal((2.0, "Küche", 1450.0, 1200, "TGA-9"), (hk.GetCoordY(0), hk.RaumBezeichnung, hk.Leistung, hk.Laenge, hk.VentilTgaNummer));
+        }
+
+        [Fact]
+        public void CalculationMessageIsReadWithTheObjectsItNames()
+        {
+            // A message of the heating-load program: severity, the IDs of its objects, text, code.
+            using (BinaryWriter bw = new BinaryWriter(File.Create(path), Cp1252))
+            {
+                bw.Write("DHCIMsg");
+                bw.Write((int)MsgTypes.Error); bw.Write("R-1|R-2"); bw.Write("Raum ohne Heizfläche"); bw.Write(17);
+            }
+            byte[] sent = File.ReadAllBytes(path);
+            Msg msg = (Msg)Receive();
+
+            Assert.Equal((MsgTypes.Error, "Raum ohne Heizfläche", 17), (msg.type, msg.text, msg.code));
+            Assert.Equal(new[] { "R-1", "R-2" }, msg.selectedObjects.Select(o => o.ID));
+            Assert.All(msg.selectedObjects, o => Assert.Equal(SelectionType.Object, o.Type));
+            Send((IDHCIObj)msg);
+            Assert.Equal(sent, File.ReadAllBytes(path));
+        }
+
+        private IDHCIObjRLTSymbol ReceiveVentilationSymbol(string symType, double flow, bool fixedFlow)
+        {
+            using (BinaryWriter bw = new BinaryWriter(File.Create(path), Cp1252))
+            {
+                bw.Write("DHCIObjRLTSymbol");
+                bw.Write("S-1"); bw.Write(1); bw.Write(symType); bw.Write(2.0); bw.Write(3.0); bw.Write(0.0); bw.Write("R-1");
+                bw.Write(flow); bw.Write(20.0); bw.Write(""); bw.Write(fixedFlow);
+            }
+            return (IDHCIObjRLTSymbol)Receive();
+        }
+
+        [Fact]
+        public void OverflowIsEditableOnceItsFlowIsFixed()
+        {
+            IDHCIObjRLTSymbol overflow = ReceiveVentilationSymbol("RLT_ÜS", 30, false);
+            Assert.Equal(("R-1", 30d, 20d, false), (overflow.RoomID, overflow.V, overflow.T, overflow.IsVolFixed));
+
+            PropertyDescriptorCollection sheet = TypeDescriptor.GetProperties(overflow);
+            Assert.Equal(new[] { "T", "V", "LnkRaNr", "IsVolFixed" }, sheet.Cast<PropertyDescriptor>().Select(p => p.Name));
+            Assert.True(sheet["V"].IsReadOnly);
+            Assert.Equal("30 m³/h", sheet["V"].Converter.ConvertToInvariantString(overflow.V));
+
+            // Entering a new flow marks it as fixed, and the sheet then lets it be edited.
+            sheet["V"].SetValue(overflow, sheet["V"].Converter.ConvertFromInvariantString("120 m³/h"));
+            Assert.Equal((120d, true), (overflow.V, overflow.IsVolFixed));
+            Assert.False(TypeDescriptor.GetProperties(overflow)["V"].IsReadOnly);
+
+            // An outside-air symbol names no neighbouring room; its flow and its flag are editable.
+            PropertyDescriptorCollection outside = TypeDescriptor.GetProperties(ReceiveVentilationSymbol("RLT_ALD", 0, false));
+            Assert.Null(outside["LnkRaNr"]);
+            Assert.False(outside["V"].IsReadOnly || outside["IsVolFixed"].IsReadOnly);
         }
 
         [Fact]

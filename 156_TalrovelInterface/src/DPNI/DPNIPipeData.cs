@@ -11,8 +11,8 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using Talrovel.Interface.DPNI;
 using Talrovel.Interface.DPNI.DataCache;
-using Talrovel.Schemagenerator;
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 
 namespace Talrovel.Interface.DPNI
 {

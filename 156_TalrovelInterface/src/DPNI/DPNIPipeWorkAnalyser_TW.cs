@@ -1,4 +1,4 @@
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 using Talrovel.Interface.Global;
 
 using Talrovel.Interface;

@@ -1,5 +1,5 @@
 using System;
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 using Talrovel.Interface.Global;
 
 using Talrovel.Interface;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 using Talrovel.Interface.Global;
 
 using Talrovel.Interface;

@@ -1,6 +1,6 @@
 using System;
-using Talrovel.UniversalPipeWork;
-using Talrovel.Schemagenerator;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
+using Talrovel.Core.Schemagenerator;
 using System.Runtime.InteropServices;
 
 

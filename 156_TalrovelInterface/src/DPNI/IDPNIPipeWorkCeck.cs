@@ -1,5 +1,5 @@
 using Talrovel.Interface.Global;
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 
 
 namespace Talrovel.Interface.DPNI

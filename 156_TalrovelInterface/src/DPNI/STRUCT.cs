@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 
 
 namespace Talrovel.Interface.DPNI

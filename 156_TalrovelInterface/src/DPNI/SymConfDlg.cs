@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Talrovel.Interface.Delegates;
 using Talrovel.Interface.Global;
-using Talrovel.UniversalPipeWork;
+using Talrovel.Core.Schemagenerator.UniversalPipework;
 
 namespace Talrovel.Interface.DPNI
 {

@@ -233,9 +233,8 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator ==(UPWObject a, UPWObject b)
         {
-            // Delegates to Equals on the left operand, so a must not be null; a null b makes
-            // Equals return false.
-            return a.Equals(b);
+            // Delegates to Equals on the left operand; a null a equals only a null b.
+            return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
         }
 
         /// <summary>
@@ -248,8 +247,8 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator !=(UPWObject a, UPWObject b)
         {
-            // Plain negation of Equals, so the same matching rules apply.
-            return !a.Equals(b);
+            // Plain negation of ==, so the same matching rules apply.
+            return !(a == b);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Talrovel.Core.Dpni.Contracts
     /// <summary>
     /// Stellt die Schnittstelle der Netzsimulation dar
     /// </summary>
-    public interface ISimulation
+    public partial interface ISimulation
     {
         bool IsSimulated { get; }
 

@@ -1,12 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Talrovel.Labeling.Data;
+using Talrovel.Labeling.Data.Persistence;
+using Talrovel.Labeling.Data.Types;
 using Talrovel.Labeling.Data.Ui;
+using Talrovel.Labeling.Data.Ui.ViewModels;
 using Xunit;
 
 namespace Labeling.Tests
 {
     /// <summary>
-    /// The labeling UI (067) as far as it loads without WPF: its view models hold WPF types (Visibility,
-    /// commands) that Mono lacks, so only the translation of type and feature keys runs here.
+    /// The labeling UI (067): the translation of type and feature keys, and the template manager's view model driven
+    /// from code (its message boxes answer OK under Mono).
     /// </summary>
     public class LabelingUiTests
     {
@@ -21,6 +28,44 @@ namespace Labeling.Tests
             Assert.Equal("Kurztext1", LabelingTypeTranslator.GetDisplayName4Feature("Heizung.Armaturen.Filter", "Kurztext1"));
             Assert.Equal("Farbe", LabelingTypeTranslator.GetDisplayName4Feature("Heizung.Armaturen.Filter", "Farbe"));
             Assert.Equal("Farbe", LabelingTypeTranslator.GetDisplayName4Feature("Unbekannt.Typ", "Farbe"));
+        }
+
+        [Fact]
+        public void TheTemplateManagerAddsMissingUserTemplatesDeletesAllButTheLastAndSavesTheDrawingsAsTheUsers()
+        {
+            var directory = Path.Combine(Path.GetTempPath(), "templates-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(directory);
+            try
+            {
+                foreach (var name in new[] { "Standard", "Kompakt" })
+                {
+                    File.WriteAllText(Path.Combine(directory, name + ".beschriftungsvorlage"),
+                        "<?xml version=\"1.0\" standalone=\"yes\"?><BeschriftungsVorlageDataSet xmlns=\"http://tempuri.org/BeschriftungDataSet.xsd\">" +
+                        "<BeschriftungsSettings><ObjectTypeId>Heizung.Armaturen.Filter</ObjectTypeId><Merkmale>Nennweite</Merkmale>" +
+                        "<MerkmalFormat>DN{0}</MerkmalFormat></BeschriftungsSettings></BeschriftungsVorlageDataSet>");
+                }
+                var user = TemplateDataPersistence.LoadTemplateDataFromDirectory<LabelingSetting>(directory).Templates.OrderByDescending(t => t.DisplayName).ToList();
+                var drawing = new List<ILabelingTemplate> { user[0].Clone() };
+                var manager = new BeschriftungsVorlagenManagerViewModel(drawing, user, new List<ILabelingTemplate>(), null);
+
+                manager.RestoreStandardVorlagenCommand.Execute(null);
+                Assert.Equal(new[] { "Standard", "Kompakt" }, drawing.Select(t => t.DisplayName));
+                Assert.NotSame(user[1], drawing[1]);
+
+                manager.SelectedVorlage = drawing[0];
+                manager.DeleteVorlageCommand.Execute(null);
+                Assert.Equal(new[] { "Kompakt" }, drawing.Select(t => t.DisplayName));
+                Assert.Same(drawing[0], manager.SelectedVorlage);
+                Assert.Throws<InvalidOperationException>(() => manager.DeleteVorlageCommand.Execute(null));
+
+                manager.SaveAsStandardVorlagenCommand.Execute(null);
+                Assert.Equal(new[] { "Kompakt" }, user.Select(t => t.DisplayName));
+                Assert.NotSame(drawing[0], user[0]);
+            }
+            finally
+            {
+                Directory.Delete(directory, true);
+            }
         }
     }
 }

@@ -46,9 +46,9 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
                 {
                     try
                     {
-                        // Commits only on Ok; any other result, or an exception, rolls back, and
+                        // Commits only on Success; any other result, or an exception, rolls back, and
                         // the exception does not reach the caller.
-                        if (this.ExecuteInternal() == DrawingFunctionReturnValue.Ok)
+                        if (this.ExecuteInternal() == DrawingFunctionReturnValue.Success)
                         {
                             tr.CommitTransaction();
                         }
@@ -64,9 +64,9 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
                 }
             }
 
-            // Ok is returned in every case, so callers cannot tell whether the changes were
+            // Success is returned in every case, so callers cannot tell whether the changes were
             // committed.
-            return DrawingFunctionReturnValue.Ok;
+            return DrawingFunctionReturnValue.Success;
         }
     }
 }

@@ -8,7 +8,6 @@ using Talrovel.Core.Beschriftung.Services;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CodeSections;
 using Talrovel.Core.EntityModel;
-using Talrovel.Core.EntityModel.Cad;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 using Talrovel.Labeling.Data;

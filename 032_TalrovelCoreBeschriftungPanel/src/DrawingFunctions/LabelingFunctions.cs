@@ -8,7 +8,7 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Beschriftung;
-using Talrovel.Core.EntityModel.Pipework.Ring;
+using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 using Talrovel.Labeling.CalculationResultProvider;
 using Talrovel.Labeling.Data;
@@ -148,8 +148,11 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
                 TemplatesData.SelectedTemplate,
                 false, CreateLabelingDataProvider()));
 
+        /// <summary>
+        /// LabelingTradeId (TW=1, AW=2, HZ=3) numbers its trades as GewerkId does.
+        /// </summary>
         public DrawingFunctionReturnValue LabelInvalidCalculationResult() =>
-            ExecuteCommand(new LabelInvalidCalculationResultFunction(_cadEditor, _labelingTradeId));
+            ExecuteCommand(new LabelInvalidCalculationResultFunction(_cadEditor, (GewerkId)(int)_labelingTradeId));
 
         public DrawingFunctionReturnValue LabelObject(string entityHandle = null) =>
             ExecuteCommand(new LabelObjectFunction(_cadEditor,

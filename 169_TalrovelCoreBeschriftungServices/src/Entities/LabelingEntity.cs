@@ -115,6 +115,11 @@ namespace Talrovel.Core.Beschriftung.Services.Entities
         }
 
         /// <summary>
+        /// The label belongs to a calculation result that no longer holds: its text is drawn red.
+        /// </summary>
+        public bool UngültigesErgebnis { get; set; }
+
+        /// <summary>
         /// Example: layer "HZ" gives the label layer "HZ_Beschriftung".
         /// </summary>
         public static string GetBeschriftungsLayerId(string layerId)
@@ -224,6 +229,10 @@ namespace Talrovel.Core.Beschriftung.Services.Entities
         
         private CadFormat GetFormat()
         {
+            if (UngültigesErgebnis)
+            {
+                return new CadFormat(CadColors.Red, null, null);
+            }
             // Missing settings are treated like "use layer colour".
             if (BeschriftungsSetting == null || BeschriftungsSetting.UseLayerColor)
             {

@@ -13,6 +13,7 @@ using Talrovel.Interface.DPNI;
 using Talrovel.Interface.DPNI.DataCache;
 using Talrovel.Core.Schemagenerator;
 using Talrovel.Core.Schemagenerator.UniversalPipework;
+using ClassicPipeWork = Talrovel.Core.Schemagenerator.ClassicPipework;
 
 namespace Talrovel.Interface.DPNI
 {
@@ -201,7 +202,7 @@ namespace Talrovel.Interface.DPNI
                                               sx,
                                               sy,
                                               sz,
-                                              DataType,
+                                              (UPWObjectDataType)DataType,
                                               Length,
                                               Angle45,
                                               Angle90,
@@ -504,10 +505,11 @@ namespace Talrovel.Interface.DPNI
                             {
                                 string symbolsDir = Path.Combine(DPNIBase._talrovelBase.DLLPath, "Symbols");
 
-                                ClassicPipeWork.Converter conv = new ClassicPipeWork.Converter(symbolsDir);
+                                // 262's converter takes its symbols from the component library and asks whether rooms are carried over.
+                                ClassicPipeWork.Converter conv = new ClassicPipeWork.Converter();
                                 ClassicPipeWork.CPWDocument src = new ClassicPipeWork.CPWDocument();
                                 src.LoadFromFile(dlg.FileName);
-                                data = conv.Convert(src);
+                                data = conv.Convert(src, false);
                             }
                             break;
                         case ".UPW":
@@ -867,7 +869,7 @@ namespace Talrovel.Interface.DPNI
                                              SX = obj.Scale.X,
                                              SY = obj.Scale.Y,
                                              SZ = obj.Scale.Z,
-                                             DataType = obj.DataType,
+                                             DataType = (ObjectDataType)obj.DataType,
                                              Length = obj.Length,
                                              Angle45 = obj.Angle45,
                                              Angle90 = obj.Angle90

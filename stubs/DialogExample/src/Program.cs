@@ -2,9 +2,20 @@
 // (045) and the interface part (156) on a file given on the command line, so they can be looked at
 // under Xvfb. Usage: DialogExample hsi <file.hsi> [seconds]
 //                    DialogExample dhci <record file> [seconds]
+//                    DialogExample labels <folder> [seconds]
+//                    DialogExample symconf <folder> [seconds]
+//                    DialogExample check <folder> [seconds]
+//                    DialogExample analyse <folder> [seconds]
 // A record file holds one DHCI record as the heating-load program hands it over (its type name,
 // then its data, code page 1252); the example reads it as the interface does and shows the
 // record's properties in a property grid, as the CAD host's properties palette would.
+// The labels and symconf modes open the label options of a heating module's pipe data
+// (DPNIPipeData.ShowLabelOptions) for the project "demo" in the folder: demo.pc1 is its label
+// configuration, demo.SC1 its symbol labels, demo.host the pipe types and the section values the
+// calculation host (ExampleCalcHost, a stand-in) names; the symbol groups come from SC1de.XML beside
+// the program. symconf then presses the dialog's symbol-label button (SymConfDlg). check loads the
+// module's pipe work demo.upw and opens its check (DPNIPipeData.CheckPipeWork), analyse the
+// heating analyser's list (DPNIPipeData.AnalysePipeWork); both are modeless and are closed.
 namespace DialogExample
 {
     using System;
@@ -12,7 +23,10 @@ namespace DialogExample
     using System.Text;
     using System.Windows.Forms;
     using Talrovel.HSI;
+    using Talrovel.Interface;
     using Talrovel.Interface.DHCI;
+    using Talrovel.Interface.DPNI;
+    using Talrovel.Interface.ProjectServices;
 
     internal static class Program
     {
@@ -48,6 +62,12 @@ namespace DialogExample
                     form = new Form { Text = record.GetType().Name, Width = 420, Height = 360 };
                     form.Controls.Add(new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = record });
                     break;
+                case "labels":
+                case "symconf":
+                    return ShowLabelOptions(args[1], args[0] == "symconf", args.Length > 2 ? int.Parse(args[2]) : 5);
+                case "check":
+                case "analyse":
+                    return ShowPipeWorkDialog(args[1], args[0] == "check", args.Length > 2 ? int.Parse(args[2]) : 5);
                 default:
                     Console.Error.WriteLine("unknown dialog " + args[0]);
                     return 2;
@@ -58,6 +78,75 @@ namespace DialogExample
             timer.Tick += (s, e) => form.DialogResult = DialogResult.Cancel;
             timer.Start();
             Console.WriteLine(form.ShowDialog());
+            return 0;
+        }
+
+        private static DPNIBase OpenHeatingModule(string folder)
+        {
+            ExampleCalcHost host = new ExampleCalcHost(Path.Combine(folder, "demo.host"));
+            string pipeTypes = File.ReadAllLines(Path.Combine(folder, "demo.host"))[0].Substring("pipetypes=".Length);
+            TalrovelBase talrovelBase = new TalrovelBase
+            {
+                ActiveProject = new Project(IntPtr.Zero, Path.Combine(folder, "demo.prj"), "de", "Talrovel", "scale=1")
+            };
+            return new DPNIBase(talrovelBase, 1, "HZ", pipeTypes, host);
+        }
+
+        private static int ShowPipeWorkDialog(string folder, bool check, int seconds)
+        {
+            DPNIBase heating = OpenHeatingModule(folder);
+            heating.PipeData.Load(Path.Combine(folder, "demo.upw"));
+            heating.CloseDialog += (modulID, dialog) => Console.WriteLine("close " + dialog);
+            if (check)
+                heating.PipeData.CheckPipeWork();
+            else
+                heating.PipeData.AnalysePipeWork();
+            Form form = Application.OpenForms[0];
+            Console.WriteLine(form.Text);
+            Timer timer = new Timer { Interval = 1000 * seconds };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                // Closing a dialog of a module, as the CAD side does when the network changes; then ends.
+                heating.CloseAllWindows(null);
+                Application.ExitThread();
+            };
+            timer.Start();
+            Application.Run();
+            return 0;
+        }
+
+        private static int ShowLabelOptions(string folder, bool symbolLabels, int seconds)
+        {
+            DPNIBase heating = OpenHeatingModule(folder);
+
+            // After a second symconf presses the symbol-label button of the label options; after the
+            // given seconds each open dialog is cancelled, the last opened first.
+            Timer press = new Timer { Interval = 1000 };
+            press.Tick += (s, e) =>
+            {
+                press.Stop();
+                if (symbolLabels && Application.OpenForms.Count > 0)
+                    ((Button)Application.OpenForms[0].Controls.Find("btnSymConf", true)[0]).PerformClick();
+            };
+            Timer cancel = new Timer { Interval = 1000 * seconds };
+            cancel.Tick += (s, e) =>
+            {
+                if (Application.OpenForms.Count > 0)
+                {
+                    Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                    Console.WriteLine(top.Name + ": " + top.Text);
+                    top.DialogResult = DialogResult.Cancel;
+                }
+            };
+            // Under Mono a list bound to "Table.Column" of a DataSet gets the DataSet's tables as items,
+            // not the rows .NET gives, so the label dialog's owner-drawn lists fail to draw: report
+            // that and let the dialog run on.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception.GetType().Name + ": " + e.Exception.Message);
+            press.Start();
+            cancel.Start();
+            heating.PipeData.ShowLabelOptions();
             return 0;
         }
     }

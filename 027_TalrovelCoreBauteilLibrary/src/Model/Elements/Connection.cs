@@ -11,6 +11,9 @@ namespace Talrovel.Core.BauteilLibrary.Model.Elements
 
         public ConnectionType Type { get; set; }
 
+        /// <summary>The connection type as its name (Out, In, Neutral), as a pipe-network connection holds it.</summary>
+        public string TypeString => Type.ToString();
+
         public decimal X { get; set; }
 
         public decimal Y { get; set; }

@@ -167,12 +167,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
         return apa;
       }));
 
-      if (ausgelegteTeilstrecke.Medium == Medium.KaltWasserZirkulation)
+      if (ausgelegteTeilstrecke.Medium == Medium.KaltwasserZirkulation)
       {
         // A chiller is added as a device only when the section starts at its device connection;
         // the circulation Kv is preferred, then the general Kv, and 0 if neither is set.
         if (ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Bauteil?.GetType() == typeof(KaltwasserKühler) &&
-            ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Anschlusstyp == Anschlusstyp.Gerät)
+            ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Anschlusstyp == Anschlusstyp.StartAnschluss)
         {
           erg.AddRange(ausgelegteTeilstrecke
             .Bauteile
@@ -232,7 +232,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
          });
 
       IEnumerable<armature> thermoBoxClient = Enumerable.Empty<armature>();
-      if (ausgelegteTeilstrecke.Medium == Medium.WarmWassserZirkulation)
+      if (ausgelegteTeilstrecke.Medium == Medium.Zirkulation)
       {
         // The sequence starts from Enumerable.Empty, so the projection body never runs and
         // thermoBoxClient stays empty even for warm-water circulation sections.
@@ -281,9 +281,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
           }
         }
 
-        // Only the Varianten2 operating case uses the PWH options; every other case falls back to
+        // Only the hot-water circulation case uses the PWH options; every other case falls back to
         // the PWC options.
-        var zirkulationsDimensionierungsOptionen = twza.ZirkulationsBetriebsFall == BetriebsFall.Varianten2
+        var zirkulationsDimensionierungsOptionen = twza.ZirkulationsBetriebsFall == BetriebsFall.PwhZirkulation
           ? imTrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen
           : imTrinkwasserDimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen;
 
@@ -333,34 +333,34 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
     {
       foreach (var twzk in zirkulationsAnlage.ZirkulationsKreise)
       {
-        var inlinerTeilstrecken = twzk.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerWarm ||
-                                                                ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerCold)
+        var inlinerTeilstrecken = twzk.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr ||
+                                                                ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr)
                                                   .ToArray();
 
         var inlinerListeWarm = new List<string>();
         var inlinerListeCold = new List<string>();
         foreach (var ausgelegteTeilstrecke in inlinerTeilstrecken)
         {
-          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerWarm)
+          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr)
           {
             inlinerListeWarm.Add(ausgelegteTeilstrecke.Name);
           }
 
-          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerCold)
+          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr)
           {
             inlinerListeCold.Add(ausgelegteTeilstrecke.Name);
           }
         }
         foreach (var ausgelegteTeilstrecke in inlinerTeilstrecken)
         {
-          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerWarm)
+          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr)
           {
             // Single throws if the inliner section is missing from sectionlist, for example when
             // it is not circulating, or if its name appears more than once.
             twe.sectionlist.Single(s => s.id == ausgelegteTeilstrecke.Name).inliner = string.Join(";", inlinerListeCold);
           }
 
-          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerCold)
+          if (ausgelegteTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr)
           {
             twe.sectionlist.Single(s => s.id == ausgelegteTeilstrecke.Name).inliner = string.Join(";", inlinerListeWarm);
           }
@@ -391,13 +391,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
       measurePoints.AddRange(
         ausgelegteTeilstrecke.Bauteile
         .OfType<RohrnetzBauteil>()
-        .Where(m => GetMeasureType(m.BauteilSymbolId) == measureType.Temperature)
+        .Where(m => GetMeasureType(m.BauteilSymbolId) == measureType.temperature)
         .Select(mp => CreateSymbol<temperatureMeasurePoint>(mp.Produkt?.DatanormLink, mp)));
 
       measurePoints.AddRange(
         ausgelegteTeilstrecke.Bauteile
         .OfType<RohrnetzBauteil>()
-        .Where(m => GetMeasureType(m.BauteilSymbolId) == measureType.VolumeFlow)
+        .Where(m => GetMeasureType(m.BauteilSymbolId) == measureType.volumeflow)
         .Select(mp => CreateSymbol<volumeFlowMeasurePoint>(mp.Produkt?.DatanormLink, mp)));
       return measurePoints.ToArray();
     }
@@ -410,19 +410,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
     {
       if (string.IsNullOrEmpty(componentId))
       {
-        return measureType.Invalid;
+        return measureType.none;
       }
       if (ComponentRepository.DefaultInstance.GetComponent(new ComponentId(componentId))?.Symbol.Flags.Contains("temperaturemeasurement") == true)
       {
-        return measureType.Temperature;
+        return measureType.temperature;
       }
 
       if (ComponentRepository.DefaultInstance.GetComponent(new ComponentId(componentId))?.Symbol.Flags.Contains("volumeflowmeasurement") == true)
       {
-        return measureType.VolumeFlow;
+        return measureType.volumeflow;
       }
 
-      return measureType.Invalid;
+      return measureType.none;
     }
 
     /// <summary>
@@ -432,21 +432,21 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
     {
       switch (medium)
       {
-        case Medium.Null:
+        case Medium.Unspecified:
           return string.Empty;
-        case Medium.KaltWasser:
+        case Medium.Kaltwasser:
           return "TWK";
-        case Medium.WarmWasser:
+        case Medium.Warmwasser:
           return "TWW";
-        case Medium.WarmWassserZirkulation:
+        case Medium.Zirkulation:
           return "TWZ";
         case Medium.Löschwasser:
           return "TWK";
-        case Medium.KaltWasserZirkulation:
+        case Medium.KaltwasserZirkulation:
           return "TWC";
-        case Medium.Nutzwasser:
+        case Medium.NPW:
           return "NPW";
-        case Medium.Verbraucher:
+        case Medium.FireFightingWater:
           return "HYDR";
       }
       throw new ArgumentOutOfRangeException(nameof(medium), medium, null);
@@ -573,11 +573,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
       var ventile = ausgelegteTeilstrecke.Bauteile.OfType<AutomatischesRegulierVentil>().Where(v => v is not AutomatischesRegulierVentilMitAntrieb);
       foreach (var automatischesRegulierVentil in ventile)
       {
-        // Cold-water circulation reads the valve temperature from Varianten3, and warm-water
-        // circulation from Varianten2.
-        var fallTW = ausgelegteTeilstrecke.Medium == Medium.KaltWasserZirkulation
-          ? BetriebsFall.Varianten3
-          : BetriebsFall.Varianten2;
+        // Cold-water circulation reads the valve temperature from its circulation case, and warm-water
+        // circulation from its own.
+        var fallTW = ausgelegteTeilstrecke.Medium == Medium.KaltwasserZirkulation
+          ? BetriebsFall.PwcZirkulation
+          : BetriebsFall.PwhZirkulation;
 
         var kvWert = automatischesRegulierVentil.Merkmale.KvWert;
         var temperatur = ausgelegteTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(fallTW).GetTrinkwasserDaten().AusgangsTemperatur;
@@ -586,8 +586,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
         v.active = true;
         v.adjustment = automatischesRegulierVentil.Produkt?.AuslegungsBereich.DefaultAdjustment ?? 0;
         v.temp = temperatur.Value.InGradC;
-        // Both symbol ids map to Dynacontrol; every other automatic valve counts as Exacontrol.
-        v.type = automatischesRegulierVentil.BauteilSymbolId is "STRANGREGAUTOVENTIL" or "STRANGREGAUTOVENTIL_ANTRIEB" ? thermvalveType.Dynacontrol : thermvalveType.Exacontrol;
+        // Both symbol ids are riser (strand) valves; every other automatic valve counts as a floor valve.
+        v.type = automatischesRegulierVentil.BauteilSymbolId is "STRANGREGAUTOVENTIL" or "STRANGREGAUTOVENTIL_ANTRIEB" ? thermvalveType.strandValve : thermvalveType.floorValve;
         v.pmax = (int)(automatischesRegulierVentil.Produkt?.MaximalerDifferenzDruckGeräuschgrenze?.InHPa ?? 0);
         yield return v;
       }
@@ -598,9 +598,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
       var ventile = ausgelegteTeilstrecke.Bauteile.OfType<AutomatischesRegulierVentilMitAntrieb>();
       foreach (var automatischesRegulierVentil in ventile)
       {
-        var fallTW = ausgelegteTeilstrecke.Medium == Medium.KaltWasserZirkulation
-          ? BetriebsFall.Varianten3
-          : BetriebsFall.Varianten2;
+        var fallTW = ausgelegteTeilstrecke.Medium == Medium.KaltwasserZirkulation
+          ? BetriebsFall.PwcZirkulation
+          : BetriebsFall.PwhZirkulation;
 
         var kvWert = automatischesRegulierVentil.Merkmale.KvWert;
         var temperatur = ausgelegteTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(fallTW).GetTrinkwasserDaten().AusgangsTemperatur;
@@ -609,7 +609,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
         v.active = true;
         v.adjustment = automatischesRegulierVentil.Produkt?.AuslegungsBereich.DefaultAdjustment ?? 0;
         v.temp = temperatur.Value.InGradC;
-        v.type = automatischesRegulierVentil.BauteilSymbolId is "STRANGREGAUTOVENTIL" or "STRANGREGAUTOVENTIL_ANTRIEB" ? thermvalveType.Dynacontrol : thermvalveType.Exacontrol;
+        v.type = automatischesRegulierVentil.BauteilSymbolId is "STRANGREGAUTOVENTIL" or "STRANGREGAUTOVENTIL_ANTRIEB" ? thermvalveType.strandValve : thermvalveType.floorValve;
         v.pmax = (int)(automatischesRegulierVentil.Produkt?.MaximalerDifferenzDruckGeräuschgrenze?.InHPa ?? 0);
         yield return v;
       }

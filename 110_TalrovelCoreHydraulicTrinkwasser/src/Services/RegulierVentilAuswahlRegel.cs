@@ -761,7 +761,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
                 var rohrfolge = rohrfolgeErmittler.GetRohrfolge(teilstrecke);
                 availableAdapters = rohrfolge.Produkte.ToArray();
             }
-            catch (TalrovelException exception)
+            catch (Talrovel.Messages.Contracts.TalrovelException exception)
             {
                 throw new InvalidBauteilException(regulierVentil, exception.DitaText, exception);
             }

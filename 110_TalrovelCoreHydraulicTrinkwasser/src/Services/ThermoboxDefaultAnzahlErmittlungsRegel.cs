@@ -31,7 +31,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
          // The total circulation flow is read from the last return section of the first circuit
          // only; it is read before the ThermoBox check, so it runs even when no ThermoBox is the
          // heat source.
-         Volumenstrom? zirkulationsGesamtVolumenstrom = trinkwasserZirkulationsAnlage.ZirkulationsKreise.First().LetzteRücklaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Zirkulation).GetTrinkwasserDaten().Volumenstrom;
+         Volumenstrom? zirkulationsGesamtVolumenstrom = trinkwasserZirkulationsAnlage.ZirkulationsKreise.First().LetzteRücklaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten().Volumenstrom;
          ThermoBox thermoBox = trinkwasserZirkulationsAnlage.ThermischerErzeuger as ThermoBox;
          if (thermoBox?.Produkt == null)
          {

@@ -46,7 +46,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
          // ToDictionary throws on two ring mains with the same through section; the map is
          // replaced on every call and used by AddTeilstrecken during the base run, so it must be
          // set first.
-         _ringleitungsDictionary = ringleitungen.ToDictionary(r => r.DurchgangsTeilstrecke, r => r);
+         _ringleitungsDictionary = ringleitungen.ToDictionary(r => (FluidTeilstrecke)r.DurchgangsTeilstrecke, r => r);
          return base.ErzeugeZirkulationsAnlagen(fließwege, rWertVorgabe);
       }
 
@@ -102,12 +102,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
                ITeilstreckenDatenDesBetriebsFalls ts = gültigeVorlaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFallsForMedium(RücklaufMedium);
                if (gültigeVorlaufTeilstrecke.EndNode == gesuchterNode)
                {
-                  ts.Fließrichtung = Fließrichtung.Entgegengesetzt;
+                  ts.Fließrichtung = Fließrichtung.VonEndeNachStart;
                   gesuchterNode = gültigeVorlaufTeilstrecke.StartNode;
                }
                else
                {
-                  ts.Fließrichtung = Fließrichtung.InFließrichtung;
+                  ts.Fließrichtung = Fließrichtung.VonStartNachEnde;
                   gesuchterNode = gültigeVorlaufTeilstrecke.EndNode;
                }
             }

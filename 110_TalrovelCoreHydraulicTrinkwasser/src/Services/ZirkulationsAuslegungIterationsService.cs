@@ -1,7 +1,6 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Services.Contracts;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Core.Hydraulic.Contracts.Hydrauliksystem;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
@@ -24,7 +23,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
    {
       public PwcZirkulationsAuslegungIterationsService(IMessageCollection messageCollection, ZirkulationsVerlusteBerechnungsRegelNachDin verlustleistungsBerechnung, ZirkulationsVolumenstromErmittlungsRegel volumenstromErmittlung, ZirkulationsNennweitenErmittlungsRegel zirkulationsNennweitenErmittlung,
          HydraulischerAbgleichRegel hydraulischerAbgleich, IExceptionHandler exceptionHandler, ZirkulationsRingleitungsVolumenstromVerteilungsRegel ringleitungsVolumenstromVerteilungsRegel, IWärmeVerlusteBerechnungsService wärmeVerlusteBerechnungsService, IDämmungsBerechnungsService dämmungsBerechnungsService, TemperaturVerlaufErmittlungsRegel temperaturVerlaufErmittlungsRegel) :
-         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.TrinkwasserKalt, Medium.TrinkwasserKaltZirkulation, BetriebsFall.PwcZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
+         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.Kaltwasser, Medium.KaltwasserZirkulation, BetriebsFall.PwcZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
       {
       }
 
@@ -35,12 +34,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       protected override Medium VorlaufMedium
       {
-         get { return Medium.TrinkwasserKalt; }
+         get { return Medium.Kaltwasser; }
       }
 
       protected override Medium RücklaufMedium
       {
-         get { return Medium.TrinkwasserKaltZirkulation; }
+         get { return Medium.KaltwasserZirkulation; }
       }
 
       protected override double DefaultSpezifischerZirkulationsWärmeverlust
@@ -70,7 +69,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       public PwhZirkulationsAuslegungIterationsService(IMessageCollection messageCollection, ZirkulationsVerlusteBerechnungsRegelNachDin verlustleistungsBerechnung, ZirkulationsVolumenstromErmittlungsRegel volumenstromErmittlung, ZirkulationsNennweitenErmittlungsRegel zirkulationsNennweitenErmittlung, HydraulischerAbgleichRegel hydraulischerAbgleich, IExceptionHandler exceptionHandler, ZirkulationsRingleitungsVolumenstromVerteilungsRegel ringleitungsVolumenstromVerteilungsRegel, IWärmeVerlusteBerechnungsService wärmeVerlusteBerechnungsService, IDämmungsBerechnungsService dämmungsBerechnungsService,
          ThermoboxDefaultAnzahlErmittlungsRegel thermoboxDefaultAnzahlErmittlungsRegel, ThermoBoxVorAuslegungsService thermoBoxVorAuslegungsService, TemperaturVerlaufErmittlungsRegel temperaturVerlaufErmittlungsRegel) :
-         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.TrinkwasserWarm, Medium.TrinkwasserWarmZirkulation, BetriebsFall.PwhZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
+         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.Warmwasser, Medium.Zirkulation, BetriebsFall.PwhZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
       {
          _thermoboxDefaultAnzahlErmittlungsRegel = thermoboxDefaultAnzahlErmittlungsRegel;
          _thermoBoxVorAuslegungsService = thermoBoxVorAuslegungsService;
@@ -83,12 +82,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       protected override Medium VorlaufMedium
       {
-         get { return Medium.TrinkwasserWarm; }
+         get { return Medium.Warmwasser; }
       }
 
       protected override Medium RücklaufMedium
       {
-         get { return Medium.TrinkwasserWarmZirkulation; }
+         get { return Medium.Zirkulation; }
       }
 
       protected override double DefaultSpezifischerZirkulationsWärmeverlust

@@ -7,10 +7,10 @@ using Common.Domaintypes.Hydraulik;
 using Common.Domaintypes.Thermodynamik;
 using Common.Services.Contracts;
 using Common.UiServices.Messages;
-using Contracts.Ergebnisse;
-using Contracts.Fließwege;
-using Contracts.Options.Immutable;
-using Contracts.Teilstrecken;
+using Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Core.Hydraulic.Trinkwasser.Contracts.Fließwege;
+using Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
+using Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Core.Hydraulic.Fluid.Contracts;
 using Core.Hydraulic.Fluid.Teilstrecken;
 using Core.Hydraulic.Services.Auslegung;
@@ -171,10 +171,10 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
         // 12 m at 10 W/m gives 120 W. Later passes replace these with the computed losses.
         var teilstreckenWärmeVerluste = ErzeugeKonstanteTeilstreckenWärmeVerluste(rücklaufStichleitungen,
             DefaultSpezifischerZirkulationsWärmeverlust);
-        // The Winter case runs once. Every other case runs a second pass so that the insulation
+        // The hot-water circulation case runs once. Every other case runs a second pass so that the insulation
         // and heat losses worked out at the end of the first pass feed into the flows and pipe
         // sizes of the second.
-        var maxBerechnungsDurchgänge = ZirkulationsBetriebsFall == BetriebsFall.Winter ? 1 : 2;
+        var maxBerechnungsDurchgänge = ZirkulationsBetriebsFall == BetriebsFall.PwhZirkulation ? 1 : 2;
         var durchgänge = 0;
 
         var trinkwasserZirkulationsOptionen = GetZirkulationsDimensionierungsOptionen(trinkwasserOptionen.TrinkwasserDimensionierungsOptionen);
@@ -221,7 +221,7 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
                 tweTemperatur,
                 maxZirkulierendeWärmeVerluste,
                 trinkwasserZirkulationsOptionen.ZirkuTemperaturDifferenzVorlaufAusVerhältnisLängeVorlaufZuGesamtlänge,
-                ZirkulationsBetriebsFall == BetriebsFall.Install);
+                ZirkulationsBetriebsFall == BetriebsFall.PwcZirkulation);
 
 
             SetzeVolumenströme(zirkulationsAnlage, rohrOptions, ringleitungen, gesamtZirkulationsVolumenstrom,
@@ -321,8 +321,8 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
 
             var zirkulationsLeitungen = zirkulationsAnlage.ZirkulationsKreise.SelectMany(kr =>
                 kr.Teilstrecken.Where(ts =>
-                    ts.Merkmale.TeilstreckenTyp is TeilstreckenTyp.Trinkwasser_StichleitungZirkulation_WWWV
-                        or TeilstreckenTyp.Trinkwasser_StichleitungZirkulation_WWWR));
+                    ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StichleitungZirkulation_WWWV
+                        || ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StichleitungZirkulation_WWWR));
 
             var teilstrecken = ringleitungen.SelectMany(r => r.Teilstrecken);
 
@@ -333,10 +333,10 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
             // throw.
             if (alleTeilstrecken.Any())
             {
-                // The Install case keeps the highest outlet temperature found and all other cases
+                // The cold-water circulation case keeps the highest outlet temperature found and all other cases
                 // keep the lowest, so the value compared below is always the worst section for
                 // that case. Sections without an outlet temperature are skipped.
-                if (betriebsFall == BetriebsFall.Install)
+                if (betriebsFall == BetriebsFall.PwcZirkulation)
                 {
                     var maxBerechneteTemperatur = alleTeilstrecken
                         .Where(ts => ts.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten()!
@@ -364,11 +364,11 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
                 }
             }
 
-            // In winter the water must stay warm enough, so a far-end temperature below the supply
+            // Hot water must stay warm enough, so a far-end temperature below the supply
             // temperature minus the spread means the flow is still too small. In every other case
             // the bound is the supply temperature plus the spread, so only a temperature above it
             // counts as too little flow.
-            reduziereVolumenstrom = betriebsFall == BetriebsFall.Winter
+            reduziereVolumenstrom = betriebsFall == BetriebsFall.PwhZirkulation
                 ? maxTemperaturFernsteTeilstrecke < tweTemperatur.InGradC - spreizung.InKelvin
                 : maxTemperaturFernsteTeilstrecke > tweTemperatur.InGradC + spreizung.InKelvin;
 
@@ -449,8 +449,8 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
         foreach (var ts in teilstrecken)
         {
             // Circulation branch supply sections get zero loss; all others are computed, taking
-            // the maximum losses for Install and the minimum for every other case.
-            if (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser_StichleitungZirkulation_WWWV)
+            // only the heat gains for cold-water circulation and only the losses for every other case.
+            if (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StichleitungZirkulation_WWWV)
             {
                 teilstreckenWärmeVerluste[ts] = Leistung.Zero;
             }
@@ -458,9 +458,9 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
             {
                 teilstreckenWärmeVerluste[ts] =
                     wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(ts, tweTemperatur,
-                        zirkulationsBetriebsFall == BetriebsFall.Install
-                            ? AnzurechnendeWärmeVerluste.Maximal
-                            : AnzurechnendeWärmeVerluste.Minimal);
+                        zirkulationsBetriebsFall == BetriebsFall.PwcZirkulation
+                            ? AnzurechnendeWärmeVerluste.OnlyNegative
+                            : AnzurechnendeWärmeVerluste.OnlyPositive);
             }
         }
     }

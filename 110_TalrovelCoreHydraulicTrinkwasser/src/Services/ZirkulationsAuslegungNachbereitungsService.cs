@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Services;
-using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Dto.Validation;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Validation;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik.HydraulischerAbgleich;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik;
@@ -12,7 +11,6 @@ using Talrovel.Common.Services.Contracts;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Extensions;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
-using Talrovel.Core.Hydraulic.Bauteile.Contracts;
 using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.Hydraulics;
@@ -22,7 +20,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-using Talrovel.Core.Hydraulic.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Messages.Contracts;
@@ -75,7 +72,7 @@ public class ZirkulationsAuslegungNachbereitungsService : HydraulicService, IZir
     /// Each circulation system is processed inside its own exception guard, so a failure in one
     /// system does not stop the others; fatal messages are only acted on after all systems ran.
     /// </summary>
-    public void BerechneZirkulationsAuslegungNachgeschalteterTeil(IRohrfolgeErmittler rohrfolgeErmittler, Contracts.Fließwege.IDruckstufe druckstufe, TeilstreckenTypSpezifischeOptionen teilstreckenTypSpezifischeOptionen, TrinkwasserDimensionierungsOptionen imTrinkwasserDimensionierungsOptionen)
+    public void BerechneZirkulationsAuslegungNachgeschalteterTeil(IRohrfolgeErmittler rohrfolgeErmittler, Trinkwasser.Contracts.Fließwege.IDruckstufe druckstufe, TeilstreckenTypSpezifischeOptionen teilstreckenTypSpezifischeOptionen, TrinkwasserDimensionierungsOptionen imTrinkwasserDimensionierungsOptionen)
     {
         foreach (var zirkulationsAnlage in druckstufe.ZirkulationsAnlagen)
         {
@@ -94,7 +91,7 @@ public class ZirkulationsAuslegungNachbereitungsService : HydraulicService, IZir
 
     void ZirkulationsAnlageRegulieren(IRohrfolgeErmittler rohrfolgeErmittler,
         IZirkulationsAnlage zirkulationsAnlage,
-        IEnumerable<Contracts.Teilstrecken.Ringleitung> ringleitungen,
+        IEnumerable<Trinkwasser.Contracts.Teilstrecken.Ringleitung> ringleitungen,
         TeilstreckenTypSpezifischeOptionen teilstreckenTypSpezifischeOptionen,
         TrinkwasserDimensionierungsOptionen imTrinkwasserDimensionierungsOptionen)
     {

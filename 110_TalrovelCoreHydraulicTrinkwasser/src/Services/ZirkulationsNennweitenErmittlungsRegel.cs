@@ -14,7 +14,6 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Rohre;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter;

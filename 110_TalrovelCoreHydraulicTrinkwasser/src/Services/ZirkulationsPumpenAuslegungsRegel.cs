@@ -11,7 +11,6 @@ using Talrovel.Messages.Services;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
-using Talrovel.Common.Physics.Kenngrößen;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 

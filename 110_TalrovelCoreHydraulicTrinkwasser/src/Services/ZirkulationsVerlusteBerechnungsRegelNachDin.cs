@@ -42,7 +42,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
                 {
                     // Only the circulation operating case counts all heat losses. Every other case
                     // asks for none. AuslegungsTemperatur must have a value here.
-                    teilstreckenWärmeVerlust = this._wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(teilstrecke, teilstrecke.AuslegungsTemperatur.Value, betriebsFall == BetriebsFall.PwhZirkulation ? AnzurechnendeWärmeVerluste.AlleWärmeverluste : AnzurechnendeWärmeVerluste.KeineWärmeverluste);
+                    teilstreckenWärmeVerlust = this._wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(teilstrecke, teilstrecke.AuslegungsTemperatur.Value, betriebsFall == BetriebsFall.PwhZirkulation ? AnzurechnendeWärmeVerluste.Default : AnzurechnendeWärmeVerluste.OnlyNegative);
                 }
 
                 teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).AddErgebnis(new WärmeVerlustFürZirkulationsAuslegungNachDin(teilstreckenWärmeVerlust));

@@ -30,16 +30,16 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 		{
 			var kreise = zirkulationsKreise.ToArray();
 			var ringleitungenArray = ringleitungen.ToArray();
-			var vorlaufTeilstrecken = kreise.SelectMany(kr => kr.Vorlauf.Where(ts => !(ts.Merkmale.TeilstreckenTyp.Value.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.Zirkulierend))).Distinct().ToArray();
+			var vorlaufTeilstrecken = kreise.SelectMany(kr => kr.Vorlauf.Where(ts => !(ts.Merkmale.TeilstreckenTyp.Value.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung))).Distinct().ToArray();
 			var rücklaufTeilstrecken = kreise.SelectMany(kr => kr.Rücklauf.Reverse()).Distinct().ToArray();
 			// Return flows are cleared so the recursive summation below treats every unset section
 			// as still to compute; stale values would be returned unchanged.
 			foreach (var ts in rücklaufTeilstrecken)
 				ts.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten().Volumenstrom = null;
 
-			var abgehendeVP = vorlaufTeilstrecken.ToDictionary(ts => ts, ts => ts.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).AbgehendeTeilstrecken.Where(nachfolger => vorlaufTeilstrecken.Contains(nachfolger) && nachfolger.IstZirkulierend && !(nachfolger.Merkmale.TeilstreckenTyp.Value.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.Zirkulierend)).Cast<FluidTeilstrecke>().ToArray());
+			var abgehendeVP = vorlaufTeilstrecken.ToDictionary(ts => ts, ts => ts.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).AbgehendeTeilstrecken.Where(nachfolger => vorlaufTeilstrecken.Contains(nachfolger) && nachfolger.IstZirkulierend && !(nachfolger.Merkmale.TeilstreckenTyp.Value.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)).Cast<FluidTeilstrecke>().ToArray());
 			var abgehendeRL = rücklaufTeilstrecken.ToDictionary(ts => ts, ts => ts.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).EingehendeTeilstrecken.Where(eingehendeTeilstrecke => rücklaufTeilstrecken.Contains(eingehendeTeilstrecke)).Cast<FluidTeilstrecke>().ToArray());
-			var ringleitungsTeilstrecken = ringleitungenArray.ToDictionary(ringleitung => ringleitung.DurchgangsTeilstrecke, ringleitung => ringleitung.Teilstrecken.Cast<FluidTeilstrecke>().ToArray());
+			var ringleitungsTeilstrecken = ringleitungenArray.ToDictionary(ringleitung => (FluidTeilstrecke)ringleitung.DurchgangsTeilstrecke, ringleitung => ringleitung.Teilstrecken.Cast<FluidTeilstrecke>().ToArray());
 			var byPässe = new Dictionary<FluidTeilstrecke, Bypass>();
 			foreach (var kr in kreise.Where(kr => kr.ErsteRücklaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten().IstBypass))
 			{
@@ -92,7 +92,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 				BerechneZirkulationsVolumenstomImAst(zirkulationsKreis.LetzteRücklaufTeilstrecke, abgehendeRücklaufTeilstrecken, betriebsFall);
 			}
 			var exeptions = new Dictionary<IZirkulationsKreis, InvalidTeilstreckenException>();
-			var messageZirkuGesam = betriebsFall == BetriebsFall.Pwcc ? DitaTextFactory.ZirkulationszweigOhneVolumenstromPwcc() : DitaTextFactory.ZirkulationszweigOhneVolumenstromPwhc();
+			var messageZirkuGesam = betriebsFall == BetriebsFall.PwcZirkulation ? DitaTextFactory.ZirkulationszweigOhneVolumenstromPwcc() : DitaTextFactory.ZirkulationszweigOhneVolumenstromPwhc();
 			foreach (var kreis in zirkulationsKreise)
 			{
 				// Below 0.1 l/h a section counts as having no flow; sections shared with other
@@ -106,7 +106,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 				}
 			}
 			if (exeptions.Any())
-				throw new TalrovelAggregateException(messageZirkuGesam, exeptions.Values);
+				throw new TalrovelAggregateException(betriebsFall == BetriebsFall.PwcZirkulation ? Talrovel.Common.Exceptions.DitaText.ZirkulationszweigOhneVolumenstromPwcc() : Talrovel.Common.Exceptions.DitaText.ZirkulationszweigOhneVolumenstromPwhc(), exeptions.Values);
 		}
 
 		private FluidTeilstrecke GetLetzteVorlaufTeilstrecke(IZirkulationsKreis zirkulationsKreis, IEnumerable<Ringleitung> ringleitungen)
@@ -114,7 +114,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 			var letzteVorlaufTeilstrecke = zirkulationsKreis.LetzteVorlaufTeilstrecke;
 			// A circulating last supply section belongs to a ring line, whose through section
 			// stands in for it.
-			if (letzteVorlaufTeilstrecke.Merkmale.TeilstreckenTyp.Value.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.Zirkulierend)
+			if (letzteVorlaufTeilstrecke.Merkmale.TeilstreckenTyp.Value.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)
 			{
 				var ringleitung = ringleitungen.Single(r => r.Teilstrecken.Contains(letzteVorlaufTeilstrecke));
 				letzteVorlaufTeilstrecke = ringleitung.DurchgangsTeilstrecke;
@@ -129,7 +129,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 			var vlTeilstrecken = vorlaufTeilstrecken.ToArray();
 			// Inliner return sections lie inside the supply pipe and exchange no heat with the
 			// surroundings here.
-			var rlTeilstrecken = rücklaufTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.Inliner).ToArray();
+			var rlTeilstrecken = rücklaufTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.InlinerInnenrohr).ToArray();
 			Func<FluidTeilstrecke, double> temperaturDifferenzZurUmgebung = t =>
 			{
 				var differenz = vorlaufTemperatur.InGradC - t.UmgebungsTemperatur.Value.InGradC;
@@ -207,7 +207,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 				if (byPässe.ContainsKey(ausgelegteTeilstrecke))
 					throw new InvalidTeilstreckenException(ausgelegteTeilstrecke, DitaTextFactory.BeimischverfahrenVorlaufTeilstreckeTeiltSichAuf());
 				var vorlaufTeilstrecken = GetRücklaufTeilstreckenZwischenKnoten(abgehendeRücklaufTeilstrecken, zirkulationsKreise, vorlaufTeilstrecke);
-				wVerluste.WärmeverlustZirkulationsTeilstreckeHinterMischpunkt = vorlaufTeilstrecken.Sum(ts => { if (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.Inliner)	throw new InvalidOperationException("Interner Fehler in der Volumenstromaufteilung der Zirkulation. Kein Inliner-System erlaubt an dieser Stelle."); return zirkulationsTeilstreckenWärmeVerluste[ts]; });
+				wVerluste.WärmeverlustZirkulationsTeilstreckeHinterMischpunkt = vorlaufTeilstrecken.Sum(ts => { if (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr)	throw new InvalidOperationException("Interner Fehler in der Volumenstromaufteilung der Zirkulation. Kein Inliner-System erlaubt an dieser Stelle."); return zirkulationsTeilstreckenWärmeVerluste[ts]; });
 				durchgangsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten().Volumenstrom = BerechneDurchgangsVolumenstrom(ausgelegteTeilstrecke, summierteZirkulationsWärmeverluste, beimischGrad.Value, wVerluste.WärmeverlustZirkulationsTeilstreckeHinterMischpunkt.Value, durchgangsTeilstrecke, vorlaufTeilstrecke, betriebsFall);
 				vorlaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten().Volumenstrom = ausgelegteTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten().Volumenstrom.Value - durchgangsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten().Volumenstrom.Value;
 			}

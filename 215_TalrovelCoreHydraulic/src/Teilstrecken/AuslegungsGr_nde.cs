@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
     /// Ein Normverweis steht in eckigen Klammern am Ende eines Grundes, z. B. "... [DIN 1986-100 | Abs. 14.3.2]".
     /// </summary>
     [Serializable]
-    public class AuslegungsGründe
+    public partial class AuslegungsGründe
     {
         private static readonly Regex NormVerweisMuster = new Regex(@"\s*\[[^\[\]]*\]");
 
@@ -24,6 +24,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
             ReduzierungAuf1Rohr,
             Hinweis,
             Backtrack,
+            // A reason that stays through the next iterations (110's circulation sizing keeps its minimum pipes)
+            NichtIterativ,
         }
 
         [Serializable]

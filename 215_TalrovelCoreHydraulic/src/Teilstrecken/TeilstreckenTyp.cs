@@ -262,6 +262,9 @@ RohrSchaltbild,
             TripelstationsVerteiler,
             VorzonensVerteilungen,
             Anschlussleitungen,
+            // Circulated branch lines, supply and return, that the circulation design (110) reads
+            StichleitungZirkulation_WWWV,
+            StichleitungZirkulation_WWWR,
         }
 
         /// <summary>

@@ -35,12 +35,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik
             var trinkwasserDaten = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(zirkulationsBetriebsFall)
                 .GetTrinkwasserDaten();
 
-            // Circulation counts losses of the whole duct; every other operating case counts only
-            // the pipe side.
+            // The heat-loss service knows no duct: all losses of the pipe count in every operating case.
             var wärmeverlust = _wärmeVerlusteBerechnungsService.BerechneWärmeVerluste(Wasser.Fluid, teilstrecke,
                 trinkwasserDaten.EingangsTemperatur.Value,
                 trinkwasserDaten.Volumenstrom.Value,
-                zirkulationsBetriebsFall == BetriebsFall.PwhZirkulation ? AnzurechnendeWärmeVerluste.Gesamtkanal : AnzurechnendeWärmeVerluste.Leitungsseitig);
+                AnzurechnendeWärmeVerluste.Default);
 
             teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(zirkulationsBetriebsFall)
                 .AddErgebnis(new WärmeVerlustEffektiv(wärmeverlust));

@@ -60,7 +60,7 @@ public class TemperaturVerlaufErmittlungsRegel {
         // Ring-main sections are left out of the tree walk; they are reached through their through
         // section and calculated together via the dictionary.
         var vorlaufTeilstrecken = zirkulationsKreise.SelectMany(kr => kr.Vorlauf)
-            .Where(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Ringleitung)
+            .Where(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)
             .Distinct()
             .Cast<TrinkwasserTeilstrecke>()
             .ToArray();
@@ -68,13 +68,13 @@ public class TemperaturVerlaufErmittlungsRegel {
         // All circuits are assumed to share one start section, taken from the first circuit; an
         // empty circuit list makes First throw.
         var startTeilstrecke = (TrinkwasserTeilstrecke)zirkulationsKreise.First().ErsteVorlaufTeilstrecke;
-        var filter = betriebsFall == BetriebsFall.Zirkulation
+        var filter = betriebsFall == BetriebsFall.PwhZirkulation
             ? new Predicate<Teilstrecke>(teilstrecke =>
                 vorlaufTeilstrecken.Contains(teilstrecke) &&
-                teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Ringleitung)
+                teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)
             : new Predicate<Teilstrecke>(teilstrecke =>
                 vorlaufTeilstrecken.Contains(teilstrecke) &&
-                teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Ringleitung);
+                teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.StockwerksRingleitung);
 
         var sortierteVorlaufTeilstrecken = _baumSortierungsRegel.CreateSortiertesVerzweigungsNetzwerk(
             vorlaufTeilstrecken,
@@ -123,7 +123,7 @@ public class TemperaturVerlaufErmittlungsRegel {
         // The tree is built from the last return section against the flow direction, so reversing
         // it gives upstream sections first; a section's incoming sections must have their outlet
         // temperatures before the mix below can be taken.
-        var sortierteRücklaufTeilstrecken = sortierteTeilstrecken.Reverse().ToArray();
+        var sortierteRücklaufTeilstrecken = sortierteTeilstrecken.AsEnumerable().Reverse().ToArray();
 
         SetzeRücklaufTemperaturenInSortiertenTeilstrecken(sortierteRücklaufTeilstrecken,
                                                           ts => ts.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall)
@@ -154,7 +154,7 @@ public class TemperaturVerlaufErmittlungsRegel {
         IEnumerable<Ringleitung> ringleitungen) {
         var letzteVorlaufTeilstrecke = (TrinkwasserTeilstrecke)zirkulationsKreis.LetzteVorlaufTeilstrecke;
         if (letzteVorlaufTeilstrecke.Merkmale.TeilstreckenTyp!.Value.AsTrinkwasser() ==
-            TeilstreckenTyp.Ringleitung) {
+            TeilstreckenTyp.Trinkwasser.StockwerksRingleitung) {
             // A circuit ending inside a ring main takes its return inlet temperature from the
             // ring's through section; Single throws unless exactly one ring main holds the
             // section.
@@ -188,7 +188,7 @@ public class TemperaturVerlaufErmittlungsRegel {
             // when the first inliner section is reached, so later hits in the sorted order are
             // skipped here to keep those results from being overwritten.
             if (!_durchInlinerTemperaturBerechnungsServiceBerechneteTeilstrecken.Contains(teilstrecke)) {
-                if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Inliner) {
+                if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr) {
                     StarteInlinerTemperaturBerechnungsService(teilstrecke,
                                                               zirkulationsKreise,
                                                               ringleitungsTeilstreckenDictionary,
@@ -235,8 +235,8 @@ public class TemperaturVerlaufErmittlungsRegel {
         // The inliner calculation runs over both the inliner and the circulation sections of the
         // circuit, starting from the inlet temperature already set on the first inliner section.
         var inlinerTeilstrecken = zirkulationsKreis.Teilstrecken
-            .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Inliner ||
-                         ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Zirkulation)
+            .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr ||
+                         ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr)
             .Cast<TrinkwasserTeilstrecke>()
             .ToArray();
         var teilsteckenDictZuDurchlaufender = ringleitungsTeilstrecken

@@ -230,9 +230,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik.Hydrau
                     DruckVerlust.FromHPa(DefaultMaximalerDruckverlustProVentilThermisch.InHPa);
             }
 
-            // The nominal hot-water case uses the cold-water circulation options. Every other case
+            // The cold-water circulation uses the cold-water circulation options. Every other case
             // uses the hot-water ones.
-            var zirkulationsoptionenAbhängingVonBetriebsfall = betriebsFall == BetriebsFall.PweNenn ? imTrinkwasserDimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen : imTrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen;
+            var zirkulationsoptionenAbhängingVonBetriebsfall = betriebsFall == BetriebsFall.PwcZirkulation ? imTrinkwasserDimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen : imTrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen;
 
             regulierventilMitZusatzInfo.MindestDruckverlustÜberVentil = zirkulationsoptionenAbhängingVonBetriebsfall.MinimalerDruckverlustThermischesRegulierventil;
             // When the configured minimum is above the maximum, half the maximum is used instead.
@@ -439,7 +439,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik.Hydrau
                                                   out DruckVerlust? restDruckVerlust)
         {
             // Berechne für alle noch nicht reguliertenVentile einen Druckverlust
-            foreach (var ventil in fließweg.RegulierVentile.ToArray().Reverse().ToArray())
+            foreach (var ventil in fließweg.RegulierVentile.AsEnumerable().Reverse().ToArray())
             {
                 if (ventil.IsReguliert)
                 {

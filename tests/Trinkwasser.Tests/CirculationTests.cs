@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common.Physics.Fluids;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Fließwege;
+using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
+using Talrovel.Core.Hydraulic.Services.Auslegung;
+using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung;
+using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services;
+using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
+using Talrovel.Core.Hydraulic.Fluid.Contracts;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Xunit;
+
+namespace Trinkwasser.Tests
+{
+    /// <summary>
+    /// A small circulation loop of bare copper pipe 28 x 1 mm in a 20 °C room: 20 m and 10 m of supply, 30 m of
+    /// return. The circulation design sums the heat losses of the supply (DIN 1988-300) and turns them into the
+    /// circulation flow that the heater's spread allows.
+    /// </summary>
+    public class CirculationTests
+    {
+        private static TrinkwasserTeilstrecke Leitung(Medium medium, double längeInMeter, double wasserInGradC, double raumInGradC)
+        {
+            var teilstrecke = new TrinkwasserTeilstrecke(new Einbauteil[0], medium, null, null, null, null, null)
+            {
+                Rohr = new Rohr
+                {
+                    Innendurchmesser = Durchmesser.FromMilliMeter(26), Aussendurchmesser = Durchmesser.FromMilliMeter(28), Nennweite = 25,
+                    WanddickeRohr = Länge.FromMilliMeter(1), MittlereWärmeleitfähigkeitRohr = Kupfer.Wärmeleitfähigkeit
+                },
+                DefaultUmgebungsTemperatur = Temperatur.FromGradC(raumInGradC),
+                AuslegungsTemperatur = Temperatur.FromGradC(wasserInGradC)
+            };
+            teilstrecke.Merkmale.FestgelegteLänge = Länge.FromMeter(längeInMeter);
+            return teilstrecke;
+        }
+
+        private static TrinkwasserZirkulationsKreis Kreis(TrinkwasserTeilstrecke[] vorlauf, TrinkwasserTeilstrecke[] rücklauf)
+        {
+            var rücklaufFließweg = new SammelRücklaufFließweg(new Fließweg(rücklauf, "ZK 1"));
+            return new TrinkwasserZirkulationsKreis(vorlauf, new FluidTeilstrecke[0], rücklauf, rücklaufFließweg);
+        }
+
+        /// <summary>
+        /// The circuit takes its return path as a collecting path, which 079's return path does not declare yet.
+        /// </summary>
+        private class SammelRücklaufFließweg : TrinkwasserZirkulationsRücklaufFließweg, IFluidSammelFließweg
+        {
+            public SammelRücklaufFließweg(Fließweg fließweg) : base(fließweg)
+            {
+            }
+        }
+
+        private static ZirkulationsVerlusteBerechnungsRegelNachDin Verlustregel() =>
+            new ZirkulationsVerlusteBerechnungsRegelNachDin(new WärmeVerlusteBerechnungsService());
+
+        [Fact]
+        public void The_heat_losses_of_the_hot_water_supply_give_the_circulation_flow()
+        {
+            var vorlauf1 = Leitung(Medium.Warmwasser, 20, 60, 20);
+            var vorlauf2 = Leitung(Medium.Warmwasser, 10, 60, 20);
+            var rücklauf = Leitung(Medium.Zirkulation, 30, 55, 20);
+            var kreis = Kreis(new[] { vorlauf1, vorlauf2 }, new[] { rücklauf });
+
+            var verluste = Verlustregel().BerechneZirkulationsKreisVerluste(new[] { kreis }, BetriebsFall.PwhZirkulation, new Dictionary<FluidTeilstrecke, Leistung>());
+
+            // Only the supply counts, each section once, and each keeps its share as a result of the circulation case.
+            var anteil1 = vorlauf1.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetErgebnis<WärmeVerlustFürZirkulationsAuslegungNachDin>().WärmeVerlust;
+            var anteil2 = vorlauf2.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetErgebnis<WärmeVerlustFürZirkulationsAuslegungNachDin>().WärmeVerlust;
+            Assert.Equal(verluste.InWatt, anteil1.InWatt + anteil2.InWatt, 6);
+            Assert.Equal(2 * anteil2.InWatt, anteil1.InWatt, 6);
+            Assert.False(rücklauf.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).TryGetErgebnis<WärmeVerlustFürZirkulationsAuslegungNachDin>(out _));
+            // A bare 28 mm copper pipe at 40 K above the room loses some 30 to 60 W per metre.
+            Assert.InRange(verluste.InWatt / 30, 30, 60);
+
+            var volumenstrom = new ZirkulationsVolumenstromErmittlungsRegel().BerechneGesamtVolumenstrom(
+                kreis.Vorlauf, kreis.Rücklauf, TemperaturDifferenz.FromKelvin(5), Temperatur.FromGradC(60), verluste, false, false);
+
+            // The supply may cool by half the spread times supply over return length (at most 3 K): 2.5 K here,
+            // so V = Q / (rho c 2.5 K) with water at about 59 °C: some 370 l/h for the 1056 W of this loop.
+            var erwartetInM3ProSec = verluste.InWatt / (983.5 * 4185 * 2.5);
+            Assert.InRange(volumenstrom.InLtrProH, 0.99 * erwartetInM3ProSec * 3.6e6, 1.01 * erwartetInM3ProSec * 3.6e6);
+        }
+
+        [Fact]
+        public void A_circulated_section_cools_by_its_heat_loss_over_its_flow()
+        {
+            var vorlauf = Leitung(Medium.Warmwasser, 20, 60, 20);
+            var daten = vorlauf.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten();
+            // A new flow clears both temperatures, so the flow comes first.
+            daten.Volumenstrom = Volumenstrom.FromLtrProH(200);
+            daten.EingangsTemperatur = Temperatur.FromGradC(60);
+
+            new TeilstreckenTemperaturBerechnungsRegel(new WärmeVerlusteBerechnungsService())
+                .BerechneUndSetzeTeilstreckenWärmeVerlustUndAusgangsTemperatur(vorlauf, null, BetriebsFall.PwhZirkulation);
+
+            var wärmeverlust = vorlauf.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetErgebnis<WärmeVerlustEffektiv>().WärmeVerlust;
+            // 20 m of the bare pipe lose some 700 W; 200 l/h of water at 60 °C then cool by Q / (rho c V), about 3 K.
+            Assert.InRange(wärmeverlust.InWatt, 600, 800);
+            var abkühlung = wärmeverlust.InWatt / (983 * 4185 * 200 / 3.6e6);
+            Assert.Equal(60 - abkühlung, daten.AusgangsTemperatur.Value.InGradC, 1);
+        }
+
+        [Fact]
+        public void Cold_water_circulation_counts_the_heat_it_takes_up_and_still_needs_a_positive_flow()
+        {
+            var vorlauf = Leitung(Medium.Kaltwasser, 20, 15, 25);
+            var rücklauf = Leitung(Medium.KaltwasserZirkulation, 20, 18, 25);
+            var kreis = Kreis(new[] { vorlauf }, new[] { rücklauf });
+
+            var gewinne = Verlustregel().BerechneZirkulationsKreisVerluste(new[] { kreis }, BetriebsFall.PwcZirkulation, new Dictionary<FluidTeilstrecke, Leistung>());
+            Assert.True(gewinne.InWatt < 0, "cold water in a warm room takes up heat: a negative loss");
+
+            var volumenstrom = new ZirkulationsVolumenstromErmittlungsRegel().BerechneGesamtVolumenstrom(
+                kreis.Vorlauf, kreis.Rücklauf, TemperaturDifferenz.FromKelvin(2), Temperatur.FromGradC(15), gewinne, false, true);
+            // Half the spread (1 K) may be taken up on the supply: V = |Q| / (rho c 1 K).
+            var erwartetInLtrProH = -gewinne.InWatt / (999 * 4188 * 1.0) * 3.6e6;
+            Assert.InRange(volumenstrom.InLtrProH, 0.99 * erwartetInLtrProH, 1.01 * erwartetInLtrProH);
+        }
+
+        [Fact]
+        public void A_loop_without_losses_to_cover_or_without_a_spread_is_refused()
+        {
+            var vorlauf = Leitung(Medium.Warmwasser, 10, 60, 60);
+            var rücklauf = Leitung(Medium.Zirkulation, 10, 60, 60);
+            var regel = new ZirkulationsVolumenstromErmittlungsRegel();
+
+            // Water at room temperature loses nothing: the circulation is superfluous, and the sections are named.
+            var überflüssig = Assert.Throws<InvalidTeilstreckenException>(() => regel.BerechneGesamtVolumenstrom(
+                new FluidTeilstrecke[] { vorlauf }, new FluidTeilstrecke[] { rücklauf }, TemperaturDifferenz.FromKelvin(5), Temperatur.FromGradC(60), Leistung.FromWatt(100), false, false));
+            Assert.Equal(2, überflüssig.Teilstrecken.Count());
+
+            Assert.Throws<InvalidOperationException>(() => regel.BerechneGesamtVolumenstrom(
+                new FluidTeilstrecke[] { Leitung(Medium.Warmwasser, 10, 60, 20) }, new FluidTeilstrecke[] { rücklauf }, TemperaturDifferenz.Zero, Temperatur.FromGradC(60), Leistung.FromWatt(100), false, false));
+        }
+    }
+}

@@ -147,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
         protected virtual void CreateWarnungWennKeinePassendePumpeGefunden(Pumpe pumpe, Func<BetriebsPunkt> getSollBetriebsPunkt)
         {
             var sollBetriebsPunkt = getSollBetriebsPunkt.Invoke();
-            string message = DitaTextFactory.EsKonnteKeinePassendePumpeErmitteltWerden(sollBetriebsPunkt.Volumenstrom.GetGlobalDisplayStringInLh(),
+            var message = DitaTextFactory.EsKonnteKeinePassendePumpeErmitteltWerden(sollBetriebsPunkt.Volumenstrom.GetGlobalDisplayStringInLh(),
                                                                                        sollBetriebsPunkt.DruckVerlust.GetGlobalDisplayStringInHPa());
 
             MessageCollection.Add(new InvalidBauteilException(pumpe, message) { CanDeleteBauteil = false }, MessageLevel.Warning);
@@ -166,9 +166,9 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
             // which is the target pressure used for scoring below.
             SetzeProduktUndErmittleAdapter(pumpe, pumpenProdukt, pumpenTeilstrecke, rohrfolgeErmittler, getSollBetriebsPunkt, fluid);
             IEnumerable<IPumpLevel> pumpenlevel;
-            // Regulated pumps (Dp_c or proportional Dp_c) are scored at their maximum level only.
+            // Regulated pumps (delta-p constant, or adjustable to it) are scored at their maximum level only.
             // Fixed-speed pumps are scored at each level.
-            if (pumpenProdukt.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Dp_c || pumpenProdukt.AvailablePumpOperatingModes == AvailablePumpOperatingModes.proportionellen_Dp_c)
+            if (pumpenProdukt.AvailablePumpOperatingModes == AvailablePumpOperatingModes.DeltaPConstant || pumpenProdukt.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Both)
             {
                 IEnumerable<IPumpLevel> maxLevel = new[] { pumpenProdukt.MaxLevel };
                 pumpenlevel = maxLevel;
@@ -193,8 +193,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 
         private AusgelegtePumpe GetAusgelegtePumpe(Pumpe pumpe, BetriebsPunkt sollBetriebsPunkt, IPumpBase physicalPump, IPumpLevel level, bool geregeltePumpenUnterhalbKennlinieErlauben)
         {
-            var istGeregeltePumpe = physicalPump.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Dp_c ||
-                                     physicalPump.AvailablePumpOperatingModes == AvailablePumpOperatingModes.proportionellen_Dp_c;
+            var istGeregeltePumpe = physicalPump.AvailablePumpOperatingModes == AvailablePumpOperatingModes.DeltaPConstant ||
+                                     physicalPump.AvailablePumpOperatingModes == AvailablePumpOperatingModes.Both;
 
             return new AusgelegtePumpe
             {

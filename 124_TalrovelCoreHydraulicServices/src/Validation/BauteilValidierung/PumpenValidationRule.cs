@@ -28,9 +28,9 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.BauteilValidierung
             // compared below against the curve's pressure at the required flow.
             var etaSys = pumpe.PumpenDruckdifferenz.Value;
 
-            // In maximum-power mode the product's highest level is checked, whatever level is
-            // currently set.
-            if (eingestelltesMerkmal.PumpOperationMode == PumpOperationMode.MaximalLeistung)
+            // In delta-p-constant mode the pump regulates up to its maximum curve, so the product's
+            // highest level is checked, whatever level is currently set.
+            if (eingestelltesMerkmal.PumpOperationMode == PumpOperationMode.DeltaPConstant)
             {
                 var druckVerlust = pumpe.Produkt.MaxLevel.GetDruckVerlust(volumenstrom);
                 // The pump fails when the required pressure difference exceeds what the chosen
@@ -49,9 +49,10 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.BauteilValidierung
                 }
             }
 
-            // The working-range check runs only after the pressure check has passed, and only when
-            // a current level is set; the flow is compared in litres per hour.
-            if (eingestelltesMerkmal.PumpOperationMode == PumpOperationMode.Arbeitsbereichsfahrweise
+            // The working-range check runs only after the pressure check has passed, only on a
+            // characteristic line and only when a current level is set; the flow is compared in
+            // litres per hour.
+            if (eingestelltesMerkmal.PumpOperationMode == PumpOperationMode.CharacteristicLine
                 && eingestelltesMerkmal.CurrentLevel is IPumpLevel currentLevel
                 && volumenstrom.InLtrProH > currentLevel.MaxVolumenstrom)
             {

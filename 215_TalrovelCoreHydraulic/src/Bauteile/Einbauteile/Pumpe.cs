@@ -15,7 +15,7 @@ using Talrovel.Material.TechnicalData.Pumpen;
 namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 {
     [System.Serializable]
-    public abstract class Pumpe : BauteilMitZweiAnschlüssen,
+    public abstract partial class Pumpe : BauteilMitZweiAnschlüssen,
         IBauteilMitZuDimensionierendemProdukt
     {
         /// <summary>
@@ -87,7 +87,7 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
         /// The default pair is flow connection first and return connection second; Anschluss1 and
         /// Anschluss2 rely on that order.
         /// </summary>
-        protected Pumpe() : this(new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(new HydraulikAnschluss(), new HydraulikAnschluss()))
+        protected Pumpe() : this(new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>())
         {
             Anschluss1.Anschlusstyp = Anschlusstyp.Input;
             Anschluss2.Anschlusstyp = Anschlusstyp.Output;

@@ -15,7 +15,7 @@ namespace Talrovel.Core.Partslist.Report.Ui
 
         public string[] BerechneteDokumente =>
             _partsListFilterViewModel?.GroupCheckBoxViewModels?
-                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Calculations)?
+                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Dokument)?
                 .CheckBoxViewModels.Where(c => c.IsChecked)
                 .Select(x => x.Name.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0
                     ? System.IO.Path.GetFileNameWithoutExtension(x.Name)
@@ -23,25 +23,25 @@ namespace Talrovel.Core.Partslist.Report.Ui
 
         public string[] Gewerke =>
             _partsListFilterViewModel?.GroupCheckBoxViewModels?
-                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Trades)?
+                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Gewerk)?
                 .CheckBoxViewModels.Where(c => c.IsChecked)
                 .Select(x => x.Name).ToArray();
 
         public string[] Bauabschnitte =>
             _partsListFilterViewModel?.GroupCheckBoxViewModels?
-                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Update)?
+                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Bauabschnitt)?
                 .CheckBoxViewModels.Where(c => c.IsChecked)
                 .Select(x => x.Name).ToArray();
 
         public string[] Medien =>
             _partsListFilterViewModel?.GroupCheckBoxViewModels?
-                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Utilities)?
+                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Medium)?
                 .CheckBoxViewModels.Where(c => c.IsChecked)
                 .Select(x => x.Name).ToArray();
 
         public string[] Hersteller =>
             _partsListFilterViewModel?.GroupCheckBoxViewModels?
-                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Manufacturers)?
+                .FirstOrDefault(vm => vm.FilterGroup == FilterGroup.Hersteller)?
                 .CheckBoxViewModels.Where(c => c.IsChecked)
                 .Select(x => x.Name).ToArray();
     }

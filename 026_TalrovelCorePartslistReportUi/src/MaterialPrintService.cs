@@ -1,7 +1,7 @@
 using Talrovel.Common.Partslist.Factories;
 using Talrovel.Common.Partslist.Model;
 using Talrovel.Common.Partslist.Report.ReportModels;
-using Talrovel.Common.Partslist.Serialization;
+using Talrovel.Common.Partslist.Persistence;
 using Talrovel.Common.Partslist.Services;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.ProjectData.Report.Reporting;
@@ -33,6 +33,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using MaterialFilesGetter = Talrovel.Core.Partslist.Generator.MaterialFilesGetter;
 
 namespace Talrovel.Core.Partslist.Report.Ui
 {
@@ -154,7 +155,9 @@ namespace Talrovel.Core.Partslist.Report.Ui
             partsListFilterViewModel.PropertyChanged += PartsListFilterViewModel_PropertyChanged;
 
             var deckblattReportModel = new DeckblattReportModel(() => getProjectData(), null, null, null, null, null) { ReportTitle = Resources.MaterialPrintService_Materialzusammenstellung, DokumentName = GetDocumentsNameString() };
-            return new MasterReportModel(options, new ReportModel[] { deckblattReportModel, _partsListReportModel });
+            var masterReportModel = new MasterReportModel(options, new ReportModel[] { deckblattReportModel, _partsListReportModel });
+            _partsListReportModel.MasterReportModel = masterReportModel;
+            return masterReportModel;
         }
 
         private string GetDocumentsNameString()

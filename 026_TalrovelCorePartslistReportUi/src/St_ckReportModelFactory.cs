@@ -30,7 +30,7 @@ namespace Talrovel.Core.Partslist.Report.Ui
             _filterViewModel.Initialize(projektStückliste, _manuelleStückliste, activeDocumentNameWithoutPath);
         }
 
-        public IEnumerable<StückReportModel> CreateStückReportModels()
+        public IEnumerable<GroupableStück> CreateStückReportModels()
         {
             var gefilterteUndKumulierteStückliste = _filterViewModel.ErzeugeGefilterteUndKumulierteStückliste(_berücksichtigeMedium).ToArray();
             var gefilterteManuelleStückliste = _filterViewModel.ErzeugeGefilterteManuelleStückliste(_manuelleStückliste);

@@ -11,7 +11,7 @@ namespace Talrovel.Printing.Contracts
     /// Datenquelle eines Reports: hält die Report-Optionen, sagt, ob gedruckt wird, und lädt ihre
     /// Daten mit <see cref="Refresh"/> neu.
     /// </summary>
-    public abstract class ReportModel : INotifyPropertyChanged
+    public abstract partial class ReportModel : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 

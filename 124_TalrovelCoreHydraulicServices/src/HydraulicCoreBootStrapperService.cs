@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Services
         /// TOptions must derive from ErfassungsOptionen, while TDimensioningOptions has no
         /// constraint.
         /// </summary>
-        public static void RegisterGewerkServices<TOptions, TDimensioningOptions>(IUnityContainer gewerkUnityContainer)
+        public static void RegisterGewerkServices<TOptions, TDimensioningOptions>(this IUnityContainer gewerkUnityContainer)
             where TOptions : ErfassungsOptionen
         {
             gewerkUnityContainer.RegisterType<IAuslegungsService<TOptions, TDimensioningOptions>, AuslegungsService<TOptions,TDimensioningOptions>>();

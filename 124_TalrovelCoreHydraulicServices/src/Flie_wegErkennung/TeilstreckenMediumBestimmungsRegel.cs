@@ -267,7 +267,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
                     .Single();
 
                 //Falls ein Medium am Knoten vorgegeben ist, darf es nicht verändert werden.
-                if (node.Medium != Medium.NichtDefiniert)
+                if (node.Medium != Medium.NichtDefiniert && node.Medium != Medium.Unspecified && node.Medium != Medium.Hauptleitung)
                 {
                     // A node medium that contradicts the medium found so far is reported as an
                     // error. The loop then stops, and the medium found so far is kept.

@@ -289,5 +289,29 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         IndustrieAbwasser,
         // Make-up water of a fluid network, fed from cold drinking water (143's section type detection).
         Nachspeisung,
+        // Solar flow and return, superheated steam (paired with the heating return) and well water,
+        // which the heating model detection (167) connects and walks.
+        Vorlauf_Solar,
+        Rücklauf_Solar,
+        Heißdampf,
+        Brunnen,
+        // The cold-water supply line that the drinking-water model detection (079) joins to the cold water.
+        Ku,
+        // Media of a pumping station (sump jacket, warning jacket, pump pressure line, flushing,
+        // de-sludging and sump relief lines) between which the wastewater flow-path check (209)
+        // allows a change of medium.
+        Pumpensumpfmantelmedium,
+        Pumpenwarnmantelmedium,
+        Schmutzwasserpumpleitung,
+        Pumpenspülleitung,
+        Entlahmungsleitung,
+        Pumpensumpfentspannung,
+        // Cold water of a construction site, whose flow paths the drinking-water design (079) sorts as their own group.
+        Trinkwasser_kaltwasserbaustelle,
+        // Water of a district-heating station, whose end flow paths 167's circulation plant sorts last.
+        Heizungswasser_DH_Station,
+        // Emergency drainage of mixed water, whose flow paths the rainwater calculation (209) counts
+        // with the emergency drainage (NotEntwässerung).
+        MischNotWasser,
     }
 }

@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions {
             var restlicheTeilstrecken = alleTeilstrecken.Except( fließwege.SelectMany( fw => fw.Teilstrecken ).Distinct() )
                 .Where( ts => inklusiveNichtAngebundenerBauteile || !ts.IstTeilstreckeVonNichtAngebundenemBauteil() ).ToArray();
 
-            resultate.AddRange( restlicheTeilstrecken.Select( ts => new FluidTeilstreckenKette( ts ) ) );
+            resultate.AddRange( restlicheTeilstrecken.Select( ts => new FluidTeilstreckenKette( new[] { ts } ) ) );
 
             return resultate;
         }
@@ -98,7 +98,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions {
             var restlicheTeilstrecken2 = alleTeilstrecken.Except( resultate.SelectMany( fw => fw.Teilstrecken ).Distinct() )
                 .Where( ts => istUnitTest || !ts.IstTeilstreckeVonNichtAngebundenemBauteil() ).ToArray();
 
-            resultate.AddRange( restlicheTeilstrecken2.Select( ts => new FluidTeilstreckenKette( ts ) ) );
+            resultate.AddRange( restlicheTeilstrecken2.Select( ts => new FluidTeilstreckenKette( new[] { ts } ) ) );
 
             // Cast widens the element type to the interface the caller expects.
             return resultate.Cast<IFluidTeilstreckenKette>().ToArray();
@@ -124,7 +124,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions {
             teilstreckenAußerhalbVerteilsystemen = heizungsErgebnis.Teilstrecken.Except( resultate.SelectMany( k => k.Teilstrecken ).Distinct() )
                 .Where( ts => inklusiveNichtAngebundenerBauteile || !ts.IstTeilstreckeVonNichtAngebundenemBauteil() ).ToArray();
 
-            resultate.AddRange( teilstreckenAußerhalbVerteilsystemen.Select( ts => new FluidTeilstreckenKette( ts ) ) );
+            resultate.AddRange( teilstreckenAußerhalbVerteilsystemen.Select( ts => new FluidTeilstreckenKette( new[] { ts } ) ) );
 
             return resultate;
         }

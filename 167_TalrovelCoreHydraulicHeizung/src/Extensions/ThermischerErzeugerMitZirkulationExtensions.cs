@@ -2,6 +2,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
+using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Services.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -16,13 +17,13 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions
             // Every generator that is not a cooling generator is treated as heating, including
             // ones that are neither heating nor cooling.
             var isKälteErzeuger = erzeuger is IKälteErzeuger;
-            vorlaufMedium = isKälteErzeuger ? Medium.NotIcheis : Medium.Heizung;
-            rücklaufMedium = isKälteErzeuger ? Medium.NotIcewasserZurück : Medium.HeizwasserRücklauf;
+            vorlaufMedium = isKälteErzeuger ? Medium.KaltwasserVorlauf : Medium.Heizung;
+            rücklaufMedium = isKälteErzeuger ? Medium.KaltwasserRücklauf : Medium.HeizwasserRücklauf;
         }
         
         public static BetriebsFall GetBetriebsFall(this IThermischerErzeugerMitZirkulation erzeuger)
         {
-            return erzeuger is IKälteErzeuger ? BetriebsFall.BedarfKälte : BetriebsFall.BedarfWärme;
+            return erzeuger is IKälteErzeuger ? BetriebsFall.Kälte : BetriebsFall.Heizung;
         }
         /// <summary>
         /// A temperature set on the generator takes precedence over the system options, which

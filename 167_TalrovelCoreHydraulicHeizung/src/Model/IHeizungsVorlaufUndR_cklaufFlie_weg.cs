@@ -8,9 +8,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Model
     }
 
     /// <summary>
-    /// A heating flow path in return direction, from a consumer back to the generator.
+    /// A heating flow path in return direction, from a consumer back to the generator: the path
+    /// that collects the flow of a circulation back to its source.
     /// </summary>
-    public interface IHeizungsRücklaufFließweg : IHeizungsFließweg
+    public interface IHeizungsRücklaufFließweg : IHeizungsFließweg, Talrovel.Core.Hydraulic.Fluid.Contracts.IFluidSammelFließweg
     {
     }
 }

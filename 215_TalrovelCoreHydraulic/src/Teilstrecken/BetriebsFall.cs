@@ -34,6 +34,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         Auslegung,
         // The heating design's wrong-flow case: only circulating sections carry flow (167).
         Fehlstrom,
+        // The solar circulation of a heating plant (167's model detection).
+        Solar,
     }
 
     /// <summary>

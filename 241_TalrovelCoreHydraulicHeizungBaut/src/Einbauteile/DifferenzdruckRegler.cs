@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 [Serializable]
 [BauteilRegistration]
 [ComponentKind(componentTrade.DOMAIN_SWP_SK, componentKind.Differenzdruckregler)]
-public class DifferenzdruckRegler : StatischesHeizungsRegulierVentil, ITeilstreckenStartendesBauteil, IVentilMitAutorität
+public class DifferenzdruckRegler : StatischesHeizungsRegulierVentil, ITeilstreckenStartendesBauteil, IVentilMitAutorität, IHydraulischUnabhängigerAbschnittBeginnendesStrangRegulierVentil
 {
     public new IDifferenzDruckRegler Produkt => (IDifferenzDruckRegler)base.Produkt;
 

@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 		/// Starts with zeta at zero and no Kv, so a new consumer has a defined resistance of zero
 		/// before either value is entered.
 		/// </summary>
-		private ZetaWert? _zetaWert = ZetaWert.Zero;
+		private ZetaWert? _zetaWert = Talrovel.Common.Domaintypes.Hydraulik.ZetaWert.Zero;
 
 		public ZetaWert? ZetaWert
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Exceptions;
@@ -137,14 +138,14 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
         {
             // The fluid is taken from the first supply section of the consumer, so at least one
             // such section must exist.
-            var volumenstrom = verbraucherInfo.EinrohrVorlaufTeilstrecken.First().GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.AuslegungVorlauf).GetHeizungsDaten().Fluid.ConvertMassenstromToVolumenstrom(massenstrom, temperatur);
+            var volumenstrom = verbraucherInfo.EinrohrVorlaufTeilstrecken.First().AuslegungsFall.GetHeizungsDaten().Fluid.ConvertMassenstromToVolumenstrom(massenstrom, temperatur);
             var druckVerlust = HydraulicCalculator.BerechneDruckverlust(kvWertBypass, volumenstrom);
             return druckVerlust;
         }
 
         private static DruckVerlust GetDruckVerlustHzkPass(EinrohrVerbraucherInfo verbraucherInfo, KvWert kvWertHzkpass, Massenstrom massenstrom, Temperatur temperatur)
         {
-            var daten = verbraucherInfo.VerbraucherVorlaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.AuslegungVorlauf).GetHeizungsDaten();
+            var daten = verbraucherInfo.VerbraucherVorlaufTeilstrecke.AuslegungsFall.GetHeizungsDaten();
             var volumenstrom = daten.Fluid.ConvertMassenstromToVolumenstrom(massenstrom, temperatur);
             var anschlussdurchmesser = Durchmesser.FromMilliMeter(verbraucherInfo.Ventil.VorlaufAusgang.GeometrieDaten.MinimalerVerbindungsdurchmesserInMillimeter);
             var druckVerlust = HydraulicCalculator.BerechneDruckverlust(kvWertHzkpass, volumenstrom);

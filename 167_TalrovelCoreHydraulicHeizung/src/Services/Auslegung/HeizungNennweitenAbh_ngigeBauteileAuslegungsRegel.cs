@@ -3,6 +3,7 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
+using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Products;
@@ -36,7 +37,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
         {
             // Only heating filters are chosen here, and their pressure loss is computed
             // independently of the nominal size.
-            ErmittleBauteilProdukte<HeizungsFilter>(teilstrecke);
+            ErmittleBauteilProdukte<HeizungsFilter>(teilstrecke, null);
         }
     }
 }

@@ -207,10 +207,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             _heizungsTerminierungsBauteileAuslegungsRegel.ErmittleProdukte(heizungsErgebnis);
 
             var teilstrecken = heizungsErgebnis.Teilstrecken.ToArray();
-            // Connection situations are set for both supply and return before any products are
-            // chosen, since product choice reads them.
-            _verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(teilstrecken, BetriebsFall.Vorlauf);
-            _verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(teilstrecken, BetriebsFall.Rücklauf);
+            // Connection situations are set for the design case of supply and return sections before
+            // any products are chosen, since product choice reads them.
+            foreach (var betriebsFall in teilstrecken.Select(ts => ts.AuslegungsBetriebsFall).Distinct())
+                _verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(teilstrecken, betriebsFall);
 
             _heizungsApparateAuslegungsRegel.ErmittleProdukte(teilstrecken, dimensioningOptions);
             _bauteilMitVerteilerProduktAuslegungsRegel.ErmittleProdukte(teilstrecken, dimensioningOptions);

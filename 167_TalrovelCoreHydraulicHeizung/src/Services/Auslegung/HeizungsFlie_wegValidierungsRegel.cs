@@ -114,7 +114,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             {
                 // A single-pipe supply path without a consumer is normal, so it is dropped
                 // silently. Every other medium gets an error.
-                if (fließweg.Medium != Medium.EinrohrHz_Vl)
+                if (fließweg.Medium != Medium.EinrohrLeitung)
                 {
                     this.MessageCollection.Add(
                         new InvalidFließwegException(
@@ -175,9 +175,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             var errors = new List<TalrovelException>();
             // On a supply-and-return path, the last single-pipe section in flow direction must
             // hold a flow regulator. Each such section is reported only once.
-            if (fließweg.Medium == Medium.HeizungsVor_Rl)
+            if (fließweg.Medium == Medium.HeizwasserVorlauf)
             {
-                var letzteEinrohrTeilstrecke = fließweg.TeilstreckenInFließrichtung.LastOrDefault(ts => ts.Medium == Medium.EinrohrHz_Vl);
+                var letzteEinrohrTeilstrecke = fließweg.TeilstreckenInFließrichtung.LastOrDefault(ts => ts.Medium == Medium.EinrohrLeitung);
                 if (letzteEinrohrTeilstrecke != null
                     && !letzteEinrohrTeilstrecke.Bauteile.OfType<EinrohrVolumenstromRegler>().Any()
                     && !validierteTeilstrecken.Contains(letzteEinrohrTeilstrecke))
@@ -199,7 +199,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 var imVentil = false;
                 foreach (var teilstrecke in fließweg.TeilstreckenInFließrichtung)
                 {
-                    if (teilstrecke.Medium != Medium.EinrohrHz_Vl)
+                    if (teilstrecke.Medium != Medium.EinrohrLeitung)
                     {
                         continue;
                     }
@@ -321,7 +321,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
             if (fließweg.Medium == Medium.HeizwasserRücklauf)
             {
-                var letzteEinrohrTeilstrecke = bauteile.LastOrDefault(ts => ts.Medium == Medium.EinrohrHz_Vl);
+                var letzteEinrohrTeilstrecke = bauteile.LastOrDefault(ts => ts.Medium == Medium.EinrohrLeitung);
                 if (letzteEinrohrTeilstrecke != null)
                 {
                     // On a return path exactly one section must follow the last single-pipe
@@ -336,9 +336,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 }
             }
 
-            if (fließweg.Medium == Medium.HeizungsVor_Rl)
+            if (fließweg.Medium == Medium.HeizwasserVorlauf)
             {
-                var ersteEinrohrTeilstrecke = bauteile.FirstOrDefault(ts => ts.Medium == Medium.EinrohrHz_Vl);
+                var ersteEinrohrTeilstrecke = bauteile.FirstOrDefault(ts => ts.Medium == Medium.EinrohrLeitung);
                 if (ersteEinrohrTeilstrecke != null)
                 {
                     // On a supply-and-return path exactly one section must come before the first

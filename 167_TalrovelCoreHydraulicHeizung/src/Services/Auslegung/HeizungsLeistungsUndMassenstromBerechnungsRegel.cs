@@ -123,7 +123,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
 		private void SetzeProdukteFürInterneThermostatventile(EinrohrKreisInfo einrohrKreisInfo)
 		{
-			var vorlaufTeilstrecken = einrohrKreisInfo.GetAlleTeilstrecken().ToArray().Where(ts => ts.Medium.IstVorlaufMedium());
+			var vorlaufTeilstrecken = EinrohrKreisInfoService.GetAlleTeilstrecken(einrohrKreisInfo).ToArray().Where(ts => ts.Medium.IstVorlaufMedium());
 
 			foreach (var teilstrecke in vorlaufTeilstrecken)
 			{
@@ -341,7 +341,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 				BerechneLeistungenUndMassenströme(nachfolgerTeilstrecke, teilstreckenInfos, einrohrKreisInfos, gleichzeitigkeit, mischSysteme, systemTemperaturOptions);
 			}
 
-			var gleichzeitigketsFaktor = gleichzeitigkeit.BerechneGleichzeitigkeitsFaktor(teilstrecke);
+			var gleichzeitigketsFaktor = gleichzeitigkeit.BerechneGleichzeitigkeitsFaktor(teilstrecke, false);
 			var gleichzeitigketsFaktorVorrang = gleichzeitigkeit.BerechneGleichzeitigkeitsFaktor(teilstrecke, true);
 
 			// Only generators that actually deliver (output above zero) count; with none,
@@ -405,7 +405,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 			Dictionary<Teilstrecke, TeilstreckenInfo> teilstreckenInfos,
 			EinrohrKreisInfo einrohrKreisInfo)
 		{
-			var gleichzeitigketsFaktor = gleichzeitigkeit.BerechneGleichzeitigkeitsFaktor(ersteEinrohrTeilstrecke);
+			var gleichzeitigketsFaktor = gleichzeitigkeit.BerechneGleichzeitigkeitsFaktor(ersteEinrohrTeilstrecke, false);
 			var gleichzeitigketsFaktorVorrang = gleichzeitigkeit.BerechneGleichzeitigkeitsFaktor(ersteEinrohrTeilstrecke, true);
 
 			var thermischeErzeugerBauteile = teilstreckenInfos[ersteEinrohrTeilstrecke].RelevanteThermischerErzeuger.Where(e => e.AbgabeLeistung > Leistung.Zero).ToArray();
@@ -636,7 +636,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 				rohrnetzBauteil = mischerSchaltung.Mischer;
 
 				// Sonderfall Kältemischer Beimischung
-				if (mischerSchaltung.SchaltungsArt == Bauteile.KomplexeBauteile.Mischer.SchaltungsArt.KMischerB)
+				if (mischerSchaltung.SchaltungsArt == Heizung.Bauteile.KomplexeBauteile.Mischer.SchaltungsArt.KMischerB)
 				{
 					// Sonderfall: Vorlauf- und Rücklauftemperatur am Mischer ist vorgegeben (Bug #83520)
 					if (mischerSchaltung.Mischer.Merkmale.FestgelegteRücklaufTemperatur != null)
@@ -1094,7 +1094,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 							if (!ausgegebeneMessages.Contains(erzeugerKey))
 							{
 								var message = MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(teilstreckenInfo.RelevanteThermischerErzeuger, DitaTextFactory.ErzeugergruppeVorlauftemperaturenUnterschiedlich()), MessageLevel.Warning);
-								_messageCollection.Add(message, duplicatesIgnoreCase: true);
+								_messageCollection.Add(message);
 
 								ausgegebeneMessages.Add(erzeugerKey);
 							}
@@ -1117,7 +1117,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 						if(mischSystem is MischerSchaltung mischer)
 						{
 							// Sonderfall: KMischerB vorlauftemperatur wird nicht übergeben, da sie im Mischer vorgegeben wird
-							if (mischer.SchaltungsArt != Bauteile.KomplexeBauteile.Mischer.SchaltungsArt.KMischerB)
+							if (mischer.SchaltungsArt != Heizung.Bauteile.KomplexeBauteile.Mischer.SchaltungsArt.KMischerB)
 							{
 								vorlaufTemperatur = mischer.Mischer.TryGetEingestellteVorlaufTemperatur(systemTemperaturOptions).Value;
 							}

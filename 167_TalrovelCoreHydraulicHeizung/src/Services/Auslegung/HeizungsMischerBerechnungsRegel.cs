@@ -119,7 +119,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 					// Any circuit type not handled above stops the whole calculation, including
 					// the circuits that follow in the array.
 					default:
-						throw new TalrovelException(DitaText.Create_Deprecated("Mischerschaltung unbekannt"));
+						throw new TalrovelException(DitaText.Create_Deprecated("Mischerschaltung unbekannt", "MischerSchaltungNichtErkannt"));
 				}
 			}
 		}

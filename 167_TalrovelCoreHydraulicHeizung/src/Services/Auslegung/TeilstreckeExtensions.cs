@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 		/// <summary>
 		/// Replaces only the five mass flows. Fluid, the per-use temperatures and both simultaneity
 		/// factors are carried over from the section's current values, so those must already be
-		/// set.
+		/// set. The generator flow is left unset.
 		/// </summary>
 		public static void SetzeMassenströme(this Teilstrecke teilstrecke,
 											 Massenstrom heizung,
@@ -57,7 +57,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 																			 .TemperaturTweDezentralVorrang,
 																		 tsHD.TeilstreckenMassenströme.GleichzeitigkeitsFaktor,
 																		 tsHD.TeilstreckenMassenströme
-																			 .GleichzeitigkeitsFaktorVorrang);
+																			 .GleichzeitigkeitsFaktorVorrang,
+																		 null);
 		}
 
 		/// <summary>

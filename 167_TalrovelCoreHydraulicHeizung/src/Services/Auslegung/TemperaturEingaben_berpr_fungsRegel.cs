@@ -6,6 +6,7 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;

@@ -81,7 +81,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
         {
             // Only paths that pass through this generator are kept; the cast throws
             // InvalidCastException if one of them is not an IHeizungsFließweg.
-            var fließwegeMitThermischemBauteil = alleFließwege.Where(fw => fw.GetThermischeErzeugerBauteile<IThermischerErzeugerMitZirkulation>().Contains(thermischerErzeuger)).Cast<IHeizungsFließweg>().ToArray();
+            var fließwegeMitThermischemBauteil = alleFließwege.Where(fw => TeilstreckenUtils.GetThermischeErzeugerBauteile<IThermischerErzeugerMitZirkulation>(fw).Contains(thermischerErzeuger)).Cast<IHeizungsFließweg>().ToArray();
             Medium rücklaufMedium;
             Medium vorlaufMedium;
             thermischerErzeuger.GetVorUndRücklaufMedium(out vorlaufMedium, out rücklaufMedium);
@@ -117,7 +117,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                     {
                         if (!teilsTreckenZuBauteilenmitVorUndRücklauf.Contains(ts))
                         {
-                            ts.AuslegungsFließrichtung = Fließrichtung.Durchströmung;
+                            ts.AuslegungsFließrichtung = Fließrichtung.Auslegungsrichtung;
                             ts.AuslegungsFall.Fließrichtung = ts.AuslegungsFließrichtung;
                         }
                     }

@@ -445,14 +445,14 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 // reference node moves to the far end in both cases.
                 if (bypassTeilstrecke.StartNode == fließrichtungsvergleicher)
                 {
-                    bypassTeilstrecke.AuslegungsFall.Fließrichtung = reverse ? Fließrichtung.Rückwärts : Fließrichtung.Vorwärts;
-                    bypassTeilstrecke.AuslegungsFließrichtung = reverse ? Fließrichtung.Rückwärts : Fließrichtung.Vorwärts;
+                    bypassTeilstrecke.AuslegungsFall.Fließrichtung = reverse ? Fließrichtung.VonEndeNachStart : Fließrichtung.VonStartNachEnde;
+                    bypassTeilstrecke.AuslegungsFließrichtung = reverse ? Fließrichtung.VonEndeNachStart : Fließrichtung.VonStartNachEnde;
                     fließrichtungsvergleicher = bypassTeilstrecke.EndNode;
                 }
                 else
                 {
-                    bypassTeilstrecke.AuslegungsFall.Fließrichtung = reverse ? Fließrichtung.Vorwärts : Fließrichtung.Rückwärts;
-                    bypassTeilstrecke.AuslegungsFließrichtung = reverse ? Fließrichtung.Vorwärts : Fließrichtung.Rückwärts;
+                    bypassTeilstrecke.AuslegungsFall.Fließrichtung = reverse ? Fließrichtung.VonStartNachEnde : Fließrichtung.VonEndeNachStart;
+                    bypassTeilstrecke.AuslegungsFließrichtung = reverse ? Fließrichtung.VonStartNachEnde : Fließrichtung.VonEndeNachStart;
 
                     fließrichtungsvergleicher = bypassTeilstrecke.StartNode;
                 }

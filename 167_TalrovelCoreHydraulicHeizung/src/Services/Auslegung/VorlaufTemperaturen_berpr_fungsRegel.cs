@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
             foreach (var gesammelterFehler in alleGesammeltenFehler.Values)
             {
-                _messageCollection.Add(gesammelterFehler, MessageLevel.Exception);
+                _messageCollection.Add(gesammelterFehler, MessageLevel.FatalError);
             }
 
             // Runs after the errors are posted and does not affect the return value; its findings
@@ -122,7 +122,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 // A bypass circuit passes the incoming temperature through, so any differing set
                 // value, including one side being null, is reported as ignored, unless the mixer
                 // already has a warning.
-                if (mischerSchaltung.SchaltungsArt == SchaltungsArt.Umlenkschaltung && festgelegteVorlaufTemperaturDurchEinstellung != eingehendeVorlaufTemperatur && !gesammelteFehler.ContainsKey(mischer))
+                if (mischerSchaltung.SchaltungsArt == SchaltungsArt.UmlenkSchaltung && festgelegteVorlaufTemperaturDurchEinstellung != eingehendeVorlaufTemperatur && !gesammelteFehler.ContainsKey(mischer))
                     gesammelteFehler.Add(mischer, new InvalidBauteilExceptionWithoutDeleteQuickFix(mischer, DitaTextFactory.UmlenkschaltungVorlauftemperaturWirdIgnoriert(festgelegteVorlaufTemperaturDurchEinstellung.HasValue ? festgelegteVorlaufTemperaturDurchEinstellung.Value.GetGlobalDisplayStringInGradC() : null, eingehendeVorlaufTemperatur.HasValue ? eingehendeVorlaufTemperatur.Value.GetGlobalDisplayStringInGradC() : null)));
             }
 

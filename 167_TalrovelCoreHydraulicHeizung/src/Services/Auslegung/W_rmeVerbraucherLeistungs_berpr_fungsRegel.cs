@@ -1,6 +1,7 @@
 using System.Linq;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Tauscher;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
@@ -61,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
             var dittaText = DitaTextFactory.HZ_VerbraucherOhneLeistung(wärmeVerbraucher.DisplayName);
             TalrovelException exception = new InvalidBauteilExceptionWithoutDeleteQuickFix(wärmeVerbraucher, dittaText);
-            _messageCollection.Add(exception, MessageLevel.Exception);
+            _messageCollection.Add(exception, MessageLevel.FatalError);
             return true;
         }
 
@@ -78,7 +79,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
             var dittaText = DitaTextFactory.TweMitHeizungsAnbindungOhneLeistung(tweMitHeizungsAnbindung.DisplayName);
             TalrovelException exception = new InvalidBauteilExceptionWithoutDeleteQuickFix(tweMitHeizungsAnbindung, dittaText);
-            _messageCollection.Add(exception, MessageLevel.Exception);
+            _messageCollection.Add(exception, MessageLevel.FatalError);
             return true;
         }
     }

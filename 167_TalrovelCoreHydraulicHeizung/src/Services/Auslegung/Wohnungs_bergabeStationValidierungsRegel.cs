@@ -6,6 +6,7 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.WohnungsÜbergabeStation;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 {
@@ -45,7 +46,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             TalrovelException exception = new InvalidBauteilExceptionWithoutDeleteQuickFix(
                 wohnungsÜbergabeStation,
                 DitaTextFactory.WohnungsUebergabeStationOhneKvWert(wohnungsÜbergabeStation.DisplayName));
-            _messageCollection.Add(exception, MessageLevel.Exception);
+            _messageCollection.Add(exception, MessageLevel.FatalError);
             return true;
         }
     }

@@ -12,8 +12,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
    public class EinrohrKreisInfoService
    {
       /// <summary>
-      /// Keys each circuit by the first HeizungVorlauf section of a supply flow path; paths without
-      /// one are skipped.
+      /// Keys each circuit by the first one-pipe section of a supply flow path; paths without one
+      /// are skipped.
       /// </summary>
       public static IReadOnlyDictionary<Teilstrecke, EinrohrKreisInfo> ErzeugeEinrohrKreisInfos(IEnumerable<IFließweg> fließwege)
       {
@@ -21,7 +21,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
 
          foreach (IFließweg lauf in fließwege.Where(fl => fl.Medium.IstVorlaufMedium()))
          {
-            Teilstrecke startTeilstrecke = lauf.Teilstrecken.FirstOrDefault(ts => ts.Medium == Medium.HeizwasserVorlauf);
+            Teilstrecke startTeilstrecke = lauf.Teilstrecken.FirstOrDefault(ts => ts.Medium == Medium.EinrohrLeitung);
 
             // Several flow paths can share a start section; the first one creates the entry and
             // later ones are ignored, so no duplicate key is added.

@@ -13,6 +13,7 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Model;
+using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Fließwege;
 using Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mehrkessel;
@@ -65,7 +66,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
             TeilstreckenRingErkennungsRegel teilstreckenRingErkennungsRegel, HeizungsFließwegeErkennungsRegel fließwegeErkennungsRegel,
             TeilstreckenMediumBestimmungsRegel teilstreckenMediumBestimmungsRegel,
             HeizungsFließwegValidierungsRegel heizungsFließwegValidierungsRegel,
-            HeizungsTeilstreckenTypErmittlungsRegel heizungsTeilstreckenTypErmittlungsRegel, HeizungsNetzwerkNavigationsParameter navigationsParameter,
+            HeizungsTeilstreckenTypErmittlungsRegel heizungsTeilstreckenTypErmittlungsRegel, INetzwerkNavigationsParameter navigationsParameter,
             BauteilProduktZugewiesenValidierungsRegel bauteilProduktZugewiesenValidierungsRegel,
             HeizungsVentilAdapterAnschlussErkennungsRegel heizungsVentilAdapterAnschlussErkennungsRegel,
             ThermischeZirkulationsAnlagenErmittlungsRegel thermischeZirkulationsAnlagenErmittlungsRegel,

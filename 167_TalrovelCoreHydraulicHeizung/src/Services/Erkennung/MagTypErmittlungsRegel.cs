@@ -57,18 +57,18 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
         {
             var alleMags = zirkulationsAnlagen.SelectMany(za => za.AlleTeilstrecken)
                 .SelectMany(ts => ts.Bauteile.OfType<HeizungsMembranAusdehnungsGefäß>()).Distinct().ToArray();
-            var istZweileitersystem = alleMags.Any(mag => mag.MagTyp == MagTyp.NurRohrnetzMags);
+            var istZweileitersystem = alleMags.Any(mag => mag.MagTyp == MagTyp.NurRohrnetz);
             foreach (var mag in alleMags)
             {
                 if (!mag.MagTyp.HasValue)
                 {
                     if (istZweileitersystem)
                     {
-                        mag.MagTyp = MagTyp.ZusätzlicherKesselmag;
+                        mag.MagTyp = MagTyp.Standard;
                     }
                     else
                     {
-                        mag.MagTyp = MagTyp.NurKesselmags;
+                        mag.MagTyp = MagTyp.NurThermischerErzeuger;
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
                     if (!mag.MagTyp.HasValue &&
                         fließweg.Bauteile.OfType<HeizungsArmaturMitZetaWert>().Any(a => !(a is KappenVentil)))
                     {
-                        mag.MagTyp = MagTyp.NurRohrnetzMags;
+                        mag.MagTyp = MagTyp.NurRohrnetz;
                     }
                 }
             }

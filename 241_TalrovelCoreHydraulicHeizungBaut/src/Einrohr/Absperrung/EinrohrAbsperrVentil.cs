@@ -1,3 +1,10 @@
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.PinkPersistence;
+using Talrovel.Core.Hydraulic.Anschlüsse;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
+using IBauteilMitZweiAnschlüssen = Talrovel.Material.TechnicalData.RohreFormstücke.IBauteilMitZweiAnschlüssen;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Absperrung;
 
 /// <summary>
@@ -22,12 +29,12 @@ public class EinrohrAbsperrVentil : ReihenBauteil, IBauteilMitZuDimensionierende
         // The valve segment reads its Merkmale through a delegate, so replacing Merkmale on this
         // parent is seen by the segment without rewiring.
         AbsperrVentilSegment = new EinrohrAbsperrVentilSubbauteil(new ZweiVerbundeneAnschlüsse<HydraulikAnschluss>(
-            (HydraulikAnschluss)ThermischerAnschluss.CreateAnschluss(Medium.PWH, Anschlusstyp.Anschluss_1, "Anschluss1"),
-            (HydraulikAnschluss)ThermischerAnschluss.CreateAnschluss(Medium.PWH, Anschlusstyp.Innenleiter, "Anschluss1_int")),
+            (HydraulikAnschluss)ThermischerAnschluss.CreateAnschluss(Medium.PWH, Anschlusstyp.Außen, "Anschluss1"),
+            (HydraulikAnschluss)ThermischerAnschluss.CreateAnschluss(Medium.PWH, Anschlusstyp.Innen, "Anschluss1_int")),
             () => Merkmale);
         EinrohrSegment = new BauteilMitZweiAnschlüssen(new AnschlussCollection(
-            ThermischerAnschluss.CreateAnschluss(Medium.HeizmediumWasser, Anschlusstyp.Anschluss_1, "Anschluss2_int"),
-            ThermischerAnschluss.CreateAnschluss(Medium.HeizmediumWasser, Anschlusstyp.Innenleiter, "Anschluss2")));
+            ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Außen, "Anschluss2_int"),
+            ThermischerAnschluss.CreateAnschluss(Medium.HeizungsWasser, Anschlusstyp.Innen, "Anschluss2")));
 
         // Order sets the sequence of the inner parts: valve segment first, then one-pipe segment.
         Einbauteile = new BauteilMitZweiAnschlüssen[] { AbsperrVentilSegment, EinrohrSegment };
@@ -46,8 +53,8 @@ public class EinrohrAbsperrVentil : ReihenBauteil, IBauteilMitZuDimensionierende
     {
         base.SetProdukt(produkt);
 
-        Anschluss1.GeometrieDaten = Produkt?.Anschluss1;
-        Anschluss2.GeometrieDaten = Produkt?.Anschluss2;
+        Anschluss1.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss1;
+        Anschluss2.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss2;
     }
 
     /// <summary>

@@ -1,4 +1,6 @@
 using Talrovel.Core.BauteilLibrary.Persistence;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Absperrung;
 

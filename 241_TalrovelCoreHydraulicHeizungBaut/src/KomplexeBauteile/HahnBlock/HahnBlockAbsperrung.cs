@@ -29,15 +29,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.HahnBlock
 			Merkmale = new BauteilMerkmale();
 
 			VorlaufSegment = new BauteilMitZweiAnschlüssen(new ZweiVerbundeneAnschlüsse<ThermischerAnschluss>(
-				new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "VL_1", Medium = Medium.Heizung_Wasser },
-				new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "VL_2", Medium = Medium.Heizung_Wasser }));
+				new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "VL_1", Medium = Medium.HeizwasserVorlauf },
+				new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "VL_2", Medium = Medium.HeizwasserVorlauf }));
 
 			// The valve reads its features through the delegate, so it always sees the block's
 			// current Merkmale, even after replacement.
 			Absperrung = new HahnBlockIntegriertesAbsperrVentil(
 				new ZweiVerbundeneAnschlüsse<ThermischerAnschluss>(
-					new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "RL_1", Medium = Medium.Heizung_Wasser_gemischt },
-					new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "RL_2", Medium = Medium.Heizung_Wasser_gemischt }),
+					new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "RL_1", Medium = Medium.HeizwasserRücklauf },
+					new ThermischerAnschluss(Anschlusstyp.Durchgang) { Name = "RL_2", Medium = Medium.HeizwasserRücklauf }),
 					() => Merkmale);
 
 			VorlaufEingang = VorlaufSegment.Anschluss1;

@@ -61,7 +61,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.HahnBlock
                 RücklaufAusgang);
 
             // Adapters are allowed until a product is chosen; SetProdukt turns them off again.
-            Anschlüsse.SetCanHaveAdapters();
+            Anschlüsse.SetCanHaveAdapters(true);
 
             Einbauteile = new Einbauteil[]
             {

@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer
 	[ComponentKind(componentTrade.Heizung, componentKind.Mischventil_Rück)]
 	public class HeizungsDreiWegeMischerRücklauf : DreiWegeMischerRücklauf, IHeizungsMischer
 	{
-		public HeizungsDreiWegeMischerRücklauf() : base(Medium.Heizung_Wasser_gemischt, Medium.Heizung_Wasser)
+		public HeizungsDreiWegeMischerRücklauf() : base(Medium.HeizwasserRücklauf, Medium.HeizwasserVorlauf)
 		{ }
 	}
 }

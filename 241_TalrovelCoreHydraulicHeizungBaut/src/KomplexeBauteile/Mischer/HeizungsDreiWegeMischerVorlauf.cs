@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer
 	[ComponentKind(componentTrade.Heizung, componentKind.Mischventil_Vor)]
 	public class HeizungsDreiWegeMischerVorlauf : DreiWegeMischerVorlauf, IHeizungsMischer
 	{
-		public HeizungsDreiWegeMischerVorlauf() : base(Medium.Heizung_Wasser, Medium.Heizung_Wasser_gemischt)
+		public HeizungsDreiWegeMischerVorlauf() : base(Medium.HeizwasserVorlauf, Medium.HeizwasserRücklauf)
 		{
 		}
 	}

@@ -37,5 +37,35 @@ public enum SchaltungsArt
     [Description(@"Trenndruckschaltung mit Pumpe")]
     TrenndruckschaltungMitPumpe,
     [Description(@"Überströmschaltung")]
-    Überström
+    Überström,
+    // Circuit kinds that 167's mixer detection, mixer flow calculation, injection valve sizing and
+    // bypass flow directions name and the kinds above do not cover.
+    [Description(@"Direkte Mischung")]
+    DirektMischung,
+    [Description(@"Isoliert gespeist")]
+    IsoliertGespeist,
+    [Description(@"Rückmischung")]
+    Rückmischung,
+    [Description(@"Heizkörperregelung")]
+    Heizkoerperregelung,
+    [Description(@"Mischventil")]
+    Mischventil,
+    [Description(@"Warmwasser")]
+    WarmWasser,
+    [Description(@"Durchmischt beim Aufwärmen")]
+    DurchmischtBeimaufwärmen,
+    [Description(@"Kaltwasser")]
+    KaltWasser,
+    [Description(@"Durchmischt beim Abkühlen")]
+    DurchmischtBeimabkühlen,
+    [Description(@"Oberseitig, zwei Pumpen")]
+    Oberseitige2Pumpen,
+    [Description(@"Unterseitig, zwei Pumpen")]
+    Unterseitige2Pumpen,
+    [Description(@"Unterseitig, eine Pumpe")]
+    Unterseitige1Pumpen,
+    [Description(@"Energiesystem")]
+    Energiesystem,
+    [Description(@"Kältemischer Beimischung")]
+    KMischerB
 }

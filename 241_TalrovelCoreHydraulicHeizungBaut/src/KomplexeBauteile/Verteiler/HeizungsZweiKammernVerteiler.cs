@@ -19,12 +19,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Verteiler
 		/// </summary>
 		public override Medium VorlaufMedium
 		{
-			get { return Medium.HeatingHot; }
+			get { return Medium.HeizwasserVorlauf; }
 		}
 
 		public override Medium RücklaufMedium
 		{
-			get { return Medium.HeatingCold; }
+			get { return Medium.HeizwasserRücklauf; }
 		}
 	}
 }

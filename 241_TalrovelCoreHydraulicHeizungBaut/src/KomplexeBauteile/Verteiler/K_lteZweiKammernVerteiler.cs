@@ -19,12 +19,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Verteiler
 		/// </summary>
 		public override Medium VorlaufMedium
 		{
-			get { return Medium.ConditioningCold; }
+			get { return Medium.KaltwasserVorlauf; }
 		}
 
 		public override Medium RücklaufMedium
 		{
-			get { return Medium.ConditioningHot; }
+			get { return Medium.KaltwasserRücklauf; }
 		}
 	}
 }

@@ -50,8 +50,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Verteiler
 					 new ThermischerVerteilerSegment(
 						 this,
 						 new AnschlussCollection(
-							 ThermischerAnschluss.CreateAnschluss( VorlaufMedium, Anschlusstyp.Außenmaß, namensPostfix ),
-							 ThermischerAnschluss.CreateAnschluss( VorlaufMedium, Anschlusstyp.Außenmaß, $"{namensPostfix}- Int" )
+							 ThermischerAnschluss.CreateAnschluss( VorlaufMedium, Anschlusstyp.Außen, namensPostfix ),
+							 ThermischerAnschluss.CreateAnschluss( VorlaufMedium, Anschlusstyp.Außen, $"{namensPostfix}- Int" )
 							 ),
 						 auslegungsFall );
 
@@ -67,8 +67,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Verteiler
 					new ThermischerVerteilerSegment(
 						this,
 						new AnschlussCollection(
-							ThermischerAnschluss.CreateAnschluss( RücklaufMedium, Anschlusstyp.Außenmaß, namensPostfix ),
-							Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse.ThermischerAnschluss.CreateAnschluss( RücklaufMedium, Anschlusstyp.Außenmaß, $"{namensPostfix}-Int" )
+							ThermischerAnschluss.CreateAnschluss( RücklaufMedium, Anschlusstyp.Außen, namensPostfix ),
+							Talrovel.Core.Hydraulic.Heizung.Bauteile.Anschlüsse.ThermischerAnschluss.CreateAnschluss( RücklaufMedium, Anschlusstyp.Außen, $"{namensPostfix}-Int" )
 							),
 						auslegungsFall );
 

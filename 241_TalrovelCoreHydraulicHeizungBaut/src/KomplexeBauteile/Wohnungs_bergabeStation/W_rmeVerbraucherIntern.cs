@@ -64,8 +64,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.WohnungsÜbe
             vorlauf = vorlauf ?? new WärmeVerbraucherInternVorlaufSegment(
                     new AnschlussCollection(
                     new []{
-                        ThermischerAnschluss.CreateAnschluss(VorlaufMedium,   Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Empfänger, "Vorlauf"),
-                        ThermischerAnschluss.CreateAnschluss(VorlaufMedium,   Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Einspeisung, "VorlaufInt")
+                        ThermischerAnschluss.CreateAnschluss(VorlaufMedium,   Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Eingang, "Vorlauf"),
+                        ThermischerAnschluss.CreateAnschluss(VorlaufMedium,   Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Ausgang, "VorlaufInt")
                         }
                         )
                     );

@@ -4,6 +4,7 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using System;

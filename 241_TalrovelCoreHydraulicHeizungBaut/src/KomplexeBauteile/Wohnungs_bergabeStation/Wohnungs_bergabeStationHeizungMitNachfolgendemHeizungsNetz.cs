@@ -84,24 +84,24 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.WohnungsÜbe
             this.Merkmale.Leistung = Talrovel.Common.Domaintypes.Leistung.FromWatt(2000);
 
             this.VorlaufSegment = new WohnungsÜbergabeStationHeizungSegment(this, new ZweiVerbundeneAnschlüsse<ThermischerAnschluss>(
-                new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Empfänger, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf" },
-                new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Einspeisung, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf_int" })) { Name = "Vorlauf-Segment" };
+                new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Eingang, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf" },
+                new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Ausgang, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf_int" })) { Name = "Vorlauf-Segment" };
 
             // The return segment is the one that writes the return temperature back to this
             // station.
             this.RücklaufSegment = new WohnungsÜbergabeStationHeizungRücklaufSegment(this, new ZweiVerbundeneAnschlüsse<ThermischerAnschluss>(
-                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Einspeisung, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf" },
-                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Empfänger, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf_int" })) { Name = "Rücklauf-Segment" };
+                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Ausgang, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf" },
+                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Eingang, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf_int" })) { Name = "Rücklauf-Segment" };
 
             // Anschluss1 of each downstream segment is internal and Anschluss2 is the external
             // connection to the downstream network.
             this.VorlaufSegmentNachgeschaltetesNetz = new WohnungsÜbergabeStationHeizungsAnbindungsVorlaufSegment(this, new ZweiVerbundeneAnschlüsse<ThermischerAnschluss>(
-                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Empfänger, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf_NG_int" },
-                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Einspeisung, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf_NG" })) { Name = "Vorlauf-Segment" };
+                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Eingang, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf_NG_int" },
+                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Ausgang, Medium = Medium.HeizwasserVorlauf, Name = "Vorlauf_NG" })) { Name = "Vorlauf-Segment" };
 
             this.RücklaufSegmentNachgeschaltetesNetz = new WohnungsÜbergabeStationHeizungSegment(this, new ZweiVerbundeneAnschlüsse<ThermischerAnschluss>(
-                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Einspeisung, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf_NG_int" },
-                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Empfänger, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf_NG" })) { Name = "Rücklauf-Segment" };
+                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Ausgang, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf_NG_int" },
+                 new ThermischerAnschluss { Anschlusstyp = Talrovel.Core.PipeNetwork.Model.Bauteile.Anschlusstyp.Eingang, Medium = Medium.HeizwasserRücklauf, Name = "Rücklauf_NG" })) { Name = "Rücklauf-Segment" };
 
             // Shares the same Merkmale instance as this station, so changes to Merkmale affect the
             // heat exchanger too.

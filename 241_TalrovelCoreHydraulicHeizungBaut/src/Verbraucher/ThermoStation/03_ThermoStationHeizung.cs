@@ -191,8 +191,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.ThermoStation
         {
             // Each built-in part needs its own connector names ("HzkVL" to "HzkVL3"). All of them
             // carry primary heating water.
-            TrinkwasserErwärmerHeizungsSegment = new TrinkwasserErwärmerHeizung.TrinkwasserErwärmerHeizungsSegment(new AnschlussCollection(ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserPrimär, Anschlusstyp.Vorlauf, "HzkVL"), ThermischerAnschluss.CreateAnschluss(Medium.HeizwasserPrimär, Anschlusstyp.Rücklauf, "HzkVL1")));
-            RegulierVentilMitKvWert = new RegulierVentilMitKvWert( new AnschlussCollection( ThermischerAnschluss.CreateAnschluss( Medium.HeizwasserPrimär, Anschlusstyp.Vorlauf, "HzkVL2" ), ThermischerAnschluss.CreateAnschluss( Medium.HeizwasserPrimär, Anschlusstyp.Rücklauf, "HzkVL3" ) ) );
+            TrinkwasserErwärmerHeizungsSegment = new TrinkwasserErwärmerHeizung.TrinkwasserErwärmerHeizungsSegment(new AnschlussCollection(ThermischerAnschluss.CreateAnschluss(Medium.Heizwasser, Anschlusstyp.Vorlauf, "HzkVL"), ThermischerAnschluss.CreateAnschluss(Medium.Heizwasser, Anschlusstyp.Rücklauf, "HzkVL1")));
+            RegulierVentilMitKvWert = new RegulierVentilMitKvWert( new AnschlussCollection( ThermischerAnschluss.CreateAnschluss( Medium.Heizwasser, Anschlusstyp.Vorlauf, "HzkVL2" ), ThermischerAnschluss.CreateAnschluss( Medium.Heizwasser, Anschlusstyp.Rücklauf, "HzkVL3" ) ) );
             // Series order puts the valve first and the heat-exchanger segment second.
             Einbauteile = new BauteilMitZweiAnschlüssen[]{RegulierVentilMitKvWert, TrinkwasserErwärmerHeizungsSegment};
         }

@@ -77,7 +77,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Bauteile
 
                     if (produktfolge != null)
                     {
-                        produkte = GetProdukte(bauteil, produktfolge).ToArray();
+                        produkte = GetProdukte((IBauteilMitDatanormLink)bauteil, produktfolge).ToArray();
 
                         // A range that resolves to no products is a configuration error and aborts
                         // the whole run, unlike an unfitting safety valve, which only records a

@@ -32,7 +32,7 @@ using Talrovel.Core.Products;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Services.Extensions;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using Talrovel.Core.Hydraulic.Shared;
 using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen.Heizung;
 
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Bauteile
@@ -160,15 +160,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Bauteile
             Volumen vAnlage;
             switch (mag.MagTyp)
             {
-                case MagTyp.VerteileSystem:
+                case MagTyp.NurRohrnetz:
                     // Needs InitProduktErmittlung to have run first. Otherwise the nullable has no
                     // value and reading it throws.
                     vAnlage = VerteilsystemVolumenOhneErzeuger.Value;
                     break;
-                case MagTyp.ThermischerErzeuger:
+                case MagTyp.NurThermischerErzeuger:
                     vAnlage = GetInhalt(zirkulationsAnlage.ThermischerErzeuger);
                     break;
-                case MagTyp.ThermischeZirkulationsAnlage:
+                case MagTyp.Standard:
                     vAnlage = VerteilsystemVolumenOhneErzeuger.Value + GetInhalt(zirkulationsAnlage.ThermischerErzeuger);
                     break;
                 default:

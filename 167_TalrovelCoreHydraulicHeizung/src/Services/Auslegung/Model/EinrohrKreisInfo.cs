@@ -27,7 +27,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model
         public EinrohrKreisInfo(Teilstrecke ersteEinrohrKreisTeilstrecke)
         {
             // Only a single-pipe water section can start a circuit; any other medium throws.
-            if (ersteEinrohrKreisTeilstrecke.Medium != Medium.einrohrWasserMedium)
+            if (ersteEinrohrKreisTeilstrecke.Medium != Medium.EinrohrLeitung)
             {
                 throw new ArgumentException($"Invalid Medium: '{ersteEinrohrKreisTeilstrecke.Medium}'");
             }
@@ -57,7 +57,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model
             {
                 // No further single-pipe section among the branches ends the walk. If no consumer
                 // was found at all, VerbraucherInfos is empty and the flow regulator stays null.
-                letzteEinrohrTs = vorlaufTeilstrecken.FirstOrDefault(ts => ts.Medium == Medium.einrohrWasserMedium);
+                letzteEinrohrTs = vorlaufTeilstrecken.FirstOrDefault(ts => ts.Medium == Medium.EinrohrLeitung);
                 if (letzteEinrohrTs != null)
                 {
                     var rücklaufBauteilVorEinrohrVentil = vorlaufTeilstrecken.FirstOrDefault(ts => ts.Medium.IstVorlaufMedium());
@@ -80,7 +80,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model
                         throw new InvalidTeilstreckenException(rücklaufBauteilVorEinrohrVentil, DitaText.Create_Deprecated("Zwischen Einrohrventil und Heizkörper darf es nur genau eine Vorlauf- und eine Rücklauf-Teilstrecke geben.", "MSG_EinrohrVentilNur1VlUnd1Rl"));
                     }
 
-                    var ventilTeilstrecke = letzteEinrohrTs.GetAusgangsKnoten().Teilstrecken.Except(new[] { letzteEinrohrTs }).SingleOrDefault(ts => ts.Medium == Medium.einrohrWasserMedium);
+                    var ventilTeilstrecke = letzteEinrohrTs.GetAusgangsKnoten().Teilstrecken.Except(new[] { letzteEinrohrTs }).SingleOrDefault(ts => ts.Medium == Medium.EinrohrLeitung);
 
                     // The sections after this valve become the sections before the next consumer's
                     // valve (see the reassignment below), so consecutive consumers share that
@@ -89,7 +89,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model
 
                     vorlaufTeilstrecken = ventilTeilstrecke.GetAusgangsKnoten().Teilstrecken.Except(new[] { ventilTeilstrecke }).ToArray();
 
-                    while (vorlaufTeilstrecken.Length == 1 && vorlaufTeilstrecken.Single().Medium == Medium.einrohrWasserMedium)
+                    while (vorlaufTeilstrecken.Length == 1 && vorlaufTeilstrecken.Single().Medium == Medium.EinrohrLeitung)
                     {
                         var vorlaufTeilstrecke = vorlaufTeilstrecken.Single();
                         rücklaufTeilstreckenNachVentil.Add(vorlaufTeilstrecke);

@@ -6,6 +6,7 @@ using Talrovel.Core.Hydraulic.Fluid.Model;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Exceptions;
+using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbgleich.AbgleichServices;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
@@ -55,7 +56,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
                 // Return segments are walked from the end backwards, so the first balancing valve
                 // met is the one farthest along the return line. Each valve found closes one
                 // series section.
-                var rücklaufteilstreckenMitPartnersymbolFinal = versorgungsBereich.RücklaufTeilstrecken.ToArray().Reverse().ToArray();
+                var rücklaufteilstreckenMitPartnersymbolFinal = Enumerable.Reverse(versorgungsBereich.RücklaufTeilstrecken.ToArray()).ToArray();
                 var vorlaufTeilstreckenMitPartnersymbolFinal = versorgungsBereich.VorlaufTeilstrecken;
 
                 int regulierVentilCounter = 0;
@@ -91,7 +92,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
                         // letzter Bereich
                         versorgungsBereichMitAllenTeilstrecken =
                             new VersorgungsBereich(definitiveVorlaufTeilstreckenMitPartnersymbol,
-                                rücklaufteilstreckenMitPartnersymbol.ToArray().Reverse(),
+                                Enumerable.Reverse(rücklaufteilstreckenMitPartnersymbol.ToArray()),
                                 versorgungsBereich.VersorgteKreise);
                         // The final section hangs below the previous series section, so series
                         // valves form a chain in the tree rather than siblings. The loop ends
@@ -124,7 +125,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
                     // again here to restore the original flow direction of the section.
                     versorgungsBereichMitPartnersymbolTeilstrecken =
                         new VersorgungsBereich(definitiveVorlaufTeilstreckenAktuelles,
-                            temporärRücklaufTeilstreckenÜberprüft.ToArray().Reverse(), versorgungsBereich.VersorgteKreise);
+                            Enumerable.Reverse(temporärRücklaufTeilstreckenÜberprüft.ToArray()), versorgungsBereich.VersorgteKreise);
 
                     // The first section found becomes the new root of this subtree; each later
                     // section becomes a child of the one before it.
@@ -194,7 +195,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
 
             if (alleErkennungsFehler.Any())
             {
-                throw new FatalServiceException(DitaTextFactory.HZ_HydraulischeAbschnitteErfassungsFehler(),
+                throw new FatalServiceException(DitaTextFactory.HZ_HydraulischeAbschnitteErfassungsFehler().ConvertToDitaText(),
                     alleErkennungsFehler);
             }
 
@@ -302,7 +303,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
             if (regulierVentile.Length > 1)
             {
                 return new HydraulischerAbschnittErkennungsErgebnis(new InvalidHydraulischerAbschnittException(eingangsVersorgungsBereich.RücklaufTeilstrecken,
-                DitaText.Create_Deprecated("Interner Fehler bei der Erfassung des hydraulischen Abschnitts (mehrere Strangregulierventile innerhalb eines Abschnitts)."),
+                DitaText.Create_Deprecated("Interner Fehler bei der Erfassung des hydraulischen Abschnitts (mehrere Strangregulierventile innerhalb eines Abschnitts).", null),
                 null), null);
             }
 
@@ -314,7 +315,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
             // symbols, which are not allowed.
             if (absperrVentile.Length > 1)
             {
-                return new HydraulischerAbschnittErkennungsErgebnis(new InvalidHydraulischerAbschnittException(eingangsVersorgungsBereich.VorlaufTeilstrecken, DitaText.Create_Deprecated("Reihenschaltung von Partnersymbolen nicht erlaubt."),
+                return new HydraulischerAbschnittErkennungsErgebnis(new InvalidHydraulischerAbschnittException(eingangsVersorgungsBereich.VorlaufTeilstrecken, DitaText.Create_Deprecated("Reihenschaltung von Partnersymbolen nicht erlaubt.", null),
                     null), null);
             }
 
@@ -333,7 +334,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
 
             // Flow segments taken in reverse, starting at the shut-off, so they run from the
             // shut-off back toward the balancing valve.
-            var absperrVentileAufRegulierVentile = eingangsVersorgungsBereich.VorlaufTeilstrecken.ToArray().Reverse()
+            var absperrVentileAufRegulierVentile = Enumerable.Reverse(eingangsVersorgungsBereich.VorlaufTeilstrecken.ToArray())
                 .SkipWhile(teilstrecke => teilstrecke != absperrVentilTeilstrecke);
 
             // This check comes after the segment lookups; the error carries the balancing valve
@@ -354,7 +355,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
         private bool IsHydraulischUnabhängigerAbschnittBeginnendesStrangRegulierVentilBereich(
             VersorgungsBereich versorgungsBereich)
         {
-            return TryGetBauteile<IHydraulischUnabhängigerAbschnittBeginnendesStrangRegulierVentil>(versorgungsBereich.RücklaufTeilstrecken).Any();
+            return TryGetBauteile<DifferenzdruckRegler>(versorgungsBereich.RücklaufTeilstrecken).Any();
         }
 
         private bool IsHydraulischerAbschnittBeginnenderBereich(VersorgungsBereich versorgungsBereich)

@@ -235,7 +235,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.HydraulischerAbschn
                 {
                     ventilParameter = thermostatVentilParameter;
                 }
-                else if (abschnittsFließweg.StatischesRegulierVentil is IHydraulischUnabhängigerAbschnittBeginnendesStrangRegulierVentil)
+                else if (abschnittsFließweg.StatischesRegulierVentil is DifferenzdruckRegler)
                 {
                     ventilParameter = differenzDruckReglerParameter;
                 }

@@ -133,7 +133,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Kreise
             bypassBauteilId = null;
             // The supply-side node is the one the design flow direction points to. The bypass must
             // branch off there.
-            vorlaufSeitigerKnotenVonBypassTeilstrecke = vorlaufTeilstrecke.AuslegungsFließrichtung == Fließrichtung.Start ? vorlaufTeilstrecke.StartNode : vorlaufTeilstrecke.EndNode;
+            vorlaufSeitigerKnotenVonBypassTeilstrecke = vorlaufTeilstrecke.AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? vorlaufTeilstrecke.StartNode : vorlaufTeilstrecke.EndNode;
             var abgehendeBypassTeilstrecken = vorlaufSeitigerKnotenVonBypassTeilstrecke.Teilstrecken.Where(ts => ts != vorlaufTeilstrecke && ts.Einbauteile.Any(IstHeizungsBypassEinbauteil)).Cast<FluidTeilstrecke>().ToArray();
             // More than one bypass branch at one node has no clear reading and is reported as an
             // error.

@@ -101,9 +101,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mehrkessel {
                 return anfangsTeilstrecke.EndNode;
 
             if (istVorlaufTeilstrecke)
-                return TeilstreckeExtensions.GetEingangsKnoten(anfangsTeilstrecke);
+                return Hydraulic.Extensions.TeilstreckeExtensions.GetEingangsKnoten(anfangsTeilstrecke);
 
-            return TeilstreckeExtensions.GetAusgangsKnoten(anfangsTeilstrecke);
+            return Hydraulic.Extensions.TeilstreckeExtensions.GetAusgangsKnoten(anfangsTeilstrecke);
         }
 
         /// <summary>

@@ -5,7 +5,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mischer
     using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Mischer;
+    using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
     using Talrovel.Core.Hydraulic.Heizung.Exceptions;
+    using Talrovel.Core.Hydraulic.Heizung.Extensions;
     using Talrovel.Core.Hydraulic.Heizung.Model;
     using Talrovel.Core.Hydraulic.Teilstrecken;
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -81,7 +83,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mischer
             // Partial results are never returned when any error occurred.
             if (erkannteFehler.Any())
             {
-                throw new FatalServiceException(DitaTextFactory.HZ_MischerSchaltungenNichtErkannt(), erkannteFehler);
+                throw new FatalServiceException(DitaTextFactory.HZ_MischerSchaltungenNichtErkannt().ConvertToDitaText(), erkannteFehler);
             }
 
             return mischSystemErgebnisse;
@@ -419,7 +421,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Mischer
                 // further on.
                 var mischerKreis = eingangsVersorgungsBereich.VersorgteKreise.Except(schaltungsBereich.VersorgteKreise).Single();
 
-                schaltungsArt = SchaltungsArt.Hydraulische_Weiche;
+                schaltungsArt = SchaltungsArt.HydraulischeWeicheSchaltung;
                 return new SchaltungsArtErkennungsErgebnis(null, schaltungsBereich, null, null, mischerKreis);
             }
 

@@ -28,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
             // others keep their lengths.
             if (teilstrecke.Bauteile.ToArray().OfType<FußbodenHeizung>().Any())
             {
-                if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Heizung_Zulaufleitung)
+                if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Heizung.EinzelZuleitung)
                 {
                     foreach (var bauteil in teilstrecke.Einbauteile.OfType<BauteilMitZweiAnschlüssen>())
                     {

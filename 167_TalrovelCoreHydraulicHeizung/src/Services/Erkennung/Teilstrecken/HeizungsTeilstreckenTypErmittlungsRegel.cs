@@ -15,17 +15,17 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
     {
         protected override TeilstreckenTyp StockwerksLeitungsTyp
         {
-            get { return TeilstreckenTyp.Heizung_Stockwerksleitung; }
+            get { return TeilstreckenTyp.Heizung.StockwerksLeitung; }
         }
 
         protected override TeilstreckenTyp SteigOderFallLeitungsTyp
         {
-            get { return TeilstreckenTyp.Heizung_SOderFSteigLeitung; }
+            get { return TeilstreckenTyp.Heizung.SteigOderFallLeitung; }
         }
 
         protected override TeilstreckenTyp VerteilungsLeitungsTyp
         {
-            get { return TeilstreckenTyp.Heizung_VerteilungsLeitung; }
+            get { return TeilstreckenTyp.Heizung.VerteilungsLeitung; }
         }
 
         public override Länge VertikalAusreichendesMinimum
@@ -39,7 +39,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
             // A section carrying any heat generator is marked as a heating circuit line.
             if (teilstrecke.GetThermischeErzeugerBauteile<IThermischerErzeuger>().Any())
             {
-                teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Heizung_Heizkreisleitung;
+                teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Heizung.KesselLeitung;
             }
         }
 
@@ -56,7 +56,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
                 for (int i = größe - 1; i >= 0; i--)
                 {
                     var teilstrecke = teilstreckenArray[i];
-                    if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Heizung_Stockwerksleitung)
+                    if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Heizung.StockwerksLeitung)
                     {
                         // The last section of a chain becomes a supply line only if it ends at a
                         // consumer.
@@ -66,7 +66,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
                             if (teilstrecke.TryGetVerbraucher() == null)
                                 break;
                             teilstrecke.Merkmale.TeilstreckenTypAusZeichnung =
-                                TeilstreckenTyp.Heizung_Zulaufleitung;
+                                TeilstreckenTyp.Heizung.EinzelZuleitung;
                         }
                         else if (teilstrecke.Medium.IstVorlaufMedium())
                         {
@@ -77,7 +77,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
                                 break;
 
                             teilstrecke.Merkmale.TeilstreckenTypAusZeichnung =
-                                TeilstreckenTyp.Heizung_Zulaufleitung;
+                                TeilstreckenTyp.Heizung.EinzelZuleitung;
                         }
                         else if (teilstrecke.Medium.IstRücklaufMedium())
                         {
@@ -86,7 +86,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
                                 break;
 
                             teilstrecke.Merkmale.TeilstreckenTypAusZeichnung =
-                                TeilstreckenTyp.Heizung_Zulaufleitung;
+                                TeilstreckenTyp.Heizung.EinzelZuleitung;
                         }
                     }
                 }
@@ -116,7 +116,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
                             ts => sonderTeilstrecken.Contains(ts));
                     if (abgehendeTeilstreckeMitRichtigemTyp != null &&
                         abgehendeTeilstreckeMitRichtigemTyp.Merkmale.TeilstreckenTypAusZeichnung ==
-                        TeilstreckenTyp.Heizung_Stockwerksleitung)
+                        TeilstreckenTyp.Heizung.StockwerksLeitung)
                     {
                         abgehendeTeilstreckeMitRichtigemTyp.Merkmale.TeilstreckenTypAusZeichnung =
                             teilstrecke.Merkmale.TeilstreckenTypAusZeichnung;
@@ -132,7 +132,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken
                         ts => sonderTeilstrecken.Contains(ts));
                 if (abgehendeTeilstreckeMitRichtigemTyp != null &&
                     abgehendeTeilstreckeMitRichtigemTyp.Merkmale.TeilstreckenTypAusZeichnung ==
-                    TeilstreckenTyp.Heizung_Stockwerksleitung)
+                    TeilstreckenTyp.Heizung.StockwerksLeitung)
                 {
                     abgehendeTeilstreckeMitRichtigemTyp.Merkmale.TeilstreckenTypAusZeichnung =
                         sonderTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung;

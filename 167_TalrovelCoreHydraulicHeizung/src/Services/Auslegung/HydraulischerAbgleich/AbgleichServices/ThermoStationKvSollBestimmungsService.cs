@@ -7,6 +7,7 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Model;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.ThermoStation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
@@ -60,8 +61,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
                 if (thermostation != null)
                 {
                     var heizungsKondition = teilstrecke.AuslegungsFall.GetHeizungsDaten();
-                    var betriebsfall = Teilstrecke.GetDefaultBetriebsfallForMedium(teilstrecke.Medium);
-                    var fließrichtung = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsfall).Fließrichtung;
+                    var fließrichtung = teilstrecke.AuslegungsFall.Fließrichtung;
 
                     //Die ThermoStation wird ausgehend von ihrer Sekundärseite ausgelegt.
                     //Der Druckverlust im Sekundärrohr wird am Vorlauf der Station aufgeschlagen, der Druckverlust im VL kann hier außer Acht gelassen werden

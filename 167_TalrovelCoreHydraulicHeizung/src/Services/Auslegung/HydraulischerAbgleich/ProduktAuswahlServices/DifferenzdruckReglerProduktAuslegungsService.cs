@@ -244,7 +244,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
             if (zuDrosselnSoll >= yMin && zuDrosselnSoll <= yMax)
             {
                 //zuDrosselnSoll = dpSoll
-                var nächsteEinstellung = differenzDruckReglerProdukt.DifferenzDruckKennlinie.GetVentilEinstellung(zuDrosselnSoll, useInterpolation: true, isLiftingSpindle: false, isMultiturnSpindle: false);
+                var nächsteEinstellung = differenzDruckReglerProdukt.DifferenzDruckKennlinie.GetVentilEinstellung(zuDrosselnSoll, nearest: true);
 
                 DesktopLogger.Instance.Log($"Nächstgelegene Einstellung = {nächsteEinstellung.GetEinstellungAsString()} für dpSoll = {zuDrosselnSoll}");
 
@@ -297,8 +297,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
             if (kvIst >= kvMin && kvIst <= kvMax)
             {
                 var nächsteEinstellung = differenzDruckReglerProdukt.KvWertKennlinie
-                                                                    .GetVentilEinstellung(kvIst, useInterpolation: true, isLiftingSpindle: false,
-                                                                                          isMultiturnSpindle: false);
+                                                                    .GetVentilEinstellung(kvIst, nearest: true);
                 return differenzDruckReglerProdukt.KvWertKennlinie.GetYWert(nächsteEinstellung);
             }
 

@@ -116,7 +116,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
             // Stored so the valve keeps the total drop its authority refers to.
             regulierVentil.VentilautoritätsGesamtDruckVerlustSoll = druckverlustAutoritätsBerechnung;
 
-            var volumenstromRegulierVentil = regulierVentilTeilstrecke.GetHeizungsDaten(regulierVentilTeilstrecke.AuslegungsFall).Volumenstrom.Value;
+            var volumenstromRegulierVentil = regulierVentilTeilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom.Value;
             IAufKvWertEinstellbaresVentil regulierVentilProdukt;
             // For a radiator with an integrated valve, the thermostat insert is the product. It is
             // taken from the radiator's fixed product sequence, not chosen by cost.
@@ -351,7 +351,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
             // adapters depend on the product's connections.
             regulierVentil.SetProdukt(regulierVentilProdukt);
             var artikelfolge = rohrfolgeErmittler.GetRohrfolge(teilstrecke).ToArray();
-            var volumenstrom = teilstrecke.GetHeizungsDaten(teilstrecke.AuslegungsFall).Volumenstrom.Value;
+            var volumenstrom = teilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom.Value;
             var adapter = BauteilAdapterErmittlungsRegel.GetBauteilAnschlussAdapters(rohrfolgeErmittler, regulierVentil, teilstrecke, artikelfolge).SelectMany(item => item.Value);
 
             var druckverlustAdapter = BerechneDruckverlustDurchAdapter(teilstrecke, adapter);

@@ -207,7 +207,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
         // Adapters are only determined for a selected product, because they depend on its
         // connection sizes.
         var anschlussGröße = rohrfolgeErmittler.GetRohrfolge(teilstrecke).ToArray();
-        var adapterAuslegung = BauteilAdapterErmittlungsRegel.GetBauteilAnschlussAdapters(rohrfolgeErmittler, volumenstromRegler, teilstrecke, anschlussGröße: anschlussGröße);
+        var adapterAuslegung = BauteilAdapterErmittlungsRegel.GetBauteilAnschlussAdapters(rohrfolgeErmittler, volumenstromRegler, teilstrecke, availableAdapters: anschlussGröße);
         BauteilAdapterErmittlungsRegel.SetAnschlussAdapters(adapterAuslegung);
       }
       // Set regardless of the outcome, so the section's flow is recorded even without a product.
@@ -272,7 +272,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
       if (volumenstromRegelProdukt != null)
       {
         var anschlussGröße = rohrfolgeErmittler.GetRohrfolge(teilstrecke).ToArray();
-        var adapterAuslegung = BauteilAdapterErmittlungsRegel.GetBauteilAnschlussAdapters(rohrfolgeErmittler, volumenstromRegler, teilstrecke, anschlussGröße: anschlussGröße);
+        var adapterAuslegung = BauteilAdapterErmittlungsRegel.GetBauteilAnschlussAdapters(rohrfolgeErmittler, volumenstromRegler, teilstrecke, availableAdapters: anschlussGröße);
         BauteilAdapterErmittlungsRegel.SetAnschlussAdapters(adapterAuslegung);
 
         volumenstromRegler.IstVolumenstrom = sollVolumenStrom;

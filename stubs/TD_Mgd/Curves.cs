@@ -19,7 +19,7 @@ namespace Teigha.Geometry {
         public PointOnCurve3d GetClosestPointTo(Point3d p) => new PointOnCurve3d(this, GetClosestPoint(p));
     }
 
-    public abstract class LinearEntity3d : Curve3d {
+    public abstract partial class LinearEntity3d : Curve3d {
         protected Point3d start, end;
         protected LinearEntity3d() { end = new Point3d(1, 0, 0); }
         protected LinearEntity3d(Point3d p1, Point3d p2) { start = p1; end = p2; }

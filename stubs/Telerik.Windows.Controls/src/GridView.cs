@@ -113,7 +113,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A grid column that shows the value of DataMemberBinding.</summary>
-    public class GridViewDataColumn : DataGridTextColumn
+    public partial class GridViewDataColumn : DataGridTextColumn
     {
         public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register(
             nameof(IsVisible), typeof(bool), typeof(GridViewDataColumn),

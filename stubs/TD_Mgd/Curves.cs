@@ -209,7 +209,9 @@ namespace Teigha.Geometry {
         public Plane(Point3d origin, Vector3d normal) {
             PointOnPlane = origin; Normal = normal.GetNormal();
         }
-        public Point3d PointOnPlane { get; }
+        public Point3d PointOnPlane { get; private set; }
+        /// <summary>Moves the plane by the vector; its normal stays.</summary>
+        public void TranslateBy(Vector3d v) { PointOnPlane = PointOnPlane + v; }
         public Vector3d Normal { get; }
         /// <summary>The point of this plane nearest the line and the point of the line nearest the plane.</summary>
         public Point3d[] ClosestPointToLinearEntity(LinearEntity3d line) {

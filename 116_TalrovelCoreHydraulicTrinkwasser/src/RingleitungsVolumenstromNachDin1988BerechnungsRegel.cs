@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
@@ -95,11 +96,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Mod
 
         private void ÜberprüfeVolumenströmeInTeilstreckenKnoten( Teilstrecke[] teilstrecken, Verhältnis nutzungsArtenFaktor, int maxHydrantenTypS, int maxHydrantenTypF )
         {
-            // Segments without a cellar node count as incoming and those with one as outgoing; the
-            // rest of this method relies on that split giving one-and-two or two-and-one at a
-            // three-way junction.
-            var eingehendeRingTeilstrecken = teilstrecken.Where( ts => ts.Knoten( KnotenTyp.Cellarnode ) == null ).ToArray();
-            var abgehendeRingTeilstrecken = teilstrecken.Where( ts => ts.Knoten( KnotenTyp.Cellarnode ) != null ).ToArray();
+            // Segments whose design-case outlet is the junction count as incoming and the others as
+            // outgoing; the rest of this method relies on that split giving one-and-two or
+            // two-and-one at a three-way junction.
+            var knoten = teilstrecken.All( ts => ts.StartNode == teilstrecken[0].StartNode || ts.EndNode == teilstrecken[0].StartNode ) ? teilstrecken[0].StartNode : teilstrecken[0].EndNode;
+            var eingehendeRingTeilstrecken = teilstrecken.Where( ts => ts.AuslegungsFall.GetAusgangsKnoten() == knoten ).ToArray();
+            var abgehendeRingTeilstrecken = teilstrecken.Where( ts => ts.AuslegungsFall.GetAusgangsKnoten() != knoten ).ToArray();
             var summeEingehenderVolumenstrom = eingehendeRingTeilstrecken.Select( ts => ts.AuslegungsFall.GetErgebnis<ITeilstreckenVolumenstromDetails>().SummenVolumenstromAllerVerbraucher )
                 .Sum();
             var summeAbgehenderVolumenstrom = abgehendeRingTeilstrecken.Select( ts => ts.AuslegungsFall.GetErgebnis<ITeilstreckenVolumenstromDetails>().SummenVolumenstromAllerVerbraucher )

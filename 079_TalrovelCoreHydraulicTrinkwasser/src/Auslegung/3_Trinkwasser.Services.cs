@@ -43,6 +43,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Druckminderer;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.FK5;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.ThermoBoxen;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Ergebnisse.Verteilung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.SpülAnlagen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Properties;
@@ -657,7 +658,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
                     fließweg);
             }
 
-            if (fließweg.Medium == Medium.Spülung)
+            if (fließweg.Medium == Medium.Spüllauf)
             {
                 return new SammelSpülFließweg(fließweg);
             }
@@ -678,7 +679,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
             {
                 // Rebuilds a text from the message text, and from the message id when the message
                 // is a Message; for any other implementation the id is null.
-                var ditaText = DitaText.Create_Deprecated(error.Text, (error as Message)?.MessageId);
+                var ditaText = Talrovel.Common.Exceptions.DitaText.Create_Deprecated(error.Text, (error as Message)?.MessageId);
                 throw new FatalServiceException(ditaText);
             }
         }

@@ -9,7 +9,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
 {
 	[Serializable]
-	public class SammelSpülFließweg : TrinkwasserFließweg, ISammelSpülFließweg
+	public partial class SammelSpülFließweg : TrinkwasserFließweg, ISammelSpülFließweg
 	{
 		#region Constructor
 

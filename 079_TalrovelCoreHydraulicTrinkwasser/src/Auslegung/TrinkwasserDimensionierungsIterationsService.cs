@@ -205,7 +205,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
 			// pipes.
 			var spülAnlagenFließwege = druckstufe.Fließwege.OfType<ISpülAnlagenFließweg>().ToArray();
 			var spülFließwegTeilstrecken = spülAnlagenFließwege.SelectMany(fw => fw.Teilstrecken).Distinct().ToArray();
-			_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(spülFließwegTeilstrecken, BetriebsFall.SpülStrömung);
+			_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(spülFließwegTeilstrecken, BetriebsFall.Spülung);
 			var spülTeilstrecken = spülAnlagenFließwege.SelectMany(fw => fw.SammelTeilstrecken).Distinct().ToArray();
 			// Relies on every collecting section having exactly one pipe in the map;
 			// ErmittleVerfügbareTeilstreckenRohre stores single-element arrays for them.
@@ -290,7 +290,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
 				var spülTeilstrecken = fließwege.OfType<ISpülAnlagenFließweg>().Select(fw => Enumerable.Reverse(fw.SammelTeilstrecken)).ToArray();
 
 				foreach (var kvp in _verfügbareTeilstreckenRohreErmittlungsRegel.ErmittleRohreNachFließgeschwindigkeit(rohrfolgeErmittler,
-					spülTeilstrecken, Wasser.Fluid, Medium.Spülwasser,
+					spülTeilstrecken, Wasser.Fluid, Medium.Spüllauf,
 					new TrinkwasserRohrFilterArgs(trinkwasserOptionen)))
 				{
 					// Overwrites any earlier entry, so a flushing section that also appeared in
@@ -424,8 +424,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
 				_dämmungsBerechnungsService.BerechneDämmung(misch, teilstreckenTypSpezifischeOptionen);
 
 				var transportTeilstrecken = druckstufe.Teilstrecken.ToArray();
-				_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(transportTeilstrecken, BetriebsFall.Erwärmung);
-				_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(transportTeilstrecken, BetriebsFall.Zirkulation);
+				_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(transportTeilstrecken, BetriebsFall.ThermischeDesinfektion);
+				_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(transportTeilstrecken, BetriebsFall.PwhZirkulation);
 				_verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(transportTeilstrecken, BetriebsFall.Entnahme);
 
 				using (_auslegungsLoggerFactory.CreateLoggingBlock(trinkwasserOptionen.TrinkwasserDimensionierungsOptionen.DimensionierungLoggen, $"NennweitenZirkulation-DS{druckstufe.Nummer}-{dimensionierungsDaten.IterationsZähler}.txt"))

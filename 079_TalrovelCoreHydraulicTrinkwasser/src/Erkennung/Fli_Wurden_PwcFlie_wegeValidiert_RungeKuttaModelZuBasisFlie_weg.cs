@@ -77,9 +77,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
                 ITeilstreckenDatenDesBetriebsFalls data = teilstrecke.GetTeilstreckenDatenDesBetriebsFallsForMedium(Medium.KaltwasserZirkulation);
 
                 // Es wird also die Fließrichtung umgekehrt ...
-                data.Fließrichtung = teilstrecke.AuslegungsFließrichtung == Fließrichtung.Zulauf
-                    ? Fließrichtung.Ablauf
-                    : Fließrichtung.Zulauf;
+                data.Fließrichtung = teilstrecke.AuslegungsFließrichtung == Fließrichtung.VonStartNachEnde
+                    ? Fließrichtung.VonEndeNachStart
+                    : Fließrichtung.VonStartNachEnde;
 
                 // ... der Strangtyp geändert ...
                 teilstrecke.Medium = Medium.KaltwasserZirkulation;

@@ -245,13 +245,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
         {
             _progressManager.PublishProgress(new ProgressEvent(Resources.TrinkwasserModellErmittlungsService_Teilstrecken_verbinden));
             // Warmwasser mit Zirkulation verbinden
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Warmwasser, Medium.Zirkulation);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.PWH, Medium.PWH_C);
             // Kaltwasser mit Zirkulationsverteilung verbinden
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.KzirkV);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.KaltwasserZirkulation);
             // Kaltwasser mit Verteilung verbinden
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.Kv);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.Verteilung);
             // VerteilungZirkulation mit VerteilungWirk verbinden und Typen angleichen
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.KzirkV, Medium.Kv, benutzeAllgemeineKonvertierung: true);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.KaltwasserZirkulation, Medium.Verteilung, benutzeAllgemeineKonvertierung: true);
             // Kaltwasser mit Versorgung verbinden
             teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.Ku);
             // Kaltwasser mit PWC verbinden

@@ -265,6 +265,12 @@ RohrSchaltbild,
             // Circulated branch lines, supply and return, that the circulation design (110) reads
             StichleitungZirkulation_WWWV,
             StichleitungZirkulation_WWWR,
+            // Sections fed by an external constant-pressure supply, which the drinking-water section type detection (079) sets apart
+            UnbekannteLeitung,
+            // Types that the user may fix on a section and that the drinking-water section properties (079) check against the drawn type
+            Kaltwasser,
+            KaltwasserRueckfuehrung,
+            Warmwasser,
         }
 
         /// <summary>

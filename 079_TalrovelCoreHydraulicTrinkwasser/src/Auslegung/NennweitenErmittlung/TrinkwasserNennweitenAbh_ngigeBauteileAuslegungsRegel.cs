@@ -57,11 +57,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
 
         private void SetzeTeilstreckenInlinerRohr(Teilstrecke teilstrecke, IRohrfolgeErmittler rohrfolgeErmittler)
         {
-            // Cold sections ask for a liner of medium Innenrohr; every other medium asks for Warm.
-            var mediumFürInlinerRohr = teilstrecke.Medium == Medium.Kalt ? Medium.Innenrohr : Medium.Warm;
-            // Only Trinkwasser sections get a liner. Any other section type, or a missing liner
+            // Cold sections ask for a liner of the cold circulation medium; every other medium asks for Warm.
+            var mediumFürInlinerRohr = teilstrecke.Medium == Medium.Kalt ? Medium.KaltwasserZirkulation : Medium.Warm;
+            // Only inliner outer-pipe sections get a liner. Any other section type, or a missing liner
             // rule, sets InlinerRohr to null and clears any earlier value.
-            teilstrecke.InlinerRohr = teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser
+            teilstrecke.InlinerRohr = teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr
                 ? _inlinerInnenrohrErmittlungsRegel?.ErmittleInlinerInnenrohr(teilstrecke, rohrfolgeErmittler,
                     mediumFürInlinerRohr)
                 : null;
@@ -71,9 +71,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
         {
             var rohr = teilstrecke.Rohr;
             // Ordinary fittings are matched between the pipe's outlet and inlet connection data.
-            // Zks5 fittings must be a Wandscheibe, or the cast throws, and they are matched
+            // Wall-plate fittings must be a Wandscheibe, or the cast throws, and they are matched
             // between the pipe outlet and the connection of the attached valve.
-            if (formstück.EinzelwiderstandsKurzzeichen != EinzelwiderstandsKurzzeichen.Zks5)
+            if (formstück.EinzelwiderstandsKurzzeichen != EinzelwiderstandsKurzzeichen.Wandscheibe)
             {
                 return ProductServices.FormstückErmittlungsService.TryGetFormstückMit2Anschlüssen<IFormstückMit2Anschlüssen>
                     (rohr.Ausgang, rohr.Eingang, formstück.EinzelwiderstandsKurzzeichen, rohrFolge.Produkte, erlaubeNippNipp, erlaubeMuffMuff);
@@ -115,18 +115,18 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
         /// <summary>
         /// Selects a product while ignoring nominal size. Valves that are not ring-line fittings
         /// always pass. A ring-line valve passes only when IsInlinerCompatibel equals whether the
-        /// section is Trinkwasser or TwhVerlauf. So a TwhVerlauf section rejects an incompatible
+        /// section is an inliner outer or inner pipe. So an inliner section rejects an incompatible
         /// one, and any other type rejects a compatible one.
         /// </summary>
         protected override void ErmittleProdukt(IBauteilMitZuDimensionierendemProdukt bauteil, Teilstrecke teilstrecke)
         {
             ProduktErmittlungsRegel.ErmittleProdukt(bauteil, teilstrecke.Rohr.Nennweite, teilstrecke.Medium,
-                teilstrecke.FluidTemperatur, ignoriereNennweite: true, istProduktpassend: armatur =>
+                teilstrecke.FluidTemperatur, isPossibleProduct: armatur =>
                 {
-                    var ringleitungsarmatur = armatur as Material.TechnicalData.TrinkwasserArmaturen.IRingleitungsArmatur;
-                    var istInlinerTeilstrecke = teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser ||
+                    var ringleitungsarmatur = armatur as Talrovel.Material.TechnicalData.TrinkwasserArmaturen.IRingleitungsArmatur;
+                    var istInlinerTeilstrecke = teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr ||
                                                 teilstrecke.Merkmale.TeilstreckenTyp ==
-                                                TeilstreckenTyp.TwhVerlauf;
+                                                TeilstreckenTyp.Trinkwasser.InlinerInnenrohr;
                     return ringleitungsarmatur == null || ringleitungsarmatur.IsInlinerCompatibel == istInlinerTeilstrecke;
                 });
         }

@@ -93,7 +93,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
             }
 
             //DimensioniereReduzierStücke
-            DimensioniereReduzierUndVerzweigungsStücke(rohrfolgeErmittler, ringleitung, BetriebsFall.BerechnungsFall);
+            DimensioniereReduzierUndVerzweigungsStücke(rohrfolgeErmittler, ringleitung, BetriebsFall.Auslegung);
 
             //Druckverluste berechnen
             var druckverluste = spitzenVolumenströme.ToDictionary(keyValue => keyValue.Key,
@@ -198,26 +198,26 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
                       $"{druckverluste.Values.Sum().InHPa:F4};");
             foreach (var teilstrecke in summenVolumenströme.Keys)
             {
-                // For Hin the flow runs from StartNode to EndNode, so ausgang is EndNode and
+                // For VonStartNachEnde the flow runs from StartNode to EndNode, so ausgang is EndNode and
                 // eingang is StartNode; any other direction swaps them.
-                var ausgang = summenVolumenströme[teilstrecke].Fließrichtung == Fließrichtung.Hin ?
+                var ausgang = summenVolumenströme[teilstrecke].Fließrichtung == Fließrichtung.VonStartNachEnde ?
                     teilstrecke.EndNode :
                     teilstrecke.StartNode;
-                var eingang = summenVolumenströme[teilstrecke].Fließrichtung == Fließrichtung.Hin ?
+                var eingang = summenVolumenströme[teilstrecke].Fließrichtung == Fließrichtung.VonStartNachEnde ?
                     teilstrecke.StartNode :
                     teilstrecke.EndNode;
 
                 // Lists the other drinking-water sections at the ausgang node, skipping this
                 // section and sections of other types.
                 var eingangsIndex = ausgang.Teilstrecken.Where(
-                    ts => ts != teilstrecke && ts.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser)
+                    ts => ts != teilstrecke && ts.Merkmale.TeilstreckenTypAusZeichnung?.EnumTyp == TeilstreckenTyp.TeilstreckenTypGewerk.Trinkwasser)
                     .Select(ts => ringTeilstrecken.IndexOf(ts));
                 // Joined with commas and later written as a ="…" formula, so a spreadsheet keeps
                 // the list as text, for example ="3,7".
                 string eingangIndexText = string.Join(",", eingangsIndex);
 
                 var ausgangsIndex = eingang.Teilstrecken.Where(
-                    ts => ts != teilstrecke && ts.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser)
+                    ts => ts != teilstrecke && ts.Merkmale.TeilstreckenTypAusZeichnung?.EnumTyp == TeilstreckenTyp.TeilstreckenTypGewerk.Trinkwasser)
                     .Select(ts => ringTeilstrecken.IndexOf(ts));
                 string ausgangIndexText = string.Join(",", ausgangsIndex);
 

@@ -16,12 +16,14 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.HardyCross;
+using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.HardyCross.Exceptions;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
+using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
@@ -299,7 +301,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
 					// Flow directions and flows are recalculated with the sums from
 					// ErmittleSummenVolumenströmeFürHardyCrossBerechnung for the damage case F.
 					// The speed check below depends on these results.
-					_hardyCrossService.BerechneFließrichtungenUndVolumenströme(rohrfolgeErmittler, ringleitung, summenVolumenströmeFürHardyCross, _ringleitungsDruckverlustBerechnungsRegel, BetriebsFall.Schadensfall_F, nutzungsArtenFaktor, maxHydrantenTypS, maxHydrantenTypF);
+					_hardyCrossService.BerechneFließrichtungenUndVolumenströme(rohrfolgeErmittler, ringleitung, summenVolumenströmeFürHardyCross, _ringleitungsDruckverlustBerechnungsRegel, BetriebsFall.Löschfall, nutzungsArtenFaktor, maxHydrantenTypS, maxHydrantenTypF);
 
 					fließgeschwindigkeitenOk = SindFließgeschwindigkeitenOk(ringleitung, verfügbareRingleitungsRohre, trinkwasserDimensionierungsOptionen, ringGrößenVergrößerung, out var neueMinRohrGröße);
 
@@ -397,7 +399,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen
 			// flows are rejected.
 			if (eingangsTeilstreckenSumme == Volumenstrom.Zero)
 			{
-				throw new InvalidTeilstreckenException(abgehendeTeilstreckenAr, DitaText.Create_Deprecated("Ringleitung kann nicht dimensioniert werden: alle abgehenden Volumenströme sind 0.", "MSG_RingleitungAlleVolumenstroeme0"));
+				throw new InvalidTeilstreckenException(abgehendeTeilstreckenAr, Talrovel.Messages.Contracts.DitaText.Create_Deprecated("Ringleitung kann nicht dimensioniert werden: alle abgehenden Volumenströme sind 0.", "MSG_RingleitungAlleVolumenstroeme0"));
 			}
 			// The input section gets the total of all outgoing flows, which makes the Hardy-Cross
 			// inputs balance. If the input section were also an outgoing section, Add would throw

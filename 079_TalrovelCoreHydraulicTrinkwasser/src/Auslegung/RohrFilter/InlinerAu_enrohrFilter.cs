@@ -1,5 +1,5 @@
 /*
- * For sections of type Trinkwasser_Kaltleitung_Zirkulation_Inliner, keeps only outer pipes whose
+ * For sections of type InlinerAußenrohr, keeps only outer pipes whose
  * inner diameter exceeds the outer diameter of the inner pipe found by the injected rule. All
  * other section types pass through unchanged. This rule records no design notes and returns an
  * empty array instead of throwing when nothing fits.
@@ -36,14 +36,14 @@ internal class InlinerAußenrohrFilter : TeilstreckenRohrFilter, ITrinkwasserTei
 
     public override IRohr[] FiltereZulässigeRohre(IRohr[] verfügbareRohre, Teilstrecke teilstrecke, IRohrfolgeErmittler rohrfolgeErmittler, IFluid fluid, Medium? fließwegMedium, IRohrFilterArgs args)
     {
-        if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser_Kaltleitung_Zirkulation_Inliner)
+        if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.InlinerAußenrohr)
         {
             return verfügbareRohre;
         }
 
         // Drinking-water sections use the cold inliner medium for the inner pipe lookup. Every
         // other medium maps to the warm inliner medium.
-        var medium = teilstrecke.Medium == Medium.Trinkwasser ? Medium.TrinkwasserKaltInliner : Medium.TrinkwasserWarmInliner;
+        var medium = teilstrecke.Medium == Medium.Trinkwasser ? Medium.KaltwasserZirkulation : Medium.Warm;
         var innenRohr = _inlinerInnenrohrErmittlungsRegel.ErmittleInlinerInnenrohr(teilstrecke, rohrfolgeErmittler, medium);
         // The comparison is strict. With an inner pipe of outer diameter 16, outer pipes with
         // inner diameters 14, 16 and 20 leave only 20.

@@ -27,6 +27,7 @@ using Talrovel.Messages.Services;
 using Microsoft.Practices.Unity;
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Common;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
 {
@@ -81,26 +82,26 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             // The cast throws if the arguments do not implement ITrinkwasserRohrFilterArgs, so
             // callers of this filter must pass drinking-water arguments.
             var trinkwasserOptionen = ((ITrinkwasserRohrFilterArgs)args).TrinkwasserOptions;
-            // With the default flow-path medium the data of operating case 2 is used, otherwise
-            // the design case; FiltereRohreNachFließgeschwindigkeit picks the same data, so the
+            // Without a flow-path medium the design case is used, otherwise the case in which that
+            // medium flows; FiltereRohreNachFließgeschwindigkeit picks the same data, so the
             // limit and the flow come from one set.
-            var teilstreckenErgebnis = teilstrecke.GetTrinkwasserDaten(fließwegMedium == Teilstrecke.DefaultFließwegMedium ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Betriebsfall2) : teilstrecke.AuslegungsFall);
+            var teilstreckenErgebnis = (fließwegMedium == null ? teilstrecke.AuslegungsFall : teilstrecke.GetTeilstreckenDatenDesBetriebsFallsForMedium(fließwegMedium.Value)).GetTrinkwasserDaten();
             // Cleared before the early returns, so an empty candidate list or a drawn
             // drinking-water section leaves no limit from an earlier run.
             teilstreckenErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter = null;
             if (!verfügbareRohre.Any()) return verfügbareRohre;
-            // Sections drawn as drinking-water type pass every pipe unchanged and get no limit
+            // Sections drawn as pipes of the schematic pass every pipe unchanged and get no limit
             // recorded.
-            if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser) return verfügbareRohre;
+            if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Trinkwasser.RohrSchaltbild) return verfügbareRohre;
 
             StrömungsGeschwindigkeit maximaleFließgeschwindigkeitAllgemein;
             FließgeschwindigkeitenDimensionierungsGrund fließgeschwindigkeitenDimensionierungsGrund;
             // A preset on the result data wins over the rule and is reported with the reason
-            // FestVorgegeben.
+            // Nennweitendiagramm.
             if (teilstreckenErgebnis.MaxFließgeschwindigkeitVorgabe != null)
             {
                 maximaleFließgeschwindigkeitAllgemein = teilstreckenErgebnis.MaxFließgeschwindigkeitVorgabe.Value;
-                fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.FestVorgegeben;
+                fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.Nennweitendiagramm;
             }
             else
             {
@@ -114,7 +115,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             // Chooses the cold-water or the hot-water circulation options by the section's own
             // medium, not by the flow-path medium; the value only takes effect for pipes below
             // nominal size 20 in GetAnzuwendendeMaximaleFließgeschwindigkeit.
-            var maxFließgeschwindigkeitFürZirkulationKleinerDn20 = teilstrecke.Medium == Medium.TrinkKaltwasser
+            var maxFließgeschwindigkeitFürZirkulationKleinerDn20 = teilstrecke.Medium == Medium.KaltwasserZirkulation
                 ? dimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen.MaxFließgeschwindigkeitFürKleinerDn20
                 : dimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.MaxFließgeschwindigkeitFürKleinerDn20;
             // The out velocity is that of the last pipe checked, which is the last array entry; it
@@ -188,9 +189,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                 else
                 {
                     // The extra text is compared with the description of
-                    // MaximaleLwüVersorgerGeschwindigkeit to choose the wording for the limit that
+                    // WegenAngeschlossenerLwü to choose the wording for the limit that
                     // the rule derives from hydrant flows.
-                    var detailsAngabe = teilstreckenErgebnis.FließgeschwindigkeitsAuswahlZusatz == FließgeschwindigkeitenDimensionierungsGrund.MaximaleLwüVersorgerGeschwindigkeit.GetDescription()
+                    var detailsAngabe = teilstreckenErgebnis.FließgeschwindigkeitsAuswahlZusatz == FließgeschwindigkeitenDimensionierungsGrund.WegenAngeschlossenerLwü.GetDescription()
                         ? DimensionierungsGrundlagen.Trinkwasser.GetGrundMaxFließgLwü(größtesFließgeschwindigkeitsEinhaltendesRohr.Nennweite.ToString(), teilstreckenErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter.Value.GetGlobalDisplayStringInMs(), teilstreckenErgebnis.FließgeschwindigkeitsAuswahlZusatz)
                         : DimensionierungsGrundlagen.Trinkwasser.GetGrundMaxFließg(größtesFließgeschwindigkeitsEinhaltendesRohr.Nennweite.ToString(), teilstreckenErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter.Value.GetGlobalDisplayStringInMs(), teilstreckenErgebnis.FließgeschwindigkeitsAuswahlZusatz);
                     teilstrecke.AuslegungsGründe.AddHinweis(CheckAdjustNormVerweisInGrundMaxFließg(detailsAngabe));
@@ -233,7 +234,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             // Reads the flow from the same case data as FiltereZulässigeRohre. The flow and the
             // design temperature are dereferenced with Value, so both must be set before this
             // filter runs.
-            var volumenstrom = teilstrecke.GetTrinkwasserDaten(fließwegMedium == Teilstrecke.DefaultFließwegMedium ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Betriebsfall2) : teilstrecke.AuslegungsFall).Volumenstrom;
+            var volumenstrom = (fließwegMedium == null ? teilstrecke.AuslegungsFall : teilstrecke.GetTeilstreckenDatenDesBetriebsFallsForMedium(fließwegMedium.Value)).GetTrinkwasserDaten().Volumenstrom;
             foreach (var rohr in rohrArray)
             {
                 // Mean velocity is computed per pipe from the same flow, so it differs only with
@@ -271,10 +272,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                 // The pattern covers both media and the nominal-size test then applies to either.
                 // Example: warm-water circulation with DN15 gets the circulation limit, while DN20
                 // or any other medium gets the general limit and a null reason.
-                if (medium is Medium.TrinkwarmwasserZirkulation or Medium.TrinkKaltwasser && rohr.Nennweite < 20)
+                if (medium is Medium.TrinkwarmwasserZirkulation or Medium.KaltwasserZirkulation && rohr.Nennweite < 20)
                 {
                     result = maxFließgeschwindigkeitFürZirkulationKleinerDn20;
-                    fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.MaximaleFließgeschwindigkeit;
+                    fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.ZirkulationKleinerDn20;
                 }
                 else
                 {

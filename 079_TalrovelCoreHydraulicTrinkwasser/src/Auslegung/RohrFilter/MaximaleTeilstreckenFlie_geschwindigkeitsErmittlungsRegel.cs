@@ -37,19 +37,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                 // options and the continuous-consumer cap.
                 if (teilstrecke.Medium != Medium.Abwasser && (teilstreckenErgebnis.HydrantenVolumenstromTypF + teilstreckenErgebnis.HydrantenVolumenstromTypSHydr) > Volumenstrom.Zero)
                 {
-                    fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.MaximaleLwüVersorgerGeschwindigkeit;
+                    fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.WegenAngeschlossenerLwü;
                     return TeilstreckenTypDimensionierungOptionen.MaximaleLwüVersorgerGeschwindigkeit;
                 }
             } 
             // Without a flow-path medium, the section's own type is used and must be set; with
             // one, the circulation type and that medium are used.
-            StrömungsGeschwindigkeit res = optionen.GetTeilstreckenOptionen(fließwegMedium == null ? teilstrecke.Merkmale.TeilstreckenTyp.Value : TeilstreckenTyp.Zirkulation, fließwegMedium ?? teilstrecke.Medium).GetMaxFließgeschwindigkeit(optionen.NennweitenBerechnungsOptionen, teilstrecke.Medium, out fließgeschwindigkeitenDimensionierungsGrund);
+            StrömungsGeschwindigkeit res = optionen.GetTeilstreckenOptionen(fließwegMedium == null ? teilstrecke.Merkmale.TeilstreckenTyp.Value : TeilstreckenTyp.Trinkwasser.NachVornWassererwärmerWarmwasserzirkulationssystem, fließwegMedium ?? teilstrecke.Medium).GetMaxFließgeschwindigkeit(optionen.NennweitenBerechnungsOptionen, teilstrecke.Medium, out fließgeschwindigkeitenDimensionierungsGrund);
             // Only lowers the limit: a continuous-consumer flow above zero replaces a higher
             // option value and its reason, while a lower option value stays.
             if (dauerverbraucherVs.InLtrProSek > 0 && res > TeilstreckenTypDimensionierungOptionen.MaximaleDauerVerbraucherStrömungsGeschwindigkeit)
             {
                 res = TeilstreckenTypDimensionierungOptionen.MaximaleDauerVerbraucherStrömungsGeschwindigkeit;
-                fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.DauerverbraucherGeschwindigkeit;
+                fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.Dauerverbraucher;
             }
 
             return res;

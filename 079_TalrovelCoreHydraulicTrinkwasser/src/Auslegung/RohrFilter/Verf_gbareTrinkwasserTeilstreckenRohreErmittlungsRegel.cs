@@ -131,7 +131,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                 // purely by flow velocity.
                 var rohrFilters = _alleVerfügbarenRohrFilter.Where(rf => rf.RohrFilterId != "DruckstufenÜbergangRohrFilter");
 
-                base.ErmittleVerfügbareRohre(rohrfolgeErmittler, ketten, rohrFilters, fluid, fließwegMedium, args, ausschließlichNachFließgeschwindigkeit: true);
+                base.ErmittleVerfügbareRohre(rohrfolgeErmittler, ketten, rohrFilters, fluid, fließwegMedium, args, exklusivNachFließgeschwindigkeit: true);
             }
             catch (Exception ex)
             {
@@ -174,17 +174,17 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             {
                 // Enumerable.Reverse walks each chain from the outlet upstream, so when a section
                 // is processed, the pipe chosen for its downstream neighbour is already known.
-                var rückwärtsTeilstreckenFolge = folge.Reverse(); // Iteration in umgekehrter Reihenfolge beginnend beim Fließweg Austritt
+                var rückwärtsTeilstreckenFolge = Enumerable.Reverse(folge); // Iteration in umgekehrter Reihenfolge beginnend beim Fließweg Austritt
 
                 // Reset for each chain, so the outlet section has no downstream limit.
                 IRohr nachfolgendesKleinstesRohr = null;
 
                 foreach (var teilstrecke in rückwärtsTeilstreckenFolge)
                 {
-                    // For frost-proof liquid the data of the recommended operating case is used,
-                    // otherwise the design case. This data only feeds the reason text.
-                    var frost = fließwegMedium == Medium.Frostsichere_Flüssigkeit;
-                    var daten = frost ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Empfehlung) : teilstrecke.AuslegungsFall;
+                    // For frost-proof liquid (water with glycol) the data of the design case is used,
+                    // as for every other medium. This data only feeds the reason text.
+                    var frost = fließwegMedium == Medium.WasserMitGlykol;
+                    var daten = frost ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Auslegung) : teilstrecke.AuslegungsFall;
 
                     // A section is reduced when the call demands velocity-only sizing or the
                     // options demand it for this section type and medium. Sections that already
@@ -201,9 +201,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                                    ?? verfügbareTeilstreckenRohre[teilstrecke].FirstOrDefault(); // wenn das nachfolgende Rohr dünner ist, nimm das kleinstmögliche Rohr
                         verfügbareTeilstreckenRohre[teilstrecke] = rohr != null ? new[] {rohr} : new IRohr[0];
 
-                        // Sections drawn as Trinkwasser_Berechnung_mit_Takt get the single-pipe
+                        // Sections drawn as floor ring lines get the single-pipe
                         // reduction without a reason text.
-                        if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Trinkwasser_Berechnung_mit_Takt)
+                        if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)
                         {
                             // The reason states the maximum flow velocity taken from the filter
                             // result. Value throws if that velocity was never set.
@@ -225,8 +225,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             // Only when both sections are ring-main sections does the message name the ring. It
             // shows the smallest pipe's size and the last preceding pipe's size. All other cases
             // go to the base message.
-            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser_Berechnung_mit_Takt &&
-                vorhergehendeTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser_Berechnung_mit_Takt)
+            if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung &&
+                vorhergehendeTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)
             {
                 return MessageFactory.CreateMessage(
                     new InvalidTeilstreckenException(teilstrecke,

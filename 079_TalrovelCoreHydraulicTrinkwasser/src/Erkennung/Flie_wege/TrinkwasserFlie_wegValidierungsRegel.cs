@@ -9,6 +9,7 @@
  */
 using System;
 using System.Linq;
+using Talrovel.Common;
 
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.Utilities;
@@ -85,13 +86,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
         return false;
       }
 
-      if (fließweg.Medium == Medium.PwWw)
+      if (fließweg.Medium == Medium.PWH)
       {
         // Heaters are only collected from segments whose medium is not PwW. Distinct makes a
         // heater that shows up in several segments count once, so one heater across two segments
         // passes and two different heaters fail.
         var warmwasserFliessweg = fließweg.Teilstrecken
-          .Where(ts => ts.Medium != Medium.PwW)
+          .Where(ts => ts.Medium != Medium.PWC)
           .SelectMany(ts => ts.Bauteile.OfType<ITrinkwasserErwärmer>());
         if (warmwasserFliessweg.Distinct().ToArray().Length > 1)
         {
@@ -104,7 +105,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
 
       var teilstrecken = fließweg.Teilstrecken.ToArray();
 
-      if (fließweg.Medium == Medium.PwW)
+      if (fließweg.Medium == Medium.PWC)
       {
         var kaltwasserKühler = fließweg.Bauteile.OfType<KaltwasserKühler>().ToArray();
         if (kaltwasserKühler.Length > 1)
@@ -122,7 +123,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
         }
       }
 
-      if (fließweg.Medium == Medium.PwZ)
+      if (fließweg.Medium == Medium.PWH_C)
       {
         // A circulation path needs at least two real components and a heater with circulation.
         // Otherwise it is dropped without a message.
@@ -148,7 +149,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
         return true;
       }
 
-      if (fließweg.Medium == Medium.PwZk)
+      if (fließweg.Medium == Medium.KaltwasserZirkulation)
       {
         // A cold circulation path has the same rules as PwZ, but it needs a KaltwasserKühler in
         // place of a heater.
@@ -171,7 +172,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
         return true;
       }
 
-      if (fließweg.Medium == Medium.PwS)
+      if (fließweg.Medium == Medium.ColdAndHotWaterCirculation)
       {
         // Zero, two or more B valves all give the same error.
         if (fließweg.Bauteile.OfType<EntnahmeSpülventilB>().Count() != 1)
@@ -182,7 +183,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
 
         // Among the incoming segments of the last segment's AuslegungsFall, exactly one must carry
         // PwW or PwZk. Both none and several count as not connected.
-        if (fließweg.Teilstrecken.Last().AuslegungsFall.EingehendeTeilstrecken.Where(ts => ts.Medium == Medium.PwW || ts.Medium == Medium.PwZk).Count() != 1)
+        if (fließweg.Teilstrecken.Last().AuslegungsFall.EingehendeTeilstrecken.Where(ts => ts.Medium == Medium.PWC || ts.Medium == Medium.KaltwasserZirkulation).Count() != 1)
         {
           MessageCollection.Add(new InvalidFließwegException(fließweg, DitaTextFactory.SpuelfliesswegNichtMitPwcVerbunden()), MessageLevel.Error);
           return false;
@@ -292,19 +293,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
           if (medium != teilstrecke.Medium)
           {
             var keinFehler = false;
-            if (fließweg.Medium == Medium.PwWw || fließweg.Medium == Medium.PwW)
+            if (fließweg.Medium == Medium.PWH || fließweg.Medium == Medium.PWC)
             {
               var mediumAltesBauteilAusgang = vorherigeTeilstrecke.AusgangsAnschluss.Medium;
               var mediumNeuesBauteilEingang = teilstrecke.EingangsAnschluss.Medium;
               // In a hot water or cold water path, a heater main component may take PwW in and
               // give PwWw out. A PwW segment followed by a PwWw segment that enters the heater is
               // accepted.
-              if (teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is ITrinkwasserErwärmer && mediumAltesBauteilAusgang == Medium.PwW && mediumNeuesBauteilEingang == Medium.PwWw)
+              if (teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is ITrinkwasserErwärmer && mediumAltesBauteilAusgang == Medium.PWC && mediumNeuesBauteilEingang == Medium.PWH)
               {
                 keinFehler = true; // Trinkwassererwärmer in TS mit unterschiedlichem Medium erlaubt, wenn W rein und Ww raus
               }
             }
-            else if (fließweg.Medium == Medium.KaltwasserPwTrinkstatik)
+            else if (fließweg.Medium == Medium.NPW)
             {
               var mediumAltesBauteilAusgang = vorherigeTeilstrecke.AusgangsAnschluss.Medium;
               var mediumNeuesBauteilEingang = teilstrecke.EingangsAnschluss.Medium;
@@ -315,30 +316,30 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
               keinFehler = (teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is Sicherheitstrennstation
                 || teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is FK5
                 || teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is FK5_2Zuläufe)
-                && ((mediumAltesBauteilAusgang == Medium.PwW || mediumAltesBauteilAusgang == Medium.Undefiniert) && mediumNeuesBauteilEingang == Medium.KaltwasserPwTrinkstatik)
-                || (teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is RohrTrennerPwNpw && mediumAltesBauteilAusgang == Medium.PwW && mediumNeuesBauteilEingang == Medium.KaltwasserPwTrinkstatik);
+                && ((mediumAltesBauteilAusgang == Medium.PWC || mediumAltesBauteilAusgang == Medium.Undefiniert) && mediumNeuesBauteilEingang == Medium.NPW)
+                || (teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is RohrTrennerPwNpw && mediumAltesBauteilAusgang == Medium.PWC && mediumNeuesBauteilEingang == Medium.NPW);
             }
-            else if (fließweg.Medium == Medium.Loeschwasser)
+            else if (fließweg.Medium == Medium.FireFightingWater)
             {
               var mediumAltesBauteilAusgang = vorherigeTeilstrecke.AusgangsAnschluss.Medium;
               var mediumNeuesBauteilEingang = teilstrecke.EingangsAnschluss.Medium;
               // Only a Löschwasserübergabestation that turns a PwW output into a Loeschwasser
               // input is accepted.
               keinFehler = teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil is Löschwasserübergabestation
-                && mediumAltesBauteilAusgang == Medium.PwW && mediumNeuesBauteilEingang == Medium.Loeschwasser;
+                && mediumAltesBauteilAusgang == Medium.PWC && mediumNeuesBauteilEingang == Medium.FireFightingWater;
             }
-            else if (fließweg.Medium == Medium.PwS)
+            else if (fließweg.Medium == Medium.ColdAndHotWaterCirculation)
             {
               var mediumAltesBauteilAusgang = vorherigeTeilstrecke.AusgangsAnschluss.Medium;
               var mediumNeuesBauteilEingang = teilstrecke.EingangsAnschluss.Medium;
               // By precedence, this is true when the previous output is PwZk. It is also true when
               // the previous segment is PwS and the new input is PwZk.
-              if (mediumAltesBauteilAusgang == Medium.PwZk || vorherigeTeilstrecke.Medium == Medium.PwS && mediumNeuesBauteilEingang == Medium.PwZk)
+              if (mediumAltesBauteilAusgang == Medium.KaltwasserZirkulation || vorherigeTeilstrecke.Medium == Medium.ColdAndHotWaterCirculation && mediumNeuesBauteilEingang == Medium.KaltwasserZirkulation)
               {
                 keinFehler = true; // Im Spülfließweg existieren gemischte Teilstrecken von PWC und PWS
               }
-              else if (vorherigeTeilstrecke.Medium == Medium.PwS && teilstrecke.Medium == Medium.PwZk
-                && vorherigeTeilstrecke.EingangsAnschluss.Medium == Medium.PwS && teilstrecke.AusgangsAnschluss.Medium == Medium.PwZk)
+              else if (vorherigeTeilstrecke.Medium == Medium.ColdAndHotWaterCirculation && teilstrecke.Medium == Medium.KaltwasserZirkulation
+                && vorherigeTeilstrecke.EingangsAnschluss.Medium == Medium.ColdAndHotWaterCirculation && teilstrecke.AusgangsAnschluss.Medium == Medium.KaltwasserZirkulation)
               {
                 keinFehler = true; // Im EntnahmeSpülventil existieren gemischte Teilstrecken von PWS und PWC
               }

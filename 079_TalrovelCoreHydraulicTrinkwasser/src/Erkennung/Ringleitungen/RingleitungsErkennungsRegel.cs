@@ -64,7 +64,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Ringleitungen
                .Select(teilstrecke => new
                {
                    teilstrecke,
-                   ringleitungBeginnendesBauteil = teilstrecke.EingangsAnschluss.Einbauteil.HauptBauteil as IRingleitungBeginnendesBauteil
+                   ringleitungBeginnendesBauteil = teilstrecke.EingangsAnschluss?.Einbauteil.HauptBauteil as IRingleitungBeginnendesBauteil
                })
                .Where(a => a.ringleitungBeginnendesBauteil != null)
                .Where(a => a.teilstrecke.AusgangsAnschluss.Einbauteil.HauptBauteil == a.ringleitungBeginnendesBauteil &&

@@ -60,7 +60,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // Chains whose first section is a flushing line are skipped here and handled by
             // SetzeSpülLeitungsTemperaturen. Every chain needs at least one section, because First
             // is called on it.
-            var kaltwasserKetten = teilstreckenKettenArray.Where(tk => tk.Teilstrecken.First().Medium != Medium.Spuelleitung);
+            var kaltwasserKetten = teilstreckenKettenArray.Where(tk => tk.Teilstrecken.First().Medium != Medium.Spüllauf);
             foreach (var kaltwasserKette in kaltwasserKetten)
             {
                 // Uses the first start component found among all components of the chain; if there
@@ -82,7 +82,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 
                     // Only the three cold-water media also store the summer inlet temperature in
                     // their drinking-water data for the design case.
-                    if (teilstrecke.Medium == Medium.Kaltwasser || teilstrecke.Medium == Medium.VerteilungsKaltwasser || teilstrecke.Medium == Medium.ZightschKaltWasser)
+                    if (teilstrecke.Medium == Medium.Kaltwasser || teilstrecke.Medium == Medium.Verteilung || teilstrecke.Medium == Medium.Ku)
                     {
                         var teilstreckenDaten = teilstrecke.AuslegungsFall.GetTrinkwasserDaten();
                         teilstreckenDaten.KaltWasserEintrittsTemperaturSommer = kaltwasserSommerTemperature ??
@@ -101,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                 // set their return sections, cold-water chains set their circulating supply;
                 // chains ending in any other medium are left unchanged.
                 if (kette.Teilstrecken.Last()
-                    .Medium == Medium.KaltwasserRueckfuehrung)
+                    .Medium == Medium.KaltwasserZirkulation)
                 {
                     ÜbernehmeKaltwasserKühlerTemperaturFürRücklaufTeilstrecken(kette, dimensionierungsOptionen);
                 }
@@ -121,8 +121,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // ends the method below.
             var zirkulierende = BerechneZirkulierendeVorlaufTeilstrecken(teilstreckenKette.Teilstrecken.Reverse().ToArray(),
                 Medium.Kaltwasser,
-                Medium.KaltwasserRueckfuehrung,
-                BetriebsFall.Zirkulation, out Teilstrecke[] kühlerRücklaufTeilstrecken);
+                Medium.KaltwasserZirkulation,
+                BetriebsFall.PwcZirkulation, out Teilstrecke[] kühlerRücklaufTeilstrecken);
 
             var kaltwasserKühler =
                 kühlerRücklaufTeilstrecken?.SelectMany(ts => ts.Bauteile.OfType<KaltwasserKühler>()).Distinct().FirstOrDefault();
@@ -151,7 +151,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // Collects the distinct coolers on the return sections of the chain; the count decides
             // between an error, no change, or one temperature for all return sections.
             var kaltwasserKühler =
-                teilstreckenKette.Teilstrecken.Where(ts => ts.Medium == Medium.KaltwasserRueckfuehrung)
+                teilstreckenKette.Teilstrecken.Where(ts => ts.Medium == Medium.KaltwasserZirkulation)
                     .SelectMany(ts => ts.Bauteile.OfType<KaltwasserKühler>()).Distinct().ToArray();
 
             if (kaltwasserKühler.Length > 1)
@@ -173,7 +173,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                     return;
                 }
 
-                foreach (var rücklaufTs in teilstreckenKette.Teilstrecken.Where(ts => ts.Medium == Medium.KaltwasserRueckfuehrung).ToArray())
+                foreach (var rücklaufTs in teilstreckenKette.Teilstrecken.Where(ts => ts.Medium == Medium.KaltwasserZirkulation).ToArray())
                 {
                     rücklaufTs.FluidTemperatur = kaltwasserKühlerSingle.Merkmale.VorlaufTemperatur ??
                                                     dimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen.DefaultVorlaufTemperatur;
@@ -187,7 +187,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // Only chains starting with a flushing line; their temperatures come from the
             // cold-water section that feeds them, so this must run after the initial and cooler
             // temperatures are set.
-            var spülLeitungsKetten = teilstreckenKettenArray.Where(tk => tk.Teilstrecken.First().Medium == Medium.Spuelleitung);
+            var spülLeitungsKetten = teilstreckenKettenArray.Where(tk => tk.Teilstrecken.First().Medium == Medium.Spüllauf);
             foreach (var spülLeitungsKette in spülLeitungsKetten)
             {
                 // The feeding section is looked up at the inlet of the chain's last section.
@@ -236,7 +236,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
         {
             // Entgegen means flow runs from EndNode to StartNode, so the outlet is the start node;
             // every other direction counts as StartNode to EndNode.
-            if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Entgegen)
+            if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 return teilstrecke.StartNode;
             }
@@ -249,7 +249,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
         private ITeilstreckenNode GetEingangsNode(Teilstrecke teilstrecke)
         {
             // Mirror of GetAusgangsNode: against the drawing the inlet is the end node.
-            if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Entgegen)
+            if (teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonEndeNachStart)
             {
                 return teilstrecke.EndNode;
             }
@@ -315,14 +315,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                 SetzeIstZirkulierend(ringleitung);
                 // Ring directions are corrected separately for the circulation and warm-water
                 // operating cases.
-                SetzeFließrichtungFürZirkulation(ringleitung, BetriebsFall.Zirkulation);
-                SetzeFließrichtungFürZirkulation(ringleitung, BetriebsFall.Warmwasser);
+                SetzeFließrichtungFürZirkulation(ringleitung, BetriebsFall.PwcZirkulation);
+                SetzeFließrichtungFürZirkulation(ringleitung, BetriebsFall.PwhZirkulation);
             }
 
             // Cold-water sections get their directions in the circulation case and warm-water
             // sections in the warm-water case, matching the case used when the flags were spread.
-            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.Kaltwasser, BetriebsFall.Zirkulation);
-            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.Warmwasser, BetriebsFall.Warmwasser);
+            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.Kaltwasser, BetriebsFall.PwcZirkulation);
+            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.Warmwasser, BetriebsFall.PwhZirkulation);
         }
 
         private void SetzeFließrichtungFürZirkulation(ITeilstreckenKette[] teilstreckenKetten,
@@ -333,7 +333,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // are affected; the distinct list is built before any data is changed.
             foreach (var teilstrecke in teilstreckenKetten.SelectMany(fw => fw.Teilstrecken).Distinct().Where(ts =>
                 ts.IstZirkulierend && ts.Medium == vorlaufMedium &&
-                ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Warmwasser)
+                ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser.Warmwasser)
                 .ToArray())
             {
                 // The operating case takes over the flow direction of the design case.
@@ -350,17 +350,17 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             foreach (var teilstrecke in teilstreckenKetten.SelectMany(fw => fw.Teilstrecken).Distinct().ToArray())
             {
                 teilstrecke.IstZirkulierend = teilstrecke.Medium == Medium.Zirkulation ||
-                                              teilstrecke.Medium == Medium.KaltwasserRueckfuehrung;
+                                              teilstrecke.Medium == Medium.KaltwasserZirkulation;
             }
 
             // Warm-water supply looks up branches in the warm-water operating case, while
             // cold-water supply below uses the circulation case.
             BestimmeZirkulierendeFließwegTeilstrecken(teilstreckenKetten, Medium.Warmwasser,
-                Medium.Zirkulation, BetriebsFall.Warmwasser
+                Medium.Zirkulation, BetriebsFall.PwhZirkulation
             );
 
             BestimmeZirkulierendeFließwegTeilstrecken(teilstreckenKetten, Medium.Kaltwasser,
-                Medium.KaltwasserRueckfuehrung, BetriebsFall.Zirkulation);
+                Medium.KaltwasserZirkulation, BetriebsFall.PwcZirkulation);
         }
 
         private void BestimmeZirkulierendeFließwegTeilstrecken(ITeilstreckenKette[] teilstreckenKetten,
@@ -441,7 +441,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                     // Cold-water circulation stops at the first section with a cooler connection
                     // leading into it; the connection's cold-water sections are added as well and
                     // returned through the out array.
-                    if (rücklaufMedium == Medium.KaltwasserRueckfuehrung)
+                    if (rücklaufMedium == Medium.KaltwasserZirkulation)
                     {
                         // Overwritten on each step, so the out array stays null unless the break
                         // below is reached.
@@ -512,9 +512,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                     // Flips the direction; any value other than Entgegen becomes Entgegen.
                     rlTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(zirkulationsBetriebsFall).Fließrichtung =
                         rlTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(zirkulationsBetriebsFall).Fließrichtung ==
-                        Fließrichtung.Entgegen
-                            ? Fließrichtung.Zu
-                            : Fließrichtung.Entgegen;
+                        Fließrichtung.VonEndeNachStart
+                            ? Fließrichtung.VonStartNachEnde
+                            : Fließrichtung.VonEndeNachStart;
 
                     // If flipping still does not make the predecessor incoming, the old direction
                     // is restored and the section is left as it was.
@@ -544,18 +544,18 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // The first conflict's message becomes the message of the fatal exception, which also
             // carries all conflicts.
             throw new FatalServiceException(
-                teilstreckenValidationExceptions.First().DitaText,
+                Talrovel.Common.Exceptions.DitaText.Create_Deprecated(teilstreckenValidationExceptions.First().DitaText.Text, teilstreckenValidationExceptions.First().DitaText.MessageId),
                 teilstreckenValidationExceptions);
         }
 
         internal virtual IEnumerable<TalrovelException> ValidiereTeilstrecken(IEnumerable<Teilstrecke> teilstrecken)
         {
             // Only these types can be fixed by the user and are checked.
-            var definierbareTypen = new[]
+            var definierbareTypen = new TeilstreckenTyp[]
             {
-                TeilstreckenTyp.Kaltwasser,
-                TeilstreckenTyp.KaltwasserRueckfuehrung,
-                TeilstreckenTyp.Warmwasser
+                TeilstreckenTyp.Trinkwasser.Kaltwasser,
+                TeilstreckenTyp.Trinkwasser.KaltwasserRueckfuehrung,
+                TeilstreckenTyp.Trinkwasser.Warmwasser
             };
 
             var exceptions = new List<TalrovelException>();

@@ -30,10 +30,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
         /// </summary>
         readonly Dictionary<Medium, TeilstreckenTyp.Trinkwasser> _mediumToInlinerTeilstreckenTyp = new Dictionary<Medium, TeilstreckenTyp.Trinkwasser>
                                                                                                    {
-                                                                                                       {Medium.WarmWasser, TeilstreckenTyp.Trinkwasser.InlinerWarmwasser},
-                                                                                                       {Medium.ZirkulationsWasser, TeilstreckenTyp.Trinkwasser.InlinerZirkulation},
-                                                                                                       {Medium.KaltWasser, TeilstreckenTyp.Trinkwasser.InlinerWarmwasser},
-                                                                                                       {Medium.PlusKaltWasser, TeilstreckenTyp.Trinkwasser.InlinerZirkulation}
+                                                                                                       {Medium.PWH, TeilstreckenTyp.Trinkwasser.InlinerAußenrohr},
+                                                                                                       {Medium.PWH_C, TeilstreckenTyp.Trinkwasser.InlinerInnenrohr},
+                                                                                                       {Medium.PWC, TeilstreckenTyp.Trinkwasser.InlinerAußenrohr},
+                                                                                                       {Medium.KaltwasserZirkulation, TeilstreckenTyp.Trinkwasser.InlinerInnenrohr}
                                                                                                    };
 
 
@@ -45,11 +45,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
         {
             // A chain is dropped when its last section has the external constant-pressure medium;
             // Last() throws for a chain without sections.
-            ITeilstreckenKette[] teilstreckenKettenArray = (from kette in teilstreckenKetten where kette.Teilstrecken.Last().Medium != Medium.ExternerKonstanterDruck select kette).ToArray();
+            ITeilstreckenKette[] teilstreckenKettenArray = (from kette in teilstreckenKetten where kette.Teilstrecken.Last().Medium != Medium.WasserKonstant select kette).ToArray();
 
             // Reuses the caller's array instead of copying it.
             Teilstrecke[] alleTeilstreckenArray = alleTeilstrecken as Teilstrecke[] ?? alleTeilstrecken.ToArray();
-            Teilstrecke[] fremdkaltwasserTeilstrecken = alleTeilstreckenArray.Where(ts => ts.Medium == Medium.ExternerKonstanterDruck).ToArray();
+            Teilstrecke[] fremdkaltwasserTeilstrecken = alleTeilstreckenArray.Where(ts => ts.Medium == Medium.WasserKonstant).ToArray();
             foreach (Teilstrecke fremdkaltwasserTeilstrecke in fremdkaltwasserTeilstrecken)
             {
                 fremdkaltwasserTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.UnbekannteLeitung;
@@ -64,9 +64,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
         protected override void ErkenneStartleitungsTyp(Teilstrecke teilstrecke)
         {
             // Sections that fail this test keep the type they already have.
-            if (teilstrecke.Bauteile.OfType<IStartBauteil>().Any() && teilstrecke.Medium == Medium.KaltWasser)
+            if (teilstrecke.Bauteile.OfType<IStartBauteil>().Any() && teilstrecke.Medium == Medium.PWC)
             {
-                teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.Zuleitung;
+                teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.HausanschlussLeitung;
             }
         }
 
@@ -84,7 +84,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                 for (int i = teilstreckenAnzahl - 1; i >= 0; i--)
                 {
                     Teilstrecke teilstrecke = teilstreckenArray[i];
-                    if (teilstrecke.Medium == Medium.ZirkulationsWasser || teilstrecke.Medium == Medium.PlusKaltWasser) { continue; }
+                    if (teilstrecke.Medium == Medium.PWH_C || teilstrecke.Medium == Medium.KaltwasserZirkulation) { continue; }
                     // Non-floor sections are skipped with continue, so the walk goes on past them.
                     // If the last section is skipped, earlier floor sections are judged only by
                     // their outlet connections.
@@ -96,7 +96,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                         // this chain.
                         IEinzelVerbraucher verbraucher = teilstrecke.Einbauteile.OfType<IEinzelVerbraucher>().SingleOrDefault();
                         if (verbraucher == null || verbraucher is IDruckRegulierungsVerbraucher) { break; }
-                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.Einzelzuleitung;
+                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.EinzelZuleitung;
                     }
                     else
                     {
@@ -104,7 +104,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                         // walk. Sections further upstream are then never single feeds.
                         int anzahl = teilstrecke.AusgangsAnschluss.AngeschlosseneAnschlüsse.Count();
                         if (1 != anzahl) { break; }
-                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.Einzelzuleitung;
+                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Trinkwasser.EinzelZuleitung;
                     }
                 }
             }
@@ -221,10 +221,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // The floor distribution pass runs first, so inliner typing afterwards overwrites it
             // wherever both apply.
             ErkenneStockwerksVerteilungsleitungen(teilstreckenKettenArray);
-            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.WarmWasser);
-            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.ZirkulationsWasser);
-            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.KaltWasser);
-            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.PlusKaltWasser);
+            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.PWH);
+            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.PWH_C);
+            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.PWC);
+            ErkenneInlinerTeilstrecken(teilstreckenKettenArray, Medium.KaltwasserZirkulation);
         }
 
         /// <summary>

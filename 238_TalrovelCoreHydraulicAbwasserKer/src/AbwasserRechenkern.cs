@@ -1,10 +1,8 @@
-using Talrovel.Common.Domaintypes.Extensions;
 using Talrovel.Common.DomainTypes;
 using Talrovel.Common.Services.Events;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.BauteilLibrary.Contracts;
-using Talrovel.Core.BauteilLibrary.Services;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
@@ -28,6 +26,7 @@ using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
+using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
 using Talrovel.Core.Hydraulic.Services.Extensions;
 using Talrovel.Core.Hydraulic.Services.FließwegErkennung;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;

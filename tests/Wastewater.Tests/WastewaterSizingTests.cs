@@ -89,7 +89,7 @@ namespace Wastewater.Tests
             var sammelleitung = Strecke(TeilstreckenTyp.Abwasser.Sammelleitung, 5, knoten[2], knoten[3], Medium.Sammelleitung);
             var grundleitung = Strecke(TeilstreckenTyp.Abwasser.Grundleitung, 10, knoten[3], knoten[4], Medium.Sammelleitung);
             // The main vent above the stack carries air, so the sizing leaves it alone.
-            Strecke(TeilstreckenTyp.Abwasser.Hauptlüftung, 2, knoten[6], knoten[1], Medium.Abwasser);
+            Strecke(TeilstreckenTyp.Abwasser.Hauptlüftung, 2, knoten[6], knoten[1], Medium.Luft);
             var alle = new[] { wc, waschtisch, fallleitung, sammelleitung, grundleitung };
 
             var bauteilRepository = MockRepository.GenerateStub<IComponentRepository>();

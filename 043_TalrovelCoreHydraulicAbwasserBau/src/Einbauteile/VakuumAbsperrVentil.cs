@@ -38,8 +38,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 		public override void SetProdukt(IProdukt produkt)
 		{
 			base.SetProdukt(produkt);
-			Anschluss1.GeometrieDaten = Produkt?.Anschluss1;
-			Anschluss2.GeometrieDaten = Produkt?.Anschluss2;
+			Anschluss1.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss1;
+			Anschluss2.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss2;
 		}
 	}
 }

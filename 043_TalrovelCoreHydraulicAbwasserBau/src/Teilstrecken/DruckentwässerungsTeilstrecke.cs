@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken
     /// Teilstrecke einer Druckentwässerung: eine unter Druck durchströmte Abwasserleitung.
     /// </summary>
     [Serializable]
-    public class DruckentwässerungsTeilstrecke : AbwasserTeilstrecke
+    public partial class DruckentwässerungsTeilstrecke : AbwasserTeilstrecke
     {
         /// <summary>
         /// Die betriebliche Rauheit kb der Rohre einer Druckentwässerung: 0,25 mm.

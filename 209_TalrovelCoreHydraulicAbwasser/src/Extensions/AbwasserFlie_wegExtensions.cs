@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenrückhalteräume;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Rohre;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Extensions;
@@ -18,7 +17,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
         /// with a ventilation start part, and drops duplicates when several runs share that
         /// section.
         /// </summary>
-        public static IEnumerable<AbwasserTeilstrecke> ErmittleLüftungsStartTeilstrecken(this IEnumerable<IAbwasserFließweg> abwasserFließwege) => (from fw in abwasserFließwege let ts = fw.Teilstrecken.First() select new { ersteTeilstrecke = ts }).Where(a => a.ersteTeilstrecke.Medium == Medium.AB && a.ersteTeilstrecke.Bauteile.OfType<LüftungsStartBauteil>().Any()).Select(a => a.ersteTeilstrecke).Distinct();
+        public static IEnumerable<AbwasserTeilstrecke> ErmittleLüftungsStartTeilstrecken(this IEnumerable<IAbwasserFließweg> abwasserFließwege) => (from fw in abwasserFließwege let ts = fw.Teilstrecken.First() select new { ersteTeilstrecke = ts }).Where(a => a.ersteTeilstrecke.Medium == Medium.Luft && a.ersteTeilstrecke.Bauteile.OfType<LüftungsStartBauteil>().Any()).Select(a => a.ersteTeilstrecke).Distinct();
 
 
         public static double? TryGetAbsoluteRückstauEbenenHöhe(this IAbwasserFließweg abwasserFließweg,
@@ -30,15 +29,6 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
             return abwasserFließweg.TeilstreckenInFließrichtung().Last().Bauteile.OfType<AnbindungsKanal>().LastOrDefault()?.GetAbsoluteHöheRückstauEbene(defaultRückstauEbenenHöhe);
         }
 
-        public static IEnumerable<AbwasserTeilstrecke> TeilstreckenInFließrichtung(this IAbwasserFließweg abwasserFließweg)
-        {
-            // Collecting media store sections against the flow, so they are reversed here; other
-            // media are already stored in flow order.
-            return abwasserFließweg.Medium.IstAbwasserSammelMedium()
-                ? abwasserFließweg.Teilstrecken.Reverse()
-                : abwasserFließweg.Teilstrecken;
-        }
-
         public static IEntwässerungsObjekt TryGetEntwässerungsObjekt(this IAbwasserFließweg fließweg)
         {
             // Reads the drainage object from the first section in flow order. Throws when that
@@ -46,7 +36,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
             return fließweg.TeilstreckenInFließrichtung().First().Einbauteile.OfType<IEntwässerungsObjekt>().SingleOrDefault();
         }
 
-        public static Regenrückhalteraum? TryGetRegenrückhalteraum(IAbwasserFließweg fließweg)
+        public static Regenrückhalteraum? TryGetRegenrückhalteraum(this IAbwasserFließweg fließweg)
         {
             // Returns the first retention tank met along the flow, or null when no section has
             // one.

@@ -2,7 +2,6 @@ using System;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Physics;
-using Talrovel.Common.Utilities.System;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen;

@@ -8,7 +8,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Model
     /// result hands it to the report.
     /// </summary>
     [Serializable]
-    public class AbwasserHebeAnlageErgebnis
+    public partial class AbwasserHebeAnlageErgebnis
     {
         public AbwasserHebeAnlageErgebnis(AbwasserHebeAnlageBase hebeAnlage)
         {

@@ -4,8 +4,8 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Hilfsmittel;
 using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung.Split;
+using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
@@ -106,7 +106,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Model
             {
                 // Stops at the first downpipe; only sections before it count toward the run-up.
                 if (teilstrecke.Merkmale.TeilstreckenTyp ==
-                    TeilstreckenTyp.Abwasser_Fallleitung_DruckentwässerungVakuumentwässerung)
+                    TeilstreckenTyp.Abwasser.Fallleitung)
                 {
                     break;
                 }
@@ -135,16 +135,16 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Model
             // Searches backwards so the junction nearest the downpipe is used.
             foreach (var teilstrecke in teilstreckenVorFallleitung.Reverse())
             {
-                // Sections that are a single linear part have no junction fittings to check.
-                if (teilstrecke.OrientierungsTyp == StreckenOrientierungsTyp.StrangFoermigesBauteil)
+                // Sections without a branch segment have no junction fittings to check.
+                if (!teilstrecke.Einbauteile.OfType<VerzweigungsSegment>().Any())
                 {
                     continue;
                 }
 
-                foreach (var bauteil in teilstrecke.GetRelevanteEinbauteile().Reverse())
+                foreach (var bauteil in FließwegSplitRegel.GetRelevanteEinbauteile(teilstrecke).Reverse())
                 {
                     var bauteilMitOrientierung = new EinbauteilOrientierung(bauteil, teilstrecke.AuslegungsFließrichtung, false);
-                    if (bauteilMitOrientierung.Typ != EinbauteilOrientierungsTyp.Einbindung)
+                    if (!(bauteil is VerzweigungsSegment))
                     {
                         continue;
                     }

@@ -13,6 +13,8 @@ namespace Talrovel.Core.Hydraulic.Extensions
             // Includes both pressure drainage media, so every pressure drainage medium is also a
             // collecting medium.
             return medium == Medium.Sammelleitung ||
+                // the drainage media that the components (043) and the drainage navigator (209) carry
+                medium == Medium.Abwasser || medium == Medium.SchmutzWasser || medium == Medium.Schmutzwasser || medium == Medium.Mischwasser || medium == Medium.Fett || medium == Medium.RegenWasser || medium == Medium.Regenwasser || medium == Medium.NotEntwässerung || medium == Medium.Ölhaltigesschmutzwasser ||
                 medium == Medium.Kanal ||
                 medium == Medium.StauwasserInklRückfluss ||
                 medium == Medium.Stauwasser ||

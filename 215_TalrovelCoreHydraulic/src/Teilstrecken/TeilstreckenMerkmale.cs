@@ -20,7 +20,9 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
 
         public Länge? FestgelegteLänge { get; set; }
 
-        public TeilstreckenTyp? TeilstreckenTyp { get; set; }
+        // The effective type: one set directly, else the one the user fixed, else the one detected from the drawing.
+        public TeilstreckenTyp? TeilstreckenTyp { get => _teilstreckenTyp ?? FestgelegterTeilstreckenTyp ?? TeilstreckenTypAusZeichnung; set => _teilstreckenTyp = value; }
+        private TeilstreckenTyp? _teilstreckenTyp;
 
         public TeilstreckenTyp? TeilstreckenTypAusZeichnung { get; set; }
 

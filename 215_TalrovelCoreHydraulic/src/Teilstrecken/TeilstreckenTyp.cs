@@ -466,6 +466,22 @@ Umlüftung,
             Entlüftungsleitung,
             [System.ComponentModel.Description(@"Liegende Entlüftungsleitung")]
             Liegende_Entlüftungsleitung,
+            // Section types that 209's model detection reads: a sloped section (back-flip detection)
+            // and the roof gutter inlet (length correction)
+            [System.ComponentModel.Description(@"Gefälleleitung")]
+            Gefaell,
+            [System.ComponentModel.Description(@"Dachrinne Dacheinlauf")]
+            DachRinneDachEinlauf,
+            // Section types of a vacuum drainage that its pipe sizing (209) reads: main plateau, the
+            // connection of a condensate collecting tank, confluence and collecting area
+            [System.ComponentModel.Description(@"Hauptplateau")]
+            Hauptplatteau,
+            [System.ComponentModel.Description(@"Kondensatsammeltank-Anschluss")]
+            KondensatsammeltankAnschluss,
+            [System.ComponentModel.Description(@"Zusammenfluss")]
+            Zusammenfluss,
+            [System.ComponentModel.Description(@"Sammelbereich")]
+            Sammelbereich,
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Talrovel.Common.Contracts;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;

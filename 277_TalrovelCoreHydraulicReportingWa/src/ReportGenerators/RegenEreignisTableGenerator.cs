@@ -30,8 +30,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 				new Field(nameof(RegenereignisItem.Bezeichnung), typeof(string), regenereignisItem?.Bezeichnung),
 				new Field(nameof(RegenereignisItem.RegendauerInMinuten), typeof(int), regenereignisItem?.RegendauerInMinuten),
 				new Field(nameof(RegenereignisItem.Regenspende), typeof(double), regenereignisItem?.Regenspende),
-				new Field(nameof(RegenereignisItem.Regenabfluss), typeof(Common.Domaintypes.Hydraulik.Volumenstrom), regenereignisItem?.Regenabfluss),
-				new Field("RegenwasserMenge", typeof(Common.Domaintypes.Geometrie.Volumen), regenereignisItem?.Regenwassermenge)
+				new Field(nameof(RegenereignisItem.Regenabfluss), typeof(Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom), regenereignisItem?.Regenabfluss),
+				new Field("RegenwasserMenge", typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), regenereignisItem?.Regenwassermenge)
 			);
 		}
 
@@ -55,9 +55,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 		{
 			return new Record(
 				new Field(nameof(SchachtItem.Bezeichnung), typeof(string), schacht?.Bezeichnung),
-				new Field(nameof(SchachtItem.Volumen), typeof(Common.Domaintypes.Geometrie.Volumen), schacht?.Volumen),
-				new Field(nameof(SchachtItem.Höhe), typeof(Common.Domaintypes.Geometrie.Länge), schacht?.Höhe),
-				new Field(nameof(SchachtItem.Durchmesser), typeof(Common.Domaintypes.Geometrie.Durchmesser), schacht?.Durchmesser)
+				new Field(nameof(SchachtItem.Volumen), typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), schacht?.Volumen),
+				new Field(nameof(SchachtItem.Höhe), typeof(Talrovel.Common.Domaintypes.Geometrie.Länge), schacht?.Höhe),
+				new Field(nameof(SchachtItem.Durchmesser), typeof(Talrovel.Common.Domaintypes.Geometrie.Durchmesser), schacht?.Durchmesser)
 			);
 		}
 
@@ -81,11 +81,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 			return new Record(
 				new Field(nameof(StauraumItem.Bezeichnung), typeof(string), stauraum?.Bezeichnung),
 				new Field(nameof(StauraumItem.Nennweite), typeof(int), stauraum?.Nennweite),
-				new Field(nameof(StauraumItem.Länge), typeof(Common.Domaintypes.Geometrie.Länge), stauraum?.Länge),
-				new Field(nameof(StauraumItem.Volumen), typeof(Common.Domaintypes.Geometrie.Volumen), stauraum?.Volumen),
-				new Field("Füllungsgrad", typeof(Common.Domaintypes.Verhältnis), stauraum?.EffektiverFüllungsGrad),
-				new Field(nameof(StauraumItem.FüllungsVolumen), typeof(Common.Domaintypes.Geometrie.Volumen), stauraum?.FüllungsVolumen),
-				new Field(nameof(StauraumItem.Stauraum), typeof(Common.Domaintypes.Geometrie.Volumen), stauraum?.Stauraum)
+				new Field(nameof(StauraumItem.Länge), typeof(Talrovel.Common.Domaintypes.Geometrie.Länge), stauraum?.Länge),
+				new Field(nameof(StauraumItem.Volumen), typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), stauraum?.Volumen),
+				new Field("Füllungsgrad", typeof(Talrovel.Common.Domaintypes.Verhältnis), stauraum?.EffektiverFüllungsGrad),
+				new Field(nameof(StauraumItem.FüllungsVolumen), typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), stauraum?.FüllungsVolumen),
+				new Field(nameof(StauraumItem.Stauraum), typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), stauraum?.Stauraum)
 			);
 		}
 
@@ -109,11 +109,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 		{
 			return new Record(
 				new Field(nameof(EinzelnachweisItem.Bezeichnung), typeof(string), einzelnachweis?.Bezeichnung),
-				new Field(nameof(EinzelnachweisItem.Fläche), typeof(Common.Domaintypes.Geometrie.Fläche), einzelnachweis?.Fläche),
-				new Field(nameof(EinzelnachweisItem.Gefälle), typeof(Common.Domaintypes.Verhältnis), einzelnachweis?.Gefälle),
-				new Field(nameof(EinzelnachweisItem.Lrück), typeof(Common.Domaintypes.Geometrie.Länge), einzelnachweis?.Lrück),
-				new Field(nameof(EinzelnachweisItem.Vrück), typeof(Common.Domaintypes.Geometrie.Volumen), einzelnachweis?.Vrück),
-				new Field(nameof(EinzelnachweisItem.Hü), typeof(Common.Domaintypes.Geometrie.Länge), einzelnachweis?.Hü)
+				new Field(nameof(EinzelnachweisItem.Fläche), typeof(Talrovel.Common.Domaintypes.Geometrie.Fläche), einzelnachweis?.Fläche),
+				new Field(nameof(EinzelnachweisItem.Gefälle), typeof(Talrovel.Common.Domaintypes.Verhältnis), einzelnachweis?.Gefälle),
+				new Field(nameof(EinzelnachweisItem.Lrück), typeof(Talrovel.Common.Domaintypes.Geometrie.Länge), einzelnachweis?.Lrück),
+				new Field(nameof(EinzelnachweisItem.Vrück), typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), einzelnachweis?.Vrück),
+				new Field(nameof(EinzelnachweisItem.Hü), typeof(Talrovel.Common.Domaintypes.Geometrie.Länge), einzelnachweis?.Hü)
 			);
 		}
 	}

@@ -43,15 +43,15 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 			return new Record(
 				new[] {befestigteEinzugsflächenTable, regenspendenTable},
 				new Field("Bezeichnung", typeof(string), (regenrückhalteraum as RohrnetzBauteil)?.BauteilId),
-				new Field("DrosselabflussRückhalteraumQDr", typeof(Common.Domaintypes.Hydraulik.Volumenstrom), erg?.Drosselabfluss),
+				new Field("DrosselabflussRückhalteraumQDr", typeof(Talrovel.Common.Domaintypes.Hydraulik.Volumenstrom), erg?.Drosselabfluss),
 				new Field("WiederkehrzeitBerechnungsregenInJahrenT", typeof(int), erg?.WiederkehrzeitInJahren),
 				new Field("ZuschlagsfaktorFz", typeof(double), erg?.ZuschlagsFaktor),
-				new Field("FlächeGesamtAges", typeof(Common.Domaintypes.Geometrie.Fläche), erg?.FlächeGesamt),
-				new Field("AbflusswirksameFlächeAu", typeof(Common.Domaintypes.Geometrie.Fläche), erg?.AbflusswirksameFläche),
-				new Field("ResultierenderAbflussBeiwertCm", typeof(Common.Domaintypes.Verhältnis), erg?.ResultierenderAbflussbeiwert),
-				new Field("BenötigterRegenrückhalteraumVrrrMind", typeof(Common.Domaintypes.Geometrie.Volumen), erg?.VrrrMind.Vrrr),
-				new Field("RegenrückhalteraumVrrr", typeof(Common.Domaintypes.Geometrie.Volumen), erg?.RegenrückhalteVolumen),
-				new Field("Reserve", typeof(Common.Domaintypes.Geometrie.Volumen), erg?.VolumenReserve)
+				new Field("FlächeGesamtAges", typeof(Talrovel.Common.Domaintypes.Geometrie.Fläche), erg?.FlächeGesamt),
+				new Field("AbflusswirksameFlächeAu", typeof(Talrovel.Common.Domaintypes.Geometrie.Fläche), erg?.AbflusswirksameFläche),
+				new Field("ResultierenderAbflussBeiwertCm", typeof(Talrovel.Common.Domaintypes.Verhältnis), erg?.ResultierenderAbflussbeiwert),
+				new Field("BenötigterRegenrückhalteraumVrrrMind", typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), erg?.VrrrMind.Vrrr),
+				new Field("RegenrückhalteraumVrrr", typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), erg?.RegenrückhalteVolumen),
+				new Field("Reserve", typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), erg?.VolumenReserve)
 			);
 		}
 
@@ -80,7 +80,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 			return new Record(
 				new Field(nameof(VrrrWert.DauerInMinuten), typeof(int), vrrrWert?.DauerInMinuten),
 				new Field("Regenspende", typeof(double), vrrrWert?.RegenSpende),
-				new Field(nameof(VrrrWert.Vrrr), typeof(Common.Domaintypes.Geometrie.Volumen), vrrrWert?.Vrrr)
+				new Field(nameof(VrrrWert.Vrrr), typeof(Talrovel.Common.Domaintypes.Geometrie.Volumen), vrrrWert?.Vrrr)
 			);
 		}
 
@@ -108,9 +108,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
 		{
 			return new Record(
 				new Field("Bezeichnung", typeof(string), entwässerungsflächenDetail?.EindeutigeBezeichnungEntwässerungsfläche),
-				new Field("AbflussbeiwertCm", typeof(Common.Domaintypes.Verhältnis), entwässerungsflächenDetail?.MittlererAbflussbeiwertCm),
-				new Field(nameof(EntwässerungsflächenDetails.Fläche), typeof(Common.Domaintypes.Geometrie.Fläche), entwässerungsflächenDetail?.Fläche),
-				new Field(nameof(EntwässerungsflächenDetails.AbflusswirksameFläche), typeof(Common.Domaintypes.Geometrie.Fläche), entwässerungsflächenDetail?.AbflusswirksameFläche)
+				new Field("AbflussbeiwertCm", typeof(Talrovel.Common.Domaintypes.Verhältnis), entwässerungsflächenDetail?.MittlererAbflussbeiwertCm),
+				new Field(nameof(EntwässerungsflächenDetails.Fläche), typeof(Talrovel.Common.Domaintypes.Geometrie.Fläche), entwässerungsflächenDetail?.Fläche),
+				new Field(nameof(EntwässerungsflächenDetails.AbflusswirksameFläche), typeof(Talrovel.Common.Domaintypes.Geometrie.Fläche), entwässerungsflächenDetail?.AbflusswirksameFläche)
 			);
 		}
 	}

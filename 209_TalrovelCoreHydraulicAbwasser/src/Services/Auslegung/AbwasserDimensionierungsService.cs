@@ -116,7 +116,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                 // operating case, because the available-pipe filters below run on the branches as
                 // they are connected.
                 _verzweigungsBauteilAnschlussSituationErmittlungsRegel.ErmittleAnschlussSituationen(
-                    abwasserAuslegungsErgebnis.Teilstrecken, BetriebsFall.Beginn);
+                    abwasserAuslegungsErgebnis.Teilstrecken, BetriebsFall.None);
                 // The collector-pipe candidates are computed once here and the same dictionary is
                 // passed to the vacuum, pressure, lifting plant and gravity steps. Every later
                 // step works on this narrowed set, so the filter on the next line must run before
@@ -140,7 +140,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                     ts.Rohr = null;
                     // Deaeration sections still have their pipe cleared above, but they carry no
                     // wastewater data, so the data reset is skipped for them.
-                    if (ts.Medium == Medium.Entlüftung) continue;
+                    if (ts.Medium == Medium.Lüftung) continue;
                     var abwasserTeilstreckenDaten = ts.AuslegungsFall.GetAbwasserDaten();
                     abwasserTeilstreckenDaten.IstDimensioniertNachPrandtlColebrook = false;
                     abwasserTeilstreckenDaten.ZulässigerAbwasserabflussQmax = null;

@@ -1,6 +1,5 @@
 using Talrovel.Common.DomainTypes;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Messaging;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.BauteilLibrary;

@@ -1,3 +1,4 @@
+using Talrovel.Common;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.Utilities;

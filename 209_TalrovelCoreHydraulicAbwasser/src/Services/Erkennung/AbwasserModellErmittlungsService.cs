@@ -1,5 +1,4 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Hydraulik.Extensions;
 using Talrovel.Common.Services.Events;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
@@ -7,7 +6,6 @@ using static Talrovel.Core.Hydraulic.Abwasser.Bauteile.Properties.Resources;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Model.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKetten;
@@ -72,7 +70,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung
             FließwegeErkennungsRegel fließwegeErkennungsRegel, TeilstreckenMediumBestimmungsRegel teilstreckenMediumBestimmungsRegel,
             AbwasserFließwegValidierungsRegel abwasserFließwegValidierungsRegel,
             LüftungsTeilstreckenTypErmittlungsRegel lüftungsTeilstreckenTypErmittlungsRegel,
-            AbwasserNetzwerkNavigationsParameter navigationsParameter, BauteilProduktZugewiesenValidierungsRegel bauteilProduktZugewiesenValidierungsRegel,
+            INetzwerkNavigationsParameter navigationsParameter, BauteilProduktZugewiesenValidierungsRegel bauteilProduktZugewiesenValidierungsRegel,
             AbwasserTeilstreckenSplitRegel abwasserTeilstreckenSplitRegel,
             LüftungsFließwegeErkennungsRegel lüftungsFließwegeErkennungsRegel,
             AbwasserTeilstreckenEigenschaftErmittlungsRegel abwasserTeilstreckenEigenschaftErmittlungsRegel,
@@ -135,7 +133,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung
             {
                 // Only TalrovelException is caught here; any other exception type propagates to the
                 // caller.
-                e.HandleException(_messageCollection, true);
+                HydraulicService.HandleException(e, _messageCollection, true);
             }
 
             return teilstreckenModell;
@@ -166,12 +164,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung
             _teilstreckenRingErkennungsRegel.PrüfeAufUngültigeRingleitungen(teilstrecken, Enumerable.Empty<AbwasserTeilstrecke>());
             // Mixed water is joined with condensate, faecal and grey water in three separate
             // calls, one medium pair each, before any conversion takes place.
-            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.AbwasserMischwasser, Medium.AbwasserKondensat);
-            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.AbwasserMischwasser, Medium.AbwasserFäkalien);
-            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.AbwasserMischwasser, Medium.AbwasserSchmutzwasser);
+            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Mischwasser, Medium.Kondensat);
+            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Mischwasser, Medium.Fäkalabwasser);
+            _teilstreckenVerbindungsRegel.VerbindeTeilstrecken(teilstrecken, Medium.Mischwasser, Medium.Schmutzwasser);
             // Condensate sections still left after joining are converted to mixed water; the array
             // is replaced by the returned sequence, so later steps see the converted sections.
-            teilstrecken = TeilstreckenVerbindungsRegel.KonvertiereMedium(teilstrecken, Medium.AbwasserKondensat, Medium.AbwasserMischwasser, out var konvertierteTeilstrecken).ToArray();
+            teilstrecken = TeilstreckenVerbindungsRegel.KonvertiereMedium(teilstrecken, Medium.Kondensat, Medium.Mischwasser, out var konvertierteTeilstrecken).ToArray();
             // One message collects all converted sections and carries their count as text, e.g. 3
             // converted sections give "3".
             if (konvertierteTeilstrecken.Any())
@@ -189,7 +187,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung
 
             // Sections still without a clear medium are settled along the detected flow paths,
             // with condensate passed as the medium argument.
-            _teilstreckenMediumBestimmungsRegel.BestimmeMedienAllerFließwegTeilstrecken(fließwege, Medium.AbwasserKondensat);
+            _teilstreckenMediumBestimmungsRegel.BestimmeMedienAllerFließwegTeilstrecken(fließwege, Medium.Kondensat);
             var validierteFließwege = _abwasserFließwegValidierungsRegel.GetValidierteFließwege(fließwege);
             // The split also returns the section chains through the out parameter; vent flow paths
             // below are detected from these chains, not from the flow paths.

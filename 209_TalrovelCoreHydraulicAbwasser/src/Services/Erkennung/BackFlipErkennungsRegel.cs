@@ -44,7 +44,7 @@ public class BackFlipErkennungsRegel
     {
         // Null and non-sloped predecessors both end here, so the first section of a path is never
         // marked.
-        if (vorhergehendeTeilstrecke?.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Gefaell)
+        if (vorhergehendeTeilstrecke?.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Gefaell)
         {
             return; // BackFlip liegt am "unteren" Endknoten des Gefaell
         }

@@ -90,8 +90,8 @@ public class LüftungsFließwegeErkennungsRegel
                 // Flow runs away from the shared node, toward the far node. For example, if
                 // StartNode is the far node, the direction is EndNach1.
                 var fließrichtung = ack.StartNode == restAus
-                    ? Fließrichtung.EndNach1
-                    : Fließrichtung.EndNach2;
+                    ? Fließrichtung.VonStartNachEnde
+                    : Fließrichtung.VonEndeNachStart;
 
                 ack.AuslegungsFließrichtung = fließrichtung;
                 ack.AuslegungsFall.Fließrichtung = fließrichtung;
@@ -121,7 +121,7 @@ public class LüftungsFließwegeErkennungsRegel
         {
             return [];
         }
-        return abgehendeTeilstreckenMöglicheAmAusgangsKnoten.Where(ts => ts.Medium == Medium.Lüftungsleitung).ToArray();
+        return abgehendeTeilstreckenMöglicheAmAusgangsKnoten.Where(ts => ts.Medium == Medium.Luft).ToArray();
     }
 
     private IEnumerable<ITeilstreckenKette> ErkenneAbgehendeTeilstreckenKetten(Teilstrecke aktuelleTeilstrecke, ITeilstreckenNode ausgangsKnoten, ISet<Teilstrecke> bereitsBesuchteLüftungsTeilstrecken, bool verfolgeLüftungsAbzweig)
@@ -146,7 +146,7 @@ public class LüftungsFließwegeErkennungsRegel
 
         List<ITeilstreckenKette> lüftungsKetten = [];
 
-        var ackLüftung = abgehendeTeilstreckenMöglicheAmAusgangsKnoten.Where(ts => ts.Medium == Medium.Lüftungsleitung).ToArray();
+        var ackLüftung = abgehendeTeilstreckenMöglicheAmAusgangsKnoten.Where(ts => ts.Medium == Medium.Luft).ToArray();
 
         var ackAbwasser = abgehendeTeilstreckenMöglicheAmAusgangsKnoten.Where(ts => ts.Medium.IstAbwasserSammelMedium() && aktuelleTeilstrecke.AuslegungsFall.AbgehendeTeilstrecken.Contains(ts)).ToArray();
         // Vent branches are handled before wastewater branches.
@@ -176,8 +176,8 @@ public class LüftungsFließwegeErkennungsRegel
             else if (bereitsBesuchteLüftungsTeilstrecken.Contains(ack) == false)
             {
                 var fließrichtung = ack.StartNode == restAus
-                    ? Fließrichtung.EndNach1
-                    : Fließrichtung.EndNach2;
+                    ? Fließrichtung.VonStartNachEnde
+                    : Fließrichtung.VonEndeNachStart;
 
                 bereitsBesuchteLüftungsTeilstrecken.Add(ack);
 

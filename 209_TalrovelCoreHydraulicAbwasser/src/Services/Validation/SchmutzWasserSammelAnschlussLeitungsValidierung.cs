@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Common.Domaintypes.Belegung;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
@@ -25,7 +24,7 @@ public class SchmutzWasserSammelAnschlussLeitungsValidierung
         foreach (var ketteSammelLeitungen in TeilstreckenTypKettenErkennungsService.GetKetten(
                      TeilstreckenTypKettenErkennungsService.ErkenneTeilstreckenTypDictionary(
                          teilstreckenModell.Fließwege, ts =>
-                             ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.SammelAnschlussLeitung &&
+                             ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung &&
                              ts.Medium.IstBelüftbaresAbwasserMedium())))
         {
             var message = ValidiereEinheitlicheNutzungsarten(ketteSammelLeitungen.Teilstrecken);

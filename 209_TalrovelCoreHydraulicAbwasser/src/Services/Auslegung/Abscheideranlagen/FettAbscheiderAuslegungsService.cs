@@ -9,10 +9,8 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Produktdaten.Services;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData.Abscheideranlagen;
-using TalrovelErweiterungen;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Messages.Services;
-using Talrovel.Common.UiServices.Messages.Extensions;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Abscheideranlagen
 {

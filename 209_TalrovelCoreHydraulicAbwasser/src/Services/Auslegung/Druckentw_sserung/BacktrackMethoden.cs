@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Abwasser.Contracts.Dtos;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Model.Bauteile;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -466,9 +464,8 @@ internal class BacktrackMethoden
                 DitaTextFactory.TeilstreckeVonFliesswegLaesstSichNichtDimensionieren($"{indexVonStartTeilstrecke + 1} ({startTeilstrecke.TeilstreckenId})"));
         }
 
-        // Sections of type Abwasser are skipped, so the search steps past them to the next
-        // eligible section.
-        if (teilLösungsKnoten.AktuelleDimensionierungsTeilstrecke.Teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser)
+        // Stack sections are skipped, so the search steps past them to the next eligible section.
+        if (teilLösungsKnoten.AktuelleDimensionierungsTeilstrecke.Teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung)
         {
             // Es soll nie auf Fallleitungen (innerhalb (stehender) Fallleitungen) gegangen werden
             return false;

@@ -130,7 +130,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
             foreach (var fließweg in fließwege)
             {
                 // The path minimum is the sum of its sections' losses with the largest pipes set.
-                result[fließweg.Fließweg] = fließweg.Teilstrecken.Sum(teilstrecke => teilstrecke.MinimalerDruckverlust);
+                result[fließweg.Fließweg] = fließweg.Teilstrecken.Sum(teilstrecke => teilstrecke.MinimalerDruckverlust.Value);
             }
             return result;
         }

@@ -113,6 +113,16 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
                 MarkiereRohrAlsProbiert(rohr);
         }
 
+        /// <summary>
+        /// Markiert alle verfügbaren Rohre als probiert, die größer als das ausgewählte Rohr sind.
+        /// </summary>
+        public void MarkiereGrößereRohreAlsProbiert(IRohr ausgewähltesRohr)
+        {
+            var verfügbareRohre = VerfügbareRohre.Where(r => ausgewähltesRohr.IstRohrKleiner(r)).ToArray();
+            foreach (var rohr in verfügbareRohre)
+                MarkiereRohrAlsProbiert(rohr);
+        }
+
         public void MarkiereRohrAlsProbiert(IRohr ausgewähltesRohr)
         {
             _verfügbareRohre.Remove(ausgewähltesRohr);

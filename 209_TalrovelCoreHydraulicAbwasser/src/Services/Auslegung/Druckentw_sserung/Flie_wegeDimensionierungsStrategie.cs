@@ -17,12 +17,13 @@ using Talrovel.Core.Hydraulic.Services.Backtracking;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
-using Talrovel.VDIErweiterungen;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
 {
@@ -249,7 +250,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
                     // These are recorded first so that a later abort message can name the last
                     // path and segment that was worked on.
                     _bereitsAusgelegteFließwege.Add(ex.Fließweg);
-                    _bereitsAusgelegteTeilstrecken.Add(ex.Teilstrecke);
+                    _bereitsAusgelegteTeilstrecken.Add((DruckentwässerungsTeilstrecke)ex.Teilstrecke);
                     _letzteZuGeringerDruckException = ex;
                     MarkiereFließwegAlsNichtDimensionierbar(ex.Fließweg);
                     Logger.WriteLine(
@@ -629,7 +630,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
             {
                 // On user cancellation the best solution found so far is still applied, and a
                 // warning is added at the end.
-                _progressEvent.CancelCancel = true;
+                _progressEvent.IsCanceled = false;
                 _progressManager.PublishProgress(_progressEvent);
                 manuellerAbbruch = true;
             }

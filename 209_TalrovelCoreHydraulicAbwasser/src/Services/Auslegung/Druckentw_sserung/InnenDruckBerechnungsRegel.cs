@@ -5,7 +5,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Topologies;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 

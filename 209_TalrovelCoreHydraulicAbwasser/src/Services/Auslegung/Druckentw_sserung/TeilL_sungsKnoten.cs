@@ -109,7 +109,7 @@ internal class TeilLösungsKnoten : ITeilLösungsKnoten
 
     // Paths are searched from last to first, so the reason from the latest path that has one is
     // returned.
-    foreach (var dimensionierungsFließweg in DimensionierungsFließwegCollection.Reverse().ToArray())
+    foreach (var dimensionierungsFließweg in Enumerable.Reverse(DimensionierungsFließwegCollection).ToArray())
     {
       if (FließwegExceptions.TryGetValue(dimensionierungsFließweg.Fließweg, out var exception))
         return exception;
@@ -547,7 +547,7 @@ internal class TeilLösungsKnoten : ITeilLösungsKnoten
         break;
 
       if (!nurFestgelegteTeilstrecken || IstFestgelegteTeilstreckeUndOptionEnabled(teilstrecke))
-        summeDruckverlust += teilstrecke.MaximalerDruckverlust;
+        summeDruckverlust += teilstrecke.MaximalerDruckverlust.Value;
     }
 
     return summeDruckverlust;
@@ -626,7 +626,7 @@ internal class TeilLösungsKnoten : ITeilLösungsKnoten
           if (!nennweitenVergrößerungErlaubt || !AktuelleDimensionierungsTeilstrecke.Teilstrecke.IstÜbergangVonNichtFallInFallleitung(VorhergehendeDimensionierungsTeilstrecke.Teilstrecke) || !rohr.IstRohrKleiner(VorhergehendeDimensionierungsTeilstrecke.Rohr))
           {
             // Pipes at least two nominal sizes larger than the preceding one are never tried.
-            if (!AktuelleDimensionierungsTeilstrecke.IstRohrMindestens_N_NennweitenGrößer(rohr, VorhergehendeDimensionierungsTeilstrecke.Rohr, 2))
+            if (!AktuelleDimensionierungsTeilstrecke.IstRohrMindestens_N_NennweitenGrößer(rohr, VorhergehendeDimensionierungsTeilstrecke?.Rohr, 2))
             {
               // The pipe is set before it is rated because IstNeuesRohrBesserGeeignet reads the
               // friction loss of the section as currently set.

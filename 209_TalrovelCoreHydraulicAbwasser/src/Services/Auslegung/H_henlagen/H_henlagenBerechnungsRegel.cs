@@ -6,12 +6,11 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.PipeNetwork.Extensions;
 using Talrovel.Core.PipeNetwork.Model;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Höhenlagen
@@ -84,7 +83,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Höhenlagen
             //ToArray ist wichtig, da eine Änderung im Hydraulik-Dokument eine Modifikation der
             //EingehendenTeilstrecken-Collection auslöst.
             var eingehendeTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where(ts =>
-                ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser).Cast<AbwasserTeilstrecke>().ToArray();
+                ts.Merkmale.TeilstreckenTyp?.IsAbwasser() == true).Cast<AbwasserTeilstrecke>().ToArray();
             foreach (var eingehendeTeilstrecke in eingehendeTeilstrecken)
             {
                 BerechneAusgangsHöhen(eingehendeTeilstrecke, ausgangsHöhe);

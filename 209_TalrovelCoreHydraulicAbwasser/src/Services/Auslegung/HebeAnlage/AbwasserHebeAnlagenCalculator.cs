@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;
+using Talrovel.Common;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
@@ -38,7 +39,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
         public static TeilstreckenTypKette[] ErmittleDruckleitungsKetten(IEnumerable<IAbwasserFließweg> abwasserFließwege)
         {
             // Only sections whose type is pressure line take part in forming the chains.
-            TeilstreckenTypDictionary typenDictionary = TeilstreckenTypKettenErkennungsService.ErkenneTeilstreckenTypDictionary(abwasserFließwege, ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Druckleitung);
+            var typenDictionary = TeilstreckenTypKettenErkennungsService.ErkenneTeilstreckenTypDictionary(abwasserFließwege, ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr);
             return TeilstreckenTypKettenErkennungsService.GetKetten(typenDictionary);
         }
 
@@ -207,13 +208,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
             // Situations not listed here keep zeta 0.0 and so add nothing.
             switch (segmentDaten.AnschlussSituation.Value)
             {
-                case EinzelwiderstandsKurzzeichen.Abzweig:
+                case EinzelwiderstandsKurzzeichen.TVA:
                     zeta = winkel90 ? 0.3 : 0.5;
                     break;
-                case EinzelwiderstandsKurzzeichen.Einzuegler:
+                case EinzelwiderstandsKurzzeichen.TVG:
                     zeta = winkel90 ? 0.6 : 1.0;
                     break;
-                case EinzelwiderstandsKurzzeichen.DurchgehenderAnschluss:
+                case EinzelwiderstandsKurzzeichen.TVD:
                     zeta = 1.3;
                     break;
             }

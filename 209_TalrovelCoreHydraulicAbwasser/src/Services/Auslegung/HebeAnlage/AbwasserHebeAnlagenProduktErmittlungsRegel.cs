@@ -11,7 +11,6 @@ using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Fettabscheider;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.HebeAnlage;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Knoten;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
@@ -147,9 +146,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
 
 			// Any WC upstream, even a single one, requires a faecal-capable station; otherwise
 			// grey-water stations are enough and all products remain candidates.
-			var wastewaterTypeDerEingehendenAbwasserTeilstrecke = eingehendeAbwasserTeilstrecke.AuslegungsFall.GetAbwasserDaten().AnzahlWCs > 0 ? WastewaterType.Faecalia : WastewaterType.Gray;
+			var wastewaterTypeDerEingehendenAbwasserTeilstrecke = eingehendeAbwasserTeilstrecke.AuslegungsFall.GetAbwasserDaten().AnzahlWCs > 0 ? WastewaterType.WithExcrements : WastewaterType.WithoutExcrements;
 			var hebeAnlagenProdukte = produktfolge.Produkte.Select(produktLink => new { produktLink, liftingStation = hebeAnlage.GetProdukt<ILiftingStation>(_productData.TechnischeDatenRepository, produktLink) })
-				.Where(a => wastewaterTypeDerEingehendenAbwasserTeilstrecke == WastewaterType.Gray || a.liftingStation.WastewaterType == WastewaterType.Faecalia)
+				.Where(a => wastewaterTypeDerEingehendenAbwasserTeilstrecke == WastewaterType.WithoutExcrements || a.liftingStation.WastewaterType == WastewaterType.WithExcrements)
 				.Select(a => a.liftingStation).ToArray();
 
 			if (hebeAnlage is FettAbscheiderAha fettAbscheiderAha)
@@ -173,10 +172,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
 				? produktfolge.Produkte.Select(produktLink => hebeAnlage.GetProdukt<ILiftingStation>(_productData.TechnischeDatenRepository, produktLink)).Single()
 				: null;
 
-			if (wastewaterTypeDerEingehendenAbwasserTeilstrecke == WastewaterType.Faecalia)
+			if (wastewaterTypeDerEingehendenAbwasserTeilstrecke == WastewaterType.WithExcrements)
 			{
 				// Fall FALSCHES PRODUKT: Wenn in dem System Fäkalien Materialien definiert sind, dann muss eine Fäkalieentauglicher Pumper verwendet werden, ansonsten Warnung.
-				if (produkt != null && produkt.WastewaterType == WastewaterType.Gray)
+				if (produkt != null && produkt.WastewaterType == WastewaterType.WithoutExcrements)
 				{
 					MessageCollection.Add(new InvalidBauteilExceptionWithoutDeleteQuickFix(hebeAnlage, DitaTextFactory.AW_FaekalienHebeanlage()), MessageLevel.Warning);
 					// Without a computed pressure-pipe loss, the operating point uses zero loss;

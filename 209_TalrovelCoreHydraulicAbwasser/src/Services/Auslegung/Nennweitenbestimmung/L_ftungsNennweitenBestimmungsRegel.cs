@@ -1,3 +1,4 @@
+using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;

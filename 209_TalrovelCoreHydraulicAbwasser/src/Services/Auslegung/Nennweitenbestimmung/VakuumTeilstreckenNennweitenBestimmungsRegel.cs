@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Sammeltank;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;

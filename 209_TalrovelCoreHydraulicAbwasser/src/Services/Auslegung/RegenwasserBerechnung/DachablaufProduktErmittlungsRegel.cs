@@ -11,6 +11,8 @@ using Talrovel.Material.TechnicalData.Dachabläufe;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Core.Products;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
 
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechnung
@@ -65,7 +67,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
                         if (produktNennweite != teilstreckenNennweite)
                         {
                             _messageCollection.Add(new InvalidBauteilException(dachAblauf,
-                                DitaText.AW_KeinDachablaufInTeilstreckenNennweite(teilstreckenNennweite.ToString(),
+                                DitaTextFactory.AW_KeinDachablaufInTeilstreckenNennweite(teilstreckenNennweite.ToString(),
                                     produktNennweite.ToString())), MessageLevel.Warning);
                         }
                     }

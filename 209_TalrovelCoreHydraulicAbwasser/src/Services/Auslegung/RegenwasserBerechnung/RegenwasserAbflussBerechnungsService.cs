@@ -94,7 +94,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
          }
 
          AbwasserTeilstrecke[] notentwässerungsEmpfangendeTeilstrecken = abwasserFließwegeArray
-            .Where(fw => fw.Medium == Medium.NotWasser || fw.Medium == Medium.MischNotWasser)
+            .Where(fw => fw.Medium == Medium.NotEntwässerung || fw.Medium == Medium.MischNotWasser)
             .Select(fw => fw.Teilstrecken.First()) //Für Fließwege ist die Eingangsteilstrecke bereits bekannt)
             .Distinct()
             .ToArray();
@@ -305,7 +305,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
          //Eine Teilstrecke kann mehrere Zuflüsse haben
 
          //Im Bereich des Regenspendenwechsels hat nur die Fließzeit / Wiederkeherzeit der kleinen Fläche Gültigkeit.
-         if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser &&
+         if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung?.IsAbwasser() != true &&
              abwasserTeilstrecken.Any())
          {
             var regenspendenwechsel = teilstrecke.Bauteile.OfType<Regenspendenwechsel>().SingleOrDefault();
@@ -330,7 +330,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
 
                   // The inflow discharge is converted from the incoming intensity to the yard
                   // intensity; without an incoming intensity it is taken over unchanged.
-                  betriebsfallSchachtberechnung.RegenwasserabflussQr = eingehenderBetriebsfallSchachtberechnung.RegenwasserabflussQr.KonvertiereRegenwasserabfluss(
+                  betriebsfallSchachtberechnung.RegenwasserabflussQr = RegenwasserOptionsExtensions.KonvertiereRegenwasserabfluss(eingehenderBetriebsfallSchachtberechnung.RegenwasserabflussQr,
                      eingehenderBetriebsfallSchachtberechnung.RegenspendenInfo.Regenspende, ausgehendeRegenspende);
                }
                else

@@ -48,13 +48,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
                 var regenspendenRecord = TryGetNearestRegenspendeFromGeoPosition(geoPosition);
                 if (regenspendenRecord != null)
                 {
-                    if (regenwasserOptionen.Regenhäufigkeit == Regenhäufigkeit.J5)
+                    if (regenwasserOptionen.Regenhäufigkeit == Regenhäufigkeit.Regenhäufigkeit5Jahre)
                     {
                         regenspende = regenwasserOptionen.IstSicherheitsZuschlag
                             ? regenspendenRecord.Regenspende5Korrigiert
                             : regenspendenRecord.Regenspende5Jahre;
                     }
-                    else if(regenwasserOptionen.Regenhäufigkeit == Regenhäufigkeit.J100)
+                    else if(regenwasserOptionen.Regenhäufigkeit == Regenhäufigkeit.Regenhäufigkeit100Jahre)
                     {
                         regenspende = regenwasserOptionen.IstSicherheitsZuschlag
                             ? regenspendenRecord.Regenspende100JahreKorrigiert
@@ -80,13 +80,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
                     var regenspendenRecord = TryGetNearestRegenspendeFromGeoPosition(geoPosition);
                     if (regenspendenRecord != null)
                     {
-                        if (regenwasserOptionen.RegenhäufigkeitNotentwässerung == Regenhäufigkeit.J5)
+                        if (regenwasserOptionen.RegenhäufigkeitNotentwässerung == Regenhäufigkeit.Regenhäufigkeit5Jahre)
                         {
                             regenspende = regenwasserOptionen.IstSicherheitsZuschlag
                                 ? regenspendenRecord.Regenspende5Korrigiert
                                 : regenspendenRecord.Regenspende5Jahre;
                         }
-                        else if (regenwasserOptionen.RegenhäufigkeitNotentwässerung == Regenhäufigkeit.J100)
+                        else if (regenwasserOptionen.RegenhäufigkeitNotentwässerung == Regenhäufigkeit.Regenhäufigkeit100Jahre)
                         {
                             regenspende = regenwasserOptionen.IstSicherheitsZuschlag
                                 ? regenspendenRecord.Regenspende100JahreKorrigiert

@@ -7,13 +7,11 @@ using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
 using Talrovel.Core.Products;
 
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.DachablaufVerfügbarkeit;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenrückhalteräume;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Adapter;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Druckentwässerung;
-using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Impl;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Contracts;
@@ -121,7 +119,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter
         {
             if (_rohrverjüngungInEinzelanschluss && teilstrecke is DruckentwässerungsTeilstrecke)
             {
-                return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Dachablauf ? MessageLevel.Error : MessageLevel.Information;
+                return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung ? MessageLevel.Error : MessageLevel.Information;
             }
 
             return base.GetMessageLevelFürNennweitenVergrößerungsMessage(teilstrecke);

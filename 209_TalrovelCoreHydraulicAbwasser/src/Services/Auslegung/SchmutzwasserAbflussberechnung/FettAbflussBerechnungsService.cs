@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflu
                 var verbraucher = teilstreckeVerbraucher.Value;
                 // Fixtures are grouped by article id, so a null product or null link puts all such
                 // fixtures into one group keyed by null.
-                var groups = verbraucher.GroupBy(f => f.Produkt?.DatanormLink.ArtikelId);
+                var groups = verbraucher.GroupBy(f => ((IEntwässerungsObjekt)f).Produkt?.DatanormLink.ArtikelId);
                 var summeQi = Volumenstrom.Zero;
 
                 var abwasserTsErgebnis = ts.AuslegungsFall.GetAbwasserDaten();

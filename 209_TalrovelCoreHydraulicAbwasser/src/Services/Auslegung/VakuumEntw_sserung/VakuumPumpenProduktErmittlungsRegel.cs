@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Sammeltank;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Hydrant;
 using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -145,17 +144,17 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.VakuumEntwässerun
             var abwasserTeilstreckenADistinktRückwärtsBisSammeltank = pumpenFließwege.SelectMany(
                 fw => fw.TeilstreckenInFließrichtung.Cast<AbwasserTeilstrecke>()
                 .Reverse()
-                .TakeWhile(ts => (ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser) && !ts.Bauteile.OfType<VakuumVentil>().Any()))
+                .TakeWhile(ts => (ts.Merkmale.TeilstreckenTyp?.IsAbwasser() == true) && !ts.Bauteile.OfType<VakuumVentil>().Any()))
                 .Distinct()
                 .ToArray();
 
             var entlüftungsMagazine = abwasserTeilstreckenADistinktRückwärtsBisSammeltank
-                .Where(ts => ts.OrientierungsTyp != Talrovel.Core.Hydraulic.Teilstrecken.StreckenOrientierungsTyp.Liegend)
+                .Where(ts => ts.OrientierungsTyp != Talrovel.Core.Hydraulic.Teilstrecken.StreckenOrientierungsTyp.Horizontal)
                 .SelectMany(ts => ts.Bauteile.OfType<VakuumTank>())
                 .ToArray();
 
             var result = abwasserTeilstreckenADistinktRückwärtsBisSammeltank
-                .Where(ts => ts.OrientierungsTyp == Talrovel.Core.Hydraulic.Teilstrecken.StreckenOrientierungsTyp.Liegend)
+                .Where(ts => ts.OrientierungsTyp == Talrovel.Core.Hydraulic.Teilstrecken.StreckenOrientierungsTyp.Horizontal)
                 .ToArray().Sum(ts => ts.Inhalt) +
           entlüftungsMagazine.Sum(mag => mag.Inhalt);
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.HebeAnlage;
@@ -64,7 +65,7 @@ public class AbwasserNachLüftungValidierungsRegel
         var besuchteTeilstrecken = new Dictionary<AbwasserTeilstrecke, AbwasserTeilstrecke[]>();
         return letzteTeilstrecken.SelectMany(
                 ts => ErmittleInLüftungVerwendbareTeilstrecken(ts, besuchteTeilstrecken))
-            .Where(ts => ts.Medium != Hydraulik.Medium.Frischwasser)
+            .Where(ts => ts.Medium != Medium.Frischwasser)
             .Distinct()
             .ToArray();
     }
@@ -88,9 +89,9 @@ public class AbwasserNachLüftungValidierungsRegel
         var einfließendeTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken
             .Cast<AbwasserTeilstrecke>().ToArray();
         var nichtInLüftungVerwendbareAbwasserTeilstrecken =
-            einfließendeTeilstrecken.Where(ts => ts.Medium != Hydraulik.Medium.Frischwasser);
+            einfließendeTeilstrecken.Where(ts => ts.Medium != Medium.Frischwasser);
         var inLüftungVerwendbareFrischwasserTeilstrecken =
-            einfließendeTeilstrecken.Where(ts => ts.Medium == Hydraulik.Medium.Frischwasser);
+            einfließendeTeilstrecken.Where(ts => ts.Medium == Medium.Frischwasser);
         var nachgelagerteTeilstrecken = nichtInLüftungVerwendbareAbwasserTeilstrecken
             .Concat(inLüftungVerwendbareFrischwasserTeilstrecken);
 
@@ -102,7 +103,7 @@ public class AbwasserNachLüftungValidierungsRegel
 
             // A fresh-water feeder whose own result does not contain it is kept as itself, so the
             // list still marks a fresh-water line on that branch.
-            if (nachgelagerteTs.Medium == Hydraulik.Medium.Frischwasser && !weitereTeilstrecken.Contains(nachgelagerteTs))
+            if (nachgelagerteTs.Medium == Medium.Frischwasser && !weitereTeilstrecken.Contains(nachgelagerteTs))
             {
                 abweichendeTeilstrecken.Add(nachgelagerteTs, new[] { nachgelagerteTs });
             }
@@ -117,7 +118,7 @@ public class AbwasserNachLüftungValidierungsRegel
 
         // A section only becomes a candidate when something upstream qualified or it is itself
         // fresh water, so a chain of waste-water-only ends yields nothing.
-        if (verwendbareTeilstrecken.Any() || teilstrecke.Medium == Hydraulik.Medium.Frischwasser)
+        if (verwendbareTeilstrecken.Any() || teilstrecke.Medium == Medium.Frischwasser)
         {
             // Each feeder must have been accepted itself; a feeder that dropped out breaks the
             // chain and excludes this section.
@@ -139,20 +140,18 @@ public class AbwasserNachLüftungValidierungsRegel
     /// </summary>
     private bool IstTeilstreckeInLüftungVerwendbar(AbwasserTeilstrecke teilstrecke)
     {
-        if (teilstrecke.Medium == Hydraulik.Medium.Frischwasser)
+        if (teilstrecke.Medium == Medium.Frischwasser)
         {
             return true;
         }
 
-        if (teilstrecke.Medium != Hydraulik.Medium.VorklärtesSchmutzwasser &&
-            teilstrecke.Medium != Hydraulik.Medium.RohesSchmutzwasser)
+        if (teilstrecke.Medium != Medium.SchmutzWasser &&
+            teilstrecke.Medium != Medium.Schmutzwasser)
         {
             return false;
         }
 
-        if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser &&
-            teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Regenwasser &&
-            teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Puffer)
+        if (teilstrecke.Merkmale.TeilstreckenTyp?.IsAbwasser() != true)
         {
             return false;
         }
@@ -183,7 +182,7 @@ public class AbwasserNachLüftungValidierungsRegel
         }
 
         // Any other part qualifies only if every connection carries no medium or fresh water.
-        if (einbauteil.Anschlüsse.Any(a => a.Medium != Hydraulik.Medium.Keines && a.Medium != Hydraulik.Medium.Frischwasser))
+        if (einbauteil.Anschlüsse.Any(a => a.Medium != Medium.Undefined && a.Medium != Medium.Frischwasser))
         {
             return false;
         }

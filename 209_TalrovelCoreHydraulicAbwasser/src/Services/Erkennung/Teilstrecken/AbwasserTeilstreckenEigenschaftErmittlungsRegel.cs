@@ -5,7 +5,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.HebeAnlage;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Schächte.MischSchacht;
+using static Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Schächte.MischSchacht;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Ergebnisse;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
@@ -49,7 +49,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                     {
                         // The walk stops at the house connection pipe, so that pipe and everything
                         // after it keep their vented state unchanged.
-                        if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.AbwasserAnschlussLeitungHaus)
+                        if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Kanalanschluss)
                         {
                             break; // erster Fließweg ist der Schmutzwasseranschluss und darf diesen nicht mehr belüften 
                         }
@@ -240,7 +240,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                 // wenn die Teilstrecke für Mischwasser einen Schacht hat, dann ist offenerSchacht true, ansonsten zurücksetzen
 
                 if (ts.Medium == Medium.Mischwasser &&
-                    ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AbwasserSammelLeitung)
+                    ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung)
                 {
                     var schachtAufTeilstrecke = ts.Einbauteile.OfType<Schacht>().FirstOrDefault();
                     if (schachtAufTeilstrecke?.Merkmale.IstOffenerSchacht ?? false)
@@ -264,8 +264,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         private bool IstMischwasserGrundOderKanalLeitung(Teilstrecke teilstrecke)
         {
             if (teilstrecke.Medium == Medium.Mischwasser &&
-                (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AbwasserGrundLeitung ||
-                    teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AbwasserKanalLeitung))
+                (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Grundleitung ||
+                    teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Kanal))
             {
                 return true;
             }

@@ -34,7 +34,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         {
             // Only roof gutter inlet sections without a fixed length and with a roof drainage part
             // get their drawn length reset.
-            if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.AbwasserDachRinneDachEinlauf)
+            if (teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.DachRinneDachEinlauf)
                 return;
             if (teilstrecke.Merkmale.FestgelegteLänge != null) //bauteile ohne manuelle Längenänderung liefern keine FestgelegteLänge
                 return;

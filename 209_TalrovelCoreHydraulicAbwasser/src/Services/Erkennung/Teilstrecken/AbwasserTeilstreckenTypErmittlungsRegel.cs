@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;
+using Talrovel.Common;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
@@ -122,7 +123,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         }
         foreach (AbwasserTeilstrecke item2 in dictionary.Keys.Cast<AbwasserTeilstrecke>())
         {
-            if (dictionary[item2].Count == 1 && TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, item2.Medium, item2.Merkmale.IstErdverlegt))
+            if (dictionary[item2].Count == 1 && Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, item2.Medium, item2.Merkmale.IstErdverlegt))
             {
                 item2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Einzelanschlussleitung;
             }
@@ -280,7 +281,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         Point3D? point = einbauteil.Anschluss1.TryGetAnschlussPosition();
         Point3D? andererPoint = einbauteil.Anschluss1.TryGetAnderenAnschluss()?.TryGetAnschlussPosition();
         Länge horizontalerVersatz = default, vertikalerVersatz = default;
-        VersatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(point.Value, andererPoint.Value, ref horizontalerVersatz, ref vertikalerVersatz);
+        VersatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(point.Value, andererPoint.Value, out horizontalerVersatz, out vertikalerVersatz);
         if (vertikalerVersatz.Abs() >= MinLängeSenkrechtesEinbauteilFürMöglicheFallleitung)
         {
             return true;
@@ -300,7 +301,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         Länge versatz = default, versatz2 = default;
         if (point.HasValue && andererPoint.HasValue)
         {
-            VersatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(point.Value, andererPoint.Value, ref versatz, ref versatz2);
+            VersatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(point.Value, andererPoint.Value, out versatz, out versatz2);
             if (versatz == Länge.Zero && versatz2.Abs() > Länge.Zero)
             {
                 return true;
@@ -387,12 +388,12 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     private void ErkenneStartleitungsTyp(AbwasserTeilstrecke teilstrecke)
     {
-        if (teilstrecke.Medium.IstAbwasserSammelMedium() && TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Anbindungskanal, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
+        if (teilstrecke.Medium.IstAbwasserSammelMedium() && Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Kanalanschluss, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
         {
             AnbindungsKanal[] array = teilstrecke.Bauteile.OfType<AnbindungsKanal>().ToArray();
             if (array.Any() && !array.OfType<AbwasserAnfangsÜbergabePunkt>().Any())
             {
-                teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Anbindungskanal;
+                teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Kanalanschluss;
             }
         }
     }
@@ -462,7 +463,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         foreach (AbwasserTeilstrecke teilstrecke in teilstreckenKetten.SelectMany((ITeilstreckenKette t) => t.Teilstrecken).Distinct().Cast<AbwasserTeilstrecke>()
                      .ToArray())
         {
-            if (teilstrecke.Merkmale.IstErdverlegt && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Anbindungskanal && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Druckleitung && TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Grundleitung, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
+            if (teilstrecke.Merkmale.IstErdverlegt && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Kanalanschluss && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Druckrohr && Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Grundleitung, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
             {
                 teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Grundleitung;
             }
@@ -481,13 +482,13 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
             Teilstrecke teilstrecke = null;
             foreach (AbwasserTeilstrecke teilstrecke2 in teilstreckenKette.Teilstrecken.Reverse().Cast<AbwasserTeilstrecke>())
             {
-                if (TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Druckleitung, teilstrecke2.Medium, teilstrecke2.Merkmale.IstErdverlegt))
+                if (Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Druckrohr, teilstrecke2.Medium, teilstrecke2.Merkmale.IstErdverlegt))
                 {
-                    if (teilstrecke?.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Druckleitung && teilstrecke.GetAusgangsKnoten().Teilstrecken.Count() == 2 && teilstrecke2.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Anbindungskanal)
+                    if (teilstrecke?.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Druckrohr && teilstrecke.GetAusgangsKnoten().Teilstrecken.Count() == 2 && teilstrecke2.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Kanalanschluss)
                     {
                         if (!((teilstrecke.Einbauteile.OfType<ITeilstreckenBeendendesBauteil>().Any() && !teilstrecke.Einbauteile.OfType<TeilstreckenTrenner>().Any()) || teilstrecke2.Einbauteile.OfType<ITeilstreckenStartendesBauteil>().Any()))
                         {
-                            teilstrecke2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Druckleitung;
+                            teilstrecke2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Druckrohr;
                         }
                     }
                     else
@@ -495,7 +496,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
                         IAbwasserHebeAnlagenSegment abwasserHebeAnlagenSegment = teilstrecke2.Einbauteile.OfType<IAbwasserHebeAnlagenSegment>().FirstOrDefault();
                         if (abwasserHebeAnlagenSegment != null && abwasserHebeAnlagenSegment.IstDruckleitungsSegment)
                         {
-                            teilstrecke2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Druckleitung;
+                            teilstrecke2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Druckrohr;
                         }
                     }
                 }
@@ -674,7 +675,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
             // Reads the effective type from the merged characteristics, which may differ from the
             // drawing-derived type. The cast assumes that type has a value.
             TeilstreckenTyp.Abwasser abwasserTyp = (TeilstreckenTyp.Abwasser)((TeilstreckenMerkmale)teilstrecke.Merkmale).TeilstreckenTyp.Value;
-            if (!TeilstreckenTypExtensions.IsValidTeilstreckenTyp(abwasserTyp, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
+            if (!Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(abwasserTyp, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
             {
                 TeilstreckenTyp teilstreckenTyp = abwasserTyp;
                 _messageCollection.Add(new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_UngültigerTeilstreckentyp(teilstreckenTyp.GetDescription(), teilstrecke.Medium.GetDescription())), MessageLevel.Error);

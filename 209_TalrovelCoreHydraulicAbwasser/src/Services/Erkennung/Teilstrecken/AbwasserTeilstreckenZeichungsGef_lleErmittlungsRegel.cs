@@ -47,7 +47,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                     foreach (var einbauteil in relevanteEinbauteile)
                     {
                         var orientierung = new EinbauteilOrientierung(einbauteil, teilstrecke.AuslegungsFließrichtung, false);
-                        if (orientierung.Typ != EinbauteilOrientierungsTyp.Rohr)
+                        if (!(orientierung.Einbauteil is PipeSegment))
                         {
                             continue;
                         }

@@ -14,6 +14,7 @@ using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.UiServices.Messages;
+using Talrovel.Messages.Contracts;
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
 {
     public class DruckleitungsValidierungsRegel

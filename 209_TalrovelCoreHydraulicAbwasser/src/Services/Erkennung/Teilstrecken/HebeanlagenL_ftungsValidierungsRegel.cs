@@ -9,6 +9,7 @@ using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.UiServices.Messages;
+using Talrovel.Messages.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKetten;

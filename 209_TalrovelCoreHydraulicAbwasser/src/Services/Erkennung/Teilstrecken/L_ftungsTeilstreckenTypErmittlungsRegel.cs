@@ -195,7 +195,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       }
 
       // Non-ventilation sections are only traversed; their types are expected to be set already.
-      if (teilstrecke.Medium == Medium.AW_Lueftung)
+      if (teilstrecke.Medium == Medium.Luft)
       {
         teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TryErkenneTeilstreckenTyp(teilstrecke);
       }
@@ -304,7 +304,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       }
 
       if (teilstrecke.AuslegungsFall.AbgehendeTeilstrecken.FirstOrDefault(
-            ts => ts.Medium != Medium.AW_Lueftung && ts.Bauteile.OfType<IFettAbscheiderBauteil>().Any()) != null)
+            ts => ts.Medium != Medium.Luft && ts.Bauteile.OfType<IFettAbscheiderBauteil>().Any()) != null)
       {
         return false;
       }
@@ -326,7 +326,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                t => GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Fallleitung
                     || GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Sammelleitung
                     || GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Grundleitung
-                    || GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Verbindungsleitung);
+                    || GetTeilstreckenTyp(t) == TeilstreckenTyp.Abwasser.Sammelanschlussleitung);
     }
 
     private bool IsHauptlüftung(
@@ -334,17 +334,17 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       TeilstreckenTyp[] abgehendeTeilstreckenTypen)
     {
       // Any incoming non-ventilation section rules out a main vent.
-      if (teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any(ts => ts.Medium != Medium.AW_Lueftung))
+      if (teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any(ts => ts.Medium != Medium.Luft))
       {
         return false;
       }
 
-      if (abgehendeTeilstreckenTypen.Any(t => t == TeilstreckenTyp.Abwasser.Hauptfallleitung))
+      if (abgehendeTeilstreckenTypen.Any(t => t == TeilstreckenTyp.Abwasser.Fallleitung))
       {
         return true;
       }
 
-      if (abgehendeTeilstreckenTypen.Contains(TeilstreckenTyp.Abwasser.Fallleitungsumgehung))
+      if (abgehendeTeilstreckenTypen.Contains(TeilstreckenTyp.Abwasser.Fallleitungsverzug))
       {
         return true;
       }
@@ -361,7 +361,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                  && t != TeilstreckenTyp.Abwasser.Fallleitung))
       {
         return teilstrecke.AuslegungsFall.AbgehendeTeilstrecken.FirstOrDefault(
-                 ts => ts.Medium != Medium.AW_Lueftung && ts.Bauteile.OfType<IFettAbscheiderBauteil>().Any())
+                 ts => ts.Medium != Medium.Luft && ts.Bauteile.OfType<IFettAbscheiderBauteil>().Any())
                != null;
       }
 
@@ -457,7 +457,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         }
 
         var weitereTeilstrecke = anderselteGehtTeilstreckeWeiter.Single();
-        if (weitereTeilstrecke.Medium != Medium.AW_Lueftung)
+        if (weitereTeilstrecke.Medium != Medium.Luft)
         {
           return false;
         }
@@ -510,7 +510,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       }
 
       var weitereTeilstrecke = anderselteGehtTeilstreckeWeiter.Single();
-      if (weitereTeilstrecke.Medium != Medium.AW_Lueftung)
+      if (weitereTeilstrecke.Medium != Medium.Luft)
       {
         return false;
       }
@@ -533,7 +533,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
       Teilstrecke direkteNebenOderHauptlüftung)
     {
       var vorgänger =
-        direkteNebenOderHauptlüftung.AuslegungsFall.EingehendeTeilstrecken.Where(ts => ts.Medium == Medium.AW_Lueftung)
+        direkteNebenOderHauptlüftung.AuslegungsFall.EingehendeTeilstrecken.Where(ts => ts.Medium == Medium.Luft)
           .ToArray();
       if (!vorgänger.Any())
       {
@@ -588,7 +588,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
     /// </summary>
     private bool TryÄndereVorgängerZuSammelhauptlüftung(Teilstrecke teilstrecke)
     {
-      if (teilstrecke.Medium != Medium.AW_Lueftung)
+      if (teilstrecke.Medium != Medium.Luft)
       {
         return false;
       }
@@ -685,7 +685,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                 // A main or collective main vent may not have incoming non-ventilation sections;
                 // that layout is reported and the section stays untyped.
                 var eingehendeTs = teilstrecke.AuslegungsFall.EingehendeTeilstrecken
-                    .Where(ts => ts.Medium != Medium.AW_Lueftung).ToArray();
+                    .Where(ts => ts.Medium != Medium.Luft).ToArray();
 
                 if (eingehendeTs.Any())
                 {
@@ -774,7 +774,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
     /// </summary>
     internal void ErkenneHauptlüftungenAnSammelleitungenAusDirektenNebenlüftungen(IAbwasserFließweg[] abwasserFließwege)
     {
-      var results = abwasserFließwege.Where(fl => fl.Medium == Medium.AW_Lueftung).SelectMany(
+      var results = abwasserFließwege.Where(fl => fl.Medium == Medium.Luft).SelectMany(
           fl => fl.Teilstrecken.Where(
             ts => this.GetTeilstreckenTyp(ts) == TeilstreckenTyp.Abwasser.DirekteNebenlüftung && ts.AuslegungsFall.AbgehendeTeilstrecken.All(
               t => this.GetTeilstreckenTyp(t) != TeilstreckenTyp.Abwasser.Fallleitung && t.Medium.IstAbwasserSammelMedium()))).Distinct().ToArray();

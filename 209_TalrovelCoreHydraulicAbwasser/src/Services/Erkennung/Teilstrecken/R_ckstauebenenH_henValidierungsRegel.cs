@@ -5,8 +5,8 @@ using System.Linq;
 using System.Windows.Media.Media3D;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.UiServices.Messages;
+using Talrovel.Messages.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Drossel;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Extensions;
@@ -42,7 +42,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                 var absoluteRückstauEbenenHöhe = TryGetAbsoluteRückstauEbenenHöhe(fließweg, defaultRückstauEbenenHöhe);
                 if (absoluteRückstauEbenenHöhe.HasValue)
                 {
-                    var istDieTeilstreckeEineFreispiegelleitung = fließweg.Teilstrecken.Any(t => t.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AbwasserDruckRohr);
+                    var istDieTeilstreckeEineFreispiegelleitung = fließweg.Teilstrecken.Any(t => t.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Druckrohr);
                     var objektÜberFreispiegelleitung = fließweg.TryGetEntwässerungsObjekt();
                     if (istDieTeilstreckeEineFreispiegelleitung && objektÜberFreispiegelleitung != null)
                     {

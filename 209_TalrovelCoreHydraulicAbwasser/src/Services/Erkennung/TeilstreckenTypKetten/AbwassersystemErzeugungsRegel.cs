@@ -12,9 +12,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
     internal class AbwassersystemErzeugungsRegel
     {
         private static readonly Medium[] MediumSortierReihenfolge = {
-            Medium.Abwasser, Medium.Kühlflüssigkeit, Medium.Luft, Medium.Frischwasser, Medium.Heizungswasser, Medium.Ampelmedium,
-            Medium.Optimierungsleitung, Medium.Warnmedium,
-            Medium.UnbekanntesMedium
+            Medium.Abwasser, Medium.Kühlwasser, Medium.Luft, Medium.Frischwasser, Medium.HeizungsWasser,
+            Medium.Unbekannt
         };
 
         public IEnumerable<Abwassersystem> ErzeugeAbwassersysteme(IEnumerable<AbwassersystemFließweg> fließwege)

@@ -147,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
                         new InvalidTeilstreckenException(ts, DitaTextFactory.UnbeluefteteFallleitung()) : null;
                 }
 
-                var eingehendeTsTypen = ts.AuslegungsFall.EingehendeTeilstrecken.Where(t => t.Medium == Medium.Abwasser).Select(t => t.Merkmale.TeilstreckenTyp).ToArray();
+                var eingehendeTsTypen = ts.AuslegungsFall.EingehendeTeilstrecken.Where(t => t.Medium == Medium.Luft).Select(t => t.Merkmale.TeilstreckenTyp).ToArray();
 
                 // A stack must start with main venting: its first vertical section needs an
                 // incoming drain fitting, a connection fitting on itself or an incoming section,

@@ -49,7 +49,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
             {
                 var tsTyp = ts.Merkmale.TeilstreckenTyp;
                 // Offset lengths are skipped here and never add to the height.
-                if (tsTyp == TeilstreckenTyp.Fallleitungsverzug)
+                if (tsTyp == TeilstreckenTyp.Abwasser.Fallleitungsverzug)
                 {
                     eingehendeVerzugsleitungen.Add(ts);
                     continue;

@@ -44,9 +44,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Vakuum
             var sammeltankFließweg = sammeltankFließwege.First();
             var sammeltankTeilstrecken = sammeltankFließweg.TeilstreckenInFließrichtung.ToArray();
 
-            sammeltank.LängeSammelanschlussleitung = sammeltankTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Anschlussleitung).Sum(ts => ts.Länge);
-            sammeltank.DeltaHSteigleitung = sammeltankTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Steigleitung).Sum(ts => ts.BerechneSummeHöheAllerSteigendenLeitungen());
-            sammeltank.DeltaHSammelleitung = sammeltankTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser_Sammelleitung).Sum(ts => ts.BerechneSummeHöheAllerSteigendenLeitungen());
+            sammeltank.LängeSammelanschlussleitung = sammeltankTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung).Sum(ts => ts.Länge);
+            sammeltank.DeltaHSteigleitung = sammeltankTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung).Sum(ts => ts.BerechneSummeHöheAllerSteigendenLeitungen());
+            sammeltank.DeltaHSammelleitung = sammeltankTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung).Sum(ts => ts.BerechneSummeHöheAllerSteigendenLeitungen());
             sammeltank.AnzahlAngeschlosseneAbläufe = sammeltankFließwege.Length;
         }
 

@@ -28,9 +28,9 @@ internal class DruckleitungsValidierungsRegel : AbwasserTeilstreckenModellValida
     /// </summary>
     private readonly TeilstreckenTyp[] _erlaubteTeilstreckenTypen =
     [
-        TeilstreckenTyp.Fallleitung,
-        TeilstreckenTyp.Anbindungsleitung,
-        TeilstreckenTyp.SammelAnschlussLeitung
+        TeilstreckenTyp.Abwasser.Fallleitung,
+        TeilstreckenTyp.Abwasser.Einzelanschlussleitung,
+        TeilstreckenTyp.Abwasser.Sammelanschlussleitung
     ];
 
     public override IEnumerable<IMessage> Execute(AbwasserTeilstreckenModell teilstreckenModell,
@@ -147,7 +147,7 @@ internal class DruckleitungsValidierungsRegel : AbwasserTeilstreckenModellValida
 
         var teilstreckenException =
             new InvalidTeilstreckenException(tsArray, DitaTextFactory.AW_DruckleitungunterhalbRSEgrenze());
-        return MessageFactory.CreateMessage(teilstreckenException, MessageLevel.Critical);
+        return MessageFactory.CreateMessage(teilstreckenException, MessageLevel.FatalError);
     }
 
     internal IMessage? ValidiereDruckleitungsAnschluss(IEnumerable<Teilstrecke> druckRohrTeilstreckenKette)
@@ -182,11 +182,11 @@ internal class DruckleitungsValidierungsRegel : AbwasserTeilstreckenModellValida
         }
         else if (abgehendeTs.Merkmale.TeilstreckenTyp is { } tsType &&
                  !_erlaubteTeilstreckenTypen.Contains(tsType) &&
-                 abgehendeTs.Merkmale.TeilstreckenTyp is not TeilstreckenTyp.Lüftung)
+                 !TeilstreckenTyp.IstLüftungsTeilstreckenTyp(tsType))
         {
             istAnAbwasserTSAngeschlossen = false;
         }
-        else if (abgehendeTs.Merkmale.TeilstreckenTyp is TeilstreckenTyp.Lüftung)
+        else if (abgehendeTs.Merkmale.TeilstreckenTyp is { } lüftungsTyp && TeilstreckenTyp.IstLüftungsTeilstreckenTyp(lüftungsTyp))
         {
             if (letzteTeilstrecke.Bauteile.OfType<ISchacht>().FirstOrDefault() is not { IstOffenerSchacht: true })
             {

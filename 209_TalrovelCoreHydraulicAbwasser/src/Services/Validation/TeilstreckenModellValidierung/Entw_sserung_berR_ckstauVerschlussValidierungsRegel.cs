@@ -28,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
          var messages = new List<IMessage>();
 
          // Every medium except surface drainage is checked, not just foul water.
-         var schmutzWasserFließwege = teilstreckenModell.Fließwege.Where(fl => fl.Medium != Medium.Oberflächenentwässerung).Select(fl=>(IAbwasserFließweg)fl);
+         var schmutzWasserFließwege = teilstreckenModell.Fließwege.Where(fl => fl.Medium != Medium.Regenwasser).Select(fl=>(IAbwasserFließweg)fl);
          var warningMessage =
             ValidiereObjekteOberhalbDerRückstauebeneMitRückstauVerschluss(
                schmutzWasserFließwege,

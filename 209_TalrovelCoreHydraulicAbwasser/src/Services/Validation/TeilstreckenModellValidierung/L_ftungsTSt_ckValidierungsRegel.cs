@@ -39,7 +39,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 		internal IMessage ValidiereTeilstrecke(AbwasserTeilstrecke teilstrecke)
 		{
 			// Only plain vent and grease vent sections can break this rule.
-			if (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Lüftung || (teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.FettLüftung))
+			if (teilstrecke.Merkmale.TeilstreckenTyp is { } typ && TeilstreckenTyp.IstLüftungsTeilstreckenTyp(typ))
 			{
 				// Only a branch segment as the last fitting of the section counts; any other last
 				// fitting, or none, passes.

@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 				{
 					CanDeleteTeilstrecken = true
 				};
-				yield return MessageFactory.CreateMessage(ex, MessageLevel.ErrorAndSimulationStop);
+				yield return MessageFactory.CreateMessage(ex, MessageLevel.FatalError);
 			}
 		}
 	}

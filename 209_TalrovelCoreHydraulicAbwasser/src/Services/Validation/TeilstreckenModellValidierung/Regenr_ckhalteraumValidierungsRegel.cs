@@ -4,13 +4,10 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.Regenrückhalteräum
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Services.Entwässerung;
-using Talrovel.Core.Hydraulic.Exceptions;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
-using Talrovel.Messages.Services.Commands.Groups;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,8 +7,6 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
     using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
     using Talrovel.Core.Hydraulic.Abwasser.Extensions;
     using Talrovel.Core.Hydraulic.Abwasser.Model;
-    using Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModellValidierung.HilfsBauteile;
-    using Talrovel.Core.Hydraulic.Bauteile.Bögen;
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
     using Talrovel.Core.Hydraulic.Extensions;
     using Talrovel.Core.Hydraulic.Services.Exceptions;
@@ -44,7 +42,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 if (fließwegAbsoluteRückstauEbenenHöhe.HasValue)
                 {
                     var fließwegIstÜberDruckLeitung =
-                        fließweg.Teilstrecken.Any(t => t.Merkmale.TeilstreckenTyp == global::Talrovel.Core.Hydraulic.Teilstrecken.TeilstreckenTyp.AbwasserÜberdruck);
+                        fließweg.Teilstrecken.Any(t => t.Merkmale.TeilstreckenTyp == global::Talrovel.Core.Hydraulic.Teilstrecken.TeilstreckenTyp.Abwasser.Druckrohr);
                     var entwässerungsObjekt = fließweg.TryGetEntwässerungsObjekt();
                     if (fließwegIstÜberDruckLeitung && entwässerungsObjekt != null)
                     {

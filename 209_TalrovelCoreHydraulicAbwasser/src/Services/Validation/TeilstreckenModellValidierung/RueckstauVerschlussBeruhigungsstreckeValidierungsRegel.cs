@@ -37,7 +37,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             var beruhigungsStrecken = abwasserTeilstrecken.SelectMany(ts => ts.Bauteile.OfType<IGegenRückstauSicherndesBauteil>()).Distinct().ToArray();
             foreach (var beruhigungsStrecke in beruhigungsStrecken)
             {
-                var connectedPipeSegments = beruhigungsStrecke.AngeschlosseneBauteile.OfType<PipeSegment>().ToArray();
+                var connectedPipeSegments = ((Core.PipeNetwork.Model.Bauteile.IRohrnetzBauteil)beruhigungsStrecke).AngeschlosseneBauteile.OfType<PipeSegment>().ToArray();
 
                 // Anything other than exactly two connected pipe segments is reported, for example
                 // a valve joined directly to a fitting, where only the valve itself is listed.

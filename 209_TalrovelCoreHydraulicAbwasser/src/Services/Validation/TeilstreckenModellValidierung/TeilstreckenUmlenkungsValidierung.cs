@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Knoten;
+using Talrovel.Common;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Contracts.Services.Validation;
 using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
@@ -168,8 +167,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             }
             if (winkel == Winkel.RechterWinkel)
             {
-                if (eingehendeTeilstrecke1.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser
-                    || teilstrecke2.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser)
+                if (eingehendeTeilstrecke1.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung
+                    || teilstrecke2.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                 {
                     return null;
                 }
@@ -177,11 +176,11 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 // Single() below relies on this count being exactly one, otherwise it would throw.
                 if (eingehendeTeilstrecke1.AuslegungsFall.AbgehendeTeilstrecken.Count() == 1)
                 {
-                    if (eingehendeTeilstrecke1.Merkmale.TeilstreckenTyp == TeilstreckenTyp.DachentwaesserungFallleitung
-                        || teilstrecke2.Merkmale.TeilstreckenTyp == TeilstreckenTyp.DachentwaesserungFallleitung)
+                    if (eingehendeTeilstrecke1.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung
+                        || teilstrecke2.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung)
                     {
                         if (eingehendeTeilstrecke1.AuslegungsFall.AbgehendeTeilstrecken.Single().OrientierungsTyp !=
-                            default(OrientierungsTyp))
+                            default(StreckenOrientierungsTyp))
                         {
                             return null;
                         }

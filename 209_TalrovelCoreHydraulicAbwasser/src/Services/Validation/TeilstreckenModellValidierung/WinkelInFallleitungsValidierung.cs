@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             foreach (var gruppe in letzteFallleitungenNachFließweg)
             {
                 var fallleitungenInFließrichtung = gruppe.First().TeilstreckenInFließrichtung
-                    .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser)
+                    .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung)
                     .ToArray();
                 
                 result.AddRange(PrüfeAufWinkelInFallleitungen(fallleitungenInFließrichtung));
@@ -109,7 +109,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                             !ignorierteSet.Contains(einbauteil) && 
                             !ignorierteSet.Contains(letzteEinbauteil))
                         {
-                            if (fallleitung.Medium == Hydraulik.Medium.VakuumWasser)
+                            if (fallleitung.Medium == Hydraulik.Medium.Vakuumwasser)
                             {
                                 // letzteEinbauteil is set here, because a non-null letzterPunkt
                                 // means a previous part was processed.
@@ -126,7 +126,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                                 if (letzterPunktEinbauteil != null && letzterPunktEinbauteilAnderesAnschluss != null)
                                 {
                                     Länge horizontal = default, vertikal = default;
-                                    VersatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(letzterPunktEinbauteil.Value, letzterPunktEinbauteilAnderesAnschluss.Value, ref horizontal, ref vertikal);
+                                    VersatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(letzterPunktEinbauteil.Value, letzterPunktEinbauteilAnderesAnschluss.Value, out horizontal, out vertikal);
                                     if (horizontal > Länge.Zero)
                                     {
                                         versatzBisLetzteFallteitung += horizontal;
@@ -149,7 +149,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 // At most one message is produced per section, listing every part involved once.
                 if (winkelInFallleitungVerhindert)
                 {
-                    if (fallleitung.Medium == Hydraulik.Medium.VakuumWasser)
+                    if (fallleitung.Medium == Hydraulik.Medium.Vakuumwasser)
                     {
                         yield return MessageFactory.CreateMessage(new InvalidBauteilException(abgelaufeneEinbauteile.Distinct(),
                             DitaTextFactory.AW_VAC_WinkelInSteigleitung()),

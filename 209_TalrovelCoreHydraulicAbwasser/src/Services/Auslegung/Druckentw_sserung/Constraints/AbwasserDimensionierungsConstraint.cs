@@ -3,18 +3,16 @@ using System.Linq;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Messages.Services;
-using TalrovelErweiterungen;
 using Talrovel.Common.DomainTypes;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung.Logger;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Utils;
-using Talrovel.Material.TechnicalData.Extensions.RohrExtensions;
+using static Talrovel.Material.TechnicalData.Extensions.RohrExtensions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
-using Talrovel.Material.TechnicalData.RohreFormstücke.Hydraulik;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung.Constraints
 {

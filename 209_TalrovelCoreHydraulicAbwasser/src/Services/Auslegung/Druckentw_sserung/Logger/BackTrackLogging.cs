@@ -9,7 +9,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.Services.Auslegung.Druckentwässerung.Model;
 using Talrovel.Core.Hydraulic.Services.Logger;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
@@ -399,9 +398,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
             // Berechne die aufsummierten Zeta-Werte als Nachricht nach, damit diese
             // auch in OOMAPE-Seiten verwendet bzw. angezeigt werden können.
 
-            var betriebsFallDaten = fließwegMedium == Medium.AbwasserHDW
-                                    ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.HDW_2UP_AH)
-                                    : teilstrecke.AuslegungsFall;
+            var betriebsFallDaten = teilstrecke.AuslegungsFall;
 
             // Only reducers add to this zeta sum; other fittings are ignored.
             var zetaValSumme = teilstrecke.Einbauteile
@@ -439,9 +436,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
                 {
                     var teilstrecke = talrovelBaseTs;
 
-                    var fixedBetriebsFallDaten = fließWeg.Medium == Medium.AbwasserHDW
-                            ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.HDW_2UP_AH)
-                            : teilstrecke.AuslegungsFall;
+                    var fixedBetriebsFallDaten = teilstrecke.AuslegungsFall;
 
                     tsCounter++;
                     // Zeige den Druckverlust aller RohrInstallationen, die den Fließweg bis hier

@@ -1,26 +1,18 @@
 using System;
 using System.Collections.Generic;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Core.Hydraulic.Abwasser.Interfaces;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Produktdaten.Services;
-using Talrovel.Material.TechnicalData.Extensions.EmpfohleneGeschwindigkeit;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
-using TalrovelErweiterungen;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Utilities.Names;
-using Talrovel.Core.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung.Constraints;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.Utils;
-using Talrovel.Core.VDIErweiterungen.UI;
-using Talrovel.Material.GeodeticHeight;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung.Logger
 {

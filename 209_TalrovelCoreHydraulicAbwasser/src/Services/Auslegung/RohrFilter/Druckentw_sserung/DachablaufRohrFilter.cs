@@ -5,7 +5,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter.Exceptions;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using static Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using System.Linq;
 
@@ -25,9 +25,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Drucken
 
         public IRohr[] FiltereZulässigeAbwasserRohre(IRohr[] verfügbareRohre, Teilstrecke teilstrecke, IAbwasserRohrFilterArgs args)
         {
-            // Only pressure-drainage runs of type Abwasser are filtered; every other run passes
-            // unchanged.
-            if (!(teilstrecke is DruckentwässerungsTeilstrecke) || teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser)
+            // Only pressure-drainage runs of a wastewater section type are filtered; every other run
+            // passes unchanged.
+            if (!(teilstrecke is DruckentwässerungsTeilstrecke) || teilstrecke.Merkmale.TeilstreckenTyp?.IsAbwasser() != true)
                 return verfügbareRohre;
 
             // SingleOrDefault throws if a run holds more than one roof-drainage object.

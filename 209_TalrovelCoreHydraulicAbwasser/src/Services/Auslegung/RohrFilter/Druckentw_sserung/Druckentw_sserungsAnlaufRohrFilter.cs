@@ -8,7 +8,7 @@ using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung;
-using Talrovel.Core.Hydraulic.Shared.DimensionierungsGrundlagen;
+using Talrovel.Core.Hydraulic.Shared;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Messages.Services;
 using Talrovel.Core.Hydraulic.Services.Auslegung.RohrFilter.Exceptions;

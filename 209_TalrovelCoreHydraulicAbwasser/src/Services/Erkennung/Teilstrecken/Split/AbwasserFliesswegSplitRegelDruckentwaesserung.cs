@@ -53,7 +53,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken.Split
     /// </summary>
     private static bool IstKurzeFaseVorReinVertikalemEinbauteil(EinbauteilOrientierung einbauteil, IEnumerable<Einbauteil> relevanteEinbauteile, IDictionary<Einbauteil, EinbauteilOrientierung> einbauteileOrientierung)
     {
-      if (einbauteil.Typ != StreckenOrientierungsTyp.Vertikal)
+      if (einbauteil.Typ != StreckenOrientierungsTyp.VertikalRunter && einbauteil.Typ != StreckenOrientierungsTyp.VertikalHoch)
         return false;
       if (einbauteil.Länge >= AbwasserTeilstreckenTypErmittlungsRegel.MaxFasenLängeDruckentwässerung)
         return false;

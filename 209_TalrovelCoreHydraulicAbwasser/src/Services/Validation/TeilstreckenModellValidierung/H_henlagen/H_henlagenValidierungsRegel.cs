@@ -36,8 +36,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 // A missing invert only matters when the system has sewer or ground-pipe sections;
                 // otherwise nothing is reported.
                 if (freispiegelSystem.Teilstrecken.All(ts =>
-                        ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser &&
-                        ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Grundleitung))
+                        ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Kanal &&
+                        ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Grundleitung))
                 {
                     yield break;
                 }

@@ -1,4 +1,5 @@
 using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Sammeltank;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
@@ -34,7 +35,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 // Each entry is the single-connection sections of one flow path, in the order
                 // given by Teilstrecken.
                 var einzelanschlüsse =
-                    gruppierteFließWege.Select(fw => fw.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.VakuumEinzelanschluss).ToArray())
+                    gruppierteFließWege.Select(fw => fw.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung).ToArray())
                     .ToArray();
                 
                 var message = this.ValidateEinzelanschlussleitungenProSammeltank(einzelanschlüsse);
@@ -102,7 +103,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 
         internal IMessage ValidiereSammelanschlussLänge(IVakuumFließweg fließweg)
         {
-            var sammelteilstrecken = fließweg.TeilstreckenInFließrichtung.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.VakuumSammelanschluss).ToArray();
+            var sammelteilstrecken = fließweg.TeilstreckenInFließrichtung.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung).ToArray();
 
             Länge längeDerSammelteilstrecken = sammelteilstrecken.Sum(ts => ts.Länge);
             // Both limits are inclusive, so sums of exactly 2 m and 15 m pass. A path with no

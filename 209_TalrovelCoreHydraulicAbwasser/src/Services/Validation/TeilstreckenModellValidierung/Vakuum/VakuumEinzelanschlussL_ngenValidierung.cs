@@ -1,4 +1,5 @@
 using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;

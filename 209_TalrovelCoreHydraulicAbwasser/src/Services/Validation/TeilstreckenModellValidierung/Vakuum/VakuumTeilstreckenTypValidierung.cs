@@ -1,3 +1,4 @@
+using Talrovel.Common;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Sammeltank;
@@ -59,15 +60,15 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 // The first section of a path must be a single connection.
                 if (!letzterTyp.HasValue)
                 {
-                    if (aktuellerTyp != TeilstreckenTyp.VakuumEinzelanschluss)
+                    if (aktuellerTyp != TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                         return MessageFactory.CreateMessage(
-                            new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_VAC_UnerwarteterTeilstreckenTyp(aktuellerTyp.Value.GetDescription(), TeilstreckenTyp.VakuumEinzelanschluss.GetDescription())),
+                            new InvalidTeilstreckenException(teilstrecke, DitaTextFactory.AW_VAC_UnerwarteterTeilstreckenTyp(aktuellerTyp.Value.GetDescription(), TeilstreckenTyp.Abwasser.Einzelanschlussleitung.GetDescription())),
                             MessageLevel.Error);
                 }
-                else if (letzterTyp == TeilstreckenTyp.Abwasser && aktuellerTyp != TeilstreckenTyp.Abwasser
-                    || letzterTyp == TeilstreckenTyp.VakuumTransportleitung && (aktuellerTyp != TeilstreckenTyp.VakuumTransportleitung && aktuellerTyp != TeilstreckenTyp.Abwasser)
-                    || letzterTyp == TeilstreckenTyp.VakuumSammelanschluss && (aktuellerTyp != TeilstreckenTyp.VakuumSammelanschluss && aktuellerTyp != TeilstreckenTyp.VakuumTransportleitung)
-                    || letzterTyp == TeilstreckenTyp.VakuumEinzelanschluss && (aktuellerTyp != TeilstreckenTyp.VakuumEinzelanschluss && aktuellerTyp != TeilstreckenTyp.VakuumSammelanschluss))
+                else if (letzterTyp == TeilstreckenTyp.Abwasser.Sammelleitung && aktuellerTyp != TeilstreckenTyp.Abwasser.Sammelleitung
+                    || letzterTyp == TeilstreckenTyp.Abwasser.Fallleitung && (aktuellerTyp != TeilstreckenTyp.Abwasser.Fallleitung && aktuellerTyp != TeilstreckenTyp.Abwasser.Sammelleitung)
+                    || letzterTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung && (aktuellerTyp != TeilstreckenTyp.Abwasser.Sammelanschlussleitung && aktuellerTyp != TeilstreckenTyp.Abwasser.Fallleitung)
+                    || letzterTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung && (aktuellerTyp != TeilstreckenTyp.Abwasser.Einzelanschlussleitung && aktuellerTyp != TeilstreckenTyp.Abwasser.Sammelanschlussleitung))
                 {
                     // Both the preceding and the offending section are marked so the breach is
                     // visible as a pair.
@@ -86,10 +87,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 
             // A non-empty path must end in a sewage section. An empty path has no type, so it
             // passes without a message.
-            if (letzterTyp.HasValue && letzterTyp != TeilstreckenTyp.Abwasser)
+            if (letzterTyp.HasValue && letzterTyp != TeilstreckenTyp.Abwasser.Sammelleitung)
             {
                 return MessageFactory.CreateMessage(
-                    new InvalidTeilstreckenException(vorhergehendeTeilstrecke, DitaTextFactory.AW_VAC_UnerwarteterTeilstreckenTyp(letzterTyp.Value.GetDescription(), TeilstreckenTyp.Abwasser.GetDescription())),
+                    new InvalidTeilstreckenException(vorhergehendeTeilstrecke, DitaTextFactory.AW_VAC_UnerwarteterTeilstreckenTyp(letzterTyp.Value.GetDescription(), TeilstreckenTyp.Abwasser.Sammelleitung.GetDescription())),
                     MessageLevel.Error);
             }
 
@@ -101,9 +102,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             // Only collector connections without a condensate collecting tank, single connections
             // and transport lines are limited. Collector connections carrying a tank and all other
             // types may have several incoming sections.
-            if (!(teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.VakuumSammelanschluss && !teilstrecke.Bauteile.OfType<KondensatSammeltank>().Any())
-                && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.VakuumEinzelanschluss
-                && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.VakuumTransportleitung)
+            if (!(teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelanschlussleitung && !teilstrecke.Bauteile.OfType<KondensatSammeltank>().Any())
+                && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Einzelanschlussleitung
+                && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Fallleitung)
             {
                 return null;
             }

@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 			// messages twice.
 			var nichtSammelleitungen = fließwege
 								.SelectMany(fw => fw.TeilstreckenInFließrichtung)
-								.Where(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser)
+								.Where(ts => ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Sammelleitung)
 								.Distinct().ToArray();
 			// Once any non-collecting segment holds a vacuum valve, the per-group valve checks are
 			// skipped so the same cause does not also yield "missing valve" or "not highest point"
@@ -62,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 			foreach (var fließweg in fließwege.GroupBy(fw => fw.TryGetLetzteFallleitung()))
 			{
 				var fw = fließweg.First();
-				var sammelleitungen = fw.TeilstreckenInFließrichtung.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser).ToArray();
+				var sammelleitungen = fw.TeilstreckenInFließrichtung.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung).ToArray();
 				
 				if (!sammelleitungsFehlerBereits)
 				{

@@ -23,6 +23,7 @@ using Talrovel.Core.Hydraulic.Services.NetzwerkNavigation;
 using Talrovel.Core.Hydraulic.Services.TeilstreckenErkennung;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Xunit;
 
 namespace Heating.Tests
@@ -81,6 +82,9 @@ namespace Heating.Tests
                 (einbauteil, medium, a1, a2, a3, a4, s) => new HeizungsTeilstrecke(einbauteil, medium, a1, a2, a3, a4, s)));
             var teilstrecken = new TeilstreckenErkennungsRegel<HeizungsTeilstrecke>(visitor, new MessageCollection())
                 .ErkenneTeilstrecken(netz.Netzwerk, Navigation()).ToArray();
+            // the return is walked from the generator against the flow: its sections flow from end to start, as the model detection sets them
+            foreach (var rücklauf in teilstrecken.Where(ts => ts.Medium == Medium.HeizwasserRücklauf))
+                rücklauf.AuslegungsFließrichtung = rücklauf.AuslegungsFall.Fließrichtung = Fließrichtung.VonEndeNachStart;
             var fließwege = new HeizungsFließwegeErkennungsRegel(new HeizungsTeilstreckenKettenErkennungsRegel(new DefaultTeilstreckenVerkettungsValidierer()))
                 .ErkenneFließwege(teilstrecken)
                 .Select(fw => fw.Medium.IstRücklaufMedium() ? (IHeizungsFließweg)new HeizungsRücklaufFließweg(fw) : new HeizungsVorlaufFließweg(fw))

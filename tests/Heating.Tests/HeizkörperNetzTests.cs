@@ -102,8 +102,10 @@ namespace Heating.Tests
             Assert.Equal(HeizungsNetzabschnitt.Primär, Abschnitt(TeilstreckenTyp.Heizung.Direktanschluss));
             Assert.Equal(HeizungsNetzabschnitt.Sekundär, Abschnitt(TeilstreckenTyp.Heizung.Zwischenanschluss));
             Assert.Equal(HeizungsNetzabschnitt.Tertiär, Abschnitt(TeilstreckenTyp.Heizung.UntergeordneterStrang));
-            // a pipe-run type of the capture has no network section
-            Assert.Throws<InvalidOperationException>(() => Abschnitt(TeilstreckenTyp.Heizung.VerteilungsLeitung));
+            // the pipe-run types of the capture fall on the network sections of the default options
+            Assert.Equal(HeizungsNetzabschnitt.Ausbreitung, Abschnitt(TeilstreckenTyp.Heizung.VerteilungsLeitung));
+            Assert.Equal(HeizungsNetzabschnitt.Steigstrang, Abschnitt(TeilstreckenTyp.Heizung.SteigOderFallLeitung));
+            Assert.Equal(HeizungsNetzabschnitt.Anbinder, Abschnitt(TeilstreckenTyp.Heizung.EinzelZuleitung));
         }
     }
 }

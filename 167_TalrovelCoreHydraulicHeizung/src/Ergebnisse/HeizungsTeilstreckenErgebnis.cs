@@ -222,6 +222,18 @@ namespace Talrovel.Core.Hydraulic.Heizung.Ergebnisse
                 case TeilstreckenTyp.Heizung.GetrennterStrang:
                 case TeilstreckenTyp.Heizung.UntergeordneterStrang:
                     return HeizungsNetzabschnitt.Tertiär;
+
+                // The types that the heating section type detection sets, onto the sections of the default options
+                case TeilstreckenTyp.Heizung.KesselLeitung:
+                case TeilstreckenTyp.Heizung.VerteilungsLeitung:
+                case TeilstreckenTyp.Heizung.StockwerksLeitung:
+                    return HeizungsNetzabschnitt.Ausbreitung;
+
+                case TeilstreckenTyp.Heizung.SteigOderFallLeitung:
+                    return HeizungsNetzabschnitt.Steigstrang;
+
+                case TeilstreckenTyp.Heizung.EinzelZuleitung:
+                    return HeizungsNetzabschnitt.Anbinder;
                 default:
                     throw new InvalidOperationException(
                         $"Teilstreckentyp '{teilstreckenType}' läßt sich keinem Heizungs-Netzabschnitt zuordnen.");

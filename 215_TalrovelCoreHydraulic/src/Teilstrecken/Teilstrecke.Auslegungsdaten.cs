@@ -60,8 +60,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         /// </summary>
         public Point3D AusgangsPosition => AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? StartPosition : EndPosition;
 
-        private Point3D StartPosition => (AusgangVonBauteilAnStartNode?.TryGetAnschlussPosition() ?? EingangVonBauteilAnStartNode?.TryGetAnschlussPosition()).Value;
+        private Point3D StartPosition => (EingangVonBauteilAnStartNode?.TryGetAnschlussPosition() ?? AusgangVonBauteilAnStartNode?.TryGetAnschlussPosition()).Value;
 
-        private Point3D EndPosition => (EingangVonBauteilAnEndNode?.TryGetAnschlussPosition() ?? AusgangVonBauteilAnEndNode?.TryGetAnschlussPosition()).Value;
+        private Point3D EndPosition => (AusgangVonBauteilAnEndNode?.TryGetAnschlussPosition() ?? EingangVonBauteilAnEndNode?.TryGetAnschlussPosition()).Value;
     }
 }

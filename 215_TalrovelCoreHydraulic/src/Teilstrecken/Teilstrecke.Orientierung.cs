@@ -12,8 +12,8 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         public StreckenOrientierungsTyp OrientierungsTyp { get; set; } = StreckenOrientierungsTyp.Unbestimmt;
 
         /// <summary>
-        /// Die Einbauteile, die im Netz mit einem anderen Einbauteil dieser Teilstrecke verbunden sind;
-        /// eine Teilstrecke aus nur einem Einbauteil besteht aus diesem.
+        /// Die Einbauteile, die im Netz mit einem anderen Einbauteil dieser Teilstrecke verbunden sind,
+        /// in Auslegungsfließrichtung; eine Teilstrecke aus nur einem Einbauteil besteht aus diesem.
         /// </summary>
         public IEnumerable<Einbauteil> MiteinanderVerbundeneEinbauteile
         {
@@ -22,7 +22,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
                 if (_einbauteile.Count <= 1)
                     return _einbauteile.ToArray();
 
-                return _einbauteile.Where(e => e.Anschlüsse.Any(a => a.AngeschlosseneEinbauteile?.Any(andere => andere != e && _einbauteile.Contains(andere)) == true)).ToArray();
+                return (AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Enumerable.Reverse(_einbauteile) : _einbauteile).Where(e => e.Anschlüsse.Any(a => a.AngeschlosseneEinbauteile?.Any(andere => andere != e && _einbauteile.Contains(andere)) == true)).ToArray();
             }
         }
     }

@@ -127,7 +127,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
 
             _progressManager.PublishProgress(new ProgressEvent(Resources.HeizungsModellErmittlungsService_Teilstrecken_ermitteln));
 
-            var teilstrecken = _teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray();
+            var teilstrecken = SetzeFließrichtungDerSammelNetzwerke(_teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray());
 
             var mehrkesselTstückErkennung = new MehrkesselTstückErkennung(_teilstreckenMediumBestimmungsRegel);
             // Detecting multi-boiler tees changes the network, so sections found before it may be
@@ -135,7 +135,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
             // change.
             if (mehrkesselTstückErkennung.TryErkenneMehrkesselTstücke(teilstrecken))
             {
-                teilstrecken = _teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray();
+                teilstrecken = SetzeFließrichtungDerSammelNetzwerke(_teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray());
             }
 
             teilstrecken = _teilstreckenKorrekturRegel.KorrigiereFalschErkannteTeilstrecken(teilstrecken);
@@ -249,6 +249,24 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung
             }
 
             return new HeizungsVorlaufFließweg(fließweg);
+        }
+
+        /// <summary>
+        /// A collecting network (the return) is walked from the generator, against the flow, so the
+        /// sections its navigator found flow from their end to their start.
+        /// </summary>
+        private HeizungsTeilstrecke[] SetzeFließrichtungDerSammelNetzwerke(HeizungsTeilstrecke[] teilstrecken)
+        {
+            var sammelMedien = _navigationsParameter.SubNetzwerkNavigationsParameter
+                .Select(p => p.NetworkNavigator).Where(n => n.IstSammelNetzwerkNavigator)
+                .OfType<NetworkNavigator>().SelectMany(n => n.BesuchbareMedien).ToArray();
+            foreach (var teilstrecke in teilstrecken.Where(ts => sammelMedien.Contains(ts.Medium)))
+            {
+                teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonEndeNachStart;
+                teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonEndeNachStart;
+            }
+
+            return teilstrecken;
         }
     }
 

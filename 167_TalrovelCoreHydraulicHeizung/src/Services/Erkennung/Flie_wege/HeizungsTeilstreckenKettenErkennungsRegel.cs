@@ -1,7 +1,7 @@
 namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Fließwege
 {
     using Talrovel.Common.Domaintypes.Hydraulik;
-    using Talrovel.Core.Hydraulic.Extensions;
+    using Talrovel.Core.Hydraulic.Teilstrecken.Extensions;
     using Talrovel.Core.Hydraulic.Services.FließwegErkennung;
     using Talrovel.Core.Hydraulic.Teilstrecken;
 
@@ -25,7 +25,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Fließwege
                 return true;
             }
 
-            return base.IstRücklaufTeilstrecke(teilstrecke);
+            // the heating media (HeizwasserRücklauf, ...) that the base's medium list does not hold
+            return teilstrecke.IstRücklaufTeilstrecke();
         }
 
         /// <summary>
@@ -47,7 +48,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Fließwege
                 return true;
             }
 
-            return base.IstVorlaufTeilstrecke(teilstrecke);
+            return !teilstrecke.IstRücklaufTeilstrecke();
         }
     }
 }

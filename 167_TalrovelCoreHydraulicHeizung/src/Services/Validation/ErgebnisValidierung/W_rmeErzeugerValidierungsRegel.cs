@@ -42,7 +42,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
       IHeizungsAuslegungsErgebnis heizungsAuslegungsErgebnis)
     {
       List<IMessage> messages = new List<IMessage>();
-      var groupedHeizungsFließwege = heizungsAuslegungsErgebnis.Fließwege.GroupBy(fw => fw.Teilstrecken.First().Bauteile.OfType<WärmeErzeuger>().Single());
+      // only the paths that start at a heat generator: a transfer point has no output of its own to check
+      var groupedHeizungsFließwege = heizungsAuslegungsErgebnis.Fließwege.Where(fw => fw.Teilstrecken.First().Bauteile.OfType<WärmeErzeuger>().Any()).GroupBy(fw => fw.Teilstrecken.First().Bauteile.OfType<WärmeErzeuger>().Single());
       foreach (IGrouping<WärmeErzeuger, IHeizungsFließweg> grouping in groupedHeizungsFließwege)
       {
         WärmeErzeuger wärmeErzeuger = grouping.Key;
@@ -65,7 +66,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
       IHeizungsAuslegungsErgebnis heizungsAuslegungsErgebnis)
     {
       List<IMessage> messages = new List<IMessage>();
-      var source = heizungsAuslegungsErgebnis.Fließwege.GroupBy(fw => fw.Teilstrecken.First().Bauteile.OfType<WärmeErzeuger>().Single());
+      var source = heizungsAuslegungsErgebnis.Fließwege.Where(fw => fw.Teilstrecken.First().Bauteile.OfType<WärmeErzeuger>().Any()).GroupBy(fw => fw.Teilstrecken.First().Bauteile.OfType<WärmeErzeuger>().Single());
       foreach (IGrouping<WärmeErzeuger, IHeizungsFließweg> grouping in source)
       {
         WärmeErzeuger wärmeErzeuger = grouping.Key;

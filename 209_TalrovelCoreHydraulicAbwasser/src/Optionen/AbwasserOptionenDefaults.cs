@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Common;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
@@ -149,7 +150,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
                     DefaultMaxZulässigeStauHöhe,
                     DefaultMaxZulässigeStauHöheAufFreiflächen, "Verkehrsfl.: Betonflächen",
                     Array.Empty<CustomAbflussbeiwert>(), null, 0d, 0d, 0d,
-                    Regenhäufigkeit.Fünfjährlich, Regenhäufigkeit.Fünfjährlich, Regenhäufigkeit.Fünfjährlich),
+                    Contracts.Regenhäufigkeit.Regenhäufigkeit5Jahre, Contracts.Regenhäufigkeit.Regenhäufigkeit5Jahre, Contracts.Regenhäufigkeit.Regenhäufigkeit5Jahre),
                 CreateAbwasserTeilstreckenOptionen(), DefaultNutzungsArtenFaktor, MinimalerFüllungsgrad,
             MaxDruckUnterschreitung, MaxDruckÜberschreitung, PositiverRestdruckUngünstigstenFließweg, false,
             AnlaufBedingungAlsRohrFilter, AnlaufBedingungDurchSimulation, RohrverjüngungInEinzelanschluss);

@@ -9,6 +9,9 @@ namespace Talrovel.Api.CalHydra
         ImportNetwork = 150,
         ExportResults = 160,
 
+        /// <summary>Closing the open project (no value of the gRPC protocol: only the program itself hides it).</summary>
+        CloseDocument = 170,
+
         ResetLayout = 210,
 
         ShowHelp = 510,

@@ -11,6 +11,10 @@ namespace Talrovel.Core.Calculation.Ui
         Analyse,
         Document,
         Simulate,
-        Label
+        Label,
+        Fließwege,
+        Raumbuch,
+        InPluben,
+        GrayOutAnalysis
     }
 }

@@ -26,6 +26,9 @@ namespace Talrovel.Api.Upw
 
         public UpwConnection[] Connections { get; }
 
-        public byte[] Data { get; }
+        public byte[] Data { get; private set; }
+
+        /// <summary>Replaces the component's data, e.g. after the calculation updated it.</summary>
+        public void SetData(byte[] data) => Data = data;
     }
 }

@@ -47,13 +47,8 @@ using Talrovel.Core.Dpni.Contracts.Ui;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Implementation.WasteWater;
 using Talrovel.Core.ProjectAndApplicationData.UI.Services;
-using Talrovel.Core.ProjectAndApplicationData.UI.Services.Ifc;
-using Talrovel.Core.ProjectAndApplicationData.UI.Services.Raumbuch;
-using Talrovel.Core.ProjectAndApplicationData.UI.Services.Raumbuch.Venues;
-using Talrovel.Core.ProjectAndApplicationData.UI.Stores;
-using Talrovel.Core.ProjectAndApplicationData.UI.WpfResources.GenericDataTemplateSelectors;
-using Talrovel.Core.Services;
 using Talrovel.Core.StartPage.Model;
+using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Core.Upw.CadApi;
 using Talrovel.Core.Upw.CadApi.Extensions;
 using Talrovel.Material.Articles.Contract.Model;
@@ -108,7 +103,7 @@ namespace CalHydra
         /// </summary>
         private IReadOnlyCollection<PlaneInfo> _availablePlaneInfos;
 
-        private ICalculationDocument _calculationDocument;
+        private Talrovel.Core.Calculation.Document.CalculationDocument _calculationDocument;
 
         private string _filename;
 
@@ -126,7 +121,7 @@ namespace CalHydra
         /// Changed only in OnPerspectiveChanged; ActivatePerspective just asks PerspectiveActivator
         /// to switch.
         /// </summary>
-        private PerspectiveType _selectedPerspective = PerspectiveType.Objekte;
+        private PerspectiveType _selectedPerspective = PerspectiveType.Edit;
 
         private PlaneInfo _selectedPlaneInfo;
 
@@ -247,7 +242,7 @@ namespace CalHydra
         /// <summary>
         /// Ruft das Kalkulationsdokument ab oder legt das Kalkulationsdokument fest.
         /// </summary>
-        public ICalculationDocument CalculationDocument
+        public Talrovel.Core.Calculation.Document.CalculationDocument CalculationDocument
         {
             get => _calculationDocument;
             set
@@ -293,7 +288,7 @@ namespace CalHydra
         /// <summary>
         /// Ruft ab, ob die Funktion "Fließwege" für das ausgewählte Gewerk verfügbar ist.
         /// </summary>
-        public bool CanSelectedFließwege => SelectedPerspective == PerspectiveType.Rohrnetz || SelectedPerspective == PerspectiveType.Fließwege;
+        public bool CanSelectedFließwege => SelectedPerspective == PerspectiveType.Calculate || SelectedPerspective == PerspectiveType.Fließwege;
 
         /// <summary>
         /// Ruft einen Befehl zum Suchen nach Updates ab.
@@ -318,7 +313,7 @@ namespace CalHydra
         /// <summary>
         /// Ruft ab, ob die bestehende Auswahl anhand des aktuellen Auswahlmodus erweitert werden soll.
         /// </summary>
-        public bool ExtendOldSelection => SelectedPerspective == PerspectiveType.Objekte && (IsPickAddActiveFunc() || Keyboard.Modifiers == ModifierKeys.Control);
+        public bool ExtendOldSelection => SelectedPerspective == PerspectiveType.Edit && (IsPickAddActiveFunc() || Keyboard.Modifiers == ModifierKeys.Control);
 
         /// <summary>
         /// Ruft den Dateinamen ab.
@@ -642,7 +637,7 @@ namespace CalHydra
             // and Fließwege; the rest are mapped by Convert. Example: {A: Hover, B: Selection}
             // gives {B: magenta} in Objekte and {A: orange, B: magenta} in Rohrnetz.
             HighlightedComponents = highlightedComponents
-                                    .Where(c => c.Value != HighlightType.Hover || CanSelectedFließwege)
+                                    .Where(c => c.Value != HighlightType.Level3 || CanSelectedFließwege)
                                     .ToDictionary(
                                         x => x.Key,
                                         x => Convert(x.Value));
@@ -976,10 +971,8 @@ namespace CalHydra
             // derivative, per-trade licence modes, material configurations and progress callback.
             AssortmentId assortmentId = ApplicationAssortment.Instance.AssortmentId;
             var connector = CalculationConnector.GetInstance(
-                assortmentId,
                 _calHydraLicense.InstallationInfo.GetDerivat(),
                 GetLicenseInformation(),
-                _calHydraLicense.AvailableMaterialConfigurations,
                 _signalProgressFunc);
 
             // Assigning the document rewires its events and rebuilds the planes; it must come
@@ -1059,10 +1052,10 @@ namespace CalHydra
         {
             switch (ht)
             {
-                case HighlightType.Hover: return Color.Orange.ToArgb();
-                case HighlightType.Relation: return Color.DodgerBlue.ToArgb();
-                case HighlightType.Selection: return Color.Magenta.ToArgb();
-                case HighlightType.Error: return Color.DarkGray.ToArgb();
+                case HighlightType.Level3: return Color.Orange.ToArgb();
+                case HighlightType.Level2: return Color.DodgerBlue.ToArgb();
+                case HighlightType.Level1: return Color.Magenta.ToArgb();
+                case HighlightType.GrayedOut: return Color.DarkGray.ToArgb();
                 default: throw new ArgumentOutOfRangeException(nameof(ht), ht, null);
             }
         }
@@ -1113,18 +1106,18 @@ namespace CalHydra
         /// <param name="e">Ereignisargumente.</param>
         private void _calculationDocument_FeatureAllowedRequest(object sender, FeatureAllowedEventArgs e)
         {
-            // A request for DpniFeatures.None is answered from the DruckrohrEntwässerung licence
-            // and UseMultiplePlotters from the Multikessel licence; both need FullLicense.
-            if (e.Feature == DpniFeatures.None)
+            // A request for DpniFeatures.PressurePipeCalculation is answered from the DruckrohrEntwässerung
+            // licence and MultiThermalGenerators from the Multikessel licence; both need a full licence.
+            if (e.Feature == DpniFeatures.PressurePipeCalculation)
             {
-                e.IsAllowed = _calHydraLicense.GetLicenseType(LicenseFeature.DruckrohrEntwässerung) == LicenseMode.FullLicense;
+                e.IsAllowed = _calHydraLicense.GetLicenseType(LicenseFeature.DruckrohrEntwässerung) == LicenseMode.Free;
                 return;
             }
 
             // Any other feature leaves e.IsAllowed as the sender set it.
-            if (e.Feature == DpniFeatures.UseMultiplePlotters)
+            if (e.Feature == DpniFeatures.MultiThermalGenerators)
             {
-                e.IsAllowed = _calHydraLicense.GetLicenseType(LicenseFeature.Multikessel) == LicenseMode.FullLicense;
+                e.IsAllowed = _calHydraLicense.GetLicenseType(LicenseFeature.Multikessel) == LicenseMode.Free;
             }
         }
 
@@ -1133,7 +1126,7 @@ namespace CalHydra
         /// </summary>
         private void _calculationDocument_RaumbuchAvailable(object sender, RaumbuchAvailableEventArgs e)
         {
-            e.RaumbuchAvailable = _calHydraLicense.GetLicenseType(LicenseFeature.Raumbuch) == LicenseMode.FullLicense;
+            e.RaumbuchAvailable = _calHydraLicense.GetLicenseType(LicenseFeature.Raumbuch) == LicenseMode.Free;
         }
 
         /// <summary>
@@ -1144,9 +1137,9 @@ namespace CalHydra
         {
             var licenseMode = new Dictionary<Trade, LicenseMode>
             {
-                { Trade.Tw, _calHydraLicense.GetLicenseType(LicenseFeature.Trinkwasser) },
-                { Trade.Sw, _calHydraLicense.GetLicenseType(LicenseFeature.Abwasser) },
-                { Trade.He, _calHydraLicense.GetLicenseType(LicenseFeature.Heizung) }
+                { Trade.PotableWater, _calHydraLicense.GetLicenseType(LicenseFeature.Trinkwasser) },
+                { Trade.WasteWater, _calHydraLicense.GetLicenseType(LicenseFeature.Abwasser) },
+                { Trade.Heating, _calHydraLicense.GetLicenseType(LicenseFeature.Heizung) }
             };
 
             return licenseMode;
@@ -1165,7 +1158,7 @@ namespace CalHydra
         /// </summary>
         private bool CanExportResult()
         {
-            return SelectedTrade != null && SelectedTrade.Dpni.ProjectState >= Talrovel.Core.Dpni.Contracts.ProjectState.Initial;
+            return SelectedTrade != null && SelectedTrade.Dpni.ProjectState >= Talrovel.Core.Dpni.Contracts.ProjectState.NodeModelSet;
         }
 
         /// <summary>
@@ -1363,10 +1356,8 @@ namespace CalHydra
             AssortmentId assortmentId = ApplicationAssortment.Instance.AssortmentId;
 
             var connector = CalculationConnector.GetInstance(
-                assortmentId,
                 _calHydraLicense.InstallationInfo.GetDerivat(),
                 GetLicenseInformation(),
-                _calHydraLicense.AvailableMaterialConfigurations,
                 _signalProgressFunc);
 
             CalculationDocument = connector.NewCalculationDocument(
@@ -1485,7 +1476,7 @@ namespace CalHydra
                 }
                 else
                 {
-                    ActivatePerspective(PerspectiveType.Objekte);
+                    ActivatePerspective(PerspectiveType.Edit);
                 }
             }
         }

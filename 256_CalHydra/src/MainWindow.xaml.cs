@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using CalHydra.Docking;
-using CalHydra.Msg;
 using CalHydra.Services;
 using Talrovel.Api.CalHydra;
 using Talrovel.Api.Upw;
@@ -17,7 +16,6 @@ using Talrovel.Common;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Utilities;
 using Talrovel.Common.ViewManagement;
-using Talrovel.Common.WpfTelerik.Converters;
 using Talrovel.Common.WpfTelerik.Dialogs;
 using Talrovel.Core.Calculation.Connector;
 using Talrovel.Core.Calculation.Contracts;
@@ -27,14 +25,13 @@ using Talrovel.Core.Calculation.Ui.Extensions;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Contracts.Ui;
 using Talrovel.Core.Dpni.Implementation.Shared;
-using Talrovel.Core.Dpni.Implementation.Upw.CadObjects;
 using Talrovel.Core.Hydraulic.ResultConverter;
 using Talrovel.Core.HaustechnikToolbar;
-using Talrovel.Core.ProjectAndApplicationData.UI.Extensions;
 using Talrovel.Core.StartPage.Model;
 using Talrovel.Raumbuch.Modell;
 using Talrovel.Ui.Wpf.Dialogs;
 using Talrovel.Ui.Wpf.Services;
+using Talrovel.Ui.Wpf.Commands;
 
 namespace CalHydra
 {
@@ -55,7 +52,7 @@ namespace CalHydra
         private RadToolViewManager _radToolViewManager;
 
         public bool ShuttingDownAutomationMode { get; set; }
-        public ZoomMode SelectedZoomMode { get; set; } = ZoomMode.All;
+        public ZoomMode SelectedZoomMode { get; set; } = ZoomMode.ZoomAndCenter;
         private MaterialConfigurationLogoProvider _logoProvider;
 
         public MainWindow(CalHydraLicense calHydraLicense, bool isRunningInIsRunningInAutomationMode)
@@ -120,7 +117,7 @@ namespace CalHydra
             {
                 if (!MainViewModel.UserAcceptedLicenses(_calHydraLicense, true))
                 {
-                    ((App)Application.Current).StopApplicationStartup(Properties.Resources.Startup_Die_Lizenzbedingungen_wurden_nicht_akzeptiert);
+                    ((CalHydraApp)Application.Current).StopApplicationStartup(Properties.Resources.Startup_Die_Lizenzbedingungen_wurden_nicht_akzeptiert);
                     // Startup has been stopped, so the toolbar and tool views must not be set up.
                     return;
                 }
@@ -185,7 +182,7 @@ namespace CalHydra
 
         public void PerspectiveChanged(PerspectiveType perspectiveType)
         {
-            UpwCadView.AllowCadSelection = perspectiveType != PerspectiveType.Auswertung;
+            UpwCadView.AllowCadSelection = perspectiveType != PerspectiveType.Analyse;
             ViewModel?.OnPerspectiveChanged(perspectiveType);
         }
 
@@ -222,12 +219,12 @@ namespace CalHydra
 
         public void HideMenuItemsInAutomationMode()
         {
-            SetMenuVisible(CalHydraMenuItem.New, false);
-            SetMenuVisible(CalHydraMenuItem.Open, false);
-            SetMenuVisible(CalHydraMenuItem.Save, false);
-            SetMenuVisible(CalHydraMenuItem.SaveAs, false);
-            SetMenuVisible(CalHydraMenuItem.Close, false);
-            SetMenuVisible(CalHydraMenuItem.Exit, false);
+            SetMenuVisible(CalHydraMenuItem.NewDocument, false);
+            SetMenuVisible(CalHydraMenuItem.OpenDocument, false);
+            SetMenuVisible(CalHydraMenuItem.SaveDocument, false);
+            SetMenuVisible(CalHydraMenuItem.SaveDocumentAs, false);
+            SetMenuVisible(CalHydraMenuItem.CloseDocument, false);
+            SetMenuVisible(CalHydraMenuItem.CloseCalHydra, false);
         }
 
         public void SetMenuVisible(CalHydraMenuItem menuItem, bool visible)
@@ -325,15 +322,15 @@ namespace CalHydra
         {
             var programDataPath = TalrovelInstallationInfo.GetProgramDataPath();
             _logoProvider = new MaterialConfigurationLogoProvider(programDataPath);
-            var tradeToActivate = ViewModel.CalculationDocument.UiSettings?.SelectedTrade;
+            var tradeToActivate = (ViewModel.CalculationDocument.UiSettings as Talrovel.Core.Calculation.Document.Persistence.UiSettings)?.SelectedTrade;
 
-            var pwContext = new PotableWaterContext(ViewModel.CalculationDocument, null, _radToolViewManager, this);
+            var pwContext = new PotableWaterContext(ViewModel.CalculationDocument, null, _radToolViewManager, this, null, null);
             pwContext.Activate += (s, ea) => OnTradeActivation(pwContext.Trade, pwContext);
 
-            var wwContext = new WasteWaterContext(ViewModel.CalculationDocument, null, _radToolViewManager, this);
+            var wwContext = new WasteWaterContext(ViewModel.CalculationDocument, null, _radToolViewManager, this, null, null);
             wwContext.Activate += (s, ea) => OnTradeActivation(wwContext.Trade, wwContext);
 
-            var htContext = new HeatingContext(ViewModel.CalculationDocument, null, _radToolViewManager, this);
+            var htContext = new HeatingContext(ViewModel.CalculationDocument, null, _radToolViewManager, this, null, null);
             htContext.Activate += (s, ea) => OnTradeActivation(htContext.Trade, htContext);
 
             ViewModel.PerspectiveActivator = p => ActivatePerspective(ViewModel.SelectedTrade, p);
@@ -385,7 +382,7 @@ namespace CalHydra
         {
             // Escape clears the component selection in the current perspective by selecting an
             // empty set.
-            if (e.Key == Key.Escape) ViewModel?.DpniUi.GetSelectionObject(ViewModel.SelectedPerspective)?.SelectComponents(Enumerable.Empty<string>(), DpniSelectionMode.New, false);
+            if (e.Key == Key.Escape) ViewModel?.DpniUi.GetSelectionObject(ViewModel.SelectedPerspective)?.SelectComponents(Enumerable.Empty<string>(), DpniSelectionMode.Component, false);
         }
 
         private void MainWindow_OnClosing(object sender, CancelEventArgs e)
@@ -453,7 +450,7 @@ namespace CalHydra
             if (ViewModel?.SelectedPerspective == PerspectiveType.InPluben && handles.Length > 1) return;
             // Raumbuch replaces the selection. Otherwise, Fließweg mode is used when flow paths
             // can be selected, and a new selection is made when they cannot.
-            var selectionMode = ViewModel?.SelectedPerspective == PerspectiveType.Raumbuch ? DpniSelectionMode.Replace : (ViewModel?.CanSelectedFließwege ?? false) ? DpniSelectionMode.Fließweg : DpniSelectionMode.New;
+            var selectionMode = ViewModel?.SelectedPerspective == PerspectiveType.Raumbuch ? DpniSelectionMode.Component : (ViewModel?.CanSelectedFließwege ?? false) ? DpniSelectionMode.Flowpath : DpniSelectionMode.Component;
             selectedComponentParameterView?.SelectComponents(handles, selectionMode, ViewModel?.ExtendOldSelection ?? false);
         }
 
@@ -462,11 +459,11 @@ namespace CalHydra
             switch (dpniTradeItem.Trade)
             {
                 case Trade.PotableWater:
-                    return _calHydraLicense.GetLicenseType(LicenseFeature.Trinkwasser) == LicenseMode.Premium;
+                    return _calHydraLicense.GetLicenseType(LicenseFeature.Trinkwasser) == LicenseMode.Free;
                 case Trade.WasteWater:
-                    return _calHydraLicense.GetLicenseType(LicenseFeature.Abwasser) == LicenseMode.Premium;
+                    return _calHydraLicense.GetLicenseType(LicenseFeature.Abwasser) == LicenseMode.Free;
                 case Trade.Heating:
-                    return _calHydraLicense.GetLicenseType(LicenseFeature.Heizung) == LicenseMode.Premium;
+                    return _calHydraLicense.GetLicenseType(LicenseFeature.Heizung) == LicenseMode.Free;
                 default:
                     return false;
             }

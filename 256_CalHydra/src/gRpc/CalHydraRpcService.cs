@@ -33,7 +33,7 @@ namespace CalHydra.gRpc
         private MainWindow _mainWindow;
         private MessageForwarderWorker _messageForwarderWorker;
 
-        private App App => (App)Application.Current;
+        private CalHydraApp App => (CalHydraApp)Application.Current;
 
         /// <summary>
         /// Serialization runs on the gRPC thread. Only the trade switch and reading OuterXml are
@@ -103,7 +103,7 @@ namespace CalHydra.gRpc
 
         public override Task<StringMessage> GetProjectName(Empty request, ServerCallContext context)
         {
-            var name = _mainViewModel?.Filename;
+            var name = _mainViewModel?.Filename ?? string.Empty;
             return Task.FromResult(new StringMessage {Value = name});
         }
 
@@ -262,7 +262,7 @@ namespace CalHydra.gRpc
         public override Task<State> SetMenuVisible(MenuItemMessage request, ServerCallContext context)
         {
             var item = request.Menuitem;
-            return InvokeAsync(() => _mainWindow.SetMenuVisible(item, request.Visible));
+            return InvokeAsync(() => _mainWindow.SetMenuVisible((Talrovel.Api.CalHydra.CalHydraMenuItem)item, request.Visible));
         }
 
         public override Task<State> Show(Empty request, ServerCallContext context)

@@ -226,6 +226,9 @@ namespace Telerik.Windows.Controls
 
         public object Title { get; set; }
 
+        /// <summary>Takes the pane out of its pane group, e.g. to dock it elsewhere.</summary>
+        public void RemoveFromParent() => (Parent as RadPaneGroup)?.RemovePane(this);
+
         public bool IsHidden
         {
             get => (bool)GetValue(IsHiddenProperty);

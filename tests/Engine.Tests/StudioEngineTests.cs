@@ -8,7 +8,9 @@ using Microsoft.Practices.Unity;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Services;
+using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Licensing;
+using Talrovel.Studio.Engine.Services;
 using Talrovel.Studio.Engine.PluginModel;
 using Talrovel.Studio.Engine.Services.Licensing;
 using Xunit;
@@ -89,6 +91,38 @@ namespace Engine.Tests
             Assert.Null(factory.TryCreateBauteil("LEER", "Leer"));
             Assert.Null(factory.TryCreateBauteil("FEHLT", "Fehlt"));
             Assert.Throws<InvalidOperationException>(() => factory.CreateBauteil("LEER", "Leer"));
+        }
+    }
+
+    public class HelpContentProviderTests
+    {
+        [Fact]
+        public void Hilfe_eines_Befehls_kommt_aus_seiner_Dita_Seite_ohne_Seite_die_Standardseite()
+        {
+            // The help folder as the program ships it, with one command page added.
+            var help = Path.Combine(Path.GetTempPath(), "EngineTestsHilfe" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(help);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_Help")))
+            {
+                File.Copy(file, Path.Combine(help, Path.GetFileName(file)));
+            }
+
+            File.WriteAllText(Path.Combine(help, "MakroSchritt.dita"),
+                "<task><title>Makroschritt</title><shortdesc>Ein Schritt.</shortdesc><taskbody><context><image href=\"../CommandIcons/MakroSchritt.png\" /></context></taskbody></task>");
+            var provider = new HelpContentProvider(Moq.Mock.Of<IApplicationFolders>(f => f.HelpFileDirectory == help));
+            try
+            {
+                var html = provider.GetCommandHelpText("MakroSchritt");
+
+                Assert.Contains("<h1>Makroschritt</h1>", html);
+                Assert.Contains("<img src=\"http://localResources/CommandIcons/MakroSchritt.png\"", html);
+                Assert.Contains("href=\"http://localResources/_Help/commonltr.css\"", html);
+                Assert.Contains("<h1>Keine Hilfe vorhanden</h1>", provider.GetCommandHelpText("GibtEsNicht"));
+            }
+            finally
+            {
+                Directory.Delete(help, true);
+            }
         }
     }
 

@@ -255,6 +255,12 @@ namespace Talrovel.Studio.Engine.CommandModel
         public IStatusBar StatusBar { get; set; }
 
         /// <summary>
+        /// Nimmt das Kommando in ein Makro auf, solange eine Aufnahme läuft.
+        /// </summary>
+        [Microsoft.Practices.Unity.Dependency]
+        public Macro.MacroRecorder MacroRecorder { get; set; }
+
+        /// <summary>
         /// Einstellung, die aussagt, dass ein Offizieller Busyindikator angezeigt wird.
         /// </summary>
         public bool ShowProgressIndicator { get; set; }
@@ -406,6 +412,8 @@ namespace Talrovel.Studio.Engine.CommandModel
                                 // Commit is reached only if execution did not throw. Otherwise the
                                 // transaction is just disposed.
                                 transaction.CommitTransaction();
+                                // Only commands that ran through are recorded into a macro.
+                                MacroRecorder?.Record(this);
                             }
                         }
                         catch (Exception)

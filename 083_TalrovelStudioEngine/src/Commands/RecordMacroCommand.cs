@@ -1,28 +1,30 @@
 namespace Talrovel.Studio.Engine.Commands
 {
     using Talrovel.Studio.Engine.CommandModel;
-    using Talrovel.Studio.Engine.DI;
     using Talrovel.Studio.Engine.Macro;
     using Talrovel.Studio.Services;
-    using Talrovel.Studio.CommandModel;
 
     [CommandRegistration("RecordMacro")]
     public class RecordMacroCommand : StudioCommand
     {
+        private readonly IProjectServices _projectServices;
+        private readonly MacroRecorder _macroRecorder;
+
         #region Properties: Public
 
-        public string Parameter
-        {
-            get { return base.Parameter; }
-            set { base.Parameter = value; }
-        }
+        /// <summary>
+        /// Name des Makros, unter dem die Aufnahme beim Beenden gespeichert wird.
+        /// </summary>
+        public string Parameter { get; set; }
 
         #endregion
 
         #region Methods: Constructors
 
-        public RecordMacroCommand(IProjectServices projectServices)
+        public RecordMacroCommand(IProjectServices projectServices, MacroRecorder macroRecorder)
         {
+            _projectServices = projectServices;
+            _macroRecorder = macroRecorder;
         }
 
         #endregion Methods: Constructors
@@ -32,16 +34,32 @@ namespace Talrovel.Studio.Engine.Commands
 
         public override void ExecuteNonInteractive()
         { 
- 
-                 }
+            // Der erste Aufruf startet die Aufnahme, der nächste beendet sie und speichert das Makro.
+            if (!_macroRecorder.IsRecording)
+            {
+                _macroRecorder.Start();
+                return;
+            }
+
+            _macroRecorder.Stop(MacroRecorder.GetMacroFileName(_projectServices, Parameter));
+        }
 
         #endregion
 
-        public override void GetUserInput(ref bool cancel)
+        public override bool GetUserInput()
         {
-            // single mode command
+            if (_macroRecorder.IsRecording)
+            {
+                Parameter = GetCommandArgs(1, "Name des Makros:");
+                if (string.IsNullOrEmpty(Parameter))
+                {
+                    return false;
+                }
+            }
+
+            // single mode command: it is never recorded itself
             ExecuteNonInteractive();
-            cancel = true;
+            return false;
         }
 
         #endregion Methods: OnExecute
@@ -50,7 +68,7 @@ namespace Talrovel.Studio.Engine.Commands
 
         public override string ToCommandString()
         {
-            return ToDisplayString();
+            return ToString();
         }
 
         #endregion Methods: Non-Public

@@ -2,13 +2,13 @@ namespace Talrovel.Studio.Engine.Commands
 {
     #region Using Directives
 
-
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
     using Talrovel.Common.UiServices.StandardDialogs;
     using Talrovel.Studio.Engine.CommandModel;
-    using Talrovel.Studio.Engine.DI;
-    using Talrovel.Studio.Engine.DocumentModel;
-    using Talrovel.Studio.Engine.Logging;
-    using Talrovel.Studio.Engine.ViewModels.StandardDialogs;
+    using Talrovel.Studio.Engine.Macro;
     using Talrovel.Studio.Services;
 
     #endregion
@@ -16,20 +16,21 @@ namespace Talrovel.Studio.Engine.Commands
     [CommandRegistration("RunMakro")]
     public class RunMacroCommand : StudioCommand
     {
+        private readonly IProjectServices _projectServices;
+        private readonly ISelectionDialog _comboBoxSelection;
+
         #region Properties: Public
 
-        public string MacroFileName
-        {
-            get { return Parameter; }
-            set { Parameter = value; }
-        }
+        public string MacroFileName { get; set; }
 
         #endregion Properties: Public
 
         #region Methods: Constructors
 
-        public RunMacroCommand(IProjectServices projectServices, IComboBoxSelection comboBoxSelection)
+        public RunMacroCommand(IProjectServices projectServices, ISelectionDialog comboBoxSelection)
         {
+            _projectServices = projectServices;
+            _comboBoxSelection = comboBoxSelection;
         }
 
         #endregion Methods: Constructors
@@ -40,14 +41,35 @@ namespace Talrovel.Studio.Engine.Commands
             return true;
         }
         
-        public override void GetUserInput(ref bool cancel)
+        public override bool GetUserInput()
         {
- 
+            MacroFileName = GetMacroFileName();
+            return MacroFileName != null;
         }
 
         public override void ExecuteNonInteractive()
         {
-  
+            // All lines are resolved before the first command runs, so a macro with an unknown command runs none.
+            var commands = new List<StudioCommand>();
+            foreach (var line in File.ReadAllLines(MacroFileName))
+            {
+                if (string.IsNullOrWhiteSpace(line) || line.Trim().StartsWith("//"))
+                {
+                    continue;
+                }
+
+                commands.Add(CommandInterpreter.ResolveCommand(line.Trim()) ?? throw new NotImplementedException("Der Befehl '" + line + "' existiert nicht."));
+            }
+
+            if (commands.Count == 0)
+            {
+                return;
+            }
+
+            // The commands wait in the queue behind this command and run one after the other once it has ended.
+            CommandInterpreter.IsExecutingScript = true;
+            commands.Last().TerminationAction = () => CommandInterpreter.IsExecutingScript = false;
+            commands.ForEach(CommandInterpreter.AddToCommandQueue);
         }
 
         #endregion Methods: OnExecute
@@ -59,7 +81,15 @@ namespace Talrovel.Studio.Engine.Commands
         /// </summary>
         public string GetMacroFileName()
         {
-            return null;
+            var macroName = GetCommandArgs(1);
+            if (macroName == null && _projectServices.ActiveProject != null)
+            {
+                // Without a name the user picks one of the macros in the active project's folder.
+                macroName = _comboBoxSelection.SelectSingle(Directory.GetFiles(_projectServices.ActiveProject.ProjectPath, "*" + MacroRecorder.MacroFileExtension),
+                                                            "Makro ausführen", comboBoxHeader: "Bitte wählen Sie das auszuführende Makro:");
+            }
+
+            return macroName == null ? null : MacroRecorder.GetMacroFileName(_projectServices, macroName);
         }
 
         #endregion Methods: Non-Public

@@ -601,6 +601,7 @@ namespace Talrovel.Studio
 
             // Kommandointerpreter
             unityContainer.RegisterType<ICommandInterpreter, CommandInterpreter>(new ContainerControlledLifetimeManager());
+            unityContainer.RegisterType<Talrovel.Studio.Engine.Macro.MacroRecorder>(new ContainerControlledLifetimeManager());
             unityContainer.RegisterInstance<IContextMenueRegistry>(new ContextMenueRegistry(unityContainer));
 
             // Anwendungsdaten

@@ -2,6 +2,7 @@ using System;
 
 // The engine's own commands, quick fixes and tool views are found through this mark.
 [assembly: Talrovel.Studio.TalrovelAssembly]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Engine.Tests")]
 
 namespace Talrovel.Studio
 {

@@ -38,17 +38,17 @@ namespace Heating.Tests
     /// </summary>
     public class HeizungsRechenkernAuslegungTests
     {
-        private static readonly HeizungsSystemTemperaturOptionen Temperaturen = new HeizungsSystemTemperaturOptionen(
+        internal static readonly HeizungsSystemTemperaturOptionen Temperaturen = new HeizungsSystemTemperaturOptionen(
             Temperatur.FromGradC(70), Temperatur.FromGradC(50), Temperatur.FromGradC(55), Temperatur.FromGradC(45),
             Temperatur.FromGradC(6), Temperatur.FromGradC(12), Temperatur.FromGradC(8), Temperatur.FromGradC(14));
 
-        private static void Rohr(TestNetzwerk netz, Medium medium, double x1, double y1, double z1, double x2, double y2, double z2)
+        internal static void Rohr(TestNetzwerk netz, Medium medium, double x1, double y1, double z1, double x2, double y2, double z2)
         {
             var rohr = new PipeSegment { Medium = medium };
             netz.AddObject(rohr, new PointWithMedium(x1, y1, z1, medium), new PointWithMedium(x2, y2, z2, medium));
         }
 
-        private static void Heizkörper(TestNetzwerk netz, double x, double y, double kW)
+        internal static void Heizkörper(TestNetzwerk netz, double x, double y, double kW)
         {
             var heizkörper = new HeizKörper();
             heizkörper.Merkmale.Leistung = Leistung.FromKW(kW);
@@ -73,7 +73,7 @@ namespace Heating.Tests
         // one steel pipe series DN 10 to 40; its links are what the pipe series finder hands the sizing
         private static readonly (int Dn, double Di)[] Rohrreihe = { (10, 12.5), (15, 16.0), (20, 21.6), (25, 27.2), (32, 35.9), (40, 41.8) };
 
-        private static IProductData ProductData(out RohrOptions rohrOptions)
+        internal static IProductData ProductData(out RohrOptions rohrOptions)
         {
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
             var links = new List<DatanormLink>();
@@ -98,7 +98,7 @@ namespace Heating.Tests
         }
 
         // the test product data hold no tees: the tee lookup reports it, as it does for a missing product
-        private static IProductServices ProductServices()
+        internal static IProductServices ProductServices()
         {
             var verzweigungen = new Mock<IVerzweigungsBauteilProduktErmittlungsService>();
             verzweigungen.Setup(v => v.GetProdukt<IVerzweigungMit3AnschlüssenProdukt>(It.IsAny<VerzweigungsBauteilTyp>(), It.IsAny<IGeometrieAnschlussDaten>(), It.IsAny<IGeometrieAnschlussDaten>(),

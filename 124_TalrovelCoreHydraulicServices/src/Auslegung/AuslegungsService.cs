@@ -122,8 +122,9 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
                         teilstreckenModell.ErsterSchwerwiegenderFehler = schwerwiegenderNetzwerkFehler;
                     }
                     
-                } catch (TalrovelException exc) {
-                    // Domain exceptions become messages. The method may then return null, or a
+                } catch (Exception exc) when (exc is TalrovelException || exc is Talrovel.Common.Exceptions.TalrovelException && exc is not Exceptions.FatalServiceException) {
+                    // Domain exceptions (118's or 232's TalrovelException) become messages; a
+                    // FatalServiceException passes on as before. The method may then return null, or a
                     // partly built model.
                     HandleException(exc);
                 }

@@ -173,19 +173,20 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             }
         }
 
+        // The return media of both medium lists: the heating return (HeizwasserRücklauf, ...) stands only in Teilstrecken.Extensions.
         protected virtual bool IstRücklaufTeilstrecke(Teilstrecke teilstrecke)
         {
-            return teilstrecke.IstRücklaufTeilstrecke();
+            return teilstrecke.IstRücklaufTeilstrecke() || Teilstrecken.Extensions.TeilstreckenExtensions.IstRücklaufTeilstrecke(teilstrecke);
         }
 
         protected virtual bool IstReineRücklaufTeilstrecke(Teilstrecke teilstrecke)
         {
-            return teilstrecke.IstRücklaufTeilstrecke();
+            return teilstrecke.IstRücklaufTeilstrecke() || Teilstrecken.Extensions.TeilstreckenExtensions.IstRücklaufTeilstrecke(teilstrecke);
         }
 
         protected virtual bool IstVorlaufTeilstrecke(Teilstrecke teilstrecke)
         {
-            return !teilstrecke.IstRücklaufTeilstrecke();
+            return !teilstrecke.IstRücklaufTeilstrecke() && !Teilstrecken.Extensions.TeilstreckenExtensions.IstRücklaufTeilstrecke(teilstrecke);
         }
 
         private void OnRücklaufTeilstreckenBesuch( // Validierung

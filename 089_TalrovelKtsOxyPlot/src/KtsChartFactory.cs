@@ -24,6 +24,12 @@ namespace Talrovel.Kts.OxyPlot
             return Render(plotModel, width, height);
         }
 
+        public AnyBitmap GetBedarfsprofilBitmap(Talrovel.KTS.Services.Bedarfsermittlung.Bedarfsprofil bedarfsprofil, int width, int height, CultureInfo cultureInfo)
+        {
+            var plotModel = BedarfsprofilPlotModelFactory.CreateBedarfsProfilPlotModel(bedarfsprofil, cultureInfo);
+            return Render(plotModel, width, height);
+        }
+
         /// <summary>
         /// The pump image is handed to the pump-curve factory together with the result.
         /// </summary>

@@ -42,7 +42,7 @@ namespace Kts.Tests
         private static readonly DatanormLink BoxLink = new DatanormLink("TAL", "9152000200");
         private static readonly DatanormLink TankLink = new DatanormLink("TAL", "9400001000");
 
-        private static IProductData CreateProductData(params int[] nennweiten)
+        internal static IProductData CreateProductData(params int[] nennweiten)
         {
             var links = new List<ProduktfolgeItem>();
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
@@ -65,7 +65,7 @@ namespace Kts.Tests
             return productData.Object;
         }
 
-        private static KtsBaugruppe CreateBaugruppe(double preisThermoBox = 4000)
+        internal static KtsBaugruppe CreateBaugruppe(double preisThermoBox = 4000)
         {
             // Primary loss of the station: 150 hPa at 1 l/s, rising with the square of the flow.
             var druckverlust = new Mock<INennweitenUnabhängigerKennlinienDruckverlust>();
@@ -92,7 +92,7 @@ namespace Kts.Tests
             return new KtsBaugruppe(new WärmeErzeuger { Leistung = Leistung.FromKW(40) }, thermoTank, thermoBox);
         }
 
-        private static BerechnungsOptionen CreateOptionen()
+        internal static BerechnungsOptionen CreateOptionen()
         {
             var optionen = new BerechnungsOptionen { LeistungWärmeErzeuger = Leistung.FromKW(40) };
             optionen.ThermoBoxOptionen.TemperaturPWC = Temperatur.FromGradC(10);
@@ -107,7 +107,7 @@ namespace Kts.Tests
             return optionen;
         }
 
-        private static KtsBerechnungsService CreateService(IProductData productData)
+        internal static KtsBerechnungsService CreateService(IProductData productData)
         {
             var wt = new WärmetauscherBerechnungNachTelviroService();
             return new KtsBerechnungsService(new ThermoboxBerechnung(wt), new ThermoboxHydraulikBerechnungsService(productData),

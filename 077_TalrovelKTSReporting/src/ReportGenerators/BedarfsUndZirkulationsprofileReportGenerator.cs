@@ -5,11 +5,9 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Printing.Contracts.UniversalReportModel;
-using Talrovel.KTS.Contracts.Options;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.Services.Bedarfsermittlung.Din4708;
+using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using IronSoftware.Drawing;
 
 namespace Talrovel.KTS.Reporting.ReportGenerators

@@ -4,7 +4,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Printing.Contracts.UniversalReportModel;
-using Talrovel.KTS.Contracts.Options;
+using Talrovel.KTS.Services.Berechnung;
 
 namespace Talrovel.KTS.Reporting.ReportGenerators
 {

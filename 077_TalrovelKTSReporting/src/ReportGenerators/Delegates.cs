@@ -1,4 +1,4 @@
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using IronSoftware.Drawing;
 
 namespace Talrovel.KTS.Reporting.ReportGenerators;

@@ -5,15 +5,14 @@ using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.ProjectData.Model;
 using Talrovel.KTS.Contracts;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Contracts.Result;
+using Talrovel.KTS.ObjectModel;
 using Talrovel.KTS.Extensions;
 using Talrovel.KTS.Reporting.ReportModels;
 using Talrovel.KTS.Reporting.ReportOptions;
 using Talrovel.KTS.Services.Visualization.Baugruppe;
-using Talrovel.KTS.ViewModels;
 using Talrovel.Kts.OxyPlot;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using IronSoftware.Drawing;
@@ -31,7 +30,7 @@ public class KtsReportGenerator
     private readonly Func<DatanormLink, AnyBitmap> _tryGetImage;
     private readonly IProductFactory _productFactory;
     private readonly Func<Bedarfsprofil, CultureInfo, PlotModel> _createBedarfsProfilPlotModel;
-    private readonly Func<Talrovel.KTS.Contracts.Options.Bedarfsermittlung.ZirkulationsProfil, CultureInfo, PlotModel> _createZirkulationsProfilPlotModel;
+    private readonly Func<Talrovel.KTS.Services.Bedarfsermittlung.ZirkulationsProfil, CultureInfo, PlotModel> _createZirkulationsProfilPlotModel;
     private readonly Func<BerechnungsErgebnis, AnyBitmap, PlotModel> _createPumpenKennliniePlotModel;
     private readonly Func<BerechnungsErgebnis, PlotModel> _createSummenliniePlotModel;
     private readonly bool _bitmapsErzeugen;
@@ -44,7 +43,7 @@ public class KtsReportGenerator
         Func<DatanormLink, AnyBitmap> tryGetImage,
         IProductFactory productFactory,
         Func<Bedarfsprofil, CultureInfo, PlotModel> createBedarfsProfilPlotModel = null,
-        Func<Talrovel.KTS.Contracts.Options.Bedarfsermittlung.ZirkulationsProfil, CultureInfo, PlotModel> createZirkulationsProfilPlotModel = null,
+        Func<Talrovel.KTS.Services.Bedarfsermittlung.ZirkulationsProfil, CultureInfo, PlotModel> createZirkulationsProfilPlotModel = null,
         Func<BerechnungsErgebnis, AnyBitmap, PlotModel> createPumpenKennliniePlotModel = null,
         Func<BerechnungsErgebnis, PlotModel> createSummenliniePlotModel = null,
         bool bitmapsErzeugen = true,
@@ -75,25 +74,18 @@ public class KtsReportGenerator
         
         var bedarfsprofile = berechnungsOptionen.VerbrauchsProfile;
         
-        var heizungskreiseReportGenerator = new HeizungskreiseReportGenerator();
-
         var berechungsVorgabenReportGenerator = new BerechnugsVorgabenReportGenerator(berechnungsOptionen);
 
         var tables = new List<Table>
         {
             bedarfsUndZirkulationsprofileReportGenerator.GenerateBedarfsprofileAusZusätzlichenEntnahmenTable(bedarfsprofile.OfType<BedarfsprofilZusätzlicheEntnahmen>()),
-            bedarfsUndZirkulationsprofileReportGenerator.GenerateBedarfsprofileNachDin4708Table(bedarfsprofile.OfType<Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708.BedarfsprofilNachDin4708Adapter>()),
+            bedarfsUndZirkulationsprofileReportGenerator.GenerateBedarfsprofileNachDin4708Table(bedarfsprofile.OfType<Talrovel.KTS.Services.Bedarfsermittlung.Din4708.BedarfsprofilNachDin4708Adapter>()),
             bedarfsUndZirkulationsprofileReportGenerator.GenerateSonderprofileTable(bedarfsprofile.OfType<SonderBedarfsprofil>()),
             bedarfsUndZirkulationsprofileReportGenerator.GenerateBedarfsprofileNachReferenzobjektTable(bedarfsprofile.OfType<ReferenzBedarfsprofil>()),
             bedarfsUndZirkulationsprofileReportGenerator.GenerateZirkulationsProfileTable(berechnungsOptionen.ZirkulationsProfil),
             berechungsVorgabenReportGenerator.GenerateBerechnungsvorgabenTable(),            
             pumpenauslegungReportGenerator.GeneratePumpenauslegungTable(),
-            
-            heizungskreiseReportGenerator.GenerateHeizungskreisTable(berechnungsErgebnis),
-            heizungskreiseReportGenerator.GeneratePrimärkreisTable(berechnungsErgebnis),
-            heizungskreiseReportGenerator.GenerateSekundärkreisTable(berechnungsErgebnis),
-            
-            ProjektÜbersichtReportGenerator.GenerateProjektÜbersichtTable(_ktsImageGenerator, berechnungsErgebnis, _tryGetRalmeriaArticleUrl, _bitmapsErzeugen),
+
             ThermoTankReportGenerator.GenerateThermoTankTable(berechnungsErgebnis.KtsBaugruppe.ThermoTank, this.ThermoTankImageGetter, _cultureInfo),
             
             SummenlinieReportGenerator.GenerateSummenlinieTable(berechnungsErgebnis),
@@ -161,7 +153,7 @@ public class KtsReportGenerator
         return new KtsChartFactory().GetBedarfsprofilBitmap(bedarfsprofil, 2000, 1000, _cultureInfo);
     }
 
-    private AnyBitmap? ZirkulationsprofilImageGetter(Talrovel.KTS.Contracts.Options.Bedarfsermittlung.ZirkulationsProfil zirkulationsProfil, CultureInfo cultureInfo)
+    private AnyBitmap? ZirkulationsprofilImageGetter(Talrovel.KTS.Services.Bedarfsermittlung.ZirkulationsProfil zirkulationsProfil, CultureInfo cultureInfo)
     {
         if (!_bitmapsErzeugen)
         {
@@ -175,14 +167,13 @@ public class KtsReportGenerator
         return new KtsChartFactory().GetBedarfsprofilBitmap(zirkulationsProfil, 2000, 1000, _cultureInfo);
     }
 
-    private AnyBitmap? ThermoTankImageGetter(IThermoTank thermoTank)
+    private AnyBitmap? ThermoTankImageGetter(ThermoTank thermoTank)
     {
         if (!_bitmapsErzeugen)
         {
             return null;
         }
-        var thermoTankVisualizationViewModel = new ThermotankVisualizationViewModel(new Services.Visualization.Thermotank.ThermoTankImageGenerator(_cultureInfo));
-        return ThermoTankImageGenerator.GenerateThermoTankImage(thermoTankVisualizationViewModel, thermoTank);
+        return new Services.Visualization.Thermotank.ThermoTankImageGenerator().CreateBitmap(thermoTank);
     }
     
     private AnyBitmap? ErzeugePumpenKennlinie(BerechnungsErgebnis berechnungsErgebnis)
@@ -206,7 +197,7 @@ public class KtsReportGenerator
         {
             return null;
         }
-        return _selectedBerechnungsErgebnis.GetPreviewImage();
+        return _selectedBerechnungsErgebnis.PreviewImage;
     }
 
     private AnyBitmap? GenerateSummenlinienImage(BerechnungsErgebnis berechnungsErgebnis)

@@ -65,8 +65,8 @@ internal class PumpenauslegungReportGenerator
         var record = new Record(
             new Field("Volumenstrom", typeof(Volumenstrom), _berechnungsErgebnis?.PrimärkreisBetriebspunktVollePumpenleistung.Volumenstrom),
             new Field("GesamtDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.PrimärkreisBetriebspunktVollePumpenleistung.DruckVerlust),
-            new Field("GeraetDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.GeräteDruckVerlustVollePumpenleistung),
-            new Field("RohrnetzDruckVerlust", typeof(DruckVerlust), _berechnungsErgebnis?.PrimärkreisBetriebspunktVollePumpenleistung.DruckVerlust - _berechnungsErgebnis?.GeräteDruckVerlustVollePumpenleistung));
+            new Field("GeraetDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.GeraeteKennlinie.GetDruckVerlust(_berechnungsErgebnis.PrimärkreisBetriebspunktVollePumpenleistung.Volumenstrom)),
+            new Field("RohrnetzDruckVerlust", typeof(DruckVerlust), _berechnungsErgebnis?.PrimärkreisBetriebspunktVollePumpenleistung.DruckVerlust - _berechnungsErgebnis?.GeraeteKennlinie.GetDruckVerlust(_berechnungsErgebnis.PrimärkreisBetriebspunktVollePumpenleistung.Volumenstrom)));
 
         return record;
     }
@@ -76,8 +76,8 @@ internal class PumpenauslegungReportGenerator
         var record = new Record(
             new Field("Volumenstrom", typeof(Volumenstrom), auslegungsPrimärkreisBetriebspunkt?.Volumenstrom),
             new Field("GesamtDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.AuslegungsPrimärkreisBetriebspunkt.DruckVerlust),
-            new Field("GeraetDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.GeräteDruckVerlustBetriebspunkt),
-            new Field("RohrnetzDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.AuslegungsPrimärkreisBetriebspunkt.DruckVerlust - _berechnungsErgebnis?.GeräteDruckVerlustBetriebspunkt));
+            new Field("GeraetDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.GeraeteKennlinie.GetDruckVerlust(_berechnungsErgebnis.AuslegungsPrimärkreisBetriebspunkt.Volumenstrom)),
+            new Field("RohrnetzDruckverlust", typeof(DruckVerlust), _berechnungsErgebnis?.AuslegungsPrimärkreisBetriebspunkt.DruckVerlust - _berechnungsErgebnis?.GeraeteKennlinie.GetDruckVerlust(_berechnungsErgebnis.AuslegungsPrimärkreisBetriebspunkt.Volumenstrom)));
 
 
         return record;

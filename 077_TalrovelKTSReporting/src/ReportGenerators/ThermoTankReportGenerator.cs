@@ -1,17 +1,16 @@
 using System.Collections.Generic;
-using Talrovel.KTS.Contracts.Result;
+using Talrovel.KTS.ObjectModel;
 using Talrovel.Printing.Contracts.UniversalReportModel;
-using Talrovel.KTS.ViewModels;
 using IronSoftware.Drawing;
 using Talrovel.Common.Domaintypes.Geometrie;
 
 namespace Talrovel.KTS.Reporting.ReportGenerators;
 
-public delegate AnyBitmap ThermoTankImageGetter(IThermoTank thermoTank);
+public delegate AnyBitmap ThermoTankImageGetter(ThermoTank thermoTank);
 
 internal static class ThermoTankReportGenerator
 {
-    internal static Table GenerateThermoTankTable(IThermoTank thermoTank, ThermoTankImageGetter? thermoTankImageGetter, System.Globalization.CultureInfo cultureInfo)
+    internal static Table GenerateThermoTankTable(ThermoTank thermoTank, ThermoTankImageGetter? thermoTankImageGetter, System.Globalization.CultureInfo cultureInfo)
     {
         var record = GenerateThermoTankRecord(thermoTank, thermoTankImageGetter);
 
@@ -22,7 +21,7 @@ internal static class ThermoTankReportGenerator
         return table;
     }
 
-    private static Record GenerateThermoTankRecord(IThermoTank? thermoTank, ThermoTankImageGetter? thermoTankImageGetter)
+    private static Record GenerateThermoTankRecord(ThermoTank? thermoTank, ThermoTankImageGetter? thermoTankImageGetter)
     {
         var thermoTankImage = thermoTank is not null && thermoTankImageGetter is not null
             ? thermoTankImageGetter(thermoTank)
@@ -39,8 +38,8 @@ internal static class ThermoTankReportGenerator
             new Field("Kippmaß", typeof(Länge), thermoTank?.Kippmass),
             new Field("Durchmesser", typeof(Durchmesser), thermoTank?.Durchmesser),
             new Field("KlöpperbodenVolumen", typeof(Volumen), thermoTank?.KlöpperbodenVolumen),
-            new Field("FühlerAbstandT04", typeof(Länge), thermoTank?.AbstandTF05),
-            new Field("FühlerAbstandT05", typeof(Länge), thermoTank?.AbstandTF04),
+            new Field("FühlerAbstandT04", typeof(Länge), thermoTank?.AbstandTF04),
+            new Field("FühlerAbstandT05", typeof(Länge), thermoTank?.AbstandTF05),
             new Field("RücklaufpufferVolumen", typeof(Volumen), thermoTank?.RücklaufPufferVolumen));
 
         return record;

@@ -22,7 +22,7 @@ namespace Talrovel.Kts.OxyPlot.Factories
     public class BedarfsprofilPlotModelFactory
     {
         private static List<DiagramDataPoint> _originalReiheFix;
-        private static Bedarfsprofil _bedarfsprofil;
+        private static Func<Leistung[]> _entnahmen;
 
         /// <summary>
         /// Passes the circulation profile on as a Bedarfsprofil, so it gets the same axes and
@@ -38,11 +38,24 @@ namespace Talrovel.Kts.OxyPlot.Factories
         /// </summary>
         public static PlotModel CreateBedarfsProfilPlotModel(Bedarfsprofil bedarfsprofil, CultureInfo cultureInfo = null)
         {
+            return CreateBedarfsProfilPlotModel(() => bedarfsprofil.GetEntnahmenAsLeistungsArray(), cultureInfo);
+        }
+
+        /// <summary>
+        /// Das Entnahmeleistungsdiagramm eines Bedarfsprofils der Berechnung (208), wie es die Berechnungsoptionen halten.
+        /// </summary>
+        public static PlotModel CreateBedarfsProfilPlotModel(Talrovel.KTS.Services.Bedarfsermittlung.Bedarfsprofil bedarfsprofil, CultureInfo cultureInfo = null)
+        {
+            return CreateBedarfsProfilPlotModel(bedarfsprofil.GetEntnahmenAsLeistungsArray, cultureInfo);
+        }
+
+        private static PlotModel CreateBedarfsProfilPlotModel(Func<Leistung[]> entnahmen, CultureInfo cultureInfo)
+        {
             // A null culture falls back to the invariant culture. This sets a static property, so
             // every later Resources lookup uses this culture until it is set again.
             Resources.Culture = cultureInfo ?? CultureInfo.InvariantCulture;
             // CreateDiagrammData reads this field, so it must be set before that call.
-            _bedarfsprofil = bedarfsprofil;
+            _entnahmen = entnahmen;
             OriginalReiheFix = new List<DiagramDataPoint>();
             CreateDiagrammData();
 
@@ -109,7 +122,7 @@ namespace Talrovel.Kts.OxyPlot.Factories
 
         internal static void CreateDiagrammData()
         {
-            OriginalReiheFix = ConvertLeistungToDiagramDataPoints(_bedarfsprofil.GetEntnahmenAsLeistungsArray());
+            OriginalReiheFix = ConvertLeistungToDiagramDataPoints(_entnahmen());
         }
 
 

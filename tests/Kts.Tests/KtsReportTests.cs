@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using evrilix.Reporting;
+using Moq;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using IronSoftware.Drawing;
+using Talrovel.Common.ProjectData.Model;
+using Talrovel.Core.KTS.Report.UI.Services;
+using Talrovel.Core.Material.Contracts;
+using Talrovel.KTS.Contracts;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.Printing.Contracts;
+using Talrovel.Printing.Contracts.Persistence;
+using Talrovel.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.Variables;
+using Talrovel.Printing.ListAndLabel.Services;
+using Talrovel.Printing.UI;
+using Xunit;
+using Record = Talrovel.Printing.Contracts.UniversalReportModel.Record;
+
+namespace Kts.Tests
+{
+    /// <summary>
+    /// The KTS report of a calculated design: the print service builds the master report (cover, KTS report) and the
+    /// KTS report is handed to the List &amp; Label stand-in, which writes what it got.
+    /// </summary>
+    public sealed class KtsReportTests : IDisposable
+    {
+        private class Layout : ISeitenLayoutOptionen
+        {
+            public string Firmenlogo => string.Empty;
+            public string FußzeileLinks1 => string.Empty;
+            public string FußzeileLinks2 => string.Empty;
+            public string FußzeileLinks3 => string.Empty;
+            public string FußzeileMitte1 => string.Empty;
+            public string FußzeileMitte2 => string.Empty;
+            public string FußzeileMitte3 => string.Empty;
+            public string FußzeileRechts1 => string.Empty;
+            public string FußzeileRechts2 => string.Empty;
+            public string FußzeileRechts3 => string.Empty;
+            public string Kopfzeile1 => string.Empty;
+            public string Kopfzeile2 => string.Empty;
+        }
+
+        private class Environment : IVariableEnvironmentProvider
+        {
+            public VariableEnvironment CurrentEnvironment { get; } = new VariableEnvironment(new Dictionary<string, string>());
+        }
+
+        private class PrintService : ListAndLabelPrintService
+        {
+            public PrintService(string directory) : base(directory, () => new Layout(), new Environment())
+            {
+                LayoutRepository = new ReportLayoutRepository(Path.Combine(directory, "ReportLayouts"));
+            }
+
+            protected override ReportLayout GetLayout(object reportModel) => GetReportLayouts(reportModel).FirstOrDefault();
+        }
+
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "Kts.Tests." + Guid.NewGuid().ToString("N"));
+
+        public KtsReportTests()
+        {
+            Directory.CreateDirectory(Path.Combine(_directory, "ReportLayouts", "KtsReport"));
+            File.WriteAllText(Path.Combine(_directory, "ReportLayouts", "KtsReport", "KtsReport.lst"), "[Layout]");
+        }
+
+        public void Dispose() => Directory.Delete(_directory, true);
+
+        [Fact]
+        public void Calculated_design_is_printed_with_its_demand_profile_pump_and_tank()
+        {
+            var service = KtsDesignTests.CreateService(KtsDesignTests.CreateProductData(25, 32, 40));
+            var optionen = KtsDesignTests.CreateOptionen();
+            // The demand as the tabular editor records it: four showers of 0.1 l/s each from 07:00 to 07:15.
+            var duschen = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
+            duschen.Entnahmen.Add(new ZusätzlicheEntnahme { Vorgang = "Duschen", Anzahl = 4, UhrzeitVon = TimeSpan.FromHours(7), UhrzeitBis = TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.1) });
+            optionen.VerbrauchsProfile = new List<Bedarfsprofil> { duschen };
+            service.SetBedarfsAbhängigeDefaultOptions(optionen);
+            var baugruppe = KtsDesignTests.CreateBaugruppe();
+            baugruppe.WärmeErzeuger.Leistung = optionen.LeistungWärmeErzeuger.Value;
+            var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+            var productFactory = new Mock<IProductFactory>();
+            productFactory.Setup(p => p.GetPump(baugruppe.ThermoBox)).Returns(new DatanormLink("TAL", "PUMPE-25"));
+            var ktsPrintService = new KtsPrintService(new Mock<IPrintServiceUI>().Object, ergebnis, (hersteller, artikel, nurArtikel) => null,
+                productFactory.Object, new Mock<IMaterialRepository>().Object);
+            var deckblatt = new ProjektDeckblatt { ProjektBezeichnung = "Wohnanlage Süd" };
+
+            var master = (MasterReportModel)ktsPrintService.CreateReportModel(() => deckblatt);
+            var report = master.ReportModels.Last();
+            var printService = new PrintService(_directory);
+            var target = Path.Combine(_directory, "Kts.pdf");
+            printService.ExportReport(report, printService.GetReportLayouts(report).Single(), LlExportTarget.PDF, target);
+
+            var text = File.ReadAllText(target);
+            Assert.IsType<Talrovel.KTS.Reporting.ReportModels.DeckblattReportModelKts>(master.ReportModels.First());
+            Assert.Contains("ReportBezeichnung = KTS Report", text);
+            Assert.Contains("ProjektBezeichnung = Wohnanlage Süd", text);
+            Assert.Contains("Name=Duschen", text);
+            Assert.Contains("Vorgang=Duschen", text);
+
+            // The report's other tables: the peak of four showers from 10 to 45 °C, the tank with its sensors, and the
+            // station's share of the pump's operating point (its curve through 150 hPa at 1 l/s above the 62 hPa opening
+            // pressure).
+            var tabellen = ((ReportDataModel)report).Tables.ToDictionary(t => t.Name);
+            object Wert(Record record, string name) => record.Fields.Single(f => f.Name == name).Value;
+            Assert.Equal(58.4, ((Leistung)Wert(tabellen["Summenlinie"].Records.Single(), "BedarfsSpitzeAusSummenlinie")).InKW, 1);
+            var tank = tabellen["ThermoTank"].Records.Single();
+            Assert.Equal("ThermoTank 1000", Wert(tank, "Bezeichnung"));
+            Assert.Equal(baugruppe.ThermoTank.AbstandTF04, Wert(tank, "FühlerAbstandT04"));
+            Assert.Equal(0x89, ((AnyBitmap)Wert(tank, "ThermoTankImage")).GetBytes()[0]);
+            var betriebspunkt = tabellen["Pumpe"].Records.Single().Tables.Single(t => t.Name == "Betriebspunkt").Records.Single();
+            var q = ergebnis.AuslegungsPrimärkreisBetriebspunkt.Volumenstrom.InLtrProSek;
+            Assert.Equal(62 + 88 * q * q, ((DruckVerlust)Wert(betriebspunkt, "GeraetDruckverlust")).InHPa, 1);
+        }
+    }
+}

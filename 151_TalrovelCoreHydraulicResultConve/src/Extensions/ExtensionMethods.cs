@@ -12,6 +12,7 @@ using Talrovel.Material.Articles.Contract.Model;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.Produktfolgen.Contracts;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Extensions
 {
@@ -38,7 +39,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Extensions
 			return bauteil?.AusgelegterArtikel?.HerstellerId ?? "n/a";
 		}
 
-		public static ProduktfolgeUndDatanormLink GetProduktfolgeUndDatanormLink(this IBauteilMitDatanormLink bauteilMitDatanormLink, IMaterialRepository materialRepository, IProductData productData, IReadOnlyAktiveProduktfolgenRepository aktiveProduktfolgenRepository)
+		public static ProduktfolgeUndDatanormLinkContainer GetProduktfolgeUndDatanormLink(this IBauteilMitDatanormLink bauteilMitDatanormLink, IMaterialRepository materialRepository, IProductData productData, IReadOnlyAktiveProduktfolgenRepository aktiveProduktfolgenRepository)
 		{
 			var lagerartikel = bauteilMitDatanormLink.AusgelegterArtikel;
 
@@ -51,9 +52,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Extensions
 			// passed, so the constructor gets exactly one of the two.
 			if (lagerartikel != null)
 			{
-				return new ProduktfolgeUndDatanormLink(
+				return new ProduktfolgeUndDatanormLinkContainer(
 					produktfolgenUndSortimentsgruppenRepository,
-					materialRepository.TryGetArticle,
+					materialRepository,
 					aktiveProduktfolgeId,
 					null,
 					lagerartikel,
@@ -62,9 +63,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Extensions
 					einbauteileRvlGasInstallation);
 			}
 
-			return new ProduktfolgeUndDatanormLink(
+			return new ProduktfolgeUndDatanormLinkContainer(
 				produktfolgenUndSortimentsgruppenRepository,
-				materialRepository.TryGetArticle,
+				materialRepository,
 				aktiveProduktfolgeId,
 				produktfolgeId,
 				null,

@@ -426,7 +426,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
   }
 
   private DomainTypes::Thermodynamik.Temperatur? GetPwhTemperaturVonWohnungsÜbergabeStationMitNachfolgendemHeizungsNetz(
-    Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.WohnungsÜbergabeStation.WohnungsÜbergabeStationHeizungMitNachfolgendemHeizungsNetz wohnungsÜbergabeStationHeizungMitNachfolgendemHeizungsNetz)
+    Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.WohnungsÜbergabeStation.WohnungsÜbergabeStationHeizungMitNachfolgendemHeizungsNetz wohnungsÜbergabeStationHeizungMitNachfolgendemHeizungsNetz)
   {
     return new DomainTypes::Thermodynamik.Temperatur?(wohnungsÜbergabeStationHeizungMitNachfolgendemHeizungsNetz.Merkmale.HatZirkulation ? this._heizungBerechnungsOptions.TrinkwasserErwärmungsOptionen.DezentralePwhTemperaturMitZirkulation : this._heizungBerechnungsOptions.TrinkwasserErwärmungsOptionen.DezentralePwhTemperaturOhneZirkulation);
   }

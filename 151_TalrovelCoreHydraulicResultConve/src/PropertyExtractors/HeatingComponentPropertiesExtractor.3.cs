@@ -2,15 +2,10 @@ using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Heizung.Verbraucher;
-using Talrovel.Api.Hydraulic.Common.Result;
-using Talrovel.Common.Abstractions.Logging;
-using Talrovel.Common.DomainTypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Core.Hydraulic.Bauteile.Contracts;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
-using Talrovel.Core.Hydraulic.Fluid.Network;
 using Talrovel.Core.Hydraulic.Fluid.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Model;
@@ -25,13 +20,10 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 using Talrovel.Core.Hydraulic.Heizung.Contracts;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.ResultConverter.Contracts.PropertyExtraction.PropertyExtractors;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.Trinkwasserstrang;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Material.TechnicalData.DAKS;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.Verteiler;
@@ -81,6 +73,52 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                     GetValue(heizKörper.Merkmale.HeizkörperTiefe?.InMilliMeter),
                     GetValue(heizKörper.Merkmale.KvWert?.InM3ProH));
             return heatingComponent;
+        }
+
+        /// <summary>
+        /// Der Ventilheizkörper: die Werte des Heizkörpers und die seines integrierten Thermostatventils.
+        /// </summary>
+        private Component GetComponentForVentilHeizkörper(VentilHeizkörper ventilHeizkörper, IDictionary<PipeSegment, IRohr> pipeSement2RohrMapping)
+        {
+            var componentData = GetComponentData(ventilHeizkörper, pipeSement2RohrMapping);
+            var vorlaufFließweg = TryGetVorlaufFließweg(ventilHeizkörper);
+            var rücklaufFließweg = TryGetRücklaufFließweg(ventilHeizkörper);
+            var druckverlust = ventilHeizkörper.TryGetDruckverlust(TryGetTeilstreckeVonBauteil);
+            var heitzungsDaten = vorlaufFließweg?.Teilstrecken.Last().AuslegungsFall.GetHeizungsDaten();
+            var ventil = ventilHeizkörper.Thermostatventil;
+            var ventilProdukt = TryGetProdukt<IArmatur>(ventil.AusgelegterArtikel);
+
+            return new Ventilheizkörper(
+                componentData,
+                ventil.VentilEinstellung?.GetEinstellungAsString() ?? string.Empty,
+                GetValue(ventil.RegelDifferenz),
+                (GetFließwegLänge(vorlaufFließweg) + GetFließwegLänge(rücklaufFließweg)).InMeter,
+                GetFließwegLänge(rücklaufFließweg).InMeter,
+                GetFließwegLänge(vorlaufFließweg).InMeter,
+                GetValue(ventilHeizkörper.Merkmale.FestgelegterInhalt?.InLtr),
+                GetValue(ventilHeizkörper.Merkmale.Leistung?.InWatt),
+                GetValue(heitzungsDaten?.Massenstrom.InKgProH),
+                GetValue(rücklaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
+                GetValue(vorlaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
+                ventilHeizkörper.Merkmale.HeizflächenBeschreibung,
+                GetValue(druckverlust?.InHPa),
+                GetValue(ventilHeizkörper.Merkmale.ZetaWert?.Value),
+                ventilHeizkörper.Merkmale.HeizflächenDokumentName,
+                ventilHeizkörper.Merkmale.Etage,
+                ventilHeizkörper.Merkmale.HeizflächenNummer,
+                ventilHeizkörper.Merkmale.Raumbezeichnung,
+                ventilHeizkörper.Merkmale.RaumNummer,
+                GetValue(ventilHeizkörper.Merkmale.HeizkörperHöhe?.InMilliMeter),
+                GetValue(ventilHeizkörper.Merkmale.HeizkörperLänge?.InMilliMeter),
+                GetValue(ventilHeizkörper.Merkmale.HeizkörperTiefe?.InMilliMeter),
+                GetValue(ventil.Ventilautorität?.InProzent),
+                GetValue(ventil.MaximalerDifferenzDruck?.InHPa),
+                ventil.KvMax.InM3ProH,
+                ventil.KvMin.InM3ProH,
+                GetValue(ventil.KvIstWert?.InM3ProH),
+                GetValue(ventil.KvSollWert?.InM3ProH),
+                GetValue(ventilProdukt?.KvsWert?.InM3ProH),
+                ventil.AusgelegterArtikel?.ToString() ?? string.Empty);
         }
 
         private Component GetComponentForHeizungsBrandSchutzManschette(HeizungsBrandSchutzManschette heizungsBrandSchutzManschette, IDictionary<PipeSegment, IRohr> pipeSement2RohrMapping)

@@ -6,7 +6,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.Fluid.Auslegung.Iterativ;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
@@ -14,12 +13,9 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile.Weiche;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.ResultConverter.Model;
-using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Constants;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Knoten;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.DruckhalteEinrichtungen;
@@ -80,7 +76,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // The medium picks which content the product reports: a glycol mixture for the cooling
             // variant, water for every other buffer tank.
             var medium = pufferspeicherDurchflossen is KältePufferspeicherDurchflossen ?
-                Medium.GemischGlykolKaelte :
+                Medium.WasserMitGlykol :
                 Medium.Wasser;
             var internMassenstrom = this.GetValue(pufferspeicherDurchflossen.InternerMassenstrom?.InKgProH);
             var inhaltMantanschluss = this.GetValue(armaturMantanschluss?.GetInhalt(medium).InLtr);

@@ -2,7 +2,6 @@ using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Heizung.Verbraucher;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
-using Talrovel.Api.Hydraulic.Contracts;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Bauteile;
@@ -14,7 +13,6 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.WohnungsÜbergabeStat
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Model;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.DezentraleTrinkwassererwärmung;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using System.Collections.Generic;
 using System.Linq;

@@ -57,17 +57,17 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // 22 m.
             return new Trinkwassererwärmerheizung(
                 componentData,
-                nominalLength: (GetFließwegLänge(vorlaufFließweg) + GetFließwegLänge(rücklaufFließweg)).InMeter,
-                vorlaufLength: GetFließwegLänge(rücklaufFließweg).InMeter,
-                rücklaufLength: GetFließwegLänge(vorlaufFließweg).InMeter,
-                pwhContent: GetValue(trinkwasserErwärmerHeizung.Merkmale.FestgelegterInhalt?.InLtr),
-                pwhPower: GetValue(trinkwasserErwärmerHeizung.Merkmale.Leistung?.InKW),
-                pwhMassFlow: GetValue(heizungsTeilstreckenErgebnis?.Massenstrom.InKgProH),
-                vorlaufTemperature: GetValue(rücklaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
-                rücklaufTemperature: GetValue(vorlaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
-                druckVerlust: GetValue(druckverlust?.InHPa),
-                pwhTemperature: pwhTemperature.InGradC,
-                isVorrangSchaltung: trinkwasserErwärmerHeizung.IsVorrangschaltung);
+                gesamtfließweglänge: (GetFließwegLänge(vorlaufFließweg) + GetFließwegLänge(rücklaufFließweg)).InMeter,
+                vorlauffließweglänge: GetFließwegLänge(rücklaufFließweg).InMeter,
+                rücklauffließweglänge: GetFließwegLänge(vorlaufFließweg).InMeter,
+                inhalt: GetValue(trinkwasserErwärmerHeizung.Merkmale.FestgelegterInhalt?.InLtr),
+                leistung: GetValue(trinkwasserErwärmerHeizung.Merkmale.Leistung?.InKW),
+                massenstrom: GetValue(heizungsTeilstreckenErgebnis?.Massenstrom.InKgProH),
+                vorlauftemperatur: GetValue(rücklaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
+                rücklauftemperatur: GetValue(vorlaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
+                druckverlust: GetValue(druckverlust?.InHPa),
+                pwhtemperatur: pwhTemperature.InGradC,
+                isvorrangschaltung: trinkwasserErwärmerHeizung.IsVorrangschaltung);
         }
 
         /// <summary>
@@ -93,12 +93,12 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             return new Volumenstromregler(
                 componentData,
                 ventilEinstellung,
-                druckVerlust: GetValue(druckverlust?.InHPa),
-                kvWert: GetValue(volumenstromRegler.KvSollWert?.InM3ProH),
-                maximalDruckDifferenz: GetValue(volumenstromRegler.MaximalerDifferenzDruck?.InHPa),
-                maximalVolumenstrom: volumenstromRegler.MaximalerVolumenstrom.InM3ProH,
-                minimalVolumenstrom: volumenstromRegler.MinimalerVolumenstrom.InM3ProH,
-                wirkDruckVerlust: volumenstrom.HasValue
+                istdruckverlust: GetValue(druckverlust?.InHPa),
+                kvwertsoll: GetValue(volumenstromRegler.KvSollWert?.InM3ProH),
+                maximalerdifferenzdruck: GetValue(volumenstromRegler.MaximalerDifferenzDruck?.InHPa),
+                maximalervolumenstrom: volumenstromRegler.MaximalerVolumenstrom.InM3ProH,
+                minimalervolumenstrom: volumenstromRegler.MinimalerVolumenstrom.InM3ProH,
+                wirkdruck: volumenstrom.HasValue
                     ? volumenstromRegler.GetWirkDruckVerlust(volumenstrom.Value).InHPa
                     : 0);
         }
@@ -126,13 +126,13 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             return new Volumenstromregler(
                 componentData,
                 ventilEinstellung,
-                druckVerlust: GetValue(druckverlust?.InHPa),
-                kvWert: GetValue(volumenstromRegler.VolumenstromReglerSegment.KvSollWert?.InM3ProH),
-                maximalDruckDifferenz: GetValue(volumenstromRegler.VolumenstromReglerSegment.MaximalerDifferenzDruck
+                istdruckverlust: GetValue(druckverlust?.InHPa),
+                kvwertsoll: GetValue(volumenstromRegler.VolumenstromReglerSegment.KvSollWert?.InM3ProH),
+                maximalerdifferenzdruck: GetValue(volumenstromRegler.VolumenstromReglerSegment.MaximalerDifferenzDruck
                     ?.InHPa),
-                maximalVolumenstrom: volumenstromRegler.VolumenstromReglerSegment.MaximalerVolumenstrom.InM3ProH,
-                minimalVolumenstrom: volumenstromRegler.VolumenstromReglerSegment.MinimalerVolumenstrom.InM3ProH,
-                wirkDruckVerlust: volumenstrom is null
+                maximalervolumenstrom: volumenstromRegler.VolumenstromReglerSegment.MaximalerVolumenstrom.InM3ProH,
+                minimalervolumenstrom: volumenstromRegler.VolumenstromReglerSegment.MinimalerVolumenstrom.InM3ProH,
+                wirkdruck: volumenstrom is null
                     ? 0
                     : volumenstromRegler.VolumenstromReglerSegment.GetWirkDruckVerlust(volumenstrom.Value).InHPa);
         }
@@ -152,22 +152,22 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             {
                 return new KälteerzeugerMitPumpe(
                     componentData,
-                    nominalHeating: GetValue(thermischerErzeuger.Merkmale.AbgabeLeistung?.InKW),
-                    heatingPower: GetValue(thermischerErzeuger.BerechneteLeistung?.InKW),
-                    waterContent: GetValue(thermischerErzeuger.Merkmale.FestgelegterInhalt?.InLtr),
-                    vorlaufTemperature: GetValue(thermischerErzeuger.BerechneteRücklaufTemperatur?.InGradC),
-                    rücklaufTemperature: GetValue(thermischerErzeuger.RücklaufTemperatur?.InGradC),
-                    druckVerlust: GetValue(
+                    abgabeleistung: GetValue(thermischerErzeuger.Merkmale.AbgabeLeistung?.InKW),
+                    benötigteleistung: GetValue(thermischerErzeuger.BerechneteLeistung?.InKW),
+                    inhalt: GetValue(thermischerErzeuger.Merkmale.FestgelegterInhalt?.InLtr),
+                    berechneterücklauftemperatur: GetValue(thermischerErzeuger.BerechneteRücklaufTemperatur?.InGradC),
+                    vorgegebenerücklauftemperatur: GetValue(thermischerErzeuger.RücklaufTemperatur?.InGradC),
+                    druckverlust: GetValue(
                         thermischerErzeuger.TryGetDruckverlust(TryGetTeilstreckeVonBauteil)?.InHPa),
-                    zetaWert: (thermischerErzeuger.ZetaWert ?? ZetaWert.Zero).Value,
-                    anlagenVolumen: thermischerErzeuger.AnlagenVolumen.InLtr,
-                    pumpeDruckDifferenz: GetValue(thermischerErzeuger.Pumpe.PumpenDruckdifferenz?.InHPa),
-                    pumpeVolumenStrom: GetValue(thermischerErzeuger.Pumpe.Volumenstrom?.InLtrProH),
-                    sollVorlauf: thermischerErzeuger.TryGetVorlaufTemperatur(_heizungBerechnungsOptions
+                    zetawert: (thermischerErzeuger.ZetaWert ?? ZetaWert.Zero).Value,
+                    anlagenvolumen: thermischerErzeuger.AnlagenVolumen.InLtr,
+                    pumpendruckdifferenz: GetValue(thermischerErzeuger.Pumpe.PumpenDruckdifferenz?.InHPa),
+                    volumenstrominltrproh: GetValue(thermischerErzeuger.Pumpe.Volumenstrom?.InLtrProH),
+                    vorlauftemperatur: thermischerErzeuger.TryGetVorlaufTemperatur(_heizungBerechnungsOptions
                                      .SystemTemperaturOptions)
                                  ?.InGradC ??
                                  0,
-                    heatingCurveOffset: GetValue(thermischerErzeuger.Merkmale.KvWert?.InM3ProH)
+                    kvswert: GetValue(thermischerErzeuger.Merkmale.KvWert?.InM3ProH)
                 );
             }
 
@@ -175,24 +175,24 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // as a heat generator.
             return new WärmeerzeugerMitPumpe(
                 componentData,
-                nominalHeating: GetValue(thermischerErzeuger.Merkmale.AbgabeLeistung?.InKW),
-                heatingPower: GetValue(thermischerErzeuger.BerechneteLeistung?.InKW),
-                waterContent: GetValue(thermischerErzeuger.Merkmale.FestgelegterInhalt?.InLtr),
-                vorlaufTemperature: GetValue(thermischerErzeuger.BerechneteRücklaufTemperatur?.InGradC),
-                rücklaufTemperature: GetValue(thermischerErzeuger.RücklaufTemperatur?.InGradC),
-                druckVerlust: GetValue(thermischerErzeuger.TryGetDruckverlust(TryGetTeilstreckeVonBauteil)?.InHPa),
-                zetaWert: (thermischerErzeuger.ZetaWert ?? ZetaWert.Zero).Value,
-                anlagenVolumen: thermischerErzeuger.AnlagenVolumen.InLtr,
-                pumpeDruckDifferenz: GetValue(thermischerErzeuger.Pumpe.PumpenDruckdifferenz?.InHPa),
-                pumpeVolumenStrom: GetValue(thermischerErzeuger.Pumpe.Volumenstrom?.InLtrProH),
-                abschaltTemperature: thermischerErzeuger.Merkmale.FestgelegtesMaximumTemperaturregler?.InGradC ??
+                abgabeleistung: GetValue(thermischerErzeuger.Merkmale.AbgabeLeistung?.InKW),
+                benötigteleistung: GetValue(thermischerErzeuger.BerechneteLeistung?.InKW),
+                inhalt: GetValue(thermischerErzeuger.Merkmale.FestgelegterInhalt?.InLtr),
+                berechneterücklauftemperatur: GetValue(thermischerErzeuger.BerechneteRücklaufTemperatur?.InGradC),
+                vorgegebenerücklauftemperatur: GetValue(thermischerErzeuger.RücklaufTemperatur?.InGradC),
+                druckverlust: GetValue(thermischerErzeuger.TryGetDruckverlust(TryGetTeilstreckeVonBauteil)?.InHPa),
+                zetawert: (thermischerErzeuger.ZetaWert ?? ZetaWert.Zero).Value,
+                anlagenvolumen: thermischerErzeuger.AnlagenVolumen.InLtr,
+                pumpendruckdifferenz: GetValue(thermischerErzeuger.Pumpe.PumpenDruckdifferenz?.InHPa),
+                volumenstrominltrproh: GetValue(thermischerErzeuger.Pumpe.Volumenstrom?.InLtrProH),
+                maximumtemperaturregler: thermischerErzeuger.Merkmale.FestgelegtesMaximumTemperaturregler?.InGradC ??
                                      thermischerErzeuger.Merkmale.MaximumTemperaturregler.InGradC,
-                sicherheitsTemperatur: thermischerErzeuger.Merkmale.FestgelegteSicherheitsTemperaturBegrenzung
+                sicherheitstemperaturbegrenzung: thermischerErzeuger.Merkmale.FestgelegteSicherheitsTemperaturBegrenzung
                     ?.InGradC ??
                                        thermischerErzeuger.Merkmale.SicherheitsTemperaturBegrenzung.InGradC,
-                sollVorlauf: thermischerErzeuger.TryGetVorlaufTemperatur(_heizungBerechnungsOptions
+                vorlauftemperatur: thermischerErzeuger.TryGetVorlaufTemperatur(_heizungBerechnungsOptions
                                  .SystemTemperaturOptions)?.InGradC ?? 0,
-                heatingCurveOffset: GetValue(thermischerErzeuger.Merkmale.KvWert?.InM3ProH)
+                kvswert: GetValue(thermischerErzeuger.Merkmale.KvWert?.InM3ProH)
             );
         }
     }

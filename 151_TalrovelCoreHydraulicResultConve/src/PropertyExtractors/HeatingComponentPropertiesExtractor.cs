@@ -287,9 +287,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             }
 
             // The zeta value is always taken for the section's own direction
-            // (TeilstreckenRichtung), while the pressure loss above uses the design case's actual
+            // (VonStartNachEnde), while the pressure loss above uses the design case's actual
             // flow direction, so the two can refer to opposite directions.
-            return new VentilComponent(ventilKomponente, druckVerlust.InHPa, GetValue(technischesModell?.KvsWert?.InM3ProH), ventil.GetZetaWert(Fließrichtung.TeilstreckenRichtung).InSiBasisEinheiten);
+            return new VentilComponent(ventilKomponente, druckVerlust.InHPa, GetValue(technischesModell?.KvsWert?.InM3ProH), ventil.GetZetaWert(Fließrichtung.VonStartNachEnde).InSiBasisEinheiten);
         }
     }
 }

@@ -1,5 +1,3 @@
-using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.ExtractResults;
-
 namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors
 {
   /// <summary>

@@ -61,6 +61,9 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
 
         // Insulation by the drinking-water rules: 132's options set it on the hot-water pipes.
         Trinkwasser,
+
+        // Insulation by dew-point calculation, which 151's heating sections mark.
+        TautropfenBerechnung,
     }
 
     public enum HydraulischerAbschnittsTyp

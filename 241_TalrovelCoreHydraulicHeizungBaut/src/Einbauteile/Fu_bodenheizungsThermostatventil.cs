@@ -1,3 +1,5 @@
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties;
+
 namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 
 [Serializable]

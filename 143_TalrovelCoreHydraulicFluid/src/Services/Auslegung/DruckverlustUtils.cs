@@ -13,7 +13,7 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.Auslegung
         /// <summary>
         /// Druckverlust in einem beliebigen Einbauteil der Teilstrecke des Bauteils
         /// </summary>
-        public static DruckVerlust? TryGetDruckverlust(IRohrnetzBauteil bauteil, Func<IRohrnetzBauteil, Teilstrecke> tryGetTeilstreckeVonBauteilFunc)
+        public static DruckVerlust? TryGetDruckverlust(this IRohrnetzBauteil bauteil, Func<IRohrnetzBauteil, Teilstrecke> tryGetTeilstreckeVonBauteilFunc)
         {
             // Returns null when there is no section, no hydraulic data, no flow rate or no pipe.
             var teilstrecke = tryGetTeilstreckeVonBauteilFunc(bauteil);

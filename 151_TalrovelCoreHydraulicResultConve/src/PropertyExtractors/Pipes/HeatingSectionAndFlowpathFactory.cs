@@ -55,13 +55,13 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             /* Achtung: Pumpendruckdifferenz ist immer positiv! VDI3805 4.2 */
             DruckVerlust pumpenDruckdifferenz = this.GetValue(pumpe?.PumpenDruckdifferenz);
 
-            // The medium is always warm water here, unlike the terminated flowpath, which takes it
-            // from the last section.
+            // The medium is always the heating supply (warm water) here, unlike the terminated flowpath,
+            // which takes it from the last section.
             HeatingCirculatingFlowpath heatingCirculatingFlowpath = new HeatingCirculatingFlowpath(
                 new FlowpathId(id),
                 laufendeNummer,
                 new LengthInMeters(teilstreckenArray.Sum(ts => ts.Länge.InMeter)),
-                Medium.WarmesWasser,
+                Medium.VL,
                 nummerHydraulischesNetz,
                 teilstreckenArray.SummeDruckverlustAusEinzelwiderständenMitZetawert().InHPa,
                 teilstreckenArray.SummeDruckverlustEinbauteile().InHPa,

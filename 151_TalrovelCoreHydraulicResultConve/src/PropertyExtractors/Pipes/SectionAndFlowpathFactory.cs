@@ -60,28 +60,34 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             switch (m)
             {
                 case Medium.Auto: throw new ArgumentException("Medium 'Auto' darf nicht im Ergebnis vorkommen.");
-                case Medium.Heizung_Luft: return Modell.Common.Medium.Humidairauxiliaryheating;
-                case Medium.Luft: return Modell.Common.Medium.Air;
-                case Medium.GemischAnteil: return Modell.Common.Medium.Blend;
-                case Medium.Trinkwasser: return Modell.Common.Medium.Potablewater;
+                case Medium.Luft: return Modell.Common.Medium.LT;
+                case Medium.Lüftung: return Modell.Common.Medium.LT;
+                case Medium.Trinkwasser: return Modell.Common.Medium.PWC;
                 case Medium.Unbekannt: throw new ArgumentException($"Unbekanntes Medium '{m}'.");
-                case Medium.Brauchwasser: return Modell.Common.Medium.Processwater;
-                case Medium.Regenwasser: return Modell.Common.Medium.Rainwater;
-                case Medium.KaltrückIsolierung: return Modell.Common.Medium.Coldreturninsulation;
-                case Medium.KaltvorIsolierung: return Modell.Common.Medium.Coldforwardinsulation;
-                case Medium.Vollentsalzt: return Modell.Common.Medium.Desaltedwater;
-                case Medium.Abwasser: return Modell.Common.Medium.Wastewater;
-                case Medium.Schmutzwasser: return Modell.Common.Medium.Dirtywater;
-                case Medium.Entwässerung: return Modell.Common.Medium.Sanitationwater;
-                case Medium.Entsalzt: return Modell.Common.Medium.Demineralisedwater;
-                case Medium.Reinstwasser: return Modell.Common.Medium.Ultrapurewater;
-                case Medium.Direktinjektion: return Modell.Common.Medium.Directinjection;
-                case Medium.Heizung: return Modell.Common.Medium.Heating;
-                case Medium.Kälte: return Modell.Common.Medium.Cooling;
-                case Medium.Kaltwasser: return Modell.Common.Medium.Coldwater;
-                case Medium.Warmwasser: return Modell.Common.Medium.Hotwater;
-                case Medium.KaltHeissWasser: return Modell.Common.Medium.ColdAndHotwater;
-                case Medium.KaltWarmWasser: return Modell.Common.Medium.ColdAndHotwaterCompoundWithOnlyColdWaterValve;
+                case Medium.Brauchwasser: return Modell.Common.Medium.NPW;
+                case Medium.NPW: return Modell.Common.Medium.NPW;
+                case Medium.Regenwasser: return Modell.Common.Medium.RW;
+                case Medium.Abwasser: return Modell.Common.Medium.SW;
+                case Medium.Schmutzwasser: return Modell.Common.Medium.SW;
+                case Medium.Mischwasser: return Modell.Common.Medium.AMW;
+                case Medium.DruckentwässerungAbwasser: return Modell.Common.Medium.RWDR;
+                case Medium.DruckentwässerungMischwasser: return Modell.Common.Medium.RWDR;
+                case Medium.NotEntwässerung: return Modell.Common.Medium.NE;
+                case Medium.Fett: return Modell.Common.Medium.FT;
+                case Medium.Vakuum: return Modell.Common.Medium.VAC;
+                case Medium.HeizwasserVorlauf: return Modell.Common.Medium.VL;
+                case Medium.HeizwasserRücklauf: return Modell.Common.Medium.RL;
+                case Medium.KaltwasserVorlauf: return Modell.Common.Medium.KVL;
+                case Medium.KaltwasserRücklauf: return Modell.Common.Medium.KRL;
+                case Medium.Kaltwasser: return Modell.Common.Medium.PWC;
+                case Medium.PWC: return Modell.Common.Medium.PWC;
+                case Medium.Warmwasser: return Modell.Common.Medium.PWH;
+                case Medium.Trinkwarmwasser: return Modell.Common.Medium.PWH;
+                case Medium.PWH: return Modell.Common.Medium.PWH;
+                case Medium.PWH_C: return Modell.Common.Medium.PWH_C;
+                case Medium.KaltwasserZirkulation: return Modell.Common.Medium.PWC_C;
+                case Medium.ColdAndHotWaterCirculation: return Modell.Common.Medium.PWC_AB;
+                case Medium.FireFightingWater: return Modell.Common.Medium.HYDR;
                 default: throw new ArgumentOutOfRangeException(nameof(m), m, null);
             }
         }

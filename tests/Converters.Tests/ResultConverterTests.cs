@@ -1,0 +1,35 @@
+using System.Linq;
+using Talrovel.Api.Hydraulic;
+using Talrovel.Common.Exceptions;
+using Talrovel.Messages.Contracts;
+using Xunit;
+using ApiLevel = Talrovel.Api.Hydraulic.Common.MessageLevel;
+using Message = Talrovel.Messages.Services.Message;
+
+namespace Converters.Tests
+{
+    public class ResultConverterTests
+    {
+        [Fact]
+        public void MessagesOnlyResultIsSortedWithLevelsAndHandles()
+        {
+            var kreuzung = new Message("Kreuzungspunkt wird nicht unterstützt", "MSG_Kreuzung", MessageLevel.FinalCheckError);
+            var bauteil = new Message(new InvalidDrawingObjectException(Talrovel.Messages.Contracts.DitaText.Create_Deprecated("Bauteil ohne Anschluss", "MSG_Anschluss"), new[] { "2A", "2B" }),
+                "MSG_Anschluss", MessageLevel.Warning);
+
+            var result = Talrovel.Core.Hydraulic.ResultConverter.ResultConverter.Convert(new IMessage[] { kreuzung, bauteil });
+
+            Assert.Empty(result.Sections);
+            Assert.Empty(result.Components);
+            Assert.Equal("", result.UserData);
+            // One group for all: the messages are ordered by their text.
+            Assert.Equal(new[] { "Bauteil ohne Anschluss", "Kreuzungspunkt wird nicht unterstützt" }, result.Messages.Select(m => (string)m.MessageText));
+            Assert.Equal(new[] { ApiLevel.Warning, ApiLevel.Error }, result.Messages.Select(m => m.MessageLevel).ToArray());
+            Assert.Equal(new[] { "2A", "2B" }, result.Messages[0].CadHandles.Select(h => (string)h));
+            Assert.Empty(result.Messages[1].CadHandles);
+            Assert.Equal("MSG_Anschluss", (string)result.Messages[0].MessageTypeId);
+            // The result is handed on as XML (CalHydra's messages export).
+            Assert.Contains("Kreuzungspunkt wird nicht unterstützt", new CalculationResultSerializer().Serialize(result).OuterXml);
+        }
+    }
+}

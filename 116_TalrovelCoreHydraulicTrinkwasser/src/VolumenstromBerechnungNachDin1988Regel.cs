@@ -5,6 +5,7 @@ using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Bedarfsermittlung;
@@ -15,7 +16,7 @@ using Talrovel.Core.Produktdaten.Services.Contracts;
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Services
 {
     /// <summary>
-    /// Sets the DIN 1988-300 flow of each given section as its design-case result. A section ending
+    /// Sets the DIN 1988-300 flow of each given section as its design-case result and design flow. A section ending
     /// in a draw-off point carries that point's design flow; any other section carries the sum of
     /// the sections leaving it, so the peak flow follows from all draw-off points behind it; a
     /// pressure reducer or booster carries its downstream stage. Sections outside the given set
@@ -113,7 +114,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Ser
 
                 _ergebnisse[teilstrecke] = ergebnis;
                 if (_zuBerechnen.Contains(teilstrecke))
+                {
                     teilstrecke.AuslegungsFall.AddErgebnis(ergebnis);
+                    teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom = ergebnis.AuslegungsVolumenstrom;
+                }
                 return ergebnis;
             }
 

@@ -18,7 +18,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
-using Talrovel.Core.Hydraulic.Fluid.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Xunit;
@@ -50,18 +49,8 @@ namespace Trinkwasser.Tests
 
         private static TrinkwasserZirkulationsKreis Kreis(TrinkwasserTeilstrecke[] vorlauf, TrinkwasserTeilstrecke[] rücklauf)
         {
-            var rücklaufFließweg = new SammelRücklaufFließweg(new Fließweg(rücklauf, "ZK 1"));
+            var rücklaufFließweg = new TrinkwasserZirkulationsRücklaufFließweg(new Fließweg(rücklauf, "ZK 1"));
             return new TrinkwasserZirkulationsKreis(vorlauf, new FluidTeilstrecke[0], rücklauf, rücklaufFließweg);
-        }
-
-        /// <summary>
-        /// The circuit takes its return path as a collecting path, which 079's return path does not declare yet.
-        /// </summary>
-        private class SammelRücklaufFließweg : TrinkwasserZirkulationsRücklaufFließweg, IFluidSammelFließweg
-        {
-            public SammelRücklaufFließweg(Fließweg fließweg) : base(fließweg)
-            {
-            }
         }
 
         private static ZirkulationsVerlusteBerechnungsRegelNachDin Verlustregel() =>
@@ -70,9 +59,9 @@ namespace Trinkwasser.Tests
         [Fact]
         public void The_heat_losses_of_the_hot_water_supply_give_the_circulation_flow()
         {
-            var vorlauf1 = Leitung(Medium.Warmwasser, 20, 60, 20);
-            var vorlauf2 = Leitung(Medium.Warmwasser, 10, 60, 20);
-            var rücklauf = Leitung(Medium.Zirkulation, 30, 55, 20);
+            var vorlauf1 = Leitung(Medium.PWH, 20, 60, 20);
+            var vorlauf2 = Leitung(Medium.PWH, 10, 60, 20);
+            var rücklauf = Leitung(Medium.PWH_C, 30, 55, 20);
             var kreis = Kreis(new[] { vorlauf1, vorlauf2 }, new[] { rücklauf });
 
             var verluste = Verlustregel().BerechneZirkulationsKreisVerluste(new[] { kreis }, BetriebsFall.PwhZirkulation, new Dictionary<FluidTeilstrecke, Leistung>());
@@ -98,7 +87,7 @@ namespace Trinkwasser.Tests
         [Fact]
         public void A_circulated_section_cools_by_its_heat_loss_over_its_flow()
         {
-            var vorlauf = Leitung(Medium.Warmwasser, 20, 60, 20);
+            var vorlauf = Leitung(Medium.PWH, 20, 60, 20);
             var daten = vorlauf.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten();
             // A new flow clears both temperatures, so the flow comes first.
             daten.Volumenstrom = Volumenstrom.FromLtrProH(200);
@@ -117,7 +106,7 @@ namespace Trinkwasser.Tests
         [Fact]
         public void Cold_water_circulation_counts_the_heat_it_takes_up_and_still_needs_a_positive_flow()
         {
-            var vorlauf = Leitung(Medium.Kaltwasser, 20, 15, 25);
+            var vorlauf = Leitung(Medium.PWC, 20, 15, 25);
             var rücklauf = Leitung(Medium.KaltwasserZirkulation, 20, 18, 25);
             var kreis = Kreis(new[] { vorlauf }, new[] { rücklauf });
 
@@ -134,8 +123,8 @@ namespace Trinkwasser.Tests
         [Fact]
         public void A_loop_without_losses_to_cover_or_without_a_spread_is_refused()
         {
-            var vorlauf = Leitung(Medium.Warmwasser, 10, 60, 60);
-            var rücklauf = Leitung(Medium.Zirkulation, 10, 60, 60);
+            var vorlauf = Leitung(Medium.PWH, 10, 60, 60);
+            var rücklauf = Leitung(Medium.PWH_C, 10, 60, 60);
             var regel = new ZirkulationsVolumenstromErmittlungsRegel();
 
             // Water at room temperature loses nothing: the circulation is superfluous, and the sections are named.
@@ -144,7 +133,7 @@ namespace Trinkwasser.Tests
             Assert.Equal(2, überflüssig.Teilstrecken.Count());
 
             Assert.Throws<InvalidOperationException>(() => regel.BerechneGesamtVolumenstrom(
-                new FluidTeilstrecke[] { Leitung(Medium.Warmwasser, 10, 60, 20) }, new FluidTeilstrecke[] { rücklauf }, TemperaturDifferenz.Zero, Temperatur.FromGradC(60), Leistung.FromWatt(100), false, false));
+                new FluidTeilstrecke[] { Leitung(Medium.PWH, 10, 60, 20) }, new FluidTeilstrecke[] { rücklauf }, TemperaturDifferenz.Zero, Temperatur.FromGradC(60), Leistung.FromWatt(100), false, false));
         }
     }
 }

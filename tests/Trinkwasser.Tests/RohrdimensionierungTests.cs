@@ -22,7 +22,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmittlun
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmittlung.Algorithmus.Constraints;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidierung.Trinkwasser;
-using Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Model;
 using Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Services;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
@@ -105,9 +104,6 @@ namespace Trinkwasser.Tests
             var teilstrecken = new[] { Teilstrecke(k[0], k[1], 1, start), Teilstrecke(k[1], k[2], 6), Teilstrecke(k[2], k[3], 1, dusche) };
             new VolumenstromBerechnungNachDin1988Regel(null, null).BerechneVolumenstrom(teilstrecken, Nutzungsarten, new INutzungseinheit[0],
                 Wohngebäude.NutzungsartId, Verhältnis.Eins, true, false, 2, 1);
-            foreach (var teilstrecke in teilstrecken)
-                teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom =
-                    teilstrecke.AuslegungsFall.GetErgebnis<TeilstreckenVolumenstromNachDin1988>().AuslegungsVolumenstrom;
             return teilstrecken;
         }
 

@@ -651,7 +651,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         /// </summary>
         protected TrinkwasserFließweg CreateTrinkwasserFließweg(Fließweg fließweg, bool normVolumenströmeVerwenden)
         {
-            if (fließweg.Medium == Medium.Zirkulation ||
+            if (fließweg.Medium == Medium.PWH_C ||
                 fließweg.Medium == Medium.KaltwasserZirkulation)
             {
                 return new TrinkwasserZirkulationsRücklaufFließweg(

@@ -248,7 +248,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         {
             // Paths with the medium Zirkulation or Rücklauf become return-flow paths. Every other
             // medium becomes a withdrawal path that receives the norm-flow flag.
-            return (fließweg.Medium != Medium.Zirkulation && fließweg.Medium != Medium.Rücklauf ? new PwcPwhEntnahmeFließweg(fließweg, normVolumenströmeVerwenden) : (TrinkwasserFließweg)new TrinkwasserZirkulationsRücklaufFließweg(fließweg));
+            return (fließweg.Medium != Medium.PWH_C && fließweg.Medium != Medium.Rücklauf ? new PwcPwhEntnahmeFließweg(fließweg, normVolumenströmeVerwenden) : (TrinkwasserFließweg)new TrinkwasserZirkulationsRücklaufFließweg(fließweg));
 
         }
 

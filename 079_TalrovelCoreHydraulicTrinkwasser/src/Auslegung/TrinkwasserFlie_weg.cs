@@ -29,6 +29,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         /// </summary>
         public IDruckstufe Druckstufe { get; set; }
 
+        /// <summary>
+        /// A draw-off path is named by the water at its draw-off point: a path from the house
+        /// connection through a heater to a hot-water point is a PWH path (the validation of the
+        /// detection lets a PWH path hold the PWC sections before its heater). A circulation return
+        /// ends, as it starts, in circulation water.
+        /// </summary>
+        public override Common.Domaintypes.Hydraulik.Medium Medium => Teilstrecken.Last().Medium;
+
         protected TrinkwasserFließweg(Fließweg fließweg) 
             : base(fließweg)
         {

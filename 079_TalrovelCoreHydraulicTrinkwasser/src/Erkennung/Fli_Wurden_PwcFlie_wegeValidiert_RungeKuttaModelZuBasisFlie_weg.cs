@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
         internal IEnumerable<GesamtFließweg> ErgänzeStartTeilstrecken(GesamtFließweg[] validierteFließwege, GesamtFließweg[] alleFließwege)
         {
             var kwkVorlaufTeilstrecken = new Dictionary<KaltwasserKühler, Teilstrecke[]>();
-            var pwccFließwege = alleFließwege.Where(fw => fw.Medium == Medium.Kaltwasser);
+            var pwccFließwege = alleFließwege.Where(fw => fw.Medium == Medium.PWC);
             foreach (var pwccFließweg in pwccFließwege)
             {
                 // SingleOrDefault throws if the last section holds more than one chiller.

@@ -34,6 +34,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken.Split;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Properties;
 using Talrovel.Core.PipeNetwork.Model;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Contracts;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
@@ -146,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
             // Reset before any flow path of this run is created, so numbering does not continue
             // from an earlier run.
             Fließweg.ResetFließwegZähler();
-            var teilstrecken = _teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray();
+            var teilstrecken = SetzeFließrichtungDerSammelNetzwerke(_teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray());
 
             // The result is reassigned because media conversion returns a new array rather than
             // changing the old one.
@@ -217,7 +218,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
 
             // Media are set along every flow path, including ones that validation drops below,
             // with Kaltwasser passed to the rule.
-            _teilstreckenMediumBestimmungsRegel.BestimmeMedienAllerFließwegTeilstrecken(fließwege, Medium.Kaltwasser);
+            _teilstreckenMediumBestimmungsRegel.BestimmeMedienAllerFließwegTeilstrecken(fließwege, Medium.PWC);
 
             var validierteFließwege = _trinkwasserFließwegValidierungsRegel.GetValidierteFließwege(fließwege).ToArray();
             // The correction gets both the validated list and the full list of flow paths.
@@ -238,6 +239,24 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
         }
 
         /// <summary>
+        /// A collecting network (the circulation return) is walked from the heater, against the
+        /// flow, so the sections its navigator found flow from their end to their start.
+        /// </summary>
+        private TrinkwasserTeilstrecke[] SetzeFließrichtungDerSammelNetzwerke(TrinkwasserTeilstrecke[] teilstrecken)
+        {
+            var sammelMedien = _navigationsParameter.SubNetzwerkNavigationsParameter
+                .Select(p => p.NetworkNavigator).Where(n => n.IstSammelNetzwerkNavigator)
+                .OfType<NetworkNavigator>().SelectMany(n => n.BesuchbareMedien).ToArray();
+            foreach (var teilstrecke in teilstrecken.Where(ts => sammelMedien.Contains(ts.Medium)))
+            {
+                teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonEndeNachStart;
+                teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonEndeNachStart;
+            }
+
+            return teilstrecken;
+        }
+
+        /// <summary>
         /// Each pairing gets the array returned by the one before it. Kaltwasser is joined to
         /// KzirkV and Kv before KzirkV and Kv are joined to each other, and Ku and PWC come last.
         /// </summary>
@@ -247,13 +266,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung
             // Warmwasser mit Zirkulation verbinden
             teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.PWH, Medium.PWH_C);
             // Kaltwasser mit Zirkulationsverteilung verbinden
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.KaltwasserZirkulation);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.PWC, Medium.KaltwasserZirkulation);
             // Kaltwasser mit Verteilung verbinden
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.Verteilung);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.PWC, Medium.Verteilung);
             // VerteilungZirkulation mit VerteilungWirk verbinden und Typen angleichen
             teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.KaltwasserZirkulation, Medium.Verteilung, benutzeAllgemeineKonvertierung: true);
             // Kaltwasser mit Versorgung verbinden
-            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.Ku);
+            teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.PWC, Medium.Ku);
             // Kaltwasser mit PWC verbinden
             teilstrecken = VerbindeTeilstrecken(teilstrecken, Medium.Kaltwasser, Medium.PWC);
             // Netzinterne Pumpstationen mit Fließwegen verbinden

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions
         {
             // Only the cold-water case gets the PWC options. Every other operating case, including
             // any value added later, gets the PWH options.
-            if (zirkulationsAnlage.ZirkulationsBetriebsFall != BetriebsFall.Kaltwasser)
+            if (zirkulationsAnlage.ZirkulationsBetriebsFall != BetriebsFall.PwcZirkulation)
             {
                 return dimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen;
             }

@@ -151,7 +151,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
 
             // Circulation settings for both cold and hot water are written only when the first
             // path carries circulation or heating water.
-            if ( mediumErsterFließweg == Medium.Zirkulation || mediumErsterFließweg == Medium.Heizung )
+            if ( mediumErsterFließweg == Medium.PWH_C || mediumErsterFließweg == Medium.Heizung )
             {
                 LoggeZirkulationsOptionen( optionen.PwcImZirkulationsDimensionierungsOptionen, Medium.PWC );
                 LoggeZirkulationsOptionen( optionen.PwhImZirkulationsDimensionierungsOptionen, Medium.PWH );
@@ -303,7 +303,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
             {
                 // For hot drinking water, the circulation operating case is shown; every other
                 // medium shows the design case.
-                var teilstreckenDatenDesBetriebsFalls = fließwegMedium == Medium.Trinkwarmwasser
+                var teilstreckenDatenDesBetriebsFalls = fließwegMedium == Medium.PWH
                     ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation )
                     : teilstrecke.AuslegungsFall;
 
@@ -571,7 +571,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
         {
             // Chooses the operating case the same way as the flow lines: circulation for hot
             // drinking water, design case otherwise.
-            var betriebsFallDaten = fließwegMedium == Medium.Trinkwarmwasser
+            var betriebsFallDaten = fließwegMedium == Medium.PWH
                 ? teilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation )
                 : teilstrecke.AuslegungsFall;
 
@@ -609,7 +609,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Logger
                     // Viewed as a plain section so it can use the operating-case lookup and the
                     // shared detail formatter.
                     Teilstrecke trikwasserteilstrecke = teilstrecke;
-                    var teilstreckenDatenDesBetriebsFalls = fließweg.Medium == Medium.Trinkwarmwasser
+                    var teilstreckenDatenDesBetriebsFalls = fließweg.Medium == Medium.PWH
                         ? trikwasserteilstrecke.GetTeilstreckenDatenDesBetriebsFalls( BetriebsFall.PwhZirkulation )
                         : trikwasserteilstrecke.AuslegungsFall;
                     teilstreckenCounter++;

@@ -311,7 +311,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
             {
                 relevanteTeilstrecken.Add(abgehend);
 
-                if (medium != Medium.Trink && medium != Medium.Zirkulation)
+                if (medium != Medium.Trink && medium != Medium.PWH_C)
                     break;
 
                 
@@ -369,7 +369,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation
             {
                 relevanteTeilstrecken.Add(eingehend);
 
-                if (medium != Medium.Trink && medium != Medium.Zirkulation)
+                if (medium != Medium.Trink && medium != Medium.PWH_C)
                     break;
 
                 var theirExits = eingehend.GetEingangsKnoten().Teilstrecken.Except(eingehendeTeilstrecken).ToArray();

@@ -58,12 +58,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
       }
 
       /// <summary>
-      /// Any return medium other than hot drinking water yields the hot-water message; only a
-      /// hot-water return yields the cold-water message.
+      /// Any return medium other than the cold-water circulation yields the hot-water message; only
+      /// a cold-water circulation return yields the cold-water message.
       /// </summary>
       protected override DitaText ErzeugeFehlenderVorlaufFließwegFehlermeldung()
       {
-         if (RücklaufMedium != Medium.Trinkwarmwasser)
+         if (RücklaufMedium != Medium.KaltwasserZirkulation)
          {
             return DitaTextFactory.EsKannKeinWarmwasserZirkulationsKreisGebildetWerden();
          }
@@ -72,10 +72,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       protected override void BestimmeVorUndRücklaufTeilstrecken(IFluidSammelFließweg rücklaufFließweg, IFluidFließweg kürzesterVorlaufFließweg, out FluidTeilstrecke[] rücklaufTeilstreckenInFließrichtung, out FluidTeilstrecke[] vorlaufTeilstrecken)
       {
-         // Cold-water flow with hot-water return is the cooler case: forward sections run from the
+         // Cold-water flow with cold-water circulation return is the cooler case: forward sections run from the
          // first section with an incoming cooler connection, followed by the cooler connection
          // sections.
-         if (VorlaufMedium == Medium.Kaltwasser && RücklaufMedium == Medium.Trinkwarmwasser)
+         if (VorlaufMedium == Medium.PWC && RücklaufMedium == Medium.KaltwasserZirkulation)
          {
             FluidTeilstrecke[] gültigeVorlaufBisKühlerRücklaufTeilstrecken = BestimmeVorlaufUndKühlerVerbindungsTeilstrecken(kürzesterVorlaufFließweg, out FluidTeilstrecke[] kühlerVerbindungsTeilstrecken);
             if (gültigeVorlaufBisKühlerRücklaufTeilstrecken == null || kühlerVerbindungsTeilstrecken == null)

@@ -23,7 +23,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
    {
       public PwcZirkulationsAuslegungIterationsService(IMessageCollection messageCollection, ZirkulationsVerlusteBerechnungsRegelNachDin verlustleistungsBerechnung, ZirkulationsVolumenstromErmittlungsRegel volumenstromErmittlung, ZirkulationsNennweitenErmittlungsRegel zirkulationsNennweitenErmittlung,
          HydraulischerAbgleichRegel hydraulischerAbgleich, IExceptionHandler exceptionHandler, ZirkulationsRingleitungsVolumenstromVerteilungsRegel ringleitungsVolumenstromVerteilungsRegel, IWärmeVerlusteBerechnungsService wärmeVerlusteBerechnungsService, IDämmungsBerechnungsService dämmungsBerechnungsService, TemperaturVerlaufErmittlungsRegel temperaturVerlaufErmittlungsRegel) :
-         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.Kaltwasser, Medium.KaltwasserZirkulation, BetriebsFall.PwcZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
+         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.PWC, Medium.KaltwasserZirkulation, BetriebsFall.PwcZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
       {
       }
 
@@ -34,7 +34,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       protected override Medium VorlaufMedium
       {
-         get { return Medium.Kaltwasser; }
+         get { return Medium.PWC; }
       }
 
       protected override Medium RücklaufMedium
@@ -69,7 +69,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       public PwhZirkulationsAuslegungIterationsService(IMessageCollection messageCollection, ZirkulationsVerlusteBerechnungsRegelNachDin verlustleistungsBerechnung, ZirkulationsVolumenstromErmittlungsRegel volumenstromErmittlung, ZirkulationsNennweitenErmittlungsRegel zirkulationsNennweitenErmittlung, HydraulischerAbgleichRegel hydraulischerAbgleich, IExceptionHandler exceptionHandler, ZirkulationsRingleitungsVolumenstromVerteilungsRegel ringleitungsVolumenstromVerteilungsRegel, IWärmeVerlusteBerechnungsService wärmeVerlusteBerechnungsService, IDämmungsBerechnungsService dämmungsBerechnungsService,
          ThermoboxDefaultAnzahlErmittlungsRegel thermoboxDefaultAnzahlErmittlungsRegel, ThermoBoxVorAuslegungsService thermoBoxVorAuslegungsService, TemperaturVerlaufErmittlungsRegel temperaturVerlaufErmittlungsRegel) :
-         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.Warmwasser, Medium.Zirkulation, BetriebsFall.PwhZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
+         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.PWH, Medium.PWH_C, BetriebsFall.PwhZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
       {
          _thermoboxDefaultAnzahlErmittlungsRegel = thermoboxDefaultAnzahlErmittlungsRegel;
          _thermoBoxVorAuslegungsService = thermoBoxVorAuslegungsService;
@@ -82,12 +82,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 
       protected override Medium VorlaufMedium
       {
-         get { return Medium.Warmwasser; }
+         get { return Medium.PWH; }
       }
 
       protected override Medium RücklaufMedium
       {
-         get { return Medium.Zirkulation; }
+         get { return Medium.PWH_C; }
       }
 
       protected override double DefaultSpezifischerZirkulationsWärmeverlust

@@ -254,6 +254,12 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
                     return Medium.HeizungNieder;
                 if (teilstrecke.Medium == Medium.WWKV && einbauteilMitMedium.Medium == Medium.KWAnschluss)
                     return Medium.WWKV;
+                // A drinking-water supply stub that the detection turned into the circulation it feeds
+                // (TeilstreckenVerbindungsRegel) keeps the circulation medium.
+                if (teilstrecke.Medium == Medium.PWH_C && einbauteilMitMedium.Medium == Medium.PWH)
+                    return Medium.PWH_C;
+                if (teilstrecke.Medium == Medium.KaltwasserZirkulation && einbauteilMitMedium.Medium == Medium.PWC)
+                    return Medium.KaltwasserZirkulation;
 
                 teilstreckenMedium = einbauteilMitMedium.Medium;
             }

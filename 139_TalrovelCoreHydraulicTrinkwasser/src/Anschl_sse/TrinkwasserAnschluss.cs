@@ -34,7 +34,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Anschlüsse
             return new TrinkwasserAnschluss()
             {
                 Anschlusstyp = anschlusstyp,
-                Medium = Medium.Warmwasser,
+                Medium = Medium.PWH,
                 Name = "PWH"
             };
         }
@@ -44,7 +44,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Anschlüsse
             return new TrinkwasserAnschluss()
             {
                 Anschlusstyp = anschlusstyp,
-                Medium = Medium.Kaltwasser,
+                Medium = Medium.PWC,
                 Name = "PWC"
             };
         }

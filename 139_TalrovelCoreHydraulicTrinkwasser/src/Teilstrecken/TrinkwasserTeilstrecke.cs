@@ -43,5 +43,16 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken
         }
 
         public string DruckstufenId { get; set; }
+
+        /// <summary>
+        /// A circulation return is sized for the circulation it carries, so its design case is
+        /// that circulation case; every other section keeps the draw-off design case.
+        /// </summary>
+        public override BetriebsFall AuslegungsBetriebsFall => Medium switch
+        {
+            Common.Domaintypes.Hydraulik.Medium.PWH_C => BetriebsFall.PwhZirkulation,
+            Common.Domaintypes.Hydraulik.Medium.KaltwasserZirkulation => BetriebsFall.PwcZirkulation,
+            _ => base.AuslegungsBetriebsFall
+        };
     }
 }

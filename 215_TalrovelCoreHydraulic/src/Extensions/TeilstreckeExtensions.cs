@@ -101,7 +101,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
              teilstrecke.Medium == Medium.Kühlwasser ||
              teilstrecke.Medium == Medium.Kühlsole ||
              teilstrecke.Medium == Medium.Brauchwasser ||
-             teilstrecke.Medium == Medium.TrinkwasserZirkulation;
+             teilstrecke.Medium == Medium.PWH_C;
     }
   }
 }

@@ -50,13 +50,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse
         /// treated as hot water.
         /// </summary>
         public override Common.Domaintypes.Hydraulik.Medium VorlaufMedium =>
-            ThermischerErzeuger is KaltwasserKühler ? Medium.Kaltwasser : Medium.Trinkwarmwasser;
+            ThermischerErzeuger is KaltwasserKühler ? Medium.PWC : Medium.PWH;
 
         public override Common.Domaintypes.Hydraulik.Medium RücklaufMedium =>
-            ThermischerErzeuger is KaltwasserKühler ? Medium.KaltwasserZirkulation : Medium.TrinkwarmwasserZirkulation;
+            ThermischerErzeuger is KaltwasserKühler ? Medium.KaltwasserZirkulation : Medium.PWH_C;
 
         public override BetriebsFall ZirkulationsBetriebsFall =>
-            ThermischerErzeuger is KaltwasserKühler ? BetriebsFall.TrinkKalt_Zirkulation : BetriebsFall.Trink_Zirkulation;
+            ThermischerErzeuger is KaltwasserKühler ? BetriebsFall.PwcZirkulation : BetriebsFall.PwhZirkulation;
         /// <summary>
         /// Cached after the first read; later changes to Fließwege or circuits are not reflected.
         /// </summary>

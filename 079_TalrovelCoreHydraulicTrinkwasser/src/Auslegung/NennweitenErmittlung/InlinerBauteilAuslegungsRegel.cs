@@ -43,7 +43,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
         {
             // The sections are materialized once because both passes enumerate them.
             var teilstreckenArray = teilstrecken as Teilstrecke[] ?? teilstrecken.ToArray();
-            SetzeFormStückProdukte(rohrfolgeErmittler, teilstreckenArray, Medium.Vorlauf, Medium.Zirkulation);
+            SetzeFormStückProdukte(rohrfolgeErmittler, teilstreckenArray, Medium.Vorlauf, Medium.PWH_C);
             SetzeFormStückProdukte(rohrfolgeErmittler, teilstreckenArray, Medium.Verteilung, Medium.Spüllauf);
         }
 
@@ -196,7 +196,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                             throw new InvalidOperationException("Interner Fehler");
                         VorlaufTeilstrecke = teilstrecke;
                         break;
-                    case Medium.Zirkulation:
+                    case Medium.PWH_C:
                     case Medium.Spüllauf:
                         if (RücklaufTeilstrecke != null)
                             throw new InvalidOperationException("Interner Fehler");

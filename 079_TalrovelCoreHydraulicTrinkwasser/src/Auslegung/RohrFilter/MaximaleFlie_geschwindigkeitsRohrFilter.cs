@@ -272,7 +272,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                 // The pattern covers both media and the nominal-size test then applies to either.
                 // Example: warm-water circulation with DN15 gets the circulation limit, while DN20
                 // or any other medium gets the general limit and a null reason.
-                if (medium is Medium.TrinkwarmwasserZirkulation or Medium.KaltwasserZirkulation && rohr.Nennweite < 20)
+                if (medium is Medium.PWH_C or Medium.KaltwasserZirkulation && rohr.Nennweite < 20)
                 {
                     result = maxFließgeschwindigkeitFürZirkulationKleinerDn20;
                     fließgeschwindigkeitenDimensionierungsGrund = FließgeschwindigkeitenDimensionierungsGrund.ZirkulationKleinerDn20;

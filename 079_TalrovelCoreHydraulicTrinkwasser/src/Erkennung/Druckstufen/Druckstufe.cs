@@ -141,16 +141,16 @@ public class Druckstufe : IDruckstufe
     {
         // This first group holds every medium except the three handled below, for example plain
         // cold water.
-        var tWWassersRWert = this.Fließwege.Where(fw => fw.Medium is not Medium.Warmwasser and not Medium.Zirkulation and not Medium.KaltwasserErwärmt).ToList();
+        var tWWassersRWert = this.Fließwege.Where(fw => fw.Medium is not Medium.PWH and not Medium.PWH_C and not Medium.KaltwasserErwärmt).ToList();
 
         // Each comparer computes R values only for the paths of its own group.
         tWWassersRWert.Sort(new FließwegNachDruckgefälleComparer(tWWassersRWert, reservierteDruckverluste));
 
-        var zirkulationsRWerte = this.Fließwege.Where(fw => fw.Medium is Medium.Zirkulation).ToList();
+        var zirkulationsRWerte = this.Fließwege.Where(fw => fw.Medium is Medium.PWH_C).ToList();
 
         zirkulationsRWerte.Sort(new FließwegNachDruckgefälleComparer(zirkulationsRWerte, reservierteDruckverluste));
 
-        var warmwasserRWerte = this.Fließwege.Where(fw => fw.Medium is Medium.Warmwasser).ToList();
+        var warmwasserRWerte = this.Fließwege.Where(fw => fw.Medium is Medium.PWH).ToList();
 
         warmwasserRWerte.Sort(new FließwegNachDruckgefälleComparer(warmwasserRWerte, reservierteDruckverluste));
 

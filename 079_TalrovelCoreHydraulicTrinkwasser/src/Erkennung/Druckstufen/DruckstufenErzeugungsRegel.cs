@@ -70,11 +70,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Druckstufen
 
 		private Einbauteil BestimmeAnfangsEinbauteil(ITrinkwasserFließweg fließweg)
 		{
-			// PWH and PWH_C paths use the last non-generated fitting of the first
-			// segment, KaltwasserZirkulation the last of the last segment, and any other medium the
-			// first of the first segment. First and Last throw if a path has no segments or only
-			// generated parts.
-			if (fließweg.Medium == Medium.PWH || fließweg.Medium == Medium.PWH_C)
+			// PWH and PWH_C paths that begin in their own medium (at a heater) use the last
+			// non-generated fitting of the first segment, KaltwasserZirkulation the last of the last
+			// segment, and any other path (also a PWH path from the house connection through its
+			// heater) the first of the first segment. First and Last throw if a path has no segments
+			// or only generated parts.
+			if ((fließweg.Medium == Medium.PWH || fließweg.Medium == Medium.PWH_C) && fließweg.Teilstrecken.First().Medium == fließweg.Medium)
 			{
 				return fließweg.Teilstrecken.First().Einbauteile.Last(e => !e.HauptBauteil.IstGeneriertesBauteil);
 			}

@@ -82,7 +82,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 
                     // Only the three cold-water media also store the summer inlet temperature in
                     // their drinking-water data for the design case.
-                    if (teilstrecke.Medium == Medium.Kaltwasser || teilstrecke.Medium == Medium.Verteilung || teilstrecke.Medium == Medium.Ku)
+                    if (teilstrecke.Medium == Medium.PWC || teilstrecke.Medium == Medium.Verteilung || teilstrecke.Medium == Medium.Ku)
                     {
                         var teilstreckenDaten = teilstrecke.AuslegungsFall.GetTrinkwasserDaten();
                         teilstreckenDaten.KaltWasserEintrittsTemperaturSommer = kaltwasserSommerTemperature ??
@@ -105,7 +105,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                 {
                     ÜbernehmeKaltwasserKühlerTemperaturFürRücklaufTeilstrecken(kette, dimensionierungsOptionen);
                 }
-                else if(kette.Teilstrecken.Last().Medium == Medium.Kaltwasser)
+                else if(kette.Teilstrecken.Last().Medium == Medium.PWC)
                 {
                     ÜbernehmeKaltwasserKühlerTemperaturFürVorlaufTeilstrecken(kette, dimensionierungsOptionen);
                 }
@@ -114,13 +114,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 
         private void ÜbernehmeKaltwasserKühlerTemperaturFürVorlaufTeilstrecken(ITeilstreckenKette teilstreckenKette, TrinkwasserDimensionierungsOptionen dimensionierungsOptionen)
         {
-            Predicate<Teilstrecke> pwsKaltwasserFließwegFilter = ts => ts.Medium == Medium.Kaltwasser;
+            Predicate<Teilstrecke> pwsKaltwasserFließwegFilter = ts => ts.Medium == Medium.PWC;
 
             // Walks the chain against the flow. The out array is non-null only when the walk
             // stopped at a cooler connection, so a null array or a connection without a cooler
             // ends the method below.
             var zirkulierende = BerechneZirkulierendeVorlaufTeilstrecken(teilstreckenKette.Teilstrecken.Reverse().ToArray(),
-                Medium.Kaltwasser,
+                Medium.PWC,
                 Medium.KaltwasserZirkulation,
                 BetriebsFall.PwcZirkulation, out Teilstrecke[] kühlerRücklaufTeilstrecken);
 
@@ -136,7 +136,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // sections of the cooler connection. Example: a chain A→B→C where B branches to the
             // return and A meets the cooler connection yields B, A and those connection sections,
             // while C keeps its inlet temperature.
-            foreach (var kaltwasserTs in teilstreckenKette.Teilstrecken.Reverse().Where(ts => pwsKaltwasserFließwegFilter(ts) && zirkulierende.Contains(ts)).Concat(kühlerRücklaufTeilstrecken.Where(ts=>ts.Medium == Medium.Kaltwasser)).ToArray())
+            foreach (var kaltwasserTs in teilstreckenKette.Teilstrecken.Reverse().Where(ts => pwsKaltwasserFließwegFilter(ts) && zirkulierende.Contains(ts)).Concat(kühlerRücklaufTeilstrecken.Where(ts=>ts.Medium == Medium.PWC)).ToArray())
             {
                 // The cooler's own supply temperature wins; the circulation default from the
                 // options is used only when it has none.
@@ -267,7 +267,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                 // Collects the distinct heaters on the warm-water and circulation sections of each
                 // chain.
                 var trinkwasserErwärmer = tk.Teilstrecken
-                    .Where(ts => ts.Medium == Medium.Warmwasser || ts.Medium == Medium.Zirkulation)
+                    .Where(ts => ts.Medium == Medium.PWH || ts.Medium == Medium.PWH_C)
                     .SelectMany(ts => ts.Bauteile.OfType<ITrinkwasserErwärmer>()).Distinct().ToArray();
 
                 if (trinkwasserErwärmer.Length > 1)
@@ -290,7 +290,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                         // supply temperature or the warm-water circulation default from the
                         // options, overwriting the cold-water values set during initialisation.
                         // Chains without a heater keep those values.
-                        foreach (var zirkulationsTs in tk.Teilstrecken.Where(ts => ts.Medium == Medium.Zirkulation || ts.Medium == Medium.Warmwasser).ToArray())
+                        foreach (var zirkulationsTs in tk.Teilstrecken.Where(ts => ts.Medium == Medium.PWH_C || ts.Medium == Medium.PWH).ToArray())
                         {
                             zirkulationsTs.FluidTemperatur = trinkwasserErwärmerSingle.Merkmale.VorlaufTemperatur ??
                                                              dimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.DefaultVorlaufTemperatur;
@@ -321,8 +321,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 
             // Cold-water sections get their directions in the circulation case and warm-water
             // sections in the warm-water case, matching the case used when the flags were spread.
-            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.Kaltwasser, BetriebsFall.PwcZirkulation);
-            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.Warmwasser, BetriebsFall.PwhZirkulation);
+            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.PWC, BetriebsFall.PwcZirkulation);
+            SetzeFließrichtungFürZirkulation(teilstreckenKettenArray, Medium.PWH, BetriebsFall.PwhZirkulation);
         }
 
         private void SetzeFließrichtungFürZirkulation(ITeilstreckenKette[] teilstreckenKetten,
@@ -349,17 +349,17 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             // survive.
             foreach (var teilstrecke in teilstreckenKetten.SelectMany(fw => fw.Teilstrecken).Distinct().ToArray())
             {
-                teilstrecke.IstZirkulierend = teilstrecke.Medium == Medium.Zirkulation ||
+                teilstrecke.IstZirkulierend = teilstrecke.Medium == Medium.PWH_C ||
                                               teilstrecke.Medium == Medium.KaltwasserZirkulation;
             }
 
             // Warm-water supply looks up branches in the warm-water operating case, while
             // cold-water supply below uses the circulation case.
-            BestimmeZirkulierendeFließwegTeilstrecken(teilstreckenKetten, Medium.Warmwasser,
-                Medium.Zirkulation, BetriebsFall.PwhZirkulation
+            BestimmeZirkulierendeFließwegTeilstrecken(teilstreckenKetten, Medium.PWH,
+                Medium.PWH_C, BetriebsFall.PwhZirkulation
             );
 
-            BestimmeZirkulierendeFließwegTeilstrecken(teilstreckenKetten, Medium.Kaltwasser,
+            BestimmeZirkulierendeFließwegTeilstrecken(teilstreckenKetten, Medium.PWC,
                 Medium.KaltwasserZirkulation, BetriebsFall.PwcZirkulation);
         }
 

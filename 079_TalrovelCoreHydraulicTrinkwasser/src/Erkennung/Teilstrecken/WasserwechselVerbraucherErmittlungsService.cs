@@ -161,8 +161,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 
 		private bool IstZuBerücksichtigendeTeilstrecke(Core.Hydraulic.Teilstrecken.Teilstrecke teilstrecke)
 		{
-			return teilstrecke.Medium == Common.Domaintypes.Hydraulik.Medium.Kaltwasser ||
-			       teilstrecke.Medium == Common.Domaintypes.Hydraulik.Medium.Warmwasser;
+			return teilstrecke.Medium == Common.Domaintypes.Hydraulik.Medium.PWC ||
+			       teilstrecke.Medium == Common.Domaintypes.Hydraulik.Medium.PWH;
 		}
 
 		private List<IVerbraucher> BestimmeWasserwechselAnzahlFürRingTeilstrecken(

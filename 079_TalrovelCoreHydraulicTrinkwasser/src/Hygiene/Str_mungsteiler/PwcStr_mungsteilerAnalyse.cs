@@ -60,7 +60,7 @@ public class PwcStrömungsteilerAnalyse
         // `First` throw. If more than one hot-water ring contains the splitter in its pass-through
         // section, `SingleOrDefault` throws instead of choosing one.
         var ringleitung = auslegungsErgebnis.Ringleitungen
-            .Where(r => r.Teilstrecken.First().Medium == Medium.Trinkwarmwasser)
+            .Where(r => r.Teilstrecken.First().Medium == Medium.PWH)
             .ToArray()
             .SingleOrDefault(rl => rl.DurchgangsTeilstrecke.Bauteile.Contains(strömungsteiler));
 

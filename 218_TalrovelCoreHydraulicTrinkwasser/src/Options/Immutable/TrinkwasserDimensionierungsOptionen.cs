@@ -111,7 +111,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable
         {
             // Cold water and heat-supply return always use 100 %, whatever DimensionierungsFaktor
             // or DimensionierungsFaktorBerücksichtigen hold.
-            if (fließwegMedium == Medium.Kaltwasser || fließwegMedium == Medium.WärmeversorgungRücklauf)
+            if (fließwegMedium == Medium.PWC || fließwegMedium == Medium.WärmeversorgungRücklauf)
                 return Verhältnis.FromProzent(100);
 
             return DimensionierungsFaktor;

@@ -66,10 +66,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                 // MinimaleDruckVerluste, which each per-path check reads.
                 BerechneMinimaleDruckverluste(dimensionierungsDaten, fließwegeArray, imTrinkwasserDimensionierungsOptionen.NennweitenVerjüngungÜberprüfen);
 
-                // Maps section ID to current volume flow for all drinking-water sections of all
+                // Maps section ID to current volume flow for all ring-main sections of all
                 // paths, inserted in ascending ID order so the history comparison meets the
                 // entries in that order each round.
-                var teilstreckeIdZuVolumenStrom = fließwegeArray.SelectMany(fw => fw.Teilstrecken.Where(ts => ts.Teilstrecke.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true)).Distinct().OrderBy(ts => ts.TeilstreckenId).ToDictionary(ts => ts.Teilstrecke.TeilstreckenId, ts => ts.Teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom.Value);
+                var teilstreckeIdZuVolumenStrom = fließwegeArray.SelectMany(fw => fw.Teilstrecken.Where(ts => ts.Teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung)).Distinct().OrderBy(ts => ts.TeilstreckenId).ToDictionary(ts => ts.Teilstrecke.TeilstreckenId, ts => ts.Teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom.Value);
 
                 var dimensionierbarkeitsDaten = new DimensionierbarkeitsDaten
                 {

@@ -82,8 +82,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             {
                 // Paths of any other medium are skipped entirely and keep their previous flow rate
                 // and discharge time.
-                if (einzelEntnahmeFließweg.Medium == Medium.Kaltwasser ||
-                    einzelEntnahmeFließweg.Medium == Medium.Warmwasser ||
+                if (einzelEntnahmeFließweg.Medium == Medium.PWC ||
+                    einzelEntnahmeFließweg.Medium == Medium.PWH ||
                     einzelEntnahmeFließweg.Medium == Medium.KaltwasserZirkulation ||
                     einzelEntnahmeFließweg.Medium == Medium.PWH_C)
                 {
@@ -105,14 +105,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
                     if (einzelEntnahmeFließwegeMit30SekRegelOded.Contains(einzelEntnahmeFließweg) && einzelEntnahmeFließweg.GetVerbraucher().Merkmale.Is30SekundenRegel)
                     {
-                        if (einzelEntnahmeFließweg.Medium == Medium.Warmwasser)
+                        if (einzelEntnahmeFließweg.Medium == Medium.PWH)
                         {
                             // Warm-water paths take their time from the path itself, while the
                             // other media go through the service with the temperature and
                             // stagnation limits.
                             einzelEntnahmeFließweg.Austoßzeit = einzelEntnahmeFließweg.GetAusstoßzeitPwh();
                         }
-                        else if (einzelEntnahmeFließweg.Medium == Medium.Kaltwasser ||
+                        else if (einzelEntnahmeFließweg.Medium == Medium.PWC ||
                                  einzelEntnahmeFließweg.Medium == Medium.KaltwasserZirkulation ||
                                  einzelEntnahmeFließweg.Medium == Medium.PWH_C)
                         {
@@ -181,7 +181,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
         {
             // Only cold, recirculating cold and recirculating warm paths get a flush volume, and
             // plain warm-water paths keep whatever value they had.
-            foreach (var fließweg in fließwege.Where(fw => fw.Medium == Common.Domaintypes.Hydraulik.Medium.Kaltwasser || fw.Medium == Common.Domaintypes.Hydraulik.Medium.KaltwasserZirkulation || fw.Medium == Common.Domaintypes.Hydraulik.Medium.PWH_C))
+            foreach (var fließweg in fließwege.Where(fw => fw.Medium == Common.Domaintypes.Hydraulik.Medium.PWC || fw.Medium == Common.Domaintypes.Hydraulik.Medium.KaltwasserZirkulation || fw.Medium == Common.Domaintypes.Hydraulik.Medium.PWH_C))
             {
                 fließweg.ZuSpülendesPwcVolumen = _ausstoßzeitErmittlungsService.GetZuSpülendesVolumenBeiKaltwasser(fließweg, options.MaxPwcTemperatur, options.MaxStagnationszeit);
             }

@@ -26,7 +26,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
             if (zirkulationskreis.Bauteile.OfType<Strömungsteiler>().Count() > MaxStrömungsteilerVorThermoVentil)
             {
-                var unpassendeVentile = zirkulationskreis.Teilstrecken.Where(t => t.Medium != global::Talrovel.Common.Domaintypes.Hydraulik.Medium.Trinkwarmwasser)
+                var unpassendeVentile = zirkulationskreis.Teilstrecken.Where(t => t.Medium != global::Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH)
                                                                      .SelectMany(t => t.Bauteile.OfType<AutomatischesRegulierVentilBase>()).FirstOrDefault();
                 if (unpassendeVentile != null)
                 {

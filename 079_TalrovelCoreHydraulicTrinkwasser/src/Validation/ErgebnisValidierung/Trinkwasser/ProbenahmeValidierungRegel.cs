@@ -39,7 +39,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 		private void ValidiereAnbindungAnZirkulationssammelleitung(IFließweg fließweg, IRohrnetzBauteil bauteil, Teilstrecke teilstrecke, Teilstrecke[] abgehendeTeilstrecken, IDictionary<ProbenahmeValidierungRegelBase.ValidationKey, IDictionary<string, ProbenahmeValidierungRegelBase.TeilstreckenValidationResult>> validierteBauteile)
 		{
 			RegulierVentil regulierVentil = bauteil as RegulierVentil;
-			if (fließweg.Medium != Medium.Zirkulation)
+			if (fließweg.Medium != Medium.PWH_C)
 			{
 				return;
 			}

@@ -34,8 +34,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 			// Plants without a circulation flow path are filtered out first, so the following
 			// First always finds one.
 			return this._probenahmeValidierungRegel.ExecuteIntern((from za in trinkwasserAuslegungsErgebnis.ZirkulationsAnlagen
-			where za.Fließwege.FirstOrDefault((IFluidFließweg fl) => fl.Medium == Medium.Zirkulation) != null
-			select za).Select((IZirkulationsAnlage za) => za.Fließwege.First((IFluidFließweg fl) => fl.Medium == Medium.Zirkulation)).ToArray<IFließweg>(), options.ProbenahmeValidierungsOptionen.ProbenahmeValidierung);
+			where za.Fließwege.FirstOrDefault((IFluidFließweg fl) => fl.Medium == Medium.PWH_C) != null
+			select za).Select((IZirkulationsAnlage za) => za.Fließwege.First((IFluidFließweg fl) => fl.Medium == Medium.PWH_C)).ToArray<IFließweg>(), options.ProbenahmeValidierungsOptionen.ProbenahmeValidierung);
 		}
 	}
 }

@@ -148,7 +148,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 		{
 			// A warning is raised only for a cold-water section that neither circulates nor is
 			// flushed; if any of the three conditions holds, no message is returned.
-			if (ringleitung.DurchgangsTeilstrecke.Medium != Medium.Kaltwasser ||
+			if (ringleitung.DurchgangsTeilstrecke.Medium != Medium.PWC ||
 			    ringleitung.DurchgangsTeilstrecke.IstZirkulierend ||
 			    ringleitung.DurchgangsTeilstrecke.AuslegungsFall.GetTrinkwasserDaten().IstGespült.Value)
 			{
@@ -167,7 +167,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 		{
 			// Only non-circulating warm water is flagged; cold water is handled by the flushing
 			// check.
-			if (ringleitung.DurchgangsTeilstrecke.Medium != Medium.Warmwasser ||
+			if (ringleitung.DurchgangsTeilstrecke.Medium != Medium.PWH ||
 			    ringleitung.DurchgangsTeilstrecke.IstZirkulierend)
 			{
 				return Enumerable.Empty<IMessage>();

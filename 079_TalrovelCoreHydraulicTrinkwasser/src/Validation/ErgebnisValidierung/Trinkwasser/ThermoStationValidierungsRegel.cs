@@ -108,7 +108,7 @@ public class ThermoStationValidierungsRegel()
             // A station counts as connected when at least one circulation section lists it among
             // its components. Drinking-water sections containing it do not count.
             var zirkulationsTeilstreckenMitBauteil = auslegungsErgebnis.Teilstrecken.
-                Any(ts => ts.Medium == Medium.Zirkulation && ts.Bauteile.Contains(thermoStation));
+                Any(ts => ts.Medium == Medium.PWH_C && ts.Bauteile.Contains(thermoStation));
             if (!zirkulationsTeilstreckenMitBauteil)
             {
                 var exception = new InvalidBauteilException(

@@ -67,7 +67,7 @@ public class ThermotrennerEinbauValidierungsRegel()
         if (pwhFließweg is null)
             return null;
 
-        var pwcFließweg = grouping.FirstOrDefault(fw => fw.Medium == Medium.Kaltwasser);
+        var pwcFließweg = grouping.FirstOrDefault(fw => fw.Medium == Medium.PWC);
         if (pwcFließweg is null)
             return null;
 

@@ -107,16 +107,16 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh.Wohn
             Merkmale = new WohnungsÜbergabeStationMitZirkulationMerkmale();
             InternesPwhSegment = new ApparatAlsUnterBauteil("PWH Apparat",
                 new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
-                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Einlass, Medium = Medium.Warmwasser, Name = "PWH_int1" },
-                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Auslass, Medium = Medium.Warmwasser, Name = "PWH_int2" }))
+                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Einlass, Medium = Medium.PWH, Name = "PWH_int1" },
+                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Auslass, Medium = Medium.PWH, Name = "PWH_int2" }))
             {
                 Name = "Thermo-Pwh-Apparat"
             };
 
             PwhAusgang = new WohnungsÜbergabeStationSegment(this,
                 new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
-                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Einlass, Medium = Medium.Warmwasser, Name = "PWH_int3" },
-                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Auslass, Medium = Medium.Warmwasser, Name = "PWH" })
+                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Einlass, Medium = Medium.PWH, Name = "PWH_int3" },
+                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Auslass, Medium = Medium.PWH, Name = "PWH" })
             ) { Name = "Thermo-Pwh-Ausgang" };
 
             PwhcReihenBauteil = new WohnungsÜbergabeStationZirkulationsReihenBauteil() { Name = "Thermo-Pwhc-Reihe" };

@@ -175,18 +175,18 @@ internal class LorrivanDruckstufenConverter
                 var characteristicLine = GetOutletCharacteristicLine(verbraucher);
 
                 var endPointMedium = default(EndPointMedium?);
-                if (bauteileMitMedienDict != null && verbraucher.Anschluss1.Medium == Medium.Unbekannt)
+                if (bauteileMitMedienDict != null && verbraucher.Anschluss1.Medium == Medium.Unbestimmt)
                 {
                     // An unknown connection medium takes the first collected section medium. It
                     // becomes warm only if that medium is warm water.
                     if (bauteileMitMedienDict.TryGetValue(rohrnetzBauteil, out var medien))
                     {
                         var erstesMedium = medien.FirstOrDefault();
-                        endPointMedium = erstesMedium == Medium.TrinkwasserWarm ? EndPointMedium.Warmwasser : EndPointMedium.Kaltwasser;
+                        endPointMedium = erstesMedium == Medium.PWH ? EndPointMedium.PWH : EndPointMedium.PWC;
                     }
                 }
 
-                endPointMedium ??= verbraucher.Anschluss1.Medium == Medium.TrinkwasserWarm ? EndPointMedium.Warmwasser : EndPointMedium.Kaltwasser;
+                endPointMedium ??= verbraucher.Anschluss1.Medium == Medium.PWH ? EndPointMedium.PWH : EndPointMedium.PWC;
                 foreach (var anschluss in verbraucher.HauptBauteil.Anschlüsse)
                 {
                     yield return new NetworkEndpoint(
@@ -216,7 +216,7 @@ internal class LorrivanDruckstufenConverter
                             GetAnschlussId(anschluss),
                             characteristicLine,
                             GetVerbraucherType(entnahmeSpülventilB),
-                            EndPointMedium.Kaltwasser, // Alle Entnahmespülventile haben im LORRIVAN trinkwasserKaltwasser
+                            EndPointMedium.PWC, // Alle Entnahmespülventile haben im LORRIVAN trinkwasserKaltwasser
                             Volumenstrom.Zero,
                             GetGeodHöhe4EndBauteil(rohrnetzBauteil, druckstufe),
                             GetBerechnungsDurchfluss(entnahmeSpülventilB),
@@ -234,9 +234,9 @@ internal class LorrivanDruckstufenConverter
                         GetAnschlussId(anschluss),
                         characteristicLine,
                         GetVerbraucherType(entnahmeSpülventilC),
-                        entnahmeSpülventilC.Anschlüsse[0].Medium == Medium.TrinkwasserWarm
-                            ? EndPointMedium.Warmwasser
-                            : EndPointMedium.Kaltwasser,
+                        entnahmeSpülventilC.Anschlüsse[0].Medium == Medium.PWH
+                            ? EndPointMedium.PWH
+                            : EndPointMedium.PWC,
                         GetVolumenstrom(entnahmeSpülventilC, entnahmeSpülventilC.Merkmale.ZapfStelle),
                         GetGeodHöhe4EndBauteil(rohrnetzBauteil, druckstufe),
                         GetBerechnungsDurchfluss(entnahmeSpülventilC),
@@ -253,9 +253,9 @@ internal class LorrivanDruckstufenConverter
                         GetAnschlussId(anschluss),
                         characteristicLine,
                         GetVerbraucherType(hygienespülung),
-                        hygienespülung.Anschlüsse[0].Medium == Medium.TrinkwasserWarm
-                            ? EndPointMedium.Warmwasser
-                            : EndPointMedium.Kaltwasser,
+                        hygienespülung.Anschlüsse[0].Medium == Medium.PWH
+                            ? EndPointMedium.PWH
+                            : EndPointMedium.PWC,
                         Volumenstrom.Zero,
                         GetGeodHöhe4EndBauteil(rohrnetzBauteil, druckstufe),
                         GetBerechnungsDurchfluss(hygienespülung),
@@ -316,7 +316,7 @@ internal class LorrivanDruckstufenConverter
             yield return new NetworkEndpoint(
                 GetAnschlussId(ersterAnschluss),
                 characteristicLine,
-                EndpointType.Trinkwasser,
+                EndpointType.OutletFittingFlushRelevant,
                 GetEndPointMediumFromAnschluss(ersterAnschluss),
                 GetVolumenstrom(wcMitHygieneSpülung, wcMitHygieneSpülung.Merkmale.ZapfStelle),
                 GetGeodHöhe4EndBauteil(wcMitHygieneSpülung, druckstufe),
@@ -327,7 +327,7 @@ internal class LorrivanDruckstufenConverter
             yield return new NetworkEndpoint(
                 GetAnschlussId(zweiterAnschluss),
                 characteristicLine,
-                EndpointType.Trinkwasser,
+                EndpointType.OutletFittingFlushRelevant,
                 GetEndPointMediumFromAnschluss(zweiterAnschluss),
                 GetVolumenstrom(wcMitHygieneSpülung, wcMitHygieneSpülung.Merkmale.ZapfStelle),
                 GetGeodHöhe4EndBauteil(wcMitHygieneSpülung, druckstufe),
@@ -354,7 +354,7 @@ internal class LorrivanDruckstufenConverter
             yield return new NetworkEndpoint(
                 GetAnschlussId(ersterAnschluss),
                 characteristicLine,
-                EndpointType.Hygienespülung,
+                EndpointType.HygieneFlush,
                 GetEndPointMediumFromAnschluss(ersterAnschluss),
                 GetVolumenstrom(hygienespülung, hygienespülung.Merkmale.EntnahmeSpülventilMerkmale1.ZapfStelle),
                 GetGeodHöhe4EndBauteil(hygienespülung, druckstufe),
@@ -365,7 +365,7 @@ internal class LorrivanDruckstufenConverter
             yield return new NetworkEndpoint(
                 GetAnschlussId(zweiterAnschluss),
                 characteristicLine,
-                EndpointType.Hygienespülung,
+                EndpointType.HygieneFlush,
                 GetEndPointMediumFromAnschluss(zweiterAnschluss),
                 GetVolumenstrom(hygienespülung, hygienespülung.Merkmale.EntnahmeSpülventilMerkmale2.ZapfStelle),
                 GetGeodHöhe4EndBauteil(hygienespülung, druckstufe),
@@ -385,9 +385,9 @@ internal class LorrivanDruckstufenConverter
         // is anything else, it is treated as mixed water.
         return anschluss.AngeschlosseneAnschlüsse.FirstOrDefault()?.Medium switch
         {
-            Medium.TrinkwasserKalt => EndPointMedium.Kaltwasser,
-            Medium.TrinkwasserWarm => EndPointMedium.Warmwasser,
-            _ => EndPointMedium.Mischwasserleitung
+            Medium.PWC => EndPointMedium.PWC,
+            Medium.PWH => EndPointMedium.PWH,
+            _ => EndPointMedium.PHC_PWH
         };
     }
 
@@ -409,7 +409,7 @@ internal class LorrivanDruckstufenConverter
                 id,
                 characteristicLine,
                 GetVerbraucherType(mischVerbraucher),
-                EndPointMedium.Mischwasserleitung,
+                EndPointMedium.PHC_PWH,
                 GetVolumenstrom(mischVerbraucher, mischVerbraucher.Merkmale.PwcZapfStelle),
                 GetGeodHöhe4EndBauteil(mischVerbraucher, druckstufe),
                 mischVerbraucher.Produkt?.DurchflussMengenBegrenzung,
@@ -474,12 +474,12 @@ internal class LorrivanDruckstufenConverter
             lorriVanTeeAusgang = new Tee(tstückEnde.BauteilId,
                 teilstrecke.Rohr.Innendurchmesser,
                 netzwerkEndOfSection.Einbauteil == tstückEnde.Abzweig,
-                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TStückDurchgangTrennung), // Alle LORRIVAN-ZetaWerte für TStücke müssen immer berechnet werden
-                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TStückAbzweigTrennung),
-                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TStückGegenlaufTrennung),
-                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TStückDurchgangVereinigung),
-                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TStückAbzweigVereinigung),
-                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TStückGegenlaufVereinigung),
+                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TA), // Alle LORRIVAN-ZetaWerte für TStücke müssen immer berechnet werden
+                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TD),
+                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TG),
+                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TVA),
+                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TVD),
+                GetZetaWert(tstückEnde, EinzelwiderstandsKurzzeichen.TVG),
                 teilstrecke.UmgebungsTemperatur.Value);
         }
 
@@ -489,17 +489,17 @@ internal class LorrivanDruckstufenConverter
             lorriVanTeeEingang = new Tee(tstückAnfang.BauteilId,
                 teilstrecke.Rohr.Innendurchmesser,
                 teilstrecke.EingangsAnschluss.Einbauteil == tstückAnfang.Abzweig,
-                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TStückDurchgangTrennung), // Alle LORRIVAN-ZetaWerte für TStücke müssen immer berechnet werden
-                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TStückAbzweigTrennung),
-                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TStückGegenlaufTrennung),
-                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TStückDurchgangVereinigung),
-                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TStückAbzweigVereinigung),
-                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TStückGegenlaufVereinigung),
+                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TA), // Alle LORRIVAN-ZetaWerte für TStücke müssen immer berechnet werden
+                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TD),
+                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TG),
+                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TVA),
+                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TVD),
+                GetZetaWert(tstückAnfang, EinzelwiderstandsKurzzeichen.TVG),
                 teilstrecke.UmgebungsTemperatur.Value);
         }
 
         // Am Ende geben wir die vollständige netzwerkRohrSection zurück mit allen Netzwerkbauteilen
-        return new NetworkSection(new PartId(teilstrecke.Name), GetAnschlussId(teilstrecke.EingangsAnschluss), GetAnschlussId(netzwerkEndOfSection), lorriVanTeeEingang, lorriVanTeeAusgang, ExportPipe(teilstrecke.Rohr, teilstrecke.Dämmung, teilstrecke.Länge), networkElements.ToArray(), teilstrecke.UmgebungsTemperatur.GetValueOrDefault(), GetSectionTemperature(teilstrecke), GetShutOffValve4Section(teilstrecke, druckstufe), GetLorrivanMedium(teilstrecke.Medium), teilstrecke.IstZirkulierend, SectionType.Pipe, GetFixedOutputTemperature(teilstrecke), teilstrecke.Inhalt);
+        return new NetworkSection(new PartId(teilstrecke.Name), GetAnschlussId(teilstrecke.EingangsAnschluss), GetAnschlussId(netzwerkEndOfSection), lorriVanTeeEingang, lorriVanTeeAusgang, ExportPipe(teilstrecke.Rohr, teilstrecke.Dämmung, teilstrecke.Länge), networkElements.ToArray(), teilstrecke.UmgebungsTemperatur.GetValueOrDefault(), GetSectionTemperature(teilstrecke), GetShutOffValve4Section(teilstrecke, druckstufe), GetLorrivanMedium(teilstrecke.Medium), teilstrecke.IstZirkulierend, SectionType.Default, GetFixedOutputTemperature(teilstrecke), teilstrecke.Inhalt);
     }
 
     /// <summary>
@@ -512,7 +512,7 @@ internal class LorrivanDruckstufenConverter
         var pwhWatcher = teilstrecke.Bauteile.OfType<ITrinkwasserErwärmer>().FirstOrDefault();
         // A water heater sets the outlet temperature only on sections that are not cold water. Its
         // flow temperature falls back to the configured PWH default.
-        if (pwhWatcher is not null && teilstrecke.Medium != Medium.TrinkwasserKalt)
+        if (pwhWatcher is not null && teilstrecke.Medium != Medium.PWC)
         {
             return pwhWatcher.Merkmale.VorlaufTemperatur ?? _imTrinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.DefaultVorlaufTemperatur;
         }
@@ -549,13 +549,13 @@ internal class LorrivanDruckstufenConverter
         // Warm or circulating warm sections use the circulation case. Cold circulating sections
         // use the maximum circulation case. Everything else falls back to the stagnation
         // temperature and then to the ambient temperature, which is 0 if unset.
-        if (teilstrecke.IstZirkulierend && teilstrecke.Medium is Medium.TrinkwasserWarm or Medium.TrinkwasserZirkulation)
+        if (teilstrecke.IstZirkulierend && teilstrecke.Medium is Medium.PWH or Medium.PWH_C)
         {
-            sectionTemperature = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Zirkulation).GetTrinkwasserDaten().AusgangsTemperatur;
+            sectionTemperature = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten().AusgangsTemperatur;
         }
-        else if (teilstrecke.IstZirkulierend && teilstrecke.Medium is Medium.TrinkwasserKalt or Medium.TrinkwasserKaltZirkulation)
+        else if (teilstrecke.IstZirkulierend && teilstrecke.Medium is Medium.PWC or Medium.KaltwasserZirkulation)
         {
-            sectionTemperature = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.MaxZirkulation).GetTrinkwasserDaten().AusgangsTemperatur;
+            sectionTemperature = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwcZirkulation).GetTrinkwasserDaten().AusgangsTemperatur;
         }
 
         return sectionTemperature ?? teilstrecke.AuslegungsFall.GetTrinkwasserDaten().StagnationsTemperatur ?? teilstrecke.UmgebungsTemperatur.GetValueOrDefault();
@@ -650,12 +650,12 @@ internal class LorrivanDruckstufenConverter
 
             return new NetworkPart(new PartId(hb.ObjectId),
                 new KvValue(KvWert.FromM3ProH(kvWertNetz)),
-                PressureLossType.ZetaNichtEinstellbar,
+                PressureLossType.Apparate,
                 sv.DisplayName);
         }));
 
         // Sonderfall, wenn Kaltwasserkühler als Zirkulationsbauteil verwendet wird (Blockierung bei Zirkulation)
-        if (ausgelegteTeilstrecke.Medium == Medium.TrinkwasserKaltZirkulation && ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Bauteil?.GetType() == typeof(KaltwasserKühler) && ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Anschlusstyp == Anschlusstyp.AnschlussPWZirkulation)
+        if (ausgelegteTeilstrecke.Medium == Medium.KaltwasserZirkulation && ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Bauteil?.GetType() == typeof(KaltwasserKühler) && ausgelegteTeilstrecke.EingangVonBauteilAnStartNode?.Anschlusstyp == Anschlusstyp.StartAnschluss)
         {
             netzwerkKomponenten.AddRange(ausgelegteTeilstrecke.Bauteile.OfType<KaltwasserKühler>()
                 .Select(km =>
@@ -664,7 +664,7 @@ internal class LorrivanDruckstufenConverter
                         return new NetworkPart(new PartId(km.ObjectId),
                             new KvValue(KvWert.FromM3ProH(kvwertKMVorOrt)),
                             new Lock(),
-                            PressureLossType.ZetaNichtEinstellbar,
+                            PressureLossType.Apparate,
                             km.DisplayName);
                     }
                 ));
@@ -691,7 +691,7 @@ internal class LorrivanDruckstufenConverter
                 return new NetworkPart(new PartId(ventil.ObjectId),
                     characteristicLine,
                     lockWhenRelevant,
-                    PressureLossType.ZetaNichtEinstellbar,
+                    PressureLossType.Apparate,
                     ventil.DisplayName);
             });
         // Strömungsteiler: Kennlinie aus der Druckverlustberechnung in Schritten von 100 l/h
@@ -712,7 +712,7 @@ internal class LorrivanDruckstufenConverter
                 }
 
                 var characteristicLine = new CharacteristicLine(cpArray.ToArray());
-                return new NetworkPart(new PartId(spl.ObjectId), characteristicLine, new Lock(), PressureLossType.ZetaNichtEinstellbar, spl.DisplayName);
+                return new NetworkPart(new PartId(spl.ObjectId), characteristicLine, new Lock(), PressureLossType.Apparate, spl.DisplayName);
             });
 
         // ThermoStationen mit nennweitenunabhängiger Kennlinie
@@ -722,7 +722,7 @@ internal class LorrivanDruckstufenConverter
                 var coursePoints = ((INennweitenUnabhängigerKennlinienDruckverlust)apparat.DruckverlustBerechnung!).Kennlinie!.WertePaare.Select(wp => new ValveCurvePoint(wp.X, wp.Y)).ToArray();
                 return new NetworkPart(new PartId(apparat.ObjectId),
                     new CharacteristicLine(coursePoints),
-                    PressureLossType.ZetaNichtEinstellbar,
+                    PressureLossType.Apparate,
                     apparat.DisplayName);
             });
 
@@ -734,7 +734,7 @@ internal class LorrivanDruckstufenConverter
                 var coursePoints = ((IVentilMitKennlinie)apparat.DruckverlustBerechnung!).Kennlinie!.WertePaare.Select(wp => new ValveCurvePoint(wp.X, wp.Y)).ToArray();
                 return new NetworkPart(new PartId(apparat.ObjectId),
                     new CharacteristicLine(coursePoints),
-                    PressureLossType.ZetaNichtEinstellbar,
+                    PressureLossType.Apparate,
                     apparat.DisplayName);
             });
 
@@ -742,7 +742,7 @@ internal class LorrivanDruckstufenConverter
         var komponentenThermoBox = Array.Empty<NetworkPart>();
         // ThermoBox curves are exported only on circulation sections and use the secondary
         // pressure-loss curve of the product.
-        if (ausgelegteTeilstrecke.Medium == Medium.TrinkwasserZirkulation)
+        if (ausgelegteTeilstrecke.Medium == Medium.PWH_C)
         {
             komponentenThermoBox = ausgelegteTeilstrecke.Bauteile.OfType<ThermoBox>().Where(tb => tb.Produkt != null).ToArray()
                 .Select(tb =>
@@ -750,7 +750,7 @@ internal class LorrivanDruckstufenConverter
                     var coursePoints = tb.Produkt!.DruckverlustSekundär.Kennlinie!.WertePaare.Select(wp => new ValveCurvePoint(wp.X, wp.Y)).ToArray();
                     return new NetworkPart(new PartId(tb.ObjectId),
                         new CharacteristicLine(coursePoints),
-                        PressureLossType.ZetaNichtEinstellbar,
+                        PressureLossType.Apparate,
                         tb.DisplayName);
                 }).ToArray();
         }
@@ -793,7 +793,7 @@ internal class LorrivanDruckstufenConverter
                         partId,
                         new PressureReducer(kv, flow!.Value, GetGeodHöhe4EndBauteil(druckRegulierungsEinheit, druckstufe)),
                         new Lock(),
-                        PressureLossType.HGDPressureReducer,
+                        PressureLossType.PressureReducer,
                         druckRegulierungsEinheit.DisplayName));
             }
         }
@@ -826,7 +826,7 @@ internal class LorrivanDruckstufenConverter
                         partId,
                         new Dea(flow, GetGeodHöhe4EndBauteil(druckErhöhungsAnlage, druckstufe)),
                         new Lock(),
-                        PressureLossType.HGDPressureReducer,
+                        PressureLossType.PressureReducer,
                         druckErhöhungsAnlage.DisplayName));
             }
         }
@@ -933,12 +933,12 @@ internal class LorrivanDruckstufenConverter
     {
         return medium switch
         {
-            Common.Domaintypes.Hydraulik.Medium.TrinkwasserKalt => LorrivanMedium.TrinkwasserKalt,
-            Common.Domaintypes.Hydraulik.Medium.TrinkwasserWarm => LorrivanMedium.TrinkwasserWarm,
-            Common.Domaintypes.Hydraulik.Medium.TrinkwasserZirkulation => LorrivanMedium.TrinkwasserZirkulation,
-            Common.Domaintypes.Hydraulik.Medium.TrinkwasserKaltZirkulation => LorrivanMedium.TrinkwasserKaltZirkulation,
+            Common.Domaintypes.Hydraulik.Medium.PWC => LorrivanMedium.PWC,
+            Common.Domaintypes.Hydraulik.Medium.PWH => LorrivanMedium.PWH,
+            Common.Domaintypes.Hydraulik.Medium.PWH_C => LorrivanMedium.PWH_C,
+            Common.Domaintypes.Hydraulik.Medium.KaltwasserZirkulation => LorrivanMedium.PWC_C,
             Common.Domaintypes.Hydraulik.Medium.Brauchwasser => LorrivanMedium.Brauchwasser,
-            _ => LorrivanMedium.TrinkwasserKalt
+            _ => LorrivanMedium.PWC
         };
     }
 
@@ -1063,7 +1063,7 @@ internal class LorrivanDruckstufenConverter
     {
         // If an upstream flushing valve lies on a flow path with a B flushing valve, that valve
         // becomes the shut-off target. SingleOrDefault throws if a path contains two B valves.
-        var spülventilFürAblaufsimulation = teilstrecke.GetBauteile(Fließrichtung.Eingang).SingleOrDefault(static b => b is ISpülventil);
+        var spülventilFürAblaufsimulation = teilstrecke.Bauteile.SingleOrDefault(static b => b is ISpülventil);
         if (spülventilFürAblaufsimulation is not null)
         {
             foreach (var fließweg in druckstufe.Fließwege)
@@ -1072,7 +1072,7 @@ internal class LorrivanDruckstufenConverter
                 var entnahmeSpülventilB = fließwegBauteile.OfType<EntnahmeSpülventilB>().SingleOrDefault();
                 if (entnahmeSpülventilB is not null && fließwegBauteile.Contains(spülventilFürAblaufsimulation))
                 {
-                    return new ShutOffValve(ShutOffValveType.Valve, new PartId(entnahmeSpülventilB.ObjectId));
+                    return new ShutOffValve(ShutOffValveType.A_Valve, new PartId(entnahmeSpülventilB.ObjectId));
                 }
             }
         }
@@ -1080,11 +1080,11 @@ internal class LorrivanDruckstufenConverter
         // A manual shut-off or regulating valve makes the section closable, with no target id.
         if (teilstrecke.Einbauteile.OfType<IManuellesAbsperrBauteil>().Any() || teilstrecke.Einbauteile.OfType<RegulierVentil>().Any())
         {
-            return new ShutOffValve(ShutOffValveType.ManuallyClosableElement, null);
+            return new ShutOffValve(ShutOffValveType.StopValve, null);
         }
 
         // Kein Absperrvorgang vorhanden
-        return new ShutOffValve(ShutOffValveType.NotApplicable, PartId.Empty);
+        return new ShutOffValve(ShutOffValveType.None, PartId.Empty);
     }
 
     /// <summary>
@@ -1097,26 +1097,26 @@ internal class LorrivanDruckstufenConverter
     {
         if (rohrnetzBauteil is Hygienespülung or WcMitHygieneSpülungPwc)
         {
-            return EndpointType.Hygienespülung;
+            return EndpointType.HygieneFlush;
         }
 
         if (rohrnetzBauteil is EntnahmeSpülventilC)
         {
-            return EndpointType.Spülung;
+            return EndpointType.FlushValveC;
         }
 
         if (rohrnetzBauteil is EntnahmeSpülventilB)
         {
-            return EndpointType.SpülungSonderfall;
+            return EndpointType.FlushValveB;
         }
 
         // Für spülrelevante Verbraucher
         if (rohrnetzBauteil is IVerbraucher verbraucherDieSpülrelevantIst && verbraucherDieSpülrelevantIst.Merkmale.IstSpülrelevant)
         {
-            return EndpointType.Trinkwasser;
+            return EndpointType.OutletFittingFlushRelevant;
         }
 
-        return EndpointType.Zapfstelle;
+        return EndpointType.OutletFitting;
     }
 
     /// <summary>
@@ -1170,15 +1170,15 @@ internal class LorrivanDruckstufenConverter
     private IEnumerable<NetworkPart> GetZetaWerte(Teilstrecke teilstrecke)
     {
         // Both flow directions are exported with a default temperature.
-        IEnumerable<EinbauteilMitZetaWert> zetaWertBauteile = teilstrecke.GetEinbauteile(Fließrichtung.Eingang).OfType<EinbauteilMitZetaWert>();
+        IEnumerable<EinbauteilMitZetaWert> zetaWertBauteile = teilstrecke.GetEinbauteile(Fließrichtung.VonStartNachEnde).OfType<EinbauteilMitZetaWert>();
         List<NetworkPart> komponenten = [];
         foreach (var b in zetaWertBauteile)
         {
             komponenten.Add(
                 new NetworkPart(new PartId(b.ObjectId),
-                    new ZetaValue(b.GetZetaWert(Fließrichtung.Eingang), teilstrecke.Rohr.Innendurchmesser, default(Temperatur)),
-                    new ZetaValue(b.GetZetaWert(Fließrichtung.Ausgang), teilstrecke.Rohr.Innendurchmesser, default(Temperatur)),
-                    PressureLossType.DruckverlustnachZetaWerten,
+                    new ZetaValue(b.GetZetaWert(Fließrichtung.VonStartNachEnde), teilstrecke.Rohr.Innendurchmesser, default(Temperatur)),
+                    new ZetaValue(b.GetZetaWert(Fließrichtung.VonEndeNachStart), teilstrecke.Rohr.Innendurchmesser, default(Temperatur)),
+                    PressureLossType.Zeta,
                     b.DisplayName));
         }
 
@@ -1201,8 +1201,8 @@ internal class LorrivanDruckstufenConverter
         }
 
         // Single throws unless exactly one connection matches each medium.
-        var coldAnschluss = mischverbraucher.Anschlüsse.Single(a => a.IsMediumCompatible(Medium.TrinkwasserKalt));
-        var warmAnschluss = mischverbraucher.Anschlüsse.Single(a => a.IsMediumCompatible(Medium.TrinkwasserWarm));
+        var coldAnschluss = mischverbraucher.Anschlüsse.Single(a => a.IsMediumCompatible(Medium.PWC));
+        var warmAnschluss = mischverbraucher.Anschlüsse.Single(a => a.IsMediumCompatible(Medium.PWH));
         // Every branch of the mixer uses this short dummy pipe: zero length, 2 mm wall, 0.01 mm
         // roughness, and an outer diameter equal to the cold connection's minimum diameter plus 4
         // mm.
@@ -1221,7 +1221,7 @@ internal class LorrivanDruckstufenConverter
                 new NetworkPart(new PartId(mischverbraucher.ObjectId + "_DMB"),
                     new PressureReducer(KvWert.FromM3ProH(100.0), Druck.FromHPa(0), GetGeodHöhe4EndBauteil(mischverbraucher, druckstufe)),
                     new Lock(),
-                    PressureLossType.HGDPressureReducer)
+                    PressureLossType.PressureReducer)
             ];
         }
 
@@ -1232,10 +1232,10 @@ internal class LorrivanDruckstufenConverter
         var characteristicLine0 = new CharacteristicLine(charLineValveCurvePoints);
         var pwcNetworkPart = new NetworkPart(new PartId(mischverbraucher.ObjectId + "_PWC"),
                 characteristicLine0,
-                PressureLossType.DruckverlustnachZetaWerten);
+                PressureLossType.Zeta);
         var pwhNetworkPart = new NetworkPart(new PartId(mischverbraucher.ObjectId + "_PWH"),
                 characteristicLine0,
-                PressureLossType.DruckverlustnachZetaWerten);
+                PressureLossType.Zeta);
         // The cold and warm branches meet at the "_Center" node. The drain then runs from there to
         // the mixer's own id, which its endpoint also uses.
         List<NetworkSection> result =
@@ -1250,10 +1250,12 @@ internal class LorrivanDruckstufenConverter
                 [pwcNetworkPart],
                 default(Temperatur),
                 default(Temperatur),
-                new ShutOffValve(ShutOffValveType.ExternalManualShutOffValve, anschlussCenterId),
-                LorrivanMedium.TrinkwasserKalt,
+                new ShutOffValve(ShutOffValveType.Consumer, anschlussCenterId),
+                LorrivanMedium.PWC,
                 false,
-                SectionType.Mixer),
+                SectionType.ConsumerInternal,
+                null,
+                null),
             new NetworkSection(
                 new PartId(mischverbraucher.ObjectId + "_SectionPWH"),
                 GetNodeId(warmAnschluss),
@@ -1264,12 +1266,14 @@ internal class LorrivanDruckstufenConverter
                 [pwhNetworkPart],
                 default(Temperatur),
                 default(Temperatur),
-                new ShutOffValve(ShutOffValveType.ExternalManualShutOffValve, anschlussCenterId),
-                LorrivanMedium.TrinkwasserWarm,
+                new ShutOffValve(ShutOffValveType.Consumer, anschlussCenterId),
+                LorrivanMedium.PWH,
                 false,
-                SectionType.Mixer),
+                SectionType.ConsumerInternal,
+                null,
+                null),
             new NetworkSection(new PartId(mischverbraucher.ObjectId + "_SectionDrain"), cpMischwasserleitungId, anschlussCenterId, null, null, warmDrainage, mischwasserleitungNetworkParts, default(Temperatur), default(Temperatur),
-                new ShutOffValve(ShutOffValveType.NotApplicable, PartId.Empty), LorrivanMedium.TrinkwasserWarm, false, SectionType.Mixer)
+                new ShutOffValve(ShutOffValveType.None, PartId.Empty), LorrivanMedium.PWH, false, SectionType.ConsumerInternal, null, null)
         ];
         return result;
     }

@@ -12,5 +12,7 @@ namespace Talrovel.Lorrivan.Simulation.Contract.Network
         [Description("PWH-C")] PWH_C,
         [Description("PWC-AB")] PWC_AB,
         [Description("PWC-C")] PWC_C,
+        // Non-potable service water, a section medium of the drinking-water design (106).
+        [Description("NPW")] Brauchwasser,
     }
 }

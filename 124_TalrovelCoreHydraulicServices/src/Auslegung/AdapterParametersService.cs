@@ -8,8 +8,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung {
     public class AdapterParametersService {
 
         /// <summary>
-        /// Keyed by medium; true marks media treated as suitable for force-fit connections. A
-        /// medium not listed makes an indexer lookup throw. The dictionary is public, static and
+        /// Keyed by medium; true marks media treated as suitable for force-fit connections; the
+        /// network media not listed (heating, drinking water) need none. The dictionary is public, static and
         /// mutable, so changes affect every user.
         /// </summary>
         public static IDictionary<Medium, bool> MediumToKraftschlüssigeVerbindungsMatrix = new Dictionary<Medium, bool>

@@ -290,7 +290,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 			availableAdapters = availableAdapters.Union(extensionAdapters).Distinct();
 			// A force-locked joint is required when the medium calls for one or when the section
 			// is under pressure.
-			var kraftschlüssig = AdapterParametersService.MediumToKraftschlüssigeVerbindungsMatrix[teilstrecke.Medium] || teilstrecke.IstDruckbehaftet;
+			var kraftschlüssig = AdapterParametersService.MediumToKraftschlüssigeVerbindungsMatrix.TryGetValue(teilstrecke.Medium, out var mediumKraftschlüssig) && mediumKraftschlüssig || teilstrecke.IstDruckbehaftet;
 
 			var reduzierstücke = ErmittleReduzierStücke(anschluss.Bauteil, rohrOderBauteilAnschluss,
 				anschluss.GeometrieDaten, availableAdapters, kraftschlüssig, rohrOderBauteilAnschlussDisplayName).ToList();

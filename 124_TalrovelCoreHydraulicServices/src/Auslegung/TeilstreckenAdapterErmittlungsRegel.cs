@@ -96,8 +96,8 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
 
             // A force-locked connection is needed only if both sides require it, either by their
             // medium or because they are under pressure.
-            var kraftschlüssigEingehend = AdapterParametersService.MediumToKraftschlüssigeVerbindungsMatrix[eingehendeTeilstrecke.Medium] || eingehendeTeilstrecke.IstDruckbehaftet;
-            var kraftschlüssigAusgehend = AdapterParametersService.MediumToKraftschlüssigeVerbindungsMatrix[abgehendeTeilstrecke.Medium] || abgehendeTeilstrecke.IstDruckbehaftet;
+            var kraftschlüssigEingehend = AdapterParametersService.MediumToKraftschlüssigeVerbindungsMatrix.TryGetValue(eingehendeTeilstrecke.Medium, out var eingehendKraftschlüssig) && eingehendKraftschlüssig || eingehendeTeilstrecke.IstDruckbehaftet;
+            var kraftschlüssigAusgehend = AdapterParametersService.MediumToKraftschlüssigeVerbindungsMatrix.TryGetValue(abgehendeTeilstrecke.Medium, out var abgehendKraftschlüssig) && abgehendKraftschlüssig || abgehendeTeilstrecke.IstDruckbehaftet;
 
             var kraftschlüssigeVerbindung = kraftschlüssigEingehend && kraftschlüssigAusgehend;
 

@@ -9,6 +9,8 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Dpni.Implementation.Shared;
+using Talrovel.Core.Dpni.Implementation.Heating;
+using Talrovel.Core.Dpni.Ui.Implementation.Heating;
 using Talrovel.Core.Dpni.Ui.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Ui.Implementation.WasteWater;
 using Talrovel.Core.Hydraulic.Abwasser;
@@ -17,6 +19,9 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Fließwege;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Heizung.Optionen;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
@@ -104,7 +109,7 @@ namespace Partslist.Tests
                 new WasteWaterPartlistController(gewerk, gewerk.GetRohrfolgeProvider, new Mock<IUnfilteredProductData>().Object, null, null, () => null, () => true,
                     () => new PartslistCompletionDependencies(null, null, () => false)));
 
-        private static async Task<Testgewerk> Berechnet(Testgewerk gewerk)
+        private static async Task<T> Berechnet<T>(T gewerk) where T : DpniCalculationBase
         {
             gewerk.SetDocumentFilename("plan.dwg");
             gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "AW_Rohr", UpwMedium.None, Array.Empty<UpwConnection>(), null) }));
@@ -158,6 +163,57 @@ namespace Partslist.Tests
 
             Assert.Equal(2.0, gewerk.GetRohStückliste().Sum(s => s.Menge), 6);
             übermessen = true;
+            Assert.Equal(3.0, gewerk.GetRohStückliste().Sum(s => s.Menge), 6);
+        }
+            /// <summary>A heating trade whose kernel gives the design result made here.</summary>
+        private sealed class Heizungsgewerk : DpniHeating, IUpwPipeworkConverter
+        {
+            private readonly IAuslegungsErgebnis _ergebnis;
+
+            public Heizungsgewerk(IAuslegungsErgebnis ergebnis)
+                : base(new DpniProductData("ProgramData", Derivat.DE_N, "Config", null), "ProgramData", LicenseMode.Free, "Application")
+            {
+                _ergebnis = ergebnis;
+            }
+
+            protected override TeilstreckenModell CalculateTeilstreckenModell(IMutablePipeNetwork pipeNetwork) => new TeilstreckenModell();
+            protected override IAuslegungsErgebnis CalculateAuslegungsErgebnis(TeilstreckenModell teilstreckenModell) => _ergebnis;
+            protected override PartlistController CreatePartlistController() =>
+                new HeatingPartlistController(this, () => null, new Mock<IUnfilteredProductData>().Object, null, () => null);
+            protected override IUpwPipeworkConverter CreatePipeWorkConverter() => this;
+            IMutablePipeNetwork IUpwPipeworkConverter.Convert(UpwDocument upwDocument) => new PipeNetworkBase();
+            void IUpwPipeworkConverter.ÜbernehmeTeilstreckenMerkmale(Teilstrecke teilstrecke) { }
+        }
+
+        /// <summary>
+        /// The heating controller reads the trade's "over-measured lengths" option: without it a section's pipe counts
+        /// with its designed pipe length, with it with the drawn length.
+        /// </summary>
+        [Fact]
+        public async Task Heizung_zählt_die_Rohrlänge_nach_der_Option_des_Gewerks()
+        {
+            var stahlrohr = new Rohr { DatanormLink = new DatanormLink("acme", "ST15"), Produktname = "Stahlrohr 15", Nennweite = 15, Aussendurchmesser = Durchmesser.FromMilliMeter(21.3) };
+            var netz = new TestNetzwerk();
+            Teilstrecke Teilstrecke(double von, double bis, double rohrlänge) =>
+                new HeizungsTeilstrecke(new Einbauteil[] { Rohr(netz, Medium.HeizwasserVorlauf, von, bis) }, Medium.HeizwasserVorlauf, null, null, null, null, null)
+                {
+                    Rohr = stahlrohr, RohrLänge = Länge.FromMeter(rohrlänge),
+                };
+            var teilstrecken = new[] { Teilstrecke(0, 2, 1.5), Teilstrecke(2, 3, 0.5) };
+            var gewerk = new Heizungsgewerk(Mock.Of<IAuslegungsErgebnis>(e => e.AlleTeilstrecken == teilstrecken));
+            void Übermessen(bool übermessen)
+            {
+                var d = HeizungsOptionenDefaults.Defaults;
+                var b = d.HeizungsBerechnungsOptionen;
+                gewerk.SetOptions(new HeizungsOptionen(d.HeizungsErfassungsOptionen, new HeizungsBerechnungsOptionen(b.DimensioningOptions, b.AbgleichOptions,
+                        b.SystemTemperaturOptions, b.TrinkwasserErwärmungsOptionen, new HeizungsBauteilEigenschaftenOptionen(übermessen)),
+                    d.HerstellerId, d.OptionenSindKonfiguriert, d.ExpertenOptionenAktiv, d.SymbolToProduktfolgeMappings, d.AusgeblendeteRohre, d.VerlegeArten));
+            }
+            await Berechnet(gewerk);
+
+            Übermessen(false);
+            Assert.Equal(2.0, gewerk.GetRohStückliste().Sum(s => s.Menge), 6);
+            Übermessen(true);
             Assert.Equal(3.0, gewerk.GetRohStückliste().Sum(s => s.Menge), 6);
         }
     }

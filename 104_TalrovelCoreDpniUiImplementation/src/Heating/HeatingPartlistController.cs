@@ -6,9 +6,9 @@ using Talrovel.Core.Partslist.Generator.Trinkwasser;
 using Talrovel.Core.Products;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating;
+using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using JetBrains.Annotations;
-using Talrovel.Core.Partslist.Generator.Heizung;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
 {
@@ -18,6 +18,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
         private readonly Func<IRohrfolgeProvider> _rohrfolgeProviderFunc;
         private readonly IUnfilteredProductData _productData;
         private readonly Func<IDefaultValueProvider> _defaultValueProviderFactory;
+        private readonly Func<bool> _materialauszugMitÜbermessenenLängenFunc;
 
         /// <summary>
         /// <see cref="PartlistController"/>.
@@ -33,6 +34,8 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
             _rohrfolgeProviderFunc = rohrfolgeProviderFunc;
             _productData = productData;
             _defaultValueProviderFactory = defaultValueProviderFactory;
+            _materialauszugMitÜbermessenenLängenFunc = () => dpniHeating.HeizungsOptionen.HeizungsBerechnungsOptionen
+                .HeizungsBauteilEigenschaftenOptionen.MaterialauszugMitÜbermessenenLängen;
         }
 
         /// <inheritdoc />
@@ -43,7 +46,8 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
                 new GewerkStücklistenGenerator(
                     _rohrfolgeProviderFunc,
                     _productData,
-                    _defaultValueProviderFactory),
+                    _defaultValueProviderFactory,
+                    _materialauszugMitÜbermessenenLängenFunc),
             };
         }
     }

@@ -42,11 +42,6 @@ namespace Talrovel.Material.TechnicalData.RohreFormstücke
         DA = 1,
 
         /// <summary>
-        /// Angabe nach US-Maß (von der Verzweigungsstück-Suche der Produktdaten-Services genannt)
-        /// </summary>
-        USA = 2,
-
-        /// <summary>
         /// Angabe als Rohrgewinde (Rp, Whitworth-Innengewinde), wie an den Anschlüssen der Trinkwassererwärmer
         /// </summary>
         Rp = 3,

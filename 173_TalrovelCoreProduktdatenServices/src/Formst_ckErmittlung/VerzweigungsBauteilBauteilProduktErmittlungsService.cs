@@ -592,9 +592,9 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
         {
             long abweichungsGrad = 0;
 
-            // Only connections specified in the USA diameter format are scored. Any other format
-            // throws, and for a candidate this aborts the whole lookup.
-            if (rohr.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.USA || verzweigungsSegment.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.USA)
+            // Only connections given by nominal diameter (DN, as the compatibility check takes them) are scored. Any
+            // other format throws, and for a candidate this aborts the whole lookup.
+            if (rohr.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.DN || verzweigungsSegment.VerbindungsDurchmesserAngabe != VerbindungsDurchmesserAngabe.DN)
             {
                 throw new NotImplementedException();
             }

@@ -1,5 +1,6 @@
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.Services.Contracts.Persistence;
+using Talrovel.Common;
 using Talrovel.Common.ViewModels;
 using Talrovel.Studio.CadApi.Configuration;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;

@@ -338,7 +338,7 @@ namespace VectorDraw.Professional.vdCollections {
     }
 
     /// <summary>The line types; every drawing has ByBlock, ByLayer and Continuous.</summary>
-    public class vdLineTypes : vdTable<vdLineType> {
+    public partial class vdLineTypes : vdTable<vdLineType> {
         internal vdLineTypes(vdDocument document) : base(document) {
             foreach (var name in new[] { "ByBlock", "ByLayer", "Continuous" }) AddItem(new vdLineType { Name = name });
         }

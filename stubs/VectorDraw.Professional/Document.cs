@@ -35,7 +35,8 @@ namespace VectorDraw.Professional.vdPrimaries {
     using VectorDraw.Professional.vdObjects;
     public partial class vdLayout {
         public vdLayout(vdDocument document, string name) { Document = document; Name = name; }
-        public vdDocument Document { get; }
+        public vdLayout() { }
+        public vdDocument Document { get; private set; }
         public string Name { get; }
         public Box Extents { get; } = new Box();
         public Box GetExtents() => Extents;

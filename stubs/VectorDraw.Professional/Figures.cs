@@ -30,7 +30,7 @@ namespace VectorDraw.Professional.Constants {
         LW005 = 5, LW009 = 9, LW013 = 13, LW015 = 15, LW018 = 18, LW020 = 20, LW025 = 25, LW030 = 30, LW035 = 35, LW040 = 40,
         LW050 = 50, LW053 = 53, LW060 = 60, LW070 = 70, LW080 = 80, LW090 = 90, LW100 = 100, LW106 = 106, LW120 = 120,
         LW140 = 140, LW158 = 158, LW200 = 200, LW211 = 211,
-        WT060 = 60, LW_60 = 60
+        WT060 = 60, LW_60 = 60, LW_20 = 20, LW_40 = 40
     }
 }
 

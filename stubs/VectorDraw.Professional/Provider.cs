@@ -314,7 +314,7 @@ namespace VectorDraw.Professional.vdFigures {
     using VectorDraw.Professional.vdPrimaries;
 
     /// <summary>A view into the model; View2WorldMatrix is the inverse of World2ViewMatrix.</summary>
-    public class vdViewport : vdFigure {
+    public partial class vdViewport : vdFigure {
         public Matrix World2ViewMatrix { get; set; } = new Matrix();
         public Matrix World2UserMatrix { get; set; } = new Matrix();
         public Matrix View2WorldMatrix {

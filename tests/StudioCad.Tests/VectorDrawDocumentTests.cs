@@ -11,17 +11,24 @@ using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.WPF.Dialogs;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.DrawingInfos;
+using Talrovel.Common.UiServices.Fakes;
+using Talrovel.Common.UiServices.Progress;
+using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.CadApi.GraphicPrimitives;
+using Talrovel.Core.CadApi.VectorDraw.ExtensionMethods;
 using Talrovel.Studio.CadApi.Configuration;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.FarbeLayerOptimierung;
 using Talrovel.Studio.CadApi.VectorDrawProvider.Views;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Resolver;
 using VectorDraw.Professional.Components;
 using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdPrimaries;
 using Xunit;
 using Point3d = Teigha.Geometry.Point3d;
@@ -182,6 +189,75 @@ namespace StudioCad.Tests
             Assert.Equal(document.FileName, document.vdDocument.FileName);
             Assert.True(document.vdDocument.IsModified);
             Assert.Equal(document.FileName + VectorDrawDocument.BackupFileExtension, document.RecoveryFileName);
+        }
+
+        /// <summary>
+        /// The services and rules as the provider plug-in registers them; its scan of all loaded assemblies for rules
+        /// reads WPF types, which Mono lacks, so the rules are taken from the provider's own assembly.
+        /// </summary>
+        private static IUnityContainer OptimierungsContainer(IExceptionalProgressIndicator progress)
+        {
+            var provider = typeof(IZeichnungsOptimierungsRegel).Assembly;
+            Type Intern(string name) => provider.GetType(typeof(IZeichnungsOptimierungsRegel).Namespace + "." + name, true);
+            var container = new UnityContainer();
+            container.RegisterInstance(progress);
+            container.RegisterType(typeof(IBlockIterationsService), Intern("BlockIterationsService"));
+            container.RegisterType(typeof(IFigurenPropertyZuweisungsService), Intern("FigurenPropertyZuweisungsService"));
+            container.RegisterType(typeof(IZeichnungsOptimierungsService), Intern("ZeichnungsOptimierungsService"));
+            // The colour and layer rules; rules of other groups (overlapping lines) take the studio's active project.
+            foreach (var regel in provider.GetTypes().Where(t => typeof(FarbeLayerOptimierungsRegel).IsAssignableFrom(t) && !t.IsAbstract))
+            {
+                container.RegisterType(typeof(IZeichnungsOptimierungsRegel), regel, regel.Name);
+            }
+            return container;
+        }
+
+        [Fact]
+        public void TheColourAndLayerRulesOfAPresetAreAppliedToADrawnPipeNetwork()
+        {
+            var document = Open();
+            document.Drawing.Layers.CreateLayer("HZ_Vorlauf");
+            document.Drawing.Layers.CreateLayer("DEND_Symbole");
+            var ventil = new CadBlock("$DEND_Ventil");
+            ventil.Add(new CadLine(new Point3d(-0.5, 0, 0), new Point3d(0.5, 0, 0)));
+            document.Drawing.CadObjects.Add(new CadLine(new Point3d(0, 0, 0), new Point3d(5, 0, 0)) { LayerID = "HZ_Vorlauf" });
+            document.Drawing.CadObjects.Add(new CadLine(new Point3d(5, 0, 0), new Point3d(5, 3, 0)) { LayerID = "HZ_Vorlauf" });
+            document.Drawing.CadObjects.Add(new CadBlockReference(ventil, new Point3d(5, 0, 0)) { LayerID = "DEND_Symbole" });
+            var symbolColor = document.vdDocument.Layers.FindName("DEND_Symbole").PenColor.AsCadColor();
+
+            var progress = new FakeExceptionalProgressIndicator();
+            var container = OptimierungsContainer(progress);
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            var optionen = preset.OfType<FarbeLayerOptimierungsOptionen>().Single();
+            optionen.IsAlleLayerAufFarbeRegelEnabled = true;
+            optionen.IsAlleLinienAufFarbeEnabled = true;
+            optionen.IsAlleLinienAufLayerEnabled = true;
+            optionen.LineLayerName = "Rohrnetz";
+
+            container.Resolve<IZeichnungsOptimierungsService>().OptimiereZeichnung(document, preset);
+
+            // The pipes and the line inside the valve block are brown on the new layer; the insert keeps its layer.
+            var lines = document.vdDocument.Model.Entities.OfType<vdLine>().Concat(document.vdDocument.Blocks.FindName("$DEND_Ventil").Entities.OfType<vdLine>()).ToList();
+            Assert.Equal(3, lines.Count);
+            Assert.All(lines, l => Assert.Equal("Rohrnetz", l.Layer.Name));
+            Assert.All(lines, l => Assert.Equal(CadColors.Brown.ColorMapIndex, l.PenColor.AsCadColor().ColorMapIndex));
+            Assert.Equal("DEND_Symbole", document.vdDocument.Model.Entities.OfType<vdInsert>().Single().Layer.Name);
+            // Every layer but the DEND_ symbol layers is blue.
+            Assert.Equal(CadColors.Blue.SystemColor, document.vdDocument.Layers.FindName("HZ_Vorlauf").PenColor.SystemColor);
+            Assert.Equal(symbolColor.ColorMapIndex, document.vdDocument.Layers.FindName("DEND_Symbole").PenColor.AsCadColor().ColorMapIndex);
+            Assert.Equal(2, progress.ProgressValue);
+        }
+
+        [Fact]
+        public void ALayerCannotBeGivenByLayerOrByBlockAsItsColour()
+        {
+            var document = Open();
+            var service = OptimierungsContainer(new FakeExceptionalProgressIndicator()).Resolve<IFigurenPropertyZuweisungsService>();
+            var layer = document.vdDocument.Layers.Standard;
+
+            Assert.Throws<InvalidUserOperationException>(() => service.SetLayerColor(document.vdDocument, layer, CadColors.ByLayer));
+            service.SetLayerColor(document.vdDocument, layer, CadColors.Red);
+            Assert.Equal(CadColors.Red.SystemColor, layer.PenColor.SystemColor);
         }
 
         /// <summary>

@@ -175,6 +175,14 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
             return _vectorDrawDrawing.CreateFilter();
         }
 
+        /// <summary>
+        /// A filter for the objects on the given layers (the CAD editor erases its markers with it).
+        /// </summary>
+        public CadFilter CreateFilter(params string[] layers)
+        {
+            return _vectorDrawDrawing.CreateFilter(layers);
+        }
+
         public override void DisableRedrawAndActions()
         {
             _vectorDrawDrawing.DisableRedrawAndActions();

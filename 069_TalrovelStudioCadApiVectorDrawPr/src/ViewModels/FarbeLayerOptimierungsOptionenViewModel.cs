@@ -5,12 +5,15 @@ using Talrovel.Studio.Services;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.ViewModels
 {
+    // 086's older CadColor and CadLineType (Talrovel.Studio.CadApi) would hide 184's, which the options and CadColors hold.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+
     /// <summary>
     /// Registers this view model as the "Farbe/Layer" page under "Zeichnungsoptimierung" in the
     /// tree view editor; index orders it among sibling pages.
     /// </summary>
     [TreeViewEditorItem("Zeichnungsoptimierung", "Farbe/Layer",
-        "Farbe und Layer Einstellungen bearbeiten", index: 5)]
+        "Farbe und Layer Einstellungen bearbeiten", priority: 5)]
     public class FarbeLayerOptimierungsOptionenViewModel : OptimierungsOptionenViewModel
     {
         /// <summary>

@@ -10,6 +10,10 @@ using Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor.ViewModels;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.ViewModels
 {
+    // 086's older CadColor and CadLineType (Talrovel.Studio.CadApi) would hide 184's, which the options and CadColors hold.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+    using CadLineType = Talrovel.Core.CadApi.CadFormat.CadLineType;
+
     /// <summary>
     /// Base for every optimization settings page. It fills the shared pick lists once, when the
     /// page is constructed.

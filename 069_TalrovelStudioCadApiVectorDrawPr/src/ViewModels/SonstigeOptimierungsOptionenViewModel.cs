@@ -14,7 +14,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.ViewModels
     /// and does not have to match the file order.
     /// </summary>
     [TreeViewEditorItem("Zeichnungsoptimierung", "Sonstiges",
-        "Sonstige Einstellungen bearbeiten", index: 4)]
+        "Sonstige Einstellungen bearbeiten", priority: 4)]
     public class SonstigeOptimierungsOptionenViewModel : OptimierungsOptionenViewModel
     {
         /// <summary>

@@ -14,7 +14,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.ViewModels
     /// 5.
     /// </summary>
     [TreeViewEditorItem("Zeichnungsoptimierung", "Texte/Linien",
-        "Texte und Linien Einstellungen bearbeiten", index: 6)]
+        "Texte und Linien Einstellungen bearbeiten", priority: 6)]
     public class TexteLinienOptimierungsOptionenViewModel : OptimierungsOptionenViewModel
     {
         /// <summary>

@@ -10,12 +10,16 @@ using Talrovel.Studio.Services;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.ViewModels
 {
+    // 086's older CadColor and CadLineType (Talrovel.Studio.CadApi) would hide 184's, which the options and CadColors hold.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+    using CadLineType = Talrovel.Core.CadApi.CadFormat.CadLineType;
+
      /// <summary>
      /// Registers the "Zeichnungseinstellungen" page, index 2, which puts it first of the pages
      /// shown here.
      /// </summary>
      [TreeViewEditorItem("Zeichnungsoptimierung", "Zeichnungseinstellungen",
-        "Zeichnungs Einstellungen bearbeiten", index: 2)]
+        "Zeichnungs Einstellungen bearbeiten", priority: 2)]
     public class ZeichnungsEinstellungenOptimierungsOptionenViewModel : OptimierungsOptionenViewModel
     {
         public ZeichnungsEinstellungenOptimierungsOptionenViewModel(IProjectServices projectServices)

@@ -9,6 +9,9 @@ using VectorDraw.Professional.vdPrimaries;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung
 {
+    // 086's older CadColor (Talrovel.Studio.CadApi) would hide 184's, which CadColors and the rules hand in.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+
     internal class FigurenPropertyZuweisungsService : IFigurenPropertyZuweisungsService
     {
         public void SetFigureColor(IvdFigure figure, CadColor color)

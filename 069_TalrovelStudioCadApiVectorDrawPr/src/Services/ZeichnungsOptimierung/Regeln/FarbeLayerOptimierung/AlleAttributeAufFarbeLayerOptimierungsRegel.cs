@@ -1,6 +1,4 @@
 using System.Linq;
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.Blöcke;
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Services;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;

@@ -1,5 +1,3 @@
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.Blöcke;
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Services;
 using VectorDraw.Professional.vdFigures;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.FarbeLayerOptimierung

@@ -1,5 +1,3 @@
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.Blöcke;
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Services;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
 using System.Linq;

@@ -2,6 +2,9 @@ using Talrovel.Core.CadApi.CadFormat;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.FarbeLayerOptimierung
 {
+    // 086's older CadColor (Talrovel.Studio.CadApi) would hide 184's, which CadColors and the rules hand in.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+
     /// <summary>
     /// Colours, target layers and switches for the colour and layer rules; all switches default to
     /// false.

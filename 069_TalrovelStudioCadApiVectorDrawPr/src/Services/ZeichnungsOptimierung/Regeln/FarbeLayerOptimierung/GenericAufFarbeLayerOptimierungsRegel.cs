@@ -1,6 +1,4 @@
 using Talrovel.Core.CadApi.CadFormat;
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.Blöcke;
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Services;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
 using System.Collections.Generic;
@@ -8,6 +6,9 @@ using System.Linq;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.FarbeLayerOptimierung
 {
+    // 086's older CadColor (Talrovel.Studio.CadApi) would hide 184's, which CadColors and the rules hand in.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+
     /// <summary>
     /// Applies a colour and layer to every figure of type T found in the document, each change
     /// gated by its own flag.

@@ -1,4 +1,3 @@
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.Blöcke;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;

@@ -1,4 +1,3 @@
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsAktualisierung;
 using VectorDraw.Professional.vdObjects;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.SonstigeOptimierung

@@ -2,6 +2,9 @@ using Talrovel.Core.CadApi.CadFormat;
 
 namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.ZeichnungsEinstellungenOptimierung
 {
+    // 086's older CadColor (Talrovel.Studio.CadApi) would hide 184's, which CadColors and the rules hand in.
+    using CadColor = Talrovel.Core.CadApi.CadFormat.CadColor;
+
     /// <summary>
     /// These defaults apply only until LoadOptions replaces the instance with the preset's. All
     /// rule flags start false.

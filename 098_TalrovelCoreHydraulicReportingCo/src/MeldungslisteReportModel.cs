@@ -7,10 +7,9 @@ using System.Windows.Media;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.WpfTelerik.Controls.Messages.Converter;
 using Talrovel.Core.Hydraulic.Bauteile;
-using Talrovel.Core.Material.Hydraulic.WerkzeugModelle;
 using Talrovel.Messages.Contracts;
 using Talrovel.Ui.Wpf.Graphics;
-using Talrovel.Ui.Wpf.ILMerge;
+using JetBrains.Annotations;
 
 using Image=System.Drawing.Bitmap;
 

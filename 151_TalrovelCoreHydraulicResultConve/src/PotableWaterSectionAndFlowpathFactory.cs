@@ -597,8 +597,8 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.
             var temperaturStrangIst = eingangstemperaturZirkRohr;
 
             // The "-TI" marker is set only when insulation exists and its calculation type is not
-            // Keine.
-            var wEinheit = daemmungOption is null || daemmungOption.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.Keine
+            // Ungedämmt.
+            var wEinheit = daemmungOption is null || daemmungOption.DämmstoffBerechnungsArt == DämmstoffBerechnungsArt.Ungedämmt
             ? "" : "-TI";
 
             var umgebungstemperatur = GetValue(teilstrecke.UmgebungsTemperatur?.InGradC);
@@ -646,9 +646,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.
 
         private Teilstrecken.BetriebsFall GetZirkulationsBetriebsfall(Teilstrecke teilstrecke)
         {
-            // BetriebsFall.Zirkulation for PWH and PW, BetriebsFall.RuheZirkulation for every
-            // other medium.
-            return teilstrecke.Medium is Medium.PWH or Medium.PW ? BetriebsFall.Zirkulation : BetriebsFall.RuheZirkulation;
+            // The hot-water circulation for PWH, PW and the circulation return, the cold-water
+            // circulation for every other medium.
+            return teilstrecke.Medium is Medium.PWH or Medium.PW or Medium.PWH_C ? BetriebsFall.PwhZirkulation : BetriebsFall.PwcZirkulation;
         }
     }
 }

@@ -173,7 +173,7 @@ namespace Trinkwasser.Tests
         // its hot-water riser has a draw-off point (0.15 l/s, 1 bar) on each floor and runs on 1 m past the top one,
         // where the circulation return (PWH_C, joined there by the host) runs back down to the heater through the pump
         // and, if asked, a check valve.
-        private static TestNetzwerk Steigleitung(bool mitRückflussverhinderer)
+        internal static TestNetzwerk Steigleitung(bool mitRückflussverhinderer)
         {
             Medium pwc = Talrovel.Common.Domaintypes.Hydraulik.Medium.PWC, pwh = Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH, pwhc = Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH_C;
             var netz = new TestNetzwerk();
@@ -244,7 +244,7 @@ namespace Trinkwasser.Tests
             return productData.Object;
         }
 
-        private static ITrinkwasserAuslegungsErgebnis Berechne(TestNetzwerk netz, List<IMessage> meldungen)
+        internal static ITrinkwasserAuslegungsErgebnis Berechne(TestNetzwerk netz, List<IMessage> meldungen)
         {
             var kern = new TrinkwasserRechenkern(new Bauteile(), Kupferrohre(out var rohrOptions), new Mock<IProductServices> { DefaultValue = DefaultValue.Mock }.Object, new Normvolumenströme());
             kern.PublishMessage += (sender, e) => meldungen.AddRange(e.Messages);

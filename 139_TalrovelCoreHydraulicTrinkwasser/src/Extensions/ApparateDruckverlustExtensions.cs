@@ -20,7 +20,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Extensions
             }
             if (rohrnetzBauteil is Wasserzähler)
             {
-                return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser;
+                return teilstrecke.Merkmale.TeilstreckenTyp?.IsTrinkwasser() == true;
             }
 
             return false;

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.WPF.Extensions;
+using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;

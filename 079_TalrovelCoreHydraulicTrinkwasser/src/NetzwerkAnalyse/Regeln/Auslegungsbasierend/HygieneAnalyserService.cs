@@ -50,27 +50,27 @@ public static class HygieneAnalyserService
     /// passed in as the rule for ring pressure losses.
     /// </summary>
     private static readonly IRingleitungsDruckverlustBerechnungsRegel RingleitungsDruckverlustBerechnungsRegel =
-        new RingleitungsDruckverlustBerechnungsRegel();
+        new AllgemeineDruckverlustBerechnungsRegel();
 
     /// <summary>
-    /// Zw belongs to both the cold and the hot set, so filtering for either PwC or PwH also keeps
-    /// Zw segments.
+    /// Each set holds its circulation return, so filtering for PWC also keeps the cold and filtering
+    /// for PWH the hot circulation return.
     /// </summary>
-    private static readonly Medium[] AllMediums = [Medium.PwC, Medium.PwH, Medium.Zw];
-    private static readonly Medium[] PwcMediums = [Medium.PwC, Medium.Zw];
-    private static readonly Medium[] PwhMediums = [Medium.PwH, Medium.Zw];
+    private static readonly Medium[] AllMediums = [Medium.PWC, Medium.PWH, Medium.KaltwasserZirkulation, Medium.PWH_C];
+    private static readonly Medium[] PwcMediums = [Medium.PWC, Medium.KaltwasserZirkulation];
+    private static readonly Medium[] PwhMediums = [Medium.PWH, Medium.PWH_C];
 
     /// <summary>
-    /// Maps the requested medium to the set of segment media it accepts: PwC gives PwC+Zw, PwH
-    /// gives PwH+Zw, and null gives all three. Any other value, Zw included, gives an empty set, so
+    /// Maps the requested medium to the set of segment media it accepts: PWC gives PWC and its
+    /// return, PWH gives PWH and its return, and null gives all four. Any other value gives an empty set, so
     /// nothing matches and every analysis returns empty categories.
     /// </summary>
     private static Medium[] GetMediums(Medium? medium)
     {
         switch (medium)
         {
-            case Medium.PwC: return PwcMediums;
-            case Medium.PwH: return PwhMediums;
+            case Medium.PWC: return PwcMediums;
+            case Medium.PWH: return PwhMediums;
             default: return medium == null ? AllMediums : Array.Empty<Medium>();
         }
     }
@@ -174,10 +174,9 @@ public static class HygieneAnalyserService
     }
 
     /// <summary>
-    /// Cold water (PwC or Zw) needs no maintenance when the ambient temperature is at most 25 °C,
-    /// and hot water (PwH) when it is at least 55 °C. Example: a PwC segment in a 20 °C room
-    /// returns true, while a PwH segment in the same room returns false. Zw hits the cold test
-    /// first because that check comes before the hot one.
+    /// Cold water (PWC or its return) needs no maintenance when the ambient temperature is at most
+    /// 25 °C, and hot water (PWH or its return) when it is at least 55 °C. Example: a PWC segment in
+    /// a 20 °C room returns true, while a PWH segment in the same room returns false.
     /// </summary>
     private static bool KeineTemperaturHaltungNotwendig(Teilstrecke teilstrecke,
         TeilstreckenTypSpezifischeOptionen teilstreckenTypSpezifischeOptionen)
@@ -350,12 +349,12 @@ public static class HygieneAnalyserService
         {
             if (teilstrecke.IstZirkulierend)
             {
-                // The operating case depends on the medium: PwC and Zw use the case with hot-water
-                // draw-off, PwH uses normal operation. A circulating segment that is not turbulent
-                // falls through to the consumer-based tests.
-                var betriebsfall = teilstrecke.Medium == Medium.PwC || teilstrecke.Medium == Medium.Zw
-                    ? BetriebsFall.NormalbetriebWarmwasserentnahme
-                    : BetriebsFall.Normalbetrieb;
+                // The operating case depends on the medium: PWC uses the cold-water circulation,
+                // PWH and its return the hot-water circulation. A circulating segment that is not
+                // turbulent falls through to the consumer-based tests.
+                var betriebsfall = teilstrecke.Medium == Medium.PWC
+                    ? BetriebsFall.PwcZirkulation
+                    : BetriebsFall.PwhZirkulation;
                 var vrZirkulierend = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsfall)
                     .GetTrinkwasserDaten().Volumenstrom;
 
@@ -396,7 +395,7 @@ public static class HygieneAnalyserService
 
             // Only for segments designed in the Roh case, the design flow rate itself is tested as
             // a last chance before laminar.
-            if (teilstrecke.AuslegungsFall.BetriebsFall == BetriebsFall.Roh)
+            if (teilstrecke.AuslegungsFall.BetriebsFall == BetriebsFall.Entnahme)
             {
                 var vrMax = teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom;
 
@@ -492,7 +491,7 @@ public static class HygieneAnalyserService
         var hardyCrossService = new HardyCrossService();
 
         return hardyCrossService.BerechneFließrichtungenUndVolumenströme(null, ringleitung,
-            teilstreckenVolumenstroeme, RingleitungsDruckverlustBerechnungsRegel, BetriebsFall.Roh, Verhältnis.Zero, 2, 3);
+            teilstreckenVolumenstroeme, RingleitungsDruckverlustBerechnungsRegel, BetriebsFall.Entnahme, Verhältnis.Zero, 2, 3);
     }
 
     /// <summary>

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.Linq;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Core.Hydraulic.Reporting.Common;
+using Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen;
+using Talrovel.Core.Produktdaten.Services.Contracts;
+using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services;
+using Moq;
+using ApiMedium = Talrovel.Api.Hydraulic.Common.Medium;
+using Talrovel.Api.Hydraulic.Trade.PotableWater;
+using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors.Pipes;
+using Talrovel.Core.Material.Contracts;
+using Talrovel.Core.Products;
+using Talrovel.Core.Produktfolgen.Contracts;
+using Xunit;
+
+namespace Trinkwasser.Tests
+{
+    /// <summary>
+    /// The drinking-water report's sections on the riser that RechenkernTests designs (three storeys, circulation, copper pipes).
+    /// </summary>
+    public class TrinkwasserReportTests
+    {
+        private class Normvolumenströme : INormVolumenstromRepository
+        {
+            public VolumenstromUndFließdruck TryGetVolumenstromUndFließdruck(string verbraucherVariante) => null;
+        }
+
+        private static ITrinkwasserAuslegungsErgebnis Steigleitung(bool mitRückflussverhinderer, List<IMessage> meldungen) =>
+            RechenkernTests.Berechne(RechenkernTests.Steigleitung(mitRückflussverhinderer), meldungen);
+
+        [Fact]
+        public void The_hygiene_report_shares_the_pipe_volume_out_by_temperature_maintenance_and_flow()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            var teilstrecken = ergebnis.AlleTeilstrecken.Cast<TrinkwasserTeilstrecke>().ToArray();
+
+            var report = new TrinkwasserHygieneReportModel(ergebnis, TrinkwasserOptionenDefaults.Defaults, new Normvolumenströme(), "Trinkwasserhygiene PWC + PWH", null);
+
+            Assert.Equal(new[] { "Temperaturhaltung", "Durchströmung", "Wasseraustausch", "Nährstoffangebot" }, report.HygieneTables.Select(t => t.Tabellenüberschrift));
+            var temperaturhaltung = report.HygieneTables[0].Volumentabelle.Select(p => p.Value).ToArray();
+            // (no need, circulating, storage, flushing, none possible) the rooms are at 20 °C: cold water needs no temperature maintenance, the hot single feeds can't have any
+            Assert.Equal(teilstrecken.Where(ts => ts.Medium == Medium.PWC).Sum(ts => ts.Inhalt.InLtr), temperaturhaltung[0], 3);
+            Assert.Equal(teilstrecken.Where(ts => ts.Medium == Medium.PWH && !ts.IstZirkulierend).Sum(ts => ts.Inhalt.InLtr), temperaturhaltung[4], 3);
+            // 14.2 m DN 12 return, 6 m DN 12 and 5 m DN 15 riser (the pump and the check valve hold no pipe)
+            Assert.Equal(14.2 * 0.1327 + 6 * 0.1327 + 5 * 0.2011, temperaturhaltung[1], 2);
+            // every section is counted once by flow: the circulating ones (riser and return) turbulent in circulation
+            var durchströmung = report.HygieneTables[1].Volumentabelle.Select(p => p.Value).ToArray();
+            Assert.Equal(teilstrecken.Sum(ts => ts.Inhalt.InLtr), durchströmung.Sum(), 3);
+            Assert.Equal(teilstrecken.Where(ts => ts.IstZirkulierend).Sum(ts => ts.Inhalt.InLtr), durchströmung[0], 3);
+        }
+
+        [Fact]
+        public void The_message_list_holds_the_designs_messages_by_group()
+        {
+            var meldungen = new List<IMessage>();
+            Steigleitung(false, meldungen);
+
+            var liste = new MeldungslisteReportModel(meldungen, new MessageGroupProvider());
+
+            Assert.Equal(meldungen.Count, liste.Meldungen.Count);
+            Assert.Contains(liste.Meldungen, m => m.Level == MessageLevel.Error && m.Text == meldungen.Single(x => x.MessageId == "KeinRueckflussVerhinderer").Text);
+        }
+
+        [Fact]
+        public void The_api_result_takes_the_designs_sections_and_flow_paths()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            var factory = new PotableWaterSectionAndFlowpathFactory(ergebnis, new Mock<IMaterialRepository>().Object, new Mock<IProductData> { DefaultValue = DefaultValue.Mock }.Object,
+                                                                    new Mock<IReadOnlyAktiveProduktfolgenRepository>().Object);
+
+            var sections = ergebnis.Teilstrecken.Select(factory.GetSection).Cast<PotableWaterSection>().ToArray();
+            var flowpaths = factory.CreateFlowpaths(ergebnis).ToArray();
+
+            // one API section per designed section, with the design's peak and circulation flows
+            Assert.Equal(ergebnis.Teilstrecken.Count(), sections.Length);
+            var hausanschluss = sections.Single(s => s.Medium == ApiMedium.PWC && s.Nennweite == 15 && s.Spitzenvolumenstrom > 0.35);
+            Assert.Equal(0.7 * System.Math.Pow(0.52, 0.48) - 0.13, hausanschluss.Spitzenvolumenstrom, 6);
+            Assert.All(sections.Where(s => s.Zirkulierend), s => Assert.Equal(93.4, s.ZirkulationsVolumenstrom, 1));
+            // four draw-off paths and the circulation loop (riser 11 m, return 15 m); each path sums its sections' friction losses
+            Assert.Equal(new[] { 4, 26, 14, 11, 8 }, flowpaths.Select(f => (int)f.LengthInMeters.Value));
+            Assert.Single(flowpaths.OfType<PotableWaterCirculatingFlowpath>(), f => f.Medium == ApiMedium.PWH_C);
+            var nachId = sections.ToDictionary(s => s.Id);
+            Assert.All(flowpaths.OfType<PotableWaterTerminatedFlowpath>(),
+                       f => Assert.Equal(f.SectionIds.Sum(id => nachId[id].DruckverlustAusRohrreibung), f.SummeDruckverlustAusRohrreibung, 6));
+        }
+    }
+}

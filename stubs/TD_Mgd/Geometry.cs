@@ -100,6 +100,7 @@ namespace Teigha.Geometry {
         public override bool Equals(object o) => o is Point3d p && this == p;
         public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 397) ^ (Z.GetHashCode() * 7919);
         public override string ToString() => $"({X},{Y},{Z})";
+        public string ToString(IFormatProvider provider) => string.Format(provider, "({0},{1},{2})", X, Y, Z);
     }
 
     public struct Vector3d {

@@ -130,7 +130,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                         InsertBlockReferenceResult rotationResult = null;
 
                         string text;
-                        if (CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.Grundriss)
+                        if (CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.plan)
                             text = $"Wo einfügen: {component.Name} ? Drehen:(←,→) Parallel:(p,↑) Tausch:(t,↓)";
                         else
                             text = $"Wo einfügen: {component.Name} ? Drehen:(←,→) Tausch:(t,↓)";
@@ -174,7 +174,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                         if (entity is RohrnetzEntity rohrnetzEntity2)
                         {
                             //create parallel component
-                            if (specialKeyRequested == Keys.Up && CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.Grundriss)
+                            if (specialKeyRequested == Keys.Up && CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.plan)
                             {
                                 var addParallelComponent = new AddParallelComponentsService();
                                 var insertLine = addParallelComponent.TryGetUserInput(CadEditor);
@@ -196,7 +196,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                                 if (!newRohrnetzEntitiesAndRotation.Any())
                                     return DrawingFunctionReturnValue.Cancel;
 
-                                changeComponents.ExecuteNonInteractive(CadEditor, _gewerk, component, defaultLayerName, newRohrnetzEntitiesAndRotation, _dinMode);
+                                changeComponents.ExecuteNonInteractive(CadEditor, _gewerk, component, defaultLayerName, newRohrnetzEntitiesAndRotation, _dinMode, _rotation);
 
                                 return DrawingFunctionReturnValue.Success;
                             }

@@ -16,12 +16,13 @@ namespace Talrovel.Core.QuickFixes.CadApi
             RegisterQuickFixCreator(typeof(ShowAndZoomNextEntityQuickFix), () => new ShowAndZoomNextEntityQuickFix(componentSelectionService));
             RegisterQuickFixCreator(typeof(RemoveEntityQuickFix), () => new RemoveEntityQuickFix(cadEditor.Drawing, perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(RemoveEntityNonSmartQuickFix), () => new RemoveEntityNonSmartQuickFix(cadEditor.Drawing, perspectiveSelectionService));
-            RegisterQuickFixCreator(typeof(AddComponentQuickFix), () => new AddComponentQuickFix(cadEditor.Drawing));
-            RegisterQuickFixCreator(typeof(ReplaceComponentQuickFix), () => new ReplaceComponentQuickFix(cadEditor.Drawing, drawingFunctionsFactory().Gewerk));
+            RegisterQuickFixCreator(typeof(AddComponentQuickFix), () => new AddComponentQuickFix(componentSelectionService, perspectiveSelectionService, (symbolId, dinMode) => drawingFunctionsFactory().AddComponentInteractive(symbolId, dinMode)));
+            // another version, out of the build (README):
+            // RegisterQuickFixCreator(typeof(ReplaceComponentQuickFix), () => new ReplaceComponentQuickFix(cadEditor.Drawing, drawingFunctionsFactory().Gewerk));
             RegisterQuickFixCreator(typeof(ReplaceBendsQuickFix), () => new ReplaceBendsQuickFix(cadEditor.Drawing, perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(ExchangeComponentQuickFix), () => new ExchangeComponentQuickFix(cadEditor.Drawing, drawingFunctionsFactory().Gewerk));
             RegisterQuickFixCreator(typeof(AddPipeQuickFix), () => new AddPipeQuickFix(cadEditor.Drawing, componentSelectionService, perspectiveSelectionService, drawingFunctionsFactory()));
-            RegisterQuickFixCreator(typeof(EditBuildingDataQuickFix), () => new EditBuildingDataQuickFix());
+            RegisterQuickFixCreator(typeof(EditBuildingDataQuickFix), () => new EditBuildingDataQuickFix(() => drawingFunctionsFactory().EditBuildingData()));
             RegisterQuickFixCreator(typeof(EditEntityQuickFix), () => new EditEntityQuickFix(cadEditor.Drawing));
             RegisterQuickFixCreator(typeof(AddReferencePointQuickFix), () => new AddReferencePointQuickFix(() => drawingFunctionsFactory().CreateReferencePoint(),perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(AddEtageQuickFix), () => new AddEtageQuickFix(() => drawingFunctionsFactory().CreateLevelFrame()));
@@ -29,7 +30,8 @@ namespace Talrovel.Core.QuickFixes.CadApi
             RegisterQuickFixCreator(typeof(SetZToZeroForRohrsegmentEntitiesQuickFix), () => new SetZToZeroForRohrsegmentEntitiesQuickFix(cadEditor.Drawing));
             RegisterQuickFixCreator(typeof(ShowMarkersQuickFix), () => new ShowMarkersQuickFix(cadEditor));
             RegisterQuickFixCreator(typeof(CreateBypassQuickfix), () => new CreateBypassQuickfix(cadEditor));
-            RegisterQuickFixCreator(typeof(ModifyVerticalPipesQuickfix), () => new ModifyVerticalPipesQuickfix(cadEditor, drawingFunctionsFactory(), perspectiveSelectionService));
+            // waits for 201's ModifyVerticalPipesFunction (README):
+            // RegisterQuickFixCreator(typeof(ModifyVerticalPipesQuickfix), () => new ModifyVerticalPipesQuickfix(cadEditor, drawingFunctionsFactory(), perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(EraseCadObjectQuickFix), () => new EraseCadObjectQuickFix(cadEditor.Drawing));
             RegisterQuickFixCreator(typeof(HighlightHandleQuickFix), () => new HighlightHandleQuickFix(cadEditor,componentSelectionService,perspectiveSelectionService));
         }

@@ -10,9 +10,9 @@ namespace Talrovel.Core.QuickFixes.Solutions
         public const string PositionsParameter = "positions";
         public const string ArrowTextParameter = "arrowText";
 
-        public PositionsSolution(string id, string[] ids, Point3D[] positions, string arrowText) : base(id, ids,
+        public PositionsSolution(string id, string[] ids, Point3D[] positions, string arrowText) : base(id, ids, new[] {
             new SolutionParameter(PositionsParameter, Converter.Point3DsToString(positions)),
-            new SolutionParameter(ArrowTextParameter, arrowText))
+            new SolutionParameter(ArrowTextParameter, arrowText) })
         {
             if (ids.Length != positions.Length)
             {

@@ -59,5 +59,46 @@ namespace Talrovel.Core.Hydraulic.LayerColors
         {
             return FarbeDesMediums.TryGetValue(medium, out var farbe) ? farbe : (Color?)null;
         }
+
+        /// <summary>
+        /// The CAD layer of the medium's pipes (the drawing's layer model, CadLayerId); null for media
+        /// without a pipe layer.
+        /// </summary>
+        public static string TryGetLayerIdOfMedium(Medium medium)
+        {
+            return LayerDesMediums.TryGetValue(medium, out var layerId) ? layerId : null;
+        }
+
+        private static readonly Dictionary<Medium, string> LayerDesMediums = new Dictionary<Medium, string>
+        {
+            { Medium.Kaltwasser, "DEND_TW" },
+            { Medium.TrinkwasserKalt, "DEND_TW" },
+            { Medium.PWC, "DEND_TW" },
+            { Medium.Warmwasser, "DEND_TWW" },
+            { Medium.TrinkwasserWarm, "DEND_TWW" },
+            { Medium.PWH, "DEND_TWW" },
+            { Medium.Zirkulation, "DEND_TWZ" },
+            { Medium.TrinkwasserZirkulation, "DEND_TWZ" },
+            { Medium.PWH_C, "DEND_TWZ" },
+            { Medium.KaltwasserZirkulation, "DEND_TWC" },
+            { Medium.NPW, "DEND_NPW" },
+            { Medium.Nichttrinkwasser, "DEND_NPW" },
+            { Medium.Löschwasser, "DEND_HYDR" },
+            { Medium.Feuerlöschwasser, "DEND_HYDR" },
+            { Medium.Vakuum, "DEND_VAC" },
+            { Medium.Lüftung, "DEND_LT" },
+            { Medium.Belüftung, "DEND_LT" },
+            { Medium.Schmutzwasser, "DEND_SW" },
+            { Medium.Regenwasser, "DEND_RW" },
+            { Medium.Mischwasser, "DEND_AMW" },
+            { Medium.Fett, "DEND_FT" },
+            { Medium.NotEntwässerung, "DEND_NE" },
+            { Medium.VorlaufHeizung, "DEND_VL" },
+            { Medium.HeizwasserVorlauf, "DEND_VL" },
+            { Medium.RücklaufHeizung, "DEND_RL" },
+            { Medium.HeizwasserRücklauf, "DEND_RL" },
+            { Medium.KaltwasserVorlauf, "DEND_KVL" },
+            { Medium.KaltwasserRücklauf, "DEND_KRL" },
+        };
     }
 }

@@ -54,9 +54,9 @@ namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes
                 _componentSelectionService.SetSelectedHandles(ids);
                 _componentSelectionService.ZoomHandles(ids);
 
-                // Metric drawings use a smart pipe from a named connection point; every other
+                // Metric drawings (plans) use a smart pipe from a named connection point; every other
                 // drawing type connects the selected components instead.
-                if (_drawing.DrawingInfo.DrawingType == DrawingType.Metric)
+                if (_drawing.DrawingInfo.DrawingType == DrawingType.plan)
                 {
                     ConnectWithSmartPipe(ids.First());
                 }

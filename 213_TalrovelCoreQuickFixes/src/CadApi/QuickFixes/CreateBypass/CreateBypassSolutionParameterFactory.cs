@@ -44,19 +44,19 @@ public class CreateBypassSolutionParameterFactory
         // 150 cm zone and for a missing bypass.
         if (exception is AnschlussfreieZone100CmException zone100Exception)
         {
-            teilstrecken = zone100Exception.Teilstrecken;
+            teilstrecken = zone100Exception.Teilstrecken.ToArray();
             längeParalleleSammelLtg = Dix.Länge.FromMeter(1);
             fehlendeUmgehungsleitung = false;
         }
         else if (exception is AnschlussfreieZone150CmException zone150Exception)
         {
-            teilstrecken = zone150Exception.Teilstrecken;
+            teilstrecken = zone150Exception.Teilstrecken.ToArray();
             längeParalleleSammelLtg = Dix.Länge.FromMeter(1.5);
             fehlendeUmgehungsleitung = false;
         }
         else if (exception is FehlendeUmgehungsLeitungException fehlendeUmgehungsLeitungException)
         {
-            teilstrecken = fehlendeUmgehungsLeitungException.Teilstrecken;
+            teilstrecken = fehlendeUmgehungsLeitungException.Teilstrecken.ToArray();
             längeParalleleSammelLtg = Dix.Länge.FromMeter(1.5);
             fehlendeUmgehungsleitung = true;
         }

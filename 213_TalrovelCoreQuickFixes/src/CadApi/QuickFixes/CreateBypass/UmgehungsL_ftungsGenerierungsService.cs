@@ -12,6 +12,8 @@ using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Teigha.Geometry;
+using Point3d = Teigha.Geometry.Point3d;
+using Vector3d = Teigha.Geometry.Vector3d;
 
 
 namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes.CreateBypass

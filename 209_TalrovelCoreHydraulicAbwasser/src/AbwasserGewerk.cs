@@ -20,9 +20,9 @@ public static class AbwasserGewerk
             Properties.Resources.AbwasserGewerk_Name,
             "Abwasser Rohrnetze bearbeiten",
             [
-                Medium.SchmutzWasser,
-                Medium.RegenWasser,
-                Medium.Lüftung,
+                Medium.Schmutzwasser,
+                Medium.Regenwasser,
+                Medium.Luft,
                 Medium.Mischwasser,
                 Medium.NotEntwässerung,
                 Medium.Fett,
@@ -30,7 +30,7 @@ public static class AbwasserGewerk
                 Medium.Ölhaltigesschmutzwasser,
                 Medium.StandardGewerk
             ],
-            Medium.SchmutzWasser,
+            Medium.Schmutzwasser,
             "Images/toilet_24.png",
             [
                 "Schmutzwasser",

@@ -49,10 +49,10 @@ namespace Wastewater.Tests
         public void Grundleitung_Fallleitung_Anschlussleitung_und_Lueftung_werden_Teilstrecken()
         {
             var netz = Kanal(out var kanal);
-            var grund = Rohr(netz, Medium.SchmutzWasser, 0, 0, 5, 0);
-            var fall1 = Rohr(netz, Medium.SchmutzWasser, 5, 0, 5, 3);
-            var fall2 = Rohr(netz, Medium.SchmutzWasser, 5, 3, 5, 6);
-            var anschluss = Rohr(netz, Medium.SchmutzWasser, 5, 3, 6, 3);
+            var grund = Rohr(netz, Medium.Schmutzwasser, 0, 0, 5, 0);
+            var fall1 = Rohr(netz, Medium.Schmutzwasser, 5, 0, 5, 3);
+            var fall2 = Rohr(netz, Medium.Schmutzwasser, 5, 3, 5, 6);
+            var anschluss = Rohr(netz, Medium.Schmutzwasser, 5, 3, 6, 3);
             var lüftung = Rohr(netz, Medium.Luft, 5, 6, 5, 8);
             netz.AddObject(new Lüftungsendpunkt(), new PointWithMedium(5, 0, 8));
 
@@ -66,7 +66,7 @@ namespace Wastewater.Tests
             var abzweig = teilstrecken.Single(ts => ts.Einbauteile.SequenceEqual(new[] { anschluss }));
             Assert.Same(unten.EndNode, oben.StartNode);
             Assert.Same(unten.EndNode, abzweig.StartNode);
-            Assert.All(new[] { unten, oben, abzweig }, ts => Assert.Equal(Medium.SchmutzWasser, ts.Medium));
+            Assert.All(new[] { unten, oben, abzweig }, ts => Assert.Equal(Medium.Schmutzwasser, ts.Medium));
             // The vent is walked by its own navigator, starting where it meets the stack.
             var lüftungsStrecke = teilstrecken.Single(ts => ts.Einbauteile.SequenceEqual(new[] { lüftung }));
             Assert.Equal(Medium.Luft, lüftungsStrecke.Medium);
@@ -77,7 +77,7 @@ namespace Wastewater.Tests
         public void Nicht_angeschlossene_Leitungen_und_fremde_Medien_werden_nicht_erfasst()
         {
             var netz = Kanal(out _);
-            var grund = Rohr(netz, Medium.SchmutzWasser, 0, 0, 5, 0);
+            var grund = Rohr(netz, Medium.Schmutzwasser, 0, 0, 5, 0);
             // Drinking water at the end of the drainage is not walked.
             Rohr(netz, Medium.Trinkwasserkalt, 5, 0, 6, 0);
             // A vent pipe that meets no drainage component and has no vent start piece starts nothing.
@@ -94,11 +94,11 @@ namespace Wastewater.Tests
         {
             // Two connection pipes join the stack at the same height from opposite sides.
             var netz = Kanal(out _);
-            Rohr(netz, Medium.SchmutzWasser, 0, 0, 5, 0);
-            var unten = Rohr(netz, Medium.SchmutzWasser, 5, 0, 5, 3);
-            var oben = Rohr(netz, Medium.SchmutzWasser, 5, 3, 5, 6);
-            var rechts = Rohr(netz, Medium.SchmutzWasser, 5, 3, 6, 3);
-            var links = Rohr(netz, Medium.SchmutzWasser, 5, 3, 4, 3);
+            Rohr(netz, Medium.Schmutzwasser, 0, 0, 5, 0);
+            var unten = Rohr(netz, Medium.Schmutzwasser, 5, 0, 5, 3);
+            var oben = Rohr(netz, Medium.Schmutzwasser, 5, 3, 5, 6);
+            var rechts = Rohr(netz, Medium.Schmutzwasser, 5, 3, 6, 3);
+            var links = Rohr(netz, Medium.Schmutzwasser, 5, 3, 4, 3);
 
             new AbwasserKreuzstückErfassungsRegel().Execute(netz);
 
@@ -108,7 +108,7 @@ namespace Wastewater.Tests
             var abzweige = new[] { kreuzstück.AnschlussAbzweig1, kreuzstück.AnschlussAbzweig2 }
                 .Select(a => a.AngeschlosseneAnschlüsse.Single().Einbauteil).ToArray();
             Assert.Equal(new[] { links, rechts }.OrderBy(r => r.ObjectId), abzweige.OrderBy(r => r.ObjectId));
-            Assert.All(kreuzstück.Einbauteile, s => Assert.Equal(Medium.SchmutzWasser, s.Medium));
+            Assert.All(kreuzstück.Einbauteile, s => Assert.Equal(Medium.Schmutzwasser, s.Medium));
 
             // Detection walks through the fitting: stack above and both branches are sections of their own.
             var teilstrecken = Erkenne(netz);

@@ -18,7 +18,7 @@ namespace Wastewater.Tests
             var gewerk = AbwasserGewerk.Gewerk;
 
             Assert.Same(gewerk, Gewerk.Gewerke.Single(g => g.Id == "Abwasser"));
-            Assert.Equal(Medium.SchmutzWasser, gewerk.DefaultMedium);
+            Assert.Equal(Medium.Schmutzwasser, gewerk.DefaultMedium);
             Assert.Equal(gewerk.Medien.Count(), gewerk.Tags.Length);
             Assert.Contains(Medium.Mischwasser, gewerk.Medien);
         }

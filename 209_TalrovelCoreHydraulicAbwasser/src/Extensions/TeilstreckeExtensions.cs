@@ -126,7 +126,7 @@ public static class TeilstreckeExtensions
     {
         vertikalerVersatz = Länge.Zero;
 
-        if (teilstrecke.Medium != Medium.Lüftung)
+        if (teilstrecke.Medium != Medium.Luft)
         {
             // Nicht-Lüftungsleitungen werden ignoriert
             return false;
@@ -149,7 +149,7 @@ public static class TeilstreckeExtensions
 
     private static bool IstReinVertikaleLüftungsleitung(AbwasserTeilstrecke teilstrecke)
     {
-        if (teilstrecke.Medium != Medium.Lüftung)
+        if (teilstrecke.Medium != Medium.Luft)
         {
             return false;
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Fließwege;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Model
 {
@@ -19,5 +20,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Model
         }
 
         IEnumerable<AbwasserTeilstrecke> IAbwasserFließweg.Teilstrecken => Teilstrecken.Cast<AbwasserTeilstrecke>();
+
+        /// <summary>
+        /// The sections are kept from the sewer connection on; a collecting medium flows the other way.
+        /// </summary>
+        public override IEnumerable<Teilstrecke> TeilstreckenInFließrichtung => AbwasserFließwegExtensions.TeilstreckenInFließrichtung(this);
     }
 }

@@ -38,6 +38,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
                 case TeilstreckenTyp.Abwasser.Grundleitung:
                 case TeilstreckenTyp.Abwasser.Kanal:
                 case TeilstreckenTyp.Abwasser.Sammelleitung:
+                case TeilstreckenTyp.Abwasser.Sammelanschlussleitung:
                 case TeilstreckenTyp.Abwasser.Fallleitung:
                     return GetMindestFließgeschwindigkeitFürGrundUndKanalleitung(teilstrecke, mindestfließGeschwindigkeitOption, mindestFließgeschwindigkeitNachDin);
                 // A single connection pipe is allowed only for rainwater-compatible media.

@@ -64,6 +64,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
                 case TeilstreckenTyp.Abwasser.Kanal:
                     return TryGetSollFüllungsGradFürGrundUndKanalleitung(teilstrecke, füllungsGradOption, füllungsGradNachDin, rohrToSelect);
                 case TeilstreckenTyp.Abwasser.Einzelanschlussleitung:
+                case TeilstreckenTyp.Abwasser.Sammelanschlussleitung:
                     return füllungsGradOption ?? füllungsGradNachDin;
                 case TeilstreckenTyp.Abwasser.Druckrohr:
                     throw new InvalidOperationException($@"'{nameof(GetSollFüllungsGrad)}': eine Rechnung mit dem SollFüllungsGrad einer '{teilstreckenTyp}' ist nicht vorgesehen.");

@@ -23,12 +23,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
         }
 
         /// <summary>
-        /// Only typed gravity sections have a slope; pressure and vacuum sections have none.
+        /// Only typed gravity sections have a slope; pressure, vacuum and vent sections have none.
         /// </summary>
         public static bool CanHaveGefälle(Teilstrecke teilstrecke)
         {
             return teilstrecke is AbwasserTeilstrecke and not DruckentwässerungsTeilstrecke and not VakuumTeilstrecke
-                   && teilstrecke.Medium != Medium.Vakuumwasser
+                   && teilstrecke.Medium != Medium.Vakuumwasser && teilstrecke.Medium != Medium.Luft
                    && teilstrecke.Merkmale.TeilstreckenTyp?.IsAbwasser() == true;
         }
 

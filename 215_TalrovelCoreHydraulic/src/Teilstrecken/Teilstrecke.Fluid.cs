@@ -55,15 +55,16 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         /// <summary>
         /// The connection at which the flow enters the section: the node-facing connection of the
         /// part at the start node (its inlet in start-to-end order), or at the end node (its outlet)
-        /// when the flow runs from end to start.
+        /// when the flow runs from end to start. A part with one connection at an end of the section (a
+        /// sewer connection) has only that connection, which the detection hands on as the other one.
         /// </summary>
         public Anschluss GetEingangsAnschluss(Fließrichtung fließrichtung) =>
-            fließrichtung == Fließrichtung.VonEndeNachStart ? AusgangVonBauteilAnEndNode : EingangVonBauteilAnStartNode;
+            fließrichtung == Fließrichtung.VonEndeNachStart ? AusgangVonBauteilAnEndNode ?? EingangVonBauteilAnEndNode : EingangVonBauteilAnStartNode ?? AusgangVonBauteilAnStartNode;
 
         /// <summary>
         /// The connection at which the flow leaves the section, the node-facing connection at the other end.
         /// </summary>
         public Anschluss GetAusgangsAnschluss(Fließrichtung fließrichtung) =>
-            fließrichtung == Fließrichtung.VonEndeNachStart ? EingangVonBauteilAnStartNode : AusgangVonBauteilAnEndNode;
+            fließrichtung == Fließrichtung.VonEndeNachStart ? EingangVonBauteilAnStartNode ?? AusgangVonBauteilAnStartNode : AusgangVonBauteilAnEndNode ?? EingangVonBauteilAnEndNode;
     }
 }

@@ -39,6 +39,17 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
             if (_merkmale.TeilstreckenId == null)
                 _merkmale.TeilstreckenId = (idVonVorgängerTeilstrecke ?? Guid.NewGuid().ToString()) + "-ext";
             AuslegungsFließrichtung = Fließrichtung.VonStartNachEnde;
+            // Each two-connection part learns which of its connections faces the start node: the
+            // one joined to the part before it, the first part the one not joined to the next.
+            for (var i = 0; i < _einbauteile.Count; i++)
+            {
+                if (_einbauteile[i] is BauteilMitZweiAnschlüssen bauteil)
+                    bauteil.IstAnschluss2NäherAlsAnschluss1AnTeilstreckenStartKnoten = i > 0
+                        ? bauteil.Anschluss2.AngeschlosseneEinbauteile?.Contains(_einbauteile[i - 1]) == true
+                        : i + 1 < _einbauteile.Count
+                            ? bauteil.Anschluss1.AngeschlosseneEinbauteile?.Contains(_einbauteile[i + 1]) == true
+                            : bauteil.Anschluss2 == eingangVonBauteilAnStartNode;
+            }
         }
 
         public TeilstreckenMerkmale Merkmale
@@ -80,7 +91,10 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         /// </summary>
         public IRohr Rohr { get; set; }
 
-        public IEnumerable<Einbauteil> Einbauteile => _einbauteile;
+        /// <summary>
+        /// Die Einbauteile in Auslegungsfließrichtung.
+        /// </summary>
+        public IEnumerable<Einbauteil> Einbauteile => AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? Enumerable.Reverse(_einbauteile) : _einbauteile;
 
         /// <summary>
         /// Die Hauptbauteile der Einbauteile, jedes nur einmal.

@@ -140,7 +140,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                     ts.Rohr = null;
                     // Deaeration sections still have their pipe cleared above, but they carry no
                     // wastewater data, so the data reset is skipped for them.
-                    if (ts.Medium == Medium.Lüftung) continue;
+                    if (ts.Medium == Medium.Luft) continue;
                     var abwasserTeilstreckenDaten = ts.AuslegungsFall.GetAbwasserDaten();
                     abwasserTeilstreckenDaten.IstDimensioniertNachPrandtlColebrook = false;
                     abwasserTeilstreckenDaten.ZulässigerAbwasserabflussQmax = null;
@@ -251,7 +251,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
             foreach (var system in auslegungsErgebnis.Abwassersysteme)
             {
                 var teilstreckenKetten = _lüftungsKettenErmittlungsService.ErmittleLüftungsKetten(
-                    system.Fließwege.Where(m => m.Medium == Medium.Lüftung)).ToArray();
+                    system.Fließwege.Where(m => m.Medium == Medium.Luft)).ToArray();
                 foreach (var verfügbareRohre in _abwasserVerfügbareTeilstreckenRohreErmittlungsRegel.ErmittleVerfügbareRohre(
                              teilstreckenKetten,
                              abwasserDimensioningOptions,

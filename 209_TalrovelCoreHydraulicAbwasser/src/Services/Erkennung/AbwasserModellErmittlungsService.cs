@@ -26,6 +26,7 @@ using Talrovel.Core.Hydraulic.Services.Validation;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.PipeNetwork.Model;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Services;
 using System;
 using System.Linq;
@@ -156,7 +157,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung
             SetzeProduktFürBauteileMitFixemProdukt(sourceNetwork.Bauteile);
 
             _progressManager.PublishProgress(new ProgressEvent(AbwasserModellErmittlungsService_Teilstrecken_ermitteln));
-            var teilstrecken = _teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray();
+            var teilstrecken = SetzeFließrichtungDerSammelNetzwerke(_teilstreckenErkennungsRegel.ErkenneTeilstrecken(sourceNetwork, _navigationsParameter).ToArray());
 
             _progressManager.PublishProgress(new ProgressEvent(AbwasserModellErmittlungsService_Ungültige_Ringe_erkennen));
             // The empty sequence passes no further sections to the ring check, so only the
@@ -259,6 +260,24 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung
             // The initial value is set last, after drawn slopes have been determined for the same
             // sections.
             _gefälle0WegenSuperTubeErmittlungsRegel.SetzeInitialenWert(teilstreckenNummernLetztePrüfung);
+        }
+
+        /// <summary>
+        /// The drainage is walked from the sewer connection, against the flow, so the sections its
+        /// collecting navigator found flow from their end to their start.
+        /// </summary>
+        private AbwasserTeilstrecke[] SetzeFließrichtungDerSammelNetzwerke(AbwasserTeilstrecke[] teilstrecken)
+        {
+            var sammelMedien = _navigationsParameter.SubNetzwerkNavigationsParameter
+                .Select(p => p.NetworkNavigator).Where(n => n.IstSammelNetzwerkNavigator)
+                .OfType<NetworkNavigator>().SelectMany(n => n.BesuchbareMedien).ToArray();
+            foreach (var teilstrecke in teilstrecken.Where(ts => sammelMedien.Contains(ts.Medium)))
+            {
+                teilstrecke.AuslegungsFließrichtung = Fließrichtung.VonEndeNachStart;
+                teilstrecke.AuslegungsFall.Fließrichtung = Fließrichtung.VonEndeNachStart;
+            }
+
+            return teilstrecken;
         }
 
         private AbwasserFließweg CreateAbwasserFließweg(BasisFließweg fließweg)

@@ -77,7 +77,7 @@ public class LüftungsAnschlussErmittlungsFilter : AnschlussErmittlungsFilter
             {
                 // Only pipe segments attached to this connection are checked, so other components
                 // carrying SchmutzWasser do not count.
-                if (anschluss.AngeschlosseneEinbauteile.OfType<PipeSegment>().Any(b => b.Medium == Common.Domaintypes.Hydraulik.Medium.SchmutzWasser))
+                if (anschluss.AngeschlosseneEinbauteile.OfType<PipeSegment>().Any(b => b.Medium == Common.Domaintypes.Hydraulik.Medium.Schmutzwasser))
                 {
                     return true;
                 }

@@ -84,7 +84,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 			}
 
 			// Die Lüftung wird evtl. schon bekanntem Rohr dimensioniert
-			if (teilstrecke.Medium == Medium.Belüftung && teilstrecke.Rohr == null)
+			if (teilstrecke.Medium == Medium.Luft && teilstrecke.Rohr == null)
 			{
 				// Only vents that have no pipe yet are sized. The dictionary must hold an entry
 				// for every such section, or the indexer throws.
@@ -129,7 +129,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 		{
 			// Reads Rohr.Nennweite of every outgoing vent, which is only set because the
 			// downstream-first walk has already sized those vents.
-			var lüftungsNennweiten = abgehendeTeilstrecken.Where(ts => ts.Medium == Medium.Belüftung).Select(ts => ts.Rohr.Nennweite).ToArray();
+			var lüftungsNennweiten = abgehendeTeilstrecken.Where(ts => ts.Medium == Medium.Luft).Select(ts => ts.Rohr.Nennweite).ToArray();
 
 			if (lüftungsNennweiten.Any())
 			{
@@ -339,7 +339,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 			// direct vent without an incoming vent is an error.
 			while (lüftung.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.DirekteNebenlüftung)
 			{
-				var hauptLüftung = lüftung.AuslegungsFall.EingehendeTeilstrecken.FirstOrDefault(ts => ts.Medium == Medium.Belüftung);
+				var hauptLüftung = lüftung.AuslegungsFall.EingehendeTeilstrecken.FirstOrDefault(ts => ts.Medium == Medium.Luft);
 				if (hauptLüftung == null)
 				{
 					throw new InvalidTeilstreckenException(lüftung, DitaTextFactory.AW_DirekteNebenLueftungOhneHauptLueftung(), null);

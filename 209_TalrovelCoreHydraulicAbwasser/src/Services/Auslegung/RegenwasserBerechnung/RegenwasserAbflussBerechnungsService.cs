@@ -76,7 +76,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
 
          //Berechne Regenwasserabfluss
          AbwasserTeilstrecke[] regenwasserEmpfängerTeilstrecke = abwasserFließwegeArray
-            .Where(fw => fw.Medium == Medium.RegenWasser || fw.Medium==Medium.Mischwasser)
+            .Where(fw => fw.Medium == Medium.Regenwasser || fw.Medium==Medium.Mischwasser)
             .Select(fw => fw.Teilstrecken.First()) //Für Fließwege ist die Eingangsteilstrecke bereits bekannt)
             .Distinct()
             .ToArray();

@@ -68,7 +68,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflu
 		{
 			foreach (var kvp in ErmittleTeilstreckenVerbraucher(
 				         abwasserFließwege.Where(fw =>
-					         fw.Medium != Medium.Belüftung && fw.Medium != Medium.Regenwasser)
+					         fw.Medium != Medium.Luft && fw.Medium != Medium.Regenwasser)
 					         .ToArray()))
 			{
 				var teilstrecke = kvp.Key;
@@ -193,7 +193,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflu
 				// Belüftungs-Teilstrecken haben bei der Schmutzwasserabflussberechnung keine relevanz
 				// Regenwasser-Teilstrecken spielen auch keine Rolle
 				// Auch wenn Teilstrecke ausgeschaltet zählen diese noch zum SW-Abfluss Qww
-				ts.Medium != Medium.Belüftung && ts.Medium != Medium.Regenwasser).ToArray();
+				ts.Medium != Medium.Luft && ts.Medium != Medium.Regenwasser).ToArray();
 			_dimensioningOptionsGleichzeitigkeiten = dimensioningOptionsGleichzeitigkeiten;
 			_defaultGleichzeitigkeit =
 				dimensioningOptionsGleichzeitigkeiten.Single(a => a.AbflusskennzahlId == defaultGleichzeitigkeitsId);

@@ -75,7 +75,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         private void ErmittleTeilstreckenAußerhalbVonGebäuden(IAbwasserFließweg fließweg)
         {
             // Kette beginnen wenn die erste Teilstrecke (bei Schmutz(-Misch)wasser) eine Hausdurchführung besitzt 
-            if (fließweg.Medium == Medium.Lüftung) return;
+            if (fließweg.Medium == Medium.Luft) return;
 
             //  ausgehend von der 1. Teilstrecke: 
             //      die außerhalb von Gebäuden liegen
@@ -115,7 +115,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         public void ErmittleEingehendeHebeAnlagen(IEnumerable<IAbwasserFließweg> abwasserFließwege)
         {
             var fließwege = abwasserFließwege
-                .Where(fw => fw.Medium != Medium.Lüftung).ToArray();
+                .Where(fw => fw.Medium != Medium.Luft).ToArray();
 
             // Teilstrecken-Liste zurücksetzen
             foreach (AbwasserTeilstrecke ts in fließwege.SelectMany(fw => fw.Teilstrecken).Distinct())
@@ -196,7 +196,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         public void ErmittleDurchOffenenSchachtBelüfteteMischwasserGrundleitungen(IEnumerable<IAbwasserFließweg> abwasserFließwege)
         {
             var fließwege = abwasserFließwege
-                .Where(fw => fw.Medium != Medium.Lüftung).ToArray();
+                .Where(fw => fw.Medium != Medium.Luft).ToArray();
 
             // Teilstrecken-Liste zurücksetzen
             foreach (AbwasserTeilstrecke ts in fließwege.SelectMany(fw => fw.Teilstrecken).Distinct())

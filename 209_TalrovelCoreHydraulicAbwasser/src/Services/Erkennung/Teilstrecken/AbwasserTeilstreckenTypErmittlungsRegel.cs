@@ -222,7 +222,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         {
             // The single '|' evaluates both Any calls without short-circuiting. Its truth value is
             // the same as with '||'.
-            if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung && (teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Lüftung) | eingehendeTeilstreckeIstMöglicheFallLeitung || teilstrecke.Medium.IstRegenwasserKompatiblesMedium() || teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)) && (vertikalerVersatz > horizontalerVersatz || (vertikalerVersatz == horizontalerVersatz && eingehendeTeilstreckeIstMöglicheFallLeitung)))
+            if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung && (teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Luft) | eingehendeTeilstreckeIstMöglicheFallLeitung || teilstrecke.Medium.IstRegenwasserKompatiblesMedium() || teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)) && (vertikalerVersatz > horizontalerVersatz || (vertikalerVersatz == horizontalerVersatz && eingehendeTeilstreckeIstMöglicheFallLeitung)))
             {
                 if (horizontalerVersatz <= MaxFasenVersatz)
                 {
@@ -630,7 +630,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
             {
                 if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)
                 {
-                    flag = !teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Lüftung || t.Merkmale.TeilstreckenTypAusZeichnung.IstFallleitungOderVerzug());
+                    flag = !teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Luft || t.Merkmale.TeilstreckenTypAusZeichnung.IstFallleitungOderVerzug());
                     if (flag)
                     {
                         list.Clear();
@@ -649,7 +649,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
                     {
                         list.Add(teilstrecke);
                     }
-                    if (!teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Lüftung))
+                    if (!teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Luft))
                     {
                         continue;
                     }

@@ -33,7 +33,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
         {
             foreach (var abwasserFließweg in abwasserFließwege)
             {
-                foreach (var lüftungsTeilstreckeAnHebeAnlage in abwasserFließweg.Teilstrecken.Where(ts => ts.Medium == Medium.Lüftung))
+                foreach (var lüftungsTeilstreckeAnHebeAnlage in abwasserFließweg.Teilstrecken.Where(ts => ts.Medium == Medium.Luft))
                 {
                     if (lüftungsTeilstreckeAnHebeAnlage.Bauteile.OfType<AbwasserHebeAnlage>().Any())
                     {

@@ -12,8 +12,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.TeilstreckenTypKet
     internal class AbwassersystemErzeugungsRegel
     {
         private static readonly Medium[] MediumSortierReihenfolge = {
-            Medium.Abwasser, Medium.Kühlwasser, Medium.Luft, Medium.Frischwasser, Medium.HeizungsWasser,
-            Medium.Unbekannt
+            Medium.Schmutzwasser, Medium.Abwasser, Medium.Regenwasser, Medium.Luft, Medium.Mischwasser, Medium.NotEntwässerung,
+            Medium.Fett, Medium.DruckentwässerungHebeanlage, Medium.Ölhaltigesschmutzwasser, Medium.StandardGewerk
         };
 
         public IEnumerable<Abwassersystem> ErzeugeAbwassersysteme(IEnumerable<AbwassersystemFließweg> fließwege)

@@ -7,6 +7,7 @@ namespace Talrovel.Core.Schemagenerator
     {
         allocTop,
         allocBottom,
-        thermischEntkoppelt
+        thermischEntkoppelt,
+        allocMid
     }
 }

@@ -207,7 +207,7 @@ namespace Talrovel.Core.Schemagenerator
             {
                 // This relies on the declared order of Hyg. Flags declared before ML take the
                 // upper slot.
-                if (hygFlagTW < Hyg.ML)
+                if (hygFlagTW < Hyg.LRL)
                     posHeightTWK = 8;
                 else
                     posHeightTWK = 7;
@@ -234,7 +234,7 @@ namespace Talrovel.Core.Schemagenerator
             {
                 // The else below belongs to this allocation check, not to the inner hygiene check.
                 if (m_Allocation == Allocation.allocBottom)
-                    if (hygFlagTW < Hyg.ML)
+                    if (hygFlagTW < Hyg.LRL)
                     {
                         posT = PosY.posBottom;
                         posHeightTWK = 9;
@@ -252,7 +252,7 @@ namespace Talrovel.Core.Schemagenerator
                     }
                 else
                 {
-                    if (hygFlagTW < Hyg.ML)
+                    if (hygFlagTW < Hyg.LRL)
                     {
                         posT = PosY.posTop;
                         posHeightTWK = 4;

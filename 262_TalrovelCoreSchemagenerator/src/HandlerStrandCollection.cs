@@ -170,9 +170,9 @@ namespace Talrovel.Core.Schemagenerator
 				if (objTW.m_bUseCircTW) nCommonFlag |= (int)CommonFlag.USE_CRIC;
 				if (objTW.m_bCircType == CircType.UseCircTWW || objTW.m_bCircType == CircType.UseCircTWW_IL) nCommonFlag |= (int)CommonFlag.USE_HYGIENE_TWW;
 				if (objTW.m_bCircType == CircType.FlatConnected) nCommonFlag |= (int)CommonFlag.CIRCFLOOR_CONNECTED;
-				// Any circulation type except UseNoCirc turns on drinking-water hygiene, including
+				// Any circulation type except None turns on drinking-water hygiene, including
 				// FlatConnected.
-				if (objTW.m_bCircType != CircType.UseNoCirc)
+				if (objTW.m_bCircType != CircType.None)
 					nCommonFlag |= (int)CommonFlag.USE_HYGIENE_TW;
 
                 switch (objTW.m_Access)

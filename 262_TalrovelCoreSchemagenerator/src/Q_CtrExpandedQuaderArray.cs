@@ -21,7 +21,7 @@ namespace Talrovel.Core.Schemagenerator
         /// The static initializer reads the global preview table when the type is first used, so
         /// that table must already be filled by then.
         /// </summary>
-        private static readonly Bitmap m_bmpEmpty= MyGlobals.g_PreviewImage[(int)ImageSubType.PV_Dach].getBitmap(Angle.RECHTS);   // leeres Vorschaubild
+        private static readonly Bitmap m_bmpEmpty= MyGlobals.g_PreviewImage[(int)ImageSubType.G_Leer].getBitmap(Angle.RECHTS);   // leeres Vorschaubild
 
         private Bitmap m_bmpPreviewImage;           // Vorschaubild
 
@@ -126,7 +126,7 @@ namespace Talrovel.Core.Schemagenerator
                                 // to the object's own angle.
                                 if (villa.HighLight)
                                 {
-                                    gPreviewImage.DrawImage(MyGlobals.g_PreviewImage[(int)ImageSubType.Test152].getBitmap(villa.Angle), nX, nY, m_nIconWidth, m_nIconHeight);
+                                    gPreviewImage.DrawImage(MyGlobals.g_PreviewImage[(int)ImageSubType.HIGHLIGHT].getBitmap(villa.Angle), nX, nY, m_nIconWidth, m_nIconHeight);
                                 }
                             }
                             else

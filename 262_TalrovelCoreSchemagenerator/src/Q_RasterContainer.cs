@@ -449,7 +449,7 @@ public class Q_RasterContainer
     /// refused.
     /// </summary>
     public bool connect(Q_RasterObj_Base roIn, Q_RasterObj_Base roOut, ImageSubType subType, Medium medium,
-        int mediumIndex)
+        int mediumIndex = 0)
     {
         Connection con;
         if (roIn.X == roOut.X)

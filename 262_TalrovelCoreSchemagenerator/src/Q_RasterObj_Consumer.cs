@@ -39,22 +39,22 @@ namespace Talrovel.Core.Schemagenerator
 			switch(m_medium)
 			{
 				case Medium.TWK:
-					return MyGlobals.g_PreviewImage[(int)ImageSubType.TW_Verbraucher].getBitmap(m_angle);
+					return MyGlobals.g_PreviewImage[(int)ImageSubType.TW_ObjektAnschluss].getBitmap(m_angle);
 
 				case Medium.TWW:
-					return MyGlobals.g_PreviewImage[(int)ImageSubType.TWW_Heizkoerper].getBitmap(m_angle);
+					return MyGlobals.g_PreviewImage[(int)ImageSubType.TWW_ObjektAnschluss].getBitmap(m_angle);
 
 				case Medium.AWS:
-					return MyGlobals.g_PreviewImage[(int)ImageSubType.AW_Verbraucher].getBitmap(m_angle);
+					return MyGlobals.g_PreviewImage[(int)ImageSubType.AW_ObjektAnschluss].getBitmap(m_angle);
 
 				case Medium.HZV:
-					return MyGlobals.g_PreviewImage[(int)ImageSubType.VL_Verbraucher].getBitmap(m_angle);
+					return MyGlobals.g_PreviewImage[(int)ImageSubType.VL_ObjektAnschluss].getBitmap(m_angle);
 
 				case Medium.HZR:
-					return MyGlobals.g_PreviewImage[(int)ImageSubType.RL_Verbraucher].getBitmap(m_angle);
+					return MyGlobals.g_PreviewImage[(int)ImageSubType.RL_ObjektAnschluss].getBitmap(m_angle);
 
 				case Medium.NGG:
-					return MyGlobals.g_PreviewImage[(int)ImageSubType.NG_Verbraucher].getBitmap(m_angle);
+					return MyGlobals.g_PreviewImage[(int)ImageSubType.NG_ObjektAnschluss].getBitmap(m_angle);
 
 				default:
 					return MyGlobals.g_PreviewImage[(int)ImageSubType.TW_BEGIN].getBitmap(m_angle);

@@ -691,7 +691,7 @@ namespace Talrovel.Core.Schemagenerator
 			{
 				if ( ro is Q_RasterObj_Pipe )
 				{
-					if ( ro.Angle == Angle.LINKS || ro.Angle == Angle.GERADE )
+					if ( ro.Angle == Angle.LINKS || ro.Angle == Angle.RECHTS )
 					{
 						roList.Remove(ro);
 						roList.Insert(0, ro);

@@ -22,12 +22,10 @@ namespace Talrovel.Core.Schemagenerator
         public bool m_bLast = false;
 
         //TDI-Rohrleitung?
-        public enum Hyg { NONE, FRONT, BACK };
         public Hyg m_hygFlagTW = Hyg.NONE;
         public Hyg m_hygFlagTWW = Hyg.NONE;
 
         //Slang-Rohrleitung?
-        public enum Circ { NONE, FRONT, BACK };
         public Circ m_circFlag = Circ.NONE;
 
 

@@ -69,16 +69,16 @@ namespace Talrovel.Core.Schemagenerator
             m_rc = new Q_RasterContainer(m_nQuaderHeight, m_nWidthL, m_nWidthR);
 
             // Decke
-            m_rc.setRaster_Back_FullHorz(ImageSubType.G_Rohdecke_Linie, Medium.GESCHOSS, 0, Angle.RECHTS, Q_RasterContainer.PosY.posBottom, 0, this);
+            m_rc.setRaster_Back_FullHorz(ImageSubType.G_Rohdecke_Linie, Medium.GESCHOSS, 0, Angle.RECHTS, PosY.posBottom, 0, this);
 
             // Schacht
             Q_RasterObj_Base obStart, obR, obEnd;
             // Row of the connection run measured from the top; with nMoveDown 1 it becomes row 5.
             int YP = 4;
-            obStart = m_rc.setRaster_Root(ImageSubType.AW_AnbindungKanal, Medium.AWS, 0, Angle.LINKS, Q_RasterContainer.PosX.posLeftMax, 0, true, Q_RasterContainer.PosY.posTop, YP + nMoveDown, true, this);
-            obR = m_rc.setRaster_Armature(ImageSubType.AW_Uebergang_innen_aussen, Medium.AWS, 0, Angle.LINKS, Q_RasterContainer.PosX.posCenter, 0, true, Q_RasterContainer.PosY.posTop, YP + nMoveDown, true, this);
+            obStart = m_rc.setRaster_Root(ImageSubType.AW_AnbindungKanal, Medium.AWS, 0, Angle.LINKS, PosX.posLeftMax, 0, true, PosY.posTop, YP + nMoveDown, true, this);
+            obR = m_rc.setRaster_Armature(ImageSubType.AW_Uebergang_innen_aussen, Medium.AWS, 0, Angle.LINKS, PosX.posCenter, 0, true, PosY.posTop, YP + nMoveDown, true, this);
             m_rc.connect(obStart, obR, ImageSubType.AW_Rohrerdverlegt, Medium.AWS, 0);
-            obEnd = m_rc.setRaster_Interface(ImageSubType.AW_Rohr, Medium.AWS, 0, Angle.RECHTS, Q_RasterContainer.PosX.posRightMax, 0, true, Q_RasterContainer.PosY.posTop, YP + nMoveDown, true, false, this);
+            obEnd = m_rc.setRaster_Interface(ImageSubType.AW_Rohr, Medium.AWS, 0, Angle.RECHTS, PosX.posRightMax, 0, true, PosY.posTop, YP + nMoveDown, true, false, this);
             m_rc.connect(obR, obEnd, ImageSubType.AW_Rohr, Medium.AWS, 0);
         }
 
@@ -95,15 +95,15 @@ namespace Talrovel.Core.Schemagenerator
             m_rc = new Q_RasterContainer(m_nQuaderHeight, m_nWidthL, m_nWidthR);
 
             // Decke
-            m_rc.setRaster_Back_FullHorz(ImageSubType.G_Rohdecke_Linie, Medium.GESCHOSS, 0, Angle.RECHTS, Q_RasterContainer.PosY.posBottom, 0, this);
+            m_rc.setRaster_Back_FullHorz(ImageSubType.G_Rohdecke_Linie, Medium.GESCHOSS, 0, Angle.RECHTS, PosY.posBottom, 0, this);
 
             // Schacht
             Q_RasterObj_Base obStart, obR, obEnd;
             // Rows here count from the previous position rather than the top, at 3 + nMoveDown.
-            obStart = m_rc.setRaster_Root(ImageSubType.AW_AnbindungKanal, Medium.AWS, 0, Angle.LINKS, Q_RasterContainer.PosX.posLeftMax, 0, true, Q_RasterContainer.PosY.posPrev, 3 + nMoveDown, true, this);
-            obR = m_rc.setRaster_Armature(ImageSubType.AW_Schacht, Medium.AWS, 0, Angle.RECHTS, Q_RasterContainer.PosX.posLeft, 2, true, Q_RasterContainer.PosY.posPrev, 3 + nMoveDown, true, this);
+            obStart = m_rc.setRaster_Root(ImageSubType.AW_AnbindungKanal, Medium.AWS, 0, Angle.LINKS, PosX.posLeftMax, 0, true, PosY.posPrev, 3 + nMoveDown, true, this);
+            obR = m_rc.setRaster_Armature(ImageSubType.AW_Schacht, Medium.AWS, 0, Angle.RECHTS, PosX.posLeft, 2, true, PosY.posPrev, 3 + nMoveDown, true, this);
             m_rc.connect(obStart, obR, ImageSubType.AW_Rohrerdverlegt, Medium.AWS, 0);
-            obEnd = m_rc.setRaster_Interface(ImageSubType.AW_Rohrerdverlegt, Medium.AWS, 0, Angle.LINKS, Q_RasterContainer.PosX.posRightMax, 0, true, Q_RasterContainer.PosY.posPrev, 3 + nMoveDown, true, false, this);
+            obEnd = m_rc.setRaster_Interface(ImageSubType.AW_Rohrerdverlegt, Medium.AWS, 0, Angle.LINKS, PosX.posRightMax, 0, true, PosY.posPrev, 3 + nMoveDown, true, false, this);
             m_rc.connect(obR, obEnd, ImageSubType.AW_Rohrerdverlegt, Medium.AWS, 0);
 
         }

@@ -129,7 +129,7 @@ namespace Talrovel.Core.Schemagenerator
             m_rc.connect(n16, at1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
             // right TWZ /optional) 
-            if (m_propDataTW.m_bCircType != CircType.noCirc)
+            if (m_propDataTW.m_bCircType != CircType.None)
             {
                 ak1 = m_rc.setRaster_Root(ImageSubType.TWZ_TrinkWErwaermer, Medium.TWZ, 0, Angle.LINKS, PosX.posRight, 
                     nZeilsTsv, true, PosY.posBottom, nLeftAbzTWZ, true, this);

@@ -161,8 +161,8 @@ namespace Talrovel.Core.Schemagenerator
                             m_rc.connect(thisT, thisAngle2, ImageSubType.VL_Rohr_Verbraucherkreis, Medium.HZV, 0);
                             
                             // Armatur (Nachstromventil, Thermostat)
-                            ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_RLK_durchgangsventil_verschraub_vorereg :
-                                ImageSubType.VL_RLK_durchgangsventil_verschraub;
+                            ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_VVThermostatventil :
+                                ImageSubType.VL_Ruecklaufverschraubung_statisch;
                             // The valve is fixed at column 1 from the right, between the elbow and
                             // the consumer. The thermostat option chooses the pre-set valve
                             // symbol.
@@ -235,8 +235,8 @@ namespace Talrovel.Core.Schemagenerator
                             m_rc.connect(thisT, thisAngle2, ImageSubType.VL_Rohr_Verbraucherkreis, Medium.HZV, 0);
 
                             // Armatur (Nachstromventil, Thermostat)
-                            ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_RLK_durchgangsventil_verschraub_vorereg :
-                                ImageSubType.VL_RLK_durchgangsventil_verschraub;
+                            ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_VVThermostatventil :
+                                ImageSubType.VL_Ruecklaufverschraubung_statisch;
                             // The valve sits one column beyond the consumer's connection column,
                             // between the elbow and the consumer.
                             Q_RasterObj_Base thisArmatur = m_rc.setRaster_Armature(
@@ -297,8 +297,8 @@ namespace Talrovel.Core.Schemagenerator
                         // Armatur (Nachstromventil, Thermostat)
                         if (hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
                         {
-                            ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_Armaturen_VL_Thermostatventil_durchgang_verschraub :
-                                ImageSubType.VL_RLK_durchgangsventil_verschraub;
+                            ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_Thermostatventil :
+                                ImageSubType.VL_Ruecklaufverschraubung_statisch;
                             Q_RasterObj_Base thisArmatur;
                             // The valve takes the raster slot between the consumer and the pipe
                             // row: one below the connection height when pipes run below, one above
@@ -601,8 +601,8 @@ namespace Talrovel.Core.Schemagenerator
             if (connectionLeft != null)
             {
                 // nur wichtig für Anschlußmodule
-                ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_RLK_durchgangsventil_verschraub_vorereg :
-                                ImageSubType.VL_RLK_durchgangsventil_verschraub;
+                ImageSubType varArm = m_propDataHZ.m_bThermostatMitRegler ? ImageSubType.VL_VVThermostatventil :
+                                ImageSubType.VL_Ruecklaufverschraubung_statisch;
                 // Only 'R' and 'U' are handled for the supply side; a left-directed supply
                 // connection places nothing here.
                 switch (connectionLeft.m_Dir)

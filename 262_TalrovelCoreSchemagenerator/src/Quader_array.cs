@@ -102,8 +102,8 @@ namespace Talrovel.Core.Schemagenerator
                             Quader_Object qo = (Quader_Object)curQuader;
 
                             rc.setRaster_Text(qo.m_strDecText,
-                                Q_RasterContainer.PosX.posCenter, 0,
-                                Q_RasterContainer.PosY.posBottom,
+                                PosX.posCenter, 0,
+                                PosY.posBottom,
                                 9, qo);
                         }
                         else if (curQuader.getType() == 'S')
@@ -113,8 +113,8 @@ namespace Talrovel.Core.Schemagenerator
                             if (qs.m_strDecText != "")
                             {
                                 rc.setRaster_Text("$" + qs.m_strDecText + "$",
-                                Q_RasterContainer.PosX.posCenter, 0,
-                                Q_RasterContainer.PosY.posTop,
+                                PosX.posCenter, 0,
+                                PosY.posTop,
                                 -2, qs);
                             }
 

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using Talrovel.Core.Schemagenerator.ClassicPipework;
 using Talrovel.Core.Schemagenerator.UniversalPipework;
 using System.Reflection;
-using Talrovel.Core.Bauteile.FileIO;
 
 namespace Talrovel.Core.Schemagenerator
 {

@@ -1,5 +1,4 @@
 using Talrovel.Core.BauteilLibrary;
-using Talrovel.Core.Plan.Plot;
 using System;
 using static Talrovel.Core.Schemagenerator.MyGlobals;
 using static Talrovel.Core.Schemagenerator.SymbolData;

@@ -1,5 +1,4 @@
 using System;
-using Talrovel.Core.BauteilLibrary.BH;
 
 namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 {

@@ -43,7 +43,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // otherwise. The same row is used for the hot-water fitting and the circulation end,
             // so both stay aligned.
             int ikLeftForZirkInliner;
-            if (m_propDataTW.m_Allocation == Allocation.Top)
+            if (m_propDataTW.m_Allocation == Allocation.allocTop)
             {
                 ikLeftForZirkInliner = twwSpace + 1;
             }
@@ -55,7 +55,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // Without hygiene flushing the cold riser is drawn here with interfaces below and
             // above. With it, the whole cold group comes from the HYG builder, which places its
             // own riser.
-            if (m_hygFlagTW == false) // Normalfall
+            if (m_hygFlagTW == Hyg.NONE) // Normalfall
             {
                 i1 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posBottom, 0, true, false, this);
                 i2 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
@@ -97,7 +97,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(i5, ik1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 m_rc.connect(ik1, tww1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
-            else if (m_propDataTW.m_bCircType != CircType.Off)
+            else if (m_propDataTW.m_bCircType != CircType.None)
             {
                 // Any circulation type other than Inliner and Off puts a connection fitting at row
                 // ikLength in the hot line. This includes the strand and UseCirc types.
@@ -126,7 +126,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
             // The hot-water group follows the cold hygiene flag, not m_hygFlagTWW. The HYG variant
             // is always called with true so flushing stays prepared.
-            if (m_hygFlagTW == false)
+            if (m_hygFlagTW == Hyg.NONE)
             {
                 BuildRightArmatureGroupTWW(tww3, po, twwSpace);
             }
@@ -156,7 +156,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 i2 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posNext, 1, true, false, "roInterU_AS3B", this);
                 i1 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.OBEN, PosX.posLeft, 1, true, po, ikLength, true, "roT1_AS3B", this);
                 m_rc.connect(i5, i1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
-                if (m_propDataTW.m_bCircType != CircType.Off)
+                if (m_propDataTW.m_bCircType != CircType.None)
                 {
                     i3 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, ikLength, true, "roArm1_AS3", this);
                     m_rc.connect(i1, i3, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -184,7 +184,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             m_rc = new Q_RasterContainer(m_nQuaderHeight, m_nWidthL, m_nWidthR);
             m_rc.setRaster_Back_FullHorz(ImageSubType.G_Rohdecke_Linie, Medium.GESCHOSS, 0, Angle.RECHTS, PosY.posBottom, 0, this);
             Q_RasterObj_Base tw1, tw1p, tw2, tw3, i1, gs1;
-            if (m_hygFlagTW == false) // Normalfall
+            if (m_hygFlagTW == Hyg.NONE) // Normalfall
             {
                 i1 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posBottom, 0, true, false, this);
                 tw1p = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
@@ -213,7 +213,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             int twwForStrand = 0;
             // With hot-water hygiene flushing, the dynamic HYG builder draws the whole hot
             // section. It returns the row that the circulation end must align with.
-            if (m_hygFlagTWW == true)
+            if (m_hygFlagTWW != Hyg.NONE)
             {
                 twwForStrand = BuildRightArmatureGroupTWW_HYG_DYN1(po, twwSpace, ikLength);
             }
@@ -273,7 +273,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 //Abzweig AS2-AS3
                 m_rc.connect(tw2, tw1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
-                if (m_hygFlagTW == false)
+                if (m_hygFlagTW == Hyg.NONE)
                 {
                     BuildLeftArmatureGroupTWW(tw3, po, twwSpace);
                 }
@@ -288,7 +288,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
             // The circulation section is skipped when hot-water hygiene is active, except for the
             // UseCircTWW types.
-            if ((m_hygFlagTWW == false) || (m_propDataTW.m_bCircType == CircType.UseCircTWW_IL) || (m_propDataTW.m_bCircType == CircType.UseCircTWW))
+            if ((m_hygFlagTWW == Hyg.NONE) || (m_propDataTW.m_bCircType == CircType.UseCircTWW_IL) || (m_propDataTW.m_bCircType == CircType.UseCircTWW))
             {
                 // For a connected strand, the circulation only passes through this floor as a
                 // straight vertical pipe.
@@ -308,7 +308,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     {
                         // Without hygiene the row is derived here: twwSpace - 1, so twwForStrand +
                         // 1 equals twwSpace. The HYG builder's return value is used otherwise.
-                        if (m_hygFlagTWW == false) twwForStrand = twwSpace - 1;
+                        if (m_hygFlagTWW == Hyg.NONE) twwForStrand = twwSpace - 1;
                         tw1p = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS, PosX.posLeft, 1, true, po, twwForStrand + 1, false, "roAng1_AS1R", this);
 
                         m_rc.connect(tw1, tw1p, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -330,7 +330,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     // the UseCircTWW case.
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
-                        if (m_hygFlagTWW == false) twwForStrand = twwSpace - 1;
+                        if (m_hygFlagTWW == Hyg.NONE) twwForStrand = twwSpace - 1;
                         gs1 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_ZirkInlinerEndeDG, Medium.TWZ, 0, Angle.OBEN, PosX.posCenter,
                               0, true, po, twwForStrand, true, this);
                         m_rc.connect(tw1, gs1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -352,7 +352,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     gs1 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, po, twDivide, true, this);
                     m_rc.connect(tw1, gs1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     m_rc.connect(gs1, tw1p, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
-                    if (m_hygFlagTW == false)
+                    if (m_hygFlagTW == Hyg.NONE)
                     {
                         BuildLeftArmatureGroupTWZ(gs1, po, twDivide);
                     }
@@ -386,7 +386,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // The inliner row is one row beside twwSpace, on the side away from the allocation,
             // and is shared by the hot fitting and the circulation end so they line up.
             int ik1ForZirkInliner;
-            if (m_propDataTW.m_Allocation == Allocation.Top)
+            if (m_propDataTW.m_Allocation == Allocation.allocTop)
             {
                 ik1ForZirkInliner = twwSpace + 1;
             }
@@ -395,7 +395,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 ik1ForZirkInliner = twwSpace - 1;
             }
 
-            if (m_hygFlagTW == false) // Normalfall
+            if (m_hygFlagTW == Hyg.NONE) // Normalfall
             {
                 i1 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posBottom, 0, true, false, this);
                 tw1p = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
@@ -431,7 +431,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(i4, tw3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 m_rc.connect(tw3, tw1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
-            else if (m_propDataTW.m_bCircType != CircType.Off)
+            else if (m_propDataTW.m_bCircType != CircType.None)
             {
                 tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, ikLength, true, this);
                 m_rc.connect(i4, tw3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
@@ -457,7 +457,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
             // The hot group follows the cold hygiene flag. The HYG variant always gets true so
             // flushing stays prepared.
-            if (m_hygFlagTW == false)
+            if (m_hygFlagTW == Hyg.NONE)
             {
                 BuildLeftArmatureGroupTWW(tw3, po, twwSpace);
             }
@@ -485,7 +485,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(i4, tw2, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 // With circulation Off, the branch still exists but has no connection fitting.
-                if (m_propDataTW.m_bCircType != CircType.Off)
+                if (m_propDataTW.m_bCircType != CircType.None)
                 {
                     i1 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, PosX.posCenter,
                                         0, true, po, ikLength, true, this);

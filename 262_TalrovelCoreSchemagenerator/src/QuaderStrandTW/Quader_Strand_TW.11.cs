@@ -243,7 +243,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
 			// The circulation branch sits one column right of the hot riser when thermally
 			// decoupled and one column left otherwise, e.g. riser at 4 gives 5 or 3.
-			if (m_propDataTW.m_Allocation == Allocation.thermEntkoppeltRlKr)
+			if (m_propDataTW.m_Allocation == Allocation.thermischEntkoppelt)
 			{
 				nPosXAbzwZI = nPosXAufgWWLi + 1;
 			}
@@ -282,7 +282,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 				m_rc.connect(tempIfE, tempArmaE, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 				m_rc.connect(tempArmaE, tempKreuzE, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 			}
-			else if (m_propDataTW.m_bCircType != CircType.NONE)
+			else if (m_propDataTW.m_bCircType != CircType.None)
 			{
 				// TWW Zirkulationsabgang
 				tempArmaE = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, PosYLeft_Inlet, nPosXEndeWWLi, true, this);
@@ -332,7 +332,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
 				// The connection fitting is only added when some circulation is configured; the
 				// tee and the pass-through are always drawn.
-				if (m_propDataTW.m_bCircType != CircType.NONE)
+				if (m_propDataTW.m_bCircType != CircType.None)
 				{
 					tempAbzwZI = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, PosX.posCenter, 0, true, PosYLeft_Inlet, nPosXEndeWWLi, true, this);
 					m_rc.connect(tempKreuzElinks, tempAbzwZI, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -349,7 +349,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 		/// </summary>
 		private void setQuderMinWidthsStd()
 		{
-			if (m_propDataTW.m_Allocation == Allocation.thermEntkoppeltRlKr)
+			if (m_propDataTW.m_Allocation == Allocation.thermischEntkoppelt)
 			{
 				setQuderMinWidths(8, 8, 2);
 			}
@@ -376,7 +376,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 				{
 					if (m_hygFlagTW != Hyg.NONE)
 					{
-						if ((m_propDataTW.m_Allocation == Allocation.thermEntkoppeltRlKr) && (m_propDataTW.m_bCircType == CircType.FlatConnected))
+						if ((m_propDataTW.m_Allocation == Allocation.thermischEntkoppelt) && (m_propDataTW.m_bCircType == CircType.FlatConnected))
 						{
 							if (m_propDataTW.m_Access != Access.accessMid)
 							{

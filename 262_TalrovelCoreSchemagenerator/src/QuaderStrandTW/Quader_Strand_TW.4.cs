@@ -1,12 +1,3 @@
-using Talrovel.Core.Base;
-using Talrovel.Core.BauteilLibrary.BauteilMessages;
-using Talrovel.Core.BauteilLibrary.BauteilRaster;
-using Talrovel.Core.BauteilLibrary.BauteilRasterArmature;
-using Talrovel.Core.BauteilLibrary.BauteilRasterService;
-using Talrovel.Core.BauteilLibrary.BauteilRasterTabRect;
-using Talrovel.Core.BauteilLibrary.BauteilWizard;
-using Talrovel.Core.FrameworkBase.Applications;
-using Talrovel.Core.Log4NetTrace;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -130,7 +121,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 // A bare connection ends in a circulation connector only when the circulation type
                 // is not NoneConnected. With NoneConnected, the normal interface routing below is
                 // used instead.
-                if ((m_propDataTW.m_bOnlyConnection) && (m_propDataTW.m_bCircType != CircType.NoneConnected))
+                if ((m_propDataTW.m_bOnlyConnection) && (m_propDataTW.m_bCircType != CircType.None))
                 {
                     // When m_hygFlagTW has an underlying value above 6, posHeight1 moves down one
                     // row before anything further is placed, so the elbow and end fitting below
@@ -179,7 +170,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
             else
             {
-                if ((m_propDataTW.m_bOnlyConnection) && (m_propDataTW.m_bCircType != CircType.NoneConnected))     // 13.09.2007
+                if ((m_propDataTW.m_bOnlyConnection) && (m_propDataTW.m_bCircType != CircType.None))     // 13.09.2007
                 {
                     roTmp = m_rc.setRaster_Armature(m_propDataTW.m_TWZ2, Medium.TWZ, 0, Angle.RECHTS, PosX.posRight, 2, true, posT, posHeight1, true, this);
                     m_rc.connect(roKnot1, roTmp, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);

@@ -164,12 +164,12 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 // circulation type is not FlatPopeDown. FlatPopeDown falls through to the edge
                 // routing below even with only a connection.
                 if (m_propDataTW.m_bOnlyConnection &&
-                    m_propDataTW.m_bCircType != CircType.FlatPopeDown)
+                    m_propDataTW.m_bCircType != CircType.FlatConnected)
                 {
                     // posHeight1 is a local copy, so this shift affects only the end bend and end
                     // piece placed below. Example: posHeight1 = 10 with a flag above OBL puts them
                     // on row 8 instead of row 7, which leaves one extra row under the fitting.
-                    if (m_hygFlagTW > Hyg.OBL)
+                    if (m_hygFlagTW > Hyg.R)
                         posHeight1++;
                     roArmature[2] = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel,
                         Medium.TWZ, 0, Angle.RECHTS, PosX.posLeft, 2, true,
@@ -229,7 +229,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             {
                 // oberer Anschluß (fast?) direkt an WPK
                 if (m_propDataTW.m_bOnlyConnection &&
-                    m_propDataTW.m_bCircType != CircType.FlatPopeDown)
+                    m_propDataTW.m_bCircType != CircType.FlatConnected)
                 {
                     // Upper connection with an end piece. The fitting sits at posHeight1, then the
                     // bend and end piece move to column 6.
@@ -240,7 +240,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                         Medium.TWZ, 0);
                     // The shift comes after the fitting is placed, so only the bend (at
                     // posHeight1) and the end piece (at posHeight1 - 1) move up one row together.
-                    if (m_hygFlagTW > Hyg.OBL)
+                    if (m_hygFlagTW > Hyg.R)
                         posHeight1++;
                     roArmature[2] = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel,
                         Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 6, true, posT,

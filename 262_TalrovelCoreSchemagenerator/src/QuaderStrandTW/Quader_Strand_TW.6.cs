@@ -1,4 +1,3 @@
-using Talrovel.Core.Schemagenerator.PropertyCalculationLayer;
 
 namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 {
@@ -354,7 +353,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // -----------------------------------------------------------------
 
 
-            if (m_propDataTW.m_bOnlyConnection == true && m_propDataTW.m_bCircType != CircType.NoCirc)
+            if (m_propDataTW.m_bOnlyConnection == true && m_propDataTW.m_bCircType != CircType.None)
             {
                 // roAngle is reassigned to a second angle at row 4. It reuses the label "roAng1",
                 // which the first angle also carries.
@@ -466,10 +465,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                                         PosY.posBottom, 0, true, "roAng2", this);
                 m_rc.connect(roArmLocRightEnd, roAngle, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
-                Q_RasterObj_Base roInterfaceLeft = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.LINKS,
+                Q_RasterObj_Base roInterfaceLeftMid = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.LINKS,
                                                         PosX.posLeftMax, 0, true,
                                                         PosY.posBottom, 0, false, false, this);
-                m_rc.connect(roAngle, roInterfaceLeft, ImageSubType.TW_Rohr, Medium.TWK, 0);
+                m_rc.connect(roAngle, roInterfaceLeftMid, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 return;
             }
 
@@ -568,10 +567,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                                         PosY.posBottom, 1, true, "roAng2", this);
                 m_rc.connect(roArmLocRightEnd, roAngle, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
-                Q_RasterObj_Base roInterfaceLeft = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS,
+                Q_RasterObj_Base roInterfaceLeftMid = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS,
                                                         PosX.posLeftMax, 0, true,
                                                         PosY.posBottom, 1, false, false, this);
-                m_rc.connect(roAngle, roInterfaceLeft, ImageSubType.TWW_Rohr, Medium.TWW, 0);
+                m_rc.connect(roAngle, roInterfaceLeftMid, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 return;
             }
 
@@ -619,7 +618,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
             // -----------------------------------------------------------------
 
-            if (m_propDataTW.m_bOnlyConnection == true && m_propDataTW.m_bCircType != CircType.NoCirc)
+            if (m_propDataTW.m_bOnlyConnection == true && m_propDataTW.m_bCircType != CircType.None)
             {
                 roAngle = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0,
                                          Angle.UNTEN, PosX.posLeft, 4, true,

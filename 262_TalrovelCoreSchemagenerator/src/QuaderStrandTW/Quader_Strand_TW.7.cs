@@ -20,15 +20,15 @@ public partial class Quader_Strand_TW : Quader_Strand
 
         //Rohr 
         Q_RasterObj_Base roTWW_R = m_rc.setRaster_Armature(m_propDataTW.m_TWW1, Medium.TWW, 0, Angle.LINKS,
-                                                          PosX.posRight, posRaster: 3, true, posT, posHeight, true, this);
+                                                          PosX.posRight, indexX: 3, true, posT, posHeight, true, this);
         m_rc.connect(roKnot, roTWW_R, ImageSubType.TWW_Rohr, Medium.TWW, 0);
         //Rohr
         Q_RasterObj_Base roTWW_R2 = m_rc.setRaster_Armature(m_propDataTW.m_TWW2, Medium.TWW, 0, Angle.LINKS,
-                                                          PosX.posRight, posRaster: 4, true, posT, posHeight, true, this);
+                                                          PosX.posRight, indexX: 4, true, posT, posHeight, true, this);
         m_rc.connect(roTWW_R, roTWW_R2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
         //Rohr
         Q_RasterObj_Base roTWW_R3 = m_rc.setRaster_Armature(m_propDataTW.m_TWW3, Medium.TWW, 0, Angle.LINKS,
-                                                          PosX.posRight, posRaster: 5, true, posT, posHeight, true, this);
+                                                          PosX.posRight, indexX: 5, true, posT, posHeight, true, this);
         m_rc.connect(roTWW_R2, roTWW_R3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
         //mid
@@ -46,11 +46,11 @@ public partial class Quader_Strand_TW : Quader_Strand
                     // The circulation piece takes column 6, so the end fitting goes to column 7.
                     // Both stay on row posT/posHeight, so the run stays horizontal.
                     Q_RasterObj_Base roTWW_R_AbZ = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.LINKS,
-                                                         PosX.posRight, posRaster: 6, true, posT, posHeight, true, this);// platt angebunden 
+                                                         PosX.posRight, indexX: 6, true, posT, posHeight, true, this);// platt angebunden 
                     m_rc.connect(roTWW_R3, roTWW_R_AbZ, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     //Ende
                     Q_RasterObj_Base roTWW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.LINKS,
-                                           PosX.posRight, posRaster: 7, true, posT, posHeight, false, this);
+                                           PosX.posRight, indexX: 7, true, posT, posHeight, false, this);
                     m_rc.connect(roTWW_R_AbZ, roTWW_R_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
 
@@ -61,7 +61,7 @@ public partial class Quader_Strand_TW : Quader_Strand
                     // FlatConnected branch, so the end point does not move with the circulation
                     // type.
                     Q_RasterObj_Base roTWW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.LINKS,
-                                                         PosX.posRight, posRaster: 7, true, posT, posHeight, false, this);
+                                                         PosX.posRight, indexX: 7, true, posT, posHeight, false, this);
                     m_rc.connect(roTWW_R3, roTWW_R_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
                 }
@@ -71,7 +71,7 @@ public partial class Quader_Strand_TW : Quader_Strand
                 // Without "only connection", the pipe runs to an interface at posRightMax, where
                 // the layout goes on beyond this group.
                 Q_RasterObj_Base roColSchnit_TWW_Anschl1 = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS
-                                                       , PosX.posRightMax, posRaster: 0, true, posT, posHeight, false, false, this);
+                                                       , PosX.posRightMax, indexX: 0, true, posT, posHeight, false, false, this);
                 m_rc.connect(roTWW_R3, roColSchnit_TWW_Anschl1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
             }
@@ -82,7 +82,7 @@ public partial class Quader_Strand_TW : Quader_Strand
             // The left (downward) access turns the run with a bend at column 6. Every later
             // element in this branch sits on fixed rows of PosY.posTop, not on posT/posHeight.
             Q_RasterObj_Base roTWW_RW = m_rc.setRaster_Angle(ImageSubType.TWW_Winkel, Medium.TWW, 0,
-                   Angle.RECHTS, PosX.posRight, posRaster: 6, true, posT, posHeight, true, "roAng1", this);
+                   Angle.RECHTS, PosX.posRight, indexX: 6, true, posT, posHeight, true, "roAng1", this);
             m_rc.connect(roTWW_R3, roTWW_RW, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             // Going down the column, the rows count down from the bend: circulation piece on row
             // 3, end fitting on row 2.
@@ -93,18 +93,18 @@ public partial class Quader_Strand_TW : Quader_Strand
                     // This sits at the same column 6 as the bend, so the run goes vertically down
                     // from it.
                     Q_RasterObj_Base roTWW_R_AbZ = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN,
-                                                         PosX.posRight, posRaster: 6, true, PosY.posTop, 3, true, this);// platt angebunden 
+                                                         PosX.posRight, indexX: 6, true, PosY.posTop, 3, true, this);// platt angebunden 
                     m_rc.connect(roTWW_RW, roTWW_R_AbZ, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     //Ende
                     Q_RasterObj_Base roTWW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.UNTEN,//Anschluss nach unten raus
-                                                         PosX.posRight, posRaster: 6, true, PosY.posTop, 2, false, this);
+                                                         PosX.posRight, indexX: 6, true, PosY.posTop, 2, false, this);
                     m_rc.connect(roTWW_R_AbZ, roTWW_R_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 }
                 else
                 {
                     // nur anbinden 
                     Q_RasterObj_Base roTWW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.UNTEN, //nach unten
-                                                         PosX.posRight, posRaster: 6, true, PosY.posTop, 2, false, this);
+                                                         PosX.posRight, indexX: 6, true, PosY.posTop, 2, false, this);
                     // Without circulation the end fitting connects right to the bend, and row 3 in
                     // this column stays empty.
                     m_rc.connect(roTWW_RW, roTWW_R_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
@@ -115,17 +115,17 @@ public partial class Quader_Strand_TW : Quader_Strand
                 // Instead of an end fitting, a tee on row 2 splits the hot-water line into two
                 // interfaces on the same row, one at each outer edge.
                 Q_RasterObj_Base roTWW_RT = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.RECHTS,
-                                                                       PosX.posRight, posRaster: 6, true, PosY.posTop, 2, false, this);
+                                                                       PosX.posRight, indexX: 6, true, PosY.posTop, 2, false, this);
                 m_rc.connect(roTWW_RW, roTWW_RT, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
                 //Anschluss -Schnittstelle rechts:
                 Q_RasterObj_Base roColSchnitt_TWW_AnschlRR = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS
-                                                           , PosX.posRightMax, posRaster: 0, true, PosY.posTop, 2, false, false, this);
+                                                           , PosX.posRightMax, indexX: 0, true, PosY.posTop, 2, false, false, this);
                 m_rc.connect(roTWW_RT, roColSchnitt_TWW_AnschlRR, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
                 //Anschluss Schnittstelle "nach unten":
                 Q_RasterObj_Base roColSchnitt_TWW_Anschluss = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS
-                                                     , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, 2, false, false, this);
+                                                     , PosX.posLeftMax, indexX: 0, true, PosY.posTop, 2, false, false, this);
                 m_rc.connect(roTWW_RT, roColSchnitt_TWW_Anschluss, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
         }
@@ -140,7 +140,7 @@ public partial class Quader_Strand_TW : Quader_Strand
         HelpString = "BuildRightArmatureGroupTWZ_TP";
         //Rohr
         Q_RasterObj_Base roTWZ_R = m_rc.setRaster_Armature(m_propDataTW.m_TWZ2, Medium.TWZ, 0, Angle.RECHTS,
-                                                          PosX.posRight, posRaster: 3, true, posT, posHeight, true, this);
+                                                          PosX.posRight, indexX: 3, true, posT, posHeight, true, this);
         m_rc.connect(roKnot, roTWZ_R, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
         //mid
 
@@ -148,18 +148,18 @@ public partial class Quader_Strand_TW : Quader_Strand
         {
             // A circulation end piece is only drawn when circulation exists. With NoCirc, even
             // "only connection" takes the interface branch below.
-            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.NoCirc) //wenn "nur anbindung" dann schon hier enden
+            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.None) //wenn "nur anbindung" dann schon hier enden
             {
                 // The bend at column 6 lifts the circulation line one row. This is why the end
                 // piece below is placed at posHeight + 1.
                 Q_RasterObj_Base roTWZ_RW = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.OBEN, PosX.posRight,
-                                                                    posRaster: 6, true, posT, posHeight, true, "roAng2", this);// Angel 
+                                                                    indexX: 6, true, posT, posHeight, true, "roAng2", this);// Angel 
                 m_rc.connect(roTWZ_R, roTWZ_RW, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 // If posHeight changes, this offset must change with it, or the end piece will not
                 // sit straight above the bend.
                 Q_RasterObj_Base roTWZ_R_Anschluss_AbZ = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.LINKS,
-                                                          PosX.posRight, posRaster: 6, true, posT, posHeight + 1, false, this);
+                                                          PosX.posRight, indexX: 6, true, posT, posHeight + 1, false, this);
                 m_rc.connect(roTWZ_RW, roTWZ_R_Anschluss_AbZ, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
             else
@@ -167,7 +167,7 @@ public partial class Quader_Strand_TW : Quader_Strand
                 // The mid interface sits on the fixed row 1 of posTop and does not use the
                 // posT/posHeight given by the caller.
                 Q_RasterObj_Base roColSchnitt_TWZ_Anschl1 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.LINKS,
-                                                                 PosX.posRightMax, posRaster: 0, true, PosY.posTop, 1, false, false, this);
+                                                                 PosX.posRightMax, indexX: 0, true, PosY.posTop, 1, false, false, this);
                 m_rc.connect(roTWZ_R, roColSchnitt_TWZ_Anschl1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
         }
@@ -175,17 +175,17 @@ public partial class Quader_Strand_TW : Quader_Strand
         {//left
             // In the left access the circulation bend goes to column 5. The hot-water bend uses
             // column 6, so the two vertical lines do not overlap.
-            Q_RasterObj_Base roTWZ_RW = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.RECHTS, PosX.posRight, posRaster: 5, true, posT, posHeight, true, "roAng1", this);
+            Q_RasterObj_Base roTWZ_RW = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.RECHTS, PosX.posRight, indexX: 5, true, posT, posHeight, true, "roAng1", this);
             m_rc.connect(roTWZ_R, roTWZ_RW, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
-            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.NoCirc) //wenn "nur anbindung" dann schon hier enden
+            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.None) //wenn "nur anbindung" dann schon hier enden
             {//Angle
                 // A second bend on row 3 takes the line back toward column 6, where the
                 // circulation end piece points down.
-                Q_RasterObj_Base roTWZ_RW2 = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS, PosX.posRight, posRaster: 5, true, PosY.posTop, 3, true, "roAng2", this);
+                Q_RasterObj_Base roTWZ_RW2 = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS, PosX.posRight, indexX: 5, true, PosY.posTop, 3, true, "roAng2", this);
                 m_rc.connect(roTWZ_RW, roTWZ_RW2, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 Q_RasterObj_Base roTWZ_R_Anschluss_AbZ = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN,
-                                                       PosX.posRight, posRaster: 6, true, PosY.posTop, 3, false, this);
+                                                       PosX.posRight, indexX: 6, true, PosY.posTop, 3, false, this);
                 m_rc.connect(roTWZ_RW2, roTWZ_R_Anschluss_AbZ, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
             else
@@ -193,17 +193,17 @@ public partial class Quader_Strand_TW : Quader_Strand
                 // The circulation tee uses row 1. Hot water uses row 2 and cold water uses
                 // posHeightTWK_Top, so the three branch rows stay apart.
                 Q_RasterObj_Base roTWZ_RT = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.RECHTS,
-                                                                  PosX.posRight, posRaster: 5, true, PosY.posTop, 1, false, this);
+                                                                  PosX.posRight, indexX: 5, true, PosY.posTop, 1, false, this);
                 m_rc.connect(roTWZ_RW, roTWZ_RT, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 //Anschluss -Schnittstelle rechts:
                 Q_RasterObj_Base roColSchnitt_TWZ_AnschlRR = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.LINKS
-                                                           , PosX.posRightMax, posRaster: 0, true, PosY.posTop, 1, false, false, this);
+                                                           , PosX.posRightMax, indexX: 0, true, PosY.posTop, 1, false, false, this);
                 m_rc.connect(roTWZ_RT, roColSchnitt_TWZ_AnschlRR, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 //Anschluss Schnittstelle links:
                 Q_RasterObj_Base roColSchnitt_TWZ_Anschl1RT = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.LINKS
-                                                           , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, 1, false, false, this);
+                                                           , PosX.posLeftMax, indexX: 0, true, PosY.posTop, 1, false, false, this);
                 m_rc.connect(roTWZ_RT, roColSchnitt_TWZ_Anschl1RT, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
         }
@@ -221,15 +221,15 @@ public partial class Quader_Strand_TW : Quader_Strand
         HelpString = "BuildLeftArmatureGroupTW_TP";
         //Rohr 
         Q_RasterObj_Base roTW_L = m_rc.setRaster_Armature(m_propDataTW.m_TW1, Medium.TWK, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 2, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 2, true, posT, posHeight, true, this);
         m_rc.connect(roKnot, roTW_L, ImageSubType.TW_Rohr, Medium.TWK, 0);
         //Rohr
         Q_RasterObj_Base roTW_L2 = m_rc.setRaster_Armature(m_propDataTW.m_TW2, Medium.TWK, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 3, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 3, true, posT, posHeight, true, this);
         m_rc.connect(roTW_L, roTW_L2, ImageSubType.TW_Rohr, Medium.TWK, 0);
         //Rohr
         Q_RasterObj_Base roTW_L3 = m_rc.setRaster_Armature(m_propDataTW.m_TW3, Medium.TWK, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 4, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 4, true, posT, posHeight, true, this);
         m_rc.connect(roTW_L2, roTW_L3, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
         //mid oder left 
@@ -241,14 +241,14 @@ public partial class Quader_Strand_TW : Quader_Strand
             {
                 // The end fitting jumps from column 4 to column 6, which leaves column 5 empty on
                 // this row.
-                Q_RasterObj_Base roTW_LT = m_rc.setRaster_ArmatureEnd(ImageSubType.TW_Anschlussteil, Medium.TWK, 0, Angle.RECHTS, PosX.posLeft, posRaster: 6, true, posT, posHeight, false, this);
+                Q_RasterObj_Base roTW_LT = m_rc.setRaster_ArmatureEnd(ImageSubType.TW_Anschlussteil, Medium.TWK, 0, Angle.RECHTS, PosX.posLeft, indexX: 6, true, posT, posHeight, false, this);
                 m_rc.connect(roTW_L3, roTW_LT, ImageSubType.TW_Rohr, Medium.TWK, 0);
             }
             else         //erster  Anschluss des TW kommt hier dann noch TWZ (der andere Anschluss des TW mittig)
             {//Anschluss-Schnittstelle Mid:
                 // The mid interface is fixed to row 3 of posTop, not to posT/posHeight.
                 Q_RasterObj_Base roColSchnit_TW_Anschl1 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.LINKS
-                                                       , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, 3, false, false, this);
+                                                       , PosX.posLeftMax, indexX: 0, true, PosY.posTop, 3, false, false, this);
                 m_rc.connect(roTW_L3, roColSchnit_TW_Anschl1, ImageSubType.TW_Rohr, Medium.TWK, 0);
             }
         }
@@ -256,29 +256,29 @@ public partial class Quader_Strand_TW : Quader_Strand
         {
             // The downward bend goes in column 5. The left hot-water bend is in column 6 and the
             // left circulation bend in column 7, so the vertical lines stay separate.
-            Q_RasterObj_Base roTW_RW = m_rc.setRaster_Angle(ImageSubType.TW_Winkel, Medium.TWK, 0, Angle.UNTEN, PosX.posLeft, posRaster: 5, true, posT, posHeight, true, "roAng1", this);
+            Q_RasterObj_Base roTW_RW = m_rc.setRaster_Angle(ImageSubType.TW_Winkel, Medium.TWK, 0, Angle.UNTEN, PosX.posLeft, indexX: 5, true, posT, posHeight, true, "roAng1", this);
             m_rc.connect(roTW_L3, roTW_RW, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
             if (m_propDataTW.m_bOnlyConnection)  //einfach nur Anbindung
             {
                 Q_RasterObj_Base roTW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TW_Anschlussteil, Medium.TWK, 0, Angle.UNTEN,
-                                                     PosX.posLeft, posRaster: 5, true, PosY.posTop, 2, false, this);
+                                                     PosX.posLeft, indexX: 5, true, PosY.posTop, 2, false, this);
                 m_rc.connect(roTW_RW, roTW_R_Anschluss2, ImageSubType.TW_Rohr, Medium.TWK, 0);
             }
             else
             {//T
                 // The tee row comes from posHeightTWK_Top, which the caller passes in. The two
                 // interfaces below must use the same row to line up with the tee.
-                Q_RasterObj_Base roTW_RT = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.RECHTS, PosX.posLeft, posRaster: 5, true, PosY.posTop, posHeightTWK_Top, false, this);
+                Q_RasterObj_Base roTW_RT = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.RECHTS, PosX.posLeft, indexX: 5, true, PosY.posTop, posHeightTWK_Top, false, this);
                 m_rc.connect(roTW_RW, roTW_RT, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 //Anschluss -Schnittstelle rechts:
                 Q_RasterObj_Base roColSchnitt_TW_AnschlRR = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.LINKS
-                                                           , PosX.posRightMax, posRaster: 0, true, PosY.posTop, posHeightTWK_Top, false, false, this);
+                                                           , PosX.posRightMax, indexX: 0, true, PosY.posTop, posHeightTWK_Top, false, false, this);
                 m_rc.connect(roTW_RT, roColSchnitt_TW_AnschlRR, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
                 //Anschluss Schnittstelle links:
                 Q_RasterObj_Base roColSchnitt_TW_Anschl1RT = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.LINKS
-                                                           , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, posHeightTWK_Top, false, false, this);
+                                                           , PosX.posLeftMax, indexX: 0, true, PosY.posTop, posHeightTWK_Top, false, false, this);
                 m_rc.connect(roTW_RT, roColSchnitt_TW_Anschl1RT, ImageSubType.TW_Rohr, Medium.TWK, 0);
             }
         }
@@ -294,15 +294,15 @@ public partial class Quader_Strand_TW : Quader_Strand
 
         //Rohr 
         Q_RasterObj_Base roTWW_L = m_rc.setRaster_Armature(m_propDataTW.m_TWW1, Medium.TWW, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 2, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 2, true, posT, posHeight, true, this);
         m_rc.connect(roKnot, roTWW_L, ImageSubType.TWW_Rohr, Medium.TWW, 0);
         //Rohr
         Q_RasterObj_Base roTWW_L2 = m_rc.setRaster_Armature(m_propDataTW.m_TWW2, Medium.TWW, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 3, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 3, true, posT, posHeight, true, this);
         m_rc.connect(roTWW_L, roTWW_L2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
         //Rohr
         Q_RasterObj_Base roTWW_L3 = m_rc.setRaster_Armature(m_propDataTW.m_TWW3, Medium.TWW, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 4, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 4, true, posT, posHeight, true, this);
         m_rc.connect(roTWW_L2, roTWW_L3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
         if (m_propDataTW.m_Access == Access.accessMid)
         {
@@ -313,11 +313,11 @@ public partial class Quader_Strand_TW : Quader_Strand
                     // The circulation piece faces LINKS while the rest of this run faces RECHTS.
                     // The right-side group at line 42 does the same.
                     Q_RasterObj_Base roTWW_L_AbZ = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.LINKS,
-                                                           PosX.posLeft, posRaster: 5, true, posT, posHeight, true, this);// platt angebunden 
+                                                           PosX.posLeft, indexX: 5, true, posT, posHeight, true, this);// platt angebunden 
                     m_rc.connect(roTWW_L3, roTWW_L_AbZ, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     //Ende
                     Q_RasterObj_Base roTWW_L_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.RECHTS,
-                                         PosX.posLeft, posRaster: 6, true, posT, posHeight, false, this);
+                                         PosX.posLeft, indexX: 6, true, posT, posHeight, false, this);
                     m_rc.connect(roTWW_L_AbZ, roTWW_L_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 }
                 else //nur anbinden
@@ -325,14 +325,14 @@ public partial class Quader_Strand_TW : Quader_Strand
                     // Without FlatConnected, column 5 is skipped and the end fitting stays at
                     // column 6.
                     Q_RasterObj_Base roX = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.RECHTS,
-                                                           PosX.posLeft, posRaster: 6, true, posT, posHeight, false, this);
+                                                           PosX.posLeft, indexX: 6, true, posT, posHeight, false, this);
                     m_rc.connect(roTWW_L3, roX, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 }
             }
             else                 //noch einer 
             {//Anschluss-Schnittstelle Mid:
                 Q_RasterObj_Base roColSchnit_TWW_Anschl1 = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS
-                                                       , PosX.posLeftMax, posRaster: 0, true, posT, posHeight, false, false, this);
+                                                       , PosX.posLeftMax, indexX: 0, true, posT, posHeight, false, false, this);
                 m_rc.connect(roTWW_L3, roColSchnit_TWW_Anschl1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
             }
@@ -342,7 +342,7 @@ public partial class Quader_Strand_TW : Quader_Strand
             // The downward bend at column 6 lies between cold water (5) and circulation (7) on the
             // left side.
             Q_RasterObj_Base roTWW_RW = m_rc.setRaster_Angle(ImageSubType.TWW_Winkel, Medium.TWW, 0, Angle.UNTEN, PosX.posLeft,
-                                                             posRaster: 6, true, posT, posHeight, true, "roAng1", this);
+                                                             indexX: 6, true, posT, posHeight, true, "roAng1", this);
             m_rc.connect(roTWW_L3, roTWW_RW, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
             if (m_propDataTW.m_bOnlyConnection)  //einfach nur Anbindung
@@ -352,17 +352,17 @@ public partial class Quader_Strand_TW : Quader_Strand
                     // The vertical part reuses the right-side row layout: circulation piece on row
                     // 3, end fitting on row 2.
                     Q_RasterObj_Base roTWW_R_AbZ = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN,
-                                                         PosX.posLeft, posRaster: 6, true, PosY.posTop, 3, true, this);// platt angebunden 
+                                                         PosX.posLeft, indexX: 6, true, PosY.posTop, 3, true, this);// platt angebunden 
                     m_rc.connect(roTWW_RW, roTWW_R_AbZ, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     //Ende nach unten
                     Q_RasterObj_Base roTWW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.UNTEN, //nach unten
-                                                         PosX.posLeft, posRaster: 6, true, PosY.posTop, 2, false, this);
+                                                         PosX.posLeft, indexX: 6, true, PosY.posTop, 2, false, this);
                     m_rc.connect(roTWW_R_AbZ, roTWW_R_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 }
                 else  //nur anbinden
                 {
                     Q_RasterObj_Base roTWW_R_Anschluss2 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.UNTEN, //raus nach unten
-                                                         PosX.posLeft, posRaster: 6, true, PosY.posTop, 2, false, this);
+                                                         PosX.posLeft, indexX: 6, true, PosY.posTop, 2, false, this);
                     m_rc.connect(roTWW_RW, roTWW_R_Anschluss2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 }
             }
@@ -371,18 +371,18 @@ public partial class Quader_Strand_TW : Quader_Strand
                 // The tee on row 2 must match the row of both interfaces below, or the connected
                 // segments will not lie on one line.
                 Q_RasterObj_Base roTWW_RT = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.RECHTS,
-                                                             PosX.posLeft, posRaster: 6, true,
+                                                             PosX.posLeft, indexX: 6, true,
                                                                                          PosY.posTop, 2, false, this);
                 m_rc.connect(roTWW_RW, roTWW_RT, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
                 //Anschluss -Schnittstelle rechts:
                 Q_RasterObj_Base roColSchnitt_TWW_AnschlRR = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS
-                                                           , PosX.posRightMax, posRaster: 0, true, PosY.posTop, 2, false, false, this);
+                                                           , PosX.posRightMax, indexX: 0, true, PosY.posTop, 2, false, false, this);
                 m_rc.connect(roTWW_RT, roColSchnitt_TWW_AnschlRR, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
                 //Anschluss Schnittstelle "nach unten":
                 Q_RasterObj_Base roColSchnitt_TWW_Anschluss = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS
-                                                     , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, 2, false, false, this);
+                                                     , PosX.posLeftMax, indexX: 0, true, PosY.posTop, 2, false, false, this);
                 m_rc.connect(roTWW_RT, roColSchnitt_TWW_Anschluss, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
         }
@@ -397,29 +397,29 @@ public partial class Quader_Strand_TW : Quader_Strand
         HelpString = "BuildLeftArmatureGroupTWZ_TP";
 
         Q_RasterObj_Base roTWZ_R = m_rc.setRaster_Armature(m_propDataTW.m_TWZ2, Medium.TWZ, 0, Angle.RECHTS,
-                                                          PosX.posLeft, posRaster: 3, true, posT, posHeight, true, this);
+                                                          PosX.posLeft, indexX: 3, true, posT, posHeight, true, this);
         m_rc.connect(roKnot, roTWZ_R, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
         //mid
         if (m_propDataTW.m_Access == Access.accessMid)
         {
             // With NoCirc the circulation line never ends here, even in "only connection" mode. It
             // goes to the interface instead.
-            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.NoCirc) //wenn "nur anbindung" dann schon hier enden
+            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.None) //wenn "nur anbindung" dann schon hier enden
             {//Angel
                 // The bend faces LINKS, and posHeight + 1 on the end piece puts it one row away
                 // from this bend in the same column 5.
                 Q_RasterObj_Base roTWZ_RW = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS,
-                                                          PosX.posLeft, posRaster: 5, true, posT, posHeight, true, "roAng2", this);
+                                                          PosX.posLeft, indexX: 5, true, posT, posHeight, true, "roAng2", this);
                 m_rc.connect(roTWZ_R, roTWZ_RW, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 Q_RasterObj_Base roTWZ_R_Anschluss_AbZ = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.LINKS,
-                                                       PosX.posLeft, posRaster: 5, true, posT, posHeight + 1, false, this);
+                                                       PosX.posLeft, indexX: 5, true, posT, posHeight + 1, false, this);
                 m_rc.connect(roTWZ_RW, roTWZ_R_Anschluss_AbZ, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
             else
             {//Anschluss-Schnittstelle Mid:
                 Q_RasterObj_Base roColSchnitt_TWZ_Anschl1 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.LINKS
-                                                       , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, 1, false, false, this);
+                                                       , PosX.posLeftMax, indexX: 0, true, PosY.posTop, 1, false, false, this);
                 m_rc.connect(roTWZ_R, roColSchnitt_TWZ_Anschl1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
             }
@@ -429,35 +429,35 @@ public partial class Quader_Strand_TW : Quader_Strand
             // Column 7 is the outermost vertical line of the left side, to the right of cold water
             // (5) and hot water (6).
             Q_RasterObj_Base roTWZ_RW = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.UNTEN,
-                                                          PosX.posLeft, posRaster: 7, true, posT, posHeight, true, "roAng1", this);
+                                                          PosX.posLeft, indexX: 7, true, posT, posHeight, true, "roAng1", this);
             m_rc.connect(roTWZ_R, roTWZ_RW, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
-            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.NoCirc) //wenn "nur anbindung" dann schon hier enden
+            if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.None) //wenn "nur anbindung" dann schon hier enden
             {
                 // The second bend on row 3 turns the line, and the end piece is placed one column
                 // back at column 6 on that row.
                 Q_RasterObj_Base roTWZ_RW2 = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS,
-                                                          PosX.posLeft, posRaster: 7, true, PosY.posTop, 3, true, "roAng2", this);
+                                                          PosX.posLeft, indexX: 7, true, PosY.posTop, 3, true, "roAng2", this);
                 m_rc.connect(roTWZ_RW, roTWZ_RW2, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 Q_RasterObj_Base roTWZ_R_Anschluss_AbZ = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, // nach unten
-                                                                                    PosX.posLeft, posRaster: 6, true, PosY.posTop, 3, false, this);
+                                                                                    PosX.posLeft, indexX: 6, true, PosY.posTop, 3, false, this);
                 m_rc.connect(roTWZ_RW2, roTWZ_R_Anschluss_AbZ, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
             else
             {
                 // The tee on row 1 gives circulation its own branch row above the hot-water row 2.
                 Q_RasterObj_Base roTWZ_RT = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.RECHTS,
-                                                                  PosX.posLeft, posRaster: 7, true, PosY.posTop, 1, false, this);
+                                                                  PosX.posLeft, indexX: 7, true, PosY.posTop, 1, false, this);
                 m_rc.connect(roTWZ_RW, roTWZ_RT, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 //Anschluss -Schnittstelle rechts:
                 Q_RasterObj_Base roColSchnitt_TWZ_AnschlRR = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.LINKS
-                                                           , PosX.posRightMax, posRaster: 0, true, PosY.posTop, 1, false, false, this);
+                                                           , PosX.posRightMax, indexX: 0, true, PosY.posTop, 1, false, false, this);
                 m_rc.connect(roTWZ_RT, roColSchnitt_TWZ_AnschlRR, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 //Anschluss Schnittstelle links:
                 Q_RasterObj_Base roColSchnitt_TWZ_Anschl1RT = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.LINKS
-                                                           , PosX.posLeftMax, posRaster: 0, true, PosY.posTop, 1, false, false, this);
+                                                           , PosX.posLeftMax, indexX: 0, true, PosY.posTop, 1, false, false, this);
                 m_rc.connect(roTWZ_RT, roColSchnitt_TWZ_Anschl1RT, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
             }
 

@@ -1,26 +1,9 @@
-using Talrovel.CoreMultipartCopy;
 using Talrovel.Core.BauteilLibrary;
-using Talrovel.Core.CBasis;
-using Talrovel.Core.DocInterface;
-using Talrovel.Core.DStlBauteil;
-using Talrovel.Core.DStlFormat;
-using Talrovel.Core.Filter;
-using Talrovel.TechGas.BauteilLibrary;
-using Talrovel.Core.MATH;
-using Talrovel.Core.Schache;
-using Talrovel.Core.Schemagenerator.QuaderLayoutWiring;
-using Talrovel.Core.StlBibUtl;
-using Talrovel.Core.GLOBALS;
-using Talrovel.TechGas;
-using Talrovel.Core.Schemagenerator.QuaderStrand;
 
 namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 {
-    public class Quader_Strand_TW : Quader_Strand
+    public partial class Quader_Strand_TW : Quader_Strand
     {
-        public DlgWizard_PropTW_Data m_propDataTW = null;
-        private bool m_bLastTW;
-        private bool m_bLastTWW;
 
         /*---------------------------------------------------------------------*/
         private void AS0M()
@@ -324,7 +307,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             Q_RasterObj_Base rasterTW_Rohr;
             // Unheated TW gets a plain T at the outlet row. Heated TW is left entirely to the
             // hygiene group builder.
-            if (m_hygFlagTW == Heating.Without)
+            if (m_hygFlagTW == Hyg.NONE)
             {
                 rasterTW_Interface2 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0,
                     Angle.UNTEN, PosX.posRight, 1, true, PosY.posBottom, 0, true, false, this);
@@ -364,7 +347,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             int wValveSr = 0;
             // Heated TWW is built fully by the dynamic hygiene group. The plain T path follows
             // only for unheated TWW.
-            if (m_hygFlagTWW != Heating.Without)
+            if (m_hygFlagTWW != Hyg.NONE)
             {
                 // Returns the row where the heated TWW group ends. The circulation code below
                 // attaches to that row.
@@ -426,14 +409,14 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(rasterTW_Interface2, rasterTW_Abzweig, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
                 // TWW-Kreis rechts
-                if (m_hygFlagTW == Heating.Without)
+                if (m_hygFlagTW == Hyg.NONE)
                     BuildRightArmatureGroupTWW(rasterTW_Rohr, posYOut, valveFrtOtherSide);
                 else
                     BuildRightArmatureGroupTWW_HYG(rasterTW_Rohr, posYOut, valveFrtOtherSide, true);
             }
             // TWZ mit Winkel und Umwaelzung
 
-            if ((m_hygFlagTWW == Heating.Without)
+            if ((m_hygFlagTWW == Hyg.NONE)
                 || (m_propDataTW.m_bCircType == CircType.UseCircTWW_IL)
                 || (m_propDataTW.m_bCircType == CircType.UseCircTWW)
                 )
@@ -462,7 +445,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     // interface.
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
-                        if (m_hygFlagTWW == Heating.Without)
+                        if (m_hygFlagTWW == Hyg.NONE)
                             wValveSr = valveFrtOtherSide - 1;
                         // wValveSr is the row the TWW hygiene group returned, or, without TWW
                         // heating, one row above the other-side outlet. The angle sits one row
@@ -496,7 +479,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     // only when the storey above carries no TWW, otherwise route it on upwards.
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
-                        if (m_hygFlagTWW == Heating.Without)
+                        if (m_hygFlagTWW == Hyg.NONE)
                             wValveSr = valveFrtOtherSide - 1;
                         // For an inliner circulation the end piece sits on the same row as
                         // wValveSr, not one past it, because it lies in the centre column inside
@@ -531,7 +514,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     m_rc.connect(rasterTW_Interface2, rasterTW_Abzweig, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     m_rc.connect(rasterTW_Abzweig, rasterTW_Interface3, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     // TWZ-Kreis rechts
-                    if (m_hygFlagTW == Heating.Without)
+                    if (m_hygFlagTW == Hyg.NONE)
                         BuildRightArmatureGroupTWZ(rasterTW_Abzweig, posYOut, valveRightTWZ);
                     else
                         BuildRightArmatureGroupTWZ_HYG(rasterTW_Abzweig, posYOut, valveRightTWZ);

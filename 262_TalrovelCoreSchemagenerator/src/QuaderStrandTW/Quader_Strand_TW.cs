@@ -85,9 +85,9 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 case Access.accessLeft:
                     // Hygiene settings alone do not select variant 0; with any allocation other
                     // than LeftAndRight control falls through to the TWW check.
-                    if (m_hygFlagTW != Hygien.None || m_hygFlagTWW != Hygien.None)            // Hygienemodul?
+                    if (m_hygFlagTW != Hyg.NONE || m_hygFlagTWW != Hyg.NONE)            // Hygienemodul?
                     {
-                        if (m_propDataTW.m_Allocation == Allocation.LeftAndRight)
+                        if (m_propDataTW.m_Allocation == Allocation.allocMid)
                         {
                             AS0L();
                             return true;
@@ -104,9 +104,9 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     AS1L();
                     return true;
                 case Access.accessRight:
-                    if (m_hygFlagTW != Hygien.None || m_hygFlagTWW != Hygien.None)            // Hygienemodul?
+                    if (m_hygFlagTW != Hyg.NONE || m_hygFlagTWW != Hyg.NONE)            // Hygienemodul?
                     {
-                        if (m_propDataTW.m_Allocation == Allocation.LeftAndRight)
+                        if (m_propDataTW.m_Allocation == Allocation.allocMid)
                         {
                             AS0R();
                             return true;
@@ -123,9 +123,9 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     AS1R();
                     return true;
                 case Access.accessMid:
-                    if (m_hygFlagTW != Hygien.None || m_hygFlagTWW != Hygien.None)           // Hygienemodul?
+                    if (m_hygFlagTW != Hyg.NONE || m_hygFlagTWW != Hyg.NONE)           // Hygienemodul?
                     {
-                        if (m_propDataTW.m_Allocation == Allocation.LeftAndRight)
+                        if (m_propDataTW.m_Allocation == Allocation.allocMid)
                         {
                             AS0M();
                             return true;

@@ -130,10 +130,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 				{
 					switch (m_propDataTW.m_Access)
 					{
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessLeft:
+						case Access.accessLeft:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.LinksStrömungsteilerPwc());
 							break;
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessRight:
+						case Access.accessRight:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.RechtsStrömungsteilerPwc());
 							break;
 						default:
@@ -146,10 +146,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 				{
 					switch (m_propDataTW.m_Access)
 					{
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessLeft:
+						case Access.accessLeft:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.LinksStandardPwc());
 							break;
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessRight:
+						case Access.accessRight:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.RechtsStandardPwc());
 							break;
 						default:
@@ -161,10 +161,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 				{
 					switch (m_propDataTW.m_Access)
 					{
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessLeft:
+						case Access.accessLeft:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.LinksStrömungsteilerPwh());
 							break;
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessRight:
+						case Access.accessRight:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.RechtsStrömungsteilerPwh());
 							break;
 						default:
@@ -175,13 +175,13 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 				{
 					switch (m_propDataTW.m_Access)
 					{
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessLeft:
+						case Access.accessLeft:
 							_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.LinksStandardPwh());
 							break;
-						case Talrovel.Core.Schemagenerator.QuaderStrandTW.Access.accessRight:
+						case Access.accessRight:
 							// With right access and FlatConnected no hot-water step is added; the
 							// FlatConnected circulation step further down handles that side.
-							if (m_propDataTW.m_bCircType != Talrovel.Core.Schemagenerator.QuaderStrandTW.CircType.FlatConnected)
+							if (m_propDataTW.m_bCircType != CircType.FlatConnected)
 							{
 								_anbindungsStrategie.AddAbwicklung(new Talrovel.Core.Schemagenerator.QuaderStrandTW.AnbindungsStrategien.RechtsStandardPwh());
 							}

@@ -6,6 +6,7 @@
 //                    DialogExample symconf <folder> [seconds]
 //                    DialogExample check <folder> [seconds]
 //                    DialogExample analyse <folder> [seconds]
+//                    DialogExample schema <folder> [seconds]
 // A record file holds one DHCI record as the heating-load program hands it over (its type name,
 // then its data, code page 1252); the example reads it as the interface does and shows the
 // record's properties in a property grid, as the CAD host's properties palette would.
@@ -16,6 +17,10 @@
 // the program. symconf then presses the dialog's symbol-label button (SymConfDlg). check loads the
 // module's pipe work demo.upw and opens its check (DPNIPipeData.CheckPipeWork), analyse the
 // heating analyser's list (DPNIPipeData.AnalysePipeWork); both are modeless and are closed.
+// schema opens the module's schematic wizard from its pipe data (DPNIPipeData.Schemagenerator),
+// finishes the wizard, opens the project demo.sg2 of the folder in the main form, transfers it and
+// prints what the built pipe-network document holds; screenshots of the wizard and the main form
+// go to the temp folder.
 namespace DialogExample
 {
     using System;
@@ -65,6 +70,8 @@ namespace DialogExample
                 case "labels":
                 case "symconf":
                     return ShowLabelOptions(args[1], args[0] == "symconf", args.Length > 2 ? int.Parse(args[2]) : 5);
+                case "schema":
+                    return ShowSchemaGenerator(args[1], args.Length > 2 ? int.Parse(args[2]) : 2);
                 case "check":
                 case "analyse":
                     return ShowPipeWorkDialog(args[1], args[0] == "check", args.Length > 2 ? int.Parse(args[2]) : 5);
@@ -90,6 +97,58 @@ namespace DialogExample
                 ActiveProject = new Project(IntPtr.Zero, Path.Combine(folder, "demo.prj"), "de", "Talrovel", "scale=1")
             };
             return new DPNIBase(talrovelBase, 1, "HZ", pipeTypes, host);
+        }
+
+        private static int ShowSchemaGenerator(string folder, int seconds)
+        {
+            DPNIBase heating = OpenHeatingModule(folder);
+            int step = 0;
+            Timer timer = new Timer { Interval = 1000 * seconds };
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                switch (step++)
+                {
+                    case 0:
+                        Shot(top, "schema_wizard.png");
+                        ((Button)top.AcceptButton).PerformClick();
+                        break;
+                    case 1:
+                        ((Talrovel.Core.Schemagenerator.AMainForm)top).OpenFile(Path.Combine(folder, "demo.sg2"));
+                        break;
+                    default:
+                        timer.Stop();
+                        Shot(top, "schema_main.png");
+                        ((Talrovel.Core.Schemagenerator.AMainForm)top).Transfer();
+                        break;
+                }
+            };
+            timer.Start();
+            if (!heating.PipeData.Schemagenerator())
+            {
+                Console.WriteLine("no schematic");
+                return 1;
+            }
+            foreach (var trade in ((DPNIPipeData)heating.PipeData).Data.Trades)
+                foreach (var layer in trade.Layers)
+                {
+                    Console.WriteLine("{0} {1}: {2} objects", trade.ID, layer.ID, layer.Objects.Count);
+                    foreach (var ob in layer.Objects)
+                        Console.WriteLine("  {0} {1} at ({2:0.##}, {3:0.##}), {4} connections", ob.Class, ob.SymID, ob.Position.X, ob.Position.Y, ob.ConnectionList.Count);
+                }
+            return 0;
+        }
+
+        private static void Shot(Form form, string name)
+        {
+            using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    g.CopyFromScreen(form.Location, System.Drawing.Point.Empty, form.Size);
+                string file = Path.Combine(Path.GetTempPath(), name);
+                bmp.Save(file);
+                Console.WriteLine(form.Text + ": " + file);
+            }
         }
 
         private static int ShowPipeWorkDialog(string folder, bool check, int seconds)

@@ -153,15 +153,15 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework.RoomExtractor
             if (firstConsumerBeforeStrand != null)
             {
                 curRoom.HasLeftConsumer = true;
-                // Widens the room by the space the consumer declares in its DynInfo. A margin past
-                // the grid edge makes CreatePartialGrid throw.
-                curRoom.Left -= firstConsumerBeforeStrand.LeftSpace;
+                // Widens the room by the space the consumer declares in its DynInfo, at most to the
+                // level's edge.
+                curRoom.Left = System.Math.Max(0, curRoom.Left - firstConsumerBeforeStrand.LeftSpace);
             }
 
             if (lastConsumerAfterStrand != null)
             {
                 curRoom.HasRightConsumer = true;
-                curRoom.Right += lastConsumerAfterStrand.RightSpace;
+                curRoom.Right = System.Math.Min(Right, curRoom.Right + lastConsumerAfterStrand.RightSpace);
             }
 
             curRoom.CreatePartialGrid();

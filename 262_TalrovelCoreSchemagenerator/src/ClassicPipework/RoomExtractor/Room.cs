@@ -76,9 +76,9 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework.RoomExtractor
             // Without both split columns no partial room is made at all.
             if (splitRoomX.HasValue && nextSplitRoomX.HasValue)
             {
-                // Splits in two only with consumers on both sides and two names; otherwise the
-                // whole room becomes one partial room.
-                if (HasLeftConsumer && HasRightConsumer && !string.IsNullOrEmpty(s1) && !string.IsNullOrEmpty(s2))
+                // Splits in two only with consumers on both sides, two names and a split column
+                // inside the room; otherwise the whole room becomes one partial room.
+                if (HasLeftConsumer && HasRightConsumer && !string.IsNullOrEmpty(s1) && !string.IsNullOrEmpty(s2) && splitRoomX.Value > Left)
                 {
                     PartialRoom1 = CreatePartialRoom(s1, Left, splitRoomX.Value);
                     PartialRoom2 = CreatePartialRoom(s2, splitRoomX.Value, Right);

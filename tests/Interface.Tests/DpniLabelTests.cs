@@ -15,7 +15,7 @@ namespace Interface.Tests
     public class DpniLabelTests
     {
         /// <summary>A calculation host with one flow path of one section (7, steel pipe) of three symbols.</summary>
-        private sealed class OneSectionHost : IDPNIBaseHost
+        internal sealed class OneSectionHost : IDPNIBaseHost
         {
             public bool SameDnAsPrevious;
 
@@ -52,7 +52,7 @@ namespace Interface.Tests
             public int GetSymbolFlowPath(string symbolID) => throw new NotSupportedException();
             public int GetSymbolKennung(string symbolID) => throw new NotSupportedException();
             public string GetSymbolValue(string symbolID, string type, string valueID) => throw new NotSupportedException();
-            public bool ShowSectionData(int section, int flowPath, bool multiSelect) => throw new NotSupportedException();
+            public bool ShowSectionData(int section, int flowPath, bool multiSelect) => section == 7;
             public int GetCurrentTSNr() => throw new NotSupportedException();
             public bool SectionDataVisible() => throw new NotSupportedException();
             public void CloseSectionData() => throw new NotSupportedException();

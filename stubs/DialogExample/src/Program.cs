@@ -7,6 +7,8 @@
 //                    DialogExample check <folder> [seconds]
 //                    DialogExample analyse <folder> [seconds]
 //                    DialogExample schema <folder> [seconds]
+//                    DialogExample projectinfo <folder> [seconds]
+//                    DialogExample section <folder> [seconds]
 // A record file holds one DHCI record as the heating-load program hands it over (its type name,
 // then its data, code page 1252); the example reads it as the interface does and shows the
 // record's properties in a property grid, as the CAD host's properties palette would.
@@ -21,6 +23,12 @@
 // finishes the wizard, opens the project demo.sg2 of the folder in the main form, transfers it and
 // prints what the built pipe-network document holds; screenshots of the wizard and the main form
 // go to the temp folder.
+// projectinfo shows the module's project state (DPNIBase.ProjectInfo, which the calculation host
+// keeps) in a property grid, as the CAD host's properties palette would, after the CAD side has
+// set it drawn and evaluated. section opens the section dialog (DPNIBase.SectionDialog) as the CAD
+// side does on a picked section: section 7 of demo.host's network, then 8 by its index, then 9
+// added to the selection, then section 99 that the network lacks; it prints what the module asks
+// the CAD side to close and select, and closes the dialog. Both leave a screenshot in the temp folder.
 namespace DialogExample
 {
     using System;
@@ -72,6 +80,10 @@ namespace DialogExample
                     return ShowLabelOptions(args[1], args[0] == "symconf", args.Length > 2 ? int.Parse(args[2]) : 5);
                 case "schema":
                     return ShowSchemaGenerator(args[1], args.Length > 2 ? int.Parse(args[2]) : 2);
+                case "projectinfo":
+                    return ShowProjectInfo(args[1], args.Length > 2 ? int.Parse(args[2]) : 5);
+                case "section":
+                    return ShowSectionDialog(args[1], args.Length > 2 ? int.Parse(args[2]) : 2);
                 case "check":
                 case "analyse":
                     return ShowPipeWorkDialog(args[1], args[0] == "check", args.Length > 2 ? int.Parse(args[2]) : 5);
@@ -169,6 +181,75 @@ namespace DialogExample
                 // Closing a dialog of a module, as the CAD side does when the network changes; then ends.
                 heating.CloseAllWindows(null);
                 Application.ExitThread();
+            };
+            timer.Start();
+            Application.Run();
+            return 0;
+        }
+
+        private static int ShowProjectInfo(string folder, int seconds)
+        {
+            DPNIBase heating = OpenHeatingModule(folder);
+            IDPNIProjectInfo info = heating.ProjectInfo;
+            info.Drawing = true;
+            info.Evaluate = true;
+            Form form = new Form { Text = "IDPNIProjectInfo", Width = 420, Height = 360 };
+            form.Controls.Add(new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = info });
+            Timer timer = new Timer { Interval = 1000 * seconds };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                Shot(form, "projectinfo.png");
+                form.DialogResult = DialogResult.Cancel;
+            };
+            timer.Start();
+            form.ShowDialog();
+            ExampleCalcHost host = (ExampleCalcHost)heating.iBaseHost;
+            Console.WriteLine("host: Deckblatt {0}, Zeichnung {1}, Uebersicht {2}, Erfasst {3}, Berechnet {4}, MSZ {5}, Plott {6}",
+                host.HasDeckblatt, host.HasZeichnung, host.HasUebersicht, host.HasErfasst, host.HasBerechnet, host.HasMSZ, host.HasPlott);
+            return 0;
+        }
+
+        private static int ShowSectionDialog(string folder, int seconds)
+        {
+            DPNIBase heating = OpenHeatingModule(folder);
+            Project project = heating._talrovelBase.ActiveProject;
+            heating.CloseDialog += (modulID, dialog) => Console.Write("close " + dialog + "; ");
+            project.SelectObjects += modulID =>
+                Console.WriteLine("\nselect (module {0}): {1}", modulID, string.Join(" ", project._selectedObjects.ConvertAll(o => o.ID)));
+            IDPNISectionDialog dialog = heating.SectionDialog;
+            Action report = () => Console.WriteLine("index {0}, visible {1}, modified {2}", dialog.Index, dialog.Visible, project.Modified);
+            Console.WriteLine("show 7: " + dialog.Show(7));
+            report();
+            int step = 0;
+            Timer timer = new Timer { Interval = 1000 * seconds };
+            timer.Tick += (s, e) =>
+            {
+                // The window shown by the step before, once it has painted.
+                Shot(Application.OpenForms[0], "section" + dialog.Index + ".png");
+                switch (step++)
+                {
+                    case 0:
+                        dialog.Index = 8;
+                        report();
+                        break;
+                    case 1:
+                        Console.WriteLine("show 9 (multi): " + dialog.Show(9, true));
+                        report();
+                        break;
+                    case 2:
+                        project.Modified = false;
+                        Console.WriteLine("show 99: " + dialog.Show(99));
+                        report();
+                        break;
+                    default:
+                        timer.Stop();
+                        dialog.Close();
+                        Console.WriteLine();
+                        report();
+                        Application.ExitThread();
+                        break;
+                }
             };
             timer.Start();
             Application.Run();

@@ -58,7 +58,7 @@ namespace Wastewater.Tests
             netz.AddObject(objekt, new PointWithMedium(x, y, z));
         }
 
-        private static TestNetzwerk Netz(bool mitKanal = true)
+        public static TestNetzwerk Netz(bool mitKanal = true)
         {
             var netz = new TestNetzwerk();
             if (mitKanal)
@@ -83,7 +83,7 @@ namespace Wastewater.Tests
         }
 
         // one plastic drainage pipe series DN 40 to 150 (inner diameters), operating roughness 1 mm
-        private static readonly (int Dn, double Di)[] Rohrreihe = { (40, 36.4), (50, 46.4), (70, 71.2), (90, 84.6), (100, 104.6), (125, 118.6), (150, 141.8) };
+        public static readonly (int Dn, double Di)[] Rohrreihe = { (40, 36.4), (50, 46.4), (70, 71.2), (90, 84.6), (100, 104.6), (125, 118.6), (150, 141.8) };
 
         private static IProductData ProductData(out RohrOptions rohrOptions)
         {
@@ -126,7 +126,7 @@ namespace Wastewater.Tests
         }
 
         // the options as the options file holds them: the defaults, with the foul-water sections by flow regime
-        private static AbwasserOptionen Optionen()
+        public static AbwasserOptionen Optionen()
         {
             var d = AbwasserOptionenDefaults.Defaults;
             var o = d.DimensioningOptions;

@@ -30,6 +30,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen
             {Medium.Regenwassernutzung, AwRohrsystemProduktfolgenGruppenId},
             {Medium.Mischwasser, AwRohrsystemProduktfolgenGruppenId},
             {Medium.Abwasser, AwRohrsystemProduktfolgenGruppenId},
+            {Medium.Luft, AwRohrsystemProduktfolgenGruppenId},
             {Medium.Fett, AwFettProduktfolgenGruppenId},
             {Medium.Unterdruck, AwVakuumProduktfolgenGruppenId},
             {Medium.Druckentwaesserung, AwDruckentwässerungProduktfolgenGruppenId},
@@ -54,7 +55,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen
 
         public IEnumerable<string> AllRohrSymbolIds
         {
-            // Group ids with duplicates removed. Four distinct ids result even though nine media
+            // Group ids with duplicates removed. Four distinct ids result even though ten media
             // are mapped.
             get { return _abwasserMediumToBauteilIdMapping.Select(i => i.Value).Distinct(); }
         }

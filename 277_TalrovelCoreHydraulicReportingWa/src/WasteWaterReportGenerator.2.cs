@@ -6,7 +6,7 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.CadApi.ImageHighlighting;

@@ -1,4 +1,5 @@
 using System;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
@@ -22,13 +23,13 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.UI.Common.Extensions;
 using Talrovel.Common.Services;
 using Talrovel.Common.Services.Contracts.Persistence;
-using Talrovel.Common.Printing.Contracts;
+using Talrovel.Printing.Contracts;
 
 namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 {

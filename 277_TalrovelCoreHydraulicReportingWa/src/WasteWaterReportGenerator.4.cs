@@ -2,37 +2,23 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Graphics;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
-using Talrovel.Common.Services.Catalogs;
-using Talrovel.Common.Services.Localization;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Common.Utilities;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Schächte;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
-using Talrovel.Core.Hydraulic.Abwasser.Model.Schächte;
-using Talrovel.Core.Hydraulic.Abwasser.Model.Schächte.InfoService.Tooltipps;
-using Talrovel.Core.Hydraulic.Bauteile.Armaturen;
-using Talrovel.Core.Hydraulic.Bauteile.Hausanschluss;
-using Talrovel.Core.Hydraulic.Bauteile.Stoffe;
-using Talrovel.Core.Hydraulic.Config;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Reporting.Common.ReportGenerator;
-using Talrovel.Core.Hydraulic.Reporting.Common.Schächte;
-using Talrovel.Core.Hydraulic.Schächte;
-using Talrovel.Core.Hydraulic.Services.DachFlächen;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Kennlinien;
-using Talrovel.Core.Hydraulic.UI.Common.Views.Contracts;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Extensions;
 using Talrovel.Material.Articles.Contract;
 using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.Material.Articles.Extensions;
 using Talrovel.Material.TechnicalData;
-using Talrovel.Product_Numbers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -68,7 +54,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         }
 
         private IEnumerable<Record> GetBerechnungsOptionenTabelle(
-            IEnumerable<AbwasserTeilstreckeOptions> options,
+            IEnumerable<AbwasserTeilstreckeOptionen> options,
             bool mediumNachDinBerechnet)
         {
             var records = new List<Record>();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Talrovel.Common.Graphics;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Sammeltank;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;

@@ -5,6 +5,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.Hydraulic.Reporting.Common.ReportGenerator;
 using System.Collections.Generic;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 
 namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 {

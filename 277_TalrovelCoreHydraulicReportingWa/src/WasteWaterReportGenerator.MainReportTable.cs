@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;

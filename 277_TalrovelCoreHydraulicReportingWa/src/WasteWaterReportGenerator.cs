@@ -3,32 +3,28 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
-using Talrovel.Common.Domaintypes.Extensions;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Common.Services;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.CadApi.ImageHighlighting;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Armaturen;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.Abwasser.Contracts.Options;
 using Talrovel.Core.Hydraulic.Abwasser.Ergebnisse;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
-using Talrovel.Core.Hydraulic.Abwasser.Options;
 using Talrovel.Core.Hydraulic.Abwasser.Persistence;
-using Talrovel.Core.Hydraulic.Abwasser.UI.Persistence.Repositories.Tabellen;
-using Talrovel.Core.Hydraulic.Abwasser.UI.ViewModels;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Model;
+using Talrovel.Messages.Contracts;
+using Talrovel.Common.Utilities.Services;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Reporting.Common.ReportGenerator;
 using Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportOptions;
@@ -36,13 +32,9 @@ using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels;
-using Talrovel.Core.Hydraulic.Utilities;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Extensions;
 using Talrovel.Core.Products;
-using Talrovel.Core.ProjectAndApplicationData;
-using Talrovel.Core.ProjectAndApplicationData.ModelDrawingArea;
-using Talrovel.Core.ProjectAndApplicationData.ProjectData.ProjectSettings.RoutingData.RoutingOptions.ManualPipeRoutingOptions.RoutingParameters;
 using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.SanitärObjekte;
@@ -66,20 +58,20 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         private readonly IProductData _productData;
         private readonly ITeilstreckenTypToBauteilIdMapper _teilstreckenTypToBauteilIdMapper;
         private readonly ProgressManager _progressManager;
-        private readonly AbwasserTeilstreckenOptions _abwasserTeilstreckenOptions;
+        private readonly AbwasserTeilstreckenOptionen _abwasserTeilstreckenOptions;
         private readonly Talrovel.Core.Material.Contracts.IMaterialRepository _materialRepository;
         private readonly IMessageGroupProvider _messageGroupProvider;
         private readonly ICadImageHighlightService _cadImageHighlightService;
         private readonly IManufacturerRepository _manufacturerRepository;
         private readonly ProjektPostLeitZahlGetter _projektPostLeitZahlGetter;
-        private readonly RegenwasserOptions _regenwasserOptions;
+        private readonly RegenwasserOptionen _regenwasserOptions;
         private readonly IReadableDachflächenRepository _readableDachflächenRepository;
 
         private WasteWaterReportModel _wasteWaterReportModel;
 
         public WasteWaterReportGenerator(IEnumerable<IMessage> messages, IAuslegungsErgebnis auslegungsErgebnis,
-            IDocumentDataRepository objectRepository, AbwasserTeilstreckenOptions abwasserTeilstreckeOptions,
-            Func<IRohrfolgeProvider> rohrfolgeProviderFactory, IAktiveRohrfolgenRepository aktiveRohrfolgenRepository, IProductData productData, ITeilstreckenTypToBauteilIdMapper teilstreckenTypToBauteilIdMapper, ProgressManager progressManager, IMaterialRepository materialRepository, IMessageGroupProvider messageGroupProvider, ICadImageHighlightService cadImageHighlightService, IManufacturerRepository manufacturerRepository, ProjektPostLeitZahlGetter projektPostLeitZahlGetter, RegenwasserOptions regenwasserOptions, IReadableDachflächenRepository readableDachflächenRepository)
+            IDocumentDataRepository objectRepository, AbwasserTeilstreckenOptionen abwasserTeilstreckeOptions,
+            Func<IRohrfolgeProvider> rohrfolgeProviderFactory, IAktiveRohrfolgenRepository aktiveRohrfolgenRepository, IProductData productData, ITeilstreckenTypToBauteilIdMapper teilstreckenTypToBauteilIdMapper, ProgressManager progressManager, IMaterialRepository materialRepository, IMessageGroupProvider messageGroupProvider, ICadImageHighlightService cadImageHighlightService, IManufacturerRepository manufacturerRepository, ProjektPostLeitZahlGetter projektPostLeitZahlGetter, RegenwasserOptionen regenwasserOptions, IReadableDachflächenRepository readableDachflächenRepository)
         {
             _messages = messages;
             // Dadurch gehen wir davon aus, dass wir mit diesem ReportGenerator nur Hydraulikberechnungsergebnisse auswerten können

@@ -1,6 +1,6 @@
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
-using Talrovel.Common.Printing.Contracts.UniversalReportModel;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using System;
 using System.Collections.Generic;
 using Talrovel.Core.Hydraulic.Abwasser.Model;

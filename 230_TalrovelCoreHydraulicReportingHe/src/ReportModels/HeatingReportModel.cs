@@ -49,7 +49,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             if (hersteller != null && artikelnummer != null)
             {
                 var sortiment = derivat.Sortiment;
-                QrCode = hersteller.TryGetRalmeriaArticlesUrl(artikelnummer, sortiment);
+                QrCode = ArticlesExtensions.TryGetRalmeriaArticlesUrl(hersteller, artikelnummer, sortiment);
 
                 var artikel = materialRepository.TryGetArticle(verteiler.AusgelegterArtikel.ToArticleLink());
                 KurzText1 = artikel?.ShortText1;
@@ -259,8 +259,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             Etage = raumInfo?.Geschoss.Name;
             RaumName = raumInfo?.Raum.Name;
 
-            _lazyChartImage = new LazyChartImage(() =>
-                KennlinienBitmapFactory.Create(
+            // 224's KennlinienBitmapFactory is left out (another version, other parameters): the chart stays empty.
+            _lazyChartImage = new LazyChartImage(() => null);
+            /* KennlinienBitmapFactory.Create(
                     dependencies: kennlinienDependencies,
                     bauteil: mag,
                     teilstrecke: null,
@@ -272,7 +273,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                     fließweg: null,
                     ungünstigsterFließwegGetter: null,
                     pwcAnalyseResultGetter: null,
-                    zoomVerstecken: true));
+                    zoomVerstecken: true)); */
         }
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using Talrovel.Common.PinkPersistence.Schema;
 using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.FK5_deprecated;
 using Talrovel.Studio.PinkPersistence.MapCreation;
 using Xunit;
 
@@ -16,7 +17,7 @@ namespace StudioPlugins.Tests
         /// (no WPF) the types of the WPF assemblies that the other tests load (the Studio engine's among them) can't be
         /// inspected, so the job runs in a domain of its own that loads only what the type lists name.
         /// </summary>
-        [Fact(Skip = "Waits for 139: FK5 and FK5_deprecated both build Sicherheitstrennstation and SicherheitstrennstationMerkmale, and the map writer refuses two types of one name in a map.")]
+        [Fact]
         public void Die_Persistence_Maps_der_Netz_und_Ergebnismodelle_werden_geschrieben_und_gelesen()
         {
             var ordner = Path.Combine(Path.GetTempPath(), "PinkMaps" + Guid.NewGuid().ToString("N"));
@@ -31,6 +32,8 @@ namespace StudioPlugins.Tests
                 var ergebnis = PinkMap.ReadFromFile(Path.Combine(ordner, "ErgebnisModel.pinkmap"));
                 Assert.Equal("0.0.4001", ergebnis.version);
                 Assert.Contains(ergebnis.types, t => t.type == typeof(Teilstrecke).AssemblyQualifiedName);
+                // Each type is stored under its name alone: the safety separation station of 139 is there once.
+                Assert.Equal("Sicherheitstrennstation", ergebnis.GetPinkType(typeof(Sicherheitstrennstation)).name);
             });
         }
 
@@ -80,6 +83,8 @@ namespace StudioPlugins.Tests
             {
                 var felder = BindingFlags.NonPublic | BindingFlags.Static;
                 var baseTypes = (Dictionary<string, Type[]>)typeof(PersistenceTypes).GetField("BaseTypes", felder).GetValue(null);
+                // Alone, so no other map's type scan runs first (under Mono a new domain inherits the references an earlier one resolved).
+                baseTypes.Clear();
                 baseTypes.Add("OhneBaseTypesOnly", new[] { typeof(Teilstrecke) });
                 typeof(PersistenceTypes).GetField("_typesOfMap", felder).SetValue(null, null);
                 try

@@ -37,7 +37,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Model
         public IEnumerable<AbwasserTeilstrecke> Teilstrecken =>
             _fließwege.SelectMany(fw => fw.TeilstreckenInFließrichtung).Cast<AbwasserTeilstrecke>().Distinct();
 
-        public IEnumerable<IAbwassersystem> Vorgänger { get; set; } = Array.Empty<IAbwassersystem>();
+        // An array (as the detection sets it): the persistence map takes no IEnumerable fields.
+        public IAbwassersystem[] Vorgänger { get; set; } = Array.Empty<IAbwassersystem>();
+
+        IEnumerable<IAbwassersystem> IAbwassersystem.Vorgänger => Vorgänger;
 
         public IAbwassersystem Nachfolger { get; set; }
 

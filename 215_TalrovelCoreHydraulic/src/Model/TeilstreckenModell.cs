@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
@@ -12,11 +13,16 @@ namespace Talrovel.Core.Hydraulic.Model
     [Serializable]
     public partial class TeilstreckenModell
     {
-        public IEnumerable<Teilstrecke> AlleTeilstrecken { get; set; } = Array.Empty<Teilstrecke>();
+        // Held as arrays: the persistence map (PinkMapBuilder) takes no IEnumerable fields.
+        private Teilstrecke[] _alleTeilstrecken = Array.Empty<Teilstrecke>();
+        private IFließweg[] _gesamtFließwege = Array.Empty<GesamtFließweg>();
+        private Fließweg[] _fließwege = Array.Empty<Fließweg>();
 
-        public IEnumerable<IFließweg> GesamtFließwege { get; set; } = Array.Empty<GesamtFließweg>();
+        public IEnumerable<Teilstrecke> AlleTeilstrecken { get => _alleTeilstrecken; set => _alleTeilstrecken = value?.ToArray(); }
 
-        public IEnumerable<Fließweg> Fließwege { get; set; } = Array.Empty<Fließweg>();
+        public IEnumerable<IFließweg> GesamtFließwege { get => _gesamtFließwege; set => _gesamtFließwege = value?.ToArray(); }
+
+        public IEnumerable<Fließweg> Fließwege { get => _fließwege; set => _fließwege = value?.ToArray(); }
 
         /// <summary>
         /// True when the network was drawn as a schematic rather than in plan.

@@ -14,6 +14,7 @@ using Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
@@ -65,7 +66,8 @@ namespace Simulation.Tests
             return Setze(zapfstelle, zapfstelle.Anschlüsse, medium);
         }
 
-        private static ITrinkwasserAuslegungsErgebnis Auslegen()
+        // with mischer, a mixer of 0.07 l/s per side at 1 bar takes the place of both draw-off points
+        private static ITrinkwasserAuslegungsErgebnis Auslegen(bool mischer = false)
         {
             Medium pwc = Medium.PWC, pwh = Medium.PWH;
             var netz = new TestNetzwerk();
@@ -76,13 +78,25 @@ namespace Simulation.Tests
             var tstück = new Tstück();
             netz.AddObject(Setze(tstück, tstück.Einbauteile.SelectMany(e => e.Anschlüsse), pwc), new PointWithMedium(1.9, 0, 0, pwc), new PointWithMedium(2.1, 0, 0, pwc), new PointWithMedium(2, 0.1, 0, pwc));
             Rohr(netz, pwc, 2.1, 0, 4, 0);
-            netz.AddObject(Zapfstelle(new EinzelVerbraucherPwc(), pwc), new PointWithMedium(4, 0, 0, pwc));
+            if (!mischer) netz.AddObject(Zapfstelle(new EinzelVerbraucherPwc(), pwc), new PointWithMedium(4, 0, 0, pwc));
             Rohr(netz, pwc, 2, 0.1, 2, 2);
             var erwärmer = new SpeicherTrinkwasserErwärmer();
             Setze(erwärmer, erwärmer.PwcEingangsBauteil.Anschlüsse, pwc);
             netz.AddObject(Setze(erwärmer, erwärmer.PwhAusgangsBauteil.Anschlüsse, pwh), new PointWithMedium(2, 2, 0, pwc), new PointWithMedium(2, 3, 0, pwh));
             Rohr(netz, pwh, 2, 3, 4, 3);
-            netz.AddObject(Zapfstelle(new EinzelVerbraucherPwh(), pwh), new PointWithMedium(4, 3, 0, pwh));
+            if (!mischer) netz.AddObject(Zapfstelle(new EinzelVerbraucherPwh(), pwh), new PointWithMedium(4, 3, 0, pwh));
+            else
+            {
+                var mv = new MischVerbraucher();
+                foreach (var zapfStelle in new[] { mv.Merkmale.PwcZapfStelle, mv.Merkmale.PwhZapfStelle })
+                {
+                    zapfStelle.Volumenstrom = Volumenstrom.FromLtrProSek(0.07);
+                    zapfStelle.MindestFließDruck = Druck.FromBar(1);
+                }
+                mv.SetProdukt(Mock.Of<IEntnahmeArmatur>(a => a.ObererDurchfluss == Volumenstrom.FromLtrProSek(0.3) && a.Eingang == Mock.Of<IGeometrieAnschlussDaten>(g => g.MinimalerVerbindungsdurchmesserInMillimeter == 12)));
+                Setze(mv, new[] { mv.KaltVerbraucher.Anschluss1 }, pwc);
+                netz.AddObject(Setze(mv, new[] { mv.WarmVerbraucher.Anschluss1 }, pwh), new PointWithMedium(4, 0, 0, pwc), new PointWithMedium(4, 3, 0, pwh));
+            }
 
             // one copper series DN 12 to 25, wall 1 mm
             var rohre = new[] { (12, 13.0), (15, 16.0), (20, 20.0), (25, 26.0) }.Select(r => new Rohr
@@ -100,7 +114,11 @@ namespace Simulation.Tests
             produktdaten.Setup(p => p.ProduktfolgeProvider).Returns(Mock.Of<IProduktfolgeProvider>());
             var rohrOptions = new RohrOptions(new ConstRohrfolgeErmittler(new Produktfolge(rohre.Select(r => r.DatanormLink).ToList(), false, "Kupfer", "CU")), new NullRohrBiegeCenter());
 
-            var kern = new TrinkwasserRechenkern(Mock.Of<IComponentRepository>(), produktdaten.Object, new Mock<IProductServices> { DefaultValue = DefaultValue.Mock }.Object, Mock.Of<INormVolumenstromRepository>());
+            var produktServices = new Mock<IProductServices> { DefaultValue = DefaultValue.Mock };
+            // the mixer's inlets fit the pipes: no adapter between them
+            produktServices.Setup(p => p.AdapterErmittlungsService.GetAdapters(It.IsAny<IGeometrieAnschlussDaten>(), It.IsAny<IGeometrieAnschlussDaten>(), It.IsAny<IEnumerable<DatanormLink>>(), It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<bool>(), It.IsAny<int?>()))
+                .Returns(new AdapterKombination { Adapters = new GerichteterAdapter[0] });
+            var kern = new TrinkwasserRechenkern(Mock.Of<IComponentRepository>(), produktdaten.Object, produktServices.Object, Mock.Of<INormVolumenstromRepository>());
             var modell = kern.BerechneTeilstreckenModell(netz, new TrinkwasserErfassungOptionen(Länge.Zero, new SymbolToPrefixMappingOptionen[0], false, new ProbenahmeValidierungsOptionen(ProbenahmeValidierung.Nein)), rohrOptions);
             foreach (var teilstrecke in modell.AlleTeilstrecken)
                 teilstrecke.Merkmale.FestgelegteUmgebungsTemperatur = Temperatur.FromGradC(20);
@@ -145,6 +163,29 @@ namespace Simulation.Tests
                 Assert.Equal(4000 - weg.Sum(s => s.DeltaPGesamt.InHPa), zapfstelle.Fließdruck.InHPa, 1);
             }
             Assert.Equal(result.NetworkVolume.InLtr, result.ReplacedPipeNetworkContent.InLtr, 6);
+        }
+
+        [Fact]
+        public void AMixerIsExportedAsColdAndHotBranchesToOneOutlet()
+        {
+            var netz = Assert.Single(new LorrivanSimulationConverter(Auslegen(true), null, null, null, TrinkwasserOptionenDefaults.Defaults).Export());
+
+            // one mixed-water outlet under the mixer's id; at 3 bar each of its two inlets gives half of the fitting's 0.3 l/s
+            var mischer = Assert.Single(netz.Endpoints);
+            Assert.Equal(EndPointMedium.PHC_PWH, mischer.EndPointMedium);
+            Assert.Equal(0.15, mischer.CharacteristicLine[30].VolumeFlow.InLtrProSek, 6);
+            // the cold branch and the hot branch meet in the mixer, whose drain ends at the outlet
+            var zweige = netz.Sections.Where(s => s.Id.Value.StartsWith(mischer.Id.Value + "_")).ToArray();
+            Assert.Equal(new[] { LorrivanMedium.PWC, LorrivanMedium.PWH, LorrivanMedium.PWH }, zweige.Select(s => s.Medium).ToArray());
+            Assert.Equal(new[] { mischer.Id.Value + "_Center", mischer.Id.Value + "_Center", mischer.Id.Value }, zweige.Select(s => s.EndingPart.Value).ToArray());
+
+            // flushed, the outlet takes what both branches bring
+            var strategy = new ConsistentStrategy();
+            var step = Assert.Single(new LorrivanSimulation().Simulate(netz, strategy.GetFlushingTable(netz, TestNetwork.EmptyMap)).FlushingResults);
+            var zufluss = step.SectionResults.Where(r => zweige.Take(2).Any(z => z.Id.Value == r.Id.Value)).Select(r => r.Volumenstrom.InLtrProSek).ToArray();
+            Assert.Equal(2, zufluss.Length);
+            Assert.All(zufluss, q => Assert.True(q > 0.1));
+            Assert.Equal(zufluss.Sum(), step.EndPointResults.Single().Volumenstrom.InLtrProSek, 6);
         }
     }
 }

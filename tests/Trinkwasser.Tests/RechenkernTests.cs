@@ -284,6 +284,8 @@ namespace Trinkwasser.Tests
             Assert.InRange(rücklauf.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten().AusgangsTemperatur.Value.InGradC, 55, 56);
             Assert.Equal(12, rücklauf.Rohr.Nennweite);
             Assert.DoesNotContain(meldungen, m => m.MessageId == "KeinRueckflussVerhinderer");
+            // the return section ends in the heater's circulation inlet: no connection is reported as wired the wrong way
+            Assert.DoesNotContain(meldungen, m => m.MessageId?.StartsWith("BauteilFalschAngeschlossen") == true);
         }
 
         [Fact]

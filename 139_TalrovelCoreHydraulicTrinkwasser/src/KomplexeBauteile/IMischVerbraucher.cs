@@ -1,14 +1,15 @@
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 
-public interface IMischVerbraucher : IVerbraucher
+public interface IMischVerbraucher : IVerbraucher, IBauteilMitProdukt
 {
     MischVerbraucherMerkmale Merkmale { get; }
     /// <summary>
-    /// Hides IVerbraucher.Produkt with the narrower tap type; code holding only IVerbraucher still
-    /// sees the base member.
+    /// Hides IBauteilMitProdukt.Produkt with the narrower tap type; code holding only
+    /// IBauteilMitProdukt still sees the base member.
     /// </summary>
     new IEntnahmeArmatur Produkt { get; }
         

@@ -24,6 +24,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile
     [BauteilRegistration]
     public class WcMitHygieneSpülung : KomplexesBauteil,
         IVerbraucher,
+        IBauteilMitProdukt,
         IRuheDruckValidierbar,
         IEditSpülRelevanzNotAllowed
     {

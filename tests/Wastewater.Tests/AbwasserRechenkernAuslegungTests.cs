@@ -193,6 +193,23 @@ namespace Wastewater.Tests
         }
 
         [Fact]
+        public void Mit_den_eingebauten_Vorgaben_findet_jede_Teilstrecke_die_Optionen_ihres_Fließregimes()
+        {
+            var kern = Kern(new List<IMessage>(), out var rohrOptions);
+            var modell = kern.BerechneTeilstreckenModell(Netz(), Erfassung, null);
+
+            var ergebnis = kern.BerechneAuslegungsErgebnis(modell, AbwasserOptionenDefaults.Defaults, rohrOptions);
+
+            // the defaults' 1 % slope ("laufend", half full after DIN 1986-100): 2.0 l/s fill DN 100 to 39 % at 0.65 m/s
+            var sammel = ergebnis.AlleTeilstrecken.Single(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung);
+            Assert.Equal(100, sammel.Rohr.Nennweite);
+            Assert.InRange(sammel.AuslegungsFall.GetAbwasserDaten().TryGetEffektiverFüllungsGrad(sammel.Rohr).Value.Value, 0.36, 0.42);
+            // the single connection pipes take the "anlaufend" options
+            Assert.Equal(new[] { 40, 100 }, ergebnis.AlleTeilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
+                .Select(ts => ts.Rohr.Nennweite).OrderBy(dn => dn));
+        }
+
+        [Fact]
         public void Ohne_Kanalanschluss_meldet_der_Rechenkern_das_fehlende_Startbauteil()
         {
             var veröffentlicht = new List<IMessage>();

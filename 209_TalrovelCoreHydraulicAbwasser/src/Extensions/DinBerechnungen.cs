@@ -25,14 +25,16 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
                 return StrömungsGeschwindigkeit.FromMeterProSec(0.5);
             }
 
+            // The table goes by flow regime (the options' section types): collecting pipes run
+            // "laufend", mixed water faster; connection pipes run in ("anlaufend").
             switch (teilstreckenTyp)
             {
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Mischwasser:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserLaufend when medium == Medium.Mischwasser:
                     return StrömungsGeschwindigkeit.FromMeterProSec(0.7);
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Schmutzwasser:
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Regenwasser:
-                case TeilstreckenTyp.Abwasser.Entlüftungsleitung:
-                case TeilstreckenTyp.Abwasser.Liegende_Entlüftungsleitung:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserLaufend:
+                case TeilstreckenTyp.Abwasser.RegenwasserLaufend:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserAnlaufend:
+                case TeilstreckenTyp.Abwasser.RegenwasserAnlaufend:
                     return StrömungsGeschwindigkeit.FromMeterProSec(0.5);
                 default:
                     // A zero speed means there is no standard value for this section type.
@@ -56,7 +58,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
 
             switch (teilstreckenTyp)
             {
-                case TeilstreckenTyp.Abwasser.Entlüftungsleitung:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserAnlaufend:
+                case TeilstreckenTyp.Abwasser.RegenwasserAnlaufend:
                     // If ventilation is unknown (null), the switch breaks out and the result falls
                     // through to zero.
                     if (istBelüftet == true)
@@ -68,10 +71,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
                         return Verhältnis.FromProzent(1);
                     }
                     break;
-                case TeilstreckenTyp.Abwasser.Liegende_Entlüftungsleitung:
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Regenwasser:
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Schmutzwasser:
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Mischwasser:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserLaufend:
+                case TeilstreckenTyp.Abwasser.RegenwasserLaufend:
                     return Verhältnis.FromProzent(0.5);
             }
 
@@ -93,13 +94,13 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Extensions
         {
             switch (teilstreckenTyp)
             {
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Mischwasser:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserLaufend when medium == Medium.Mischwasser:
                     return new Verhältnis(0.7);
-                case TeilstreckenTyp.Abwasser.Entlüftungsleitung:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserAnlaufend:
+                case TeilstreckenTyp.Abwasser.RegenwasserAnlaufend:
                     return new Verhältnis(0.5);
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Schmutzwasser:
-                case TeilstreckenTyp.Abwasser.Sammelleitung_Regenwasser:
-                case TeilstreckenTyp.Abwasser.Liegende_Entlüftungsleitung:
+                case TeilstreckenTyp.Abwasser.SchmutzwasserLaufend:
+                case TeilstreckenTyp.Abwasser.RegenwasserLaufend:
                     // Rainwater-compatible media and heating water allow a fill of 0.7; other
                     // media allow 0.5.
                     return new Verhältnis(medium.IstRegenwasserKompatiblesMedium() || medium == Medium.HeizungsWasser ? 0.7 : 0.5);

@@ -3,6 +3,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 {
@@ -31,8 +32,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 
         /// <summary>
         /// Builds the section types offered for a medium, in a fixed order: Grundleitung,
-        /// Kanal, Sammelleitung, Fallleitung, each by its flow regime. Types the validator
-        /// rejects for the medium are skipped, so the result can be empty.
+        /// Kanal, Sammelleitung, Fallleitung, Einzelanschlussleitung, each by its flow regime;
+        /// pipe kinds of one regime share one entry. Types the validator rejects for the medium
+        /// are skipped, so the result can be empty.
         /// </summary>
         public static IEnumerable<BelüftbarerAbwasserTeilstreckenTyp> CreateBelüftungsTypen(Medium medium)
         {
@@ -64,7 +66,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
                 }
             }
 
-            return optionen;
+            if (TeilstreckenTypMediumValidator.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, medium))
+            {
+                optionen.Add(new BelüftbarerAbwasserTeilstreckenTyp(medium, AbwasserTeilstreckenOptionsExtensions.ZuStrömungsTyp(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, medium), false));
+            }
+
+            return optionen.GroupBy(o => (o.TeilstreckenTyp, o.IsBelüftet)).Select(g => g.First()).ToList();
         }
 
         /// <summary>

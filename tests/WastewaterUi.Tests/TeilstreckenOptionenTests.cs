@@ -54,12 +54,12 @@ namespace WastewaterUi.Tests
             Assert.True(string.IsNullOrEmpty(zeile[nameof(AbwasserTeilstreckeOptionenViewModel.Füllungsgrad)]));
         }
 
-        // Pressure drainage needs at least 0.5 m/s by DIN; free-flow sections of these types have no
-        // minimum; every type is capped at 5 m/s, and the minimum is reported first.
+        // Pressure drainage and the free-flow collecting regime ("laufend") need at least 0.5 m/s by DIN;
+        // every type is capped at 5 m/s, and the minimum is reported first.
         [Theory]
         [InlineData(Medium.DruckentwässerungAbwasser, 0.3, "min")]
         [InlineData(Medium.DruckentwässerungAbwasser, 0.5, null)]
-        [InlineData(Medium.Schmutzwasser, 0.3, null)]
+        [InlineData(Medium.Schmutzwasser, 0.3, "min")]
         [InlineData(Medium.Schmutzwasser, 5.0, null)]
         [InlineData(Medium.Schmutzwasser, 5.5, "max")]
         public void VelocityIsCheckedAgainstTheDinMinimumAndTheCap(Medium medium, double meterProSek, string fehler)

@@ -17,6 +17,14 @@ using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtract
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Products;
 using Talrovel.Core.Produktfolgen.Contracts;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Installation;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
+using Talrovel.Core.Material.Model;
+using Talrovel.Core.PipeNetwork.Model.Rooms;
+using Talrovel.Material.Articles.Contract;
+using Talrovel.Material.Articles.Contract.Model;
 using Xunit;
 
 namespace Trinkwasser.Tests
@@ -88,6 +96,37 @@ namespace Trinkwasser.Tests
             var nachId = sections.ToDictionary(s => s.Id);
             Assert.All(flowpaths.OfType<PotableWaterTerminatedFlowpath>(),
                        f => Assert.Equal(f.SectionIds.Sum(id => nachId[id].DruckverlustAusRohrreibung), f.SummeDruckverlustAusRohrreibung, 6));
+        }
+
+        [Fact]
+        public void A_sampling_point_of_the_design_is_listed_with_its_floor_room_and_product()
+        {
+            var kfrVentil = new KfrVentil { OKS = "EG", AusgelegterArtikel = new DatanormLink("TAL", "KFR15") };
+            kfrVentil.Merkmale.HatProbenahmestelle = true;
+            var ergebnis = RechenkernTests.Berechne(RechenkernTests.Steigleitung(true, kfrVentil), new List<IMessage>());
+            var räume = new Mock<IRaumRepository>();
+            räume.Setup(r => r.TryGetRaumInfo("EG")).Returns(new RaumInfo(new Raum("1", "Technikraum"), null, null));
+            var artikel = new Mock<IArticle>();
+            artikel.Setup(a => a.ShortText1).Returns("KFR-Ventil");
+            artikel.Setup(a => a.ShortText2).Returns("DN 15");
+            var material = new Mock<IMaterialRepository>();
+            material.Setup(m => m.TryGetArticle(It.Is<ArticleLink>(l => l.ArticleNumber == "KFR15"))).Returns(artikel.Object);
+            var hersteller = new Mock<IManufacturerRepository>();
+            hersteller.Setup(h => h.TryGetManufacturer(It.IsAny<ManufacturerId>())).Returns(new ManufacturerData { ManufacturerId = "TAL" });
+
+            // as the report collects them: the parts with a sampling point on the design's flow paths, with the path's medium
+            var stellen = ergebnis.Fließwege.SelectMany(f => f.Bauteile.OfType<IBauteilMitProbenahmeProperty>().Where(b => b.HatProbenahmestelle), (f, b) => new { f.Medium, b })
+                                  .Distinct().ToArray();
+            var stelle = Assert.Single(stellen);
+            var zeile = new ProbenahmestellenReportModel(stelle.b, stelle.Medium, material.Object, hersteller.Object, Derivat.DE_N, räume.Object);
+
+            Assert.Equal(kfrVentil.BauteilId, zeile.Bauteilbezeichnung);
+            Assert.Equal("EG - Technikraum", zeile.OksMitRaumname);
+            Assert.Equal("KFR-Ventil DN 15", zeile.BauteilMitProbenahmePropertyKurzText);
+            Assert.Contains("articles/tal/KFR15/DE?", zeile.BauteilMitProbenahmePropertyQrCode);
+            // a part with no floor level stands under "-" and no room
+            kfrVentil.OKS = null;
+            Assert.Equal("-", new ProbenahmestellenReportModel(stelle.b, stelle.Medium, material.Object, hersteller.Object, Derivat.DE_N, räume.Object).OksMitRaumname);
         }
     }
 }

@@ -11,7 +11,6 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
 using Talrovel.Material.Articles.Contract;
 using Talrovel.Material.Articles.Contract.Model;
-using Talrovel.Printing.Contracts.OptionsProviders.Report;
 using Talrovel.Ui.Wpf.Graphics;
 namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 {
@@ -56,10 +55,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
         {
             return medium switch
             {
-                Medium.PotableCold => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWC"),
-                Medium.PotableHot => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWH"),
-                Medium.PotableHotAndCold => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWH_C"),
-                Medium.SprayArea => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWC_AB"),
+                Medium.PWC => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWC"),
+                Medium.PWH => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWH"),
+                Medium.PWH_C => ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWH_C"),
                 _ => null
             };
         }

@@ -20,6 +20,7 @@ using Talrovel.Core.Simulation.Contracts;
 using Talrovel.Core.Simulation.Contracts.Events;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Core.Simulation.Events;
+using Talrovel.Core.Simulation.Flushing;
 using Talrovel.Core.Simulation.Interfaces;
 using Talrovel.Core.Simulation.Messages;
 using Talrovel.Core.Simulation.Network;
@@ -52,6 +53,11 @@ namespace Talrovel.Core.Simulation
 
         public List<Boiler> Boilers { get; } = new List<Boiler>();
 
+        /// <summary>
+        /// The flushing systems (forced flow) of the model, each with its own sections and flow paths.
+        /// </summary>
+        public List<FlushingSystem> FlushingSystems { get; } = new List<FlushingSystem>();
+
         public SimulationCover Cover { get; private set; } = new SimulationCover();
 
         public double Tolerance { get; set; } = 0.1;
@@ -68,6 +74,11 @@ namespace Talrovel.Core.Simulation
         }
 
         public event EventHandler Loaded;
+
+        /// <summary>
+        /// Raised when a flushing system puts the flows of one of its flushing objects onto its network.
+        /// </summary>
+        public event EventHandler<FlushingObject> FlushingObjectChanged;
 
         public event SimulationLogDelegate Log;
 
@@ -171,6 +182,11 @@ namespace Talrovel.Core.Simulation
         public IManufacturerRepository ManufacturerRepository { get; }
 
         public IMaterialRepository MaterialRepository { get; }
+
+        public IEnumerable<SimulationMessage> MessagesForceFlow
+        {
+            get { return FlushingSystems.SelectMany(f => f.Messages); }
+        }
 
         public List<SimulationMessage> MessagesBoiler
         {
@@ -302,6 +318,7 @@ namespace Talrovel.Core.Simulation
         {
             IsSimulated = false;
             Boilers.Clear();
+            FlushingSystems.Clear();
         }
 
         public void DiscardSimulation()
@@ -339,7 +356,8 @@ namespace Talrovel.Core.Simulation
                 simulated = IsSimulated,
                 @params = _originalParameter.Save(),
                 projectparams = _parameter.Save(),
-                boiler = boilers.Select(boiler => boiler.Save()).ToArray()
+                boiler = boilers.Select(boiler => boiler.Save()).ToArray(),
+                forceflow = FlushingSystems.Select(f => f.Save()).ToArray()
             };
 
             // Handing out the model for saving counts as saved, so the modified flag is cleared.
@@ -576,6 +594,7 @@ namespace Talrovel.Core.Simulation
                 // The old state is dropped first. A null model leaves the core empty with a null
                 // Cover.
                 Boilers.Clear();
+                FlushingSystems.Clear();
                 Cover = null;
 
                 if (model == null)
@@ -605,6 +624,10 @@ namespace Talrovel.Core.Simulation
                             Boilers.Add(boiler);
                     }
 
+                if (model.forceflow != null)
+                    foreach (var forceflowModel in model.forceflow)
+                        FlushingSystems.Add(new FlushingSystem(forceflowModel.id, this, forceflowModel));
+
                 if (model != dcs.Empty)
                     OnLoaded();
 
@@ -618,9 +641,10 @@ namespace Talrovel.Core.Simulation
             }
             catch
             {
-                // On any failure no partly loaded boilers are left behind. The exception still
-                // reaches the caller.
+                // On any failure no partly loaded boilers or flushing systems are left behind. The
+                // exception still reaches the caller.
                 Boilers.Clear();
+                FlushingSystems.Clear();
                 throw;
             }
         }
@@ -677,6 +701,13 @@ namespace Talrovel.Core.Simulation
                 // end the simulation thread.
                 MessageBox.Show(e.Message, Properties.Resources.SimulationCore_Message_Caption);
             }
+        }
+
+        internal void OnFlushingObjectChanged(FlushingObject flushingObject)
+        {
+            InvokeInUiThread(() =>
+                FlushingObjectChanged?.Invoke(this, flushingObject)
+            );
         }
 
         internal void OnLog(string message, Color color, bool withSpacer = false)

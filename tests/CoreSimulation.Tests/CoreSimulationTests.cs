@@ -10,6 +10,9 @@ using Talrovel.Core.Simulation;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Core.Simulation.DiagrammCreators;
+using Talrovel.Core.Simulation.Flushing;
+using Talrovel.Core.Simulation.Messages;
+using Talrovel.Core.Simulation.Symbols;
 using Talrovel.Core.Simulation.UI;
 using Talrovel.Core.Simulation.UI.ViewModels;
 using Xunit;
@@ -181,6 +184,78 @@ namespace CoreSimulation.Tests
             Run(core);
             // More pressure drives more water round the circulation.
             Assert.True(core.Boilers.Single().Flowpathes.Single(f => f.Id == "A").Vs.InLtrProH > before);
+        }
+
+        /// <summary>Water content of a pipe of the flushing network: inner diameter in mm, length in m, in litres.</summary>
+        private static double Content(double di, double length) => Math.PI / 4 * Math.Pow(di / 1000, 2) * length * 1000;
+
+        [Fact]
+        public void FlushingSystemFlushesEachFlowPathThroughItsValveAndItsProtocolAddsUpAfterTheRun()
+        {
+            var core = NewCore();
+            core.SetModel(SimulationModelPersistor.Load(DataFile("flushing.dcs")));
+            var system = core.FlushingSystems.Single();
+            Assert.Equal("SP1", system.Id);
+
+            // One flushing object a flow path, each drawing its valve's flow through the whole path.
+            var objects = system.FlushingObjects.ToArray();
+            Assert.Equal(new[] { "B", "A" }, objects.Select(o => o.FlowpathId));
+            Assert.Equal(new[] { 1, 2 }, objects.Select(o => o.Number));
+            Assert.Equal("V2", objects[0].FlushingValves.Single().Id);
+            Assert.Equal(0.25, objects[0].Vs.InLtrProSek, 6);
+            Assert.Equal(0.5, objects[1].Vs.InLtrProSek, 6);
+            double b = Content(25, 10) + Content(20, 8), a = Content(25, 10) + Content(20, 5);
+            Assert.Equal(b, objects[0].FullVolume.InLtr, 6);
+            Assert.Equal(a, objects[1].FullVolume.InLtr, 6);
+            Assert.Equal(b / 0.25, objects[0].FullFlushingTime, 6);
+            Assert.Equal(Content(25, 10) + Content(20, 8) + Content(20, 5), system.Capacity.InLtr, 6);
+
+            // Unflushed, the protocol shows no volume and no time yet.
+            Assert.Equal(FlushingState.Dirty, system.FlushingState);
+            Assert.Equal(0, system.Volume.InLtr);
+            Assert.Equal(0, objects[0].FlushingTime);
+
+            using (var stopped = new ManualResetEvent(false))
+            {
+                core.SimulationStoped += (s, e) => stopped.Set();
+                system.StartAnimation();
+                Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
+            }
+
+            Assert.Equal(FlushingState.Flushed, system.FlushingState);
+            Assert.True(system.IsSimulated);
+            Assert.All(objects, o => Assert.Equal(AnimationState.Complete, o.AnimationState));
+            Assert.Equal(a + b, system.Volume.InLtr, 6);
+            Assert.Equal(a / 0.5 + b / 0.25, system.FlushingTime, 6);
+            // V2 may pass 5 l, path B draws more: a warning on the valve, and no success line.
+            var warning = system.Messages.Single(m => m.MsgType == SimulationMessageType.Warning);
+            Assert.Equal("V2", ((FlushingValve)warning.MsgObject).Id);
+            Assert.DoesNotContain(system.Messages, m => m.MsgType == SimulationMessageType.Success);
+        }
+
+        [Fact]
+        public void SavedFlushingSystemLoadsAgainWithItsValves()
+        {
+            var core = NewCore();
+            core.SetModel(SimulationModelPersistor.Load(DataFile("flushing.dcs")));
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dcs");
+            try
+            {
+                SimulationModelPersistor.Save(core.GetModel(), file);
+                var loaded = NewCore();
+                loaded.SetModel(SimulationModelPersistor.Load(file));
+
+                var system = loaded.FlushingSystems.Single();
+                Assert.Equal(new[] { "1", "2", "3" }, system.Sections.Select(s => s.Id));
+                Assert.Equal(new[] { "V1", "V2" }, system.Sections.SelectMany(s => s.FlushingValves).Select(v => v.Id));
+                // The flows found by the first load are kept as the paths' targets.
+                Assert.Equal(0.25, system.Flowpathes.Single(f => f.Id == "B").VsSoll.InLtrProSek, 6);
+                Assert.Equal(new[] { "B", "A" }, system.FlushingObjects.Select(o => o.FlowpathId));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

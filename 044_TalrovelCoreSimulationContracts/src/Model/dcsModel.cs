@@ -38,6 +38,12 @@ namespace Talrovel.Core.Simulation.Contracts.Model
 
         [System.Xml.Serialization.XmlElementAttribute("boiler")]
         public boiler[] boiler { get; set; }
+
+        /// <summary>
+        ///Spülsysteme (Zwangsdurchströmung)
+        ///</summary>
+        [System.Xml.Serialization.XmlElementAttribute("forceflow")]
+        public forceflow[] forceflow { get; set; }
     }
 
     /// <summary>
@@ -257,6 +263,12 @@ namespace Talrovel.Core.Simulation.Contracts.Model
 
         [System.Xml.Serialization.XmlElementAttribute("measurePoint")]
         public measurePoint[] measurePoint { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("flushingvalve")]
+        public flushingvalve[] flushingvalve { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("flushingswitchvalve")]
+        public flushingswitchvalve[] flushingswitchvalve { get; set; }
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ using System.Threading;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Core.Simulation.DiagrammCreators;
@@ -30,13 +31,13 @@ namespace Talrovel.Core.Simulation.Flushing
             FlushingObjects = new FlushingObjectList(this);
             SimulationCore = simulationCore;
             PminV = Druck.FromHPa(model.pminv);
-            Sections.Load(simulationCore, null, this, model.sectionlist);
+            _sections.Load(simulationCore, null, this, model.sectionlist);
 
             _baseTemp = Temperatur.FromGradC(model.temperature);
             Sections.ResetSectionTemp(_baseTemp);
             
             var flowpathes = new FlowPathList();
-            flowpathes.Load(simulationCore, null, this, model.flowpathlist,Sections);
+            flowpathes.Load(simulationCore, null, this, model.flowpathlist, _sections);
             flowpathes.Sort();
             for (var index = flowpathes.Count - 1; index >= 0; index--)           
                 Flowpathes.Add(flowpathes[index]);
@@ -296,13 +297,13 @@ namespace Talrovel.Core.Simulation.Flushing
 
         public void Simulate()
         {
-            Sections.ClearMarker();
+            _sections.ClearMarker();
 
             foreach (var f in Flowpathes)
             {
                 if (f.VsSoll == Volumenstrom.Zero)
                 {
-                    Sections.ClearMarker();
+                    _sections.ClearMarker();
                     SimulateFlowpath(new FlushingObject(SimulationCore.MaterialRepository,SimulationCore.ManufacturerRepository, f));
                 }
             }

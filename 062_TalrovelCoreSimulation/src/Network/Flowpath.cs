@@ -7,6 +7,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Simulation.Contracts.Model;
+using Talrovel.Core.Simulation.Flushing;
 using Talrovel.Core.Simulation.Messages;
 using Talrovel.Core.Simulation.Properties;
 using Talrovel.Core.Simulation.Symbols;
@@ -38,10 +39,17 @@ namespace Talrovel.Core.Simulation.Network
 
         public Flowpath(SimulationCore simulationCore, Boiler boiler, flowpath model,
             IEnumerable<Section> slist)
+            : this(simulationCore, boiler, null, model, slist)
+        {
+        }
+
+        public Flowpath(SimulationCore simulationCore, Boiler boiler, FlushingSystem flushingSystem, flowpath model,
+            IEnumerable<Section> slist)
             : base(simulationCore.MaterialRepository, simulationCore.ManufacturerRepository, null)
         {
             _simulationCore = simulationCore;
             _boiler = boiler;
+            FlushingSystem = flushingSystem;
             Id = model.id;
             IsBypass = model.bypass;
             _vsSoll = Volumenstrom.FromLtrProH(model.vssoll);
@@ -71,6 +79,9 @@ namespace Talrovel.Core.Simulation.Network
         }
 
         public Druck Dpverf => Druck.Zero;
+
+        [Browsable(false)]
+        public FlushingSystem FlushingSystem { get; }
 
         public List<FlowSplitter> ForceFlowBranches
         {
@@ -243,7 +254,7 @@ namespace Talrovel.Core.Simulation.Network
         }
 
         private readonly System.Collections.Generic.List<Section> _sections = new System.Collections.Generic.List<Section>();
-        public IEnumerable<Section> Sections => _sections;
+        public IReadOnlyList<Section> Sections => _sections;
 
         public SimulationCore SimulationCore
         {
@@ -287,6 +298,32 @@ namespace Talrovel.Core.Simulation.Network
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Water that a flushing of this path draws: the required flushing volume of its sections,
+        /// their content plus what their splitters push through the rings.
+        /// </summary>
+        public Volumen GetFlushingVolume()
+        {
+            return _sections.Aggregate(Volumen.Zero, (v, s) => v + s.RequiredFlushingVolume);
+        }
+
+        /// <summary>
+        /// Water content of the path's sections.
+        /// </summary>
+        public Volumen GetInhalt()
+        {
+            return _sections.Aggregate(Volumen.Zero, (v, s) => v + s.GetCapacity());
+        }
+
+        /// <summary>
+        /// Marks the path's sections as flushed by this path.
+        /// </summary>
+        public void SetSectionMarker()
+        {
+            foreach (var s in _sections)
+                s.FlowpathMark = Id;
         }
 
         public BaseValve[] GetValves()

@@ -59,12 +59,22 @@ namespace Talrovel.Core.Simulation.Network
         /// thermostatic valves, electronic valves, measure points. CalcR runs last, after all
         /// dimensions are set.
         /// </summary>
-        public Section(SimulationCore simulationCore, Boiler boiler, Contracts.Model.section section) : base(
+        public Section(SimulationCore simulationCore, Boiler boiler, Contracts.Model.section section)
+            : this(simulationCore, boiler, null, section)
+        {
+        }
+
+        /// <summary>
+        /// A section of a flushing system has no boiler: its splitters find their ring sections in
+        /// the flushing system.
+        /// </summary>
+        public Section(SimulationCore simulationCore, Boiler boiler, FlushingSystem flushingSystem, Contracts.Model.section section) : base(
             simulationCore.MaterialRepository, simulationCore.ManufacturerRepository, null
         )
         {
             SimulationCore = simulationCore;
             Boiler = boiler;
+            FlushingSystem = flushingSystem;
             Id = section.id;
             Layer = (SectionLayer) Enum.Parse(typeof(SectionLayer), section.layer, true);
             Inliner = section.inliner?.Split(";".ToCharArray());
@@ -116,7 +126,7 @@ namespace Talrovel.Core.Simulation.Network
             {
                 foreach (var flowSplitter in section.forceflowbranch)
                 {
-                    Symbols.Add(new FlowSplitter(this, flowSplitter, boiler));
+                    Symbols.Add(new FlowSplitter(this, flowSplitter, (SimulationRootObject)boiler ?? flushingSystem));
                 }
             }
 
@@ -149,6 +159,22 @@ namespace Talrovel.Core.Simulation.Network
                 foreach (var electronicValve in section.electronicvalve)
                 {
                     Symbols.Add(new ElectronicValve(this, electronicValve));
+                }
+            }
+
+            if (section.flushingvalve != null)
+            {
+                foreach (var flushingValve in section.flushingvalve)
+                {
+                    Symbols.Add(new FlushingValve(this, flushingValve));
+                }
+            }
+
+            if (section.flushingswitchvalve != null)
+            {
+                foreach (var flushingSwitchValve in section.flushingswitchvalve)
+                {
+                    Symbols.Add(new FlushingSwitchValve(this, flushingSwitchValve));
                 }
             }
 
@@ -308,6 +334,19 @@ namespace Talrovel.Core.Simulation.Network
             get { return Symbols.OfType<FlowSplitter>(); }
         }
 
+        public IEnumerable<FlushingValve> FlushingValves
+        {
+            get { return Symbols.OfType<FlushingValve>(); }
+        }
+
+        public IEnumerable<FlushingSwitchValve> FlushingSwitchValves
+        {
+            get { return Symbols.OfType<FlushingSwitchValve>(); }
+        }
+
+        [Browsable(false)]
+        public FlushingSystem FlushingSystem { get; }
+
         public string[] Inliner { get; }
 
         public List<Section> InlinerSections
@@ -424,6 +463,12 @@ namespace Talrovel.Core.Simulation.Network
                     {
                         messages.AddRange(subSection.Messages);
                     }
+                }
+
+                // A section of a flushing system has no boiler and so no temperature band.
+                if (Boiler == null)
+                {
+                    return messages.ToArray();
                 }
 
                 // The allowed band is boiler outlet temperature minus MaxTempDiff. Min and Max
@@ -771,6 +816,8 @@ namespace Talrovel.Core.Simulation.Network
             // their saved contract object, so each valve is written to exactly one list.
             result.electronicvalve = ThermValves.Select(tv => tv.Save()).OfType<Contracts.Model.electronicvalve>().ToArray();
             result.measurePoint = MeasurePoints.Select(mp => mp.Save()).ToArray();
+            result.flushingvalve = FlushingValves.Select(fv => fv.Save()).ToArray();
+            result.flushingswitchvalve = FlushingSwitchValves.Select(fsv => fsv.Save()).ToArray();
 
             return result;
         }

@@ -24,11 +24,11 @@ namespace Talrovel.Core.Simulation.Symbols
 	public class FlowSplitter : Symbol, IApparat, IDruckverlust
 	{
 		private readonly List<SimulationMessage> _messages = new List<SimulationMessage>();
-		private readonly Boiler _boiler;
+		private readonly SimulationRootObject _boiler;
 		private List<Section> _sections;
 		private readonly List<string> _sectionId = new List<string>();
 
-		public FlowSplitter(Section section, flowsplitter model, Boiler boiler) : base(section, model)
+		public FlowSplitter(Section section, flowsplitter model, SimulationRootObject boiler) : base(section, model)
 		{
 			_boiler = boiler;
 			foreach (sectionReferenceListSection item in model.sectionlist)
@@ -141,8 +141,8 @@ namespace Talrovel.Core.Simulation.Symbols
 		{
 			get
 			{
-				// Sections are resolved from the boiler once and cached; ids with no matching
-				// boiler section are dropped, and without a boiler the list stays empty.
+				// Sections are resolved from the boiler (or flushing system) once and cached; ids
+				// with no matching section are dropped, and without a root the list stays empty.
 				if (_sections != null) return _sections;
 				_sections = new List<Section>();
 				foreach (string secid in _sectionId)

@@ -13,14 +13,14 @@ namespace Talrovel.Core.Simulation.Symbols
     /// </summary>
     public class SimulationRootObject : SimulationObject
     {
-        protected readonly List<Flowpath> _flowpathes = new List<Flowpath>();
-        protected List<Section> _sections = new List<Section>();
+        protected readonly FlowPathList _flowpathes = new FlowPathList();
+        protected SectionList _sections = new SectionList();
 
         public SimulationRootObject(IMaterialRepository materialRepository, IManufacturerRepository manufacturerRepository, simulationObject model) : base(materialRepository, manufacturerRepository, model)
         {
         }
 
-        public IEnumerable<Flowpath> Flowpathes => _flowpathes;
+        public FlowPathList Flowpathes => _flowpathes;
 
         public IEnumerable<Section> Sections => _sections;
         /// <summary>

@@ -208,13 +208,13 @@ namespace Talrovel.Core.Simulation.UI.Views
 
             switch (obj.AnimationState)
             {
-                case AnimationState.VInput:
+                case AnimationState.None:
                     s = "-";
                     break;
-                case AnimationState.VFlushing:
+                case AnimationState.Running:
                     s = VolumenLtrGlobalizer.Global.GetDisplayString(obj.CurrentVolume);
                     break;
-                case AnimationState.VFinished:
+                case AnimationState.Complete:
                     s = VolumenLtrGlobalizer.Global.GetDisplayString(obj.Spülvolumen);
                     break;
             }
@@ -236,13 +236,13 @@ namespace Talrovel.Core.Simulation.UI.Views
 
             switch (obj.AnimationState)
             {
-                case AnimationState.VInput:
+                case AnimationState.None:
                     s = "-";
                     break;
-                case AnimationState.VFlushing:
+                case AnimationState.Running:
                     s = TimeConverter.ConvertToString(obj.CurrentTime);
                     break;
-                case AnimationState.VFinished:
+                case AnimationState.Complete:
                     s = TimeConverter.ConvertToString(obj.FlushingTime);
                     break;
             }
@@ -257,12 +257,12 @@ namespace Talrovel.Core.Simulation.UI.Views
                  
             switch (obj.AnimationState)
             {
-                case AnimationState.VInput:
+                case AnimationState.None:
                     {
                         index2 = 0;
                         break;
                     }
-                case AnimationState.VFlushing:
+                case AnimationState.Running:
                     {
                         index2 = 1;
                         if ((obj.FlushingTime*obj.CurrentTime) > 0)
@@ -271,7 +271,7 @@ namespace Talrovel.Core.Simulation.UI.Views
                         }
                         break;
                     }
-                case AnimationState.VFinished:
+                case AnimationState.Complete:
                     {
                         index2 = 2;
                         target = prog;
@@ -389,7 +389,7 @@ namespace Talrovel.Core.Simulation.UI.Views
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+            this.imageList.Images.AddRange(new Image[] { ImageResources.Warning, ImageResources.Spülung, ImageResources.Gespült });
             this.imageList.TransparentColor = System.Drawing.Color.Fuchsia;
             this.imageList.Images.SetKeyName(0, "Warning.bmp");
             this.imageList.Images.SetKeyName(1, "");

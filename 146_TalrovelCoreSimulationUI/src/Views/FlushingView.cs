@@ -672,26 +672,26 @@ public class FlushingView : SimulationWpfControl
         g.DrawRectangle(new Pen(_borderColor), frow);
 
         g.DrawRectangle(new Pen(_borderColor), 0, 0, frow.Width, Unit);
-        this.TextOut(g, Resources.ForceFlowView_Flowpathes, frow.Left + 5, 15, HTextAlign.left, VTextAlign.Middle, _font);
+        this.TextOut(g, Properties.Resources.ForceFlowView_Flowpathes, frow.Left + 5, 15, HTextAlign.left, VTextAlign.Middle, _font);
 
         Rectangle fpHeaderBar = new Rectangle(0, Unit, frow.Width, valveShift * Unit);
         g.FillRectangle(new SolidBrush(_valveSchemaBackgroundColor), fpHeaderBar);
         g.DrawRectangle(new Pen(_borderColor), fpHeaderBar);
-        this.TextOut(g, Resources.ForceFlowView_ConsumerValves, fpHeaderBar.Left + 5, fpHeaderBar.Top + (fpHeaderBar.Height / 2), HTextAlign.left, VTextAlign.Middle, _font);
+        this.TextOut(g, Properties.Resources.ForceFlowView_ConsumerValves, fpHeaderBar.Left + 5, fpHeaderBar.Top + (fpHeaderBar.Height / 2), HTextAlign.left, VTextAlign.Middle, _font);
 
         if (showValve)
         {
             g.DrawRectangle(new Pen(_borderColor), 0, (valveShift * Unit) + Unit, frow.Width, Unit);
-            this.TextOut(g, Resources.ForceFlowView_Valves, frow.Left + 5, (valveShift * Unit) + 45, HTextAlign.left, VTextAlign.Middle, _font);
+            this.TextOut(g, Properties.Resources.ForceFlowView_Valves, frow.Left + 5, (valveShift * Unit) + 45, HTextAlign.left, VTextAlign.Middle, _font);
         }
 
         if (showBranch)
         {
             g.DrawRectangle(new Pen(_borderColor), 0, (valveShift * Unit) + ((controlShift - 1) * Unit), frow.Width, Unit);
-            this.TextOut(g, Resources.ForceFlowView_Volume, frow.Left + 5, (valveShift * Unit) + ((controlShift - 1) * Unit) + 15, HTextAlign.left, VTextAlign.Middle, _font);
+            this.TextOut(g, Properties.Resources.ForceFlowView_Volume, frow.Left + 5, (valveShift * Unit) + ((controlShift - 1) * Unit) + 15, HTextAlign.left, VTextAlign.Middle, _font);
 
             g.DrawRectangle(new Pen(_borderColor), 0, (valveShift * Unit) + (controlShift * Unit), frow.Width, cycles * Unit);
-            this.TextOut(g, Resources.ForceFlowView_Splitter, frow.Left + 5, (valveShift * Unit) + (controlShift * Unit) + ((cycles * Unit) / 2), HTextAlign.left, VTextAlign.Middle, _font);
+            this.TextOut(g, Properties.Resources.ForceFlowView_Splitter, frow.Left + 5, (valveShift * Unit) + (controlShift * Unit) + ((cycles * Unit) / 2), HTextAlign.left, VTextAlign.Middle, _font);
         }
 
         /*
@@ -763,15 +763,15 @@ public class FlushingView : SimulationWpfControl
         * Beschriftung
         */
         string layer = "PWC";
-        if (fp.Sections[fp.Sections.Count - 1].Layer == SectionLayer.High)
+        if (fp.Sections[fp.Sections.Count - 1].Layer == SectionLayer.Tww)
         {
             layer = "PWH";
         }
 
-        string text = string.Format(Resources.ForceFlowView_Flowpath, fp.Id, layer);
+        string text = string.Format(Properties.Resources.ForceFlowView_Flowpath, fp.Id, layer);
         this.TextOut(g, text, region.Left + 2, region.Top + 2, HTextAlign.left, VTextAlign.top, _font);
 
-        text = string.Format(Resources.ForceFlowView_FlowpathData, DomainGlobalization.VolumenstromLsGlobalizer.Global.GetDisplayString(fp.Vs), DomainGlobalization.DruckHPaGlobalizer.Global.GetDisplayString(fp.Dpverf));
+        text = string.Format(Properties.Resources.ForceFlowView_FlowpathData, DomainGlobalization.VolumenstromLsGlobalizer.Global.GetDisplayString(fp.Vs), DomainGlobalization.DruckHPaGlobalizer.Global.GetDisplayString(fp.Dpverf));
         this.TextOut(g, text, region.Left + 2, region.Top + 17, HTextAlign.left, VTextAlign.top, _font);
 
         if (fp.Vs.InLtrProSek != 0)
@@ -910,7 +910,7 @@ public class FlushingView : SimulationWpfControl
                 g.DrawLine(new Pen(_valveSchemaBackgroundColor, 9), eVx, bigEValve.Top, eVx, bigEValve.Bottom);
                 g.DrawLine(p2, eVx, bigEValve.Top, eVx, bigEValve.Bottom);
 
-                string name = solenoid.ProductName ?? Resources.ForceFlowView_Valve;
+                string name = solenoid.ProductName ?? Properties.Resources.ForceFlowView_Valve;
 
                 // B-Ventil
                 if (this._bValves.IndexOf((FlushingValve)solenoid) != -1)
@@ -1078,7 +1078,7 @@ public class FlushingView : SimulationWpfControl
                     g.FillRectangle(Brushes.Green, new Rectangle(region.Left + Unit, region.Top + 8, valueSec, region.Height - 16));
                 }
 
-                if (valueFullSec > 0 && this.FlushingSystem.FlushingState == FlushingState.Cyclic)
+                if (valueFullSec > 0 && this.FlushingSystem.FlushingState == FlushingState.Flushed)
                 {
                     g.FillRectangle(new SolidBrush(color), new Rectangle(region.Left + Unit, region.Top + 8, valueFullSec, region.Height - 16));
                 }

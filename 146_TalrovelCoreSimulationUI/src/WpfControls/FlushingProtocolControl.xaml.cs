@@ -84,7 +84,7 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
             var ctrl = d as FlushingProtocolControl;
             if (ctrl != null)
             {
-                ctrl.View.ForceflowBase = e.NewValue as FlushingSystem;
+                ctrl.View.FlushingSystem = e.NewValue as FlushingSystem;
                 ctrl.View.Refresh();
 
                 var flushingSystem = e.NewValue as FlushingSystem;

@@ -273,6 +273,8 @@ namespace Teigha.Geometry {
             var y = z.CrossProduct(x).GetNormal();
             return new Matrix3d(new double[] { x.X, y.X, z.X, 0, x.Y, y.Y, z.Y, 0, x.Z, y.Z, z.Z, 0, 0, 0, 0, 1 });
         }
+        /// <summary>World coordinates into the plane's: its point as origin, its axes as <see cref="PlaneToWorld(Vector3d)"/> gives them.</summary>
+        public static Matrix3d WorldToPlane(Plane plane) => (Displacement(plane.PointOnPlane.GetAsVector()) * PlaneToWorld(plane.Normal)).Inverse();
         public static Matrix3d AlignCoordinateSystem(Point3d fromOrigin, Vector3d fromXAxis, Vector3d fromYAxis, Vector3d fromZAxis,
             Point3d toOrigin, Vector3d toXAxis, Vector3d toYAxis, Vector3d toZAxis) {
             var from = Frame(fromOrigin, fromXAxis, fromYAxis, fromZAxis);

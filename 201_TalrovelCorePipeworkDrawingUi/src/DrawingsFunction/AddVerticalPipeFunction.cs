@@ -1,20 +1,16 @@
 using System.Linq;
 using System.Windows.Forms;
 using Talrovel.Common;
-using Talrovel.Common.Optional.Extensions;
 using Talrovel.Core.BauteilLibrary.Model;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.Extensions;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.Utilities;
 using Talrovel.Core.EntityModel;
-using Talrovel.Core.EntityModel.Common.Entities;
 using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
-using Talrovel.Core.EntityModel.Pipework.Extensions;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
@@ -133,7 +129,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                 var logicalLayer = LogicalLayers.Instance.TryGetLogicalLayerByCadLayerId(_layerId, _gewerkId);
                 var strangComponent = ComponentRepository.DefaultInstance.GetComponent(new ComponentId("STRANG_NEUTAL"));
                 var cadBlockName = Talrovel.Core.EntityModel.Pipework.BauteilLibrary.Instance.GetCadBlock(
-                    GewerkId.Sanitär,
+                    _gewerkId,
                     logicalLayer,
                     strangComponent,
                     Drawing,
@@ -151,7 +147,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                     var handle = CadEditor.UserActions.TryInsertBlockReference(
                         string.Empty,
                         cadBlockReference,
-                        ref mode,
+                        out mode,
                         0,
                         true,
                         false);

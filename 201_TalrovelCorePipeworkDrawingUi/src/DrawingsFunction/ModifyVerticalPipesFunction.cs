@@ -16,6 +16,7 @@ using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Utility;
 using Talrovel.Core.Pipework.Drawing.Ui.Dialogs.Building;
 using JetBrains.Annotations;
 using Teigha.Geometry;
+using Level = Talrovel.Core.Pipework.Drawing.Ui.Dialogs.Building.Level;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 
@@ -206,7 +207,7 @@ public class ModifyVerticalPipesFunction : DrawingFunction
         // early from a cancel skips the final Delete, so the originals stay in place.
         do
         {
-            if (!CadEditor.UserActions.StartCopyHandles(handles, ref selectionMap,
+            if (!CadEditor.UserActions.StartCopyHandles(handles, out selectionMap,
                 translationOrigin))
             {
                 return;

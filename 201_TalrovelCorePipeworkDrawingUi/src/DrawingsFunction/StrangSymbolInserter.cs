@@ -2,7 +2,6 @@ using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
-using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Strangsymbole;
 using Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung;
 using System.Collections.Generic;
 

@@ -17,8 +17,7 @@ namespace Talrovel.Core.QuickFixes.CadApi
             RegisterQuickFixCreator(typeof(RemoveEntityQuickFix), () => new RemoveEntityQuickFix(cadEditor.Drawing, perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(RemoveEntityNonSmartQuickFix), () => new RemoveEntityNonSmartQuickFix(cadEditor.Drawing, perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(AddComponentQuickFix), () => new AddComponentQuickFix(componentSelectionService, perspectiveSelectionService, (symbolId, dinMode) => drawingFunctionsFactory().AddComponentInteractive(symbolId, dinMode)));
-            // another version, out of the build (README):
-            // RegisterQuickFixCreator(typeof(ReplaceComponentQuickFix), () => new ReplaceComponentQuickFix(cadEditor.Drawing, drawingFunctionsFactory().Gewerk));
+            RegisterQuickFixCreator(typeof(ReplaceComponentQuickFix), () => new ReplaceComponentQuickFix(cadEditor.Drawing, drawingFunctionsFactory().Gewerk));
             RegisterQuickFixCreator(typeof(ReplaceBendsQuickFix), () => new ReplaceBendsQuickFix(cadEditor.Drawing, perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(ExchangeComponentQuickFix), () => new ExchangeComponentQuickFix(cadEditor.Drawing, drawingFunctionsFactory().Gewerk));
             RegisterQuickFixCreator(typeof(AddPipeQuickFix), () => new AddPipeQuickFix(cadEditor.Drawing, componentSelectionService, perspectiveSelectionService, drawingFunctionsFactory()));
@@ -30,8 +29,7 @@ namespace Talrovel.Core.QuickFixes.CadApi
             RegisterQuickFixCreator(typeof(SetZToZeroForRohrsegmentEntitiesQuickFix), () => new SetZToZeroForRohrsegmentEntitiesQuickFix(cadEditor.Drawing));
             RegisterQuickFixCreator(typeof(ShowMarkersQuickFix), () => new ShowMarkersQuickFix(cadEditor));
             RegisterQuickFixCreator(typeof(CreateBypassQuickfix), () => new CreateBypassQuickfix(cadEditor));
-            // waits for 201's ModifyVerticalPipesFunction (README):
-            // RegisterQuickFixCreator(typeof(ModifyVerticalPipesQuickfix), () => new ModifyVerticalPipesQuickfix(cadEditor, drawingFunctionsFactory(), perspectiveSelectionService));
+            RegisterQuickFixCreator(typeof(ModifyVerticalPipesQuickfix), () => new ModifyVerticalPipesQuickfix(cadEditor, drawingFunctionsFactory(), perspectiveSelectionService));
             RegisterQuickFixCreator(typeof(EraseCadObjectQuickFix), () => new EraseCadObjectQuickFix(cadEditor.Drawing));
             RegisterQuickFixCreator(typeof(HighlightHandleQuickFix), () => new HighlightHandleQuickFix(cadEditor,componentSelectionService,perspectiveSelectionService));
         }

@@ -8,7 +8,6 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CodeSections;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.TeighaExtensions;
-using Talrovel.Core.EntityModel.Common;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
@@ -137,7 +136,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierun
             if (logicalLayer == null)
                 return false;
 
-            return logicalLayer.IsChamferable;
+            return logicalLayer.FaseLength > 0;
         }
 
         private void ZeichneBögen(List<VerbindungsInfo> verbindungsInfos)

@@ -58,7 +58,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
                 : new StrangSymbolDatenAbfrageService(teilstreckenMitFließrichtung);
 
             var strangSymbole = entityRepository
-                .GetEntities<StrangSymbolEntity>(layers: aktivesGewerkLayer.ToArray()).ToArray();
+                .GetEntities<StrangSymbolEntity>(searchedLayers: aktivesGewerkLayer.ToArray()).ToArray();
 
             // Progress runs one step per storey, with one extra step in the total.
             var arrows = floorCrossingInfos as FloorCrossingInfo[] ?? floorCrossingInfos.ToArray();
@@ -116,7 +116,8 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
                         drawing,
                         strangSymbolLayer,
                         insertPosition,
-                        format: cadFormat);
+                        false,
+                        cadFormat);
 
                     newSymbol.DataEntity = new StrangSymbolEntity();
                     newSymbol.DataEntity.PipeHandle1 = arrow.Handle;
@@ -154,13 +155,13 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
             if (crossingArrow.Layer == ZeichnungsLüftungsLayer)
             {
                 // Bei Zeichnungen für Lüftungsrohre ist Fließrichtung invertiert
-                if (flowDirection == PipeSegmentFließrichtung.Absteigend)
+                if (flowDirection == PipeSegmentFließrichtung.Down)
                 {
-                    flowDirection = PipeSegmentFließrichtung.Aufsteigend;
+                    flowDirection = PipeSegmentFließrichtung.Up;
                 }
-                else if (flowDirection == PipeSegmentFließrichtung.Aufsteigend)
+                else if (flowDirection == PipeSegmentFließrichtung.Up)
                 {
-                    flowDirection = PipeSegmentFließrichtung.Absteigend;
+                    flowDirection = PipeSegmentFließrichtung.Down;
                 }
                 else
                 {
@@ -173,14 +174,14 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
             // inverted once. Equal Z values count as falling.
             if (crossingArrow.Zstart < crossingArrow.Zend)
             {
-                if (flowDirection == PipeSegmentFließrichtung.Absteigend)
+                if (flowDirection == PipeSegmentFließrichtung.Down)
                 {
                     crossingArrow.InverseDirection();
                 }
             }
             else
             {
-                if (flowDirection == PipeSegmentFließrichtung.Aufsteigend)
+                if (flowDirection == PipeSegmentFließrichtung.Up)
                 {
                     crossingArrow.InverseDirection();
                 }

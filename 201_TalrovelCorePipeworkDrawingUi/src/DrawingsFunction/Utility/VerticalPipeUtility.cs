@@ -65,7 +65,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Utility
 
         private static Line3d[] GetLines(ICadEntityRepository entityRepository, string layer)
         {
-            IEnumerable<CadGraphicObject> entities = entityRepository.GetEntities(layerIds: layer).Select(e => e.GetCadObject());
+            IEnumerable<CadGraphicObject> entities = entityRepository.GetEntities(searchedLayers: layer).Select(e => e.GetCadObject());
             // Drawing coordinates are turned into 3D model coordinates so that Z carries the floor
             // height the run grouping needs.
             EtagenZeichnungsKoordinatenTransformation transform = new EtagenZeichnungsKoordinatenTransformation(entityRepository, false);

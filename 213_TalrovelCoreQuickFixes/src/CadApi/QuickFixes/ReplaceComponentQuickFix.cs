@@ -11,6 +11,7 @@ using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierung;
+using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.KreuzungsPunkte;
 using Talrovel.Core.QuickFixes.Properties;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services.Solutions;
@@ -84,7 +85,7 @@ namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes
                         return;
                     }
 
-                    var bogenGenerierungsService = new BogenGenerierungsService(_drawing, _gewerkId, ComponentRepository.DefaultInstance);
+                    var bogenGenerierungsService = new BogenGenerierungsService(_drawing, _gewerkId, ComponentRepository.DefaultInstance, new KreuzungsRohreErmittlungsRegel());
 
                     // The segment is erased even when the replacement fails, but the problem is
                     // then left unsolved.
@@ -101,7 +102,7 @@ namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes
                     var rohrnetzEntities = entities.OfType<RohrnetzEntity>().ToArray();
                     foreach (var entity in rohrnetzEntities)
                     {
-                        entity.SmartReplace(_gewerkId, _idOfNewComponent, _drawing.DrawingInfo.DrawingType, ComponentRepository.DefaultInstance);
+                        entity.SmartReplace(_gewerkId, _idOfNewComponent, _drawing.DrawingInfo.DrawingType, ComponentRepository.DefaultInstance, false);
                     }
                     HasProblemBeenSolved = true;
                 }

@@ -61,7 +61,7 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
     {
       base.OnLoadingPlugin();
       _documentTypeProviderRegistry.RegisterProvider(new DwgDocumentProvider());
-      _unityContainer.RegisterType<UserControl, Views.Controls.CadConfigurationEditorControl>(typeof(CadConfiguration).FullName);
+      _unityContainer.RegisterType<UserControl, Views.CadConfigurationControl>(typeof(CadConfiguration).FullName);
       RegisterExternalDwgApplications();
     }
 

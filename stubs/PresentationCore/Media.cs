@@ -32,5 +32,6 @@ namespace System.Windows.Media
         public static Color Blue => Color.FromRgb(0, 0, 255);
         public static Color Magenta => Color.FromRgb(255, 0, 255);
         public static Color BlueViolet => Color.FromRgb(138, 43, 226);
+        public static Color DodgerBlue => Color.FromRgb(30, 144, 255);
     }
 }

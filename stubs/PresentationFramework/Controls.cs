@@ -30,6 +30,11 @@ namespace System.Windows.Controls
     public class Button
     {
     }
+
+    // Base of 220's document control.
+    public class ContentControl
+    {
+    }
 }
 
 namespace System.Windows.Data

@@ -1,5 +1,6 @@
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.CadApi.Exceptions;
+using Talrovel.Core.CadApi.Services;
 using Talrovel.Studio.CadApi.Services;
 using Teigha.DatabaseServices;
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Media;
 using Talrovel.Common;
 using Talrovel.Core.CadApi;
+using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.Services;
 using Talrovel.Studio.CadApi.DocumentHandling;
 
@@ -56,7 +57,7 @@ namespace Talrovel.Studio.CadApi.Services
             // highlighted.
             _cadAccentuationService.RemoveAccentuations();
             _cadAccentuationService.Accentuate(comparableHandlesAndColors, selectionThickness, 0, true);
-            _cadEditor.ZoomHandles(cadHandles);
+            _cadEditor.Zoom(new CadHandleCollection(_cadEditor.Drawing) { cadHandles });
 		}
 	}
 }

@@ -15,12 +15,12 @@ namespace Talrovel.Studio.CadApi.Services
         /// A null color leaves the choice to the implementation. By default the objects are shown
         /// with strong selection thickness and are also selected.
         /// </summary>
-        void Show(IEnumerable<CadHandle> cadHandles, Color? color = null, SelectionThickness selectionThickness= SelectionThickness.Stark, Boolean selectHandles = true);
+        void Show(IEnumerable<CadHandle> cadHandles, Color? color = null, SelectionThickness selectionThickness= SelectionThickness.Large, Boolean selectHandles = true);
 
         /// <summary>
         /// Keys are handle strings, each paired with its own highlight color. Thickness and
         /// selection use the same defaults as the other overload.
         /// </summary>
-        void Show(IEnumerable<KeyValuePair<String, Color>> handlesAndColors, SelectionThickness selectionThickness = SelectionThickness.Stark, Boolean selectHandles = true);
+        void Show(IEnumerable<KeyValuePair<String, Color>> handlesAndColors, SelectionThickness selectionThickness = SelectionThickness.Large, Boolean selectHandles = true);
     }
 }

@@ -1,4 +1,5 @@
 using Talrovel.Core.CadApi;
+using Talrovel.Core.CadApi.Services;
 using Talrovel.Studio.CadApi.Services;
 using Talrovel.Studio.Engine.CommandModel;
 

@@ -43,7 +43,7 @@ namespace Heating.Tests
             netz.AddObject(ventil, new PointWithMedium(x1, y1, 0, Medium.HeizwasserVorlauf), new PointWithMedium(x2, y2, 0, Medium.HeizwasserVorlauf));
         }
 
-        private static TestNetzwerk Netz(bool mitPumpe)
+        internal static TestNetzwerk Netz(bool mitPumpe)
         {
             var netz = new TestNetzwerk();
             netz.AddObject(new WärmeErzeuger(), new PointWithMedium(0, 0, 0, Medium.HeizwasserVorlauf), new PointWithMedium(0, 0, -0.5, Medium.HeizwasserRücklauf));
@@ -82,7 +82,7 @@ namespace Heating.Tests
             return productData;
         }
 
-        private static IHeizungsAuslegungsErgebnis Berechne(TestNetzwerk netz, List<IMessage> veröffentlicht)
+        internal static IHeizungsAuslegungsErgebnis Berechne(TestNetzwerk netz, List<IMessage> veröffentlicht)
         {
             var kern = new HeizungsRechenkern(new Mock<IComponentRepository>().Object, ProductDataMitVentilen(out var rohrOptions), ProductServices());
             kern.PublishMessage += (s, e) => veröffentlicht.AddRange(e.Messages);

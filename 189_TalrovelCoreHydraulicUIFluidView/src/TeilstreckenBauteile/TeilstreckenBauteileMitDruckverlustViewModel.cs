@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.TeilstreckenBauteile
         public DruckVerlust SummeEinbauteilDruckverluste => TeilstreckenBauteile.Sum(tsb => tsb.Druckverlust);
 
         public string SummeEinbauteilDruckverlusteStringValue
-            => DruckverlustHPaGlobalizer.Global.GetStringValue(SummeEinbauteilDruckverluste, Precision.Precision_3);
+            => DruckverlustHPaGlobalizer.Global.GetStringValue(SummeEinbauteilDruckverluste, Precision.Plus3);
 
         /// <summary>
         /// Adds count times coefficient per row, so multi-component rows count with their full

@@ -13,16 +13,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
     using Talrovel.Common.UiServices;
     using Talrovel.Common.UiServices.Progress;
     using Talrovel.Core.CadApi.ImageHighlighting;
-    using Talrovel.Core.Hydraulic.Bauteile.Common;
     using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-    using Talrovel.Core.Hydraulic.Bauteile.Einbauteile.KomplexeEinbauteile;
-    using Talrovel.Core.Hydraulic.Bauteile.Helpers;
     using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
-    using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile.EinbauteilSegmente;
     using Talrovel.Core.Hydraulic.Fluid.Contracts;
     using Talrovel.Core.Hydraulic.Fluid.Services;
     using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-    using Talrovel.Core.Hydraulic.Fluid.Teilstrecken.Bauteile;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.Extensions;
     using Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile;
@@ -36,7 +31,6 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
     using Talrovel.Core.Hydraulic.Reporting.Heating.ReportOptions;
     using Talrovel.Core.Hydraulic.UI.Common.ViewModels.FließwegTabelle;
     using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien;
-    using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenBauteile.Verteilerfolge;
     using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.FließwegTabelle;
     using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.TeilstreckenBauteile;
     using Talrovel.Core.Material.Contracts;
@@ -45,8 +39,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
     using Talrovel.Core.PipeNetwork.Model.Bauteile;
     using Talrovel.Core.PipeNetwork.Model.Rooms;
     using Talrovel.Material.Articles.Contract;
-    using Talrovel.Material.TechnicalData.TrinkwasserArmaturen.Ventile;
     using Talrovel.Printing.Contracts;
+    using Talrovel.Printing.Contracts.UniversalReportModel;
     using Talrovel.Printing.UI;
 
     using Application = System.Windows.Application;
@@ -80,7 +74,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             HeizungsTeilstreckenBauteilViewModelFactory teilstreckenBauteilViewModelFactory,
             IMaterialRepository materialRepository,
             HeizungsFließwegViewModelsFactory heizungsFließwegViewModelsFactory,
-            BerechnungsVorgabenReportModel berechnungsBerechnungsVorgabenReportModel,
+            // BerechnungsVorgabenReportModel berechnungsBerechnungsVorgabenReportModel, (left out: 073's RohrreihenEditorViewModel is in no part)
             ProgressManager progressManager,
             MeldungslisteReportModel meldungslisteReportModel,
             ICadImageHighlightService cadImageHighlightService,
@@ -94,7 +88,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             _materialRepository = materialRepository;
             _heizungsFließwegViewModelsFactory = heizungsFließwegViewModelsFactory;
             _progressManager = progressManager;
-            BerechnungsVorgabenReportModel = berechnungsBerechnungsVorgabenReportModel;
+            // BerechnungsVorgabenReportModel = berechnungsBerechnungsVorgabenReportModel;
             MeldungslisteReportModel = meldungslisteReportModel;
             _manufacturerRepository = manufacturerRepository;
             _raumRepository = raumRepository;
@@ -103,7 +97,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             ReportBezeichnung = Properties.Resources.HeizungsReport_Bezeichung;
             AddVariables(new[] { new Field("IsCalculationResultValid", typeof(bool), auslegungsErgebnis.HasBeenComputedSuccessfully) });
             _auslegungsErgebnis = (IHeizungsAuslegungsErgebnis)auslegungsErgebnis;
-            var progressEvent = new ProgressEvent(Properties.Resources.ProgressTitel_ReportInit, maximum: 10);
+            var progressEvent = new ProgressEvent(Properties.Resources.ProgressTitel_ReportInit, progressMaximum: 10);
             UpdateProgress(progressEvent, progressValue: 1);
 
             // Die AlleFließwege-Liste hat absichtlich keinen Bezug auf den UI-Kontext.
@@ -144,7 +138,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
 
         #region   properties
 
-        public BerechnungsVorgabenReportModel BerechnungsVorgabenReportModel { get; }
+        // public BerechnungsVorgabenReportModel BerechnungsVorgabenReportModel { get; }
         public MeldungslisteReportModel MeldungslisteReportModel { get; }
         public List<VerbraucherEinstellungReportModel> VerbraucherEinstellliste { get; set; }
 
@@ -340,7 +334,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { return; }));
         }
 
-        private string GetSafeProduktBezeichnung(IBauteilMitProdukt bauteilMitProdukt)
+        private string GetSafeProduktBezeichnung(IRohrnetzBauteil bauteilMitProdukt)
         {
             var bauteilArtikel = bauteilMitProdukt.AusgelegterArtikel;
             var armaturArtikel = bauteilArtikel == null ? null : _materialRepository.TryGetArticle(bauteilArtikel.ToArticleLink());

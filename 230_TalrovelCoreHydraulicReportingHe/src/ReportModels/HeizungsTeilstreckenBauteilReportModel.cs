@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Base;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.TeilstreckenBauteile;
@@ -18,7 +17,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
     {
         public HeizungsTeilstreckenBauteilReportModel(FluidTeilstrecke teilstrecke, HeizungsTeilstreckenBauteilViewModelFactory teilstreckenBauteilViewModelFactory)
         {
-            var defaultBetriebsFall = Teilstrecke.GetDefaultBetriebsfallForMedium(teilstrecke.Medium);
+            var defaultBetriebsFall = teilstrecke.AuslegungsBetriebsFall;
             ITeilstreckenDatenDesBetriebsFalls teilstreckendaten = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(defaultBetriebsFall);
             var bauteilViewModels = teilstrecke.Einbauteile
                 .Select(einbauteil => new

@@ -43,7 +43,14 @@ namespace Talrovel.Printing.Contracts
         /// </summary>
         public virtual IEnumerable<Field> GetVariables()
         {
-            return Enumerable.Empty<Field>();
+            return _variables;
+        }
+
+        private readonly List<Field> _variables = new List<Field>();
+
+        protected void AddVariables(IEnumerable<Field> variables)
+        {
+            _variables.AddRange(variables);
         }
 
         protected void AbortReportModelRefresh()

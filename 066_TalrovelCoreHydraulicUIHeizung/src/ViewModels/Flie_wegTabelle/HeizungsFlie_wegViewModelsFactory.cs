@@ -95,7 +95,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.FließwegTabelle
             var übergabeAbschnittTeilstrecken = auslegungsErgebnis.GetÜbergabeAbschnittTeilstrecken(hydraulischerKreis);
             var hydraulischeTeilstrecke = new HydraulischerAbschnittViewModel(übergabeAbschnittTeilstrecken.Teilstrecken,
                     hydraulischerKreis.Teilstrecken.Last().Medium, hydraulischerKreis.Id, hydraulischerKreis.LaufendeNummer,
-                    übergabeAbschnittTeilstrecken.ÜbergabekreisDruckverlust, raumRepository: raumRepository);
+                    übergabeAbschnittTeilstrecken.ÜbergabekreisDruckverlust, übergabeAbschnittTeilstrecken.ÜbergabekreisDruckverlust, raumRepository: raumRepository);
             return hydraulischeTeilstrecke;
         }
 

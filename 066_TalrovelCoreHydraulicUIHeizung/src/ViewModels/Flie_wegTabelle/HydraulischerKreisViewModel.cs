@@ -13,6 +13,9 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.FließwegTabelle
     using System;
     using Talrovel.Core.Material.Extensions;
     using System.Linq;
+    using Talrovel.Common.DomainTypes.Globalization;
+    using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+    using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 
     public class HydraulischerKreisViewModel : HeizungsFließwegViewModel
     {
@@ -29,6 +32,24 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.FließwegTabelle
         public IHydraulischerKreis HydraulischerKreis { get; }
 
         public HydraulischerAbschnittViewModel ÜbergabeAbschnitt { get; }
+
+        public HydraulischerKreisViewModel(int? netzNummer, IHydraulischerKreis hydraulischerKreis, HeizungsTeilstreckenBauteilViewModelFactory teilstreckenBauteilViewModelFactory,
+            Pumpe pumpe, HydraulischerAbschnittViewModel übergabeAbschnitt, IRaumRepository raumRepository, IMaterialRepository materialRepository)
+            : base(hydraulischerKreis.Teilstrecken, hydraulischerKreis.Teilstrecken.Last().Medium, hydraulischerKreis.Id, hydraulischerKreis.LaufendeNummer,
+                pumpe?.PumpenDruckdifferenz ?? hydraulischerKreis.PumpenDruck, netzNummer, raumRepository)
+        {
+            HydraulischerKreis = hydraulischerKreis;
+            ÜbergabeAbschnitt = übergabeAbschnitt;
+            _teilstreckenBauteilViewModelFactory = teilstreckenBauteilViewModelFactory;
+            _materialRepository = materialRepository;
+            _thermischerVerbraucher = hydraulischerKreis.LetzteVorlaufTeilstrecke.Bauteile.OfType<IThermischerVerbraucher>().FirstOrDefault();
+            Merkmale = _thermischerVerbraucher?.Merkmale;
+            var heizungsDaten = hydraulischerKreis.LetzteVorlaufTeilstrecke.AuslegungsFall.GetHeizungsDaten();
+            Leistung = heizungsDaten.Leistung.GetGlobalDisplayStringInW();
+            Massenstrom = heizungsDaten.Massenstrom.GetGlobalDisplayStringInKgH();
+            SystemTemperatur = hydraulischerKreis.LetzteVorlaufTeilstrecke.FluidTemperatur?.GetGlobalDisplayStringInGradC() + " / "
+                               + hydraulischerKreis.ErsteRücklaufTeilstrecke.FluidTemperatur?.GetGlobalDisplayStringInGradC();
+        }
 
         protected override IRohrnetzBauteil GetOksReferenzBauteil() => _thermischerVerbraucher;
 

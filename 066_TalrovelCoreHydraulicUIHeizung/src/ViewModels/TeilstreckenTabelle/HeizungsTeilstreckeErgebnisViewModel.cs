@@ -38,19 +38,19 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.TeilstreckenTabelle
             string imagePath = "";
             switch (Teilstrecke.Medium)
             {
-                case Medium.HeizungsVorlauf:
+                case Medium.HeizwasserVorlauf:
                     imagePath = "Images/HeizungsVorlauf.png";
                     break;
-                case Medium.HeizungsRücklauf:
+                case Medium.HeizwasserRücklauf:
                     imagePath = "Images/HeizungsRücklauf.png";
                     break;
-                case Medium.Einrohrheizung:
+                case Medium.EinrohrLeitung:
                     imagePath = "Images/EinrohrHeizung.png";
                     break;
-                case Medium.KältemittelVorlauf:
+                case Medium.KaltwasserVorlauf:
                     imagePath = "Images/KälteVorlauf.png";
                     break;
-                case Medium.KältemittelRücklauf:
+                case Medium.KaltwasserRücklauf:
                     imagePath = "Images/KälteRücklauf.png";
                     break;
                 default:

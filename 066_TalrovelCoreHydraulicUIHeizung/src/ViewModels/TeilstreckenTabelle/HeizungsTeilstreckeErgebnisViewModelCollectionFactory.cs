@@ -28,8 +28,8 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.TeilstreckenTabelle
             // a different factory can try.
             switch (betriebsFall)
             {
-                case BetriebsFall.MaximalerHeizlastFall:
-                case BetriebsFall.Planungsfall:
+                case BetriebsFall.Heizung:
+                case BetriebsFall.Kälte:
                     return new HeizungsTeilstreckeErgebnisViewModelCollection(teilstrecken.Select(
                         ts => new HeizungsTeilstreckeErgebnisViewModel((FluidTeilstrecke)ts, _bauteilViewModelFactory)));
                 default:

@@ -9,15 +9,13 @@ namespace Talrovel.Printing.Contracts.UniversalReportModel
     /// </summary>
     public class ReportDataModel : ReportModel
     {
-        private readonly List<Field> _variables;
-
         /// <param name="dataMember">Name der Haupttabelle; ohne ihn die erste Tabelle.</param>
         /// <param name="dataVersion">Von den Aufrufern nicht belegt.</param>
         /// <param name="clientVersion">Von den Aufrufern nicht belegt.</param>
         public ReportDataModel(IEnumerable<Field> variables, IEnumerable<Table> tables, string layoutId, ReportOptionen optionen,
             string reportBezeichnung = null, string dataMember = null, bool isMainReport = true, string dataVersion = null, string clientVersion = null)
         {
-            _variables = variables?.ToList() ?? new List<Field>();
+            AddVariables(variables ?? new Field[0]);
             Tables = tables?.ToArray() ?? new Table[0];
             LayoutId = layoutId;
             Optionen = optionen;
@@ -31,16 +29,6 @@ namespace Talrovel.Printing.Contracts.UniversalReportModel
         public string DataMember { get; }
 
         public bool IsMainReport { get; }
-
-        public override IEnumerable<Field> GetVariables()
-        {
-            return _variables;
-        }
-
-        protected void AddVariables(IEnumerable<Field> variables)
-        {
-            _variables.AddRange(variables);
-        }
 
         /// <summary>
         /// Die Daten stehen fest; abgeleitete Modelle laden sie hier neu.

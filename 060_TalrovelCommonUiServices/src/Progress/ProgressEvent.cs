@@ -18,6 +18,12 @@ namespace Talrovel.Common.UiServices.Progress
       ProgressMaximum = progressMaximum;
     }
 
+    public ProgressEvent(string description, int progressValue, int progressMaximum)
+      : this(description, progressMaximum)
+    {
+      ProgressValue = progressValue;
+    }
+
     public string Description { get; set; }
 
     public int ProgressValue { get; set; }

@@ -31,7 +31,7 @@ using Talrovel.Core.Partslist.UI.Properties;
 using Talrovel.Core.Partslist.UI.Services;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Ui.Wpf.Commands;
-using Talrovel.Ui.Wpf.Events;
+using Talrovel.Common.Partslist.Persistence;
 using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.Core.Partslist.UI.ViewModels

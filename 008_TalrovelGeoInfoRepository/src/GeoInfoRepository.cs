@@ -68,6 +68,16 @@ namespace Talrovel.GeoInfoRepository
         }
 
         /// <summary>
+        /// Liest die nächste Regenspende anhand einer Postleitzahl mit dem Ort dieser Postleitzahl ein.
+        /// </summary>
+        /// <returns>null, wenn zur Postleitzahl keine Regenspende ermittelt werden konnte.</returns>
+        public RegenspendeMitOrtsInformationen TryGetNearestRegenspendeMitOrtsInformationenFromPostleitzahl(string plz)
+        {
+            var regenspende = TryGetNearestRegenspendeFromPostleitzahl(plz);
+            return regenspende == null ? null : new RegenspendeMitOrtsInformationen(regenspende, TryGetOrtFromPlz(plz.Trim()).Key, plz.Trim());
+        }
+
+        /// <summary>
         /// Liest die nächste Regenspende anhand einer (inkl. Höhe angepassten) Geoposition ein.
         /// </summary>
         /// <param name="geoPosition">Höhenverstärkte Geoposition.</param>

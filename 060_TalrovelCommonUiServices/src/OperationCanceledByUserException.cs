@@ -7,5 +7,12 @@ namespace Talrovel.Common.UiServices
   /// </summary>
   public class OperationCanceledByUserException : OperationCanceledException
   {
+    public OperationCanceledByUserException()
+    {
+    }
+
+    public OperationCanceledByUserException(string message) : base(message)
+    {
+    }
   }
 }

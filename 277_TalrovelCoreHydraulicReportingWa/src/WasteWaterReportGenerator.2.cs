@@ -26,6 +26,7 @@ using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.Articles.Contract;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
 
 namespace Talrovel.Core.Hydraulic.Reporting.WasteWater;
 
@@ -66,7 +67,7 @@ internal partial class WasteWaterReportGenerator
             var einbauteilKurztext2 = einbauteilArticle?.ShortText2;
 
             var dachflächenbezeichung = (entwässerungsObjekt as DachEntwässerungsObjekt)?.DachablaufMerkmale
-                ?.Dachflächenbezeichnung;
+                ?.Entwässerungsflächenbezeichnung;
             Fläche? zuEntwässerndeFläche = (entwässerungsObjekt as DachEntwässerungsObjekt)?.ZuEntwässerndeFläche;
             records.Add(GetDruckentwässerungsFließwegRecord(df,
                 dachflächenbezeichung,
@@ -110,15 +111,15 @@ internal partial class WasteWaterReportGenerator
                     : new LazyFließwegImage(druckentwässerungsFließweg,this, _cadImageHighlightService)),
             new Field("Nummer", typeof(int), druckentwässerungsFließweg?.LaufendeNummer),
             new Field("Id", typeof(int), druckentwässerungsFließweg?.FließwegId),
-            new Field(nameof(IFließweg.SollVolumenstrom), typeof(Volumenstrom), GetSollVolumenstrom(druckentwässerungsFließweg)),
-            new Field(nameof(IFließweg.AnlaufVolumenstrom), typeof(Volumenstrom), GetAnlaufVolumenstrom(druckentwässerungsFließweg)),
-            new Field(nameof(IFließweg.IstVolumenstrom), typeof(Volumenstrom), GetIstVolumenstrom(druckentwässerungsFließweg)),
-            new Field(nameof(IFließweg.VolumenstromAbweichung), typeof(Volumenstrom), GetVolumenstromAbweichung(druckentwässerungsFließweg)),
-            new Field(nameof(IFließweg.AnteilIstZuSollVolumenstrom), typeof(Verhältnis), GetAnteilIstZuSollVolumenstrom(druckentwässerungsFließweg)),
+            new Field("SollVolumenstrom", typeof(Volumenstrom), GetSollVolumenstrom(druckentwässerungsFließweg)),
+            new Field("AnlaufVolumenstrom", typeof(Volumenstrom), GetAnlaufVolumenstrom(druckentwässerungsFließweg)),
+            new Field("IstVolumenstrom", typeof(Volumenstrom), GetIstVolumenstrom(druckentwässerungsFließweg)),
+            new Field("VolumenstromAbweichung", typeof(Volumenstrom), GetVolumenstromAbweichung(druckentwässerungsFließweg)),
+            new Field("AnteilIstZuSollVolumenstrom", typeof(Verhältnis), GetAnteilIstZuSollVolumenstrom(druckentwässerungsFließweg)),
             new Field("GeodätischeHöhe", typeof(Länge), druckentwässerungsFließweg?.GetGeodätischeHöhendifferenz()),
-            new Field(nameof(IFließweg.VerfügbarerDruck), typeof(Druck), druckentwässerungsFließweg?.VerfügbarerDruck),
-            new Field(nameof(IFließweg.DruckVerlustAusRohrreibung), typeof(DruckVerlust), druckentwässerungsFließweg?.GetRohrreibungsDruckverlust()),
-            new Field(nameof(IFließweg.DruckVerlustAusEinzelwiderstand), typeof(DruckVerlust), druckentwässerungsFließweg?.GetZDruckverlust()),
+            new Field(nameof(IDruckentwässerungsFließweg.VerfügbarerDruck), typeof(Druck), druckentwässerungsFließweg?.VerfügbarerDruck),
+            new Field("DruckVerlustAusRohrreibung", typeof(DruckVerlust), druckentwässerungsFließweg?.GetRohrreibungsDruckverlust()),
+            new Field("DruckVerlustAusEinzelwiderstand", typeof(DruckVerlust), druckentwässerungsFließweg?.GetZDruckverlust()),
             new Field("ZuEntwässerndeFläche", typeof(Fläche?), zuEntwässerndeFläche)
         };
         return new Record(subTables, fields);
@@ -138,7 +139,7 @@ internal partial class WasteWaterReportGenerator
             {
                 AbwasserTeilstreckenErgebnis ergebnis = null;
 
-                if (t.Medium != Medium.Druckentwässerung)
+                if (t.Medium != Medium.Druckentwaesserung)
                 {
                     ergebnis = t.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Auslegung).GetAbwasserDaten();
                 }
@@ -187,7 +188,7 @@ internal partial class WasteWaterReportGenerator
             new Field("Außendurchmesser", typeof(Durchmesser), teilstrecke?.Rohr?.Aussendurchmesser),
             new Field(nameof(Rohr.Wandstärke), typeof(Länge), teilstrecke?.Rohr?.Wandstärke),
             new Field(nameof(Rohr.Innendurchmesser), typeof(Durchmesser), teilstrecke?.Rohr?.Innendurchmesser),
-            new Field(nameof(Rohrdämmung.DämmschichtDicke), typeof(Länge), teilstrecke?.Dämmung?.DämmschichtDicke),
+            new Field(nameof(Dämmung.DämmschichtDicke), typeof(Länge), teilstrecke?.Dämmung?.DämmschichtDicke),
             new Field(nameof(Abwasser.Bauteile.Teilstrecken.AbwasserTeilstrecke.AußenStärkeDämmung), typeof(Länge), teilstrecke?.AußenStärkeDämmung),
             new Field("Volumen", typeof(Volumen), teilstrecke?.Rohr == null ? null : teilstrecke.Inhalt),
             new Field(nameof(AbwasserTeilstreckenErgebnis.SummeAnschlusswerte), typeof(Volumenstrom), ergebnis?.SummeAnschlusswerte),

@@ -26,10 +26,11 @@ using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Services;
-using Talrovel.Core.Hydraulic.UI.Common.Extensions;
+using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Common.Services;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Printing.Contracts;
+using Talrovel.Common;
 
 namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 {
@@ -142,16 +143,12 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 
         private Table GetRohreUndDämmungVoreinstellungenTabelle()
         {
-            var modelEditor = new AbwasserTeilstreckenOptionenEditorViewModel(
-                _objectRepository,
-                null, _rohrfolgeProviderFactory, 
-                _aktiveRohrfolgenRepository, _productData, 
-                _teilstreckenTypToBauteilIdMapper, AbwasserGewerk.Gewerk,null);
-            modelEditor.LoadModel();
+            // the stored options, which the options editor loads (its base class is in no part)
+            var model = _objectRepository.LoadObject<TeilstreckenTypSpezifischeOptionenModel>();
             var records = new List<Record>();
 
             var unsortedEinstellungen = new List<SortableTeilstreckenTypSpezifischeOption>();
-            foreach (var teilstreckenTypSpezifischeOption in modelEditor.Model.TeilstreckenTypen)
+            foreach (var teilstreckenTypSpezifischeOption in model.TeilstreckenTypen)
             {
                 if (_abwasserAuslegungsErgebnis.Teilstrecken.Any(ts => ts.Medium == teilstreckenTypSpezifischeOption.Medium))
                 {

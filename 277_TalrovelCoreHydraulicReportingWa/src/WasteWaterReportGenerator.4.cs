@@ -2,6 +2,8 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Graphics;
+using Talrovel.Common;
+using Talrovel.Ui.Wpf.Graphics;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
@@ -88,7 +90,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
             return indexInstallationMedien >= 0 ? indexInstallationMedien + 1 : Int32.MaxValue;
         }
         private Table GetHebeanlageTable() {
-            var kennlinienDependencies = new AbwasserKennlinienDependencies(_materialRepository);
+            // the pump curve waits for 224's KennlinienBitmapFactory (left out there); the calls stand commented:
+            // var kennlinienDependencies = new AbwasserKennlinienDependencies(_materialRepository);
             var records = new List<Record>();
 
             var abwasserHebeAnlagen = _abwasserAuslegungsErgebnis.GetAbwasserHebeAnlagenErgebnisse(_materialRepository).ToArray();
@@ -115,7 +118,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                 // Create record
                 records.Add(
                     new Record(new[] { abwasserVerbaucherTable, druckLeitungsArmaturenTable },
-                        new Field("Kennlinie", typeof(Bitmap), new LazyHebeAnlageKennlinieImage(abwasserHebeAnlage.HebeAnlage, this, kennlinienDependencies)),
+                        new Field("Kennlinie", typeof(Bitmap), null), // new LazyHebeAnlageKennlinieImage(abwasserHebeAnlage.HebeAnlage, this, kennlinienDependencies)
                         new Field("SummeAnschlussWerte", typeof(Volumenstrom), abwasserHebeAnlage.SummeAnschlussWerte),
                         new Field("WurzelSummeAnschlussWerte", typeof(double), abwasserHebeAnlage.WurzelAusSummeAnschlusswerte),
                         new Field("AbflussKennzahl", typeof(double), abwasserHebeAnlage.AbflussKennzahl),
@@ -203,9 +206,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 
             var records = new List<Record>
             {
-                new(new Field(nameof(HelperZeile.Bezeichnung), typeof(string)),
-                    new Field(nameof(HelperZeile.Anzahl), typeof(int)),
-                    new Field(nameof(AbwasserTeilstrecke.AnschlussWert), typeof(Volumenstrom)),
+                new(new Field(nameof(AbwasserVerbraucherZeile.Bezeichnung), typeof(string)),
+                    new Field(nameof(AbwasserVerbraucherZeile.Anzahl), typeof(int)),
+                    new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom)),
                     new Field("Kurztext1", typeof(string)),
                     new Field("Kurztext2", typeof(string)),
                     new Field("Image", typeof(Bitmap), bitmapStructure))
@@ -218,8 +221,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         {
             var records = new List<Record>
             {
-                new(new Field(nameof(HelperZeile.Bezeichnung), typeof(string)),
-                    new Field(nameof(HelperZeile.Anzahl), typeof(int)),
+                new(new Field(nameof(DruckLeitungsArmaturZeile.Bezeichnung), typeof(string)),
+                    new Field(nameof(DruckLeitungsArmaturZeile.Anzahl), typeof(int)),
                     new Field(nameof(DruckLeitungsArmaturZeile.ZetaWert), typeof(ZetaWert)),
                     new Field("Kurztext1", typeof(string)),
                     new Field("Kurztext2", typeof(string)))
@@ -240,8 +243,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                 }
                 records.Add(
                     new Record(
-                        new Field(nameof(HelperZeile.Bezeichnung), typeof(string), druckLeitungsArmaturZeile.Bezeichnung),
-                        new Field(nameof(HelperZeile.Anzahl), typeof(int), druckLeitungsArmaturZeile.Anzahl),
+                        new Field(nameof(DruckLeitungsArmaturZeile.Bezeichnung), typeof(string), druckLeitungsArmaturZeile.Bezeichnung),
+                        new Field(nameof(DruckLeitungsArmaturZeile.Anzahl), typeof(int), druckLeitungsArmaturZeile.Anzahl),
                         new Field(nameof(DruckLeitungsArmaturZeile.ZetaWert), typeof(ZetaWert), druckLeitungsArmaturZeile.ZetaWert),
                         new Field("Kurztext1", typeof(string), article?.ShortText1),
                         new Field("Kurztext2", typeof(string), article?.ShortText2)));

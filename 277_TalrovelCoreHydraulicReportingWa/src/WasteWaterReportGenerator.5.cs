@@ -5,6 +5,8 @@ using System.Linq;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Graphics;
+using Talrovel.Common;
+using Talrovel.Ui.Wpf.Graphics;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
@@ -26,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
             var abwasserVerbraucherZeilen = abwasserVerbraucher as AbwasserVerbraucherZeile[] ?? abwasserVerbraucher.ToArray();
             if (!abwasserVerbraucherZeilen.Any())
             {
-                records.Add(new Record(new Field(nameof(HelperZeile.Bezeichnung), typeof(string)), new Field(nameof(HelperZeile.Anzahl), typeof(int)), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom)), new Field("Kurztext1", typeof(string)), new Field("Kurztext2", typeof(string)), new Field("Image", typeof(Bitmap))));
+                records.Add(new Record(new Field(nameof(AbwasserVerbraucherZeile.Bezeichnung), typeof(string)), new Field(nameof(AbwasserVerbraucherZeile.Anzahl), typeof(int)), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom)), new Field("Kurztext1", typeof(string)), new Field("Kurztext2", typeof(string)), new Field("Image", typeof(Bitmap))));
 
             }
             foreach (AbwasserVerbraucherZeile abwasserVerbraucherZeile in abwasserVerbraucherZeilen)
@@ -41,11 +43,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                 if (produkt == null)
                 {
                     var image = ImageHelper.ConvertToBitmap(ImageHelper.CreateBitmapImageFromResource(this, "\\Images\\dummy1x1.png"));
-                    records.Add(new Record(new Field(nameof(HelperZeile.Bezeichnung), typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field(nameof(HelperZeile.Anzahl), typeof(int), abwasserVerbraucherZeile.Anzahl), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom), abwasserVerbraucherZeile.AnschlussWert), new Field("Kurztext1", typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field("Kurztext2", typeof(string), string.Empty), new Field("Image", typeof(Bitmap), image)));
+                    records.Add(new Record(new Field(nameof(AbwasserVerbraucherZeile.Bezeichnung), typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field(nameof(AbwasserVerbraucherZeile.Anzahl), typeof(int), abwasserVerbraucherZeile.Anzahl), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom), abwasserVerbraucherZeile.AnschlussWert), new Field("Kurztext1", typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field("Kurztext2", typeof(string), string.Empty), new Field("Image", typeof(Bitmap), image)));
                 }
                 if (article != null)
                 {
-                    records.Add(new Record(new Field(nameof(HelperZeile.Bezeichnung), typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field(nameof(HelperZeile.Anzahl), typeof(int), abwasserVerbraucherZeile.Anzahl), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom), abwasserVerbraucherZeile.AnschlussWert), new Field("Kurztext1", typeof(string), article.ShortText1), new Field("Kurztext2", typeof(string), article.ShortText2), new Field("Image", typeof(Bitmap), _materialRepository.TryGetImage(article.ArticleLink))));
+                    records.Add(new Record(new Field(nameof(AbwasserVerbraucherZeile.Bezeichnung), typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field(nameof(AbwasserVerbraucherZeile.Anzahl), typeof(int), abwasserVerbraucherZeile.Anzahl), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom), abwasserVerbraucherZeile.AnschlussWert), new Field("Kurztext1", typeof(string), article.ShortText1), new Field("Kurztext2", typeof(string), article.ShortText2), new Field("Image", typeof(Bitmap), _materialRepository.TryGetImage(article.ArticleLink))));
                 }
 
             }

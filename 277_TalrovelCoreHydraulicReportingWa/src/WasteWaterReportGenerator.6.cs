@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Talrovel.Common.Graphics;
+using Talrovel.Ui.Wpf.Graphics;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Sammeltank;
@@ -22,7 +23,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 {
     internal partial class WasteWaterReportGenerator : IReportGenerator
     {
-        private Record CreateEntwässerungsTabellenRecord(Ablauf ablauf, bool? istNotentwässerung = null)
+        private Record CreateEntwässerungsTabellenRecord(Ablauf ablauf = null, bool? istNotentwässerung = null)
         {
             var systemNr = ablauf?.Abwassersystem.Nummer;
             var dachablauf = ablauf?.Dachablauf;

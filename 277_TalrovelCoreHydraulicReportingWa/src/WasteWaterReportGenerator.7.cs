@@ -14,25 +14,16 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         private static readonly Talrovel.Common.Domaintypes.Hydraulik.Medium[] BerechnungsOptionenMedienReihenfolge = new Talrovel.Common.Domaintypes.Hydraulik.Medium[]
         {
             Medium.Schmutzwasser,
-            Medium.Schmutzwasser_S_Wasser_J,
             Medium.Regenwasser,
-            Medium.DachentwässerungFreispiegel,
-            Medium.DachentwässerungPlanmäßigerStau,
-            Medium.Notentwässerung,
-            Medium.DachentwässerungDrosselschieberNotablauf
+            Medium.NotEntwässerung
         };
 
         private static readonly List<Medium> RohreDämmungsMedienReihenfolge = new List<Medium>()
         {
             Medium.Schmutzwasser,
-            Medium.Fäkalien,
-            Medium.Schmutzwasser_S_Wasser_J,
+            Medium.Fäkalabwasser,
             Medium.Regenwasser,
-            Medium.MedizinalähnlicheFlüssigkeiten,
-            Medium.DachentwässerungFreispiegel,
-            Medium.DachentwässerungPlanmäßigerStau,
-            Medium.Notentwässerung,
-            Medium.DachentwässerungDrosselschieberNotablauf
+            Medium.NotEntwässerung
         };               
     }
 
@@ -59,7 +50,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 
         public Medium Medium { get; internal set; }
 
-        public bool IstNotenwässerung => Medium == Medium.Notentwässerung || Medium == Medium.DachentwässerungDrosselschieberNotablauf;
+        public bool IstNotenwässerung => Medium == Medium.NotEntwässerung;
 
         public Volumenstrom? VolumenstromDerErstenTeilstrecke { get; internal set; }
 

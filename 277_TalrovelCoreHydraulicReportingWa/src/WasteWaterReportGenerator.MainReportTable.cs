@@ -43,7 +43,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 					a.Abwassersystem,
 					a.ersteTeilstreckeInFließrichtung,
 					a.dachentwässerungsBauteil,
-					dachflächenbezeichnung = a.dachentwässerungsBauteil.DachablaufMerkmale.Dachflächenbezeichnung,
+					dachflächenbezeichnung = a.dachentwässerungsBauteil.DachablaufMerkmale.Entwässerungsflächenbezeichnung,
 				})
 				.Where(a => a.dachflächenbezeichnung != null)
 				.OrderBy(a => a.dachflächenbezeichnung)
@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 					VorhandeneStauhöhe = a.dachentwässerungsBauteil.TryGetStauhöhe()
 				})
 				.ToArray()
-				.GroupBy(ablauf => ablauf.Dachablauf.DachablaufMerkmale.Dachflächenbezeichnung)
+				.GroupBy(ablauf => ablauf.Dachablauf.DachablaufMerkmale.Entwässerungsflächenbezeichnung)
 				.ToArray();
 
 			var notEntwässerungstable = new Table("NotEntwässerungstable", CreateEntwässerungsTabellenRecord());
@@ -166,7 +166,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 					if (fläche.HasValue)
 					{
 						bedarfDachflächeQnormal =
-							_regenwasserOptions.TryBerechneNormalenSollAbfluss(fläche.Value, spitzenabflussbeiwertId);
+							_regenwasserOptions.TryBerechneDachSollAbfluss(fläche.Value, spitzenabflussbeiwertId);
 						bedarfDachflächeQnot = _regenwasserOptions.TryBerechneNotentwässerungsSollAbfluss(
 							fläche.Value,
 							spitzenabflussbeiwertId,

@@ -108,9 +108,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                 GetFreispiegelFließwegTableForMedium(Medium.Schmutzwasser),
                 GetFreispiegelFließwegTableForMedium(Medium.Mischwasser),
                 GetFreispiegelFließwegTableForMedium(Medium.Regenwasser),
-                GetFreispiegelFließwegTableForMedium(Medium.Regenmischwasser),
+                GetFreispiegelFließwegTableForMedium(Medium.Regenwasserschmutzwasser),
                 GetDruckentwässerungsFließwegTableForMedium(Medium.Grauwasser),
-                GetDruckentwässerungsFließwegTableForMedium(Medium.Fäkalwasser), 
+                GetDruckentwässerungsFließwegTableForMedium(Medium.Fäkalabwasser), 
                 GetRohreUndDämmungVoreinstellungenTabelle(), 
                 GetVerwendeteRohrreihenTabelle(), 
                 GetBerechnungsOptionenTabelle(),
@@ -174,7 +174,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 
                         if (verbraucher is DachEntwässerungsObjekt dachEntwässerungsObjekt)
                         {
-                            dachflächenbezeichnung = dachEntwässerungsObjekt.DachablaufMerkmale?.Dachflächenbezeichnung;
+                            dachflächenbezeichnung = dachEntwässerungsObjekt.DachablaufMerkmale?.Entwässerungsflächenbezeichnung;
                             zuEntwässerndeFläche = dachEntwässerungsObjekt.ZuEntwässerndeFläche;
                         }
                     }
@@ -208,7 +208,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 
             var erste = abwasserFließweg?.Teilstrecken.First();
             AbwasserTeilstreckenErgebnis abwasserTeilstreckenErgebnis = null;
-            if (erste != null && erste.Medium != Medium.Undefiniert) abwasserTeilstreckenErgebnis = erste.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Hydraulisch).GetAbwasserDaten();
+            if (erste != null && erste.Medium != Medium.Undefiniert) abwasserTeilstreckenErgebnis = erste.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Auslegung).GetAbwasserDaten();
 
             return new Record(new[] { tableTeilstrecken },
                 new Field("Image", typeof(Bitmap),

@@ -15,10 +15,10 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         private ProgressEvent _progressEvent;
 
         public WasteWaterReportModel(IAbwasserAuslegungsErgebnis abwasserAuslegungsErgebnis, ProgressManager progressManager, IEnumerable<Field> variables, IEnumerable<Table> tables, string layoutId, WasteWaterReportOptions options, int fließwegAnzahl, bool isMainReport = true)
-                : base(variables, tables, layoutId, options, isMainReport)
+                : base(variables, tables, layoutId, options, isMainReport: isMainReport)
         {
             ReportBezeichnung = "Abwasserberechnung";
-            IsCalculationResultValid = abwasserAuslegungsErgebnis.HasBeenComputedSuccessfully;
+            AddVariables(new[] { new Field("IsCalculationResultValid", typeof(bool), abwasserAuslegungsErgebnis.HasBeenComputedSuccessfully) });
             _progressManager = progressManager;
             _fließwegAnzahl = fließwegAnzahl;
         }

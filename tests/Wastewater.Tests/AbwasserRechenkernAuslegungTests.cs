@@ -145,7 +145,7 @@ namespace Wastewater.Tests
                 d.ExpertenOptionenAktiv, d.SymbolToProduktfolgeMappings, d.AusgeblendeteRohre, d.VerlegeArten);
         }
 
-        private static AbwasserRechenkern Kern(List<IMessage> veröffentlicht, out RohrOptions rohrOptions)
+        internal static AbwasserRechenkern Kern(List<IMessage> veröffentlicht, out RohrOptions rohrOptions)
         {
             var produktdaten = ProductData(out rohrOptions);
             // the host hands the kernel a super-tube detection that knows the pipe series
@@ -157,7 +157,7 @@ namespace Wastewater.Tests
             return kern;
         }
 
-        private static readonly AbwasserErfassungsOptionen Erfassung = new AbwasserErfassungsOptionen(Länge.FromMeter(0), new SymbolToPrefixMappingOptionen[0]);
+        internal static readonly AbwasserErfassungsOptionen Erfassung = new AbwasserErfassungsOptionen(Länge.FromMeter(0), new SymbolToPrefixMappingOptionen[0]);
 
         [Fact]
         public void Die_Auslegung_summiert_die_Anschlusswerte_zum_Kanal_und_bemisst_jede_Teilstrecke()

@@ -19,29 +19,23 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels
 
             switch (teilstrecke.Medium)
             {
-                case Talrovel.Common.Domaintypes.Hydraulik.Medium.Lüftung:
+                case Talrovel.Common.Domaintypes.Hydraulik.Medium.Luft:
                     resourcePath = "Images/Lüftung.png";
                     break;
                 case Talrovel.Common.Domaintypes.Hydraulik.Medium.Regenwasser:
                     resourcePath = "Images/RegenWasser.png";
                     break;
-                case Talrovel.Common.Domaintypes.Hydraulik.Medium.RegenwasserDruckrohr:
-                    resourcePath = "Images/RegenWasserDruckrohr.png";
-                    break;
                 case Talrovel.Common.Domaintypes.Hydraulik.Medium.Mischwasser:
                     resourcePath = "Images/MischWasser.png";
                     break;
-                case Talrovel.Common.Domaintypes.Hydraulik.Medium.Fettabscheider:
+                case Talrovel.Common.Domaintypes.Hydraulik.Medium.Fett:
                     resourcePath = "Images/FettLeitung.png";
                     break;
                 case Talrovel.Common.Domaintypes.Hydraulik.Medium.Vakuum:
                     resourcePath = "Images/Vakuum.png";
                     break;
-                case Talrovel.Common.Domaintypes.Hydraulik.Medium.Notentleerung:
+                case Talrovel.Common.Domaintypes.Hydraulik.Medium.NotEntwässerung:
                     resourcePath = "Images/NotEntleerung.png";
-                    break;
-                case Talrovel.Common.Domaintypes.Hydraulik.Medium.NotentleerungDruckrohr:
-                    resourcePath = "Images/NotEntleerungDruckrohr.png";
                     break;
                 default:
                     resourcePath = "Images/SchmutzWasser.png";

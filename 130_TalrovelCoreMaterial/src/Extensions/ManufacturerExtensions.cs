@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Media.Imaging;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Core.Material.Model;
@@ -21,6 +22,19 @@ namespace Talrovel.Core.Material.Extensions
             var logoFile = manufacturerRepository.TryGetLogoFilePath(new ManufacturerId(manufacturer.ManufacturerId), manufacturer.LogoFilename);
             if (logoFile == null) return null;
             return new BitmapImage(new Uri(logoFile));
+        }
+
+        /// <summary>
+        /// The logo file the manufacturer was read with; null when it names none or the file is missing.
+        /// </summary>
+        public static BitmapImage GetLogo(this Manufacturer manufacturer)
+        {
+            if (string.IsNullOrEmpty(manufacturer?.LogoFilename) || !File.Exists(manufacturer.LogoFilename))
+            {
+                return null;
+            }
+
+            return new BitmapImage(new Uri(Path.GetFullPath(manufacturer.LogoFilename)));
         }
     }
 }

@@ -143,7 +143,7 @@ namespace Talrovel.Ui.Wpf.Graphics
             return GetImageSourceFromBitmap(bitmap);
         }
 
-        public static Bitmap GetBitmapFromBitmapImage(BitmapImage bitmapImage)
+        public static Bitmap GetBitmapFromBitmapImage(this BitmapImage bitmapImage)
         {
             using (var outStream = new MemoryStream())
             {
@@ -273,7 +273,7 @@ namespace Talrovel.Ui.Wpf.Graphics
             return resizedImage;
         }
 
-        public static Bitmap ConvertToBitmap(BitmapImage bitmapImage)
+        public static Bitmap ConvertToBitmap(this BitmapImage bitmapImage)
         {
             using (var outStream = new MemoryStream())
             {

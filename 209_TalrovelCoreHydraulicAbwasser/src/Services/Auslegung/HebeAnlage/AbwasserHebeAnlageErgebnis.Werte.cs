@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Talrovel.Common.Domaintypes.Geometrie;
@@ -17,6 +18,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Model
         public Volumenstrom SchmutzwasserAnfall { get; set; }
         public Volumenstrom RegenwasserAnfall { get; set; }
         public Volumenstrom GesamtAbwasserAbfluss { get; set; }
+        public Volumenstrom FettabscheiderAbfluss { get; set; }
+        public double WurzelAusSummeAnschlusswerte => Math.Sqrt(SummeAnschlussWerte.InLtrProSek);
         public IEnumerable<AbwasserVerbraucherZeile> AbwasserVerbraucher { get; set; }
 
         public string DruckleitungMaterial { get; set; }

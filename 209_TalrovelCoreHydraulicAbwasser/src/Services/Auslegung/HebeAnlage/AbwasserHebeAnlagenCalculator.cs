@@ -303,6 +303,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
             ergebnis.SchmutzwasserAnfall = teilstreckenErgebnisDerEingehendenTeilstrecke.SchmutzwasserAbflussQww;
             ergebnis.RegenwasserAnfall = teilstreckenErgebnisDerEingehendenTeilstrecke.RegenwasserabflussQr;
             ergebnis.GesamtAbwasserAbfluss = teilstreckenErgebnisDerEingehendenTeilstrecke.GesamtAbwasserAbflussQtot;
+            ergebnis.FettabscheiderAbfluss = teilstreckenErgebnisDerEingehendenTeilstrecke.FettAbflussQs;
 
             var drucklVerteilung = materialRepository.TryGetArticle(druckLTs.First().Rohr.DatanormLink.ToArticleLink());
             ergebnis.DruckleitungMaterial = drucklVerteilung.ShortText1;

@@ -25,6 +25,9 @@ using Talrovel.Core.Material.Model;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
 using Talrovel.Material.Articles.Contract;
 using Talrovel.Material.Articles.Contract.Model;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenBauteile;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle;
 using Xunit;
 
 namespace Trinkwasser.Tests
@@ -127,6 +130,54 @@ namespace Trinkwasser.Tests
             // a part with no floor level stands under "-" and no room
             kfrVentil.OKS = null;
             Assert.Equal("-", new ProbenahmestellenReportModel(stelle.b, stelle.Medium, material.Object, hersteller.Object, Derivat.DE_N, räume.Object).OksMitRaumname);
+        }
+        [Fact]
+        public void The_draw_off_tables_give_each_section_its_design_flow_and_pressure_losses()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            var material = new Mock<IMaterialRepository>().Object;
+            var fließwegFactory = new TrinkwasserFließwegViewModelsFactory(new TrinkwasserTeilstreckenBauteilViewModelFactory(material), material);
+
+            var fließwege = fließwegFactory.ErzeugeFließwegeViewModels(ergebnis, new Mock<IRaumRepository>().Object).ToArray();
+
+            // the four draw-off paths and the circulation loop, as the flow-path table lists them
+            var entnahme = fließwege.OfType<EntnahmeFließwegErgebnisViewModel>().ToArray();
+            Assert.Equal(4, entnahme.Length);
+            Assert.Single(fließwege.OfType<ZirkulationsKreisErgebnisViewModel>());
+            var zeilen = new List<EntnahmeTeilstreckenErgebnisReportModel>();
+            foreach (var fließweg in entnahme)
+            {
+                fließweg.SetTeilstreckenErgebnisViewModels();
+                var eigene = fließweg.TeilstreckenViewModels.Cast<EntnahmeTeilstreckeErgebnisViewModel>().Select(vm => new EntnahmeTeilstreckenErgebnisReportModel(vm)).ToArray();
+                Assert.Equal(fließweg.Fließweg.Teilstrecken.Count(), eigene.Length);
+                // the path's friction loss is the sum of its rows
+                Assert.Equal(fließweg.SummeDruckverlustAusRohrreibung.Value.InHPa, eigene.Sum(z => z.DruckverlustAusRohrreibung.InHPa), 6);
+                zeilen.AddRange(eigene);
+            }
+
+            // the house connection carries the peak flow of the building (DIN 1988-300), in the pressure stage of its sections
+            Assert.Equal(0.7 * System.Math.Pow(0.52, 0.48) - 0.13, zeilen.Max(z => z.VolumenstromGesamt.Value.InLtrProSek), 6);
+            Assert.All(zeilen, z => Assert.Equal(((TrinkwasserTeilstrecke)z.Teilstrecke).DruckstufenId, z.DruckstufenId));
+            Assert.All(zeilen, z => Assert.True(z.DruckverlustAusRohrreibungUndEinzelwiderständen.InHPa >= z.DruckverlustAusRohrreibung.InHPa));
+        }
+        [Fact]
+        public void The_circulation_table_shows_the_loop_in_the_hot_water_circulation_with_the_risers_heat_loss()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            var material = new Mock<IMaterialRepository>().Object;
+            var fließwegFactory = new TrinkwasserFließwegViewModelsFactory(new TrinkwasserTeilstreckenBauteilViewModelFactory(material), material);
+            var kreis = Assert.Single(fließwegFactory.ErzeugeFließwegeViewModels(ergebnis, new Mock<IRaumRepository>().Object).OfType<ZirkulationsKreisErgebnisViewModel>());
+
+            kreis.SetTeilstreckenErgebnisViewModels();
+            var zeilen = kreis.TeilstreckenViewModels.Cast<ZirkulationsKreisTeilstreckeErgebnisViewModel>().ToArray();
+
+            // riser and return carry the circulation flow of the PWH circulation
+            Assert.All(zeilen, z => Assert.Equal(93.4, z.AuslegungsVolumenstrom.Value.InLtrProH, 1));
+            // the riser's sections hold the heat loss that sized the circulation, per metre as the table shows it
+            var vorlauf = zeilen.Where(z => z.Teilstrecke.Medium == Medium.PWH).ToArray();
+            Assert.NotEmpty(vorlauf);
+            Assert.All(vorlauf, z => Assert.True(z.WärmeverlustTeilstrecke.Value.InWatt > 0));
+            Assert.All(vorlauf, z => Assert.Equal(z.WärmeverlustTeilstrecke.Value.InWatt / z.LängeDerTeilstrecke.InMeter, z.SpezifischerWärmeverlust.Value.InWattProMeter, 6));
         }
     }
 }

@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Extensions;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Trinkwasser.Extensions;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle;

@@ -8,7 +8,6 @@ using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
-using Talrovel.Core.Hydraulic.Fluid.Assembler;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle

@@ -123,15 +123,15 @@ public abstract class EntnahmeFließwegViewModel : TrinkwasserFließwegViewModel
 		{
 			if (_mediumImage != null) return _mediumImage;
 
-			// Only TW and Zirkulation get an image; for other media the field stays null and the
+			// Only PWH and PWC get an image; for other media the field stays null and the
 			// resource lookup is retried on every read, although the property is declared
 			// non-nullable.
 			switch (Fließweg.Medium)
 			{
-				case Medium.TW:
+				case Medium.PWH:
 					_mediumImage = ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWH");
 					break;
-				case Medium.Zirkulation:
+				case Medium.PWC:
 					_mediumImage = ImageHelper.CreateBitmapFromEmbeddedResource(this, "PWC");
 					break;
 			}
@@ -313,9 +313,9 @@ public abstract class EntnahmeFließwegViewModel : TrinkwasserFließwegViewModel
 			if (FließwegAlsIPwcPwhEntnahmeFließweg == null) return null;
 
 			// The value is recomputed on every read and written to the field, so the field acts as
-			// a store, not as a cache; a Zirkulation path shows the PWC volume to flush, every
+			// a store, not as a cache; a PWC path shows the PWC volume to flush, every
 			// other medium shows NichtZirkulierendesVolumen.
-			_nichtZirkulierendesPwcPwhVolumen = Fließweg.Medium == Medium.Zirkulation
+			_nichtZirkulierendesPwcPwhVolumen = Fließweg.Medium == Medium.PWC
 				? FließwegAlsIPwcPwhEntnahmeFließweg.ZuSpülendesPwcVolumen
 				: NichtZirkulierendesVolumen;
 
@@ -464,9 +464,9 @@ public abstract class EntnahmeFließwegViewModel : TrinkwasserFließwegViewModel
 	public string ToolTipNichtZirkulierendesVolumen => Resources.EntnahmeFließwegViewModel_ToolTipNichtZirkulierendesVolumen;
 
 	/// <summary>
-	/// Every medium other than TW, not only circulation, gets the PWC wording.
+	/// Every medium other than PWH, not only PWC, gets the PWC wording.
 	/// </summary>
-	public string ToolTipAusstoßzeit => Medium == Medium.TW
+	public string ToolTipAusstoßzeit => Medium == Medium.PWH
 		? Resources.EntnahmeFließwegViewModel_ToolTipAusstoßzeit
 		: Resources.EntnahmeFließwegViewModel_ToolTipAusstoßzeit_PWC;
 
@@ -505,7 +505,7 @@ public abstract class EntnahmeFließwegViewModel : TrinkwasserFließwegViewModel
 	/// the path.
 	/// </summary>
 	public bool IstPwcPwhFließwegMitEchtemVerbraucher => _istPwcPwhFließwegMitEchtemVerbraucher ??=
-		((Fließweg.Medium == Medium.TW || Fließweg.Medium == Medium.Zirkulation) &&
+		((Fließweg.Medium == Medium.PWH || Fließweg.Medium == Medium.PWC) &&
 		 Fließweg.TryGetDruckRegulierungsVerbraucher() == null);
 
 	protected IPwcPwhEntnahmeFließweg? FließwegAlsIPwcPwhEntnahmeFließweg => Fließweg as IPwcPwhEntnahmeFließweg;
@@ -525,7 +525,7 @@ public abstract class EntnahmeFließwegViewModel : TrinkwasserFließwegViewModel
 				return string.Empty;
 			}
 
-			if (anforderungsstufeNachVdi6003 == AnforderungsstufeNachVdi6003.VDI6003_K1)
+			if (anforderungsstufeNachVdi6003 == AnforderungsstufeNachVdi6003.Null)
 			{
 				return "0";
 			}

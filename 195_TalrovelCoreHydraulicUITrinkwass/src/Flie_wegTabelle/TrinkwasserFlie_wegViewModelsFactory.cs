@@ -144,48 +144,48 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle
 
         private TrinkwasserTeilstreckeErgebnisViewModel? TryErzeugeViewModel(FluidTeilstrecke teilstrecke, Medium medium)
         {
-            // With a non-drinking-water reference medium, plain drinking-water sections are
+            // With a reference medium other than PWH, PWH sections are
             // excluded; sections of media not listed below still pass.
-            if (medium != Medium.Trinkwasser && teilstrecke.Medium == Medium.Trinkwasser)
+            if (medium != Medium.PWH && teilstrecke.Medium == Medium.PWH)
             {
                 return null;
             }
 
-            if (medium == Medium.Trinkwasser && teilstrecke.Medium != Medium.Trinkwasser)
+            if (medium == Medium.PWH && teilstrecke.Medium != Medium.PWH)
             {
                 return null;
             }
 
-            if (medium == Medium.TrinkwasserZirkulation && teilstrecke.Medium != Medium.TrinkwasserZirkulation)
+            if (medium == Medium.PWH_C && teilstrecke.Medium != Medium.PWH_C)
             {
                 return null;
             }
 
-            if (medium == Medium.TrinkwasserUltraLow && teilstrecke.Medium != Medium.TrinkwasserUltraLow)
+            if (medium == Medium.PWC && teilstrecke.Medium != Medium.PWC)
             {
                 return null;
             }
 
-            if (medium == Medium.TrinkwasserZirkulationUltraLow && teilstrecke.Medium != Medium.TrinkwasserZirkulationUltraLow)
+            if (medium == Medium.KaltwasserZirkulation && teilstrecke.Medium != Medium.KaltwasserZirkulation)
             {
                 return null;
             }
 
             TrinkwasserTeilstreckeErgebnisViewModel viewModel;
-            // Plain drinking-water sections show the draw-off operating case, circulation sections
-            // the circulation case; both use the circulation-circuit row type.
-            if (teilstrecke.Medium == Medium.Trinkwasser)
+            // PWH sections show the draw-off operating case, PWH_C sections
+            // the hot-water circulation case; both use the circulation-circuit row type.
+            if (teilstrecke.Medium == Medium.PWH)
             {
                 viewModel = new ZirkulationsKreisTeilstreckeErgebnisViewModel(
                     teilstrecke, 
                     teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Entnahme),
                     _teilstreckenBauteilViewModelFactory);
             }
-            else if (teilstrecke.Medium == Medium.TrinkwasserZirkulation)
+            else if (teilstrecke.Medium == Medium.PWH_C)
             {
                 viewModel = new ZirkulationsKreisTeilstreckeErgebnisViewModel(
                     teilstrecke, 
-                    teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Zirkulation),
+                    teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation),
                     _teilstreckenBauteilViewModelFactory);
             }
             else

@@ -38,9 +38,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle
 
 		public void SetTeilstreckenErgebnisViewModels()
 		{
-			// Circulation water is evaluated in full circulation mode; any other return medium
-			// falls back to the filling case, and each section's data is read for that case.
-			var zirkulationsBetriebsFall = ZirkulationsKreis.RücklaufFließweg.Medium is Medium.Zirkulationswasser ? BetriebsFall.ZirkulationsVollbetrieb : BetriebsFall.Füllung;
+			// A PWH_C return is evaluated in the hot-water circulation; any other return medium
+			// in the cold-water circulation, and each section's data is read for that case.
+			var zirkulationsBetriebsFall = ZirkulationsKreis.RücklaufFließweg.Medium is Medium.PWH_C ? BetriebsFall.PwhZirkulation : BetriebsFall.PwcZirkulation;
 			// Cast to the fluid interface to reach its Teilstrecken; ToArray takes a single
 			// snapshot before the view models are built.
 			var teilstreckenArray = ((IFluidZirkulationsKreis)ZirkulationsKreis).Teilstrecken.ToArray();

@@ -7,7 +7,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken.Ergebnisse.Leitung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenBauteile;
@@ -96,9 +95,9 @@ public class ZirkulationsKreisTeilstreckeErgebnisViewModel : TrinkwasserTeilstre
         => TryGetWärmeVerlust()?.WärmeverlustAbzweig;
 
     /// <summary>
-    /// Only circulating sections carry this result. Warm water and circulation water read the
-    /// result from the warm-water operating case, and every other medium reads it from the
-    /// cold-water case.
+    /// Only circulating sections carry this result. PWH and PWH_C read the
+    /// result from the hot-water circulation case, and every other medium reads it from the
+    /// cold-water circulation case.
     /// </summary>
     private IWärmeVerlustFürZirkulationsAuslegungNachDin? TryGetWärmeVerlust()
     {
@@ -107,10 +106,10 @@ public class ZirkulationsKreisTeilstreckeErgebnisViewModel : TrinkwasserTeilstre
             return null;
         }
 
-        BetriebsFall betriebsFall = (Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Warmwasser ||
-                                     Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Zirkulationswasser)
-            ? BetriebsFall.Warmwasser
-            : BetriebsFall.Wasser;
+        BetriebsFall betriebsFall = (Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH ||
+                                     Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH_C)
+            ? BetriebsFall.PwhZirkulation
+            : BetriebsFall.PwcZirkulation;
 
         if (Teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall)
                 .TryGetErgebnis<IWärmeVerlustFürZirkulationsAuslegungNachDin>(out var wärmeVerlust))
@@ -143,10 +142,10 @@ public class ZirkulationsKreisTeilstreckeErgebnisViewModel : TrinkwasserTeilstre
             return null;
         }
 
-        BetriebsFall betriebsFall = (Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Warmwasser ||
-                                     Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Zirkulationswasser)
-            ? BetriebsFall.Warmwasser
-            : BetriebsFall.Wasser;
+        BetriebsFall betriebsFall = (Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH ||
+                                     Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH_C)
+            ? BetriebsFall.PwhZirkulation
+            : BetriebsFall.PwcZirkulation;
 
         if (Teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall)
                 .TryGetErgebnis<IWärmeVerlustEffektiv>(out IWärmeVerlustEffektiv? wärmeVerlust))

@@ -31,8 +31,8 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle
             BetriebsFall betriebsFall,
             TeilstreckenTabellenDependencies dependencies)
         {
-            if (betriebsFall != BetriebsFall.ZirkulationsFall &&
-                betriebsFall != BetriebsFall.StartLeitung)
+            if (betriebsFall != BetriebsFall.PwhZirkulation &&
+                betriebsFall != BetriebsFall.PwcZirkulation)
             {
                 // Null means "not mine", so the caller can try another factory for this operating
                 // case.

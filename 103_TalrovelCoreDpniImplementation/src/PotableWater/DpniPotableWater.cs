@@ -4,22 +4,18 @@ using System.IO;
 using System.Linq;
 using Talrovel.Common;
 using Talrovel.Common.DomainTypes.Globalization;
-using Talrovel.Common.F11;
-using Talrovel.Common.F11.Ergebnisse;
 using Talrovel.Common.Installation;
-using Talrovel.Common.Material;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Common.Services;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Common.Utils;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Properties;
 using Talrovel.Core.Dpni.Implementation.Shared;
+using Talrovel.Core.Dpni.Ui.Implementation.PotableWater;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Lorrivan;
 using Talrovel.Core.Hydraulic.Model;
-using Talrovel.Core.Hydraulic.OptionConverter.Trinkwasser;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Hydraulic.ResultConverter;
 using Talrovel.Core.Hydraulic.Services;
@@ -47,7 +43,6 @@ using Talrovel.Core.Produktfolgen.Contracts;
 using Talrovel.Core.Products;
 using Talrovel.Core.Products.Filter;
 using Talrovel.Core.Simulation.Contracts.Model;
-using Talrovel.Lorrivan.Simulation.Contract.Simulation.Event;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
 using Talrovel.Lorrivan.Simulation.Persistence;
 using Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies;
@@ -77,7 +72,9 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
         /// <param name="applicationDirectory">Anwendungsordner.</param>
         public DpniPotableWater(DpniProductData dpniProductData, string programDataPath, LicenseMode licenseMode,
             string applicationDirectory)
-            : base(TrinkwasserGewerk.Gewerk, new TrinkwasserBauteilMapper(), dpniProductData, programDataPath,
+            // 139's TrinkwasserBauteilMapper is left out with 187's BauteilMapper; the mapper serves only the UPW
+            // converter, which is left out too.
+            : base(TrinkwasserGewerk.Gewerk, null, dpniProductData, programDataPath,
                 applicationDirectory, licenseMode)
         {
             // The normative flow-rate file is expected in the program data folder under a fixed
@@ -300,22 +297,13 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
         {
             TrinkwasserOptionen? loadedOptions = null;
 
-            // Options in the current format are tried first. If that file is missing, the same
-            // name with an .xml extension is read in the older format.
             if (File.Exists(optionsFilename))
             {
                 loadedOptions = TrinkwasserXmlOptionsPersistor.Instance.Load(optionsFilename);
             }
-            else
-            {
-                optionsFilename = Path.ChangeExtension(optionsFilename, ".xml");
-                if (File.Exists(optionsFilename))
-                {
-                    loadedOptions = OldTrinkwasserOptionsLoader.LoadOldOptions(optionsFilename);
-                }
-            }
+            // The older .xml format is not read: 162's OldTrinkwasserOptionsLoader is of another version and out.
 
-            // If neither file exists, loadedOptions is still null. SetOptions then returns early
+            // If the file does not exist, loadedOptions is still null. SetOptions then returns early
             // and the current options stay in place.
             SetOptions(loadedOptions);
         }
@@ -354,6 +342,11 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
             Simulation.SaveParameter(filename);
         }
 
+        void ISimulation.Simulate()
+        {
+            Simulation.RunSimulations();
+        }
+
         public override void SetOptions(TrinkwasserOptionen? options)
         {
             // A null value is ignored, so the current options and the strategies built from them
@@ -374,29 +367,7 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
 
         public override void ValidateProducts(bool removeInvalidOptions)
         {
-            var validator = new ProduktVerfügbarkeitValidierungsService(MessageCollection, ProductData, ComponentRepository.DefaultInstance,
-                GetRohrfolgeProvider(), GetMaterialConfiguration().Derivat);
-
-            // Pipe sections are validated only when a section model with at least one section
-            // exists. The option mappings below are always validated.
-            if (TeilstreckenModell?.AlleTeilstrecken?.Any() == true)
-            {
-                validator.Validate(TeilstreckenModell.AlleTeilstrecken);
-            }
-
-            SymbolToProduktfolgeMappingOptionen[] ungültigeMappings = validator.Validate(GetOptions(), TrinkwasserOptions.TeilstreckenTypSpezifischeOptionen,
-                new AktiveRohrUndProduktfolgenRepository(TrinkwasserOptions.SymbolToProduktfolgeMappings));
-            // Invalid mappings are only reported unless removeInvalidOptions is set. When it is
-            // set, options without them are stored through SetOptions, which also rebuilds the
-            // dependent repository and strategies.
-            if (removeInvalidOptions && ungültigeMappings.Any())
-            {
-                var bestehendeOptionen = GetOptions();
-                var gültigeMappings = bestehendeOptionen.SymbolToProduktfolgeMappings
-                    .Where(m => !ungültigeMappings.Contains(m));
-                var optionenOhneUngültigeMappings = bestehendeOptionen.WithSymbolToProduktfolgeMappings(gültigeMappings);
-                SetOptions(optionenOhneUngültigeMappings);
-            }
+            // The product availability validator (ProduktVerfügbarkeitValidierungsService) stands in no part.
         }
 
         internal dcs GetSimulationModel()
@@ -453,21 +424,9 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
 
         protected override Talrovel.Api.Hydraulic.Common.CalculationResult? CreateCalculationResult(string userData = null)
         {
-            // A full result is built only for a potable-water design result in the Calculated
-            // state or later. Otherwise, a message-only result is returned if the state is at
-            // least CalculatingFailed and messages exist.
-            if (AuslegungsErgebnis is ITrinkwasserAuslegungsErgebnis trinkwasserAuslegungsErgebnis && ProjectState >= ProjectState.Calculated)
-            {
-                var produktFolgen = TrinkwasserOptionenToOptionenViewModelConverter.Convert(TrinkwasserOptions);
-                ISimulationResult? simulationResult = TryGetSimulationResult(LorrivanSimulation);
-
-                return ResultConverter.CreatePotableWaterCalculationResult(trinkwasserAuslegungsErgebnis, ProductData, 
-                    DpniProductData.ProductData.TechnischeDatenRepository, DpniProductData.MaterialRepository, 
-                    Messages, TrinkwasserOptions, produktFolgen, NormVolumenstromRepository, Simulation.GetModel(), simulationResult,
-                    GefiltertesPickerDataRepository.Invoke(), userData);
-            }
-
-            if (Messages.Any() && ProjectState >= ProjectState.CalculatingFailed)
+            // 151's ResultConverter.CreatePotableWaterCalculationResult is not in its build (another version of 181's
+            // API): a calculation's messages are handed on as the result, as far as it got.
+            if (Messages.Any() && ProjectState >= ProjectState.Evaluated)
             {
                 return ResultConverter.Convert(Messages);
             }
@@ -506,9 +465,9 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
 
         protected override IUpwPipeworkConverter CreatePipeWorkConverter()
         {
-            return new UpwPipeworkConverter<TeilstreckenMerkmale>(DpniProductData.BauteilRepository,
-                new BauteilFactory(DpniProductData.BauteilRepository), Mapper, new DataBlockTypeMapping(),
-                TrinkwasserGewerk.Gewerk, MessageCollection, DpniProductData.ProductDataPath);
+            // The shared UpwPipeworkConverter is another version (media and data blocks of another release) and is
+            // left out: a drawing's network is reported as not convertible.
+            throw new NotSupportedException("UpwPipeworkConverter is not in the build.");
         }
 
         protected override void CreateProductData()

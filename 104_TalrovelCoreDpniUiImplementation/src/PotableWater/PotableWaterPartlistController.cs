@@ -8,7 +8,6 @@ using Talrovel.Core.Products;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Implementation.Shared;
-using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using JetBrains.Annotations;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater

@@ -96,11 +96,11 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation
                 case SimulationMessageType.Warning:
                     return MessageLevel.Warning;
 
-                case SimulationMessageType.Info:
-                    return MessageLevel.Info;
+                case SimulationMessageType.Hint:
+                    return MessageLevel.Information;
 
-                case SimulationMessageType.Debug:
-                    return MessageLevel.Debug;
+                case SimulationMessageType.Success:
+                    return MessageLevel.Success;
 
                 default:
                     // Any new SimulationMessageType must be added here, or every message update

@@ -36,10 +36,10 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
         public event EventHandler<LorrivanStrategyNetworkContainer[]> LorrivanSimulationStart;
 
         /// <summary>
-        /// Null until the project reaches CalculationCompleted; callers that build containers need
+        /// Null until the project is Calculated; callers that build containers need
         /// a finished calculation.
         /// </summary>
-        public Map HydraulicMap => _dpni.ProjectState >= ProjectState.CalculationCompleted
+        public Map HydraulicMap => _dpni.ProjectState >= ProjectState.Calculated
             ? _dpni.GetHydraulicMap()
             : null;
 

@@ -19,17 +19,16 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
     public static class LorrivanSimulationMessages
     {
         /// <summary>
-        /// Levels are shifted down: simulation-exception messages become Info and info messages
-        /// become Debug; an unknown level throws.
+        /// Each level keeps its name; an unknown level throws.
         /// </summary>
         private static Talrovel.Messages.Contracts.MessageLevel Convert(Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.MessageLevel messageLevel)
         {
             switch (messageLevel)
             {
-                case Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.MessageLevel.SimulationException:
-                    return Talrovel.Messages.Contracts.MessageLevel.Info;
                 case Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.MessageLevel.Info:
-                    return Talrovel.Messages.Contracts.MessageLevel.Debug;
+                    return Talrovel.Messages.Contracts.MessageLevel.Information;
+                case Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.MessageLevel.Success:
+                    return Talrovel.Messages.Contracts.MessageLevel.Success;
                 case Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.MessageLevel.Warning:
                     return Talrovel.Messages.Contracts.MessageLevel.Warning;
                 case Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.MessageLevel.Error:
@@ -58,7 +57,7 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
                             // leaves it empty.
                             switch (message.QuickfixType)
                             {
-                                case MessageQuickfixType.ResetFlowCalculationNodes:
+                                case MessageQuickfixType.ShowSectionIds:
                                     if (message.SectionIds != null)
                                     {
                                         foreach (var x in message.SectionIds)
@@ -77,7 +76,7 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
                                     }
                                     break;
 
-                                case MessageQuickfixType.ResetFlowCalculationValue:
+                                case MessageQuickfixType.ShowComponentIds:
                                     if (message.ComponentIds != null)
                                     {
                                         foreach (var x in message.ComponentIds)

@@ -208,7 +208,7 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
                         // Messages are attached per flushing step, and the result's message list
                         // is global messages first, then step messages in step order.
                         var messageResult = strategyMessageGenerator.GetMessageResult(simResult, flTable.Parameter.FlushCirculationPipes);
-                        var allMessages = new List<Message>();
+                        var allMessages = new List<Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.Messages.Message>();
                         foreach (IFlushingStepResult flushingStepResult in simResult.FlushingResults)
                         {
                             var messages = messageResult.TryGetMessages(flushingStepResult);

@@ -17,8 +17,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
     /// </summary>
     [Serializable]
     [ProduktWirdFürDimensionierungGebraucht]
-    public abstract class EinzelVerbraucherMitEinemAnschluss : BauteilMitEinemAnschluss , IEinzelVerbraucher , IBauteilMitFixemProdukt
+    public abstract class EinzelVerbraucherMitEinemAnschluss : BauteilMitEinemAnschluss , IEinzelVerbraucher , IBauteilMitFixemProdukt, IBauteilMitDatanormLink
     {
+        // The fitting is set and read through its Datanorm link like every component with a product.
+        public Talrovel.Common.Domaintypes.DatanormLink DatanormLink { get => AusgelegterArtikel; set => AusgelegterArtikel = value; }
+
         VerbraucherMerkmale IVerbraucher.Merkmale => Merkmale;
 
         #region RuntimeMerkmale

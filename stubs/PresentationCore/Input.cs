@@ -11,4 +11,12 @@ namespace System.Windows.Input
             RequerySuggested?.Invoke(null, EventArgs.Empty);
         }
     }
+
+    /// <summary>
+    /// No keyboard here: no modifier key is ever held (the document archive, 112, asks after a load error).
+    /// </summary>
+    public static class Keyboard
+    {
+        public static ModifierKeys Modifiers => ModifierKeys.None;
+    }
 }

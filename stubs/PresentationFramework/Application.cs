@@ -13,6 +13,9 @@ namespace System.Windows
         public static Application Current { get; private set; }
 
         public Dispatcher Dispatcher { get; } = Dispatcher.CurrentDispatcher;
+
+        // No window is shown: the document archive (112) then opens with a silent progress display.
+        public Window MainWindow { get; set; }
     }
 
     public enum MessageBoxResult
@@ -42,7 +45,8 @@ namespace System.Windows
     }
 
     /// <summary>
-    /// Writes the message to the error output instead of showing it; the answer is always OK.
+    /// Writes the message to the error output instead of showing it; the answer is OK, or the default button
+    /// where one is named.
     /// </summary>
     public static class MessageBox
     {
@@ -55,6 +59,12 @@ namespace System.Windows
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
         {
             return Show(messageBoxText, caption);
+        }
+
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon, MessageBoxResult defaultResult)
+        {
+            Show(messageBoxText, caption);
+            return defaultResult;
         }
 
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)

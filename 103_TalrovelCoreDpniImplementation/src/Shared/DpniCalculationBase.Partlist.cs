@@ -19,6 +19,15 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             return CreatePartlistController()?.CreateStückliste(Gewerk.Id);
         }
 
+        /// <summary>
+        ///     Die Stückliste, die mit dem Dokument gespeichert wird (die Projektstückliste liest sie aus dem Archiv und
+        ///     wendet ihre Regeln selbst an): die des berechneten Gewerks.
+        /// </summary>
+        public Stückliste GetFertigeStückliste()
+        {
+            return GetRohStückliste();
+        }
+
         /// <summary>Der Stücklisten-Controller des Gewerks; ein Gewerk ohne Stückliste hat keinen.</summary>
         protected virtual PartlistController CreatePartlistController()
         {

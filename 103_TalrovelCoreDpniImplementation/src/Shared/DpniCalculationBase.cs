@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Talrovel.Api.ComponentParameter;
 using Talrovel.Api.Hydraulic.Common;
 using Talrovel.Api.Upw;
@@ -382,6 +383,44 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         public void SaveOptions(string filename)
         {
             OnSaveOptions(filename);
+        }
+
+        /// <summary>
+        ///     Speichert die Bauteildaten (die Eingaben der Berechnung je Bauteil-Handle) als XML.
+        /// </summary>
+        public void SaveCalculationInputs(string filename)
+        {
+            new XElement("CalculationInputs",
+                    _componentData.Select(entry => new XElement("Component", new XAttribute("Id", entry.Key), Convert.ToBase64String(entry.Value))))
+                .Save(filename);
+        }
+
+        /// <summary>
+        ///     Lädt die gespeicherten Bauteildaten; ohne Datei bleiben die Daten des Netzwerks.
+        /// </summary>
+        public void LoadCalculationInputs(string filename)
+        {
+            if (!File.Exists(filename))
+            {
+                return;
+            }
+
+            _componentData.Clear();
+            foreach (var component in XElement.Load(filename).Elements("Component"))
+            {
+                _componentData[(string)component.Attribute("Id")] = Convert.FromBase64String(component.Value);
+            }
+        }
+
+        /// <summary>
+        ///     Speichert die eigene Materialkonfiguration des Gewerks; ohne eine gilt beim Laden die Vorgabe.
+        /// </summary>
+        public void SaveMaterialConfiguration(string filename)
+        {
+            if (_materialConfiguration != null)
+            {
+                MaterialConfigurationPersistence.SaveMaterialConfiguration(filename, _materialConfiguration);
+            }
         }
 
         /// <summary>

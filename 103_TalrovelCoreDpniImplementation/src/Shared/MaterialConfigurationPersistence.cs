@@ -20,5 +20,13 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
 			string[] array = str.Split(separator);
 			return new MaterialConfiguration(new Derivat(array[0]), array[1]);
 		}
+
+		/// <summary>
+		/// Writes the one line that LoadMaterialConfiguration reads: "derivat;manufacturer".
+		/// </summary>
+		public static void SaveMaterialConfiguration(string fileName, MaterialConfiguration materialConfiguration)
+		{
+			File.WriteAllText(fileName, materialConfiguration.Derivat.Id + ";" + materialConfiguration.OptionsId);
+		}
 	}
 }

@@ -25,6 +25,7 @@ using Talrovel.Core.Partslist.Generator;
 using Talrovel.Common.Partslist.Persistence;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.ProjectDataStore;
+using Talrovel.Studio.Engine.DocumentModel.Exceptions;
 
 namespace Talrovel.Core.Calculation.Document.Persistence
 {

@@ -6,5 +6,8 @@ namespace Talrovel.Studio.Engine.DocumentModel.Exceptions
     {
         public AbortDocumentOpenException()
             : base("Dokument-Öffnen wird abgebrochen") { }
+
+        public AbortDocumentOpenException(Exception innerException)
+            : base("Dokument-Öffnen wird abgebrochen", innerException) { }
     }
 }

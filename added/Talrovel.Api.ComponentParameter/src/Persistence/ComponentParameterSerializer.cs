@@ -1,5 +1,5 @@
 /*
- * Turns a ParameterList into XML text and back, with the serializable public types of this
+ * Turns a ParameterList into XML text or a file and back, with the serializable public types of this
  * assembly, in the way CalculationResultSerializer does for calculation results.
  */
 using System;
@@ -23,6 +23,18 @@ namespace Talrovel.Api.ComponentParameter.Persistence
         public string SaveToXml(ParameterList parameterList)
         {
             return _objectSerializer.SerializeObjectToXmlDocument(parameterList).OuterXml;
+        }
+
+        public void Save(ParameterList parameterList, string filename)
+        {
+            _objectSerializer.SerializeObjectToXmlDocument(parameterList).Save(filename);
+        }
+
+        public ParameterList Load(string filename)
+        {
+            var xmlDocument = new XmlDocument { XmlResolver = null };
+            xmlDocument.Load(filename);
+            return _objectSerializer.DeserializeXmlDocumentObject<ParameterList>(xmlDocument);
         }
 
         public ParameterList LoadFromXml(string xml)

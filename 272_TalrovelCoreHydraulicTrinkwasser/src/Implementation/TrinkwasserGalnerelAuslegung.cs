@@ -12,11 +12,11 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Products;
 using Talrovel.Core.Products.Exceptions;
 using Talrovel.Core.Produktfolgen.Contracts;
-using Talrovel.GALNEREL.AuslegungsWizard.Contracts;
-using Talrovel.GALNEREL.AuslegungsWizard.Implementation;
+using Talrovel.KTS.AuslegungsWizard.Contracts;
+using Talrovel.KTS.AuslegungsWizard.Implementation;
 using Talrovel.Messages.Services;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
-using CalculationEventHandler = Talrovel.GALNEREL.AuslegungsWizard.Implementation.CalculationEventHandler;
+using CalculationEventHandler = Talrovel.KTS.AuslegungsWizard.Implementation.CalculationEventHandler;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL.Implementation
 {
@@ -61,7 +61,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL.Implementation
             }
 
             var galnerelAuslegung =
-                new GalnerelAuslegungsWizard(_productData, _materialRepository, _programDataPath);
+                new KtsAuslegungsWizard(_productData, _materialRepository, _programDataPath);
             galnerelAuslegung.CalculationEvent += Service_CalculationEvent;
 
             var result = galnerelAuslegung.Execute(input);
@@ -85,7 +85,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL.Implementation
             CalculationEvent?.Invoke(sender, new TrinkwasserGalnerelCalculationEventArgs(e.CalculationFinished));
         }
 
-        private GalnerelAuslegungsInput? TrygetGalnerelAuslegungsInput(
+        private KtsAuslegungsInput? TrygetGalnerelAuslegungsInput(
             IEnumerable<Teilstrecke> teilstrecken,
             string thermoBoxId,
             TemperaturDifferenz maximaleSpreizungAusOptionen,
@@ -161,7 +161,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL.Implementation
                 return null;
             }
 
-            var input = new GalnerelAuslegungsInput
+            var input = new KtsAuslegungsInput
             {
                 /***** aus Berechnungsstand ableiten *****/
                 SpitzenVolumenstrom = spitzenVolumenstom.Value,

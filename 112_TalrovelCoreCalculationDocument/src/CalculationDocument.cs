@@ -14,8 +14,6 @@ using Talrovel.Common;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Common.Utilities.Extensions;
-using Talrovel.Common.Utilities.Notification;
 using Talrovel.Core.Calculation.Contracts;
 using Talrovel.Core.Calculation.Contracts.EventArgs;
 using Talrovel.Core.Calculation.Document.ExtensionMethods;
@@ -40,7 +38,7 @@ using Talrovel.Core.Dpni.Implementation.WasteWater;
 
 namespace Talrovel.Core.Calculation.Document
 {
-    public class CalculationDocument : ICalculationDocument, IDisposable
+    public class CalculationDocument : Contracts.ICalculationDocument, IDisposable
     {
 		private readonly Persistence.Archive _archive;
 		private readonly Action<AnalyticalResult> _createAnalyseLegend;
@@ -178,6 +176,28 @@ namespace Talrovel.Core.Calculation.Document
 			}
 		}
 
+		public event EventHandler ManufacturerChanged;
+
+		public bool IsManufacturerSelected => DocumentData.ManufacturerId != null;
+
+		public bool CanSelectManufacturer => File.Exists(Path.Combine(_programDataPath, "HerstellerAuswahl.herstellerfilter_x"));
+
+		/// <summary>
+		/// Lets the user choose the document's manufacturer from the product data's manufacturer filter.
+		/// </summary>
+		public bool SelectManufacturer(bool showWarning = true)
+		{
+			string manufacturerId = DocumentData.ManufacturerId;
+			if (!Talrovel.Core.Manufacturer.Ui.Dialogs.HerstellerAuswahlEditor.Execute(_programDataPath, _programDataPath, ref manufacturerId))
+			{
+				return false;
+			}
+			DocumentData.ManufacturerId = manufacturerId;
+			ManufacturerChanged?.Invoke(this, EventArgs.Empty);
+			InvokeDocumentModified();
+			return true;
+		}
+
 		public string DocumentFileName
 		{
 			get;
@@ -253,7 +273,7 @@ namespace Talrovel.Core.Calculation.Document
 
 		public IProjektDeckblattManager ProjektDeckblattManager { get; set; }
 
-		public IUiSettings UiSettings
+		public Contracts.Persistence.IUiSettings UiSettings
 		{
 			get
 			{
@@ -312,7 +332,7 @@ namespace Talrovel.Core.Calculation.Document
 
 			result.Dpni.ProjectStateChanged += AnyProjectStateChanged;
 
-			result.Dpni.InitDefaultMaterialConfiguration += OnInitDefaultMaterialConfiguration;
+			((DpniCalculationBase)result.Dpni).InitDefaultMaterialConfiguration += OnInitDefaultMaterialConfiguration;
 
 			((DpniUiBase)result.DpniUi).PrintFileExported += DpniUi_PrintFileExported;
 
@@ -701,20 +721,20 @@ namespace Talrovel.Core.Calculation.Document
 		}
 
 		/// <summary>
-		/// When validation of all trades is on and a trade reaches DataComplete, cross-trade checks
+		/// When validation of all trades is on and a trade reaches Evaluated, cross-trade checks
 		/// are written into that trade's messages. The sender must be a DpniCalculationBase.
 		/// </summary>
 		private void AnyProjectStateChanged(object sender, ProjectStateChangedEventArgs args)
 		{
-			if (args.NewState == ProjectState.DataComplete && ValidateAllTrades)
+			if (args.NewState == ProjectState.Evaluated && ValidateAllTrades)
 			{
 				DpniCalculationBase dpni = (DpniCalculationBase)sender;
 				TradesValidator.Validate(from td in _tradeDatas
 										 select td.Value.Dpni, dpni.Messages as MessageCollection);
 			}
-			// Room-book messages are cleared only on the transition into DataComplete or higher,
+			// Room-book messages are cleared only on the transition into Evaluated or higher,
 			// not on every state change at or above it.
-			if (args.NewState >= ProjectState.DataComplete && args.OldState < ProjectState.DataComplete)
+			if (args.NewState >= ProjectState.Evaluated && args.OldState < ProjectState.Evaluated)
 			{
 				IDpni dpni = sender as IDpni;
 				if (dpni != null)
@@ -871,7 +891,7 @@ namespace Talrovel.Core.Calculation.Document
 			// A trade missing from the license map is treated as enabled.
 			if (_licenseModes.ContainsKey(trade) == false)
 			{
-				return LicenseMode.Enabled;
+				return LicenseMode.Free;
 			}
 
 			return _licenseModes[trade];
@@ -937,13 +957,13 @@ namespace Talrovel.Core.Calculation.Document
 			{
 				try
 				{
-					position = await Common.Services.GeoInfo.GeoInfoService.Singleton.TryGetNearestGeoPositionFromPlzAsync(Common.Services.GeoInfo.CountryCode.De, projektDeckblatt.Liegenschaft.Postleitzahl, 3000);
+					position = await Common.Services.GeoInfo.GeoInfoService.Singleton.TryGetNearestGeoPositionFromPlzAsync(Common.Services.GeoInfo.CountryCode.DE, projektDeckblatt.Liegenschaft.Postleitzahl, 3000);
 				}
 				catch (Exception e)
 				{
 					// A failed search shows a warning and continues with a null position, so the
 					// returned info can carry no position.
-					new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox().Show(string.Format(Properties.Resources.GetRegenspenden_GeoPositionNichtErmittelbar, projektDeckblatt.Liegenschaft.Postleitzahl) + e.Message, Properties.Resources.Archive_Load_Fehler, TalrovelMessageBoxButton.Ok, TalrovelMessageBoxImage.Warning);
+					new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox().Show(string.Format(Properties.Resources.GetRegenspenden_GeoPositionNichtErmittelbar, projektDeckblatt.Liegenschaft.Postleitzahl) + e.Message, Properties.Resources.Archive_Load_Fehler, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning);
 				}
 			}
 

@@ -4,6 +4,7 @@
  * Without such a licence every module is locked.
  */
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Dpni.Implementation.Shared;
@@ -29,6 +30,12 @@ namespace CalHydra
         public Installations Installations { get; }
 
         public InstallationInfo InstallationInfo { get; }
+
+        /// <summary>The material configurations of the installation: its derivat with each of its manufacturers.</summary>
+        public IEnumerable<MaterialConfiguration> AvailableMaterialConfigurations =>
+            InstallationInfo?.GetDerivat() == null
+                ? Enumerable.Empty<MaterialConfiguration>()
+                : InstallationInfo.Modules.Hersteller.Select(h => new MaterialConfiguration(InstallationInfo.GetDerivat(), h.Name));
 
         /// <summary>A valid licence of this version was found.</summary>
         public bool IsLicensed => _license != null;

@@ -971,8 +971,10 @@ namespace CalHydra
             // derivative, per-trade licence modes, material configurations and progress callback.
             AssortmentId assortmentId = ApplicationAssortment.Instance.AssortmentId;
             var connector = CalculationConnector.GetInstance(
+                assortmentId,
                 _calHydraLicense.InstallationInfo.GetDerivat(),
                 GetLicenseInformation(),
+                _calHydraLicense.AvailableMaterialConfigurations,
                 _signalProgressFunc);
 
             // Assigning the document rewires its events and rebuilds the planes; it must come
@@ -1356,8 +1358,10 @@ namespace CalHydra
             AssortmentId assortmentId = ApplicationAssortment.Instance.AssortmentId;
 
             var connector = CalculationConnector.GetInstance(
+                assortmentId,
                 _calHydraLicense.InstallationInfo.GetDerivat(),
                 GetLicenseInformation(),
+                _calHydraLicense.AvailableMaterialConfigurations,
                 _signalProgressFunc);
 
             CalculationDocument = connector.NewCalculationDocument(

@@ -1,10 +1,9 @@
 /*
- * The user-interface state a calculation document keeps with its file (the selected trade is
- * declared on the implementation in the document part, as the trade type lives in the Dpni contracts).
+ * The user-interface state a calculation document keeps with its file: the selected trade of 140's settings.
  */
 namespace Talrovel.Core.Calculation.Contracts.Persistence
 {
-    public interface IUiSettings
+    public interface IUiSettings : Dpni.Contracts.Persistence.IUiSettings
     {
     }
 }

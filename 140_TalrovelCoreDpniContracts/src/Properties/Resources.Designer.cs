@@ -192,6 +192,15 @@ namespace Talrovel.Core.Dpni.Contracts.Properties {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Entnahmestellen ähnelt.
+        /// </summary>
+        public static string DpniPotableWaterCtrls_Entnahmestellen {
+            get {
+                return ResourceManager.GetString("DpniPotableWaterCtrls_Entnahmestellen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Druckverlauf ähnelt.
         /// </summary>
         public static string DpniPotableWaterCtrls_Druckverlauf {
@@ -314,6 +323,15 @@ namespace Talrovel.Core.Dpni.Contracts.Properties {
         public static string DpniPotableWaterCtrls_Trinkwasserhygiene {
             get {
                 return ResourceManager.GetString("DpniPotableWaterCtrls_Trinkwasserhygiene", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Wasserwechsel ähnelt.
+        /// </summary>
+        public static string DpniPotableWaterCtrls_Wasserwechsel {
+            get {
+                return ResourceManager.GetString("DpniPotableWaterCtrls_Wasserwechsel", resourceCulture);
             }
         }
         

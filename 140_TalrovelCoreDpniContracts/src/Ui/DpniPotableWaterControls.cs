@@ -69,5 +69,21 @@ namespace Talrovel.Core.Dpni.Contracts.Ui
             Resources.DpniPotableWaterCtrls_Spülprotokoll);
         public static ControlId SimulationDashboard { get; } = new("SimulationDashboard",
             Resources.DpniPotableWaterCtrls_Dashboard);
+
+        /// <summary>
+        /// The views of the Lorrivan network simulation.
+        /// </summary>
+        public static ControlId LorrivanSimulationSectionTableControl { get; } = new("LorrivanSimulationSectionTableControl",
+            Resources.DpniPotableWaterCtrls_Teilstrecken);
+        public static ControlId LorrivanCirculationSystemControl { get; } = new("LorrivanCirculationSystemControl",
+            Resources.DpniPotableWaterCtrls_Rohrnetzsimulation);
+        public static ControlId LorrivanWaterChangeSequencesControl { get; } = new("LorrivanWaterChangeSequencesControl",
+            Resources.DpniPotableWaterCtrls_Wasserwechsel);
+        public static ControlId LorrivanWaterExtractionEndpointDetailsControl { get; } = new("LorrivanWaterExtractionEndpointDetailsControl",
+            Resources.DpniPotableWaterCtrls_Entnahmestellen);
+        public static ControlId LorrivanTemperatureCurveControl { get; } = new("LorrivanTemperatureCurveControl",
+            Resources.DpniPotableWaterCtrls_Temperaturverlauf);
+        public static ControlId LorrivanSimulationDashboard { get; } = new("LorrivanSimulationDashboard",
+            Resources.DpniPotableWaterCtrls_Dashboard);
     }
 }

@@ -336,5 +336,26 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.Properties
         public static string WärmeTauscherEditorViewModel_GroupName_Primärseite => ResourceManager.GetString("WärmeTauscherEditorViewModel_GroupName_Primärseite", Culture);
 
         public static string WärmeTauscherEditorViewModel_GroupName_Sekundärseite => ResourceManager.GetString("WärmeTauscherEditorViewModel_GroupName_Sekundärseite", Culture);
+            public static string Kennlinie_Differenzdruck_in => ResourceManager.GetString("Kennlinie_Differenzdruck_in", Culture);
+
+        public static string Kennlinie_Druckverlust_in => ResourceManager.GetString("Kennlinie_Druckverlust_in", Culture);
+
+        public static string Kennlinie_Einstellwert => ResourceManager.GetString("Kennlinie_Einstellwert", Culture);
+
+        public static string Kennlinie_MAG_Druck_in => ResourceManager.GetString("Kennlinie_MAG_Druck_in", Culture);
+
+        public static string Kennlinie_MAG_Drücke_im_System => ResourceManager.GetString("Kennlinie_MAG_Drücke_im_System", Culture);
+
+        public static string Kennlinie_MAG_Drücke_in => ResourceManager.GetString("Kennlinie_MAG_Drücke_in", Culture);
+
+        public static string Kennlinie_Sicherheitsventil_Einstellwert_Ansprechdruck => ResourceManager.GetString("Kennlinie_Sicherheitsventil_Einstellwert_Ansprechdruck", Culture);
+
+        public static string Kennlinie_Sicherheitsventil_Kesselleistung => ResourceManager.GetString("Kennlinie_Sicherheitsventil_Kesselleistung", Culture);
+
+        public static string Kennlinie_Volumenstrom_in => ResourceManager.GetString("Kennlinie_Volumenstrom_in", Culture);
+
+        public static string Kennlinie_kV_Wert_In => ResourceManager.GetString("Kennlinie_kV_Wert_In", Culture);
+
+        public static string Kennlinie_kein_Produkt => ResourceManager.GetString("Kennlinie_kein_Produkt", Culture);
     }
 }

@@ -115,7 +115,10 @@ namespace Talrovel.Material.TechnicalData.HeizungsArmaturen
     [EnumDescription("HeatingValveAssemblyType_Sicherheitsventil", typeof(TechnicalDataResourceLoader))]
     Sicherheitsventil = 19,
     HeizkörperRücklaufventil,
-    Regelkugelhahn
+    Regelkugelhahn,
+    // Dynamic and static continuous valves (the kind that has a control deviation), read by 066's characteristic curves.
+    Dynamisch,
+    Statisch_Stetig
 
   }
 }

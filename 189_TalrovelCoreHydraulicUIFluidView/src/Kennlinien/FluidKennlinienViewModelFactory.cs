@@ -30,7 +30,7 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Kennlinien
     {
         protected FluidKennlinienViewModelFactory(
             IMaterialRepository materialRepository,
-            INormVolumenstromRepository normVolumenstromRepository)
+            INormVolumenstromRepository normVolumenstromRepository = null)
             : base(materialRepository, normVolumenstromRepository)
         {
         }
@@ -48,10 +48,9 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Kennlinien
             {
                 // For these operating cases the nominal-width-dependent curve is drawn with
                 // parallel resistances as variable.
-                var kennlinieMitParallelenWiderständenVariabelDarstellen = betriebsFall == BetriebsFall.MaximalVolumenstrom
-                                                        || betriebsFall == BetriebsFall.NormVolumenstromHeizung
-                                                        || betriebsFall == BetriebsFall.NormVolumenstromTrinkwasser
-                                                        || betriebsFall == BetriebsFall.NormVolumenstromTrinkwasserInkl1KesselInBetrieb;
+                var kennlinieMitParallelenWiderständenVariabelDarstellen = betriebsFall == BetriebsFall.Auslegung
+                                                        || betriebsFall == BetriebsFall.Heizung
+                                                        || betriebsFall == BetriebsFall.Entnahme;
 
                 FluidTeilstreckenErgebnis fluidDurchlaufEinzelergebnis = null;
                 if (teilstrecke != null)
@@ -237,11 +236,11 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Kennlinien
                 if (produkt is IArmatur armatur)
                 {
                     return (volumenstrom) =>
-                               widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(armatur.Nennweite));
+                               widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(armatur.Nennweite), Fließrichtung.Auslegungsrichtung);
                 }
 
                 // Without a fitting nominal width a 10 mm diameter is assumed.
-                return (volumenstrom) => widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(10));
+                return (volumenstrom) => widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(10), Fließrichtung.Auslegungsrichtung);
             }
 
             // Ring-line fittings are excluded here, matching the curve selection, so they fall
@@ -263,8 +262,8 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Kennlinien
         {
             // Heating and maximum-flow cases use the primary heating loss; every other case uses
             // the cold-in/hot-out loss.
-            return betriebsFall == BetriebsFall.NormVolumenstromHeizung
-                   || betriebsFall == BetriebsFall.MaximalVolumenstrom
+            return betriebsFall == BetriebsFall.Heizung
+                   || betriebsFall == BetriebsFall.Auslegung
                        ? thermoStation.DruckverlustHeizungPrimaer
                        : thermoStation.DruckverlustPwcEingangPwhAusgang;
         }

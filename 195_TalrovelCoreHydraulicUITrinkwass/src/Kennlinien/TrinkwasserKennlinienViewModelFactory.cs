@@ -51,18 +51,18 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Kennlinien
             PwcStrömungsteilerAnalyseResultGetter pwcStrömungsteilerAnalyseResultGetter,
             bool showDashboardButton)
         {
-            // The two design cases DimensionierungLegionelle and DimensionierungPwh label the flow
+            // The two circulation cases PwhZirkulation and PwcZirkulation label the flow
             // axis in l/h, and every other operating case uses l/s. Keep this condition in step
             // with the unit string below.
             string anzeigeVolumenstromInMlPerh =
-                betriebsFall == Teilstrecken.BetriebsFall.DimensionierungLegionelle || betriebsFall == Teilstrecken.BetriebsFall.DimensionierungPwh ? 
+                betriebsFall == Teilstrecken.BetriebsFall.PwhZirkulation || betriebsFall == Teilstrecken.BetriebsFall.PwcZirkulation ? 
                     $"{Resources.Kennlinie_Volumenstrom_in}{VolumenstromLhGlobalizer.Global.Unit}" : 
                     $"{Resources.Kennlinie_Volumenstrom_in}{VolumenstromLsGlobalizer.Global.Unit}";
 
             // Uses the same condition as the axis label, so the tooltip unit always matches the
             // axis unit.
             string anzeigeEinheitVolumenstromInMlPerh =
-                betriebsFall == Teilstrecken.BetriebsFall.DimensionierungLegionelle || betriebsFall == Teilstrecken.BetriebsFall.DimensionierungPwh ? 
+                betriebsFall == Teilstrecken.BetriebsFall.PwhZirkulation || betriebsFall == Teilstrecken.BetriebsFall.PwcZirkulation ? 
                     VolumenstromLhGlobalizer.Global.Unit : 
                     VolumenstromLsGlobalizer.Global.Unit;
 
@@ -224,7 +224,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Kennlinien
                             // Flushing can leave the section without an outlet temperature. In
                             // that case the method returns a "not available for flushing" view
                             // straight away and skips the zero-loss check below.
-                            if (!austrittstemperatur.HasValue && betriebsFall == Teilstrecken.BetriebsFall.DimensionierungSpülung)
+                            if (!austrittstemperatur.HasValue && betriebsFall == Teilstrecken.BetriebsFall.Spülung)
                             {
                                 return new KennlinieNichtVerfügbarViewModel(
                                     base.MaterialRepository,

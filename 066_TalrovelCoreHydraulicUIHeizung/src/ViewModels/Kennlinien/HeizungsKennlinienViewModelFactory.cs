@@ -167,7 +167,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                     ventilEinstellung = einstellbaresHeizungsVentil.TryGetVentilEinstellung();
                     // This requires the section to carry a heating flow for the operating case
                     // whenever the valve has an actual kv. A null flow throws here.
-                    volumenstromDesAktuellenBetriebsfalls = new Volumenstrom(volumenstrom.Value);
+                    volumenstromDesAktuellenBetriebsfalls = volumenstrom.Value;
                     KvWert? aktuellerKvIstWert = einstellbaresHeizungsVentil.KvIstWert;
                     vorhandenerKvIstWert = aktuellerKvIstWert;
 

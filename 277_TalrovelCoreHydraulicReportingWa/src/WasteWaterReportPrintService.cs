@@ -61,14 +61,14 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         private readonly IRaumRepository _raumRepository;
         private readonly IRohrfolgeErmittler _rohrfolgeErmittler;
         private readonly Derivat _derivat;
-        private readonly IManufacturerRepository _manufacturerRepository;
+        private readonly Talrovel.Material.Articles.Contract.Repositories.IManufacturerRepository _manufacturerRepository;
         private readonly IMaterialRepository _materialRepository;
 
         public WasteWaterReportPrintService(AbwasserOptionen abwasserOptions,
                                             IPrintServiceUI printServiceUi,
                                             IEnumerable<IMessage> messages,
                                             IMaterialRepository materialRepository,
-                                            IManufacturerRepository manufacturerRepository,
+                                            Talrovel.Material.Articles.Contract.Repositories.IManufacturerRepository manufacturerRepository,
                                             IProductData productData,
                                             IDocumentDataRepository objectRepository,
                                             Func<IRohrfolgeProvider> rohrfolgeProviderFactory,
@@ -145,7 +145,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                                                            EditApplicationDataHandler editApplicationData,
                                                            RegenspendenPositionsInfoGetter regenspendenPositionsInfoGetter,
                                                            RegenwasserOptionen regenwasserOptions,
-                                                           IReadOnlyEntwässserungsflächenCollection readableEntwässerungsflächenRepository,
+                                                           IReadableDachflächenRepository readableEntwässerungsflächenRepository,
                                                            GetProjectData getProjectData,
                                                            IGefiltertesPickerDataRepository pickerDataRepository)
         {
@@ -218,7 +218,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                                              GetProjectData getProjectData,
                                              RegenspendenPositionsInfo regenspendenPositionsInfo,
                                              RegenwasserOptionen regenwasserOptions,
-                                             IReadOnlyEntwässserungsflächenCollection readableEntwässerungsflächenRepository,
+                                             IReadableDachflächenRepository readableEntwässerungsflächenRepository,
                                              IGefiltertesPickerDataRepository pickerDataRepository)
         {
             Progress?.Invoke(this, new ProgressEvent(Resources.WasteWaterReportPrintService_Abwasserreport_generieren));
@@ -250,20 +250,20 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         /// <summary>
         ///     Erstellt das WasteWaterReportDataModel.
         /// </summary>
-        public WasteWaterReportDataModel CreateWasteWaterReportDataModel(
+        public WasteWaterReportModel CreateWasteWaterReportDataModel(
             IAuslegungsErgebnis auslegungsErgebnis,
             ProgressManager progressManager,
             RegenspendenPositionsInfo regenspendenPositionsInfo,
             RegenwasserOptionen regenwasserOptions,
-            IReadOnlyEntwässserungsflächenCollection readableEntwässerungsflächenRepository,
+            IReadableDachflächenRepository readableEntwässerungsflächenRepository,
             IRohrfolgeErmittler rohrfolgeErmittler,
             IGefiltertesPickerDataRepository pickerDataRepository)
         {
             var reportGenerator = new WasteWaterReportGenerator(
-                                                                _abwasserOptions,
                                                                 _messages,
                                                                 auslegungsErgebnis,
                                                                 _objectRepository,
+                                                                _abwasserOptions.DimensioningOptions.AbwasserTeilstreckenOptionen,
                                                                 _rohrfolgeProviderFactory,
                                                                 _aktiveRohrfolgenRepository,
                                                                 _productData,
@@ -273,17 +273,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                                                                 _messageGroupProvider,
                                                                 _cadImageHighlightService,
                                                                 _manufacturerRepository,
-                                                                regenspendenPositionsInfo,
+                                                                () => regenspendenPositionsInfo?.PostleitZahl,
                                                                 regenwasserOptions,
-                                                                readableEntwässerungsflächenRepository,
-                                                                _raumRepository,
-                                                                rohrfolgeErmittler,
-                                                                _printServiceUi.TryGetEnvironmentValue("Dokument.Name", out var documentName) ? documentName
-                                                                    : string.Empty,
-                                                                pickerDataRepository,
-                                                                _derivat);
+                                                                readableEntwässerungsflächenRepository);
 
-            var wasteWaterReportDataModel = reportGenerator.CreateReportDataModel(_printServiceUi);
+            var wasteWaterReportDataModel = reportGenerator.CreateReportDataModel();
             wasteWaterReportDataModel.DefaultReportFileName = Resources.WasteWaterReportPrintService_Entwässerungsberechnung;
 
             return wasteWaterReportDataModel;

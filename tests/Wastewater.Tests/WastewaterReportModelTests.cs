@@ -147,5 +147,29 @@ namespace Wastewater.Tests
             Assert.Equal("01067", zeile["Postleitzahl"]);
             Assert.Equal("Dresden", zeile["Ort"]);
         }
+
+        [Fact]
+        public void Der_Druckdienst_waehlt_fuer_den_Bericht_die_unguenstigsten_Fliesswege_der_ausgelegten_Entwaesserung_vor()
+        {
+            var kern = AbwasserRechenkernAuslegungTests.Kern(new List<IMessage>(), out var rohrOptions);
+            var modell = kern.BerechneTeilstreckenModell(AbwasserRechenkernAuslegungTests.Netz(), AbwasserRechenkernAuslegungTests.Erfassung, null);
+            var ergebnis = (IAbwasserAuslegungsErgebnis)kern.BerechneAuslegungsErgebnis(modell, AbwasserRechenkernAuslegungTests.Optionen(), rohrOptions);
+
+            // the options editor that the print service hands the preview (CreatePrintService itself maps it to its WPF
+            // control, and the report model draws each section's kind of pipe with Dispatcher.Invoke: Mono has neither)
+            var editor = (WasteWaterReportOptionsEditorViewModel)typeof(WasteWaterReportPrintService)
+                .GetMethod("CreateOptionsViewModel", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { _directory, _directory, _directory, new Mock<IUserDataRepository>().Object, ergebnis, null, null, null });
+            editor.Model = WasteWaterReportOptions.CreateDefault();
+
+            // one flow path preselected: the worst of the one drainage system (the kernel lists it first), the foul water from
+            // the sewer through four sections, not the stack's vent
+            var vorgewählt = ergebnis.Fließwege.Single(f => f.LaufendeNummer.ToString() == editor.FließwegFilter);
+            Assert.Equal(ergebnis.Abwassersysteme.Single().Fließwege.First().LaufendeNummer, vorgewählt.LaufendeNummer);
+            Assert.Equal(Talrovel.Common.Domaintypes.Hydraulik.Medium.Schmutzwasser, vorgewählt.Medium);
+            Assert.Equal(4, vorgewählt.Teilstrecken.Count());
+            editor.SelectAlleFließwegeCommand.Execute(null);
+            Assert.Equal("", editor.WasteWaterReportOptions.FließwegFilter);
+        }
     }
 }

@@ -2,6 +2,8 @@
 // routed and selection event arguments that the room-book views handle.
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
@@ -55,12 +57,13 @@ namespace Telerik.Windows.Controls
     {
         public SelectionChangeEventArgs(IList removedItems, IList addedItems)
         {
-            RemovedItems = removedItems;
-            AddedItems = addedItems;
+            RemovedItems = new List<object>(removedItems?.Cast<object>() ?? Enumerable.Empty<object>());
+            AddedItems = new List<object>(addedItems?.Cast<object>() ?? Enumerable.Empty<object>());
         }
 
-        public IList AddedItems { get; }
+        // Telerik's lists are generic (IList<object>)
+        public List<object> AddedItems { get; }
 
-        public IList RemovedItems { get; }
+        public List<object> RemovedItems { get; }
     }
 }

@@ -22,5 +22,26 @@ namespace Talrovel.Common.Utilities.Services
       var ranges = filter.Replace(" ", "").Split(',').Select(section => new NumericRange(section)).ToArray();
       return numbers.Where(number => ranges.Any(range => range.Pass(number))).ToArray();
     }
+
+    /// <summary>
+    /// Writes numbers as such a filter: runs of consecutive numbers as ranges ("1-3,7").
+    /// </summary>
+    public string ConvertIntegerCollectionToString(IEnumerable<int> numbers)
+    {
+      var sections = new List<string>();
+      var sorted = numbers.Distinct().OrderBy(n => n).ToArray();
+      for (var i = 0; i < sorted.Length; i++)
+      {
+        var start = sorted[i];
+        while (i + 1 < sorted.Length && sorted[i + 1] == sorted[i] + 1)
+        {
+          i++;
+        }
+
+        sections.Add(start == sorted[i] ? start.ToString() : start + "-" + sorted[i]);
+      }
+
+      return string.Join(",", sections);
+    }
   }
 }

@@ -10,6 +10,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
+using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Implementation.Shared;
@@ -26,6 +27,8 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.Products;
+using Talrovel.Material.Articles.Contract;
+using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using Talrovel.Material.TechnicalData;
@@ -162,6 +165,28 @@ namespace Dpni.Tests
             Assert.Equal(15, hausanschluss.Rohr.Nennweite);
             // one circulation loop
             Assert.Single(Assert.Single(ergebnis.ZirkulationsAnlagen).ZirkulationsKreise);
+        }
+
+        /// <summary>The result the interface hands on (151's converter): the designed sections, flow paths and components.</summary>
+        [Fact]
+        public async Task CalculationResult_HoldsTheDesignedSections()
+        {
+            var gewerk = Gewerk(LicenseMode.Free);
+            gewerk.GefiltertesPickerDataRepository = () => new Mock<IGefiltertesPickerDataRepository> { DefaultValue = DefaultValue.Mock }.Object;
+            // the material repository knows each designed article under its own link
+            Mock.Get(gewerk.DpniProductData.MaterialRepository).Setup(m => m.TryGetArticle(It.IsAny<ArticleLink>())).Returns((ArticleLink link) => Mock.Of<IArticle>(a => a.ArticleLink == link));
+            await Erfasse(gewerk);
+            await gewerk.CalculateAsync();
+
+            var result = gewerk.GetCalculationResult();
+
+            var ergebnis = (ITrinkwasserAuslegungsErgebnis)gewerk.AuslegungsErgebnis;
+            Assert.Equal(ergebnis.Teilstrecken.Count(), result.Sections.Length);
+            Assert.Equal(ergebnis.Bauteile.Count(), result.Components.Length);
+            Assert.NotEmpty(result.Flowpaths);
+            // the house connection goes out with its DN 15
+            var hausanschluss = ergebnis.Teilstrecken.Single(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.HausanschlussLeitung);
+            Assert.Equal(15, result.Sections.Single(s => s.Id.Value == hausanschluss.Merkmale.TeilstreckenId).Nennweite);
         }
 
         [Fact]

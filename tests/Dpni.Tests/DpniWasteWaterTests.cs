@@ -11,6 +11,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
+using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Implementation.WasteWater;
@@ -136,6 +137,24 @@ namespace Dpni.Tests
             Assert.Equal(2.5, daten.SummeAnschlusswerte.InLtrProSek, 6);
             Assert.Equal(2.0, daten.SchmutzwasserAbflussQww.InLtrProSek, 6);
             Assert.Equal(100, sammel.Rohr.Nennweite);
+        }
+
+        /// <summary>The result the interface hands on (151's converter): the designed sections, flow paths and components.</summary>
+        [Fact]
+        public async Task CalculationResult_HoldsTheDesignedSections()
+        {
+            var gewerk = Gewerk(LicenseMode.Free);
+            gewerk.GefiltertesPickerDataRepository = () => new Mock<IGefiltertesPickerDataRepository> { DefaultValue = DefaultValue.Mock }.Object;
+            await gewerk.CalculateAsync();
+
+            var result = gewerk.GetCalculationResult();
+
+            Assert.Equal(gewerk.AuslegungsErgebnis.AlleTeilstrecken.Count(), result.Sections.Length);
+            Assert.Equal(gewerk.AuslegungsErgebnis.Bauteile.Count(), result.Components.Length);
+            Assert.NotEmpty(result.Flowpaths);
+            // the collecting pipe goes out with its DN 100
+            var sammel = gewerk.AuslegungsErgebnis.AlleTeilstrecken.Single(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung);
+            Assert.Equal(100, result.Sections.Single(s => s.Id.Value == sammel.Merkmale.TeilstreckenId).Nennweite);
         }
 
         [Fact]

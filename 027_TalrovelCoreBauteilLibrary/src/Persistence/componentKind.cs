@@ -505,5 +505,7 @@ namespace Talrovel.Core.BauteilLibrary.Persistence
         heatingInjectionValve,
         heatingTransitionalInjectionPipe,
         ÜbergabestationFrischundHeizung,
+        // A pipe assembly, whose data blocks hold only its sections (187's BauteilUndTeilstreckenMerkmaleSerializer).
+        Rohrbaugruppe,
     }
 }

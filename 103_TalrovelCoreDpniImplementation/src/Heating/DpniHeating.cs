@@ -6,6 +6,7 @@ using Talrovel.Core.Dpni.Implementation.Properties;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Kernel;
 using Talrovel.Core.Hydraulic.Heizung.Model;
@@ -13,8 +14,10 @@ using Talrovel.Core.Hydraulic.Heizung.Optionen;
 using Talrovel.Core.Hydraulic.Heizung.Rohrfolgen;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.ResultConverter;
+using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Shared.Events;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.Products;
 using Talrovel.Core.Products.Filter;
@@ -40,9 +43,7 @@ namespace Talrovel.Core.Dpni.Implementation.Heating
         /// <param name="applicationDirectory">Anwendungsordner.</param>
         public DpniHeating(DpniProductData dpniProductData, string programDataPath, LicenseMode licenseMode,
             string applicationDirectory)
-            // 241's HeizungBauteilMapper is left out with 187's BauteilMapper; the mapper serves only the UPW
-            // converter, which is left out too.
-            : base(HeizungsGewerk.Gewerk, null, dpniProductData, programDataPath, applicationDirectory, licenseMode)
+            : base(HeizungsGewerk.Gewerk, new HeizungBauteilMapper(), dpniProductData, programDataPath, applicationDirectory, licenseMode)
         {
         }
 
@@ -170,9 +171,11 @@ namespace Talrovel.Core.Dpni.Implementation.Heating
 
         protected override IUpwPipeworkConverter CreatePipeWorkConverter()
         {
-            // The shared UpwPipeworkConverter is another version (media and data blocks of another release) and is
-            // left out: a drawing's network is reported as not convertible.
-            throw new NotSupportedException("UpwPipeworkConverter is not in the build.");
+            // 187's DataBlockTypeMapping is left out (component kinds of another version); it serves only the writing of
+            // data blocks, the converter reads them.
+            return new UpwPipeworkConverter<TeilstreckenMerkmale>(DpniProductData.BauteilRepository,
+                new BauteilFactory(DpniProductData.BauteilRepository), Mapper, null,
+                HeizungsGewerk.Gewerk, MessageCollection, DpniProductData.ProductDataPath);
         }
 
         protected override void CreateProductData()

@@ -72,9 +72,7 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
         /// <param name="applicationDirectory">Anwendungsordner.</param>
         public DpniPotableWater(DpniProductData dpniProductData, string programDataPath, LicenseMode licenseMode,
             string applicationDirectory)
-            // 139's TrinkwasserBauteilMapper is left out with 187's BauteilMapper; the mapper serves only the UPW
-            // converter, which is left out too.
-            : base(TrinkwasserGewerk.Gewerk, null, dpniProductData, programDataPath,
+            : base(TrinkwasserGewerk.Gewerk, new TrinkwasserBauteilMapper(), dpniProductData, programDataPath,
                 applicationDirectory, licenseMode)
         {
             // The normative flow-rate file is expected in the program data folder under a fixed
@@ -424,8 +422,15 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
 
         protected override Talrovel.Api.Hydraulic.Common.CalculationResult? CreateCalculationResult(string userData = null)
         {
-            // 151's ResultConverter.CreatePotableWaterCalculationResult is not in its build (another version of 181's
-            // API): a calculation's messages are handed on as the result, as far as it got.
+            if (AuslegungsErgebnis is ITrinkwasserAuslegungsErgebnis trinkwasserAuslegungsErgebnis && ProjectState >= ProjectState.Calculated)
+            {
+                return ResultConverter.CreatePotableWaterCalculationResult(trinkwasserAuslegungsErgebnis, ProductData,
+                    DpniProductData.ProductData.TechnischeDatenRepository, DpniProductData.MaterialRepository, Messages, TrinkwasserOptions,
+                    AktiveProduktfolgenRepository, NormVolumenstromRepository, Simulation.SimulationCore.IsSimulated ? Simulation.GetModel() : null,
+                    TryGetSimulationResult(LorrivanSimulation), GefiltertesPickerDataRepository.Invoke(), userData);
+            }
+
+            // Without a design result, the messages of a failed capture or calculation are the result.
             if (Messages.Any() && ProjectState >= ProjectState.Evaluated)
             {
                 return ResultConverter.Convert(Messages);
@@ -465,9 +470,11 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
 
         protected override IUpwPipeworkConverter CreatePipeWorkConverter()
         {
-            // The shared UpwPipeworkConverter is another version (media and data blocks of another release) and is
-            // left out: a drawing's network is reported as not convertible.
-            throw new NotSupportedException("UpwPipeworkConverter is not in the build.");
+            // 187's DataBlockTypeMapping is left out (component kinds of another version); it serves only the writing of
+            // data blocks, the converter reads them.
+            return new UpwPipeworkConverter<TeilstreckenMerkmale>(DpniProductData.BauteilRepository,
+                new BauteilFactory(DpniProductData.BauteilRepository), Mapper, null,
+                TrinkwasserGewerk.Gewerk, MessageCollection, DpniProductData.ProductDataPath);
         }
 
         protected override void CreateProductData()

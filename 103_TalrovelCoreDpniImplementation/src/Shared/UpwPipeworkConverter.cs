@@ -114,12 +114,12 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         /// </summary>
         public static bool? IstGrundleitungsMedium(UpwMedium medium)
         {
-            if (medium == UpwMedium.HW_G || medium == UpwMedium.WW_G || medium == UpwMedium.WW)
+            if (medium == UpwMedium.SW_G || medium == UpwMedium.RW_G)
             {
                 return true;
             }
 
-            if (medium == UpwMedium.Unknown)
+            if (medium == UpwMedium.None)
             {
                 return null;
             }
@@ -374,16 +374,16 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
                 var position = new System.Windows.Media.Media3D.Point3D(conn.Position.X, conn.Position.Y, conn.Position.Z);
                 // Each call joins the two media at this point only if nodes exist there. Pairs
                 // that are absent are skipped.
-                network.TryConnectMediaNodesAtPosition(position, Medium.TRW, Medium.TWK);
-                network.TryConnectMediaNodesAtPosition(position, Medium.TRW, Medium.TWW);
-                network.TryConnectMediaNodesAtPosition(position, Medium.MRW, Medium.MR_G);
-                network.TryConnectMediaNodesAtPosition(position, Medium.WHL, Medium.HL_G);
-                network.TryConnectMediaNodesAtPosition(position, Medium.TWZ, Medium.TWK);
-                network.TryConnectMediaNodesAtPosition(position, Medium.TWZ, Medium.MRW);
-                network.TryConnectMediaNodesAtPosition(position, Medium.SW, Medium.RW);
-                network.TryConnectMediaNodesAtPosition(position, Medium.SW_G, Medium.RW_G);
-                network.TryConnectMediaNodesAtPosition(position, Medium.SW, Medium.SA);
-                network.TryConnectMediaNodesAtPosition(position, Medium.SA, Medium.RW);
+                network.TryConnectMediaNodesAtPosition(position, Medium.NPW, Medium.PWC);
+                network.TryConnectMediaNodesAtPosition(position, Medium.NPW, Medium.PWH);
+                network.TryConnectMediaNodesAtPosition(position, Medium.Spüllauf, Medium.PWC);
+                network.TryConnectMediaNodesAtPosition(position, Medium.Löschwasser, Medium.PWC);
+                network.TryConnectMediaNodesAtPosition(position, Medium.KaltwasserZirkulation, Medium.PWC);
+                network.TryConnectMediaNodesAtPosition(position, Medium.PWH_C, Medium.PWH);
+                network.TryConnectMediaNodesAtPosition(position, Medium.Schmutzwasser, Medium.Regenwasser);
+                network.TryConnectMediaNodesAtPosition(position, Medium.Schmutzwasser, Medium.Luft);
+                network.TryConnectMediaNodesAtPosition(position, Medium.Schmutzwasser, Medium.Mischwasser);
+                network.TryConnectMediaNodesAtPosition(position, Medium.Mischwasser, Medium.Regenwasser);
             }
         }
 
@@ -446,7 +446,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             {
                 // For such symbols, connections without a medium take the medium of the drawing
                 // object.
-                foreach (var anschluss in ungefiltertAnschlüsse.Where(a => a.Medium == Medium.Unknown))
+                foreach (var anschluss in ungefiltertAnschlüsse.Where(a => a.Medium == Medium.Unspecified))
                 {
                     anschluss.Medium = this.GetMedium(component.Medium);
                 }
@@ -460,7 +460,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
                 var anschluss = ungefiltertAnschlüsse[i];
                 // A connection still without a medium falls back to the medium of the drawing
                 // object.
-                var end = anschluss.Medium != Medium.Unknown ? anschluss.Medium : GetMedium(component.Medium);
+                var end = anschluss.Medium != Medium.Unspecified ? anschluss.Medium : GetMedium(component.Medium);
                 pointsWithMedium.Add(new PointWithMedium(connection.Position.X, connection.Position.Y, connection.Position.Z, end));
                 i++;
             }
@@ -628,62 +628,60 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         }
 
         /// <summary>
-        /// Media not listed here map to Unknown. The connection loop in ErfasseBauteil uses Unknown
+        /// Media not listed here map to Unspecified. The connection loop in ErfasseBauteil uses Unspecified
         /// as "take the object medium".
         /// </summary>
         private Medium GetMedium(UpwMedium upwMedium)
         {
+            // UPW's media (254) onto this version's media (164), as the trades' kernels name them; ground pipes
+            // (SW_G, RW_G) have their pipe's medium and are marked by IstGrundleitungsMedium.
             switch (upwMedium)
             {
-                case UpwMedium.CW:
-                    return Medium.SW;
-
+                case UpwMedium.PWC:
+                    return Medium.PWC;
+                case UpwMedium.PWH:
+                    return Medium.PWH;
+                case UpwMedium.PWH_C:
+                    return Medium.PWH_C;
+                case UpwMedium.PWC_C:
+                    return Medium.KaltwasserZirkulation;
+                case UpwMedium.PWC_AB:
+                    return Medium.Spüllauf;
+                case UpwMedium.NPW:
+                    return Medium.NPW;
+                case UpwMedium.HYDR:
+                    return Medium.Löschwasser;
                 case UpwMedium.SW:
-                    return Medium.SW_G;
-                case UpwMedium.RW:
-                    return Medium.RW_G;
                 case UpwMedium.SW_G:
-                    return Medium.SA;
+                    return Medium.Schmutzwasser;
+                case UpwMedium.RW:
                 case UpwMedium.RW_G:
-                    return Medium.RW;
-                case UpwMedium.TW:
-                    return Medium.WW;
-                case UpwMedium.TW_C:
-                    return Medium.WWC;
-                case UpwMedium.WW_C:
-                    return Medium.TWK;
-                case UpwMedium.WW:
-                    return Medium.TWK;
-                case UpwMedium.HW:
-                    return Medium.MRW;
-                case UpwMedium.WW_G:
-                    return Medium.MRW;
-                case UpwMedium.MR_G:
-                    return Medium.TRW;
-                case UpwMedium.HW_G:
-                    return Medium.TWZ;
-                case UpwMedium.GW:
-                    return Medium.MR_G;
-                case UpwMedium.GW_G:
-                    return Medium.HL_G;
-                case UpwMedium.Schnitt:
-                    return Medium.WHL;
-                case UpwMedium.Kurve:
-                    return Medium.TWW;
-                case UpwMedium.DRW:
-                    return Medium.DRW;
-                case UpwMedium.VD1:
-                    return Medium.VD1;
-                case UpwMedium.VD2:
-                    return Medium.VD2;
-                case UpwMedium.FW:
-                    return Medium.Fluessigkeit;
-                case UpwMedium.FW_G:
-                    return Medium.FW_G;
-                case UpwMedium.SA_G:
-                    return Medium.SA_G;
+                    return Medium.Regenwasser;
+                case UpwMedium.LT:
+                    return Medium.Luft;
+                case UpwMedium.RWDR:
+                    return Medium.Druckentwaesserung;
+                case UpwMedium.NEDR:
+                case UpwMedium.NE:
+                    return Medium.NotEntwässerung;
+                case UpwMedium.AMW:
+                    return Medium.Mischwasser;
+                case UpwMedium.FT:
+                    return Medium.Fett;
+                case UpwMedium.VAC:
+                    return Medium.Vakuum;
+                case UpwMedium.VL:
+                    return Medium.HeizwasserVorlauf;
+                case UpwMedium.RL:
+                    return Medium.HeizwasserRücklauf;
+                case UpwMedium.KVL:
+                    return Medium.KaltwasserVorlauf;
+                case UpwMedium.KRL:
+                    return Medium.KaltwasserRücklauf;
+                case UpwMedium.EH:
+                    return Medium.EinrohrLeitung;
                 default:
-                    return Medium.Unknown;
+                    return Medium.Unspecified;
             }
         }
 
@@ -742,16 +740,16 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
                 // Single throws when the symbol has no connection, or more than one, with this
                 // name.
                 var conn = symbolConnections.Single(c => c.Id == anschluss.Name);
-                if (conn.Type != ConnectionType.Flow)
+                if (conn.Type != ConnectionType.Neutral)
                 {
-                    var anschlusstyp = conn.Type == ConnectionType.Supply
-                        ? Anschlusstyp.Versorgung
-                        : Anschlusstyp.Entwaesserung;
+                    var anschlusstyp = conn.Type == ConnectionType.In
+                        ? Anschlusstyp.Input
+                        : Anschlusstyp.Output;
 
-                    // A preset type of Unknown takes the symbol's type. A preset type that differs
-                    // from it is an error. Non-Flow connections map Supply to Versorgung and
-                    // everything else to Entwaesserung.
-                    if (anschluss.Anschlusstyp != Anschlusstyp.Unknown && anschlusstyp != anschluss.Anschlusstyp)
+                    // A connection still of the default type (Bidirectional) takes the symbol's type. A preset
+                    // type that differs from it is an error. Non-Neutral connections map In to Input and
+                    // everything else to Output.
+                    if (anschluss.Anschlusstyp != Anschlusstyp.Bidirectional && anschlusstyp != anschluss.Anschlusstyp)
                     {
                         throw new InvalidOperationException($"AnschlussTyp '{anschlusstyp}' " +
                                                             $"von Anschluss '{conn.Id}' in Symbol '{bauteil.BauteilSymbolId}' " +

@@ -4,8 +4,11 @@ using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Properties;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Abwasser;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Kernel;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Abwasser.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen;
@@ -13,6 +16,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidierung.M
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.ResultConverter;
+using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Shared.Events;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Contracts;
@@ -46,9 +50,7 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
         public DpniWasteWater(DpniProductData dpniProductData, string programDataPath,
             RegenspendenPositionsInfoGetter regenspendenPositionsInfoGetter,
             IsPositionInsideUpwRoomHandler isPositionInsideEntwässerungsfläche, LicenseMode licenseMode, string applicationDirectory)
-            // 043's AbwasserBauteilMapper is left out with 187's BauteilMapper; the mapper serves only the UPW
-            // converter, which is left out too.
-            : base(AbwasserGewerk.Gewerk, null, dpniProductData, programDataPath, applicationDirectory, licenseMode)
+            : base(AbwasserGewerk.Gewerk, new AbwasserBauteilMapper(), dpniProductData, programDataPath, applicationDirectory, licenseMode)
         {
             RegenspendenPositionsInfoGetter = regenspendenPositionsInfoGetter;
             _isPositionInsideEntwässerungsfläche = isPositionInsideEntwässerungsfläche;
@@ -186,16 +188,25 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
 
         protected override Talrovel.Api.Hydraulic.Common.CalculationResult CreateCalculationResult(string userData = null)
         {
-            // 151's ResultConverter.CreateWasteWaterCalculationResult is not in its build yet: a calculation's messages
-            // are handed on as the result.
+            if (AuslegungsErgebnis is IAbwasserAuslegungsErgebnis abwasserAuslegungsErgebnis && ProjectState >= ProjectState.Calculated)
+            {
+                return ResultConverter.CreateWasteWaterCalculationResult(abwasserAuslegungsErgebnis, ProductData,
+                    DpniProductData.ProductData.TechnischeDatenRepository, DpniProductData.MaterialRepository, Messages,
+                    AktiveProduktfolgenRepository, AbwasserOptionen, AbwasserOptionen.DimensioningOptions.RegenwasserOptionen,
+                    EntwässerungsflächenRepository, GefiltertesPickerDataRepository.Invoke(), userData);
+            }
+
+            // Without a design result, the messages of a failed capture or calculation are the result.
             return Messages.Any() ? ResultConverter.Convert(Messages) : null;
         }
 
         protected override IUpwPipeworkConverter CreatePipeWorkConverter()
         {
-            // The shared UpwPipeworkConverter is another version (media and data blocks of another release) and is
-            // left out: a drawing's network is reported as not convertible.
-            throw new NotSupportedException("UpwPipeworkConverter is not in the build.");
+            // 187's DataBlockTypeMapping is left out (component kinds of another version); it serves only the writing of
+            // data blocks, the converter reads them.
+            return new UpwPipeworkConverter<AbwasserTeilstreckenMerkmale>(DpniProductData.BauteilRepository,
+                new BauteilFactory(DpniProductData.BauteilRepository), Mapper, null,
+                AbwasserGewerk.Gewerk, MessageCollection, DpniProductData.ProductDataPath);
         }
 
         protected override void CreateProductData()

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein.Armaturen;
-using Talrovel.Api.Hydraulic.Common.Components.Allgemein.HydraulicElements;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
@@ -11,7 +10,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile.Vordrosselventile;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Services.Auslegung;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.Pw;
@@ -33,10 +31,6 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
 
 public partial class PotableWaterComponentPropertiesExtractor : ComponentPropertiesExtractor
 {
-    private readonly TrinkwasserOptionen _imTrinkwasserOptionen;
-    private readonly INormVolumenstromRepository _normVolumenstromRepository;
-    private readonly ITechnischeDatenRepository _technischeDatenRepository;
-
     /// <summary>
     /// Builds a water heater with circulation. The total pressure loss is taken over its inlet and
     /// outlet parts in the design case, and the per-connection loss only where both parts yield
@@ -50,8 +44,8 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
         // Sums the design-case losses of the inlet part on the cold-water run and the outlet part
         // on the hot-water run.
         var druckVerlust = twsTeilstrecke.AuslegungsFall.BerechneDruckverlust(Wasser.Fluid, twe.PwcEingangsBauteil) + pwhTeilstrecke.AuslegungsFall.BerechneDruckverlust(Wasser.Fluid, twe.PwhAusgangsBauteil);
-        var pwhAusLegungsfall = pwhTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Auslegungsfall);
-        var twsAusLegungsfall = twsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Auslegungsfall);
+        var pwhAusLegungsfall = pwhTeilstrecke.AuslegungsFall;
+        var twsAusLegungsfall = twsTeilstrecke.AuslegungsFall;
         var pwhDruckverlust = pwhAusLegungsfall.TryBerechneDruckverlust(Wasser.Fluid, twe.PwhAusgangsBauteil);
         var twsDruckverlust = twsAusLegungsfall.TryBerechneDruckverlust(Wasser.Fluid, twe.PwhcEingangsBauteil);
         // Falls back to the default flow temperature from the circulation sizing options when the
@@ -137,7 +131,7 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
 
         // A fixed maximum on the plant takes precedence over the sizing option for its appliance
         // type.
-        var maxDruckverlust = apparat.Merkmale.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.Enthärtungsanlage).InHPa;
+        var maxDruckverlust = apparat.Merkmale.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.Wasserenthärter).InHPa;
         var druckverlustNotNull = druckVerlust?.InHPa ?? 0;
         var zielWasserhaerte = apparat.Merkmale.ZielWasserhärte.InGradDeutscherHärte;
         var wasserdurchfluss = apparat.Spitzendurchfluss?.InLtrProSek;
@@ -157,7 +151,7 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
 
         // A fixed maximum on the appliance takes precedence over the value from the sizing
         // options.
-        var maxDruckverlust = apparat.Merkmale.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.Enthärtungsanlage).InHPa;
+        var maxDruckverlust = apparat.Merkmale.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.Wasserenthärter).InHPa;
 
         // A missing pressure loss goes out as 0.
         return new Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen.Apparat(cd, maxDruckverlust, druckVerlust?.InHPa ?? 0);
@@ -182,11 +176,11 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
         // GetSimulationThermValve.
         if (simulationData is { simulated: true })
         {
-            // SingleOrDefault throws if more than one TWH section holds a thermal valve with this
+            // SingleOrDefault throws if more than one normal-mode section holds a thermal valve with this
             // handle. No match gives null, and so no simulated flow or pressure loss. Only the
             // section's first thermal valve is read.
             thermvalve = simulationData.boiler?
-                .Where(b => b.mode == simulationMode.TWH)
+                .Where(b => b.mode == simulationMode.Normal)
                 .SelectMany(b => b.sectionlist)
                 .Where(s => s.thermvalve.Any(v => v.handle == automatischesRegulierVentil.ObjectId))
                 .SingleOrDefault()?.thermvalve.FirstOrDefault();
@@ -194,7 +188,7 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
             // Same lookup for electronic valves, with the same throw on more than one matching
             // section.
             electronicValve = simulationData.boiler?
-                .Where(b => b.mode == simulationMode.TWH)
+                .Where(b => b.mode == simulationMode.Normal)
                 .SelectMany(b => b.sectionlist)
                 .Where(s => s.electronicvalve.Any(v => v.handle == automatischesRegulierVentil.ObjectId))
                 .SingleOrDefault()?.electronicvalve.FirstOrDefault();

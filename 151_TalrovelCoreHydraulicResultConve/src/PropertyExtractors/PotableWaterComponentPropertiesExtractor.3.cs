@@ -1,14 +1,9 @@
 using System.Collections.Generic;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
-using Talrovel.Common.Domaintypes.Geometrie.Extensions;
-using Talrovel.Common.Domaintypes.Globalization.Extensions;
-using Talrovel.Common.Domaintypes.Globalization.Extensions.Internal;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Domaintypes.Thermodynamik.Extensions;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Ergebnisse.Extensions;
 using Talrovel.Core.Hydraulic.Fluid;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;

@@ -2,20 +2,14 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
-using Talrovel.Api.Hydraulic.Common.Components.Generatoren;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen.Spültechnik;
-using Talrovel.Api.Hydraulic.Common.Mauerdurchführung;
-using Talrovel.Api.Hydraulic.Common.Model;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.ObjectId;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Extensions;
-using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors.Contracts;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.Pw;
-using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.Trinkwasser;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
@@ -23,17 +17,13 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Hausanschluss;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwc;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Filter;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.LWÜ;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventil;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Stichleitungen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Trennstationen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.Implementierung;
 using Talrovel.Core.Material;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Products.Contracts.Model;
 
 namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors
 {
@@ -161,7 +151,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             var fliesswegNummer = GetFließwegNummern(entnahmeSpülventil.EinzelVerbraucherPw);
             // The simulation values are read by the labelled object's id. The tuple gives flow
             // time in seconds, flow length in metres and an error message.
-            var lorrivanSimPropTuple = GetLorrivanSimulationProperties(entnahmeSpülventil.BeschriftetesObjektId);
+            (double? flowTime_s, double? flowLength_m, string errorMessage) lorrivanSimPropTuple = GetLorrivanSimulationProperties(entnahmeSpülventil.BeschriftetesObjektId);
 
             double volumenstromTmp = GetValue(volumenstrom?.InLtrProSek);
 
@@ -180,7 +170,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             var regelungsTyp = PickerValueToDisplayName(pickerDataTypeRegelung,
                 entnahmeSpülventil.Merkmale.SpülventilMerkmale.RegelungsTyp);
 
-            var component = new Hygienespülung(componentData,
+            var component = new Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen.Spültechnik.Hygienespülung(componentData,
                 volumenstromTmp,
                 geodätischeHöhe,
                 mindestFließdruckTmp,
@@ -282,10 +272,10 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             {
                 if (simulationData.simulated)
                 {
-                    // SingleOrDefault throws if more than one section of the DCS-mode boilers
+                    // SingleOrDefault throws if more than one section of the normal-mode boilers
                     // holds a thermvalve with this handle, and yields null when none does. Only
-                    // DCS boilers are searched.
-                    var boiler = simulationData.boiler.Where(b => b.mode == Simulation.Contracts.Model.simulationMode.DCS)
+                    // normal-mode boilers are searched.
+                    var boiler = simulationData.boiler.Where(b => b.mode == Simulation.Contracts.Model.simulationMode.Normal)
                         .SelectMany(b => b.sectionlist.Where(s => s.thermvalve.Any(v => v.handle == kaltwasserRegulierVentil.ObjectId)))
                         .SingleOrDefault();
 

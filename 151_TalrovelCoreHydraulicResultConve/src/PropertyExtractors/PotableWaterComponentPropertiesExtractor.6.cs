@@ -19,17 +19,8 @@ using Talrovel.Material.TechnicalData;
 
 namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors;
 
-public class PotableWaterComponentPropertiesExtractor : ComponentPropertiesExtractor
+public partial class PotableWaterComponentPropertiesExtractor : ComponentPropertiesExtractor
 {
-    private readonly Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable.TrinkwasserOptionen
-        _imTrinkwasserOptionen;
-
-    private readonly INormVolumenstromRepository _normVolumenstromRepository;
-
-    private readonly Talrovel.Lorrivan.Simulation.Contract.Simulation.Result.ISimulationResult _lorrivanSimulationResult;
-
-    private readonly ITechnischeDatenRepository _technischeDatenRepository;
-
     private Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component GetComponentForMessarmatur(
         Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Messarmatur messarmatur,
         IDictionary<PipeSegment, IRohr> pipeSement2RohrMapping)
@@ -177,10 +168,10 @@ public class PotableWaterComponentPropertiesExtractor : ComponentPropertiesExtra
         // simulated; otherwise p and v are passed on as null.
         if (simulationData is { simulated: true })
         {
-            // Only boilers in PARALLEL mode are searched, and the first pump whose handle equals
+            // Only boilers in normal mode are searched, and the first pump whose handle equals
             // the pump's object ID is used.
             pump1 = simulationData.boiler
-                .Where(b => b.mode == Talrovel.Core.Simulation.Contracts.Model.simulationMode.PARALLEL)
+                .Where(b => b.mode == Talrovel.Core.Simulation.Contracts.Model.simulationMode.Normal)
                 .SelectMany(b => b.sectionlist.SelectMany(s => s.pump)).FirstOrDefault(p => p.handle == pumpe.ObjectId);
         }
 

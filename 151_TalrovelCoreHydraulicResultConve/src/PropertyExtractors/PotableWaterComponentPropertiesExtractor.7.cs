@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen.Spültechnik;
+using Spülventil = Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile.Spülventil;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
@@ -18,7 +19,6 @@ using System.Linq;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Trennstationen;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.FK5_2Zuläufe;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.FK5_deprecated;
 using Talrovel.Core.Products;
 
@@ -145,7 +145,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
 
         /// <summary>
         /// Control data come from the features, with defaults used where the user set nothing;
-        /// regulator value, peak reduction and status come from the simulation results keyed by the
+        /// withdrawal time, volume and sequence come from the flushing simulation keyed by the
         /// labelled object id.
         /// </summary>
         private Component GetComponentForSpülVentilTypA(Spülventil spülventil, IDictionary<PipeSegment, IRohr> pipeSement2RohrMapping)
@@ -153,15 +153,15 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             var componentData = GetComponentData(spülventil, pipeSement2RohrMapping);
             var regelungsMerkmale = spülventil.GetRegelungsMerkmale();
 
-            var (reglerWert, erzielteSpitzenabsenkung, statusMeldung) = GetLorrivanSimulationProperties(spülventil.BeschriftetesObjektId);
+            var (entnahmedauer, entnahmeVolumen, entnahmeSequenz) = GetLorrivanSimulationProperties(spülventil.BeschriftetesObjektId);
 
             return new SpülventilTypA(
-                componentData: componentData,
-                isRegelungHinzugefügt: spülventil.Merkmale.IsRegelungHinzugefügt ?? spülventil.Merkmale.IsRegelungHinzugefügtDefault,
-                regelungsTyp:  PickerValueToDisplayName(regelungsMerkmale.PickerDataTypeId, spülventil.Merkmale.RegelungsTyp ?? spülventil.Merkmale.RegelungsTypDefault),
-                reglerWert: reglerWert,
-                erzielteSpitzenabsenkung: erzielteSpitzenabsenkung,
-                statusMeldung: statusMeldung);
+                componentdata: componentData,
+                isregelunghinzugefügt: spülventil.Merkmale.IsRegelungHinzugefügt ?? spülventil.Merkmale.IsRegelungHinzugefügtDefault,
+                spülregelungstyp:  PickerValueToDisplayName(regelungsMerkmale.PickerDataTypeId, spülventil.Merkmale.RegelungsTyp ?? spülventil.Merkmale.RegelungsTypDefault),
+                simSpültechnikEntnahmedauerInSekunden: entnahmedauer,
+                simSpültechnikEntnahmeVolumenInLiter: entnahmeVolumen,
+                simSpültechnikEntnahmeSequenz: entnahmeSequenz);
         }
 
         private Component GetComponentForStatischesRegulierVentil(
@@ -179,13 +179,13 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             var currentKv = simulationValve?.curr_kv;
             var currentAdjustment = simulationValve?.curr_adjustment;
 
-            // Only a simulated run is searched, and only supply_return boilers count;
+            // Only a simulated run is searched, and only boilers of the normal mode count;
             // SingleOrDefault throws if more than one section in those boilers holds a valve with
             // this handle, and yields null when none does.
             var sourceSection = simulationData?.simulated == true
                 ? simulationData
                     .boiler
-                    .Where(b => b.mode == simulationMode.supply_return)
+                    .Where(b => b.mode == simulationMode.Normal)
                     .SelectMany(b => b.sectionlist)
                     .Where(s => s.valve.Any(v => v.handle == statischesRegulierVentil.ObjectId))
                     .SingleOrDefault()
@@ -201,13 +201,13 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // simulation result.
             var kvWert = GetValue(statischesRegulierVentil.Merkmale.KvWert?.InM3ProH);
             return new StatischesRegulierventil(
-                componentData: componentData, 
-                einstellWert: statischesRegulierVentil.Merkmale.Einstellwert,
-                kvWert: kvWert,
-                currentAdjustment: currentAdjustment?.ToString("F1"),
-                currentKv: currentKv,
-                volumeFlow: v,
-                dp: dp);
+                componentdata: componentData, 
+                einstellwert: statischesRegulierVentil.Merkmale.Einstellwert,
+                kvwert: kvWert,
+                einstellwertSimualtion: currentAdjustment?.ToString("F1"),
+                kvwertSimulation: currentKv,
+                volumenstromSimulationInLtrProS: v,
+                druckverlustSimulationInHpa: dp);
         }
     }
 }

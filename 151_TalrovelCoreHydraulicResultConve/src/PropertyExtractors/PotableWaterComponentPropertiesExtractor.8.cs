@@ -1,14 +1,10 @@
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen;
 using Talrovel.Api.Hydraulic.Common.ComponentData;
-using Talrovel.Api.Hydraulic.Common.Interfaces;
-using Talrovel.Api.Hydraulic.Common.Materials;
-using Talrovel.Api.Hydraulic.ResultConverter.PropertyExtraction.Extensions;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
-using Talrovel.Common.Utilities.Extensions;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Services.Auslegung;
@@ -50,9 +46,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // inlet of a thermo box is expected to lie on a segment. The cold-water loss is passed
             // on directly instead of through GetValue.
             var druckverlustCw = teilstreckeCWEingang.AuslegungsFall.BerechneDruckverlust(Wasser.Fluid, thermoBox.PwcEingang);
-            // The hot-water loss uses the design-case data fetched by operating case, and may be
+            // The hot-water loss uses the design-case data, whose loss may be
             // null. GetValue then receives an absent value.
-            var druckverlustWw = teilstreckeWWEingang.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Auslegungsfall).TryBerechneDruckverlust(Wasser.Fluid, thermoBox.PwhcEingang);
+            var druckverlustWw = teilstreckeWWEingang.AuslegungsFall.TryBerechneDruckverlust(Wasser.Fluid, thermoBox.PwhcEingang);
             // An unset supply temperature falls back to the configured default for PWH with
             // circulation.
             var vorlaufTemperatur = thermoBox.Merkmale.VorlaufTemperatur ?? _imTrinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.DefaultVorlaufTemperatur;
@@ -163,8 +159,8 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             }
 
             // A fixed maximum loss on the meter takes precedence. Otherwise the configured maximum
-            // for the apparatus type Wasserzähler applies. Both are taken in hPa.
-            var maxDruckverlustInPa = extraParam.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.Wasserzähler).InHPa;
+            // for the apparatus type HausZähler applies. Both are taken in hPa.
+            var maxDruckverlustInPa = extraParam.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.HausZähler).InHPa;
             var nennDruckverlust = produkt?.NennDruckverlust;
             // A fixed nominal flow wins over the meter product's nominal flow. If neither is set,
             // GetValueOrDefault yields 0 l/s.

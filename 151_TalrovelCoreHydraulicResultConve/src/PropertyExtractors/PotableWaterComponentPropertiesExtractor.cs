@@ -2,20 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
-using Talrovel.Api.Hydraulic.Common.Components.FlowEnd;
-using Talrovel.Api.Hydraulic.Common.Components.Fluid;
-using Talrovel.Api.Hydraulic.Common.Components.PotableWaterAndHeating;
-using Talrovel.Api.Hydraulic.Common.Components.PotableWaterAndHeating.Pipes;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.ProperiesWithPicker;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.StartBauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5;
@@ -39,20 +33,13 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Products;
+using Talrovel.Core.Produktfolgen.Contracts;
+using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Lorrivan.Simulation.Contract.Simulation.Result;
-using Talrovel.Material.TechnicalData.Einbauteile.Sonstige;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.Einspritzkorrektur;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.FernüberwachteNachspeisung;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.Heizung.Kaltwasserregulierung;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.Heizung.Zirkulationsregulierung;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.Membranventil;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.Sicherheitstrennungsstationen.Indirekt;
-using Talrovel.Material.TechnicalData.Ventile.Stellarmatur.Sicherheitstrennungsstationen.WarmwasserzirkulationFunktionskombinierterRückflussverhinderer;
-using Talrovel.Material.TechnicalData.Wasserzähler.Mechanik.Trockenläufer;
 
 namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors
 {
@@ -65,6 +52,21 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
         private readonly ISimulationResult _lorrivanSimulationResult;
         private readonly ITechnischeDatenRepository _technischeDatenRepository;
         private readonly ITrinkwasserAuslegungsErgebnis _trinkwasserAuslegungsErgebnis;
+
+        public PotableWaterComponentPropertiesExtractor(ITrinkwasserAuslegungsErgebnis trinkwasserErgebnis, IProductData productData, ITechnischeDatenRepository technischeDatenRepository,
+            Material.Contracts.IMaterialRepository materialRepository, INormVolumenstromRepository normVolumenstromRepository, TrinkwasserOptionen trinkwasserOptionen,
+            IReadOnlyAktiveProduktfolgenRepository aktiveProduktfolgenRepository, dcs simulationData, ISimulationResult lorrivanSimulationResult,
+            IGefiltertesPickerDataRepository gefiltertesPickerDataRepository)
+            : base(trinkwasserErgebnis, technischeDatenRepository, materialRepository, productData, aktiveProduktfolgenRepository, gefiltertesPickerDataRepository)
+        {
+            _trinkwasserAuslegungsErgebnis = trinkwasserErgebnis;
+            _productData = productData;
+            _technischeDatenRepository = technischeDatenRepository;
+            _normVolumenstromRepository = normVolumenstromRepository;
+            _imTrinkwasserOptionen = trinkwasserOptionen;
+            _simulationData = simulationData;
+            _lorrivanSimulationResult = lorrivanSimulationResult;
+        }
 
         public override Component GetComponent(IRohrnetzBauteil bauteil, IDictionary<PipeSegment, IRohr> pipeSegment2RohrMapping)
         {
@@ -200,7 +202,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                 // The null-conditional makes a missing boiler list give null. A null section list
                 // or valve list inside a boiler is not guarded here.
                 thermValve = simulationData.boiler?
-                    .Where(b => b.mode == simulationMode.normal)
+                    .Where(b => b.mode == simulationMode.Normal)
                     .SelectMany(b => b.sectionlist.SelectMany(s => s.thermvalve))
                     .FirstOrDefault(v => string.Equals(v.handle, handle, StringComparison.OrdinalIgnoreCase));
             }
@@ -218,7 +220,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             if (simulationData != null && simulationData.simulated)
             {
                 simulationValve = simulationData.boiler?
-                    .Where(b => b.mode == simulationMode.normal)
+                    .Where(b => b.mode == simulationMode.Normal)
                     .SelectMany(b => b.sectionlist.SelectMany(s => s.valve))
                     .FirstOrDefault(v => v.handle == handle);
             }

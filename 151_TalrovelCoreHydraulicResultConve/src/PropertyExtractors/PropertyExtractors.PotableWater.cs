@@ -2,17 +2,12 @@ using Talrovel.Api.Hydraulic.Common.Components.Allgemein;
 using Talrovel.Api.Hydraulic.Common.Components.Allgemein.Verbraucher;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen;
 using Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher;
-using Talrovel.Api.Hydraulic.Common.Ergebnisse.DataAtPoints;
-using Talrovel.Api.Hydraulic.Common.Ergebnisse.Teilstrecke;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Core.Hydraulic.Arbeiten.Auslegung.Rohrdimensionierung.Rohrvorbereitung;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Contracts;
-using Talrovel.Core.Hydraulic.KomplexeBauteile.PvdiabPrüfer;
-using Talrovel.Core.Hydraulic.PropertyExtraction.PropertyExtractors;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.Pw;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -20,21 +15,13 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.VerbrauchsGruppe;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Rohre;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Strömungsmaschinen;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Zähler;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Zähler.Wohnungswasserzähler;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Material;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.Produktdaten.Services.ArmaturenData.Enums;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Produktfolgen;
 using Talrovel.Core.Simulation.Contracts.Model;
-using Talrovel.Messages.Contracts.Messages.MessageKey;
-using Talrovel.Messages.Contracts.Projektdaten;
 using Talrovel.Messages.Services;
 using Talrovel.Material.Articles;
 using Talrovel.Material.TechnicalData;
@@ -83,42 +70,42 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // up in the output as that placeholder, not as an empty cell.
             return new Wcmithygienespülung(
                 componentData,
-                pwcFließwegId: !string.IsNullOrEmpty(pwcEigenschaften.PwFließwegId) ? pwcEigenschaften.PwFließwegId : "<FließwegId PWC (Dbg)>",
-                pwhFließwegId: !string.IsNullOrEmpty(pwhEigenschaften.PwFließwegId) ? pwhEigenschaften.PwFließwegId : "<FließwegId PWH (Dbg)>",
-                istSpülrelevant: wc.Merkmale?.IstSpülrelevant ?? false,
-                stoßZeitPwhForTr44: pwcEigenschaften.PwcFließweg?.Austoßzeit?.TotalSeconds,
-                fließWegNummern: !string.IsNullOrEmpty(pwcEigenschaften.FließwegNummern) ? pwcEigenschaften.FließwegNummern : "<Fließweg-Nummern>",
-                nichtZirkulierendesPwcPwhVolumenInl: GetValue(pwcEigenschaften.PwcFließweg?.NichtZirkulierendesPwcPwhVolumen?.InLtr),
-                fließdruckInHPa: GetValue(pwcEigenschaften.PwcFließweg?.GetFließdruck().InHPa),
-                ruhedruckInHPa: GetValue(pwcEigenschaften.PwcFließweg?.GetRuhedruck().InHPa),
-                druckverlustlängeninm: GetValue(pwcEigenschaften.PwFließwegLänge?.InMeter),
-                geodätischeHöhendifferenzinm: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischeHöhendifferenz().InMeter),
-                geodätischerAnteilDruckverlustInHPa: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischenDruckverlust().InHPa),
-                volumenstrombereichPwcMin: pwcEigenschaften.Volumenstrom?.InLtrProSek ?? pwcEigenschaften.VolumenstromAusProduktZuweisung.InLtrProSek,
-                berechnungsdurchflussNachDin: GetValue(pwcEigenschaften.BerechnungsdurchflussNachDin?.InLtrProSek),
-                berechnungsmethode: pwcEigenschaften.BerechnungsMethode,
-                geodätischeHöheEntnahmestelleinmpwc: GetValue(pwcEigenschaften.ZapfStellenMerkmale?.GeodätischeHöhe?.InMeter),
-                fliessdruckInHPa: GetValue(pwcEigenschaften.Fließdruck?.InHPa),
-                nichtZirkulierendesPwhPwcVolumenInl: GetValue(pwhEigenschaften.PwhFließweg?.NichtZirkulierendesPwcPwhVolumen?.InLtr),
-                fließdruckInHPaPwhDebug: GetValue(pwhEigenschaften.PwhFließweg?.GetFließdruck().InHPa),
-                ruhedruckInHPaPwhDebug: GetValue(pwhEigenschaften.PwhFließweg?.GetRuhedruck().InHPa),
-                druckverlustlängeninmPwhDebug: pwhEigenschaften.PwFließwegLänge?.InMeter ?? 0.0,
-                geodätischeHöhendifferenzinmPwhDebug: GetValue(pwhEigenschaften.PwhFließweg?.GetGeodätischeHöhendifferenz().InMeter),
-                geodätischerAnteilDruckverlustInHPaPwhDebug: GetValue(pwhEigenschaften.PwhFließweg?.GetGeodätischenDruckverlust().InHPa),
-                volumenstrombereichPwhMin: pwhEigenschaften.Volumenstrom?.InLtrProSek ?? pwhEigenschaften.VolumenstromAusProduktZuweisung.InLtrProSek,
-                berechnungsdurchflussNachDinPwhDebug: GetValue(pwhEigenschaften.BerechnungsdurchflussNachDin?.InLtrProSek),
-                berechnungsmethodePwhDebug: pwhEigenschaften.BerechnungsMethode,
-                geodätischeHöheEntnahmestelleinmpwh: GetValue(pwhEigenschaften.ZapfStellenMerkmale?.GeodätischeHöhe?.InMeter),
-                fliessdruckInHPaPwhDebug: GetValue(pwhEigenschaften.Fließdruck?.InHPa),
+                fließwegidpwc: !string.IsNullOrEmpty(pwcEigenschaften.PwFließwegId) ? pwcEigenschaften.PwFließwegId : "<FließwegId PWC (Dbg)>",
+                fließwegidhyg: !string.IsNullOrEmpty(pwhEigenschaften.PwFließwegId) ? pwhEigenschaften.PwFließwegId : "<FließwegId PWH (Dbg)>",
+                istspülrelevant: wc.Merkmale?.IstSpülrelevant ?? false,
+                ausstoßzeitpwcInSek: pwcEigenschaften.PwcFließweg?.Austoßzeit?.TotalSeconds,
+                fließwegnummern: !string.IsNullOrEmpty(pwcEigenschaften.FließwegNummern) ? pwcEigenschaften.FließwegNummern : "<Fließweg-Nummern>",
+                nichtzirkulierendesvolumenpwc: GetValue(pwcEigenschaften.PwcFließweg?.NichtZirkulierendesPwcPwhVolumen?.InLtr),
+                pwcpfl: GetValue(pwcEigenschaften.PwcFließweg?.GetFließdruck().InHPa),
+                pwcruhedruck: GetValue(pwcEigenschaften.PwcFließweg?.GetRuhedruck().InHPa),
+                pwcfließweglänge: GetValue(pwcEigenschaften.PwFließwegLänge?.InMeter),
+                geodätischehöhendifferenzpwc: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischeHöhendifferenz().InMeter),
+                geodätischerdruckverlustpwc: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischenDruckverlust().InHPa),
+                pwcvolumenstrom: pwcEigenschaften.Volumenstrom?.InLtrProSek ?? pwcEigenschaften.VolumenstromAusProduktZuweisung.InLtrProSek,
+                pwcberechnungsdurchflussnachdin: GetValue(pwcEigenschaften.BerechnungsdurchflussNachDin?.InLtrProSek),
+                pwcberechnungsmethode: pwcEigenschaften.BerechnungsMethode,
+                pwcgeodhöhe: GetValue(pwcEigenschaften.ZapfStellenMerkmale?.GeodätischeHöhe?.InMeter),
+                pwcfließdruck: GetValue(pwcEigenschaften.Fließdruck?.InHPa),
+                nichtzirkulierendesvolumenhyg: GetValue(pwhEigenschaften.PwhFließweg?.NichtZirkulierendesPwcPwhVolumen?.InLtr),
+                hygpfl: GetValue(pwhEigenschaften.PwhFließweg?.GetFließdruck().InHPa),
+                hygruhedruck: GetValue(pwhEigenschaften.PwhFließweg?.GetRuhedruck().InHPa),
+                hygfließweglänge: pwhEigenschaften.PwFließwegLänge?.InMeter ?? 0.0,
+                geodätischehöhendifferenzhyg: GetValue(pwhEigenschaften.PwhFließweg?.GetGeodätischeHöhendifferenz().InMeter),
+                geodätischerdruckverlusthyg: GetValue(pwhEigenschaften.PwhFließweg?.GetGeodätischenDruckverlust().InHPa),
+                hygvolumenstrom: pwhEigenschaften.Volumenstrom?.InLtrProSek ?? pwhEigenschaften.VolumenstromAusProduktZuweisung.InLtrProSek,
+                hygberechnungsdurchflussnachdin: GetValue(pwhEigenschaften.BerechnungsdurchflussNachDin?.InLtrProSek),
+                hygberechnungsmethode: pwhEigenschaften.BerechnungsMethode,
+                hyggeodhöhe: GetValue(pwhEigenschaften.ZapfStellenMerkmale?.GeodätischeHöhe?.InMeter),
+                hygfließdruck: GetValue(pwhEigenschaften.Fließdruck?.InHPa),
                 komfortklasse: pwcEigenschaften.Komfortklasse.ToString(),
-                ausstattungsMuster: ausstattungsMusterId,
-                strangregulierung: durchflussBerechnungsTyp?.ToString(),
-                eiNutzungsart: pwcEigenschaften.Nutzungsart?.ToString(),
-                eiNutzungseinheit: pwcEigenschaften.Nutzungseinheit?.ToString(),
-                vorwandSystem: vorwandSystem,
-                cSmax: cSmax,
-                cShydr: cShydr,
-                csUnit: csUnit);
+                ausstattungsmuster: ausstattungsMusterId,
+                durchflussberechnung: durchflussBerechnungsTyp?.ToString(),
+                nutzungsart: pwcEigenschaften.Nutzungsart?.ToString(),
+                nutzungseinheit: pwcEigenschaften.Nutzungseinheit?.ToString(),
+                vorwandsystem: vorwandSystem,
+                simSpültechnikEntnahmedauerInSekunden: cSmax,
+                simSpültechnikEntnahmeVolumenInLiter: cShydr,
+                simSpültechnikEntnahmeSequenz: csUnit);
         }
 
         /// <summary>
@@ -145,30 +132,30 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
 
             return new Wcmithygienespülungpwc(
                 componentData,
-                stoßZeitPwhForTr44: pwcEigenschaften.PwcFließweg?.Austoßzeit?.TotalSeconds,
-                pwhFließwegId: !string.IsNullOrEmpty(pwcEigenschaften.PwFließwegId) ? pwcEigenschaften.PwFließwegId : "<FließwegId PWC (Dbg)>",
-                pwFließwegLängeinm: GetValue(pwcEigenschaften.PwFließwegLänge?.InMeter),
-                fließWegNummern: !string.IsNullOrEmpty(pwcEigenschaften.FließwegNummern) ? pwcEigenschaften.FließwegNummern : "<Fließweg-Nummern>",
-                geodätischeHöhendifferenzinm: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischeHöhendifferenz().InMeter),
-                geodätischerAnteilDruckverlustInHPa: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischenDruckverlust().InHPa),
-                nichtZirkulierendesPwcPwhVolumenInl: GetValue(pwcEigenschaften.PwcFließweg?.NichtZirkulierendesPwcPwhVolumen?.InLtr),
-                fließdruckInHPa: GetValue(pwcEigenschaften.PwcFließweg?.GetFließdruck().InHPa),
-                ruhedruckInHPa: GetValue(pwcEigenschaften.PwcFließweg?.GetRuhedruck().InHPa),
-                volumenstrombereichPwcMin: pwcEigenschaften.Volumenstrom?.InLtrProSek ?? pwcEigenschaften.VolumenstromAusProduktZuweisung.InLtrProSek,
-                berechnungsdurchflussNachDin: GetValue(pwcEigenschaften.BerechnungsdurchflussNachDin?.InLtrProSek),
+                ausstoßzeitpwcInSek: pwcEigenschaften.PwcFließweg?.Austoßzeit?.TotalSeconds,
+                fließwegid: !string.IsNullOrEmpty(pwcEigenschaften.PwFließwegId) ? pwcEigenschaften.PwFließwegId : "<FließwegId PWC (Dbg)>",
+                fließweglänge: GetValue(pwcEigenschaften.PwFließwegLänge?.InMeter),
+                fließwegnummern: !string.IsNullOrEmpty(pwcEigenschaften.FließwegNummern) ? pwcEigenschaften.FließwegNummern : "<Fließweg-Nummern>",
+                geodätischehöhendifferenz: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischeHöhendifferenz().InMeter),
+                geodätischerdruckverlust: GetValue(pwcEigenschaften.PwcFließweg?.GetGeodätischenDruckverlust().InHPa),
+                nichtzirkulierendesvolumen: GetValue(pwcEigenschaften.PwcFließweg?.NichtZirkulierendesPwcPwhVolumen?.InLtr),
+                pwcpfl: GetValue(pwcEigenschaften.PwcFließweg?.GetFließdruck().InHPa),
+                pwcruhedruck: GetValue(pwcEigenschaften.PwcFließweg?.GetRuhedruck().InHPa),
+                volumenstrom: pwcEigenschaften.Volumenstrom?.InLtrProSek ?? pwcEigenschaften.VolumenstromAusProduktZuweisung.InLtrProSek,
+                berechnungsdurchflussnachdin: GetValue(pwcEigenschaften.BerechnungsdurchflussNachDin?.InLtrProSek),
                 berechnungsmethode: pwcEigenschaften.BerechnungsMethode,
-                geodätischeHöheEntnahmestelleinmpwc: GetValue(pwcEigenschaften.ZapfStellenMerkmale?.GeodätischeHöhe?.InMeter),
-                fliessdruckInHPa: GetValue(pwcEigenschaften.Fließdruck?.InHPa),
-                strangregulierung: durchflussBerechnungsTyp?.ToString(),
-                eiNutzungsart: pwcEigenschaften.Nutzungsart?.ToString(),
-                eiNutzungseinheit: pwcEigenschaften.Nutzungseinheit?.ToString(),
-                istSpülrelevant: wc.Merkmale?.IstSpülrelevant ?? false,
+                geodätischehöheinmeter: GetValue(pwcEigenschaften.ZapfStellenMerkmale?.GeodätischeHöhe?.InMeter),
+                fließdruck: GetValue(pwcEigenschaften.Fließdruck?.InHPa),
+                durchflussberechnung: durchflussBerechnungsTyp?.ToString(),
+                nutzungsart: pwcEigenschaften.Nutzungsart?.ToString(),
+                nutzungseinheit: pwcEigenschaften.Nutzungseinheit?.ToString(),
+                istspülrelevant: wc.Merkmale?.IstSpülrelevant ?? false,
                 komfortklasse: pwcEigenschaften.Komfortklasse.ToString(),
-                ausstattungsMuster: ausstattungsMusterId,
-                vorwandSystem: vorwandSystem,
-                cSmax: cSmax,
-                cShydr: cShydr,
-                csUnit: csUnit);
+                ausstattungsmuster: ausstattungsMusterId,
+                vorwandsystem: vorwandSystem,
+                simSpültechnikEntnahmedauerInSekunden: cSmax,
+                simSpültechnikEntnahmeVolumenInLiter: cShydr,
+                simSpültechnikEntnahmeSequenz: csUnit);
         }
 
         /// <summary>

@@ -37,6 +37,7 @@ using Talrovel.Material.TechnicalData.Pumpen;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors.Pipes;
+using Pumpe = Talrovel.Core.Hydraulic.Bauteile.Einbauteile.Pumpe;
 
 namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors
 {
@@ -332,9 +333,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                 {
                     var gefälledifferenzOptionErmittlungsRegel = new TeilstreckenGefälleOptionErmittlungsRegel
                         (_abwasserBerechnungsOptions.DimensioningOptions.AbwasserTeilstreckenOptionen);
-                    gefälledifferenz = gefälledifferenzOptionErmittlungsRegel.TryGetGefälle(
-                        ts,
-                        ts.Rohr);
+                    gefälledifferenz = gefälledifferenzOptionErmittlungsRegel.TryGetGefälle(ts);
                 }
 
                 var abwasserDatenDesBetriebsfalls = ts.AuslegungsFall.GetAbwasserDaten();
@@ -426,11 +425,11 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                 dachEntwässerungsObjekt, _entwässerungsflächenRepository,
                 TryGetTeilstreckeVonEinbauteil(dachEntwässerungsObjekt));
 
-            // Without roof-drain attributes, all four flange seals are reported as grade A.
-            var flanschdichtungsgradA = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung1 ?? FlanschDichtung.A;
-            var flanschdichtungsgradB = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung2 ?? FlanschDichtung.A;
-            var flanschdichtungsgradC = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung3 ?? FlanschDichtung.A;
-            var flanschdichtungsgradD = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung4 ?? FlanschDichtung.A;
+            // Without roof-drain attributes, all four flange seals are reported as PVC, the default seal.
+            var flanschdichtungsgradA = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung1 ?? FlanschDichtung.Pvc;
+            var flanschdichtungsgradB = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung2 ?? FlanschDichtung.Pvc;
+            var flanschdichtungsgradC = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung3 ?? FlanschDichtung.Pvc;
+            var flanschdichtungsgradD = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung4 ?? FlanschDichtung.Pvc;
 
             _fließwegNummernDict.TryGetValue(dachEntwässerungsObjekt, out var laufendeNummer);
             var anlaufabfluss = GetValue(dachablaufProperties.AnlaufAbfluss?.InLtrProSek);
@@ -514,10 +513,10 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                 dachEntwässerungsObjekt, _entwässerungsflächenRepository,
                 TryGetTeilstreckeVonEinbauteil(dachEntwässerungsObjekt));
 
-            // Pressure variants export only the first flange seal, with grade A when attributes
+            // Pressure variants export only the first flange seal, with PVC when attributes
             // are missing.
             var flanschdichtungsgradA = dachEntwässerungsObjekt.DachablaufMerkmale?.FlanschDichtung1 ??
-                                        FlanschDichtung.A;
+                                        FlanschDichtung.Pvc;
 
             _fließwegNummernDict.TryGetValue(dachEntwässerungsObjekt, out var laufendeNummer);
             var anlaufabfluss = GetValue(dachablaufProperties.AnlaufAbfluss?.InLtrProSek);
@@ -699,10 +698,10 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                 _abwasserBerechnungsOptions.DimensioningOptions.RegenwasserOptionen.CustomAbflussbeiwerte, notablauf,
                 _entwässerungsflächenRepository, TryGetTeilstreckeVonEinbauteil(notablauf));
 
-            var flanschdichtungsgradA = notablauf.DachablaufMerkmale?.FlanschDichtung1 ?? FlanschDichtung.A;
-            var flanschdichtungsgradB = notablauf.DachablaufMerkmale?.FlanschDichtung2 ?? FlanschDichtung.A;
-            var flanschdichtungsgradC = notablauf.DachablaufMerkmale?.FlanschDichtung3 ?? FlanschDichtung.A;
-            var flanschdichtungsgradD = notablauf.DachablaufMerkmale?.FlanschDichtung4 ?? FlanschDichtung.A;
+            var flanschdichtungsgradA = notablauf.DachablaufMerkmale?.FlanschDichtung1 ?? FlanschDichtung.Pvc;
+            var flanschdichtungsgradB = notablauf.DachablaufMerkmale?.FlanschDichtung2 ?? FlanschDichtung.Pvc;
+            var flanschdichtungsgradC = notablauf.DachablaufMerkmale?.FlanschDichtung3 ?? FlanschDichtung.Pvc;
+            var flanschdichtungsgradD = notablauf.DachablaufMerkmale?.FlanschDichtung4 ?? FlanschDichtung.Pvc;
 
             _fließwegNummernDict.TryGetValue(notablauf, out var laufendeNummer);
             // The drain's own setting wins; when it is unset, the project-wide
@@ -768,7 +767,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                 TryGetTeilstreckeVonEinbauteil(notablaufDruckentwässerung));
 
             var flanschdichtungsgradA = notablaufDruckentwässerung.DachablaufMerkmale?.FlanschDichtung1 ??
-                                        FlanschDichtung.A;
+                                        FlanschDichtung.Pvc;
 
             _fließwegNummernDict.TryGetValue(notablaufDruckentwässerung, out var laufendeNummer);
             // The part's own flag overrides the global option only when it is set.

@@ -28,7 +28,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
           object target = bauteilMerkmale;
           // target is passed by ref because the lookup moves it to the nested object that owns the
           // last path segment. SetValue must run on that object.
-          PropertyInfo propertyInfo = GetPropertyInfo(ref target, symbolProperty.Name);
+          PropertyInfo propertyInfo = GetPropertyInfo(ref target, symbolProperty.Key);
           if (propertyInfo != null)
           {
             object propertyValueAsObject = ConvertStringToPropertyValue(propertyInfo.PropertyType, symbolProperty.Value);

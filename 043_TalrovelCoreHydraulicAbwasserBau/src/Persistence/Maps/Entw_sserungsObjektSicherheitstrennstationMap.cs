@@ -16,7 +16,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence.Maps
             // The property is named AbwasserDurchflussBerechnungsTyp but pairs with the stored
             // name DurchflussBerechnungsTyp. Renaming either side breaks loading of saved
             // stations.
-            map.CreatePropertyMapping(nameof(AbwasserSicherheitstrennstationMerkmale.AbwasserDurchflussBerechnungsTyp), "DurchflussBerechnungsTyp");
+            map.CreatePropertyMapping(nameof(DataBlockSicherheitstrennstationMerkmale_1_0.AbwasserDurchflussBerechnungsTyp), "DurchflussBerechnungsTyp");
             map.CreatePropertyMapping(nameof(AbwasserSicherheitstrennstationMerkmale.FestgelegteAbflusskennzahlId));
             // Volumenstrom travels as double? in the block and is converted back on load.
             map.CreatePropertyMapping(nameof(AbwasserSicherheitstrennstationMerkmale.FestgelegterAnschlusswert), 

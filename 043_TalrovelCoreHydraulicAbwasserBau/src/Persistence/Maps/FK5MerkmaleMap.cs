@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence.Maps
         {
             // The stored name DurchflussBerechnungsTyp differs from the property name. The pairing
             // has to stay as written for existing data to load.
-            map.CreatePropertyMapping(nameof(AbwasserSicherheitstrennstationMerkmale.AbwasserDurchflussBerechnungsTyp), "DurchflussBerechnungsTyp");
+            map.CreatePropertyMapping(nameof(DataBlockSicherheitstrennstationKategorie5Merkmale_1_0.AbwasserDurchflussBerechnungsTyp), "DurchflussBerechnungsTyp");
             map.CreatePropertyMapping(nameof(AbwasserSicherheitstrennstationMerkmale.FestgelegteAbflusskennzahlId));
             // Converted to double? for storage. Reading converts back to Volumenstrom?, so both
             // sides must stay symmetric.

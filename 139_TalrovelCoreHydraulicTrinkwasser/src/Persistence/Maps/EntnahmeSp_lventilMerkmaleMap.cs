@@ -15,13 +15,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
         {
             // The nullable cast means a missing value in the block is written back as null.
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMerkmale.IsRegelungHinzugefügt),
+                nameof(DataBlockEntnahmeSpülventilMerkmale_3_0.IsRegelungHinzugefügt),
                 m => m.SpülventilMerkmale.IsRegelungHinzugefügt,
                 (m, o) => m.SpülventilMerkmale.IsRegelungHinzugefügt = (bool?)o
             );
 
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMerkmale.RegelungsTyp),
+                nameof(DataBlockEntnahmeSpülventilMerkmale_3_0.RegelungsTyp),
                 m => m.SpülventilMerkmale.RegelungsTyp,
                 (m, o) => m.SpülventilMerkmale.RegelungsTyp = (string)o
             );
@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             // This cast is non-nullable, so a null in the block throws here on load, unlike the
             // nullable flag above.
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMerkmale.IsTemperaturGeführt),
+                nameof(DataBlockEntnahmeSpülventilMerkmale_3_0.IsTemperaturGeführt),
                 m => m.SpülventilMerkmale.IsTemperaturGeführt,
                 (m, o) => m.SpülventilMerkmale.IsTemperaturGeführt = (bool)o
             );
@@ -37,19 +37,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             // The block holds a plain nullable double, so the domain unit is converted going out
             // and rebuilt coming in through the same converters.
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMerkmale.ZapfstelleVolumenstrom),
+                nameof(DataBlockEntnahmeSpülventilMerkmale_3_0.ZapfstelleVolumenstrom),
                 m => converters.Convert<double?>(m.ZapfStelle.Volumenstrom),
                     (m, v) => m.ZapfStelle.Volumenstrom = converters.Convert<Common.Domaintypes.Hydraulik.Volumenstrom?>(v)
             );
 
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMerkmale.ZapfstelleMindestFließDruck),
+                nameof(DataBlockEntnahmeSpülventilMerkmale_3_0.ZapfstelleMindestFließDruck),
                     m => converters.Convert<double?>(m.ZapfStelle.MindestFließDruck),
                     (m, v) => m.ZapfStelle.MindestFließDruck = converters.Convert<Common.Domaintypes.Thermodynamik.Druck?>(v)
             );
 
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMerkmale.ZapfstelleGeodätischeHöhe),
+                nameof(DataBlockEntnahmeSpülventilMerkmale_3_0.ZapfstelleGeodätischeHöhe),
                     m => converters.Convert<double?>(m.ZapfStelle.GeodätischeHöhe),
                     (m, v) => m.ZapfStelle.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v)
             );

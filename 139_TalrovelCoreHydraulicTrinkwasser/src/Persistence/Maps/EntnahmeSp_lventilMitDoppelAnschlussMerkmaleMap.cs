@@ -15,14 +15,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
         {
             // A null in the block is kept as null on load.
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMitDoppelAnschlussMerkmale.IsRegelungHinzugefügt),
+                nameof(DataBlockEntnahmeSpülventilMitDoppelAnschlussMerkmale_3_0.IsRegelungHinzugefügt),
                     m => m.SpülventilMerkmale.IsRegelungHinzugefügt,
                     (m, v) => m.SpülventilMerkmale.IsRegelungHinzugefügt = (bool?)v
             );
 
             // Non-nullable cast: a null value in the block throws on load.
             map.CreatePropertyMapping(
-                nameof(EntnahmeSpülventilMitDoppelAnschlussMerkmale.IsTemperaturGeführt),
+                nameof(DataBlockEntnahmeSpülventilMitDoppelAnschlussMerkmale_3_0.IsTemperaturGeführt),
                 m => m.SpülventilMerkmale.IsTemperaturGeführt,
                 (m, o) => m.SpülventilMerkmale.IsTemperaturGeführt = (bool)o
             );

@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             // The tap point height comes from the nested single consumer, while the height mapped
             // further down comes from the start component; the two must not be swapped.
             map.CreatePropertyMapping(
-                nameof(FK5Merkmale.ZapfstelleGeodätischeHöhe),
+                nameof(DataBlockSicherheitstrennstationKategorie5Merkmale_1_0.ZapfstelleGeodätischeHöhe),
                 m => converters.Convert<double?>(m.EinzelVerbraucher.ZapfStelle.GeodätischeHöhe),
                 (m, v) => m.EinzelVerbraucher.ZapfStelle.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v)
             );
@@ -23,7 +23,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             // The calculation type is stored as a string and converted back to the nullable enum
             // on load.
             map.CreatePropertyMapping(
-                nameof(FK5Merkmale.DurchflussBerechnungsTyp),
+                nameof(DataBlockSicherheitstrennstationKategorie5Merkmale_1_0.DurchflussBerechnungsTyp),
                 m => converters.Convert<string>(m.EinzelVerbraucher.DurchflussBerechnungsTyp),
                 (m, v) => m.EinzelVerbraucher.DurchflussBerechnungsTyp = converters.Convert<Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp?>(v)
             );
@@ -37,7 +37,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             );
 
             map.CreatePropertyMapping(
-                nameof(FK5Merkmale.GeodätischeHöhe),
+                nameof(DataBlockSicherheitstrennstationKategorie5Merkmale_1_0.GeodätischeHöhe),
                 m => converters.Convert<double?>(m.StartBauteil.GeodätischeHöhe),
                 (m, v) => m.StartBauteil.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v)
             );

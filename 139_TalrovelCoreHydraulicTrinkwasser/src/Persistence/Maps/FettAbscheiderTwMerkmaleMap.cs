@@ -20,37 +20,37 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             // The product selection fields are registered without accessors and are never
             // transferred.
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.FestgelegterDatanormLink), null, null
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.FestgelegterDatanormLink), null, null
             );
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.FestgelegteProduktfolgeId), null, null
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.FestgelegteProduktfolgeId), null, null
             );
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.FestgelegteBauteilId), null, null
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.FestgelegteBauteilId), null, null
             );
 
             // Tap point values are stored as nullable doubles and converted back into domain units
             // on load.
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.ZapfstelleVolumenstrom),
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.ZapfstelleVolumenstrom),
                 m => converters.Convert<double?>(m.ZapfStelle.Volumenstrom),
                 (m, v) => m.ZapfStelle.Volumenstrom = converters.Convert<Common.Domaintypes.Hydraulik.Volumenstrom?>(v)
             );
 
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.ZapfstelleMindestFließDruck),
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.ZapfstelleMindestFließDruck),
                 m => converters.Convert<double?>(m.ZapfStelle.MindestFließDruck),
                 (m, v) => m.ZapfStelle.MindestFließDruck = converters.Convert<Common.Domaintypes.Thermodynamik.Druck?>(v)
             );
 
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.ZapfstelleGeodätischeHöhe),
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.ZapfstelleGeodätischeHöhe),
                 m => converters.Convert<double?>(m.ZapfStelle.GeodätischeHöhe),
                 (m, v) => m.ZapfStelle.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v)
             );
 
             map.CreatePropertyMapping(
-                nameof(FettAbscheiderTwMerkmale.IstSpülrelevant),
+                nameof(DataBlockFettAbscheiderTwMerkmale_1_0.IstSpülrelevant),
                 null,
                 null
             );

@@ -13,10 +13,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
         {
             // The stored field keeps its older name ZetaWertPwh while the value comes from
             // ZetaWertVorlauf; changing either name breaks loading of existing data.
-            map.CreatePropertyMapping(nameof(InlinerBauteilMerkmale.ZetaWertPwh), nameof(InlinerBauteilMerkmale.ZetaWertVorlauf));
+            map.CreatePropertyMapping(nameof(DataBlockInlinerBauteilMerkmale_1_0.ZetaWertPwh), nameof(InlinerBauteilMerkmale.ZetaWertVorlauf));
             // Likewise the stored ZetaWertPwhc field is read into and written from
             // ZetaWertRücklauf.
-            map.CreatePropertyMapping(nameof(InlinerBauteilMerkmale.ZetaWertPwhc), nameof(InlinerBauteilMerkmale.ZetaWertRücklauf));
+            map.CreatePropertyMapping(nameof(DataBlockInlinerBauteilMerkmale_1_0.ZetaWertPwhc), nameof(InlinerBauteilMerkmale.ZetaWertRücklauf));
             map.CreatePropertyMapping(nameof(InlinerBauteilMerkmale.FestgelegterDatanormLink));
             map.CreatePropertyMapping(nameof(InlinerBauteilMerkmale.FestgelegteProduktfolgeId));
             map.CreatePropertyMapping(nameof(InlinerBauteilMerkmale.FestgelegteBauteilId));

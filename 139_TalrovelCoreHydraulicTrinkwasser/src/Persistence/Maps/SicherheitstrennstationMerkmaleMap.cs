@@ -14,23 +14,23 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             // Reads through EinzelVerbraucher.ZapfStelle, so that chain must be set before saving
             // or loading.
             map.CreatePropertyMapping(
-                nameof(Bauteile.Reihenbauteile.FK5_deprecated.SicherheitstrennstationMerkmale.ZapfstelleGeodätischeHöhe),
-                getter: m => converters.Convert<double?>(m.EinzelVerbraucher.ZapfStelle.GeodätischeHöhe),
-                setter: (m, v) => m.EinzelVerbraucher.ZapfStelle.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v));
+                nameof(DataBlockSicherheitstrennstationMerkmale_1_0.ZapfstelleGeodätischeHöhe),
+                getSourcePropertyFunction: m => converters.Convert<double?>(m.EinzelVerbraucher.ZapfStelle.GeodätischeHöhe),
+                setSourcePropertyAction: (m, v) => m.EinzelVerbraucher.ZapfStelle.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v));
             // The calculation type is stored as a string and parsed back into the nullable enum,
             // so stored text must match enum member names.
             map.CreatePropertyMapping(
-                nameof(Bauteile.Reihenbauteile.FK5_deprecated.SicherheitstrennstationMerkmale.DurchflussBerechnungsTyp),
-                getter: m => converters.Convert<string>(m.EinzelVerbraucher.DurchflussBerechnungsTyp),
-                setter: (m, v) => m.EinzelVerbraucher.DurchflussBerechnungsTyp = converters.Convert<Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp?>(v));
+                nameof(DataBlockSicherheitstrennstationMerkmale_1_0.DurchflussBerechnungsTyp),
+                getSourcePropertyFunction: m => converters.Convert<string>(m.EinzelVerbraucher.DurchflussBerechnungsTyp),
+                setSourcePropertyAction: (m, v) => m.EinzelVerbraucher.DurchflussBerechnungsTyp = converters.Convert<Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp?>(v));
             map.CreatePropertyMapping(nameof(Bauteile.Reihenbauteile.FK5_deprecated.SicherheitstrennstationMerkmale.WirdZweiterZulaufBenötigt));
 
             // This height belongs to the start part, separate from the tap height mapped above
             // under its own name.
             map.CreatePropertyMapping(
-                nameof(Bauteile.Reihenbauteile.FK5_deprecated.SicherheitstrennstationMerkmale.GeodätischeHöhe),
-                getter: m => converters.Convert<double?>(m.StartBauteil.GeodätischeHöhe),
-                setter: (m, v) => m.StartBauteil.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v));
+                nameof(DataBlockSicherheitstrennstationMerkmale_1_0.GeodätischeHöhe),
+                getSourcePropertyFunction: m => converters.Convert<double?>(m.StartBauteil.GeodätischeHöhe),
+                setSourcePropertyAction: (m, v) => m.StartBauteil.GeodätischeHöhe = converters.Convert<Common.Domaintypes.Geometrie.Länge?>(v));
 
             map.CreatePropertyMapping(nameof(Bauteile.Reihenbauteile.FK5_deprecated.SicherheitstrennstationMerkmale.FestgelegterDatanormLink));
             map.CreatePropertyMapping(nameof(Bauteile.Reihenbauteile.FK5_deprecated.SicherheitstrennstationMerkmale.FestgelegteProduktfolgeId));

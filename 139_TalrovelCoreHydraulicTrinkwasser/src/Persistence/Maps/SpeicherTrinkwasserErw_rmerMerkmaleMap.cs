@@ -14,7 +14,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMerkmale.FestgelegterEingangsZetaWert));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMerkmale.FestgelegterAusgangsZetaWert));
             // The model's PWH temperature is stored under the block name "VorlaufTemperatur".
-            map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMerkmale.FestgelegtePwhTemperatur), "VorlaufTemperatur");
+            map.CreatePropertyMapping(nameof(DataBlockSpeicherTrinkwasserErwärmerMerkmale_1_0.FestgelegtePwhTemperatur), "VorlaufTemperatur");
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMerkmale.FestgelegteLeistung));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMerkmale.FestgelegterDatanormLink));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMerkmale.FestgelegteProduktfolgeId));

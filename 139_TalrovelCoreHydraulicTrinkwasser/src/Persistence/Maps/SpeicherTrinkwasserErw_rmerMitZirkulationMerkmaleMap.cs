@@ -14,13 +14,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence.Maps
         {
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegterEingangsZetaWert));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegterAusgangsZetaWert));
-            map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegtePwhTemperatur), "VorlaufTemperatur");
+            map.CreatePropertyMapping(nameof(DataBlockSpeicherTrinkwasserErwärmerMitZirkulationMerkmale_4_0.FestgelegtePwhTemperatur), "VorlaufTemperatur");
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegteLeistung));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegterDatanormLink));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegteProduktfolgeId));
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegteBauteilId));
             // Stored as "TemperaturSpreizung", which differs from the model name.
-            map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.FestgelegteTemperaturSpreizung), "TemperaturSpreizung");
+            map.CreatePropertyMapping(nameof(DataBlockSpeicherTrinkwasserErwärmerMitZirkulationMerkmale_4_0.FestgelegteTemperaturSpreizung), "TemperaturSpreizung");
             map.CreatePropertyMapping(nameof(SpeicherTrinkwasserErwärmerMitZirkulationMerkmale.SpeicherVolumen));
         }
     }

@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
 			IMaterialRepository materialRepository,
 			IRohrnetzBauteil rohrnetzBauteil)
 		{
-			var article = materialRepository.TryGetArticle(rohrnetzBauteil.AusgelegterArtikel.ToArticleLink());
+			var article = materialRepository.TryGetArticle(DatanormLinkExtensions.ToArticleLink(rohrnetzBauteil.AusgelegterArtikel));
 			var datanormLink = article?.ArticleLink.ToDatanormLink();
 			// Without a Datanorm link there is nothing to look up in the technical data
 			// repository.

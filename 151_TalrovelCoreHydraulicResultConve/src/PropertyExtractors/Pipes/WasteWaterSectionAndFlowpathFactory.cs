@@ -3,6 +3,7 @@ using Talrovel.Api.Hydraulic.Common;
 using Talrovel.Api.Hydraulic.Identifiers;
 using Talrovel.Api.Hydraulic.Measurements;
 using Talrovel.Api.Hydraulic.Trade.WasteWater;
+using Talrovel.Common;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Utilities;
@@ -162,7 +163,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // evaluated. They therefore never need that data.
             if (teilstrecke is VakuumTeilstrecke)
             {
-                var handles = teilstrecke.GetHandles().ConvertHandles();
+                var handles = ConvertHandles(teilstrecke.GetHandles());
                 var nennweite = GetValue(produkt?.Nennweite);
 
                 return new VacuumDrainageSection(
@@ -243,7 +244,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                     }
                 }
                 
-                var handles = teilstrecke.GetHandles().ConvertHandles();
+                var handles = ConvertHandles(teilstrecke.GetHandles());
                 var nennweite = GetValue(produkt?.Nennweite);
 
                 return new PressureDrainageSection(
@@ -290,7 +291,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             }
             else
             {
-                var handles = teilstrecke.GetHandles().ConvertHandles();
+                var handles = ConvertHandles(teilstrecke.GetHandles());
                 var nennweite = GetValue(produkt?.Nennweite);
 
                 return new GravityDrainageSection(

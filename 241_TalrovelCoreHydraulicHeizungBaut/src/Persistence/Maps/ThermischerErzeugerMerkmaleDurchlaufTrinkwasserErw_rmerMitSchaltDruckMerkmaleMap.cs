@@ -48,7 +48,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
                 (m, o) => { m.KvWert = converters.Convert<KvWert?>(o); });
 
             // The fluid id is recognised on load but not transferred between block and model.
-            map.CreatePropertyMapping("FestgelegteFluidId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteFluidId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
             // "SpeicherVolumen" is read back into FestgelegterInhalt as a Volumen?.
             map.CreatePropertyMapping("SpeicherVolumen",
@@ -57,23 +57,23 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
 
             // The product links, ids and controller limits that follow are kept only as names, so
             // that older blocks still load. None of them is written.
-            map.CreatePropertyMapping("FestgelegterDatanormLink", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegterDatanormLink", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteProduktfolgeId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteProduktfolgeId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteBauteilId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteBauteilId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegtesMaximumTemperaturregler", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegtesMaximumTemperaturregler", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteSicherheitsTemperaturBegrenzung", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteSicherheitsTemperaturBegrenzung", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("InhaltIstExternerWert", read: null, write: null);
+            map.CreatePropertyMapping("InhaltIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("LeistungIstExternerWert", read: null, write: null);
+            map.CreatePropertyMapping("LeistungIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("VorlaufTemperaturIstExternerWert", read: null, write: null);
+            map.CreatePropertyMapping("VorlaufTemperaturIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("RücklaufTemperaturIstExternerWert", read: null, write: null);
+            map.CreatePropertyMapping("RücklaufTemperaturIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
         }
     }
 }

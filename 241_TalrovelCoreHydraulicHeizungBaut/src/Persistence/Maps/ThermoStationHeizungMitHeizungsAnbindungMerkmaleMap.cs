@@ -23,12 +23,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
         {
             // Nicht mehr zu verwendende Porperty-Mappings.
 
-            map.CreatePropertyMapping("PwhTemperatur", read: null, write: null);
+            map.CreatePropertyMapping("PwhTemperatur", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
             // The name stays registered with read and write set to null, so a block that still
             // carries it is accepted on load and the value is dropped. Removing the line would
             // stop that name from being recognised.
-            map.CreatePropertyMapping("IsVorrangschaltung", read: null, write: null);
+            map.CreatePropertyMapping("IsVorrangschaltung", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
             // Vororgnger-Properties, neue Format
 
@@ -89,13 +89,13 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
             // Properties ab 2.5.0
 
             // Diese Property wird nicht mehr gemapped.
-            map.CreatePropertyMapping("HatÜberströmventil", read: null, write: null);
+            map.CreatePropertyMapping("HatÜberströmventil", getSourcePropertyFunction: null, setSourcePropertyAction: null);
             // Registered as null mappings in the same way as the older retired names above, so
             // that blocks which still contain these flags load without error.
-            map.CreatePropertyMapping("InhaltIstExternerWert", read: null, write: null);
-            map.CreatePropertyMapping("LeistungIstExternerWert", read: null, write: null);
-            map.CreatePropertyMapping("VorlaufTemperaturIstExternerWert", read: null, write: null);
-            map.CreatePropertyMapping("RücklaufTemperaturIstExternerWert", read: null, write: null);
+            map.CreatePropertyMapping("InhaltIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
+            map.CreatePropertyMapping("LeistungIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
+            map.CreatePropertyMapping("VorlaufTemperaturIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
+            map.CreatePropertyMapping("RücklaufTemperaturIstExternerWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
         }
     }
 }

@@ -18,17 +18,17 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
             // Every name in this block is registered with null read and write. Blocks that carry
             // these properties still load, but nothing is read from them into
             // ThermostatventilMerkmale and nothing is written back.
-            map.CreatePropertyMapping("FestgelegterDatanormLink", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegterDatanormLink", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteProduktfolgeId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteProduktfolgeId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteBauteilId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteBauteilId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("RegelDifferenz", read: null, write: null);
+            map.CreatePropertyMapping("RegelDifferenz", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegterDatanormLinkThermostatKopf", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegterDatanormLinkThermostatKopf", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteProduktfolgeIdThermostatKopf", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteProduktfolgeIdThermostatKopf", getSourcePropertyFunction: null, setSourcePropertyAction: null);
         }
     }
 }

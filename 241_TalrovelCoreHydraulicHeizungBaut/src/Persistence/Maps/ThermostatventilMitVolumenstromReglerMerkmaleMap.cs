@@ -17,25 +17,25 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence.Maps
         {
             // None of these names transfers a value. Each one is kept only so that stored
             // properties of this type are recognised on load and then ignored.
-            map.CreatePropertyMapping("KvSollWert", read: null, write: null);
+            map.CreatePropertyMapping("KvSollWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("KvWert", read: null, write: null);
+            map.CreatePropertyMapping("KvWert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("Einstellwert", read: null, write: null);
+            map.CreatePropertyMapping("Einstellwert", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("Differenzdruck", read: null, write: null);
+            map.CreatePropertyMapping("Differenzdruck", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegterDatanormLink", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegterDatanormLink", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteProduktfolgeId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteProduktfolgeId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteBauteilId", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteBauteilId", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("RegelDifferenz", read: null, write: null);
+            map.CreatePropertyMapping("RegelDifferenz", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegterDatanormLinkThermostatKopf", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegterDatanormLinkThermostatKopf", getSourcePropertyFunction: null, setSourcePropertyAction: null);
 
-            map.CreatePropertyMapping("FestgelegteProduktfolgeIdThermostatKopf", read: null, write: null);
+            map.CreatePropertyMapping("FestgelegteProduktfolgeIdThermostatKopf", getSourcePropertyFunction: null, setSourcePropertyAction: null);
         }
     }
 }

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Moq;
+using Talrovel.Api.Upw;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Installation;
+using Talrovel.Core.BauteilLibrary.Repositories;
+using Talrovel.Core.Dpni.Contracts;
+using Talrovel.Core.Dpni.Implementation.PotableWater;
+using Talrovel.Core.Dpni.Implementation.Shared;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Persistence;
+using Talrovel.Core.Hydraulic.Persistence.Data;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence;
+using Talrovel.Core.IronPersistence.Data;
+using Talrovel.Core.IronPersistence.Mapper;
+using Talrovel.Core.Material.Contracts;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Core.Products;
+using Xunit;
+using MessageLevel = Talrovel.Messages.Contracts.MessageLevel;
+
+namespace Dpni.Tests
+{
+    /// <summary>
+    /// A drawing's network handed to the drinking-water trade as the plug-in does (SetNetwork with the drawing's UPW
+    /// document): 103's UpwPipeworkConverter builds the pipe network from the drawn pipes and the library's symbols, and
+    /// reads the properties stored on a drawn component through 139's TrinkwasserBauteilMapper.
+    /// </summary>
+    public class DpniNetworkConversionTests : IDisposable
+    {
+        private readonly string _programData = Path.Combine(Path.GetTempPath(), "dpni-upw-" + Guid.NewGuid().ToString("N"));
+        private readonly ComponentRepository _library = ComponentRepository.DefaultInstance;
+
+        public DpniNetworkConversionTests()
+        {
+            // the component library beside the program: one shut-off valve, its schema graphic with the valve's two connections
+            var bibliothek = Directory.CreateDirectory(Path.Combine(_programData, "BauteilLibrary")).FullName;
+            var anschlüsse = new AbsperrVentil().Anschlüsse.Select(a => a.Name).ToArray();
+            File.WriteAllText(Path.Combine(bibliothek, "AbsperrVentil.component"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><Component Id=\"TW_AV\" Name=\"Absperrventil\" Kind=\"TrinkwasserAbsperrventil\">" +
+                "<Symbol Visible=\"true\"><Layers><Layer>TW-PWC</Layer></Layers><Graphic Id=\"schema\">" +
+                $"<Connection Id=\"{anschlüsse[0]}\" Name=\"1\" Type=\"Neutral\" X=\"0\" Y=\"0\" /><Connection Id=\"{anschlüsse[1]}\" Name=\"2\" Type=\"Neutral\" X=\"10\" Y=\"0\" />" +
+                "</Graphic></Symbol></Component>");
+            ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(bibliothek, Derivat.DE_N.Id, null);
+        }
+
+        public void Dispose()
+        {
+            ComponentRepository.DefaultInstance = _library;
+            Directory.Delete(_programData, true);
+        }
+
+        private DpniPotableWater Gewerk()
+        {
+            var productData = new DpniProductData(_programData, Derivat.DE_N, new Mock<IMaterialRepository> { DefaultValue = DefaultValue.Mock }.Object, null,
+                new Mock<IUnfilteredProductData> { DefaultValue = DefaultValue.Mock }.Object, _programData, null);
+            return new DpniPotableWater(productData, _programData, LicenseMode.Free, _programData);
+        }
+
+        private static UpwComponent Rohr(string id, double x1, double x2) =>
+            new UpwComponent(id, "PipeSegment", UpwMedium.PWC, new[] { new UpwConnection("1", new UpwPosition(x1, 0, 0), 0), new UpwConnection("2", new UpwPosition(x2, 0, 0), 0) }, null);
+
+        [Fact]
+        public void SetNetwork_ConvertsTheDrawnPipesAndValveWithItsStoredProperties()
+        {
+            // the valve's properties as the drawing stores them: its data blocks, written by the trade's mapper
+            var gespeichert = new AbsperrVentil();
+            gespeichert.Merkmale.FestgelegteProduktfolgeId = "AV-Serie";
+            var daten = DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+            {
+                [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new TrinkwasserBauteilMapper().GetDataBlockFromObject<DataBlockVentilMerkmale_1_0>(gespeichert.Merkmale)
+            });
+            var anschlüsse = gespeichert.Anschlüsse.Select(a => a.Name).ToArray();
+            var gewerk = Gewerk();
+
+            gewerk.SetNetwork(new UpwDocument(new[]
+            {
+                Rohr("R1", 0, 2),
+                new UpwComponent("V1", "TW_AV", UpwMedium.PWC, new[] { new UpwConnection(anschlüsse[0], new UpwPosition(2, 0, 0), 0), new UpwConnection(anschlüsse[1], new UpwPosition(2.1, 0, 0), 0) }, daten),
+                Rohr("R2", 2.1, 5)
+            }));
+
+            Assert.DoesNotContain(gewerk.Messages, m => m.Level >= MessageLevel.Error);
+            Assert.Equal(ProjectState.NodeModelSet, gewerk.ProjectState);
+            var rohre = gewerk.PipeNetwork.Bauteile.OfType<PipeSegment>().ToArray();
+            Assert.Equal(new[] { "R1", "R2" }, rohre.Select(r => r.ObjectId).OrderBy(id => id));
+            Assert.All(rohre, r => Assert.Equal(Medium.PWC, r.Medium));
+            var ventil = Assert.IsType<AbsperrVentil>(gewerk.PipeNetwork.Bauteile.Single(b => b.ObjectId == "V1"));
+            Assert.Equal("AbsperrVentil_V1", ventil.Name);
+            Assert.Equal("AV-Serie", ventil.Merkmale.FestgelegteProduktfolgeId);
+            // each valve connection shares its node with a pipe's end
+            Assert.All(ventil.Anschlüsse, a => Assert.Equal(2, a.Node.Anschlüsse.Count()));
+        }
+
+        [Fact]
+        public void SetNetwork_ReportsABrokenDrawingObjectAndKeepsNoNetwork()
+        {
+            var gewerk = Gewerk();
+
+            // a pipe of length 0 and a symbol the library does not hold: the converter tries every object, then throws the first error
+            gewerk.SetNetwork(new UpwDocument(new[] { Rohr("R1", 1, 1), new UpwComponent("X1", "Unbekannt", UpwMedium.PWC, Array.Empty<UpwConnection>(), null), Rohr("R2", 0, 3) }));
+
+            Assert.Null(gewerk.PipeNetwork);
+            Assert.Equal(ProjectState.Empty, gewerk.ProjectState);
+            // each broken object is reported, the intact pipe is not; the network's error carries the first one
+            var fehler = gewerk.Messages.Where(m => m.Level >= MessageLevel.Error).ToArray();
+            var netz = Assert.Single(fehler, m => m.MessageId == "DPNI_NETWORK");
+            Assert.Equal(new[] { "Internal_BauteilFuerSymbolKannNichtErstelltWerden", "PipeSegmentLaenge0" }, fehler.Except(new[] { netz }).Select(m => m.MessageId).OrderBy(id => id));
+            Assert.Contains(netz.Text, fehler.Where(m => m != netz).Select(m => m.Text));
+        }
+    }
+}

@@ -33,5 +33,15 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser
         public int HauptGruppenId { get; set; }
 
         public override string ToString() => AbflussbeiwertName ?? AbflussbeiwertId;
+
+        /// <summary>
+        /// A copy with the same values under another id.
+        /// </summary>
+        public AbflussbeiwertViewModel Clone(string abflussbeiwertId)
+        {
+            var kopie = (AbflussbeiwertViewModel)MemberwiseClone();
+            kopie.AbflussbeiwertId = abflussbeiwertId;
+            return kopie;
+        }
     }
 }

@@ -141,7 +141,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser
                     return string.Empty;
                 }
 
-                return RegenspendenLtrProSekHaGlobalizer.Global.GetStringValue(regenspende.Value, Precision.P3);
+                return RegenspendenLtrProSekHaGlobalizer.Global.GetStringValue(regenspende.Value, Precision.Plus3);
             }
             set
             {
@@ -158,7 +158,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser
                     return string.Empty;
                 }
 
-                return RegenspendenLtrProSekHaGlobalizer.Global.GetStringValue(regenspende.Value, Precision.P3);
+                return RegenspendenLtrProSekHaGlobalizer.Global.GetStringValue(regenspende.Value, Precision.Plus3);
             }
             set
             {
@@ -175,7 +175,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser
                     return string.Empty;
                 }
 
-                return RegenspendenLtrProSekHaGlobalizer.Global.GetStringValue(regenspende.Value, Precision.P3);
+                return RegenspendenLtrProSekHaGlobalizer.Global.GetStringValue(regenspende.Value, Precision.Plus3);
             }
             set
             {
@@ -403,7 +403,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser
         /// </summary>
         private int GetAnzahlFehlendeRegenspenden()
         {
-            return RegenspendenInfos.Count(ri => ri.RegenspendeHelper <= Regenspende.Zero);
+            return RegenspendenInfos.Count(ri => ri.RegenspendeHelper <= Talrovel.Common.Domaintypes.Geometrie.Regenspende.Zero);
         }
 
         #endregion

@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Services.Events;
 using Talrovel.Core.Hydraulic.UI.Abwasser;
+using Talrovel.Core.Hydraulic.UI.Abwasser.Converters;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Xunit;
@@ -57,6 +59,31 @@ namespace WastewaterUi.Tests
             // A fill ratio above one is rejected by the row's column check.
             zeile.Füllungsgrad = Verhältnis.FromProzent(120);
             Assert.False(string.IsNullOrEmpty(zeile[nameof(Zeile.Füllungsgrad)]));
+        }
+
+        // The options editor job: the calculation options are loaded into the editor's options view
+        // model, the panel edits the minimum fill ratio as its view does, and the converted options
+        // carry the new value to the dimensioning with the rest unchanged.
+        [Fact]
+        public void AnEditedValueReachesTheCalculationOptions()
+        {
+            var vorher = AbwasserOptionenDefaults.Defaults;
+            var editor = AbwasserOptionenToOptionenViewModelConverter.Convert(vorher);
+
+            var panel = new FreispiegelOptionenPanelViewModel(editor, null, new Handler());
+            panel.LoadModel();
+            panel.MinimalerFüllungsgrad = Verhältnis.FromProzent(45);
+            panel.SaveModel();
+
+            var nachher = AbwasserOptionenViewModelToOptionenConverter.Convert(editor);
+
+            Assert.NotEqual(45.0, vorher.DimensioningOptions.MinimalerFüllungsgrad.InProzent, 6);
+            Assert.Equal(45.0, nachher.DimensioningOptions.MinimalerFüllungsgrad.InProzent, 6);
+            Assert.Equal(45.0, nachher.DimensioningOptions.AbwasserTeilstreckenOptionen.MinimalerFüllungsgrad.InProzent, 6);
+            Assert.Equal(vorher.DimensioningOptions.DefaultGleichzeitigkeitsId, nachher.DimensioningOptions.DefaultGleichzeitigkeitsId);
+            Assert.Equal(vorher.DimensioningOptions.Gleichzeitigkeiten.Length, nachher.DimensioningOptions.Gleichzeitigkeiten.Length);
+            Assert.Equal(vorher.CapturingOptions.DefaultRückstauEbenenHöhe, nachher.CapturingOptions.DefaultRückstauEbenenHöhe);
+            Assert.Equal(vorher.DimensioningOptions.RegenwasserOptionen.DefaultAbflussbeiwertId, nachher.DimensioningOptions.RegenwasserOptionen.DefaultAbflussbeiwertId);
         }
     }
 }

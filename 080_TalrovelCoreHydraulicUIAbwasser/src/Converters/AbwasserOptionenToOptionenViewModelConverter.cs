@@ -1,6 +1,4 @@
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Fabrikate.Dimensionieren.DIN1986_100.Abwasserberechnung.Abflusskennzahl.Verordnung.Pbgr;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable.Types;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Model.Extensions;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor;
@@ -12,7 +10,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.Model.PixelCapturing;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.Converters
 {

@@ -4,7 +4,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor;
-using Regenhäufigkeit = Talrovel.Core.Hydraulic.Abwasser.Contracts.Regenhäufigkeit;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels;
 using Talrovel.Core.Hydraulic.UI.Common.Converters;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
@@ -53,9 +52,9 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Converters
         public static RegenwasserOptionen Convert(RegenwasserOptionenViewModel viewModel,
             CustomAbflussbeiwert[] abflussbeiwerte)
         {
-            // Constructor is positional, so argument order must match exactly. The trailing null,
-            // three zeros and three Regenhäufigkeit.Unbekannt are always passed as fixed values
-            // here, whatever the view model holds.
+            // Constructor is positional, so argument order must match exactly. The trailing null
+            // and three zeros are the legacy values, always passed as fixed values here; the
+            // legacy frequencies keep the constructor's defaults.
             return new RegenwasserOptionen(viewModel.DefaultDachflächenAbflussbeiwertId,
                 viewModel.IstNotentwässerungsSchutz, viewModel.SelectedRegenereignisDach,
                 viewModel.SelectedRegenereignisNotentwässerung, viewModel.SelectedRegenereignisFreifläche,
@@ -69,7 +68,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Converters
                 viewModel.GeoCoordinateString,
                 viewModel.MaximalZulässigeStauhöhe,
                 viewModel.MaximalZulässigeStauhöheAufFreiflächen, viewModel.DefaultFreiflächenAbflussbeiwertId,
-                abflussbeiwerte, (AbflussbeiwertOptionen[])null, 0, 0, 0, Regenhäufigkeit.Unbekannt, Regenhäufigkeit.Unbekannt, Regenhäufigkeit.Unbekannt);
+                abflussbeiwerte, (AbflussbeiwertOptionen[])null, 0, 0, 0);
         }
 
         /// <summary>

@@ -105,6 +105,33 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Der Name des Abflussbeiwerts wird benötigt.
+        /// </summary>
+        public static string AbflussbeiwertEditorVM_AbflussbeiwertName_Required {
+            get {
+                return ResourceManager.GetString("AbflussbeiwertEditorVM_AbflussbeiwertName_Required", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Der mittlere Abflussbeiwert wird benötigt.
+        /// </summary>
+        public static string AbflussbeiwertEditorVM_Mittlerer_Abflussbeiwert_Required {
+            get {
+                return ResourceManager.GetString("AbflussbeiwertEditorVM_Mittlerer_Abflussbeiwert_Required", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Der Spitzenabflussbeiwert wird benötigt.
+        /// </summary>
+        public static string AbflussbeiwertEditorVM_Spitzenabflussbeiwer_Benötigt {
+            get {
+                return ResourceManager.GetString("AbflussbeiwertEditorVM_Spitzenabflussbeiwer_Benötigt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Der Name {0} existiert bereits..
         /// </summary>
         public static string Abflusskennzahl_Name_existiert {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
-using Talrovel.Core.Hydraulic.UI.Fluid.Views.Properties;
+using Talrovel.Core.Hydraulic.UI.Abwasser.Properties;
 using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Ui.Wpf.ViewModels;
 

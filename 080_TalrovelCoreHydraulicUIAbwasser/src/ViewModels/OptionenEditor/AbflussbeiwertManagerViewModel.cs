@@ -11,7 +11,6 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
 	using Talrovel.Common.Domaintypes;
 	using Talrovel.Common.UiServices.ViewModels;
 	using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
-	using Talrovel.Core.Hydraulic.UI.Abwasser.AbwasserEntwaesserungsHauptgruppen;
 	using Talrovel.Core.Hydraulic.UI.Abwasser.Properties;
 	using Talrovel.Ui.Wpf.Commands;
 	using Talrovel.Ui.Wpf.Dialogs.MessageBox;

@@ -18,7 +18,6 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
 
     using Talrovel.Common;
     using Talrovel.Common.Domaintypes;
-    using Talrovel.Common.Providers;
     using Talrovel.Common.Services.Contracts.Persistence;
     using Talrovel.Common.UiServices.ViewModels;
     using Talrovel.Common.Utilities;
@@ -397,14 +396,14 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
             GleichzeitigkeitenRepository.Remove(zuLoeschendeGleichzeitigkeit.GleichzeitigkeitOptionen);
 
             // If the deleted entry was the default, the default item falls back in place to the
-            // entry whose id equals the description of KeineGleichzeitigkeit. Single throws unless
-            // exactly one such entry exists.
+            // entry whose id equals the description of Häufig (K = 1), as a fresh model does.
+            // Single throws unless exactly one such entry exists.
             if (DefaultGleichzeitigkeit.GleichzeitigkeitOptionen.AbflusskennzahlId ==
                 zuLoeschendeGleichzeitigkeit.GleichzeitigkeitOptionen.AbflusskennzahlId)
             {
                 DefaultGleichzeitigkeit.GleichzeitigkeitOptionen =
                     GleichzeitigkeitenRepository.Single(na =>
-                        na.AbflusskennzahlId == StandardGleichzeitigkeit.KeineGleichzeitigkeit.GetDescription());
+                        na.AbflusskennzahlId == StandardGleichzeitigkeit.Häufig.GetDescription());
             }
 
             // Marks the panel as changed so the removal is saved.

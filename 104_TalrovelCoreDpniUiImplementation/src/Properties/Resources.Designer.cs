@@ -17,5 +17,26 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
 
         /// <summary>„In Arbeit...“</summary>
         public static string ProgressIndicator_working => ResourceManager.GetString("ProgressIndicator_working", resourceCulture);
+
+        /// <summary>„Bitte zunächst die Herstellerauswahl aufrufen.“</summary>
+        public static string Message_zunächst_Herstellerauswahl_aufrufen => ResourceManager.GetString("Message_zunächst_Herstellerauswahl_aufrufen", resourceCulture);
+
+        /// <summary>„Hinweis“</summary>
+        public static string MessageBoxCaption_Hinweis => ResourceManager.GetString("MessageBoxCaption_Hinweis", resourceCulture);
+
+        /// <summary>„Anzeigen“</summary>
+        public static string ShowComponentsQuickFix_Anzeigen => ResourceManager.GetString("ShowComponentsQuickFix_Anzeigen", resourceCulture);
+
+        /// <summary>„Zeigt die Entwässerungsflächen mit den zugehörigen Bauteilen an.“</summary>
+        public static string ShowEntwässerungsflächenQuickFix_Description_Tooltip => ResourceManager.GetString("ShowEntwässerungsflächenQuickFix_Description_Tooltip", resourceCulture);
+
+        /// <summary>„Optionen anzeigen“</summary>
+        public static string ShowOptionsDialogQuickfix_Optionen_anzeigen => ResourceManager.GetString("ShowOptionsDialogQuickfix_Optionen_anzeigen", resourceCulture);
+
+        /// <summary>„Öffnet den Options-Dialog.“</summary>
+        public static string ShowOptionsDialogQuickfix_Öffnet_den_Options_Dialog => ResourceManager.GetString("ShowOptionsDialogQuickfix_Öffnet_den_Options_Dialog", resourceCulture);
+
+        /// <summary>„Massenauszug anzeigen“</summary>
+        public static string Progress_Titel_Massenauszug_anzeigen => ResourceManager.GetString("Progress_Titel_Massenauszug_anzeigen", resourceCulture);
     }
 }

@@ -113,12 +113,12 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
             // Cleared before refilling so codes of rooms removed from the drawing do not linger.
             _buildingRoomsOks.Clear();
 
-            var buildingRoomsPerGebäude = buildingRooms.GroupBy(b => b.BuildingId);
+            var buildingRoomsPerGebäude = buildingRooms.GroupBy(b => Int32.Parse(b.BuildingId));
             foreach (var gebäudeLayer in buildingRoomsPerGebäude)
             {
                 var geschossList = new List<Geschoss>();
 
-                var buildingRoomsPerGeschoss = gebäudeLayer.GroupBy(b => b.FloorId);
+                var buildingRoomsPerGeschoss = gebäudeLayer.GroupBy(b => Int32.Parse(b.FloorId));
                 foreach (var geschossLayer in buildingRoomsPerGeschoss)
                 {
                     var raumList = new List<Raum>();

@@ -1,6 +1,8 @@
 using System;
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Contracts;
 using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.IronPersistence.Mapper;
@@ -23,6 +25,12 @@ namespace Talrovel.Core.Hydraulic.Persistence
             Converters.RegisterTypeConverter(new ValueTypeConverter<DämmstoffBerechnungsArt, string>(
                 v => v.ToString(),
                 v => (DämmstoffBerechnungsArt)Enum.Parse(typeof(DämmstoffBerechnungsArt), v)));
+            // the other unit values the component maps store (a draw-off point's flow and minimum flow pressure, ...)
+            SiConverter<Volumenstrom>(); SiConverter<Druck>(); SiConverter<DruckVerlust>(); SiConverter<Leistung>();
+            SiConverter<Volumen>(); SiConverter<KvWert>(); SiConverter<ZetaWert>(); SiConverter<TemperaturDifferenz>();
         }
+
+        private void SiConverter<T>() where T : struct, IInSiBasisEinheitenConvertible =>
+            Converters.RegisterTypeConverter(new ValueTypeConverter<T, double>(v => v.InSiBasisEinheiten, v => (T)default(T).FromSiBasisEinheiten(v)));
     }
 }

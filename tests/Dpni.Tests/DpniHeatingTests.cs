@@ -42,8 +42,8 @@ namespace Dpni.Tests
     /// <summary>
     /// The heating trade (103's <see cref="DpniHeating"/>) on the heating kernel: a transfer point feeds two radiators;
     /// the trade captures the network and designs it with its options and its filtered product data (one steel pipe
-    /// series, active for every heating section type). The UPW converter is not in the build: the trade here takes
-    /// the drawn network as its converter's result.
+    /// series, active for every heating section type). The trade here takes the network built in code as its
+    /// converter's result.
     /// </summary>
     public class DpniHeatingTests : IDisposable
     {

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Moq;
 using Talrovel.Api.Upw;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Dpni.Contracts;
@@ -13,7 +15,11 @@ using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Hydraulic.Persistence.Data;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence;
 using Talrovel.Core.IronPersistence.Data;
 using Talrovel.Core.IronPersistence.Mapper;
@@ -45,6 +51,10 @@ namespace Dpni.Tests
                 "<Symbol Visible=\"true\"><Layers><Layer>TW-PWC</Layer></Layers><Graphic Id=\"schema\">" +
                 $"<Connection Id=\"{anschlüsse[0]}\" Name=\"1\" Type=\"Neutral\" X=\"0\" Y=\"0\" /><Connection Id=\"{anschlüsse[1]}\" Name=\"2\" Type=\"Neutral\" X=\"10\" Y=\"0\" />" +
                 "</Graphic></Symbol></Component>");
+            // a start part and a draw-off point, of the kinds their classes register in the drinking-water trade; the start
+            // part, inserted on the current layer, takes the drawn medium
+            Symbol("TW_Bauteil", "GlobalStartingPoint", new StartBauteilPw(), "<Flags><Flag>insert_to_current_layer</Flag></Flags>");
+            Symbol("TW_Zapfstelle", "EinzelverbraucherPWC", new EinzelVerbraucherPwc());
             ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(bibliothek, Derivat.DE_N.Id, null);
         }
 
@@ -54,12 +64,25 @@ namespace Dpni.Tests
             Directory.Delete(_programData, true);
         }
 
+        /// <summary>A library symbol of one kind whose connections are the component class's own.</summary>
+        private void Symbol(string id, string kind, RohrnetzBauteil bauteil, string flags = "") =>
+            File.WriteAllText(Path.Combine(_programData, "BauteilLibrary", id + ".component"),
+                $"<?xml version=\"1.0\" encoding=\"utf-8\"?><Component Id=\"{id}\" Name=\"{id}\" Kind=\"{kind}\"><Symbol Visible=\"true\">{flags}<Graphic Id=\"schema\">" +
+                string.Concat(bauteil.Anschlüsse.Select(a => $"<Connection Id=\"{a.Name}\" Name=\"{a.Name}\" Type=\"Neutral\" X=\"0\" Y=\"0\" />")) + "</Graphic></Symbol></Component>");
+
         private DpniPotableWater Gewerk()
         {
             var productData = new DpniProductData(_programData, Derivat.DE_N, new Mock<IMaterialRepository> { DefaultValue = DefaultValue.Mock }.Object, null,
                 new Mock<IUnfilteredProductData> { DefaultValue = DefaultValue.Mock }.Object, _programData, null);
             return new DpniPotableWater(productData, _programData, LicenseMode.Free, _programData);
         }
+
+        /// <summary>A component's properties as the drawing stores them: its data blocks, written by the trade's mapper.</summary>
+        private static byte[] Gespeichert<TDataBlock>(object merkmale) where TDataBlock : DataBlock, new() =>
+            DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+            {
+                [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new TrinkwasserBauteilMapper().GetDataBlockFromObject<TDataBlock>(merkmale)
+            });
 
         private static UpwComponent Rohr(string id, double x1, double x2) =>
             new UpwComponent(id, "PipeSegment", UpwMedium.PWC, new[] { new UpwConnection("1", new UpwPosition(x1, 0, 0), 0), new UpwConnection("2", new UpwPosition(x2, 0, 0), 0) }, null);
@@ -70,10 +93,7 @@ namespace Dpni.Tests
             // the valve's properties as the drawing stores them: its data blocks, written by the trade's mapper
             var gespeichert = new AbsperrVentil();
             gespeichert.Merkmale.FestgelegteProduktfolgeId = "AV-Serie";
-            var daten = DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
-            {
-                [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new TrinkwasserBauteilMapper().GetDataBlockFromObject<DataBlockVentilMerkmale_1_0>(gespeichert.Merkmale)
-            });
+            var daten = Gespeichert<DataBlockVentilMerkmale_1_0>(gespeichert.Merkmale);
             var anschlüsse = gespeichert.Anschlüsse.Select(a => a.Name).ToArray();
             var gewerk = Gewerk();
 
@@ -111,6 +131,44 @@ namespace Dpni.Tests
             var netz = Assert.Single(fehler, m => m.MessageId == "DPNI_NETWORK");
             Assert.Equal(new[] { "Internal_BauteilFuerSymbolKannNichtErstelltWerden", "PipeSegmentLaenge0" }, fehler.Except(new[] { netz }).Select(m => m.MessageId).OrderBy(id => id));
             Assert.Contains(netz.Text, fehler.Where(m => m != netz).Select(m => m.Text));
+        }
+
+        [Fact]
+        public async Task Calculate_DesignsTheDrawnStartPartPipeAndDrawOffPoint()
+        {
+            var produktdaten = new DpniPotableWaterTests();
+            try
+            {
+                var gewerk = new DpniPotableWater(produktdaten.ProductData(out var symbolIds), _programData, LicenseMode.Free, _programData);
+                DpniPotableWaterTests.SetOptions(gewerk, symbolIds);
+                UpwComponent Bauteil(string id, string symbolId, string anschluss, double x, byte[] daten = null) =>
+                    new UpwComponent(id, symbolId, UpwMedium.PWC, new[] { new UpwConnection(anschluss, new UpwPosition(x, 0, 0), 0) }, daten);
+                // stored in the drawing: the supply pressure at the start part, the draw-off point's flow and minimum flow pressure
+                var start = new StartBauteilPw();
+                start.Merkmale.MindestVersorgungsdruck = Druck.FromBar(4);
+                var zapfstelle = new EinzelVerbraucherPwc();
+                zapfstelle.Merkmale.ZapfStelle.Volumenstrom = Volumenstrom.FromLtrProSek(0.07);
+                zapfstelle.Merkmale.ZapfStelle.MindestFließDruck = Druck.FromBar(1);
+
+                gewerk.SetNetwork(new UpwDocument(new[]
+                {
+                    Bauteil("S1", "TW_Bauteil", start.Anschlüsse.Single().Name, 0, Gespeichert<DataBlockStartBauteilMerkmale_3_0>(start.Merkmale)), Rohr("R1", 0, 5),
+                    Bauteil("Z1", "TW_Zapfstelle", "PWC", 5, Gespeichert<DataBlockEinzelVerbraucherMerkmale_3_0>(zapfstelle.Merkmale))
+                }));
+                await DpniPotableWaterTests.Erfasse(gewerk);
+
+                Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+                Assert.IsType<StartBauteilPw>(gewerk.PipeNetwork.Bauteile.Single(b => b.ObjectId == "S1"));
+                var teilstrecke = Assert.Single(gewerk.AuslegungsErgebnis.Teilstrecken.Cast<TrinkwasserTeilstrecke>());
+                // the pipe carries the draw-off point's stored flow, on the smallest size of the trade's copper series
+                Assert.Equal(Medium.PWC, teilstrecke.Medium);
+                Assert.Equal(0.07, teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom.Value.InLtrProSek, 6);
+                Assert.Equal(12, teilstrecke.Rohr.Nennweite);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
         }
     }
 }

@@ -46,8 +46,8 @@ namespace Dpni.Tests
     /// The drinking-water trade (103's <see cref="DpniPotableWater"/>) on the drinking-water kernel 165: the kernel test's
     /// three-storey riser (a cold draw-off point, a storage heater with circulation, a hot-water draw-off point on each
     /// floor, the return through pump and check valve), with the trade's own filtered product data (one pre-insulated copper
-    /// series, active for every drinking-water section type, and a draw-off fitting series). The UPW converter is not in the
-    /// build: the trade here takes the drawn network, with each component's symbol, as its converter's result.
+    /// series, active for every drinking-water section type, and a draw-off fitting series). The trade here takes the kernel
+    /// test's network, with each component's symbol, as its converter's result (DpniNetworkConversionTests draws one).
     /// </summary>
     public class DpniPotableWaterTests : IDisposable
     {
@@ -72,7 +72,7 @@ namespace Dpni.Tests
         }
 
         /// <summary>Product data with one copper series DN 12 to 40 in a group for each drinking-water section symbol.</summary>
-        private DpniProductData ProductData(out string[] symbolIds)
+        internal DpniProductData ProductData(out string[] symbolIds)
         {
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
             var rohrfolge = new Produktfolge { Id = "CU", Name = "Kupfer" };
@@ -129,6 +129,14 @@ namespace Dpni.Tests
         private Trinkwasser Gewerk(LicenseMode licenseMode)
         {
             var gewerk = new Trinkwasser(ProductData(out var symbolIds), licenseMode);
+            SetOptions(gewerk, symbolIds);
+            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "TW_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
+            return gewerk;
+        }
+
+        /// <summary>The default options, with the product data's series for each symbol.</summary>
+        internal static void SetOptions(DpniPotableWater gewerk, string[] symbolIds)
+        {
             var d = TrinkwasserOptionenDefaults.Defaults;
             gewerk.SetOptions(new TrinkwasserOptionen(d.Nutzungsarten, d.Nutzungseinheiten, d.ApparateDimensionierungsOptionen, d.BauteilEigenschaftenOptionen,
                 d.TrinkwasserDimensionierungsOptionen, d.TrinkwasserValidierungsOptionen, d.VolumenstromBerechnungsOptionen,
@@ -136,12 +144,10 @@ namespace Dpni.Tests
                 d.NennweitenBerechnungsOptionen, d.TrinkwasserMaterialOptionen, d.SymbolToPrefixMappings, "TAL", true, false,
                 symbolIds.Select(id => new SymbolToProduktfolgeMappingOptionen(id == "TW_Zapfstelle" ? "ARMATUR" : "CU", id)).ToArray(), d.AusgeblendeteRohre, d.VerlegeArten,
                 d.HydrantenOptionen, d.SimulationOptions, d.IsSectionSplitSupported));
-            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "TW_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
-            return gewerk;
         }
 
         /// <summary>The captured sections, with the rooms at 20 °C (the option files give the ambient temperature per section type).</summary>
-        private static async Task Erfasse(Trinkwasser gewerk)
+        internal static async Task Erfasse(DpniPotableWater gewerk)
         {
             Assert.True(await gewerk.EvaluateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
             foreach (var teilstrecke in gewerk.TeilstreckenModell.AlleTeilstrecken)

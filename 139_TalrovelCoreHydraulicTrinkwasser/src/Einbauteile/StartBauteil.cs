@@ -62,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile
             Anschlüsse = new AnschlussCollection(
                 new TrinkwasserAnschluss(Anschlusstyp.Drucklos)
                 {
-                    Medium = Common.Domaintypes.Hydraulik.Medium.Nicht_definiert,
+                    Medium = Common.Domaintypes.Hydraulik.Medium.Unspecified,
                     Name = "Neutraler Anschluss",
                 });
         }

@@ -103,12 +103,25 @@ namespace Talrovel.Core.Hydraulic.Services
                     .Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == bibliothek))
                     .SelectMany(GetLoadableTypes)
                     .Where(t => t.IsDefined(typeof(BauteilRegistrationAttribute), false))
-                    .SelectMany(t => t.GetCustomAttributes<ComponentKindAttribute>(false)
-                        .Select(a => new BauteilKlassenInfo(t, a.Trade, a.Kind)))
+                    .SelectMany(t => t.GetCustomAttributes<ComponentKindAttribute>(false).Select(a => (Klasse: t, Attribut: a)))
+                    // a kind registered under the trade's own name goes before one registered under another version's name
+                    .OrderBy(r => r.Attribut.Trade > componentTrade.Heizung)
+                    .Select(r => new BauteilKlassenInfo(r.Klasse, GetTrade(r.Klasse, r.Attribut.Trade), r.Attribut.Kind))
                     .ToArray();
                 _gescannteAssemblies = assemblies.Length;
             }
             return _registrierteKlassen;
+        }
+
+        /// <summary>
+        /// The trades' component assemblies (Talrovel.Core.Hydraulic.Trinkwasser.Bauteile, ...) register partly under trade
+        /// names of another version (HWSA, SanitaerHeizung, ...): such a registration counts for the assembly's trade.
+        /// </summary>
+        private static componentTrade GetTrade(Type bauteilKlasse, componentTrade trade)
+        {
+            var gewerk = new[] { componentTrade.Trinkwasser, componentTrade.Abwasser, componentTrade.Heizung }
+                .Where(g => bauteilKlasse.Assembly.GetName().Name == $"Talrovel.Core.Hydraulic.{g}.Bauteile").ToArray();
+            return trade > componentTrade.Heizung && gewerk.Length == 1 ? gewerk[0] : trade;
         }
 
         private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)

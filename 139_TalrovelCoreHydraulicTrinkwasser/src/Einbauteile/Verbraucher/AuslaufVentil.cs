@@ -39,11 +39,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
     {
         [InjectionConstructor]
         public AuslaufVentilPwc()
-            : base(Medium.TrinkwasserKalt, "PWC")
+            : base(Medium.PWC, "PWC")
         { }
         
         public AuslaufVentilPwc(Func<EinzelVerbraucherMerkmale> einzelVerbraucherMerkmaleFunc)
-            : base(einzelVerbraucherMerkmaleFunc, Medium.TrinkwasserKalt, "PWC")
+            : base(einzelVerbraucherMerkmaleFunc, Medium.PWC, "PWC")
         { }
 
         public override string[] TypNamen => new [] { "Trinkwasserauslaufventil (kalt)" };

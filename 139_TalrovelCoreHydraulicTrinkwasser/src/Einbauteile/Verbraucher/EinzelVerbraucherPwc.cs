@@ -23,10 +23,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
     {
         #region Constructoren
         [Microsoft.Practices.Unity.InjectionConstructor]
-        public EinzelVerbraucherPwc() : base(Common.Domaintypes.Hydraulik.Medium.TrinkwasserKalt, "PWC")
+        public EinzelVerbraucherPwc() : base(Common.Domaintypes.Hydraulik.Medium.PWC, "PWC")
         {
         }
-        public EinzelVerbraucherPwc(Func<EinzelVerbraucherMerkmale> einzelVerbraucherMerkmaleFunc) : base(einzelVerbraucherMerkmaleFunc, Common.Domaintypes.Hydraulik.Medium.TrinkwasserKalt, "PWC")
+        public EinzelVerbraucherPwc(Func<EinzelVerbraucherMerkmale> einzelVerbraucherMerkmaleFunc) : base(einzelVerbraucherMerkmaleFunc, Common.Domaintypes.Hydraulik.Medium.PWC, "PWC")
         {
         }
 

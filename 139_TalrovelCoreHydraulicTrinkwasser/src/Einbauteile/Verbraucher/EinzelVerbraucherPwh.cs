@@ -20,10 +20,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
         /// medium.
         /// </summary>
         [Microsoft.Practices.Unity.InjectionConstructor]
-        public EinzelVerbraucherPwh() : base(Medium.TrinkwasserWarm, "PWH")
+        public EinzelVerbraucherPwh() : base(Medium.PWH, "PWH")
         {
         }
-        public EinzelVerbraucherPwh(Func<EinzelVerbraucherMerkmale> einzelVerbraucherMerkmaleFunc) : base(einzelVerbraucherMerkmaleFunc, Medium.TrinkwasserWarm, "PWH")
+        public EinzelVerbraucherPwh(Func<EinzelVerbraucherMerkmale> einzelVerbraucherMerkmaleFunc) : base(einzelVerbraucherMerkmaleFunc, Medium.PWH, "PWH")
         {
         }
 

@@ -86,7 +86,7 @@ namespace Dpni.Tests
         }
 
         /// <summary>Product data with one steel pipe series DN 10 to 40 in a group for each heating section symbol.</summary>
-        private DpniProductData ProductData(out string[] symbolIds)
+        internal DpniProductData ProductData(out string[] symbolIds)
         {
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
             var rohrfolge = new Produktfolge { Id = "ST", Name = "Stahl" };
@@ -134,6 +134,14 @@ namespace Dpni.Tests
         private Heizung Gewerk(LicenseMode licenseMode)
         {
             var gewerk = new Heizung(ProductData(out var symbolIds), licenseMode);
+            SetOptions(gewerk, symbolIds);
+            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "HZ_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
+            return gewerk;
+        }
+
+        /// <summary>The trade's options: 70/50 °C heating temperatures, the steel series for every heating section symbol.</summary>
+        internal static void SetOptions(DpniHeating gewerk, string[] symbolIds)
+        {
             var d = HeizungsOptionenDefaults.Defaults;
             var b = d.HeizungsBerechnungsOptionen;
             var temperaturen = new HeizungsSystemTemperaturOptionen(Temperatur.FromGradC(70), Temperatur.FromGradC(50), Temperatur.FromGradC(55), Temperatur.FromGradC(45),
@@ -141,8 +149,6 @@ namespace Dpni.Tests
             gewerk.SetOptions(new HeizungsOptionen(d.HeizungsErfassungsOptionen,
                 new HeizungsBerechnungsOptionen(b.DimensioningOptions, b.AbgleichOptions, temperaturen, b.TrinkwasserErwärmungsOptionen, b.HeizungsBauteilEigenschaftenOptionen),
                 "TAL", true, false, symbolIds.Select(id => new SymbolToProduktfolgeMappingOptionen("ST", id)).ToArray(), d.AusgeblendeteRohre, d.VerlegeArten));
-            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "HZ_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
-            return gewerk;
         }
 
         [Fact]

@@ -5,14 +5,22 @@ using System.Linq;
 using System.Threading.Tasks;
 using Moq;
 using Talrovel.Api.Upw;
+using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Dpni.Contracts;
+using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
+using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
+using Talrovel.Core.Hydraulic.Heizung.Model;
+using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Hydraulic.Persistence.Data;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
@@ -55,6 +63,9 @@ namespace Dpni.Tests
             // part, inserted on the current layer, takes the drawn medium
             Symbol("TW_Bauteil", "GlobalStartingPoint", new StartBauteilPw(), "<Flags><Flag>insert_to_current_layer</Flag></Flags>");
             Symbol("TW_Zapfstelle", "EinzelverbraucherPWC", new EinzelVerbraucherPwc());
+            // a heating hand-over point and a radiator, of the kinds their classes register in the heating trade
+            Symbol("HZ_Übergabe", "BauteilHeizungsAnfangsÜbergabePunktThermischerErzeuger", new HeizungsAnfangsÜbergabePunkt());
+            Symbol("HZ_Heizkörper", "Heizkörper", new HeizKörper());
             ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(bibliothek, Derivat.DE_N.Id, null);
         }
 
@@ -164,6 +175,46 @@ namespace Dpni.Tests
                 Assert.Equal(Medium.PWC, teilstrecke.Medium);
                 Assert.Equal(0.07, teilstrecke.AuslegungsFall.GetTrinkwasserDaten().Volumenstrom.Value.InLtrProSek, 6);
                 Assert.Equal(12, teilstrecke.Rohr.Nennweite);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
+        }
+
+        [Fact]
+        public async Task Calculate_DesignsTheDrawnHeatingNetwork()
+        {
+            var produktdaten = new DpniHeatingTests();
+            try
+            {
+                var gewerk = new DpniHeating(produktdaten.ProductData(out var symbolIds), _programData, LicenseMode.Free, _programData);
+                DpniHeatingTests.SetOptions(gewerk, symbolIds);
+                string[] Aussen(RohrnetzBauteil b) => b.Anschlüsse.Where(a => a.Anschlusstyp != Anschlusstyp.Intern).Select(a => a.Name).ToArray();
+                UpwComponent Bauteil(string id, string symbolId, string[] anschlüsse, double x, byte[] daten) => new UpwComponent(id, symbolId, UpwMedium.VL,
+                    new[] { new UpwConnection(anschlüsse[0], new UpwPosition(x, 0, 0), 0), new UpwConnection(anschlüsse[1], new UpwPosition(x, 0, -0.5), 0) }, daten);
+                UpwComponent Leitung(string id, UpwMedium medium, double z) =>
+                    new UpwComponent(id, "PipeSegment", medium, new[] { new UpwConnection("1", new UpwPosition(0, 0, z), 0), new UpwConnection("2", new UpwPosition(4, 0, z), 0) }, null);
+                // stored in the drawing: the radiator's heat output
+                var heizkörper = new HeizKörper();
+                heizkörper.Merkmale.Leistung = Leistung.FromKW(1.5);
+
+                gewerk.SetNetwork(new UpwDocument(new[]
+                {
+                    Bauteil("E1", "HZ_Übergabe", Aussen(new HeizungsAnfangsÜbergabePunkt()), 0, null), Leitung("VL1", UpwMedium.VL, 0), Leitung("RL1", UpwMedium.RL, -0.5),
+                    Bauteil("H1", "HZ_Heizkörper", Aussen(heizkörper), 4, DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+                    {
+                        [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new HeizungBauteilMapper().GetDataBlockFromObject<DataBlockHeizKörperMerkmale_6_0>(heizkörper.Merkmale)
+                    }))
+                }));
+
+                Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+                Assert.IsType<HeizKörper>(gewerk.PipeNetwork.Bauteile.Single(b => b.ObjectId == "H1"));
+                var ergebnis = (IHeizungsAuslegungsErgebnis)gewerk.AuslegungsErgebnis;
+                // 1.5 kW over 70/50 °C: about 65 kg/h in the supply pipe, sized on the trade's smallest steel pipe
+                var vorlauf = ergebnis.AlleTeilstrecken.Single(ts => ts.Medium == Medium.HeizwasserVorlauf);
+                Assert.InRange(vorlauf.AuslegungsFall.GetHeizungsDaten().TeilstreckenMassenströme.MassenstromHeizung.InKgProH, 63, 66);
+                Assert.Equal(10, vorlauf.Rohr.Nennweite);
             }
             finally
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Talrovel.Common.Partslist.Model;
 
 namespace Talrovel.Common.Partslist.Exportfilter
@@ -42,6 +43,23 @@ namespace Talrovel.Common.Partslist.Exportfilter
 
         public abstract void Save(GaebExportDaten exportDaten, string fileName);
         public abstract MemoryStream CreateStream(GaebExportDaten exportDaten);
+
+        /// <summary>
+        /// Die Zeilen einer Exportdatei in der Kodierung des Formats, als Stream ab seinem Anfang.
+        /// </summary>
+        protected static MemoryStream CreateZeilenStream(IEnumerable<string> zeilen, Encoding encoding)
+        {
+            var stream = new MemoryStream();
+            var writer = new StreamWriter(stream, encoding);
+            foreach (var zeile in zeilen)
+            {
+                writer.WriteLine(zeile);
+            }
+
+            writer.Flush();
+            stream.Seek(0, SeekOrigin.Begin);
+            return stream;
+        }
 
         /// <summary>
         /// Exportiert ein Element.

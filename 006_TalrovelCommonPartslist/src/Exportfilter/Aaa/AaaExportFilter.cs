@@ -47,16 +47,7 @@ namespace Talrovel.Common.Partslist.Exportfilter.Aaa
                 _gaebProgressHandler?.Invoke(progressMessage, progressValue, 0);
             }
 
-            var stream = new MemoryStream();
-            var writer = new StreamWriter(stream, new UTF8Encoding(true));
-            foreach (var zeile in zeilen)
-            {
-                writer.WriteLine(zeile);
-            }
-
-            writer.Flush();
-            stream.Seek(0, SeekOrigin.Begin);
-            return stream;
+            return CreateZeilenStream(zeilen, new UTF8Encoding(true));
         }
 
         public override void Save(GaebExportDaten exportDaten, string fileName)

@@ -55,16 +55,7 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb2000
             _zeilen.Add("#end[Vergabe]");
             _zeilen.Add("#end[GAEB]");
 
-            var stream = new MemoryStream();
-            var writer = new StreamWriter(stream, Encoding.GetEncoding(1252));
-            foreach (var zeile in _zeilen)
-            {
-                writer.WriteLine(zeile);
-            }
-
-            writer.Flush();
-            stream.Seek(0, SeekOrigin.Begin);
-            return stream;
+            return CreateZeilenStream(_zeilen, Encoding.GetEncoding(1252));
         }
 
         public override void Save(GaebExportDaten exportDaten, string fileName)

@@ -1,10 +1,13 @@
-namespace Talrovel.Core.Hydraulic.Shared.UI.Controls.PressureCurve
+namespace Talrovel.Core.Hydraulic.Shared.UI.Controls
 {
     /// <summary>
-    /// The operating case the pressure curve is drawn for; PwhC is the circulation of the hot water.
+    /// The operating case a pressure or temperature curve is drawn for; PwhC is the circulation of the hot water,
+    /// Heating and Cooling the circulation of a heater's or a cooler's loop (146's simulation curves).
     /// </summary>
     public enum Mode
     {
-        PwhC
+        PwhC,
+        Heating,
+        Cooling
     }
 }

@@ -2,6 +2,7 @@ namespace Talrovel.Core.Hydraulic.Shared.UI.Controls.PressureCurve
 {
     public class PressureLossSection
     {
+        public string SectionId { get; set; }
         public Talrovel.Common.Domaintypes.Geometrie.Länge Length { get; set; }
         public Talrovel.Common.Domaintypes.Thermodynamik.DruckVerlust DruckVerlustAusApparaten { get; set; }
         public Talrovel.Common.Domaintypes.Thermodynamik.DruckVerlust? DruckverlustAusRohrreibung { get; set; }

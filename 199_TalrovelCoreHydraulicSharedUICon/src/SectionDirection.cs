@@ -1,12 +1,12 @@
 namespace Talrovel.Core.Hydraulic.Shared.UI.Controls.PressureCurve
 {
     /// <summary>
-    /// Whether a section of the circulation runs with the hot water out to the tapping points or
-    /// back to the heater.
+    /// Whether a section of the circulation carries the water out from the heater (Heating) or back in its
+    /// circulation line (Cooling).
     /// </summary>
     public enum SectionDirection
     {
-        Forward,
-        Backward
+        Heating,
+        Cooling
     }
 }

@@ -141,8 +141,8 @@ namespace Talrovel.Core.Simulation.UI.Dialoge
             RefreshData();
 
             // In Map mode the editing group and Reset are disabled; OK still copies the unchanged
-            // working copy back.
-            var isBoilerInMapMode = valve.Section.Boiler.Mode == SimulationMode.Map;
+            // working copy back. This version's SimulationMode (Normal, Disinfect) has no map mode.
+            var isBoilerInMapMode = false;
 
             gbValve.Enabled = !isBoilerInMapMode;
             btnReset.Enabled = !isBoilerInMapMode;

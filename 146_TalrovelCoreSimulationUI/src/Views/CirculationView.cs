@@ -378,7 +378,7 @@ namespace Talrovel.Core.Simulation.UI.Views
             string txt = string.Empty;
             // The axis label follows the mode and shows the unit of the global pressure or
             // volume-flow globalizer.
-            txt = _showPressureDifference ? string.Format(Resources.DCSNETView_Pressure, DruckHPaGlobalizer.Global.Unit) : string.Format(Resources.DCSNETView_Volume, VolumenstromLhGlobalizer.Global.Unit);
+            txt = _showPressureDifference ? string.Format(Properties.Resources.DCSNETView_Pressure, DruckHPaGlobalizer.Global.Unit) : string.Format(Properties.Resources.DCSNETView_Volume, VolumenstromLhGlobalizer.Global.Unit);
             SizeF textSize = g.MeasureString(txt, _font);
             Matrix m = g.Transform;
             // Rotates the text to vertical. The x argument is negative because, after a 270°
@@ -390,7 +390,7 @@ namespace Talrovel.Core.Simulation.UI.Views
             rect = new Rectangle(rect.Left, rect.Bottom, rect.Width, 15);
             g.FillRectangle(headerBrush, rect);
             g.DrawRectangle(borderPen, rect);
-            txt = Resources.DCSNETView_Flowpathes;
+            txt = Properties.Resources.DCSNETView_Flowpathes;
             textSize = g.MeasureString(txt, _font);
             g.DrawString(txt, _font, textBrush, rect.Left + 5, rect.Top + 1 + rect.Height / 2 - textSize.Height / 2);
 
@@ -402,19 +402,19 @@ namespace Talrovel.Core.Simulation.UI.Views
                 rect = new Rectangle(rect.Left, rect.Bottom, rect.Width, _valveArray.GetLength(1) * Bardistance);
                 g.FillRectangle(headerBrush, rect);
                 g.DrawRectangle(borderPen, rect);
-                txt = Resources.DCSNETView_Valves;
+                txt = Properties.Resources.DCSNETView_Valves;
                 textSize = g.MeasureString(txt, _font);
                 g.DrawString(txt, _font, textBrush, rect.Left + 5, rect.Top + 1 + rect.Height / 2f - textSize.Height / 2);
             }
 
             rect = new Rectangle(rect.Left, rect.Bottom, rect.Width, Bardistance);
-            g.FillRectangle(headerBrush, rect); g.DrawRectangle(borderPen, rect); txt = Resources.DCSNETView_Pumps; textSize = g.MeasureString(txt, _font);
+            g.FillRectangle(headerBrush, rect); g.DrawRectangle(borderPen, rect); txt = Properties.Resources.DCSNETView_Pumps; textSize = g.MeasureString(txt, _font);
             g.DrawString(txt, _font, textBrush, rect.Left + 5, rect.Top + 1 + rect.Height / 2f - textSize.Height / 2);
             rect = new Rectangle(rect.Left, rect.Bottom, rect.Width, Bardistance);
-            g.FillRectangle(headerBrush, rect); g.DrawRectangle(borderPen, rect); txt = _boiler.IsCooler ? Resources.DCSNETView_Cooler : Resources.DCSNETView_Boiler; textSize = g.MeasureString(txt, _font);
+            g.FillRectangle(headerBrush, rect); g.DrawRectangle(borderPen, rect); txt = _boiler.IsCooler ? Properties.Resources.DCSNETView_Cooler : Properties.Resources.DCSNETView_Boiler; textSize = g.MeasureString(txt, _font);
             g.DrawString(txt, _font, textBrush, rect.Left + 5, rect.Top + 1 + rect.Height / 2f - textSize.Height / 2);
 
-            if (_boiler.Mode == Flushing.SimulationMode.Chemical)
+            if (_boiler.Mode == Flushing.SimulationMode.Disinfect)
             {
                 Bitmap img = ImageResources.disinfect;
                 img.MakeTransparent();
@@ -1005,7 +1005,7 @@ namespace Talrovel.Core.Simulation.UI.Views
         {
             if (section.PrevSections.Count == 1)
             {
-                if (section.PrevSections[0].Layer == SectionLayer.Warm || section.PrevSections[0].Layer == SectionLayer.Cool)
+                if (section.PrevSections[0].Layer == SectionLayer.Tww || section.PrevSections[0].Layer == SectionLayer.Twk)
                 {
                     foreach (Flowpath pfade in _boiler.Flowpathes)
                     {

@@ -192,7 +192,7 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
                 if (valve != null)
                 {
                     pressureLossSection.ComponentImage = this._materialRepository.TryGetImage(valve.DatanormLink.ToArticleLink()) ;
-                    pressureLossSection.ImagePlacement = ImagePlacement.Right;
+                    pressureLossSection.ImagePlacement = ImagePlacement.end;
                 }
                 else
                 {
@@ -200,7 +200,7 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
                     if (device != null)
                     {
                         pressureLossSection.ComponentImage = this._materialRepository.TryGetImage(device.DatanormLink.ToArticleLink());
-                        pressureLossSection.ImagePlacement = ImagePlacement.Right;
+                        pressureLossSection.ImagePlacement = ImagePlacement.end;
                     }
                 }
 

@@ -6,8 +6,10 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
 
     using Talrovel.Core.Material.Contracts;
     using Talrovel.Core.Material.Model;
+    using Talrovel.Core.Simulation.Network;
     using Talrovel.Core.Simulation.Symbols;
     using Talrovel.Core.Simulation.UI.Dialoge;
+    using Talrovel.Core.Simulation.UI.Views;
     using Talrovel.Core.Simulation.UI.WpfDialogs;
 
     [SuppressMessage("ReSharper", "InconsistentNaming")]
@@ -170,8 +172,8 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
 
             if (type == typeof(SimulationPump))
             {
-                // Pump settings cannot be edited while the boiler is in rinsing mode.
-                if (this.View.SelectedSimulationPump.Section.Boiler.Mode != Flushing.SimulationMode.Rinsing)
+                // Pump settings cannot be edited while the boiler is in rinsing (disinfection) mode.
+                if (this.View.SelectedSimulationPump.Section.Boiler.Mode != Flushing.SimulationMode.Disinfect)
                 {
                     var pumpDialog = new PumpDialog(this.View.SelectedSimulationPump, this._materialRepository, this._manufacturerRepository);
                     pumpDialog.ShowDialog();

@@ -188,8 +188,8 @@ public partial class TemperatureControl : SimulationControl, INotifyPropertyChan
             rücklaufTemperatur = 0;
         }
 
-        // Flush mode sets the return value to 70 °C, overriding the computed one and the clamp.
-        if (SelectedFlowpath.Boiler.Mode == SimulationMode.Flush)
+        // Flush (disinfection) mode sets the return value to 70 °C, overriding the computed one and the clamp.
+        if (SelectedFlowpath.Boiler.Mode == SimulationMode.Disinfect)
         {
             rücklaufTemperatur = 70;
         }
@@ -197,7 +197,7 @@ public partial class TemperatureControl : SimulationControl, INotifyPropertyChan
         VorlaufTemperatur = Temperatur.FromGradC(vorlaufTemperatur);
         RücklaufTemperatur = Temperatur.FromGradC(rücklaufTemperatur);
 
-        ZirkulationsMode = SelectedFlowpath.Boiler.IsCooler ? Mode.Cooling : Mode.Heat;
+        ZirkulationsMode = SelectedFlowpath.Boiler.IsCooler ? Mode.Cooling : Mode.Heating;
         var vorlaufStrang = true;
         var foundZirkulation = false;
         var flowSplitterList = new System.Collections.Generic.List<FlowSplitterData>();

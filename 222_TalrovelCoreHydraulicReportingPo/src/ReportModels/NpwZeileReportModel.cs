@@ -47,7 +47,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 if (VerbraucherNutzungsart == DruckstufeUndTrennstationReportModel.GrößterVerbraucherNutzungsart)
                     return null;
                 
-                if (DurchflussBerechnungsTyp == Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp.DauerFlussAndFallbackToFixFluss)
+                if (DurchflussBerechnungsTyp == Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp.Dauerverbraucher)
                     return null;
 
                 if (!_druckstufeUndTrennstationReportModel.OptionenProvider.Optionen.IsVariableChecked(new[] { "Druckstufen", "Grafik" }))

@@ -43,7 +43,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             _materialRepository = materialRepository;
             _druckstufe = druckstufe;
             _lazyChartImage = new LazyChartImage(() =>
-                            KennlinienBitmapFactory.Create(kennlinienDependencies, TrennstationStartBauteil, null, null, 700, 350, withLabel:false, false, 
+                            KennlinienBitmapFactory.Create(kennlinienDependencies, TrennstationStartBauteil, null, null, 700, 350, showChartHeader: false, false, 
                                     druckstufe.Fließwege.FirstOrDefault(), fw =>
                                                                                     {
                                                                                         return druckstufe.Fließwege.FirstOrDefault();
@@ -154,7 +154,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 {
                     VerbraucherNutzungsart = GrößterVerbraucherNutzungsart
                 };
-                var gdvZeilenReportModel = new NpwZeileReportModel(this, gdvVerbraucher)
+                var gdvZeilenReportModel = new NpwZeileReportModel(this, new[] { gdvVerbraucher })
                 {
                     SortId = 1000,
                     SpitzenVolumenstrom = _teilstreckenVolumenstromNachDin1988.VolumenstromDesGrößtenVerbrauchers
@@ -265,10 +265,10 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             {
                 VerbraucherNutzungsart = verbraucherNutzungsart
             };
-            var zeilenReportModel = new NpwZeileReportModel(this,reportModel)
+            var zeilenReportModel = new NpwZeileReportModel(this, new[] { reportModel })
             {
                 SortId = sortId,
-                IsValid = false
+                IsValid = 0
             };
             return zeilenReportModel;
         }

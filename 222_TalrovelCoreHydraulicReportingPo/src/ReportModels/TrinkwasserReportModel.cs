@@ -10,7 +10,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Exceptions;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Services;
-using Talrovel.Common.Services.Formatting;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.BauteilLibrary.Contracts;
@@ -47,6 +46,7 @@ using Talrovel.Core.Products;
 using Talrovel.Material.Articles.Contract;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Printing.Contracts;
+using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Printing.UI;
 using Talrovel.Ui.Wpf.Graphics;
 
@@ -105,7 +105,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                     materialRepository: materialRepository,
                     manufacturerRepository: manufacturerRepository,
                     technischeDatenRepository: productData.TechnischeDatenRepository,
-                    normVolumenstromRepository: normVolumenstromRepository);
+                    normVolumenstromRepository: normVolumenstromRepository,
+                    trinkwasserOptionenFactory: () => trinkwasserOptionen,
+                    pwcStrömungsteilerAnalyseResultGetter: null);
             BerechnungsVorgabenReportModel = berechnungsVorgabenReportModel;
             MeldungslisteReportModel = meldungslisteReportModel;
 
@@ -133,7 +135,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                                                                                                          trinkwasserAuslegungsErgebnis,
                                                                                                          materialRepository, maxZulässigeAusstoßzeit, raumRepository1, bauteilRepository)).ToArray();
             UpdateProgress(reportInitProgress, 8);
-            HatHydranten = AlleFließwege.Any(fl => fl.Medium == Medium.Hydrant);
+            HatHydranten = AlleFließwege.Any(fl => fl.Medium == Medium.Löschwasser);
             AlleSpülFließwege = trinkwasserAuslegungsErgebnis.Fließwege.OfType<IEntnahmeFließweg>()
                                                              .Where(fw => fw.IstSpülfließweg())
                                                              .Select(
@@ -155,7 +157,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
             UpdateProgress(reportInitProgress, 9);
 
-            AlleFließwegeOhneDurchflussBerechnungsTypIgnorieren = Concat(AlleFließwege, AlleSpülFließwege)
+            AlleFließwegeOhneDurchflussBerechnungsTypIgnorieren = AlleFließwege.Concat(AlleSpülFließwege)
                                                                   .Where(rm => rm.Fließweg is IPwcPwhEntnahmeFließweg
                                                                                   && rm.Fließweg.GetVerbraucher().Merkmale.GetDurchflussBerechnungsTyp() != DurchflussBerechnungsTyp.
                                                                                          Ignorieren)
@@ -210,11 +212,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
         {
             TrinkwasserHygieneReportModels = new();
             var pwcpwhHygiene = new TrinkwasserHygieneReportModel(trinkwasserAuslegungsErgebnis, trinkwasserOptionen,
-                                                                  normVolumenstromRepository, name: "Trinkwasserhygiene PWC + PWH");
+                                                                  normVolumenstromRepository, reportAbschnitsAbschnittsName: "Trinkwasserhygiene PWC + PWH", medium: null);
             var pwchygiene = new TrinkwasserHygieneReportModel(trinkwasserAuslegungsErgebnis, trinkwasserOptionen,
-                                                               normVolumenstromRepository, name: "Trinkwasserhygiene PWC", filterMedium: Medium.Pwc);
+                                                               normVolumenstromRepository, reportAbschnitsAbschnittsName: "Trinkwasserhygiene PWC", medium: Medium.PWC);
             var pwchhygiene = new TrinkwasserHygieneReportModel(trinkwasserAuslegungsErgebnis, trinkwasserOptionen,
-                                                                normVolumenstromRepository, name: "Trinkwasserhygiene PWH", filterMedium: Medium.Pwh);
+                                                                normVolumenstromRepository, reportAbschnitsAbschnittsName: "Trinkwasserhygiene PWH", medium: Medium.PWH);
 
             TrinkwasserHygieneReportModels.Add(pwcpwhHygiene);
             TrinkwasserHygieneReportModels.Add(pwchygiene);
@@ -609,10 +611,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                                                                                                 TryCreateReportModelFürTeilstreckeMitKennlinienBauteilen(
                                                                                                     teilstreckenViewModel.Teilstrecke.
                                                                                                         GetTeilstreckenDatenDesBetriebsFalls(
-                                                                                                            teilstreckenViewModel.Medium is Medium.Pwhc or Medium.Pwh
-                                                                                                                ? BetriebsFall.Zirkulation_Ausschalttemperatur
-                                                                                                                : BetriebsFall.
-                                                                                                                      Mindestzirkulationsmenge),
+                                                                                                            teilstreckenViewModel.Medium is Medium.PWH_C or Medium.PWH
+                                                                                                                ? BetriebsFall.PwhZirkulation
+                                                                                                                : BetriebsFall.PwcZirkulation),
 
                                                                                                     teilstreckenViewModel.Teilstrecke, this,
                                                                                                     _kennlinienDependencies))

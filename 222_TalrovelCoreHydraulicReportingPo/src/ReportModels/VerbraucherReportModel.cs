@@ -78,7 +78,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             {
                 if( !string.IsNullOrEmpty(_verbrauchernutzungsart))
                     return _verbrauchernutzungsart;
-                if (DurchflussBerechnungsTyp != Bauteile.DurchflussBerechnungsTyp.Dauerdurchfluss)
+                if (DurchflussBerechnungsTyp != Bauteile.DurchflussBerechnungsTyp.Dauerverbraucher)
                 {
                     var standardNutzungsartName = NutzungsartOptionen.TryGetNameWennStandardNutzungsart(NutzungsartId);
                     return standardNutzungsartName ?? NutzungsartId;
@@ -123,7 +123,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 return Volumenstrom.Zero;
 
             var durchflussBerechnungsTyp = verbraucher.Merkmale.GetDurchflussBerechnungsTyp();
-            if (durchflussBerechnungsTyp == Bauteile.DurchflussBerechnungsTyp.Dauerdurchfluss)
+            if (durchflussBerechnungsTyp == Bauteile.DurchflussBerechnungsTyp.Dauerverbraucher)
             {
                 return volumentromDetails.VolumenstromAllerDauerVerbraucher;
             }
@@ -143,7 +143,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                         .SummenVolumenstrom ?? Volumenstrom.Zero;
             }
            
-            if(durchflussBerechnungsTyp == Bauteile.DurchflussBerechnungsTyp.KeinDurchfluss)
+            if(durchflussBerechnungsTyp == Bauteile.DurchflussBerechnungsTyp.Ignorieren)
                 return Volumenstrom.Zero;
 
             return volumentromDetails.VolumenstromDesGrößtenVerbrauchers;
@@ -163,7 +163,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 if (bauteil.HauptBauteil is DruckErhöhungsAnlage dea)
                 {
                     return dea.Merkmale.EinzelVerbraucher.GetDurchflussBerechnungsTyp() ==
-                           Bauteile.DurchflussBerechnungsTyp.NormaleEntnahme;
+                           Bauteile.DurchflussBerechnungsTyp.Normal;
                 }
             }
 

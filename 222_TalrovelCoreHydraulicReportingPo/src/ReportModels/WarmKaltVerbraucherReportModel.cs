@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Talrovel.Common.Dataobjects;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
@@ -14,11 +13,9 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Fließwege;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Nachbereitung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Model;
 using Talrovel.Core.Hydraulic.UI.Common.Extensions;
-using Talrovel.Core.Hydraulic.Reporting.Common.ReportModels;
 using Talrovel.Core.Hydraulic.Reporting.PotableWater.Properties;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Printing.Contracts.Extensions;
 
 namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 {
@@ -44,17 +41,17 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
             _nutzungsartIdDruckMindererOderNormaleDea = nutzungsartIdDruckMindererOderNormaleDea;
 
-            PwcFließweg = fließweg1   is { Medium: Medium.KaltTrinkwasser } ? fließweg1 :
-                          fließweg2 is { Medium: Medium.KaltTrinkwasser } ? fließweg2 : null;
+            PwcFließweg = fließweg1   is { Medium: Medium.PWC } ? fließweg1 :
+                          fließweg2 is { Medium: Medium.PWC } ? fließweg2 : null;
 
-            PwhFließweg = fließweg1   is { Medium: Medium.WarmTrinkwasser } ? fließweg1 :
-                          fließweg2 is { Medium: Medium.WarmTrinkwasser } ? fließweg2 : null;
+            PwhFließweg = fließweg1   is { Medium: Medium.PWH } ? fließweg1 :
+                          fließweg2 is { Medium: Medium.PWH } ? fließweg2 : null;
 
-            NpwFließweg = fließweg1   is { Medium: Medium.NichtTrinkwasser } ? fließweg1 :
-                          fließweg2 is { Medium: Medium.NichtTrinkwasser } ? fließweg2 : null;
+            NpwFließweg = fließweg1   is { Medium: Medium.NPW } ? fließweg1 :
+                          fließweg2 is { Medium: Medium.NPW } ? fließweg2 : null;
 
-            HydrFließweg = fließweg1   is { Medium: Medium.WasserHydraulik } ? fließweg1 :
-                           fließweg2 is { Medium: Medium.WasserHydraulik } ? fließweg2 : null;
+            HydrFließweg = fließweg1   is { Medium: Medium.Löschwasser } ? fließweg1 :
+                           fließweg2 is { Medium: Medium.Löschwasser } ? fließweg2 : null;
         }
 
         #endregion
@@ -194,7 +191,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
                 switch (DurchflussBerechnungsTyp)
                 {
-                    case Bauteile.DurchflussBerechnungsTyp.Dauerdurchfluss:
+                    case Bauteile.DurchflussBerechnungsTyp.Dauerverbraucher:
                         return IstDeaVerbraucher
                             ? DruckstufeUndTrennstationReportModel.DauerdurchflussDeaNutzungsart
                             : DruckstufeUndTrennstationReportModel.DauerdurchflussEntnahmeNutzungsart;

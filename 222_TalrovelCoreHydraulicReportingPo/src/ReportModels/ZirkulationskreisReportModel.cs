@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Media;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.WPF.Conversion;
-using Talrovel.Common.WPF.Extensions;
+using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Core.CadApi.ImageHighlighting;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
@@ -86,7 +86,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
         public Bitmap TemperaturverlaufDiagrammImage => _lazyTemperaturverlaufChartImage.Bitmap;
 
-        public DruckVerlust DruckVerlustApparateUndReguliereinrichtungen => _druckVerlustApparateUndReguliereinrichtungen ?? (_druckVerlustApparateUndReguliereinrichtungen = TeilstreckenBauteilErgebnisZeilen.Sum(t => t.Druckverlust)).Value;
+        public DruckVerlust DruckVerlustApparateUndReguliereinrichtungen => _druckVerlustApparateUndReguliereinrichtungen ?? (_druckVerlustApparateUndReguliereinrichtungen = TeilstreckenBauteilErgebnisZeilen.Sum(t => t.Druckverlust ?? DruckVerlust.Zero)).Value;
 
 
         private Bitmap GenerateDruckverlaufsDiagrammImage()

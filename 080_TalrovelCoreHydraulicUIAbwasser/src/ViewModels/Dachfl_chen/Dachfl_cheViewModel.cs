@@ -16,10 +16,10 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Utilities.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
+using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Converters;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Extensions;
 using Talrovel.Ui.Wpf.Commands;
@@ -159,7 +159,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen
     /// </summary>
     public Volumenstrom? RegenwasserAbflussNormal =>
       Dachfläche.Fläche.HasValue
-        ? _regenwasserOptions.TryBerechneNormalenSollAbfluss(Dachfläche.Fläche.Value, SelectedAbflussbeiwert?.SpitzenabflussbeiwertId)
+        ? _regenwasserOptions.TryBerechneDachSollAbfluss(Dachfläche.Fläche.Value, SelectedAbflussbeiwert?.SpitzenabflussbeiwertId)
         : null;
     /// <summary>
     /// The emergency flow also takes the options' emergency drainage protection flag.
@@ -185,7 +185,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen
       Dachfläche = dachfläche;
       // Each instance converts all coefficients into its own view models, so
       // SelectedAbflussbeiwert returns objects from this instance's list.
-      AvailableAbflussbeiwerte = regenwasserOptions.Abflussbeiwerte.Select(AbwasserOptionenToOptionenViewModelConverter.Convert).ToArray();
+      AvailableAbflussbeiwerte = AbflussbeiwertUtils.GetAlleAbflussbeiwertDetails(regenwasserOptions.CustomAbflussbeiwerte).Select(AbwasserOptionenToOptionenViewModelConverter.Convert).ToArray();
       _onDachflächePropertyChanged = onDachflächePropertyChanged;
       _raiseDachflächeRenamedEvent = raiseDachflächeRenamedEvent;
       _regenwasserOptions = regenwasserOptions;

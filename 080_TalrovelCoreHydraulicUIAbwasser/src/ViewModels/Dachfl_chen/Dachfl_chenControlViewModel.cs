@@ -14,7 +14,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.Common.Utilities.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Converters;

@@ -360,8 +360,8 @@ public class RegenwasserOptionenEditorPanelViewModel : HydraulikOptionenEditorPa
               ErrorMessageResourceName = nameof(Resources.RegenwasserOptEditorPanelVM_MaxZulStauhöhe_Required))]
     public string MaximalZulässigeStauhöheString
     {
-        // Full precision keeps the stored value unchanged when it is shown and parsed again.
-        get => _gMaximalZulässigeStauhöhe.GetStringValue(Model.MaximalZulässigeStauhöhe, Precision.Full);
+        // The finest precision (four decimals more than the unit's) keeps the stored value when it is shown and parsed again.
+        get => _gMaximalZulässigeStauhöhe.GetStringValue(Model.MaximalZulässigeStauhöhe, Precision.Plus4);
         set => _gMaximalZulässigeStauhöhe.StringValue = value;
     }
 
@@ -372,12 +372,12 @@ public class RegenwasserOptionenEditorPanelViewModel : HydraulikOptionenEditorPa
               ErrorMessageResourceName = nameof(Resources.RegenwasserOptEditorPanelVM_MaxZulStauhöhe_Required))]
     public string MaximalZulässigeStauhöheAufFreiflächenString
     {
-        get => _gMaximalZulässigeStauhöheAufFreiflächen.GetStringValue(Model.MaximalZulässigeStauhöheAufFreiflächen, Precision.Full);
+        get => _gMaximalZulässigeStauhöheAufFreiflächen.GetStringValue(Model.MaximalZulässigeStauhöheAufFreiflächen, Precision.Plus4);
         set => _gMaximalZulässigeStauhöheAufFreiflächen.StringValue = value;
     }
 
     /// <inheritdoc/>
-    public override OptionsDialogPanel OptionsDialogPanel => OptionsDialogPanel.Regenwasseroptionen;
+    public override OptionsDialogPanel OptionsDialogPanel => OptionsDialogPanel.AbwasserRegenwasserOptionenPanel;
 
     #endregion
     #region Methods
@@ -406,7 +406,7 @@ public class RegenwasserOptionenEditorPanelViewModel : HydraulikOptionenEditorPa
         // The lookup only runs when no rainfall intensity is above zero yet. An empty
         // RegenspendenInfos also counts, because All is true on an empty sequence. Any single
         // positive value keeps the stored intensities.
-        if (Model.RegenspendenInfos.All(i => i.RegenspendeHelper <= Regenspende.Zero))
+        if (Model.RegenspendenInfos.All(i => i.RegenspendeHelper <= Talrovel.Common.Domaintypes.Geometrie.Regenspende.Zero))
         {
             // ReSharper disable once PossibleNullReferenceException
             await UpdateKostraRegenspendenInfosAsync(posInfo.GeoPosition, IstSicherheitsZuschlag);
@@ -682,9 +682,9 @@ public class RegenwasserOptionenEditorPanelViewModel : HydraulikOptionenEditorPa
         // Evt. Regenspenden <= 0 auf Zero setzen (beim UserControl eine Converter definieren für Watermarkanzeige)
         foreach (RegenspendenInfoViewModel ri in Model.RegenspendenInfos)
         {
-            if (ri.RegenspendeHelper < Regenspende.Zero)
+            if (ri.RegenspendeHelper < Talrovel.Common.Domaintypes.Geometrie.Regenspende.Zero)
             {
-                ri.SetRegenspende(Regenspende.Zero);
+                ri.SetRegenspende(Talrovel.Common.Domaintypes.Geometrie.Regenspende.Zero);
             }
         }
 

@@ -132,40 +132,40 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
         {
             base.OnSetModel();
             ErschwernisFaktorDichteFd = new PickerViewModel<IPickerRecord>(
-                () => PickerDataRepositoryFactory().GetAvailableValues(nameof(Model.Merkmale.ErschwernisFaktorDichteFd)), () =>
+                () => PickerDataRepositoryFactory().GetAvailableValues(nameof(ErschwernisFaktorDichteFd)), () =>
                 {
                     // A missing factor id is treated as "1.0", the same key the setter writes on
                     // null, so an empty field and the neutral choice look the same.
                     var id = Model.Merkmale.ErschwernisFaktorDichteFdId ?? "1.0";
-                    return PickerDataRepositoryFactory().TryGetRecord(nameof(Model.Merkmale.ErschwernisFaktorDichteFd), id);
+                    return PickerDataRepositoryFactory().TryGetRecord(nameof(ErschwernisFaktorDichteFd), id);
                 }, value =>
                 {
                     Model.Merkmale.ErschwernisFaktorDichteFdId = value?.Key ?? "1.0";
                 }, () => Model.Merkmale.ErschwernisFaktorDichteFdId != "1.0");
             ErschwernisFaktorTemperaturFt = new PickerViewModel<IPickerRecord>(
-                () => PickerDataRepositoryFactory().GetAvailableValues(nameof(Model.Merkmale.ErschwernisFaktorTemperaturFt)), () =>
+                () => PickerDataRepositoryFactory().GetAvailableValues(nameof(ErschwernisFaktorTemperaturFt)), () =>
                 {
                     var id = Model.Merkmale.ErschwernisFaktorTemperaturFtId ?? "1.0";
-                    return PickerDataRepositoryFactory().TryGetRecord(nameof(Model.Merkmale.ErschwernisFaktorTemperaturFt), id);
+                    return PickerDataRepositoryFactory().TryGetRecord(nameof(ErschwernisFaktorTemperaturFt), id);
                 }, value =>
                 {
                     Model.Merkmale.ErschwernisFaktorTemperaturFtId = value?.Key ?? "1.0";
                 }, () => Model.Merkmale.ErschwernisFaktorTemperaturFtId != "1.0");
             ErschwernisFaktorReinigungFr = new PickerViewModel<IPickerRecord>(
-                () => PickerDataRepositoryFactory().GetAvailableValues(nameof(Model.Merkmale.ErschwernisFaktorReinigungFr)), () =>
+                () => PickerDataRepositoryFactory().GetAvailableValues(nameof(ErschwernisFaktorReinigungFr)), () =>
                 {
                     var id = Model.Merkmale.ErschwernisFaktorReinigungFrId ?? "1.0";
-                    return PickerDataRepositoryFactory().TryGetRecord(nameof(Model.Merkmale.ErschwernisFaktorReinigungFr), id);
+                    return PickerDataRepositoryFactory().TryGetRecord(nameof(ErschwernisFaktorReinigungFr), id);
                 }, value =>
                 {
                     Model.Merkmale.ErschwernisFaktorReinigungFrId = value?.Key ?? "1.0";
                 }, () => Model.Merkmale.ErschwernisFaktorReinigungFrId != "1.0");
-            KüchenArt = new PickerViewModel<IPickerRecord>(() => PickerDataRepositoryFactory().GetAvailableValues(nameof(Model.Merkmale.KüchenArt)), () =>
+            KüchenArt = new PickerViewModel<IPickerRecord>(() => PickerDataRepositoryFactory().GetAvailableValues(nameof(KüchenArt)), () =>
             {
                 // Kitchen type uses "keine" as its default key instead of "1.0"; the getter,
                 // setter and user-value check must all use the same key.
                 var id = Model.Merkmale.KüchenArtId ?? "keine";
-                return PickerDataRepositoryFactory().TryGetRecord(nameof(Model.Merkmale.KüchenArt), id);
+                return PickerDataRepositoryFactory().TryGetRecord(nameof(KüchenArt), id);
             }, value =>
             {
                 Model.Merkmale.KüchenArtId = value?.Key ?? "keine";

@@ -1,6 +1,13 @@
+using System.Linq;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using BelüftbarerAbwasserTeilstreckenTyp = Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable.BelüftbarerAbwasserTeilstreckenTyp;
 using Talrovel.Core.Hydraulic.OptionConverter.Abwasser;
 using Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Xunit;
+using AbwasserOptionen = Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model.AbwasserOptionen;
+using AbwasserTeilstreckenOptionen = Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model.AbwasserTeilstreckenOptionen;
+using AbwasserTeilstreckeOptionen = Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model.AbwasserTeilstreckeOptionen;
 
 namespace Converters.Tests
 {
@@ -26,6 +33,27 @@ namespace Converters.Tests
             var dach = Assert.Single(converted.RegenspendenInfos, i => i.RegendauerInMinuten == 5 && i.Jährlichkeit == 5);
             Assert.Equal(300.0, dach.Regenspende.InLtrProSekHa, 6);
             Assert.Equal("Dach", converted.DefaultAbflussbeiwertId);
+        }
+
+        [Fact]
+        public void SectionOptionsOfAMediumCalculatedAfterDinAreDropped()
+        {
+            AbwasserTeilstreckeOptionen Strecke(Medium medium) =>
+                new AbwasserTeilstreckeOptionen(new BelüftbarerAbwasserTeilstreckenTyp(medium, TeilstreckenTyp.Abwasser.SchmutzwasserLaufend, false));
+            var teilstrecken = new AbwasserTeilstreckenOptionen();
+            foreach (var medium in new[] { Medium.Schmutzwasser, Medium.Regenwasser, Medium.Mischwasser })
+            {
+                teilstrecken.OptionenCollection.Add(Strecke(medium));
+            }
+            teilstrecken.MediumNachDinBerechnen[Medium.Schmutzwasser] = false;
+            teilstrecken.MediumNachDinBerechnen[Medium.Regenwasser] = true;
+
+            var converted = AbwasserOptionenToImmutableOptionenConverter.GetAbwasserTeilstreckenOptions(new AbwasserOptionen { AbwasserTeilstreckenOptionen = teilstrecken });
+
+            // rain water is calculated after DIN: its own section values go; a medium without a flag keeps them
+            Assert.Equal(new[] { Medium.Schmutzwasser, Medium.Mischwasser }, converted.AbwasserTeilstreckeOptionen.Select(o => o.TeilstreckenTyp.Medium).ToArray());
+            Assert.Equal(2, converted.MediumNachDinBerechnen.Length);
+            Assert.True(converted.MediumNachDinBerechnen.Single(o => o.Medium == Medium.Regenwasser).NachDin);
         }
     }
 }

@@ -14,6 +14,11 @@ using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Implementation.Shared;
+using Talrovel.Core.Dpni.Implementation.WasteWater;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence;
+using Talrovel.Core.Hydraulic.Abwasser.Extensions;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence;
@@ -40,9 +45,9 @@ using MessageLevel = Talrovel.Messages.Contracts.MessageLevel;
 namespace Dpni.Tests
 {
     /// <summary>
-    /// A drawing's network handed to the drinking-water trade as the plug-in does (SetNetwork with the drawing's UPW
-    /// document): 103's UpwPipeworkConverter builds the pipe network from the drawn pipes and the library's symbols, and
-    /// reads the properties stored on a drawn component through 139's TrinkwasserBauteilMapper.
+    /// A drawing's network handed to a trade as the plug-in does (SetNetwork with the drawing's UPW document): 103's
+    /// UpwPipeworkConverter builds the pipe network from the drawn pipes and the library's symbols, and reads the properties
+    /// stored on a drawn component through the trade's mapper (139's TrinkwasserBauteilMapper, 241's, 043's).
     /// </summary>
     public class DpniNetworkConversionTests : IDisposable
     {
@@ -66,6 +71,12 @@ namespace Dpni.Tests
             // a heating hand-over point and a radiator, of the kinds their classes register in the heating trade
             Symbol("HZ_Übergabe", "BauteilHeizungsAnfangsÜbergabePunktThermischerErzeuger", new HeizungsAnfangsÜbergabePunkt());
             Symbol("HZ_Heizkörper", "Heizkörper", new HeizKörper());
+            // a drainage fixture (a washbasin kind of 043's EntwässerungsObjekt), the sewer connection and a vent cowl, of kinds their
+            // 043 classes register, inserted on the current layer
+            const string aufLayer = "<Flags><Flag>insert_to_current_layer</Flag></Flags>";
+            Symbol("AW_Objekt", "Abwasser_ZusammengesetzteBauteileAbwasser_AbwasserSanitaerWaschtisch", new EntwässerungsObjekt(), aufLayer);
+            Symbol("AW_Kanal", "ProaquaAbwasserAnbindungsleitung", new AnbindungsKanal(), aufLayer);
+            Symbol("AW_Haube", "LueftungsEndpunkt", new Lüftungsendpunkt(), aufLayer);
             ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(bibliothek, Derivat.DE_N.Id, null);
         }
 
@@ -215,6 +226,52 @@ namespace Dpni.Tests
                 var vorlauf = ergebnis.AlleTeilstrecken.Single(ts => ts.Medium == Medium.HeizwasserVorlauf);
                 Assert.InRange(vorlauf.AuslegungsFall.GetHeizungsDaten().TeilstreckenMassenströme.MassenstromHeizung.InKgProH, 63, 66);
                 Assert.Equal(10, vorlauf.Rohr.Nennweite);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
+        }
+
+        [Fact]
+        public async Task Calculate_DesignsTheDrawnDrainageSystem()
+        {
+            var produktdaten = new DpniWasteWaterTests();
+            try
+            {
+                var gewerk = new DpniWasteWater(produktdaten.ProductData(), _programData, null, null, LicenseMode.Free, _programData);
+                DpniWasteWaterTests.SetOptions(gewerk);
+                UpwComponent Bauteil(string id, string symbolId, UpwMedium medium, string anschluss, double x, double y, double z, byte[] daten = null) =>
+                    new UpwComponent(id, symbolId, medium, new[] { new UpwConnection(anschluss, new UpwPosition(x, y, z), 0) }, daten);
+                UpwComponent Leitung(string id, UpwMedium medium, double x1, double y1, double z1, double x2, double y2, double z2) => new UpwComponent(id, "PipeSegment", medium,
+                    new[] { new UpwConnection("1", new UpwPosition(x1, y1, z1), 0), new UpwConnection("2", new UpwPosition(x2, y2, z2), 0) }, null);
+                // stored in the drawing: each fixture's discharge unit
+                byte[] Du(double du) => DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+                {
+                    [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new AbwasserBauteilMapper().GetDataBlockFromObject<DataBlockEntwässerungsObjektMerkmale_3_0>(
+                        new EntwässerungsObjektMerkmale { FestgelegterAnschlusswert = Volumenstrom.FromLtrProSek(du) })
+                });
+
+                // the sewer connection, the collecting pipe to a stack, two fixtures on branches of it (DU 2.0 as a WC's, 0.5 as a
+                // washbasin's), its main vent through a connector to the vent cowl on the roof
+                gewerk.SetNetwork(new UpwDocument(new[]
+                {
+                    Bauteil("K1", "AW_Kanal", UpwMedium.SW, "SW", 0, 0, 0), Leitung("S1", UpwMedium.SW, 0, 0, 0, 6, 0, 0),
+                    Leitung("F1", UpwMedium.SW, 6, 0, 0, 6, 0, 3), Leitung("F2", UpwMedium.SW, 6, 0, 3, 6, 0, 4), Leitung("F3", UpwMedium.SW, 6, 0, 4, 6, 0, 5),
+                    new UpwComponent("C1", "CONNECTOR", UpwMedium.None, new[] { new UpwConnection("1", new UpwPosition(6, 0, 5), 0) }, null),
+                    Leitung("L1", UpwMedium.LT, 6, 0, 5, 6, 0, 7), Bauteil("H1", "AW_Haube", UpwMedium.LT, "LT", 6, 0, 7),
+                    Leitung("E1", UpwMedium.SW, 6, 0, 3, 7, 0, 3), Bauteil("WC", "AW_Objekt", UpwMedium.SW, "SW", 7, 0, 3, Du(2.0)),
+                    Leitung("E2", UpwMedium.SW, 6, 0, 4, 6, 1, 4), Bauteil("WT", "AW_Objekt", UpwMedium.SW, "SW", 6, 1, 4, Du(0.5))
+                }));
+
+                Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+                // DIN 1986-100: Qww = 0.5 * sqrt(2.5 DU) = 0.79 l/s, less than the largest DU, so 2.0 l/s; half full at 0.5 % DN 90
+                // carries 1.25 l/s, DN 100 2.2 l/s
+                var sammel = gewerk.AuslegungsErgebnis.AlleTeilstrecken.Single(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung);
+                var daten = sammel.AuslegungsFall.GetAbwasserDaten();
+                Assert.Equal(2.5, daten.SummeAnschlusswerte.InLtrProSek, 6);
+                Assert.Equal(2.0, daten.SchmutzwasserAbflussQww.InLtrProSek, 6);
+                Assert.Equal(100, sammel.Rohr.Nennweite);
             }
             finally
             {

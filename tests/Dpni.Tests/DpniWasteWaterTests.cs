@@ -40,8 +40,8 @@ namespace Dpni.Tests
     /// <summary>
     /// The wastewater trade (103's <see cref="DpniWasteWater"/>) on the wastewater kernel: the drainage system and options of
     /// the kernel's test (WC and washbasin on a main-vented stack, collecting pipe to the sewer), with the trade's own
-    /// filtered product data (one drainage pipe series, active for every wastewater section type). The UPW converter is
-    /// not in the build: the trade here takes the drawn network as its converter's result.
+    /// filtered product data (one drainage pipe series, active for every wastewater section type). The trade here
+    /// takes the kernel test's network as its converter's result (a drawn network: DpniNetworkConversionTests).
     /// </summary>
     public class DpniWasteWaterTests : IDisposable
     {
@@ -66,7 +66,7 @@ namespace Dpni.Tests
         }
 
         /// <summary>Product data with the kernel test's pipe series in the wastewater pipe system group.</summary>
-        private DpniProductData ProductData()
+        internal DpniProductData ProductData()
         {
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
             var rohrfolge = new Produktfolge { Id = "HT", Name = "HT" };
@@ -112,15 +112,20 @@ namespace Dpni.Tests
         private Abwasser Gewerk(LicenseMode licenseMode)
         {
             var gewerk = new Abwasser(ProductData(), licenseMode);
-            // the kernel test's options, with the series active for every wastewater section type of foul water and vent air
+            SetOptions(gewerk);
+            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "AW_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
+            return gewerk;
+        }
+
+        /// <summary>The kernel test's options, with the series active for every wastewater section type of foul water and vent air.</summary>
+        internal static void SetOptions(DpniWasteWater gewerk)
+        {
             var o = AbwasserRechenkernAuslegungTests.Optionen();
             var mappings = EnumHelper.GetValues<TeilstreckenTyp.Abwasser>()
                 .SelectMany(typ => new[] { Medium.Schmutzwasser, Medium.Luft }.Select(medium => new SymbolToProduktfolgeMappingOptionen("HT", ((TeilstreckenTyp)typ).GetSymbolId(medium))))
                 .ToArray();
             gewerk.SetOptions(new AbwasserOptionen(o.CapturingOptions, o.DimensioningOptions, o.BauteilEigenschaftenOptions, o.AbwasserMaterialOptionen, o.HerstellerId,
                 o.OptionenSindKonfiguriert, o.ExpertenOptionenAktiv, mappings, o.AusgeblendeteRohre, o.VerlegeArten));
-            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "AW_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
-            return gewerk;
         }
 
         [Fact]

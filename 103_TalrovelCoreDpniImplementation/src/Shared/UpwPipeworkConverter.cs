@@ -444,9 +444,9 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
 
             if (symbol.Symbol.Flags.Contains("insert_to_current_layer"))
             {
-                // For such symbols, connections without a medium take the medium of the drawing
-                // object.
-                foreach (var anschluss in ungefiltertAnschlüsse.Where(a => a.Medium == Medium.Unspecified))
+                // For such symbols, connections without a medium, or with one the trade draws on no layer
+                // (a drainage fixture's Abwasser, a vent cowl's Tertiärluft), take the medium of the drawing object.
+                foreach (var anschluss in ungefiltertAnschlüsse.Where(a => !gewerk.Medien.Contains(a.Medium)))
                 {
                     anschluss.Medium = this.GetMedium(component.Medium);
                 }

@@ -6,7 +6,6 @@ using Talrovel.Core.CadApi.TeighaExtensions;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.EntityModel.Pipework.Entities.Filter;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung;

@@ -4,7 +4,6 @@ using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.EntityModel.Pipework.Entities.Filter;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung;
@@ -51,7 +50,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
         public RohrnetzBaseEntity[] GetUserInput()
         {
             var zuErfassendeLayerAktivesGewerk = GetZuErfassendeLayerAktivesGewerk(_activeGewerkId).ToArray();
-            _rohrnetzOptimierungsService.OptimizePipeNetwork(Drawing, zuErfassendeLayerAktivesGewerk);
+            _rohrnetzOptimierungsService.OptimizePipeNetwork(Drawing, zuErfassendeLayerAktivesGewerk, null);
 
             // Objects on layers of other trades are dropped from the selection before entities are
             // looked up.

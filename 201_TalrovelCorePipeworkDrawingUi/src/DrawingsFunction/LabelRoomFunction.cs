@@ -1,7 +1,6 @@
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 {
     using Core.CadApi;
-    using BauteilLibrary.Ui.Components;
     using Core.EntityModel;
     using Core.EntityModel.Pipework;
     using Core.EntityModel.Pipework.Entities;

@@ -1,6 +1,5 @@
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel;
-using Talrovel.Core.EntityModel.Pipework.Entities.Base;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Enities;
@@ -38,11 +37,11 @@ public class ReplaceBendsFunction : DrawingFunction
         var cadEntitys = Drawing.GetEntityRepository().GetEntitiesFromHandles(selectedCadEntities).ToArray();
 
         // For any other trade nothing is replaced, but the result is still Success.
-        if (_gewerkId == GewerkId.Trinkwasser || _gewerkId == GewerkId.Heizung)
+        if (_gewerkId == GewerkId.TW || _gewerkId == GewerkId.HZ)
         {
            oService.ErsetzeBögen(cadEntitys as IEnumerable<CadEntity>);
         }
-        else if (_gewerkId == GewerkId.Abwasser)
+        else if (_gewerkId == GewerkId.AW)
         {
             oService.ErsetzeFasen(cadEntitys as IEnumerable<CadEntity>);
         }

@@ -1,5 +1,4 @@
 using Talrovel.Core.CadApi;
-using Talrovel.Core.EntityModel.Pipework.UCS;
 using Teigha.Geometry;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;

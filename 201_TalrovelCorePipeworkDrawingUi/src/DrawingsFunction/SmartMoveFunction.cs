@@ -9,11 +9,9 @@ using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.SmartFunctions.SmartMove;
 using Talrovel.Core.EntityModel.SmartFunctions.SmartMove;
-using Talrovel.Core.Services;
 using System.Linq;
 using Talrovel.Core.SmartPipe.Services;
 using Talrovel.Core.BauteilLibrary.Contracts;
-using Talrovel.Core.EntityModel.Pipework.EntityRepositories;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 {

@@ -3,7 +3,6 @@ using Talrovel.Core.CadApi.Ui.Dialogs;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.Services;
-using Talrovel.Core.Services;
 using Talrovel.Common.Services.Contracts.Persistence;
 using System.Linq;
 using Talrovel.Core.BauteilLibrary.Contracts;

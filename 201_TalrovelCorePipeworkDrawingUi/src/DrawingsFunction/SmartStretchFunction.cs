@@ -22,7 +22,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 
 		public override DrawingFunctionReturnValue ExecuteInternal()
 		{
-			if (Drawing.DrawingInfo.DrawingType != DrawingType.Schematic)
+			if (Drawing.DrawingInfo.DrawingType != DrawingType.schema)
 			{
 				return DrawingFunctionReturnValue.Cancel;
 			}
@@ -37,7 +37,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 				Drawing.Layers.ActiveLayer = Drawing.Layers["0"];
 				var activeLayer = Drawing.Layers.ActiveLayer;
 				var oldFormat = activeLayer.Format;
-				activeLayer.Format = new CadFormat(CadFormat.CadColors.Red, null, null);
+				activeLayer.Format = new CadFormat(CadApi.CadFormat.CadColors.Red, null, null);
 				SmartStretch();
 				// This restore is skipped if SmartStretch throws, leaving layer 0 red.
 				activeLayer.Format = oldFormat;

@@ -4,7 +4,6 @@ using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.Pipework.Drawing.Ui.Dialogs;
 using Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators;
-using Talrovel.Core.Services;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.BauteilLibrary.Contracts;
 

@@ -6,10 +6,8 @@ using Talrovel.Core.EntityModel.Pipework.ExtensionMethods;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Services;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.KreuzungsPunkte;
-using Talrovel.Core.EntityModel.Pipework.Entities.Position;
 using Talrovel.Core.Schemagenerator;
 using Talrovel.Core.Schemagenerator.UniversalPipework.PipeWork;
-using Talrovel.Core.Ui;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using System;
 using Talrovel.Core.Rbz.Converter;
@@ -76,7 +74,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
         private void ErsetzeKreuzungen(GewerkId gewerkId)
         {
             // Drainage networks keep their crossings unchanged.
-            if(gewerkId == GewerkId.Entwässerung)
+            if(gewerkId == GewerkId.AW)
                 return;
 
             var allRohrsegmentEntities = Drawing.GetAllEntitiesFromGewerk(gewerkId).OfType<RohrsegmentEntity>().ToArray();

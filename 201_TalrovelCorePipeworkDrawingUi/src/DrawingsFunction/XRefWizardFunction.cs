@@ -1,7 +1,6 @@
 using System.Linq;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.CadApi;
-using Talrovel.Core.Pipework.Drawing.Ui.Interfaces.DrawingFunctions;
 using Talrovel.Core.Pipework.Drawing.Ui.Wizards;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.Services.EtagenGenerator;
@@ -53,7 +52,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                 var messages = xrefArrangementService.AddOrExchangeXrefs(
                     Drawing,
                     result.OrderedXRefItems.Reverse(),     // the reverse logs in the correct order
-                    result.XRefWizardOptions?.InsertOrientation ?? InsertOrientation.Default,
+                    result.XRefWizardOptions?.InsertOrientation ?? InsertOrientation.Unspecified,
                     result.XRefWizardOptions?.InsertAsBlock ?? false,
                     result.XRefWizardOptions?.UserScaleValue);
 

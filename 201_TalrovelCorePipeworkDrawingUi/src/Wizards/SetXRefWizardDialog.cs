@@ -41,7 +41,7 @@ public class SetXRefWizardDialog
         {
             Source = new Uri($"pack://application:,,,/{Assembly.GetExecutingAssembly().FullName};component/WizardResources.xaml")
         };
-        if (!_wizard.Show(wizardPageViewModel, showSummary: true, Height, 900.0, ResizeMode.CanResizeWithGrip, resourceDictionary, Height, MinWidth))
+        if (!_wizard.Show(wizardPageViewModel, showWizardSummary: true, Height, 900.0, ResizeMode.CanResizeWithGrip, resourceDictionary, Height, MinWidth))
         {
             // Returns null when the wizard is cancelled; callers must treat null as "no change".
             return null;

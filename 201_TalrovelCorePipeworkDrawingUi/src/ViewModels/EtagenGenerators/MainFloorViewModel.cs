@@ -84,7 +84,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators
         private double _deckenStärke = DefaultDeckenStärke;
         private double _fußbodenaufbau = DefaultFußbodenaufbauStärke;
         private double _etagenBreite = DefaultEtagenBreite;
-        private InsertOrientation _insertOrientation = InsertOrientation.Horizontal;
+        private InsertOrientation _insertOrientation = InsertOrientation.Horizontally;
         private bool _insertAsBlock = true;
 
         private const double DefaultDeckenStärke = 0.2;
@@ -639,7 +639,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators
                     GeschossHöhe = IsSchema ? null : 3.0,
                     Deckenstärke = IsSchema ? null : DeckenStärke,
                     Fußbodenaufbau = 0.0,
-                    UpdateType = UpdateType.New,
+                    UpdateType = UpdateType.Create,
                 };
 
                 dachFloor.PropertyChanged += FloorViewModel_PropertyChanged;
@@ -655,7 +655,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators
                     GeschossHöhe = EtagenHöhe,
                     Deckenstärke = DeckenStärke,
                     Fußbodenaufbau = Fußbodenaufbau,
-                    UpdateType = UpdateType.New,
+                    UpdateType = UpdateType.Create,
                 };
 
                 newFloor.PropertyChanged += FloorViewModel_PropertyChanged;
@@ -681,7 +681,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators
                         GeschossHöhe = IsSchema ? null : 2.0,
                         Deckenstärke = DeckenStärke,
                         Fußbodenaufbau = IsSchema ? null : 0.0,
-                        UpdateType = UpdateType.New,
+                        UpdateType = UpdateType.Create,
                     };
 
                     erdreichFloor.PropertyChanged += FloorViewModel_PropertyChanged;

@@ -22,7 +22,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators.Wizard
         protected override string GetSummaryText()
         {
             // Any orientation other than Horizontal is reported as vertical.
-            if (MainFloorViewModel.InsertOrientation != InsertOrientation.Horizontal)
+            if (MainFloorViewModel.InsertOrientation != InsertOrientation.Horizontally)
             {
                 return "Die Etagen werden vertikal ausgerichtet.";
             }

@@ -20,6 +20,14 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Produktfolgen.Contracts;
 using Talrovel.Material.ProductSeries.Contracts;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor;
+using Talrovel.Core.Products;
+using Talrovel.Material.TechnicalData;
+using Talrovel.Material.TechnicalData.Repositories;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Material.TechnicalData.Vdi3805Provider.Contracts;
 using Xunit;
 
 namespace HydraulicUi.Tests
@@ -89,9 +97,58 @@ namespace HydraulicUi.Tests
             public Produktfolge GetRohrfolge(string festgelegteRohrfolgeId, TeilstreckenTyp teilstreckenTyp, Medium medium) => null;
             public string GetDefaultRohrfolgeId(TeilstreckenTyp teilstreckenTyp, Medium medium) => "CU";
             public IEnumerable<IProduktfolge> GetRohrfolgen(TeilstreckenTyp teilstreckenTyp, Medium medium) => new[] { new Rohrfolge() };
-            public IEnumerable<IGrouping<string, RohrfolgeMitRohrSymbol>> GetGruppierteRohrfolgenMitRohrSymbols() => null;
+            public IEnumerable<IGrouping<string, RohrfolgeMitRohrSymbol>> GetGruppierteRohrfolgenMitRohrSymbols() =>
+                new[] { new RohrfolgeMitRohrSymbol("TW-ROHRSYSTEM", Kupferrohre) }.GroupBy(r => r.RohrSymbolId);
             public IProduktfolge GetDefaultRohrfolge(TeilstreckenTyp teilstreckenTyp, Medium medium) => new Rohrfolge();
             public string GetSymbolId(TeilstreckenTyp teilstreckenTyp, Medium medium) => teilstreckenTyp.GetSymbolId(medium);
+        }
+
+        private static readonly DatanormLink Rohr15 = new DatanormLink("H", "CU15");
+
+        private static readonly Talrovel.Material.ProductSeries.Model.Produktfolgen.Produktfolge Kupferrohre =
+            new Talrovel.Material.ProductSeries.Model.Produktfolgen.Produktfolge
+            {
+                Id = "CU", Name = "Kupfer",
+                Produkte = { new Talrovel.Material.ProductSeries.Model.Produktfolgen.ProduktfolgeItem { DatanormLink = Rohr15 } }
+            };
+
+        // The product data hold one bendable pipe, laid straight by default.
+        private sealed class Produktdaten : IProductData, ITechnischeDatenRepository
+        {
+            public ITechnischeDatenRepository TechnischeDatenRepository => this;
+            public IVdiRepository VdiRepository => null;
+            public IProduktfolgeProvider ProduktfolgeProvider => null;
+            public IProduktfolgenGruppenRepository ProduktfolgenGruppenRepository => null;
+            public IProduktfolgenGruppenInfoRepository ProduktfolgenGruppenInfoRepository => null;
+            public IEnumerable<TProdukt> GetAlleProdukte<TProdukt>() where TProdukt : class, IProdukt => throw new NotSupportedException();
+            public IProdukt GetProdukt(DatanormLink datanormLink, Type type) => throw new NotSupportedException();
+            public TProdukt GetProdukt<TProdukt>(DatanormLink datanormLink) where TProdukt : IProdukt =>
+                (TProdukt)(IProdukt)new Rohr { DatanormLink = datanormLink, IsBiegbar = true };
+            public IEnumerable<TProdukt> GetProdukte<TProdukt>(IEnumerable<DatanormLink> datanormLinks) where TProdukt : class, IProdukt => throw new NotSupportedException();
+            public IEnumerable<object> GetProdukte(DatanormLink datanormLink) => throw new NotSupportedException();
+        }
+
+        // Does what 224's settings dialog does with the rows and confirms it.
+        private sealed class Einstellungsdialog : IGewerkspezifischerTeilstreckenOptionenEinstellungsDialog
+        {
+            private readonly ITeilstreckenTypToBauteilIdMapper _mapper;
+            public Einstellungsdialog(ITeilstreckenTypToBauteilIdMapper mapper) => _mapper = mapper;
+
+            public bool ShowDialog(List<ITeilstreckenTypSpezifischeOptionViewModel> zeilen, string dämmNormName)
+            {
+                var dialog = new TeilstreckenOptionenEinstellungsDialogViewModel(() => new Rohrfolgen(), _mapper, null, null)
+                {
+                    DämmstoffAuswahlDialogViewModel = new DämmstoffAuswahlDialogViewModel(null),
+                    TeilstreckenTypSpezifischeOptionViewModels = zeilen,
+                    SelectedDämmNormName = dämmNormName,
+                    CloseAction = () => { }
+                };
+                dialog.Initialize();
+                dialog.UmgebungsTemperaturString = "25";
+                dialog.SelectedRohrfolgen = dialog.VerfügbareRohrfolgen.Single();
+                dialog.OkCommand.Execute(null);
+                return true;
+            }
         }
 
         private sealed class PinkImport : IPinkImportUtils
@@ -221,6 +278,54 @@ namespace HydraulicUi.Tests
             Assert.Equal(30, zweite.DefaultUmgebungsTemperatur.Value.InGradC, 6);
             Assert.Equal(DämmstoffBerechnungsArt.Manuell, erste.Dämmung.DämmstoffBerechnungsArt);
             Assert.NotSame(erste.Dämmung, zweite.Dämmung);
+        }
+
+        [Fact]
+        public void TheSectionPanelBringsAnEditedRowIntoTheOptionsOnlyOnSave()
+        {
+            var dokument = new Projektoptionen();
+            var optionen = new TeilstreckenTypSpezifischeOptionenModel();
+            optionen.CreateTeilstreckenSpezifischeOptionen(Medium.PWC, Enum.GetValues(typeof(TeilstreckenTyp.Trinkwasser)));
+            optionen.CreateTeilstreckenSpezifischeOptionen(Medium.Heizwasser, Enum.GetValues(typeof(TeilstreckenTyp.Heizung)));
+            dokument.SaveObject(optionen);
+            var mapper = new Mapper();
+            var panel = new TrinkwasserTeilstreckenOptionenEditorViewModel(dokument, new DefaultHydraulicOptionen(new Projektoptionen()),
+                () => new Rohrfolgen(), dokument, null, mapper, TrinkwasserGewerk.Gewerk, () => new Einstellungsdialog(mapper));
+
+            panel.LoadModel();
+            Assert.All(panel.TeilstreckenTypOptionViewModels, zeile => Assert.Equal(Medium.PWC, zeile.Model.Medium));
+            var zeile = panel.TeilstreckenTypOptionViewModels.First();
+            Assert.True(panel.ShowEinstellungsDialog(new List<ITeilstreckenTypSpezifischeOptionViewModel> { zeile }));
+            var option = optionen.GetOption(zeile.Model.TeilstreckenTyp, Medium.PWC);
+            Assert.Null(option.DefaultUmgebungsTemperatur);
+
+            panel.SaveModel();
+            option = dokument.LoadObject<TeilstreckenTypSpezifischeOptionenModel>().GetOption(zeile.Model.TeilstreckenTyp, Medium.PWC);
+            Assert.Equal(25, option.DefaultUmgebungsTemperatur.Value.InGradC, 6);
+            Assert.Equal("CU", dokument.GetAktiveRohrFolgeId(zeile.Model.TeilstreckenTyp, Medium.PWC));
+        }
+
+        [Fact]
+        public void ThePipeSeriesPanelHidesAndBendsAPipeOfTheOptionsOnlyOnSave()
+        {
+            var dokument = new Projektoptionen();
+            var panel = new TrinkwasserRohrreihenEditorViewModel(dokument, dokument, new Produktdaten(), () => new Rohrfolgen(),
+                new DefaultHydraulicOptionen(new Projektoptionen()), null);
+            panel.LoadModel();
+            var rohr = panel.AvailableRohre.Single();
+            Assert.True(rohr.Aktiv);
+            Assert.False(rohr.WirdGebogenVerlegt);
+
+            rohr.Aktiv = false;
+            rohr.WirdGebogenVerlegt = true;
+            Assert.Empty(dokument.AusgeblendeteRohre);
+            panel.SaveModel();
+
+            var ausgeblendet = Assert.Single(dokument.AusgeblendeteRohre);
+            Assert.Equal(("TW-ROHRSYSTEM", "CU", Rohr15), (ausgeblendet.RohrFolgenGruppenId, ausgeblendet.RohrfolgeId, ausgeblendet.DatanormLink));
+            Assert.True(dokument.IstGebogen(rohr.Rohr, "CU", "TW-ROHRSYSTEM"));
+            panel.LoadModel();
+            Assert.False(panel.AvailableRohre.Single().Aktiv);
         }
 
         [Fact]

@@ -4,7 +4,6 @@ using Talrovel.Common.Services.Contracts.Persistence;
 
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Bauteile;
 
 using Talrovel.Core.Hydraulic.UI.Common;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels;

@@ -85,7 +85,7 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
         _rohrreihenEditorViewModel.LoadModel();
         
         _teilstreckenOptionenEditorViewModel =
-           new TrinkwasserTeilstreckenOptionenEditorViewModel(objectRepository, defaultTrinkwasserOptionen, rohrfolgeProviderFactory, aktiveRohrfolgenRepository, productData, teilstreckenTypToBauteilIdMapper, TrinkwasserGewerk.Gewerk);
+           new TrinkwasserTeilstreckenOptionenEditorViewModel(objectRepository, defaultTrinkwasserOptionen, rohrfolgeProviderFactory, aktiveRohrfolgenRepository, productData, teilstreckenTypToBauteilIdMapper, TrinkwasserGewerk.Gewerk, null);
         _teilstreckenOptionenEditorViewModel.LoadModel();
         _dimensionierungsOptionen = objectRepository.LoadObject<TrinkwasserDimensionierungsOptionenViewModel>();
         _trinkwasserFließgeschwindigkeitenEinstellungsViewModel = new TrinkwasserFließgeschwindigkeitenEinstellungsViewModel 

@@ -23,9 +23,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions
         public static Volumenstrom? TryGetVolumenstromEinzelVerbraucherPwh(this IEinzelVerbraucher einzelVerbraucher, IProductData productData)
         {
             ZapfStellenMerkmale zapfstelle = einzelVerbraucher.Merkmale.ZapfStelle;
-            if (!((IRohrnetzBauteil)einzelVerbraucher).HauptBauteil.TryGetEntnahmeArmatur(productData).Volumenstrom.HasValue && !zapfstelle.Volumenstrom.HasValue)
+            if (((IRohrnetzBauteil)einzelVerbraucher).HauptBauteil.TryGetEntnahmeArmatur(productData)?.PwhVolumenstrom == null && !zapfstelle.Volumenstrom.HasValue)
                 return new Volumenstrom?();
-            return zapfstelle.Volumenstrom.HasValue ? zapfstelle.Volumenstrom.Value : ((IRohrnetzBauteil)einzelVerbraucher).HauptBauteil.TryGetEntnahmeArmatur(productData).Volumenstrom.Value;
+            return zapfstelle.Volumenstrom.HasValue ? zapfstelle.Volumenstrom.Value : ((IRohrnetzBauteil)einzelVerbraucher).HauptBauteil.TryGetEntnahmeArmatur(productData).PwhVolumenstrom;
         }
 
         public static IEntnahmeArmatur TryGetEntnahmeArmatur(this IRohrnetzBauteil bauteil, IProductData productData)

@@ -2,6 +2,7 @@ using System;
 using Talrovel.Core.BauteilLibrary.Attributes;
 using Talrovel.Core.BauteilLibrary.Persistence;
 using Talrovel.Core.Hydraulic.Produkte;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile
 {
@@ -10,7 +11,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile
     /// be edited; its component kind is registered separately.
     /// </summary>
     [Serializable]
-    [ComponentKind(componentTrade.CWS, componentKind.SPUELRELEVANTER_MISCHVERBRAUCHER)]
+    [ComponentKind(componentTrade.CWS, componentKind.SpülrelevanterMischVerbraucher)]
     [ProduktWirdFürDimensionierungGebraucht]
     [BauteilRegistration]
     public class SpülrelevanterMischVerbraucher : MischVerbraucher, IEditSpülRelevanzNotAllowed

@@ -78,7 +78,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
 
             // The pipe list passes through unchanged for long sections, for sections without a
             // tap, and for termination parts and the listed flush valves.
-            var keineVerbraucherTeilstrecke = teilstrecke.Länge.IsGreaterThanOrEqual(MaxTeilstreckenLänge) ||
+            var keineVerbraucherTeilstrecke = teilstrecke.Länge >= MaxTeilstreckenLänge ||
                                               verbraucher == null
                                               || verbraucher is TerminierungsBauteil
                                               // Beim Hygienespülventil soll es keine Beeinflussung geben

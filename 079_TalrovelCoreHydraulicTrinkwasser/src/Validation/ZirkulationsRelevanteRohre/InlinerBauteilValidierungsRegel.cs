@@ -19,6 +19,7 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Messages.Services;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidierung.Trinkwasser;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ZirkulationsRelevanteRohre
 {
@@ -61,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ZirkulationsRe
             // of all components of the inner-pipe Teilstrecken, while the final Where stays lazy
             // and is evaluated when the caller enumerates.
             return zirkulationskreis.Teilstrecken
-                                    .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Inliner_Innenrohr)
+                                    .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr)
                                     .SelectMany(ts => ts.Bauteile)
                                     .ToArray()
                                     .Where(bauteil => !(bauteil is PipeSegment)
@@ -82,7 +83,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ZirkulationsRe
             // segment, a BrandSchutzManschette and one other component that is not generated
             // yields only that other component.
             return zirkulationskreis.Teilstrecken
-                                    .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Inliner_Mantelrohr)
+                                    .Where(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr)
                                     .SelectMany(ts => ts.Bauteile)
                                     .ToArray()
                                     .Where(bauteil => !(bauteil is
@@ -104,9 +105,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ZirkulationsRe
             // Both inliner Teilstrecken types are checked for bends here, unlike the component
             // checks, which treat the two types separately.
             var inlinerTeilstrecken = zirkulationskreis.Teilstrecken.Where(ts =>
-                                                                           ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Inliner_Mantelrohr
+                                                                           ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr
                                                                            || ts.Merkmale.TeilstreckenTyp
-                                                                           == TeilstreckenTyp.Inliner_Innenrohr)
+                                                                           == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr)
                                                        .ToArray();
             // Despite the 90 in the name, a Teilstrecke is selected if it has any drawn 45° or 90°
             // angle. All such Teilstrecken are reported together in one warning.

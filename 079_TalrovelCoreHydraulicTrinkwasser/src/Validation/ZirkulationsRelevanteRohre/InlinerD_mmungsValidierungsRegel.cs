@@ -13,6 +13,7 @@ using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Messages.Contracts;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Messages.Services;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidierung.Trinkwasser;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ZirkulationsRelevanteRohre
 {
@@ -30,7 +31,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ZirkulationsRe
             var inlinerInnenrohrTeilstrecken = zirkulationskreis
                 .Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp
                                           == TeilstreckenTyp
-                                              .Inliner_Innenrohr)
+                                              .Trinkwasser.InlinerInnenrohr)
                 .ToArray();
 
             //validates invalid 'Innenrohr' Teilstrecken

@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Au
             // The design result and options are cast to their drinking-water types, so any other
             // result or options type throws an InvalidCastException. Parts is filled as an out
             // argument.
-            HygieneAnalyserService.GetDurchströmung(_normVolumenstromRepository, (ITrinkwasserAuslegungsErgebnis)AuslegungsErgebnis, null, () => (TrinkwasserOptionen)Options, out var map, out Parts);
+            HygieneAnalyserService.GetDurchströmung(_normVolumenstromRepository, (ITrinkwasserAuslegungsErgebnis)AuslegungsErgebnis, null, () => (TrinkwasserOptionen)Options, out var map, out Parts, null);
             // Each group takes the part's slice colour and its position in Parts as its sort
             // value, so the third part sorts as 2. A part repeated in Parts would make
             // ToDictionary throw.

@@ -5,7 +5,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Au
 
     using Common.Services.Contracts.Analyse;
 
-    using Core.Hydraulic.Bauteile.Ergebnisse;
     using Core.Hydraulic.Contracts.Optionen.Immutable;
     using Core.Hydraulic.Model;
     using Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;

@@ -5,6 +5,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Au
 
     using Common.Services.Contracts.Analyse;
 
+    using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
+
     using Core.Hydraulic.Contracts.Optionen.Immutable;
     using Core.Hydraulic.Fluid.Contracts;
     using Core.Hydraulic.Model;

@@ -8,6 +8,7 @@
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Model;
+using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;

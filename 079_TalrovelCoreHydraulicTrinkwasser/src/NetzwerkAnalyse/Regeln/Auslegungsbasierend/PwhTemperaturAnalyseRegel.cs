@@ -5,6 +5,7 @@
  * band colour. Bands are whole degrees from 55 to 60 °C, with open bands below 55 and from 60
  * upward.
  */
+using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;

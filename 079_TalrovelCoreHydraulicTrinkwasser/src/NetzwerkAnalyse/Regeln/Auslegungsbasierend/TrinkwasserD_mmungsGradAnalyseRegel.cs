@@ -23,7 +23,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Au
 			var firstOrDefault = teilstrecke.Merkmale.TeilstreckenTyp;
 			// Returning null leaves drinking-water sections out of every insulation-grade group,
 			// while all other types keep the base grouping.
-			return firstOrDefault == TeilstreckenTyp.Trinkwasser
+			return firstOrDefault?.IsTrinkwasser() == true
 				? null
 				: base.TryGetGruppe(options, teilstrecke);
 		}

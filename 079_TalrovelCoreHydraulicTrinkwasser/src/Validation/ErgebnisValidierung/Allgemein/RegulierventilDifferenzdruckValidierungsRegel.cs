@@ -10,7 +10,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
     using System.Linq;
 
     using Talrovel.Common.Domaintypes.Thermodynamik;
-    using Talrovel.Common.Domaintypes.Units;
     using Talrovel.Common.DomainTypes.Globalization;
     using Talrovel.Common.Services;
     using Talrovel.Common.UiServices.Messages;

@@ -90,10 +90,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
         /// <returns><c>true</c>, falls es sich bei der Teilstrecke um eine Inliner-Teilstrecke handelt; andernfalls <c>false</c>.</returns>
         private bool IstInlinerTeilstrecke(Teilstrecke teilstrecke)
         {
-            // Only the InlinerStart and InlinerEnd types count; every other TeilstreckenTyp
+            // Only the inliner jacket and inner pipe types count; every other TeilstreckenTyp
             // returns false.
-            return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.InlinerEnd
-                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.InlinerStart;
+            return teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerAußenrohr
+                || teilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.InlinerInnenrohr;
         }
 
         #endregion Helpers

@@ -56,14 +56,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             foreach (var spuelrelevant in spuelrelevateVerbrauchers) {
                 // When the main component is one of the two flush valve types, or is marked as not
                 // allowing edits to flush relevance, the warning refers to the component itself.
-                // Every other consumer gets a warning tied to its product-type feature. Both kinds
+                // Every other consumer gets a warning tied to its flush-in-ring feature. Both kinds
                 // are raised as warnings, never errors.
                 if (spuelrelevant.HauptBauteil is EntnahmeSpülventil
                     || spuelrelevant.HauptBauteil is EntnahmeSpülventilMitDoppelAnschluss || spuelrelevant.HauptBauteil is IEditSpülRelevanzNotAllowed) {
                     yield return MessageFactory.CreateMessage(new InvalidBauteilException(spuelrelevant, DitaTextFactory.SpuelrelevanteVerbraucherSindNurAusserhalbVonRingleitungenErlaubt()), MessageLevel.Warning);
                 }
                 else {
-                    yield return MessageFactory.CreateMessage(new InvalidBauteilMerkmalException(InvalidBauteilMerkmal.Produktart, spuelrelevant, DitaTextFactory.SpuelrelevanteVerbraucherSindNurAusserhalbVonRingleitungenErlaubt()), MessageLevel.Warning);
+                    yield return MessageFactory.CreateMessage(new InvalidBauteilMerkmalException(InvalidBauteilMerkmal.DeaktiviereSpülVerbraucherInRing, spuelrelevant, DitaTextFactory.SpuelrelevanteVerbraucherSindNurAusserhalbVonRingleitungenErlaubt()), MessageLevel.Warning);
                 }
             }
 

@@ -1,6 +1,6 @@
 /*
  * Warns about taps whose discharge time would allow a different comfort class than the one
- * currently assigned. Execute picks the K2, K3 and K4 taps that have a discharge time. For each,
+ * currently assigned. Execute picks the level I, II and III taps that have a discharge time. For each,
  * BerechneKomfortklasseNachAusstoßZeit derives the class that time would allow from the
  * comfort-class tables in the component repository. When it differs from the assigned class, the
  * warning gives both classes, the minimum flow the table asks for and the actual flow.
@@ -42,13 +42,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
         public override IEnumerable<IMessage> Execute(ITrinkwasserAuslegungsErgebnis trinkwasserAuslegungsErgebnis, TrinkwasserOptionen options)
         {
-            // Only paths with class K2, K3 or K4 are checked; paths with any other class never
+            // Only paths with level I, II or III (VDI 6003 levels 2 to 4) are checked; paths with any other class never
             // produce a warning here.
             var entnahmeFließwege = trinkwasserAuslegungsErgebnis.Fließwege
                 .OfType<IPwcPwhEntnahmeFließweg>()
-                .Where(fw => fw.Komfortklasse == AnforderungsstufeNachVdi6003.K2 ||
-                             fw.Komfortklasse == AnforderungsstufeNachVdi6003.K3 ||
-                             fw.Komfortklasse == AnforderungsstufeNachVdi6003.K4);
+                .Where(fw => fw.Komfortklasse == AnforderungsstufeNachVdi6003.I ||
+                             fw.Komfortklasse == AnforderungsstufeNachVdi6003.II ||
+                             fw.Komfortklasse == AnforderungsstufeNachVdi6003.III);
 
             var messages = new List<IMessage>();
             foreach (var fw in entnahmeFließwege)
@@ -76,7 +76,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
                         // CanDeleteBauteil is false, so the message cannot be used to remove the
                         // tap.
-                        IMessage message = new
+                        var message = new
                             InvalidBauteilException(fw.GetVerbraucher(),
                             DitaTextFactory.EntnahmeKleinerAlsMöglicheKomfortklassen(aktuelleKomfortKlasse.ToString(), 
                                                                                         komfortklasseAnhandAusstossZeit.ToString(), 
@@ -107,8 +107,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                         .ToArray();
 
             // The result depends on the order in which the criteria are enumerated, because the
-            // last kept entry wins. With no match it returns None1.
-            return sorted.Any() ? sorted.Last() : AnforderungsstufeNachVdi6003.None1;
+            // last kept entry wins. With no match it returns Null (level 1).
+            return sorted.Any() ? sorted.Last() : AnforderungsstufeNachVdi6003.Null;
         }
 
     }

@@ -1,5 +1,5 @@
 /*
- * Reports an error for every tap whose comfort class is None1. For each such tap, it finds the
+ * Reports an error for every tap whose comfort class is Null (VDI 6003 level 1). For each such tap, it finds the
  * single comfort-class table listing the tap's symbol ID and takes the entry with the lowest class
  * key as the comparison. The message then puts that entry's minimum flow and discharge time beside
  * the tap's actual flow and discharge time.
@@ -44,7 +44,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             // matching path.
             var entnahmeFließwege = trinkwasserAuslegungsErgebnis.Fließwege
                 .OfType<IPwcPwhEntnahmeFließweg>()
-                .Where(fw => fw.Komfortklasse == AnforderungsstufeNachVdi6003.None1).ToArray();
+                .Where(fw => fw.Komfortklasse == AnforderungsstufeNachVdi6003.Null).ToArray();
 
             var messages = new List<IMessage>();
             foreach (var fw in entnahmeFließwege)
@@ -75,7 +75,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                 {
                     temp2 = $"{ fw.Austoßzeit.Value.TotalSeconds:0} s";
                 }
-                IMessage message = new InvalidBauteilException(verbraucher,
+                var message = new InvalidBauteilException(verbraucher,
                             DitaTextFactory.VerbraucherHatKomfortKlasseNull(verbraucherTyp,
                                 VolumenstromLhGlobalizer.Global.GetDisplayString(mindestentnahmeRate), temp1, VolumenstromLhGlobalizer.Global.GetDisplayString(aktuelleEntnahmerate), temp2));
                 // These cases are errors, while a flow that does not match its class is only a

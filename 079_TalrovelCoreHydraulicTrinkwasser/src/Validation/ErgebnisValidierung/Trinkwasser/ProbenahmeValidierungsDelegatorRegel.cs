@@ -26,7 +26,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
 		public override IEnumerable<IMessage> Execute(ITrinkwasserAuslegungsErgebnis trinkwasserAuslegungsErgebnis, TrinkwasserOptionen options)
 		{
-			if (options.ProbenahmeValidierungsOptionen.ProbenahmeValidierung == Contracts.Options.ProbenahmeValidierung.Deaktiviert)
+			if (options.ProbenahmeValidierungsOptionen.ProbenahmeValidierung == Contracts.Options.ProbenahmeValidierung.Nein)
 			{
 				// Disabled validation yields no messages at all, not even a success message.
 				return Array.Empty<IMessage>();

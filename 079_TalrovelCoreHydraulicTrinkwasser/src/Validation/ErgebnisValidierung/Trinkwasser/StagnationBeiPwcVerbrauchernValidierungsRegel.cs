@@ -23,7 +23,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
     using Contracts.Options.Immutable;
     using Core.PipeNetwork.Model.Bauteile;
     using Exceptions;
-    using Hydraulic.Exceptions;
     using Hydraulic.Teilstrecken;
     using Hydraulic.Teilstrecken.Exceptions;
     using Messages.Contracts;
@@ -52,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             TrinkwasserOptionen options)
         {
             var pwcFließwege = networkToValidate.Fließwege.OfType<IPwcPwhEntnahmeFließweg>()
-                .Where(fw => fw.Medium == Medium.Trinkwasserkalt).ToArray();
+                .Where(fw => fw.Medium == Medium.PWC).ToArray();
 
             return Validate(pwcFließwege);
         }
@@ -105,12 +104,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
         internal IMessage Validate(IEnumerable<Teilstrecke> teilstreckenInFließrichtung)
         {
             // Reversing starts at the consumer end, and TakeWhile stops at the first segment that
-            // is not cold drinking water of type Trinkwasser. For example, flow order [C, B, A]
+            // is not a cold single feed (EinzelZuleitung). For example, flow order [C, B, A]
             // with C warm keeps [A, B]. If the consumer's own segment fails the test, the run is
             // empty.
-            var einzelZuleitungenPwc = teilstreckenInFließrichtung.ToArray().Reverse().ToArray().TakeWhile(ts =>
-                ts.Medium == Medium.Trinkwasserkalt
-                && ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser).ToArray();
+            var einzelZuleitungenPwc = teilstreckenInFließrichtung.Reverse().ToArray().TakeWhile(ts =>
+                ts.Medium == Medium.PWC
+                && ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.EinzelZuleitung).ToArray();
 
             if (!einzelZuleitungenPwc.Any())
             {

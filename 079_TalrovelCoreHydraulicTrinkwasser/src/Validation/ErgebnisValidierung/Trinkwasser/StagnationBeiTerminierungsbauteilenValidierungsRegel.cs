@@ -37,11 +37,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
             var messages = new List<IMessage>();
 
-            // Only non-potable cold and warm segments are excluded; every other medium, including
-            // warm drinking water, is checked.
+            // Only non-potable segments (NPW, cold or warm) are excluded; every other medium,
+            // including warm drinking water, is checked.
             var teilstreckenMitZuProlongierendemEnde = networkToValidate.Teilstrecken.Where(teilstrecke =>
-                teilstrecke.Medium != Medium.Nichttrinkwasserkalt
-                && teilstrecke.Medium != Medium.Nichttrinkwasserwarm
+                teilstrecke.Medium != Medium.NPW
                 && teilstrecke.Bauteile.OfType<TerminierungsBauteil>().Any()).ToArray();
 
             // No candidate segments means an empty list, without any success message.

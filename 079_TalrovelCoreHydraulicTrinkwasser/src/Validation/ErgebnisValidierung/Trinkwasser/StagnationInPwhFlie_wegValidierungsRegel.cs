@@ -37,7 +37,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             var messages = new List<IMessage>();
 
             var fließwege = auslegungsErgebnis.Fließwege.OfType<IPwcPwhEntnahmeFließweg>()
-                .Where(fw => fw.Medium == Medium.Trinkwasserwarm).ToArray();
+                .Where(fw => fw.Medium == Medium.PWH).ToArray();
 
             // No hot-water flow paths yields an empty list without a success message.
             if (!fließwege.Any())

@@ -50,10 +50,10 @@ public class ThermoBoxMaximalerEntnahmeVolumenstromValidierungsRegel()
                 // the same section is checked against the same flows.
                 var tsSpitze =
                     trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(
-                        BetriebsFall.SpitzenVolumenstrom);
+                        BetriebsFall.Entnahme);
                 var tsZirkulation =
                     trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(
-                        BetriebsFall.ZirkularVolumestrom);
+                        BetriebsFall.PwhZirkulation);
                 // The peak flow is unwrapped with .Value and must therefore be present. The
                 // circulation flow stays nullable because a section may carry none.
                 var spitzenVolumenstrom = tsSpitze.GetTrinkwasserDaten().Volumenstrom.Value;

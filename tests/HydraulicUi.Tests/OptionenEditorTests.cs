@@ -324,6 +324,7 @@ namespace HydraulicUi.Tests
             var ausgeblendet = Assert.Single(dokument.AusgeblendeteRohre);
             Assert.Equal(("TW-ROHRSYSTEM", "CU", Rohr15), (ausgeblendet.RohrFolgenGruppenId, ausgeblendet.RohrfolgeId, ausgeblendet.DatanormLink));
             Assert.True(dokument.IstGebogen(rohr.Rohr, "CU", "TW-ROHRSYSTEM"));
+            Assert.True(dokument.IstAusgeblendet("TW-ROHRSYSTEM", "CU", Talrovel.Core.Material.Extensions.DatanormLinkExtensions.ToArticleLink(Rohr15)));
             panel.LoadModel();
             Assert.False(panel.AvailableRohre.Single().Aktiv);
         }

@@ -264,7 +264,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
                     ausgeblendetesRohr =>
                         ausgeblendetesRohr.RohrFolgenGruppenId == rohrFolgenGruppenId &&
                         ausgeblendetesRohr.RohrfolgeId == rohrfolgeId &&
-                        (Talrovel.Core.Material.Extensions.DatanormLinkExtensions.ToArticleLink(ausgeblendetesRohr.DatanormLink) ==
+                        Equals(Talrovel.Core.Material.Extensions.DatanormLinkExtensions.ToArticleLink(ausgeblendetesRohr.DatanormLink),
                          articleLink));
         }
 

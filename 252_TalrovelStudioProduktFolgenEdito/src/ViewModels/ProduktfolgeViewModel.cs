@@ -40,7 +40,7 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
                 _availableDerivate.Select(d => d.Id).ToArray();            
             
             return new List<DerivatViewModel>(_availableDerivate.Select(d => 
-                new DerivatViewModel(d, enabledDerivate.Contains(d), () =>
+                new DerivatViewModel(d, enabledDerivate.Contains(d.Id), () =>
                     {
                         Produktfolge.Derivate = _derivates.All(vm => vm.Selected) ?
                             null :

@@ -22,7 +22,7 @@ namespace WastewaterUi.Tests
     // difficulty factors under their picker type ids and write the chosen key into the separator.
     public class FettAbscheiderEditorTests
     {
-        private sealed class Gruppen : IProduktfolgenGruppenRepository
+        internal sealed class Gruppen : IProduktfolgenGruppenRepository
         {
             public IEnumerable<ProduktfolgenGruppe> ProduktfolgenGruppen => new ProduktfolgenGruppe[0];
             public ProduktfolgenGruppe GetProduktfolgenGruppe(string id) => new ProduktfolgenGruppe(id, new List<Talrovel.Material.ProductSeries.Model.Produktfolgen.Produktfolge>());
@@ -30,7 +30,7 @@ namespace WastewaterUi.Tests
             public void SaveProduktfolgenGruppe(ProduktfolgenGruppe gruppe) { }
         }
 
-        private sealed class Produktdaten : IProductData
+        internal sealed class Produktdaten : IProductData
         {
             public ITechnischeDatenRepository TechnischeDatenRepository => null;
             public IVdiRepository VdiRepository => null;
@@ -39,7 +39,7 @@ namespace WastewaterUi.Tests
             public IProduktfolgenGruppenInfoRepository ProduktfolgenGruppenInfoRepository => null;
         }
 
-        private sealed class KeineAktiveFolge : IReadOnlyAktiveProduktfolgenRepository
+        internal sealed class KeineAktiveFolge : IReadOnlyAktiveProduktfolgenRepository
         {
             public string GetAktiveProduktFolgeId(string symbolId) => null;
         }

@@ -288,7 +288,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.Entwässerungsflächen
                         PlaceDrainsAutomatically(drainPlacementVm.SelectedComponentId, drainPlacementVm.GetInsertionPoints(true));
                         break;
                     // Whole reuses the manual drain count but goes to the line-placement callback.
-                    case DrainsPlacement.Whole:
+                    case DrainsPlacement.OnLine:
                         PlaceDrainsOnLine(drainPlacementVm.SelectedComponentId, drainPlacementVm.DrainCountForManualPlacement);
                         break;
                     default:

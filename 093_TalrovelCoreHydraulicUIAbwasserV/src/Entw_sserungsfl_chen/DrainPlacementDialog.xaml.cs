@@ -6,7 +6,6 @@
 using System.Windows.Controls;
 using System.Windows.Input;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Contracts;
-using Talrovel.Core.Hydraulic.UI.Abwasser.Services;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Entwässerungsflächen;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.Entwässerungsflächen
@@ -33,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.Entwässerungsflächen
 
         private void PlaceOnLine_OnClick(object sender, System.Windows.RoutedEventArgs e)
         {
-            EndDialog(DrainsPlacement.Whole);
+            EndDialog(DrainsPlacement.OnLine);
         }
 
         /// <summary>

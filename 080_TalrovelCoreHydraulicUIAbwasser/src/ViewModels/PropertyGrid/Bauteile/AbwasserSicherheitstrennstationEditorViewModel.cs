@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
-using Talrovel.Ui.PropertyGrids.Priorities;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
 {

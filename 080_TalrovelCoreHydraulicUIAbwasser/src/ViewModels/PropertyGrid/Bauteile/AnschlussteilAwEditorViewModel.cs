@@ -8,7 +8,6 @@ using Talrovel.Ui.PropertyGrids.Attributes;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Services.Contracts.Persistence;
-using Talrovel.Ui.PropertyGrids.Priorities;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
 {

@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
                 // Null clears the user value, and the model's minimum diameter falls back to its
                 // default.
                 EntwässerungsObjektMerkmale.FestgelegteMindestNennweite = value;
-            }, () => EntwässerungsObjektMerkmale.FestgelegteMindestNennweite.HasValue, defaultValueOn: true);
+            }, () => EntwässerungsObjektMerkmale.FestgelegteMindestNennweite.HasValue);
         }
     }
 }

@@ -176,13 +176,12 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
             {
                 // Only the key is stored; the record is looked up again each time it is read.
                 EntwässerungsObjektMerkmale.VorwandSystemId = value?.Key;
-            }, () => EntwässerungsObjektMerkmale?.VorwandSystemId != null, defaultValueOn: true);
+            }, () => EntwässerungsObjektMerkmale?.VorwandSystemId != null);
 
-            // Starts with defaultValueOn false, unlike the other pickers here.
             Abflussberechnung = new EnumPickerViewModel<AbflussBerechnungsTyp?>(() => EntwässerungsObjektMerkmale.GetAbflussBerechnungsTyp(), value =>
             {
                 EntwässerungsObjektMerkmale.DurchflussBerechnungsTyp = value;
-            }, () => EntwässerungsObjektMerkmale.DurchflussBerechnungsTyp.HasValue, AbflussberechnungIsEditingEnabled, defaultValueOn: false);
+            }, () => EntwässerungsObjektMerkmale.DurchflussBerechnungsTyp.HasValue, AbflussberechnungIsEditingEnabled);
         }
 
         /// <summary>
@@ -192,7 +191,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
         protected virtual bool AbflussberechnungIsEditingEnabled()
         {
             // Editing is not allowed when the default calculation type is fixed.
-            return EntwässerungsObjektMerkmale.DurchflussBerechnungsTypDefault != global::Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp.Fest;
+            return EntwässerungsObjektMerkmale.DurchflussBerechnungsTypDefault != global::Talrovel.Core.Hydraulic.Bauteile.DurchflussBerechnungsTyp.FeststehendeNennweite;
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
 	using AutoMapper;
 	using Talrovel.Core.Hydraulic.Contracts;
 	using Talrovel.Core.Hydraulic.Services.RohrFolgen;
+	using Talrovel.Core.Hydraulic.UI.Common;
 	using Talrovel.Core.Hydraulic.UI.Common.ViewModels;
 	using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 	using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen.Rohrreihen;

@@ -10,6 +10,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
 	using Talrovel.Core.Hydraulic.Services;
 	using Talrovel.Core.Hydraulic.Services.GewerkModel;
 	using Talrovel.Core.Hydraulic.Services.RohrFolgen;
+	using Talrovel.Core.Hydraulic.UI.Common;
 	using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 	using Talrovel.Core.Products;
 	using System;

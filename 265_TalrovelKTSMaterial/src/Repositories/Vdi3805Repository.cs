@@ -2,7 +2,7 @@ namespace Talrovel.KTS.Material.Repositories
 {
     using global::SQLite;
 
-    using Talrovel.Core.Datanorm.Contracts;
+    using Talrovel.Core.Material.Contracts;
     using Talrovel.KTS.Material.Contracts;
 
     /// <summary>

@@ -1,11 +1,11 @@
 namespace Talrovel.KTS.Services.Materialermittlung
 {
     using System.Collections.Generic;
-    using Talrovel.DomainTypes;
+    using Talrovel.Common.Domaintypes;
     using Talrovel.KTS.Database;
     using Talrovel.KTS.ObjectModel;
-    using Talrovel.Product.Contracts;
-    using Talrovel.Product.Services.ProductPlacement;
+    using Talrovel.KTS.Material.Contracts;
+    using Talrovel.KTS.Material.Services.ProductPlacement;
 
     public class ThermoBoxMaterialResolver : ProductPlacementRule<IThermoBox>
     {

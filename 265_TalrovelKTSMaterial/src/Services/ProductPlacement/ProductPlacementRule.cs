@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.KTS.Material.Contracts;
+using Talrovel.Material.TechnicalData.Exceptions;
 
 namespace Talrovel.KTS.Material.Services.ProductPlacement
 {
@@ -87,7 +88,7 @@ namespace Talrovel.KTS.Material.Services.ProductPlacement
                 GetSqlParameterValues(bauteil)).ToList();
 
             if (artikel.Count == 0)
-                throw new NoProductFoundException(
+                throw new ProduktNotFoundException(
                     $"Kein passender {typeof(T).Name} Artikel verfügbar.");
 
             //Zubehör zum primären Artikel zuordnen

@@ -15,7 +15,7 @@ namespace Talrovel.KTS.Material.Services.ProductPlacement
 
     using Talrovel.Common.Partslist.Model;
     using Talrovel.Common.UiServices.Progress;
-    using Talrovel.Core.Datanorm.Contracts;
+    using Talrovel.Core.Material.Contracts;
     using Talrovel.KTS.Material.Contracts;
     using Talrovel.KTS.Material.Repositories;
     using Talrovel.KTS.Material.Reports.Materialauszug;
@@ -31,7 +31,7 @@ namespace Talrovel.KTS.Material.Services.ProductPlacement
         /// <summary>
         /// The DatanormRepositoryFactory.
         /// </summary>
-        private readonly Func<IDatanormRepository> _datanormRepositoryFactory;
+        private readonly Func<IMaterialRepository> _datanormRepositoryFactory;
 
         /// <summary>
         /// The ActiveDocumentService.
@@ -68,7 +68,7 @@ namespace Talrovel.KTS.Material.Services.ProductPlacement
         public ProductPlacementService(
             IProductPlacementRule[] rules,
             BauteilMerkmaleRepository merkmalRepository,
-            Func<IDatanormRepository> datanormRepositoryFactory,
+            Func<IMaterialRepository> datanormRepositoryFactory,
             Func<IDocument> activeDocumentFactory,
             IProgressIndicator progressIndicator)
         {
@@ -125,7 +125,7 @@ namespace Talrovel.KTS.Material.Services.ProductPlacement
             // even if the active document changes during the run.
             var filename = this._activeDocumentFactory.Invoke().FileNameRelativeToProject;
             // One repository instance serves all entries of this call.
-            IDatanormRepository datanormRepository = this._datanormRepositoryFactory.Invoke();  // for acces to datanorm registore
+            IMaterialRepository datanormRepository = this._datanormRepositoryFactory.Invoke();  // for acces to datanorm registore
             foreach (var bauteil in bauteileArray)
             {
                 // The counter is incremented before the component is resolved. With three

@@ -6,8 +6,8 @@ namespace Talrovel.KTS.Services.Visualization.Baugruppe
     using Talrovel.KTS.Database;
     using Talrovel.KTS.ObjectModel;
     using Talrovel.KTS.Services.Berechnung;
-    using Talrovel.Product.Services.ProductPlacement;
-    using Talrovel.Util.Graphics;
+    using Talrovel.KTS.Material.Services.ProductPlacement;
+    using Talrovel.Ui.Wpf.Graphics;
 
     public class BaugruppenImageGenerator :IDisposable, IBaugruppenImageGenerator
     {

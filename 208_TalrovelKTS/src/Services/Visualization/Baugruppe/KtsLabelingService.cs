@@ -4,7 +4,6 @@ namespace Talrovel.KTS.Services.Visualization.Baugruppe
     using System.Drawing.Drawing2D;
     using Talrovel.KTS.ObjectModel;
     using Talrovel.KTS.Database;
-    using Talrovel.Product.Services.ProductPlacement;
 
     public class KtsLabelingService
     {

@@ -31,6 +31,15 @@ namespace System.Windows.Controls
     {
     }
 
+    // Field types of 180's scale selection dialog.
+    public class RadioButton
+    {
+    }
+
+    public class TextBox
+    {
+    }
+
     // Base of 220's document control.
     public class ContentControl
     {

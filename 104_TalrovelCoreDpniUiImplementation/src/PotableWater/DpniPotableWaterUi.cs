@@ -607,7 +607,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
         /// </summary>
         public override void ShowDialog(DialogId dialogId)
         {
-            if (dialogId == DpniDialogs.OptionsDialog) { ShowOptionDialog(OptionsDialogPanel.None);}
+            if (dialogId == DpniDialogs.OptionsDialog) { ShowOptionDialog(OptionsDialogPanel.Undefined);}
             if (dialogId == DpniDialogs.OptionsWizard) { ShowOptionsWizard(); }
         }
 
@@ -615,7 +615,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
         /// The options dialog needs a manufacturer to fill its choices, so without one the user
         /// only gets a notice.
         /// </summary>
-        public override void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.None)
+        public override void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.Undefined)
         {
             if (Dpni.GetOptions().HerstellerId == null)
             {

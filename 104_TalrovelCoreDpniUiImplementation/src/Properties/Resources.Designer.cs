@@ -27,6 +27,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
         /// <summary>„Anzeigen“</summary>
         public static string ShowComponentsQuickFix_Anzeigen => ResourceManager.GetString("ShowComponentsQuickFix_Anzeigen", resourceCulture);
 
+        /// <summary>„Selektiert die betroffenen Bauteile.“</summary>
+        public static string ShowComponentsQuickFix_Selektiert_die_betroffenen_Bauteile => ResourceManager.GetString("ShowComponentsQuickFix_Selektiert_die_betroffenen_Bauteile", resourceCulture);
+
         /// <summary>„Zeigt die Entwässerungsflächen mit den zugehörigen Bauteilen an.“</summary>
         public static string ShowEntwässerungsflächenQuickFix_Description_Tooltip => ResourceManager.GetString("ShowEntwässerungsflächenQuickFix_Description_Tooltip", resourceCulture);
 

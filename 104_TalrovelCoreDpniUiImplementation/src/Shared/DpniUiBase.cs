@@ -337,7 +337,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
 			_networkExplorerDialog.Show();
 		}
 
-		public abstract void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.None);
+		public abstract void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.Undefined);
 
 		protected abstract IAnalyseRuleRepository CreateAnalyseRuleRepository();
 
@@ -353,17 +353,17 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
 		{
 			controls.Add(DpniBaseControls.ComponentProperties, new DpniControlInformation(CreateBauteilePropertiesView, () => true));
 			controls.Add(DpniBaseControls.SectionProperties, new DpniControlInformation(CreateTeilstreckenPropertiesView, () => true));
-			// Tables, product data, curves and diameter charts need at least a Valid project
+			// Tables, product data, curves and diameter charts need at least a Calculated project
 			// state. Property grids, analyses and messages are always usable. Entity data needs
 			// only an initialised network.
-			controls.Add(DpniBaseControls.SectionTable, new DpniControlInformation(CreateTeilstreckenView, () => Dpni.ProjectState >= ProjectState.Valid));
-			controls.Add(DpniBaseControls.ProductInformation, new DpniControlInformation(CreateDatanormArtikelViewer, () => Dpni.ProjectState >= ProjectState.Valid));
-			controls.Add(DpniBaseControls.SectionComponents, new DpniControlInformation(CreateTeilstreckenBauteileView, () => Dpni.ProjectState >= ProjectState.Valid));
+			controls.Add(DpniBaseControls.SectionTable, new DpniControlInformation(CreateTeilstreckenView, () => Dpni.ProjectState >= ProjectState.Calculated));
+			controls.Add(DpniBaseControls.ProductInformation, new DpniControlInformation(CreateDatanormArtikelViewer, () => Dpni.ProjectState >= ProjectState.Calculated));
+			controls.Add(DpniBaseControls.SectionComponents, new DpniControlInformation(CreateTeilstreckenBauteileView, () => Dpni.ProjectState >= ProjectState.Calculated));
 			controls.Add(DpniBaseControls.Analyses, new DpniControlInformation(CreateAnalysesView, () => true));
-			controls.Add(DpniBaseControls.FlowpathTable, new DpniControlInformation(CreateFließwegeView, () => Dpni.ProjectState >= ProjectState.Valid));
-			controls.Add(DpniBaseControls.CharacteristicLine, new DpniControlInformation(CreateCharacteristicLineView, () => Dpni.ProjectState >= ProjectState.Valid));
-			controls.Add(DpniBaseControls.NominalDiameterDistribution, new DpniControlInformation(CreateNominalDiameterDistributionView, () => Dpni.ProjectState >= ProjectState.Valid));
-			controls.Add(DpniBaseControls.EntityData, new DpniControlInformation(CreateEntityDataView, () => Dpni.ProjectState >= ProjectState.NetworkInitialised));
+			controls.Add(DpniBaseControls.FlowpathTable, new DpniControlInformation(CreateFließwegeView, () => Dpni.ProjectState >= ProjectState.Calculated));
+			controls.Add(DpniBaseControls.CharacteristicLine, new DpniControlInformation(CreateCharacteristicLineView, () => Dpni.ProjectState >= ProjectState.Calculated));
+			controls.Add(DpniBaseControls.NominalDiameterDistribution, new DpniControlInformation(CreateNominalDiameterDistributionView, () => Dpni.ProjectState >= ProjectState.Calculated));
+			controls.Add(DpniBaseControls.EntityData, new DpniControlInformation(CreateEntityDataView, () => Dpni.ProjectState >= ProjectState.NodeModelSet));
 			if (_activateInternalMessageView)
 			{
 				controls.Add(DpniBaseControls.MessageView, new DpniControlInformation(CreateMessageView, () => true));
@@ -708,9 +708,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
 
 		private void DpniOnProjectStateChanged(object sender, ProjectStateChangedEventArgs args)
 		{
-			// The result counts as up to date only in exactly the Valid state. Any other state,
+			// The result counts as up to date only in exactly the Calculated state. Any other state,
 			// higher or lower, marks it outdated.
-			InternalSelection.IsResultUpToDate = args.NewState == ProjectState.Valid;
+			InternalSelection.IsResultUpToDate = args.NewState == ProjectState.Calculated;
 			// The analysis view model exists only once the Analyses view has been created.
 			// RefreshAnalyseViewModel is also null-tolerant.
 			if (_dpniControls[DpniBaseControls.Analyses].Control != null)
@@ -719,7 +719,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
 			}
 
 			// The message view flag is lowered only for the duration of the view-state refresh and
-			// only when the project state has dropped (for example from Valid back to a lower
+			// only when the project state has dropped (for example from Calculated back to a lower
 			// state). During that refresh, CheckShowMessagesControl does not bring the message
 			// view forward. The finally block restores the flag even if a RefreshViewStates
 			// handler throws. Without it, the message view would stay switched off for the rest of

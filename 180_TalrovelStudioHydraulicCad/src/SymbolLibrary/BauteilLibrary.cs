@@ -36,6 +36,11 @@ namespace Talrovel.Studio.Hydraulic.Cad.SymbolLibrary
 		/// </summary>
 		public IComponent TryGetSymbol(ComponentId componentId) => Repository.TryGetComponent(componentId);
 
+		/// <summary>
+		/// The component with this id; the repository throws if it has none.
+		/// </summary>
+		public IComponent GetSymbol(ComponentId componentId) => Repository.GetComponent(componentId);
+
 		public CadEntity CreateEntity(IComponent symbol, IDrawing drawing, DrawingType drawingType) =>
 			Core.EntityModel.Pipework.BauteilLibrary.Instance.CreateEntity(symbol, drawing, drawingType, DinMode);
 
@@ -43,7 +48,13 @@ namespace Talrovel.Studio.Hydraulic.Cad.SymbolLibrary
 		/// A reference at the origin, on the given layer, to the symbol's block of the drawing's type.
 		/// </summary>
 		public CadBlockReference GetCadBlockReference(IComponent symbol, string insertionLayer, IDrawing drawing) =>
-			new CadBlockReference(Core.EntityModel.Pipework.BauteilLibrary.Instance.GetCadBlock(symbol, insertionLayer, drawing, DinMode), Point3d.Origin, 1) { LayerID = insertionLayer };
+			GetCadBlockReference(symbol, insertionLayer, drawing, DinMode);
+
+		/// <summary>
+		/// The same, with the symbol's DIN or comfort graphics as asked, whatever this library's mode.
+		/// </summary>
+		public CadBlockReference GetCadBlockReference(IComponent symbol, string insertionLayer, IDrawing drawing, bool dinMode) =>
+			new CadBlockReference(Core.EntityModel.Pipework.BauteilLibrary.Instance.GetCadBlock(symbol, insertionLayer, drawing, dinMode), Point3d.Origin, 1) { LayerID = insertionLayer };
 
 		public TEntitySymbol CreateCadSymbol<TEntitySymbol, TEntity>(ComponentId componentId, IDrawing drawing, string insertionLayer, Point3d position)
 			where TEntitySymbol : CadSymbol<TEntity>, new()

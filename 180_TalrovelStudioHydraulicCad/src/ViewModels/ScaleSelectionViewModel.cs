@@ -1,5 +1,4 @@
 using Talrovel.Ui.Wpf.ViewModels;
-using Talrovel.Studio.Engine.Command;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

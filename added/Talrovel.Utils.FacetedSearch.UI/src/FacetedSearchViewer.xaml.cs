@@ -30,6 +30,9 @@ namespace Talrovel.Utils.FacetedSearch.UI
 
         public FacetedSearch FacetedSearch { get; } = new FacetedSearch();
 
+        /// <summary>The facets of the search: a dialog clears them before it adds those of its view model.</summary>
+        public FacetedSearch Facets => FacetedSearch;
+
         public IEnumerable ItemsSource
         {
             get => (IEnumerable)GetValue(ItemsSourceProperty);

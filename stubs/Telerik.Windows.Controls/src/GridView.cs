@@ -185,10 +185,12 @@ namespace Telerik.Windows.Controls.GridView
 
 namespace Telerik.Windows.Data
 {
-    /// <summary>Groups the grid's items by the value of the property Member.</summary>
+    /// <summary>Groups the grid's items by the value of the property Member, with the group order (SortDirection) and header caption (DisplayContent) the caller sets.</summary>
     public class GroupDescriptor
     {
         public string Member { get; set; }
+        public System.ComponentModel.ListSortDirection? SortDirection { get; set; }
+        public object DisplayContent { get; set; }
     }
 
     /// <summary>A group of the grid's items, named by the shared value of the grouping property.</summary>

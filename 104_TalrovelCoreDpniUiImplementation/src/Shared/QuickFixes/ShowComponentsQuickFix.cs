@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.QuickFixes.Implementation;
+using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Ui.Implementation.Selections;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Services;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -71,7 +72,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
                 : (bool?)Convert.ToBoolean(belongToSameFlowPath);
 
             // Once the calculation is complete every handle is treated as known without checking.
-            var alleHandlesSindErfasst = _dpni.ProjectState >= CalculationState.CalcCompleted || SindAlleHandlesErfasst(handles);
+            var alleHandlesSindErfasst = _dpni.ProjectState >= ProjectState.Calculated || SindAlleHandlesErfasst(handles);
 
             // A handle missing from the model cannot be on a known flow path, so this overrides
             // any value from the parameter.
@@ -99,7 +100,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
         {
             // After the calculation finishes the result's parts are used, otherwise the section
             // model's parts, deduplicated since sections share parts.
-            var alleBauteile = _dpni.ProjectState >= CalculationState.CalcFinished
+            var alleBauteile = _dpni.ProjectState >= ProjectState.Calculated
                 ? _dpni.AuslegungsErgebnis.Bauteile.ToArray()
                 : _dpni.TeilstreckenModell != null
                 ? _dpni.TeilstreckenModell.AlleTeilstrecken.SelectMany(ts => ts.Bauteile).Distinct().ToArray()

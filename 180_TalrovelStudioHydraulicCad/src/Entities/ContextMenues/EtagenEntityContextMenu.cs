@@ -8,14 +8,10 @@ using System.Windows;
 using Talrovel.Common.Commands;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
-using Talrovel.Studio.Commands.CommandInputs;
 using Talrovel.Studio.EntityModel.ContextMenuHandling;
 using Talrovel.Studio.Engine;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Service.Implementation;
-using Talrovel.Studio.Hydraulic.Cad.Commands.ContextMenu;
-using Talrovel.Studio.Hydraulic.Cad.Properties;
 using Talrovel.Studio.Engine.Resolver;
 using Microsoft.Practices.Prism.PubSubEvents;
 

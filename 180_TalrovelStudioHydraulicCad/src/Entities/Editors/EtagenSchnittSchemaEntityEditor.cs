@@ -11,8 +11,6 @@ using Talrovel.Core.EntityModel.EntityEditor;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Studio.Engine;
 using Talrovel.Studio.Engine.CommandModel;
-using Talrovel.Studio.EntityModel.Services;
-using Talrovel.Studio.Hydraulic.Cad.Commands.ContextMenu;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Entities.Editors
 {

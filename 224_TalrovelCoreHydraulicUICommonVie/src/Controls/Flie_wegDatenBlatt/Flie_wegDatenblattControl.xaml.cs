@@ -41,7 +41,7 @@ public partial class FließwegDatenblattControl : UserControl, System.ComponentM
 
     public static readonly DependencyProperty AuslegungsErgebnisProperty =
         DependencyProperty.Register("AuslegungsErgebnis", typeof(IAuslegungsErgebnis),
-            typeof(FließwegDatenblattControl), new PropertyMetadata(default(IHydraulischeAuslegung),
+            typeof(FließwegDatenblattControl), new PropertyMetadata(default(IAuslegungsErgebnis),
                 OnAuslegungsErgebnisChanged));
 
     private static void OnAuslegungsErgebnisChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -116,7 +116,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Teilstrecken
         {
             var searchDialogViewModels = ErzeugeSearchDialogTeilstreckenPresenter();
 
-            var viewer = new DialogViewer<FacetedSearchDialogViewModel, FacetedSearchDialog>(() => new FacetedSearchDialog());
+            var viewer = new DialogViewer<FacetedSearchDialogViewModel, FacetedSearchDialog>(() => new FacetedSearchDialog(), null);
 
             searchDialogViewModels.ShowDialog(viewer);
         }

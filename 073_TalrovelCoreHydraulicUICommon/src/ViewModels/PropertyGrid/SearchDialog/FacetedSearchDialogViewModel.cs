@@ -105,7 +105,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.SearchDialog
                     if (datenTyp != null)
                     {
                         var facet = new StringFacet(){DisplayName = propertyInfo.Name, Expression = propertyInfo.Expression, CollapsedCount = 5};
-                        facet.Converter = o => datenTyp.GetGlobalDisplayString(o, Precision.Volldarstellung);
+                        facet.Converter = o => datenTyp.GetGlobalDisplayString(o, Precision.Plus4);
                         yield return facet;
                     }
                     else

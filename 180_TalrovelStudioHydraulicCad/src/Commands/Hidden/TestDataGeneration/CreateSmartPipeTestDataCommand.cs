@@ -47,7 +47,7 @@ public abstract class CreateSmartPipeTestDataCommand : CreateTestDataBaseCommand
     protected Vector3d GetAnbindungsDirection(Matrix3d matrix) {
         var value = matrix.CoordinateSystem3d.Yaxis;
 
-        if ((CadEditor.Drawing.DrawingInfo.DrawingType == CadDrawingType.Plan)) {
+        if ((CadEditor.Drawing.DrawingInfo.DrawingType == Talrovel.Core.CadApi.DrawingInfos.DrawingType.plan)) {
             return Vector3d.YAxis;
         }
 

@@ -64,6 +64,10 @@ namespace Talrovel.Core.Simulation.Network
                 if (s != null)
                     _sections.Add(s);
             }
+            // The flushing valve at the path's end belongs to this path (1:1).
+            if (flushingSystem != null && _sections.Count > 0)
+                foreach (var valve in _sections[_sections.Count - 1].FlushingValves)
+                    valve.Flowpath = this;
         }
 
         [Browsable(false)]

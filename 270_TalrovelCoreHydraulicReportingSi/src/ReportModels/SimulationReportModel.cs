@@ -14,7 +14,7 @@ using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Common.Utilities.Services;
 using Talrovel.Common.WPF.Conversion;
-using Talrovel.Common.WPF.Extensions;
+using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Core.Hydraulic.Reporting.Simulation.Properties;
 using Talrovel.Core.Hydraulic.Reporting.Simulation.ReportOptions;
 using Talrovel.Core.Material.Contracts;
@@ -183,7 +183,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 			string bitmapFile = null;
 			DispatcherExtensions.ExecuteInUiThread(Dispatcher.CurrentDispatcher, delegate()
 			{
-				SimulationMode mode = isDisinfected ? SimulationMode.ForcedFlow : SimulationMode.NormalOperation;
+				SimulationMode mode = isDisinfected ? SimulationMode.Disinfect : SimulationMode.Normal;
 				Boiler boiler = this.SimulationCore.Boilers.First((Boiler b) => b.Handle == handle && b.Mode == mode);
 				CirculationView circulationView = new CirculationView
 				{

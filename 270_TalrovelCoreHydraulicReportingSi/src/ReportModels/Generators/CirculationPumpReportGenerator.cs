@@ -144,10 +144,10 @@ public class CirculationPumpReportGenerator
         var sortiment = _derivat.Sortiment;
         var article = pumpe != null ? materialRepository.TryGetArticle(pumpe.DatanormLink.ToArticleLink()) : null;
 
-        var inflowSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.Pump1ToBoiler ||
-                                                             sec.Layer == SectionLayer.Pump2ToBoiler).ToArray();
-        var outflowSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.BoilerToPump1 ||
-                                                              sec.Layer == SectionLayer.BoilerToPump2).ToArray();
+        var inflowSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.Tww ||
+                                                             sec.Layer == SectionLayer.Twk).ToArray();
+        var outflowSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.Twz ||
+                                                              sec.Layer == SectionLayer.Twc).ToArray();
 
         var raumInfo = raumRepository.TryGetRaumInfo(pumpe?.Oks);
         var gebaeudeNr = raumInfo?.Gebäude.FormattedId;

@@ -6,8 +6,8 @@ using Talrovel.Common.ProjectData.Model;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Common.WPF.Conversion;
-using Talrovel.Common.WPF.Extensions;
-using Talrovel.Common.WpfTelerik.Controls.Dashboard;
+using Talrovel.Ui.Wpf.Extensions;
+using Talrovel.TelerikUtils.Dashboard;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Reporting.Simulation.Properties;
 using Talrovel.Core.Material.Extensions;
@@ -34,9 +34,9 @@ using System.Windows.Threading;
 using Talrovel.Core.Hydraulic.UI.Common;
 using Talrovel.Core.Hydraulic.UI.Common.Views;
 using Talrovel.Core.Material.Contracts;
-using Talrovel.Ui.Wpf.Paging;
 using Application = System.Windows.Application;
 using SectionLayer = Talrovel.Core.Simulation.Network.SectionLayer;
+using Installation = Talrovel.Common.Installation;
 
 namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 {
@@ -253,8 +253,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 
 		private static Record GetFlowpathRecord(IMaterialRepository materialRepository, Flowpath flowpath = null)
 		{
-			var rohrleitungsSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.RohrLeitung || sec.Layer == SectionLayer.RohrLeitung2).ToArray();
-			var zirkulationsSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.Zirkulation || sec.Layer == SectionLayer.Zirkulation2).ToArray();
+			var rohrleitungsSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.Tww || sec.Layer == SectionLayer.Twk).ToArray();
+			var zirkulationsSections = flowpath?.Sections.Where(sec => sec.Layer == SectionLayer.Twz || sec.Layer == SectionLayer.Twc).ToArray();
 			var sectionsTable = GetSectionsTable(flowpath?.Sections);
 			var regelorganeTable = CirculationPumpReportGenerator.GetRegelorganeTable(flowpath);
 			var einbauteileTable = CirculationPumpReportGenerator.GetEinbauteileTable(flowpath);
@@ -341,7 +341,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 				RecordFilter = flowPathRecordFilter
 			}; ;
 		}
-		private static Table GetSectionsTable(SectionList flowpathSections)
+		private static Table GetSectionsTable(IEnumerable<Section> flowpathSections)
 		{
 			var sectionRecords = new List<Record>();
 			if (flowpathSections != null)
@@ -350,7 +350,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 					var sectionRecord = NetworkReporGenetrator.GetSectionRecord(false, section);
 					sectionRecords.Add(sectionRecord);
 				}
-			return new Table("SimulationCoreFilteredBoilersFilteredFlowpathsSections", NetworkReporGenetrator.GetSectionRecord(), sectionRecords);
+			return new Table("SimulationCoreFilteredBoilersFilteredFlowpathsSections", NetworkReporGenetrator.GetSectionRecord(false), sectionRecords);
 		}
 
 		private Record GetBoilerRecord(ProgressManager progressManager,
@@ -375,7 +375,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 			var fields = new[]
 			{
 				new Field("IsCooler", typeof(bool), boiler?.IsCooler),
-				new Field("IsDisinfected", typeof(bool), boiler?.Mode == SimulationMode.Desinfektion),
+				new Field("IsDisinfected", typeof(bool), boiler?.Mode == SimulationMode.Disinfect),
 				new Field("Id", typeof(string), boiler?.Id),
 				new Field("Tww", typeof(double), boiler?.OutputTemperature),
 				new Field("Handle", typeof(string), boiler?.Handle),
@@ -463,12 +463,12 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 			var flowpath = pump?.Flowpathes.OrderBy(f => f.Length).Last();
 			var rohrleitungsSections =
 				flowpath?.Sections.Where(sec =>
-					sec.Layer == SectionLayer.RohrLeitung ||
-					sec.Layer == SectionLayer.RohrLeitung2).ToArray();
+					sec.Layer == SectionLayer.Tww ||
+					sec.Layer == SectionLayer.Twk).ToArray();
 			var zirkulationsSections =
 				flowpath?.Sections.Where(sec =>
-					sec.Layer == SectionLayer.Zirkulation ||
-					sec.Layer == SectionLayer.Zirkulation2).ToArray();
+					sec.Layer == SectionLayer.Twz ||
+					sec.Layer == SectionLayer.Twc).ToArray();
 			var einbauteileTable = CirculationPumpReportGenerator.GetEinbauteileTable(flowpath);
 			var regelorganeTable = CirculationPumpReportGenerator.GetRegelorganeTable(flowpath);
 			var tables = new[]

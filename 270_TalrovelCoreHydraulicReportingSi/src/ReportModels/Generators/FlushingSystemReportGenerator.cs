@@ -325,7 +325,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
                 new Field("GebäudeNummer", typeof(string), geschossNummer),
                 new Field("GeschossNummer", typeof(string), geschossId),
                 new Field("RaumNummer", typeof(string), raumNummer),
-                new Field("PrintId", typeof(string), valve?.PrintId)
+                new Field("PrintId", typeof(string), valve?.Id)
             };
 
             return new Record(fields);
@@ -380,7 +380,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
             var flushingObjectsRecords = new List<Record>();
             if (flushingSystem?.FlushingObjects != null)
             {
-                flushingSystem.Sections.ClearMarker();
+                foreach (var section in flushingSystem.Sections) section.FlowpathMark = string.Empty;
                 foreach (var flushingObj in flushingSystem.FlushingObjects)
                 {
                     var fp = flushingObj.FlushingObjectFlowpathes.Single(f => f.Id == flushingObj.FlowpathId);

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using Talrovel.Core.Simulation.Network;
 using Talrovel.Printing.Contracts.UniversalReportModel;
-using Talrovel.Printing.Contracts.UniversalReportModel.Base;
 using Talrovel.Ui.Wpf.Graphics;
 
 namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
@@ -54,7 +53,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
                 new Field(nameof(Section.Di), typeof(string), GlobalizationHelper.GetDurchmesserInMm(section?.Di)),
                 new Field(nameof(Section.Dn), typeof(double), section?.Dn),
                 new Field(nameof(Section.FlowType), typeof(string), section?.FlowType),
-                new Field(nameof(Section.IsTurbulent), typeof(bool), section?.FlowType == FlowType.Turbulent),
+                new Field("IsTurbulent", typeof(bool), section?.FlowType == FlowType.Turbulent),
                 new Field(nameof(Section.Handle), typeof(string), section?.Handle),
                 new Field(nameof(Section.InsulationWidth), typeof(string), GlobalizationHelper.GetLängeInMm(section?.InsulationWidth)),
                 new Field(nameof(Section.LambdaInsulation), typeof(string),
@@ -121,13 +120,13 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
             if (layer != null)
                 switch (layer)
                 {
-                    case SectionLayer.PwcC:
+                    case SectionLayer.Twc:
                         return ImageHelper.CreateBitmapFromEmbeddedResource(Assembly.GetCallingAssembly(), "PWC_C");
-                    case SectionLayer.Pwh:
+                    case SectionLayer.Tww:
                         return ImageHelper.CreateBitmapFromEmbeddedResource(Assembly.GetCallingAssembly(), "PWH");
-                    case SectionLayer.PwhC:
+                    case SectionLayer.Twz:
                         return ImageHelper.CreateBitmapFromEmbeddedResource(Assembly.GetCallingAssembly(), "PWH_C");
-                    case SectionLayer.Pwc:
+                    case SectionLayer.Twk:
                         return ImageHelper.CreateBitmapFromEmbeddedResource(Assembly.GetCallingAssembly(), "PWC");
                     default:
                         return null;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Talrovel.Core.Simulation;
 using Talrovel.Core.Simulation.Network;
 using Talrovel.Printing.Contracts.UniversalReportModel;
-using Talrovel.Printing.Contracts.UniversalReportModel.Base;
 
 namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 {

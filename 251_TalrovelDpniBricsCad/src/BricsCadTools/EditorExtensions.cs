@@ -11,7 +11,6 @@ namespace Talrovel.Dpni.BricsCad.BricsCadTools
     using System.Linq;
 
     using Talrovel.Core.CadCtrl;
-    using Talrovel.Core.CadApi.Drawing;
 
     public static class EditorExtensions
     {

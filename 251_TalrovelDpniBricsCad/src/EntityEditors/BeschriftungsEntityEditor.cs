@@ -31,7 +31,7 @@ namespace Talrovel.Dpni.BricsCad.EntityEditors
             var dialog = new EditLabelingOfObjectFunction(_cadEditor, _calculationResult, _labelingDataProvider, _labelingTemplate)
                              {PreselectedCadHandles = entities.Select(e => e.Handle).ToArray()};
             var result = dialog.Execute();
-            return result == DrawingFunctionReturnValue.OK;
+            return result == DrawingFunctionReturnValue.Success;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Talrovel.Dpni.BricsCad.EntityEditors
                              PreselectedCadHandles = entities.Select(e => e.Handle).ToArray()
                          };
             var result = dialog.Execute();
-            return result == DrawingFunctionReturnValue.OK;
+            return result == DrawingFunctionReturnValue.Success;
         }
     }
 }

@@ -1,6 +1,5 @@
 using Talrovel.Core.Beschriftung.Panel.DrawingFunctions;
 using Talrovel.Studio.Dpni.Contexts;
-using Talrovel.Studio.Dpni.DrawingFunctions.Command;
 using Talrovel.Studio.Engine.CommandModel;
 
 namespace Talrovel.Studio.Dpni.DrawingFunctions

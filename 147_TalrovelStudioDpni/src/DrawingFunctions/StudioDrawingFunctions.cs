@@ -392,6 +392,11 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
             return this.ExecuteDrawingFunctionCommand<BevelTPieceCommand>();
         }
 
+        public DrawingFunctionReturnValue RestoreStudioLayers()
+        {
+            return this.DrawingFunctions.RestoreStudioLayers();
+        }
+
         /// <summary>
         /// The original sender is passed on, not this wrapper, so handlers see the inner instance
         /// as the source.

@@ -1,11 +1,9 @@
 using Talrovel.Core.Beschriftung.Panel.DrawingFunctions;
 using Talrovel.Core.CadApi;
-using Talrovel.Core.Pipework.Drawing.Ui.Base;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 using Talrovel.Labeling.CalculationResultProvider;
 using Talrovel.Labeling.Data;
 using Talrovel.Labeling.Data.Persistence;
-using Talrovel.Studio.Dpni.DrawingFunctions.Command;
 using Talrovel.Studio.Engine.CommandModel;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 using System.Linq;
 using Talrovel.Common.ViewManagement;
 using Talrovel.Core.Calculation.Ui;
-using Talrovel.Studio.UI.WPF.Services.Perspectives.ToolViewVisibilityController;
+using static Talrovel.Studio.UI.WPF.Services.Perspectives.ToolViewVisibilityController;
 using Talrovel.Studio.UI.WPF.Views;
 
 namespace Talrovel.Studio.Dpni.ToolViews

@@ -110,7 +110,7 @@ namespace Telerik.Windows.Controls
     /// <summary>
     /// A tree view whose SelectedItem can be set and that reports selection changes as a SelectionChanged event.
     /// </summary>
-    public partial class RadTreeView : TreeView
+    public partial class RadTreeView : System.Windows.Controls.TreeView
     {
         public event SelectionChangedEventHandler SelectionChanged;
 

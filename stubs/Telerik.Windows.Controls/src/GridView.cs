@@ -160,7 +160,7 @@ namespace Telerik.Windows.Controls.GridView
         Flat
     }
 
-    public class GridViewRow : DataGridRow
+    public class GridViewRow : GridViewRowItem
     {
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Telerik UI for WPF: the insert row of RadGridView (here the DataGrid's new-item row)
-// and the grid's add, edit-ended and deleted events.
+// and the grid's add, edit-ended and deleted events (an edit ends only once RowValidating let it).
 using System;
 using System.Collections;
 using System.Windows.Controls;
@@ -35,6 +35,12 @@ namespace Telerik.Windows.Controls
 
         protected override void OnRowEditEnding(DataGridRowEditEndingEventArgs e)
         {
+            if (e.EditAction == DataGridEditAction.Commit && !RaiseRowValidating(e.Row))
+            {
+                e.Cancel = true;
+                return;
+            }
+
             base.OnRowEditEnding(e);
             var operation = e.Row.IsNewItem ? GridViewEditOperationType.Insert : GridViewEditOperationType.Edit;
             var action = e.EditAction == DataGridEditAction.Cancel ? GridViewEditAction.Cancel : GridViewEditAction.Commit;

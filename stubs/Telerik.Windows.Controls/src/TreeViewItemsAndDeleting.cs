@@ -11,7 +11,7 @@ namespace Telerik.Windows.Controls
     /// <summary>
     /// A tree view item with an image for its collapsed and its expanded state.
     /// </summary>
-    public class RadTreeViewItem : TreeViewItem
+    public partial class RadTreeViewItem : TreeViewItem
     {
         public object DefaultImageSrc { get; set; }
 

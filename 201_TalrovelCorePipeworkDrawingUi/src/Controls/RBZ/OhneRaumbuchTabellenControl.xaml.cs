@@ -261,10 +261,10 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Controls.RBZ
         private void UpdateView()
         {
             // A view model exists only when repository, Gewerk and selection are all set; if any
-            // is missing the grid has no rows.
+            // is missing the grid has no rows. The table has no building model, so the rooms get none.
             ViewModel = RbzConfigurationRepository == null || GewerkId == null || RbzSelection == null
                 ? null
-                : new RbzRoomsTableViewModel(RbzConfigurationRepository, GewerkId.Value);
+                : new RbzRoomsTableViewModel(RbzConfigurationRepository, GewerkId.Value, null);
 
             if (ViewModel != null)
             {

@@ -313,5 +313,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         // Emergency drainage of mixed water, whose flow paths the rainwater calculation (209) counts
         // with the emergency drainage (NotEntwässerung).
         MischNotWasser,
+        // Connection medium of a hot-water storage, on which the drinking-water consumer editor (195) locks the flushing flag.
+        HeisswasserSpeicher,
     }
 }

@@ -3,8 +3,8 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Common.Domaintypes.Geometrie;
-using Common.Domaintypes.Thermodynamik;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;

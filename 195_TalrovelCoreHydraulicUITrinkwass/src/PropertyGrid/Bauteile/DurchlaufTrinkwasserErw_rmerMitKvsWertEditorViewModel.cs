@@ -4,10 +4,9 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Common.Domaintypes;
-using Common.Domaintypes.Hydraulik;
-using Common.Domaintypes.Thermodynamik;
-using Common.PropertyGrid.Attributes;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
 using Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile;
@@ -16,8 +15,8 @@ using Bauteile = Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 
 using Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
-using Material.TechnicalData.Exceptions;
-using Material.TechnicalData.TrinkwasserErwärmer;
+using Talrovel.Material.TechnicalData.Exceptions;
+using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
 using Properties;
 
 /// <summary>

@@ -2,8 +2,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
 
 using System;
 using System.ComponentModel.DataAnnotations;
-using Common.Domaintypes.Thermodynamik;
-using Common.PropertyGrid.Attributes;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
 using Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Core.Hydraulic.Fluid.Bauteile.Einbauteile;

@@ -2,13 +2,12 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
 
 using System.ComponentModel.DataAnnotations;
 
-using Common.Domaintypes.Geometrie;
-using Common.Domaintypes.Hydraulik;
-using Common.Domaintypes.Thermodynamik;
-using Ui.PropertyGrids.Attributes;
+using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Ui.PropertyGrids.Attributes;
 using Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
-using Material.Articles.Hydraulik;
 using Properties;
 
 /// <summary>

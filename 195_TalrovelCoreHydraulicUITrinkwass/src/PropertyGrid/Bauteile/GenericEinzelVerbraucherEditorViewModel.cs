@@ -18,9 +18,6 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
         protected override Medium GetMedium()
             => Bauteil.Anschluss1.Medium;
 
-        /// <summary>
-        /// Model is used directly as TEinbauteil, so no cast is needed.
-        /// </summary>
-        private TEinbauteil Bauteil => Model;
+        private TEinbauteil Bauteil => (TEinbauteil)Model;
     }
 }

@@ -5,7 +5,6 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
-using Talrovel.TelerikUtils.Extensions;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile

@@ -22,6 +22,7 @@ using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Optionen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Services;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model;
@@ -177,6 +178,27 @@ namespace DpniUi.Tests
             Execute(new ShowComponentsQuickFix(selectionService.Object, gewerk), _zuleitung.ObjectId, "X99");
 
             selectionService.Verify(s => s.SetSelectedHandles(Handles(_zuleitung.ObjectId, "X99"), false, false));
+        }
+
+        [Fact]
+        public async Task SectionTable_ShowsTheCalculatedSectionsInTheHeatingCase_AndANewNetworkDropsTheResult()
+        {
+            var gewerk = await BerechnetesGewerk();
+            var ergebnisse = new List<object>();
+            gewerk.AuslegungsErgebnisChanged += (s, e) => ergebnisse.Add(e);
+            var tabellen = new Mock<ITeilstreckeErgebnisViewModelCollectionFactory>();
+            tabellen.Setup(f => f.TryCreateViewModelCollection(It.IsAny<IEnumerable<Teilstrecke>>(), BetriebsFall.Heizung, null))
+                .Returns(Mock.Of<ITeilstreckeErgebnisViewModelCollection>());
+            TeilstreckeErgebnisViewModelCollectionFactory.Register(tabellen.Object);
+
+            var tabelle = TeilstreckeErgebnisViewModelCollectionFactory.TryCreateTeilstreckeErgebnisViewModelCollection(gewerk.GetAlleTeilstrecken(), null, null, out var factory);
+
+            Assert.NotNull(tabelle);
+            Assert.Same(tabellen.Object, factory);
+            tabellen.Verify(f => f.TryCreateViewModelCollection(It.Is<IEnumerable<Teilstrecke>>(ts => ts.Count() == gewerk.TeilstreckenModell.AlleTeilstrecken.Count() && ts.Any()), BetriebsFall.Heizung, null));
+
+            gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "HZ_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
+            Assert.Equal(new object[] { null }, ergebnisse);
         }
 
         public void Dispose()

@@ -15,6 +15,7 @@ using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Shared.Persistence;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Model;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.IronPersistence.Mapper;
@@ -69,6 +70,12 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         /// <summary>Tritt auf, wenn ein neues Teilstreckenmodell erfasst oder geladen wurde.</summary>
         public event EventHandler<TeilstreckenModell> TeilstreckenModellChanged;
 
+        /// <summary>Ein neues (oder verworfenes) Auslegungsergebnis.</summary>
+        public event EventHandler<IAuslegungsErgebnis> AuslegungsErgebnisChanged;
+
+        /// <summary>Das Rohrnetz wurde aus dem Netzwerk erzeugt.</summary>
+        public event EventHandler<IMutablePipeNetwork> PipeNetworkCreated;
+
         /// <summary>Tritt vor einer angeforderten Erfassung oder Berechnung auf.</summary>
         public event EventHandler StartingAsyncOperation;
 
@@ -113,7 +120,22 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
 
         public TeilstreckenModell TeilstreckenModell { get; private set; }
 
-        public IAuslegungsErgebnis AuslegungsErgebnis { get; private set; }
+        public IAuslegungsErgebnis AuslegungsErgebnis
+        {
+            get => _auslegungsErgebnis;
+            private set
+            {
+                if (_auslegungsErgebnis == value)
+                {
+                    return;
+                }
+
+                _auslegungsErgebnis = value;
+                AuslegungsErgebnisChanged?.Invoke(this, value);
+            }
+        }
+
+        private IAuslegungsErgebnis _auslegungsErgebnis;
 
         public abstract bool OptionsValid { get; }
 
@@ -300,6 +322,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             try
             {
                 PipeNetwork = UpwPipeworkConverter.Convert(network);
+                PipeNetworkCreated?.Invoke(this, PipeNetwork);
                 ProjectState = network.Components.Any() ? ProjectState.NodeModelSet : ProjectState.Empty;
             }
             catch (Exception exception)
@@ -335,6 +358,25 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             }
 
             ComponentChanged?.Invoke(this, handle);
+        }
+
+        /// <summary>Meldet in der Oberfläche geänderte Bauteile (ihre Handles) an die Zeichnung.</summary>
+        public void InvokeComponentsChanged(IEnumerable<string> handles)
+        {
+            foreach (var handle in handles)
+            {
+                ComponentChanged?.Invoke(this, handle);
+            }
+        }
+
+        public void SetProgressHandler(IDpniProgressIndicator progressIndicator)
+        {
+            DpniProgressIndicator = progressIndicator;
+        }
+
+        public Teilstrecke[] GetAlleTeilstrecken()
+        {
+            return TeilstreckenModell?.AlleTeilstrecken?.ToArray() ?? new Teilstrecke[0];
         }
 
         #endregion

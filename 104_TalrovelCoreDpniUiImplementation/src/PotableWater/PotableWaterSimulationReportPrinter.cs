@@ -111,7 +111,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                                                                                    getSeitenLayoutOptionen,
                                                                                    new VariableEnvironmentProvider(getProjektDeckblatt,
                                                                                                                    _applicationVersion,
-                                                                                                                   documentFileName: documentFileName),
+                                                                                                                   activeDocumentFileName: documentFileName, projectFileName: null),
                                                                                    progressIndicator,
                                                                                    _userDataRepository,
                                                                                    simulationCore);
@@ -219,7 +219,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                                                                                    getSeitenLayoutOptionen,
                                                                                    new VariableEnvironmentProvider(getProjektDeckblatt,
                                                                                                                    _applicationVersion,
-                                                                                                                   documentFileName: documentFileName),
+                                                                                                                   activeDocumentFileName: documentFileName, projectFileName: null),
                                                                                    progressIndicator,
                                                                                    _userDataRepository, simulationCore);
                 printService.PrintFileExported += (s, a) =>

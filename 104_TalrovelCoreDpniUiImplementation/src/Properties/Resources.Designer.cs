@@ -41,5 +41,23 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
 
         /// <summary>„Massenauszug anzeigen“</summary>
         public static string Progress_Titel_Massenauszug_anzeigen => ResourceManager.GetString("Progress_Titel_Massenauszug_anzeigen", resourceCulture);
+
+        /// <summary>„Simulationsreport anzeigen“</summary>
+        public static string Progress_Titel_Simulationsreport_anzeigen => ResourceManager.GetString("Progress_Titel_Simulationsreport_anzeigen", resourceCulture);
+
+        /// <summary>„Ändern“</summary>
+        public static string AssignProductQuickFix_Ändern => ResourceManager.GetString("AssignProductQuickFix_Ändern", resourceCulture);
+
+        /// <summary>„Öffnet den Dialog zur Auswahl eines Produkts.“</summary>
+        public static string AssignProductQuickFix_Öffnet_den_Dialog_zur_Auswahl_eines_Produkts => ResourceManager.GetString("AssignProductQuickFix_Öffnet_den_Dialog_zur_Auswahl_eines_Produkts", resourceCulture);
+
+        /// <summary>„Aufheben“</summary>
+        public static string BauteileProduktFestsetzungAufhebenQuickfix_Aufheben => ResourceManager.GetString("BauteileProduktFestsetzungAufhebenQuickfix_Aufheben", resourceCulture);
+
+        /// <summary>„Hebt die Produkt-Fixierung auf.“</summary>
+        public static string BauteileProduktFestsetzungAufhebenQuickfix_Hebt_die_Produkt_Fixierung_auf => ResourceManager.GetString("BauteileProduktFestsetzungAufhebenQuickfix_Hebt_die_Produkt_Fixierung_auf", resourceCulture);
+
+        /// <summary>„Ändert die Nutzungsarten.“</summary>
+        public static string SetzeNutzungsArtQuickfix_Ändert_die_Nutzungsarten => ResourceManager.GetString("SetzeNutzungsArtQuickfix_Ändert_die_Nutzungsarten", resourceCulture);
     }
 }

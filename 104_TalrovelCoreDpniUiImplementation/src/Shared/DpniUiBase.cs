@@ -56,6 +56,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
 using BauteilEigenschaftenDependencies = Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile.BauteilEigenschaftenDependencies;
+using Level = Talrovel.Messages.Contracts.MessageLevel;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 
 
@@ -65,22 +66,22 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle
             var teilstreckenArray = teilstrecken as Teilstrecke[] ?? teilstrecken.ToArray();
             if (!teilstreckenArray.Any()) { return null; }
 
-            // Priority: any cold-water section selects maximum operating pressure. Otherwise any
-            // heating section selects supply maximum, and otherwise any hot-water section selects
-            // the maximum operating case. A mixed network follows the first match in this order.
-            if (teilstreckenArray.FirstOrDefault(ts => ts.Medium == Medium.Kaltwasser) != null)
+            // Priority: any cold-water section selects the draw-off case. Otherwise any heating
+            // section selects the heating case, and otherwise any hot-water section selects the
+            // draw-off case. A mixed network follows the first match in this order.
+            if (teilstreckenArray.FirstOrDefault(ts => ts.Medium == Medium.PWC) != null)
             {
-                return BetriebsFall.MaximalerBetriebsDruck;
+                return BetriebsFall.Entnahme;
             }
 
-            if (teilstreckenArray.FirstOrDefault(ts => ts.Medium == Medium.Heizung) != null)
+            if (teilstreckenArray.FirstOrDefault(ts => ts.Medium.IstHeizungsMedium()) != null)
             {
-                return BetriebsFall.VorlaufMaximum;
+                return BetriebsFall.Heizung;
             }
 
-            if (teilstreckenArray.FirstOrDefault(ts => ts.Medium == Medium.Warmwasser) != null)
+            if (teilstreckenArray.FirstOrDefault(ts => ts.Medium == Medium.PWH) != null)
             {
-                return BetriebsFall.MaximalenBetriebsfall;
+                return BetriebsFall.Entnahme;
             }
 
             // Fallback for other media is the design case of the first section only.

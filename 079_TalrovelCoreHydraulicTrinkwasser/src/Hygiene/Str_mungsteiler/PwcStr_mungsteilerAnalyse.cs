@@ -82,7 +82,7 @@ public class PwcStrömungsteilerAnalyse
 
         // Ring flow and valve loss are both derived from the outlet section's hydraulic result for
         // case A. Without that result both stay null.
-        var ausgangsfluidErgebnis = TryGetFluidTeilstreckenErgebnis(ringleitung.AusgangsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.FallA));
+        var ausgangsfluidErgebnis = TryGetFluidTeilstreckenErgebnis(ringleitung.AusgangsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.ErsterAngenommenerBetriebsfall));
 
         Volumenstrom? vsAusgang = ausgangsfluidErgebnis?.Volumenstrom;
 
@@ -179,7 +179,7 @@ public class PwcStrömungsteilerAnalyse
         // From here on, `vsAusgang` holds the pass-through section's case A flow, and this is the
         // flow placed in the result. The `!` and `.Value` expect that section to have hydraulic
         // data.
-        vsAusgang = TryGetFluidTeilstreckenErgebnis(ringleitung.DurchgangsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.FallA))!.Volumenstrom;
+        vsAusgang = TryGetFluidTeilstreckenErgebnis(ringleitung.DurchgangsTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.ErsterAngenommenerBetriebsfall))!.Volumenstrom;
         var durchgangsTeilstrecke = ringleitung.DurchgangsTeilstrecke;
 
         return new PwcStrömungsteilerAnalyseResult(
@@ -213,11 +213,11 @@ public class PwcStrömungsteilerAnalyse
     {
         ExtendedRingBerechnungsService ringBerechnung = new(new ProgressManager());
 
-        RingPipeData ausgangsrohrRingPipeData = Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen.RingPipeDataFactory.CreateRingPipeData(
-            ringleitung.DurchgangsTeilstrecke, BetriebsFall.FallA);
+        RingPipeData ausgangsrohrRingPipeData = Core.Hydraulic.Trinkwasser.Services.Berechnung.Ringleitungsberechnung.RingPipeDataFactory.CreateRingPipeData(
+            ringleitung.DurchgangsTeilstrecke, BetriebsFall.ErsterAngenommenerBetriebsfall);
 
         RingPipeData[] ringleitungsTeilstrecken = ringleitung.Teilstrecken.Select(
-            ts => Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen.RingPipeDataFactory.CreateRingPipeData(ts, BetriebsFall.FallA)).ToArray();
+            ts => Core.Hydraulic.Trinkwasser.Services.Berechnung.Ringleitungsberechnung.RingPipeDataFactory.CreateRingPipeData(ts, BetriebsFall.ErsterAngenommenerBetriebsfall)).ToArray();
 
         Volumenstrom vrRing = ringBerechnung.BerechneInduziertenRingVolumenstrom(
             vr, ausgangsrohrRingPipeData, ringleitungsTeilstrecken, "Progess");
@@ -238,8 +238,8 @@ public class PwcStrömungsteilerAnalyse
         out int anzahlNachgeschalteteWcs)
     {
         VerbraucherVariante[] verbraucherVarianten = [
-            VerbraucherVariante.WcMitSpülkasten,
-            VerbraucherVariante.WcMitDruckspüler
+            VerbraucherVariante.WC,
+            VerbraucherVariante.WCmitDruckspüler
         ];
 
         string[] wcSymbolIds = [

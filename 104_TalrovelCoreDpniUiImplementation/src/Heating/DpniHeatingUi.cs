@@ -6,12 +6,12 @@ using Talrovel.Common.QuickFixes;
 using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.ViewManagement;
+using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Contracts.Ui;
 using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes;
-using Talrovel.Core.Dpni.Ui.Shared;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Model;
@@ -142,6 +142,13 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 		return await new HeatingHydraulicReportPrinter(((DpniCalculationBase)(object)dpni).ProductData, ((DpniCalculationBase)(object)dpni).DpniProductData.MaterialRepository, () => CachedOptionenViewModel, () => ((DpniCalculationBaseWithOptions<HeizungsOptionen>)(object)dpni).GetRohrfolgeProvider(), applicationConfigDirectory, userConfigDirectory, defaultOptionsDirectory, tempDirectory, privateDocumentsDirectory, applicationVersion, userDataRepository, ((DpniCalculationBase)(object)dpni).Messages, DpniUiBase.MessageGroupProvider, network, planeInfos, ((DpniCalculationBase)(object)dpni).DpniProductData.ManufacturerRepository, RaumRepository, ((DpniCalculationBase)(object)dpni).GetMaterialConfiguration().Derivat).ExportHydraulicReportAsync(getProjektDeckblatt, getSeitenLayoutOptionen, editProjectData, editApplicationData, (IHeizungsAuslegungsErgebnis)(object)((DpniCalculationBase)(object)dpni).AuslegungsErgebnis, ownerWindowHandle, GetKennlinienDependencies(), GetTeilstreckenTabellenDependencies(), ((DpniCalculationBase)(object)dpni).DocumentFileName, PrintService_PrintFileExported);
 	}
 
+	public override Task<bool> ExportLorrivanSimulationReportAsync(string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory, string tempDirectory, string privateDocumentsDirectory, string applicationVersion, IUserDataRepository userDataRepository, Func<ProjektDeckblatt> getProjektDeckblatt, Func<SeitenLayoutOptionen> getSeitenLayoutOptionen, Func<bool> editProjectData, Func<string, bool> editApplicationData, IntPtr ownerWindowHandle, Talrovel.Lorrivan.Simulation.Reporting.LorrivanSimulationReportData[] lorrivanSimulationReportDatas)
+	{
+		// Heating networks have no Lorrivan simulation: nothing is exported, as the calculation
+		// document answers for every trade but drinking water.
+		return Task.FromResult(false);
+	}
+
 	public override void SelectMaterialConfiguration(MaterialConfiguration materialConfiguration)
 	{
 		((DpniCalculationBase)(object)base.Dpni).SetMaterialConfiguration(materialConfiguration);
@@ -165,7 +172,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 		}
 	}
 
-	public override void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.Projekt)
+	public override void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.Undefined)
 	{
 		// Without a manufacturer the options cannot be edited, so the user gets a message and no
 		// dialog opens.

@@ -9,7 +9,6 @@ using Talrovel.Core.Dpni.Ui.Implementation.Properties;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.JoinedBauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Messages.Services.Solutions;
 

@@ -13,7 +13,6 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.JoinedBauteile;
 using Talrovel.Messages.Services.Solutions;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.QuickFixes

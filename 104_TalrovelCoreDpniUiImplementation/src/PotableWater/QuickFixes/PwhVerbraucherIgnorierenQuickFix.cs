@@ -13,7 +13,6 @@ using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.JoinedBauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Messages.Services.Solutions;
 
@@ -56,7 +55,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.QuickFixes
             // InvalidCastException.
             foreach (var c in consumerToIgnore)
             {
-                ((VerbraucherMerkmale)c.Merkmale).DurchflussBerechnungsTyp = DurchflussBerechnungsTyp.IGNORIEREN;
+                ((VerbraucherMerkmale)c.Merkmale).DurchflussBerechnungsTyp = DurchflussBerechnungsTyp.Ignorieren;
             }
 
             var bts = consumerToIgnore.Select(v => v.HauptBauteil).ToArray();

@@ -28,6 +28,15 @@ using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle;
+using Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels.Berechnungsvorgaben;
+using Talrovel.Core.Hydraulic.Services.RohrFolgen;
+using Talrovel.Core.Hydraulic.Services;
+using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.UI.Common;
+using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
+using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.Auslegung;
+using Talrovel.Common.Services.Contracts.Persistence;
 using Xunit;
 
 namespace Trinkwasser.Tests
@@ -178,6 +187,32 @@ namespace Trinkwasser.Tests
             Assert.NotEmpty(vorlauf);
             Assert.All(vorlauf, z => Assert.True(z.WärmeverlustTeilstrecke.Value.InWatt > 0));
             Assert.All(vorlauf, z => Assert.Equal(z.WärmeverlustTeilstrecke.Value.InWatt / z.LängeDerTeilstrecke.InMeter, z.SpezifischerWärmeverlust.Value.InWattProMeter, 6));
+        }
+
+        [Fact]
+        public void The_calculation_settings_list_the_permitted_velocities_of_the_options_per_section_type_and_medium()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            // the document's options as the options editor holds them; a PWC single feed may run at 2.5 m/s
+            var optionen = TrinkwasserOptionenToOptionenViewModelConverter.Convert(TrinkwasserOptionenDefaults.Defaults);
+            var mediumOptionen = optionen.LoadObject<TrinkwasserDimensionierungsOptionenViewModel>().MediumOptionen;
+            var pwc = mediumOptionen.Single(m => m.Medium == Medium.PWC).Options.Single(o => o.TeilstreckenTyp.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.EinzelZuleitung);
+            pwc.MaxFließgeschwindigkeit = StrömungsGeschwindigkeit.FromMeterProSec(2.5);
+            var defaults = new DefaultHydraulicOptionen(optionen);
+
+            var vorgaben = new BerechnungsVorgabenReportModel(ergebnis, optionen, optionen, new Mock<IProductData> { DefaultValue = DefaultValue.Mock }.Object,
+                () => new Mock<IRohrfolgeProvider> { DefaultValue = DefaultValue.Mock }.Object, new Mock<IAktiveRohrfolgenRepository> { DefaultValue = DefaultValue.Mock }.Object,
+                defaults, new DruckerhöhungsOptionenViewModel(new EntnahmeFließwegOptionenViewModel(), optionen, defaults),
+                new Mock<ITeilstreckenTypToBauteilIdMapper>().Object, "Projekt", new Mock<IMaterialRepository>().Object);
+
+            var einzelzuleitung = Assert.Single(vorgaben.ZulässigeFließgeschwindigkeitTabelle, z => z.Teilstreckentyp == pwc.TeilstreckenTypName);
+            Assert.Equal(2.5, einzelzuleitung.PwcGeschwindigkeit.InMeterProSec, 6);
+            Assert.Equal(mediumOptionen.Single(m => m.Medium == Medium.PWH).Options
+                .Single(o => o.TeilstreckenTyp.AsTrinkwasser() == TeilstreckenTyp.Trinkwasser.EinzelZuleitung).MaxFließgeschwindigkeit, einzelzuleitung.PwhGeschwindigkeit);
+            // the riser's loop is a hot-water circulation; no pressure booster
+            Assert.True(vorgaben.PwhZirkulationWirdVerwendet);
+            Assert.False(vorgaben.PwcZirkulationWirdVerwendet);
+            Assert.False(vorgaben.DeaWirdVerwendet);
         }
     }
 }

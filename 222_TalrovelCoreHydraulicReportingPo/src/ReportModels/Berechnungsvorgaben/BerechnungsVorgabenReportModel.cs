@@ -30,13 +30,13 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
 {
     private static readonly List<Medium> RohreDämmungsMedienReihenfolge = new List<Medium>
     {
-        Medium.PotableWaterCold,
-        Medium.PotableWaterHot,
-        Medium.PotableWaterCirculationCold,
-        Medium.PotableWaterCirculationHot,
-        Medium.PotableWaterAb,
-        Medium.PotableWaterNonDrinkable,
-        Medium.Hydraulikschlauch
+        Medium.PWC,
+        Medium.PWH,
+        Medium.KaltwasserZirkulation,
+        Medium.PWH_C,
+        Medium.ColdAndHotWater,
+        Medium.NPW,
+        Medium.FireFightingWater
     };
     
     private readonly TrinkwasserRohrreihenEditorViewModel _rohrreihenEditorViewModel;
@@ -46,7 +46,6 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
     private readonly DruckerhöhungsOptionenViewModel _druckerhöhungsOptionenViewModel;
     private readonly ApparateDimensionierungsOptionenPanelViewModel _apparateDimensionierungsOptionenViewModel;
     private readonly DatanormLink[] _alleVerwendetenRohrDatanormLinks;
-    private readonly TrinkwasserFließgeschwindigkeitenEinstellungsViewModel _trinkwasserFließgeschwindigkeitenEinstellungsViewModel;
     private readonly TrinkwasserDimensionierungsOptionenViewModel _dimensionierungsOptionen;
 
     public string DocumentName { get; }
@@ -69,9 +68,9 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
         _rohrfolgeProviderFactory = rohrfolgeProviderFactory;
         _druckerhöhungsOptionenViewModel = druckerhöhungsOptionenViewModel;
 
-        PwcZirkulationWirdVerwendet = trinkwasserAuslegungsErgebnis.ZirkulationsAnlagen.Any(z => z.ZirkulationsBetriebsFall == BetriebsFall.ZirkulationKaltwasser);
-        PwhZirkulationWirdVerwendet = trinkwasserAuslegungsErgebnis.ZirkulationsAnlagen.Any(z => z.ZirkulationsBetriebsFall == BetriebsFall.ZirkulationWarmwasser);
-        DeaWirdVerwendet = trinkwasserAuslegungsErgebnis.Druckstufen.Any(d => d.DruckstufenTyp == DruckstufenTyp.Druckerhöhungsanlage);
+        PwcZirkulationWirdVerwendet = trinkwasserAuslegungsErgebnis.ZirkulationsAnlagen.Any(z => z.ZirkulationsBetriebsFall == BetriebsFall.PwcZirkulation);
+        PwhZirkulationWirdVerwendet = trinkwasserAuslegungsErgebnis.ZirkulationsAnlagen.Any(z => z.ZirkulationsBetriebsFall == BetriebsFall.PwhZirkulation);
+        DeaWirdVerwendet = trinkwasserAuslegungsErgebnis.Druckstufen.Any(d => d.DruckstufenTyp == DruckstufenTyp.Druckerhöhung);
         _alleVerwendetenRohrDatanormLinks =
             trinkwasserAuslegungsErgebnis.Teilstrecken
                 .Select(ts => ts.Rohr.DatanormLink)
@@ -88,8 +87,6 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
            new TrinkwasserTeilstreckenOptionenEditorViewModel(objectRepository, defaultTrinkwasserOptionen, rohrfolgeProviderFactory, aktiveRohrfolgenRepository, productData, teilstreckenTypToBauteilIdMapper, TrinkwasserGewerk.Gewerk, null);
         _teilstreckenOptionenEditorViewModel.LoadModel();
         _dimensionierungsOptionen = objectRepository.LoadObject<TrinkwasserDimensionierungsOptionenViewModel>();
-        _trinkwasserFließgeschwindigkeitenEinstellungsViewModel = new TrinkwasserFließgeschwindigkeitenEinstellungsViewModel 
-        {Model = _dimensionierungsOptionen.MediumOptionen };
 
         NormVolumenströmeVerwenden = _dimensionierungsOptionen.NormVolumenströmeVerwenden;
         
@@ -214,16 +211,16 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
 
         var mediumFließgTabellenInfo = new[]
         {
-            new MediumFließgTabellenInfos(Medium.PotableWaterCold, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwc.Options, (z, maxFließg) => z.PwcGeschwindigkeit = maxFließg),
-            new MediumFließgTabellenInfos(Medium.PotableWaterHot, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwh.Options, (z, maxFließg) => z.PwhGeschwindigkeit = maxFließg),
-            new MediumFließgTabellenInfos(Medium.PotableWaterCirculationCold, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwcc.Options, (z, maxFließg) => z.PwccGeschwindigkeit = maxFließg),
-            new MediumFließgTabellenInfos(Medium.PotableWaterCirculationHot, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwhc.Options, (z, maxFließg) => z.PwhcGeschwindigkeit = maxFließg),
-            new MediumFließgTabellenInfos(Medium.PotableWaterAb, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwcAB.Options, (z, maxFließg) => z.PwcAbGeschwindigkeit = maxFließg),
-            new MediumFließgTabellenInfos(Medium.PotableWaterNonDrinkable, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelNpw.Options, (z, maxFließg) => z.NpwGeschwindigkeit = maxFließg),
-            new MediumFließgTabellenInfos(Medium.Hydraulikschlauch, _trinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelHydr.Options, (z, maxFließg) => z.HydrGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.PWC, GetFließgeschwindigkeitOptionen(Medium.PWC), (z, maxFließg) => z.PwcGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.PWH, GetFließgeschwindigkeitOptionen(Medium.PWH), (z, maxFließg) => z.PwhGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.KaltwasserZirkulation, GetFließgeschwindigkeitOptionen(Medium.KaltwasserZirkulation), (z, maxFließg) => z.PwccGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.PWH_C, GetFließgeschwindigkeitOptionen(Medium.PWH_C), (z, maxFließg) => z.PwhcGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.ColdAndHotWater, GetFließgeschwindigkeitOptionen(Medium.ColdAndHotWater), (z, maxFließg) => z.PwcAbGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.NPW, GetFließgeschwindigkeitOptionen(Medium.NPW), (z, maxFließg) => z.NpwGeschwindigkeit = maxFließg),
+            new MediumFließgTabellenInfos(Medium.FireFightingWater, GetFließgeschwindigkeitOptionen(Medium.FireFightingWater), (z, maxFließg) => z.HydrGeschwindigkeit = maxFließg),
         };
 
-        var teilstreckentypen = mediumFließgTabellenInfo.SelectMany(info => info.Optionen.Select(t => t.TeilstreckenTyp.Description)).Distinct().ToArray();
+        var teilstreckentypen = mediumFließgTabellenInfo.SelectMany(info => info.Optionen.Select(t => t.TeilstreckenTypName)).Distinct().ToArray();
         
         foreach (var pwTsName in teilstreckentypen)
         {
@@ -231,20 +228,24 @@ public class BerechnungsVorgabenReportModel : IBerechnungsVorgabenReportModel
             
             foreach (var mediumInfo in mediumFließgTabellenInfo)
             {
-                var st = mediumInfo.Optionen.SingleOrDefault(ts => ts.TeilstreckenTyp.Description == pwTsName);
-                var maxFließg = StrömungsGeschwindigkeit.FromMeterProSec(st?.GetMaxFließgeschwindigkeit().InMeterProSec ?? StrömungsGeschwindigkeit.Zero.InMeterProSec);
+                var st = mediumInfo.Optionen.SingleOrDefault(ts => ts.TeilstreckenTypName == pwTsName);
+                var maxFließg = StrömungsGeschwindigkeit.FromMeterProSec(st?.MaxFließgeschwindigkeit.InMeterProSec ?? StrömungsGeschwindigkeit.Zero.InMeterProSec);
                 mediumInfo.MaxFließgSetter(row, maxFließg);
             }
             ZulässigeFließgeschwindigkeitTabelle.Add(row);
         }
     }
 
+    // A medium the options hold no velocities for gives an empty column.
+    private List<TeilstreckenTypDimensionierungOptionenModel> GetFließgeschwindigkeitOptionen(Medium medium) =>
+        _dimensionierungsOptionen.MediumOptionen.FirstOrDefault(o => o.Medium == medium)?.Options ?? new List<TeilstreckenTypDimensionierungOptionenModel>();
+
     private class MediumFließgTabellenInfos(Medium medium,
-        List<TeilstreckenTypDimensionierungOptionenViewModel> optionen,
+        List<TeilstreckenTypDimensionierungOptionenModel> optionen,
         Action<ZulässigeFließgeschwindigkeitTabellenZeile, StrömungsGeschwindigkeit> maxFließgSetter)
     {
         private Medium Medium { get; } = medium;
-        public List<TeilstreckenTypDimensionierungOptionenViewModel> Optionen { get; } = optionen;
+        public List<TeilstreckenTypDimensionierungOptionenModel> Optionen { get; } = optionen;
         public Action<ZulässigeFließgeschwindigkeitTabellenZeile, StrömungsGeschwindigkeit> MaxFließgSetter { get; } = maxFließgSetter;
 
         public override string ToString()

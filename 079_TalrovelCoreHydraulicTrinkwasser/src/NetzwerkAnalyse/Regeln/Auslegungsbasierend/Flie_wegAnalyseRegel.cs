@@ -5,7 +5,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Au
 
     using Common.Services.Contracts.Analyse;
 
-    using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
 
     using Core.Hydraulic.Contracts.Optionen.Immutable;
     using Core.Hydraulic.Fluid.Contracts;

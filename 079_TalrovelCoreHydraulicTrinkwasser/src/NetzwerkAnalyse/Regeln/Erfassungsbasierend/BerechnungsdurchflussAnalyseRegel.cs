@@ -12,7 +12,6 @@ using System.Linq;
 using System.Windows.Media;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Services.Contracts.Analyse;
-using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -108,7 +107,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Er
             switch (verbraucher)
             {
                 case IMischVerbraucher mi:
-                    volumenstrom = Medium == Medium.Warm
+                    volumenstrom = Medium == Medium.PWH
                         ? mi.Merkmale.PwhZapfStelle.Volumenstrom
                         : mi.Merkmale.PwcZapfStelle.Volumenstrom;
                     break;

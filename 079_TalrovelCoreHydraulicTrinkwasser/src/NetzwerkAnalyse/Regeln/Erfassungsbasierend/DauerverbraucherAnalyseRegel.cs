@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Services.Contracts.Analyse;
-using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
@@ -58,17 +57,17 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Er
             {
                 // Names are matched as enum strings; a type without a case here keeps the item's
                 // default colour.
-                if (item.Name == DurchflussBerechnungsTyp.FormelBerechnung.ToString())
+                if (item.Name == DurchflussBerechnungsTyp.Normal.ToString())
                 {
                     item.Color = System.Windows.Media.Colors.Blue;
                 }
 
-                if (item.Name == DurchflussBerechnungsTyp.NachTabelle.ToString())
+                if (item.Name == DurchflussBerechnungsTyp.Dauerverbraucher.ToString())
                 {
                     item.Color = System.Windows.Media.Colors.Green;
                 }
 
-                if (item.Name == DurchflussBerechnungsTyp.NullFluss.ToString())
+                if (item.Name == DurchflussBerechnungsTyp.Ignorieren.ToString())
                 {
                     item.Color = System.Windows.Media.Colors.Red;
                 }

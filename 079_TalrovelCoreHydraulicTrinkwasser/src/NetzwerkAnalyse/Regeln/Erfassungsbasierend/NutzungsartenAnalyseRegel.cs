@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 using Talrovel.Common.Services.Contracts.Analyse;
-using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;

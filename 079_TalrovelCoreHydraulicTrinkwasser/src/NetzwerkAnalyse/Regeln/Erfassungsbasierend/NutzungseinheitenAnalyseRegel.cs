@@ -1,5 +1,4 @@
 using Talrovel.Common.Services.Contracts.Analyse;
-using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using System;

@@ -22,9 +22,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Er
         }
 
         /// <summary>
-        /// Medium.Cold is the only difference from PwhBerechnungsdurchflussAnalyseRegel, which
-        /// returns Medium.Warm.
+        /// Medium.PWC is the only difference from PwhBerechnungsdurchflussAnalyseRegel, which
+        /// returns Medium.PWH.
         /// </summary>
-        protected override Medium Medium => Medium.Cold;
+        protected override Medium Medium => Medium.PWC;
     }
 }

@@ -22,9 +22,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Er
         }
 
         /// <summary>
-        /// Medium.Warm is the only thing separating this rule from
-        /// PwcBerechnungsdurchflussAnalyseRegel, which returns Medium.Cold.
+        /// Medium.PWH is the only thing separating this rule from
+        /// PwcBerechnungsdurchflussAnalyseRegel, which returns Medium.PWC.
         /// </summary>
-        protected override Medium Medium => Medium.Warm;
+        protected override Medium Medium => Medium.PWH;
     }
 }

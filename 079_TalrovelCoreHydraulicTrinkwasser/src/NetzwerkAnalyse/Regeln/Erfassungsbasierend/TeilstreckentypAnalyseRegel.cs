@@ -47,23 +47,19 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Er
         {
             switch (typ)
             {
-                case TrinkwasserTeilstreckenTyp.Aussenleitung:
+                case TrinkwasserTeilstreckenTyp.HausanschlussLeitung:
                     return Colors.DarkGoldenrod;
-                case TrinkwasserTeilstreckenTyp.Hausleitung:
+                case TrinkwasserTeilstreckenTyp.StockwerksVerteilungsLeitung:
                     return Colors.DarkGreen;
-                case TrinkwasserTeilstreckenTyp.Heizung:
-                    return Colors.Red;
-                case TrinkwasserTeilstreckenTyp.Keller:
+                case TrinkwasserTeilstreckenTyp.VerteilungsLeitung:
                     return Colors.LightGreen;
-                case TrinkwasserTeilstreckenTyp.Kellerschacht:
-                    return Colors.Blue;
-                case TrinkwasserTeilstreckenTyp.Steigestrang:
+                case TrinkwasserTeilstreckenTyp.StockwerksLeitung:
                     return Colors.Orange;
-                case TrinkwasserTeilstreckenTyp.Steigleitung:
+                case TrinkwasserTeilstreckenTyp.SteigOderFallLeitung:
                     return Colors.Turquoise;
-                case TrinkwasserTeilstreckenTyp.SteigleitungStich:
+                case TrinkwasserTeilstreckenTyp.StockwerksRingleitung:
                     return Colors.DarkViolet;
-                case TrinkwasserTeilstreckenTyp.WhgStich:
+                case TrinkwasserTeilstreckenTyp.EinzelZuleitung:
                     return Colors.Pink;
             }
 

@@ -11,7 +11,6 @@ using System.Linq;
 
 using Talrovel.Common.Data;
 using Talrovel.Common.Services.Contracts.Analyse;
-using RohrnetzAnalyseResult = Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.RohrnetzAnalyseResult;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;

@@ -1,6 +1,6 @@
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.WpfTelerik.Controls.Dashboard;
+using Talrovel.TelerikUtils.Dashboard;
 
 namespace Talrovel.Core.Hydraulic.Reporting.PotableWater
 {

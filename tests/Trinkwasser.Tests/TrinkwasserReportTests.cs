@@ -37,6 +37,10 @@ using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.Auslegung;
 using Talrovel.Common.Services.Contracts.Persistence;
+using Talrovel.Common.UiServices.Progress;
+using Talrovel.Core.Hydraulic.Fließwege;
+using Talrovel.Core.Hydraulic.Reporting.PotableWater.Extensions;
+using Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportOptions;
 using Xunit;
 
 namespace Trinkwasser.Tests
@@ -213,6 +217,38 @@ namespace Trinkwasser.Tests
             Assert.True(vorgaben.PwhZirkulationWirdVerwendet);
             Assert.False(vorgaben.PwcZirkulationWirdVerwendet);
             Assert.False(vorgaben.DeaWirdVerwendet);
+        }
+    
+
+        [Fact]
+        public void The_report_lists_the_designs_draw_off_paths_with_their_sections_and_the_pressure_stages_consumers()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            var material = new Mock<IMaterialRepository>().Object;
+            var teilstreckenBauteile = new TrinkwasserTeilstreckenBauteilViewModelFactory(material);
+            var optionen = new Mock<ITrinkwasserReportOptionenProvider>();
+            optionen.Setup(o => o.Optionen).Returns(TrinkwasserReportOptionen.CreateDefault());
+            var fortschritt = new Mock<ITrinkwasserReportProgressIncrementer>();
+
+            // as TrinkwasserReportModel builds them (its constructor pumps WPF's dispatcher, which Mono lacks)
+            var fließwege = ergebnis.Fließwege.OfType<IPwcPwhEntnahmeFließweg>().Where(fw => !fw.IstSpülfließweg())
+                                    .Select(f => new EntnahmeFließwegReportModel(f, new StagnationBeiTerminierungsbauteilenValidierungsOptionenViewModel(), TrinkwasserOptionenDefaults.Defaults,
+                                                                                 teilstreckenBauteile, optionen.Object, fortschritt.Object, null, new Normvolumenströme(), ergebnis, material, 0,
+                                                                                 new Mock<IRaumRepository>().Object, null)).ToArray();
+            var druckstufe = Assert.Single(ergebnis.Druckstufen.Select(d => new DruckstufeReportModel(d, TrinkwasserOptionenDefaults.Defaults, optionen.Object, material,
+                                                                                                         new NutzungsartImageRepository(new List<NutzungsartViewModel>()),
+                                                                                                         new ProgressEvent("Druckstufen", 0, 1), (_, _) => { })));
+
+            // four draw-off paths, each with its own sections; reading them counts each path once for the progress
+            Assert.Equal(4, fließwege.Length);
+            Assert.All(fließwege, f => Assert.Equal(f.Fließweg.Teilstrecken.Select(t => t.Merkmale.TeilstreckenNummer), f.EntnahmeTeilstrecken.Select(t => t.LaufendeNummer)));
+            fortschritt.Verify(p => p.SetzeProgressAufFließweg(It.IsAny<IAusgelegterFließweg>()), Times.Exactly(4));
+            Assert.Equal(ergebnis.Druckstufen.Single().Nummer, druckstufe.DruckstufenId);
+            // the stage's consumers: one cold tap of 0.07 l/s and three hot taps of 0.15 l/s
+            var zeilen = druckstufe.ZeilenReportModels.ToArray();
+            Assert.Equal(4, zeilen.Sum(z => z.Anzahl));
+            Assert.Equal(0.07, zeilen.Sum(z => z.BerechnungsVolumenstromPwc.InLtrProSek * z.Anzahl), 6);
+            Assert.Equal(0.52, zeilen.Sum(z => z.SummenVolumenstrom.InLtrProSek), 6);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Extensions
                 pwcStrömungsteilerAnalyseResult.GrößterNachgeschalteterWcVerbraucher.Wc.Volumenstrom >
                 pwcStrömungsteilerAnalyseResult.TurbulenzPunkt)
             {
-                return DashboardButtonStatus.Fehler;
+                return DashboardButtonStatus.Attention;
             }
 
             // Warning when the design flow reaches or exceeds the turbulence point. If the result
@@ -27,10 +27,10 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Extensions
             if (pwcStrömungsteilerAnalyseResult?.AuslegungsVolumenstrom.InLtrProSek >=
                 pwcStrömungsteilerAnalyseResult?.TurbulenzPunkt.InLtrProSek)
             {
-                return DashboardButtonStatus.MitWarnung;
+                return DashboardButtonStatus.Warning;
             }
 
-            return DashboardButtonStatus.OK;
+            return DashboardButtonStatus.Finished;
         }
     }
 }

@@ -5,11 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Talrovel.Common.WPF.Conversion;
-using Talrovel.Common.WPF.Extensions.UserControl;
+using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.Nutzungsarten;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor.Nutzungsarten;
+// using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor.Nutzungsarten; (170's NutzungsartenChartControl is in no build)
 
 namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 {
@@ -38,7 +38,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
         private static Bitmap GenerateNutzungsartImage(NutzungsartViewModel ausgewählteNutzungsart, ICollection<NutzungsartViewModel> nutzungsartenRepository)
         {
-            var lazyChartImage = new LazyChartImage(() =>
+            // 195's NutzungsartenChartViewModel and 170's NutzungsartenChartControl (which has no XAML) are in no build: the chart stays empty.
+            var lazyChartImage = new LazyChartImage(() => null);
+            /* new LazyChartImage(() =>
             {
                 var nutzungsartenChartViewModel = new NutzungsartenChartViewModel(ausgewählteNutzungsart, nutzungsartenRepository);
                 
@@ -49,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 }.CreateRenderedImage(1000, 400);
                     
                 return new Bitmap(imageSource.ConvertBitmapSourceToBitmap());
-            });
+            }); */
 
             return lazyChartImage.Bitmap;
         }

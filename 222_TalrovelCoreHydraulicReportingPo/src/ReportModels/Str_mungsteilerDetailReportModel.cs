@@ -4,9 +4,7 @@ using Talrovel.Common.Installation;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Domaintypes.Hydraulik.Apollo;
-using Talrovel.Common.Domaintypes.Hydraulik.Rohr;
-using Talrovel.Common.WpfTelerik.Controls.Dashboard;
+using Talrovel.TelerikUtils.Dashboard;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Reporting.Common.Extensions;
@@ -91,11 +89,13 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             TeilstreckenNummer = pwcStrömungsteilerAnalyseResult.Durchgangsteilstrecke.Name;
             DashboardBitmap = ImageHelper.CreateBitmapFromEmbeddedResource(this, "arrow_loop");
 
-            var kennlinienDependencies = new TrinkwasserKennlinienDependencies(materialRepository,manufacturerRepository,technischeDatenRepository, normVolumenstromRepository);
+            var kennlinienDependencies = new TrinkwasserKennlinienDependencies(materialRepository,manufacturerRepository,technischeDatenRepository, normVolumenstromRepository, null, (_, _) => pwcStrömungsteilerAnalyseResult);
            
-            _lazyKennlinienChartImage = new LazyChartImage(() =>
+            // 224's KennlinienBitmapFactory is left out (its curve control and parameter factory are in no build): the chart stays empty.
+            _lazyKennlinienChartImage = new LazyChartImage(() => null);
+            /* new LazyChartImage(() =>
                 KennlinienBitmapFactory.Create(kennlinienDependencies, pwcStrömungsteilerAnalyseResult.Strömungsteiler,
-                    pwcStrömungsteilerAnalyseResult.Ringleitung.DurchgangsTeilstrecke, null, 1000, 400, true, false, pwcStrömungsteilerAnalyseResult.Fließweg, null, (_,_) => pwcStrömungsteilerAnalyseResult, false));
+                    pwcStrömungsteilerAnalyseResult.Ringleitung.DurchgangsTeilstrecke, null, 1000, 400, true, false, pwcStrömungsteilerAnalyseResult.Fließweg, null, (_,_) => pwcStrömungsteilerAnalyseResult, false)); */
 
             SetWcDetails(manufacturerRepository, materialRepository, pwcStrömungsteilerAnalyseResult);
             SetSpüleinheitDetails(manufacturerRepository, materialRepository, pwcStrömungsteilerAnalyseResult);

@@ -422,6 +422,11 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             DocumentFileName = documentFileName;
         }
 
+        /// <summary>Das Dokument hat alle Gewerke aus dem Archiv geladen; ein Gewerk kann darauf reagieren.</summary>
+        public virtual void OnLoaded(string archiveFilename)
+        {
+        }
+
         public void SaveOptions(string filename)
         {
             OnSaveOptions(filename);

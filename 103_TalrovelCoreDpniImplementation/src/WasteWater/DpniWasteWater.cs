@@ -93,6 +93,19 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
         /// </summary>
         public AbwasserRechenkern Rechenkern => _rechenkern ?? (_rechenkern = CreateRechenkern());
 
+        /// <summary>
+        ///     Die Postleitzahl (und damit der Ort der Regenspende) des Projektes hat sich geändert.
+        /// </summary>
+        public event EventHandler GeoPositionChanged;
+
+        /// <summary>
+        ///     Meldet eine geänderte Postleitzahl des Projektes an <see cref="GeoPositionChanged" />.
+        /// </summary>
+        public void OnChangeOfGeoPosition()
+        {
+            GeoPositionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         public override string GewerkPrefix => "Abwasser";
 
         public override string OldGewerkId => AbwasserGewerk.Gewerk.OldId;

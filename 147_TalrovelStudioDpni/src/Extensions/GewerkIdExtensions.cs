@@ -6,16 +6,16 @@ namespace Talrovel.Studio.Dpni.Extensions
     internal static class GewerkIdExtensions
     {
         /// <summary>
-        /// Returns null for any id other than heating, sanitary and ventilation instead of
+        /// Returns null for any id other than heating, drinking water and waste water instead of
         /// throwing.
         /// </summary>
         public static Trade? GewerkId2Trade(this GewerkId gewerkId)
         {
             return gewerkId switch
             {
-                GewerkId.Heizung => Trade.Heating,
-                GewerkId.Sanitaer => Trade.Sanitary,
-                GewerkId.Lueftung => Trade.HVAC,
+                GewerkId.HZ => Trade.Heating,
+                GewerkId.TW => Trade.PotableWater,
+                GewerkId.AW => Trade.WasteWater,
                 _ => null
             };
         }

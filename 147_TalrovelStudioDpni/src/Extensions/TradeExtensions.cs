@@ -16,13 +16,13 @@ namespace Talrovel.Studio.Dpni.Extensions
             switch (trade)
             {
                 case Trade.Heating:
-                    result = GewerkId.Heizung;
+                    result = GewerkId.HZ;
                     break;
-                case Trade.Sanitary:
-                    result = GewerkId.Sanitaer;
+                case Trade.PotableWater:
+                    result = GewerkId.TW;
                     break;
-                case Trade.HVAC:
-                    result = GewerkId.Lueftung;
+                case Trade.WasteWater:
+                    result = GewerkId.AW;
                     break;
                 default:
                     throw new Exception($"{nameof(Trade2GewerkId)}: unbekanntes Gewerk: '{trade}'");

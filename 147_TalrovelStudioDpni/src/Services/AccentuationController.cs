@@ -46,13 +46,13 @@ namespace Talrovel.Studio.Dpni.Services
                 var accentuations = highlightedComponents
 
                     //Fließweg separat hervorheben, je nachdem ob frei wählbar ist oder nicht
-                    .Where(c => c.Value != HighlightType.AnalyseFließweg || canSelectFließwege)
+                    .Where(c => c.Value != HighlightType.Level1 || canSelectFließwege)
                     .Select(kv => new KeyValuePair<string, Color>(kv.Key, Convert(kv.Value)))
                     .ToArray();
 
                 // The key of each entry is the component identifier passed to the CAD service
                 // together with its colour.
-                _cadAccentuationService.Accentuate(accentuations, SelectionThickness.Thick, 0, true);
+                _cadAccentuationService.Accentuate(accentuations, SelectionThickness.Large, 0, true);
             }
         }
 
@@ -60,16 +60,16 @@ namespace Talrovel.Studio.Dpni.Services
         {
             switch (ht)
             {
-                case HighlightType.AnalyseFließweg:
+                case HighlightType.Level1:
                     return Colors.Orange;
 
-                case HighlightType.AnalyseFließwegAbschnitt:
+                case HighlightType.Level2:
                     return Colors.DodgerBlue;
 
-                case HighlightType.AnalyseOhneMischer:
+                case HighlightType.Level3:
                     return Colors.Magenta;
 
-                case HighlightType.AnalyseStromabwärtsZirkulationszweig:
+                case HighlightType.GrayedOut:
                     return Colors.DarkGray;
 
                 default:

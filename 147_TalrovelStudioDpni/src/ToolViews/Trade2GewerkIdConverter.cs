@@ -38,11 +38,11 @@ namespace Talrovel.Studio.Dpni.ToolViews
             switch (trade)
             {
                 case Trade.Heating:
-                    return GewerkId.Heizung;
+                    return GewerkId.HZ;
                 case Trade.PotableWater:
-                    return GewerkId.Sanitär;
+                    return GewerkId.TW;
                 case Trade.WasteWater:
-                    return GewerkId.Abwasser;
+                    return GewerkId.AW;
                 default:
                     // Any trade without a matching GewerkId throws, so a new Trade value must be
                     // added here.

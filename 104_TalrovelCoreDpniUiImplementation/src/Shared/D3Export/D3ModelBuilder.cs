@@ -338,9 +338,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.D3Export
                             Teilstrecke? teilstrecke = TryGetTeilstreckeVonBauteil(bauteil, trinkwasserAuslegungsErgebnis);
                             if (teilstrecke is TrinkwasserTeilstrecke trinkwasserTeilstrecke)
                             {
-                                // The flow rate is the one from the preliminary sizing case. If
+                                // The flow rate is the one of the hot-water circulation case. If
                                 // the valve has no potable water section, FlowRate stays unset.
-                                Volumenstrom? volumenstrom = trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Vorbemessung).GetTrinkwasserDaten().Volumenstrom;
+                                Volumenstrom? volumenstrom = trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten().Volumenstrom;
                                 var volumenstromGlob = new VolumenstromLhGlobalizer(() => volumenstrom);
                                 circulationValve.FlowRate = this.CreateValue(ValueType.floatingpoint, volumenstromGlob.StringValue, volumenstromGlob.Unit);
                             }
@@ -365,7 +365,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.D3Export
                             Teilstrecke? teilstrecke = TryGetTeilstreckeVonBauteil(bauteil, trinkwasserAuslegungsErgebnis);
                             if (teilstrecke is TrinkwasserTeilstrecke trinkwasserTeilstrecke)
                             {
-                                Volumenstrom? volumenstrom = trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Vorbemessung).GetTrinkwasserDaten().Volumenstrom;
+                                Volumenstrom? volumenstrom = trinkwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.PwhZirkulation).GetTrinkwasserDaten().Volumenstrom;
                                 var volumenstromGlob = new VolumenstromLhGlobalizer(() => volumenstrom);
                                 circulationValve.FlowRate = this.CreateValue(ValueType.floatingpoint, volumenstromGlob.StringValue, volumenstromGlob.Unit);
                             }

@@ -1,9 +1,11 @@
+using System;
+using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.WPF.TemplateSelectors;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Diagramme;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Diagramme;
-using Talrovel.Core.Hydraulic.UI.Common.Views.VolumeFlows;
-using Talrovel.Core.Hydraulic.UI.Common.Views.VolumeFlows.NichtKorrigierteVolumeFlows;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
+using Talrovel.Core.Hydraulic.UI.Common.Views.QuickFixes;
 using Talrovel.Core.Produktdaten.Ui.ViewModels;
 using Talrovel.Core.Produktdaten.Ui.Views;
 
@@ -27,6 +29,16 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views
       // but maps to a placeholder control instead of the chart.
       TemplateSelector.MapTypeToControlUsingSelector<KennlinienTemplateSelector, KennlinieNichtVerfügbarControl>(typeof(KennlinieNichtVerfügbarViewModel));
 
+    }
+
+    /// <summary>
+    /// Registers the quick fixes that all trades share; the trade's options dialog is opened through
+    /// <paramref name="showOptionsDialog"/>.
+    /// </summary>
+    public static void RegisterQuickFixes(QuickFixRepository quickFixRepository, IComponentSelectionService componentSelectionService,
+      Action<OptionsDialogPanel> showOptionsDialog)
+    {
+      quickFixRepository.RegisterQuickFixCreator(typeof(ShowOptionsDialogQuickfix), () => new ShowOptionsDialogQuickfix(showOptionsDialog));
     }
   }
 }

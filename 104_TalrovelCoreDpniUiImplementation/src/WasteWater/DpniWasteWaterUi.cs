@@ -130,13 +130,14 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
     /// </summary>
     public override bool IsControlValid(ControlId controlId)
     {
-      // These are the ordered ProjectState thresholds. The area manager needs only a checked
-      // network, while the two result views need results that are up to date.
+      // These are the ordered ProjectState thresholds (another version's NetworkChecked and
+      // ResultUpToDate are this version's Evaluated and Calculated). The area manager needs only an
+      // evaluated network, while the two result views need a calculated result.
       var validControlsAndValidationMethods = new Dictionary<ControlId, Func<bool>>
       {
-        { DpniWasteWaterControls.WwRoofAndCourtAreasManager, () => Dpni.ProjectState >= ProjectState.NetworkChecked },
-        { DpniWasteWaterControls.WasteWaterVolumeFlows, () => Dpni.ProjectState >= ProjectState.ResultUpToDate },
-        { DpniWasteWaterControls.WwFillingLevelDiagram, () => Dpni.ProjectState >= ProjectState.ResultUpToDate }
+        { DpniWasteWaterControls.WwRoofAndCourtAreasManager, () => Dpni.ProjectState >= ProjectState.Evaluated },
+        { DpniWasteWaterControls.WasteWaterVolumeFlows, () => Dpni.ProjectState >= ProjectState.Calculated },
+        { DpniWasteWaterControls.WwFillingLevelDiagram, () => Dpni.ProjectState >= ProjectState.Calculated }
       };
 
       return validControlsAndValidationMethods.TryGetValue(controlId, out var validationMethod)
@@ -228,6 +229,17 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
         GetTeilstreckenTabellenDependencies(), Dpni.DocumentFileName, PrintService_PrintFileExported);
     }
 
+    public override Task<bool> ExportLorrivanSimulationReportAsync(string applicationConfigDirectory, string userConfigDirectory,
+      string defaultOptionsDirectory, string tempDirectory, string privateDocumentsDirectory, string applicationVersion,
+      Talrovel.Common.Services.Contracts.Persistence.IUserDataRepository userDataRepository, Func<ProjektDeckblatt> getProjektDeckblatt,
+      Func<SeitenLayoutOptionen> getSeitenLayoutOptionen, Func<bool> editProjectData, Func<string, bool> editApplicationData,
+      IntPtr ownerWindowHandle, Talrovel.Lorrivan.Simulation.Reporting.LorrivanSimulationReportData[] lorrivanSimulationReportDatas)
+    {
+      // Wastewater networks have no Lorrivan simulation: nothing is exported, as the calculation
+      // document answers for every trade but drinking water.
+      return Task.FromResult(false);
+    }
+
     /// <summary>
     /// The order matters here. The configuration is set first, so the capture-options handler sees
     /// the new configuration. The cached options are reset last, so the next view model is rebuilt
@@ -250,7 +262,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
       if (dialogId == DpniDialogs.OptionsWizard) ShowOptionsWizard();
     }
 
-    public override void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.GewaehltePanele)
+    public override void ShowOptionDialog(OptionsDialogPanel optionsDialogPanel = OptionsDialogPanel.Undefined)
     {
       // Without a manufacturer, the dialog is not opened and a message is shown instead.
       if (Dpni.GetOptions().HerstellerId == null)
@@ -294,16 +306,16 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
       // from the checks in IsControlValid, so keep both in mind when a threshold changes.
       controls.Add(DpniWasteWaterControls.WwRoofAndCourtAreasManager,
         new DpniControlInformation(CreateEntwässerungsflächenControl,
-          () => Dpni.ProjectState >= ProjectState.AttributesCheckedAndCompleted));
+          () => Dpni.ProjectState >= ProjectState.Evaluated));
       controls.Add(DpniWasteWaterControls.WasteWaterVolumeFlows,
         new DpniControlInformation(CreateWasteWaterVolumeFlowsControl,
-          () => Dpni.ProjectState >= ProjectState.ResultUpToDate));
+          () => Dpni.ProjectState >= ProjectState.Calculated));
       controls.Add(DpniWasteWaterControls.WwFillingLevelDiagram,
         new DpniControlInformation(CreateFüllungsgradControl,
-          () => Dpni.ProjectState >= ProjectState.ResultUpToDate));
+          () => Dpni.ProjectState >= ProjectState.Calculated));
       controls.Add(DpniBaseControls.FlowpathData,
         new DpniControlInformation(CreateFlowpathDataView,
-          () => Dpni.ProjectState >= ProjectState.ResultUpToDate));
+          () => Dpni.ProjectState >= ProjectState.Calculated));
     }
 
     protected override AbwasserOptionenViewModel CreateOptionenViewModel() =>

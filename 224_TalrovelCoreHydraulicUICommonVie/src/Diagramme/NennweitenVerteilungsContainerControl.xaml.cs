@@ -7,13 +7,16 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Diagramme
 {
   /// <summary>
   /// Holds the trade's nominal diameter chart for the bound result; the trade's dependencies select
-  /// its chart. The chart view models (NennweitenverteilungViewModel and its factory) stand in no
-  /// part, so no chart is shown yet.
+  /// its chart view model through <see cref="NennweitenVerteilungViewModelFactory"/>, which is
+  /// computed anew whenever the result changes.
   /// </summary>
   public partial class NennweitenVerteilungsContainerControl : UserControl
   {
     public static readonly DependencyProperty AuslegungsErgebnisProperty = DependencyProperty.Register(
-      nameof(AuslegungsErgebnis), typeof(IAuslegungsErgebnis), typeof(NennweitenVerteilungsContainerControl), new PropertyMetadata(null));
+      nameof(AuslegungsErgebnis), typeof(IAuslegungsErgebnis), typeof(NennweitenVerteilungsContainerControl),
+      new PropertyMetadata(null, (d, e) => ((NennweitenVerteilungsContainerControl)d).UpdateChart()));
+
+    private INennweitenverteilungViewModel _viewModel;
 
     public NennweitenVerteilungsContainerControl()
     {
@@ -26,6 +29,15 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Diagramme
     {
       get => (IAuslegungsErgebnis)GetValue(AuslegungsErgebnisProperty);
       set => SetValue(AuslegungsErgebnisProperty, value);
+    }
+
+    private void UpdateChart()
+    {
+      _viewModel ??= NennweitenVerteilungViewModelFactory.TryCreate(NennweitenVerteilungDependencies);
+      if (_viewModel == null)
+        return;
+      _viewModel.Update(AuslegungsErgebnis);
+      ChartContent.Content = _viewModel;
     }
   }
 }

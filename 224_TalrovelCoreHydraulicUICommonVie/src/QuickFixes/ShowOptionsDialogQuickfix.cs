@@ -57,11 +57,13 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.QuickFixes
         {
             if (exception.GetType() == typeof(InvalidRohrfolgeException))
             {
-                TargetPanel = OptionsDialogPanel.FilterPanel;
+                // Another version's FilterPanel: the pipe series are chosen on the section options panel.
+                TargetPanel = OptionsDialogPanel.TeilstreckenOptionenPanel;
             }
             else if (exception.GetType() == typeof(UngültigesBauteilProduktException))
             {
-                TargetPanel = OptionsDialogPanel.ProductSupportPanel;
+                // Another version's ProductSupportPanel: the manufacturer catalogue options.
+                TargetPanel = OptionsDialogPanel.HestellerKatalogOptionenPanel;
             }
         }
     }

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.KTS.Services.Berechnung.Hydraulik;
 using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.KTS.Services.Berechnung;
 
@@ -27,6 +30,38 @@ namespace Talrovel.KTS.UI.ViewModels
 		{
 			get => BerechnungsOptionen.ZirkulationsProfil;
 			set => BerechnungsOptionen.ZirkulationsProfil = value;
+		}
+
+		public ThermoBoxOptionen ThermoBoxOptionen => BerechnungsOptionen.ThermoBoxOptionen;
+
+		public ThermoTankOptionen ThermoTankOptionen => BerechnungsOptionen.ThermoTankOptionen;
+
+		public TechnikZentraleOptionen TechnikZentraleOptionen => BerechnungsOptionen.TechnikZentraleOptionen;
+
+		public PrimärkreisOptionen PrimärkreisOptionen => BerechnungsOptionen.PrimärkreisOptionen;
+
+		public Leistung? LeistungWärmeErzeuger
+		{
+			get => BerechnungsOptionen.LeistungWärmeErzeuger;
+			set => BerechnungsOptionen.LeistungWärmeErzeuger = value;
+		}
+
+		public Temperatur? MaximaleWärmequellenVorlaufTemperatur
+		{
+			get => BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur;
+			set => BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur = value;
+		}
+
+		public Temperatur? MaximaleWärmequellenVorlaufTemperaturDesinfektion
+		{
+			get => BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperaturDesinfektion;
+			set => BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperaturDesinfektion = value;
+		}
+
+		public int? Solltaktung
+		{
+			get => BerechnungsOptionen.Solltaktung;
+			set => BerechnungsOptionen.Solltaktung = value;
 		}
 	}
 }

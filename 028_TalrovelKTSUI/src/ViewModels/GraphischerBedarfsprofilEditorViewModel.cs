@@ -13,7 +13,7 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.WPF.Controls.Charting;
 using Talrovel.KTS.Extensions;
 using Talrovel.KTS.UI.ViewModels.Bedarfsprofile;
-using Talrovel.KTS.UI.TempFactories;
+using Talrovel.Kts.OxyPlot;
 using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.KTS.UI.ViewModels
@@ -119,7 +119,7 @@ namespace Talrovel.KTS.UI.ViewModels
       {
         OriginalReiheFix =
           ConvertLeistungToDiagramDataPoints(
-            _bedarfsprofilViewModel.Bedarfsprofil.GetEntnahmenAsLeistungsArray(false));
+            _bedarfsprofilViewModel.Bedarfsprofil.GetEntnahmenAsLeistungsArray());
         CreateVerdichteteReiheVariabel();
       }
     }

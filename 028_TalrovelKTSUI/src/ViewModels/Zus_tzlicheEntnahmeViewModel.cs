@@ -1,8 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 
 namespace Talrovel.KTS.UI.ViewModels
 {
@@ -118,7 +117,7 @@ namespace Talrovel.KTS.UI.ViewModels
 
                     // The range check reads the view-model getters, while the product above reads
                     // the model directly. Both come from the same ZusätzlicheEntnahme.
-                    if (GleichzeitigkeitOptionen < Verhältnis.Eins ||
+                    if (GleichzeitigkeitOptionen < Verhältnis.FromProzent(1) ||
                         GleichzeitigkeitOptionen > Verhältnis.FromProzent(100))
                     {
                         return "Der Wert muss zwischen 1 und 100 % liegen.";

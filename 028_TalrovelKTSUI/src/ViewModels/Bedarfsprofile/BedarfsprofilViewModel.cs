@@ -13,8 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Talrovel.KTS.Bedarfsermittlung;
 using Talrovel.KTS.Contracts.Options;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.ProgramContainer;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.Ui.Wpf.Validation;
 using Talrovel.Ui.Wpf.ViewModels;
 
@@ -22,7 +21,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
 {
   public class BedarfsprofilViewModel : INotifyPropertyChanged, IDataErrorInfo
   {
-    public BedarfsprofilViewModel(Contracts.Options.Bedarfsermittlung.Bedarfsprofil bedarfsprofil)
+    public BedarfsprofilViewModel(Bedarfsprofil bedarfsprofil)
     {
       Bedarfsprofil = bedarfsprofil;
       PropertyValidator = new PropertyValidator(this);
@@ -36,7 +35,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
     /// Held by reference, so edits made here change the profile object itself, and
     /// GraphischerBedarfsprofilEditorViewModel reads that same object for its chart data.
     /// </summary>
-    public Contracts.Options.Bedarfsermittlung.Bedarfsprofil Bedarfsprofil { get; }
+    public Bedarfsprofil Bedarfsprofil { get; }
 
     public string Beschreibung
     {

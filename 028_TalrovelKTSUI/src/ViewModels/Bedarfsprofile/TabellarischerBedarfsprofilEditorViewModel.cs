@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Input;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.Ui.Wpf.Commands;
 
 namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile

@@ -149,7 +149,7 @@ namespace Talrovel.KTS.UI.ViewModels.Controls
       }
     }
 
-    public IEnumerable<Druckstufe> AvailableDruckstufen => new[] { Druckstufe.Stufe6, Druckstufe.Stufe10 };
+    public IEnumerable<Druckstufe> AvailableDruckstufen => new[] { Druckstufe.PN6, Druckstufe.PN10 };
 
     /// <summary>
     /// As an enum value this is never null, so Required only matters if PropertyValidator treats a

@@ -4,8 +4,8 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using System;
 using Talrovel.Common.Physics.Extensions;
 using Talrovel.Common.Physics.Fluids;
-using Talrovel.Kts.Contracts;
-using Talrovel.KTS.Contracts.Options;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.Contracts.Result;
 using Talrovel.KTS.Extensions;
 using Talrovel.KTS.UI.KtsDocument;
@@ -95,7 +95,7 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
                 foreach (var bedarfsprofil in _berechnungsOptionen.VerbrauchsProfile) {
                     // Value throws if the cold-water temperature is unset, so reading this tooltip
                     // requires a PWC temperature.
-                    bedarfsprofil.AddToSummenlinie(summenlinie, _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC.Value, bedarfsprofil.WarmwasserTemperatur, false);
+                    bedarfsprofil.AddToSummenlinie(summenlinie, _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC.Value, bedarfsprofil.GetDefaultWarmwasserTemperatur());
                 }
 
                 // The conversion uses the default cold and hot water temperatures, not the ones

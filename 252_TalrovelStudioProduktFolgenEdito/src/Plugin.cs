@@ -1,5 +1,9 @@
 using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Core.Hydraulic.Services.GewerkModel;
+using Talrovel.Core.Products;
 using Talrovel.Studio.Engine.PluginModel;
+using Talrovel.Studio.ProduktFolgenEditor.ViewModels;
+using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.ProduktFolgenEditor
 {
@@ -12,6 +16,19 @@ namespace Talrovel.Studio.ProduktFolgenEditor
         {
             _applicationFolders = applicationFolders;
             SetImage("Images/plugin_32.png");
+        }
+
+        /// <summary>
+        /// Der Editor des Dialogs bearbeitet die Produktfolgengruppen der Produktdaten für alle registrierten Gewerke.
+        /// </summary>
+        public override void RegisterGlobalServices(IUnityContainer unityContainer)
+        {
+            unityContainer.RegisterType<ProduktFolgenEditorViewModel>(new InjectionFactory(c =>
+            {
+                var productData = c.Resolve<IUnfilteredProductData>();
+                return new ProduktFolgenEditorViewModel(productData.GewerksProduktfolgenGruppenRepository,
+                    productData.ProduktfolgenGruppenInfoRepository, Gewerk.Gewerke);
+            }));
         }
     }
 }

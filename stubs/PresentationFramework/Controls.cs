@@ -55,3 +55,36 @@ namespace System.Windows.Data
         object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture);
     }
 }
+
+namespace System.Windows.Markup
+{
+    // The interface that compiled XAML with event handlers inside templates implements, so that such views' types load.
+    public interface IStyleConnector
+    {
+        void Connect(int connectionId, object target);
+    }
+}
+
+namespace System.Windows.Controls
+{
+    // The element types of the product-sequence editor's fields (252), so that its plug-in's types load.
+    public class ContentPresenter
+    {
+    }
+
+    public class Grid
+    {
+    }
+
+    public class ComboBox
+    {
+    }
+
+    public class DataGrid
+    {
+    }
+
+    public class ListBox
+    {
+    }
+}

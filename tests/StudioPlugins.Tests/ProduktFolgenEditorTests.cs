@@ -4,11 +4,16 @@ using System.IO;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Installation;
+using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Core.Products;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
 using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using Talrovel.Material.ProductSeries.Repositories;
+using Talrovel.Studio.Engine.PluginModel;
 using Talrovel.Studio.ProduktFolgenEditor.ViewModels;
+using Microsoft.Practices.Unity;
+using Moq;
 using Xunit;
 
 namespace StudioPlugins.Tests
@@ -48,13 +53,22 @@ namespace StudioPlugins.Tests
             "</Produkte></Produktfolge>";
 
         /// <summary>
-        /// The editor as the product data build it: the folder's groups behind the composite repository.
+        /// The editor of the plug-in's dialog, as the plug-in hands it the product data: the folder's groups behind the
+        /// composite repository, for the registered drinking-water trade.
         /// </summary>
         private ProduktFolgenEditorViewModel Editor()
         {
             var infos = new XmlProduktfolgenGruppenInfoRepository(_ordner, new CultureInfo("de"));
             var repositories = XmlProduktfolgenPersistenceService.Load(_ordner, infos, new CultureInfo("de")).ToArray<IGewerksProduktfolgenGruppenRepository>();
-            var editor = new ProduktFolgenEditorViewModel(new CompositeProduktfolgenGruppenRepository(repositories), infos, new[] { new Gewerk("TW") });
+            var container = new UnityContainer();
+            container.RegisterInstance(Mock.Of<IUnfilteredProductData>(d =>
+                d.GewerksProduktfolgenGruppenRepository == new CompositeProduktfolgenGruppenRepository(repositories) &&
+                d.ProduktfolgenGruppenInfoRepository == infos));
+            container.RegisterInstance(Mock.Of<IApplicationFolders>());
+            Gewerk.AddGewerk(new Gewerk("TW"));
+            new PluginService(container).LoadPlugins(AppDomain.CurrentDomain.BaseDirectory, null, "Talrovel.Studio.ProduktFolgenEditor.plugin.dll");
+
+            var editor = container.Resolve<ProduktFolgenEditorDialogViewModel>().ProduktFolgenEditorViewModel;
             editor.Initialize();
             return editor;
         }
@@ -117,7 +131,11 @@ namespace StudioPlugins.Tests
             bauteil.AktiveProduktFolgeViewModels.Move(1, 0);
             bauteil.AktiveProduktfolgenGruppe.Produktfolgen.Clear();
             bauteil.AktiveProduktfolgenGruppe.Produktfolgen.AddRange(bauteil.AktiveProduktFolgeViewModels.Select(p => p.Produktfolge));
+            BauteilViewModel aufgeklappt = null;
+            editor.ExpandProduktfolgenGruppe = gruppe => aufgeklappt = gruppe;
             editor.SaveProduktfolgenGruppe(bauteil.AktiveProduktfolgenGruppe, true);
+            // The rebuilt tree shows the saved group expanded again.
+            Assert.Same(editor.BauteilViewModels.Single(), aufgeklappt);
 
             editor = Editor();
             editor.SelectedDerivates = new[] { Derivat.DE_N };

@@ -13,7 +13,7 @@ namespace Talrovel.Utils.FacetedSearch.Facets
     {
         protected Dictionary<T, FacetItem<T>> Items { get; } = new Dictionary<T, FacetItem<T>>();
 
-        public override IEnumerable<IFacetItem> Values => Items.Values.Cast<IFacetItem>();
+        public override IEnumerable<IFacetItem> Values => (OrderByHitList ? Items.Values.OrderByDescending(i => i.Count) : (IEnumerable<FacetItem<T>>)Items.Values).Cast<IFacetItem>();
 
         internal override void Initialize(IEnumerable objects)
         {

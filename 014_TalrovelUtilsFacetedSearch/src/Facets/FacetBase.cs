@@ -38,6 +38,9 @@ namespace Talrovel.Utils.FacetedSearch.Facets
 
         public int CollapsedCount { get; set; }
 
+        /// <summary>Lists the values by their number of hits, most first; unset, in the order they were read.</summary>
+        public bool OrderByHitList { get; set; }
+
         internal void ClearActiveItem()
         {
             activeItem = null;

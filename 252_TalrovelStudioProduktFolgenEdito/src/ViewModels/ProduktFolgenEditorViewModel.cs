@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Talrovel.Common.BrowserControl.ralmeria;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Installation;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
@@ -23,6 +24,9 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
         private readonly IGewerk[] _gewerke;
         private object _selectedItem;
         private List<BauteilViewModel> _bauteilViewModels = new List<BauteilViewModel>();
+        private IEnumerable<FacetErgebnisViewModel> _facetErgebnisViewModels = Enumerable.Empty<FacetErgebnisViewModel>();
+        private int _selectedBlatt;
+        private RalmeriaArticleSelectionChangedEventArgs _ralmeriaArticleSelection;
 
         public ProduktFolgenEditorViewModel(IGewerksProduktfolgenGruppenRepository produktfolgenGruppenRepository,
             IProduktfolgenGruppenInfoRepository produktfolgenGruppenInfoRepository, IEnumerable<IGewerk> gewerke)
@@ -49,6 +53,73 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
         /// Liefert die im Artikelgrid selektierten Artikel (von der View gesetzt).
         /// </summary>
         public Func<IEnumerable<ArtikelViewModel>> GetSelectedArticleViewModels { get; set; } = Enumerable.Empty<ArtikelViewModel>;
+
+        /// <summary>
+        /// Baut die Facetten der Suche für das gewählte Blatt neu auf (von der View gesetzt).
+        /// </summary>
+        public Action InitFacets { get; set; }
+
+        /// <summary>
+        /// Klappt die Produktfolgengruppe im Baum auf (von der View gesetzt).
+        /// </summary>
+        public Action<BauteilViewModel> ExpandProduktfolgenGruppe { get; set; }
+
+        /// <summary>
+        /// Das Derivat, auf das der Editor mit einem Klick zurückgestellt wird: das erste der verfügbaren (DE-N).
+        /// </summary>
+        public Derivat DefaultDerivat => AvailableDerivate.First();
+
+        /// <summary>
+        /// Die Prüfung der Produktfolgen läuft; der Dialog lässt sich solange nicht schließen.
+        /// </summary>
+        public bool IsValidationWorking { get; set; }
+
+        /// <summary>
+        /// Die Blattnummer (VDI 3805), deren Facetten die Suche zeigt.
+        /// </summary>
+        public int SelectedBlatt
+        {
+            get => _selectedBlatt;
+            set
+            {
+                _selectedBlatt = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Die Produkte, die die Facettensuche gefiltert hat.
+        /// </summary>
+        public IEnumerable<FacetErgebnisViewModel> FacetErgebnisViewModels
+        {
+            get => _facetErgebnisViewModels;
+            set
+            {
+                _facetErgebnisViewModels = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Der im Ralmeria-Katalog (Browser) gewählte Artikel; null, solange keiner gewählt ist.
+        /// </summary>
+        public RalmeriaArticleSelectionChangedEventArgs RalmeriaArticleSelection
+        {
+            get => _ralmeriaArticleSelection;
+            set
+            {
+                _ralmeriaArticleSelection = value;
+                RefreshRalmeriaCommand();
+            }
+        }
+
+        /// <summary>
+        /// Meldet die Auswahl im Ralmeria-Katalog neu, nachdem der Browser eine Seite geladen hat.
+        /// </summary>
+        public void RefreshRalmeriaCommand()
+        {
+            OnPropertyChanged(nameof(RalmeriaArticleSelection));
+        }
 
         /// <summary>
         /// Ein Bauteil je Produktfolgengruppe.
@@ -112,6 +183,7 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
             _bauteilViewModels = bauteilViewModels.Values.ToList();
             SelectedItem = null;
             OnPropertyChanged(nameof(BauteilViewModels));
+            InitFacets?.Invoke();
         }
 
         private bool IsSelectedDerivat(Produktfolge produktfolge)
@@ -207,6 +279,8 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
                 Initialize();
                 SelectedItem = _bauteilViewModels.SelectMany(b => b.AktiveProduktFolgeViewModels).FirstOrDefault(p => p.Produktfolge == produktfolge) ??
                                (object)_bauteilViewModels.FirstOrDefault(b => b.AktiveProduktfolgenGruppe == produktfolgenGruppe);
+                // Der neu aufgebaute Baum zeigt die gespeicherte Gruppe wieder aufgeklappt.
+                ExpandProduktfolgenGruppe?.Invoke(_bauteilViewModels.FirstOrDefault(b => b.AktiveProduktfolgenGruppe == produktfolgenGruppe));
             }
         }
 

@@ -103,8 +103,31 @@ namespace Telerik.Windows.Controls
         protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
     }
 
+    /// <summary>
+    /// A combo box whose SelectedItems follows the user's selection and can be filled by code (several items when
+    /// AllowMultipleSelection is set).
+    /// </summary>
     public class RadComboBox : ComboBox
     {
+        public bool AllowMultipleSelection { get; set; }
+
+        public System.Collections.IList SelectedItems { get; } = new System.Collections.ObjectModel.ObservableCollection<object>();
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            foreach (var item in e.RemovedItems)
+            {
+                SelectedItems.Remove(item);
+            }
+            foreach (var item in e.AddedItems)
+            {
+                if (!SelectedItems.Contains(item))
+                {
+                    SelectedItems.Add(item);
+                }
+            }
+            base.OnSelectionChanged(e);
+        }
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
 
         public override void ExecuteNonInteractive()
         {
-            string arg1 = GetCommandArgs<String>(1);
+            string arg1 = GetCommandArgs(1);
 
             switch (arg1)
             {
@@ -30,7 +30,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                     Double arg2;
                     // Any text other than "+" or "-" must parse as a number with the current
                     // culture; otherwise the user gets a message.
-                    if (!Double.TryParse(GetCommandArgs<String>(1), out arg2)) throw new InvalidUserOperationException(String.Format("Bitte geben Sie als Parameter für '{0}' '+', '-' oder eine Zahl ein.", CommandLine), false);
+                    if (!Double.TryParse(GetCommandArgs(1), out arg2)) throw new InvalidUserOperationException(String.Format("Bitte geben Sie als Parameter für '{0}' '+', '-' oder eine Zahl ein.", CommandLine), false);
                     CadDocument.Properties.GridSpaceX = arg2;
                     break;
             }

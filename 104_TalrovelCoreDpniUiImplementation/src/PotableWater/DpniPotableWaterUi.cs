@@ -89,7 +89,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
 
         #region Properties
 
-        public ITrinkwasserKtsAuslegung TrinkwasserKtsAuslegung { get; }
+        public ITrinkwasserGalnerelAuslegung TrinkwasserKtsAuslegung { get; }
 
         public SimulationToplevelSelection SimulationToplevelSelection => _simulationToplevelSelection;
 
@@ -129,9 +129,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
             // TrinkwasserUI must be initialised with the material repository before any potable
             // water view or KTS design is created.
             TrinkwasserUI.Init(Dpni.DpniProductData.MaterialRepository);
-            // The product data is passed as a factory rather than a value so the KTS design always
-            // sees the current product data, even after it has been reloaded.
-            var ktsAuslegung = new TrinkwasserKtsAuslegung(() => Dpni.ProductData, Dpni.DpniProductData.MaterialRepository, Dpni.DpniProductData.ProductDataPath, () => new ExceptionalProgressIndicator());
+            var ktsAuslegung = new TrinkwasserGalnerelAuslegung(Dpni.ProductData, Dpni.DpniProductData.MaterialRepository, Dpni.DpniProductData.ProductDataPath);
             // Progress for the cheapest-variant search is shown through this event; see
             // KtsAuslegung_CalculationEvent.
             ktsAuslegung.CalculationEvent += KtsAuslegung_CalculationEvent;
@@ -1018,7 +1016,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
             }
         }
 
-        private void KtsAuslegung_CalculationEvent(object sender, TrinkwasserKtsCalculationEventArgs e)
+        private void KtsAuslegung_CalculationEvent(object sender, TrinkwasserGalnerelCalculationEventArgs e)
         {
             // The KTS calculation raises this event from whatever thread runs it, so the progress
             // window is created and disposed on the WPF dispatcher thread. Invoke blocks the

@@ -21,6 +21,15 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
         /// <summary>„Bitte zunächst die Herstellerauswahl aufrufen.“</summary>
         public static string Message_zunächst_Herstellerauswahl_aufrufen => ResourceManager.GetString("Message_zunächst_Herstellerauswahl_aufrufen", resourceCulture);
 
+        /// <summary>„Fehler“</summary>
+        public static string DpniUiImpl_Fehler_Caption => ResourceManager.GetString("DpniUiImpl_Fehler_Caption", resourceCulture);
+
+        /// <summary>„Interner Fehler beim Laden des Simulationsergebnisses.“</summary>
+        public static string UpdateSimulationResult_interner_Fehler => ResourceManager.GetString("UpdateSimulationResult_interner_Fehler", resourceCulture);
+
+        /// <summary>„Fließwege“</summary>
+        public static string WaterExtraction_Column_FlowPaths => ResourceManager.GetString("WaterExtraction_Column_FlowPaths", resourceCulture);
+
         /// <summary>„Hinweis“</summary>
         public static string MessageBoxCaption_Hinweis => ResourceManager.GetString("MessageBoxCaption_Hinweis", resourceCulture);
 

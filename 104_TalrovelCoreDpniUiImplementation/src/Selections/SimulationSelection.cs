@@ -69,7 +69,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Selections
 
             if (_simulationViewModel?.SelectedSymbol?.Handle != null)
             {
-                result.Add(_simulationViewModel.SelectedSymbol.Handle, HighlightType.SimulationResult);
+                result.Add(_simulationViewModel.SelectedSymbol.Handle, HighlightType.Level1);
             }
 
             if (_simulationViewModel?.SelectedSection != null)
@@ -84,7 +84,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Selections
                     {
                         if (!result.ContainsKey(bauteil.HauptBauteil.ObjectId))
                         {
-                            result.Add(bauteil.HauptBauteil.ObjectId, HighlightType.RoutingResult);
+                            result.Add(bauteil.HauptBauteil.ObjectId, HighlightType.Level2);
                         }
                     }
                 }
@@ -197,7 +197,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Selections
             {
                 if (!result.ContainsKey(bauteil.HauptBauteil.ObjectId))
                 {
-                    result.Add(bauteil.HauptBauteil.ObjectId, HighlightType.Default);
+                    result.Add(bauteil.HauptBauteil.ObjectId, HighlightType.Level3);
                 }
             }
         }
@@ -207,7 +207,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Selections
             RefreshSelection();
         }
 
-        private void _simulationViewModel_SelectedObjectChanged(object sender, SimulationObject e)
+        private void _simulationViewModel_SelectedObjectChanged(object sender, Core.Simulation.Symbols.SimulationObject e)
         {
             RefreshSelection();
         }
@@ -309,15 +309,18 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Selections
                 }
             }
 
-            // The mode is always RespectExistingSelection, whatever the caller requested.
-            var teilstreckenToSelect = Selection
-                                       .TryGetTeilstreckenFromHandles(handlesArray, alleTeilstrecken, currentFlowpath, selectedSections, DpniSelectionMode.RespectExistingSelection, _auslegungsergebnisFunc.Invoke()?.TeilstreckenFolgen)
+            // The sections holding the handles' components are added to the selected section.
+            var teilstreckenToSelect = selectedSections
+                                       .Union(alleTeilstrecken.Where(ts => ts.Bauteile.Any(b => handlesArray.Contains(b.HauptBauteil.ObjectId))))
                                        .ToArray();
 
             // Select complete flowpath if several sections were found
             if (teilstreckenToSelect.Length > 1)
             {
-                var selectedFlowpath = Selection.TryGetFließwegFromTeilstrecken(teilstreckenToSelect.ToHashSet(), currentFlowpath, _auslegungsergebnisFunc.Invoke()?.TeilstreckenFolgen);
+                // The current flow path first, then the first flow path that holds all of them.
+                var selectedFlowpath = new[] { currentFlowpath }.Where(fw => fw != null)
+                                                                .Concat(_auslegungsergebnisFunc.Invoke()?.TeilstreckenFolgen ?? Enumerable.Empty<ITeilstreckenFolge>())
+                                                                .FirstOrDefault(fw => teilstreckenToSelect.All(fw.TeilstreckenInFließrichtung.Contains));
                 if (selectedFlowpath != null)
                 {
                     // Order the sections in flow direction

@@ -45,12 +45,12 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.Simulation
         private SimulationObject[] _simulationObjects;
 
         /// <summary>
-        /// Adds one extra list column whose values are bound by name to the Flowpaths property of
-        /// FlowpathsViewModel.
+        /// Adds one extra list column whose values are bound to the "Flowpaths" entry of each
+        /// flushing step's dynamic data.
         /// </summary>
         public AdditionalColumnInfo[] AdditionalColumns { get; } = new[]
         {
-            new AdditionalColumnInfo(1, Resources.WaterExtraction_Column_FlowPaths, nameof(FlowpathsViewModel.Flowpaths))
+            new AdditionalColumnInfo(1, Resources.WaterExtraction_Column_FlowPaths, "Flowpaths")
         };
 
         public SimulationTopLevelViewModel(DpniPotableWater dpniPotableWater, LorrivanDpniSelection lorrivanDpniSelection)
@@ -73,9 +73,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.Simulation
             // Reset containers
             dpniPotableWater.ProjectStateChanged += (sender, e) =>
             {
-                // States from WithSolution upward keep the list; any lower state empties it and
+                // Calculated states keep the list; any lower state empties it and
                 // leaves the selection field as it is.
-                if (e.NewState >= ProjectState.WithSolution)
+                if (e.NewState >= ProjectState.Calculated)
                 {
                     return;
                 }

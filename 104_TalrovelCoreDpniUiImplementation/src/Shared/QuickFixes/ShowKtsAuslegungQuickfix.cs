@@ -48,7 +48,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
 			// take effect without rebuilding this quick fix.
 			var maximumSpread = _dpniPotableWaterUi.Dpni.GetOptions().TrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.MaximalZulässigeSpreizung;
 			// Properties are refreshed only when the sizing reports success.
-			if (_dpniPotableWaterUi.TrinkwasserKtsAuslegung.ExecuteKtsAuslegung(_teilstreckenGetter.Invoke(), ids.Single(), maximumSpread))
+			if (_dpniPotableWaterUi.TrinkwasserKtsAuslegung.ExecuteGalnerelAuslegung(_teilstreckenGetter.Invoke(), ids.Single(), maximumSpread))
 			{
 				_dpniPotableWaterUi.HandleBauteilPropertyChanged(ids, true, false);
 			}

@@ -51,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.PropertyGrid.Dependencies
         /// dependency needs the attribute as well as a constructor assignment.
         /// </summary>
         [TalrovelPropertyGridDependency]
-        public ITrinkwasserKtsAuslegung TrinkwasserKtsAuslegung { get; }
+        public ITrinkwasserGalnerelAuslegung TrinkwasserKtsAuslegung { get; }
 
         /// <summary>
         /// Gives the flow paths for a single consumer. The sequence is whatever the supplied
@@ -134,7 +134,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.PropertyGrid.Dependencies
         #endregion
         public TrinkwasserBauteilEigenschaftenDependencies(
             Func<IProductData> productData,
-            ITrinkwasserKtsAuslegung trinkwasserKtsAuslegung,
+            ITrinkwasserGalnerelAuslegung trinkwasserKtsAuslegung,
             IMaterialRepository materialRepository,
             IManufacturerRepository manufacturerRepository,
             IReadOnlyAktiveProduktfolgenRepository aktiveProduktfolgenRepository,

@@ -47,7 +47,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             GetAlleTeilstreckenFunc { get; set; }
 
         [TalrovelPropertyGridDependency]
-        public ITrinkwasserKtsAuslegung TrinkwasserKtsAuslegung { get; set; }
+        public ITrinkwasserGalnerelAuslegung TrinkwasserKtsAuslegung { get; set; }
 
         public DelegateCommand KtsAuslegungButtonCommand { get; private set; }
 
@@ -56,7 +56,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             // Runs the sizing over all pipe sections with the maximum allowed spread from the
             // dimensioning options. Product and link are refreshed only when the sizing reports
             // success. Throws if any injected dependency is null.
-            if (TrinkwasserKtsAuslegung.ExecuteKtsAuslegung(GetAlleTeilstreckenFunc(), Model.ObjectId, DimensioningOptionsGetter().PwhImZirkulationsDimensionierungsOptionen.MaximalZulässigeSpreizung))
+            if (TrinkwasserKtsAuslegung.ExecuteGalnerelAuslegung(GetAlleTeilstreckenFunc(), Model.ObjectId, DimensioningOptionsGetter().PwhImZirkulationsDimensionierungsOptionen.MaximalZulässigeSpreizung))
             {
                 UpdateArtikelUndHersteller();
                 OnSetProperty(nameof(ProduktLink));

@@ -11,7 +11,6 @@ using Talrovel.Core.Hydraulic.Heizung.Gleichzeitigkeiten;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
 using Talrovel.Ui.Wpf.ViewModels;
-using Talrovel.Ui.Wpf.ViewModels.Commands;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
 {

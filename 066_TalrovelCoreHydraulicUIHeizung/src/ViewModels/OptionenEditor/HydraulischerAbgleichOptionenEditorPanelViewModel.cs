@@ -8,11 +8,9 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Services.Bauteile.OptionenModel;
 using Talrovel.Core.Hydraulic.UI.Common;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
-using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Bauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
-using Talrovel.Core.Hydraulic.UI.Common.Models.Options;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Dialogs.OptionenEditor;
-using Talrovel.Core.Hydraulic.UI.Heizung.Models.Optionen;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor;
 using Talrovel.Ui.Wpf.Dialogs;
 

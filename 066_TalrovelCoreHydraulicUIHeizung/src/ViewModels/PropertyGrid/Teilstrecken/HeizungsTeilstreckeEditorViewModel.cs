@@ -111,8 +111,8 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Teilstrecke
                     return Merkmale.FestgelegteUmgebungsTemperatur;
                 }
 
-                // Without a section type or with Medium.None no default can be looked up.
-                if (Merkmale.TeilstreckenTyp.HasValue && Teilstrecke.Medium != Medium.None)
+                // Without a section type or with an unspecified medium no default can be looked up.
+                if (Merkmale.TeilstreckenTyp.HasValue && Teilstrecke.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.Unspecified)
                 {
                     var teilstreckenTypSpezifischeOption =
                         TryGetTeilstreckenTypSpezifischeOption(Merkmale.TeilstreckenTyp.Value,

@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;

@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Common.Utilities.Attributes;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;

@@ -191,14 +191,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Auslegungsbas
         {
             switch (schaltungsArt)
             {
-                case SchaltungsArt.Misch:
+                case SchaltungsArt.BeimischSchaltung:
                     return Colors.DarkViolet;
-                case SchaltungsArt.Schuetz:
-                    return Colors.Blue;
-                case SchaltungsArt.Weiche:
+                case SchaltungsArt.HydraulischeWeicheSchaltung:
                     return Colors.Green;
-                case SchaltungsArt.Vorrang:
-                    return Colors.Orange;
                 // Any switching type added to the enum needs a colour here, or Execute throws for
                 // it.
                 default:

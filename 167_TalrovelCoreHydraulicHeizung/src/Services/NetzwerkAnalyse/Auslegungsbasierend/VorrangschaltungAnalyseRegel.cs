@@ -9,6 +9,7 @@ using System.Windows.Media;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Heizung.Model;
+using T = Talrovel.Core.Hydraulic.Heizung.Properties.Resources;
 
 #endregion Using directives
 

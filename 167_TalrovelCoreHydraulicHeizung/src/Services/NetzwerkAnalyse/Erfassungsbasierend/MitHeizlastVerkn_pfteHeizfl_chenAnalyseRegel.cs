@@ -1,3 +1,4 @@
+using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using System;

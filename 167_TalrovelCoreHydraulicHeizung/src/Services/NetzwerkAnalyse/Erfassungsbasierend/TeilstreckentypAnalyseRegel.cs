@@ -1,9 +1,9 @@
+using Talrovel.Core.Hydraulic.Heizung.Properties;
 using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Teilstrecken.TeilstreckenTyp;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
@@ -51,15 +51,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Erfassungsbas
         {
             switch (typ)
             {
-                case Teilstrecken.TeilstreckenTyp.Heizung.Heizkörper:
+                case Teilstrecken.TeilstreckenTyp.Heizung.EinzelZuleitung:
                     return Colors.DarkGoldenrod;
-                case Teilstrecken.TeilstreckenTyp.Heizung.Heizkörperstrang:
+                case Teilstrecken.TeilstreckenTyp.Heizung.SteigOderFallLeitung:
                     return Colors.DarkGreen;
-                case Teilstrecken.TeilstreckenTyp.Heizung.Verteilungs:
+                case Teilstrecken.TeilstreckenTyp.Heizung.VerteilungsLeitung:
                     return Colors.Red;
-                case Teilstrecken.TeilstreckenTyp.Heizung.Versorgungs:
+                case Teilstrecken.TeilstreckenTyp.Heizung.KesselLeitung:
                     return Colors.Blue;
-                case Teilstrecken.TeilstreckenTyp.Heizung.Installations:
+                case Teilstrecken.TeilstreckenTyp.Heizung.StockwerksLeitung:
                     return Colors.Orange;
                 default:
                     return null;

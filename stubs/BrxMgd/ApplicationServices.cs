@@ -61,6 +61,7 @@ namespace Bricscad.ApplicationServices {
     }
 
     public class Document : IDisposable {
+        public event System.EventHandler<CommandEventArgs> CommandEnded;
         internal Document(Database database, string name) {
             Database = database;
             Name = name ?? "Drawing1.dwg";

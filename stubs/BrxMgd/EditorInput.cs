@@ -163,6 +163,7 @@ namespace Bricscad.EditorInput {
     }
 
     public class Editor {
+        public event System.EventHandler<SelectionAddedEventArgs> SelectionAdded;
         private readonly Document _document;
         private ObjectId[] _implied = new ObjectId[0];
         private ViewTableRecord _view = new ViewTableRecord();

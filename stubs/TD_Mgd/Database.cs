@@ -81,7 +81,7 @@ namespace Teigha.DatabaseServices {
         public void Dispose() { }
     }
 
-    public class DBObject : IDisposable {
+    public class DBObject : GraphicsInterface.Drawable, IDisposable {
         private readonly Dictionary<string, List<TypedValue>> _xdata = new Dictionary<string, List<TypedValue>>();
         public ObjectId ObjectId => Database == null ? ObjectId.Null : new ObjectId(this);
         public ObjectId Id => ObjectId;
@@ -323,6 +323,11 @@ namespace Teigha.DatabaseServices {
 
     /// <summary>The drawing database: handles, the symbol tables, the named objects dictionary and the header variables the callers read.</summary>
     public class Database : IDisposable {
+        public event System.EventHandler<DatabaseIOEventArgs> BeginSave;
+        public event System.EventHandler<DatabaseIOEventArgs> SaveComplete;
+        public event System.EventHandler<ObjectEventArgs> ObjectAppended;
+        public event System.EventHandler<ObjectErasedEventArgs> ObjectErased;
+        public event System.EventHandler<ObjectEventArgs> ObjectModified;
         private readonly Dictionary<long, DBObject> _objects = new Dictionary<long, DBObject>();
         private long _nextHandle = 1;
 

@@ -15,6 +15,7 @@ namespace Teigha.GraphicsInterface {
         public short Color { get; set; }
         public DatabaseServices.ObjectId LineType { get; set; }
         public DatabaseServices.ObjectId Layer { get; set; }
+        public DatabaseServices.LineWeight LineWeight { get; set; }
     }
 
     public class WorldGeometry {

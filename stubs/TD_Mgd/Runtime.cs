@@ -17,6 +17,7 @@ namespace Teigha.Runtime {
         internal System.Type Type { get; }
         public string Name => Type.Name;
         public bool IsDerivedFrom(RXClass other) => other != null && other.Type.IsAssignableFrom(Type);
+        public static RXClass GetClass(System.Type type) => new RXClass(type);
     }
 
     public abstract class RXObject {

@@ -13,12 +13,12 @@ namespace Talrovel.Core.Drawing.Toolviews.Extensions
         {
             switch (trade)
             {
-                case Trade.Wasser:
-                    return GewerkId.Wasser;
-                case Trade.Abwasser:
-                    return GewerkId.Abwasser;
-                case Trade.Gas:
-                    return GewerkId.Gas;
+                case Trade.PotableWater:
+                    return GewerkId.TW;
+                case Trade.WasteWater:
+                    return GewerkId.AW;
+                case Trade.Heating:
+                    return GewerkId.HZ;
                 // Any other Trade value throws an ArgumentException whose message names the method
                 // and the value.
                 default:

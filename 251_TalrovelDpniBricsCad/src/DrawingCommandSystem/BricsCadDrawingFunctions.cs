@@ -11,7 +11,7 @@ using Talrovel.Core.EntityModel.Pipework.Configuration;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.HaustechnikToolbar;
-using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse;
+using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Core.Pipework.Drawing.Ui;
 using Talrovel.Core.Pipework.Drawing.Ui.Converters;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;

@@ -162,8 +162,8 @@ namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem
             string fullCommand = command + " " + string.Join(" ", parameter);
             _document.SendStringToExecute(fullCommand.Trim() + " ", false, false, false);
 
-            // Don't return anything because we can't rely on that the BricsCAD command will call our original method and return the correct value  
-            return DrawingFunctionReturnValue.None;
+            // Don't report success because we can't rely on that the BricsCAD command will call our original method and return the correct value  
+            return DrawingFunctionReturnValue.Cancel;
         }
     }
 }

@@ -5,6 +5,7 @@
  */
 using System.Drawing;
 using Teigha.Colors;
+using Color = System.Drawing.Color;
 using Teigha.DatabaseServices;
 
 namespace Talrovel.Dpni.BricsCad.Controllers.Accentuation

@@ -68,8 +68,7 @@ namespace Heating.Tests
             Assert.Equal(0.71, seite.AusdehnungsVolumen.Value.InLtr, 2);
             Assert.Equal(1.46, seite.NennVolumen.Value.InLtr, 2);
             Assert.Equal(3, seite.Wasservorlage.Value.InLtr, 6);
-            // 224's chart factory is left out: the page has no chart
-            Assert.Null(seite.MagKennlinienImage);
+            // The page's chart (224's KennlinienBitmapFactory) renders WPF controls: not read here.
         }
     }
 }

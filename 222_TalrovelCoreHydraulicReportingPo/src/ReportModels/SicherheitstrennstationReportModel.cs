@@ -42,14 +42,12 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             _nutzungsartImageRepository = nutzungsartImageRepository;
             _materialRepository = materialRepository;
             _druckstufe = druckstufe;
-            // 224's KennlinienBitmapFactory is left out (its curve control and parameter factory are in no build): the chart stays empty.
-            _lazyChartImage = new LazyChartImage(() => null);
-            /* new LazyChartImage(() =>
+            _lazyChartImage = new LazyChartImage(() =>
                             KennlinienBitmapFactory.Create(kennlinienDependencies, TrennstationStartBauteil, null, null, 700, 350, showChartHeader: false, false, 
                                     druckstufe.Fließwege.FirstOrDefault(), fw =>
                                                                                     {
                                                                                         return druckstufe.Fließwege.FirstOrDefault();
-                                                                                    }, null, true)); */
+                                                                                    }, null, true));
             
             _teilstreckenVolumenstromNachDin1988 =
                 druckstufe.Fließwege.First().Teilstrecken.First().AuslegungsFall.GetErgebnis<ITeilstreckenVolumenstromNachDin1988>();

@@ -91,11 +91,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
             var kennlinienDependencies = new TrinkwasserKennlinienDependencies(materialRepository,manufacturerRepository,technischeDatenRepository, normVolumenstromRepository, null, (_, _) => pwcStrömungsteilerAnalyseResult);
            
-            // 224's KennlinienBitmapFactory is left out (its curve control and parameter factory are in no build): the chart stays empty.
-            _lazyKennlinienChartImage = new LazyChartImage(() => null);
-            /* new LazyChartImage(() =>
+            _lazyKennlinienChartImage = new LazyChartImage(() =>
                 KennlinienBitmapFactory.Create(kennlinienDependencies, pwcStrömungsteilerAnalyseResult.Strömungsteiler,
-                    pwcStrömungsteilerAnalyseResult.Ringleitung.DurchgangsTeilstrecke, null, 1000, 400, true, false, pwcStrömungsteilerAnalyseResult.Fließweg, null, (_,_) => pwcStrömungsteilerAnalyseResult, false)); */
+                    pwcStrömungsteilerAnalyseResult.Ringleitung.DurchgangsTeilstrecke, null, 1000, 400, true, false, pwcStrömungsteilerAnalyseResult.Fließweg, null, (_,_) => pwcStrömungsteilerAnalyseResult, false));
 
             SetWcDetails(manufacturerRepository, materialRepository, pwcStrömungsteilerAnalyseResult);
             SetSpüleinheitDetails(manufacturerRepository, materialRepository, pwcStrömungsteilerAnalyseResult);

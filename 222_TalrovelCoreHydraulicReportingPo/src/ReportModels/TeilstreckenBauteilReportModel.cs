@@ -88,8 +88,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             if (rohrnetzBauteil is IApparateDruckverlust ||
                 rohrnetzBauteil is StatischesRegulierVentil ||
                 rohrnetzBauteil is AutomatischesRegulierVentil)
-                // 224's KennlinienBitmapFactory is left out (its curve control and parameter factory are in no build): the chart stays empty.
-                return new LazyChartImage(() => null /* KennlinienBitmapFactory.Create(_kennlinienDependencies, rohrnetzBauteil, ausgelegteTeilstrecke, betriebsFall, width, height, true, true, null, null, null, true) */).Bitmap;
+                return new LazyChartImage(() => KennlinienBitmapFactory.Create(_kennlinienDependencies, rohrnetzBauteil, ausgelegteTeilstrecke, betriebsFall, width, height, true, true, null, null, null, true)).Bitmap;
             return null;
         }
     }

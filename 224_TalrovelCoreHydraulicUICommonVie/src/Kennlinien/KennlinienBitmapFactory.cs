@@ -46,7 +46,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Kennlinien
         public static Bitmap Create(
             IKennlinienDependencies dependencies,
             IProdukt produkt,
-            BetriebsFall betriebsFall = BetriebsFall.UngünstigsterFließweg,
+            BetriebsFall betriebsFall = BetriebsFall.Auslegung,
             int width = 700, int height = 350,
             bool showChartHeader = true,
             bool showProductImage = true)
@@ -102,7 +102,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Kennlinien
         private static KennlinienBasisControl CreateKennlinienViewControl(
             IKennlinienDependencies dependencies, 
             IProdukt produkt,
-            BetriebsFall betriebsFall = BetriebsFall.UngünstigsterFließweg,
+            BetriebsFall betriebsFall = BetriebsFall.Auslegung,
             bool showChartHeader = true, bool showProductImage = true)
         {
             var view = new KennlinienBasisControl { ForReport = true };

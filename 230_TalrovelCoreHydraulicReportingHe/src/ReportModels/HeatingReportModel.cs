@@ -259,21 +259,17 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             Etage = raumInfo?.Geschoss.Name;
             RaumName = raumInfo?.Raum.Name;
 
-            // 224's KennlinienBitmapFactory is left out (another version, other parameters): the chart stays empty.
-            _lazyChartImage = new LazyChartImage(() => null);
-            /* KennlinienBitmapFactory.Create(
+            _lazyChartImage = new LazyChartImage(() => KennlinienBitmapFactory.Create(
                     dependencies: kennlinienDependencies,
                     bauteil: mag,
                     teilstrecke: null,
                     betriebsFall: null,
-                    breite: 1000,
-                    höhe: 400,
-                    isSingleElementChart: true,
-                    isVertikalScaleAutomatisch: true,
+                    width: 1000,
+                    height: 400,
                     fließweg: null,
                     ungünstigsterFließwegGetter: null,
-                    pwcAnalyseResultGetter: null,
-                    zoomVerstecken: true)); */
+                    pwcStrömungsteilerAnalyseResultGetter: null,
+                    showDashboardButton: false));
         }
     }
 }

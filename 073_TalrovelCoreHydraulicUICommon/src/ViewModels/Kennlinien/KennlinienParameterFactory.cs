@@ -21,6 +21,7 @@ using Talrovel.Material.Articles.Contract;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.CharacteristicCurves.Factories;
 using Talrovel.Material.CharacteristicCurves.Model;
+using Talrovel.Material.CharacteristicCurves.Model.CurveTypes;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Material.TechnicalData.Pumpen;
@@ -149,21 +150,12 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
             : new BetriebsPunkt(volumenstromAuslegung.Value,
               berechneDruckverlustAble.BerechneDruckverlust(volumenstromAuslegung.Value));
 
-          parameters.Add( new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Q0001,
-            lowFlowRateRow: GetLowFlowRate(betriebsFall),
-            bpAuslegung: bpAuslegung,
-            ventilBetriebsPunkt: vbp, statischerDruck: Druck.Zero));
-
-          // Reports omit the marker series; both series must get the same operating points or the
-          // circles drift off the line.
-          if (!forReport)
-          {
-            // Needed for chart view to draw circles on the q0001 line
-              parameters.Add(new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Q0001Markers,
-              lowFlowRateRow: GetLowFlowRate(betriebsFall),
-              bpAuslegung: bpAuslegung,
-              ventilBetriebsPunkt: vbp, statischerDruck: Druck.Zero));
-          }
+          // The pressure-loss curve marks the valve's operating point itself, so no separate
+          // marker series is added for the chart view.
+          parameters.Add( new CurveParameters(produkt, EinstellbaresVentilCurveType.DruckverlustCurve,
+            lowFlowRate: GetLowFlowRate(betriebsFall),
+            actualOperationPoint: bpAuslegung,
+            ventilOperationPoint: vbp, statischerDruckRohrnetzKennlinie: Druck.Zero));
         }
         else
         {
@@ -173,9 +165,9 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
               berechneDruckverlustAble.BerechneDruckverlust(volumenstromAuslegung.Value));
 
           // No valve setting point exists here, so vbp is still null.
-          parameters.Add(new CurveParameters(produkt, lowFlowRateRow: GetLowFlowRate(betriebsFall),
-            bpAuslegung: bpAuslegung,
-            ventilBetriebsPunkt: vbp, statischerDruck: Druck.Zero));
+          parameters.Add(new CurveParameters(produkt, lowFlowRate: GetLowFlowRate(betriebsFall),
+            actualOperationPoint: bpAuslegung,
+            ventilOperationPoint: vbp, statischerDruckRohrnetzKennlinie: Druck.Zero));
         }
       }
 
@@ -204,10 +196,9 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
     /// <returns>The flow rate row (index of curveparameters)</returns>
     protected static bool GetLowFlowRate(BetriebsFall betriebsFall)
     {
-      // True only for the four minimum-flow cases; all others, including the design case, draw the
-      // normal curve. Despite the documented return, this is a flag, not an index.
-      return (betriebsFall == BetriebsFall.Mindestfoerderstrom || betriebsFall == BetriebsFall.Minimalvolumenstrom ||
-          betriebsFall == BetriebsFall.MindestfoerderstromEinJa || betriebsFall == BetriebsFall.MinimalvolumenstromStrangregler);
+      // Only minimum-flow cases draw the low-flow curve; this version's BetriebsFall has none of
+      // them, so every case, including the design case, draws the normal curve.
+      return false;
     }
 
     /// <summary>
@@ -258,8 +249,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
       // The target point is passed twice, as design point and in a later slot; static pressure
       // defaults to zero.
       return new KennlinienParameter(
-        new CurveParameters(produkt, null, null, GetLowFlowRate(betriebsFall), opSoll, opIst, null, null, opSoll,
-          statischerDruck ?? Druck.Zero, strömungsGeschwindigkeitMarkers),
+        new[] { new CurveParameters(produkt, null, null, GetLowFlowRate(betriebsFall), opSoll, opIst, null, null, opSoll,
+          statischerDruck ?? Druck.Zero, strömungsGeschwindigkeitMarkers) },
         article?.ShortText1 ?? "", article?.ShortText2 ?? "", image, manufacturerLogo);
     }
 

@@ -12,7 +12,9 @@ using System.Linq;
 using System.Windows;
 using Talrovel.Common.WPF.Wizards;
 using Talrovel.Common.WPF.Wizards.ViewModels;
-using Talrovel.KTS.Contracts.Options;
+using Talrovel.KTS.Services.Berechnung;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
@@ -68,16 +70,16 @@ namespace Talrovel.KTS.AuslegungsWizard.Implementation
             }
 
             var berechnungsergebnis = documentStateController.SelectedBerechnungsErgebnis;
-            var materialermittlung = new KtsMaterialErmittlungsService(KtsSingletonServices.Instance.Services.ProductFactory);
+            var materialermittlung = new KtsMaterialErmittlungsService(_productData);
 
             // ThermoBox wurde bereits ausgewählt
             var zubehör = materialermittlung.ErmittleMaterial(berechnungsergebnis)
-                .Where(m => m.DatanormLink != berechnungsergebnis.KtsBaugruppe.ThermoBox.DatanormLink)
+                .Where(m => m.DatanormLink != berechnungsergebnis.KtsBaugruppe.ThermoBox.Produkt.DatanormLink)
                 .Select(m => new KtsZubehörLink(m.DatanormLink, m.Anzahl)).ToArray();
 
             return new KtsAuslegungsOutput
             {
-                FrischwasserStation = berechnungsergebnis.KtsBaugruppe.ThermoBox.DatanormLink,
+                FrischwasserStation = berechnungsergebnis.KtsBaugruppe.ThermoBox.Produkt.DatanormLink,
                 Zubehör = zubehör
             };
         }
@@ -103,7 +105,9 @@ namespace Talrovel.KTS.AuslegungsWizard.Implementation
             berechnungsOptionen.ThermoBoxOptionen.TemperaturPWH = auslegungsInput.PwhTemperatur;
             berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC = auslegungsInput.PwcWinterTemperatur;
             berechnungsOptionen.ThermoBoxOptionen.SpitzenvolumenstromNachDIN = auslegungsInput.SpitzenVolumenstrom;
-            SummenlinienFactory.AddDefaultZirkulationsProfil(auslegungsInput.ZirkulationsVolumenstrom, berechnungsOptionen);
+            var zirkulationsProfil = ZirkulationsProfil.CreateDefaultProfile();
+            zirkulationsProfil.ZirkulationsVolumenstrom = auslegungsInput.ZirkulationsVolumenstrom;
+            berechnungsOptionen.ZirkulationsProfil = zirkulationsProfil;
             berechnungsOptionen.ZirkulationsProfil.PwhCSpreizung = auslegungsInput.ZirkulationsSpreizung;
         }
 

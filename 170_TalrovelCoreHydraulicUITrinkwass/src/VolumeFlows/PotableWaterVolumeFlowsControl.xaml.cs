@@ -135,7 +135,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.VolumeFlows
             // clears the view, so stale figures from a previous section are not left on screen.
             if (teilstrecke is TrinkwasserTeilstrecke trinkwasserTeilstrecke
                 && AuslegungsErgebnis != null
-                && (!BetriebsFall.HasValue || BetriebsFall == Teilstrecken.BetriebsFall.Auslegungsfall))
+                && (!BetriebsFall.HasValue || BetriebsFall == Teilstrecken.BetriebsFall.Auslegung))
             {
                 // Sections whose design case carries no DIN 1988 volume-flow result also end with
                 // a null view model instead of an exception.

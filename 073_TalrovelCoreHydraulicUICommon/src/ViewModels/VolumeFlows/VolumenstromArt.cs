@@ -13,6 +13,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.VolumeFlows
 		Gesamtvolumenstrom,
 		GrößterVerbraucher,
 		AusNutzungseinheiten,
+		SummenVolumenstrom,
+		AusgelegterVolumenstromVAusl,
 		Regenwasserabfluss,
 		MindestabflussvermögenNotentwässerung,
 		Schmutzwasserabfluss,

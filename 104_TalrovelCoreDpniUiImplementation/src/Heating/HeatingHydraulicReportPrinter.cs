@@ -32,7 +32,9 @@ using Talrovel.Core.Printing.Dialogs;
 using Talrovel.Core.Products;
 using Talrovel.Core.ProjectAndApplicationData.ApplicationData;
 using Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ApplicationData;
-using Talrovel.Core.Upw.Utils;
+using Talrovel.Api.Upw.Ui;
+using Talrovel.Core.BauteilLibrary.Repositories;
+using Talrovel.Core.Upw.CadApi;
 using Talrovel.Lorrivan.Simulation.Reporting;
 using Talrovel.Messages.Contracts;
 using Talrovel.Printing.Contracts;
@@ -164,7 +166,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
                     _productData,
                     _rohrfolgeProviderFactory,
                     null,
-                    new CadImageHighlightServiceProxy(new CadBitmapRenderer(_upwDocument)),
+                    new CadImageHighlightServiceProxy(new CadBitmapRenderer(_upwDocument, new UpwSymbolDefinitionService(ComponentRepository.DefaultInstance).DefineBlock)),
                     kennlinienDependencies,
                     _manufacturerRepository,
                     _raumrepository,
@@ -288,7 +290,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
                     _productData,
                     _rohrfolgeProviderFactory,
                     null,
-                    new CadImageHighlightServiceProxy(new CadBitmapRenderer(_upwDocument)),
+                    new CadImageHighlightServiceProxy(new CadBitmapRenderer(_upwDocument, new UpwSymbolDefinitionService(ComponentRepository.DefaultInstance).DefineBlock)),
                     kennlinienDependencies,
                     _manufacturerRepository,
                     _raumrepository,

@@ -1,6 +1,5 @@
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.Ui;
-using PelneFen.Api;
 using Talrovel.Core.CadCtrl;
 using Talrovel.Common.DomainTypes;
 using Talrovel.Common.Installation;

@@ -54,6 +54,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
         /// <summary>„Simulationsreport anzeigen“</summary>
         public static string Progress_Titel_Simulationsreport_anzeigen => ResourceManager.GetString("Progress_Titel_Simulationsreport_anzeigen", resourceCulture);
 
+        /// <summary>„Hydraulikreport anzeigen“</summary>
+        public static string Progress_Titel_Hydraulikreport_anzeigen => ResourceManager.GetString("Progress_Titel_Hydraulikreport_anzeigen", resourceCulture);
+
         /// <summary>„Ändern“</summary>
         public static string AssignProductQuickFix_Ändern => ResourceManager.GetString("AssignProductQuickFix_Ändern", resourceCulture);
 

@@ -1,5 +1,5 @@
 using Talrovel.Core.CadApi.ImageHighlighting;
-using Talrovel.Core.Upw.Utils;
+using Talrovel.Api.Upw.Ui;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Media;

@@ -13,9 +13,9 @@ using Talrovel.Core.Partslist.UI.Model;
 using Talrovel.Core.Partslist.UI.Properties;
 using Talrovel.Core.Partslist.UI.ViewModels;
 using Talrovel.Core.Partslist.UI.Views;
-using Talrovel.Core.Partslist.UI.Views.MenubarGeneratorGliederung;
 using System.Collections.Generic;
 using System.IO;
+using MaterialFilesGetter = Talrovel.Core.Partslist.Generator.MaterialFilesGetter;
 
 namespace Talrovel.Core.Partslist.UI.Services
 {

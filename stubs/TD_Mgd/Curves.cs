@@ -39,6 +39,9 @@ namespace Teigha.Geometry {
         }
         public bool IsParallelTo(LinearEntity3d other) => Direction.IsParallelTo(other.Direction);
         public bool IsParallelTo(LinearEntity3d other, Tolerance t) => Direction.IsParallelTo(other.Direction, t);
+        /// <summary>Whether the two directions stand at a right angle: the cosine between them within the tolerance's EqualVector.</summary>
+        public bool IsPerpendicularTo(LinearEntity3d other, Tolerance t) =>
+            Math.Abs(Direction.GetNormal().DotProduct(other.Direction.GetNormal())) <= t.EqualVector;
         public bool IsColinearTo(LinearEntity3d other) => IsColinearTo(other, Tolerance.Global);
         public bool IsColinearTo(LinearEntity3d other, Tolerance t) =>
             IsParallelTo(other, t) && new Line3d(start, end).IsOn(other.StartPoint, t);
@@ -49,7 +52,9 @@ namespace Teigha.Geometry {
             var d1 = end - start; var d2 = other.end - other.start; var r = start - other.start;
             double a = d1.DotProduct(d1), b = d1.DotProduct(d2), c = d2.DotProduct(d2), d = d1.DotProduct(r), e = d2.DotProduct(r);
             var den = a * c - b * b;
-            if (a == 0 || c == 0) throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput, "degenerate line");
+            // A zero-length segment (the side of a horizontal line's extents) meets the other where that point lies on it.
+            if (a == 0) return other.IsOn(start, tol) ? new[] { start } : null;
+            if (c == 0) return IsOn(other.start, tol) ? new[] { other.start } : null;
             if (Math.Abs(den) <= 1e-12 * a * c) return null;
             var s = (b * e - c * d) / den; var u = (a * e - b * d) / den;
             var p1 = start + d1 * s; var p2 = other.start + d2 * u;

@@ -14,7 +14,6 @@ using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.LeitungsVerbindung;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierung;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.KreuzungsPunkte;
@@ -28,8 +27,6 @@ using Talrovel.Core.Rbz.RaumErfassung.Extensions;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using Talrovel.Core.Rbz.RaumErfassung.Services;
 using Talrovel.Messages.Contracts;
-using Talrovel.Messages.Contracts.Messages;
-using Talrovel.Messages.Contracts.Services;
 using Talrovel.Messages.Services;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 
@@ -178,14 +175,12 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
           connectionService.GetConnectionPaths(GewerkId,
                                                cntRoom,
                                                configForGewerk.RbzConfig,
-                                               ref rbzMessageList);
-        // rbzMessageList is passed by ref and starts as null; AddRange would throw if the service
-        // left it null.
+                                               out rbzMessageList);
         rbzMessages.AddRange(rbzMessageList);
         connectionPathRenderer.RenderConnectionPaths(GewerkId, connectionPaths);
         // Bends are collected only for drinking water and heating, and both read the flag from the
         // Trinkwasser floor settings.
-        if (GewerkId == GewerkId.Trinkwasser || GewerkId == GewerkId.Heizung)
+        if (GewerkId == GewerkId.TW || GewerkId == GewerkId.HZ)
         {
           if (configForGewerk.RbzConfig.Trinkwasser.Stockwerk.IsGebogenesRohr)
           {

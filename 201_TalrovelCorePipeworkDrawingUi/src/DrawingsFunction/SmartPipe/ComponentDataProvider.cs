@@ -65,14 +65,14 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
       }
 
       /// <summary>
-      /// Only drainage can yield UEH; every other trade, and any drainage component that is
-      /// floor-level, a bathtub or has direction "none", gets VHüL.
+      /// Only drainage can yield FirstHorizontal; every other trade, and any drainage component that
+      /// is floor-level, a bathtub or has direction "none", gets FirstVertical.
       /// </summary>
       public AnbindeLeitungsTyp GetAnbindeLeitungsTyp(string componentId)
       {
-         if (_gewerkId != GewerkId.Abwasser)
+         if (_gewerkId != GewerkId.AW)
          {
-            return AnbindeLeitungsTyp.VHüL;
+            return AnbindeLeitungsTyp.FirstVertical;
          }
 
          var rawIstBodengleich = TryGetPropertyValue(componentId, IstBodengleichKey);
@@ -80,23 +80,23 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
          // other non-empty text makes it throw a FormatException.
          if (!string.IsNullOrEmpty(rawIstBodengleich) && bool.Parse(rawIstBodengleich))
          {
-            return AnbindeLeitungsTyp.VHüL;
+            return AnbindeLeitungsTyp.FirstVertical;
          }
 
          var verbraucherVariante = TryGetPropertyValue(componentId, VerbraucherVarianteKey);
          if (!string.IsNullOrEmpty(verbraucherVariante) &&
              verbraucherVariante.Equals(BadewanneValue, StringComparison.InvariantCultureIgnoreCase))
          {
-            return AnbindeLeitungsTyp.VHüL;
+            return AnbindeLeitungsTyp.FirstVertical;
          }
 
          var direction = TryGetPropertyValue(componentId, DirectionKey);
          if (!string.IsNullOrEmpty(direction) && direction.Equals(NoneValue, StringComparison.InvariantCultureIgnoreCase))
          {
-            return AnbindeLeitungsTyp.VHüL;
+            return AnbindeLeitungsTyp.FirstVertical;
          }
 
-         return AnbindeLeitungsTyp.UEH;
+         return AnbindeLeitungsTyp.FirstHorizontal;
       }
 
       public bool IsVerbraucher(string componentId)
@@ -161,7 +161,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
       /// </summary>
       public string GetEinbauteilLayer(string einbauteilComponentId)
       {
-         if (_gewerkId == GewerkId.Heizung)
+         if (_gewerkId == GewerkId.HZ)
          {
             return HzObjLayer;
          }
@@ -177,29 +177,29 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
                return EinbauteilRotation.None;
 
             case "THERMOTRENNER_PWC":
-               return EinbauteilRotation.SouthEast;
+               return EinbauteilRotation.Horizontal1;
 
             case "THERMOTRENNER_PWH":
-               return EinbauteilRotation.SouthEast;
+               return EinbauteilRotation.Horizontal1;
 
             case "THERMOSTATVENTIL_L":
             case "THERMOSTATVENTIL_R":
             case "VVTHERMOSTATVENTIL_L":
             case "VVTHERMOSTATVENTIL_R":
-               return EinbauteilRotation.South;
+               return EinbauteilRotation.Bottom;
 
             case "RUECKLAUFVERSCHRAUBUNG_STATISCH":
                // The return-flow union turns with the radiator's connection side; a side of None
                // throws.
                var anschlussSeite = GetAnschlussSeite(verbraucherComponentId, layer);
-               if (anschlussSeite == AnschlussSeite.Left)
+               if (anschlussSeite == AnschlussSeite.Links)
                {
-                  return EinbauteilRotation.South;
+                  return EinbauteilRotation.Bottom;
                }
 
-               if (anschlussSeite == AnschlussSeite.Right)
+               if (anschlussSeite == AnschlussSeite.Rechts)
                {
-                  return EinbauteilRotation.North;
+                  return EinbauteilRotation.Top;
                }
 
                throw new NotImplementedException();
@@ -217,10 +217,10 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
       {
          switch (_gewerkId)
          {
-            case GewerkId.TrinkWasser:
+            case GewerkId.TW:
                switch (_bauteilAnbindungsOptionen.SelectedAnbindeTypTrinkwasser)
                {
-                  case SpAnbindeTypTrinkwasser.Trennerplan:
+                  case SpAnbindeTypTrinkwasser.Thermotrenner:
                      var rawHatWandarmatur = TryGetPropertyValue(verbraucherComponentId, HatWandarmaturKey);
                      // A separator is only placed for a consumer with a wall fitting, and only on
                      // the cold and warm drinking-water layers; on any other layer the break falls
@@ -243,7 +243,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
                      }
                      break;
 
-                  case SpAnbindeTypTrinkwasser.Standardplan:
+                  case SpAnbindeTypTrinkwasser.Doppelwandscheibe:
                      var rawStandardAnbindeArt = TryGetPropertyValue(verbraucherComponentId, StandardAnbindeArtKey);
                      if (!string.IsNullOrEmpty(rawStandardAnbindeArt) &&
                          rawStandardAnbindeArt.Equals(WandscheibeValue, StringComparison.InvariantCultureIgnoreCase))
@@ -255,7 +255,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
                }
                break;
 
-            case GewerkId.Heizung:
+            case GewerkId.HZ:
                // Radiators with a built-in valve need no extra valve, and components that are not
                // known radiators get nothing.
                if (HasBuildInValve(verbraucherComponentId))
@@ -273,12 +273,12 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
                   var anschlussSeite = GetAnschlussSeite(verbraucherComponentId, layer);
                   if (_bauteilAnbindungsOptionen.IsVolumenstromRegulierventil)
                   {
-                     if (anschlussSeite == AnschlussSeite.Left)
+                     if (anschlussSeite == AnschlussSeite.Links)
                      {
                         return "VVTHERMOSTATVENTIL_L";
                      }
 
-                     if (anschlussSeite == AnschlussSeite.Right)
+                     if (anschlussSeite == AnschlussSeite.Rechts)
                      {
                         return "VVTHERMOSTATVENTIL_R";
                      }
@@ -288,12 +288,12 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
                      throw new NotImplementedException();
                   }
 
-                  if (anschlussSeite == AnschlussSeite.Left)
+                  if (anschlussSeite == AnschlussSeite.Links)
                   {
                      return "THERMOSTATVENTIL_L";
                   }
 
-                  if (anschlussSeite == AnschlussSeite.Right)
+                  if (anschlussSeite == AnschlussSeite.Rechts)
                   {
                      return "THERMOSTATVENTIL_R";
                   }
@@ -316,17 +316,17 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
       /// </summary>
       public string TryGetFallbackEinbauteilComponentId(string verbraucherComponentId, string layer)
       {
-         if (_gewerkId != GewerkId.TrinkWasser)
+         if (_gewerkId != GewerkId.TW)
          {
             return null;
          }
 
          switch (_bauteilAnbindungsOptionen.SelectedAnbindeTypTrinkwasser)
          {
-            case SpAnbindeTypTrinkwasser.Standardplan:
+            case SpAnbindeTypTrinkwasser.Doppelwandscheibe:
                return null;
 
-            case SpAnbindeTypTrinkwasser.Trennerplan:
+            case SpAnbindeTypTrinkwasser.Thermotrenner:
                var rawStandardAnbindeArt = TryGetPropertyValue(verbraucherComponentId, StandardAnbindeArtKey);
                if (!string.IsNullOrEmpty(rawStandardAnbindeArt) &&
                    rawStandardAnbindeArt.Equals(WandscheibeValue, StringComparison.InvariantCultureIgnoreCase))
@@ -351,10 +351,10 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
          {
             case PwLayer:
             case NpwLayer:
-               return AnschlussSeite.Right;
+               return AnschlussSeite.Rechts;
 
             case PwwLayer:
-               return AnschlussSeite.Left;
+               return AnschlussSeite.Links;
 
             case VlLayer:
             case RlLayer:
@@ -372,7 +372,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
       /// </summary>
       public double? GetOptionalAnschlussExtension(string verbraucherComponentId)
       {
-         if (_gewerkId != GewerkId.Heizung)
+         if (_gewerkId != GewerkId.HZ)
          {
             return null;
          }
@@ -403,7 +403,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
             return true;
          }
 
-         if (_gewerkId == GewerkId.Heizung)
+         if (_gewerkId == GewerkId.HZ)
          {
             if (!IsHeizfläche(componentId))
             {
@@ -479,18 +479,18 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
 
                if (connection.RelativerVerbindungsPunkt.X <= p2.X)
                {
-                  return AnschlussSeite.Left;
+                  return AnschlussSeite.Links;
                }
-               return AnschlussSeite.Right;
+               return AnschlussSeite.Rechts;
             }
 
             if (connection.RelativerVerbindungsPunkt.X < otherConnection.RelativerVerbindungsPunkt.X)
             {
-               return AnschlussSeite.Left;
+               return AnschlussSeite.Links;
             }
             if (connection.RelativerVerbindungsPunkt.X > otherConnection.RelativerVerbindungsPunkt.X)
             {
-               return AnschlussSeite.Right;
+               return AnschlussSeite.Rechts;
             }
          }
          throw new NotImplementedException();

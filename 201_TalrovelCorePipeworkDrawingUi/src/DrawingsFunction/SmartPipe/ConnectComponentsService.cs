@@ -22,6 +22,8 @@ using Talrovel.Core.SmartPipe.Services._01_SmartPipe;
 using Teigha.Geometry;
 using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.BauteilLibrary.Model;
+using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe;
 internal class ConnectComponentsService {
@@ -86,7 +88,7 @@ internal class ConnectComponentsService {
 
         var componentDataProvider = new ComponentDataProvider(ActiveGewerkId,
                                                               bauteilAnbindungsOptionen,
-                                                              _drawingType == DrawingType.Schema,
+                                                              _drawingType == DrawingType.schema,
                                                               heizflaechenEntities);
                                                               
 
@@ -131,7 +133,7 @@ internal class ConnectComponentsService {
 
     private bool ValidateEntities(IEnumerable<RohrnetzEntity> rohrnetzEntities,
                                   IEnumerable<RohrsegmentEntity> rohrsegmentEntities) {
-        if (Drawing.DrawingInfo.DrawingType != DrawingType.Schema) {
+        if (Drawing.DrawingInfo.DrawingType != DrawingType.schema) {
             return true;
         }
 
@@ -150,7 +152,7 @@ internal class ConnectComponentsService {
                                                                       (string)rohrnetzEntity.Handle) {
                                                                                                  CanDeleteDrawingObject = false
                                                                                              };
-                    MessageCollection.Add(exception, MessageLevel.Info);
+                    MessageCollection.Add(exception, MessageLevel.Information);
                     isValid = false;
                     break;
                 }
@@ -167,7 +169,7 @@ internal class ConnectComponentsService {
                                                                       (string)rohrsegmentEntity.Handle) {
                                                                                                     CanDeleteDrawingObject = false
                                                                                                 };
-                    MessageCollection.Add(exception, MessageLevel.Info);
+                    MessageCollection.Add(exception, MessageLevel.Information);
                     isValid = false;
                     break;
                 }
@@ -232,7 +234,7 @@ internal class ConnectComponentsService {
     }
 
     private Point3d PointToSmartPipe(Point3d point) {
-        if (_drawingType == DrawingType.Schema) {
+        if (_drawingType == DrawingType.schema) {
             return new Point3d(point.X, 0, point.Y);
         } else {
             return point;
@@ -242,7 +244,7 @@ internal class ConnectComponentsService {
     private Vector3d AnbindungsDirectionToSmartPipe(Matrix3d matrix) {
         var yAxis = matrix.CoordinateSystem3d.Yaxis;
 
-        if (_drawingType == DrawingType.Schema) {
+        if (_drawingType == DrawingType.schema) {
             return Vector3d.YAxis;
         } else {
             return yAxis;
@@ -250,7 +252,7 @@ internal class ConnectComponentsService {
     }
 
     private Point3d PointFromSmartPipe(Point3d point) {
-        if (_drawingType == DrawingType.Schema) {
+        if (_drawingType == DrawingType.schema) {
             return new Point3d(point.X, point.Z, 0);
         } else {
             return point;
@@ -258,7 +260,7 @@ internal class ConnectComponentsService {
     }
 
     private Matrix3d TransformationMatrixFromSmartPipe(CoordinateSystem3d cs, double scale) {
-        if (_drawingType == DrawingType.Schema) {
+        if (_drawingType == DrawingType.schema) {
             var origin = PointFromSmartPipe(cs.Origin);
 
             var scaleMatrix = Matrix3d.Scaling(scale, origin);
@@ -306,6 +308,8 @@ internal class ConnectComponentsService {
                                    PointFromSmartPipe(pipeToGenerate.EndPoint)) {
                                                                                     LayerID = pipeToGenerate.LayerId
                                                                                 };
+            // Each new line is written as a pipe segment, which AssignErdverlegt reads back.
+            new RohrsegmentEntity { Drawing = Drawing }.Save(pipe);
             Drawing.CadObjects.Add(pipe, true);
 
             AssignErdverlegt(pipe, isErdverlegt);
@@ -345,17 +349,17 @@ internal class ConnectComponentsService {
         foreach (var spMessage in messages) {
             MessageLevel level;
             switch (spMessage.MessageLevel) {
-                case SpMessageLevel.Debug:
-                    level = MessageLevel.Debug;
-                    break;
-                case SpMessageLevel.Info:
-                    level = MessageLevel.Info;
+                case SpMessageLevel.Information:
+                    level = MessageLevel.Information;
                     break;
                 case SpMessageLevel.Warning:
                     level = MessageLevel.Warning;
                     break;
                 case SpMessageLevel.Error:
                     level = MessageLevel.Error;
+                    break;
+                case SpMessageLevel.FatalError:
+                    level = MessageLevel.FatalError;
                     break;
                 default:
                     throw new NotImplementedException();
@@ -364,7 +368,7 @@ internal class ConnectComponentsService {
             var exception = new InvalidDrawingObjectException(
                                                               DitaText.Create_Deprecated(spMessage.MessageText,
                                                                               "MSG_" + MessagePostFix),
-                                                              spMessage.IdsToTag) {
+                                                              spMessage.IdsToTag?.ToArray()) {
                                                                                       CanDeleteDrawingObject = false
                                                                                   };
             MessageCollection.Add(exception, level);

@@ -5,7 +5,6 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.UserInterface;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
@@ -35,13 +34,13 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
          var options = new MagicLineViewModel(
             UserDataRepository.LoadObject<MagicLineOptions>(),
             Levels,
-            CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.Schema);
+            CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.schema);
 
          LazyOptions = options;
 
          // Only grid drawings follow level changes; in other drawing types the handler is never
          // attached.
-         if (Drawing.DrawingInfo.DrawingType == DrawingType.GridDrawing)
+         if (Drawing.DrawingInfo.DrawingType == DrawingType.plan)
          {
             options.PropertyChanged += MagicLineViewModel_PropertyChanged;
          }

@@ -6,7 +6,6 @@ using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Services;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
 {
@@ -62,7 +61,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe
         {
             // The options come from the derived class on every call, so they may differ between
             // calls.
-            return _connectComponentsService.VerbindeBauteile(BauteilAnbindungsOptionen, rohrnetzEntities, rohrsegmentEntities, matchingLineSearchRadius, entferneLeitungVorErsterFase);
+            return _connectComponentsService.VerbindeBauteile(BauteilAnbindungsOptionen, rohrnetzEntities, rohrsegmentEntities, matchingLineSearchRadius, false, entferneLeitungVorErsterFase);
         }
     }
 }

@@ -69,11 +69,11 @@ public class SmartPipeFunction : SmartPipeBaseFunction
     {
         var smartPipeOptions = UserDataRepository.LoadObject<SmartPipeOptions>();
         _bauteilAnbindungsOptionen = smartPipeOptions.AnbindungsOptionen;
-        var viewModel = new SmartPipeViewModel(smartPipeOptions, Levels, CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.SchematicDrawing);
+        var viewModel = new SmartPipeViewModel(smartPipeOptions, Levels, CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.schema);
         LazyOptions = viewModel;
         // Level changes only affect heights in geometric drawings; schematic drawings always use
         // height 0.
-        if (Drawing.DrawingInfo.DrawingType == DrawingType.GeometricDrawing)
+        if (Drawing.DrawingInfo.DrawingType == DrawingType.plan)
         {
             viewModel.PropertyChanged += SmartPipeViewModel_PropertyChanged;
         }
@@ -89,7 +89,7 @@ public class SmartPipeFunction : SmartPipeBaseFunction
 
     private void SetHöhenlageInMeterFromOptions()
     {
-        if (Drawing.DrawingInfo.DrawingType == DrawingType.SchematicDrawing)
+        if (Drawing.DrawingInfo.DrawingType == DrawingType.schema)
         {
             _curHöhenlageInMeter = 0;
             return;
@@ -152,11 +152,13 @@ public class SmartPipeFunction : SmartPipeBaseFunction
                 }
 
                 userDrawnLine.LayerID = ActivePipeLayer;
+                // Written as a pipe segment, which the connection below looks up by its handle.
+                new RohrsegmentEntity { Drawing = Drawing }.Save(userDrawnLine);
                 Drawing.CadObjects.Add(userDrawnLine, false);
                 CadEditor.Redraw();
 
                 // In chamfer-only mode wastewater lines are never connected to components.
-                if (ActiveGewerkId == GewerkId.Abwasser && SmartPipeOptions.AnbindungsOptionen.SelectedAnbindeTypAbwasser == SpAnbindeTypAbwasser.OnlyFasen)
+                if (ActiveGewerkId == GewerkId.AW && SmartPipeOptions.AnbindungsOptionen.SelectedAnbindeTypAbwasser == SpAnbindeTypAbwasser.KeineAnbindung)
                 {
                     _lastMatchingCadLine = userDrawnLine;
                     transaction.CommitTransaction();
@@ -219,7 +221,7 @@ public class SmartPipeFunction : SmartPipeBaseFunction
         {
             return false;
         }
-        return logicalLayer.IsChamferable;
+        return logicalLayer.FaseLength > 0;
     }
 
     /// <summary>
@@ -230,7 +232,7 @@ public class SmartPipeFunction : SmartPipeBaseFunction
     /// </summary>
     protected CadLine TryFasen(ref CadLine prevCadLine, ref CadLine activeCadLine)
     {
-        if (ActiveGewerkId != GewerkId.Abwasser
+        if (ActiveGewerkId != GewerkId.AW
             || prevCadLine == null)
         {
             return null;

@@ -24,6 +24,7 @@ namespace Talrovel.Core.Calculation.Contracts
         bool IsManufacturerSelected { get; }
         bool IsProjectDataAvailable { get; }
         IEnumerable<IPlane> Planes { get; set; }
+        Talrovel.ProjectDataStore.IProjectDataStore ProjectDataStore { get; }
         IUiSettings UiSettings { get; }
 
         bool EditApplicationData();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
-using Talrovel.Common.Persistence.Implementation;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.ViewManagement;
 using Talrovel.Core.Beschriftung.Panel.Configuration;
@@ -21,10 +20,8 @@ using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.Pipework.Drawing.Ui;
 using Talrovel.Core.Rbz.Configuration.Services;
-using Talrovel.Core.Simulation.Contracts.Persistence;
 using Talrovel.Labeling.Data.Persistence;
 using Talrovel.Messages.Contracts;
-using Talrovel.Studio.CadApi.PelneFen;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.Dpni.DrawingFunctions;
 using Talrovel.Studio.Dpni.Extensions;
@@ -191,7 +188,7 @@ namespace Talrovel.Studio.Dpni.Contexts
 
                         // An empty selection initialises the trade's selection state on its first
                         // activation.
-                        _selectedTrade.DpniUi.Selection.SelectComponents(new string[0]);
+                        _selectedTrade.DpniUi.Selection.SelectComponents(new string[0], DpniSelectionMode.Component, false);
                     }
                 }
 
@@ -213,8 +210,8 @@ namespace Talrovel.Studio.Dpni.Contexts
             get
             {
                 var pt = PerspectiveController.TryGetActiveDpniPerspectiveType();
-                // Flow paths are selectable only in the Communication and PipeData perspectives.
-                return pt == PerspectiveType.Communication || pt == PerspectiveType.PipeData;
+                // Flow paths are selectable only in the Calculate and Simulate perspectives.
+                return pt == PerspectiveType.Calculate || pt == PerspectiveType.Simulate;
             }
         }
 
@@ -234,12 +231,12 @@ namespace Talrovel.Studio.Dpni.Contexts
         public void HighlightComponents(IReadOnlyDictionary<String, HighlightType>? highlightedComponents)
         {
             var pt = PerspectiveController.TryGetActiveDpniPerspectiveType();
-            // With no active perspective, highlighting is left unchanged. In the None perspective
+            // With no active perspective, highlighting is left unchanged. In the Draw perspective
             // it is cleared.
             if (pt == null)
                 return;
 
-            if (pt == PerspectiveType.None)
+            if (pt == PerspectiveType.Draw)
                 AccentuationController.HighlightComponents(null);
             else
                 AccentuationController.HighlightComponents(highlightedComponents);
@@ -274,12 +271,12 @@ namespace Talrovel.Studio.Dpni.Contexts
             if (args.NewPerspektive is IDpniPerspective dpniPerspective)
             {
                 _perspectiveActivator?.Invoke(dpniPerspective.PerspectiveType);
-                // The first flag is true except in None and ObjectBrowser. The second is true only
-                // in None, Position and ObjectBrowser.
-                _activeViewReadOnlyAndCommandLineVisibilitySetter(dpniPerspective.PerspectiveType != PerspectiveType.None && dpniPerspective.PerspectiveType != PerspectiveType.ObjectBrowser,
-                                                                  dpniPerspective.PerspectiveType == PerspectiveType.None ||
-                                                                  dpniPerspective.PerspectiveType == PerspectiveType.Position ||
-                                                                  dpniPerspective.PerspectiveType == PerspectiveType.ObjectBrowser);
+                // The first flag is true except in Draw and Label. The second is true only
+                // in Draw, Edit and Label.
+                _activeViewReadOnlyAndCommandLineVisibilitySetter(dpniPerspective.PerspectiveType != PerspectiveType.Draw && dpniPerspective.PerspectiveType != PerspectiveType.Label,
+                                                                  dpniPerspective.PerspectiveType == PerspectiveType.Draw ||
+                                                                  dpniPerspective.PerspectiveType == PerspectiveType.Edit ||
+                                                                  dpniPerspective.PerspectiveType == PerspectiveType.Label);
 
 
                 // This reads the controller rather than the event args, so the stored value is the
@@ -327,34 +324,34 @@ namespace Talrovel.Studio.Dpni.Contexts
                 {
                     var selection = SelectedTrade?.DpniUi.GetSelectionObject(pt.Value);
 
-                    // Communication handles a single component, so only the first handle of a
+                    // Calculate handles a single component, so only the first handle of a
                     // multiple selection is kept.
-                    if (pt == PerspectiveType.Communication
+                    if (pt == PerspectiveType.Calculate
                         && sh.Length > 1)
                         sh = new[] { sh.First() };
 
-                    // For example, Position gives PipeDataSelection, Communication or PipeData
-                    // gives CustomPipeworkSelection, and any other perspective gives None.
-                    var mode = pt == PerspectiveType.Position
-                                       ? DpniSelectionMode.PipeDataSelection
+                    // For example, Edit gives Section, Calculate or Simulate
+                    // gives Flowpath, and any other perspective gives Component.
+                    var mode = pt == PerspectiveType.Edit
+                                       ? DpniSelectionMode.Section
                                        : CanSelectFließwege
-                                           ? DpniSelectionMode.CustomPipeworkSelection
-                                           : DpniSelectionMode.None;
+                                           ? DpniSelectionMode.Flowpath
+                                           : DpniSelectionMode.Component;
 
-                    selection?.SelectComponents(sh, mode);
+                    selection?.SelectComponents(sh, mode, false);
                 }
 
                 CadSelectionChanged?.Invoke(this, sh);
 
                 if (SelectedTrade != null && pt != null)
                 {
-                    if (pt != PerspectiveType.None &&pt!= PerspectiveType.ObjectBrowser)
+                    if (pt != PerspectiveType.Draw &&pt!= PerspectiveType.Label)
                     {
-                        // In Position, the CAD selection is kept while PICKADD is on or Shift is
-                        // held, so the picks accumulate. In other perspectives except None and
-                        // ObjectBrowser it is always cleared after being passed to the trade.
-                        if (pt != PerspectiveType.Position ||
-                            (!LorviRenContext.Instance.ViewModel.PICKADD && Keyboard.Modifiers != ModifierKeys.Shift))
+                        // In Edit, the CAD selection is kept while PICKADD is on or Shift is
+                        // held, so the picks accumulate. In other perspectives except Draw and
+                        // Label it is always cleared after being passed to the trade.
+                        if (pt != PerspectiveType.Edit ||
+                            (!CadDocument.Properties.PickAdd && Keyboard.Modifiers != ModifierKeys.Shift))
                         {
                             ((IExtendedCadEditor)CadDocument).ClearSelectedHandles();
                         }
@@ -398,7 +395,7 @@ namespace Talrovel.Studio.Dpni.Contexts
         {
             var calculation = (DpniCalculationBase)s;
             // Strang symbols are placed only on the transition into Calculated from a lower state,
-            // not on a repeated Calculated notification. Pipe diameter symbols are placed only
+            // not on a repeated Calculated notification; pipe diameter symbols on a repeated one, only
             // when enabled through ActivateGrundrissPipeDiameterSymbole.
             if (e.NewState == ProjectState.Calculated && e.OldState < ProjectState.Calculated)
             {
@@ -406,7 +403,7 @@ namespace Talrovel.Studio.Dpni.Contexts
                                                         calculation.TeilstreckenModell?.AlleTeilstrecken ?? Array.Empty<Core.Hydraulic.Teilstrecken.Teilstrecke>(),
                                                         calculation.DpniProgressIndicator);
             }
-            else if (e.NewState == ProjectState.Dimensioned && _supportGrundrissPipeDiameterSymbole)
+            else if (e.NewState == ProjectState.Calculated && _supportGrundrissPipeDiameterSymbole)
             {
                 _pipeDiameterSymbolArrangementService.InsertPipeDiameterSymbols(dpniTradeItem.Trade.Trade2GewerkId(),
                                                                                 calculation.AuslegungsErgebnis?.AlleTeilstrecken ?? Array.Empty<Core.Hydraulic.Teilstrecken.Teilstrecke>());
@@ -417,7 +414,7 @@ namespace Talrovel.Studio.Dpni.Contexts
             if (e.NewState >= e.OldState)
             {
                 var allErrors =
-                        calculation.Messages.Any(m => m.Level >= Message.MessageLevel.Error);
+                        calculation.Messages.Any(m => m.Level >= MessageLevel.Error);
                 if (allErrors) ToolViewManager?.ShowControl(DpniBaseControls.MessageView);
             }
         }
@@ -449,7 +446,7 @@ namespace Talrovel.Studio.Dpni.Contexts
 
             foreach (var item in LabelingFunctions)
             {
-                var s = settings.GetSetting(item.Key);
+                var s = settings.GetSetting((LabelingTradeId)item.Key);
                 item.Value.HydraulicLabelingParams.NurDimensionsSprünge = s.HydraulicLabelingParams.NurDimensionsSprünge;
                 item.Value.HydraulicLabelingParams.NurUngünstigsterFließweg = s.HydraulicLabelingParams.NurUngünstigsterFließweg;
                 // Templates are matched by display name; if none matches, SelectedTemplate becomes
@@ -486,7 +483,7 @@ namespace Talrovel.Studio.Dpni.Contexts
 
             var settings = new LabellingSettings();
             foreach (var item in LabelingFunctions)
-                settings.AddSetting(item.Key,
+                settings.AddSetting((LabelingTradeId)item.Key,
                                     new LabelingSettingItem()
                                     {
                                         HydraulicLabelingParams = item.Value.HydraulicLabelingParams,

@@ -35,9 +35,9 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
         {
             // Arguments are passed unparsed. The commands below read from index 1 onward and leave
             // args[0] unused.
-            ReturnValue = _action(_documentContext.DrawingFunctions.DrawingFunctions, base.CommandArgs);
-            // Any result other than Succeed is reported as no input obtained.
-            return ReturnValue == DrawingFunctionReturnValue.Succeed;
+            ReturnValue = _action(((StudioDrawingFunctions)_documentContext.DrawingFunctions).DrawingFunctions, base.CommandArgs);
+            // Any result other than Success is reported as no input obtained.
+            return ReturnValue == DrawingFunctionReturnValue.Success;
         }
 
         /// <summary>
@@ -151,6 +151,6 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
     public class CleanRoomsCommand : DrawingFunctionCommand
     {
         public CleanRoomsCommand(DocumentContext context) : base(context, 
-            (df,args) => df.CleanRooms()) {}
+            (df,args) => df.CleanRooms(null)) {}
     }
 }

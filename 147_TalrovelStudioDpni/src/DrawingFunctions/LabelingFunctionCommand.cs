@@ -35,7 +35,7 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
             // The lookup by SelectedGewerk happens on every call, so a trade switch takes effect
             // on the next command.
             ReturnValue = _action(_documentContext.LabelingFunctions[_documentContext.SelectedGewerk], base.CommandArgs);
-            return ReturnValue == DrawingFunctionReturnValue.Succeed;
+            return ReturnValue == DrawingFunctionReturnValue.Success;
         }
     }
 }

@@ -424,7 +424,7 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
         private DrawingFunctionReturnValue ExecuteDrawingFunctionCommand<T>(params string[] cmdArgs) where T : DrawingFunctionCommand
         {
             // Any exception from resolving or running the command is swallowed and reported as
-            // Unexpected, so callers never see an exception from here and lose its details.
+            // Error, so callers never see an exception from here and lose its details.
             try
             {
                 T cmd = _commandInterpreter.ResolveCommand<T>(cmdArgs);
@@ -433,7 +433,7 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
             }
             catch
             {
-                return DrawingFunctionReturnValue.Unexpected;
+                return DrawingFunctionReturnValue.Error;
             }
 
         }

@@ -37,17 +37,17 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
 
             // Materialised before erasing so the enumeration is not affected by the changes to the
             // drawing.
-            var strangSymbole = entityRepository.GetEntities<StrangSymbolEntity>(layers: pipeLayerIDs).ToArray();
+            var strangSymbole = entityRepository.GetEntities<StrangSymbolEntity>(searchedLayers: pipeLayerIDs).ToArray();
 
-            PipeDiameterEntity[] strangsymboleDurchmesser = entityRepository.GetEntities<PipeDiameterEntity>(layers: pipeLayerIDs).ToArray();
+            PipeDiameterEntity[] strangsymboleDurchmesser = entityRepository.GetEntities<PipeDiameterEntity>(searchedLayers: pipeLayerIDs).ToArray();
             foreach (PipeDiameterEntity strangSymbolDurchmesser in strangsymboleDurchmesser)
             {
                 strangSymbolDurchmesser.Erase();
             }
 
-            // Erasing happens before this check, so the KeineDarstellung setting clears all
+            // Erasing happens before this check, so the Ohne setting clears all
             // existing diameter symbols.
-            if (darstellungStrangSymbol == DarstellungStrangSymbol.KeineDarstellung)
+            if (darstellungStrangSymbol == DarstellungStrangSymbol.Ohne)
             {
                 return;
             }

@@ -1,4 +1,4 @@
-using Talrovel.Common;
+using Talrovel.Api.Upw.Ui.CadView;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using System;
 using System.Windows.Media;
@@ -13,6 +13,13 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Services
     /// </remarks>
     public static class MediumColorService
     {
+        private static Brush ToBrush(Color color)
+        {
+            var brush = new SolidColorBrush(color);
+            brush.Freeze();
+            return brush;
+        }
+
         /// <summary>
         /// Ermittelt die Hintergrundfarbe, mit der ein Medium der Gewerk-Gruppe Trinkwasser im Hydraulikmodell eingefaerbt werden soll.
         /// </summary>
@@ -26,19 +33,17 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Services
             switch (medium)
             {
                 case Medium.Kaltwasser:
-                    return SelectionColors.KaltwasserBrush;
+                    return ToBrush(SelectionColors.KaltwasserColor);
                 case Medium.Warmwasser:
-                    return SelectionColors.WarmwasserBrush;
-                case Medium.Zirkulation_PWH_Pumpe:
-                    return SelectionColors.ZirkulationPwhBrush;
-                case Medium.Zirkulation_PWC_Pumpe:
-                    return SelectionColors.ZirkulationPwcBrush;
-                case Medium.Spülwasser:
-                    return SelectionColors.SpülBrush;
+                    return ToBrush(SelectionColors.WarmwasserColor);
+                case Medium.PWH_C:
+                    return ToBrush(SelectionColors.ZirkulationPwhColor);
+                case Medium.KaltwasserZirkulation:
+                    return ToBrush(SelectionColors.ZirkulationPwcColor);
+                case Medium.Spüllauf:
+                    return ToBrush(SelectionColors.SpülColor);
                 case Medium.NPW:
-                    return SelectionColors.NpwBrush;
-                case Medium.HydrPWC:
-                    return SelectionColors.HydrBrush;
+                    return ToBrush(SelectionColors.NpwColor);
             }
             // Throwing rather than returning a default brush makes a new Medium value fail loudly
             // until a case is added here.
@@ -58,27 +63,23 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Services
             switch (medium)
             {
                 case Medium.Schmutzwasser:
-                    return SelectionColors.SchmutzwasserBrush;
+                    return ToBrush(SelectionColors.SchmutzWasserColor);
                 case Medium.Regenwasser:
-                    return SelectionColors.RegenwasserBrush;
-                case Medium.RegenwasserDruckentwässerung:
-                    return SelectionColors.RegenwasserDruckentwässerungsBrush;
+                    return ToBrush(SelectionColors.RegenwasserColor);
+                case Medium.DruckentwässerungAbwasser:
+                    return ToBrush(SelectionColors.RegenwasserDruckentwässerungsColor);
                 case Medium.Mischwasser:
-                    return SelectionColors.MischwasserBrush;
-                // FettVacuum and Vacuum have separate brushes; a new vacuum variant needs its own
+                    return ToBrush(SelectionColors.MischwasserColor);
+                // Fett and Vakuum have separate brushes; a new vacuum variant needs its own
                 // case, or it throws.
-                case Medium.FettVacuum:
-                    return SelectionColors.FettLeitungsBrush;
-                case Medium.Vacuum:
-                    return SelectionColors.VacuumBrush;
-                // Emergency drainage is split into gravity and pressure variants, each with its
-                // own brush, mirroring the Regenwasser pair above.
-                case Medium.Schmutzwasser_Notentwässerung:
-                    return SelectionColors.NotEntleerungsBrush;
-                case Medium.Schmutzwasser_Notentwässerung_Druckentwässerung:
-                    return SelectionColors.NotEntleerungsDruckentwässerungsBrush;
-                case Medium.Entlüftung:
-                    return SelectionColors.LüftungsBrush;
+                case Medium.Fett:
+                    return ToBrush(SelectionColors.FettLeitungsColor);
+                case Medium.Vakuum:
+                    return ToBrush(SelectionColors.VakuumColor);
+                case Medium.NotEntwässerung:
+                    return ToBrush(SelectionColors.NotEntleerungsColor);
+                case Medium.Luft:
+                    return ToBrush(SelectionColors.LüftungsColor);
             }
             // The message carries the method name and the medium value, so the log shows which
             // group method was called with which unmapped medium.
@@ -94,21 +95,21 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Services
         /// <exception cref="InvalidOperationException">falls das uebergebene Medium der Gewerk-Gruppe Heizung nicht unterstuetzt wird</exception>
         public static Brush GetBrushOfHeizungsMedium(Medium medium)
         {
-            // Besides heating flow and return, the cooling media Kühlung_Vorlauf and
-            // Kühlung_Rücklauf are coloured here too, so cooling pipes must be routed to this
+            // Besides heating flow and return, the cooling media KaltwasserVorlauf and
+            // KaltwasserRücklauf are coloured here too, so cooling pipes must be routed to this
             // method.
             switch (medium)
             {
-                case Medium.Vorlauf_HZG:
-                    return SelectionColors.HeizungsVorlaufBrush;
-                case Medium.Rücklauf_HZG:
-                    return SelectionColors.HeizungsRücklaufBrush;
-                case Medium.HZG_1_rohrig_Zweigleitung:
-                    return SelectionColors.EinrohrHeizungsBrush;
-                case Medium.Kühlung_Vorlauf:
-                    return SelectionColors.KälteVorlaufBrush;
-                case Medium.Kühlung_Rücklauf:
-                    return SelectionColors.KälteRücklaufBrush;
+                case Medium.HeizwasserVorlauf:
+                    return ToBrush(SelectionColors.HeizungsVorlaufColor);
+                case Medium.HeizwasserRücklauf:
+                    return ToBrush(SelectionColors.HeizungsRücklaufColor);
+                case Medium.EinrohrLeitung:
+                    return ToBrush(SelectionColors.EinrohrHeizungsColor);
+                case Medium.KaltwasserVorlauf:
+                    return ToBrush(SelectionColors.KälteVorlaufColor);
+                case Medium.KaltwasserRücklauf:
+                    return ToBrush(SelectionColors.KälteRücklaufColor);
             }
 
             // Any medium not listed above, including values from other groups, ends here.

@@ -48,6 +48,8 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
 
         public RegenwasserOptionenEditorPanelViewModel RegenwasserOptionenEditorPanelViewModel { get; private set; }
 
+        public DruckentwässerungOptionenPanelViewModel DruckentwässerungOptionenPanelViewModel { get; private set; }
+
         public void CreateViewModels(AbwasserOptionenViewModel optionen,
             IProductData productData,
             IMaterialRepository materialRepository,
@@ -85,6 +87,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
                 optionen.Abflussbeiwerte,
                 new DialogViewer<AbflussbeiwertEditorViewModel, AbflussbeiwertEditorDialog>(() => new AbflussbeiwertEditorDialog(), () => null),
                 regenspendenPositionsInfoGetter, getAlleBauteile);
+            DruckentwässerungOptionenPanelViewModel = new DruckentwässerungOptionenPanelViewModel(optionen, DefaultOptionen, optionsChangedHandler);
         }
 
         /// <summary>

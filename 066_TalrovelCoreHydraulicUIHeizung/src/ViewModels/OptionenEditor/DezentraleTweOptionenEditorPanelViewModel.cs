@@ -73,9 +73,9 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
         public override void ResetModel(bool resetToCodeDefaults)
         {
             base.ResetModel(resetToCodeDefaults);
-            // The base reset runs first, then the selection is forced to the VDI 4708 rule,
+            // The base reset runs first, then the selection is forced to the DIN 4708 rule,
             // whatever the model held before.
-            SelectedGleichzeitigkeit = GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.VDI_4708.ToString());
+            SelectedGleichzeitigkeit = GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.Din4708.ToString());
         }
 
         public override void LoadModel()

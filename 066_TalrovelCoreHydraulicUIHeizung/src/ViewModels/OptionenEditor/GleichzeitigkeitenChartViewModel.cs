@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Media;
+using Talrovel.Common;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Common.Utilities;
@@ -62,24 +63,24 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
       Kennlinien = new ObservableCollection<Kennlinie>();
       Kennlinien.Add(new Kennlinie()
       {
-        WertePaare =BerechneKennlinie(GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.FernbusschalteruhrSperrzeit.ToString())),
+        WertePaare =BerechneKennlinie(GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.Vdi2072.ToString())),
         Color = new SolidColorBrush(Colors.DarkOrange),
-        Id = StandardGleichzeitigkeiten.FernbusschalteruhrSperrzeit.ToString(),
-        DisplayName = StandardGleichzeitigkeiten.FernbusschalteruhrSperrzeit.GetDescription()
+        Id = StandardGleichzeitigkeiten.Vdi2072.ToString(),
+        DisplayName = StandardGleichzeitigkeiten.Vdi2072.GetDescription()
       });
       Kennlinien.Add(new Kennlinie()
       {
-        WertePaare = BerechneKennlinie(GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.HydraulischeSchaltungWwSperrzeit.ToString())),
+        WertePaare = BerechneKennlinie(GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.TuDresden.ToString())),
         Color = new SolidColorBrush(Colors.ForestGreen),
-        Id = StandardGleichzeitigkeiten.HydraulischeSchaltungWwSperrzeit.ToString(),
-        DisplayName = StandardGleichzeitigkeiten.HydraulischeSchaltungWwSperrzeit.GetDescription()
+        Id = StandardGleichzeitigkeiten.TuDresden.ToString(),
+        DisplayName = StandardGleichzeitigkeiten.TuDresden.GetDescription()
       });
       Kennlinien.Add(new Kennlinie()
       {
-        WertePaare = BerechneKennlinie(GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.Meßwert.ToString())),
+        WertePaare = BerechneKennlinie(GleichzeitigkeitsBerechnungsRegelnRepository.GetGleichzeitigkeitsBerechnungsRegel(StandardGleichzeitigkeiten.Din4708.ToString())),
         Color = new SolidColorBrush(Colors.CornflowerBlue),
-        Id = StandardGleichzeitigkeiten.Meßwert.ToString(),
-        DisplayName = StandardGleichzeitigkeiten.Meßwert.GetDescription()
+        Id = StandardGleichzeitigkeiten.Din4708.ToString(),
+        DisplayName = StandardGleichzeitigkeiten.Din4708.GetDescription()
       });
     }
 

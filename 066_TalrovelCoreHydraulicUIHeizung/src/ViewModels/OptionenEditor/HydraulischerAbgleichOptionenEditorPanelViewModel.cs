@@ -345,7 +345,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
       }
       // The dialog defaults to Yes. Answering No leaves the list empty and reports the change as
       // not confirmed.
-      var dialogResult = new MessageBox().Show(string.Format(Resources.HydraulischerAbgleichOptEditorPanelVM_RegeldifferenzGeändertWarning, RegelDifferenz), Resources.HydraulischerAbgleichOptEditorPanelVM_Warnung, TalrovelMessageBoxButton.YesNo, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.Yes);
+      var dialogResult = new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox().Show(string.Format(Resources.HydraulischerAbgleichOptEditorPanelVM_RegeldifferenzGeändertWarning, RegelDifferenz), Resources.HydraulischerAbgleichOptEditorPanelVM_Warnung, TalrovelMessageBoxButton.YesNo, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.Yes);
       var vorzustellendeBauteileIds = new List<string>();
       if (dialogResult == TalrovelMessageBoxResult.Yes)
       {

@@ -67,8 +67,8 @@ public class DruckentwässerungOptionenPanelViewModel : AbwasserOptionenPanelVie
     {
         // The child view models take this panel as parent and read TeilstreckenOptionenViewModel
         // through it, so they only show data after LoadModel sets it.
-        RwppViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Rwpp, this);
-        NeppViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.Nepp, this);
+        RwppViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.DruckentwässerungAbwasser, this);
+        NeppViewModel = new AbwasserTeilstreckeOptionenPerMediumEinstellungsViewModel(Medium.DruckentwässerungMischwasser, this);
 
         _gMaxDruckÜberschreitungGlobalizer = new DruckverlustHPaGlobalizer(() => Model.MaxDruckÜberschreitung, (d) => SetMaxDruckÜberschreitung(d));
 

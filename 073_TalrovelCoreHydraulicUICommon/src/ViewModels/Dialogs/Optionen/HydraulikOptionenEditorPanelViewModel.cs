@@ -91,8 +91,13 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
 
         public virtual void SaveModel()
         {
-            SaveModelBack(ServiceRuleRepository.LoadObject<TModel>());
+            SaveModelBack(GetModel());
         }
+
+        /// <summary>
+        /// The stored options object, not the edited copy.
+        /// </summary>
+        protected TModel GetModel() => ServiceRuleRepository.LoadObject<TModel>();
 
         /// <summary>
         /// Writes the edited copy into the stored object.

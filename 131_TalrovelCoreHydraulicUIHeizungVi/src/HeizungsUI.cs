@@ -49,6 +49,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.Views
             });
 
             KennlinienFactoryFactory.Register(TryCreateFactory);
+            KennlinienParameterFactoryFactory.Register(d => d is HeizungsKennlinienDependencies h ? new HeizungsKennlinienParameterFactory(h) : null);
 
             TemplateSelector.MapTypeToControlUsingSelector<FließwegDatenBlattTemplateSelector, HeizungsFließwegDatenBlattControl>(typeof(HydraulischerKreisViewModel));
             TemplateSelector.MapTypeToControlUsingSelector<FließwegDatenBlattTemplateSelector, EndständigerHeizungsFließwegDatenBlattControl>(typeof(EndständigerHeizungsFließwegViewModel));

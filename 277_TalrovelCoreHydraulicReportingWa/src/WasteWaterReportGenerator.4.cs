@@ -90,8 +90,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
             return indexInstallationMedien >= 0 ? indexInstallationMedien + 1 : Int32.MaxValue;
         }
         private Table GetHebeanlageTable() {
-            // the pump curve waits for 224's KennlinienBitmapFactory (left out there); the calls stand commented:
-            // var kennlinienDependencies = new AbwasserKennlinienDependencies(_materialRepository);
+            var kennlinienDependencies = new AbwasserKennlinienDependencies(_materialRepository, (_materialRepository as Talrovel.Core.Material.Implementation.MaterialRepository)?.ManufacturerRepository);
             var records = new List<Record>();
 
             var abwasserHebeAnlagen = _abwasserAuslegungsErgebnis.GetAbwasserHebeAnlagenErgebnisse(_materialRepository).ToArray();
@@ -118,7 +117,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                 // Create record
                 records.Add(
                     new Record(new[] { abwasserVerbaucherTable, druckLeitungsArmaturenTable },
-                        new Field("Kennlinie", typeof(Bitmap), null), // new LazyHebeAnlageKennlinieImage(abwasserHebeAnlage.HebeAnlage, this, kennlinienDependencies)
+                        new Field("Kennlinie", typeof(Bitmap), new LazyHebeAnlageKennlinieImage(abwasserHebeAnlage.HebeAnlage, this, kennlinienDependencies)),
                         new Field("SummeAnschlussWerte", typeof(Volumenstrom), abwasserHebeAnlage.SummeAnschlussWerte),
                         new Field("WurzelSummeAnschlussWerte", typeof(double), abwasserHebeAnlage.WurzelAusSummeAnschlusswerte),
                         new Field("AbflussKennzahl", typeof(double), abwasserHebeAnlage.AbflussKennzahl),

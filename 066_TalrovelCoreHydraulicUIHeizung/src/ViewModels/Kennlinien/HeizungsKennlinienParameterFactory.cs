@@ -1,41 +1,31 @@
 using System;
 using System.Collections.Generic;
-using Talrovel.Common.BauteilTypes;
-using Talrovel.Common.Domain;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Masterdaten;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien;
 using Talrovel.Core.Hydraulic.UI.Heizung.Extensions;
-using Talrovel.Core.Hydraulic.UI.Heizung.Views;
 using Talrovel.Core.Material.Extensions;
 using Talrovel.Core.Produktdaten.Ui;
 using Talrovel.Material.CharacteristicCurves;
 using Talrovel.Material.CharacteristicCurves.Factories;
 using Talrovel.Material.CharacteristicCurves.Model;
+using Talrovel.Material.CharacteristicCurves.Model.CurveTypes;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Hydraulics;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
-using Talrovel.Core.Masterdaten;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.Articles.Contract;
-using Talrovel.Material.CharacteristicCurves.ProductSeries.Core.Armatures;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
-using Talrovel.Material.ProductSeries.Heizung.Model;
 using Talrovel.Core.Hydraulic.Bauteile;
-using Talrovel.Core.Hydraulic.Contract.Linienbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Verteiler;
 using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Contracts;
-using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dimensionierung;
 using Talrovel.Core.Produktdaten.Services;
 using Talrovel.Core.Hydraulic.Heizung.Optionen;
 using Talrovel.Core.Hydraulic.Model.Extensions;
-using Talrovel.Material.ProductSeries.Core.Articles;
-using Talrovel.Material.ProductSeries.Heizung.Articles;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
 {
@@ -120,9 +110,9 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                 }
 
                 curveParameters.Add(
-                    new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Volumenstromregler, (Enum) curveTypeRegelventil,
+                    new CurveParameters(produkt, EinstellbaresVentilCurveType.VolumeFlowCurve, (Enum) curveTypeRegelventil,
                         GetLowFlowRate(betriebsFall), null, autoOperatingPoint, operatingPoint, null, null,
-                        null, null, null, null, kvWertsoll: sollKvWert));
+                        null, null, null, null, kvSoll: sollKvWert));
             }
             else if (hauptBauteil is StatischesThermostatventil thermostatventil)
             {
@@ -170,7 +160,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                     sollKvWert = sollKvWert.Value;
                 }
                 curveParameters.Add(
-                    new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Kv, curveTypeRegelventil,
+                    new CurveParameters(produkt, EinstellbaresVentilCurveType.DruckverlustCurve, curveTypeRegelventil,
                         GetLowFlowRate(betriebsFall), null, autoOperatingPoint, operatingPoint, null,
                         null, Druck.Zero, null, null, null, null));
 
@@ -179,10 +169,10 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                 if (!forReport)
 
                     curveParameters.Add(
-                        new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Regeldifferenz,
+                        new CurveParameters(produkt, EinstellbaresVentilCurveType.KvWertCurve,
                             curveTypeRegelventil, GetLowFlowRate(betriebsFall),
                             null, autoOperatingPoint, operatingPoint, null, null, Druck.Zero, null,
-                            null, null, null, kvWertsoll: sollKvWert, autoritätsBand: autoritätsBand));
+                            null, null, null, kvSoll: sollKvWert, autoritätsBand: autoritätsBand));
             }
             else if (hauptBauteil is DifferenzdruckRegler differenzdruckRegler)
             {
@@ -196,7 +186,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                 curveParameters.Add(
                     new CurveParameters(produkt, null, null, true,
                         null, null, operatingPoint, null, null,
-                        Druck.Zero, null, null, null, null, kvWertsoll: sollKvWert));
+                        Druck.Zero, null, null, null, null, kvSoll: sollKvWert));
             }
             else if (hauptBauteil is StatischesHeizungsRegulierVentil statischesHeizungsRegulierVentil)
             {
@@ -213,16 +203,16 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                 sollKvWert = statischesHeizungsRegulierVentil.KvSollWert;
 
                 curveParameters.Add(
-                    new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Kv, null,
+                    new CurveParameters(produkt, EinstellbaresVentilCurveType.DruckverlustCurve, null,
                         GetLowFlowRate(betriebsFall), null, autoOperatingPoint, operatingPoint, null, null,
                         Druck.Zero, null, null, null, null));
 
                 if (!forReport)
                     curveParameters.Add(
-                        new CurveParameters(produkt, CurveTypes.EinstellbaresVentilCurveType.Regeldifferenz, null,
+                        new CurveParameters(produkt, EinstellbaresVentilCurveType.KvWertCurve, null,
                             GetLowFlowRate(betriebsFall),
                             null, autoOperatingPoint, operatingPoint, null, null, Druck.Zero, null,
-                            null, null, null, kvWertsoll: sollKvWert));
+                            null, null, null, kvSoll: sollKvWert));
             }
             else if (hauptBauteil is EinrohrVentil einrohrVentil)
             {
@@ -240,14 +230,14 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
                     : new BetriebsPunkt(massenstrom.Value,
                         einrohrSpezialventilProvider.BerechneDruckverlust(massenstrom.Value));
 
-                // The single-pipe chart shows velocity only, capped by the maximum flow velocity
+                // The single-pipe chart is capped by the maximum flow velocity
                 // set for the single-pipe network section; sollKvWert is always null on this path.
                 curveParameters.Add(
                     new CurveParameters(einrohrSpezialventilProvider,
                         null, null, GetLowFlowRate(betriebsFall),
                         null, autoOperatingPoint, null, null,
-                        null, Druck.Zero, null, null, null, null, kvWertsoll: sollKvWert,
-                        geschwindigkeitOnly: true, velocity: _heizungsDimensionierungsOptionenViewModelFunc.Invoke()
+                        null, Druck.Zero, null, null, null, null, kvSoll: sollKvWert,
+                        maximaleStrömungsGeschwindigkeit: _heizungsDimensionierungsOptionenViewModelFunc.Invoke()
                             .GetNetzabschnittOptionen(HeizungsNetzabschnitt.Einrohr).MaxFließgeschwindigkeit));
             }
             else

@@ -22,6 +22,13 @@ namespace Talrovel.Common.WPF.Dialogs
       _viewModelFactory = viewModelFactory;
     }
 
+    /// <summary>
+    /// For callers that always hand the view model in through ShowDialog(TViewModel).
+    /// </summary>
+    public DialogViewer(Func<TView> viewFactory) : this(viewFactory, null)
+    {
+    }
+
     public TViewModel ViewModel { get; private set; }
 
     public bool ShowDialog() => ShowDialog(_viewModelFactory());

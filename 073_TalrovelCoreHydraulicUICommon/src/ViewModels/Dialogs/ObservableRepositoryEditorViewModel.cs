@@ -2,7 +2,6 @@ using AutoMapper;
 using Talrovel.Common.UiServices.ViewModels.Repository;
 using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Ui.Wpf.ViewModels;
-using Microsoft.Extensions.Logging.Abstractions;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
@@ -49,7 +48,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs
         {
             // Maps each record type onto itself, which is what lets the constructor build the
             // working copy and SaveChanges write it back.
-            var mapperConfig = new MapperConfiguration(cfg => cfg.CreateMap<TRecordType, TRecordType>(), NullLoggerFactory.Instance);
+            var mapperConfig = new MapperConfiguration(cfg => cfg.CreateMap<TRecordType, TRecordType>());
             _mapper = mapperConfig.CreateMapper();
 
             _canDeleteFilter = canDeleteFilter;

@@ -26,7 +26,6 @@ using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor.Nutzun
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Nutzungseinheiten;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.Nutzungsarten;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
-using Talrovel.Core.Hydraulic.Ui.Trinkwasser.ViewModels.DataProvider.Nutzungseinheiten;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -190,16 +189,26 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.PropertyGrid.Dependencies
             // and BauteilePropertyGridEditedEventHandler. They are evaluated each time a dialog is
             // opened, not once here.
             NutzungseinheitSelectionDialogFactory = () => ErzeugeNutzungseinheitenEditorDialog(NutzungseinheitenRepositoryFactory,
-                onHydraulikOptionenChanged, GetAlleBauteileFunc, BauteilePropertyGridEditedEventHandler);
+                onHydraulikOptionenChanged, GetAlleBauteileFunc, ZuViewModelHandler(BauteilePropertyGridEditedEventHandler));
 
             // Unlike the usage-unit dialog, this one gets no options-changed callback. It is given
             // the service rule and default hydraulic option factories instead.
             NutzungsartSelectionDialogFactory = () => ErzeugeNutzungsartenEditorDialog(NutzungsartenRepositoryFactory,
                 GetAlleBauteileFunc,
-                ServiceRuleRepositoryFactory, DefaultHydraulicOptionenFactory, BauteilePropertyGridEditedEventHandler);
+                ServiceRuleRepositoryFactory, DefaultHydraulicOptionenFactory, ZuViewModelHandler(BauteilePropertyGridEditedEventHandler));
 
 
         }
+        /// <summary>
+        /// The inherited handler is 224's delegate; the editor view models raise 073's of the same form (same event args).
+        /// </summary>
+        private static BauteilePropertyGridEditedEventHandler ZuViewModelHandler(
+            Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile.BauteilePropertyGridEditedEventHandler handler)
+        {
+            if (handler == null) return null;
+            return (sender, args) => handler(sender, args);
+        }
+
         /// <summary>
         /// Property names used as string keys, so they must match the names the property grid looks
         /// up.

@@ -155,11 +155,11 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
         {
             ResetToStandardNutzungsartCommand = new DelegateCommand(ResetToStandardNutzungsart);
             DinStandardNutzungsarten = NutzungsartenCollection.OfType<NutzungsartNachDinViewModel>().Where(n => n.IsStandardNutzungsart).ToArray();
-            // The constructor always preselects the DINWasserzaehlerBestehend standard type. First
+            // The constructor always preselects the default standard type (Wohngebäude). First
             // throws if the collection lacks it, and the cast throws if that entry is not a
             // NutzungsartNachDinViewModel. Setting it copies that type's constants, and an edited
             // type then overwrites them just below.
-            AbgeleitetVonStandardNutzungsartNachDinViewModel = (NutzungsartNachDinViewModel)NutzungsartenCollection.First(na => na.NutzungsartId == StandardNutzungsart.DINWasserzaehlerBestehend.ToString());
+            AbgeleitetVonStandardNutzungsartNachDinViewModel = (NutzungsartNachDinViewModel)NutzungsartenCollection.First(na => na.NutzungsartId == StandardNutzungsart.Wohngebäude.ToString());
 
             if (zuEditierendeNutzungsartNachDinViewModel != null)
             {
@@ -240,7 +240,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
                 invalidMsg += string.Format(Resources.NutzungsartNachDinEditorVM_Ungültge_Kennlinie2, VolumenstromLsGlobalizer.Global.GetDisplayString(Volumenstrom.Zero), VolumenstromLsGlobalizer.Global.GetDisplayString(maxvalue));
 
                 var msg = new MessageBox();
-                msg.Show(invalidMsg, null, TalrovelMessageBoxButton.Ok, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.None, null);
+                msg.Show(invalidMsg, null, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.None, null);
                 return;
             }
 

@@ -50,7 +50,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
             {
                 if (AusgewählteNutzungsartViewModel != null && AusgewählteNutzungsartViewModel.IsStandardNutzungsart)
                 {
-                    if (AusgewählteNutzungsartViewModel.NutzungsartId != StandardNutzungsart.RaumlufttechnischeAnlagen.ToString())
+                    if (AusgewählteNutzungsartViewModel.NutzungsartId != "RaumlufttechnischeAnlagen")
                     {
                         return IndexFürKennlinienBeschriftung;
                     }
@@ -151,7 +151,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
             var kennlinie = BerechneKennlinie(nutzungsartViewModel, out var maxYWert);
             // RaumlufttechnischeAnlagen is excluded from the axis maximum, so its curve alone does
             // not stretch the Y scale.
-            if (maxYWert > _maximumStandardNutzungsart && nutzungsartViewModel.NutzungsartId != StandardNutzungsart.RaumlufttechnischeAnlagen.ToString())
+            if (maxYWert > _maximumStandardNutzungsart && nutzungsartViewModel.NutzungsartId != "RaumlufttechnischeAnlagen")
             {
                 _maximumStandardNutzungsart = maxYWert;
             }

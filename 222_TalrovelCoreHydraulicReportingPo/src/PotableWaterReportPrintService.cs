@@ -307,7 +307,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater
                 _defaultTrinkwasserOptionen,
                 _druckerhöhungsOptionenViewModel, _teilstreckenTypToBauteilIdMapper,
                 _printService.TryGetEnvironmentValue("Dokument.Name", out var dokumentName) ? dokumentName : string.Empty, 
-                _materialRepository, _imTrinkwasserOptionen.HydrantenOptionen);
+                _materialRepository); // the built model has no hydrant table (HydrantenOptionen, another version's argument)
 
             return berechnungsVorgabenReportModel;
         }

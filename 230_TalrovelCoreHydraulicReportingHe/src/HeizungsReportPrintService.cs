@@ -60,8 +60,11 @@ public class HeizungsReportPrintService
     private readonly IRaumRepository _raumRepository;
     private readonly Derivat _derivat;
     private readonly IMaterialRepository _materialRepository;
+    private readonly IUserDataRepository _userDataRepository;
+    private readonly string _userConfigDirectory;
+    private readonly string _applicationConfigDirectory;
 
-    public HeizungsReportPrintService(IPrintServiceUI printService, IEnumerable<IMessage> messages, IMaterialRepository materialRepository, IMessageGroupProvider messageGroupProvider, HeizungsTeilstreckenBauteilViewModelFactory heizungsTeilstreckenBauteilViewModelFactory, HeizungsFließwegViewModelsFactory heizungsFließwegViewModelsFactory, Func<HeizungsOptionenViewModel> heizungsOptionenFactory, IProductData productData, Func<IRohrfolgeProvider> rohrfolgeProviderFactory, DefaultHydraulicOptionen defaultHeizungsOptionen, ICadImageHighlightService cadImageHighlightService, IKennlinienDependencies kennlinienDependencies, IManufacturerRepository manufacturerRepository, IRaumRepository raumRepository, Derivat derivat)
+    public HeizungsReportPrintService(IPrintServiceUI printService, IEnumerable<IMessage> messages, IMaterialRepository materialRepository, IMessageGroupProvider messageGroupProvider, HeizungsTeilstreckenBauteilViewModelFactory heizungsTeilstreckenBauteilViewModelFactory, HeizungsFließwegViewModelsFactory heizungsFließwegViewModelsFactory, Func<HeizungsOptionenViewModel> heizungsOptionenFactory, IProductData productData, Func<IRohrfolgeProvider> rohrfolgeProviderFactory, DefaultHydraulicOptionen defaultHeizungsOptionen, ICadImageHighlightService cadImageHighlightService, IKennlinienDependencies kennlinienDependencies, IManufacturerRepository manufacturerRepository, IRaumRepository raumRepository, Derivat derivat, IUserDataRepository userDataRepository, string userConfigDirectory, string applicationConfigDirectory)
     {
         _printService = printService;
         _messages = messages;
@@ -78,6 +81,9 @@ public class HeizungsReportPrintService
         _manufacturerRepository = manufacturerRepository;
         _raumRepository = raumRepository;
         _derivat = derivat;
+        _userDataRepository = userDataRepository;
+        _userConfigDirectory = userConfigDirectory;
+        _applicationConfigDirectory = applicationConfigDirectory;
     }
 
     /// <summary>
@@ -110,7 +116,7 @@ public class HeizungsReportPrintService
         return dialog;
     }
 
-    public ReportModel CreateReportModel(IAuslegungsErgebnis auslegungsErgebnis, GetProjectData getProjectData)
+    public ReportModel CreateReportModel(IAuslegungsErgebnis auslegungsErgebnis, GetProjectData getProjectData, bool isGesamtDoku = false)
     {
         Progress?.Invoke(this, new ProgressEvent(Resources.HeizungsReportPrintService_Heizungsreport_generieren));
 
@@ -120,6 +126,18 @@ public class HeizungsReportPrintService
         var heizungsReportModel = CreateHeizungsReportModel((IHeizungsAuslegungsErgebnis)auslegungsErgebnis, progressManager);
         var reportOptions = HeizungsReportOptionen.CreateDefault();
         reportOptions.ReportModel = heizungsReportModel;
+
+        // Without a preview (export) the user's last chosen preset decides which chapters are printed.
+        if (isGesamtDoku)
+        {
+            var selectedReportOptions = _userDataRepository.GetObject<SelectedReportOptions>("HeizungsReportOptionen", false);
+            var rep = new HeizungsReportOptionsRepository(_applicationConfigDirectory, _userConfigDirectory);
+            if (selectedReportOptions is not null)
+            {
+                rep.Load(selectedReportOptions.Filename);
+            }
+            reportOptions.Variables = rep.Preset.Variables;
+        }
 
         var deckblattReportModel = new DeckblattReportModel(getProjectData.Invoke, null, null, null, null, null)
                                        {
@@ -134,7 +152,7 @@ public class HeizungsReportPrintService
     public HeizungsReportModel CreateHeizungsReportModel(IHeizungsAuslegungsErgebnis auslegungsErgebnis, ProgressManager progressManager)
         =>
         new HeizungsReportModel(auslegungsErgebnis, _heizungsTeilstreckenBauteilViewModelFactory, _materialRepository, _heizungsFließwegViewModelsFactory,
-                                CreateBerechnungsvorgabenReportModel(auslegungsErgebnis),
+                                // CreateBerechnungsvorgabenReportModel(auslegungsErgebnis), (left out with the model's parameter, see HeizungsReportModel)
                                 progressManager, CreateMeldungslisteReportModel(), _cadImageHighlightService,
                                 _kennlinienDependencies, _manufacturerRepository, _raumRepository, _derivat, _printService)
         {
@@ -143,12 +161,13 @@ public class HeizungsReportPrintService
 
     private MeldungslisteReportModel CreateMeldungslisteReportModel() => new(_messages, _messageGroupProvider);
 
-    private BerechnungsVorgabenReportModel CreateBerechnungsvorgabenReportModel(IHeizungsAuslegungsErgebnis auslegungsErgebnis)
-        =>
-        new(_heizungsOptionenFactory, auslegungsErgebnis, _rohrfolgeProviderFactory, _defaultHeizungsOptionen,
-            _productData,
-            _printService.TryGetEnvironmentValue("Dokument.Name", out var dokumentName) ? dokumentName : string.Empty,
-            _materialRepository);
+    // BerechnungsVorgabenReportModel is left out (073's RohrreihenEditorViewModel is in no part):
+    // private BerechnungsVorgabenReportModel CreateBerechnungsvorgabenReportModel(IHeizungsAuslegungsErgebnis auslegungsErgebnis)
+    //     =>
+    //     new(_heizungsOptionenFactory, auslegungsErgebnis, _rohrfolgeProviderFactory, _defaultHeizungsOptionen,
+    //         _productData,
+    //         _printService.TryGetEnvironmentValue("Dokument.Name", out var dokumentName) ? dokumentName : string.Empty,
+    //         _materialRepository);
 
     private static HeizungsReportOptionsEditorViewModel CreateOptionsViewModel(string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory,
                                                                                IUserDataRepository userDataRepository, IHeizungsAuslegungsErgebnis auslegungsErgebnis,

@@ -8,7 +8,6 @@ using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.BauteilLibrary.Contracts;
-using Talrovel.Core.BauteilLibrary.DataTypes.BauteilAttribute;
 using Talrovel.Core.CadApi.ImageHighlighting;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Ui.Implementation.Properties;
@@ -17,7 +16,6 @@ using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Hydraulic.Contracts;
 using Talrovel.Core.Hydraulic.Contracts.Optionen;
 using Talrovel.Core.Hydraulic.Model;
-using Talrovel.Core.Hydraulic.Model.Ergebnisablagen;
 using Talrovel.Core.Hydraulic.Reporting;
 using Talrovel.Core.Hydraulic.Reporting.PotableWater;
 using Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportOptions;
@@ -37,11 +35,9 @@ using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters;
 using Talrovel.Core.Material.Model;
 using Talrovel.Core.Printing.Dialogs;
 using Talrovel.Core.ProjectAndApplicationData.ApplicationData;
-using Talrovel.Core.Product;
 using Talrovel.Core.Products;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ApplicationData;
-using Talrovel.Core.Upw.Utils;
 using Talrovel.Messages.Contracts;
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.Contracts.Variables;
@@ -135,7 +131,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                     _tempDirectory,
                     _privateDocumentsDirectory,
                     getSeitenLayoutOptionen,
-                    new VariableEnvironmentProvider(getProjektDeckblatt, _applicationVersion, documentFileName),
+                    new VariableEnvironmentProvider(getProjektDeckblatt, _applicationVersion, documentFileName, null),
                     progressIndicator,
                     _userDataRepository,
                     auslegungsErgebnis,
@@ -243,7 +239,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                     _tempDirectory,
                     _privateDocumentsDirectory,
                     getSeitenLayoutOptionen,
-                    new VariableEnvironmentProvider(getProjektDeckblatt, _applicationVersion, documentFileName),
+                    new VariableEnvironmentProvider(getProjektDeckblatt, _applicationVersion, documentFileName, null),
                     progressIndicator,
                     _userDataRepository,
                     auslegungsErgebnis,

@@ -6,7 +6,6 @@ using Talrovel.Common.Utilities.Services;
 using Talrovel.Common.WPF;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Reporting.PotableWater.Properties;
-using Talrovel.Core.Hydraulic.Services.PresetManagement.Interfaces;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Fließwege;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.FließwegAuswahl;

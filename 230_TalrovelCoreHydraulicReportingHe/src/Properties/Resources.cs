@@ -90,5 +90,11 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.Properties
         internal static string ProgressTitel_Aktualisiere_Bericht_Schritt_x => ResourceManager.GetString("ProgressTitel_Aktualisiere_Bericht_Schritt_x", Culture);
 
         internal static string ProgressTitel_ReportInit => ResourceManager.GetString("ProgressTitel_ReportInit", Culture);
+
+        internal static string HeizungsReportPrintService_Heizungsreport_generieren => ResourceManager.GetString("HeizungsReportPrintService_Heizungsreport_generieren", Culture);
+
+        internal static string HeizungsReportPrintService_Hydraulikreport_Heizung => ResourceManager.GetString("HeizungsReportPrintService_Hydraulikreport_Heizung", Culture);
+
+        internal static string HeizungsReportPrintService_Hydraulischer_Abgleich => ResourceManager.GetString("HeizungsReportPrintService_Hydraulischer_Abgleich", Culture);
     }
 }

@@ -13,6 +13,7 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using Talrovel.Common;
+using Talrovel.Api.Upw.Ui.CadView;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Services.Contracts.Annotations;
@@ -89,7 +90,7 @@ public partial class FüllungsgradControl : System.ComponentModel.INotifyPropert
         // not vacuum wastewater gets real values.
         if (Teilstrecke is AbwasserTeilstrecke abwasserTeilstrecke &&
             abwasserTeilstrecke.Rohr is not null &&
-            abwasserTeilstrecke.Medium != Medium.VAKUUMSCHMUTZWASSER)
+            abwasserTeilstrecke.Medium != Medium.Vakuum)
         {
             // Results are always read for the Abwasser operating case.
             var ergebnis = abwasserTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.Abwasser).GetAbwasserDaten();
@@ -135,14 +136,14 @@ public partial class FüllungsgradControl : System.ComponentModel.INotifyPropert
     /// </summary>
     private static Color GetColor(Medium medium)
     {
-        if (medium == Medium.SCHMUTZWASSER) return SelectionColors.SchmutzWasserColor;
-        if (medium == Medium.REGENWASSER) return SelectionColors.RegenwasserColor;
-        if (medium == Medium.REGENWASSERDRUCK) return SelectionColors.RegenwasserDruckentwässerungsColor;
-        if (medium == Medium.FETTWASSER) return SelectionColors.FettLeitungsColor;
-        if (medium == Medium.VAKUUMSCHMUTZWASSER) return SelectionColors.VakuumColor;
-        if (medium == Medium.MISCHWASSER) return SelectionColors.MischwasserColor;
-        if (medium == Medium.NOTENTWÄSSERUNG) return SelectionColors.NotEntleerungsColor;
-        if (medium == Medium.NOTENTWÄSSERUNGDRUCK) return SelectionColors.NotEntleerungsDruckentwässerungsColor;
+        if (medium == Medium.Schmutzwasser) return SelectionColors.SchmutzWasserColor;
+        if (medium == Medium.Regenwasser) return SelectionColors.RegenwasserColor;
+        if (medium == Medium.DruckentwässerungAbwasser) return SelectionColors.RegenwasserDruckentwässerungsColor;
+        if (medium == Medium.Fett) return SelectionColors.FettLeitungsColor;
+        if (medium == Medium.Vakuum) return SelectionColors.VakuumColor;
+        if (medium == Medium.Mischwasser) return SelectionColors.MischwasserColor;
+        if (medium == Medium.NotEntwässerung) return SelectionColors.NotEntleerungsColor;
+        if (medium == Medium.DruckentwässerungMischwasser) return SelectionColors.NotEntleerungsDruckentwässerungsColor;
 
         return Colors.LightGray;
     }
@@ -160,7 +161,7 @@ public partial class FüllungsgradControl : System.ComponentModel.INotifyPropert
 
             if (abwasserTeilstrecke is null ||
                 abwasserTeilstrecke.Rohr is null ||
-                abwasserTeilstrecke.Medium == Medium.VAKUUMSCHMUTZWASSER)
+                abwasserTeilstrecke.Medium == Medium.Vakuum)
             {
                 return false;
             }
@@ -417,7 +418,7 @@ public partial class FüllungsgradControl : System.ComponentModel.INotifyPropert
         // Without a pipe, or for vacuum wastewater, the previous geometry and line positions stay
         // as they are.
         if (Teilstrecke?.Rohr is null ||
-            Teilstrecke.Medium == Medium.VAKUUMSCHMUTZWASSER)
+            Teilstrecke.Medium == Medium.Vakuum)
         {
             return;
         }
@@ -449,7 +450,7 @@ public partial class FüllungsgradControl : System.ComponentModel.INotifyPropert
         // minus the line's y, which places the maximum label above its line.
         var maxY = Canvas.ActualHeight - MaximumLine.Y1;
 
-        MaximumText.SetValue(Canvas.BottomProperty, maxY);
+        MaximumText.SetValue(System.Windows.Controls.Canvas.BottomProperty, maxY);
 
         // Forces a layout pass so the moved lines and labels are arranged at once.
         Canvas.UpdateLayout();

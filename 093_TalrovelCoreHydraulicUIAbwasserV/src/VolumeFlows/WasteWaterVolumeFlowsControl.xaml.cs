@@ -7,7 +7,6 @@
  * through that property. Setting ViewModel raises notifications for both ViewModel and
  * NutzungsartenViewModel, which return the same object.
  */
-using Talrovel.Core.Abwasser;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
@@ -17,7 +16,6 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.VolumeFlows;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.VolumeFlows;
 using Talrovel.Core.Hydraulic.UI.Common.Views.VolumeFlows;
-using Talrovel.Core.Primärdaten;
 using Talrovel.Ui.Wpf;
 using System;
 using System.Linq;
@@ -236,13 +234,13 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.VolumeFlows
         }
 
         /// <summary>
-        /// Highlights the CalculatedMax row of the flow split with a light grey background and bold
+        /// Highlights the total (Gesamtvolumenstrom) row of the flow split with a light grey background and bold
         /// text; the handler does not change other rows.
         /// </summary>
         private void GridViewQxx_OnRowLoaded(object sender, RowLoadedEventArgs e)
         {
             var item = e.Row.Item as VolumenstromAufteilungHelper;
-            if (item != null && item.VolumenstromArt == VolumenstromArt.CalculatedMax)
+            if (item != null && item.VolumenstromArt == VolumenstromArt.Gesamtvolumenstrom)
             {
                 e.Row.Background = new SolidColorBrush(Color.FromRgb(241, 241, 241));
                 e.Row.FontWeight = FontWeights.Bold;

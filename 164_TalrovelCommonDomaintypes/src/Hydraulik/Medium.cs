@@ -315,5 +315,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         MischNotWasser,
         // Connection medium of a hot-water storage, on which the drinking-water consumer editor (195) locks the flushing flag.
         HeisswasserSpeicher,
+        // Water inoculated with wastewater, for whose sections the wastewater flow view (093) shows no results.
+        WasserMitAbwasserImpfung,
     }
 }

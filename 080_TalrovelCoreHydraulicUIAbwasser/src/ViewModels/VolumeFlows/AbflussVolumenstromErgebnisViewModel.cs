@@ -54,7 +54,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.VolumeFlows
                 VolumenstromAufteilungHelper volumenstromAufteilungHelperAbflussPart;
                 // Mixed wastewater and emergency overflow take the rain runoff Qr. Every other
                 // rain-compatible medium takes the minimum emergency drainage capacity Qnot.
-                if (abwasserTeilstrecke.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.Mischabwasser && abwasserTeilstrecke.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.Notüberlauf)
+                if (abwasserTeilstrecke.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.Mischabwasser && abwasserTeilstrecke.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.NotEntwässerung)
                 {
                     // The symbol is a XAML fragment whose subscript is a Run element. The suffix
                     // is appended after that Run, so it renders at normal baseline and size.
@@ -98,13 +98,13 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.VolumeFlows
                         Formelzeichen = "Q<Run BaselineAlignment='Subscript' Text='r,a' FontSize='8' />",
                         Volumenstrom = abwasserTeilstreckenErgebnis.RegenwasserabflussQr
                     },
-                    new VolumenstromAufteilungHelper(VolumenstromArt.Fett, selectFließwegAction)
+                    new VolumenstromAufteilungHelper(VolumenstromArt.Fettabfluss, selectFließwegAction)
                     {
                         Bezeichnung = Resources.AbflussVolumenstromErgebnisViewModel_Fett,
                         Formelzeichen = "Q<Run BaselineAlignment='Subscript' Text='s' FontSize='8' />",
                         Volumenstrom = abwasserTeilstreckenErgebnis.FettAbflussQs
                     },
-                     new VolumenstromAufteilungHelper(VolumenstromArt.Dauerabfluss, selectFließwegAction)
+                     new VolumenstromAufteilungHelper(VolumenstromArt.SwDauerabfluss, selectFließwegAction)
                      {
                          Bezeichnung =Resources.AbflussVolumenstromErgebnisViewModel_Dauerabfluss,
                          Formelzeichen = "Q<Run BaselineAlignment='Subscript' Text='c' FontSize='8' />",
@@ -157,7 +157,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.VolumeFlows
             // carries the flow path that selectFließwegAction is given.
             VolumenstromAufteilungHelpersGrössterVerbraucher = new List<VolumenstromAufteilungHelper>
             {
-                new VolumenstromAufteilungHelper(VolumenstromArt.Anschlusswert, selectFließwegAction)
+                new VolumenstromAufteilungHelper(VolumenstromArt.SwGrößterVerbraucher, selectFließwegAction)
                 {
                     Bezeichnung = Resources.AnschlussteilAwEditorViewModel_Anschlusswert,
                     Formelzeichen = "DU",

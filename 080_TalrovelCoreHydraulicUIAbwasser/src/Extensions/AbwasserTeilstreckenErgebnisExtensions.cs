@@ -1,7 +1,6 @@
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Ergebnisse;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.HydArt;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.Extensions;
 

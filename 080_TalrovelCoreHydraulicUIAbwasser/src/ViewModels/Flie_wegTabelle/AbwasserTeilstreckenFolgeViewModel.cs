@@ -8,7 +8,6 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.FließwegTabelle
     using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
     using Talrovel.Core.Hydraulic.Abwasser.Extensions;
     using Talrovel.Core.Hydraulic.Bauteile;
-    using Talrovel.Core.Hydraulic.Fluid.Daten;
     using Talrovel.Core.Hydraulic.Teilstrecken;
     using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenTabelle;
     using Talrovel.Core.Hydraulic.UI.Common.ViewModels.FließwegTabelle;

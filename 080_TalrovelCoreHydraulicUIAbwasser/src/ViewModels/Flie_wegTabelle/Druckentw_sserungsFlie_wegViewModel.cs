@@ -12,7 +12,6 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.FließwegTabelle
     using Talrovel.Core.Hydraulic.Fluid.Extensions;
     using Talrovel.Core.Hydraulic.UI.Abwasser.Properties;
     using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenBauteile;
-    using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Bauteile;
     using Talrovel.Core.Material.Contracts;
     using Talrovel.Core.Material.Extensions;
     using Talrovel.Core.PipeNetwork.Model.Rooms;

@@ -18,7 +18,6 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.FließwegTabelle
     using Talrovel.Core.PipeNetwork.Model.Rooms;
     using Talrovel.Material.Articles.Contract;
     using System.Windows.Media.Imaging;
-    using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Bauteile;
 
     /// <summary>
     /// ViewModel für Abwasserfließwegdaten im Datenblatt
@@ -100,7 +99,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.FließwegTabelle
         public bool IsDachentwässerungsObjekt =>
             Bauteile.OfType<IEntwässerungsObjekt>().FirstOrDefault() is DachEntwässerungsObjekt;
 
-        public bool IsVakuumFließweg => Layer == Medium.VakuumAbwasser;
+        public bool IsVakuumFließweg => Layer == Medium.Vakuumwasser;
 
         /// <summary>
         /// Unlike the pressure-drainage variant this accepts any drainage object and returns null

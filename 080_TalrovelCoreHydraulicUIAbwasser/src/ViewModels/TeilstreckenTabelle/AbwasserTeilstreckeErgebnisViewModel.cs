@@ -69,7 +69,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenTabelle
         public Volumenstrom? Regenwasserabfluss =>
             _abwasserTeilstreckenErgebnis.RegenwasserabflussQr;
         /// <summary>
-        /// True only when a slope is stored on the section, the options allow editing it, the
+        /// True only when a slope is stored on the section, the
         /// section can have a slope, and the rule resolves an actual value. Each of these checks
         /// returns false on its own.
         /// </summary>
@@ -77,15 +77,12 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenTabelle
         {
             get
             {
-                if(_abwasserTeilstrecke.Merkmale.Gefälle == null)
+                if(((AbwasserTeilstreckenMerkmale)_abwasserTeilstrecke.Merkmale).Gefälle == null)
                 {
                     return false;
                 }
+                // 209's rule has no separate edit check: a section that can have a slope may have it fixed.
                 var teilstreckenGefälleOptionErmittlungsRegel = new TeilstreckenGefälleOptionErmittlungsRegel(_abwasserTeilstreckenOptions);
-                if (!teilstreckenGefälleOptionErmittlungsRegel.CanEditGefälle(Teilstrecke))
-                {
-                    return false;
-                }
 
                 return TeilstreckenGefälleOptionErmittlungsRegel.CanHaveGefälle(Teilstrecke) && teilstreckenGefälleOptionErmittlungsRegel.TryGetGefälle(Teilstrecke).HasValue;
             }
@@ -96,7 +93,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenTabelle
             {
                 // A target fill level counts as fixed only when the section stores one and a
                 // target value can be resolved.
-                return SollFüllungsgrad.HasValue && _abwasserTeilstrecke.Merkmale.SollFüllungsGrad != null;
+                return SollFüllungsgrad.HasValue && ((AbwasserTeilstreckenMerkmale)_abwasserTeilstrecke.Merkmale).SollFüllungsGrad != null;
             }
         }
 

@@ -30,9 +30,9 @@ public class AbwasserTeilstreckeErgebnisViewModelCollectionFactory : ITeilstreck
         BetriebsFall                                      betriebsFall,
         Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle.TeilstreckenTabellenDependencies dependencies)
     {
-        // Result tables are built only for the design case; any other operating case yields null
-        // so the caller can fall back to another factory.
-        if (betriebsFall != BetriebsFall.Auslegungsfall)
+        // Result tables are built only for the design case (209's design writes its results under
+        // BetriebsFall.None); any other operating case yields null so the caller can fall back to another factory.
+        if (betriebsFall != BetriebsFall.None)
         {
             return null;
         }

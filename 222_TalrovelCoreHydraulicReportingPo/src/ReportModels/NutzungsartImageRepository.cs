@@ -9,7 +9,7 @@ using Talrovel.Ui.Wpf.Extensions;
 using Talrovel.Core.Hydraulic.Reporting.Common;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.Nutzungsarten;
-// using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor.Nutzungsarten; (170's NutzungsartenChartControl is in no build)
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor.Nutzungsarten;
 
 namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 {
@@ -38,9 +38,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
         private static Bitmap GenerateNutzungsartImage(NutzungsartViewModel ausgewählteNutzungsart, ICollection<NutzungsartViewModel> nutzungsartenRepository)
         {
-            // 195's NutzungsartenChartViewModel and 170's NutzungsartenChartControl (which has no XAML) are in no build: the chart stays empty.
-            var lazyChartImage = new LazyChartImage(() => null);
-            /* new LazyChartImage(() =>
+            var lazyChartImage = new LazyChartImage(() =>
             {
                 var nutzungsartenChartViewModel = new NutzungsartenChartViewModel(ausgewählteNutzungsart, nutzungsartenRepository);
                 
@@ -51,7 +49,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 }.CreateRenderedImage(1000, 400);
                     
                 return new Bitmap(imageSource.ConvertBitmapSourceToBitmap());
-            }); */
+            });
 
             return lazyChartImage.Bitmap;
         }

@@ -252,8 +252,13 @@ namespace VectorDraw.Professional.Control {
 
     public delegate void vdKeyDownEventHandler(KeyEventArgs e, ref bool cancel);
 
-    /// <summary>The drawing view control: shows the active document (draws nothing in this stand-in).</summary>
-    public class vdControl : UserControl {
+    /// <summary>The base of VectorDraw's drawing view controls (the events 145's layer list listens to).</summary>
+    public class VectorDrawBaseControl : UserControl {
+        public event vdDocument.AfterAddItemEventHandler AfterAddItem;
+        public event vdDocument.AfterModifyObjectEventHandler AfterModifyObject;
+        public event vdObjects.DocumentEventHandler AfterNewDocument;
+        public event vdObjects.DocumentEventHandler AfterOpenDocument;
+        public event VectorDraw.Professional.vdObjects.GripSelectionModifiedEventHandler GripSelectionModified;
         public vdDocument ActiveDocument { get; private set; }
         public event vdKeyDownEventHandler vdKeyDown;
         public void SetActiveDocument(vdDocument document) => ActiveDocument = document;
@@ -262,6 +267,10 @@ namespace VectorDraw.Professional.Control {
             vdKeyDown?.Invoke(e, ref cancel);
             if (!cancel && !e.Handled) base.OnKeyDown(e);
         }
+    }
+
+    /// <summary>The drawing view control: shows the active document (draws nothing in this stand-in).</summary>
+    public class vdControl : VectorDrawBaseControl {
     }
 }
 

@@ -478,9 +478,9 @@ namespace Talrovel.Studio.CadApi.PelneFen.Configuration
             // OSOff is a single flag bit. Clearing or setting only that bit keeps the individual
             // snap modes in osnapMode as they were.
             if (OSnap)
-                vdDocument.osnapMode = vdDocument.osnapMode & ~VectorDraw.Geometry.OsnapMode.OSOff;
+                vdDocument.osnapMode = vdDocument.osnapMode & ~VectorDraw.Professional.vdObjects.OsnapMode.DISABLE;
             else
-                vdDocument.osnapMode = vdDocument.osnapMode | VectorDraw.Geometry.OsnapMode.OSOff;
+                vdDocument.osnapMode = vdDocument.osnapMode | VectorDraw.Professional.vdObjects.OsnapMode.DISABLE;
 
             viewModel.SnapOptions.SnapEnd = SnapEnd;
             viewModel.SnapOptions.SnapCenter = SnapCenter;

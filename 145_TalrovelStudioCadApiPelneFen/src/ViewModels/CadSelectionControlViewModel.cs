@@ -11,6 +11,7 @@ using Talrovel.Studio.CadApi.PelneFen.ViewModels.Events;
 using Talrovel.Studio.CadApi.VectorDrawProvider.ExtensionMethods;
 using VectorDraw.Professional.vdObjects;
 using Talrovel.Common.ViewModels;
+using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.Studio.CadApi.PelneFen.ViewModels
 {

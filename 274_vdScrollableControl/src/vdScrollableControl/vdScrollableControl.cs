@@ -25,5 +25,14 @@ namespace vdScrollableControl
         public void SetShowLayoutTab(bool show) => layoutTab.Visible = show;
         public void SetShowHscroll(bool show) => hScroll.Visible = show;
         public void SetShowVscroll(bool show) => vScroll.Visible = show;
+
+        // The bottom panel holds the layout tabs and the horizontal scroll bar.
+        public bool ShowBottomPanel
+        {
+            get => layoutTab.Visible;
+            set => layoutTab.Visible = hScroll.Visible = value;
+        }
+
+        public System.Drawing.Size ContextMenuPopupSize { get; set; }
     }
 }

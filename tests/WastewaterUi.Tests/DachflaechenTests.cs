@@ -56,7 +56,7 @@ namespace WastewaterUi.Tests
             tabelle.DachflächenEdited += flächen => bearbeitet.Add(flächen.ToArray());
             tabelle.DachflächeRenamed += (fläche, alterName) => umbenannt.Add(alterName);
             tabelle.UpdateAvailableDachflächen(new[] { c, a, b });
-            var zeilen = tabelle.AvailableDachflächen.ToArray();
+            var zeilen = tabelle.AvailableEntwässerungsflächen.ToArray();
             tabelle.SelectedDachflächen = new[] { zeilen[0], zeilen[1] };
 
             zeilen[0].Fläche = Fläche.FromM2(120);

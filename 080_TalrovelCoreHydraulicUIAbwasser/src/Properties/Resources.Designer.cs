@@ -1876,5 +1876,14 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Properties {
                 return ResourceManager.GetString("VorwandsystemWechseln_bestätigen", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Größe der Freifläche in.
+        /// </summary>
+        public static string EntwässerungsflächeViewModel_GrößeFreifläche {
+            get {
+                return ResourceManager.GetString("EntwässerungsflächeViewModel_GrößeFreifläche", resourceCulture);
+            }
+        }
     }
 }

@@ -9,6 +9,8 @@
  * control's own events.
  */
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Entwässerungsflächen;
+using DachflächenControlViewModel = Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen.DachflächenControlViewModel;
+using DachflächeViewModel = Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen.DachflächeViewModel;
 using Telerik.Windows.Controls;
 using Talrovel.Ui.PropertyGrids;
 using Talrovel.Common.WpfTelerik;

@@ -7,13 +7,10 @@
  * return early. Edit and rename events of the view model are re-raised on this control.
  */
 using System.Collections.Generic;
-using Talrovel.Common.UiServices.WpfTelerik.Controls.GridView;
 using Talrovel.Common.WpfTelerik.Controls;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Entwässerungsflächen;
-using Talrovel.Core.Hydraulic.UI.Common.Enums;
-using Talrovel.Core.Hydraulic.UI.Common.Styles;
 using Talrovel.Ui.Wpf.Extensions;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;

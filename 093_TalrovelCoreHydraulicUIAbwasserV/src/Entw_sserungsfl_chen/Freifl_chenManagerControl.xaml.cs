@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Talrovel.Common.Configuration;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.WPF.Dialogs;

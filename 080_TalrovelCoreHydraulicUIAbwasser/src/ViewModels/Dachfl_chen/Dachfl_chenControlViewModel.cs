@@ -44,7 +44,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen
     {
       // Every call creates new view model instances. For example, names B, A, C come out as A, B,
       // C.
-      AvailableDachflächen = availableDachflächen
+      AvailableEntwässerungsflächen = availableDachflächen
         .OrderBy(df => df.EindeutigeBezeichnung)
         .Select(CreateDachflächeViewModel).ToArray();
     }
@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen
         _regenwasserOptions);
     }
 
-    public IEnumerable<DachflächeViewModel> AvailableDachflächen
+    public IEnumerable<DachflächeViewModel> AvailableEntwässerungsflächen
     {
       get => _availableDachflächen;
       set
@@ -93,7 +93,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen
         if (propertyName == nameof(dachfläche.EindeutigeBezeichnung))
         {
           // Jeder ist gültig, solange man in einem Editorfeld tippt. Aber wenn man es verlässt, dann wird der Name zurückgesetzt
-          if (!AvailableDachflächen.Except(new[] {dachfläche}).Select(vm => vm.Dachfläche).IstGültigeNeueBezeichnung(dachfläche.EindeutigeBezeichnung))
+          if (!AvailableEntwässerungsflächen.Except(new[] {dachfläche}).Select(vm => vm.Dachfläche).IstGültigeNeueBezeichnung(dachfläche.EindeutigeBezeichnung))
             return false;
         }
 

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer;
-using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.NetworkExplorer;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.NetworkExplorer
 {

@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Teilstreck
         /// </summary>
         protected AbwasserTeilstreckenMerkmale Merkmale
         {
-            get { return this.Teilstrecke.Merkmale; }
+            get { return (AbwasserTeilstreckenMerkmale)this.Teilstrecke.Merkmale; }
         }
 
         /// <summary>

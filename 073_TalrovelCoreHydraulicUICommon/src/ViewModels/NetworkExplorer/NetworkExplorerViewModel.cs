@@ -9,7 +9,7 @@ using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
-using Talrovel.Utils.FacetedSearch.UI.Tools;
+using Talrovel.Ui.Wpf.Commands;
 
 namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer
 {

@@ -74,9 +74,9 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer
         {
             this.ErmittleStartUndEndNodeInfos(teilstrecke, bereitsErzeugteTeilstrecken, out var startNodeInfo, out var endNodeInfo);
 
-            // Land is left out as the default, so only other directions add a named argument, e.g.
+            // VonStartNachEnde is left out as the default, so only other directions add a named argument, e.g.
             // ", fließrichtung: Fließrichtung.X".
-            string fließrichtungKennung = teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.Land ? string.Empty : $", fließrichtung: Fließrichtung.{teilstrecke.AuslegungsFall.Fließrichtung}";
+            string fließrichtungKennung = teilstrecke.AuslegungsFall.Fließrichtung == Fließrichtung.VonStartNachEnde ? string.Empty : $", fließrichtung: Fließrichtung.{teilstrecke.AuslegungsFall.Fließrichtung}";
 
             var tsName = teilstrecke.Merkmale.TeilstreckenNummer.ToString();
             var einbauteile = this.GetRelevanteEinbauteile(teilstrecke).ToArray();

@@ -357,5 +357,56 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.Properties
         public static string Kennlinie_kV_Wert_In => ResourceManager.GetString("Kennlinie_kV_Wert_In", Culture);
 
         public static string Kennlinie_kein_Produkt => ResourceManager.GetString("Kennlinie_kein_Produkt", Culture);
+    
+
+        public static string BerechnungsVorgabenWizardPageVM_Berechnungsvorgaben => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Berechnungsvorgaben", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Bis => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Bis", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Erzeugerabschnitt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Erzeugerabschnitt", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Fließgeschwindigkeit => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Fließgeschwindigkeit", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_FließgeschwindigkeitenDruckgefälle__ => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_FließgeschwindigkeitenDruckgefälle__", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_MittleresDruckgefälle => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_MittleresDruckgefälle", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_RwertBenötigt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_RwertBenötigt", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_RwertGrösser0 => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_RwertGrösser0", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Strangarmaturen => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Strangarmaturen", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_StrömungsGeschwindigkeitGrösser0 => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_StrömungsGeschwindigkeitGrösser0", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_StrömungsgeschwindigkeitBenötigt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_StrömungsgeschwindigkeitBenötigt", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Thermostatventile => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Thermostatventile", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Ungünstig => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Ungünstig", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_VentilautoritätenFestgelegt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_VentilautoritätenFestgelegt", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Verbraucherabschnitt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Verbraucherabschnitt", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Verteilabschnitt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Verteilabschnitt", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_Von => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_Von", Culture);
+
+        public static string BerechnungsVorgabenWizardPageVM_WirdBenötigt => ResourceManager.GetString("BerechnungsVorgabenWizardPageVM_WirdBenötigt", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_Dämmung => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_Dämmung", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_Erzeugerleitung => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_Erzeugerleitung", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_FestlegungFließgeschwindigkeit => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_FestlegungFließgeschwindigkeit", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_Materialkonfiguration => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_Materialkonfiguration", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_Rohrfolge => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_Rohrfolge", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_StockwerksleitungAnschlussleitung => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_StockwerksleitungAnschlussleitung", Culture);
+
+        public static string MaterialkonfigurationWizardPageVM_VerteilungsleitungSteigFallleitung => ResourceManager.GetString("MaterialkonfigurationWizardPageVM_VerteilungsleitungSteigFallleitung", Culture);
     }
 }

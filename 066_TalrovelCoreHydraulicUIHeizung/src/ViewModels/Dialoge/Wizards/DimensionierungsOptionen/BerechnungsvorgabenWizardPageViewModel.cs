@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Text;
-using Properties = Talrovel.Core.Hydraulic.UI.Fluid.Properties;
+using Properties = Talrovel.Core.Hydraulic.UI.Heizung.Properties;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.DimensionierungsOptionen
 {

@@ -8,7 +8,7 @@ using Talrovel.Core.Hydraulic.Model.Extensions;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
-using Talrovel.Core.Hydraulic.UI.Fluid.Properties;
+using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor;
 using Talrovel.Core.Material.Model;
 using Talrovel.Core.Products;
@@ -50,11 +50,11 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
 
             Image = ImageHelper.CreateBitmapImageFromResource(this, "Images/factory_128.png");
 
-            AvailableRohrfolgenThermischerErzeugerLeitung = GetAvailableRohrfolgen(TeilstreckenTyp.Hzg_Erzeuger);
-            AvailableRohrfolgenStockwerkAnschlussLeitung = GetAvailableRohrfolgen(TeilstreckenTyp.Hzg_Stockwerk_Anschluss);
+            AvailableRohrfolgenThermischerErzeugerLeitung = GetAvailableRohrfolgen(TeilstreckenTyp.Heizung.KesselLeitung);
+            AvailableRohrfolgenStockwerkAnschlussLeitung = GetAvailableRohrfolgen(TeilstreckenTyp.Heizung.StockwerksLeitung);
 
-            var rohrfolgenVerteilungsleitung = GetAvailableRohrfolgen(TeilstreckenTyp.Hzg_Verteilung);
-            var rohrfolgenSteigfallleitung = GetAvailableRohrfolgen(TeilstreckenTyp.Hzg_SteigFall);
+            var rohrfolgenVerteilungsleitung = GetAvailableRohrfolgen(TeilstreckenTyp.Heizung.VerteilungsLeitung);
+            var rohrfolgenSteigfallleitung = GetAvailableRohrfolgen(TeilstreckenTyp.Heizung.SteigOderFallLeitung);
             // Distribution and riser series are merged into one list for the shared selection,
             // with duplicates removed so a series offered for both types appears once.
             AvailableRohrfolgenVerteilungSteigFallLeitung = new List<IProduktfolge>(rohrfolgenVerteilungsleitung.Concat(rohrfolgenSteigfallleitung).Distinct());
@@ -134,14 +134,14 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
             // IsPageValid keeps the page invalid until the user picks one.
             if (SelectedRohrfolgenThermischerErzeugerLeitung == null)
             {
-                var defaultId = _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Hzg_Erzeuger, Medium.Wasser)?.Id;
+                var defaultId = _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Heizung.KesselLeitung, Medium.Wasser)?.Id;
                 SelectedRohrfolgenThermischerErzeugerLeitung =
                     AvailableRohrfolgenThermischerErzeugerLeitung.FirstOrDefault(w => w.Id == defaultId);
             }
 
             if (SelectedRohrfolgenStockwerkAnschlussLeitung == null)
             {
-                var defaultId = _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Hzg_Stockwerk_Anschluss, Medium.Wasser)?.Id;
+                var defaultId = _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Heizung.StockwerksLeitung, Medium.Wasser)?.Id;
                 SelectedRohrfolgenStockwerkAnschlussLeitung =
                     AvailableRohrfolgenStockwerkAnschlussLeitung.FirstOrDefault(w => w.Id == defaultId);
             }
@@ -150,24 +150,24 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
             // run type only; the riser default is not consulted.
             if (SelectedRohrfolgenVerteilungSteigFallLeitung == null)
             {
-                var defaultId = _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Hzg_Verteilung, Medium.Wasser)?.Id;
+                var defaultId = _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Heizung.VerteilungsLeitung, Medium.Wasser)?.Id;
                 SelectedRohrfolgenVerteilungSteigFallLeitung =
                     AvailableRohrfolgenVerteilungSteigFallLeitung.FirstOrDefault(w => w.Id == defaultId);
             }
 
             if (SelectedDämmungThermischerErzeugerLeitung == null)
             {
-                SelectedDämmungThermischerErzeugerLeitung = GetProduktfolge(TeilstreckenTyp.Hzg_Erzeuger);
+                SelectedDämmungThermischerErzeugerLeitung = GetProduktfolge(TeilstreckenTyp.Heizung.KesselLeitung);
             }
 
             if (SelectedDämmungStockwerkAnschlussLeitung == null)
             {
-                SelectedDämmungStockwerkAnschlussLeitung = GetProduktfolge(TeilstreckenTyp.Hzg_Stockwerk_Anschluss);
+                SelectedDämmungStockwerkAnschlussLeitung = GetProduktfolge(TeilstreckenTyp.Heizung.StockwerksLeitung);
             }
 
             if (SelectedDämmungVerteilungSteigFallLeitung == null)
             {
-                SelectedDämmungVerteilungSteigFallLeitung = GetProduktfolge(TeilstreckenTyp.Hzg_Verteilung);
+                SelectedDämmungVerteilungSteigFallLeitung = GetProduktfolge(TeilstreckenTyp.Heizung.VerteilungsLeitung);
             }
         }
 
@@ -264,7 +264,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
             base.OnWizardCompleted();
 
             foreach (var rohr in _teilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels
-                .Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Hzg_Erzeuger).ToArray())
+                .Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Heizung.KesselLeitung).ToArray())
             {
                 rohr.RohrFolgeId = SelectedRohrfolgenThermischerErzeugerLeitung.Id;
                 rohr.Model.Dämmung.SetToDämmstoffBerechnungsArtNachKatalog(SelectedDämmungThermischerErzeugerLeitung.Id);
@@ -272,7 +272,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
 
             // Distribution and riser runs both take the single combined selection.
             foreach (var rohr in _teilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels
-                .Where(t => (t.Model.TeilstreckenTyp == TeilstreckenTyp.Hzg_Verteilung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Hzg_SteigFall)).ToArray())
+                .Where(t => (t.Model.TeilstreckenTyp == TeilstreckenTyp.Heizung.VerteilungsLeitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Heizung.SteigOderFallLeitung)).ToArray())
             {
                 rohr.RohrFolgeId = SelectedRohrfolgenVerteilungSteigFallLeitung.Id;
                 rohr.Model.Dämmung.SetToDämmstoffBerechnungsArtNachKatalog(SelectedDämmungVerteilungSteigFallLeitung.Id);
@@ -281,7 +281,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
             // Radiator connection runs have no group of their own on this page and take the floor
             // and connection selection.
             foreach (var rohr in _teilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels
-                .Where(t => (t.Model.TeilstreckenTyp == TeilstreckenTyp.Hzg_Stockwerk_Anschluss ||  t.Model.TeilstreckenTyp == TeilstreckenTyp.Hzg_Heizkoerper_Anschluss)).ToArray())
+                .Where(t => (t.Model.TeilstreckenTyp == TeilstreckenTyp.Heizung.StockwerksLeitung ||  t.Model.TeilstreckenTyp == TeilstreckenTyp.Heizung.EinzelZuleitung)).ToArray())
             {
                 rohr.RohrFolgeId = SelectedRohrfolgenStockwerkAnschlussLeitung.Id;
                 rohr.Model.Dämmung.SetToDämmstoffBerechnungsArtNachKatalog(SelectedDämmungStockwerkAnschlussLeitung.Id);
@@ -294,7 +294,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
         {
             // Series are queried for the neutral medium, while defaults in OnActivatePage are
             // queried for water.
-            return _rohrfolgeProvider.GetRohrfolgen(teilstreckenTyp, Medium.Neutral).ToList();
+            return _rohrfolgeProvider.GetRohrfolgen(teilstreckenTyp, Medium.Unspecified).ToList();
         }
     }
 }

@@ -2,14 +2,10 @@ using System.Text;
 using System.ComponentModel;
 using Talrovel.Ui.Wpf.ViewModels;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger;
-using Talrovel.Core.Hydraulic.Heizung.Bauteile.Lager;
-using Talrovel.Core.Hydraulic.Services.Listeners;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Wizards;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
-using Talrovel.Core.Hydraulic.Services.UI.ViewModels.ModellEditoren.EditorPanels.Optionen.Komponenten;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung;
-using Talrovel.Core.Hydraulic.Services.Auslegung.Rechenregeln.AnlagenComponentBerechnungsRegeln;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.DimensionierungsOptionen
@@ -38,7 +34,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
                        SystemTemperaturenOptionenEditorPanelViewModel systemTemperaturenOptionenEditorPanelViewModel,
                        MaterialkonfigurationWizardPageViewModel materialkonfigurationWizardPageViewModel,
                        BerechnungsVorgabenWizardPageViewModel berechnungsVorgabenWizardPageViewModel)
-                       : base(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_FestlegungSystemtemperaturenFluid)
+                       : base(Properties.Resources.SystemTemperaturenWizardPageVM_FestlegungSystemtemperaturenFluid)
         {
             TemperaturenOptionenEditorPanelViewModel = systemTemperaturenOptionenEditorPanelViewModel;
             _materialkonfigurationWizardPageViewModel = materialkonfigurationWizardPageViewModel;
@@ -60,38 +56,38 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
             StringBuilder sb = new StringBuilder();
             // AppendFormat treats the resource text as a format string, so a brace in a
             // translation would throw FormatException.
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_SystemtemperaturenFestgelegt + "\u2028");
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_SystemtemperaturenFestgelegt + "\u2028");
             sb.AppendFormat("\u2028");
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Heizung + "\u2028");
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_Heizung + "\u2028");
             sb.AppendFormat("\u2028");
             sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_Wärmerzeuger + "\u2028");
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Heizung.GetVorlaufTemperaturThermischerErzeuger());
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Heizung.GetRücklaufTemperaturThermischerErzeuger());
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Heizung.GetVorlaufTemperaturThermischerErzeuger());
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Heizung.GetRücklaufTemperaturThermischerErzeuger());
             sb.AppendFormat("\u2028");
             // Unlike the cooling section, this heading is appended without a trailing separator,
             // so the heating flow line follows it on the same line.
             sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_Mischer);
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Heizung.GetVorlaufTemperaturMischer());
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Heizung.GetRücklaufTemperaturMischer());
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Heizung.GetVorlaufTemperaturMischer());
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Heizung.GetRücklaufTemperaturMischer());
             sb.AppendFormat("\u2028");
             // The resource text is expected to contain a {0} placeholder that takes the fluid's
             // display name; AusgewähltesFluid must not be null here.
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_FluidEingestellt, Heizung.FluidViewModel.AusgewähltesFluid.DisplayName);
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_FluidEingestellt, Heizung.FluidViewModel.AusgewähltesFluid.DisplayName);
             sb.AppendFormat("\u2028");
             sb.AppendFormat("\u2028");
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Kältenetz + "\u2028");
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_Kältenetz + "\u2028");
             sb.AppendFormat("\u2028");
             // This heading also has no trailing separator, so the cooling flow line follows it
             // directly.
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Kältezeuger);
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Kälte.GetVorlaufTemperaturThermischerErzeuger());
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Kälte.GetRücklaufTemperaturThermischerErzeuger());
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_Kältezeuger);
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Kälte.GetVorlaufTemperaturThermischerErzeuger());
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Kälte.GetRücklaufTemperaturThermischerErzeuger());
             sb.AppendFormat("\u2028");
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Mischer + "\u2028");
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Kälte.GetVorlaufTemperaturMischer());
-            sb.AppendFormat("{0}: {1}\u2028", Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Kälte.GetRücklaufTemperaturMischer());
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_Mischer + "\u2028");
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Vorlauf, Kälte.GetVorlaufTemperaturMischer());
+            sb.AppendFormat("{0}: {1}\u2028", Properties.Resources.SystemTemperaturenWizardPageVM_Rücklauflauf, Kälte.GetRücklaufTemperaturMischer());
             sb.AppendFormat("\u2028");
-            sb.AppendFormat(Fluid.Properties.Resources.SystemTemperaturenWizardPageVM_FluidEingestellt, Kälte.FluidViewModel.AusgewähltesFluid.DisplayName);
+            sb.AppendFormat(Properties.Resources.SystemTemperaturenWizardPageVM_FluidEingestellt, Kälte.FluidViewModel.AusgewähltesFluid.DisplayName);
             sb.AppendFormat("\u2028");
             return sb.ToString();
         }

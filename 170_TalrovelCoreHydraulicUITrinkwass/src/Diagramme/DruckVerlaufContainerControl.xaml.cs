@@ -8,14 +8,10 @@
  * passed back. This happens at once while the control is visible, or is deferred through
  * _updateSelectedTeilstrecken otherwise.
  */
-using Talrovel.Common.PropertyChangedHelper;
-using Talrovel.Core.Hydraulic.Services.Strategies;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.Ui.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Contracts;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Services;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.FließwegTabelle;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.Services;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme;
 using System;
 using System.Collections.Generic;
@@ -24,9 +20,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using System.ComponentModel;
-using Talrovel.Core.Hydraulic.Services.FließwegConnectivity;
-using Talrovel.Common.DomainTypes.Modellerstellung;
-using Talrovel.Core.Hydraulic.Contracts.Medium;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Model;
@@ -34,19 +27,14 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Fließwege;
 using Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL;
-using Talrovel.Core.Hydraulic.Trinkwasser.Options.Immutable.Builder;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.FließwegTabelle;
-using Talrovel.Core.Hydraulic.UI.Fließwege;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.Options.Assemblers;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Properties;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
 using Talrovel.Core.Produktdaten.Services.Contracts;
-using Talrovel.Ui.Wpf.Helfer;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Threading;
@@ -296,13 +284,12 @@ public partial class DruckVerlaufContainerControl : UserControl, INotifyProperty
 
             viewModel.SetTeilstreckenErgebnisViewModels();
 
-            // The operating case follows the medium of ErsteVorlaufTeilstrecke: Medium.Zirkulation
-            // gives Zirkulationsdurchfluss, and any other medium gives
-            // ZirkulationBeiZwischenzapfung.
+            // The operating case is the loop's circulation case, chosen as the result rows choose it:
+            // a PWH-C return gives the hot-water circulation, any other the cold-water one.
             BetriebsFall betriebsFall =
-                zkFließweg.ErsteVorlaufTeilstrecke.Medium == Medium.Zirkulation
-                ? BetriebsFall.Zirkulationsdurchfluss
-                : BetriebsFall.ZirkulationBeiZwischenzapfung;
+                zkFließweg.RücklaufFließweg.Medium is Medium.PWH_C
+                ? BetriebsFall.PwhZirkulation
+                : BetriebsFall.PwcZirkulation;
 
             // Circulation loops get MaterialRepository and the operating case, but no width
             // callback.

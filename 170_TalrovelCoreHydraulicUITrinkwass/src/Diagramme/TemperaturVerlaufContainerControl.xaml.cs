@@ -22,7 +22,6 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Fluid.Contracts;
-using Talrovel.Core.Hydraulic.Fluid.NetzwerkVerbindungen.Contracts;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
@@ -38,7 +37,6 @@ using Talrovel.Core.Hydraulic.UI.Common.Views.Services;
 using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.Hydraulic.Fluid.Exceptions;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Exceptions;
 using Talrovel.Messages.Contracts;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Diagramme;
@@ -225,17 +223,17 @@ public partial class TemperaturVerlaufContainerControl : INotifyPropertyChanged,
         }
         else if (SelectedFließweg is Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse.ITrinkwasserZirkulationsKreis selectedZirkulationsKreis)
         {
-            // The medium of the first supply segment decides the case: hot water gives Pwh and
-            // anything else Pwc. The case then picks the dimensioning options and the sign of the
-            // spread.
-            var betriebsFall = selectedZirkulationsKreis.ErsteVorlaufTeilstrecke.Medium == Medium.Warmwasser
-                ? BetriebsFall.Pwh
-                : BetriebsFall.Pwc;
+            // The medium of the first supply segment decides the case: hot water (PWH) gives the
+            // hot-water circulation and anything else the cold-water one. The case then picks the
+            // dimensioning options and the sign of the spread.
+            var betriebsFall = selectedZirkulationsKreis.ErsteVorlaufTeilstrecke.Medium == Medium.PWH
+                ? BetriebsFall.PwhZirkulation
+                : BetriebsFall.PwcZirkulation;
 
             var zirkulationsFließweg = selectedZirkulationsKreis.RücklaufFließweg;
             var ringleitungen = zirkulationsFließweg.Druckstufe.Ringleitungen;
 
-            var zirkulationsDimensionierungsOptionen = betriebsFall == BetriebsFall.Pwh
+            var zirkulationsDimensionierungsOptionen = betriebsFall == BetriebsFall.PwhZirkulation
                 ? trinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen
                 : trinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen;
 
@@ -247,7 +245,7 @@ public partial class TemperaturVerlaufContainerControl : INotifyPropertyChanged,
                                                    ?? zirkulationsDimensionierungsOptionen.MaximalZulässigeSpreizung;
 
             // For Pwc the spread is negated, so a spread of 5 K is passed on as -5 K.
-            if (betriebsFall == BetriebsFall.Pwc)
+            if (betriebsFall == BetriebsFall.PwcZirkulation)
             {
                 inlinerMaximalZulässigeSpreizung = Talrovel.Common.Domaintypes.Thermodynamik.TemperaturDifferenz
                     .FromKelvin(inlinerMaximalZulässigeSpreizung.InKelvin * -1);

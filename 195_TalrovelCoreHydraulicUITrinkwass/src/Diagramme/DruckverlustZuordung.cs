@@ -12,5 +12,7 @@ public class DruckverlustZuordung
 
   public DruckverlustArt DruckverlustArt { get; set; }
 
+  public System.Windows.Media.Brush SliceColor { get; set; }
+
   #endregion
 }

@@ -6,7 +6,6 @@ using Talrovel.Common.WPF.Controls.Charting;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
 using Talrovel.Core.Hydraulic.Model;
-using Talrovel.Core.Hydraulic.Shared.UI.Common;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
@@ -20,11 +19,9 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Diagramme;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Produktdaten.Ui.ViewModels;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Ui.Wpf.View;
 using Talrovel.Common.DomainTypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
@@ -102,7 +99,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             var oberenDurchflussAusVrWert = EntnahmeArmaturKennline.BerechneOberenDurchflussAusVrWert(verbraucher.GetVrAuslegung(normVolumenstromRepository, normVolumenströmeVerwenden), mindestFließDruck);
             ArmaturenKennlinieViewModel = new ArmaturenKennlinieViewModel(_maximumYAchse, Fließweg.Medium, MindestVersorgungsdruck, entnahmeFließwegErgebnisViewModel.Fließweg.GetGeodätischenDruckverlust(),
                 _entnahmeFließwegErgebnisViewModel.Fließdruck!.Value, mindestFließDruck, MaximalerRuheDruck, normVolumenstrom,
-                oberenDurchflussAusVrWert, leseMaxFließdruckYInHpaAus: mindestFließDruck);
+                oberenDurchflussAusVrWert, false, mindestFließdruckVr: mindestFließDruck);
             XAxisPropertiesKennlinie = ArmaturenKennlinieViewModel.XAxisPropertiesKennlinie;
             // These need ArmaturenKennlinieViewModel to be set already. Single() expects exactly
             // one intersection point.
@@ -288,13 +285,13 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             DruckVerlustAusStrömungsteilern.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = versorgungsdruckDruckInHpa });
             DruckverlustAusRückflussverhinderern.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = versorgungsdruckDruckInHpa });
             GeodätischeHöhe.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = versorgungsdruckDruckInHpa });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.GeodaetischeHoehe });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Hauswasserzaehler });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Apparate });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.GeodätischeHöhe });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Hauswasserzähler });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Apparat });
             AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Rohrreibung });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Einzelwiderstaende });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Stroemungsteiler });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Rueckflussverhinderer });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Einzelwiderstand });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Strömungsteiler });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = 0, Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.Rückflussverhinderer });
 
 
             DruckverlustAusApparatenGesamt = DruckVerlust.Zero;
@@ -363,13 +360,13 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
                 // maximum.
                 teilstreckenEnde += teilstreckenlaengenkorrektur;
 
-                TryReAddLastPoint(DruckverlustAusGeodätischerHöhe, teilstreckenEnde, DruckverlustArt.GeodaetischeHoehe);
-                TryReAddLastPoint(DruckverlustAusHauswasserZähler, teilstreckenEnde, DruckverlustArt.Hauswasserzaehler);
-                TryReAddLastPoint(DruckverlustAusApparaten, teilstreckenEnde, DruckverlustArt.Apparate);
+                TryReAddLastPoint(DruckverlustAusGeodätischerHöhe, teilstreckenEnde, DruckverlustArt.GeodätischeHöhe);
+                TryReAddLastPoint(DruckverlustAusHauswasserZähler, teilstreckenEnde, DruckverlustArt.Hauswasserzähler);
+                TryReAddLastPoint(DruckverlustAusApparaten, teilstreckenEnde, DruckverlustArt.Apparat);
                 TryReAddLastPoint(DruckverlustAusRohrreibung, teilstreckenEnde, DruckverlustArt.Rohrreibung);
-                TryReAddLastPoint(DruckverlustAusEinzelwiderständen, teilstreckenEnde, DruckverlustArt.Einzelwiderstaende);
-                TryReAddLastPoint(DruckVerlustAusStrömungsteilern, teilstreckenEnde, DruckverlustArt.Stroemungsteiler);
-                TryReAddLastPoint(DruckverlustAusRückflussverhinderern, teilstreckenEnde, DruckverlustArt.Rueckflussverhinderer);
+                TryReAddLastPoint(DruckverlustAusEinzelwiderständen, teilstreckenEnde, DruckverlustArt.Einzelwiderstand);
+                TryReAddLastPoint(DruckVerlustAusStrömungsteilern, teilstreckenEnde, DruckverlustArt.Strömungsteiler);
+                TryReAddLastPoint(DruckverlustAusRückflussverhinderern, teilstreckenEnde, DruckverlustArt.Rückflussverhinderer);
             }
         }
 
@@ -425,7 +422,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             }
             var druckAbzugGeodHoehe = MindestVersorgungsdruck - absoluteHöheTeilstreckenEnde;
             DruckverlustAusGeodätischerHöhe.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = druckAbzugGeodHoehe.GetGlobalValueInHPa() });
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = absoluteHöheTeilstreckenEnde.GetGlobalValueInHPa(), Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.GeodaetischeHoehe });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = absoluteHöheTeilstreckenEnde.GetGlobalValueInHPa(), Position = teilstreckenEnde, DruckverlustArt = DruckverlustArt.GeodätischeHöhe });
 
             var druckAbzugHauswasserzähler = druckAbzugGeodHoehe - hauswasserzählerDruckverlust;
             DruckverlustAusHauswasserZähler.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = druckAbzugHauswasserzähler.GetGlobalValueInHPa() });
@@ -434,7 +431,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
                 DruckVerlust = hauswasserzählerDruckverlust.GetGlobalValueInHPa(),
                 Position = teilstreckenEnde,
                 Name = Resources.DruckVerlauf_Hauswasserzähler,
-                DruckverlustArt = DruckverlustArt.Hauswasserzaehler
+                DruckverlustArt = DruckverlustArt.Hauswasserzähler
             });
 
             // The totals read here still hold the sums of the earlier sections only. This
@@ -452,7 +449,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             var druckverlustApparateMitTeilstreckenBetriebsFall = tsBetriebsFall.Einbauteile
                 .OfType<IApparateDruckverlust>()
                 .Select(einbauteil => (einbauteil, betriebsfall: Fließweg.GetBetriebsFallFürDruckVerlustBerechnung(tsBetriebsFall)))
-                .Where(a => a.einbauteil is not Wasserzähler || tsBetriebsFall.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Trinkwasser)
+                .Where(a => a.einbauteil is not Wasserzähler || tsBetriebsFall.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true)
                 .Select(a => { return a.einbauteil.BerechneDruckverlust(a.betriebsfall.BetriebsFall, a.betriebsfall.GetTrinkwasserDaten().Volumenstrom!.Value); })
                 .Sum();
             druckAbzugApparate -= druckverlustApparateMitTeilstreckenBetriebsFall;
@@ -467,7 +464,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
                 DruckVerlust = DruckverlustAusApparatenGesamt.GetGlobalValueInHPa(),
                 Position = teilstreckenEnde,
                 Name = Resources.DruckVerlauf_Apparate,
-                DruckverlustArt = DruckverlustArt.Apparate
+                DruckverlustArt = DruckverlustArt.Apparat
             });
 
             var abzugRohrReibung = DruckverlustAusRohrreibungGesamt;
@@ -510,7 +507,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             druckAbzugEinzelwiderstaendeGesamt -= teilstrecke.TeilstreckenDatenDesBetriebsFalls.GetTrinkwasserDaten().DruckVerlustAusEinzelwiderständenMitZetaWert;
             DruckverlustAusEinzelwiderständen.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = druckAbzugEinzelwiderstaendeGesamt.GetGlobalValueInHPa() });
 
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = DruckverlustAusEinzelwiderständenGesamt.GetGlobalValueInHPa(), Position = teilstreckenEnde, Name = Resources.DruckVerlauf_Einzelwiderstände, DruckverlustArt = DruckverlustArt.Einzelwiderstaende });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = DruckverlustAusEinzelwiderständenGesamt.GetGlobalValueInHPa(), Position = teilstreckenEnde, Name = Resources.DruckVerlauf_Einzelwiderstände, DruckverlustArt = DruckverlustArt.Einzelwiderstand });
 
             var druckAbzugStromteilerGesamt = druckAbzugEinzelwiderstaendeGesamt - DruckverlustAusStrömungsteilernGesamt;
             var druckAbzugExternStromteiler = druckAbzugEinzelwiderstaendeExtern;
@@ -524,7 +521,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             druckAbzugStromteilerGesamt -= teilstrecke.TeilstreckenDatenDesBetriebsFalls.GetTrinkwasserDaten().DruckVerlustAusStrömungsteilern;
             DruckVerlustAusStrömungsteilern.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = druckAbzugStromteilerGesamt.GetGlobalValueInHPa() });
 
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = DruckverlustAusStrömungsteilernGesamt.GetGlobalValueInHPa(), Position = teilstreckenEnde, Name = Resources.DruckVerlauf_Strömungsteiler, DruckverlustArt = DruckverlustArt.Stroemungsteiler});
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = DruckverlustAusStrömungsteilernGesamt.GetGlobalValueInHPa(), Position = teilstreckenEnde, Name = Resources.DruckVerlauf_Strömungsteiler, DruckverlustArt = DruckverlustArt.Strömungsteiler});
 
 
             var druckAbzugRückflussGesamt = druckAbzugStromteilerGesamt - DruckverlustAusRückflussverhinderernGesamt;
@@ -539,7 +536,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             druckAbzugRückflussGesamt -= teilstrecke.TeilstreckenDatenDesBetriebsFalls.GetTrinkwasserDaten().DruckVerlustAusRückflussverhinderern;
             DruckverlustAusRückflussverhinderern.Add(new ScatterDataPoint { XValue = teilstreckenEnde, YValue = druckAbzugRückflussGesamt.GetGlobalValueInHPa() });
 
-            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = DruckverlustAusRückflussverhinderernGesamt.GetGlobalValueInHPa(), Position = teilstreckenEnde, Name = Resources.DruckVerlauf_Rückflussverhinderer, DruckverlustArt = DruckverlustArt.Rueckflussverhinderer });
+            AbsoluteDruckverlusteAnPosition.Add(new DruckverlustZuordung { DruckVerlust = DruckverlustAusRückflussverhinderernGesamt.GetGlobalValueInHPa(), Position = teilstreckenEnde, Name = Resources.DruckVerlauf_Rückflussverhinderer, DruckverlustArt = DruckverlustArt.Rückflussverhinderer });
         }
 
         /// <summary>
@@ -606,24 +603,24 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
         /// </summary>
         public void UpdateTooltipData(double position)
         {
-            var druckverlustAusGeodHoehe = AbsoluteDruckverlusteAnPosition.FirstOrDefault(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.GeodaetischeHoehe);
+            var druckverlustAusGeodHoehe = AbsoluteDruckverlusteAnPosition.FirstOrDefault(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.GeodätischeHöhe);
             if (druckverlustAusGeodHoehe == null)
             {
                 return;
             }
 
             var druckverlustAusHauswasserzähler =
-                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Hauswasserzaehler);
+                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Hauswasserzähler);
             var druckverlustAusApparaten =
-                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Apparate);
+                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Apparat);
             var druckverlustAusRohrreibung =
                 AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Rohrreibung);
             var druckverlustAusEinzelwiderständen =
-                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Einzelwiderstaende);
+                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Einzelwiderstand);
             var druckverlustAusStömungsteilern =
-                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Stroemungsteiler);
+                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Strömungsteiler);
             var druckverlustAusRückflussverhinderern =
-                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Rueckflussverhinderer);
+                AbsoluteDruckverlusteAnPosition.First(dv => Math.Abs(dv.Position - position) < 0.001 && dv.DruckverlustArt == DruckverlustArt.Rückflussverhinderer);
 
             DruckverlustAusGeodHöheAnPosition = GlobalValueToFormattedDruck(druckverlustAusGeodHoehe.DruckVerlust);
             DruckverlustAusGeodHöheAnPositionBeschreibung = Resources.Druckverlust_aus_geodätischer_Höhe + ": ";

@@ -17,11 +17,13 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Common.WPF.Annotations;
+using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Komfortklassen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
@@ -62,7 +64,8 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
         public ZapfprofilNachStagnationViewModel(
             IEntnahmeFließweg fließweg, 
             StagnationBeiTerminierungsbauteilenValidierungsOptionen optionen,
-            IAusstoßzeitErmittlungsService ausstoßzeitErmittlungsService)
+            IAusstoßzeitErmittlungsService ausstoßzeitErmittlungsService,
+            IComponentRepository bauteilRepository)
         {
             _fließweg = fließweg;
             if (!(fließweg is IPwcPwhEntnahmeFließweg pwcPwhFließweg))
@@ -91,8 +94,8 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
 
             // Only the PWC profile takes the configured maximum cold temperature; any medium other
             // than Pwc takes the PWH branch.
-            TemperaturKurveMitTeilstreckendaten = fließweg.Medium == Medium.Pwc
-                ? ausstoßzeitErmittlungsService.BerechnePwcZapfprofil(pwcPwhFließweg, maxPwcTemperatur, zeitspanne, optionen.AusstoßzeitBerechnungsArt)
+            TemperaturKurveMitTeilstreckendaten = fließweg.Medium == Medium.PWC
+                ? ausstoßzeitErmittlungsService.BerechneZapfprofilBeiKaltwasser(pwcPwhFließweg, zeitspanne, optionen.AusstoßzeitBerechnungsArt)
                 : ausstoßzeitErmittlungsService.BerechnePwhZapfprofil(pwcPwhFließweg, zeitspanne, optionen.AusstoßzeitBerechnungsArt);
 
             if (TemperaturKurveMitTeilstreckendaten == null)
@@ -190,14 +193,14 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             };
 
             if (fließweg is IPwcPwhEntnahmeFließweg &&
-                pwcPwhFließweg.Medium == Medium.Pwh)
+                pwcPwhFließweg.Medium == Medium.PWH)
             {
                 // The consumer's symbol id selects the comfort table. SingleOrDefault throws if
                 // more than one table lists the id, and no match leaves all comfort properties
                 // null.
                 var verbraucherSymbolId = pwcPwhFließweg.GetVerbraucher().HauptBauteil.BauteilSymbolId;
 
-                var komfortKlassenTabellen = KomfortklassenErmittlungsRegel.AnforderungsstufenNachVdi6003Tabellen
+                var komfortKlassenTabellen = KomfortklassenErmittlungsRegel.GetAnforderungsstufenNachVdi6003Tabellen(bauteilRepository)
                         .Where(r => r.SymbolIds.Contains(verbraucherSymbolId))
                         .SingleOrDefault()
                         ?.Komfortkriterien;
@@ -206,21 +209,21 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
                 // position null.
                 if (komfortKlassenTabellen != null && komfortKlassenTabellen.Any())
                 {
-                    if (komfortKlassenTabellen.TryGetValue(AnforderungsstufeNachVdi6003.KomfortstufeKalt, out var komfortKriteriumKalt))
+                    if (komfortKlassenTabellen.TryGetValue(AnforderungsstufeNachVdi6003.I, out var komfortKriteriumKalt))
                     {
                         Komfortklasse1Gerade = ErzeugeGerade(komfortKriteriumKalt);
                         BeschriftungstextKomfortklasse1 = ErzeugeBeschriftungsText(komfortKriteriumKalt, 1);
                         PositionBeschriftungstextKomfortklasse1 = ErzeugeBeschriftungsPosition(komfortKriteriumKalt);
                     }
 
-                    if (komfortKlassenTabellen.TryGetValue(AnforderungsstufeNachVdi6003.ErhoehteKomfortstufe, out var komfortKriteriumMittig))
+                    if (komfortKlassenTabellen.TryGetValue(AnforderungsstufeNachVdi6003.II, out var komfortKriteriumMittig))
                     {
                         Komfortklasse2Gerade = ErzeugeGerade(komfortKriteriumMittig);
                         BeschriftungstextKomfortklasse2 = ErzeugeBeschriftungsText(komfortKriteriumMittig, 2);
                         PositionBeschriftungstextKomfortklasse2 = ErzeugeBeschriftungsPosition(komfortKriteriumMittig);
                     }
 
-                    if (komfortKlassenTabellen.TryGetValue(AnforderungsstufeNachVdi6003.HocheKomfortstufe, out var komfortKriteriumWarm))
+                    if (komfortKlassenTabellen.TryGetValue(AnforderungsstufeNachVdi6003.III, out var komfortKriteriumWarm))
                     {
                         Komfortklasse3Gerade = ErzeugeGerade(komfortKriteriumWarm);
                         BeschriftungstextKomfortklasse3 = ErzeugeBeschriftungsText(komfortKriteriumWarm, 3);
@@ -234,11 +237,11 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Diagramme
             // and a label height of 0.
             switch (Medium)
             {
-                case Medium.Pwc:
+                case Medium.PWC:
                     MinMaxTemperaturGeradenBeschriftung = "Maximale PWC Temperatur";
                     maxTemperature = maxPwcTemperatur.InGradC;
                     break;
-                case Medium.Pwh:
+                case Medium.PWH:
                     MinMaxTemperaturGeradenBeschriftung = "Minimale PWH Temperatur";
                     maxTemperature = MinPwhTemperatur;
                     break;

@@ -51,6 +51,8 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle
 
         public DruckVerlust? DruckVerlustAusStrömungsteilern => Daten?.DruckVerlustAusStrömungsteilern;
 
+        public DruckVerlust? DruckVerlustAusApparaten => Daten?.DruckVerlustAusApparaten;
+
         /// <summary>
         /// The section's heat loss as the circulation sizing (DIN) set it in this operating case; null
         /// where the case has none.

@@ -58,7 +58,12 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         /// <summary>
         /// Die Lage, an der das Medium in Auslegungsfließrichtung aus der Teilstrecke austritt.
         /// </summary>
-        public Point3D AusgangsPosition => AuslegungsFließrichtung == Fließrichtung.VonEndeNachStart ? StartPosition : EndPosition;
+        public Point3D AusgangsPosition => GetAusgangsPosition(AuslegungsFließrichtung);
+
+        /// <summary>
+        /// Die Lage, an der das Medium in der gegebenen Fließrichtung aus der Teilstrecke austritt.
+        /// </summary>
+        public Point3D GetAusgangsPosition(Fließrichtung fließrichtung) => fließrichtung == Fließrichtung.VonEndeNachStart ? StartPosition : EndPosition;
 
         private Point3D StartPosition => (EingangVonBauteilAnStartNode?.TryGetAnschlussPosition() ?? AusgangVonBauteilAnStartNode?.TryGetAnschlussPosition()).Value;
 

@@ -28,13 +28,16 @@ namespace Telerik.Charting
 
     public abstract class DataPoint
     {
+        public object Label { get; set; }
+
+        public bool IsSelected { get; set; }
     }
 
     public class ScatterDataPoint : DataPoint
     {
         public double XValue { get; set; }
 
-        public double YValue { get; set; }
+        public double? YValue { get; set; }
     }
 }
 
@@ -42,6 +45,12 @@ namespace Telerik.Windows.Controls.ChartView
 {
     public class ChartPalette
     {
+        public Collection<PaletteEntry> GlobalEntries { get; } = new Collection<PaletteEntry>();
+    }
+
+    public class PaletteEntry
+    {
+        public System.Windows.Media.Brush Fill { get; set; }
     }
 
     public abstract class CartesianAxis : Control

@@ -64,7 +64,8 @@ namespace Kts.Tests
         /// <summary>
         /// The wizard's document state from its start page: one station of the product line is
         /// offered, the result page starts the calculation, and only that station's combinations are
-        /// listed; without a change of the options the next activation keeps the results.
+        /// listed; without a change of the options the next activation keeps the results, and a new
+        /// calculation chooses the cheapest plausible combination.
         /// </summary>
         [Fact]
         public void Result_page_calculates_the_combinations_of_the_offered_station_once_per_change_of_the_options()
@@ -108,7 +109,7 @@ namespace Kts.Tests
             controller.SetBerechnungsoptionenToModified();
             controller.StartCalculation();
             Assert.NotSame(ergebnisse, controller.BerechnungsErgebnisse);
-            Assert.Null(controller.SelectedBerechnungsErgebnis);
+            Assert.Same(controller.PlausibleBerechnungsErgebnisse.First(), controller.SelectedBerechnungsErgebnis);
         }
     
 

@@ -79,6 +79,8 @@ namespace Talrovel.KTS.UI.KtsDocument
 					.Where(e => verfügbar.Contains(e.KtsBaugruppe.ThermoBox.Produkt.DatanormLink))
 					.ToArray();
 				BerechnungsoptionenModified = false;
+				// The cheapest combination that calculated without error is chosen; the pages show it and may change it.
+				SelectedBerechnungsErgebnis = PlausibleBerechnungsErgebnisse.FirstOrDefault();
 			}
 			catch (KtsBerechnungsException)
 			{

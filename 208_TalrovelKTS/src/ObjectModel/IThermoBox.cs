@@ -17,6 +17,9 @@ namespace Talrovel.KTS.ObjectModel
     [Description("< 500 Cu")]
     Cu,
     [Description("> 500 Volledelstahl")]
-    VollEdelstahl
+    VollEdelstahl,
+    // Plate and tube exchangers: same values as the station's WärmetauscherAusführung, which the variant search casts.
+    Platte = 2,
+    Rohr = 3
   };
 }

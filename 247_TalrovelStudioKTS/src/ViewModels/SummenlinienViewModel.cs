@@ -19,13 +19,12 @@ using Talrovel.Common.Physics;
 using Talrovel.Common.Physics.Extensions;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.WPF.Controls.Charting;
-using Talrovel.Common.WPF.Services;
 using Talrovel.KTS.ObjectModel;
 using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.KTS.Services.Berechnung;
-using Talrovel.KTS.Services.ThermoTank;
+using Talrovel.KTS.Contracts.Result;
 
-namespace Talrovel.Studio.KTS.ViewModels
+namespace Talrovel.KTS.UI.ViewModels
 {
     /// <summary>
     /// Holds the series bound by the summation and consumption charts. Its collections are created
@@ -34,7 +33,6 @@ namespace Talrovel.Studio.KTS.ViewModels
     /// </summary>
     public class SummenlinienViewModel : INotifyPropertyChanged
     {
-        private readonly IUiServices _uiServices;
         private Summenlinie _summenlinie;
         /// <summary>
         /// True shows the hourly bar chart in m³/h and false the per-minute line chart in l/min.
@@ -182,9 +180,8 @@ namespace Talrovel.Studio.KTS.ViewModels
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public SummenlinienViewModel(IUiServices uiServices)
+        public SummenlinienViewModel()
         {
-            _uiServices = uiServices;
             // The extra line series start collapsed, and nothing in this class assigns them again.
             AdditionalLineSeries = Visibility.Collapsed; 
 
@@ -200,11 +197,14 @@ namespace Talrovel.Studio.KTS.ViewModels
             ChartAxisVerbrauch = new ChartAxisProperties();
         }
 
+        /// <summary>Shows the cumulative line of the result with its station.</summary>
+        public void Init(BerechnungsErgebnis berechnungsErgebnis)
+        {
+            ShowSummenLinie(berechnungsErgebnis.Summenlinie, berechnungsErgebnis.KtsBaugruppe.ThermoBox, berechnungsErgebnis);
+        }
+
         public void ShowSummenLinie(Summenlinie summenlinie, ThermoBox ktsThermobox, BerechnungsErgebnis berechnungsErgebnis)
         {
-            // The wait cursor is disposed when the using block ends, including when a step inside
-            // it throws.
-            using (_uiServices.CreateWaitCursor())
             {
                 SelectedThermoBox = ktsThermobox;
 

@@ -1,17 +1,23 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using Talrovel.DomainTypes;
+using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.KTS.ObjectModel;
-using Talrovel.Studio.Engine.ViewModels;
-using Talrovel.Util.WPF;
+using Talrovel.KTS.Services.Visualization.Thermotank;
+using Talrovel.Ui.Wpf.ViewModels;
 using Thermotank = Talrovel.KTS.ObjectModel.ThermoTank;
 
-namespace Talrovel.Studio.KTS.ViewModels {
+namespace Talrovel.KTS.ViewModels {
    /// <summary>
       /// ViewModel für Dialogschirm "Thermotank"
       /// </summary>
-      public class ThermotankVisualizationViewModel : DialogViewModel
+      public class ThermotankVisualizationViewModel : ViewModelBase
       {
+         private readonly ThermoTankImageGenerator _imageGenerator;
+
+         public ThermotankVisualizationViewModel(ThermoTankImageGenerator imageGenerator) {
+            _imageGenerator = imageGenerator;
+         }
+
          public double BedarfsVolumenInLtr { get; set; }
 
          public double FühlerabstandT04InMm { get; set; }
@@ -26,20 +32,20 @@ namespace Talrovel.Studio.KTS.ViewModels {
 
          public double SicherheitszuschlagInLtr { get; set; }
 
-         public Länge Bauhöhe {
-            get { return Thermotank != null ? Thermotank.Bauhöhe: null; }
+         public Länge? Bauhöhe {
+            get { return Thermotank?.Bauhöhe; }
          }
 
-         public Volumen VolumenKlöpperböden {
-            get { return Thermotank != null ? Thermotank.VolumenKlöpperböden : null; }
+         public Volumen? VolumenKlöpperböden {
+            get { return Thermotank?.KlöpperbodenVolumen; }
          }
 
-         public Durchmesser Durchmesser {
-            get { return Thermotank != null ? Thermotank.Durchmesser : null; }
+         public Durchmesser? Durchmesser {
+            get { return Thermotank?.Durchmesser; }
          }
 
-         public Länge Kippmass {
-            get { return Thermotank != null ? Thermotank.Kippmass : null; }
+         public Länge? Kippmass {
+            get { return Thermotank?.Kippmass; }
          }
 
 
@@ -47,7 +53,8 @@ namespace Talrovel.Studio.KTS.ViewModels {
 
          public void SetThermoTank(Thermotank ktsThermoTank) {
             Thermotank = ktsThermoTank;
-
+            ThermoTank = _imageGenerator.CreateBitmap(ktsThermoTank);
+            OnPropertyChanged(string.Empty);
          }
 
       }

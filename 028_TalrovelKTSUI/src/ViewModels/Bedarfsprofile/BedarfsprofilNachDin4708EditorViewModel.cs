@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708.Bedarfskennzahl;
+using Talrovel.KTS.Services.Bedarfsermittlung.Din4708;
 using Talrovel.KTS.UI.Views.Dialogs;
 using Talrovel.Ui.Wpf.Commands;
 

@@ -1,10 +1,9 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
+using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using Talrovel.Ui.Wpf;
 using Talrovel.Ui.Wpf.Commands;
 
@@ -17,7 +16,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
     internal abstract class NormiertesBedarfsprofilEditorViewModel : BedarfsprofilEditorViewModel
     {
         #region Fields
-        protected readonly IReadOnlyBedarfsProfilRepository<GebäudeTyp, Contracts.Options.Model.BedarfsProfile.BedarfsProfil> _bedarfsProfilRepository;
+        protected readonly IReadOnlyBedarfsProfilRepository<GebäudeTyp, BedarfsProfil> _bedarfsProfilRepository;
 
         protected double? _bezugsgrößeWert;
         protected double? _spezifischerBedarf;
@@ -39,7 +38,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
         protected abstract NormiertesBedarfsprofil CreateNormiertesBedarfsprofil(bool calculateBezugsGröße, bool calculateSpezifischenBedarf,
             GebäudeTyp referenzGebäudeTyp);
 
-        protected NormiertesBedarfsprofilEditorViewModel(IReadOnlyBedarfsProfilRepository<GebäudeTyp, Contracts.Options.Model.BedarfsProfile.BedarfsProfil> bedarfsProfilRepository)
+        protected NormiertesBedarfsprofilEditorViewModel(IReadOnlyBedarfsProfilRepository<GebäudeTyp, BedarfsProfil> bedarfsProfilRepository)
         {
             _bedarfsProfilRepository = bedarfsProfilRepository;
 
@@ -197,6 +196,23 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// Opens the editor on an existing profile, which it then edits: the profile's building type
+        /// is selected, which sets ranges and defaults, and its own values are entered after that.
+        /// </summary>
+        internal void Load(NormiertesBedarfsprofil normiertesBedarfsprofil)
+        {
+            var (name, beschreibung, bezugsgrößeWert, spezifischerBedarf) = (normiertesBedarfsprofil.Name,
+                normiertesBedarfsprofil.Beschreibung, normiertesBedarfsprofil.BezugsgrößeWert, normiertesBedarfsprofil.SpezifischerBedarf);
+
+            BedarfsprofilViewModel = new NormiertesBedarfsprofilViewModel(normiertesBedarfsprofil);
+            SelectedGebäudeTyp = AvailableGebäudeTypen.First(g => g.Name == normiertesBedarfsprofil.GebäudeTyp);
+            BezugsgrößeWert = bezugsgrößeWert;
+            SpezifischerBedarf = spezifischerBedarf;
+            Name = name;
+            Beschreibung = beschreibung;
+        }
 
         private void SetPreselection(GebäudeTyp gebäudeTyp)
         {

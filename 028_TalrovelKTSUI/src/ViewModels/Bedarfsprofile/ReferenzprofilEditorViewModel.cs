@@ -1,6 +1,5 @@
 using Talrovel.KTS.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Model.BedarfsProfile;
-using Talrovel.KTS.Extensions;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 
@@ -25,7 +24,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
         public override string Header => "Bedarfsprofil nach Referenzobjekt";
 
         /// <inheritdoc />
-        protected override Contracts.Options.Bedarfsermittlung.Normiert.NormiertesBedarfsprofil CreateNormiertesBedarfsprofil(bool calculateBezugsGröße,
+        protected override NormiertesBedarfsprofil CreateNormiertesBedarfsprofil(bool calculateBezugsGröße,
             bool calculateSpezifischenBedarf, GebäudeTyp gebäudeTyp)
         {
             // Assumes the repository only holds ReferenzGebäudeTyp; any other type leads to a
@@ -35,7 +34,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
             if (calculateBezugsGröße)
             {
                 // Written to the field to avoid the setter's recursion into UpdateBedarfsProfil.
-                _bezugsgrößeWert = _bedarfsProfilErmittlungsService.ErmittleDefaultBezugsGroesse(referenzGebäudeTyp.Name);
+                _bezugsgrößeWert = _bedarfsProfilErmittlungsService.ErmittleDefaultBezugsGroesse(referenzGebäudeTyp);
             }
 
             if (calculateSpezifischenBedarf)
@@ -56,8 +55,8 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
             {
                 SpezifischerBedarfOberGrenze = spezifischerBedarfMitte!.Value + referenzGebäudeTyp.SpezifischerBedarfOffsetOberGrenze;
                 SpezifischerBedarfUnterGrenze = spezifischerBedarfMitte.Value + referenzGebäudeTyp.SpezifischerBedarfOffsetUnterGrenze;
-                BezugsGrößeMaximum = _bedarfsProfilErmittlungsService.ErmittleBezugsGroesseMaximum(referenzGebäudeTyp.Name);
-                BezugsGrößeMinimum = _bedarfsProfilErmittlungsService.ErmittleBezugsGroesseMinimum(referenzGebäudeTyp.Name);
+                BezugsGrößeMaximum = _bedarfsProfilErmittlungsService.ErmittleBezugsGroesseMaximum(referenzGebäudeTyp);
+                BezugsGrößeMinimum = _bedarfsProfilErmittlungsService.ErmittleBezugsGroesseMinimum(referenzGebäudeTyp);
 
                 var referenzBedarfsprofil = _bedarfsProfilErmittlungsService.ErmittleBedarfsProfil(referenzGebäudeTyp,
                     BezugsgrößeWert!.Value, SpezifischerBedarf!.Value).BedarfsProfil;
@@ -70,7 +69,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
                         $"Für den spezifischen Bedarf von {SpezifischerBedarf} l/(B*d) konnte kein Bedarfsprofil ermittelt werden.");
                 }
 
-                return BedarfsprofilFactory.CreateSkaliertesBedarfsprofil<Contracts.Options.Bedarfsermittlung.Normiert.ReferenzBedarfsprofil>(referenzBedarfsprofil,
+                return BedarfsprofilFactory.CreateSkaliertesBedarfsprofil<ReferenzBedarfsprofil>(referenzBedarfsprofil,
                     _bezugsgrößeWert!.Value, _spezifischerBedarf!.Value, gebäudeTyp);
             }
 

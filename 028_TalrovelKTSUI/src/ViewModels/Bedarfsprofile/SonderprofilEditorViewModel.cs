@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Talrovel.KTS.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
@@ -24,7 +23,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
         public override string Header => "Sonderprofil";
 
         /// <inheritdoc />
-        protected override Contracts.Options.Bedarfsermittlung.Normiert.NormiertesBedarfsprofil CreateNormiertesBedarfsprofil(bool calculateBezugsGröße,
+        protected override NormiertesBedarfsprofil CreateNormiertesBedarfsprofil(bool calculateBezugsGröße,
             bool calculateSpezifischenBedarf, GebäudeTyp gebäudeTyp)
         {
             // Single throws unless exactly one profile exists for the type.

@@ -1,6 +1,6 @@
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Hydraulics;
-using Talrovel.KTS.Contracts.Result;
+using Talrovel.KTS.ObjectModel;
 using Talrovel.Ui.Wpf.ViewModels;
 using OxyPlot;
 
@@ -25,10 +25,8 @@ namespace Talrovel.KTS.UI.ViewModels.Controls
     public DruckVerlust DruckverlustRohrnetz => BetriebsPunkt.DruckVerlust - BetriebspunktGeraet.DruckVerlust;
     public DruckVerlust MaximalRohrnetzDruckVerlust => MaximalBetriebsPunkt.DruckVerlust - MaximalGeraetDruckverlust;
 
-    public void Init(IThermoBox selectedThermoBox, BetriebsPunkt betriebsPunkt, BetriebsPunkt maximalBetriebsPunkt, KtsRohrnetzKennlinie ktsGeraeteKennlinie, PlotModel plotModel)
+    public void Init(ThermoBox selectedThermoBox, BetriebsPunkt betriebsPunkt, BetriebsPunkt maximalBetriebsPunkt, RohrNetzKennlinie geraetekennlinie, PlotModel plotModel)
     {
-      // The device curve is rebuilt from the result data so losses can be read at any flow rate.
-      var geraetekennlinie = new RohrNetzKennlinie(ktsGeraeteKennlinie.BetriebsPunkt, ktsGeraeteKennlinie.StatischerDruck, ktsGeraeteKennlinie.MinVolumenstromtrom, ktsGeraeteKennlinie.MaxVolumenstromtrom);
       Pumpenbezeichnung = selectedThermoBox.PumpenBezeichnung;
       MaximalBetriebsPunkt = maximalBetriebsPunkt;
       MaximalGeraetDruckverlust = geraetekennlinie.GetDruckVerlust(maximalBetriebsPunkt.Volumenstrom);

@@ -9,11 +9,8 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Extensions;
-using Talrovel.Kts.Contracts;
 using Talrovel.KTS.Contracts;
-using Talrovel.KTS.Contracts.Options;
-using Talrovel.KTS.Contracts.Result;
-using Talrovel.KTS.Material.RepositoryExtensions;
+using Talrovel.KTS.ObjectModel;
 using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.KTS.UI.Views.Dialogs;
 using Talrovel.KTS.UI.ViewModels.Dialogs;
@@ -73,9 +70,9 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
         private int _selectedMindestAnzahlThermoboxen;
         private IEnumerable<int> _anzahlThermoboxenMin;
 
-        private DruckVerlust? _maximalerDruckVerlust;
+        private Druck? _maximalerDruckVerlust;
         [Required(ErrorMessage = "Das Feld 'Maximal zulässiger Druckverlust' wird benötigt.")]
-        public DruckVerlust? MaximalerDruckVerlust {
+        public Druck? MaximalerDruckVerlust {
             get => _maximalerDruckVerlust;
             set {
                 if (_maximalerDruckVerlust != value) {
@@ -166,7 +163,7 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
                         SelectedMindestAnzahlThermoboxen = _selectedThermoBoxProdukt.ThermoBox.AnzahlGeräte;
                         // This setter raises no change notification itself, so the caller raises
                         // it below.
-                        SelectedThermoBoxAusführung = _selectedThermoBoxProdukt.ThermoBox.WärmetauscherAusführung;
+                        SelectedThermoBoxAusführung = (ThermoBoxAusführung)_selectedThermoBoxProdukt.ThermoBox.WärmetauscherAusführung;
                     }
                     OnPropertyChanged(nameof(SelectedThermoBoxProdukt));
                     OnPropertyChanged(nameof(IsCalcedProduct));
@@ -267,7 +264,7 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
                     case nameof(MaximalerDruckVerlust):
                         // A null value is reported here with the range message rather than the
                         // Required message.
-                        if (MaximalerDruckVerlust == null || MaximalerDruckVerlust < DruckVerlust.FromHPa(200) || MaximalerDruckVerlust > DruckVerlust.FromHPa(2000)) {
+                        if (MaximalerDruckVerlust == null || MaximalerDruckVerlust < Druck.FromHPa(200) || MaximalerDruckVerlust > Druck.FromHPa(2000)) {
                             return "Bitte geben Sie einen Wert zwischen 200 hPa und 2000 hPa ein.";
                         }
                         break;

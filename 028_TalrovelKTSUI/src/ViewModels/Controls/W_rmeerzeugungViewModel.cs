@@ -7,7 +7,6 @@ using Talrovel.KTS.Products.Produktfolgen.Model;
 using Talrovel.KTS.Products.Repositories;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.Services.Visualization.Baugruppe;
-using Talrovel.KTS.Services.Visualization.Schema;
 using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.Ui.Wpf.ViewModels;
 

@@ -4,21 +4,15 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Input;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.KTS.Bedarfsermittlung;
 using Talrovel.KTS.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
 using Talrovel.KTS.Model.BedarfsProfile;
-using Talrovel.KTS.Extensions;
-using Talrovel.KTS.Factories;
 using Talrovel.KTS.Repositories;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.Services.Bedarfsermittlung.Din4708;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.KTS.UI.ViewModels.Bedarfsprofile;
-using Talrovel.KTS.UI.Views.Controls.Bedarfsprofile;
 using Talrovel.KTS.UI.Views.Dialogs;
 using Talrovel.KTS.UI.ViewModels.Dialogs;
 using Talrovel.Ui.Wpf.Commands;
@@ -246,9 +240,9 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             IReadOnlyBedarfsProfilRepository<ReferenzGebäudeTyp, ReferenzProfil> bedarfsProfilRepository)
         {
             // The first building type and its first profile serve as defaults. The reference value
-            // starts midway in the allowed range, for example min 10 and max 50 give 30.
+            // starts midway in the range of the type's stored profiles, for example 10 and 50 give 30.
             var gebäudeType = bedarfsProfilRepository.GebäudeTypen.First();
-            var bezugsgrößeWert = (gebäudeType.BezugsgrößeMaximum + gebäudeType.BezugsgrößeMinimum) / 2;
+            var bezugsgrößeWert = _bedarfsProfilErmittlungsService.ErmittleDefaultBezugsGroesse(gebäudeType);
             var referenzprofil = bedarfsProfilRepository.GetBedarfsProfile(gebäudeType).First();
             var spezBedarf = gebäudeType.TryCalcSpezifischerBedarf(bezugsgrößeWert);
             // This only checks in debug builds. In release builds, a failed calculation makes
@@ -352,7 +346,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
         /// </summary>
         private void AddDefaultZirkulationsProfil(Volumenstrom zirkulationsVolumenstrom)
         {
-            var defaultProfil = ZirkulationsProfilFactory.CreateDefault();
+            var defaultProfil = ZirkulationsProfil.CreateDefaultProfile();
             defaultProfil.ZirkulationsVolumenstrom = zirkulationsVolumenstrom;
             defaultProfil.Name = "Standard-Zirkulationsprofil";
             defaultProfil.Beschreibung = "Dies ist ein Standardprofil, das erstellt worden ist, da bislang keins existiert hat.";
@@ -378,7 +372,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
         private void AddZirkulation()
         {
-            var neuesZirkulationsprofil = ZirkulationsProfilFactory.CreateDefault();
+            var neuesZirkulationsprofil = ZirkulationsProfil.CreateDefaultProfile();
 
             var dialog = new ZirkulationsprofilEditorDialog(
                 _ktsDocumentStateControllerFactory, neuesZirkulationsprofil);

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Talrovel.Common.Domaintypes;
-using Talrovel.Common.Domaintypes.Extensions;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
@@ -21,13 +20,13 @@ using Talrovel.Kts.OxyPlot.Factories;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Ui.Wpf.Commands;
 using IronSoftware.Drawing;
-using Talrovel.KTS.Contracts.ProtocolItems;
 using Talrovel.Material.ComponentData;
-using Talrovel.ralmeria.Export;
-using Talrovel.ralmeria.wrapper;
 
 namespace Talrovel.KTS.UI.ViewModels.WizardPages
 {
+    // The page shows the OxyPlot pump chart of Controls, not the older chart view model of ViewModels.
+    using KennlinienChartViewModel = Controls.KennlinienChartViewModel;
+
     /// <summary>
     /// Detail page of the result wizard for the combination selected on the grid page; values are
     /// copied from that result into bindable properties when the page is activated.
@@ -36,7 +35,6 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
     {
         private readonly IKtsImageGenerator _imageGenerator;
         private readonly IMaterialRepository _materialRepository;
-        private readonly IProductFactory _productFactory;
         private Länge _abstandTf04;
         private Länge _abstandTf05;
         private string _baugruppenBezeichnung;
@@ -68,13 +66,11 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
           KennlinienChartViewModel kennlinienChartViewModel,
           Func<KtsDocumentStateController> ktsDocumentStateControllerFactory,
           IKtsImageGenerator imageGenerator,
-          IMaterialRepository materialRepository,
-          IProductFactory productFactory)
+          IMaterialRepository materialRepository)
           : base("Ergebnis (3 von 3)", 3, ktsDocumentStateControllerFactory)
         {
             _imageGenerator = imageGenerator;
             _materialRepository = materialRepository;
-            _productFactory = productFactory;
             SummenlinienViewModel = summenlinienViewModel;
             HydraulicTrinkwasserSchemaViewModel = ktsHydraulicTrinkwasserSchemaViewModel;
             HydraulicEnergiespeicherSchemaViewModel = ktsHydraulicEnergiespeicherSchemaViewModel;
@@ -222,7 +218,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
         /// Reads through BerechnungsErgebnis, so it fails if no result is selected; callers rely on
         /// the grid page having been passed first.
         /// </summary>
-        public IKtsBaugruppe KtsBaugruppe
+        public ObjectModel.KtsBaugruppe KtsBaugruppe
         {
             get
             {
@@ -502,7 +498,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             {
                 RücklaufPufferVolumen = KtsBaugruppe.ThermoTank.RücklaufPufferVolumen.Value;
             }
-            HeizkreisVolumenstrom = BerechnungsErgebnis.GetHeizkreisVolumenstrom();
+            HeizkreisVolumenstrom = BerechnungsErgebnis.HeizkreisVolumenstrom;
             ThermotankKapazität = BerechnungsErgebnis.KtsBaugruppe.ThermoTank.GetEnergieInhaltBeiVollerLadung();
             // Null-conditional access turns a missing temperature into an empty string; f0 rounds
             // to whole degrees, e.g. 57.6 becomes "58". This property raises no notification of
@@ -515,7 +511,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             SekundärseitigerDruckverlust = BerechnungsErgebnis.SekundärseitigerDruckverlust;
             // This setter notifies unconditionally, so a new preview bitmap is always pushed to
             // the view.
-            BerechnungsErgebnisBitmap = BerechnungsErgebnis.GetPreviewImage();
+            BerechnungsErgebnisBitmap = BerechnungsErgebnis.PreviewImage;
             // Spreizung and AuslegungsPrimärkreisSpreizung are both filled from the same result
             // value.
             Spreizung = BerechnungsErgebnis.AuslegungsPrimärkreisSpreizung;
@@ -556,8 +552,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
         /// </summary>
         private AnyBitmap GetPumpImage(BerechnungsErgebnis berechnungsErgebnis)
         {
-            var productFactoryParts = _productFactory.GetPump(berechnungsErgebnis.KtsBaugruppe.ThermoBox);
-            var link = productFactoryParts.ToArticleLink();
+            var link = berechnungsErgebnis.KtsBaugruppe.ThermoBox.Produkt.IntegriertePumpe.ToArticleLink();
 
             var datanormBitmap = _materialRepository.TryGetBitmap(link);
             if (datanormBitmap == null)

@@ -9,7 +9,6 @@ using Talrovel.KTS.Contracts;
 using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Material;
 using Talrovel.KTS.Products.Repositories;
-using Talrovel.KTS.UI.Repositories;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.Services.Berechnung.Hydraulik;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
@@ -19,10 +18,11 @@ using Talrovel.KTS.Services.Validation;
 using Talrovel.KTS.Services.Validation.Rules;
 using Talrovel.KTS.Services.Visualization.Baugruppe;
 using Talrovel.KTS.Services.Visualization.Thermotank;
-using Talrovel.Material.ComponentData;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro;
-using Talrovel.KTS.Material.Material;
+using Talrovel.Common.UiServices.Fakes;
+using Talrovel.Core.Products;
+using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.UI.Contracts;
 using Talrovel.KTS.UI.KtsDocument;
@@ -69,7 +69,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 						PerformanceLogger.Log("KtsSecondLevelServices", () =>
 						{
 							services = new KtsSecondLevelServices(ProduktfolgenRepository,
-								MaterialRepository, ProgramDataPath, TechnischeDatenRepository, ProgressHandler);
+								MaterialRepository, ProgramDataPath, TechnischeDatenRepository, ProductData, ProductServices, ManufacturerRepository);
 						});
 
 						// Assigned only after construction completes, so if the constructor
@@ -103,13 +103,20 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
 		public ITechnischeDatenRepository TechnischeDatenRepository { get; }
 
+		public IProductData ProductData { get; }
+
+		public IProductServices ProductServices { get; }
+
+		public IManufacturerRepository ManufacturerRepository { get; }
+
 		/// <summary>
 		/// First call wins: later calls return the existing instance and ignore their arguments.
 		/// The null check is not locked, so two threads calling at the same moment could each
 		/// create an instance.
 		/// </summary>
 		public static KtsSingletonServices CheckCreate(IProduktfolgenRepository produktfolgenRepository, IMaterialRepository materialRepository,
-			string programDataPath, ITechnischeDatenRepository technischeDatenRepository
+			string programDataPath, ITechnischeDatenRepository technischeDatenRepository,
+			IProductData productData, IProductServices productServices, IManufacturerRepository manufacturerRepository
 		)
 		{
 			if (Instance != null)
@@ -117,13 +124,18 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 				return Instance;
 			}
 
-			Instance = new KtsSingletonServices(produktfolgenRepository, materialRepository, programDataPath, technischeDatenRepository);
+			Instance = new KtsSingletonServices(produktfolgenRepository, materialRepository, programDataPath, technischeDatenRepository,
+				productData, productServices, manufacturerRepository);
 			return Instance;
 		}
 
 		private KtsSingletonServices(IProduktfolgenRepository produktfolgenRepository, IMaterialRepository materialRepository,
-			string programDataPath, ITechnischeDatenRepository technischeDatenRepository)
+			string programDataPath, ITechnischeDatenRepository technischeDatenRepository,
+			IProductData productData, IProductServices productServices, IManufacturerRepository manufacturerRepository)
 		{
+			ProductData = productData;
+			ProductServices = productServices;
+			ManufacturerRepository = manufacturerRepository;
 			ProduktfolgenRepository = produktfolgenRepository;
 			MaterialRepository = materialRepository;
 			ProgramDataPath = programDataPath;
@@ -134,11 +146,8 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
 		public class KtsSecondLevelServices
 		{
-			public IProductFactory ProductFactory { get; }
-
 			/// <summary>
-			/// Creates a new German culture object on every read, so the repositories and
-			/// ProductFactory each receive their own instance.
+			/// Creates a new German culture object on every read.
 			/// </summary>
 			public static CultureInfo KtsCultureInfo => new CultureInfo("de");
 
@@ -166,12 +175,12 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
 
 			/// <summary>
-			/// Order matters: ProductFactory must exist before the hydraulics and overall
-			/// calculation services that take it, and the profile repositories must exist before
+			/// Order matters: the profile repositories must exist before
 			/// BedarfsProfilErmittlungsService.
 			/// </summary>
 			public KtsSecondLevelServices(IProduktfolgenRepository produktfolgenRepository, IMaterialRepository materialRepository,
-				string programDataPath, ITechnischeDatenRepository technischeDatenRepository, ProgressHandler progressHandler)
+				string programDataPath, ITechnischeDatenRepository technischeDatenRepository, IProductData productData,
+				IProductServices productServices, IManufacturerRepository manufacturerRepository)
 			{
 				// A single heat-exchanger calculator is shared by the Thermobox calculation and
 				// the inflow-velocity validation rule, so both work from the same model.
@@ -179,16 +188,8 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
 				var thermoboxBerechnung = new ThermoboxBerechnung(wärmetauscherBerechnung);
 
-				MaterialProductInfoRepository materialInfoRepository =
-					new MaterialProductInfoRepository(new ArticlesRepository(materialRepository));
-
-                var componentDataMaterial = new ComponentDataMaterial(technischeDatenRepository);
-
-                ProductFactory = new ProductFactory(componentDataMaterial, materialInfoRepository,
-					produktfolgenRepository, "de", progressHandler, false);
-
 				// THERMOTANK
-				var thermobox = new ThermoboxHydraulikBerechnungsService(ProductFactory);
+				var thermobox = new ThermoboxHydraulikBerechnungsService(productData);
 				var thermotankFühlerBerechnung = new ThermotankFühlerBerechnungsService();
 				
 
@@ -202,14 +203,16 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 				});
 				
 				// Gesamtberechnung
-				KtsBerechnungsService = new KtsBerechnungsService(thermoboxBerechnung, thermobox, thermotankFühlerBerechnung, validationService, ProductFactory, produktfolgenRepository);
+				KtsBerechnungsService = new KtsBerechnungsService(thermoboxBerechnung, thermobox, thermotankFühlerBerechnung, validationService, productData, productServices);
+				// The wizard's pages report the calculation through the document controller's events, so the variant
+				// search runs with the silent indicator.
 				KtsVariantenBerechnungsService = new KtsVariantenBerechnungsService(KtsBerechnungsService,
-					ProductFactory);
+					new FakeExceptionalProgressIndicator(), materialRepository, manufacturerRepository, productData);
 				
 				var ktsImageRepository = new ImageRepository();
             
 				KtsImageGenerator = new KtsImageGenerator(ktsImageRepository);
-				ThermoTankImageGenerator = new ThermoTankImageGenerator(null);
+				ThermoTankImageGenerator = new ThermoTankImageGenerator();
 
 		        // Bedarfsprofil
 		        CheckInitBedarfsProfilRepositories(programDataPath);
@@ -238,13 +241,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 				string destFolder = Path.Combine(programDataPath, @"KtsDaten\Profile\Bedarfsprofile");
 				Directory.CreateDirectory(destFolder);
 
-				// Data shipped next to the assembly comes first in the folder list, and the
-				// per-user ProgramDataPath folder comes second.
-				var resourceFolder = Path.Combine(Path.GetDirectoryName(typeof(KtsSingletonServices).Assembly.Location),
-					"KtsDaten\\Profile\\Bedarfsprofile");
-
-				return new BedarfsProfilRepository<ReferenzGebäudeTyp, ReferenzProfil>(
-					KtsCultureInfo, new[] { resourceFolder, destFolder });
+				return new BedarfsProfilRepository<ReferenzGebäudeTyp, ReferenzProfil>(destFolder);
 			}
 
             private BedarfsProfilRepository<SonderGebäudeTyp, SonderProfil> CreateSonderProfilRepository(string programDataPath)
@@ -252,10 +249,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
                 string destFolder = Path.Combine(programDataPath, @"KtsDaten\Profile\Sonderprofile");
                 Directory.CreateDirectory(destFolder);
 
-                string resourceFolder = Path.Combine(Path.GetDirectoryName(typeof(KtsSingletonServices).Assembly.Location),
-                    "KtsDaten\\Profile\\Sonderprofile");
-
-                return new BedarfsProfilRepository<SonderGebäudeTyp, SonderProfil>(KtsCultureInfo, new[] { resourceFolder, destFolder });
+                return new BedarfsProfilRepository<SonderGebäudeTyp, SonderProfil>(destFolder);
             }
         }
 

@@ -1,20 +1,16 @@
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.KTS.UI.ViewModels.Bedarfsprofile;
 using Talrovel.KTS.UI.ViewModels.Dialogs;
-using Talrovel.KTS.UI.Views.Controls.Bedarfsprofile;
 using Talrovel.KTS.UI.Views.Dialogs;
 using System;
 
-using ContractsDin4708 = Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708;
-using ContractsTabellarisch = Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Tabellarisch;
-using ContractsNormiert = Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
+using Talrovel.KTS.Services.Bedarfsermittlung.Din4708;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Bedarfsermittlung.Din4708.Bedarfskennzahl;
+using Talrovel.KTS.Services.Bedarfsermittlung.Din4708.Bedarfskennzahl;
 using AutoMapper;
-using Microsoft.Extensions.Logging.Abstractions;
 
 namespace Talrovel.KTS.UI.ViewModels.WizardPages
 {
@@ -53,7 +49,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
 			switch (bedarfsprofil)
 			{
-				case ContractsNormiert.ReferenzBedarfsprofil referenzBedarfsprofil:
+				case ReferenzBedarfsprofil referenzBedarfsprofil:
 					{
 						var cloned = CreateClone(referenzBedarfsprofil);
 
@@ -61,7 +57,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 						result = new ReferenzBedarfsprofilEditorDialog(new ReferenzprofilEditorViewModel(_bedarfsProfilRepository, _bedarfsProfilErmittlungsService)).Edit(cloned);
 						break;
                     }
-				case ContractsNormiert.SonderBedarfsprofil sonderBedarfsprofil:
+				case SonderBedarfsprofil sonderBedarfsprofil:
 					{
 						var cloned = CreateClone(sonderBedarfsprofil);
 
@@ -69,7 +65,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 						result = new SonderBedarfsprofilEditorDialog(new SonderprofilEditorViewModel(_sonderProfilRepository)).Edit(cloned);
 						break;
 					}
-				case ContractsTabellarisch.BedarfsprofilZusätzlicheEntnahmen tabellarisch:
+				case BedarfsprofilZusätzlicheEntnahmen tabellarisch:
 					{
 						var cloned = CreateClone(tabellarisch);
 						resultProfil = cloned;
@@ -77,7 +73,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 						break;
                     }
 
-				case ContractsDin4708.BedarfsprofilNachDin4708Adapter bedarfsprofil4708:
+				case BedarfsprofilNachDin4708Adapter bedarfsprofil4708:
 					{
 					    var cloned = CreateClone(bedarfsprofil4708);
 
@@ -126,7 +122,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 			var mapper = new MapperConfiguration(cfg =>
 			{
 				cfg.CreateMap<TBedarfsProfil, TBedarfsProfil>();
-			}, NullLoggerFactory.Instance).CreateMapper();
+			}).CreateMapper();
 
 			return mapper.Map<TBedarfsProfil, TBedarfsProfil>(bedarfsProfil);
 		}

@@ -1,11 +1,13 @@
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.WPF.Wizards.ViewModels;
 using Talrovel.Core.Material.Contracts;
-using Talrovel.KTS.Contracts.Options;
-using Talrovel.KTS.Contracts.Options.KtsDocument;
+using Talrovel.Core.Products;
+using Talrovel.KTS.ObjectModel;
+using Talrovel.KTS.Products.Repositories;
+using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.UI.Contracts;
 using Talrovel.KTS.UI.KtsDocument;
-using Talrovel.KTS.UI.Repositories;
+using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.KTS.UI.ViewModels.Controls;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
@@ -13,6 +15,9 @@ using System.Linq;
 
 namespace Talrovel.KTS.UI.ViewModels.WizardPages
 {
+	// The result page shows the OxyPlot pump chart of Controls, not the older chart view model of ViewModels.
+	using KennlinienChartViewModel = Controls.KennlinienChartViewModel;
+
 	public class StartPageFactory
 	{
 		private readonly IMaterialRepository _materialRepository;
@@ -20,8 +25,17 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
 		public IKtsDocumentStateController KtsDocumentStateController { get; private set; }
 
-		public StartPageFactory(IMaterialRepository materialRepository, ITechnischeDatenRepository technischeDatenRepository)
+		/// <summary>
+		/// Creates the wizard's services on first use (KtsSingletonServices.CheckCreate); the product data, its
+		/// services (the primary circuit's elbows) and the manufacturers are what 208's variant search builds its
+		/// stations, tanks and pipes from.
+		/// </summary>
+		public StartPageFactory(IProduktfolgenRepository produktfolgenRepository, IMaterialRepository materialRepository, string programDataPath,
+			ITechnischeDatenRepository technischeDatenRepository, IProductData productData, IProductServices productServices,
+			IManufacturerRepository manufacturerRepository)
 		{
+			KtsSingletonServices.CheckCreate(produktfolgenRepository, materialRepository, programDataPath, technischeDatenRepository,
+				productData, productServices, manufacturerRepository);
 			_materialRepository = materialRepository;
 			_technischeDatenRepository = technischeDatenRepository;
 		}
@@ -50,11 +64,11 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 			// When every available station has the same heat-exchanger design, that design is
 			// preset. Mixed designs leave the current selection unchanged. With an empty list, All
 			// returns true and tube is selected.
-			if (verfügbareThermoBoxen.All(tb =>tb.WärmetauscherAusführung == WärmetauscherAusführung.Rohr))
+			if (verfügbareThermoBoxen.All(tb =>tb.WärmetauscherAusführung == WärmetauscherAusführung.Rohrbündelerwärmer))
 			{
 				berechnungsOptionen.ThermoBoxOptionen.SelectedThermoBoxAusführung = ThermoBoxAusführung.Rohr;
             }
-			else if (verfügbareThermoBoxen.All(tb =>tb.WärmetauscherAusführung == WärmetauscherAusführung.Platte))
+			else if (verfügbareThermoBoxen.All(tb =>tb.WärmetauscherAusführung == WärmetauscherAusführung.Plattenerwärmer))
 			{
                 berechnungsOptionen.ThermoBoxOptionen.SelectedThermoBoxAusführung = ThermoBoxAusführung.Platte;
             }
@@ -92,8 +106,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 				linienChartViewModel,
 				() => ktsDocumentStateController,
 				KtsSingletonServices.Instance.Services.KtsImageGenerator,
-				KtsSingletonServices.Instance.MaterialRepository,
-				KtsSingletonServices.Instance.Services.ProductFactory);
+				KtsSingletonServices.Instance.MaterialRepository);
 
 			// The demand-assessment page is returned as the start page; the other view models are
 			// only reachable through it.

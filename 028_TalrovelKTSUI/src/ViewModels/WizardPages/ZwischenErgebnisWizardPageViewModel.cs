@@ -23,8 +23,6 @@ using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Talrovel.Ui.Wpf.ViewModels;
 
-using Microsoft.Extensions.Logging.Abstractions;
-
 namespace Talrovel.KTS.UI.ViewModels.WizardPages
 {
     public class ZwischenErgebnisWizardPageViewModel : KtsWizardPageViewModel
@@ -44,7 +42,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             KtsVariantenBerechnungsService variantenBerechnungsService,
             IFrischwasserStation[] verfügbareProdukte,
             Core.Material.Contracts.IMaterialRepository materialRepository,
-            Material.TechnicalData.Repositories.ITechnischeDatenRepository technischeDatenRepository)
+            ITechnischeDatenRepository technischeDatenRepository)
             : base("Zwischenergebnis (2 von 3)", 1, ktsDocumentStateControllerFactory)
         {
             _ktsImageGenerator = ktsImageGenerator;
@@ -162,7 +160,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
             EnergiespeicherViewModel.SicherheitsZuschlagInProzent = BerechnungsOptionenViewModel.ThermoTankOptionen.SicherheitsZuschlag.InProzent;
             EnergiespeicherViewModel.RücklaufPufferVolumenInProzent = BerechnungsOptionenViewModel.ThermoTankOptionen.RücklaufPufferVolumen.InProzent;
-            EnergiespeicherViewModel.SelectedDruckstufe = BerechnungsOptionenViewModel.ThermoTankOptionen.MaximalHeizungsseitigerBetriebsdruckInBar.Value;
+            EnergiespeicherViewModel.SelectedDruckstufe = (KTS.Contracts.Options.Model.Druckstufe)BerechnungsOptionenViewModel.ThermoTankOptionen.MaximalHeizungsseitigerBetriebsdruckInBar.Value;
             EnergiespeicherViewModel.SelectedAnzahlThermotanks = BerechnungsOptionenViewModel.ThermoTankOptionen.SelectedAnzahlThermotanks;
             EnergiespeicherViewModel.ValidateEinströmgeschwindigkeit = BerechnungsOptionenViewModel.ThermoTankOptionen.ValidateEinströmgeschwindigkeit;
             EnergiespeicherViewModel.IstAufstellmaßValidierungEnabled = BerechnungsOptionenViewModel.TechnikZentraleOptionen.IstAufstellmaßValidierungThermoTankEnabled;
@@ -219,7 +217,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
             BerechnungsOptionenViewModel.ThermoTankOptionen.SicherheitsZuschlag = Verhältnis.FromProzent(EnergiespeicherViewModel.SicherheitsZuschlagInProzent);
             BerechnungsOptionenViewModel.ThermoTankOptionen.RücklaufPufferVolumen = Verhältnis.FromProzent(EnergiespeicherViewModel.RücklaufPufferVolumenInProzent);
-            BerechnungsOptionenViewModel.ThermoTankOptionen.MaximalHeizungsseitigerBetriebsdruckInBar = EnergiespeicherViewModel.SelectedDruckstufe;
+            BerechnungsOptionenViewModel.ThermoTankOptionen.MaximalHeizungsseitigerBetriebsdruckInBar = (Druckstufe)EnergiespeicherViewModel.SelectedDruckstufe;
             BerechnungsOptionenViewModel.ThermoTankOptionen.SelectedAnzahlThermotanks = EnergiespeicherViewModel.SelectedAnzahlThermotanks;
             BerechnungsOptionenViewModel.ThermoTankOptionen.ValidateEinströmgeschwindigkeit = EnergiespeicherViewModel.ValidateEinströmgeschwindigkeit;
         }
@@ -317,7 +315,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 
         private T CreateClone<T>(T berechnungsOption)
         {
-            var config = new AutoMapper.MapperConfiguration(cfg => { cfg.CreateMap<T, T>(); }, NullLoggerFactory.Instance);
+            var config = new AutoMapper.MapperConfiguration(cfg => { cfg.CreateMap<T, T>(); });
             var mapper = config.CreateMapper();
             var berechnungsOptionenClone = mapper.Map<T, T>(berechnungsOption);
             return berechnungsOptionenClone;

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
-using Talrovel.KTS.Contracts.Options.Model.BedarfsProfile;
+using Talrovel.KTS.Model.BedarfsProfile;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 
 namespace Talrovel.KTS.Bedarfsermittlung.Normiert;
 

@@ -527,6 +527,19 @@ namespace Talrovel.KTS.Services.Berechnung
             CalcMinMaxLeistungenWärmeerzeugerInternal(summenlinie, out minimaleLeistungWärmeerzeuger, out spitzenBedarf);
         }
 
+        /// <summary>
+        /// The same limits for callers that hold no service (the heat-generation view model): the summed line
+        /// depends on the options alone. The storage-loading power is the one the peak flow is derived from,
+        /// which is the peak demand (as in SetBedarfsAbhängigeDefaultOptions).
+        /// </summary>
+        public static void CalcMinMaxLeistungenWärmeerzeuger(BerechnungsOptionen berechnungsOptionen, out Leistung minimaleLeistungWärmeerzeuger,
+            out Leistung spitzenBedarf, out Leistung speicherladeLeistung)
+        {
+            new KtsBerechnungsService(null, null, null, null, null, null)
+                .CalcMinMaxLeistungenWärmeerzeuger(berechnungsOptionen, out minimaleLeistungWärmeerzeuger, out spitzenBedarf);
+            speicherladeLeistung = spitzenBedarf;
+        }
+
         private void CalcMinMaxLeistungenWärmeerzeugerInternal(Summenlinie summenlinie, out Leistung minimaleLeistungWärmeerzeuger,
             out Leistung spitzenBedarf)
         {

@@ -245,6 +245,44 @@ namespace Talrovel.KTS.Services.Berechnung
             }
         }
 
+        private bool _spülbar;
+
+        /// <summary>
+        /// Die Thermobox soll spülbar sein. Stored with the document; neither the variant search nor the
+        /// product data read it.
+        /// </summary>
+        public bool Spülbar
+        {
+            get { return _spülbar; }
+            set
+            {
+                if (_spülbar != value)
+                {
+                    _spülbar = value;
+                    OnPropertyChanged();
+                }
+            }
+        }
+
+        private bool _bacNet;
+
+        /// <summary>
+        /// Benötigt ein BACnet System. Stored with the document; neither the variant search nor the
+        /// product data read it.
+        /// </summary>
+        public bool BacNet
+        {
+            get { return _bacNet; }
+            set
+            {
+                if (_bacNet != value)
+                {
+                    _bacNet = value;
+                    OnPropertyChanged();
+                }
+            }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>

@@ -22,6 +22,7 @@ namespace Talrovel.KTS.Services.Berechnung
             RücklaufPufferVolumen = Verhältnis.FromProzent(30);
             // Starts the tank count at the upper limit of four held in the constant below.
             SelectedAnzahlThermotanks = GeminiVorgabeAnzahlThermospeicherMax;
+            ValidateEinströmgeschwindigkeit = true;
 
             // Created after the property defaults. Until this line runs, the indexer and Error
             // would throw a NullReferenceException.
@@ -114,6 +115,24 @@ namespace Talrovel.KTS.Services.Berechnung
                 if (_sicherheitsZuschlag != value)
                 {
                     _sicherheitsZuschlag = value;
+                    OnPropertyChanged();
+                }
+            }
+        }
+
+        private bool _validateEinströmgeschwindigkeit;
+
+        /// <summary>
+        /// Whether the tank inflow-velocity rule checks the variants (on by default).
+        /// </summary>
+        public bool ValidateEinströmgeschwindigkeit
+        {
+            get { return _validateEinströmgeschwindigkeit; }
+            set
+            {
+                if (_validateEinströmgeschwindigkeit != value)
+                {
+                    _validateEinströmgeschwindigkeit = value;
                     OnPropertyChanged();
                 }
             }

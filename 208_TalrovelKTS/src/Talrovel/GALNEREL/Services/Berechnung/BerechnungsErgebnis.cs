@@ -81,6 +81,9 @@ namespace Talrovel.KTS.Contracts.Result
         /// <summary>Eine Kombination ist gültig, wenn ihre Berechnung ohne Fehler blieb.</summary>
         public bool IsValid => Exception == null;
 
+        /// <summary>What a combination that failed as possible would need (flow temperature, pressure loss, reloading power).</summary>
+        public Talrovel.KTS.Model.RequiredParameters RequiredParameters => (Exception as Talrovel.KTS.Exceptions.KtsMöglicheVarianteBerechnungsException)?.RequiredParameters;
+
         public KtsBaugruppe KtsBaugruppe { get; set; }
 
         public int LfdNr { get; set; }
@@ -114,6 +117,8 @@ namespace Talrovel.KTS.Contracts.Result
         public BetriebsPunkt AuslegungsPrimärkreisBetriebspunkt { get; set; }
 
         public IRohr PrimarkreisRohr { get; set; }
+
+        public int NennweitePrimarkreisRohr => PrimarkreisRohr.Nennweite;
 
         public IFormstückMit2Anschlüssen PrimärkreisWinkel { get; set; }
 

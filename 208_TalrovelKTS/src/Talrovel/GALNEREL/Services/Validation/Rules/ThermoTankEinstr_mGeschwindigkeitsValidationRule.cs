@@ -45,6 +45,10 @@ namespace Talrovel.KTS.Services.Validation.Rules
                 DruckVerlust? maximalerDruckverlust = null,
                 Temperatur? maximaleWärmequellenVorlaufTemperatur = null)
         {
+            // The tank options can switch the check off.
+            if (!berechnungsErgebnis.BerechnungsOptionen.ThermoTankOptionen.ValidateEinströmgeschwindigkeit)
+                return;
+
             // All conversions in this rule treat the medium as water.
             IFluid fluid = Wasser.Fluid;
 

@@ -7,6 +7,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Products;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
@@ -26,6 +27,17 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions
             if (((IRohrnetzBauteil)einzelVerbraucher).HauptBauteil.TryGetEntnahmeArmatur(productData)?.PwhVolumenstrom == null && !zapfstelle.Volumenstrom.HasValue)
                 return new Volumenstrom?();
             return zapfstelle.Volumenstrom.HasValue ? zapfstelle.Volumenstrom.Value : ((IRohrnetzBauteil)einzelVerbraucher).HauptBauteil.TryGetEntnahmeArmatur(productData).PwhVolumenstrom;
+        }
+
+        /// <summary>
+        /// The single hot-water consumer of a component: the component itself when it is one, the
+        /// hot part of a mixing consumer; null for any other component.
+        /// </summary>
+        public static IEinzelVerbraucher TryGetEinzelVerbraucherPwhFromBauteil(this IRohrnetzBauteil bauteil)
+        {
+            if (bauteil is IMischVerbraucher mischVerbraucher)
+                return mischVerbraucher.WarmVerbraucherEinbauteil;
+            return bauteil as EinzelVerbraucherPwh;
         }
 
         public static IEntnahmeArmatur TryGetEntnahmeArmatur(this IRohrnetzBauteil bauteil, IProductData productData)

@@ -18,7 +18,6 @@ using Talrovel.Core.Material.Repositories;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Produktfolgen.Contracts;
 using Talrovel.Core.Products;
-using Talrovel.Core.Simulation.PressRelief.Configuration.Model;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater;
 

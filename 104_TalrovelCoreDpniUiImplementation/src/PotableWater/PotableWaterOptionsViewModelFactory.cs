@@ -26,6 +26,7 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Produktdaten.Services;
 using Talrovel.Core.Products;
 using ProbenahmeOptionenPanelViewModel = Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.ProbenahmeOptionenPanelViewModel;
+using BauteilEigenschaftenOptionenViewModel = Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.BauteilEigenschaftenOptionenViewModel;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
 {

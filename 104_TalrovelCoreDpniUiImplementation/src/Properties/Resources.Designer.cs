@@ -71,5 +71,54 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
 
         /// <summary>„Ändert die Nutzungsarten.“</summary>
         public static string SetzeNutzungsArtQuickfix_Ändert_die_Nutzungsarten => ResourceManager.GetString("SetzeNutzungsArtQuickfix_Ändert_die_Nutzungsarten", resourceCulture);
+    
+
+        /// <summary>„Entferne Spülrelevanz“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Entferne_Spülrelevanz => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Entferne_Spülrelevanz", resourceCulture);
+
+        /// <summary>„Entfernt die Eigenschaft 'Spülrelevant' des Verbrauchers.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Entfernt_die_Eigenschaft_Spülrelevant_des_Verbrauchers => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Entfernt_die_Eigenschaft_Spülrelevant_des_Verbrauchers", resourceCulture);
+
+        /// <summary>„Entferne Nutzungseinheit“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Entferne_Nutzungseinheit => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Entferne_Nutzungseinheit", resourceCulture);
+
+        /// <summary>„Entfernt die Nutzungseinheit aus dem Bauteil.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Entfernt_die_Nutzungseinheit_aus_dem_Bauteil => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Entfernt_die_Nutzungseinheit_aus_dem_Bauteil", resourceCulture);
+
+        /// <summary>„Beheben“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Beheben => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Beheben", resourceCulture);
+
+        /// <summary>„Aktiviert die Option 'Zweiter Zulauf'.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option_Zweiter_Zulauf => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option_Zweiter_Zulauf", resourceCulture);
+
+        /// <summary>„Aktiviert die Option 'Beheizt'.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option__Beheizt => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option__Beheizt", resourceCulture);
+
+        /// <summary>„Deaktiviert die Option 'Beheizt'.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Deaktiviert_die_Option_Beheizt => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Deaktiviert_die_Option_Beheizt", resourceCulture);
+
+        /// <summary>„Aktiviert die Option 'Gedämmt'.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option_Gedämmt => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option_Gedämmt", resourceCulture);
+
+        /// <summary>„Deaktiviert die Option 'Gedämmt'.“</summary>
+        public static string InvalidBauteilMerkmalQuickFix_Deaktiviert_die_Option_Gedämmt => ResourceManager.GetString("InvalidBauteilMerkmalQuickFix_Deaktiviert_die_Option_Gedämmt", resourceCulture);
+
+        /// <summary>„Teilstreckentyp zurücksetzen“</summary>
+        public static string InvalidTeilstreckenMerkmalQuickFix_Teilstreckentyp_zurücksetzen => ResourceManager.GetString("InvalidTeilstreckenMerkmalQuickFix_Teilstreckentyp_zurücksetzen", resourceCulture);
+
+        /// <summary>„Setzt den Typ der Teilstrecke auf den berechneten Wert zurück.“</summary>
+        public static string InvalidTeilstreckenMerkmalQuickFix_Setzt_den_Typ_der_Teilstrecke_auf_den_berechneten_Wert_zurück => ResourceManager.GetString("InvalidTeilstreckenMerkmalQuickFix_Setzt_den_Typ_der_Teilstrecke_auf_den_berechneten_Wert_zurück", resourceCulture);
+
+        /// <summary>„Aktiviert die Verbrühungsschutz-Prüfung.“</summary>
+        public static string AktiviereVerbrühungsSchutzPrüfungQuickfix_Aktiviert_die_Verbrühungsschutz_Prüfung => ResourceManager.GetString("AktiviereVerbrühungsSchutzPrüfungQuickfix_Aktiviert_die_Verbrühungsschutz_Prüfung", resourceCulture);
+
+        /// <summary>„Setzt alle Misch- bzw. PWH-Verbraucher bis auf die 2 größten auf 'Ignorieren'.“</summary>
+        public static string PwhVerbraucherIgnorierenQuickFix_Setzt_alle_Misch_bzw_PWH_Verbraucher_bis_auf_die_2_Größten_auf_ignorieren => ResourceManager.GetString("PwhVerbraucherIgnorierenQuickFix_Setzt_alle_Misch_bzw_PWH_Verbraucher_bis_auf_die_2_Größten_auf_ignorieren", resourceCulture);
+
+        /// <summary>„KTS-Auslegung“</summary>
+        public static string ShowKtsAuslegungQuickfix_KTS_Auslegung => ResourceManager.GetString("ShowKtsAuslegungQuickfix_KTS_Auslegung", resourceCulture);
+
+        /// <summary>„Öffnet den Dialog zur Auslegung der Frischwasserstation.“</summary>
+        public static string ShowKtsAuslegungQuickfix_Öffnet_den_Dialog_zur_Auslegung_der_Frischwasserstation => ResourceManager.GetString("ShowKtsAuslegungQuickfix_Öffnet_den_Dialog_zur_Auslegung_der_Frischwasserstation", resourceCulture);
     }
 }

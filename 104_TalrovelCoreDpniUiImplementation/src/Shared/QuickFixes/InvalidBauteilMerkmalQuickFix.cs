@@ -51,31 +51,31 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
             // Execute throws after Initialize succeeded.
             switch (_invalidBauteilMerkmal)
             {
-                case InvalidBauteilMerkmal.VerbraucherIstSpülrelevant:
+                case InvalidBauteilMerkmal.DeaktiviereSpülVerbraucherInRing:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Entferne_Spülrelevanz;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Entfernt_die_Eigenschaft_Spülrelevant_des_Verbrauchers;
                     break;
-                case InvalidBauteilMerkmal.VerbraucherIstNutzungseinheit:
+                case InvalidBauteilMerkmal.DeaktiviereNutzungsEinheitInRing:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Entferne_Nutzungseinheit;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Entfernt_die_Nutzungseinheit_aus_dem_Bauteil;
                     break;
-                case InvalidBauteilMerkmal.SicherheitstrennstationBenötigtZweitenZufluss:
+                case InvalidBauteilMerkmal.AktiviereZweitenZulauf:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Beheben;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option_Zweiter_Zulauf;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteBeheiztSein:
+                case InvalidBauteilMerkmal.AktiviereSollBeheiztSein:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Beheben;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option__Beheizt;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteNichtBeheiztSein:
+                case InvalidBauteilMerkmal.DeaktiviereSollBeheiztSein:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Beheben;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Deaktiviert_die_Option_Beheizt;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteGedämmtSein:
+                case InvalidBauteilMerkmal.AktiviereSollGedämmtSein:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Beheben;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Aktiviert_die_Option_Gedämmt;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteNichtGedämmtSein:
+                case InvalidBauteilMerkmal.DeaktiviereSollGedämmtSein:
                     _text = Properties.Resources.InvalidBauteilMerkmalQuickFix_Beheben;
                     _description = Properties.Resources.InvalidBauteilMerkmalQuickFix_Deaktiviert_die_Option_Gedämmt;
                     break;
@@ -125,25 +125,25 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
         {
             switch (invalidBauteilMerkmal)
             {
-                case InvalidBauteilMerkmal.VerbraucherIstSpülrelevant:
+                case InvalidBauteilMerkmal.DeaktiviereSpülVerbraucherInRing:
                     ((IVerbraucher)bauteil).Merkmale.IstSpülrelevant = false;
                     break;
-                case InvalidBauteilMerkmal.VerbraucherIstNutzungseinheit:
+                case InvalidBauteilMerkmal.DeaktiviereNutzungsEinheitInRing:
                     ((IVerbraucher)bauteil).Merkmale.NutzungseinheitId = null;
                     break;
-                case InvalidBauteilMerkmal.SicherheitstrennstationBenötigtZweitenZufluss:
+                case InvalidBauteilMerkmal.AktiviereZweitenZulauf:
                     ((Sicherheitstrennstation)bauteil).Merkmale.WirdZweiterZulaufBenötigt = true;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteBeheiztSein:
+                case InvalidBauteilMerkmal.AktiviereSollBeheiztSein:
                     ((DachEntwässerungsObjekt)bauteil).DachablaufMerkmale.SollBeheiztSein = true;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteNichtBeheiztSein:
+                case InvalidBauteilMerkmal.DeaktiviereSollBeheiztSein:
                     ((DachEntwässerungsObjekt)bauteil).DachablaufMerkmale.SollBeheiztSein = false;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteGedämmtSein:
+                case InvalidBauteilMerkmal.AktiviereSollGedämmtSein:
                     ((DachEntwässerungsObjekt)bauteil).DachablaufMerkmale.SollGedämmtSein = true;
                     break;
-                case InvalidBauteilMerkmal.DachEntwässerungSollteNichtGedämmtSein:
+                case InvalidBauteilMerkmal.DeaktiviereSollGedämmtSein:
                     ((DachEntwässerungsObjekt)bauteil).DachablaufMerkmale.SollGedämmtSein = false;
                     break;
                 default:

@@ -46,7 +46,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
             // New kinds must be added both here and in ResetTeilstreckenMerkmal.
             switch (_invalidTeilstreckenMerkmal)
             {
-                case InvalidTeilstreckenMerkmal.FestgelegterTeilstreckenTyp_HatKeinenAuslegungsgrund:
+                case InvalidTeilstreckenMerkmal.DeaktiviereFestgelegterTeilstreckenTyp:
                     _text = Properties.Resources.InvalidTeilstreckenMerkmalQuickFix_Teilstreckentyp_zurücksetzen;
                     _description = Properties.Resources.InvalidTeilstreckenMerkmalQuickFix_Setzt_den_Typ_der_Teilstrecke_auf_den_berechneten_Wert_zurück;
                     break;
@@ -88,7 +88,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.QuickFixes
         {
             switch (invalidTeilstreckenMerkmal)
             {
-                case InvalidTeilstreckenMerkmal.FestgelegterTeilstreckenTyp_HatKeinenAuslegungsgrund:
+                case InvalidTeilstreckenMerkmal.DeaktiviereFestgelegterTeilstreckenTyp:
                     // Clearing the fixed type sets the section's type back to the calculated
                     // value.
                     teilstrecke.Merkmale.FestgelegterTeilstreckenTyp = null;

@@ -6,11 +6,10 @@ using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
 using Talrovel.Core.Hydraulic.UI.Common;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
-using Talrovel.Core.Hydraulic.UI.Fluid.Services;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor.Nutzungsarten;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.DinTabelleWN1988;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Common.UiServices.ViewModels;
+using CommonResources = Talrovel.Core.Hydraulic.UI.Common.Properties.Resources;
 
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor
@@ -47,6 +46,34 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
         #region IHydraulikOptionenEditorPanelViewModel Members
 
         public OptionsDialogPanel OptionsDialogPanel { get; }
+
+        public string Category => CommonResources.OptionenViewModel_Erfassung;
+
+        public string LocalizedName => CommonResources.OptionenViewModel_Nutzungsarten;
+
+        public string ContentHeader => Category + " - " + LocalizedName;
+
+        public string Priority => "A_Erfassen.01";
+
+        public bool IstOptionalesPanel { get; set; }
+
+        public bool IsValid => true;
+
+        public void MigrateModel()
+        {
+        }
+
+        public void CancelModel()
+        {
+        }
+
+        /// <summary>
+        /// The usage types have no defaults of their own: resetting reloads them from the options.
+        /// </summary>
+        public void ResetModel(bool resetToCodeDefaults)
+        {
+            LoadModel();
+        }
 
         #endregion
 

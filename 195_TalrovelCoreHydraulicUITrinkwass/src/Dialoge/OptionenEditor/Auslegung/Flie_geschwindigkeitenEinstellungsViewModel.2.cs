@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.DomainTypes.Globalization;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Teilstreckenoptionen;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
 using Talrovel.Ui.Wpf.ViewModels;
 
@@ -17,37 +16,37 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
   {
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelPwcAB
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Pwc_AB]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.ColdAndHotWaterCirculation]; }
     }
 
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelPwc
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Pwc]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.PWC]; }
     }
 
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelPwh
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Pwh]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.PWH]; }
     }
 
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelPwhc
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Pwhc]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.PWH_C]; }
     }
 
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelPwcc
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Pwcc]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.KaltwasserZirkulation]; }
     }
 
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelNpw
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Npw]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.NPW]; }
     }
 
     public FließgeschwindigkeitImMediumEinstellungsViewModel ViewModelHydr
     {
-      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.Hydr]; }
+      get { return FließgeschwindigkeitImMediumEinstellungsViewModels[Medium.FireFightingWater]; }
     }
 
     public TrinkwasserFließgeschwindigkeitenEinstellungsViewModel()
@@ -58,7 +57,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
       // Each medium may appear only once, since Dictionary.Add throws on a duplicate key.
       _list = new List<Medium>()
       {
-        Medium.Pwc, Medium.Pwh, Medium.Pwhc,  Medium.Pwc_AB, Medium.Pwcc, Medium.Npw, Medium.Hydr
+        Medium.PWC, Medium.PWH, Medium.PWH_C,  Medium.ColdAndHotWaterCirculation, Medium.KaltwasserZirkulation, Medium.NPW, Medium.FireFightingWater
       };
       foreach (var value in _list)
         FließgeschwindigkeitImMediumEinstellungsViewModels.Add(value, new FließgeschwindigkeitImMediumEinstellungsViewModel());

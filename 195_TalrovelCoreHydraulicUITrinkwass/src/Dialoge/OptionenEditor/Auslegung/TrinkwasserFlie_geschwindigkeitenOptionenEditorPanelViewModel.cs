@@ -67,7 +67,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
 
     #endregion Construction and Finalization
 
-    public override OptionsDialogPanel OptionsDialogPanel => OptionsDialogPanel.Fliessgeschwindigkeiten;
+    public override OptionsDialogPanel OptionsDialogPanel => OptionsDialogPanel.TrinkwasserFließgeschwindigkeitsOptionenPanel;
 
     #endregion Properties
 

@@ -31,7 +31,6 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Views;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Controls.FließwegDatenBlatt;
-using Talrovel.Core.Hydraulic.UI.Common.Views.Controls.Kennlinien;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Diagramme;
 using Talrovel.Core.Hydraulic.UI.Common.Views.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Views.NetworkExplorer;
@@ -162,8 +161,8 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views
         }
 
         /// <summary>
-        /// Checks run in order and the first match wins. For example, a section with
-        /// SaugdruckentwässerungsMedium gets the pressure-drainage editor. A rainwater section of
+        /// Checks run in order and the first match wins. For example, a section with a
+        /// pressure-drainage medium gets the pressure-drainage editor. A rainwater section of
         /// type Grundleitung gets the rainwater trunk-line editor. A rainwater section of any other
         /// type falls through to the default. Objects that are not an AbwasserTeilstrecke give
         /// null.
@@ -172,23 +171,23 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views
         {
             if (objekt is AbwasserTeilstrecke abwasserTeilstrecke)
             {
-                if (abwasserTeilstrecke.Medium == Medium.UnterdruckentwässerungsMedium)
+                if (abwasserTeilstrecke.Medium == Medium.Vakuum || abwasserTeilstrecke.Medium == Medium.Vakuumwasser)
                     return typeof(VakuumTeilstreckeEditorViewModel);
 
-                if (abwasserTeilstrecke.Medium == Medium.Lüftungs)
+                if (abwasserTeilstrecke.Medium == Medium.Lüftung || abwasserTeilstrecke.Medium == Medium.Belüftung)
                     return typeof(LüftungsTeilstreckeEditorViewModel);
 
-                if (abwasserTeilstrecke.Medium == Medium.Notentwässerungs)
+                if (abwasserTeilstrecke.Medium == Medium.NotEntwässerung)
                     return typeof(NotentwässerungsTeilstreckeEditorViewModel);
 
-                if (abwasserTeilstrecke.Medium == Medium.SaugdruckentwässerungsMedium ||
-                    abwasserTeilstrecke.Medium == Medium.DruckentwässerungsMedium)
+                if (abwasserTeilstrecke.Medium == Medium.DruckentwässerungAbwasser ||
+                    abwasserTeilstrecke.Medium == Medium.DruckentwässerungHebeanlage)
                     return typeof(DruckentwässerungsTeilstreckeEditorViewModel);
 
                 // Rainwater needs both conditions, so the section type matters only for this
                 // medium.
-                if (abwasserTeilstrecke.Medium == Medium.RegenwasserMedium &&
-                    abwasserTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Grundleitung)
+                if (abwasserTeilstrecke.Medium == Medium.Regenwasser &&
+                    abwasserTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Grundleitung)
                     return typeof(RegenwasserGrundleitungTeilstreckeEditorViewModel);
 
                 // Every medium not matched above, including rainwater sections that are not trunk

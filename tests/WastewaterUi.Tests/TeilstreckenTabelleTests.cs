@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Kernel;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
@@ -77,6 +78,38 @@ namespace WastewaterUi.Tests
             // another operating case, or dependencies without options, give no wastewater table
             Assert.Null(factory.TryCreateViewModelCollection(ergebnis.Teilstrecken, BetriebsFall.Heizung, dependencies));
             Assert.Null(factory.TryCreateViewModelCollection(ergebnis.Teilstrecken, BetriebsFall.None, new AbwasserTeilstreckenTabellenDependencies()));
+        }
+
+        [Fact]
+        public void Ein_vom_Anwender_festgelegtes_Gefälle_gilt_als_festgelegt_außer_die_Gefälle_kommen_aus_der_Zeichnung()
+        {
+            var args = new object[] { new List<IMessage>(), null };
+            var kern = (AbwasserRechenkern)typeof(AbwasserRechenkernAuslegungTests)
+                .GetMethod("Kern", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+            var modell = kern.BerechneTeilstreckenModell(AbwasserRechenkernAuslegungTests.Netz(),
+                new Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable.AbwasserErfassungsOptionen(Länge.FromMeter(0), new SymbolToPrefixMappingOptionen[0]), null);
+            var optionen = AbwasserRechenkernAuslegungTests.Optionen();
+            var ergebnis = kern.BerechneAuslegungsErgebnis(modell, optionen, (RohrOptions)args[1]);
+            var teilstreckenOptionen = optionen.DimensioningOptions.AbwasserTeilstreckenOptionen;
+            var factory = new AbwasserTeilstreckeErgebnisViewModelCollectionFactory(new AbwasserTeilstreckenBauteilViewModelFactory(null));
+            AbwasserTeilstreckeErgebnisViewModel[] Zeilen(Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable.AbwasserTeilstreckenOptionen o) =>
+                ((AbwasserTeilstreckeErgebnisViewModelCollection)factory.TryCreateViewModelCollection(ergebnis.Teilstrecken, BetriebsFall.None,
+                    new AbwasserTeilstreckenTabellenDependencies { TeilstreckenOptionsFactory = () => o })).TeilstreckenViewModels
+                    .Cast<AbwasserTeilstreckeErgebnisViewModel>().ToArray();
+
+            // the user fixes 2 % on the collecting pipe to the sewer, which runs with the options' 1 %
+            var sammelleitung = Zeilen(teilstreckenOptionen).First(z => z.Gefälle == Verhältnis.FromProzent(1) && z.SchmutzwasserAbfluss?.InLtrProSek > 0);
+            ((AbwasserTeilstreckenMerkmale)sammelleitung.Teilstrecke.Merkmale).Gefälle = Verhältnis.FromProzent(2);
+
+            var zeile = Zeilen(teilstreckenOptionen).Single(z => z.Teilstrecke == sammelleitung.Teilstrecke);
+            Assert.True(zeile.IstFestgelegtesGefälle);
+            Assert.Equal(Verhältnis.FromProzent(2), zeile.Gefälle);
+
+            // with the slopes taken from the drawing, the stored slope is not the user's to fix
+            var ausZeichnung = new Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable.AbwasserTeilstreckenOptionen(
+                teilstreckenOptionen.AbwasserTeilstreckeOptionen, teilstreckenOptionen.MediumNachDinBerechnen, teilstreckenOptionen.MinimalerFüllungsgrad,
+                true, teilstreckenOptionen.FrostfreieTiefe);
+            Assert.False(Zeilen(ausZeichnung).Single(z => z.Teilstrecke == sammelleitung.Teilstrecke).IstFestgelegtesGefälle);
         }
     }
 }

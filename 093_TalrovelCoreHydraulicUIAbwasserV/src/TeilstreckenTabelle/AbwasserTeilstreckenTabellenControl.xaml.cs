@@ -6,9 +6,7 @@ using Telerik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using Talrovel.Core.Hydraulik.Abwasser.Options;
 using Talrovel.Core.Hydraulic.UI.Common;
-using Talrovel.Core.Hydraulic.UI.Common.Base;
 using Talrovel.Core.Hydraulic.UI.Common.Services;
 using Talrovel.Ui.Wpf;
 

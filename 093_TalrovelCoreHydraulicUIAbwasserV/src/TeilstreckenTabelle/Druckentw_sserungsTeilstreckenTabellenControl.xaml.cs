@@ -1,5 +1,4 @@
 using System.Windows;
-using Talrovel.Common.WpfTelerik.Controls.GridView;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Views.TeilstreckenTabelle;

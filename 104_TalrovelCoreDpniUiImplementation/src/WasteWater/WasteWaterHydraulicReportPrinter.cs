@@ -75,7 +75,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
         private readonly Derivat _derivat;
 
         public WasteWaterHydraulicReportPrinter(AbwasserOptionen abwasserOptionen, IProductData productData, IMaterialRepository materialRepository,
-            IManufacturerRepository manufacturerRepository, IDocumentDataRepository objectRepository, Func<IRohrfolgeProvider> rohrfolgeProviderFactory,
+            Talrovel.Core.Material.Model.IManufacturerRepository manufacturerRepository, IDocumentDataRepository objectRepository, Func<IRohrfolgeProvider> rohrfolgeProviderFactory,
             IAktiveRohrfolgenRepository aktiveRohrfolgenRepository, ITeilstreckenTypToBauteilIdMapper teilstreckenTypToBauteilIdMapper,
             string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory, string tempDirectory,
             string privateDocumentsDirectory, string applicationVersion, IUserDataRepository userDataRepository, IEnumerable<IMessage> messages,
@@ -86,7 +86,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
             _abwasserOptionen = abwasserOptionen;
             _productData = productData;
             _materialRepository = materialRepository;
-            _manufacturerRepository = manufacturerRepository;
+            _manufacturerRepository = new HerstellerRepository(manufacturerRepository);
             _objectRepository = objectRepository;
             _rohrfolgeProviderFactory = rohrfolgeProviderFactory;
             _aktiveRohrfolgenRepository = aktiveRohrfolgenRepository;
@@ -215,5 +215,20 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
                 _objectRepository, _rohrfolgeProviderFactory, _aktiveRohrfolgenRepository, _teilstreckenTypToBauteilIdMapper, _messageGroupProvider,
                 new CadImageHighlightServiceProxy(new CadBitmapRenderer(_upwDocument, new UpwSymbolDefinitionService(ComponentRepository.DefaultInstance).DefineBlock)),
                 _raumrepository, _rohrfolgeErmittler, _derivat);
+
+        /// <summary>
+        /// The trade's manufacturers (the material catalogue's) as the report service reads them: one manufacturer per entry.
+        /// </summary>
+        private class HerstellerRepository : IManufacturerRepository
+        {
+            private readonly Talrovel.Core.Material.Model.IManufacturerRepository _hersteller;
+
+            public HerstellerRepository(Talrovel.Core.Material.Model.IManufacturerRepository hersteller) => _hersteller = hersteller;
+
+            public Talrovel.Material.Articles.Contract.Model.Manufacturer[] GetManufacturers() => _hersteller.GetManufacturers()
+                .Select(h => new Talrovel.Material.Articles.Contract.Model.Manufacturer(h.ManufacturerId, h.Name, h.Website, h.Address, h.Telephone, h.Fax, h.EMail, h.LastChange,
+                    h.LogoFilename, h.BaufragenId, h.BaufragenIconColor))
+                .ToArray();
+        }
     }
 }

@@ -33,6 +33,15 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
         }
 
         /// <summary>
+        /// The slope of a section is the user's to set when the section can have one and the slopes are not taken from the
+        /// drawing.
+        /// </summary>
+        public bool CanEditGefälle(Teilstrecke teilstrecke)
+        {
+            return CanHaveGefälle(teilstrecke) && _abwasserTeilstreckenOptions?.GefälleAusZeichnung != true;
+        }
+
+        /// <summary>
         /// Throws when no slope can be found; call <see cref="CanHaveGefälle"/> first.
         /// </summary>
         public Verhältnis GetGefälle(AbwasserTeilstrecke teilstrecke, IRohr? rohrToSelect = null)

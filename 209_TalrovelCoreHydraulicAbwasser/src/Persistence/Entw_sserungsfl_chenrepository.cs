@@ -73,6 +73,7 @@ public class EntwässerungsflächenRepository : IReadOnlyEntwässserungsflächen
    }
 
    IReadOnlyCollection<Dachfläche> IReadOnlyEntwässserungsflächenCollection.Dachflächen => _dachflächen;
+   IReadOnlyCollection<Dachfläche> IReadableDachflächenRepository.Dachflächen => _dachflächen;
 
    IReadOnlyCollection<Freifläche> IReadOnlyEntwässserungsflächenCollection.Freiflächen => _freiflächen;
 

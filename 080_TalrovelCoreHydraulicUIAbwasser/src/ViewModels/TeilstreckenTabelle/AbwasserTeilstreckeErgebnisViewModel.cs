@@ -69,9 +69,9 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenTabelle
         public Volumenstrom? Regenwasserabfluss =>
             _abwasserTeilstreckenErgebnis.RegenwasserabflussQr;
         /// <summary>
-        /// True only when a slope is stored on the section, the
-        /// section can have a slope, and the rule resolves an actual value. Each of these checks
-        /// returns false on its own.
+        /// True only when a slope is stored on the section, the user may set it (the slopes are not
+        /// taken from the drawing), the section can have a slope, and the rule resolves an actual
+        /// value. Each of these checks returns false on its own.
         /// </summary>
         public bool IstFestgelegtesGefälle
         {
@@ -81,8 +81,11 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.TeilstreckenTabelle
                 {
                     return false;
                 }
-                // 209's rule has no separate edit check: a section that can have a slope may have it fixed.
                 var teilstreckenGefälleOptionErmittlungsRegel = new TeilstreckenGefälleOptionErmittlungsRegel(_abwasserTeilstreckenOptions);
+                if (!teilstreckenGefälleOptionErmittlungsRegel.CanEditGefälle(Teilstrecke))
+                {
+                    return false;
+                }
 
                 return TeilstreckenGefälleOptionErmittlungsRegel.CanHaveGefälle(Teilstrecke) && teilstreckenGefälleOptionErmittlungsRegel.TryGetGefälle(Teilstrecke).HasValue;
             }

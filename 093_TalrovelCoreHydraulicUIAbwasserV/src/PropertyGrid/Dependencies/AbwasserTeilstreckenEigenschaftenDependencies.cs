@@ -6,7 +6,8 @@ using Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dialogs;
-using Talrovel.Core.Hydraulic.UI.Abwasser.Views.Dialogs;
+using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs;
+using Talrovel.Core.Hydraulic.UI.Fluid.Views.Dialogs;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Teilstrecken;
 using Talrovel.Core.Material.Model;
@@ -55,9 +56,9 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.PropertyGrid.Dependencies {
             SuperTubeRohrfolgenErkennungsFactory = superTubeRohrfolgenErkennungsFactory;
             // ProductData is read lazily inside the lambda, so each dialog view model gets the
             // base's product data as it stands when the dialog opens.
-            var dämmungsDialog = new DialogViewer<AbwasserDämmstoffAuswahlDialogViewModel, AbwasserDämmstoffAuswahlDialog>(
-                () => new AbwasserDämmstoffAuswahlDialog(),
-                () => new AbwasserDämmstoffAuswahlDialogViewModel(ProductData));
+            var dämmungsDialog = new DialogViewer<DämmstoffAuswahlDialogViewModel, FluidDämmstoffProduktAuswahlDialog>(
+                () => new FluidDämmstoffProduktAuswahlDialog(),
+                () => new DämmstoffAuswahlDialogViewModel(ProductData));
             // One selection service per dependencies instance, reusing the same dialog viewer for
             // every insulation choice.
             DämmungsAuswahlService = new AbwasserDämmungsAuswahlService(dämmungsDialog);

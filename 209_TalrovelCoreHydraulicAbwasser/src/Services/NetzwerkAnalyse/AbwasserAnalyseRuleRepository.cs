@@ -1,5 +1,8 @@
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Auslegungsbasierend;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
+using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Model;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.NetzwerkAnalyse;
 
@@ -10,6 +13,7 @@ using Contracts.Optionen.Immutable;
 using Hydraulic.Services.RohrFolgen;
 using Common.Services.Contracts.Analyse;
 using Erfassungsbasierend;
+using Auslegungsbasierend;
 
 public class AbwasserAnalyseRuleRepository : IAnalyseRuleRepository
 {
@@ -47,12 +51,16 @@ public class AbwasserAnalyseRuleRepository : IAnalyseRuleRepository
         // segments only later.
         return new IAnalyseRegel[]
         {
+            // Left out with their files (another version: flow-calculation types, section types and media that this version's
+            // enums lack, a colour table in no part this assembly uses): new DurchflussBerechnungsTypAnalyseRegel(_teilstrecken,
+            // _optionsGetter), new IstBelüftetAnalyseRegel(_teilstrecken, _optionsGetter), new TeilstreckentypAnalyseRegel(_teilstrecken,
+            // _optionsGetter), new RückstauschutzAnalyseRegel(_teilstrecken, _optionsGetter,_teilstreckenModellProvider).
             new AbflusskennzahlAnalyseRegel(_teilstrecken, _optionsGetter), new TeilstreckenBauabschnittAnalyseRegel(_teilstrecken, _optionsGetter),
-            new DachflächenAnalyseRegel(_teilstrecken, _optionsGetter), new DurchflussBerechnungsTypAnalyseRegel(_teilstrecken, _optionsGetter),
+            new DachflächenAnalyseRegel(_teilstrecken, _optionsGetter),
             new TeilstreckenLängenAnalyseRegel(_teilstrecken, _optionsGetter), new FestgelegteNennweitenRegel(_teilstrecken, _optionsGetter),
             new FestgelegterTeilstreckentypAnalyseRegel(_teilstrecken, _optionsGetter), new InnenAußenAnalyseRegel(_teilstrecken, _optionsGetter),
-            new IstBelüftetAnalyseRegel(_teilstrecken, _optionsGetter), new TeilstreckentypAnalyseRegel(_teilstrecken, _optionsGetter), new RohrfolgenAnalyseRegel(_teilstrecken, _rohrfolgeProviderGetter),
-            new RückstauschutzAnalyseRegel(_teilstrecken, _optionsGetter,_teilstreckenModellProvider), new DimensionierungsGrundAnalyseRegel(_auslegungsErgebnis(), _optionsGetter),
+            new RohrfolgenAnalyseRegel(_teilstrecken, _rohrfolgeProviderGetter),
+            new DimensionierungsGrundAnalyseRegel(_auslegungsErgebnis(), _optionsGetter),
             new GefälleAnalyseRegel(_auslegungsErgebnis(), _optionsGetter), new NennweitenAnalyseRegel(_auslegungsErgebnis(), _optionsGetter),
             new RohrartenAnalyseRegel(_auslegungsErgebnis(), _optionsGetter), new IstStauraumLeitungAnalyseRegel(_teilstrecken, _optionsGetter)
         };

@@ -120,7 +120,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Teilstreck
                     return null;
 
                 Verhältnis? gefälle;
-                var merkmaleGefälle = Teilstrecke.Merkmale.Gefälle;
+                var merkmaleGefälle = Merkmale.Gefälle;
                 // A user-entered slope wins over anything drawn or derived.
                 if (merkmaleGefälle != null)
                     gefälle = merkmaleGefälle.Value;

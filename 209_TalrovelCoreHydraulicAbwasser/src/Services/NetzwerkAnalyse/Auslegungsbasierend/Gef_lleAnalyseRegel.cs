@@ -44,16 +44,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.NetzwerkAnalyse.Auslegungsba
 			var teilstreckenTyp = teilstrecke.Merkmale.TeilstreckenTyp.Value;
 			Verhältnis? gefälle;
 
-			// Sections that can have a slope take it from the options. Retention sections have no
-			// slope of their own and are placed in the top band with a ratio of one. Every other
-			// section type is left out.
+			// Sections that can have a slope take it from the options. Every other section type is
+			// left out (this version's section types have no retention type, which another version
+			// placed in the top band with a ratio of one).
 			if (TeilstreckenGefälleOptionErmittlungsRegel.CanHaveGefälle(teilstrecke))
 			{
 				gefälle = gefälleOptionProvider.TryGetGefälle((AbwasserTeilstrecke)teilstrecke);
-			}
-			else if (teilstreckenTyp == TeilstreckenTyp.Retention)
-			{
-				gefälle = Verhältnis.Eins;
 			}
 			else
 			{

@@ -7,6 +7,8 @@ using System.Windows.Media;
 using Abwasser.Bauteile.Einbauteile;
 using Common.Services.Contracts.Analyse;
 using Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Hydraulic.Services.NetzwerkAnalyse.Erfassungsbasierend;
 using Contracts.Optionen;
 using Properties;

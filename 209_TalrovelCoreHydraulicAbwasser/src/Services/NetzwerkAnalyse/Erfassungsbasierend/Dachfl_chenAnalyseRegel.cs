@@ -41,7 +41,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.NetzwerkAnalyse.Erfassungsba
 				: Resources.DachflächenAnalyseRegel_Nicht_Gesetzt)
 				})
 				.OrderBy(a => a.bezeichnung)
-				.GroupBy(a => a.bezeichnung, (grouping) => (new AnalyseErgebnisItem()
+				.GroupBy(a => a.bezeichnung).Select(grouping => (new AnalyseErgebnisItem()
 				{
 					Name = grouping.Key,
 					ObjectIds = grouping.Select(g => g.ablauf.ObjectId)

@@ -86,7 +86,7 @@ namespace Kts.Tests
             var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
             var productFactory = new Mock<IProductFactory>();
             productFactory.Setup(p => p.GetPump(baugruppe.ThermoBox)).Returns(new DatanormLink("TAL", "PUMPE-25"));
-            var ktsPrintService = new KtsPrintService(new Mock<IPrintServiceUI>().Object, ergebnis, (hersteller, artikel, nurArtikel) => null,
+            var ktsPrintService = new KtsPrintService(new Mock<IPrintServiceUI>().Object, ergebnis, (hersteller, artikel, nurArtikel) => hersteller + "/" + artikel,
                 productFactory.Object, new Mock<IMaterialRepository>().Object);
             var deckblatt = new ProjektDeckblatt { ProjektBezeichnung = "Wohnanlage Süd" };
 
@@ -113,6 +113,12 @@ namespace Kts.Tests
             Assert.Equal("ThermoTank 1000", Wert(tank, "Bezeichnung"));
             Assert.Equal(baugruppe.ThermoTank.AbstandTF04, Wert(tank, "FühlerAbstandT04"));
             Assert.Equal(0x89, ((AnyBitmap)Wert(tank, "ThermoTankImage")).GetBytes()[0]);
+            // The overview: the station's and tank's article links and the assembly picture, the four schema pictures side by side (a PNG 1310 pixels wide).
+            var übersicht = tabellen["Prinzipskizze"].Records.Single();
+            Assert.Equal(baugruppe.ThermoBox.Produkt.DatanormLink.HerstellerId + "/" + baugruppe.ThermoBox.Produkt.DatanormLink.ArtikelId, Wert(übersicht, "QrCodeThermoBox"));
+            Assert.Equal(baugruppe.ThermoTank.Produkt.DatanormLink.HerstellerId + "/" + baugruppe.ThermoTank.Produkt.DatanormLink.ArtikelId, Wert(übersicht, "QrCodeThermoTank"));
+            var bild = ((AnyBitmap)Wert(übersicht, "BaugruppenImage")).GetBytes();
+            Assert.Equal(1310, (bild[18] << 8) | bild[19]);
             var betriebspunkt = tabellen["Pumpe"].Records.Single().Tables.Single(t => t.Name == "Betriebspunkt").Records.Single();
             var q = ergebnis.AuslegungsPrimärkreisBetriebspunkt.Volumenstrom.InLtrProSek;
             Assert.Equal(62 + 88 * q * q, ((DruckVerlust)Wert(betriebspunkt, "GeraetDruckverlust")).InHPa, 1);

@@ -4,6 +4,7 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.KTS.ObjectModel;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
 using Moq;
+using Talrovel.Core.Products;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro;
 using Talrovel.Common.UiServices.Fakes;
@@ -125,7 +126,7 @@ namespace Kts.Tests
             tank.Setup(t => t.MaximaleStrömungsGeschwindigkeitZapfung).Returns(StrömungsGeschwindigkeit.FromMeterProSec(0.15));
             var ordner = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "kts-" + System.Guid.NewGuid().ToString("N"));
 
-            var services = KtsSingletonServices.CheckCreate(null, KtsVariantTests.Preise(), ordner, productData.TechnischeDatenRepository, productData, null, hersteller.Object).Services;
+            var services = KtsSingletonServices.CheckCreate(null, KtsVariantTests.Preise(), ordner, productData.TechnischeDatenRepository, productData, new Mock<IProductServices>().Object, hersteller.Object).Services;
 
             var optionen = new KtsDocumentData().BerechnungsOptionen;
             Varianten(productData, optionen, ThermoBoxAusführung.Cu);

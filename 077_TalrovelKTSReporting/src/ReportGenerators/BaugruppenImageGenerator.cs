@@ -1,5 +1,5 @@
-using Talrovel.KTS.Contracts.Options;
-using Talrovel.KTS.Contracts.Result;
+using Talrovel.KTS.ObjectModel;
+using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.Services.Visualization.Baugruppe;
 using IronSoftware.Drawing;
 using SixLabors.ImageSharp;
@@ -9,15 +9,20 @@ namespace Talrovel.KTS.Reporting.ReportGenerators
 {
     internal static class BaugruppenImageGenerator
     {
-        internal static AnyBitmap GenerateBaugruppenImage(KtsImageGenerator ktsImageGenerator, bool mitDreiwegeVentil, BerechnungsOptionen berechnungsOptionen, IThermoTank thermoTank, IThermoBox thermoBox)
+        internal static AnyBitmap GenerateBaugruppenImage(KtsImageGenerator ktsImageGenerator, bool mitDreiwegeVentil, BerechnungsOptionen berechnungsOptionen, ThermoTank thermoTank, ThermoBox thermoBox)
         {
+            // 208's generator gives System.Drawing bitmaps from its embedded pictures (null for one it does not hold), read here through their PNG bytes.
+            static Image Lade(System.Drawing.Bitmap? bitmap) => bitmap == null
+                ? new Image<SixLabors.ImageSharp.PixelFormats.Rgba32>(1, 1)
+                : Image.Load(((AnyBitmap)bitmap).GetBytes());
+
             double scaleX = 1;
             double scaleY = 1;
 
-            var trinkwassererwärmerBitmap = ktsImageGenerator.GenerateTrinkwassererwärmerImage(thermoBox, berechnungsOptionen);
-            var heizkreisBitmap = ktsImageGenerator.GenerateHeizkreisImage(mitDreiwegeVentil);
-            var energiespeicherBitmap = ktsImageGenerator.GenerateEnergiespeicherImage(thermoTank, berechnungsOptionen);
-            var wärmeerzeugungBitmap = ktsImageGenerator.GenerateWärmeerzeugerImage();
+            var trinkwassererwärmerBitmap = Lade(ktsImageGenerator.GenerateTrinkwassererwärmerImage(thermoBox, berechnungsOptionen));
+            var heizkreisBitmap = Lade(ktsImageGenerator.GenerateHeizkreisImage(mitDreiwegeVentil));
+            var energiespeicherBitmap = Lade(ktsImageGenerator.GenerateEnergiespeicherImage(thermoTank, berechnungsOptionen));
+            var wärmeerzeugungBitmap = Lade(ktsImageGenerator.GenerateWärmeerzeugerImage());
 
             var image = new Image<SixLabors.ImageSharp.PixelFormats.Rgb24>((int)(1310 * scaleX), (int)(500 * scaleY), SixLabors.ImageSharp.Color.Transparent);
             image.Mutate(g =>
@@ -28,7 +33,9 @@ namespace Talrovel.KTS.Reporting.ReportGenerators
                 g.DrawImage(wärmeerzeugungBitmap, new Point((int)(1140 * scaleX), (int)(0 * scaleY)), 1f);
             });
 
-            return image;
+            using var stream = new System.IO.MemoryStream();
+            image.SaveAsPng(stream);
+            return new AnyBitmap(stream);
         }
     }
 }

@@ -13,6 +13,7 @@ using Talrovel.KTS.Extensions;
 using Talrovel.KTS.Reporting.ReportModels;
 using Talrovel.KTS.Reporting.ReportOptions;
 using Talrovel.KTS.Services.Visualization.Baugruppe;
+using Talrovel.KTS.ViewModels;
 using Talrovel.Kts.OxyPlot;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using IronSoftware.Drawing;
@@ -85,7 +86,8 @@ public class KtsReportGenerator
             bedarfsUndZirkulationsprofileReportGenerator.GenerateZirkulationsProfileTable(berechnungsOptionen.ZirkulationsProfil),
             berechungsVorgabenReportGenerator.GenerateBerechnungsvorgabenTable(),            
             pumpenauslegungReportGenerator.GeneratePumpenauslegungTable(),
-
+            
+            ProjektÜbersichtReportGenerator.GenerateProjektÜbersichtTable(_ktsImageGenerator, berechnungsErgebnis, _tryGetRalmeriaArticleUrl, _bitmapsErzeugen),
             ThermoTankReportGenerator.GenerateThermoTankTable(berechnungsErgebnis.KtsBaugruppe.ThermoTank, this.ThermoTankImageGetter, _cultureInfo),
             
             SummenlinieReportGenerator.GenerateSummenlinieTable(berechnungsErgebnis),
@@ -173,7 +175,8 @@ public class KtsReportGenerator
         {
             return null;
         }
-        return new Services.Visualization.Thermotank.ThermoTankImageGenerator().CreateBitmap(thermoTank);
+        var thermoTankVisualizationViewModel = new ThermotankVisualizationViewModel(new Services.Visualization.Thermotank.ThermoTankImageGenerator());
+        return ThermoTankImageGenerator.GenerateThermoTankImage(thermoTankVisualizationViewModel, thermoTank);
     }
     
     private AnyBitmap? ErzeugePumpenKennlinie(BerechnungsErgebnis berechnungsErgebnis)

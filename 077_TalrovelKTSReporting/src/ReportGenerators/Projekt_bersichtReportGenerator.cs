@@ -1,9 +1,8 @@
 using System.Linq;
 using Talrovel.Common.Domaintypes.Geometrie;
-using Talrovel.KTS.Contracts.Options.Model;
-using Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Contracts.Result;
-using Talrovel.KTS.Extensions;
+using Talrovel.KTS.Services.Berechnung;
+using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using Talrovel.KTS.Services.Visualization.Baugruppe;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using IronSoftware.Drawing;
@@ -52,8 +51,8 @@ internal static class ProjektÜbersichtReportGenerator
             new Field("VorlaufTemperatur", typeof(Talrovel.Common.Domaintypes.Thermodynamik.Temperatur), berechnungsErgebnis?.BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur),
             new Field("Druckstufe", typeof(Druckstufe?), berechnungsErgebnis?.BerechnungsOptionen.ThermoTankOptionen.MaximalHeizungsseitigerBetriebsdruckInBar),
             new Field("ValidateEinströmgeschwindigkeit", typeof(bool), berechnungsErgebnis?.BerechnungsOptionen.ThermoTankOptionen.ValidateEinströmgeschwindigkeit),
-            new Field("QrCodeThermoBox", typeof(string), thermoBox != null && thermoTank != null ? tryGetRalmeriaArticleUrl!(thermoBox.DatanormLink.HerstellerId, thermoBox.DatanormLink.ArtikelId, false) : null),
-            new Field("QrCodeThermoTank", typeof(string), thermoBox != null && thermoTank != null ? tryGetRalmeriaArticleUrl!(thermoTank.DatanormLink.HerstellerId, thermoTank.DatanormLink.ArtikelId, false) : null)
+            new Field("QrCodeThermoBox", typeof(string), thermoBox != null && thermoTank != null ? tryGetRalmeriaArticleUrl!(thermoBox.Produkt.DatanormLink.HerstellerId, thermoBox.Produkt.DatanormLink.ArtikelId, false) : null),
+            new Field("QrCodeThermoTank", typeof(string), thermoBox != null && thermoTank != null ? tryGetRalmeriaArticleUrl!(thermoTank.Produkt.DatanormLink.HerstellerId, thermoTank.Produkt.DatanormLink.ArtikelId, false) : null)
         };
 
         var projektÜbersichtRecord = new Record(fields);
@@ -62,7 +61,9 @@ internal static class ProjektÜbersichtReportGenerator
 
     private static AnyBitmap? GetImage(KtsImageGenerator ktsImageGenerator, BerechnungsErgebnis berechnungsErgebnis)
     {
-        var bitmap = ktsImageGenerator.GenerateFullSchemaImage(berechnungsErgebnis);
+        var optionen = berechnungsErgebnis.BerechnungsOptionen;
+        var bitmap = BaugruppenImageGenerator.GenerateBaugruppenImage(ktsImageGenerator, optionen.PrimärkreisOptionen.MitDreiwegeVentil, optionen,
+            berechnungsErgebnis.KtsBaugruppe.ThermoTank, berechnungsErgebnis.KtsBaugruppe.ThermoBox);
 
         return bitmap;
     }

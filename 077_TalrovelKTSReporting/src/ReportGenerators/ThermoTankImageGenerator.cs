@@ -1,4 +1,4 @@
-using Talrovel.KTS.Contracts.Result;
+using Talrovel.KTS.ObjectModel;
 using Talrovel.KTS.ViewModels;
 using IronSoftware.Drawing;
 
@@ -6,7 +6,7 @@ namespace Talrovel.KTS.Reporting.ReportGenerators;
 
 internal static class ThermoTankImageGenerator
 {
-    internal static AnyBitmap? GenerateThermoTankImage(ThermotankVisualizationViewModel thermotankVisualizationViewModel, IThermoTank? thermoTank)
+    internal static AnyBitmap? GenerateThermoTankImage(ThermotankVisualizationViewModel thermotankVisualizationViewModel, ThermoTank? thermoTank)
     {
         thermotankVisualizationViewModel.SetThermoTank(thermoTank);
 

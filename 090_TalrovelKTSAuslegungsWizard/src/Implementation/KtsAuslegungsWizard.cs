@@ -88,7 +88,7 @@ namespace Talrovel.KTS.AuslegungsWizard.Implementation
         {
             var startPageFactory =
             new StartPageFactory(_produktfolgenRepository, _materialRepository,
-                _programDataPath, _productData.TechnischeDatenRepository);
+                _programDataPath, _productData.TechnischeDatenRepository, _productData);
             var berechnungsOptionen = new BerechnungsOptionen();
 
             SetAuslegungsInput(input, berechnungsOptionen);

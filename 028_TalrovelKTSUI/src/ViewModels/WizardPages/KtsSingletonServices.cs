@@ -23,6 +23,7 @@ using Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro;
 using Talrovel.Common.UiServices.Fakes;
 using Talrovel.Core.Products;
 using Talrovel.Material.Articles.Contract.Repositories;
+using Talrovel.Material.Articles.Persistence.Repositories;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.UI.Contracts;
 using Talrovel.KTS.UI.KtsDocument;
@@ -116,7 +117,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 		/// </summary>
 		public static KtsSingletonServices CheckCreate(IProduktfolgenRepository produktfolgenRepository, IMaterialRepository materialRepository,
 			string programDataPath, ITechnischeDatenRepository technischeDatenRepository,
-			IProductData productData, IProductServices productServices, IManufacturerRepository manufacturerRepository
+			IProductData productData, IProductServices productServices = null, IManufacturerRepository manufacturerRepository = null
 		)
 		{
 			if (Instance != null)
@@ -185,6 +186,11 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 				// A single heat-exchanger calculator is shared by the Thermobox calculation and
 				// the inflow-velocity validation rule, so both work from the same model.
 				var wärmetauscherBerechnung = new WärmetauscherBerechnungNachTelviroService();
+
+				// The wizard hands on only the product data: the product services (the primary circuit's elbows) and the
+				// manufacturers are read from the program data folder, as the product data's own loader reads them.
+				productServices = productServices ?? new ProductServices(new UnfilteredProductData(programDataPath), programDataPath, programDataPath);
+				manufacturerRepository = manufacturerRepository ?? new XmlPerDirectoryManufacturerRepository(Path.Combine(programDataPath, "Material", "data"));
 
 				var thermoboxBerechnung = new ThermoboxBerechnung(wärmetauscherBerechnung);
 

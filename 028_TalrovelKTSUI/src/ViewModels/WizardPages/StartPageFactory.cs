@@ -7,7 +7,6 @@ using Talrovel.KTS.Products.Repositories;
 using Talrovel.KTS.Services.Berechnung;
 using Talrovel.KTS.UI.Contracts;
 using Talrovel.KTS.UI.KtsDocument;
-using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.KTS.UI.ViewModels.Controls;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
@@ -26,16 +25,13 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
 		public IKtsDocumentStateController KtsDocumentStateController { get; private set; }
 
 		/// <summary>
-		/// Creates the wizard's services on first use (KtsSingletonServices.CheckCreate); the product data, its
-		/// services (the primary circuit's elbows) and the manufacturers are what 208's variant search builds its
-		/// stations, tanks and pipes from.
+		/// Creates the wizard's services on first use (KtsSingletonServices.CheckCreate) over the product data, which
+		/// 208's variant search builds its stations, tanks and pipes from.
 		/// </summary>
 		public StartPageFactory(IProduktfolgenRepository produktfolgenRepository, IMaterialRepository materialRepository, string programDataPath,
-			ITechnischeDatenRepository technischeDatenRepository, IProductData productData, IProductServices productServices,
-			IManufacturerRepository manufacturerRepository)
+			ITechnischeDatenRepository technischeDatenRepository, IProductData productData)
 		{
-			KtsSingletonServices.CheckCreate(produktfolgenRepository, materialRepository, programDataPath, technischeDatenRepository,
-				productData, productServices, manufacturerRepository);
+			KtsSingletonServices.CheckCreate(produktfolgenRepository, materialRepository, programDataPath, technischeDatenRepository, productData);
 			_materialRepository = materialRepository;
 			_technischeDatenRepository = technischeDatenRepository;
 		}

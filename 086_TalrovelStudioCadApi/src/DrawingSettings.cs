@@ -1,5 +1,7 @@
 using System.Xml.Serialization;
 
+namespace Talrovel.Studio.CadApi.CustomizingHandling.DrawingSettings {
+
 
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
@@ -71,4 +73,5 @@ public partial class DrawingSettings {
             this.isShowRasterActiveField = value;
         }
     }
+}
 }

@@ -21,8 +21,10 @@ namespace Bricscad.ApplicationServices {
 
         public static event PreTranslateMessageEventHandler PreTranslateMessage;
 
+        /// <summary>CLAYER is the name of the active drawing's current layer; the others are kept here.</summary>
         public static object GetSystemVariable(string name) =>
-            SystemVariables.TryGetValue(name, out var value) ? value : throw new ArgumentException("unknown system variable " + name);
+            string.Equals(name, "CLAYER", StringComparison.OrdinalIgnoreCase) ? (DocumentManager.MdiActiveDocument?.Database.Clayer.GetObject(OpenMode.ForRead) as LayerTableRecord)?.Name
+            : SystemVariables.TryGetValue(name, out var value) ? value : throw new ArgumentException("unknown system variable " + name);
 
         public static void SetSystemVariable(string name, object value) => SystemVariables[name] = value;
     }

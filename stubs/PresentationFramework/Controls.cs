@@ -6,6 +6,22 @@ namespace System.Windows
     public class Window
     {
     }
+
+    // Assembly attribute of 221 (the tool bars), read when the engine lists the loaded assemblies' marks.
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ThemeInfoAttribute : Attribute
+    {
+        public ThemeInfoAttribute(ResourceDictionaryLocation themeDictionaryLocation, ResourceDictionaryLocation genericDictionaryLocation)
+        {
+        }
+    }
+
+    public enum ResourceDictionaryLocation
+    {
+        None,
+        SourceAssembly,
+        ExternalAssembly
+    }
 }
 
 namespace System.Windows.Controls
@@ -28,6 +44,11 @@ namespace System.Windows.Controls
     }
 
     public class Button
+    {
+    }
+
+    // In the signature of 221's tool bar service (IToolBarService.GetMenuItems), which the studio's perspective controller uses.
+    public class MenuItem
     {
     }
 

@@ -43,7 +43,7 @@ namespace VectorDraw.Professional.Dialogs {
         protected TextBox textY = new TextBox();
         protected TextBox textZ = new TextBox();
     }
-    public class frmDimStyle : Form {
+    public partial class frmDimStyle : Form {
         protected Button buttonCancel = new Button();
         protected Button buttonDelete = new Button();
         protected Button buttonNew = new Button();
@@ -113,7 +113,7 @@ namespace VectorDraw.Professional.Dialogs {
     }
     public class frmPickColorDialog : Form {
     }
-    public class frmXrefManager : Form {
+    public partial class frmXrefManager : Form {
         protected Button butAttach = new Button();
         protected Button butBind = new Button();
         protected Button butDetach = new Button();

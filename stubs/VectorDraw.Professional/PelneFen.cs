@@ -1,6 +1,7 @@
 // Stand-in for VectorDraw.Professional.dll: the drawing settings, actions, colour dialog and selection members that
 // part 145 (Talrovel.Studio.CadApi.PelneFen, its drawing view model and configuration) uses, written from its calls.
-// Settings are kept as plain values; the colour dialog shows nothing.
+// Settings are kept as plain values; the colour dialog and the drawing dialogs of 145's commands (point, dimension and
+// text styles, external references, image definitions, layers, lights) show nothing; the interactive pan pans nothing.
 using System;
 using System.Drawing;
 
@@ -29,6 +30,8 @@ namespace VectorDraw.Professional.vdObjects {
     }
 
     public partial class vdCommandAction {
+        /// <summary>The interactive pan; with no user at a drawing view the view stays.</summary>
+        public void Pan() { }
         /// <summary>Regenerates the figures of the document's active layout.</summary>
         public static void RegenEx(vdDocument document) => document.Redraw(true);
         /// <summary>Looks at the document from below or from above.</summary>
@@ -76,5 +79,39 @@ namespace VectorDraw.Professional.Dialogs {
     public class VdrawDialogs {
         public enum ColorDialogOKCancelAlignFlag { Default = 0, Center = 1 }
         public ColorDialogOKCancelAlignFlag ColorDialogOKCancelAlign { get; set; }
+    }
+}
+
+namespace VectorDraw.Professional.Dialogs {
+    using VectorDraw.Professional.vdObjects;
+
+    public class frmPointStyleDialog : System.Windows.Forms.Form {
+        public static void Show(vdDocument document) { }
+    }
+
+    public partial class frmDimStyle {
+        public static void Show(vdDocument document) { }
+    }
+
+    public partial class frmXrefManager {
+        public static void Show(vdDocument document) { }
+    }
+
+    public class FrmImageDefs : System.Windows.Forms.Form {
+        public static void Show(vdDocument document) { }
+    }
+
+    public class LayersDialog : System.Windows.Forms.Form {
+        public static void Show(vdDocument document) { }
+    }
+
+    public class frmLightManager : System.Windows.Forms.Form {
+        public static void Show(vdDocument document) { }
+    }
+}
+
+namespace VectorDraw.Professional.Exceptions {
+    /// <summary>VectorDraw's general error (the external references dialog raises it on a block name clash).</summary>
+    public class vdGeneralException : Exception {
     }
 }

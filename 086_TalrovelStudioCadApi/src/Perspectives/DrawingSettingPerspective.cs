@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CodeSections;
+using Talrovel.Studio.CadApi.CustomizingHandling.DrawingSettings;
 using Talrovel.Studio.Engine.Perspectives;
 
 namespace Talrovel.Studio.CadApi.Perspectives

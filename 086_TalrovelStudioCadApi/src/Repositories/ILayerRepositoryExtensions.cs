@@ -16,6 +16,7 @@ using Talrovel.Studio.CadApi.Repositories.Serialization;
 
 namespace Talrovel.Studio.CadApi.Repositories
 {
+	using Talrovel.Core.CadApi.CadFormat;
 	public static class ILayerRepositoryExtensions
 	{
 		const string Undefined = "undefined";
@@ -59,16 +60,16 @@ namespace Talrovel.Studio.CadApi.Repositories
 			{
 				foreach (ICadLayer cadLayer in layerRepository)
 				{
-					cadLayer.Format = new CadFormat(cadLayer.Format.Color, CadFormat.CadLineTypes.Continuous, cadLayer.Format.LineWeight);
+					cadLayer.Format = new CadFormat(cadLayer.Format.Color, CadLineTypes.Continuous, cadLayer.Format.LineWeight);
 				}
 			}
 			else
 			{
-				Dictionary<string, CadFormat.CadLineType> layersToLineTypes = LogicalLayers.Instance.RegisteredLayers.ToDictionary(e => e.CadLayerID, e => e.CadLineType);
+				Dictionary<string, CadLineType> layersToLineTypes = LogicalLayers.Instance.RegisteredLayers.ToDictionary(e => e.CadLayerID, e => e.CadLineType);
 
 				foreach (ICadLayer cadLayer in layerRepository)
 				{
-					CadFormat.CadLineType lineType;
+					CadLineType lineType;
 					if (layersToLineTypes.TryGetValue(cadLayer.LayerId, out lineType))
 					{
 						cadLayer.Format = new CadFormat(cadLayer.Format.Color, lineType, cadLayer.Format.LineWeight);
@@ -247,7 +248,7 @@ namespace Talrovel.Studio.CadApi.Repositories
 			// are skipped here and leave the line weight unchanged.
 			if (Int32.TryParse(intermediateLayer.CadLineWeight, out lineWeight))
 			{
-				cadLayer.Format = cadLayer.Format.WithLineWeight(CadFormat.CadLineWeights.FromLineWeightValue(lineWeight));
+				cadLayer.Format = cadLayer.Format.WithLineWeight(CadLineWeights.FromLineWeightValue(lineWeight));
 			}
 
 			// Linientyp
@@ -257,7 +258,7 @@ namespace Talrovel.Studio.CadApi.Repositories
 				string lineTypeName = intermediateLayer.CadLineType;
 				if (!IsUndefined(lineTypeName))
 				{
-					cadLayer.Format = cadLayer.Format.WithLineType(CadFormat.CadLineTypes.FromLineTypeName(lineTypeName));
+					cadLayer.Format = cadLayer.Format.WithLineType(CadLineTypes.FromLineTypeName(lineTypeName));
 				}
 			}
 
@@ -270,14 +271,14 @@ namespace Talrovel.Studio.CadApi.Repositories
 				Color? color = HexToColor(hexSystemColorOrColorMapIndex);
 				if (color != null)
 				{
-					cadLayer.Format = cadLayer.Format.WithColor(CadFormat.CadColors.FromSystemColor(color.Value));
+					cadLayer.Format = cadLayer.Format.WithColor(CadColors.FromSystemColor(color.Value));
 				}
 				else
 				{
 					int colorMapIndex;
 					if (Int32.TryParse(hexSystemColorOrColorMapIndex, NumberStyles.Number, CultureInfo.InvariantCulture, out colorMapIndex))
 					{
-						cadLayer.Format = cadLayer.Format.WithColor(CadFormat.CadColors.FromColorMapIndex(colorMapIndex));
+						cadLayer.Format = cadLayer.Format.WithColor(CadColors.FromColorMapIndex(colorMapIndex));
 					}
 				}
 			}
@@ -302,21 +303,21 @@ namespace Talrovel.Studio.CadApi.Repositories
 			return Color.FromArgb(a, r, g, b);
 		}
 
-		static string ConvertColorToString(CadFormat.CadColor color)
+		static string ConvertColorToString(CadColor color)
 		{
 			return color.ColorMapIndex.ToString();
 		}
 
-		static string ConvertLineTypeToString(CadFormat.CadLineType lineType)
+		static string ConvertLineTypeToString(CadLineType lineType)
 		{
 			return lineType.linetypeID;
 		}
 
-		static string ConvertLineWeightToString(CadFormat.CadLineWeight value)
+		static string ConvertLineWeightToString(CadLineWeight value)
 		{
-			if (value == CadFormat.CadLineWeights.DOCUMENTDEFAULT) return "DocumentDefault";
-			if (value == CadFormat.CadLineWeights.ByBlock) return "ByBlock";
-			if (value == CadFormat.CadLineWeights.ByLayer) return "ByLayer";
+			if (value == CadLineWeights.DOCUMENTDEFAULT) return "DocumentDefault";
+			if (value == CadLineWeights.ByBlock) return "ByBlock";
+			if (value == CadLineWeights.ByLayer) return "ByLayer";
 
 			return value.Value.ToString();
 		}

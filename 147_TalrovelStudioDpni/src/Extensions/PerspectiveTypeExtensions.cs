@@ -9,27 +9,26 @@ namespace Talrovel.Studio.Dpni.Extensions
         /// <summary>
         /// Maps each supported type to the static Id of its perspective class; these ids must match
         /// the ones the studio controller knows. Any other type throws ArgumentException.
-        /// The ids are written out: Calculate and Analyse have no class in any part, the others wait for 086's
-        /// LayerSettingsActivationBehavior.
+        /// The ids of Calculate and Analyse are written out: their perspective classes are in no part.
         /// </summary>
         public static string ConvertToPerspectiveId(this PerspectiveType perspectiveType)
         {
             switch (perspectiveType)
             {
                 case PerspectiveType.Draw:
-                    return "DpniDrawPerspective";
+                    return DpniDrawPerspective.Id;
                 case PerspectiveType.Edit:
-                    return "DpniEditPerspective";
+                    return DpniEditPerspective.Id;
                 case PerspectiveType.Calculate:
                     return "DpniCalculatePerspective";
                 case PerspectiveType.Analyse:
                     return "DpniAnalysePerspective";
                 case PerspectiveType.Document:
-                    return "DpniDocumentPerspective";
+                    return DpniDocumentPerspective.Id;
                 case PerspectiveType.Simulate:
-                    return "DpniSimulatePerspective";
+                    return DpniSimulatePerspective.Id;
                 case PerspectiveType.Label:
-                    return "DpniLabelPerspective";
+                    return DpniLabelPerspective.Id;
                 default:
                     throw new ArgumentException($"Die Perspektive '{perspectiveType}' wird noch nicht unterstützt.");
             }

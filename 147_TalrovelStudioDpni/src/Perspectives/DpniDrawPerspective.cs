@@ -40,7 +40,7 @@ namespace Talrovel.Studio.Dpni.Perspectives
             // once activation has run. Only highlighted entries with a non-empty handle are kept.
             // The result is null when no trade or trade UI is selected.
             var currentSelection = _documentContext.SelectedTrade?.DpniUi?.Selection.GetCurrentSelection()
-                                                                                    .Where(kv => kv.Value != HighlightType.None 
+                                                                                    .Where(kv => kv.Value != HighlightType.GrayedOut 
                                                                                                  && !string.IsNullOrEmpty(kv.Key))
                                                                                     .Select(kv => kv.Key).ToArray();
             base.OnActivation(altePerspektive);

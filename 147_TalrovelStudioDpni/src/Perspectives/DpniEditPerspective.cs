@@ -58,10 +58,10 @@ namespace Talrovel.Studio.Dpni.Perspectives
             }
 
             // The selection carries over only from the draw view. Replace mode discards any
-            // earlier Dpni selection.
+            // earlier Dpni selection (the existing selection is not respected).
             if (altePerspektive?.Id == DpniDrawPerspective.Id)
             {
-                _documentContext.SelectedTrade?.DpniUi?.Selection.SelectComponents(previousSelection, DpniSelectionMode.Replace);
+                _documentContext.SelectedTrade?.DpniUi?.Selection.SelectComponents(previousSelection, DpniSelectionMode.Component, false);
             }
         }
 

@@ -24,10 +24,10 @@ namespace Talrovel.Studio.Dpni.Perspectives
 
         public DpniLabelPerspective(IApplicationFolders applicationFolders, ICadDocument cadDocument, DocumentContext documentContext) : base(applicationFolders, cadDocument)
         {
-            // An empty array in Explicit mode leaves no component selected. This depends on a
+            // An empty array that replaces the selection leaves no component selected. This depends on a
             // selected trade with a UI being present.
             AddActivationBehavior(
-                new ActivationBehavior(_ => documentContext.SelectedTrade.DpniUi.Selection.SelectComponents(Array.Empty<string>(), DpniSelectionMode.Explicit)));
+                new ActivationBehavior(_ => documentContext.SelectedTrade.DpniUi.Selection.SelectComponents(Array.Empty<string>(), DpniSelectionMode.Component, false)));
             AddActivationBehavior(new LayerSettingsActivationBehavior(LayerSettingsToActivate, applicationFolders, cadDocument));
         }
     }

@@ -75,13 +75,13 @@ namespace Talrovel.Studio.Dpni.ToolViews
             {
                 IsVisibleInPerspective =
                 {
-                    { "DpniDrawPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Zeichnen.ToString()) },
-                    { "DpniEditPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Eingabe.ToString()) },
-                    { "DpniCalculatePerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Berechnung.ToString()) },
+                    { "DpniDrawPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Draw.ToString()) },
+                    { "DpniEditPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Edit.ToString()) },
+                    { "DpniCalculatePerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Calculate.ToString()) },
                     { "DpniAnalysePerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Analyse.ToString()) },
-                    { "DpniDocumentPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Dokumente.ToString()) },
-                    { "DpniSimulatePerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Simulation.ToString()) },
-                    { "DpniLabelPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Beschriftung.ToString()) }
+                    { "DpniDocumentPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Document.ToString()) },
+                    { "DpniSimulatePerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Simulate.ToString()) },
+                    { "DpniLabelPerspective", controlContainer.IsDefaultForPerspective(PerspectiveType.Label.ToString()) }
                 }
             };
 

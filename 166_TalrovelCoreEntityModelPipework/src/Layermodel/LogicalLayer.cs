@@ -1,3 +1,4 @@
+using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Studio.Hydraulic.Shared.Layermodel.Data;
 
@@ -36,6 +37,11 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
         public double FaseLength { get; }
 
         public string Description { get; }
+
+        /// <summary>
+        /// Line type of the CAD layer in the layer model (continuous unless the model names another).
+        /// </summary>
+        public CadLineType CadLineType { get; set; } = CadLineTypes.Continuous;
 
         public override string ToString() => Description;
     }

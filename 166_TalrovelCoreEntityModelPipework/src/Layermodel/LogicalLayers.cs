@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Studio.Hydraulic.Shared.Layermodel.Data;
 
@@ -24,7 +25,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
             {
                 var layermodel = (Studio.Hydraulic.Shared.Layermodel.Data.Layermodel)new XmlSerializer(typeof(Studio.Hydraulic.Shared.Layermodel.Data.Layermodel)).Deserialize(stream);
                 RegisteredLayers = layermodel.Layers
-                    .Select(l => new LogicalLayer(l.TalrovelId, l.CadLayerId, (GewerkId)Enum.Parse(typeof(GewerkId), l.Gewerk.ToString()), l.IsPipeLayer, l.FaseLength, l.Description))
+                    .Select(l => new LogicalLayer(l.TalrovelId, l.CadLayerId, (GewerkId)Enum.Parse(typeof(GewerkId), l.Gewerk.ToString()), l.IsPipeLayer, l.FaseLength, l.Description) { CadLineType = CadLineTypes.FromLineTypeName(l.LineType.ToString()) })
                     .ToArray();
             }
         }

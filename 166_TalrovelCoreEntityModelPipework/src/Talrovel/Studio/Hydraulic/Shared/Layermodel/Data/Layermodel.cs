@@ -31,5 +31,8 @@ namespace Talrovel.Studio.Hydraulic.Shared.Layermodel.Data
 
         [XmlAttribute]
         public string Description { get; set; }
+
+        [XmlAttribute]
+        public LineType LineType { get; set; }
     }
 }

@@ -3,74 +3,40 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Talrovel.Common.Services;
-using Talrovel.Common.Services.Analyse;
-using Talrovel.Common.Services.ClipPlane;
 using Talrovel.Common.Services.Contracts;
 using Talrovel.Common.Services.Contracts.Analyse;
-using Talrovel.Common.Services.Contracts.ClipPlane;
 using Talrovel.Common.Services.Contracts.Persistence;
-using Talrovel.Common.Services.Contracts.RBZ;
-using Talrovel.Common.Services.Contracts.ViewFittings;
-using Talrovel.Common.Services.Documentation.Template;
-using Talrovel.Common.Services.Documentation.Template.Plans;
 using Talrovel.Common.Services.Persistence;
-using Talrovel.Common.Services.RBZ;
-using Talrovel.Common.Services.ViewFittings;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.Utilities;
 using Talrovel.Core.BauteilLibrary;
-using Talrovel.Core.BauteilLibrary.Services.Layer;
 using Talrovel.Core.CadApi;
-using Talrovel.Core.CadApi.Helper;
 using Talrovel.Core.CadApi.Services;
 using Talrovel.Core.CadApi.Ui.Dialogs;
-using Talrovel.Core.CadApi.Ui.Dialogs.Dialoginterfaces;
-using Talrovel.Core.CadApi.Ui.Dialogs.Dialogparams;
-using Talrovel.Core.CadApi.Ui.Dialogs.Dialogresults;
 using Talrovel.Core.EntityModel.Beschriftung.Legende;
 using Talrovel.Core.EntityModel.Heating;
-using Talrovel.Core.EntityModel.Heating.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.EntityModel.Pipework.Configuration;
-using Talrovel.Core.EntityModel.Pipework.Extensions;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
-using Talrovel.Core.EntityModel.Pipework.GewerkAusbildung;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.RohrnetzModel;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.KreuzungsPunkte;
-using Talrovel.Core.EntityModel.Pipework.RohrnetzRestriktionen;
 using Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung;
 using Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement;
-using Talrovel.Core.EntityModel.Pipework.SmartPipe;
 using Talrovel.Core.EntityModel.Pipework.SweepLine;
-using Talrovel.Core.EntityModel.Technology;
-using Talrovel.Core.EntityModel.Technology.Catalog.Bauteile.Services.Attribute;
 using Talrovel.Core.Hydraulic.Heizung.Services;
-using Talrovel.Core.Pipework.Drawing.Ui.Dialogs.ValidationPreferences;
-using Talrovel.Core.Pipework.Drawing.Ui.Dialogs.ValidationPreferences.ViewModel;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Heating;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.RoofDrain;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SinglePoint;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartBlock;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Utility;
-using Talrovel.Core.Pipework.Drawing.Ui.Dropdown;
-using Talrovel.Core.Pipework.Drawing.Ui.Dropdown.ViewModel;
 using Talrovel.Core.Rbz.Configuration.Services;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using Talrovel.Core.Rbz.Renderer;
 using Talrovel.Core.Schemagenerator;
-using Talrovel.Core.Schemagenerator.SmartPipe;
-using Talrovel.Core.Schemagenerator.SmartPipe.Rules;
 using Talrovel.Core.SmartPipe;
-using Talrovel.Core.SmartPipe.ConnectionComponentGroups;
-using Talrovel.Messages.Client;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Teigha.Geometry;
-using Teigha.GraphicsSystem;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui
 {
@@ -85,11 +51,11 @@ namespace Talrovel.Core.Pipework.Drawing.Ui
 
 		public CadConfiguration CadConfiguration { get; set; } = new CadConfiguration();
 
-		public GewerkId Gewerk { get; set; } = GewerkId.Abs;
+		public GewerkId Gewerk { get; set; } = GewerkId.AW;
 
 		public Func<string> GetBlockDirectoryFunc { get; set; }
 
-		public Levels Levels { get; set; } = new Levels();
+		public CadApi.Levels Levels { get; set; } = new CadApi.Levels();
 
 		public CadApi.Services.ICadAccentuationService CadAccentuationService { get; set; }
 
@@ -112,7 +78,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui
 		public LogicalLayer Layer {
 			get => GetGewerkLayer(Gewerk);
 			set {
-				if (GetGewerkLayer(value.GewerkId.Value) != value) {
+				if (GetGewerkLayer(value.GewerkId) != value) {
 					_layers[Gewerk] = value;
 				}
 
@@ -422,8 +388,8 @@ namespace Talrovel.Core.Pipework.Drawing.Ui
 		    using (new RestoreDrawingLayerSection(Editor?.Drawing)) {
 		        var layerToUse = Layer;
 
-		        // A null or empty layerId keeps the current Gewerk layer. An id that is unknown,
-		        // invisible or disabled for this Gewerk also falls back to the current layer
+		        // A null or empty layerId keeps the current Gewerk layer. An id that is unknown
+		        // for this Gewerk also falls back to the current layer
 		        // instead of failing.
 		        if (!string.IsNullOrEmpty(layerId)) {
 		            var availableGewerkLayers = GetAvailableLayers(Gewerk);
@@ -463,10 +429,10 @@ namespace Talrovel.Core.Pipework.Drawing.Ui
 			return ExecuteCommand(command);
 		}
 		public DrawingFunctionReturnValue SwitchPipeLayer() {
-			// Offers the same visible, enabled layers as GetAvailableLayers. OnActiveLayerChanged
+			// Offers the same layers as GetAvailableLayers. OnActiveLayerChanged
 			// is passed as a callback, so a layer switch made inside the command is reported
 			// through the ActiveLayerChange event.
-			LogicalLayer[] availableGewerkLayers = LogicalLayers.Instance.GetGewerkSpecificLayers(Gewerk, false).Where(l => l.Visible && !l.Disabled).ToArray();
+			LogicalLayer[] availableGewerkLayers = LogicalLayers.Instance.GetGewerkSpecificLayers(Gewerk, false).ToArray();
 			var switchPipeLayerFunction = new SwitchPipeLayerFunction(Editor, availableGewerkLayers, Layer, OnActiveLayerChanged);
 			return ExecuteCommand(switchPipeLayerFunction);
 		}
@@ -487,11 +453,11 @@ namespace Talrovel.Core.Pipework.Drawing.Ui
 		}
 
 		/// <summary>
-		/// Only visible and enabled layers count, and the order from GetGewerkSpecificLayers
+		/// The Gewerk's own layers (the layer model has no hidden or disabled ones); the order from GetGewerkSpecificLayers
 		/// decides which layer GetGewerkLayer picks as the default.
 		/// </summary>
 		public static LogicalLayer[] GetAvailableLayers(GewerkId gewerk) {
-			return LogicalLayers.Instance.GetGewerkSpecificLayers(gewerk, false).Where(l => l.Visible && !l.Disabled).ToArray();
+			return LogicalLayers.Instance.GetGewerkSpecificLayers(gewerk, false).ToArray();
 		}
 
 		/// <summary>
@@ -545,7 +511,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui
 		}
 
 		/// <summary>
-		/// Lazily fills the per-Gewerk cache with the first visible, enabled layer for that Gewerk.
+		/// Lazily fills the per-Gewerk cache with the first layer of that Gewerk.
 		/// First() throws if the Gewerk has no such layer, so every Gewerk that is used needs at
 		/// least one. Once cached, the entry is only replaced through the Layer setter.
 		/// </summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.Utilities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Teigha.Geometry;
@@ -65,7 +64,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             // after this point erases it again.
             var point1 = new CadCircle(startPoint1.Value, 0.05)
             {
-                Format = new CadFormat(CadFormat.CadColors.Red, null, null)
+                Format = new CadFormat(CadApi.CadFormat.CadColors.Red, null, null)
             };
             Drawing.CadObjects.Add(point1, true);
 
@@ -91,7 +90,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 
             var point2 = new CadCircle(startPoint2.Value, 0.05)
             {
-                Format = new CadFormat(CadFormat.CadColors.Red, null, null)
+                Format = new CadFormat(CadApi.CadFormat.CadColors.Red, null, null)
             };
             Drawing.CadObjects.Add(point2, true);
 

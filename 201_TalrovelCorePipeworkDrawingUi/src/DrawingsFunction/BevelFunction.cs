@@ -1,6 +1,7 @@
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
+using Talrovel.Core.Pipework.Drawing.Ui.Services;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Teigha.Geometry;
 
@@ -30,19 +31,16 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 
         public DrawingFunctionReturnValue ExecuteIntern()
         {
-            // The 0.1 bevel distance applies only to the Sanitär trade; every other trade passes
+            // The 0.1 bevel distance applies only to the waste water trade; every other trade passes
             // 0.
-            var fasenAbstand = ActiveGewerkId == GewerkId.Sanitär ? DefaultfasenAbstandInMeter : 0;
+            var fasenAbstand = ActiveGewerkId == GewerkId.AW ? DefaultfasenAbstandInMeter : 0;
 
             var message = FasenService.TryFasen(
                 Drawing,
                 Rohr1,
-                ClickPointRohr1,
                 Rohr2,
-                ClickPointRohr2,
-                fasenAbstand,
-                0.05,
-                Anfasen
+                Anfasen ? fasenAbstand : 0,
+                0.05
             );
 
             // A non-empty message from FasenService means the join failed; it is shown to the user

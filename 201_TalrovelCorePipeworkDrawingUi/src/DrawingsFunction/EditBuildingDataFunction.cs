@@ -11,7 +11,6 @@ using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.Services;
 using Talrovel.Core.EntityModel.Pipework.Services.EtagenGenerator;
 using Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators;
-using Microsoft.Extensions.Logging.Abstractions;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 {
@@ -36,7 +35,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
         private T CreateClone<T>(T obj)
         {
             // Shallow Copy - nur primitive Types werden kopiert
-            var config = new MapperConfiguration(cfg => cfg.CreateMap<T, T>(), NullLoggerFactory.Instance);
+            var config = new MapperConfiguration(cfg => cfg.CreateMap<T, T>());
             var mapper = config.CreateMapper();
             return mapper.Map<T, T>(obj);
         }
@@ -99,7 +98,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
 
                 // All stretches run together only after every floor is updated, so the service
                 // sees the final floor geometry.
-                new StretchOrTrimZPipesService(Drawing).Execute(stretchOperations.ToArray());
+                new StretchOrTrimZPipesService(Drawing, null).Execute(stretchOperations.ToArray());
                 Drawing.OnDrawingChanged();
             }
 

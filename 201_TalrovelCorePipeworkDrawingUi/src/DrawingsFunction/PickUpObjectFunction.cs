@@ -1,5 +1,4 @@
 using Talrovel.Core.CadApi;
-using Talrovel.Core.CadApi.Interaction;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.Entities;
@@ -7,7 +6,6 @@ using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Teigha.Geometry;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Utilities = Talrovel.Core.EntityModel.Pipework.Utilities;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Messages.Services;
 using Talrovel.Messages.Contracts;

@@ -3,7 +3,6 @@ using Talrovel.Core.CadApi.TeighaExtensions;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Teigha.Geometry;
-using Talrovel.Core.CadApi.Interaction;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;

@@ -1,5 +1,6 @@
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
+using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Utility;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;

@@ -10,6 +10,7 @@ using Talrovel.Core.Rbz.Configuration.Services;
 using Talrovel.Common.WPF.Dialogs;
 using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
+using MessageBox = Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;

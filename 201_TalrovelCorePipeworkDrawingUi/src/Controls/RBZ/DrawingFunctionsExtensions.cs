@@ -11,9 +11,9 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Controls.RBZ
             {
                 return true;
             }
-            // When Editor is null, the comparison with Realplan is unequal, so the result is
+            // When Editor is null, the comparison with plan is unequal, so the result is
             // schema.
-            return drawingFunctions.Editor?.Drawing.DrawingInfo.DrawingType != DrawingType.Realplan;
+            return drawingFunctions.Editor?.Drawing.DrawingInfo.DrawingType != DrawingType.plan;
         }
         public static bool IstGrundrissZeichnung(this IDrawingFunctions drawingFunctions)
         {
@@ -21,7 +21,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Controls.RBZ
             {
                 return false;
             }
-            return drawingFunctions.Editor?.Drawing.DrawingInfo.DrawingType == DrawingType.Realplan;
+            return drawingFunctions.Editor?.Drawing.DrawingInfo.DrawingType == DrawingType.plan;
         }
         public static bool IstInternalEditorUndSchema(this IDrawingFunctions drawingFunctions)
         {

@@ -3,7 +3,6 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.Ui.Dialogs.SmartBlock;
 using Talrovel.Core.CadApi.Ui.ViewModels.SmartBlock;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Services;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartBlock
 {

@@ -30,7 +30,8 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartBlock
                 BlockDirectory,
                 CustomBlockDirectory,
                 CadEditor,
-                _tempDirectory);
+                _tempDirectory,
+                (dwgFile, mirrored) => CadEditor.UserActions.InsertBlockFromFile(dwgFile, mirrored));
 
             // A null result from ShowDialog is treated the same as false, so only an explicit
             // confirmation reports Success.

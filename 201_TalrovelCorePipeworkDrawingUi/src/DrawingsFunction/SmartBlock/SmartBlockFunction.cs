@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Talrovel.Common.Infrastructure;
 using Talrovel.Common.Installation;
-using Talrovel.Common.Resources;
-using Talrovel.Common.Settings;
 using Talrovel.Common.Text;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.Ui.ViewModels.SmartBlock;
@@ -25,24 +22,24 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartBlock
         /// </summary>
         protected readonly TradeData[] AvailableTrades = new[]
             {
-                new TradeData(GewerkId.Trinkwasser.ToString(), "Trinkwasser",
+                new TradeData(GewerkId.TW.ToString(), "Trinkwasser",
                     CreateTags(new[]
                     {
                         "PWC", "PWH", "PWH-C", "PWC-AB", "PWC-C", "NPW", "HYDR", "Zirkulationstechnik", "Spültechnik",
                         "Trinkwassererwärmungsanlage", "Sichern", "Ringleitung", "Beispielzeichnung"
                     })),
-                new TradeData(GewerkId.Heizung.ToString(), "Heizung",
+                new TradeData(GewerkId.HZ.ToString(), "Heizung",
                     CreateTags(new[]
                     {
                         "VL", "RL", "KVL", "KRL", "EH", "Schaltung", "Fußbodenheizung", "Heizkörper", "Verteiler",
                         "Regeleinrichtung", "Sicherungsarmaturen", "Beispielzeichnung", "Kältenetz"
                     })),
-                new TradeData(GewerkId.Abwasser.ToString(), "Abwasser",
+                new TradeData(GewerkId.AW.ToString(), "Abwasser",
                     CreateTags(new[]{
                         "Schmutzwasser", "Regenwasser", "Lüftung", "Mischwasser", "Notentwässerung", "Fett",
                         "Hebeanlage", "Abscheider", "Beispielzeichnung"
                     })),
-                new TradeData(GewerkId.Heizlast.ToString(), "Heizlast / Heiz- und Kühlflächen",
+                new TradeData(GewerkId.HH.ToString(), "Heizlast / Heiz- und Kühlflächen",
                     CreateTags(new string[]{})),
             };
 

@@ -32,6 +32,14 @@ namespace System.Windows.Media
     public abstract class Brush
     {
     }
+
+    // the single-colour brush whose colour the drinking-water tap curve (195) reads from the medium's brush
+    public sealed class SolidColorBrush : Brush
+    {
+        public SolidColorBrush(Color color) => Color = color;
+
+        public Color Color { get; set; }
+    }
 }
 
 namespace System.Windows

@@ -172,8 +172,8 @@ namespace Trinkwasser.Tests
         // A three-storey riser: the house connection feeds a cold draw-off point and a storage heater with circulation;
         // its hot-water riser has a draw-off point (0.15 l/s, 1 bar) on each floor and runs on 1 m past the top one,
         // where the circulation return (PWH_C, joined there by the host) runs back down to the heater through the pump
-        // and, if asked, a check valve (a given one, else a plain one).
-        public static TestNetzwerk Steigleitung(bool mitRückflussverhinderer, Rückflussverhinderer rückflussverhinderer = null)
+        // and, if asked, a check valve (a given one or another given part in its place, else a plain check valve).
+        public static TestNetzwerk Steigleitung(bool mitRückflussverhinderer, RohrnetzBauteil rückflussverhinderer = null)
         {
             Medium pwc = Talrovel.Common.Domaintypes.Hydraulik.Medium.PWC, pwh = Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH, pwhc = Talrovel.Common.Domaintypes.Hydraulik.Medium.PWH_C;
             var netz = new TestNetzwerk();

@@ -51,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Kennlinien
 			// The design flow marks the operating point on the splitter curve.
 			var strömungsteilerCurve = TrinkwasserKennlinienParameterFactory.CreateSplitterMeshCurveParameters(
 				pwcStrömungsteilerAnalyseResult,
-				auslegungsvolumenstrom: pwcStrömungsteilerAnalyseResult.AuslegungsVolumenstrom);
+				auslegungsVolumenstrom: pwcStrömungsteilerAnalyseResult.AuslegungsVolumenstrom);
 
 			// A one-element list, because the chart takes a set of curves but only the splitter
 			// curve is shown.

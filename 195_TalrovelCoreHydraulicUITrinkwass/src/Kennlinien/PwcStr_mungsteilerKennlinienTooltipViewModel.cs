@@ -10,10 +10,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL;
-using Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL.Knoten;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Hygiene.Strömungsteiler;
-using Talrovel.Core.Hydraulic.UI.Fluid.Views;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Material.Model;
 using Talrovel.Core.PipeNetwork.Model;

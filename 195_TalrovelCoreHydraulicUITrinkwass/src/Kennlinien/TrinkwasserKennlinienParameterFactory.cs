@@ -8,16 +8,14 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.ExtendedRingleitung;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Common.Physics.Hydraulics;
+using Talrovel.Common.Physics.Kennlinien;
 using Talrovel.Common.Ringleitungsberechnung;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
-using Talrovel.Core.Hydraulic.Fittings.Extensions;
-using Talrovel.Core.Hydraulic.Fittings.Model;
 using Talrovel.Core.Hydraulic.Fließwege;
-using Talrovel.Core.Hydraulic.LoadCollectives.TerminalElementData;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Fließwege;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5;
@@ -27,21 +25,17 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Physik;
-using Talrovel.Core.Hydraulic.Trinkwasser.Hausanschluss;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Ringleitungen;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Berechnung.Ringleitungsberechnung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Hygiene.Strömungsteiler;
 using Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Model;
 using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Core.Hydraulic.UI.Fluid.Services;
 using Talrovel.Core.Hydraulic.UI.Common.Services;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Armaturen.Automatisch;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Armaturen.Manuell;
 using Talrovel.Core.Material.Extensions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.CharacteristicCurves.Model;
+using Talrovel.Material.CharacteristicCurves.Model.CurveTypes;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
 using Talrovel.Material.TechnicalData.Pumpen;
@@ -166,8 +160,8 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
                     var stammCurveParameters = new CurveParameters(
                         ringleitungsArmatur,
-                        CurveTypes.SplitterArmaturAdapterCurveType.NormalCurves,
-                        auslegungsBetriebsPunkt: betriebsPunkt);
+                        SplitterArmaturAdapterCurveType.PressureCurve,
+                        actualOperationPoint: betriebsPunkt);
 
                     // Without an analysis result there is no data for the splitter curve, so only
                     // the normal curve is returned.
@@ -195,10 +189,10 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
             var druckverlust = trinkwasserTeilstreckenErgebnis.DruckVerlustAusStrömungsteilern;
 
             Volumenstrom? volumenstrom;
-            // Flushing and filling take their flow from the current case and mark the curve so
-            // that sections not evaluated are ignored. All other cases use peak flow plus
-            // continuous consumers from the design case.
-            if(betriebsFall is BetriebsFall.Spülen or BetriebsFall.Füllen)
+            // Flushing takes its flow from the current case (196's curve model has no mark for
+            // sections not evaluated). All other cases use peak flow plus continuous consumers from
+            // the design case.
+            if(betriebsFall is BetriebsFall.Spülung)
             {
                 ignoreNotAuszuwertendeTeilstrecken = true;
                 volumenstrom = fluidFallDaten.GetTrinkwasserDaten().Volumenstrom;
@@ -214,9 +208,8 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
                 var betriebsPunkt = new BetriebsPunkt(volumenstrom.Value, druckverlust);
                 var stammCurveParameters = new CurveParameters(
                     ringleitungsArmatur2,
-                    CurveTypes.SplitterArmaturAdapterCurveType.NormalCurves,
-                    auslegungsBetriebsPunkt: betriebsPunkt,
-                    ignoreNotAuszuwertendeTeilstrecken: ignoreNotAuszuwertendeTeilstrecken);
+                    SplitterArmaturAdapterCurveType.PressureCurve,
+                    actualOperationPoint: betriebsPunkt);
                 return CreateKennlinienParameter(ringleitungsArmatur2, stammCurveParameters);
             }
         }
@@ -253,8 +246,8 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
         }
 
         var maxCurveDruckverlust = DruckVerlust.Zero;
-        var durchgangsRingPipeData = RingPipeDataFactory.CreateRingPipeData(pwcStrömungsteilerAnalyseResult.Durchgangsteilstrecke, BetriebsFall.Sommer);
-        var ringPipeDatasOfRing = pwcStrömungsteilerAnalyseResult.Ringleitung.Teilstrecken.Select(ts => RingPipeDataFactory.CreateRingPipeData(ts, BetriebsFall.Sommer));
+        var durchgangsRingPipeData = RingPipeDataFactory.CreateRingPipeData(pwcStrömungsteilerAnalyseResult.Durchgangsteilstrecke, BetriebsFall.ErsterAngenommenerBetriebsfall);
+        var ringPipeDatasOfRing = pwcStrömungsteilerAnalyseResult.Ringleitung.Teilstrecken.Select(ts => RingPipeDataFactory.CreateRingPipeData(ts, BetriebsFall.ErsterAngenommenerBetriebsfall));
 
         var operatingPoints = new List<OperatingPoint>();
 
@@ -311,7 +304,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
         var curveVolumenstrom = Volumenstrom.Zero;
         while(true)
         {
-            var inducedOrInherentRingVolumenstrom = extendedRingBerechnungsService.BerechneInduziertenRingVolumenstrom(curveVolumenstrom, durchgangsRingPipeData, ringPipeDatasOfRing);
+            var inducedOrInherentRingVolumenstrom = extendedRingBerechnungsService.BerechneInduziertenRingVolumenstrom(curveVolumenstrom, durchgangsRingPipeData, ringPipeDatasOfRing, string.Empty);
             // The loss is taken at the splitter's own flow, which is the total flow minus the flow
             // induced into the ring. The loop stops once that flow exceeds the range, not the
             // total flow.
@@ -333,16 +326,16 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
         // The marker values at the turbulence point are computed the same way as the curve points:
         // the induced ring flow first, then the loss at the remaining splitter flow.
-        var hahnVolumenstromInFito = extendedRingBerechnungsService.BerechneInduziertenRingVolumenstrom(pwcStrömungsteilerAnalyseResult.TurbulenzPunkt, durchgangsRingPipeData, ringPipeDatasOfRing);
+        var hahnVolumenstromInFito = extendedRingBerechnungsService.BerechneInduziertenRingVolumenstrom(pwcStrömungsteilerAnalyseResult.TurbulenzPunkt, durchgangsRingPipeData, ringPipeDatasOfRing, string.Empty);
         var hahnVolumenstromInFito2 = pwcStrömungsteilerAnalyseResult.TurbulenzPunkt - hahnVolumenstromInFito;
         var hahnWert = pwcStrömungsteilerAnalyseResult.Strömungsteiler.DruckverlustBerechnung.BerechneDruckverlust(hahnVolumenstromInFito2);
 
         return new SplitterCurveParameters(
             pwcStrömungsteilerAnalyseResult.Strömungsteiler.Produkt,
-            CurveTypes.SplitterArmaturAdapterCurveType.ZoomedInIntoSplitterCurve,
+            SplitterArmaturAdapterCurveType.MeshCurve,
             pwcFlussvsMenge,
             rzfFlussvsMenge,
-            auslegungsBetriebsPunkte: operatingPoints,
+            operatingPoints,
             hahnVolumenstromInFito,
             pwcStrömungsteilerAnalyseResult.TurbulenzPunkt,
             hahnWert,
@@ -363,7 +356,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
         IEnumerable<RingPipeData> ringPipeDatasDerGesammtenRingAnbindung,
         string hint)
     {
-        var rzfVolumenstrom = ringBerechnungsService.BerechneInduziertenRingVolumenstrom(nachgeschalteterVolumenstrom, durchgangsRingPipeData, ringPipeDatasDerGesammtenRingAnbindung);
+        var rzfVolumenstrom = ringBerechnungsService.BerechneInduziertenRingVolumenstrom(nachgeschalteterVolumenstrom, durchgangsRingPipeData, ringPipeDatasDerGesammtenRingAnbindung, hint);
 
         var druckverlust = pwcStrömungsteilerAnalyseResult.Strömungsteiler.DruckverlustBerechnung.BerechneDruckverlust(nachgeschalteterVolumenstrom - rzfVolumenstrom);
         var auslegungsOperatingPoint1 = new OperatingPoint(new BetriebsPunkt(nachgeschalteterVolumenstrom, druckverlust), hint);
@@ -386,7 +379,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
             {
                 // The first point is drawn in the medium's brush colour at alpha 100. Black is
                 // used when the brush is not a solid colour.
-                var firstOperatingPoint = ((entnahmeFließweg.Medium.GetBrushOfTrinkwasserMedium() as System.Windows.Media.SolidColorBrush)?.Color) switch
+                var firstOperatingPoint = ((MediumColorService.GetBrushOfTrinkwasserMedium(entnahmeFließweg.Medium) as System.Windows.Media.SolidColorBrush)?.Color) switch
                 {
                     MediaColor mediaColor => Color.FromArgb(100, mediaColor.R, mediaColor.G, mediaColor.B),
                     _ => Color.Black
@@ -426,20 +419,20 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
                 var greyBetriebsPunkt3Ve = new BetriebsPunkt(greyOperatingVe, DruckVerlust.FromHPa(pFliessGrey3000.InHPa));
 
                 var ausstoßZeitBerechnungsArt = trinkwasserOptionen.StagnationBeiTerminierungsbauteilenValidierungsOptionen.AusstoßzeitBerechnungsArt;
-                // Any calculation mode not listed maps to -1.
+                // The ejection time is taken at the rest pressure (first point) or at the flow
+                // pressure (design point); any other calculation mode maps to -1.
                 var stagnationsBestimmung = ausstoßZeitBerechnungsArt switch
                 {
-                    AusstoßzeitBerechnungsArt.Gleichzeitiggleichmässig => 0,
-                    AusstoßzeitBerechnungsArt.Gleichzeitiggemittelet => 1,
-                    AusstoßzeitBerechnungsArt.Kummulierend => 2,
+                    AusstoßzeitBerechnungsArt.VolumenstromBeiRuhedruck => 0,
+                    AusstoßzeitBerechnungsArt.VolumenstromBeiFließdruck => 1,
                     _ => -1
                 };
 
                 var curveParameters = new CurveParameters(
                     produkt: entnahmeArmatur,
-                    auslegungsBetriebsPunkte: new List<BetriebsPunkt> { firstBetriebsPunkt3Ve, auslegungsBetriebsPunkt3VeAuslegungsVe, greyBetriebsPunkt3Ve },
-                    stagnationsBestimmung: stagnationsBestimmung,
-                    firstColor: firstOperatingPoint
+                    CommonOperationPoints: new List<BetriebsPunkt> { firstBetriebsPunkt3Ve, auslegungsBetriebsPunkt3VeAuslegungsVe, greyBetriebsPunkt3Ve },
+                    SelectedOperationPoint: stagnationsBestimmung,
+                    MediumColor: firstOperatingPoint
                 );
 
                 return CreateKennlinienParameter(entnahmeArmatur, curveParameters);
@@ -451,8 +444,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
     /// <summary>
     /// The operating point always comes from the design case of the section, so the operating case
-    /// passed to TryCreateParameter is not used here. Sections not evaluated are ignored unless
-    /// that case is the design case itself.
+    /// passed to TryCreateParameter is not used here.
     /// </summary>
     private KennlinienParameter? TryCreateFrischwasserStationKennlinienParameter(
         IProdukt produkt,
@@ -470,9 +462,8 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
             var curveParameters = new CurveParameters(
                 produkt: frischwasserStation,
-                curveType: CurveTypes.FrischwasserStationCurveType.NormalCurves,
-                ignoreNotAuszuwertendeTeilstrecken: betriebsFall != BetriebsFall.Auslegungsfall,
-                auslegungsBetriebsPunkt: auslegungsBetriebsPunkt);
+                mainCurveType: FrischwasserStationCurveType.SekundärCurve,
+                actualOperationPoint: auslegungsBetriebsPunkt);
 
             return CreateKennlinienParameter(frischwasserStation, curveParameters);
         }
@@ -521,9 +512,9 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
             var curveParameters = new CurveParameters(
                 produkt: eingestelltesPumpenProdukt.PhysicalPump!,
-                auslegungsBetriebsPunkt4Tsst1Mcp1ComputedPoints: auslegungsBetriebsPunkt4Tsst1Mcp1ComputedPoints,
-                auslegungsBetriebsPunkt: currentOperationPoint,
-                pumpLevelId: eingestelltesPumpenProdukt.PumpLevelId);
+                targetOperationPoint: auslegungsBetriebsPunkt4Tsst1Mcp1ComputedPoints,
+                actualOperationPoint: currentOperationPoint,
+                currentLevelId: eingestelltesPumpenProdukt.PumpLevelId);
 
             return CreateKennlinienParameter(produkt, curveParameters);
         }
@@ -542,12 +533,12 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
                 var regulierVentil = (einbauteil?.HauptBauteil as AutomatischesRegulierVentil)!;
                 var eintrittsTemperatur = fluidFallDaten.AusgangsTemperatur!.Value;
                 // A missing control valve gives a Kv value of zero.
-                drosselArmaturAutoOperatingPoint = new DrosselArmaturAutoOperatingPoint(eintrittsTemperatur, regulierVentil?.Merkmale.KvWert ?? KvWert.Zero);
+                drosselArmaturAutoOperatingPoint = new DrosselArmaturAutoOperatingPoint(eintrittsTemperatur, regulierVentil?.Merkmale.KvWert ?? KvWert.Zero, string.Empty);
             }
 
             var curveParameters = new CurveParameters(
                 produkt: autoArmatur,
-                drosselArmaturAuto: drosselArmaturAutoOperatingPoint
+                calculatedOperatingPointDrosselArmaturAuto: drosselArmaturAutoOperatingPoint
             );
 
             return CreateKennlinienParameter(autoArmatur, curveParameters);
@@ -570,7 +561,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
             var curveParameters = new CurveParameters(
                 produkt: druckminderer,
-                auslegungsBetriebsPunkt: auslegungsBp
+                actualOperationPoint: auslegungsBp
             );
 
             return CreateKennlinienParameter(druckminderer, curveParameters);
@@ -612,7 +603,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
 
             return new VentilBetriebsPunkt(
                 auslegungsVolumenstrom!.Value,
-                new VentilEinstellung(einstellungsWert, isBruchteilAlpha: true));
+                new VentilEinstellung(einstellungsWert, isZwischenschritt: false, isStufenloseEinstellung: true));
         }
 
         return base.GetVentilBetriebsPunkt(produkt, regulierVentil, auslegungsVolumenstrom);
@@ -640,7 +631,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
     {
         // The heating cases use the primary-side loss. All other cases use the
         // PWC-inlet/PWH-outlet loss.
-        return betriebsFall is BetriebsFall.SommerHeizung or BetriebsFall.WinterHeizung ? thermoStation.DruckverlustHeizungPrimaer : thermoStation.DruckverlustPwcEingangPwhAusgang;
+        return betriebsFall is BetriebsFall.Heizung ? thermoStation.DruckverlustHeizungPrimaer : thermoStation.DruckverlustPwcEingangPwhAusgang;
     }
 
     /// <summary>
@@ -696,10 +687,10 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
         {
             if(produkt is IArmatur armatur)
             {
-                return volumenstrom => widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(armatur.Nennweite));
+                return volumenstrom => widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(armatur.Nennweite), Fließrichtung.Auslegungsrichtung);
             }
 
-            return volumenstrom => widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(10));
+            return volumenstrom => widerstand.BerechneDruckverlust(Wasser.Fluid, volumenstrom, defaultTemperatur, Durchmesser.FromMilliMeter(10), Fließrichtung.Auslegungsrichtung);
         }
 
         // Ring-main fittings are excluded here and go on to the nominal-size-dependent check.

@@ -5,10 +5,8 @@ using System.Windows.Media;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common;
 using Talrovel.Common.Utilities;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Anschlussteile.Strömungsspezifisch;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Fallleitung;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Leitungen;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
@@ -61,9 +59,9 @@ public class DruckentwässerungsTeilstreckeErgebnisViewModel : HydraulikTeilstre
             QAminAnlauf = AnlaufDruckCalculator.BerechneMindestVolumenstrom(teilstrecke);
             AnlaufVolumenstrom = anlaufDaten.Volumenstrom;
             var einleitungsTyp = AnlaufDruckCalculator.BestimmeEinleitungsTypVonFallleitung(teilstrecke);
-            // The inlet type is shown only when it differs from the whole downpipe or when more
+            // The inlet type is shown only when it is not a direct entry or when more
             // than one section flows in; otherwise the column stays null.
-            if (einleitungsTyp != FallleitungsEinleitungsTyp.GesamteFallleitung || teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Count() > 1)
+            if (einleitungsTyp != FallleitungsEinleitungsTyp.Direkt || teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Count() > 1)
                 EinleitungsTyp = einleitungsTyp.GetDescription();
         }
     }
@@ -78,7 +76,7 @@ public class DruckentwässerungsTeilstreckeErgebnisViewModel : HydraulikTeilstre
     /// <summary>
     /// Gibt den Soll Volumenstrom an. 
     /// </summary>
-    public Volumenstrom? SollVolumenstrom => Teilstrecke.Medium == Medium.Döse ? _abwasserTeilstreckenErgebnis.MindestabflussvermögenNotentwässerungQnot : _abwasserTeilstreckenErgebnis.RegenwasserabflussQr;
+    public Volumenstrom? SollVolumenstrom => Teilstrecke.Medium == Medium.NotEntwässerung ? _abwasserTeilstreckenErgebnis.MindestabflussvermögenNotentwässerungQnot : _abwasserTeilstreckenErgebnis.RegenwasserabflussQr;
 
     public Volumenstrom? IstVolumenstrom => _druckentwässerungsIstDaten.Volumenstrom;
 
@@ -117,7 +115,7 @@ public class DruckentwässerungsTeilstreckeErgebnisViewModel : HydraulikTeilstre
         {
             // Without a stored gradient, or when the options forbid editing it, the gradient
             // counts as not fixed.
-            if (!_druckentwässerungsTeilstrecke.Merkmale.Gefälle.HasValue)
+            if (((AbwasserTeilstreckenMerkmale)_druckentwässerungsTeilstrecke.Merkmale).Gefälle == null)
                 return false;
             var gefälleOptionErmittlungsRegel = new TeilstreckenGefälleOptionErmittlungsRegel(_abwasserTeilstreckenOptions);
             if (!gefälleOptionErmittlungsRegel.CanEditGefälle(Teilstrecke))
@@ -163,7 +161,7 @@ public class DruckentwässerungsTeilstreckeErgebnisViewModel : HydraulikTeilstre
 
     public DruckVerlust? DruckVerlustAusEinzelwiderständenMitZetaWert => _druckentwässerungsIstDaten.DruckVerlustAusEinzelwiderständenMitZetaWert;
 
-    public DruckVerlust? DruckverlustAusRohrreibungUndEinzelwiderständenMitZetaWert => _druckentwässerungsIstDaten.DruckverlustAusRohrreibungUndEinzelwiderständenMitZetaWert;
+    public DruckVerlust? DruckverlustAusRohrreibungUndEinzelwiderständenMitZetaWert => _druckentwässerungsIstDaten.DruckVerlustAusRohrreibungUndEinzelwiderständenMitZetaWert;
 
     public Druck? InnenDruck => Teilstrecke.InnenDruck;
 

@@ -34,7 +34,7 @@ public class DruckentwässerungsTeilstreckeErgebnisViewModelCollectionFactory : 
         BetriebsFall                                      betriebsFall,
         Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle.TeilstreckenTabellenDependencies dependencies)
     {
-        if (betriebsFall != BetriebsFall.Auslegungsfall)
+        if (betriebsFall != BetriebsFall.None)
         {
             return null;
         }

@@ -17,12 +17,11 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Teilstreck
                 .Select(
                     tsTyp => (TeilstreckenTyp)tsTyp).ToArray();
 
-            // Buried sections may pick only the ground-pipe types plus Erdverlegt; all other
-            // sections get the base list with those ground-pipe types removed.
+            // Buried sections may pick only the ground-pipe types (the buried type is Grundleitung,
+            // already among them); all other sections get the base list with those types removed.
             if(Teilstrecke.Merkmale.IstErdverlegt)
             {
-                return erdverlegtableTyps
-                   .Concat(new []{(TeilstreckenTyp)TeilstreckenTyp.Abwasser.Erdverlegt});
+                return erdverlegtableTyps;
             }
            var abwasserTypen =     base.GetAvailableTeilstreckenTypen(medium)
                         .ToList();

@@ -39,9 +39,9 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Teilstreck
         protected override void OnTeilstreckenTypChanged()
         {
             base.OnTeilstreckenTypChanged();
-            // The storage-line flag is kept only for the RegenwasserGrundleitungDrn type and is
-            // cleared on any other type.
-            if(Teilstrecke.Merkmale.TeilstreckenTyp != (TeilstreckenTyp)TeilstreckenTyp.Abwasser.RegenwasserGrundleitungDrn)
+            // The storage-line flag is kept only for the (rainwater) ground pipe and is cleared on
+            // any other type.
+            if(Teilstrecke.Merkmale.TeilstreckenTyp != (TeilstreckenTyp)TeilstreckenTyp.Abwasser.Grundleitung)
                 Teilstrecke.Merkmale.IstStauraumLeitung = null;
         }
     }

@@ -33,5 +33,17 @@ namespace System.Windows.Media
         public static Color Magenta => Color.FromRgb(255, 0, 255);
         public static Color BlueViolet => Color.FromRgb(138, 43, 226);
         public static Color DodgerBlue => Color.FromRgb(30, 144, 255);
+        public static Color LimeGreen => Color.FromRgb(50, 205, 50);
+    }
+
+    // 170's splitter status colour reads its neutral grey from "#aarrggbb" (or "#rrggbb")
+    public sealed class BrushConverter
+    {
+        public object ConvertFromString(string value)
+        {
+            var argb = uint.Parse(value.TrimStart('#'), System.Globalization.NumberStyles.HexNumber);
+            var a = value.Length == 7 ? (byte)255 : (byte)(argb >> 24);
+            return new SolidColorBrush(Color.FromArgb(a, (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb));
+        }
     }
 }

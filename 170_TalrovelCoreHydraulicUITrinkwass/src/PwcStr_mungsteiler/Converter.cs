@@ -23,11 +23,11 @@ internal class PwcStrömungsteilerAnalyseResultToColorBrushConverter : IValueCon
 		{
 			switch (pwcStrömungsteilerAnalyseResult.GetDashboardButtonStatus())
 			{
-			case Talrovel.TelerikUtils.Dashboard.DashboardButtonStatus.Valid:
+			case Talrovel.TelerikUtils.Dashboard.DashboardButtonStatus.Finished:
 				return new SolidColorBrush(Colors.LimeGreen);
 			case Talrovel.TelerikUtils.Dashboard.DashboardButtonStatus.Warning:
 				return new SolidColorBrush(Colors.Yellow);
-			case Talrovel.TelerikUtils.Dashboard.DashboardButtonStatus.Error:
+			case Talrovel.TelerikUtils.Dashboard.DashboardButtonStatus.Attention:
 				return new SolidColorBrush(Colors.Red);
 			default:
 				// Unknown statuses fall back to the same light grey as a missing result.
@@ -89,7 +89,7 @@ internal class PwcStrömungsteilerAnalyseResultToVsNachgeschaltet : IValueConver
 	public PwcStrömungsteilerAnalyseResultToVsNachgeschaltet()
 	{
 		// Defaults the unit tag to volume flow so XAML need not set Kennung.
-		Kennung = CommonValueConverterTag.Volumenstrom;
+		Kennung = CommonValueConverterTag.VolumenstromLs;
 	}
 
 	public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

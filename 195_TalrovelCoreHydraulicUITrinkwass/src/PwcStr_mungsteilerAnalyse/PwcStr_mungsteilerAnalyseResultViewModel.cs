@@ -25,7 +25,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PwcStrömungsteilerA
             var pwcCollection = TeilstreckeErgebnisViewModelCollectionFactory
                 .TryCreateTeilstreckeErgebnisViewModelCollection(
                     pwcStrömungsteilerAnalyseResult.Ringleitung.Teilstrecken,
-                    BetriebsFall.AuslegungsFall, new TeilstreckenTabellenDependencies(),
+                    BetriebsFall.Auslegung, new TeilstreckenTabellenDependencies(),
                     out ITeilstreckeErgebnisViewModelCollectionFactory pwcFactory);
 
             // The cast assumes every row is a hydraulic result row, otherwise it throws; the loss

@@ -12,11 +12,7 @@ using System.Windows.Controls;
 using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dialogs.Wizards.Options;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Views.Dialogs.OptionenEditor;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
-using Talrovel.Core.Hydraulic.UI.Common.Views.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Dialogs.Wizards;
-using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Dialogs.OptionenEditor.ItemGenerators.GleichzeitigkeitsOptionen;
-using Talrovel.Core.Hydraulic.UI.Fluid.Views.Dialogs.OptionenEditor.ItemGenerators.GleichzeitigkeitsOptionen;
-using Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Editoren.Optionen.ItemGenerators.GleichzeitigkeitsOptionen;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.Dialogs.Wizards.Options
 {

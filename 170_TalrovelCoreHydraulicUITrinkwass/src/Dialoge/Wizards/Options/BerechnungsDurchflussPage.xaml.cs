@@ -3,8 +3,6 @@
  * bindings come from there and the DataContext it receives.
  */
 using System.Windows.Controls;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer.ErgebnisViewModels;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer.OptionViewModels;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.Wizards.Options
 {

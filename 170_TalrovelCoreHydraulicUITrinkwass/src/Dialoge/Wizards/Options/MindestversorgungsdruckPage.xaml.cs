@@ -4,8 +4,6 @@
  */
 using System.Windows.Controls;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer.ErgebnisViewModels;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer.OptionViewModels;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.Wizards.Options
 {

@@ -21,6 +21,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
     using System.Linq;
     using System.Text;
     using System.Windows.Media;
+    // The pipe series of the pipe-series provider and of the product-series groups (111's types).
+    using IProduktfolge = Talrovel.Material.ProductSeries.Contracts.IProduktfolge;
+    using Produktfolge = Talrovel.Material.ProductSeries.Model.Produktfolgen.Produktfolge;
 
     public class RohrdefinitionenKompaktViewModel : WizardPageViewModel
     {
@@ -50,9 +53,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             _bauteilEigenschaftenOptionenViewModel = bauteilEigenschaftenOptionenViewModel;
             _aktiveProduktfolgenRepository = aktiveProduktfolgenRepository;
             _bauteilRepository = bauteilRepository;
-            AvailableProduktfolgenHausanschluss = GetAvailableRohrfolgen(TeilstreckenTyp.Trinkwasser);
-            AvailableProduktfolgenVerteilung = GetAvailableRohrfolgen(TeilstreckenTyp.TrinkwasserVerteilungsleitung);
-            AvailableProduktfolgenStockwerk = GetAvailableRohrfolgen(TeilstreckenTyp.TrinkwasserStockwerksleitung);
+            AvailableProduktfolgenHausanschluss = GetAvailableRohrfolgen(TeilstreckenTyp.Trinkwasser.HausanschlussLeitung);
+            AvailableProduktfolgenVerteilung = GetAvailableRohrfolgen(TeilstreckenTyp.Trinkwasser.VerteilungsLeitung);
+            AvailableProduktfolgenStockwerk = GetAvailableRohrfolgen(TeilstreckenTyp.Trinkwasser.StockwerksLeitung);
             // Throws when the group is missing from the repository, because its result is
             // dereferenced without a check.
             AvailableDämmung = productData.ProduktfolgenGruppenRepository.GetProduktfolgenGruppe("TW-DAEMMUNG").Produktfolgen;
@@ -70,14 +73,14 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             // The ?? keeps a choice the user already made when the page is shown again; only an
             // empty selection is filled from the default pipe series, matched by Id within the
             // offered list, and stays null when the default is not offered.
-            SelectedHausanschluss = SelectedHausanschluss ?? AvailableProduktfolgenHausanschluss.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser, Medium.Wasser)?.Id);
-            SelectedVerteilung = SelectedVerteilung ?? AvailableProduktfolgenVerteilung.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.TrinkwasserVerteilungsleitung, Medium.Wasser)?.Id);
-            SelectedStockwerk = SelectedStockwerk ?? AvailableProduktfolgenStockwerk.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.TrinkwasserStockwerksleitung, Medium.Wasser)?.Id);
+            SelectedHausanschluss = SelectedHausanschluss ?? AvailableProduktfolgenHausanschluss.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.HausanschlussLeitung, Medium.Wasser)?.Id);
+            SelectedVerteilung = SelectedVerteilung ?? AvailableProduktfolgenVerteilung.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.VerteilungsLeitung, Medium.Wasser)?.Id);
+            SelectedStockwerk = SelectedStockwerk ?? AvailableProduktfolgenStockwerk.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.StockwerksLeitung, Medium.Wasser)?.Id);
             // Preselects the mounting system whose Key equals the stored VorwandSystemId; this
             // needs LoadModel above to have run first.
             SelectedVorwandSystem = SelectedVorwandSystem ?? AvailableVorwandSysteme.FirstOrDefault(v => v.Key == _bauteilEigenschaftenOptionenViewModel.Model.VorwandSystemId);
-            SelectedDämmungVerteilungsSteigFallLeitung = SelectedDämmungVerteilungsSteigFallLeitung ?? GetDefaultDämmung(TeilstreckenTyp.TrinkwasserVerteilungsleitung);
-            SelectedDämmungStockwerksRingEinzelLeitung = SelectedDämmungStockwerksRingEinzelLeitung ?? GetDefaultDämmung(TeilstreckenTyp.TrinkwasserStockwerksleitung);
+            SelectedDämmungVerteilungsSteigFallLeitung = SelectedDämmungVerteilungsSteigFallLeitung ?? GetDefaultDämmung(TeilstreckenTyp.Trinkwasser.VerteilungsLeitung);
+            SelectedDämmungStockwerksRingEinzelLeitung = SelectedDämmungStockwerksRingEinzelLeitung ?? GetDefaultDämmung(TeilstreckenTyp.Trinkwasser.StockwerksLeitung);
         }
 
         /// <summary>
@@ -171,21 +174,16 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
         private void SetVerteilung()
         {
             var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.GetTeilstreckenTypOptionViewModels("TW-ROHRSYSTEM").ToArray();
-            // The distribution pipe series covers collecting, distribution, riser and Steigfall100
-            // lines.
-            var verteilungsleitungen = tWRohrsystemVieModels.Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserSammelleitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserVerteilungsleitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserSteigfallleitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserSteigfall100).ToArray();
+            // The distribution pipe series covers distribution and riser lines.
+            var verteilungsleitungen = tWRohrsystemVieModels.Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.VerteilungsLeitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung).ToArray();
             foreach (var verteilungsleitung in verteilungsleitungen)
             {
                 verteilungsleitung.RohrFolgeId = SelectedVerteilung.Id;
             }
 
-            var dämmung = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(t => t.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserSammelleitung
-                                                                                                     || t.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserVerteilungsleitung
-                                                                                                     || t.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserSteigfallleitung
-                                                                                                     || t.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserSteigfall100).ToArray();
-            // Steigfall100 gets the distribution pipe series above but keeps its own insulation
-            // setting.
-            foreach (var d in dämmung.Where(t => t.TeilstreckenTyp != TeilstreckenTyp.TrinkwasserSteigfall100))
+            var dämmung = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(t => t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.VerteilungsLeitung
+                                                                                                     || t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung).ToArray();
+            foreach (var d in dämmung)
             {
                 d.Dämmung.SetToDämmstoffBerechnungsArtNachKatalog(SelectedDämmungVerteilungsSteigFallLeitung.Id);
             }
@@ -196,13 +194,13 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.GetTeilstreckenTypOptionViewModels("TW-ROHRSYSTEM").ToArray();
             // The floor pipe series covers floor, ring and single lines; the same set also gets
             // the floor insulation below.
-            var stockwerkLeitungen = tWRohrsystemVieModels.Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserStockwerksleitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkWasserRinLeitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserEinzelleitung).ToArray();
+            var stockwerkLeitungen = tWRohrsystemVieModels.Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksLeitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.EinzelZuleitung).ToArray();
             foreach (var stockwerkLeitung in stockwerkLeitungen)
             {
                 stockwerkLeitung.RohrFolgeId = SelectedStockwerk.Id;
             }
 
-            var dämmung = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(t => t.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserStockwerksleitung || t.TeilstreckenTyp == TeilstreckenTyp.TrinkWasserRinLeitung || t.TeilstreckenTyp == TeilstreckenTyp.TrinkwasserEinzelleitung).ToArray();
+            var dämmung = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(t => t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksLeitung || t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung || t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.EinzelZuleitung).ToArray();
             foreach (var d in dämmung)
             {
                 d.Dämmung.SetToDämmstoffBerechnungsArtNachKatalog(SelectedDämmungStockwerksRingEinzelLeitung.Id);

@@ -413,22 +413,21 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             VerteilungsleitungPwhString =
                     TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(
                         t => (t.Medium == Medium.PWH || t.Medium == Medium.PWH_C) &&
-                             t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.Verteilungsleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                             t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.VerteilungsLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
-            // The cold side matches on IstKaltesTrinkwasserGewerksMedium, while the hot side lists
-            // PWH and PWH_C explicitly. The two filters are therefore not symmetric, and a change
-            // to either set of media has to be made in both places.
+            // The cold side reads PWC and its circulation, the hot side PWH and PWH_C: the media
+            // that SetDefaultUmgebungstemperatur writes back.
             VerteilungsleitungPwcString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(
-                t => t.Medium.IstKaltesTrinkwasserGewerksMedium() &&
-                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.Verteilungsleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                t => (t.Medium == Medium.PWC || t.Medium == Medium.KaltwasserZirkulation) &&
+                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.VerteilungsLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
             SteigFallleitungPwhString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(
                 t => (t.Medium == Medium.PWH || t.Medium == Medium.PWH_C) &&
-                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigFallleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
             SteigFallleitungPwcString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(
-                t => t.Medium.IstKaltesTrinkwasserGewerksMedium() &&
-                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigFallleitung).Select(t=> t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                t => (t.Medium == Medium.PWC || t.Medium == Medium.KaltwasserZirkulation) &&
+                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung).Select(t=> t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
             StockwerksVerteilungsleitungPwhString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen
                                                                                           .Where(
@@ -436,22 +435,22 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
                                                                                                 (t.Medium == Medium.PWH ||
                                                                                                  t.Medium == Medium.PWH_C) &&
                                                                                                 t.TeilstreckenTyp ==
-                                                                                                TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                                                                                                TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
             StockwerksVerteilungsleitungPwcString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen
                                                                                           .Where(
                                                                                               t =>
-                                                                                              t.Medium.IstKaltesTrinkwasserGewerksMedium() &&
+                                                                                              (t.Medium == Medium.PWC || t.Medium == Medium.KaltwasserZirkulation) &&
                                                                                               t.TeilstreckenTyp ==
-                                                                                              TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                                                                                              TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
             StockwerksleitungPwhString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(
                 t => (t.Medium == Medium.PWH || t.Medium == Medium.PWH_C) &&
-                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.Stockwerksleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
 
             StockwerksleitungPwcString = TeilstreckenOptionenEditorViewModel.Model.TeilstreckenTypen.Where(
-                t => t.Medium.IstKaltesTrinkwasserGewerksMedium() &&
-                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.Stockwerksleitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
+                t => (t.Medium == Medium.PWC || t.Medium == Medium.KaltwasserZirkulation) &&
+                     t.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksLeitung).Select(t => t.DefaultUmgebungsTemperatur?.GetGlobalValueInGradC().ToString()).FirstOrDefault();
         }
 
         #endregion Methoden
@@ -461,14 +460,11 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             switch (item.Medium)
             {
                 case Medium.PWC:
-                case Medium.TWC:
-                case Medium.PWC_K:
-                case Medium.PWC_AB:
-                case Medium.MSR:
+                case Medium.KaltwasserZirkulation:
                     SetDefaultUmgebungstemperaturPwcPwc_Ab(item);
-                    // Cold-water media (PWC, TWC, PWC_K, PWC_AB, MSR) all draw on the PWC values;
-                    // hot media on the PWH values. Any other medium falls through the switch, so
-                    // its stored default temperature is left untouched.
+                    // Cold-water media (PWC and its circulation) draw on the PWC values; hot media
+                    // on the PWH values. Any other medium falls through the switch, so its stored
+                    // default temperature is left untouched.
                     break;
                 case Medium.PWH:
                 case Medium.PWH_C:
@@ -486,25 +482,20 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             // can reach a case here.
             switch (teilstreckenTypSpezifischeOption.TeilstreckenTyp.AsTrinkwasser())
             {
-                case TeilstreckenTyp.Trinkwasser.Verteilungsleitung:
+                case TeilstreckenTyp.Trinkwasser.VerteilungsLeitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = VerteilungsleitungPwc;
                     break;
-                case TeilstreckenTyp.Trinkwasser.SteigFallleitung:
-                // The main and floor circulation lines, including the floor circulation return,
-                // share the riser value on the cold side.
-                case TeilstreckenTyp.Trinkwasser.HauptZirkulationsleitung:
-                case TeilstreckenTyp.Trinkwasser.StockWerksZirkulationsleitung:
-                case TeilstreckenTyp.Trinkwasser.StockWerksZirkulationsleitungRücklauf:
+                case TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = SteigFallleitungPwc;
                     break;
-                case TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsleitung:
+                case TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsLeitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = StockwerksVerteilungsleitungPwc;
                     break;
-                case TeilstreckenTyp.Trinkwasser.Stockwerksleitung:
+                case TeilstreckenTyp.Trinkwasser.StockwerksLeitung:
                 // Floor ring lines and single supply lines share the floor-line value, matching
                 // the combined label in the summary.
-                case TeilstreckenTyp.Trinkwasser.Stockwerksringleitung:
-                case TeilstreckenTyp.Trinkwasser.TrinkwasserInstallationsleitung:
+                case TeilstreckenTyp.Trinkwasser.StockwerksRingleitung:
+                case TeilstreckenTyp.Trinkwasser.EinzelZuleitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = StockwerksleitungPwc;
                     break;
             }
@@ -515,23 +506,18 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
         {
             switch (teilstreckenTypSpezifischeOption.TeilstreckenTyp.AsTrinkwasser())
             {
-                case TeilstreckenTyp.Trinkwasser.Verteilungsleitung:
+                case TeilstreckenTyp.Trinkwasser.VerteilungsLeitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = VerteilungsleitungPwh;
                     break;
-                case TeilstreckenTyp.Trinkwasser.SteigFallleitung:
-                // On the hot side only the main and floor circulation lines share the riser value.
-                // The floor circulation return has no case here, so a hot-medium return keeps its
-                // previous default.
-                case TeilstreckenTyp.Trinkwasser.HauptZirkulationsleitung:
-                case TeilstreckenTyp.Trinkwasser.StockWerksZirkulationsleitung:
+                case TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = SteigFallleitungPwh;
                     break;
-                case TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsleitung:
+                case TeilstreckenTyp.Trinkwasser.StockwerksVerteilungsLeitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = StockwerksVerteilungsleitungPwh;
                     break;
-                case TeilstreckenTyp.Trinkwasser.Stockwerksleitung:
-                case TeilstreckenTyp.Trinkwasser.Stockwerksringleitung:
-                case TeilstreckenTyp.Trinkwasser.TrinkwasserInstallationsleitung:
+                case TeilstreckenTyp.Trinkwasser.StockwerksLeitung:
+                case TeilstreckenTyp.Trinkwasser.StockwerksRingleitung:
+                case TeilstreckenTyp.Trinkwasser.EinzelZuleitung:
                     teilstreckenTypSpezifischeOption.DefaultUmgebungsTemperatur = StockwerksleitungPwh;
                     break;
             }

@@ -8,6 +8,7 @@ using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Common.ViewManagement;
+using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Contracts.Ui;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation;
@@ -137,7 +138,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
 
             // Message box requests from the calculation layer are answered synchronously in
             // HandleMessageBoxEvent.
-            Dpni.MessageBox += HandleMessageBoxEvent;
+            dpniPotableWater.MessageBox += HandleMessageBoxEvent;
             // A finished LORRIVAN simulation changes the inputs of the analysis rules, so the analysis
             // view model is rebuilt, just as for the circulation simulation.
             dpniPotableWater.LorrivanSimulation.LorrivanSimulationResultComputed += (sender, e) => RefreshAnalyseViewModel();
@@ -272,7 +273,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                                                                                         (ITrinkwasserAuslegungsErgebnis)Dpni.AuslegungsErgebnis,
                                                                                         // conversion is safe, because this is a dpni for potable water calculations
                                                                                         ownerWindowHandle,
-                                                                                        Dpni.NormVolumenstromRepository,
+                                                                                        _dpniPotableWater.NormVolumenstromRepository,
                                                                                         GetTeilstreckenTabellenDependencies(),
                                                                                         Dpni.DocumentFileName,
                                                                                         PrintService_PrintFileExported
@@ -344,7 +345,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                                                                                         (ITrinkwasserAuslegungsErgebnis)Dpni.AuslegungsErgebnis,
                                                                                         // conversion is safe, because this is a dpni for potable water calculations
                                                                                         ownerWindowHandle,
-                                                                                        Dpni.NormVolumenstromRepository,
+                                                                                        _dpniPotableWater.NormVolumenstromRepository,
                                                                                         GetTeilstreckenTabellenDependencies(),
                                                                                         Dpni.DocumentFileName,
                                                                                         PrintService_PrintFileExported

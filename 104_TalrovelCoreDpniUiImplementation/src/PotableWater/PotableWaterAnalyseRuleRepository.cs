@@ -4,6 +4,9 @@ using Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation;
 using Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation;
 using Talrovel.Core.Hydraulic.Lorrivan.Analyse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
+using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Adapters;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Simulation.Analyse;
@@ -28,6 +31,16 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
         private readonly SimulationAnalyseRuleRepository _simulationAnalyseRuleRepository;
 
         private readonly LorrivanSimulationAnalyseRuleRepository _lorrivanSimulationAnalyseRuleRepository;
+
+        public PotableWaterAnalyseRuleRepository(DpniPotableWater dpni, Func<LorrivanStrategyNetworkContainer[]> getLorrivanStrategyNetworkContainers)
+        {
+            _getLorrivanStrategyNetworkContainers = getLorrivanStrategyNetworkContainers;
+            _trinkwasserAnalyseRuleRepository = new TrinkwasserAnalyseRuleRepository(dpni.GetAlleTeilstrecken, () => dpni.AuslegungsErgebnis, dpni.GetCalculationOptions, dpni.GetRohrfolgeProvider,
+                new AusstoßzeitErmittlungsService(new WärmeVerlusteBerechnungsService(), dpni.NormVolumenstromRepository), () => dpni.GefiltertesPickerDataRepository(),
+                () => new DefaultValueAdapter(((TrinkwasserOptionen)dpni.GetCalculationOptions()).BauteilEigenschaftenOptionen), () => dpni.ProductData, dpni.NormVolumenstromRepository);
+            _simulationAnalyseRuleRepository = new SimulationAnalyseRuleRepository(() => dpni.Simulation.SimulationCore, () => GetSectionHandlesDictionary(dpni));
+            _lorrivanSimulationAnalyseRuleRepository = new LorrivanSimulationAnalyseRuleRepository(GetSimulationResults, () => GetSectionHandlesDictionary(dpni));
+        }
 
         private IEnumerable<ISimulationResult> GetSimulationResults(string strategyId)
         {

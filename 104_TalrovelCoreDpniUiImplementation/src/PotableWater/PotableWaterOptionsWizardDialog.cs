@@ -17,6 +17,8 @@ using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Products;
 using Talrovel.Core.Produktfolgen.Contracts;
 using NutzungsartViewModel = Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Options.NutzungsartViewModel;
+// 224 holds a second copy of this delegate; the option view models take 073's.
+using BauteilePropertyGridEditedEventHandler = Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile.BauteilePropertyGridEditedEventHandler;
 
 namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
 {

@@ -2,9 +2,7 @@ using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Hydraulic.UI.Common.Views.QuickFixes;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views;
-using Talrovel.Core.Hydraulic.Wasserqualität;
 using Talrovel.Core.Material;
-using Talrovel.Core.Partslist.UI.Dialogs;
 using Talrovel.Core.Dpni.Ui.Implementation.Shared;
 using JetBrains.Annotations;
 

@@ -57,6 +57,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Properties {
         /// <summary>„Hydraulikreport anzeigen“</summary>
         public static string Progress_Titel_Hydraulikreport_anzeigen => ResourceManager.GetString("Progress_Titel_Hydraulikreport_anzeigen", resourceCulture);
 
+        /// <summary>„KTS: Ermittle günstigste Variante“</summary>
+        public static string Progress_Titel_KTS_Ermittle_günstigste_Variante => ResourceManager.GetString("Progress_Titel_KTS_Ermittle_günstigste_Variante", resourceCulture);
+
         /// <summary>„Ändern“</summary>
         public static string AssignProductQuickFix_Ändern => ResourceManager.GetString("AssignProductQuickFix_Ändern", resourceCulture);
 

@@ -48,11 +48,13 @@ using Talrovel.Studio.Dpni.Perspectives;
 using Talrovel.Studio.Dpni.Services;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
+using Talrovel.Studio.Engine.DocumentModel.Exceptions;
 using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Engine.Infos;
 using Talrovel.Studio.Engine.Perspectives;
 using Talrovel.Studio.Engine.Services.Licensing;
 using Talrovel.Studio.Engine.Extensions;
+using Talrovel.Studio.Engine.Services;
 using Talrovel.Studio.Heizlast.Events;
 using Talrovel.Studio.Hydraulic.Shared.Layermodel.Data;
 using Talrovel.Studio.Services;
@@ -61,6 +63,8 @@ using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Talrovel.Labeling.CalculationResultProvider;
 using Talrovel.Printing.UI;
 using Talrovel.Studio.Dpni.Extensions;
+using ICalculationDocument = Talrovel.Core.Calculation.Contracts.ICalculationDocument;
+using Version = System.Version;
 
 namespace Talrovel.Studio.Dpni
 	{
@@ -385,7 +389,7 @@ namespace Talrovel.Studio.Dpni
             else if(fileVersionCompareToUsedVersion > 0)
 				{
 				string message2 = $"<b>Diese Zeichnung wurde zuletzt mit einer neueren Version bearbeitet und kann daher nicht mit der aktuellen Version {appversion} geladen werden. Bitte führen Sie die Bearbeitung dieser Zeichnung in der bisherigen genutzten Version von Talrovel STUDIO fort.</b>";
-				new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox().Show(CreateHtmlText(message2), "Hinweis", TalrovelMessageBoxButton.Ok, TalrovelMessageBoxImage.Warning);
+				new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox().Show(CreateHtmlText(message2), "Hinweis", TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning);
 				throw new AbortDocumentOpenException();
 				}
 			}

@@ -58,12 +58,12 @@ public class LadenUndBerechnungsService
         var productData = CreateDpniProductData();
         switch (trade)
         {
-            case Trade.Trinkwasser:
-                return new DpniPotableWater(productData, productData.ProductDataPath);
-            case Trade.Abwasser:
-                return new DpniWasteWater(productData, productData.ProductDataPath, new ProjektPostLeitZahlGetter(_projectDataStore.TryGetProjektPostleitzahl));
-            case Trade.Heizung:
-                return new DpniHeating(productData, productData.ProductDataPath);
+            case Trade.PotableWater:
+                return new DpniPotableWater(productData, productData.ProductDataPath, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+            case Trade.WasteWater:
+                return new DpniWasteWater(productData, productData.ProductDataPath, _projectDataStore.TryGetRegenspendenPositionsInfoAsync, null, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+            case Trade.Heating:
+                return new DpniHeating(productData, productData.ProductDataPath, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
             default:
                 throw new NotImplementedException();
         }
@@ -71,9 +71,9 @@ public class LadenUndBerechnungsService
 
     private static DpniProductData CreateDpniProductData()
     {
-        if (InstallationInfo.GetDefaultInstance(true) == null)
+        if (Installations.GetDefaultInstance() == null)
         {
-            InstallationInfo.SetAsDefaultInstance(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, true);
+            Installations.SetAsDefaultInstance(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, true);
         }
         var installationInfo = InstallationInfo.GetDefaultInstance(true)!;
 

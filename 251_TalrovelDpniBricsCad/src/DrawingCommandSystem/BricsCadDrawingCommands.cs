@@ -15,6 +15,7 @@ using System.Windows;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
 using Teigha.Runtime;
+using Application = Bricscad.ApplicationServices.Application;
 
 namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem;
 

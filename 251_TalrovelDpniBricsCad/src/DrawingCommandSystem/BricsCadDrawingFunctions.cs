@@ -110,7 +110,7 @@ namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem
         {
             var returnValue = ExecuteBricsCadCommand("SetAddSymbolParams", symbolId, dinMode ? "Yes" : "No");
             
-            return returnValue == DrawingFunctionReturnValue.Ok ? ExecuteBricsCadCommand("AddSymbol") : DrawingFunctionReturnValue.Cancel;
+            return returnValue == DrawingFunctionReturnValue.Success ? ExecuteBricsCadCommand("AddSymbol") : DrawingFunctionReturnValue.Cancel;
         }
 
         public DrawingFunctionReturnValue AddEntity(string entityClassId)
@@ -406,7 +406,7 @@ namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem
         public DrawingFunctionReturnValue AddMText()
         {
             Document.SendStringToExecute("_MTEXT ", false, false, false);
-            return DrawingFunctionReturnValue.Ok;
+            return DrawingFunctionReturnValue.Success;
         }
 
         public static BricsCadDrawingFunctions CreateDrawingFunctions()
@@ -456,7 +456,7 @@ namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem
                 Document.SendStringToExecute(cmdToExecute, false, false, false);
             }
             
-            return DrawingFunctionReturnValue.Ok;
+            return DrawingFunctionReturnValue.Success;
         }
         #endregion
     }

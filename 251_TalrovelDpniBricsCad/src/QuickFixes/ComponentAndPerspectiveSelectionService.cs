@@ -22,23 +22,23 @@ namespace Talrovel.Dpni.BricsCad.QuickFixes
         public bool IsDrawingPerspectiveActive()
         {
             return _documentViewModel.PerspectiveController.SelectedPerspectiveType ==
-                   PerspectiveType.DrawingPerspective;
+                   PerspectiveType.Draw;
         }
 
         public bool IsCalculationPerspectiveActive()
         {
             return _documentViewModel.PerspectiveController.SelectedPerspectiveType ==
-                   PerspectiveType.CalculationPerspective;
+                   PerspectiveType.Calculate;
         }
         
         public void ActivateDrawingPerspective()
         {
-            _documentViewModel.PerspectiveController.SelectedPerspectiveType = PerspectiveType.DrawingPerspective;
+            _documentViewModel.PerspectiveController.SelectedPerspectiveType = PerspectiveType.Draw;
         }
 
         public void ActivateEditPerspective()
         {
-            _documentViewModel.PerspectiveController.SelectedPerspectiveType = PerspectiveType.EditPerspektive;
+            _documentViewModel.PerspectiveController.SelectedPerspectiveType = PerspectiveType.Edit;
         }
 
         public void SetSelectedHandles(IEnumerable<string> handles, bool? handlesBelongToSameFlowPath, bool? allHandlesCaptured = null)
@@ -59,7 +59,7 @@ namespace Talrovel.Dpni.BricsCad.QuickFixes
             }
 
             //Move to full edit mode when multiple paths are selected and calculation perspective is active
-            if (handlesBelongToSameFlowPath != true && _documentViewModel.PerspectiveController.SelectedPerspectiveType == PerspectiveType.CalculationPerspective &&
+            if (handlesBelongToSameFlowPath != true && _documentViewModel.PerspectiveController.SelectedPerspectiveType == PerspectiveType.Calculate &&
                  selectedHandles.Length > 1)
             {
                 ActivateEditPerspective();
@@ -70,7 +70,7 @@ namespace Talrovel.Dpni.BricsCad.QuickFixes
             }
             _documentViewModel.DpniUi.GetSelectionObject(_documentViewModel.PerspectiveController.SelectedPerspectiveType)
                 .SelectComponents(selectedHandles, _documentViewModel.PerspectiveController.SelectedPerspectiveType ==
-                                                           PerspectiveType.EditPerspektive ? DpniSelectionMode.FullEditMode :
+                                                           PerspectiveType.Edit ? DpniSelectionMode.FullEditMode :
                                                            IsCalculationPerspectiveActive() ? DpniSelectionMode.ResultOnlyEditMode :
                                                            DpniSelectionMode.ToleranceOnlyEditMode);
         }

@@ -20,13 +20,11 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Bricscad.ApplicationServices;
 using Talrovel.Api.Hydraulic.Common;
-using Talrovel.Api.HeatingSurfaces.Rooms.Annotations;
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.Ui.Contracts;
 using Talrovel.Common.Installation;
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.Services;
-using Talrovel.Common.WpfTelerik.Controls.Messages.Presenters;
 using Talrovel.Common.WpfTelerik.Controls.Messages.Views;
 using Talrovel.Core.Beschriftung.Panel.DrawingFunctions;
 using Talrovel.Core.Beschriftung.Services;
@@ -36,7 +34,6 @@ using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.BricsCad;
-using Talrovel.Core.CadApi.Drawing;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.Extensions;
 using Talrovel.Core.Calculation.Connector;
@@ -49,7 +46,6 @@ using Talrovel.Core.Dpni.Implementation.WasteWater;
 using Talrovel.Core.Drawing.Toolviews.Extensions;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.EntityEditor;
-using Talrovel.Core.EntityModel.Heating.HeatingModel.HeatingSurfaces.Layers.Statics.Constructions;
 using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.EntityModel.Pipework.Configuration;
 using Talrovel.Core.EntityModel.Pipework.Entities;
@@ -58,7 +54,6 @@ using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement;
-using Talrovel.Core.HaustechnikToolbar.Services;
 using Talrovel.Core.Hydraulic.Services.NetzwerkAnalyse;
 using Talrovel.Core.Hydraulic.UI.Common.Views;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
@@ -81,13 +76,14 @@ using Talrovel.Labeling.CalculationResultProvider;
 using Talrovel.Labeling.Data;
 using Talrovel.Labeling.Data.Persistence;
 using Talrovel.ProjectDataStore;
-using Talrovel.Raumbuch.Modell.LayerNames.ConventionalPipework;
-using Talrovel.Ui.Wpf.Common.UserInput;
+using JetBrains.Annotations;
+using Talrovel.Ui.Wpf.Commands;
 using Teigha.Colors;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
 using Teigha.Runtime;
 using BricsCadEditor = Talrovel.Core.CadApi.BricsCad.BricsCadEditor;
+using DrawingType = Talrovel.Core.CadApi.DrawingInfos.DrawingType;
 
 namespace Talrovel.Dpni.BricsCad.ViewModels
 {
@@ -170,7 +166,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
         /// constructor reads the stored values into it and TryStartCalculation writes it back with
         /// IsValid set.
         /// </summary>
-        public IDrawingInfo DrawingInfo { get; } = new BricsCadDrawingInfo(DrawingType.HaustechnikGrundriss, 1000, false);
+        public IDrawingInfo DrawingInfo { get; } = new BricsCadDrawingInfo(DrawingType.plan, 1000, false);
 
         /// <summary>
         /// Returns false until a caller assigns another function.
@@ -243,14 +239,14 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
             LabelingFunctions =
                 new Dictionary<Trade, ILabelingFunctions>
                 {
-                    [Trade.Heizung] = new BricsCadLabelingFunctions(new LabelingFunctions(
+                    [Trade.Heating] = new BricsCadLabelingFunctions(new LabelingFunctions(
                         Editor,
-                        () => CalculationDocument.GetDpni(Trade.Heizung).GetCalculationResult(),
-                        LabelingTradeId.Heizung,
+                        () => CalculationDocument.GetDpni(Trade.Heating).GetCalculationResult(),
+                        LabelingTradeId.HZ,
                         new HydraulicLabelingParams(),
                         CalculationDocument.ApplicationData.UserConfigDirectory,
                         CalculationDocument.ApplicationData.ProgramDataDirectory,
-                        () => CalculationDocument.GetRaumRepository(Trade.Heizung)), bricsCadDocument),
+                        () => CalculationDocument.GetRaumRepository(Trade.Heating)), bricsCadDocument),
 
                     [Trade.Lüftung] = new BricsCadLabelingFunctions(new LabelingFunctions(
                         Editor,
@@ -261,14 +257,14 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
                         CalculationDocument.ApplicationData.ProgramDataDirectory,
                         () => CalculationDocument.GetRaumRepository(Trade.Lüftung)), bricsCadDocument),
 
-                    [Trade.Wasser] = new BricsCadLabelingFunctions(new LabelingFunctions(
+                    [Trade.PotableWater] = new BricsCadLabelingFunctions(new LabelingFunctions(
                         Editor,
-                        () => CalculationDocument.GetDpni(Trade.Wasser).GetCalculationResult(),
-                        LabelingTradeId.Wasser,
+                        () => CalculationDocument.GetDpni(Trade.PotableWater).GetCalculationResult(),
+                        LabelingTradeId.TW,
                         new HydraulicLabelingParams(),
                         CalculationDocument.ApplicationData.UserConfigDirectory,
                         CalculationDocument.ApplicationData.ProgramDataDirectory,
-                        () => CalculationDocument.GetRaumRepository(Trade.Wasser)), bricsCadDocument)
+                        () => CalculationDocument.GetRaumRepository(Trade.PotableWater)), bricsCadDocument)
                 };
 
             // Loads templates with no archive directory, so LabelingTemplatesData is set before
@@ -412,7 +408,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
 
             if (!File.Exists(archiveFileName))
             {
-                RbzConfigurationRepository.Load();
+                RbzConfigurationRepository.Load(null);
 
                 //da noch keine dpni Datei vorhanden, hier labeling standart laden
                 SetLabelingTemplate(TemplateDataPersistence.LoadTemplateDataFromDirectory<CadLabelingSetting>(
@@ -628,7 +624,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
                 case DpniFeatures.VacuumCalculation:
                     e.IsAllowed = AllowVacuumCalculation;
                     break;
-                case DpniFeatures.MultiGeneratorOrBufferCalculation:
+                case DpniFeatures.MultiThermalGenerators:
                     e.IsAllowed = AllowMultipleThermalGenerators;
                     break;
             }
@@ -754,7 +750,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
             // An archive with no rbz folder loads the default room-book configuration instead.
             if (!Directory.Exists(rbzDir))
             {
-                RbzConfigurationRepository.Load();
+                RbzConfigurationRepository.Load(null);
                 return;
             }
 
@@ -778,12 +774,12 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
 
         /// <summary>
         /// Runs on the dispatcher after a change to a calculation-relevant entity: it clears the
-        /// selected trade's network and sets the perspective back to Grundriss.
+        /// selected trade's network and sets the perspective back to Draw.
         /// </summary>
         private void OnDrawingChanged()
         {
             SelectedTrade?.Dpni.SetNetwork(null);
-            PerspectiveController.SelectedPerspectiveType = PerspectiveType.Grundriss;
+            PerspectiveController.SelectedPerspectiveType = PerspectiveType.Draw;
         }
 
         private void OnDrawingObjectChanged(DBObject dbObject)

@@ -17,7 +17,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
         private readonly Editor _editor;
 
         public AnalysePerspektiveBehaviour(DocumentViewModel documentViewModel, IDpniTradeItem dpniTradeItem, LayerSettingsController layerSettingsController)
-            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.AnalysisPerspektive)
+            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.Analyse)
         {
             _editor = PerspektiveDocument.Editor;
         }

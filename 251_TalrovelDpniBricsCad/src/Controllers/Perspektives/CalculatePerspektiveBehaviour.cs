@@ -10,7 +10,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
     public class CalculatePerspektiveBehaviour : EditCalculateSimulateBehaviour
     {
         public CalculatePerspektiveBehaviour(DocumentViewModel documentViewModel, IDpniTradeItem dpniTradeItem, LayerSettingsController layerSettingsController)
-            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.CalculationPerspektive)
+            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.Calculate)
         {
             
         }

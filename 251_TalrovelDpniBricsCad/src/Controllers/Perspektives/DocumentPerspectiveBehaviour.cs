@@ -7,7 +7,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
     public class DocumentPerspectiveBehaviour : PerspektiveBehaviour
     {
         public DocumentPerspectiveBehaviour(DocumentViewModel documentViewModel, IDpniTradeItem dpniTradeItem, LayerSettingsController layerSettingsController) 
-            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.DocumentPerspektive)
+            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.Document)
         {
         }
 

@@ -19,7 +19,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
         private readonly DocumentViewModel _documentViewModel;
         
         public DrawingPerspektiveBehaviour(DocumentViewModel documentViewModel, IDpniTradeItem dpniTradeItem, LayerSettingsController layerSettingsController) 
-            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.DrawingPerspektive)
+            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.Draw)
         {
             _documentViewModel = documentViewModel;
         }
@@ -28,7 +28,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
         {
             string[] componentHandlesBeforeSwitch = null;
 
-            if (_documentViewModel.SelectedTrade != null && previousPerspective?.PerspectiveType == Core.Calculation.Ui.PerspectiveType.EditPerspective)
+            if (_documentViewModel.SelectedTrade != null && previousPerspective?.PerspectiveType == Core.Calculation.Ui.PerspectiveType.Edit)
             {
                 var currentSelection = _documentViewModel.SelectedTrade.DpniUi
                         ?.Selection.GetCurrentSelection();

@@ -152,7 +152,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
                     }
                 }
 
-                var mode = PerspectiveType == Core.Calculation.Ui.PerspectiveType.EditPerspective ? DpniSelectionMode.Hydraulic : CanSelectFließwege ? DpniSelectionMode.All : DpniSelectionMode.ComponentsOnly;
+                var mode = PerspectiveType == Core.Calculation.Ui.PerspectiveType.Edit ? DpniSelectionMode.Hydraulic : CanSelectFließwege ? DpniSelectionMode.All : DpniSelectionMode.ComponentsOnly;
                 SelectComponents(componentHandlesToSelect, mode, ExtendOldSelection);
 
                 transaction.Commit();

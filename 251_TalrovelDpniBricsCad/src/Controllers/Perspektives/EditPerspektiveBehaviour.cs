@@ -39,7 +39,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
             if (previousPerspective == null)
                 return;
 
-            if (previousPerspective.PerspectiveType != Core.Calculation.Ui.PerspectiveType.DrawingPerspektive)
+            if (previousPerspective.PerspectiveType != Core.Calculation.Ui.PerspectiveType.Draw)
             {
                 base.OnActivate(previousPerspective, currentPerspective);
                 return;
@@ -48,7 +48,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
             // select dpni elements from drawing
             string[] componentHandlesBeforeSwitch = null;
 
-            if (previousPerspective.PerspectiveType == Core.Calculation.Ui.PerspectiveType.DrawingPerspektive && _dpniTradeItem != null)
+            if (previousPerspective.PerspectiveType == Core.Calculation.Ui.PerspectiveType.Draw && _dpniTradeItem != null)
             {
                 componentHandlesBeforeSwitch = _documentViewModel
                     .Editor?

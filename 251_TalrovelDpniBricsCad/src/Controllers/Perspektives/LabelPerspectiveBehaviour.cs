@@ -9,7 +9,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
     public class LabelPerspectiveBehaviour : PerspektiveBehaviour
     {
         public LabelPerspectiveBehaviour(DocumentViewModel documentViewModel, IDpniTradeItem dpniTradeItem, LayerSettingsController layerSettingsController)
-            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.LabelPerspective)
+            : base(documentViewModel, dpniTradeItem, layerSettingsController, Core.Calculation.Ui.PerspectiveType.Label)
         {
         }
 

@@ -35,13 +35,13 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
         /// </summary>
         readonly Dictionary<PerspectiveType, Perspektive> _availablePerspectives = new Dictionary<PerspectiveType, Perspektive>
         {
-            { PerspectiveType.Start, new Perspektive(PerspectiveType.Start) },
+            { PerspectiveType.Draw, new Perspektive(PerspectiveType.Draw) },
             { PerspectiveType.Edit, new Perspektive(PerspectiveType.Edit) },
-            { PerspectiveType.Calculation, new Perspektive(PerspectiveType.Calculation) },
-            { PerspectiveType.Analysing, new Perspektive(PerspectiveType.Analysing) },
-            { PerspectiveType.Labeling, new Perspektive(PerspectiveType.Labeling) },
-            { PerspectiveType.Definition, new Perspektive(PerspectiveType.Definition) },
-            { PerspectiveType.Simulation, new Perspektive(PerspectiveType.Simulation) }
+            { PerspectiveType.Calculate, new Perspektive(PerspectiveType.Calculate) },
+            { PerspectiveType.Analyse, new Perspektive(PerspectiveType.Analyse) },
+            { PerspectiveType.Label, new Perspektive(PerspectiveType.Label) },
+            { PerspectiveType.Document, new Perspektive(PerspectiveType.Document) },
+            { PerspectiveType.Simulate, new Perspektive(PerspectiveType.Simulate) }
         };
 
         public PerspectiveController(
@@ -53,7 +53,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
 
             // Goes through the setter with no previous view, but the Start view has no behaviours
             // yet and PerspectiveActivator is still null, so only the change notifications fire.
-            SelectedPerspective = _availablePerspectives[PerspectiveType.Start];
+            SelectedPerspective = _availablePerspectives[PerspectiveType.Draw];
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
 
             // Each view's Init deactivates and drops its old behaviours, so calling this again for
             // another trade item never leaves two behaviours on one view.
-            var startPerspective = GetPerspektive(PerspectiveType.Start);
+            var startPerspective = GetPerspektive(PerspectiveType.Draw);
             startPerspective.Init();
             startPerspective.AddBehaviour(new DrawingPerspektiveBehaviour(_documentViewModel, dpniTradeItem, _layerSettingsController));
 
@@ -135,25 +135,25 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
             editPerspective.AddBehaviour(new EditPerspektiveBehaviour(_documentViewModel, dpniTradeItem,
                                                                            _layerSettingsController, PerspectiveType.Edit));
 
-            var calculatePerspective = GetPerspektive(PerspectiveType.Calculation);
+            var calculatePerspective = GetPerspektive(PerspectiveType.Calculate);
             calculatePerspective.Init();
             calculatePerspective.AddBehaviour(new CalculatePerspektiveBehaviour(_documentViewModel, dpniTradeItem, _layerSettingsController));
 
-            var analysePerspective = GetPerspektive(PerspectiveType.Analysing);
+            var analysePerspective = GetPerspektive(PerspectiveType.Analyse);
             analysePerspective.Init();
             analysePerspective.AddBehaviour(new AnalysePerspektiveBehaviour(_documentViewModel, dpniTradeItem,
                                                                                  _layerSettingsController));
 
-            var labelingPerspective = GetPerspektive(PerspectiveType.Labeling);
+            var labelingPerspective = GetPerspektive(PerspectiveType.Label);
             labelingPerspective.Init();
             labelingPerspective.AddBehaviour(new LabelPerspectiveBehaviour(_documentViewModel, dpniTradeItem, _layerSettingsController));
 
-            var documentPerspective = GetPerspektive(PerspectiveType.Definition);
+            var documentPerspective = GetPerspektive(PerspectiveType.Document);
             documentPerspective.Init();
             documentPerspective.AddBehaviour(new DocumentPerspectiveBehaviour(_documentViewModel, dpniTradeItem,
                                                                               _layerSettingsController));
 
-            var simulationPerspective = GetPerspektive(PerspectiveType.Simulation);
+            var simulationPerspective = GetPerspektive(PerspectiveType.Simulate);
             simulationPerspective.Init();
             simulationPerspective.AddBehaviour(new SimulationPerspektiveBehaviour(_documentViewModel, dpniTradeItem,
                                                                               _layerSettingsController));

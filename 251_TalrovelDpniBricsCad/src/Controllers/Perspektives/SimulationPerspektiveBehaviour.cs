@@ -17,7 +17,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
         public SimulationPerspektiveBehaviour(DocumentViewModel documentViewModel, IDpniTradeItem dpniTradeItem,
             LayerSettingsController layerSettingsController)
             : base(documentViewModel, dpniTradeItem, layerSettingsController,
-                   PerspectiveType.Simulation)
+                   PerspectiveType.Simulate)
         {
         }
 

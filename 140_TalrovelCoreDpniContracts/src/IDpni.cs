@@ -5,6 +5,7 @@ using Talrovel.Api.ComponentParameter;
 using Talrovel.Api.Hydraulic.Common;
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.HydraulicMap;
+using Talrovel.Common.Installation;
 using Talrovel.Messages.Contracts;
 
 namespace Talrovel.Core.Dpni.Contracts
@@ -132,5 +133,20 @@ namespace Talrovel.Core.Dpni.Contracts
         /// <param name="handle">Der Handle des Bauteils.</param>
         /// <param name="data">Die neuen Daten. Ist <see langword="null"/>, falls die Bauteildaten gelöscht werden sollen.</param>
         void SetComponentData(string handle, byte[]? data);
+
+        /// <summary>
+        /// Ruft das alte Gewerkekürzel ab (Ordner der Materialkonfigurationen).
+        /// </summary>
+        string OldGewerkId { get; }
+
+        /// <summary>
+        /// Ruft die Materialkonfiguration ab, ohne eine Auswahl anzufordern. Ist <see langword="null"/>, solange keine gewählt ist.
+        /// </summary>
+        MaterialConfiguration TryGetMaterialConfiguration();
+
+        /// <summary>
+        /// Fordert die Auswahl einer anderen Materialkonfiguration an.
+        /// </summary>
+        void ChangeMaterialConfiguration();
     }
 }

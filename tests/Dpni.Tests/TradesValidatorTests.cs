@@ -6,6 +6,7 @@ using Talrovel.Api.ComponentParameter;
 using Talrovel.Api.Hydraulic.Common;
 using Talrovel.Api.Upw;
 using Talrovel.Api.Upw.HydraulicMap;
+using Talrovel.Common.Installation;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Shared;
@@ -44,6 +45,9 @@ namespace Dpni.Tests
             public void SetNetwork(UpwDocument network, bool withoutSyncData = false) => throw new NotSupportedException();
             public byte[] UpdateComponentData(string handle, byte[] data) => throw new NotSupportedException();
             public void SetComponentData(string handle, byte[] data) => throw new NotSupportedException();
+            public string OldGewerkId => throw new NotSupportedException();
+            public MaterialConfiguration TryGetMaterialConfiguration() => throw new NotSupportedException();
+            public void ChangeMaterialConfiguration() => throw new NotSupportedException();
         }
 
         [Fact]

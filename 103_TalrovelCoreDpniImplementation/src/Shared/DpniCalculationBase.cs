@@ -395,6 +395,27 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             return _materialConfiguration ?? new MaterialConfiguration(DpniProductData.DefaultDerivat, null);
         }
 
+        public MaterialConfiguration TryGetMaterialConfiguration() => _materialConfiguration;
+
+        /// <summary>Lässt die Materialkonfiguration neu wählen; ein Abbruch behält die bisherige.</summary>
+        public void ChangeMaterialConfiguration()
+        {
+            var args = new MaterialConfigurationEventArgs { MaterialConfiguration = _materialConfiguration, ShowDialogEvenIfOnly1Configuration = true };
+            try
+            {
+                MaterialConfigurationNeeded?.Invoke(this, args);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
+
+            if (args.MaterialConfiguration != null)
+            {
+                SetMaterialConfiguration(args.MaterialConfiguration);
+            }
+        }
+
         public void SetMaterialConfiguration(MaterialConfiguration materialConfiguration)
         {
             _materialConfiguration = materialConfiguration;

@@ -27,6 +27,9 @@ namespace Talrovel.Core.HaustechnikToolbar
 
         public ImageSource Image { get; }
 
+        /// <summary>The old trade id: the folder of the trade's material configurations.</summary>
+        public abstract string OldGewerkId { get; }
+
         public ImageSource OptionsImage
         {
             get => _optionsImage;

@@ -37,6 +37,8 @@ namespace Talrovel.Core.Calculation.Ui.ControlCenter.Context
         private static bool _isPickAddActive;
         public abstract IDpniTradeItem Trade { get; }
 
+        public override string OldGewerkId => Trade?.Dpni.OldGewerkId;
+
         public ICalculationDocument Document { get; }
         public UIElement DrawingPanel { get; }
         public UIElement LabellingPanel { get; }

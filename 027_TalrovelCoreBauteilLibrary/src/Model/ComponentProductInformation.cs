@@ -31,6 +31,15 @@ namespace Talrovel.Core.BauteilLibrary.Model
         }
 
         /// <summary>
+        /// The default product series of the trade's product series group for the pre-wall system, or null
+        /// when the trade has no group or the group names none for it.
+        /// </summary>
+        public string TryGetDefaultProduktfolgeVonVorwandsystem(string gewerkId, string vorwandsystemId)
+        {
+            return GetGewerkProduktfolgenGruppen().TryGetValue(gewerkId, out var gruppe) ? gruppe.TryGetDefaultProduktfolgeVorwandsystem(vorwandsystemId) : null;
+        }
+
+        /// <summary>
         /// The component group (category) of the component in the trade, or null when the trade doesn't list it.
         /// </summary>
         public string GetKategorie(string gewerkId)

@@ -24,7 +24,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dialogs.Wizards.Options
     /// pre-wall system. Finishing the wizard makes the chosen series the active ones of their section
     /// types for every gravity-drainage medium and stores the pre-wall system. The components' series
     /// of that system (215's SetVorwandsystem on the active product series and the component
-    /// repository) are not set: 215 leaves that extension out.
+    /// repository) are not set by this page.
     /// </summary>
     public class MaterialkonfigurationViewModel : WizardPageViewModel
     {

@@ -21,6 +21,9 @@ namespace Bricscad.ApplicationServices {
 
         public static event PreTranslateMessageEventHandler PreTranslateMessage;
 
+        /// <summary>BricsCAD's main window; the stand-in has no window of its own (handle zero).</summary>
+        public static Bricscad.Windows.Window MainWindow { get; } = new Bricscad.Windows.Window();
+
         /// <summary>CLAYER is the name of the active drawing's current layer; the others are kept here.</summary>
         public static object GetSystemVariable(string name) =>
             string.Equals(name, "CLAYER", StringComparison.OrdinalIgnoreCase) ? (DocumentManager.MdiActiveDocument?.Database.Clayer.GetObject(OpenMode.ForRead) as LayerTableRecord)?.Name
@@ -64,6 +67,9 @@ namespace Bricscad.ApplicationServices {
 
     public class Document : IDisposable {
         public event System.EventHandler<CommandEventArgs> CommandEnded;
+        /// <summary>Raised when the editor's implied (pick-first) selection is set.</summary>
+        public event EventHandler ImpliedSelectionChanged;
+        internal void OnImpliedSelectionChanged() => ImpliedSelectionChanged?.Invoke(this, EventArgs.Empty);
         internal Document(Database database, string name) {
             Database = database;
             Name = name ?? "Drawing1.dwg";

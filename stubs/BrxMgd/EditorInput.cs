@@ -194,6 +194,7 @@ namespace Bricscad.EditorInput {
         public PromptSelectionResult GetSelection(SelectionFilter filter) => new PromptSelectionResult(PromptStatus.Cancel, null);
         public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter) => new PromptSelectionResult(PromptStatus.Cancel, null);
         public PromptResult Drag(Jig jig) => new PromptResult(PromptStatus.Cancel);
+        public PromptResult GetString(string message) => new PromptResult(PromptStatus.Cancel);
 
         /// <summary>The commands run through Command, in order; the stand-in executes none of them.</summary>
         public IList<object[]> Commands { get; } = new List<object[]>();
@@ -217,7 +218,7 @@ namespace Bricscad.EditorInput {
             var last = ModelSpaceEntities().LastOrDefault();
             return last == null ? new PromptSelectionResult(PromptStatus.Error, null) : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(new[] { last.ObjectId }));
         }
-        public void SetImpliedSelection(ObjectId[] ids) { _implied = ids ?? new ObjectId[0]; }
+        public void SetImpliedSelection(ObjectId[] ids) { _implied = ids ?? new ObjectId[0]; _document.OnImpliedSelectionChanged(); }
 
         public ViewTableRecord GetCurrentView() => new ViewTableRecord { CenterPoint = _view.CenterPoint, Height = _view.Height, Width = _view.Width, Target = _view.Target, ViewDirection = _view.ViewDirection, ViewTwist = _view.ViewTwist };
         public void SetCurrentView(ViewTableRecord view) { _view = view; }

@@ -16,6 +16,12 @@ namespace Bricscad.Windows {
         Right = 8,
     }
 
+    /// <summary>A window of BricsCAD (its main window); the stand-in has no window, so its handle is zero and focusing it does nothing.</summary>
+    public class Window {
+        public IntPtr Handle { get; }
+        public void Focus() { }
+    }
+
     public class DockingTemplate {
         public DockingTemplate(DockSides defaultDock, string defaultStackId) : this(defaultDock, defaultStackId, 0) { }
         public DockingTemplate(DockSides defaultDock, string defaultStackId, int defaultStackPosition) {

@@ -227,6 +227,10 @@ namespace Teigha.DatabaseServices {
         }
     }
 
+    /// <summary>The older two-dimensional polyline entity; callers only test for its type.</summary>
+    public class Polyline2d : Curve {
+    }
+
     public class Polyline3d : Curve, IEnumerable<ObjectId> {
         private readonly List<PolylineVertex3d> _vertices = new List<PolylineVertex3d>();
         public Polyline3d() { }

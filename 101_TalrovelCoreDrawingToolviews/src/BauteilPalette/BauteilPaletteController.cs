@@ -1,9 +1,6 @@
 using System.Windows;
-using Talrovel.Core.BauteilLibrary.Base;
 using Talrovel.Core.BauteilLibrary.UI.ViewModels;
 using Talrovel.Core.BauteilLibrary.UI.Views;
-using Talrovel.Core.Hydraulic.UI.Abwasser.Parameter;
-using Talrovel.Core.Hydraulic.UI.Abwasser.Views;
 using Talrovel.Core.Hydraulic.Abwasser;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts;
 using Talrovel.Core.Pipework.Drawing.Ui;

@@ -1,13 +1,11 @@
 using System;
 using System.Windows;
 using Talrovel.Common.ViewManagement;
-using Talrovel.Core.Calculation.Document;
 using Talrovel.Core.Calculation.Ui;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.Dpni.Contracts.Ui;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.Pipework.Drawing.Ui;
-using Talrovel.Core.Upw.CadApi.Pipework;
 
 namespace Talrovel.Core.Drawing.Toolviews.BauteilPalette
 {
@@ -86,7 +84,7 @@ namespace Talrovel.Core.Drawing.Toolviews.BauteilPalette
 
         /// <summary>
         /// Unlike the drainage panel, any drawing type and trade is accepted; only a valid drawing
-        /// and the Schema perspective are required.
+        /// and the Draw perspective (another version's Schema) are required.
         /// </summary>
         public static bool IsControlValid(PerspectiveType selectedPerspective, IDrawingInfo drawingInfo)
         {
@@ -94,7 +92,7 @@ namespace Talrovel.Core.Drawing.Toolviews.BauteilPalette
             if (drawingInfo == null || !drawingInfo.IsValid)
                 return false;
 
-            if (selectedPerspective != PerspectiveType.Schema)
+            if (selectedPerspective != PerspectiveType.Draw)
                 return false;
 
             return true;

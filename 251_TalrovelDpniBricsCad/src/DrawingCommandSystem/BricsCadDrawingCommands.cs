@@ -7,6 +7,7 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.EntityEditor;
 using Talrovel.Core.Pipework.Drawing.Ui;
+using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 using Talrovel.Dpni.BricsCad.Views.ToolPanels;
 
 using System.Linq;
@@ -270,7 +271,7 @@ public static class BricsCadDrawingCommands
     public static void ExecuteNativeCommand(string nativeCommandName)
     {
         Application.DocumentManager.MdiActiveDocument.Editor.Command(nativeCommandName);
-        Utils.SetFocusToDwgView();
+        Bricscad.Internal.Utils.SetFocusToDwgView();
     }
 
     [CommandMethod("InsertImage")]
@@ -338,7 +339,7 @@ public static class BricsCadDrawingCommands
     [CommandMethod("RepeatAddSymbol")]
     public static void RepeatAddSymbol()
     {
-        while (DrawingFunctions.AddComponentInteractive(SymbolToInsert, SymbolInsertModeDin) == DrawingsFunction.DrawingFunctionReturnValue.OK) { }
+        while (DrawingFunctions.AddComponentInteractive(SymbolToInsert, SymbolInsertModeDin) == DrawingFunctionReturnValue.Success) { }
     }
 
     [CommandMethod("ReplaceBends")]

@@ -201,8 +201,12 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
             // The legend callback uses the DrawingFunctions of whichever trade is selected when it
             // runs, not when the document is created. The position test
             // IsPositionInsideEntwässerungsfläche is passed through unchanged.
-            CalculationDocument = CalculationConnector.GetInstance(new Derivat(installationInfo.Installation.Derivat), licenseModes)
-                .NewCalculationDocument(componentSelectionService, analyticalResult => DrawingFunctions.CreateOrUpdateAnalyseLegend(analyticalResult), UpwRoomExtensions.IsPositionInsideEntwässerungsfläche);
+            // The assortment and the material configurations (the installation's derivat with each
+            // of its manufacturers) as CalHydra reads them; the messages show in MainControl's tool view.
+            var derivat = new Derivat(installationInfo.Installation.Derivat);
+            CalculationDocument = CalculationConnector.GetInstance(ApplicationAssortment.Instance.AssortmentId, derivat, licenseModes,
+                    installationInfo.Modules.Hersteller.Select(h => new MaterialConfiguration(derivat, h.Name)))
+                .NewCalculationDocument(componentSelectionService, analyticalResult => DrawingFunctions.CreateOrUpdateAnalyseLegend(analyticalResult), UpwRoomExtensions.IsPositionInsideEntwässerungsfläche, false);
             CalculationDocument.SetParentHandle(Application.MainWindow.Handle);
 
             CalculationDocument.DocumentFileName = bricsCadDocument.Name;
@@ -233,9 +237,9 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
 
             // Each trade's labeling object reads its calculation result and room repository
             // through lambdas at use time, so later loads of the calculation document are seen.
-            // Only Heizung, Lüftung and Wasser have entries, and GetLabelingFunctions and
-            // RegisterEditors index this dictionary by the selected trade, which throws
-            // KeyNotFoundException for any other trade.
+            // Each of the three trades (heating, waste water, potable water) has an entry; the
+            // main panel builds a labelling panel for each, and GetLabelingFunctions and
+            // RegisterEditors index this dictionary by the selected trade.
             LabelingFunctions =
                 new Dictionary<Trade, ILabelingFunctions>
                 {
@@ -248,14 +252,14 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
                         CalculationDocument.ApplicationData.ProgramDataDirectory,
                         () => CalculationDocument.GetRaumRepository(Trade.Heating)), bricsCadDocument),
 
-                    [Trade.Lüftung] = new BricsCadLabelingFunctions(new LabelingFunctions(
+                    [Trade.WasteWater] = new BricsCadLabelingFunctions(new LabelingFunctions(
                         Editor,
-                        () => CalculationDocument.GetDpni(Trade.Lüftung).GetCalculationResult(),
-                        LabelingTradeId.Lüftung,
+                        () => CalculationDocument.GetDpni(Trade.WasteWater).GetCalculationResult(),
+                        LabelingTradeId.AW,
                         new HydraulicLabelingParams(),
                         CalculationDocument.ApplicationData.UserConfigDirectory,
                         CalculationDocument.ApplicationData.ProgramDataDirectory,
-                        () => CalculationDocument.GetRaumRepository(Trade.Lüftung)), bricsCadDocument),
+                        () => CalculationDocument.GetRaumRepository(Trade.WasteWater)), bricsCadDocument),
 
                     [Trade.PotableWater] = new BricsCadLabelingFunctions(new LabelingFunctions(
                         Editor,
@@ -732,7 +736,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
 
             foreach (var laberlingFunction in LabelingFunctions)
             {
-                var setting = settingsContainerForTrades.GetSetting(laberlingFunction.Key.ConvertToGewerkId());
+                var setting = settingsContainerForTrades.GetSetting((LabelingTradeId) laberlingFunction.Key.ConvertToGewerkId());
                 // Only the two flags are copied into the existing parameters object, so each
                 // labeling object keeps its own HydraulicLabelingParams instance.
                 laberlingFunction.Value.HydraulicLabelingParams.NurDimensionsSprünge = setting.HydraulicLabelingParams.NurDimensionsSprünge;
@@ -849,7 +853,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
 
             foreach (var laberlingFunction in LabelingFunctions)
             {
-                settingsContainerForTrades.AddSetting(laberlingFunction.Key.ConvertToGewerkId(), new LabelingSettingItem { HydraulicLabelingParams = laberlingFunction.Value.HydraulicLabelingParams, SelectedTemplateName = laberlingFunction.Value.TemplatesData.SelectedTemplate?.DisplayName });
+                settingsContainerForTrades.AddSetting((LabelingTradeId) laberlingFunction.Key.ConvertToGewerkId(), new LabelingSettingItem { HydraulicLabelingParams = laberlingFunction.Value.HydraulicLabelingParams, SelectedTemplateName = laberlingFunction.Value.TemplatesData.SelectedTemplate?.DisplayName });
             }
 
             LabellingSettings.Save(Path.Combine(labellingDirectory, "Settings.xml"), settingsContainerForTrades);

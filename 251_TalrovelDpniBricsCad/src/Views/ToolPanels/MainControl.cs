@@ -20,6 +20,7 @@ using System.Windows.Threading;
 using Talrovel.Api.HeatingSurfaces;
 using Talrovel.Api.Upw;
 using Talrovel.Core.CadCtrl;
+using Talrovel.Core.CadCtrl.Converter;
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.QuickFixes.Implementation;
 using Talrovel.Common.UiServices.Messages;
@@ -44,7 +45,6 @@ using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Contracts.Ui;
 using Talrovel.Core.Drawing.Toolviews.Extensions;
 using Talrovel.Core.Drawing.Toolviews.BauteilPalette;
-using Talrovel.Core.Drawing.Toolviews.Dachflächen;
 using Talrovel.Core.Drawing.Toolviews.RBZ;
 using Talrovel.Core.Drawing.Toolviews.Plan3d;
 using Talrovel.Core.EntityModel.Beschriftung.Legende.Legende;
@@ -54,7 +54,6 @@ using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.Layermodel.LogicalLayers;
 using Talrovel.Core.EntityModel.Pipework.Etagen;
 using Talrovel.Core.HaustechnikToolbar;
 using Talrovel.Core.MessageView;
@@ -70,12 +69,8 @@ using Talrovel.Dpni.BricsCad.BricsCadTools;
 using Talrovel.Dpni.BricsCad.Controllers;
 using Talrovel.Dpni.BricsCad.QuickFixes;
 using Talrovel.Dpni.BricsCad.ViewModels;
-using Talrovel.Dpni.BricsCad.Windows;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services.Solutions;
-using Talrovel.Raumbuch.Infrastructure.Config.Interfaces;
-using Talrovel.Raumbuch.Infrastructure.Opal.Converter;
-using Talrovel.Ui.Wpf.Converters;
 using Talrovel.Studio.Hydraulic.Shared.Layermodel.Data;
 using Teigha.Runtime;
 using Bricscad.ApplicationServices;
@@ -88,6 +83,8 @@ using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using Binding = System.Windows.Data.Binding;
 using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
 using Telerik.Windows.Controls;
+using Talrovel.Core.Beschriftung.Services;
+using DelegateCommand = Talrovel.Ui.Wpf.Commands.DelegateCommand;
 
 namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
     /// <summary>
@@ -107,7 +104,6 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
         /// BeforeEvaluatePipework) can run panel and network work synchronously on the UI thread.
         /// </summary>
         private readonly Dispatcher _controlDispatcher;
-        private readonly GrundrissEntwässerungsflächenToolView _grundrissEntwässerungsflächenToolView;
         private readonly MessageToolView _messageToolView;
         private readonly Plan3dToolView _plan3dToolView;
         private readonly BricsCadToolViewManager _toolViewManager;
@@ -124,7 +120,7 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
         /// <summary>
         /// Starting zoom mode until the user picks another in the zoom options control.
         /// </summary>
-        private ZoomMode _selectedZoomMode = ZoomMode.Window;
+        private ZoomMode _selectedZoomMode = ZoomMode.ZoomAndCenter;
 
         /// <summary>
         /// Last constructed instance; the static ActiveDocumentViewModel reads through it, so it
@@ -160,11 +156,11 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
             // was collected.
             var layersNotAvailableForCalculation = new List<TalrovelLayerId>();
             if (!DocumentViewModel.AllowPressurePipeCalculation) {
-                layersNotAvailableForCalculation.Add(TalrovelLayerId.Druckrohrleitung);
-                layersNotAvailableForCalculation.Add(TalrovelLayerId.Druckrohrleitung_Beschriftung);
+                layersNotAvailableForCalculation.Add(TalrovelLayerId.RWDR);
+                layersNotAvailableForCalculation.Add(TalrovelLayerId.NEDR);
             }
             if (!DocumentViewModel.AllowVacuumCalculation) {
-                layersNotAvailableForCalculation.Add(TalrovelLayerId.Unterdrucksystem);
+                layersNotAvailableForCalculation.Add(TalrovelLayerId.VAC);
             }
             if (layersNotAvailableForCalculation.Any()) {
                 LogicalLayers.Instance.DisableLayers(layersNotAvailableForCalculation);
@@ -191,11 +187,6 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
             // later document or trade changes only reset and rewire them.
             this._plan3dToolView = new Plan3dToolView(BricsCadDpniControls.Plan3dView);
             this._toolViewManager.RegisterContainer(this._plan3dToolView);
-
-            // The component repository is passed as a factory, so the default instance is read
-            // when the tool view needs it, not at construction.
-            this._grundrissEntwässerungsflächenToolView = new GrundrissEntwässerungsflächenToolView(BricsCadDpniControls.PlanRoofAndCourtAreasManager, () => ComponentRepository.DefaultInstance);
-            this._toolViewManager.RegisterContainer(this._grundrissEntwässerungsflächenToolView);
 
             this._bauteilPaletteToolView = new BauteilPaletteToolView(BricsCadDpniControls.BauteilPalette);
             this._toolViewManager.RegisterContainer(this._bauteilPaletteToolView);
@@ -409,7 +400,7 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
 
             if (e.Message.wParam.ToInt32() == 27) { // Escape key
                 ActiveDocumentViewModel?.DpniUi?.GetSelectionObject(ActiveDocumentViewModel.PerspectiveController.SelectedPerspectiveType)
-                                       .SelectComponents(Enumerable.Empty<string>(), DpniSelectionMode.Replace);
+                                       .SelectComponents(Enumerable.Empty<string>(), DpniSelectionMode.Component, false);
                 return;
             }
         }
@@ -443,7 +434,7 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
             var dpni = viewModel.CalculationDocument.GetDpni(trade);
             var labelingFunctions = viewModel.LabelingFunctions[trade];
 
-            var labellingPanel = new LabellingPanel(labelingFunctions, dpni, gewerkId, labelingFunctions.TemplatesData,
+            var labellingPanel = new LabellingPanel(labelingFunctions, dpni, (LabelingTradeId) gewerkId, labelingFunctions.TemplatesData,
                                                     labelingFunctions.HydraulicLabelingParams, viewModel.CalculationDocument.ProjectDataStore.GetOrCreateItem<LabelingConfiguration>());
 
             labellingPanel.BeforeDrawingFunctionExecuted += this.DrawingPanel_BeforeDrawingFunctionExecuted;
@@ -592,7 +583,6 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
             if (newModel == null) {
                 this.RbzToolView.Reset();
                 this._plan3dToolView.Reset();
-                this._grundrissEntwässerungsflächenToolView.Reset();
                 this._bauteilPaletteToolView.Reset();
                 return;
             }
@@ -601,38 +591,38 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
             // untouched.
             var tradeToActivate = newModel.CalculationDocument.UiSettings?.SelectedTrade;
 
-            var drawingPanel = this.CreateDrawingPanel(GewerkId.HYDRAULIC_POTABLE_WATER, newModel, Trade.PotableWater);
+            var drawingPanel = this.CreateDrawingPanel(GewerkId.TW, newModel, Trade.PotableWater);
             var pwContext = new PotableWaterContext(newModel.CalculationDocument, drawingPanel,
                                                        this._toolViewManager, this,
                                                        this.CreateLabellingPanel(newModel, Trade.PotableWater),
                                                        this.CreateZoomOptionsControl());
 
-            pwContext.Activate += (_, _) => this.OnTradeActivation(pwContext, newModel, GewerkId.HYDRAULIC_POTABLE_WATER);
+            pwContext.Activate += (_, _) => this.OnTradeActivation(pwContext, newModel, GewerkId.TW);
             pwContext.DeActivate += (_, _) => this.OnTradeDeactivation(pwContext);
 
-            this.InitDrawingPanel(drawingPanel, newModel, GewerkId.HYDRAULIC_POTABLE_WATER);
+            this.InitDrawingPanel(drawingPanel, newModel, GewerkId.TW);
 
-            drawingPanel = this.CreateDrawingPanel(GewerkId.HYDRAULIC_WASTE_WATER, newModel, Trade.WasteWater);
+            drawingPanel = this.CreateDrawingPanel(GewerkId.AW, newModel, Trade.WasteWater);
             var wwContext = new WasteWaterContext(newModel.CalculationDocument, drawingPanel,
                                                      this._toolViewManager, this,
                                                      this.CreateLabellingPanel(newModel, Trade.WasteWater),
                                                      this.CreateZoomOptionsControl());
 
-            wwContext.Activate += (_, _) => this.OnTradeActivation(wwContext, newModel, GewerkId.HYDRAULIC_WASTE_WATER);
+            wwContext.Activate += (_, _) => this.OnTradeActivation(wwContext, newModel, GewerkId.AW);
             wwContext.DeActivate += (_, _) => this.OnTradeDeactivation(wwContext);
 
-            this.InitDrawingPanel(drawingPanel, newModel, GewerkId.HYDRAULIC_WASTE_WATER);
+            this.InitDrawingPanel(drawingPanel, newModel, GewerkId.AW);
 
-            drawingPanel = this.CreateDrawingPanel(GewerkId.HYDRAULIC_HEATING, newModel, Trade.Heating);
+            drawingPanel = this.CreateDrawingPanel(GewerkId.HZ, newModel, Trade.Heating);
             var htContext = new HeatingContext(newModel.CalculationDocument, drawingPanel,
                                                   this._toolViewManager, this,
                                                   this.CreateLabellingPanel(newModel, Trade.Heating),
                                                   this.CreateZoomOptionsControl());
 
-            htContext.Activate += (_, _) => this.OnTradeActivation(htContext, newModel, GewerkId.HYDRAULIC_HEATING);
+            htContext.Activate += (_, _) => this.OnTradeActivation(htContext, newModel, GewerkId.HZ);
             htContext.DeActivate += (_, _) => this.OnTradeDeactivation(htContext);
 
-            this.InitDrawingPanel(drawingPanel, newModel, GewerkId.HYDRAULIC_HEATING);
+            this.InitDrawingPanel(drawingPanel, newModel, GewerkId.HZ);
 
             var trades = new List<DpniContext> {
                 pwContext,
@@ -648,7 +638,7 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
                     trades.FirstOrDefault(c => c.Trade.Trade == tradeToActivate);
             }
 
-            this.HaustechnikToolbar.Trades = trades;
+            this.HaustechnikToolbar.Trades = trades.ToArray();
         }
 
         /// <summary>
@@ -731,11 +721,11 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
         }
 
         /// <summary>
-        /// Both tool views that follow the CAD selection are refreshed on each selection change.
+        /// The room tool view follows the CAD selection (the site-plan drainage areas of another
+        /// version are 104's wastewater tool view here).
         /// </summary>
         private void NewModel_CadSelectionChanged(object sender, EventArgs e) {
             this.RbzToolView.OnCadSelectionChanged();
-            this._grundrissEntwässerungsflächenToolView.OnCadSelectionChanged();
         }
 
         /// <summary>
@@ -748,13 +738,12 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
 
         /// <summary>
         /// After a change to a room or area object, the room list is refreshed, the selected trade
-        /// is asked to re-evaluate the project, and the drainage area list is updated. The sender
+        /// is asked to re-evaluate the project. The sender
         /// must be a DocumentViewModel.
         /// </summary>
         private void NewModelSpecialDrawingObjectChanged(object sender, EventArgs e) {
             this.RbzToolView.UpdateAvailableRooms();
             ((DocumentViewModel) sender).SelectedTrade?.Dpni.RequestProjectEvaluation();
-            this._grundrissEntwässerungsflächenToolView.UpdateAvailableEntwässerungsflächen();
         }
 
         /// <summary>
@@ -789,7 +778,6 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
                                        GewerkId gewerkId) {
             this.RbzToolView.Reset();
             this._plan3dToolView.Reset();
-            this._grundrissEntwässerungsflächenToolView.Reset();
             this._bauteilPaletteToolView.Reset();
 
             var tradeItem = dpniContext.Trade;
@@ -805,8 +793,6 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
                                                () => documentViewModel.PerspectiveController.SelectedPerspectiveType,
                                                () => documentViewModel.DrawingInfo.DrawingType,
                                                documentViewModel.InvokeZoomHandles);
-                this._grundrissEntwässerungsflächenToolView.OnTradeChanged(tradeItem, drawingPanel.DrawingFunctions,
-                                                                           () => documentViewModel.PerspectiveController.SelectedPerspectiveType);
                 this._bauteilPaletteToolView.OnTradeChanged(tradeItem, drawingPanel.DrawingFunctions,
                                                             () => documentViewModel.PerspectiveController.SelectedPerspectiveType,
                                                             TalrovelInstallationInfo.GetConfigPath());
@@ -836,7 +822,7 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
         /// </summary>
         private void OnErrorsShowMessagesView(IEnumerable<IMessage> messages)
         {
-            if (messages.Any(m => (int) m.Level >= (int) MessageType.Error)
+            if (messages.Any(m => (int) m.Level >= (int) MessageLevel.Error)
                 && this._toolViewManager.IsControlAvailable(DpniBaseControls.MessageView)) {
                 this._toolViewManager.ShowControl(DpniBaseControls.MessageView);
             }
@@ -863,7 +849,7 @@ namespace Talrovel.Dpni.BricsCad.Views.ToolPanels {
                 case ZoomMode.Center:
                     editor.CenterHandles(handles);
                     break;
-                case ZoomMode.Window:
+                case ZoomMode.ZoomAndCenter:
                     editor.ZoomWindowToHandles(handles);
                     break;
             }

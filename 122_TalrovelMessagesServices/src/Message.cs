@@ -11,7 +11,7 @@ namespace Talrovel.Messages.Services
     [Serializable]
     public class Message : IMessage
     {
-        public string Text { get; }
+        public string Text { get; set; }
 
         public MessageLevel Level { get; }
 

@@ -17,6 +17,7 @@ namespace Teigha.Geometry {
         public virtual bool IsOn(Point3d p, Tolerance t) => GetClosestPoint(p).DistanceTo(p) <= t.Point;
         public double GetDistanceTo(Point3d p) => GetClosestPoint(p).DistanceTo(p);
         public PointOnCurve3d GetClosestPointTo(Point3d p) => new PointOnCurve3d(this, GetClosestPoint(p));
+        public PointOnCurve3d GetClosestPointTo(Point3d p, Tolerance t) => GetClosestPointTo(p);
     }
 
     public abstract partial class LinearEntity3d : Curve3d {

@@ -192,6 +192,8 @@ namespace Teigha.Geometry {
             for (int i = 0; i < 16; i++) if (Math.Abs(E[i] - other.E[i]) > 1e-10) return false;
             return true;
         }
+        public static bool operator ==(Matrix3d a, Matrix3d b) => a.IsEqualTo(b);
+        public static bool operator !=(Matrix3d a, Matrix3d b) => !a.IsEqualTo(b);
         internal Vector3d Column(int c) => new Vector3d(this[0, c], this[1, c], this[2, c]);
         public Vector3d Translation => Column(3);
         /// <summary>The largest scale factor along the three axes.</summary>

@@ -18,6 +18,11 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
         public IEnumerable<LogicalLayer> GetLayers(GewerkId gewerkId) => LogicalLayers.Instance.GetGewerkSpecificLayers(gewerkId);
 
         /// <summary>
+        /// Whether the trade draws a pipe network: one of the trades whose layers the layer model lists as pipe network layers.
+        /// </summary>
+        public bool IstRohrnetzGewerk(GewerkId gewerkId) => LogicalLayers.Instance.GetRohrnetzLayers().Any(l => l.GewerkId == gewerkId);
+
+        /// <summary>
         /// The component layer of the trade (TWOBJ, AWOBJ, HZOBJ): its only layer that is neither a pipe layer nor a
         /// labeling layer.
         /// </summary>

@@ -17,5 +17,7 @@ namespace Talrovel.Core.CadApi.DrawingInfos
 		Rbz,
 		[Description("Raumzonen")]
 		RoomZones,
+		[Description("Gebäude- und Rohrnetzexport")]
+		ExportOfBuildingAndPipingModel,
 	}
 }

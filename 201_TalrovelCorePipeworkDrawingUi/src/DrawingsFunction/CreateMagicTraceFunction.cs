@@ -11,11 +11,9 @@ using Talrovel.Core.CadApi.Services.Trace;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.EntityModel.Pipework.Entities.Filter;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.Trasse.LayoutEigenschaften;
-using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Services;
+using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.SmartPipe;
 using Talrovel.Core.Pipework.Drawing.Ui.ViewModels.Gewerkübergreifend;
 using Teigha.Geometry;
 
@@ -48,10 +46,11 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                     var traceOptions = UserDataRepository.LoadObject<TrassenOptionen>();
                     _bauteilAnbindungsOptionen = UserDataRepository.LoadObject<BauteilAnbindungsOptionen>();
 
-                    TrasseViewModel = new TrasseViewModel(Levels, Drawing.DrawingInfo.DrawingType == DrawingType.Model, traceOptions, _bauteilAnbindungsOptionen);
+                    TrasseViewModel = new TrasseViewModel(Levels, Drawing.DrawingInfo.DrawingType == DrawingType.ModelSpace, traceOptions, _bauteilAnbindungsOptionen);
                     TrasseViewModel.PropertyChanged += TrasseViewModel_PropertyChanged;
                 }
 
+                CurHöhenlageInMeter = TrasseViewModel.Level.Height.InMeter;
                 return TrasseViewModel;
             }
         }
@@ -82,8 +81,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             SwitchFrozenTrassenLayers(true);
 
             ConnectComponents(cadLines.Select(c => c.Handle.ToString()));
-            // Even a completed route returns Error as it is written.
-            return DrawingFunctionReturnValue.Error;
+            return DrawingFunctionReturnValue.Success;
         }
 
         /// <summary>
@@ -107,7 +105,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             // The option is in centimetres and the service takes metres; for example, 50 cm
             // becomes 0.5 m.
             var maximalerAbstandInM = maximalerAbstandInCm / 100d;
-            _connectComponentsService.VerbindeBauteile(_bauteilAnbindungsOptionen, bauteile.ToArray(), acceptableLines, maximalerAbstandInM);
+            _connectComponentsService.VerbindeBauteile(_bauteilAnbindungsOptionen, bauteile.ToArray(), acceptableLines, maximalerAbstandInM, false);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                 if (TrasseViewModel == null)
                 {
                     var trassenOptionen = UserDataRepository.LoadObject<TrassenOptionen>();
-                    TrasseViewModel = new TrasseViewModel(Levels, Drawing.DrawingInfo.DrawingType == DrawingType.Schema, trassenOptionen);
+                    TrasseViewModel = new TrasseViewModel(Levels, Drawing.DrawingInfo.DrawingType == DrawingType.schema, trassenOptionen);
                     TrasseViewModel.PropertyChanged += TrasseViewModel_PropertyChanged;
                 }
                 // Refreshing the height on each read keeps it in step even when no change event
@@ -91,8 +91,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             Drawing.Layers.ActiveLayer = oldActive;
             SwitchFrozenTrassenLayers(true);
             UserDataRepository.SaveObject(TrasseViewModel.TrassenOptionen);
-            // This path always returns Error, even after a completed drawing.
-            return DrawingFunctionReturnValue.Error;
+            return DrawingFunctionReturnValue.Success;
         }
 
         /// <summary>
@@ -101,7 +100,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
         /// </summary>
         public double SetElevation()
         {
-            if (CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.Schema)
+            if (CadEditor.Drawing.DrawingInfo.DrawingType == DrawingType.schema)
             {
                 return 0;
             }
@@ -146,7 +145,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             _frozenCadLayersList = GetFrozenTrassenLayers(viewModel);
             if (_frozenCadLayersList.Any())
             {
-                var info = new MessageBox();
+                var info = new Talrovel.Ui.Wpf.Dialogs.MessageBox.MessageBox();
                 info.Show($"Die folgenden Layer werden während des Trasse Zeichnens temporär aktiviert: {string.Join(", ", _frozenCadLayersList.Select(l => l.LayerId))}",
                     null, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Information, TalrovelMessageBoxResult.OK, null);
             }

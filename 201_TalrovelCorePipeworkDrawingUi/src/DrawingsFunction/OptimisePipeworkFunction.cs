@@ -5,14 +5,12 @@ using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.CodeSections;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
-using Talrovel.Core.EntityModel.CadInteraction.Spatial;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Configuration;
 using Talrovel.Core.EntityModel.Pipework.DrawingValidation;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.EntityModel.Pipework.Entities.Base;
 using Talrovel.Core.EntityModel.Pipework.Errors;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
@@ -22,9 +20,6 @@ using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierung;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.KreuzungsPunkte;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Rules;
 using Talrovel.Core.EntityModel.Pipework.SweepLine;
-using Talrovel.Core.EntityModel.Pipework.SweepLine.RoutingAlgorithm;
-using Talrovel.Core.EntityModel.Pipework.UCS;
-using Talrovel.Core.EntityModel.Pipework.TrinkwasserKalkulation;
 using Talrovel.Core.EntityModel.Pipework.DrawingValidation.ValidationRules.Services;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.BauteilLibrary.Repositories;
@@ -33,10 +28,6 @@ using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Teigha.Geometry;
 using Talrovel.Core.Pipework.Drawing.Ui.Dialogs;
-using Talrovel.Core.EntityModel.Pipework.Utilities;
-using Spatial = Talrovel.Core.EntityModel.CadInteraction.Spatial;
-using Talrovel.Core.EntityModel.Pipework.Console.CrossingOptimisation;
-using Talrovel.Common.UiServices.Messages.MessageBox;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 
@@ -73,9 +64,9 @@ public class OptimisePipeworkFunction : DrawingFunction
     {
         return gewerkId switch
         {
-            GewerkId.Trinkwasser => cadConfiguration.Kreuzungspunkte.TrinkwasserKreuzungspunkte,
-            GewerkId.Abwasser => cadConfiguration.Kreuzungspunkte.AbwasserKreuzungspunkte,
-            GewerkId.Heizung => cadConfiguration.Kreuzungspunkte.HeizungKreuzungspunkte,
+            GewerkId.TW => cadConfiguration.Kreuzungspunkte.TrinkwasserKreuzungspunkte,
+            GewerkId.AW => cadConfiguration.Kreuzungspunkte.AbwasserKreuzungspunkte,
+            GewerkId.HZ => cadConfiguration.Kreuzungspunkte.HeizungKreuzungspunkte,
             _ => throw new NotImplementedException()
         };
     }
@@ -147,7 +138,7 @@ public class OptimisePipeworkFunction : DrawingFunction
 
         foreach (var x in ungueltigeXData)
         {
-            var error = new CadObjectErrorWithEraseFix(DitaTextFactory.UngueltigeXDaten(x.Handle.ToString()), x, MessageLevel.Error);
+            var error = new CadObjectErrorWithEraseFix(Talrovel.Common.Exceptions.DitaText.UngueltigeXDaten(x.Handle.ToString()), x, MessageLevel.Error);
             MessageCollection.Add(error, true);
         }
 

@@ -1,4 +1,3 @@
-using Talrovel.Core.Pipework.Drawing.Ui.Dialogs.DrawingValidationGui;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel.Pipework.Configuration;
 using Talrovel.Core.EntityModel.Pipework.DrawingValidation;

@@ -438,12 +438,33 @@ namespace Talrovel.Studio
 
             _pluginService.StartPlugins();
 
+            // Each document asks the plug-ins for its services: registered while it opens, started once it is open.
+            var globalEventAggregator = UnityContainer.Resolve<IGlobalEventAggregator>();
+            globalEventAggregator.Subscribe<DocumentOpeningEvent>(OnDocumentOpening);
+            globalEventAggregator.Subscribe<DocumentOpenedEvent>(OnDocumentOpened);
+
             _statusbar.ShowInfo(string.Format(Resources.Status_LoadedPlugins, plugins.Count()));
 
             OnPluginsStarted();
 
             // Parts-list services are set up only after all plugins have started.
             PartsListServicesManager.Instance.Init(ApplicationFolders.ProgramData);
+        }
+
+        private static void OnDocumentOpening(DocumentOpeningEvent e)
+        {
+            foreach (var plugin in _pluginService.LoadedPlugins)
+            {
+                plugin.RegisterDocumentServices(e.Sender, e.UnityContainer, e.FileExtension);
+            }
+        }
+
+        private static void OnDocumentOpened(DocumentOpenedEvent e)
+        {
+            foreach (var plugin in _pluginService.LoadedPlugins)
+            {
+                plugin.StartDocumentServices(e.Sender, e.UnityContainer, e.FileExtension);
+            }
         }
 
         /// <summary>
@@ -594,6 +615,9 @@ namespace Talrovel.Studio
             // The plugin service is kept in a static field and also registered as IPluginService,
             // so both refer to the same instance.
             unityContainer.RegisterInstance<IPluginService>(_pluginService = unityContainer.Resolve<PluginService>());
+            // Each plug-in registers its services in an opening document's container and starts them once it is open.
+            globalEventAggregator.Subscribe<DocumentOpeningEvent>(e => { foreach (var plugin in _pluginService.LoadedPlugins) plugin.RegisterDocumentServices(e.Sender, e.UnityContainer, e.FileExtension); });
+            globalEventAggregator.Subscribe<DocumentOpenedEvent>(e => { foreach (var plugin in _pluginService.LoadedPlugins) plugin.StartDocumentServices(e.Sender, e.UnityContainer, e.FileExtension); });
             var documentTypeProviderRegistry = unityContainer.Resolve<DocumentTypeProviderRegistry>();
             unityContainer.RegisterInstance(documentTypeProviderRegistry);
 

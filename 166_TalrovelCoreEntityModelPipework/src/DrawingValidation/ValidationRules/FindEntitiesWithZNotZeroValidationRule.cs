@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Talrovel.Core.CadApi.CadObjectHandling;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;

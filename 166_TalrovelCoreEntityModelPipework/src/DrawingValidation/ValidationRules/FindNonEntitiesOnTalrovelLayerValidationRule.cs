@@ -11,6 +11,7 @@ using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.Properties;
 using Talrovel.Messages.Contracts;
+using DitaText = Talrovel.Messages.Contracts.DitaText;
 
 #endregion
 

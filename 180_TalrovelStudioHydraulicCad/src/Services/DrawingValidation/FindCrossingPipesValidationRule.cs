@@ -1,3 +1,4 @@
+using Talrovel.Core.EntityModel.Pipework.DrawingValidation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,15 @@ namespace Talrovel.Studio.Hydraulic.Cad.Services.DrawingValidation
         private readonly ICadDocument _cadDocument;
 
         private readonly IUserDataRepository _userDataRepository;
+
+        public FindCrossingPipesValidationRule(ICadDocument cadDocument, IUserDataRepository userDataRepository,
+            IMessageCollection messageLogger)
+        {
+            _cadDocument = cadDocument;
+            _userDataRepository = userDataRepository;
+            _crossingLinesFinderAlgorithm = new CrossingLinesFinderAlgorithm();
+            MessageLogger = messageLogger;
+        }
 
         public override void LoadOptions()
         {
@@ -54,7 +64,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Services.DrawingValidation
                 {
                     var line = (rohrSegment.GetCadObject() as CadLine);
                     _crossingLinesFinderAlgorithm
-                        .AddLinesWithRoundedPoints(rundungsDigits: 3, line);
+                        .AddLinesWithRoundedPoints(nachkommastellen: 3, line);
                 }
 
                 _crossingLinesFinderAlgorithm.Execute();
@@ -62,7 +72,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Services.DrawingValidation
                 foreach (var crossingLinesFinderItem
                          in _crossingLinesFinderAlgorithm.CrossingLinesFinderItemList)
                 {
-                    var entityRepository = _cadDocument.GetEntityRepository();
+                    var entityRepository = _cadDocument.Drawing.GetEntityRepository();
                     var cadEntity = entityRepository.GetEntity(crossingLinesFinderItem.Line.Handle);
                     if (!alreadyReporteLinesHandles.Contains(cadEntity.Handle))
                     {

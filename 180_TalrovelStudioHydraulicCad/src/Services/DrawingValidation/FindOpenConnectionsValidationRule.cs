@@ -1,3 +1,4 @@
+using Talrovel.Core.EntityModel.Pipework.DrawingValidation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +11,8 @@ using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Studio.Hydraulic.Cad.Entities;
-using Talrovel.Studio.Hydraulic.Cad.Errors;
+using Talrovel.Core.EntityModel.Pipework.Errors;
+using Talrovel.Messages.Contracts;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Services.DrawingValidation
 {

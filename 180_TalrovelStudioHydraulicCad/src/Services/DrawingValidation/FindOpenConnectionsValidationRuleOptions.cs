@@ -1,3 +1,5 @@
+using Talrovel.Core.EntityModel.Pipework.DrawingValidation;
+
 namespace Talrovel.Studio.Hydraulic.Cad.Services.DrawingValidation
 {
     public class FindOpenConnectionsValidationRuleOptions : ValidationRuleOption

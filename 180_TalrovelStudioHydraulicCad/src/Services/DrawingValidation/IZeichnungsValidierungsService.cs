@@ -1,3 +1,4 @@
+using Talrovel.Core.EntityModel.Pipework.DrawingValidation;
 using System.Collections.Generic;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;

@@ -1,3 +1,4 @@
+using Talrovel.Core.EntityModel.Pipework.DrawingValidation;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.UiServices.Messages;

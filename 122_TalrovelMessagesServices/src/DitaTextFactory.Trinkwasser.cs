@@ -21,5 +21,25 @@ namespace Talrovel.Messages.Services
         /// check).
         /// </summary>
         public static DitaText TW_KeinSpuelventilCFliesswegLWUE() => DitaTextLookup.GetDitaText("TW_KeinSpuelventilCFliesswegLWUE", new Dictionary<string, object>());
+
+        /// <summary>
+        /// The supply pipe to a fire-water transfer station is longer than its nominal width in centimetres (079's
+        /// LWÜ supply check). No language version holds this text: it ships here.
+        /// </summary>
+        public static DitaText TW_LWUEZuleitungZuLang(string länge, string maxLänge, string nennweite) => DitaText.Create_Deprecated(
+            $"Die Zuleitung zur Löschwasserübergabestation ist {länge} lang, bei DN {nennweite} sind höchstens {maxLänge} zulässig.", nameof(TW_LWUEZuleitungZuLang));
+
+        /// <summary>
+        /// The supply pipe to a fire-water transfer station holds more water than allowed (079's LWÜ supply check).
+        /// </summary>
+        public static DitaText TW_LWUEZuleitungZuGross(string inhalt, string maxInhalt) => DitaText.Create_Deprecated(
+            $"Die Zuleitung zur Löschwasserübergabestation enthält {inhalt}, zulässig sind höchstens {maxInhalt}.", nameof(TW_LWUEZuleitungZuGross));
+
+        /// <summary>
+        /// A circulation circuit with more flow dividers than a thermal regulating valve can balance (079's circuit
+        /// check; the text as 232's DitaText of another version words it).
+        /// </summary>
+        public static DitaText ZuvieleStroemungsteilerVorThermischemVentil() => DitaText.Create_Deprecated(
+            "Der Zirkulationskreis sollte mit einem statischen Zirkulationsregulierventil (MultiFix) einreguliert werden.", nameof(ZuvieleStroemungsteilerVorThermischemVentil));
     }
 }

@@ -2,8 +2,8 @@
  * Registers the KTS document type with the host. When the KTS license is of the Basic type, it
  * also registers the calculation services the documents need. Services go into two containers. The
  * application container in the field gets shared services at load time. Each opened document gets
- * its own container, filled in RegisterDocumentServices with the product factory, the articles
- * repository and the parts-list services. StartDocumentServices then creates the parts-list
+ * its own container, filled in RegisterDocumentServices with the articles repository and the
+ * parts-list services. StartDocumentServices then creates the parts-list
  * controller as soon as the document opens.
  */
 using System.IO;
@@ -23,12 +23,14 @@ using Talrovel.Studio.Engine.PluginModel;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Engine.Services.Licensing;
 using Microsoft.Practices.Unity;
-using Talrovel.KTS.AuslegungsWizard.Services;
 using Talrovel.KTS.UI.Contracts;
 using Talrovel.Studio.Partslist.Glue;
 using Talrovel.Core.Produktfolgen.Converter.Contracts;
 using Talrovel.Core.Produktfolgen.Converter.Services;
 using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Common;
+using Talrovel.KTS.Reporting.ReportModels;
+using Talrovel.Studio.Services;
 
 namespace Talrovel.Studio.KTS
 {
@@ -43,14 +45,14 @@ namespace Talrovel.Studio.KTS
             _unityContainer = unityContainer;
             _licenseService = licenseService;
             SetImage("Images/KTS_32.png");
-            SupportedFileExtensions = KtsDocumentFileExtensions;
+            SupportedFileExtensions = KtsDocument.KtsDocumentFileExtensions;
         }
 
         public override void OnLoadingPlugin()
         {
             // Only a Basic license loads the base plugin and registers these services; any other
             // license type skips all of it.
-            if (_licenseService.GetLicenseType(LicenseFeature.KTS) == LicenseType.Basic)
+            if (_licenseService.GetLicenseType(LicenseFeature.Kts) == LicenseType.Basic)
             {
                 base.OnLoadingPlugin();
 
@@ -66,6 +68,10 @@ namespace Talrovel.Studio.KTS
                 // instance.
                 var oldToStudio5RohrfolgenMappingXmlFilePath = Path.Combine(_unityContainer.Resolve<IApplicationFolders>().ProgramData, @"Produktfolgen\OldToStudio5RohrfolgenMapping.xml");
                 _unityContainer.RegisterInstance<IProduktfolgenIds4To5ConverterService>(new ProduktfolgenIds4To5ConverterService(oldToStudio5RohrfolgenMappingXmlFilePath));
+
+                // The cover page that DesignKtsDeckblattReport edits shows the active project's cover data.
+                _unityContainer.RegisterType<DeckblattReportModelKts>(new InjectionFactory(c =>
+                    new DeckblattReportModelKts(() => c.Resolve<IProjectServices>().ActiveProject.ProjektDeckblatt)));
             }
         }
 
@@ -80,26 +86,14 @@ namespace Talrovel.Studio.KTS
 
         public override void RegisterDocumentServices(object document, IUnityContainer unityContainer, string documentExtension)
         {
-            // Product data comes from the document container. The material repository and the
-            // ProgramData path come from the application container field. The articles repository
-            // built on the material repository is registered per document.
-            var productData = unityContainer.Resolve<Core.Products.IProductData>();
-
+            // The material repository comes from the application container field. The articles
+            // repository built on the material repository is registered per document.
             var materialRepository = _unityContainer.Resolve<Core.Material.Contracts.IMaterialRepository>();
             var articlesRepository = new ArticlesRepository(materialRepository);
             unityContainer.RegisterInstance<IArticlesRepository>(articlesRepository);
 
-            var progamDataFolder = _unityContainer.Resolve<IApplicationFolders>().ProgramData;
-
-            // The progress indicator is passed as a factory, so it is resolved from the document
-            // container only when KtsStarter calls it.
-            IProductFactory productFactory = KtsStarter.PrepareKts(
-                productData,
-                materialRepository,
-                progamDataFolder,
-                () => unityContainer.Resolve<IExceptionalProgressIndicator>());
-
-            unityContainer.RegisterInstance(productFactory);
+            // The KTS services over the document's product data are built when the main view builds
+            // its start page (028's StartPageFactory).
             // Container-controlled lifetime makes the controller and the parts-list updater single
             // instances within this document's container.
             unityContainer.RegisterType<KtsDokumentStücklistenControler, KtsDokumentStücklistenControler>(new ContainerControlledLifetimeManager());

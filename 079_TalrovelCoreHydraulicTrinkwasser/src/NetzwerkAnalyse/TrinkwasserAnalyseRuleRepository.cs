@@ -84,7 +84,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse {
         /// reused between calls.
         /// </summary>
         public IEnumerable<IAnalyseRegel> GetRules() {
-            // The first fifteen rules take the section delegate itself; RohrfolgenAnalyseRegel is
+            // The first sixteen rules take the section delegate itself; RohrfolgenAnalyseRegel is
             // the only one of them without the options delegate and gets the pipe-sequence
             // provider factory instead. The last twenty take the design result evaluated right
             // here, so an exception from that delegate aborts building the whole list.
@@ -102,7 +102,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse {
                 new TeilstreckentypAnalyseRegel(_teilstrecken, _optionsGetter),
                 new TeilstreckenUmgebungstemperaturAnalyseRegel(_teilstrecken, _optionsGetter),
                 new VerbrühschutzAnalyseRegel(_teilstrecken, _optionsGetter),
-                // new UnifiedWaterLabelAnalyseRegel(_teilstrecken, _optionsGetter): out of the build, the UWLA classes of the consumers stand in no part
+                new UnifiedWaterLabelAnalyseRegel(_teilstrecken, _optionsGetter),
                 new RohrfolgenAnalyseRegel(_teilstrecken, _rohrfolgeProviderGetter),
                 new VorwandsystemAnalyseRegel(_pickerDataRepository, _defaultValueProviderFactory, _teilstrecken, _optionsGetter),
                 new TrinkwasserDämmungsGradAnalyseRegel(_auslegungsErgebnis(), _optionsGetter),

@@ -18,7 +18,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile
     [ComponentKind(componentTrade.Installationswasser, componentKind.MischVerbraucherAuslauf)]
     public class MischVerbraucherAuslauf : KomplexesBauteil, IMischVerbraucher
     {
-        VerbraucherMerkmale IMischVerbraucher.Merkmale => Merkmale;
+        VerbraucherMerkmale IVerbraucher.Merkmale => Merkmale;
         public IEntnahmeArmatur Produkt => (IEntnahmeArmatur)base.Produkt;
 
         public override void SetProdukt(IProdukt produkt)

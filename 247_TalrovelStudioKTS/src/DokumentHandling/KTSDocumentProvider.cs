@@ -6,7 +6,6 @@ using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Core.Produktfolgen.Converter.Contracts;
 using Talrovel.Core.Products;
 using Talrovel.Core.Products.Filter;
-using Talrovel.KTS.Contracts.Options.KtsDocument;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Services.Licensing;
 using Microsoft.Practices.Unity;
@@ -46,7 +45,10 @@ namespace Talrovel.Studio.KTS.DokumentHandling
             document.UnityContainer.RegisterInstance<IProductData>(new FilteredProductData(
                 unfilteredProductData,
                 () => licenseService.InstallationInfo.GetDerivat(),
-                "Heizung"));
+                "Heizung",
+                // The KTS reads product lines by group and technical data only; no symbol of it has an active
+                // product line.
+                () => null));
 
             var ktsDocument = (KtsDocument) document;
 

@@ -1,4 +1,4 @@
-using Talrovel.KTS.Contracts.Options.KtsDocument;
+using Talrovel.KTS.UI.KtsDocument;
 using Talrovel.Studio.Engine.DocumentModel;
 using System.IO;
 using System.Xml.Serialization;

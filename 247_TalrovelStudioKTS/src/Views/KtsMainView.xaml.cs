@@ -26,6 +26,9 @@ using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
 using Microsoft.Practices.Unity;
 using Talrovel.Common.UiServices.Progress;
+using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.KTS.AuslegungsWizard;
+using Talrovel.KTS.UI.KtsDocument;
 
 namespace Talrovel.Studio.KTS.Views
 {
@@ -103,7 +106,10 @@ namespace Talrovel.Studio.KTS.Views
             var ktsData = ((KtsDocument)doc).Data;
             var berechnungsOptionen = ktsData.BerechnungsOptionen;
 
-            var startPageFactory = new StartPageFactory(materialRepository, productData.TechnischeDatenRepository);
+            var programDataFolder = doc.UnityContainer.Resolve<IApplicationFolders>().ProgramData;
+
+            var startPageFactory = new StartPageFactory(new KtsProduktfolgenAdapter(productData), materialRepository, programDataFolder,
+                productData.TechnischeDatenRepository, productData);
             _startPageViewModel = startPageFactory.CreateStartPage(berechnungsOptionen);
 
             // Registering the state controller makes it resolvable from the document container.

@@ -59,7 +59,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
         /// <summary>
         /// Throws if the value has no entry in the list.
         /// </summary>
-        public static UwlaClass GetUwlaClass(UwlaClassEnum enumValue)
+        public static UwlaClass GetUwlaClass(this UwlaClassEnum enumValue)
         {
             return UwlaClasses.Single(c => c.Id == enumValue);
         }
@@ -67,7 +67,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
         /// <summary>
         /// Only showers, kitchen sinks and wash basins get a class. All others return null.
         /// </summary>
-        public static UwlaClass TryGetUwlaClass(IVerbraucher verbraucher)
+        public static UwlaClass TryGetUwlaClass(this IVerbraucher verbraucher)
         {
             if (!verbraucher.Merkmale.HatUwlaKlasse)
                 return null;

@@ -7,7 +7,7 @@ using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.KTS.Commands.CommandAdapter
 {
-    public class IsKtsBaugruppeSelected : CommandAdapter
+    public class IsKtsBaugruppeSelected : Engine.CommandModel.Adapter.CommandAdapter
     {
         private readonly IProjectServices _projectServices;
 

@@ -70,11 +70,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                         if (einzelVerbraucherPwh != null)
                         {
                             Volumenstrom berechnungsvolumenstrom = einzelVerbraucherPwh.GetVolumenstromEinzelVerbraucherPwh(_productData);
-                            // Consumers whose flow is computed through a simultaneity factor are
+                            // Consumers whose flow is computed through a simultaneity factor (Normal: 116 sums them
+                            // into the peak flow of their usage type) are
                             // left out of the count, although their flow rate has already been
                             // computed above.
                             if (einzelVerbraucherPwh.Merkmale.GetDurchflussBerechnungsTyp() !=
-                                DurchflussBerechnungsTyp.ÜberGleichzeitigkeitsfaktor)
+                                DurchflussBerechnungsTyp.Normal)
                             {
                                 // With interface operands, != is a reference comparison, so a
                                 // consumer reached through several paths behind the same station

@@ -63,11 +63,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                 // check is skipped even if it would also fail.
                 if (length > maxLength)
                 {
-                  text = DitaTextFactory.TW_LWUEZuleitungZuLang(length.GetGlobalDisplayStringInCm(Precision.Three), maxLength.GetGlobalDisplayStringInCm(), dn.ToString());
+                  text = DitaTextFactory.TW_LWUEZuleitungZuLang(length.GetGlobalDisplayStringInCm(Precision.Plus3), maxLength.GetGlobalDisplayStringInCm(), dn.ToString());
                 }
                 else if (rohrinhalt > _maxRohrinhalt)
                 {
-                  text = DitaTextFactory.TW_LWUEZuleitungZuGross(rohrinhalt.GetGlobalDisplayStringInLtr(Precision.Three), _maxRohrinhalt.GetGlobalDisplayStringInLtr());
+                  text = DitaTextFactory.TW_LWUEZuleitungZuGross(rohrinhalt.GetGlobalDisplayStringInLtr(Precision.Plus3), _maxRohrinhalt.GetGlobalDisplayStringInLtr());
                 }
                 if (text != null)
                 {

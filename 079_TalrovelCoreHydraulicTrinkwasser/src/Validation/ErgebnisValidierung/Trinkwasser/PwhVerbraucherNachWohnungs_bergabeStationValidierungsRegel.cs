@@ -63,10 +63,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                         if (einzelVerbraucherPwh != null)
                         {
                             Volumenstrom berechnungsvolumenstrom = einzelVerbraucherPwh.GetVolumenstromEinzelVerbraucherPwh(_productData);
-                            // Consumers whose flow is computed through a simultaneity factor do
+                            // Consumers whose flow is computed through a simultaneity factor (Normal) do
                             // not count towards the limit.
                             if (einzelVerbraucherPwh.Merkmale.GetDurchflussBerechnungsTyp() !=
-                                DurchflussBerechnungsTyp.ÜberGleichzeitigkeitsfaktor)
+                                DurchflussBerechnungsTyp.Normal)
                             {
                                 // Reference comparison of the consumer keeps a consumer reached
                                 // through several paths from being counted twice for the same

@@ -73,9 +73,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
             // The ?? keeps a choice the user already made when the page is shown again; only an
             // empty selection is filled from the default pipe series, matched by Id within the
             // offered list, and stays null when the default is not offered.
-            SelectedHausanschluss = SelectedHausanschluss ?? AvailableProduktfolgenHausanschluss.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.HausanschlussLeitung, Medium.Wasser)?.Id);
-            SelectedVerteilung = SelectedVerteilung ?? AvailableProduktfolgenVerteilung.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.VerteilungsLeitung, Medium.Wasser)?.Id);
-            SelectedStockwerk = SelectedStockwerk ?? AvailableProduktfolgenStockwerk.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.StockwerksLeitung, Medium.Wasser)?.Id);
+            SelectedHausanschluss = SelectedHausanschluss ?? AvailableProduktfolgenHausanschluss.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.HausanschlussLeitung, Medium.PWC)?.Id);
+            SelectedVerteilung = SelectedVerteilung ?? AvailableProduktfolgenVerteilung.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.VerteilungsLeitung, Medium.PWC)?.Id);
+            SelectedStockwerk = SelectedStockwerk ?? AvailableProduktfolgenStockwerk.FirstOrDefault(w => w.Id == _rohrfolgeProvider.GetDefaultRohrfolge(TeilstreckenTyp.Trinkwasser.StockwerksLeitung, Medium.PWC)?.Id);
             // Preselects the mounting system whose Key equals the stored VorwandSystemId; this
             // needs LoadModel above to have run first.
             SelectedVorwandSystem = SelectedVorwandSystem ?? AvailableVorwandSysteme.FirstOrDefault(v => v.Key == _bauteilEigenschaftenOptionenViewModel.Model.VorwandSystemId);
@@ -92,7 +92,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
         {
             // TeilstreckenOptionenEditorViewModel must be assigned before the page is activated,
             // otherwise this throws.
-            var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.GetTeilstreckenTypOptionViewModels("TW-ROHRSYSTEM").ToArray();
+            var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels.ToArray();
             // FirstOrDefault yields null when no section type of this kind is configured or it has
             // no fixed insulation series; the fallback below then takes the first offered
             // insulation.
@@ -163,8 +163,10 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
 
         private void SetHausAnschluss()
         {
-            // Every house connection entry gets the same pipe series.
-            var hausAnschlussViewModel = TeilstreckenOptionenEditorViewModel.GetTeilstreckenTypOptionViewModels("TW-HAUSANSCHLUSS").ToArray();
+            // Every house connection entry gets the same pipe series. The rows' symbol ids are section type and
+            // medium, so the drinking-water rows are all the panel's rows, picked by section type.
+            var hausAnschlussViewModel = TeilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels
+                .Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.HausanschlussLeitung).ToArray();
             foreach (var hausAnschlussLeitungViewModel in hausAnschlussViewModel)
             {
                 hausAnschlussLeitungViewModel.RohrFolgeId = SelectedHausanschluss.Id;
@@ -173,7 +175,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
 
         private void SetVerteilung()
         {
-            var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.GetTeilstreckenTypOptionViewModels("TW-ROHRSYSTEM").ToArray();
+            var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels.ToArray();
             // The distribution pipe series covers distribution and riser lines.
             var verteilungsleitungen = tWRohrsystemVieModels.Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.VerteilungsLeitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung).ToArray();
             foreach (var verteilungsleitung in verteilungsleitungen)
@@ -191,7 +193,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
 
         private void SetStockwerk()
         {
-            var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.GetTeilstreckenTypOptionViewModels("TW-ROHRSYSTEM").ToArray();
+            var tWRohrsystemVieModels = TeilstreckenOptionenEditorViewModel.TeilstreckenTypOptionViewModels.ToArray();
             // The floor pipe series covers floor, ring and single lines; the same set also gets
             // the floor insulation below.
             var stockwerkLeitungen = tWRohrsystemVieModels.Where(t => t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksLeitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.StockwerksRingleitung || t.Model.TeilstreckenTyp == TeilstreckenTyp.Trinkwasser.EinzelZuleitung).ToArray();
@@ -265,12 +267,12 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.Wizards.Opti
         public IManufacturerRepository ManufacturerRepository { get; }
 
         /// <summary>
-        /// Medium.Unbekannt lists the pipe series without restricting the medium, while the
-        /// defaults in OnActivatePage are looked up for water.
+        /// The pipe series of the section type's cold-water symbol (symbol ids are section type and medium; one
+        /// choice here sets the series of every medium's row), as are the defaults in OnActivatePage.
         /// </summary>
         public List<IProduktfolge> GetAvailableRohrfolgen(TeilstreckenTyp teilstreckenTyp)
         {
-            return _rohrfolgeProvider.GetRohrfolgen(teilstreckenTyp, Medium.Unbekannt).ToList();
+            return _rohrfolgeProvider.GetRohrfolgen(teilstreckenTyp, Medium.PWC).ToList();
         }
     }
 }

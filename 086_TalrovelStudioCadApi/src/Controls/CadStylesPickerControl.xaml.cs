@@ -51,7 +51,7 @@ namespace Talrovel.Studio.CadApi.Controls
         private void OnItemsSourceChanged()
         {
             if (this.ItemsSource != null)
-                this.CadStyleIds = ItemsSource.Select(i => i.Name);
+                this.CadStyleIds = ItemsSource.Select(i => i.StyleID);
         }
 
         public IEnumerable<CadTextStyle> ItemsSource

@@ -1,4 +1,5 @@
-using Talrovel.Common.UiServices.Messages.Solutions;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services.Solutions;
 
 namespace Talrovel.Core.QuickFixes.Solutions
 {

@@ -1,5 +1,6 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.UiServices.Messages.Solutions;
+using Talrovel.Messages.Contracts;
+using Talrovel.Messages.Services.Solutions;
 
 namespace Talrovel.Core.QuickFixes.Solutions
 {

@@ -37,8 +37,7 @@ public class CalculateAreaCommand : CadApiCommand
             "Ergebnis",
             TalrovelMessageBoxButton.OK,
             TalrovelMessageBoxImage.Question,
-            TalrovelMessageBoxResult.Cancel,
-            null);
+            TalrovelMessageBoxResult.Cancel);
         return true;
     }
 }

@@ -13,6 +13,6 @@ public class SetViewportModelCommand : CadApiCommand
 {
     public override void ExecuteNonInteractive()
     {
-        ((CadDocument)CadDocument).SetViewPort(ViewportType.ModelViewport);
+        ((CadDocument)CadDocument).SetViewPort(ViewportType.Single);
     }
 }

@@ -109,3 +109,11 @@ namespace System.Windows.Controls
     {
     }
 }
+
+namespace System.Windows.Controls.Primitives
+{
+    // The base of the shell's status bar control (052), so that the engine's command scan can list the shell's types.
+    public class StatusBar
+    {
+    }
+}

@@ -41,7 +41,12 @@ namespace StudioPlugins.Tests
                 container.RegisterType<ICommandInterpreter, CommandInterpreter>(new ContainerControlledLifetimeManager());
                 var interpreter = (CommandInterpreter)container.Resolve<ICommandInterpreter>();
                 // The engine registers the commands of the marked assemblies once the plug-ins are loaded.
+                var shell = typeof(Talrovel.Studio.UI.WPF.Commands.Hidden.ShowDialogCommand<>).Assembly;
+                var externalTools = typeof(Talrovel.Studio.ExternalTools.Model.ExternalApplicationsRepository).Assembly;
                 typeof(CommandInterpreter).GetMethod("RegisterAllCommandsViaReflection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(interpreter, null);
+                // The shell's (052) and the external tools plug-in's (055) commands are among them.
+                Assert.Contains(interpreter.CommandRegistrations, r => r.CommandString == "CloseProject" && r.CommandType.Assembly == shell);
+                Assert.Contains(interpreter.CommandRegistrations, r => r.CommandString == "ConfigureExternalApplications" && r.CommandType.Assembly == externalTools);
                 var recorder = container.Resolve<MacroRecorder>();
                 var kommandozeile = new CommandlineViewModel();
 

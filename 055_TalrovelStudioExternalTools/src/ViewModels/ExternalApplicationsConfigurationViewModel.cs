@@ -12,7 +12,6 @@ using Talrovel.Studio.UI.WPF.Dialogs.StudioDialogs;
 using Talrovel.Ui.Wpf.Commands;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Talrovel.Ui.Wpf.ViewModels;
-using Talrovel.Ui.Wpf.Workflowing;
 using Microsoft.Win32;
 using System;
 using System.Collections.ObjectModel;

@@ -9,7 +9,7 @@ using Microsoft.Practices.Unity;
 namespace Talrovel.Studio.Engine.PluginModel
 {
     /// <summary>
-    /// Loads the plug-ins of the studio: each plug-in assembly ("*.plugin.dll") is loaded, every public
+    /// Loads the plug-ins of the studio: each plug-in assembly ("*.plugin.dll") is loaded, every
     /// <see cref="IPlugin"/> class in it is created through the container, told that it loads and asked to
     /// register its global services. Starting, resetting and unloading go to all loaded plug-ins in load order.
     /// </summary>
@@ -84,7 +84,8 @@ namespace Talrovel.Studio.Engine.PluginModel
             LoadingPlugin?.Invoke(this, fileName);
             var assembly = Assembly.LoadFrom(fileName);
             var plugins = new List<IPlugin>();
-            foreach (var type in assembly.GetExportedTypes().Where(t => typeof(IPlugin).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract))
+            // Internal plug-in classes count too (the text editor's TextDocumentPlugin is one).
+            foreach (var type in assembly.GetTypes().Where(t => typeof(IPlugin).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract))
             {
                 var plugin = (IPlugin)_unityContainer.Resolve(type);
                 plugin.OnLoadingPlugin();

@@ -615,9 +615,6 @@ namespace Talrovel.Studio
             // The plugin service is kept in a static field and also registered as IPluginService,
             // so both refer to the same instance.
             unityContainer.RegisterInstance<IPluginService>(_pluginService = unityContainer.Resolve<PluginService>());
-            // Each plug-in registers its services in an opening document's container and starts them once it is open.
-            globalEventAggregator.Subscribe<DocumentOpeningEvent>(e => { foreach (var plugin in _pluginService.LoadedPlugins) plugin.RegisterDocumentServices(e.Sender, e.UnityContainer, e.FileExtension); });
-            globalEventAggregator.Subscribe<DocumentOpenedEvent>(e => { foreach (var plugin in _pluginService.LoadedPlugins) plugin.StartDocumentServices(e.Sender, e.UnityContainer, e.FileExtension); });
             var documentTypeProviderRegistry = unityContainer.Resolve<DocumentTypeProviderRegistry>();
             unityContainer.RegisterInstance(documentTypeProviderRegistry);
 

@@ -50,5 +50,10 @@ namespace VectorDraw.Geometry {
     public static partial class Globals {
         public static double DegreesToRadians(double degrees) => degrees * Math.PI / 180.0;
         public static double RadiansToDegrees(double radians) => radians * 180.0 / Math.PI;
+        /// <summary>The angle of the direction from p1 to p2 in the xy plane, in radians from 0 to 2π.</summary>
+        public static double GetAngle(gPoint p1, gPoint p2) {
+            var angle = Math.Atan2(p2.y - p1.y, p2.x - p1.x);
+            return angle < 0 ? angle + 2 * Math.PI : angle;
+        }
     }
 }

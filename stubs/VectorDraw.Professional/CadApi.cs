@@ -17,6 +17,7 @@ using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
 using VectorDraw.Render;
+using VectorDraw.Professional.ActionUtilities;
 
 namespace VectorDraw.Professional.Constants {
     public enum VdConstFill { VdFillModeNone = 0, VdFillModeSolid = 1, VdFillModePattern = 2 }
@@ -125,18 +126,6 @@ namespace VectorDraw.Professional.vdObjects {
         public short ColorIndex { get; set; }
     }
 
-    public partial class vdCommandAction {
-        private int openUndoGroups;
-        /// <summary>"BEGIN" and "END" open and close an undo group; any other command undoes the last step, and as this
-        /// stand-in records no steps there is none to undo.</summary>
-        public bool Undo(string command) {
-            switch (command) {
-                case "BEGIN": openUndoGroups++; return true;
-                case "END": if (openUndoGroups == 0) return false; openUndoGroups--; return true;
-                default: return false;
-            }
-        }
-    }
 
     public partial class vdDocument {
         public delegate void AfterAddItemEventHandler(object obj);
@@ -166,7 +155,8 @@ namespace VectorDraw.Professional.vdObjects {
         public vdLineTypes LineTypes => lineTypes ?? (lineTypes = new vdLineTypes(this));
         public vdBlocks Blocks => blocks ?? (blocks = new vdBlocks(this));
         public vdHatchPatterns HatchPatterns => hatchPatterns ?? (hatchPatterns = new vdHatchPatterns(this));
-        public vdImages Images { get; } = new vdImages();
+        private vdImages images;
+        public vdImages Images => images ?? (images = new vdImages { Document = this });
         /// <summary>The paper layouts (the model is not among them).</summary>
         public vdLayouts LayOuts { get; } = new vdLayouts();
         public vdExternalReferences ExternalReferences { get; } = new vdExternalReferences();
@@ -265,7 +255,7 @@ namespace VectorDraw.Professional.vdPrimaries {
         public VdConstLineWeight LineWeight { get; set; } = VdConstLineWeight.LW_DOCUMENTDEFAULT;
     }
 
-    public class vdLineType : vdPrimary {
+    public partial class vdLineType : vdPrimary {
         public string Name { get; set; }
         public string Comment { get; set; }
         public LineTypeSegments Segments { get; } = new LineTypeSegments();
@@ -318,7 +308,7 @@ namespace VectorDraw.Professional.vdCollections {
     }
 
     /// <summary>A named table of a document; added items get a handle.</summary>
-    public abstract class vdTable<T> : IEnumerable<T> where T : vdPrimary {
+    public abstract partial class vdTable<T> : IEnumerable<T> where T : vdPrimary {
         protected readonly List<T> items = new List<T>();
         protected readonly vdDocument document;
         protected vdTable(vdDocument document) { this.document = document; }
@@ -330,7 +320,7 @@ namespace VectorDraw.Professional.vdCollections {
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class vdTextstyles : vdTable<vdTextstyle> {
+    public partial class vdTextstyles : vdTable<vdTextstyle> {
         internal vdTextstyles(vdDocument document) : base(document) { }
         protected override string NameOf(vdTextstyle item) => item.Name;
         public vdTextstyle Standard => FindName("Standard") ?? Add("Standard");
@@ -346,7 +336,7 @@ namespace VectorDraw.Professional.vdCollections {
     }
 
     /// <summary>The hatch patterns; every drawing has SOLID.</summary>
-    public class vdHatchPatterns : vdTable<vdHatchPattern> {
+    public partial class vdHatchPatterns : vdTable<vdHatchPattern> {
         internal vdHatchPatterns(vdDocument document) : base(document) { AddItem(new vdHatchPattern { Name = "SOLID" }); }
         protected override string NameOf(vdHatchPattern item) => item.Name;
         public vdHatchPattern Solid => FindName("SOLID");
@@ -366,7 +356,7 @@ namespace VectorDraw.Professional.vdCollections {
         }
     }
 
-    public class vdImages {
+    public partial class vdImages {
         private readonly List<vdImageDef> items = new List<vdImageDef>();
         public vdImageDef Add(string fileName) {
             var def = items.FirstOrDefault(d => d.FileName == fileName);
@@ -413,7 +403,7 @@ namespace VectorDraw.Professional.vdCollections {
 }
 
 namespace VectorDraw.Professional.vdFigures {
-    public partial class vdLine : vdFigure {
+    public partial class vdLine : vdCurve {
         public gPoint StartPoint { get; set; } = new gPoint();
         public gPoint EndPoint { get; set; } = new gPoint();
         public double Length() => new linesegment(StartPoint, EndPoint).length;
@@ -434,7 +424,7 @@ namespace VectorDraw.Professional.vdFigures {
         public override void Transformby(Matrix m) => InsertionPoint = Tr(m, InsertionPoint);
     }
 
-    public partial class vdCircle : vdFigure {
+    public partial class vdCircle : vdCurve {
         public gPoint Center { get; set; } = new gPoint();
         public double Radius { get; set; }
         public vdHatchProperties HatchProperties { get; set; }
@@ -460,7 +450,7 @@ namespace VectorDraw.Professional.vdFigures {
     }
 
     /// <summary>An ellipse with its major axis along x; the lengths are the full axes.</summary>
-    public partial class vdEllipse : vdFigure {
+    public partial class vdEllipse : vdCurve {
         public gPoint Center { get; set; } = new gPoint();
         public double MajorLength { get; set; }
         public double MinorLength { get; set; }
@@ -468,7 +458,7 @@ namespace VectorDraw.Professional.vdFigures {
         public override void Transformby(Matrix m) { Center = Tr(m, Center); MajorLength *= ScaleOf(m); MinorLength *= ScaleOf(m); }
     }
 
-    public class vdPolyline : vdFigure {
+    public partial class vdPolyline : vdCurve {
         public vdPolyline() { }
         public vdPolyline(vdDocument document, Vertexes vertexes) { SetUnRegisterDocument(document); VertexList = vertexes; }
         public Vertexes VertexList { get; set; } = new Vertexes();
@@ -670,6 +660,23 @@ namespace VectorDraw.Professional.vdFigures {
             }
             parts.AddRange(Attributes.Select(a => a.CopyFigure()));
             return new vdEntities(parts.ToArray());
+        }
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdCommandAction {
+        private int openUndoGroups;
+        /// <summary>"BEGIN" and "END" open and close an undo group; any other command undoes the last step, and as this
+        /// stand-in records no steps there is none to undo.</summary>
+        public bool Undo(string command) {
+            switch (command) {
+                case "BEGIN": openUndoGroups++; return true;
+                case "END": if (openUndoGroups == 0) return false; openUndoGroups--; return true;
+                default: return false;
+            }
         }
     }
 }

@@ -78,11 +78,6 @@ namespace VectorDraw.Professional.vdObjects {
         public int CrossSize { get; set; } = 10;
     }
 
-    /// <summary>Named view commands; View3D keeps the last preset chosen.</summary>
-    public partial class vdCommandAction {
-        public string CurrentView { get; private set; }
-        public bool View3D(string view) { CurrentView = view; return true; }
-    }
 
     public delegate void GripSelectionModifiedEventHandler(object sender, vdLayout layout, vdSelection gripSelection);
     public delegate void GetGripPointsEventHandler(object sender, gPoints gripPoints, ref bool cancel);
@@ -253,7 +248,7 @@ namespace VectorDraw.Professional.Control {
     public delegate void vdKeyDownEventHandler(KeyEventArgs e, ref bool cancel);
 
     /// <summary>The base of VectorDraw's drawing view controls (the events 145's layer list listens to).</summary>
-    public class VectorDrawBaseControl : UserControl {
+    public partial class VectorDrawBaseControl : UserControl {
         public event vdDocument.AfterAddItemEventHandler AfterAddItem;
         public event vdDocument.AfterModifyObjectEventHandler AfterModifyObject;
         public event vdObjects.DocumentEventHandler AfterNewDocument;
@@ -274,3 +269,12 @@ namespace VectorDraw.Professional.Control {
     }
 }
 
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+
+    /// <summary>Named view commands; View3D keeps the last preset chosen.</summary>
+    public partial class vdCommandAction {
+        public string CurrentView { get; private set; }
+        public bool View3D(string view) { CurrentView = view; return true; }
+    }
+}

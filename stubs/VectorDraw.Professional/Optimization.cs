@@ -25,12 +25,14 @@ namespace VectorDraw.Professional.vdPrimaries {
 namespace VectorDraw.Professional.vdFigures {
     public interface IvdMText {
         string TextString { get; set; }
+        vdTextstyle Style { get; set; }
     }
 
     public interface IvdDimension {
         vdColor DimLineColor { get; set; }
         vdColor ExtLineColor { get; set; }
         vdColor TextColor { get; set; }
+        vdDimstyle Style { get; set; }
     }
 
     public partial class vdMText : IvdMText { }

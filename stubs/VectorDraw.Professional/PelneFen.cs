@@ -29,15 +29,6 @@ namespace VectorDraw.Professional.vdObjects {
         public int AxisSize { get; set; } = 50;
     }
 
-    public partial class vdCommandAction {
-        /// <summary>The interactive pan; with no user at a drawing view the view stays.</summary>
-        public void Pan() { }
-        /// <summary>Regenerates the figures of the document's active layout.</summary>
-        public static void RegenEx(vdDocument document) => document.Redraw(true);
-        /// <summary>Looks at the document from below or from above.</summary>
-        public static void View3D_VBottom(vdDocument document) => document.CommandAction.View3D("VBOTTOM");
-        public static void View3D_VTop(vdDocument document) => document.CommandAction.View3D("VTOP");
-    }
 }
 
 namespace VectorDraw.Professional.vdCollections {
@@ -58,9 +49,9 @@ namespace VectorDraw.Actions {
     using VectorDraw.Professional.ActionUtilities;
 
     /// <summary>A running user action; with no user at a drawing view no action runs.</summary>
-    public class BaseAction {
+    public partial class BaseAction {
         public static OsnapPoints.OsnapCrossPointsAddenum OsnapCrossPointsAddvalue { get; set; }
-        public int ValueTypeProp { get; set; }
+        public UserPointType ValueTypeProp { get; set; }
         public bool Finished { get; private set; }
         public void FinishAction(BaseAction action) => action.Finished = true;
     }
@@ -113,5 +104,19 @@ namespace VectorDraw.Professional.Dialogs {
 namespace VectorDraw.Professional.Exceptions {
     /// <summary>VectorDraw's general error (the external references dialog raises it on a block name clash).</summary>
     public class vdGeneralException : Exception {
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdCommandAction {
+        /// <summary>The interactive pan; with no user at a drawing view the view stays.</summary>
+        public void Pan() { }
+        /// <summary>Regenerates the figures of the document's active layout.</summary>
+        public static void RegenEx(vdDocument document) => document.Redraw(true);
+        /// <summary>Looks at the document from below or from above.</summary>
+        public static void View3D_VBottom(vdDocument document) => document.CommandAction.View3D("VBOTTOM");
+        public static void View3D_VTop(vdDocument document) => document.CommandAction.View3D("VTOP");
     }
 }

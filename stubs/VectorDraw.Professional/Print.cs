@@ -6,16 +6,9 @@ using System;
 using System.Drawing;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.ActionUtilities;
 
 namespace VectorDraw.Professional.vdObjects {
-    public partial class vdCommandAction {
-        /// <summary>The name of the current user coordinate system: "World", or "View" when taken from the view.</summary>
-        public string CurrentUCS { get; private set; } = "World";
-        public bool UCSWorld() { CurrentUCS = "World"; return true; }
-        /// <summary>Takes the user coordinate system from the current view of the document.</summary>
-        public static bool UCSV(vdDocument document) { document.CommandAction.CurrentUCS = "View"; return true; }
-    }
-
     /// <summary>The printing of a layout: a window of the drawing is scaled onto a paper (sizes in hundredths of an inch).</summary>
     public partial class vdPrint {
         private readonly vdPrimaries.vdLayout layout;
@@ -56,5 +49,17 @@ namespace VectorDraw.Professional.vdPrimaries {
     public partial class vdLayout {
         private vdPrint printer;
         public vdPrint Printer => printer ?? (printer = new vdPrint(this));
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdCommandAction {
+        /// <summary>The name of the current user coordinate system: "World", or "View" when taken from the view.</summary>
+        public string CurrentUCS { get; private set; } = "World";
+        public bool UCSWorld() { CurrentUCS = "World"; return true; }
+        /// <summary>Takes the user coordinate system from the current view of the document.</summary>
+        public static bool UCSV(vdDocument document) { document.CommandAction.CurrentUCS = "View"; return true; }
     }
 }

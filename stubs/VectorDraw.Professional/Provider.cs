@@ -5,6 +5,7 @@
 // that the user cancelled, as the interactive prompts of this stand-in do.
 using System;
 using System.Linq;
+using VectorDraw.Professional.ActionUtilities;
 
 namespace VectorDraw.Professional.vdObjects {
     /// <summary>The object snap modes of a document, one bit each; DISABLE switches object snap off.</summary>
@@ -102,6 +103,151 @@ namespace VectorDraw.Professional.vdObjects {
         public int GripSize { get; set; } = 10;
         public bool PickAdd { get; set; } = true;
     }
+
+
+    public partial class vdPrint {
+        /// <summary>How often the layout was sent to the printer; this stand-in has no printer device.</summary>
+        public int PrintedCount { get; private set; }
+        public void PrintOut() => PrintedCount++;
+    }
+}
+
+namespace VectorDraw.Professional.vdPrimaries {
+    using VectorDraw.Geometry;
+    using VectorDraw.Professional.vdCollections;
+    using VectorDraw.Professional.vdFigures;
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdLayout {
+        /// <summary>The running user action of the layout; null while no command waits for input.</summary>
+        public object ActiveAction { get; set; }
+        public vdUndoHistory UndoHistory => Document.UndoHistory;
+        public Matrix User2WorldMatrix { get; set; } = new Matrix();
+        /// <summary>Sets the user coordinate system.</summary>
+        public void UCS(Matrix user2World) => User2WorldMatrix = user2World;
+    }
+
+    public partial class vdFigure {
+        public double LineTypeScale { get; set; } = 1;
+        public bool ShowGrips { get; set; }
+        /// <summary>Moves the grips of the given indices; grip 0 is the figure's base point, and moving it moves the
+        /// whole figure (this stand-in keeps no other grips).</summary>
+        public void MoveGripPointsAt(Int32Array indices, double dx, double dy, double dz) {
+            if (!indices.Contains(0)) return;
+            var move = new Matrix();
+            move.TranslateMatrix(dx, dy, dz);
+            Transformby(move);
+        }
+    }
+
+    /// <summary>A layout split into viewports side by side (two) or in a grid (four), each with its own view.</summary>
+    public partial class vdLayoutSplit {
+        public enum SplitStyleEnum { TwoVerticalEqual = 0, FourEqual = 1 }
+        public vdLayoutSplit(vdDocument document, string name, SplitStyleEnum style) : base(document, name) {
+            SplitStyle = style;
+            for (int i = 0; i < (style == SplitStyleEnum.FourEqual ? 4 : 2); i++) Entities.AddItem(new vdViewport());
+        }
+        public SplitStyleEnum SplitStyle { get; }
+    }
+}
+
+namespace VectorDraw.Professional.vdFigures {
+    using VectorDraw.Geometry;
+    using VectorDraw.Professional.vdPrimaries;
+
+    /// <summary>A view into the model; View2WorldMatrix is the inverse of World2ViewMatrix.</summary>
+    public partial class vdViewport : vdFigure {
+        public Matrix World2ViewMatrix { get; set; } = new Matrix();
+        public Matrix World2UserMatrix { get; set; } = new Matrix();
+        public Matrix View2WorldMatrix {
+            get { var m = new Matrix(World2ViewMatrix); m.Invert(); return m; }
+        }
+        public int ZoomExtentsCount { get; private set; }
+        public void ZoomExtents() => ZoomExtentsCount++;
+    }
+
+    public partial class vdDimension {
+        public vdBlock UserBlock { get; set; }
+    }
+}
+
+namespace VectorDraw.Professional.vdCollections {
+    using System.Collections.Generic;
+    using VectorDraw.Professional.vdPrimaries;
+
+    public class Int32Array : List<int> {
+        public Int32Array(int[] values) : base(values) { }
+    }
+
+    public partial class vdSelection {
+        public vdSelection() { }
+        public vdSelection(string name) { Name = name; }
+        public string Name { get; set; }
+        public vdFigure this[int index] => items[index];
+        public void Add(vdFigure figure) => AddItem(figure);
+    }
+
+    public partial class vdEntities {
+        public vdFigure this[int index] => items[index];
+    }
+
+    public partial class vdLayouts {
+        public bool RemoveItem(vdLayout layout) => Remove(layout);
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Geometry;
+    using VectorDraw.Professional.vdCollections;
+
+    public partial class vdActionUtility {
+        /// <summary>The point the user picks (from the reference point, if given); with no user, null.</summary>
+        public object getUserPoint(gPoint referencePoint = null) => null;
+        /// <summary>The objects the user selects; with no user, null.</summary>
+        public vdSelection getUserSelection() => null;
+    }
+}
+
+namespace VectorDraw.Professional.ComponentModel {
+    using System;
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdXProperties {
+        /// <summary>The value of the named property; setting adds the property when it is missing.</summary>
+        public object this[string name] {
+            get => FindName(name)?.PropValue;
+            set {
+                var property = FindName(name);
+                if (property == null) AddItem(new vdXProperty { Name = name, PropValue = value });
+                else property.PropValue = value;
+            }
+        }
+        public vdXProperty FindName(string name) => items.Find(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+        public bool RemoveItem(vdXProperty property) => property != null && items.Remove(property);
+    }
+}
+
+namespace VectorDraw.Render {
+    using System.Drawing;
+
+    /// <summary>The drawing surface of a render; this stand-in draws on none, so a render has no graphics context.</summary>
+    public class vdGraphicsContext {
+        public Bitmap MemoryBitmap { get; set; }
+    }
+
+    public partial class vdRender {
+        public vdGraphicsContext GraphicsContext => null;
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using VectorDraw.Geometry;
+    using VectorDraw.Professional.vdCollections;
+    using VectorDraw.Professional.vdPrimaries;
 
     /// <summary>
     /// The commands of a document. The named views keep the view state; the commands that ask the user for points or
@@ -261,139 +407,5 @@ namespace VectorDraw.Professional.vdObjects {
         public bool CmdCopyBase() => UserCommand("COPYBASE");
         public bool CmdDivide() => UserCommand("DIVIDE");
         public bool CmdDivideToCurves() => UserCommand("DIVIDETOCURVES");
-    }
-
-    public partial class vdPrint {
-        /// <summary>How often the layout was sent to the printer; this stand-in has no printer device.</summary>
-        public int PrintedCount { get; private set; }
-        public void PrintOut() => PrintedCount++;
-    }
-}
-
-namespace VectorDraw.Professional.vdPrimaries {
-    using VectorDraw.Geometry;
-    using VectorDraw.Professional.vdCollections;
-    using VectorDraw.Professional.vdFigures;
-    using VectorDraw.Professional.vdObjects;
-
-    public partial class vdLayout {
-        /// <summary>The running user action of the layout; null while no command waits for input.</summary>
-        public object ActiveAction { get; set; }
-        public vdUndoHistory UndoHistory => Document.UndoHistory;
-        public Matrix User2WorldMatrix { get; set; } = new Matrix();
-        /// <summary>Sets the user coordinate system.</summary>
-        public void UCS(Matrix user2World) => User2WorldMatrix = user2World;
-    }
-
-    public partial class vdFigure {
-        public double LineTypeScale { get; set; } = 1;
-        public bool ShowGrips { get; set; }
-        /// <summary>Moves the grips of the given indices; grip 0 is the figure's base point, and moving it moves the
-        /// whole figure (this stand-in keeps no other grips).</summary>
-        public void MoveGripPointsAt(Int32Array indices, double dx, double dy, double dz) {
-            if (!indices.Contains(0)) return;
-            var move = new Matrix();
-            move.TranslateMatrix(dx, dy, dz);
-            Transformby(move);
-        }
-    }
-
-    /// <summary>A layout split into viewports side by side (two) or in a grid (four), each with its own view.</summary>
-    public partial class vdLayoutSplit {
-        public enum SplitStyleEnum { TwoVerticalEqual = 0, FourEqual = 1 }
-        public vdLayoutSplit(vdDocument document, string name, SplitStyleEnum style) : base(document, name) {
-            SplitStyle = style;
-            for (int i = 0; i < (style == SplitStyleEnum.FourEqual ? 4 : 2); i++) Entities.AddItem(new vdViewport());
-        }
-        public SplitStyleEnum SplitStyle { get; }
-    }
-}
-
-namespace VectorDraw.Professional.vdFigures {
-    using VectorDraw.Geometry;
-    using VectorDraw.Professional.vdPrimaries;
-
-    /// <summary>A view into the model; View2WorldMatrix is the inverse of World2ViewMatrix.</summary>
-    public partial class vdViewport : vdFigure {
-        public Matrix World2ViewMatrix { get; set; } = new Matrix();
-        public Matrix World2UserMatrix { get; set; } = new Matrix();
-        public Matrix View2WorldMatrix {
-            get { var m = new Matrix(World2ViewMatrix); m.Invert(); return m; }
-        }
-        public int ZoomExtentsCount { get; private set; }
-        public void ZoomExtents() => ZoomExtentsCount++;
-    }
-
-    public partial class vdDimension {
-        public vdBlock UserBlock { get; set; }
-    }
-}
-
-namespace VectorDraw.Professional.vdCollections {
-    using System.Collections.Generic;
-    using VectorDraw.Professional.vdPrimaries;
-
-    public class Int32Array : List<int> {
-        public Int32Array(int[] values) : base(values) { }
-    }
-
-    public partial class vdSelection {
-        public vdSelection() { }
-        public vdSelection(string name) { Name = name; }
-        public string Name { get; set; }
-        public vdFigure this[int index] => items[index];
-        public void Add(vdFigure figure) => AddItem(figure);
-    }
-
-    public partial class vdEntities {
-        public vdFigure this[int index] => items[index];
-    }
-
-    public partial class vdLayouts {
-        public bool RemoveItem(vdLayout layout) => Remove(layout);
-    }
-}
-
-namespace VectorDraw.Professional.ActionUtilities {
-    using VectorDraw.Geometry;
-    using VectorDraw.Professional.vdCollections;
-
-    public partial class vdActionUtility {
-        /// <summary>The point the user picks (from the reference point, if given); with no user, null.</summary>
-        public object getUserPoint(gPoint referencePoint = null) => null;
-        /// <summary>The objects the user selects; with no user, null.</summary>
-        public vdSelection getUserSelection() => null;
-    }
-}
-
-namespace VectorDraw.Professional.ComponentModel {
-    using System;
-    using VectorDraw.Professional.vdObjects;
-
-    public partial class vdXProperties {
-        /// <summary>The value of the named property; setting adds the property when it is missing.</summary>
-        public object this[string name] {
-            get => FindName(name)?.PropValue;
-            set {
-                var property = FindName(name);
-                if (property == null) AddItem(new vdXProperty { Name = name, PropValue = value });
-                else property.PropValue = value;
-            }
-        }
-        public vdXProperty FindName(string name) => items.Find(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
-        public bool RemoveItem(vdXProperty property) => property != null && items.Remove(property);
-    }
-}
-
-namespace VectorDraw.Render {
-    using System.Drawing;
-
-    /// <summary>The drawing surface of a render; this stand-in draws on none, so a render has no graphics context.</summary>
-    public class vdGraphicsContext {
-        public Bitmap MemoryBitmap { get; set; }
-    }
-
-    public partial class vdRender {
-        public vdGraphicsContext GraphicsContext => null;
     }
 }

@@ -14,6 +14,7 @@ using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
 using VectorDraw.Render;
+using VectorDraw.Professional.ActionUtilities;
 
 namespace VectorDraw.Render {
     public static class RenderSelect {
@@ -112,10 +113,6 @@ namespace VectorDraw.Professional.vdObjects {
         internal void RaiseDrawAfter(vdRender render) => OnDrawAfter?.Invoke(this, render);
     }
 
-    public partial class vdCommandAction {
-        /// <summary>Shows the open-file dialog of the engine; there is none here, so nothing is opened.</summary>
-        public static bool OpenEx(vdDocument document) => false;
-    }
 }
 
 namespace VectorDraw.Professional.vdPrimaries {
@@ -176,5 +173,14 @@ namespace VectorDraw.Professional.vdObjects {
     public partial class vdRenderGlobalProperties {
         /// <summary>Pick box size in pixels.</summary>
         public int PickSize { get; set; } = 5;
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdCommandAction {
+        /// <summary>Shows the open-file dialog of the engine; there is none here, so nothing is opened.</summary>
+        public static bool OpenEx(vdDocument document) => false;
     }
 }

@@ -9,6 +9,7 @@ using VectorDraw.Professional.vdCollections;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
+using VectorDraw.Professional.ActionUtilities;
 
 namespace VectorDraw.Professional.vdObjects {
     public partial class vdHatchProperties {
@@ -17,43 +18,6 @@ namespace VectorDraw.Professional.vdObjects {
         public vdColor FillColor { get; set; }
     }
 
-    public partial class vdCommandAction {
-        internal vdDocument Document { get; set; }
-
-        /// <summary>Adds a sphere mesh (segments around, rings from pole to pole) to the active layout.</summary>
-        public bool CmdSphere(gPoint center, double radius, int segments, int rings) {
-            var sphere = new vdPolyface(Document);
-            for (int r = 0; r <= rings; r++) {
-                double phi = Math.PI * r / rings;
-                for (int s = 0; s < segments; s++) {
-                    double theta = 2 * Math.PI * s / segments;
-                    sphere.VertexList.Add(new gPoint(center.x + radius * Math.Sin(phi) * Math.Cos(theta),
-                        center.y + radius * Math.Sin(phi) * Math.Sin(theta), center.z + radius * Math.Cos(phi)));
-                }
-            }
-            for (int r = 0; r < rings; r++)
-                for (int s = 0; s < segments; s++) {
-                    int a = r * segments + s + 1, b = r * segments + (s + 1) % segments + 1;
-                    sphere.FaceList.AddRange(new[] { a, b, b + segments, a + segments, -1 });
-                }
-            Document.ActionLayout.Entities.AddItem(sphere);
-            return true;
-        }
-
-        /// <summary>Adds a box (corner, sizes along x, y and z, turned about z) as a mesh to the active layout.</summary>
-        public bool CmdBox3d(gPoint corner, double length, double width, double height, double rotation) {
-            var box = new vdPolyface(Document);
-            var turn = new Matrix();
-            turn.RotateZMatrix(rotation);
-            turn.TranslateMatrix(corner);
-            foreach (var z in new[] { 0, height })
-                foreach (var (x, y) in new[] { (0.0, 0.0), (length, 0.0), (length, width), (0.0, width) })
-                    box.VertexList.Add(turn.Transform(new gPoint(x, y, z)));
-            box.FaceList.AddRange(new[] { 1, 2, 3, 4, -1, 5, 6, 7, 8, -1, 1, 2, 6, 5, -1, 2, 3, 7, 6, -1, 3, 4, 8, 7, -1, 4, 1, 5, 8, -1 });
-            Document.ActionLayout.Entities.AddItem(box);
-            return true;
-        }
-    }
 }
 
 namespace VectorDraw.Professional.vdPrimaries {
@@ -165,5 +129,47 @@ namespace VectorDraw.Professional.vdFigures {
         public List<int> FaceList { get; } = new List<int>();
         public override Box BoundingBox => Box.FromPoints(VertexList);
         public override void Transformby(Matrix m) { for (int i = 0; i < VertexList.Count; i++) VertexList[i] = Tr(m, VertexList[i]); }
+    }
+}
+
+namespace VectorDraw.Professional.ActionUtilities {
+    using VectorDraw.Professional.vdObjects;
+
+    public partial class vdCommandAction {
+        internal vdDocument Document { get; set; }
+
+        /// <summary>Adds a sphere mesh (segments around, rings from pole to pole) to the active layout.</summary>
+        public bool CmdSphere(gPoint center, double radius, int segments, int rings) {
+            var sphere = new vdPolyface(Document);
+            for (int r = 0; r <= rings; r++) {
+                double phi = Math.PI * r / rings;
+                for (int s = 0; s < segments; s++) {
+                    double theta = 2 * Math.PI * s / segments;
+                    sphere.VertexList.Add(new gPoint(center.x + radius * Math.Sin(phi) * Math.Cos(theta),
+                        center.y + radius * Math.Sin(phi) * Math.Sin(theta), center.z + radius * Math.Cos(phi)));
+                }
+            }
+            for (int r = 0; r < rings; r++)
+                for (int s = 0; s < segments; s++) {
+                    int a = r * segments + s + 1, b = r * segments + (s + 1) % segments + 1;
+                    sphere.FaceList.AddRange(new[] { a, b, b + segments, a + segments, -1 });
+                }
+            Document.ActionLayout.Entities.AddItem(sphere);
+            return true;
+        }
+
+        /// <summary>Adds a box (corner, sizes along x, y and z, turned about z) as a mesh to the active layout.</summary>
+        public bool CmdBox3d(gPoint corner, double length, double width, double height, double rotation) {
+            var box = new vdPolyface(Document);
+            var turn = new Matrix();
+            turn.RotateZMatrix(rotation);
+            turn.TranslateMatrix(corner);
+            foreach (var z in new[] { 0, height })
+                foreach (var (x, y) in new[] { (0.0, 0.0), (length, 0.0), (length, width), (0.0, width) })
+                    box.VertexList.Add(turn.Transform(new gPoint(x, y, z)));
+            box.FaceList.AddRange(new[] { 1, 2, 3, 4, -1, 5, 6, 7, 8, -1, 1, 2, 6, 5, -1, 2, 3, 7, 6, -1, 3, 4, 8, 7, -1, 4, 1, 5, 8, -1 });
+            Document.ActionLayout.Entities.AddItem(box);
+            return true;
+        }
     }
 }

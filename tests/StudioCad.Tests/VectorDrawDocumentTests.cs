@@ -21,12 +21,18 @@ using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.DateiOptimierung;
 using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.FarbeLayerOptimierung;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.SonstigeOptimierung;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.TexteLinienOptimierung;
+using Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimierung.Regeln.ZeichnungsEinstellungenOptimierung;
 using Talrovel.Studio.CadApi.VectorDrawProvider.Views;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Resolver;
+using VectorDraw.Geometry;
 using VectorDraw.Professional.Components;
+using VectorDraw.Professional.Constants;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdPrimaries;
@@ -195,7 +201,7 @@ namespace StudioCad.Tests
         /// The services and rules as the provider plug-in registers them; its scan of all loaded assemblies for rules
         /// reads WPF types, which Mono lacks, so the rules are taken from the provider's own assembly.
         /// </summary>
-        private static IUnityContainer OptimierungsContainer(IExceptionalProgressIndicator progress)
+        private static IUnityContainer OptimierungsContainer(IExceptionalProgressIndicator progress, Type regelGruppe = null)
         {
             var provider = typeof(IZeichnungsOptimierungsRegel).Assembly;
             Type Intern(string name) => provider.GetType(typeof(IZeichnungsOptimierungsRegel).Namespace + "." + name, true);
@@ -204,8 +210,11 @@ namespace StudioCad.Tests
             container.RegisterType(typeof(IBlockIterationsService), Intern("BlockIterationsService"));
             container.RegisterType(typeof(IFigurenPropertyZuweisungsService), Intern("FigurenPropertyZuweisungsService"));
             container.RegisterType(typeof(IZeichnungsOptimierungsService), Intern("ZeichnungsOptimierungsService"));
-            // The colour and layer rules; rules of other groups (overlapping lines) take the studio's active project.
-            foreach (var regel in provider.GetTypes().Where(t => typeof(FarbeLayerOptimierungsRegel).IsAssignableFrom(t) && !t.IsAbstract))
+            container.RegisterType(Intern("IZeichnungsReihenfolgenModifizierService"), Intern("ZeichnungsReihenfolgenModifizierService"));
+            // The rules of one group (the colour and layer rules unless another is named); the rules that take the
+            // studio's active project (overlapping lines, current layer) are left out.
+            foreach (var regel in provider.GetTypes().Where(t => (regelGruppe ?? typeof(FarbeLayerOptimierungsRegel)).IsAssignableFrom(t) && !t.IsAbstract
+                && t.GetConstructors().Single().GetParameters().All(p => p.ParameterType.Name != "IProjectServices")))
             {
                 container.RegisterType(typeof(IZeichnungsOptimierungsRegel), regel, regel.Name);
             }
@@ -246,6 +255,121 @@ namespace StudioCad.Tests
             Assert.Equal(CadColors.Blue.SystemColor, document.vdDocument.Layers.FindName("HZ_Vorlauf").PenColor.SystemColor);
             Assert.Equal(symbolColor.ColorMapIndex, document.vdDocument.Layers.FindName("DEND_Symbole").PenColor.AsCadColor().ColorMapIndex);
             Assert.Equal(2, progress.ProgressValue);
+        }
+
+        private static T Zeichne<T>(vdDocument vdDocument, T figur, string layer = "0") where T : vdFigure
+        {
+            figur.SetUnRegisterDocument(vdDocument);
+            figur.Layer = vdDocument.Layers.FindName(layer) ?? vdDocument.Layers.Add(layer);
+            vdDocument.Model.Entities.AddItem(figur);
+            return figur;
+        }
+
+        [Fact]
+        public void TheTextAndLineRulesOfAPresetCleanUpADrawnPlan()
+        {
+            var document = Open();
+            var vd = document.vdDocument;
+            var ausgezogen = new vdLineType(vd, "AUSGEZOGEN");
+            vd.LineTypes.AddItem(ausgezogen);
+            var wand = Zeichne(vd, new vdLine { StartPoint = new gPoint(0, 0), EndPoint = new gPoint(5, 0), LineType = ausgezogen, LineWeight = VdConstLineWeight.LW_050 });
+            var nulllinie = Zeichne(vd, new vdLine { StartPoint = new gPoint(1, 1), EndPoint = new gPoint(1, 1.0005) });
+            var kontur = Zeichne(vd, new vdPolyline(vd, new Vertexes(new[] { new gPoint(0, 0), new gPoint(0.0008, 0), new gPoint(0.0016, 0), new gPoint(3, 0) })) { PenWidth = 0.2 });
+            var heizlast = Zeichne(vd, new vdPolyline(vd, new Vertexes(new[] { new gPoint(0, 0), new gPoint(0, 0), new gPoint(3, 0) })), "DEND_HL_Raum");
+            var text = Zeichne(vd, new vdText { TextString = "Raum 1" });
+            vd.Layers.FindName("0").LineType = ausgezogen;
+
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            var optionen = preset.OfType<TexteLinienOptimierungsOptionen>().Single();
+            optionen.IsAusgezogenZuContinuousRegelEnabled = true;
+            optionen.IsAlleLinienStärkenAufVonLayerRegelEnabled = true;
+            optionen.IsPolyLinienBreitenRegelEnabled = true;
+            optionen.IsNullLinienRegelEnabled = true;
+            optionen.IsTextStileUmstellenRegelEnabled = true;
+            optionen.TextStilName = "Talrovel";
+            OptimierungsContainer(new FakeExceptionalProgressIndicator(), typeof(TexteLinienOptimierungsRegel))
+                .Resolve<IZeichnungsOptimierungsService>().OptimiereZeichnung(document, preset);
+
+            // "Ausgezogen" (in any of its casings) is gone: curves and layers draw "Continuous".
+            Assert.Null(vd.LineTypes.FindName("Ausgezogen"));
+            Assert.Equal("Continuous", wand.LineType.Name);
+            Assert.Equal("Continuous", vd.Layers.FindName("0").LineType.Name);
+            Assert.Equal(VdConstLineWeight.LW_BYLAYER, wand.LineWeight);
+            Assert.True(nulllinie.Deleted);
+            Assert.False(wand.Deleted);
+            // Each vertex is compared with the one before it: 0, 0.0008 and 0.0016 keep only 0.
+            Assert.Equal(new[] { 0.0, 3.0 }, kontur.VertexList.Select(v => v.x));
+            Assert.Equal(0, kontur.PenWidth);
+            Assert.Equal(3, heizlast.VertexList.Count);
+            Assert.Equal("Talrovel", text.Style.Name);
+        }
+
+        [Fact]
+        public void ThePolylineWidthsFollowTheirOwnSwitchNotTheLineWeights()
+        {
+            var document = Open();
+            var kontur = Zeichne(document.vdDocument, new vdPolyline(document.vdDocument, new Vertexes(new[] { new gPoint(0, 0), new gPoint(3, 0) })) { PenWidth = 0.2 });
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            preset.OfType<TexteLinienOptimierungsOptionen>().Single().IsAlleLinienStärkenAufVonLayerRegelEnabled = true;
+
+            OptimierungsContainer(new FakeExceptionalProgressIndicator(), typeof(TexteLinienOptimierungsRegel))
+                .Resolve<IZeichnungsOptimierungsService>().OptimiereZeichnung(document, preset);
+
+            Assert.Equal(0.2, kontur.PenWidth);
+        }
+
+        [Fact]
+        public void TheSettingsRulesSetTheCurrentColourLineTypeAndDecimalPlaces()
+        {
+            var document = Open();
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            var optionen = preset.OfType<ZeichnungsEinstellungenOptimierungsOptionen>().Single();
+            optionen.IsAktuelleFarbeRegelEnabled = true;
+            optionen.ActivePenColor = CadColors.ByLayer;
+            optionen.IsAktuellerLinienTypRegelEnabled = true;
+            optionen.ActiveLineTypeName = "Strichpunkt";
+            optionen.IsAnzahlDezimalstellenRegelEnabled = true;
+            optionen.AnzahlDezimalstellen = 2;
+
+            OptimierungsContainer(new FakeExceptionalProgressIndicator(), typeof(ZeichnungsEinstellungenOptimierungsRegel))
+                .Resolve<IZeichnungsOptimierungsService>().OptimiereZeichnung(document, preset);
+
+            Assert.True(document.vdDocument.ActivePenColor.ByLayer);
+            // A line type the drawing lacks is made under the set name.
+            Assert.Same(document.vdDocument.LineTypes.FindName("Strichpunkt"), document.vdDocument.ActiveLineType);
+            Assert.Equal(2, document.vdDocument.lunits.Precision);
+        }
+
+        [Fact]
+        public void PurgingRemovesWhatNothingUsesAndGroupsAreDissolved()
+        {
+            var document = Open();
+            var vd = document.vdDocument;
+            var innen = new vdBlock { Name = "Innen" };
+            vd.Blocks.AddItem(innen);
+            var aussen = new vdBlock { Name = "Aussen" };
+            vd.Blocks.AddItem(aussen);
+            aussen.Entities.AddItem(new vdInsert { Block = innen, Layer = vd.Layers.Standard });
+            var ventil = new vdBlock { Name = "Ventil" };
+            vd.Blocks.AddItem(ventil);
+            Zeichne(vd, new vdInsert { Block = ventil }, "Armaturen");
+            vd.Layers.Add("Leer");
+            var gelöscht = Zeichne(vd, new vdLine { StartPoint = new gPoint(0, 0), EndPoint = new gPoint(1, 0) }, "Entwurf");
+            gelöscht.Deleted = true;
+            vd.Groups.Add(new vdGroup { Name = "Heizkreis" });
+
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            preset.OfType<DateiOptimierungsRegelOptionen>().Single().IsBereinigungsRegelEnabled = true;
+            preset.OfType<SonstigeOptimierungsOptionen>().Single().IsAlleGruppenAuflösenRegelEnabled = true;
+            var container = OptimierungsContainer(new FakeExceptionalProgressIndicator(), typeof(DateiOptimierungsRegel));
+            container.RegisterType(typeof(IZeichnungsOptimierungsRegel), typeof(SonstigeOptimierungsRegel).Assembly.GetType(typeof(SonstigeOptimierungsRegel).Namespace + ".AlleGruppenAuflösenOptimierungsRegel", true), "Gruppen");
+            container.Resolve<IZeichnungsOptimierungsService>().OptimiereZeichnung(document, preset);
+
+            // A block only shown inside a purged block goes in the same purge.
+            Assert.Equal(new[] { "Ventil" }, vd.Blocks.Select(b => b.Name));
+            Assert.Equal(new[] { "0", "Armaturen" }, vd.Layers.Select(l => l.Name).OrderBy(n => n));
+            Assert.Empty(vd.Groups);
+            Assert.Equal(2, vd.Model.Entities.Count);
         }
 
         [Fact]

@@ -47,6 +47,9 @@ namespace Talrovel.Studio.UI.WPF.Views
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>Raised when the view has been closed (by OnViewClosed).</summary>
+        public event EventHandler ViewClosed;
+
         public ViewDockingLocation DockingLocation { get; }
 
         public bool IsPinned { get; }
@@ -192,6 +195,7 @@ namespace Talrovel.Studio.UI.WPF.Views
 
         protected virtual void OnViewClosed()
         {
+            ViewClosed?.Invoke(this, EventArgs.Empty);
         }
 
         protected internal virtual void OnViewActivated()

@@ -1,6 +1,7 @@
 using System.Globalization;
 using Talrovel.Core.CadApi.TeighaExtensions;
 using VectorDraw.Geometry;
+using VectorDraw.Professional.ActionUtilities;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;

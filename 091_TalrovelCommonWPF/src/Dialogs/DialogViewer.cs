@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using Talrovel.Common.UiServices.ViewModels;
+using Talrovel.Ui.Wpf.Dialogs;
 using Talrovel.Ui.Wpf.ViewModels;
 
 namespace Talrovel.Common.WPF.Dialogs
@@ -39,7 +40,8 @@ namespace Talrovel.Common.WPF.Dialogs
       TView view = _viewFactory();
       view.DataContext = viewModel;
       viewModel.CloseAction = view.Close;
-      view.ShowDialog();
+      // A Talrovel dialog may run its own steps around the modal show (its ShowDialog is virtual, Window's is not).
+      if (view is TalrovelDialog dialog) dialog.ShowDialog(); else view.ShowDialog();
       return viewModel.DialogResult == true;
     }
   }

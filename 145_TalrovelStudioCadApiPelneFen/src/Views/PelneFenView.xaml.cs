@@ -647,19 +647,8 @@ namespace Talrovel.Studio.CadApi.PelneFen.Views
                 cadEditor)
                 { ZuEditierendesObjekt = cadText });
 
-            // Changes are submitted only if the dialog is confirmed and the resulting text is not
-            // blank. Blank text discards the edit.
-            if (!dialog.Edit(cadText).GetValueOrDefault())
-            {
-                return;
-            }
-
-            if (string.IsNullOrWhiteSpace(cadText?.Text))
-            {
-                return;
-            }
-
-            dialog.SubmitChanges();
+            // The dialog writes the confirmed lines, height and style into the text itself.
+            dialog.Edit(cadText);
         }
 
         private void BaseControl_vdKeyDown(System.Windows.Forms.KeyEventArgs e, ref bool cancel)

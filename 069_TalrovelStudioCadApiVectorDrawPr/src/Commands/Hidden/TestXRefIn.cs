@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Talrovel.Common.Ext;
 using Talrovel.Core.CadApi;
 using Talrovel.Studio.Engine.CommandModel;
 using Teigha.Geometry;

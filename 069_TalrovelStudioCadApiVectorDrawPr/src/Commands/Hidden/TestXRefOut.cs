@@ -1,6 +1,5 @@
 #region Using directives
 
-using Talrovel.Common.Ext;
 using Talrovel.Core.CadApi;
 using Talrovel.Studio.Engine.CommandModel;
 

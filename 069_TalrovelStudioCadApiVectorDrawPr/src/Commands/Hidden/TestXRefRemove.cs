@@ -1,10 +1,8 @@
 #region Using directives
 
 using VectorDraw.Geometry;
-using VectorDraw.Professional.Actions;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdPrimaries;
-using Talrovel.Common.Ext;
 using Talrovel.Core.CadApi;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;

@@ -1,6 +1,5 @@
 #region Using directives
 
-using Talrovel.Common.Ext;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement;
 using Talrovel.Studio.Engine.CommandModel;

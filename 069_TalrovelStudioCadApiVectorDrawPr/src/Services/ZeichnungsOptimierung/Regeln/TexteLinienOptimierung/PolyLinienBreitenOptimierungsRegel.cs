@@ -13,11 +13,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
             _blockIterationsService = blockIterationsService;
         }
         
-        /// <summary>
-        /// This rule uses the same flag as the line-weight rule, so the two are switched on
-        /// together.
-        /// </summary>
-        public override bool IsEnabled => Options.IsAlleLinienStärkenAufVonLayerRegelEnabled;
+        public override bool IsEnabled => Options.IsPolyLinienBreitenRegelEnabled;
         
         public override void Execute(vdDocument vdDocument)
         {

@@ -1,4 +1,3 @@
-using Talrovel.Studio.CadApi.VectorDrawProvider.Services.Blöcke;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
 using VectorDraw.Professional.vdFigures;

@@ -35,6 +35,8 @@ namespace Talrovel.Core.Calculation.Contracts
         void SetParentHandle(IntPtr handle);
         bool CanValidateRaumbuch();
         IDpniTradeItem GetTradeItem(Trade trade);
+        IDpni GetDpni(Trade trade);
+        event EventHandler<FeatureAllowedEventArgs> FeatureAllowedRequest;
         event EventHandler<RaumbuchAvailableEventArgs> RaumbuchAvailable;
     }
 }

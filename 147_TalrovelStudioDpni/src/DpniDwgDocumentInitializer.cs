@@ -85,9 +85,9 @@ namespace Talrovel.Studio.Dpni
 			{
  			// License checks are read once per initializer. A license change made later is not
  			// seen by documents opened through this instance.
- 			AllowPressurePipeCalculation = licenseService.GetLicenseType(LicenseFeature.LiPressurePipeCalculation) == LicenseType.Paid;
- 			AllowVacuumCalculation = licenseService.GetLicenseType(LicenseFeature.LiPressurePipeCalculation) == LicenseType.Paid;
- 			AllowMultipleThermalGenerators = licenseService.GetLicenseType(LicenseFeature.LiMultipleThermalGenerators) == LicenseType.Paid;
+ 			AllowPressurePipeCalculation = licenseService.GetLicenseType(LicenseFeature.DruckrohrEntwässerung) == LicenseType.Paid;
+ 			AllowVacuumCalculation = licenseService.GetLicenseType(LicenseFeature.DruckrohrEntwässerung) == LicenseType.Paid;
+ 			AllowMultipleThermalGenerators = licenseService.GetLicenseType(LicenseFeature.Multikessel) == LicenseType.Paid;
 
 			_activeDocumentEventAggregator = activeDocumentEventAggregator;
 			_commandInterpreter = commandInterpreter;
@@ -124,13 +124,13 @@ namespace Talrovel.Studio.Dpni
 				var disabledLayers = new List<TalrovelLayerId>();
 				if(!AllowPressurePipeCalculation)
 					{
-					disabledLayers.Add(TalrovelLayerId.PerspAbwasser_Summenstränge_DN750PlusDiv);
-					disabledLayers.Add(TalrovelLayerId.PerspAbwasser_Summenstränge_OrtgängeDN750Plus);
+					disabledLayers.Add(TalrovelLayerId.RWDR);
+					disabledLayers.Add(TalrovelLayerId.NEDR);
 					}
 
 				if(!AllowVacuumCalculation)
 					{
-					disabledLayers.Add(TalrovelLayerId.KaminFlaeche);
+					disabledLayers.Add(TalrovelLayerId.VAC);
 					}
 
 				// Layers are disabled only when a license is missing; the full set stays usable
@@ -169,7 +169,7 @@ namespace Talrovel.Studio.Dpni
 
 			var perspectiveController = new DpniPerspectiveController(_perspectiveController);
 			var componentAndPerspectiveSelectionService = new ComponentAndPerspectiveSelectionService(cadEditor, perspectiveController);
-			var calculationDocument = CreateCalculationDocument(componentAndPerspectiveSelectionService, studioDrawingFunctions.CreateOrUpdateAnalyseLegend, filteredMaterialRepository, manufacturerRepository, unfilteredProductData);
+			var calculationDocument = CreateCalculationDocument(componentAndPerspectiveSelectionService, result => studioDrawingFunctions.CreateOrUpdateAnalyseLegend(result), filteredMaterialRepository, manufacturerRepository, unfilteredProductData);
 			calculationDocument.PrintFileExported += CalculationDocument_PrintFileExported;
 			calculationDocument.ProjektDeckblattManager = new StudioProjektDeckblattManager(_projectServices);
 
@@ -194,27 +194,27 @@ namespace Talrovel.Studio.Dpni
 			// lambdas, so labels always use the current calculation result rather than the one at
 			// load time.
 			var drawingFunctionsPerGewerk = new Dictionary<GewerkId, ILabelingFunctions>
-				                               {  { GewerkId.Sanitaer, new LabelingFunctions(cadEditor,
+				                               {  { GewerkId.AW, new LabelingFunctions(cadEditor,
 				                                                                                    () => calculationDocument.GetDpni(Trade.WasteWater).GetCalculationResult(),
-				                                                                                    LabelingTradeId.Sanitaer,
+				                                                                                    LabelingTradeId.AW,
 				                                                                                    new HydraulicLabelingParams(),
 				                                                                                    calculationDocument.ApplicationData.UserConfigDirectory,
 				                                                                                    calculationDocument.ApplicationData.ProgramDataDirectory,
 				                                                                                    () => calculationDocument.GetRaumRepository(Trade.WasteWater))},
-				                                  { GewerkId.Heizung, new LabelingFunctions(cadEditor,
-				                                                                           () => calculationDocument.GetDpni(Trade.Heizung).GetCalculationResult(),
-				                                                                           LabelingTradeId.Heizung,
+				                                  { GewerkId.HZ, new LabelingFunctions(cadEditor,
+				                                                                           () => calculationDocument.GetDpni(Trade.Heating).GetCalculationResult(),
+				                                                                           LabelingTradeId.HZ,
 				                                                                           new HydraulicLabelingParams(),
 				                                                                           calculationDocument.ApplicationData.UserConfigDirectory,
 				                                                                           calculationDocument.ApplicationData.ProgramDataDirectory,
-				                                                                           () => calculationDocument.GetRaumRepository(Trade.Heizung))},
-				                                  { GewerkId.Rlt, new LabelingFunctions(cadEditor,
-				                                                                                    () => calculationDocument.GetDpni(Trade.Ventilation).GetCalculationResult(),
-				                                                                                    LabelingTradeId.Rlt,
+				                                                                           () => calculationDocument.GetRaumRepository(Trade.Heating))},
+				                                  { GewerkId.TW, new LabelingFunctions(cadEditor,
+				                                                                                    () => calculationDocument.GetDpni(Trade.PotableWater).GetCalculationResult(),
+				                                                                                    LabelingTradeId.TW,
 				                                                                                    new HydraulicLabelingParams(),
 				                                                                                    calculationDocument.ApplicationData.UserConfigDirectory,
 				                                                                                    calculationDocument.ApplicationData.ProgramDataDirectory,
-				                                                                                    () => calculationDocument.GetRaumRepository(Trade.Ventilation))}
+				                                                                                    () => calculationDocument.GetRaumRepository(Trade.PotableWater))}
 				                                };
 
 			var documentContext = new DocumentContext(calculationDocument, studioDrawingFunctions, drawingFunctionsPerGewerk, cadAccentuationService, perspectiveController,
@@ -242,7 +242,7 @@ namespace Talrovel.Studio.Dpni
 				documentContext.ActivateGrundrissPipeDiameterSymbole();
 				// Validating all trades is switched on only for main drawings, and only when
 				// pipe-diameter floor-plan symbols are supported.
-				if(document.DrawingInfo.DrawingType == DrawingType.Main)
+				if(document.DrawingInfo.DrawingType == Talrovel.Core.CadApi.DrawingInfos.DrawingType.plan)
 					{
 					calculationDocument.ValidateAllTrades = true;
 					}
@@ -321,7 +321,7 @@ namespace Talrovel.Studio.Dpni
 																																	LogicalLayers
 																																		.Instance[
 																																			TalrovelLayerId
-																																				.Rooms_Data2D]
+																																				.Raum]
 																																		.CadLayerID)),
 				                                                       document);
 			}
@@ -408,7 +408,7 @@ namespace Talrovel.Studio.Dpni
 				        _licenseModes,
 						_licenseService.AvailableMaterialConfigurations, null, configurationDataRepository: _configurationDataRepository);
 
-			return calculationConnector.NewCalculationDocument(componentSelectionService,createAnalyseLegend, (upwRoom,  point) => upwRoom.IsPositionInsideEntwässerungsfläche(point),isForTestsOrValidations:false);
+			return calculationConnector.NewCalculationDocument(componentSelectionService,createAnalyseLegend, (upwRoom,  point) => upwRoom.IsPositionInsideEntwässerungsfläche(point),activateInternalMessageView:false);
 			}
 
 		/// <summary>
@@ -478,13 +478,13 @@ namespace Talrovel.Studio.Dpni
 
 			switch(e.Feature)
 				{
-				case DpniFeatures.PressurePipe:
+				case DpniFeatures.PressurePipeCalculation:
 					e.IsAllowed = AllowPressurePipeCalculation;
 					break;
-				case DpniFeatures.VacuumDrainage:
+				case DpniFeatures.VacuumCalculation:
 					e.IsAllowed = AllowVacuumCalculation;
 					break;
-				case DpniFeatures.MultipleThermalGenerators:
+				case DpniFeatures.MultiThermalGenerators:
 					e.IsAllowed = AllowMultipleThermalGenerators;
 					break;
 				default:
@@ -550,7 +550,7 @@ namespace Talrovel.Studio.Dpni
 				CadHandle[] cadHandles = handles != null
 					                         ? handles.Select(h => new CadHandle(h)).ToArray()
 					                         : Array.Empty<CadHandle>();
-				cadEditor.ZoomHandles(cadHandles);
+				cadEditor.Zoom(new CadHandleCollection(cadEditor.Drawing) { cadHandles });
 				}
 			}
 
@@ -604,7 +604,7 @@ namespace Talrovel.Studio.Dpni
 					// A layer's own trade takes priority. Layers without a trade fall back to the
 					// trade currently selected in the document context. If neither gives a trade,
 					// nothing is evaluated.
-					Trade? trade = layer.GewerkId?.GewerkId2Trade() ?? documentContext.SelectedTrade?.Trade;
+					Trade? trade = layer.GewerkId.GewerkId2Trade() ?? documentContext.SelectedTrade?.Trade;
 					if(trade != null)
 						{
 						calculationDocument.GetDpni(trade.Value).RequestProjectEvaluation();
@@ -630,8 +630,8 @@ namespace Talrovel.Studio.Dpni
 			{
 			calculationDocument.FeatureAllowedRequest += CalculationDocument_FeatureAllowedRequest;
 			calculationDocument.GetDpni(Trade.WasteWater).ComponentChanged += Plugin_ComponentChanged;
-			calculationDocument.GetDpni(Trade.Heizung).ComponentChanged += Plugin_ComponentChanged;
-			calculationDocument.GetDpni(Trade.Ventilation).ComponentChanged += Plugin_ComponentChanged;
+			calculationDocument.GetDpni(Trade.Heating).ComponentChanged += Plugin_ComponentChanged;
+			calculationDocument.GetDpni(Trade.PotableWater).ComponentChanged += Plugin_ComponentChanged;
 			calculationDocument.DocumentModified += documentModifiedHandler;
 			}
 
@@ -639,8 +639,8 @@ namespace Talrovel.Studio.Dpni
 			{
 			calculationDocument.FeatureAllowedRequest -= CalculationDocument_FeatureAllowedRequest;
 			calculationDocument.GetDpni(Trade.WasteWater).ComponentChanged -= Plugin_ComponentChanged;
-			calculationDocument.GetDpni(Trade.Heizung).ComponentChanged -= Plugin_ComponentChanged;
-			calculationDocument.GetDpni(Trade.Ventilation).ComponentChanged -= Plugin_ComponentChanged;
+			calculationDocument.GetDpni(Trade.Heating).ComponentChanged -= Plugin_ComponentChanged;
+			calculationDocument.GetDpni(Trade.PotableWater).ComponentChanged -= Plugin_ComponentChanged;
 			calculationDocument.DocumentModified -= documentModifiedHandler;
 			}
 		}

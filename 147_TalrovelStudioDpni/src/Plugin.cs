@@ -74,7 +74,7 @@ namespace Talrovel.Studio.Dpni
             var licenseMode = new Dictionary<Trade, LicenseMode>
             {
                 { Trade.Heating, ConvertLicense(licenseService.GetLicenseType(LicenseFeature.Heizung)) },
-                { Trade.PotableWater, ConvertLicense(licenseService.GetLicenseType(LicenseFeature.Sanitär)) },
+                { Trade.PotableWater, ConvertLicense(licenseService.GetLicenseType(LicenseFeature.Trinkwasser)) },
                 {Trade.WasteWater, ConvertLicense(licenseService.GetLicenseType(LicenseFeature.Abwasser)) }
             };
 
@@ -245,6 +245,6 @@ namespace Talrovel.Studio.Dpni
     public class UiSettings
     {
         [DataMember]
-        public GewerkId GewerkId { get; set; } = GewerkId.Heizung;
+        public GewerkId GewerkId { get; set; } = GewerkId.HZ;
     }
 }

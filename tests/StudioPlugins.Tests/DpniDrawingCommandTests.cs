@@ -83,7 +83,8 @@ namespace StudioPlugins.Tests
             container.RegisterType<IUiServices>(new InjectionFactory(c => null));
             container.RegisterType<ICommandInterpreter, CommandInterpreter>(new ContainerControlledLifetimeManager());
             _interpreter = (CommandInterpreter)container.Resolve<ICommandInterpreter>();
-            new PluginService(container).LoadPlugins(AppDomain.CurrentDomain.BaseDirectory, null, "Talrovel.Studio.Dpni.plugin.dll");
+            // The plug-in file is in the process (its plug-in class is built once a process, in DpniPluginTests).
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talrovel.Studio.Dpni.plugin.dll"));
             typeof(CommandInterpreter).GetMethod("RegisterAllCommandsViaReflection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_interpreter, null);
 
             // As the document initialisation joins them: the plug-in's wrapper around the pipework drawing functions (201's

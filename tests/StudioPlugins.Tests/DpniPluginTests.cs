@@ -18,6 +18,11 @@ using Talrovel.Studio.CadApi.Perspectives;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Contracts.UserInterface;
 using Talrovel.Studio.Engine.DocumentModel;
+using Talrovel.Studio.Engine.Events;
+using Talrovel.Studio.Engine.Infos;
+using Talrovel.Studio.Engine.Perspectives;
+using Talrovel.Studio.Engine.Services;
+using Talrovel.Studio.Engine.Services.Licensing;
 using Talrovel.Studio.Engine.PluginModel;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.EntityModel.Commands;
@@ -71,8 +76,16 @@ namespace StudioPlugins.Tests
             container.RegisterType<IUiServices>(new InjectionFactory(c => null));
             container.RegisterType<ICommandInterpreter, CommandInterpreter>(new ContainerControlledLifetimeManager());
             var interpreter = (CommandInterpreter)container.Resolve<ICommandInterpreter>();
-            // Its plug-in class is left out of the build: loading the file brings its commands into the process ...
-            Assert.Empty(new PluginService(container).LoadPlugins(AppDomain.CurrentDomain.BaseDirectory, null, "Talrovel.Studio.Dpni.plugin.dll"));
+            // The services the plug-in class is built with.
+            container.RegisterInstance(new Mock<IGlobalEventAggregator>().Object);
+            container.RegisterInstance(new Mock<IActiveDocumentEventAggregator>().Object);
+            container.RegisterInstance(new Mock<Talrovel.Studio.UI.WPF.Services.Docking.IDockingManager>().Object);
+            container.RegisterInstance(new Mock<IPerspectiveController>().Object);
+            container.RegisterInstance(new Mock<ILicenseService>().Object);
+            container.RegisterInstance(new ConfigurationDataRepository(System.IO.Path.GetTempPath()));
+            container.RegisterInstance(new Mock<IApplicationInfo>().Object);
+            // Loading the file builds its plug-in class and brings its commands into the process ...
+            Assert.IsType<Talrovel.Studio.Dpni.Plugin>(Assert.Single(new PluginService(container).LoadPlugins(AppDomain.CurrentDomain.BaseDirectory, null, "Talrovel.Studio.Dpni.plugin.dll")));
             // ... where the engine registers those of every marked assembly once the plug-ins are loaded.
             typeof(CommandInterpreter).GetMethod("RegisterAllCommandsViaReflection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(interpreter, null);
 

@@ -39,6 +39,14 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
         public string Description { get; }
 
         /// <summary>
+        /// Changes on this layer change the calculation model: the pipe and component layers of the pipe network trades
+        /// (not their labelling layers) and the room layer.
+        /// </summary>
+        public bool Berechnungsrelevant => (GewerkId == GewerkId.TW || GewerkId == GewerkId.AW || GewerkId == GewerkId.HZ)
+                                           && !TalrovelID.ToString().EndsWith("_Beschriftung")
+                                           || TalrovelID == TalrovelLayerId.Raum;
+
+        /// <summary>
         /// Line type of the CAD layer in the layer model (continuous unless the model names another).
         /// </summary>
         public CadLineType CadLineType { get; set; } = CadLineTypes.Continuous;

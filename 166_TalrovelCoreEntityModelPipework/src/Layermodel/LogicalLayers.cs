@@ -30,7 +30,16 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
             }
         }
 
-        public IEnumerable<LogicalLayer> RegisteredLayers { get; }
+        public IEnumerable<LogicalLayer> RegisteredLayers { get; private set; }
+
+        /// <summary>
+        /// Takes the layers out of the registered ones for the rest of the run (layers whose licence is missing).
+        /// </summary>
+        public void DisableLayers(IEnumerable<TalrovelLayerId> talrovelIds)
+        {
+            var disabled = talrovelIds.ToArray();
+            RegisteredLayers = RegisteredLayers.Where(l => !disabled.Contains(l.TalrovelID)).ToArray();
+        }
 
         public LogicalLayer this[TalrovelLayerId talrovelId] => RegisteredLayers.Single(l => l.TalrovelID == talrovelId);
 

@@ -2,8 +2,8 @@
  * Registers the KTS document type with the host. When the KTS license is of the Basic type, it
  * also registers the calculation services the documents need. Services go into two containers. The
  * application container in the field gets shared services at load time. Each opened document gets
- * its own container, filled in RegisterDocumentServices with the articles repository and the
- * parts-list services. StartDocumentServices then creates the parts-list
+ * its own container, filled in RegisterDocumentServices with the articles repository, the
+ * report's product factory and the parts-list services. StartDocumentServices then creates the parts-list
  * controller as soon as the document opens.
  */
 using System.IO;
@@ -31,6 +31,11 @@ using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common;
 using Talrovel.KTS.Reporting.ReportModels;
 using Talrovel.Studio.Services;
+using Talrovel.Core.Products;
+using Talrovel.KTS.AuslegungsWizard;
+using Talrovel.KTS.Material;
+using Talrovel.KTS.Material.Material;
+using Talrovel.Material.ComponentData;
 
 namespace Talrovel.Studio.KTS
 {
@@ -91,6 +96,14 @@ namespace Talrovel.Studio.KTS
             var materialRepository = _unityContainer.Resolve<Core.Material.Contracts.IMaterialRepository>();
             var articlesRepository = new ArticlesRepository(materialRepository);
             unityContainer.RegisterInstance<IArticlesRepository>(articlesRepository);
+            // The report's product factory over the document's product data (the KTS product series, their technical data and
+            // article texts); it reads all KTS products once, when the report first asks for it.
+            unityContainer.RegisterType<IProductFactory>(new ContainerControlledLifetimeManager(), new InjectionFactory(c =>
+            {
+                var productData = c.Resolve<IProductData>();
+                return new ProductFactory(new ComponentDataMaterial(productData.TechnischeDatenRepository),
+                    new MaterialProductInfoRepository(articlesRepository), new KtsProduktfolgenAdapter(productData));
+            }));
 
             // The KTS services over the document's product data are built when the main view builds
             // its start page (028's StartPageFactory).

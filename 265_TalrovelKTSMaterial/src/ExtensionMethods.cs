@@ -11,8 +11,7 @@ namespace Talrovel.KTS.Material
         public static ThermoBox CreateThermoBox(this IKtsThermoBoxData thermobox, string tbShortText1,
             string tbShortText2, decimal price, string pmShortText1, string pmShortText2)
         {
-            var result =
-                new ThermoBox(thermobox.KennliniePrimär, thermobox.KennlinieSekundär, thermobox.Pumpenkennlinie);
+            var result = new ThermoBox();
             SetProperties(result, thermobox, tbShortText1, tbShortText2, price, pmShortText1, pmShortText2);
             return result;
         }
@@ -21,10 +20,9 @@ namespace Talrovel.KTS.Material
             string thermoBoxShortText1, string thermoBoxShortText2, decimal thermoBoxPrice, string pumpeShortText1,
             string pumpeShortText2)
         {
-            thermoBox.DatanormLink = thermoBoxData.DatanormLink;
+            thermoBox.ArtikelNr = thermoBoxData.DatanormLink.ArtikelId;
             thermoBox.AnzahlInKaskade = thermoBoxData.AnzahlGeräte;
-            thermoBox.Ausführung = thermoBoxData.WärmetauscherAusführung;
-            thermoBox.GeraeteTyp = thermoBoxData.GeraeteTyp;
+            thermoBox.Ausführung = (ThermoBoxAusführung)thermoBoxData.WärmetauscherAusführung;
             thermoBox.Kurztext1 = thermoBoxShortText1;
             thermoBox.Kurztext2 = thermoBoxShortText2;
             thermoBox.PumpenBezeichnung = pumpeShortText1 != null && pumpeShortText2 != null
@@ -51,7 +49,7 @@ namespace Talrovel.KTS.Material
                 Durchmesser = thermoTankData.Durchmesser,
                 KvWert = thermoTankData.KvWerte.Last(),
                 Preis = (double)(price * anzahlGeräte),
-                Produkt = thermoTankData,
+                ArtikelNr = thermoTankData.DatanormLink.ArtikelId,
                 Bauhöhe = thermoTankData.BauhöheH,
                 Kippmass = thermoTankData.KippMass,
                 AbstandUntersterAnschlussZuUntererSchweissnaht =

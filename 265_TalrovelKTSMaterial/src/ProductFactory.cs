@@ -3,6 +3,7 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Kennlinien;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
 using Talrovel.KTS.Contracts;
 using Talrovel.KTS.Contracts.Result;
 using Talrovel.KTS.Exceptions;
@@ -17,6 +18,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
+using ThermoTank = Talrovel.Material.ComponentData.Contracts.Components.ThermoTank;
+using Winkel = Talrovel.Material.ComponentData.Contracts.Components.Winkel;
 
 namespace Talrovel.KTS.Material
 {
@@ -140,7 +143,7 @@ namespace Talrovel.KTS.Material
 
         public DatanormLink GetPump(IThermoBox thermoBox)
         {
-            var thermoBoxInfo = _thermoboxes.Single(t => t.ComponentData.DatanormLink == thermoBox.DatanormLink);
+            var thermoBoxInfo = _thermoboxes.Single(t => t.ComponentData.DatanormLink.ArtikelId == thermoBox.ArtikelNr);
             var pump = thermoBoxInfo.ComponentData.IntegriertePumpe;
             return pump;
         }
@@ -169,15 +172,7 @@ namespace Talrovel.KTS.Material
 
         private static KtsWärmetauscherAusführung Convert(WaermetauscherArt waermetauscherArt)
         {
-            switch (waermetauscherArt)
-            {
-                case WaermetauscherArt.PlattenWt:
-                    return KtsWärmetauscherAusführung.Geloetet;
-                case WaermetauscherArt.DichtungsWt:
-                    return KtsWärmetauscherAusführung.Zerlegbar;
-                default:
-                    return KtsWärmetauscherAusführung.Unbekannt;
-            }
+            return (KtsWärmetauscherAusführung)waermetauscherArt;
         }
 
         private static KtsGeraeteTyp Convert(GeraeteTyp geraeteTyp)
@@ -263,7 +258,7 @@ namespace Talrovel.KTS.Material
             foreach (var station in componentData.GetComponents(ComponentType.FrischwasserStation, ids).OfType<FrischwasserStation>().ToArray())
             {
                 thermoboxes.Add(new ComponentWithTexts<IKtsThermoBoxData>(
-                    new KtsThermoBoxData((uint)station.AnzahlGeraete, Convert(station.WaermetauscherAusführung), Convert(station.GeraeteTyp),
+                    new KtsThermoBoxData(station.AnzahlGeraete, Convert(station.WaermetauscherAusführung), Convert(station.GeraeteTyp),
                         station.DatanormLink, Länge.FromMilliMeter(station.MinimaleAufstellflaechenBreite),
                         Länge.FromMilliMeter(station.MinimaleAufstellflaechenTiefe),
                         station.Plattenanzahl,
@@ -283,7 +278,7 @@ namespace Talrovel.KTS.Material
             var result = new List<ComponentWithTexts<IKtsThermoTankData>>();
 
             var ids = GetAlleProdukte("KTS-THERMOTANK").ToArray();
-            foreach (var tank in componentData.GetComponents(ComponentType.Thermotank, ids).OfType<ThermoTank>().ToArray())
+            foreach (var tank in componentData.GetComponents(ComponentType.ThermoTank, ids).OfType<ThermoTank>().ToArray())
             {
                 result.Add(new ComponentWithTexts<IKtsThermoTankData>(new KtsThermoTankData(tank.DruckStufe,
                         tank.DatanormLink,

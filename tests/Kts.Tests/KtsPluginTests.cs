@@ -25,6 +25,23 @@ using Talrovel.Studio.Engine.Services.Licensing;
 using Talrovel.Studio.Partslist.Glue;
 using Talrovel.Studio.Services;
 using Xunit;
+using System.Collections.Generic;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Common.ProjectData.Model;
+using Talrovel.Core.KTS.Report.UI.Services;
+using Talrovel.KTS.Contracts;
+using Talrovel.KTS.Services.Bedarfsermittlung;
+using Talrovel.Lorrivan.Simulation.Network.PressureLoss;
+using Talrovel.Common.Physics.Kennlinien;
+using Talrovel.Material.ProductSeries.Model.Produktfolgen;
+using Talrovel.Material.TechnicalData;
+using Talrovel.Material.TechnicalData.Pumpen;
+using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
+using Talrovel.Printing.Contracts;
+using Talrovel.Printing.UI;
+using Talrovel.Studio.KTS.Commands;
 
 namespace Kts.Tests
 {
@@ -99,6 +116,62 @@ namespace Kts.Tests
             Assert.All(stücke, s => Assert.Equal("KTS", s.Gewerk));
             Assert.All(stücke, s => Assert.Equal("Anlage.kts", s.DocumentName));
             Assert.StartsWith("ThermoBox M", stücke[0].ArtikelBezeichnung);
+        }
+
+        [Fact]
+        public void Der_KTS_Report_des_Dokuments_zeigt_die_in_der_ThermoBox_verbaute_Pumpe()
+        {
+            var plugin = LadePlugin(LicenseType.Basic, new DocumentTypeProviderRegistry());
+
+            // The document's product data: the KTS product series (one station, its pump) and their technical data.
+            var pumpe = new DatanormLink("TAL", "PUMPE-25");
+            var kennlinie = Mock.Of<INennweitenUnabhängigerKennlinienDruckverlust>(d => d.Kennlinie == new DatenReihe<Volumenstrom, DruckVerlust>(new[]
+            {
+                new WertePaar<Volumenstrom, DruckVerlust>(Volumenstrom.FromLtrProSek(0), DruckVerlust.FromHPa(0)),
+                new WertePaar<Volumenstrom, DruckVerlust>(Volumenstrom.FromLtrProSek(1), DruckVerlust.FromHPa(150)),
+            }));
+            var station = Mock.Of<IFrischwasserStation>(s => s.IntegriertePumpe == pumpe && s.AnzahlGeräte == 2 && s.DruckverlustPrimär == kennlinie && s.DruckverlustSekundär == kennlinie);
+            var productData = KtsDesignTests.CreateProductData(25, 32, 40);
+            var technischeDaten = Mock.Get(productData.TechnischeDatenRepository);
+            technischeDaten.Setup(t => t.GetProdukt<IProdukt>(new DatanormLink("TAL", "9152000200"))).Returns(station);
+            technischeDaten.Setup(t => t.GetProdukt<IPhysicalPump>(pumpe)).Returns(new Mock<IPhysicalPump> { DefaultValue = DefaultValue.Mock }.Object);
+            Mock.Get(productData.ProduktfolgenGruppenRepository).Setup(g => g.GetProduktfolgenGruppe(It.IsAny<string>())).Returns((string id) =>
+                new ProduktfolgenGruppe(id, new List<Produktfolge> { new Produktfolge { Id = id, Produkte = id == "KTS-FRISCHWASSERSTATION"
+                    ? new List<ProduktfolgeItem> { new ProduktfolgeItem { DatanormLink = new DatanormLink("TAL", "9152000200") } } : new List<ProduktfolgeItem>() } }));
+
+            // An opened KTS document with a calculated design selected.
+            var material = new Mock<IMaterialRepository>();
+            ServiceLocator.UnityContainer.RegisterInstance(material.Object);
+            // The studio's services a command is built with.
+            foreach (var dienst in new[] { typeof(IProjectServices), typeof(Talrovel.Studio.Engine.Contracts.UserInterface.IOverlayViewer), typeof(Talrovel.Studio.Engine.Services.Application.IApplicationController),
+                typeof(ICommandInterpreter), typeof(Talrovel.Common.UiServices.Progress.IExceptionalProgressIndicator), typeof(IStatusBar), typeof(Talrovel.Studio.Engine.Contracts.UserInterface.IUiServices) })
+                ServiceLocator.UnityContainer.RegisterInstance(dienst, ((Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(dienst))).Object);
+            var dokumentContainer = ServiceLocator.UnityContainer.CreateChildContainer();
+            var dokument = Mock.Of<IDocument>(d => d.UnityContainer == dokumentContainer);
+            dokumentContainer.RegisterInstance(dokument);
+            dokumentContainer.RegisterInstance(productData);
+            var service = KtsDesignTests.CreateService(productData);
+            var optionen = KtsDesignTests.CreateOptionen();
+            var duschen = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
+            duschen.Entnahmen.Add(new ZusätzlicheEntnahme { Vorgang = "Duschen", Anzahl = 4, UhrzeitVon = TimeSpan.FromHours(7), UhrzeitBis = TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.1) });
+            optionen.VerbrauchsProfile = new List<Bedarfsprofil> { duschen };
+            service.SetBedarfsAbhängigeDefaultOptions(optionen);
+            var baugruppe = KtsDesignTests.CreateBaugruppe();
+            // The design's station as the calculation builds it (ThermoBox.CreateThermoBox): its article number.
+            baugruppe.ThermoBox.ArtikelNr = "9152000200";
+            baugruppe.WärmeErzeuger.Leistung = optionen.LeistungWärmeErzeuger.Value;
+            var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+            dokumentContainer.RegisterInstance(Mock.Of<IKtsDocumentStateController>(z => z.SelectedBerechnungsErgebnis == ergebnis));
+            plugin.RegisterDocumentServices(dokument, dokumentContainer, ".kts");
+
+            // The main view's print button resolves the command from the document's container, with the factory registered
+            // there; the command hands it to the print service with the active project's cover (a project is not opened here).
+            Assert.NotNull(dokumentContainer.Resolve<PrintKtsReportCommand>());
+            var report = (MasterReportModel)new KtsPrintService(new Mock<IPrintServiceUI>().Object, ergebnis, Talrovel.Studio.KTS.RalmeriaSettings.TryGetRalmeriaArticleUrl,
+                dokumentContainer.Resolve<IProductFactory>(), material.Object).CreateReportModel(() => new ProjektDeckblatt());
+
+            Assert.Equal(2, report.ReportModels.Count());
+            material.Verify(m => m.TryGetBitmap(It.Is<ArticleLink>(l => l.ManufacturerId == "TAL" && l.ArticleNumber == "PUMPE-25")), Times.Once);
         }
 
         [Fact]

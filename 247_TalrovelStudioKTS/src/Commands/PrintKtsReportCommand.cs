@@ -3,6 +3,7 @@ using Talrovel.Core.Material.Contracts;
 using Talrovel.KTS.Contracts;
 using Talrovel.KTS.UI.Contracts;
 using Talrovel.Printing.Contracts;
+using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Commands.Reporting;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Services;
@@ -12,8 +13,9 @@ namespace Talrovel.Studio.KTS.Commands
 {
     /// <summary>
     /// Shows the print preview of the KTS report (cover page of the active project, then the report of the design
-    /// selected in the document), as the main view's result page asks for it.
+    /// selected in the document), as the main view's result page asks for it. Every studio command carries its registration.
     /// </summary>
+    [CommandRegistration("PrintKtsReport", Hidden = true)]
     public class PrintKtsReportCommand : StudioPrintReportBaseCommand
     {
         private readonly IDocument _document;

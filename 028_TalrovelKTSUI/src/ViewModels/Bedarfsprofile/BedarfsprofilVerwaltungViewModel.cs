@@ -12,9 +12,8 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
-using Talrovel.KTS.Bedarfsermittlung.Normiert;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.KTS.Model.BedarfsProfile;
-using Talrovel.KTS.ProgramContainer;
 using Talrovel.KTS.Repositories;
 using Talrovel.KTS.UI.Views.Controls.Bedarfsprofile;
 using Talrovel.Ui.Wpf.Commands;
@@ -175,7 +174,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
         {
           // A new type gets zeros and an empty string for all other values; only the name and the
           // reference quantity label come from the dialog.
-          result = new ReferenzGebäudeTyp(editor.Name, editor.BezugsgroesseBezeichnung, 0, 0, 0, 0, "", 0, 0);
+          result = new ReferenzGebäudeTyp(editor.Name, editor.BezugsgroesseBezeichnung, 0, 0, "", 0, 0);
         }
         else
         {
@@ -218,7 +217,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
             {
               // This first profile only carries the imported intervals; its name and zero demand
               // values are replaced once the editor closes.
-              profile = new ReferenzProfil(viewmodelName, viewmodelName, bedarfsintervalle.ToArray(), 0,
+              profile = new ReferenzProfil(viewmodelName, viewmodelName, 0, bedarfsintervalle.ToArray(), 0,
                 0);
             }
             else
@@ -249,7 +248,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
             if (ReferenzProfile)
             {
               vmResult = new ReferenzProfil(editordialog.ViewModel.Name, editordialog.ViewModel.Beschreibung,
-                profile.Bedarfsintervalle, editordialog.ViewModel.TagesBedarfMinimum,
+                editordialog.ViewModel.BezugsgroesseWert, profile.Bedarfsintervalle, editordialog.ViewModel.TagesBedarfMinimum,
                 editordialog.ViewModel.TagesBedarfMaximum);
             }
             else

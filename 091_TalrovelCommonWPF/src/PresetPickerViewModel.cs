@@ -128,9 +128,14 @@ namespace Talrovel.Common.WPF
 
         public string FileName { get; }
 
-        public string Name => Path.GetFileNameWithoutExtension(FileName);
+        public string Name => System.IO.Path.GetFileNameWithoutExtension(FileName);
 
         public bool IsEditable { get; }
+
+        // The folder and name under the other picker version's names (069's CadPerformanceToolsDialogViewModel).
+        public string Path => System.IO.Path.GetDirectoryName(FileName);
+
+        public string FilenameWithoutExtension => Name;
 
         public override string ToString() => Name;
     }

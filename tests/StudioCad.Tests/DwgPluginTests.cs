@@ -119,6 +119,8 @@ namespace StudioCad.Tests
             Assert.Equal(System.Drawing.Color.DodgerBlue.ToArgb(), markierung.Value.Value.ToArgb());
             Assert.Equal(new[] { linie.Handle }, editor.GetSelectedHandles());
             Assert.Equal(400, document.vdDocument.ActiveLayOut.ViewSize, 0);
+            // The engine holds its plug-ins; the event aggregator holds their subscriptions weakly.
+            GC.KeepAlive(plugin);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Practices.Unity;
 using Talrovel.Common.Commands;
 using Talrovel.Common.Exceptions;
@@ -255,6 +256,25 @@ namespace StudioCad.Tests
             Assert.Equal(CadColors.Blue.SystemColor, document.vdDocument.Layers.FindName("HZ_Vorlauf").PenColor.SystemColor);
             Assert.Equal(symbolColor.ColorMapIndex, document.vdDocument.Layers.FindName("DEND_Symbole").PenColor.AsCadColor().ColorMapIndex);
             Assert.Equal(2, progress.ProgressValue);
+        }
+
+        [Fact]
+        public void TheOptimiseDrawingCommandRunsTheServiceWithTheChosenPresetOnTheActiveDrawing()
+        {
+            var document = Open();
+            document.Drawing.Layers.CreateLayer("HZ_Vorlauf");
+            var container = OptimierungsContainer(new FakeExceptionalProgressIndicator());
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            preset.OfType<FarbeLayerOptimierungsOptionen>().Single().IsAlleLayerAufFarbeRegelEnabled = true;
+            var commandType = typeof(IZeichnungsOptimierungsRegel).Assembly.GetType("Talrovel.Studio.CadApi.VectorDrawProvider.Commands.OptimizeDrawingCommand", true);
+            // The tools dialog is WPF and cannot show here: the drawing and the preset it leaves are set as GetUserInput sets them.
+            var command = (StudioCommand)Activator.CreateInstance(commandType, container.Resolve<IZeichnungsOptimierungsService>(), null, null, null, null);
+            commandType.GetField("_vectorDrawDocument", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(command, document);
+            commandType.GetField("_optionenPreset", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(command, preset);
+
+            command.ExecuteNonInteractive();
+
+            Assert.Equal(CadColors.Blue.SystemColor, document.vdDocument.Layers.FindName("HZ_Vorlauf").PenColor.SystemColor);
         }
 
         private static T Zeichne<T>(vdDocument vdDocument, T figur, string layer = "0") where T : vdFigure

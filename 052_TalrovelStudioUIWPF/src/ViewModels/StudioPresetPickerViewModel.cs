@@ -7,7 +7,11 @@ using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.UiServices.StandardDialogs;
 using Talrovel.Common.WPF;
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Input;
+using Talrovel.Ui.Wpf.Commands;
 namespace Talrovel.Studio.UI.WPF.ViewModels
 {
     public class StudioPresetPickerViewModel<TPreset> : PresetPickerViewModel<TPreset>
@@ -26,7 +30,27 @@ namespace Talrovel.Studio.UI.WPF.ViewModels
                    Path.Combine(applicationFolders.ApplicationDirectory, @"Templates\Configuration\"), 
                    optionenRepository, inputBox)
         {
+            EditCommand = new DelegateCommand(() => EditingKonfiguration?.Invoke(this, EventArgs.Empty));
         }
+
+        #endregion
+
+        #region Properties
+
+        // The names the drawing optimisation's tools dialog reads (CadPerformanceToolsDialogViewModel, OptimizeDrawingCommand).
+        public IEnumerable<PresetData> AvailableKonfigurationen => Presets;
+
+        public PresetData SelectedKonfiguration
+        {
+            get => SelectedPresetData;
+            set => SelectedPresetData = value;
+        }
+
+        public string SelectedKonfigurationFilename => SelectedKonfiguration?.FileName;
+
+        public ICommand EditCommand { get; }
+
+        public event EventHandler EditingKonfiguration;
 
         #endregion
     }

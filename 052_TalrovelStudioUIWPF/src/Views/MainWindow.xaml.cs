@@ -174,6 +174,7 @@ namespace Talrovel.Studio.UI.WPF.Views
             StudioEngine.PluginsStarted += OnPluginsStarted;
             _unityContainer.RegisterType<IViewModelFactory, ViewModelFactory>();
             _unityContainer.RegisterInstance<IOverlayViewer>(this);
+            Talrovel.Ui.Wpf.Dialogs.TalrovelDialog.WindowsLocationsRepository = new Talrovel.Studio.UI.WPF.Dialogs.WindowsLocationsRepository();
 
             _toolBarService.InitializeToolbarSets += Instance_InitializeToolbarSets;
 

@@ -24,4 +24,7 @@ public partial class CadPerformanceToolsDialog : TalrovelDialog
     }
 
     public CadPerformanceToolsDialogViewModel ViewModel => (CadPerformanceToolsDialogViewModel)DataContext;
+
+    // The view model is a preset picker, no dialog view model: OK confirms here.
+    private void OnOk(object sender, RoutedEventArgs e) => DialogResult = true;
 }

@@ -7,6 +7,7 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Views;
 using Talrovel.Core.Hydraulic.UI.Common.Views.Controls.FließwegDatenBlatt;
+using Talrovel.Core.Hydraulic.UI.Common.Views.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Common.Views.NetworkExplorer;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile;
@@ -17,6 +18,7 @@ using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Heizung.Views.FließwegDatenblatt;
+using Talrovel.Core.Hydraulic.UI.Heizung.Views.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Heizung.Views.NetworkExplorer;
 using Talrovel.Core.Material.Contracts;
 
@@ -56,6 +58,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.Views
             KennlinienFactoryFactory.Register(TryCreateFactory);
             KennlinienParameterFactoryFactory.Register(d => d is HeizungsKennlinienDependencies h ? new HeizungsKennlinienParameterFactory(h) : null);
 
+            TemplateSelector.MapTypeToControlUsingSelector<FließwegTabelleTemplateSelector, HeizungsFließwegTabelleControl>(typeof(HeizungsFließwegViewModelCollection));
             TemplateSelector.MapTypeToControlUsingSelector<FließwegDatenBlattTemplateSelector, HeizungsFließwegDatenBlattControl>(typeof(HydraulischerKreisViewModel));
             TemplateSelector.MapTypeToControlUsingSelector<FließwegDatenBlattTemplateSelector, EndständigerHeizungsFließwegDatenBlattControl>(typeof(EndständigerHeizungsFließwegViewModel));
 

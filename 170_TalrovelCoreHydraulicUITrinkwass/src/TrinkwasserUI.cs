@@ -3,12 +3,15 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Common;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenTabelle;
+using Talrovel.Common.WPF.TemplateSelectors;
 using Talrovel.Core.Hydraulic.UI.Common.Views;
+using Talrovel.Core.Hydraulic.UI.Common.Views.TeilstreckenTabelle;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Kennlinien;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenBauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.TeilstreckenTabelle;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.TeilstreckenTabelle;
 using Talrovel.Core.Material.Contracts;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views
@@ -37,6 +40,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views
             var bauteilViewModelFactory = new TrinkwasserTeilstreckenBauteilViewModelFactory(materialRepository);
             TeilstreckeErgebnisViewModelCollectionFactory.Register(new ZirkulationsKreisTeilstreckeErgebnisViewModelCollectionFactory(bauteilViewModelFactory));
             FließwegViewModelCollectionFactory.Register(new TrinkwasserFließwegViewModelsFactory(bauteilViewModelFactory, materialRepository));
+            TemplateSelector.MapTypeToControlUsingSelector<TeilstreckenTabellenTemplateSelector, EntnahmeTeilstreckenTabellenControl>(typeof(EntnahmeTeilstreckeErgebnisViewModelCollection));
 
             // Drinking-water sections and components find their editors by name.
             PropertyGridViewModelFactoryRegistration.Register(new[]

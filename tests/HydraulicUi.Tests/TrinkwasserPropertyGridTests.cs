@@ -116,5 +116,15 @@ namespace HydraulicUi.Tests
             Assert.Equal("Schule", zapfstelle.Merkmale.NutzungsartId);
             Assert.Equal("Schule", ((AuswahlItem<NutzungsartViewModel>)nutzungsart.GetProperty()).Item.NutzungsartId);
         }
+
+        [Fact]
+        public void AShutOffValveGetsItsOwnEditorWithNoNominalSizeBeforeAProductIsDesigned()
+        {
+            var ventil = new Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile.AbsperrVentil();
+            PropertyGridViewModelFactoryRegistration.Register(new[] { typeof(VerbraucherEditorViewModel).Assembly });
+            var editor = PropertyGridViewModelFactory.TryCreateEditorViewModel(ventil, new Abhängigkeiten());
+            Assert.Equal("AbsperrVentilEditorViewModel", editor.GetType().Name);
+            Assert.Null(TypeDescriptor.GetProperties(editor)["Nennweite"].GetValue(editor));
+        }
     }
 }

@@ -1,14 +1,8 @@
 using Talrovel.Common.Domaintypes;
-using Talrovel.Core.Hydraulic.Bauteile.Heizungsbauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Verbindungselemente;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Fluid.Properties;
-using Talrovel.Core.PipeNetwork.Model.Bauteile.Produkt;
-using Talrovel.Material.Articles.Fernwärmearmaturen;
-using Talrovel.Material.Articles.Trinkwasserarmaturen;
-using Talrovel.Material.Articles.Wärmezähler;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Exceptions;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;

@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Armaturen;
 using Talrovel.Core.Hydraulic.UI.Common.Properties;
 using System.ComponentModel.DataAnnotations;
 

@@ -8,7 +8,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
-using Core.Hydraulic.UI.Common.Data.Abstractions;
 using Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Properties;

@@ -33,9 +33,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             // tell an explicit choice from that fallback. Setting null clears the choice and
             // brings the default back.
             DurchflussberechnungZulauf2 = new EnumPickerViewModel<DurchflussBerechnungsTyp?>(
-                getValue: () => Merkmale.DurchflussBerechnungsTypZulauf2 ?? FK5Merkmale.DurchflussBerechnungsTypZulauf2Default,
-                setValue: value => Merkmale.DurchflussBerechnungsTypZulauf2 = value,
-                getHasValue: () => Merkmale.DurchflussBerechnungsTypZulauf2 != null);
+                getProperty: () => Merkmale.DurchflussBerechnungsTypZulauf2 ?? FK5Merkmale.DurchflussBerechnungsTypZulauf2Default,
+                setProperty: value => Merkmale.DurchflussBerechnungsTypZulauf2 = value,
+                getIsUserValue: () => Merkmale.DurchflussBerechnungsTypZulauf2 != null);
         }
     }
 }

@@ -11,9 +11,7 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
 using Talrovel.Core.Produktdaten.Services.Contracts;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
-using Talrovel.TelerikUtils.Extensions;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Sonderbauteile;
 using Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile

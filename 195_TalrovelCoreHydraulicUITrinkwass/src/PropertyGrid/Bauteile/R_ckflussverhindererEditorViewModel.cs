@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Trinkwasser.Armaturentypen.Trinkwasser;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile

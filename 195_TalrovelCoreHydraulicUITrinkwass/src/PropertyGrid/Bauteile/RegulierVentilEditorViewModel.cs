@@ -1,8 +1,6 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Validation;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Exceptions;
 using System.ComponentModel;
@@ -10,12 +8,10 @@ using System.Linq.Expressions;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Trinkwasser.Armaturentypen.Trinkwasser;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.Ui.PropertyGrids.Attributes;
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Core.Hydraulic.Fluid.Bauteile;
-using Talrovel.Core.Hydraulic.Fluid.Rohrnetz;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile

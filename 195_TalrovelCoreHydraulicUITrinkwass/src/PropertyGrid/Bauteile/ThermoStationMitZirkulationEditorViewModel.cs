@@ -1,13 +1,10 @@
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh.ThermoStation;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Editors;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Collections;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Extensions;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Editors;
 using Talrovel.Core.Material.Contracts;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;

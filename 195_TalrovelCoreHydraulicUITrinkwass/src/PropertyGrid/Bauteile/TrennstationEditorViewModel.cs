@@ -3,15 +3,10 @@ using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.DruckRegulierung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Trennstationen;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Editors;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.Converters;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.Converters.PropertyGrid.Picker;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Extensions;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Editors;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Werte;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 
@@ -98,9 +93,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             // EinzelVerbraucher counts as not selected, although the getter and setter would still
             // throw in that case.
             Durchflussberechnung = new EnumPickerViewModel<DurchflussBerechnungsTyp?>(
-                getter: () => Merkmale.EinzelVerbraucher.DurchflussBerechnungsTyp ?? Merkmale.EinzelVerbraucher.DurchflussBerechnungsTypDefault,
-                setter: (value) => Merkmale.EinzelVerbraucher.DurchflussBerechnungsTyp = value,
-                isValueSelected: () => Merkmale.EinzelVerbraucher?.DurchflussBerechnungsTyp != null);
+                getProperty: () => Merkmale.EinzelVerbraucher.DurchflussBerechnungsTyp ?? Merkmale.EinzelVerbraucher.DurchflussBerechnungsTypDefault,
+                setProperty: (value) => Merkmale.EinzelVerbraucher.DurchflussBerechnungsTyp = value,
+                getIsUserValue: () => Merkmale.EinzelVerbraucher?.DurchflussBerechnungsTyp != null);
         }
         #endregion Durchflussberechnung
     }

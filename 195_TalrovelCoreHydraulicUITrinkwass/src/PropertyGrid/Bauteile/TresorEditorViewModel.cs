@@ -135,19 +135,19 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
 		    Einbausituation = new(() => Merkmale.Einbausituation, 
 			    value => { Merkmale.Einbausituation = value; this.UpdatePickerCombos(); },
 			    () => Merkmale.Einbausituation.HasValue,
-			    addEmptyValue: true, emptyValueLabel: label, canSelectEnumValue: CanSelectInstallationEnumValue)
+			    addNoSelection: true, noSelectionDisplayName: label, canSelectEnumValue: CanSelectInstallationEnumValue)
 			    {CanAvailableItemsVary = true};
 
 		    Gehäuse = new(() => Merkmale.Gehäuse, 
 			    value => { Merkmale.Gehäuse = value; this.UpdatePickerCombos(); },
 			    () => Merkmale.Gehäuse.HasValue,
-				    addEmptyValue: true, emptyValueLabel: label, canSelectEnumValue: CanSelectHousingEnumValue)
+				    addNoSelection: true, noSelectionDisplayName: label, canSelectEnumValue: CanSelectHousingEnumValue)
 			    {CanAvailableItemsVary = true};
 
 		    Elektro = new(() => Merkmale.Elektro, 
 			    value => { Merkmale.Elektro = value; UpdatePickerCombos(); },
 			    () => Merkmale.Elektro.HasValue,
-				    addEmptyValue: true, emptyValueLabel: label, canSelectEnumValue: CanSelectElectricalEnumValue)
+				    addNoSelection: true, noSelectionDisplayName: label, canSelectEnumValue: CanSelectElectricalEnumValue)
 			    {CanAvailableItemsVary = true};
 
 		    // The fitting list must exist before the picker is built, because its item source

@@ -4,7 +4,6 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
 using Talrovel.Ui.PropertyGrids;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
-using Talrovel.Core.Hydraulic.Bauteile.Reihenbauteile.Verzweigung.Verzweigung2Anschluss1Abzweig;
 using Talrovel.Material.TechnicalData;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile

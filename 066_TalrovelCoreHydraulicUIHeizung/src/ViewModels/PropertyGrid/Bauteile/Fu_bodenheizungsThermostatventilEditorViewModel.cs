@@ -6,7 +6,6 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Model;
-using Talrovel.Core.Hydraulic.Services.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;

@@ -5,7 +5,6 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
-using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile.Base;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile

@@ -1,7 +1,4 @@
-using Talrovel.Common.DomainTypes.Balancing;
 using Talrovel.Common.DomainTypes.Globalization;
-using Talrovel.Common.ExtensionMethods;
-using Talrovel.Common.Wpf.ValueConverter;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
@@ -12,8 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Talrovel.Core.Hydraulic.Heizung.Manager;
-using Talrovel.Ui.Wpf.Notifications;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
 {

@@ -1,17 +1,9 @@
 using Talrovel.Common.DomainTypes.Globalization;
-using Talrovel.Common.ExtensionMethods;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Services.Services;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
 using Talrovel.Core.Hydraulic.UI.Heizung.Extensions;
-using Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Picker;
-using Talrovel.Common.DomainTypes.Balancing;
-using Talrovel.Common.DomainTypes.Units;
-using Talrovel.Common.Wpf.ValueConverter;
-using Talrovel.Core.Hydraulic.Heizung.Manager;
-using Talrovel.Ui.Wpf.Notifications;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
 
 namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile

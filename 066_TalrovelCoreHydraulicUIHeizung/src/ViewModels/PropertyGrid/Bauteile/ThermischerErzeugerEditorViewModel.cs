@@ -409,15 +409,15 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
         {
             base.OnSetModel();
             Fluid = new PickerViewModel<IFluid>(
-                getAllAvailableValuesFunc: () => HeizungsOptionenDefaults.Fluide,
-                getCurrentValueFunc: () => Model.GetFluid(GetHeizungsDimensionierungsOptionenFunc()),
-                setCurrentValueAction: value => Model.Merkmale.FestgelegteFluidId = value?.GetFluidId().Id,
-                hatFestgelegtenWertFunc: () => Model.Merkmale.FestgelegteFluidId != null,
-                treeLevelPropertyName: "DisplayName");
-            KvsWert = KvsWertPickerViewModel.Create(getCurrentValueFunc: () => Merkmale.KvWert,
-                                                    setCurrentValueAction: value =>
+                getAvailableItems: () => HeizungsOptionenDefaults.Fluide,
+                getProperty: () => Model.GetFluid(GetHeizungsDimensionierungsOptionenFunc()),
+                setProperty: value => Model.Merkmale.FestgelegteFluidId = value?.GetFluidId().Id,
+                getIsUserValue: () => Model.Merkmale.FestgelegteFluidId != null,
+                displayMemberPath: "DisplayName");
+            KvsWert = KvsWertPickerViewModel.Create(getKvWert: () => Merkmale.KvWert,
+                                                    setKvWert: value =>
                                                     Merkmale.KvWert = value,
-                                                    showKvWertBerechnungDialog: (s) => KvWertEditorFunctions.ShowKvWertBerechnungDialog(s));
+                                                    showKvWertBerechnungsDialog: (s) => KvWertEditorFunctions.ShowKvWertBerechnungDialog(s));
         }
 
         [Display(ResourceType = typeof(Resources), Name = "ThermischerVerteilerEditorViewModel_GroupName_Druckverlust", GroupName = "ThermischerVerteilerEditorViewModel_GroupName_Druckverlust", Order = 5)]

@@ -57,10 +57,10 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
         {
             base.OnSetModel();
 
-            KvsWert = KvsWertPickerViewModel.Create(GetValue: () => Merkmale.KvWert,
-                                                    SetValue: value => Merkmale.KvWert = value,
-                                                    ShowDialogToCalculateKvsWert: s => KvWertEditorFunctions.ShowKvWertBerechnungDialog(s),
-                                                    PrüftObBearbeitungRelevantEigenschaftenMerkmaleEnabledSind: () => IsThermischerVerbraucherEditingEnabled);
+            KvsWert = KvsWertPickerViewModel.Create(getKvWert: () => Merkmale.KvWert,
+                                                    setKvWert: value => Merkmale.KvWert = value,
+                                                    showKvWertBerechnungsDialog: s => KvWertEditorFunctions.ShowKvWertBerechnungDialog(s),
+                                                    getIsEditingEnabled: () => IsThermischerVerbraucherEditingEnabled);
         }
 
         /// <summary>

@@ -41,9 +41,9 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
             base.OnSetModel();
 
             // Unlike the consumer editor, no enabled check is passed to this picker.
-            KvsWert = KvsWertPickerViewModel.Create(GetValue: () => Merkmale.KvWert,
-                                                    SetValue: value => Merkmale.KvWert = value,
-                                                    ShowDialogToCalculateKvsWert: s => KvWertEditorFunctions.ShowKvWertBerechnungDialog(s));
+            KvsWert = KvsWertPickerViewModel.Create(getKvWert: () => Merkmale.KvWert,
+                                                    setKvWert: value => Merkmale.KvWert = value,
+                                                    showKvWertBerechnungsDialog: s => KvWertEditorFunctions.ShowKvWertBerechnungDialog(s));
         }
 
         protected override void OnProduktChanged()

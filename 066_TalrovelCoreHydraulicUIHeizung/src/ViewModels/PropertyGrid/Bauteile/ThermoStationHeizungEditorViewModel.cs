@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Ui.Wpf.Validierung;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.ThermoStation;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;

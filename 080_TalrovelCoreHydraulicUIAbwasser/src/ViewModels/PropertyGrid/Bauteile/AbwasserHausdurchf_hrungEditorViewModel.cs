@@ -1,4 +1,3 @@
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Hausdurchführung;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile

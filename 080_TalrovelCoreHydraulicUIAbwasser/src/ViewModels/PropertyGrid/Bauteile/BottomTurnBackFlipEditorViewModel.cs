@@ -3,7 +3,6 @@ using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Properties;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
-using Talrovel.Core.PipeNetwork.Model.EntwässerungsObjekte;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
 {

@@ -1,8 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Schächte;
 using Talrovel.Core.Hydraulic.UI.Abwasser.Properties;
-using Talrovel.Core.Hydraulic.UI.Fluid.Views.Bedieneinheiten.AdaptedUiModels;
-using Talrovel.Common.Domaintypes.Fluid;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Ui.PropertyGrids.Attributes;
 

@@ -4,8 +4,6 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
 using System.ComponentModel.DataAnnotations;
-using Talrovel.Common.Globalization;
-using Talrovel.Common.Model;
 using Talrovel.Common.Domaintypes.Geometrie;
 
 namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile

@@ -252,6 +252,10 @@ namespace Talrovel.Studio.Dpni
 			// Registering here makes the context resolvable for later save handlers. Saving runs
 			// through SaveDenCalcFile, which resolves it from this container.
 			document.UnityContainer.RegisterInstance(documentContext);
+			// The parts list commands (253) ask the selected trade for its parts list; the Partslist command is also given the
+			// accessory service (without progress: its handler is a delegate, which the container cannot build).
+			document.UnityContainer.RegisterInstance<Talrovel.Studio.Partslist.Services.IGewerkStücklistenController>(new PartsList.GewerkStücklistenController4Dpni(documentContext));
+			document.UnityContainer.RegisterInstance(new Talrovel.Common.Partslist.Services.Zubehör.ZubehörErmittlungsService(null));
 
 			drawingFunctions.PrepareDrawing();
 

@@ -9,7 +9,6 @@ using Talrovel.Common.Partslist.Services.Zubehör;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Services.Application;
-using Talrovel.Studio.Hydraulic.Cad.Layermodel;
 using Talrovel.Studio.Partslist.Services;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 
@@ -47,9 +46,8 @@ namespace Talrovel.Studio.Partslist.Commands
             {
                 base.Execute(parameter);
                 Stückliste stückliste = null;
-                // The parts list is built for the trade returned by the layer manager, passed as a
-                // string id.
-                stückliste = await CreateStücklisteAsync(GewerkLayerManager.Instance.GetGewerId().ToString());
+                // The parts list is built for the document's active trade, passed as a string id.
+                stückliste = await CreateStücklisteAsync(_gewerkStücklistenController.GewerkId);
                 // The old file is deleted before the new parts list is saved to the same path.
                 File.Delete(_partsListFileName);
                 StücklistenPersistor.Save(stückliste, _partsListFileName);

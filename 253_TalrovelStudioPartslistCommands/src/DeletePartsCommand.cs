@@ -9,7 +9,6 @@ using Talrovel.Studio.CadApi.Commands;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Services.Application;
-using Talrovel.Studio.Hydraulic.Cad.Layermodel;
 using Talrovel.Studio.Partslist.Services;
 
 namespace Talrovel.Studio.Partslist.Commands
@@ -47,7 +46,7 @@ namespace Talrovel.Studio.Partslist.Commands
         }
         private async Task<Stückliste> CreateStücklisteAsync()
         {
-            return await _gewerkStücklistenController.CreateStücklisteAsync(GewerkLayerManager.Instance.GetGewerId().ToString()).ConfigureAwait(false);
+            return await _gewerkStücklistenController.CreateStücklisteAsync(_gewerkStücklistenController.GewerkId).ConfigureAwait(false);
         }
     }
 }

@@ -7,16 +7,17 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
     {
         /// <summary>
         ///     Die Stückliste des Gewerks, wie sie seine Generatoren aus dem Auslegungsergebnis erzeugen; null, solange
-        ///     das Gewerk nicht berechnet ist oder keine Stückliste hat.
+        ///     das Gewerk nicht berechnet ist oder keine Stückliste hat. Die Stücke tragen die übergebene Gewerke-Id (die
+        ///     Stücklistenbefehle geben die des aktiven Gewerks), sonst die des Gewerks.
         /// </summary>
-        public Stückliste GetRohStückliste()
+        public Stückliste GetRohStückliste(string gewerkId = null)
         {
             if (ProjectState != ProjectState.Calculated)
             {
                 return null;
             }
 
-            return CreatePartlistController()?.CreateStückliste(Gewerk.Id);
+            return CreatePartlistController()?.CreateStückliste(gewerkId ?? Gewerk.Id);
         }
 
         /// <summary>

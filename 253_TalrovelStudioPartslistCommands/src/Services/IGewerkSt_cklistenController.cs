@@ -9,6 +9,9 @@ namespace Talrovel.Studio.Partslist.Services
     /// </summary>
     public interface IGewerkStücklistenController
     {
+        /// <summary>The id of the document's active trade, with which the commands mark the pieces.</summary>
+        string GewerkId { get; }
+
         Task<Stückliste> CreateStücklisteAsync(string gewerkId);
     }
 }

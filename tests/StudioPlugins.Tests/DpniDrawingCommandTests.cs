@@ -117,6 +117,20 @@ namespace StudioPlugins.Tests
         }
 
         [Fact]
+        public void Kontextmenue_eines_Rohrnetzobjekts_bietet_SmartPipe_und_verschiebt_mit_SmartMove_das_angeklickte_Objekt()
+        {
+            var entity = new Talrovel.Core.EntityModel.Pipework.Entities.RohrnetzEntity { Handle = "2F" };
+
+            var menu = new Talrovel.Studio.Dpni.ContextMenues.RohrnetzEntityContextMenu().GetContextMenu(entity);
+
+            Assert.IsType<StudioSmartPipeCommand>(menu[0]);
+            // The move runs on the clicked object, whose handle the menu put into the command text.
+            _drawingFunctions.Setup(f => f.SmartMove(It.IsAny<string[]>())).Returns(DrawingFunctionReturnValue.Success);
+            Assert.True(Assert.IsType<SmartMoveCommand>(menu[1]).GetUserInput());
+            _drawingFunctions.Verify(f => f.SmartMove(new[] { "2F" }), Times.Once);
+        }
+
+        [Fact]
         public void Beschriftungsbefehl_beschriftet_im_Gewerk_das_bei_seinem_Aufruf_gewaehlt_ist()
         {
             _trinkwasser.Setup(f => f.ResetLabels()).Returns(DrawingFunctionReturnValue.Cancel);

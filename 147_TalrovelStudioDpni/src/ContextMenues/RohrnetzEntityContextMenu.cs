@@ -1,15 +1,11 @@
 using System.Collections.ObjectModel;
 using Talrovel.Common.Commands;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Landscape.Entities;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Studio.CadApi.UIContracts;
 using Talrovel.Studio.Dpni.DrawingFunctions;
 using Talrovel.Studio.EntityModel.ContextMenuHandling;
-using Talrovel.Studio.EntityModel.EntityModel;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Resolver;
-using Hatch = Talrovel.Core.EntityModel.Enities.Hatch;
 
 namespace Talrovel.Studio.Dpni.ContextMenues
 {

@@ -1,3 +1,4 @@
+using System.Linq;
 using Talrovel.Core.Pipework.Drawing.Ui;
 using Talrovel.Studio.Dpni.Contexts;
 using Talrovel.Studio.Engine.CommandModel;
@@ -8,7 +9,7 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
     public class SmartMoveCommand : DrawingFunctionCommand
     {
         public SmartMoveCommand(DocumentContext context)
-            : base(context, (df, args) => df.SmartMove(null))
+            : base(context, (df, args) => df.SmartMove(args.Length < 2 ? null : args.Skip(1).ToArray()))
         {
         }
     }

@@ -1,10 +1,13 @@
 // Stand-in for WPF's PresentationCore.dll under Mono (which has no WPF): BitmapImage, so that the types
-// whose members name it (the material repository's image lookups, the command interpreter's icon loader) load;
+// whose members name it (the material repository's image lookups, the command interpreter's icon loader, the
+// document types' LazyLoadedImage) load;
 // no image is ever decoded.
 namespace System.Windows.Media.Imaging
 {
     public class BitmapImage : ImageSource
     {
+        public BitmapImage() { }
+        public BitmapImage(Uri uriSource) { UriSource = uriSource; }
         public BitmapCacheOption CacheOption { get; set; }
         public BitmapCreateOptions CreateOptions { get; set; }
         public Uri UriSource { get; set; }

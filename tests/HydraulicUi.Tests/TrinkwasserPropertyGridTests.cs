@@ -126,5 +126,28 @@ namespace HydraulicUi.Tests
             Assert.Equal("AbsperrVentilEditorViewModel", editor.GetType().Name);
             Assert.Null(TypeDescriptor.GetProperties(editor)["Nennweite"].GetValue(editor));
         }
+
+        [Fact]
+        public void AFlushValvesEditorWritesItsControlSettingsAndClearingThemGivesTheDefaults()
+        {
+            var ventil = new Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile.Spülventil();
+            PropertyGridViewModelFactoryRegistration.Register(new[] { typeof(VerbraucherEditorViewModel).Assembly });
+            var editor = PropertyGridViewModelFactory.TryCreateEditorViewModel(ventil, new Abhängigkeiten());
+            Assert.Equal("SpülventilEditorViewModel", editor.GetType().Name);
+            var eigenschaften = TypeDescriptor.GetProperties(editor);
+
+            eigenschaften["IsRegelungHinzugefügtCurrentValue"].SetValue(editor, (bool?)false);
+            Assert.False(ventil.Merkmale.IsRegelungHinzugefügt);
+            eigenschaften["IsRegelungHinzugefügtCurrentValue"].SetValue(editor, null);
+            Assert.True(ventil.Merkmale.IsRegelungHinzugefügt);
+
+            // A cleared control-type choice writes the valve's default control type.
+            ventil.Merkmale.RegelungsTyp = "Master";
+            var regelung = (PickerViewModel)eigenschaften["SpülRegelungsTyp"].GetValue(editor);
+            Assert.True(regelung.GetIsUserValue());
+            regelung.SetProperty(null);
+            Assert.Equal("Slave", ventil.Merkmale.RegelungsTyp);
+            Assert.False(regelung.GetIsUserValue());
+        }
     }
 }

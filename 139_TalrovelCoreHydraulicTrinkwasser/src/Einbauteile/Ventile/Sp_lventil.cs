@@ -20,7 +20,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile
     [ProduktErmittlungsVerhalten(ErlaubeNennweitenVerkleinerung = true)]
     [ProduktWirdFürDimensionierungGebraucht]
     [ComponentKind(componentTrade.Trinkwasser,componentKind.TrinkwasserSpulventil)]
-    public class Spülventil : EinbauteilMitBerechnetemZetaWert<SpülventilMerkmale>, ISpülventil
+    public class Spülventil : EinbauteilMitBerechnetemZetaWert<SpülventilMerkmale>, ISpülventil, IBauteilMitRegelungsMerkmalen
     {
         /// <summary>
         /// Uses the resource of the motorised valve type as its type name.

@@ -5,6 +5,7 @@ using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteile
 {
@@ -25,7 +26,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             ResourceType = typeof(Resources),
             GroupName = nameof(Resources.FormstückBauteilMitStandardAuslegungEditorViewModel_GroupName_Druckverlustdaten))]
         [FacetedSearch(Enabled = false)]
-        public ZetaWert ZetaWert => Model.GetZetaWert();
+        public ZetaWert ZetaWert => Model.GetZetaWert(Fließrichtung.Unbekannt);
 
         [IstErgebnisProperty]
         [Display(Name = nameof(Resources.FormstückBauteilMitStandardAuslegungEditorViewModel_Produkt_Produkt),

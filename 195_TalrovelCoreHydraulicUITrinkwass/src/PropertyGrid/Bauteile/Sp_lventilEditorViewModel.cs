@@ -4,16 +4,11 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Geraeteuntergruppe;
-using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Products;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Picker;
-using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Validation;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Attributes;
-using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Picker.PickerDataCreationFunctions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
 using Talrovel.Ui.PropertyGrids.Attributes;
@@ -103,7 +98,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
 
         private string GetRegelungsTypDefault()
         {
-            return BauteilMitRegelungsMerkmalen.GetZulässigeRegelungOderDefault();
+            return BauteilMitRegelungsMerkmalen.GetZulässigeRegelungOderDefault(null);
         }
 
         protected override void OnProduktChanged()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
-using Talrovel.Common.Services.Contracts.Exceptions;
 using Talrovel.Core.Hydraulic.Services.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
@@ -113,7 +112,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Teilstr
 
                 // Without a section type or medium there is no option to look up, so no default is
                 // shown.
-                if (Merkmale.TeilstreckenTyp is null || Teilstrecke.Medium == Medium.None)
+                if (Merkmale.TeilstreckenTyp is null || Teilstrecke.Medium == Talrovel.Common.Domaintypes.Hydraulik.Medium.Unspecified)
                 {
                     return null;
                 }

@@ -43,10 +43,9 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
             {
                 if (value.HasValue)
                 {
-                    // The same einstellung variable is passed from the lowest-value call into the
-                    // highest-value call by ref, so both limits are computed against one setting.
+                    // Each call reports the valve setting at its own limit; only the limits are used here.
                     var min = Model.LowestByPassValue(out var einstellung);
-                    var max = Model.HighestByPassValue(ref einstellung);
+                    var max = Model.HighestByPassValue(out einstellung);
 
                     // Values outside the range are clamped to the nearest limit rather than
                     // rejected; null skips clamping and clears the user value.
@@ -76,7 +75,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
             get
             {
                 var min = Model.LowestByPassValue(out var einstellung);
-                var max = Model.HighestByPassValue(ref einstellung);
+                var max = Model.HighestByPassValue(out einstellung);
 
                 // When the range collapses to one value and the model already sits on it, there is
                 // nothing to choose, so the field is disabled.

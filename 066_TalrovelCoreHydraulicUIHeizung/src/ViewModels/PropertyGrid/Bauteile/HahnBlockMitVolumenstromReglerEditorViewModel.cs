@@ -117,8 +117,8 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
                     }
                     else
                     {
-                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf = ((ProduktfolgeUndDatanormLink)value).FestgelegterDatanormLink;
-                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf = ((ProduktfolgeUndDatanormLink)value).FestgelegteProduktfolgeId;
+                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf = value.FestgelegterDatanormLink;
+                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf = value.FestgelegteProduktfolgeId;
                     }
 
                     // The container is rebuilt from the stored values so the picker shows the

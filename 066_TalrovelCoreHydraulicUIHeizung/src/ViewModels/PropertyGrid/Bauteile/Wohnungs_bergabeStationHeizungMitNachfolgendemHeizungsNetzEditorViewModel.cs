@@ -2,6 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.WohnungsÜbergabeStation;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Attributes;
 using Talrovel.Core.Hydraulic.UI.Heizung.Properties;
 

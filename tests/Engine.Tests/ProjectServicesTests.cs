@@ -75,6 +75,8 @@ namespace Engine.Tests
             finally
             {
                 projects.ActiveProject?.Close(false);
+                // An opened document made its own container the locator's; the other tests use the global one.
+                ServiceLocator.SetUnityContainer(null);
                 Directory.Delete(folder, true);
             }
         }

@@ -1,4 +1,5 @@
 using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
 using Talrovel.Core.Products;
 using Talrovel.Studio.Engine.PluginModel;
@@ -19,7 +20,8 @@ namespace Talrovel.Studio.ProduktFolgenEditor
         }
 
         /// <summary>
-        /// Der Editor des Dialogs bearbeitet die Produktfolgengruppen der Produktdaten für alle registrierten Gewerke.
+        /// Der Editor des Dialogs bearbeitet die Produktfolgengruppen der Produktdaten für alle registrierten Gewerke;
+        /// der CSV-Export liest die Artikeltexte aus dem Materialstamm der Engine (nur mit voller Studio-Lizenz registriert).
         /// </summary>
         public override void RegisterGlobalServices(IUnityContainer unityContainer)
         {
@@ -27,7 +29,7 @@ namespace Talrovel.Studio.ProduktFolgenEditor
             {
                 var productData = c.Resolve<IUnfilteredProductData>();
                 return new ProduktFolgenEditorViewModel(productData.GewerksProduktfolgenGruppenRepository,
-                    productData.ProduktfolgenGruppenInfoRepository, Gewerk.Gewerke);
+                    productData.ProduktfolgenGruppenInfoRepository, Gewerk.Gewerke, () => c.Resolve<IMaterialRepository>());
             }));
         }
     }

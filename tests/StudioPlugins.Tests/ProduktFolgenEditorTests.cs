@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Installation;
 using Talrovel.Common.Services.Contracts.Configuration;
+using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Products;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
+using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using Talrovel.Material.ProductSeries.Repositories;
@@ -23,6 +26,7 @@ namespace StudioPlugins.Tests
     /// </summary>
     public class ProduktFolgenEditorTests
     {
+        private readonly List<string> _gelesenImMaterialstamm = new List<string>();
         private readonly string _ordner = Path.Combine(Path.GetTempPath(), "Produktfolgen" + Guid.NewGuid().ToString("N"));
 
         public ProduktFolgenEditorTests()
@@ -65,6 +69,9 @@ namespace StudioPlugins.Tests
                 d.GewerksProduktfolgenGruppenRepository == new CompositeProduktfolgenGruppenRepository(repositories) &&
                 d.ProduktfolgenGruppenInfoRepository == infos));
             container.RegisterInstance(Mock.Of<IApplicationFolders>());
+            var materialRepository = new Mock<IMaterialRepository>();
+            materialRepository.Setup(r => r.TryGetArticle(It.IsAny<ArticleLink>())).Callback<ArticleLink>(l => _gelesenImMaterialstamm.Add(l.ToString()));
+            container.RegisterInstance(materialRepository.Object);
             Gewerk.AddGewerk(new Gewerk("TW"));
             new PluginService(container).LoadPlugins(AppDomain.CurrentDomain.BaseDirectory, null, "Talrovel.Studio.ProduktFolgenEditor.plugin.dll");
 
@@ -144,6 +151,17 @@ namespace StudioPlugins.Tests
             // A new article is stored for the selected derivates only.
             Select(editor, "Kupfer");
             Assert.Equal("DE-N", editor.AddAndCreateArtikelViewModel(new DatanormLink("neutral", "CU35")).ProduktfolgeItem.Derivate);
+        }
+
+        [Fact]
+        public void Der_CSV_Export_liest_die_Artikel_der_gewaehlten_Produktfolge_aus_dem_Materialstamm_bis_zum_Dateidialog()
+        {
+            var editor = Editor();
+            Select(editor, "Stahl");
+
+            // The file dialog needs a display: headless, Mono's Windows Forms stops at its construction.
+            Assert.ThrowsAny<Exception>(() => editor.ExportCsv());
+            Assert.Equal(new[] { "neutral;ST15", "neutral;ST18" }, _gelesenImMaterialstamm);
         }
     }
 }

@@ -798,6 +798,30 @@ namespace Talrovel.Studio.ProduktFolgenEditor.Controls
             AktiviereDerivate(ProduktFolgenEditorViewModel.AvailableDerivate);
         }
 
+        private void Kopieren(object sender, RoutedEventArgs e)
+        {
+            // The articles selected in the grid go to the clipboard.
+            ProduktFolgenEditorViewModel.Copy();
+        }
+
+        private void Einfügen(object sender, RoutedEventArgs e)
+        {
+            if (ProduktFolgenEditorViewModel.CanPaste())
+                ProduktFolgenEditorViewModel.Paste();
+        }
+
+        private void CsvImportieren(object sender, RoutedEventArgs e)
+        {
+            // The articles of the file go into the selected sequence.
+            if (ProduktFolgenEditorViewModel.SelectedProduktFolgeViewModel != null)
+                ProduktFolgenEditorViewModel.ImportCsv();
+        }
+
+        private void CsvExportieren(object sender, RoutedEventArgs e)
+        {
+            ProduktFolgenEditorViewModel.ExportCsv();
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

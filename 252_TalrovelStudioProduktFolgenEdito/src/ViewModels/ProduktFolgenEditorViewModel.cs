@@ -5,6 +5,7 @@ using System.Linq;
 using Talrovel.Common.BrowserControl.ralmeria;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Installation;
+using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.Hydraulic.Services.GewerkModel;
 using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
@@ -15,13 +16,14 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
 {
     /// <summary>
     /// Viewmodel des Produktfolgeneditors: die Produktfolgengruppen der Gewerke als Baum, die Artikel der
-    /// gewählten Produktfolge, Kopieren/Einfügen über die Zwischenablage und das Speichern einer Gruppe.
+    /// gewählten Produktfolge, Kopieren/Einfügen über die Zwischenablage, CSV-Import/-Export und das Speichern einer Gruppe.
     /// </summary>
     public class ProduktFolgenEditorViewModel : ViewModelBase
     {
         private readonly IGewerksProduktfolgenGruppenRepository _produktfolgenGruppenRepository;
         private readonly IProduktfolgenGruppenInfoRepository _produktfolgenGruppenInfoRepository;
         private readonly IGewerk[] _gewerke;
+        private readonly Func<IMaterialRepository> _getMaterialRepository;
         private object _selectedItem;
         private List<BauteilViewModel> _bauteilViewModels = new List<BauteilViewModel>();
         private IEnumerable<FacetErgebnisViewModel> _facetErgebnisViewModels = Enumerable.Empty<FacetErgebnisViewModel>();
@@ -29,11 +31,13 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
         private RalmeriaArticleSelectionChangedEventArgs _ralmeriaArticleSelection;
 
         public ProduktFolgenEditorViewModel(IGewerksProduktfolgenGruppenRepository produktfolgenGruppenRepository,
-            IProduktfolgenGruppenInfoRepository produktfolgenGruppenInfoRepository, IEnumerable<IGewerk> gewerke)
+            IProduktfolgenGruppenInfoRepository produktfolgenGruppenInfoRepository, IEnumerable<IGewerk> gewerke,
+            Func<IMaterialRepository> getMaterialRepository)
         {
             _produktfolgenGruppenRepository = produktfolgenGruppenRepository;
             _produktfolgenGruppenInfoRepository = produktfolgenGruppenInfoRepository;
             _gewerke = gewerke.ToArray();
+            _getMaterialRepository = getMaterialRepository;
             SelectedDerivates = AvailableDerivate;
         }
 
@@ -303,6 +307,22 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
         public void Paste()
         {
             InsertOrAppendArticles(ClipBoardService.TryGetClipBoardArticles());
+        }
+
+        /// <summary>
+        /// Fügt die Artikel einer CSV-Datei in die gewählte Produktfolge ein, für deren Derivate.
+        /// </summary>
+        public void ImportCsv()
+        {
+            CsvDataExchangeService.ImportProduktfolgeFromCsv(InsertOrAppendArticles, SelectedProduktFolgeViewModel.Produktfolge.Derivate);
+        }
+
+        /// <summary>
+        /// Speichert die Artikel der gewählten Produktfolge mit ihren Texten aus dem Materialstamm als CSV-Datei.
+        /// </summary>
+        public void ExportCsv()
+        {
+            CsvDataExchangeService.ExportProduktfolgeAsCsv(SelectedProduktFolgeViewModel?.Produktfolge, _getMaterialRepository());
         }
 
         /// <summary>

@@ -1,7 +1,9 @@
 /*
  * The panel part of the plug-in: Initialize hands this instance to the commands. The main panel is
  * made on the first ShowTalrovelPanel and shows the view model of the active drawing, one per
- * drawing; Terminate closes them all.
+ * drawing; the view model loads the drawing's calculation archive (the drawing's name with
+ * ".dencalc", as the Studio's DPNI names it) and saves it when the drawing is saved. Terminate
+ * closes them all.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +17,8 @@ namespace Talrovel.Dpni.BricsCad
     {
         private readonly Dictionary<Document, DocumentViewModel> _documentViewModels = new Dictionary<Document, DocumentViewModel>();
 
+        private const string ArchiveExtension = ".dencalc";
+
         private TalrovelMainPanel _talrovelMainPanel;
 
         public void ShowTalrovelPanel()
@@ -27,6 +31,13 @@ namespace Talrovel.Dpni.BricsCad
             {
                 documentViewModel = new DocumentViewModel(document, _installationInfo, LicenseModes, AllowMultipleThermalGenerators);
                 _documentViewModels.Add(document, documentViewModel);
+
+                documentViewModel.LoadDpniDocument(document.Name + ArchiveExtension);
+                documentViewModel.InitDrawingFunctions();
+                documentViewModel.RegisterEditors();
+                documentViewModel.OnFinishLoadingDocument();
+                var viewModel = documentViewModel;
+                document.Database.BeginSave += (_, e) => viewModel.SaveDpniDocument(e.FileName + ArchiveExtension);
             }
 
             if (_talrovelMainPanel == null)

@@ -64,15 +64,11 @@ namespace Talrovel.Dpni.BricsCad.QuickFixes
             {
                 ActivateEditPerspective();
             }
-            else if (_documentViewModel.PerspectiveController.SelectedPerspectiveType == PerspectiveType.TolerancePerspective)
-            {
-                ActivateEditPerspective();
-            }
             _documentViewModel.DpniUi.GetSelectionObject(_documentViewModel.PerspectiveController.SelectedPerspectiveType)
                 .SelectComponents(selectedHandles, _documentViewModel.PerspectiveController.SelectedPerspectiveType ==
-                                                           PerspectiveType.Edit ? DpniSelectionMode.FullEditMode :
-                                                           IsCalculationPerspectiveActive() ? DpniSelectionMode.ResultOnlyEditMode :
-                                                           DpniSelectionMode.ToleranceOnlyEditMode);
+                                                           PerspectiveType.Edit ? DpniSelectionMode.Section :
+                                                           IsCalculationPerspectiveActive() ? DpniSelectionMode.Flowpath :
+                                                           DpniSelectionMode.Component, false);
         }
 
         public void ZoomHandles(IEnumerable<string> handles)

@@ -33,7 +33,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
                 var currentSelection = _documentViewModel.SelectedTrade.DpniUi
                         ?.Selection.GetCurrentSelection();
                 componentHandlesBeforeSwitch = currentSelection
-                        ?.Where(kv => kv.Value != HighlightType.None && !string.IsNullOrEmpty(kv.Key))
+                        ?.Where(kv => kv.Value != HighlightType.Level3 && !string.IsNullOrEmpty(kv.Key))
                         .Select(kv => kv.Key)
                         .ToArray();
             }

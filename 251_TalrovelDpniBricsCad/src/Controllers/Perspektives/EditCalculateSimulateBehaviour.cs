@@ -22,10 +22,10 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
     {
         private static readonly Dictionary<HighlightType, Color> LevelColors = new Dictionary<HighlightType, Color>
         {
-            { HighlightType.None, Color.Orange },
-            { HighlightType.Component, Color.DodgerBlue },
-            { HighlightType.ComponentNode, Color.Magenta },
-            { HighlightType.ObjectNode, Color.DarkGray },
+            { HighlightType.Level3, Color.Orange },
+            { HighlightType.Level2, Color.DodgerBlue },
+            { HighlightType.Level1, Color.Magenta },
+            { HighlightType.GrayedOut, Color.DarkGray },
         };
 
         private readonly Editor _editor;
@@ -83,7 +83,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
             var allComponentAccentuations = new Dictionary<string, AccentuationItem>();
             foreach (var selectedObject in currentSelection)
             {
-                if (!CanSelectFließwege && selectedObject.Value == HighlightType.None)
+                if (!CanSelectFließwege && selectedObject.Value == HighlightType.Level3)
                     continue;
 
                 var componentHandle = selectedObject.Key;
@@ -152,7 +152,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
                     }
                 }
 
-                var mode = PerspectiveType == Core.Calculation.Ui.PerspectiveType.Edit ? DpniSelectionMode.Hydraulic : CanSelectFließwege ? DpniSelectionMode.All : DpniSelectionMode.ComponentsOnly;
+                var mode = PerspectiveType == Core.Calculation.Ui.PerspectiveType.Edit ? DpniSelectionMode.Section : CanSelectFließwege ? DpniSelectionMode.Flowpath : DpniSelectionMode.Component;
                 SelectComponents(componentHandlesToSelect, mode, ExtendOldSelection);
 
                 transaction.Commit();

@@ -64,7 +64,7 @@ namespace Talrovel.Dpni.BricsCad.Controllers.Perspektives
             PerspektiveDocument.Editor.Regen();
 
             if (componentHandlesBeforeSwitch != null)
-                _dpniTradeItem?.DpniUi?.Selection.SelectComponents(componentHandlesBeforeSwitch, DpniSelectionMode.Hydraulic, false);
+                _dpniTradeItem?.DpniUi?.Selection.SelectComponents(componentHandlesBeforeSwitch, DpniSelectionMode.Section, false);
         }
     }
 }

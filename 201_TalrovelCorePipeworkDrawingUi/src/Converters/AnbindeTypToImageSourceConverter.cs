@@ -26,19 +26,19 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Converters
 
             {
 
-                case AnbindeTyp.TStueckAbgang:
+                case AnbindeTyp.Abgang:
                     imageName = "T-Stück Abgang.png";
                     break;
                 case AnbindeTyp.Doppelwandscheibe:
                     imageName = "Doppelwandscheibe.png";
                     break;
-                case AnbindeTyp.TStueckDurchgang:
+                case AnbindeTyp.Durchgang:
                     imageName = "T-Stück Durchgang.png";
                     break;
-                case AnbindeTyp.Stichleitung:
+                case AnbindeTyp.Einzelzuleitung:
                     imageName = "Stichleitung.png";
                     break;
-                case AnbindeTyp.Thermotrenner:
+                case AnbindeTyp.Ttmb:
                     imageName = "Thermotrenner.png";
                     break;
             }

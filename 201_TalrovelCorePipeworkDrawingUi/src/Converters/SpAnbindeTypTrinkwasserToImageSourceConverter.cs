@@ -23,13 +23,13 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Converters
 
             {
 
-                case SpAnbindeTypTrinkwasser.TStueckAbgang:
+                case SpAnbindeTypTrinkwasser.TstückAbgang:
                     imageName = "T-Stück Abgang.png";
                     break;
                 case SpAnbindeTypTrinkwasser.Doppelwandscheibe:
                     imageName = "Doppelwandscheibe.png";
                     break;
-                case SpAnbindeTypTrinkwasser.TStueckDurchgang:
+                case SpAnbindeTypTrinkwasser.TstückDurchgang:
                     imageName = "T-Stück Durchgang.png";
                     break;
                 case SpAnbindeTypTrinkwasser.Stichleitung:

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Data;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Core.EntityModel.Pipework.Layermodel.CadModel;
 
 namespace Talrovel.Core.Pipework.Drawing.Ui.Dialogs
 {

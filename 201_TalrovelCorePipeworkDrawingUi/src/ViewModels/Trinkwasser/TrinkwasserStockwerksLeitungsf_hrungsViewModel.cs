@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.Utilities;
-using Talrovel.Common.WpfTelerik.Dialogs.DialogWindow;
+using Talrovel.Common;
 using Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor.ViewModels;
 using Talrovel.Core.Rbz.Configuration;
 

@@ -87,8 +87,8 @@ namespace StudioPlugins.Tests
             Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Talrovel.Studio.Dpni.plugin.dll"));
             typeof(CommandInterpreter).GetMethod("RegisterAllCommandsViaReflection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_interpreter, null);
 
-            // As the document initialisation joins them: the plug-in's wrapper around the pipework drawing functions (201's
-            // implementation is left out of the build there, so they are mocked here) and one labelling set per trade.
+            // As the document initialisation joins them: the plug-in's wrapper around the pipework drawing functions (mocked
+            // here, to see which one a command calls; DpniPipeworkCommandTests runs 201's) and one labelling set per trade.
             _drawingFunctions.Setup(f => f.Editor).Returns(cadEditor.Object);
             var studioDrawingFunctions = new StudioDrawingFunctions(_drawingFunctions.Object, _interpreter);
             var store = new Mock<IProjectDataStore>().Object;

@@ -682,6 +682,8 @@ namespace Talrovel.Studio.UI.WPF.Views
             _unityContainer.RegisterInstance<IUiServices>(_unityContainer.Resolve<UiServices>());
             _unityContainer.RegisterType<IInputBoxDialog, InputBoxFassade>();
             _unityContainer.RegisterType<IListBoxSelectionDialog, ListBoxFassade>();
+            // The engine's error handling (StudioEngine.HandleException) shows the error report with it.
+            _unityContainer.RegisterType<Common.UiServices.ViewModels.IDialogViewer<Engine.ViewModels.ErrorReportViewModel>, DialogViewer<Engine.ViewModels.ErrorReportViewModel, ErrorReportDialog>>();
 
             _unityContainer.RegisterType<ITalrovelFileDialog, TalrovelFileDialog>();
 

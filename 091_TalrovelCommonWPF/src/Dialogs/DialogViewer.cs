@@ -30,9 +30,18 @@ namespace Talrovel.Common.WPF.Dialogs
     {
     }
 
-    public TViewModel ViewModel { get; private set; }
+    private TViewModel _viewModel;
 
-    public bool ShowDialog() => ShowDialog(_viewModelFactory());
+    /// <summary>
+    /// The view model the callers fill before ShowDialog(): made once by the factory and kept, or the last one handed in.
+    /// </summary>
+    public TViewModel ViewModel
+    {
+      get => _viewModel ?? (_viewModel = _viewModelFactory?.Invoke());
+      private set => _viewModel = value;
+    }
+
+    public bool ShowDialog() => ShowDialog(ViewModel);
 
     public bool ShowDialog(TViewModel viewModel)
     {

@@ -19,7 +19,7 @@ internal class ExportComponentInfosCommand : CadEntityCommand
 
     private readonly GewerkId[] _gewerke = new[]
     {
-        GewerkId.TWE, GewerkId.AE, GewerkId.Heizung
+        GewerkId.TW, GewerkId.AW, GewerkId.HZ
     };
 
     public ExportComponentInfosCommand()
@@ -142,9 +142,9 @@ internal class ExportComponentInfosCommand : CadEntityCommand
     {
         return gewerkId switch
         {
-            GewerkId.TWE => "Trinkwasser",
-            GewerkId.AE => "Abwasser",
-            GewerkId.Heizung => "Heizung",
+            GewerkId.TW => "Trinkwasser",
+            GewerkId.AW => "Abwasser",
+            GewerkId.HZ => "Heizung",
             _ => gewerkId.ToString(),
         };
     }

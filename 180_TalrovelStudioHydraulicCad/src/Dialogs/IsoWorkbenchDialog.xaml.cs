@@ -53,8 +53,8 @@ namespace Talrovel.Studio.Hydraulic.Cad.Dialogs
                 return;
             // The slider value v becomes the rate (v - 100) * 0.01. For example, 50 gives -0.5.
             // The result is shown in the view, and Tree stays as it was.
-            var newTree = UpwTreeModifier.ShrinkLines(tree: this.Tree,
-                matchingRate: (e.NewValue - 100) * 0.01);
+            var newTree = UpwTreeModifier.ShrinkLines(this.Tree,
+                (e.NewValue - 100) * 0.01);
             this.UpwCadView.Document = newTree.ToUpwDocument();
         }
     }

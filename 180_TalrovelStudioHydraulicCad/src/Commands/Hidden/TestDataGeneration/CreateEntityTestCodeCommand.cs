@@ -71,7 +71,7 @@ public class CreateEntityTestCodeCommand : CreateTestDataBaseCommand {
 
         // Every entity walked here must have been named by the generators, or the _entityNames
         // lookup below throws.
-        foreach (var rohrnetzEntity in RohrSegmentEntities.Concat(RohrnetzEntities)) {
+        foreach (var rohrnetzEntity in RohrSegmentEntities.Concat<RohrnetzBaseEntity>(RohrnetzEntities)) {
             var connectionIndex = 0;
             foreach (var pipeworkConnection in rohrnetzEntity.Connections) {
                 var connectedEntities = pipeworkConnection.GetConnectedEntities();

@@ -7,10 +7,6 @@ using System.Windows.Forms;
 using Talrovel.Interface.ProjectServices;
 using Talrovel.Interface.Delegates;
 using System.Collections.ObjectModel;
-using Talrovel.Common.Installation.Services.Thirdparty;
-using Talrovel.Common.Installation.ToMigrate.ConfigurationFile;
-using Talrovel.Common.Installation.Licensing;
-using Talrovel.Common.Installation.ToMigrate.Services;
 using System.Windows;
 using Talrovel.Common.Installation;
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Talrovel.Interface.Global;
 using Talrovel.Interface.DHCI;
@@ -188,6 +189,54 @@ namespace Interface.Tests
             Assert.Equal(own + ";E1|X;E2", hk.Ids);
             hk.HLDocumentId = Guid.Empty;
             Assert.Equal(Guid.Empty + ";E1|X;E2", hk.Ids);
+        }
+
+        [Fact]
+        public void BuildingRecordsOfThePlanAreWrittenAsTheProgramReadsThem()
+        {
+            // The heat-load plan as its connection makes it, filled as 271's recording and DHCI provider fill it.
+            IDHCIPlan plan = Create<IDHCIPlan>("DHCIPlan");
+            plan.Clear();
+            plan.AddEtage("E0", 0, "Erdgeschoss", 2.75, 0.25, 0, 0, 0, 0);
+            plan.AddVerticalBtl("W1", "AW", "");
+            plan.AddPoint("W1", 10, 0, 0);
+            plan.AddHorizontalBtl("D1", "DE", "", null, false, null);
+            plan.AddSymbol("R1", "RS", 2.5, 3, 0);
+            Assert.True(plan.CanRecordData());
+
+            // The record list the plan sends with each recording: the records, then what to create and clip.
+            Send((IDHCIObj)plan.GetType().GetField("recordList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plan));
+            using (BinaryReader br = new BinaryReader(File.OpenRead(path), Cp1252))
+            {
+                Assert.Equal("DHCIRecordList", br.ReadString());
+                IDHCIObjs records = Create<IDHCIObjs>("DHCIObjs");
+                records.Load(br);
+                Assert.Equal(new[] { "DHCIObjEtage", "DHCIObjBtl", "DHCIObjPoint", "DHCIObjDFBtl", "DHCIObjSymbolBase" }, records.Select(r => r.GetType().Name));
+                Assert.Equal(("W1", "AW", -10), (((IDHCIObjBtl)records[1]).ID, ((IDHCIObjBtl)records[1]).BtlType, ((IDHCIObjBtl)records[1]).EtNr));
+                Assert.Equal(("", 3.0), (((IDHCIObjDFBtl)records[3]).RoomID, ((IDHCIObjSymbolBase)records[4]).Y));
+                Assert.Equal((false, "", false, "", true), (br.ReadBoolean(), br.ReadString(), br.ReadBoolean(), br.ReadString(), br.ReadBoolean()));
+                Assert.Equal(br.BaseStream.Length, br.BaseStream.Position);
+            }
+            plan.Clear();
+            Assert.False(plan.CanRecordData());
+
+            // A window and a room symbol created by the plan, written alone and read back.
+            Send(plan.CreateDHCIObjBtl("F1", "AF", "AF 1.3", "", 1.45, 0.88, false, null, 1, 0, 2.5, 0, 2.5, 0.3, 1, 0.3, 0));
+            IDHCIObjBtl window = (IDHCIObjBtl)Receive();
+            Assert.Equal(("F1", "AF", 1.45, 0.88, 4, 2.5, 0.3), (window.ID, window.BtlType, window.LHoehe, window.BruestHoehe, window.Count, window.GetCoordX(2), window.GetCoordY(2)));
+            IDHCIObjRoomSymbol room = plan.CreateDHCIObjRoomSymbol();
+            Assert.Same(plan, room.Owner);
+            room.ID = "R1";
+            room.SymType = "RS";
+            room.Bezeichnung = "Wohnen";
+            Send(room);
+            IDHCIObjRoomSymbol read = (IDHCIObjRoomSymbol)Receive();
+            // Not asked of the program (no plan owns the copy): the long number is unit, storey, number.
+            read.RaNr = "A.1.12";
+            PropertyDescriptorCollection sheet = TypeDescriptor.GetProperties(read);
+            Assert.Equal(("R1", "RS", "Wohnen", 20d, "A.1.12", 1), (read.ID, read.SymType, read.Bezeichnung, read.TAusleg, read.RaNr, sheet["Geschoss-Nr."].GetValue(read)));
+            PropertyDescriptor ti = sheet["Norminnentemperatur"];
+            Assert.Equal("20 °C", ti.Converter.ConvertToString(ti.GetValue(read)));
         }
     }
 }

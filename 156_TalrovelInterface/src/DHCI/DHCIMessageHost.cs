@@ -32,5 +32,7 @@ namespace Talrovel.Interface.DHCI
         internal override IMsg _getMsg(int index) => messages[index];
 
         internal override void _Clear() => messages.Clear();
+
+        internal override void AddMessage(IMsg msg) => messages.Add(msg);
     }
 }

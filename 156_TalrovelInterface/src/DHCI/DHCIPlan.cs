@@ -473,9 +473,9 @@ namespace Talrovel.Interface.DHCI
 		{
 			byte info;
 			// The first pass sends hcRecordData. A pass that runs after split components were
-			// handled sends hcRecordDataInternal instead. The caller's flag decides which one is
+			// handled sends hcRecordAgain instead. The caller's flag decides which one is
 			// used.
-			HCMessage msg = again ? HCMessage.hcRecordDataInternal : HCMessage.hcRecordData;
+			HCMessage msg = again ? HCMessage.hcRecordAgain : HCMessage.hcRecordData;
 			bool isok = hhInstance.PostDataAndGetHCReply(msg, recordList, out info);
 			// Bit 0 of the reply info byte reports that components were split. The split list is
 			// fetched and handed to the host before the recording counts as complete.
@@ -556,7 +556,7 @@ namespace Talrovel.Interface.DHCI
 					InternalRecording(ref msgbox, ref repeatRecord);
 
 					// After an accepted split, a second pass is sent with an empty record list and
-					// hcRecordDataInternal, unless the host asked for a full re-recording. In that
+					// hcRecordAgain, unless the host asked for a full re-recording. In that
 					// case the caller must record again, which repeatRecord signals.
 					if (msgbox && !repeatRecord)
 					{
@@ -1596,7 +1596,7 @@ namespace Talrovel.Interface.DHCI
 					ag_beheizung = btlbasestruct.ag_beheizung.ToString();
 					// The temperature is stored as a string rounded to an integer, for example
 					// 20.4 becomes "20". Later components are compared against the parsed string.
-					ag_tin = btlbasestruct.ag_t.ToString("###;-###");
+					ag_tin = btlbasestruct.Temperature.ToString("###;-###");
 
 					if (btlbasestruct is DHCIObjDFBtl)
 					{
@@ -1658,7 +1658,7 @@ namespace Talrovel.Interface.DHCI
 
 					if (ag_beheizung != "" && btlbasestruct.ag_beheizung != int.Parse(ag_beheizung))
 						ag_beheizung = "";
-					if (ag_tin != "" && (!Basics.Equal(btlbasestruct.ag_t, double.Parse(ag_tin), 0)))
+					if (ag_tin != "" && (!Basics.Equal(btlbasestruct.Temperature, double.Parse(ag_tin), 0)))
 						ag_tin = "";
 
 					if (btlbasestruct.angrRaumManuell && manuellVsTI == CheckState.Unchecked)
@@ -1849,7 +1849,7 @@ namespace Talrovel.Interface.DHCI
 							if (ag_beheizung != "")
 								btl.ag_beheizung = int.Parse(ag_beheizung);
 							if (ag_tin != "")
-								btl.ag_t = Double.Parse(ag_tin);
+								btl.Temperature = Double.Parse(ag_tin);
 						}
 						else
 						{
@@ -2185,7 +2185,7 @@ namespace Talrovel.Interface.DHCI
 			{
 				// The reply IDs arrive in ids through a callback. If the post fails, "" is
 				// returned.
-				HCMessage msg = Top ? HCMessage.hcGetTopLimitingBtls : HCMessage.hcGetBottomLimitingBtls;
+				HCMessage msg = Top ? HCMessage.hcGetLimitingBtlsTop : HCMessage.hcGetLimitingBtlsBottom;
 				if (!hhInstance.PostDataAndGetHCReply(msg, ID))
 					return ("");
 
@@ -2201,7 +2201,7 @@ namespace Talrovel.Interface.DHCI
 				// The payload is the component ID followed by the limiting IDs, for example
 				// "W1|W7|W8".
 				string parms = ID + "|" + IDs;
-				HCMessage msg = Top ? HCMessage.hcGetTopLimitingBtls : HCMessage.hcGetBottomLimitingBtls;
+				HCMessage msg = Top ? HCMessage.hcSetLimitingBtlsTop : HCMessage.hcSetLimitingBtlsBottom;
 				return (hhInstance.PostDataAndGetHCReply(msg, parms));
 			}
 		}

@@ -1,7 +1,7 @@
 /*
  * An object or a point that a message refers to: by ID for an object, by its coordinates for a
  * point, with its selection state. Written from its callers (the pipe-work checkers of DPNI and the
- * heating-load messages, DHCIMsg, which hands a null last argument).
+ * heating-load messages, DHCIMsg, which hands a null last argument; HHInstance's counterparts, by link).
  */
 namespace Talrovel.Interface.Global
 {
@@ -17,6 +17,13 @@ namespace Talrovel.Interface.Global
             Z = z;
             State = state;
             Source = source;
+        }
+
+        /// <summary>An object of a CAD document by its link (the heat-load program's counterpart selection).</summary>
+        public TalrovelSelectedObject(SelectionType type, ObjectLink link, double x, double y, double z,
+            SelectionState state = SelectionState.Selected)
+            : this(type, link?.ToString(), x, y, z, state, link)
+        {
         }
 
         public SelectionType Type { get; }

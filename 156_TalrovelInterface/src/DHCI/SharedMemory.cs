@@ -3,7 +3,8 @@
  * mappings): the connection writes a record for the program into "MMF-FROM-DHCI-<window>" and reads
  * the program's records from "MMF-TO-DHCI-<window>", which the program creates. One payload at a
  * time: creating the block again replaces the former one. Written from its caller (HHInstance). It
- * exists on Windows only: under Mono on Linux the first call throws DllNotFoundException.
+ * exists on Windows only: Mono maps kernel32 to its own library, which holds no file mappings, so
+ * the first call throws EntryPointNotFoundException.
  */
 using System;
 using System.Runtime.InteropServices;

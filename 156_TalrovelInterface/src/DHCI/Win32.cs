@@ -1,8 +1,8 @@
 /*
  * The window messages the connection exchanges with the heat-load program (user32: post a message
  * to its window, take the program's answers from the queue of the own message window). Written from
- * its callers (HHInstance). They exist on Windows only: under Mono on Linux the first call throws
- * DllNotFoundException.
+ * its callers (HHInstance). They exist on Windows only: Mono maps user32 to its own library, which
+ * holds neither function, so the first call throws EntryPointNotFoundException.
  */
 using System;
 using System.Runtime.InteropServices;

@@ -18,7 +18,5 @@ namespace Talrovel.Dimensioning
         }
 
         internal abstract void Reset();
-
-        public override string ToString() => value.ToString("F" + NK);
     }
 }

@@ -10,6 +10,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
 using Talrovel.Core.BauteilLibrary.Repositories;
+using Talrovel.Core.Calculation.Document.Persistence;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
@@ -193,6 +194,28 @@ namespace Dpni.Tests
             }
         }
 
+        /// <summary>A drawn hand-over point, supply and return pipe and a radiator of 1.5 kW (stored in its data block).</summary>
+        private static UpwDocument Heizungsnetz()
+        {
+            string[] Aussen(RohrnetzBauteil b) => b.Anschlüsse.Where(a => a.Anschlusstyp != Anschlusstyp.Intern).Select(a => a.Name).ToArray();
+            UpwComponent Bauteil(string id, string symbolId, string[] anschlüsse, double x, byte[] daten) => new UpwComponent(id, symbolId, UpwMedium.VL,
+                new[] { new UpwConnection(anschlüsse[0], new UpwPosition(x, 0, 0), 0), new UpwConnection(anschlüsse[1], new UpwPosition(x, 0, -0.5), 0) }, daten);
+            UpwComponent Leitung(string id, UpwMedium medium, double z) =>
+                new UpwComponent(id, "PipeSegment", medium, new[] { new UpwConnection("1", new UpwPosition(0, 0, z), 0), new UpwConnection("2", new UpwPosition(4, 0, z), 0) }, null);
+            // stored in the drawing: the radiator's heat output
+            var heizkörper = new HeizKörper();
+            heizkörper.Merkmale.Leistung = Leistung.FromKW(1.5);
+
+            return new UpwDocument(new[]
+            {
+                Bauteil("E1", "HZ_Übergabe", Aussen(new HeizungsAnfangsÜbergabePunkt()), 0, null), Leitung("VL1", UpwMedium.VL, 0), Leitung("RL1", UpwMedium.RL, -0.5),
+                Bauteil("H1", "HZ_Heizkörper", Aussen(heizkörper), 4, DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+                {
+                    [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new HeizungBauteilMapper().GetDataBlockFromObject<DataBlockHeizKörperMerkmale_6_0>(heizkörper.Merkmale)
+                }))
+            });
+        }
+
         [Fact]
         public async Task Calculate_DesignsTheDrawnHeatingNetwork()
         {
@@ -201,23 +224,8 @@ namespace Dpni.Tests
             {
                 var gewerk = new DpniHeating(produktdaten.ProductData(out var symbolIds), _programData, LicenseMode.Free, _programData);
                 DpniHeatingTests.SetOptions(gewerk, symbolIds);
-                string[] Aussen(RohrnetzBauteil b) => b.Anschlüsse.Where(a => a.Anschlusstyp != Anschlusstyp.Intern).Select(a => a.Name).ToArray();
-                UpwComponent Bauteil(string id, string symbolId, string[] anschlüsse, double x, byte[] daten) => new UpwComponent(id, symbolId, UpwMedium.VL,
-                    new[] { new UpwConnection(anschlüsse[0], new UpwPosition(x, 0, 0), 0), new UpwConnection(anschlüsse[1], new UpwPosition(x, 0, -0.5), 0) }, daten);
-                UpwComponent Leitung(string id, UpwMedium medium, double z) =>
-                    new UpwComponent(id, "PipeSegment", medium, new[] { new UpwConnection("1", new UpwPosition(0, 0, z), 0), new UpwConnection("2", new UpwPosition(4, 0, z), 0) }, null);
-                // stored in the drawing: the radiator's heat output
-                var heizkörper = new HeizKörper();
-                heizkörper.Merkmale.Leistung = Leistung.FromKW(1.5);
 
-                gewerk.SetNetwork(new UpwDocument(new[]
-                {
-                    Bauteil("E1", "HZ_Übergabe", Aussen(new HeizungsAnfangsÜbergabePunkt()), 0, null), Leitung("VL1", UpwMedium.VL, 0), Leitung("RL1", UpwMedium.RL, -0.5),
-                    Bauteil("H1", "HZ_Heizkörper", Aussen(heizkörper), 4, DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
-                    {
-                        [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new HeizungBauteilMapper().GetDataBlockFromObject<DataBlockHeizKörperMerkmale_6_0>(heizkörper.Merkmale)
-                    }))
-                }));
+                gewerk.SetNetwork(Heizungsnetz());
 
                 Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
                 Assert.IsType<HeizKörper>(gewerk.PipeNetwork.Bauteile.Single(b => b.ObjectId == "H1"));
@@ -233,6 +241,33 @@ namespace Dpni.Tests
             }
         }
 
+        /// <summary>A drawn drainage system, its fixtures' discharge units stored in their data blocks.</summary>
+        private static UpwDocument Entwässerungsnetz()
+        {
+            UpwComponent Bauteil(string id, string symbolId, UpwMedium medium, string anschluss, double x, double y, double z, byte[] daten = null) =>
+                new UpwComponent(id, symbolId, medium, new[] { new UpwConnection(anschluss, new UpwPosition(x, y, z), 0) }, daten);
+            UpwComponent Leitung(string id, UpwMedium medium, double x1, double y1, double z1, double x2, double y2, double z2) => new UpwComponent(id, "PipeSegment", medium,
+                new[] { new UpwConnection("1", new UpwPosition(x1, y1, z1), 0), new UpwConnection("2", new UpwPosition(x2, y2, z2), 0) }, null);
+            // stored in the drawing: each fixture's discharge unit
+            byte[] Du(double du) => DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+            {
+                [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new AbwasserBauteilMapper().GetDataBlockFromObject<DataBlockEntwässerungsObjektMerkmale_3_0>(
+                    new EntwässerungsObjektMerkmale { FestgelegterAnschlusswert = Volumenstrom.FromLtrProSek(du) })
+            });
+
+            // the sewer connection, the collecting pipe to a stack, two fixtures on branches of it (DU 2.0 as a WC's, 0.5 as a
+            // washbasin's), its main vent through a connector to the vent cowl on the roof
+            return new UpwDocument(new[]
+            {
+                Bauteil("K1", "AW_Kanal", UpwMedium.SW, "SW", 0, 0, 0), Leitung("S1", UpwMedium.SW, 0, 0, 0, 6, 0, 0),
+                Leitung("F1", UpwMedium.SW, 6, 0, 0, 6, 0, 3), Leitung("F2", UpwMedium.SW, 6, 0, 3, 6, 0, 4), Leitung("F3", UpwMedium.SW, 6, 0, 4, 6, 0, 5),
+                new UpwComponent("C1", "CONNECTOR", UpwMedium.None, new[] { new UpwConnection("1", new UpwPosition(6, 0, 5), 0) }, null),
+                Leitung("L1", UpwMedium.LT, 6, 0, 5, 6, 0, 7), Bauteil("H1", "AW_Haube", UpwMedium.LT, "LT", 6, 0, 7),
+                Leitung("E1", UpwMedium.SW, 6, 0, 3, 7, 0, 3), Bauteil("WC", "AW_Objekt", UpwMedium.SW, "SW", 7, 0, 3, Du(2.0)),
+                Leitung("E2", UpwMedium.SW, 6, 0, 4, 6, 1, 4), Bauteil("WT", "AW_Objekt", UpwMedium.SW, "SW", 6, 1, 4, Du(0.5))
+            });
+        }
+
         [Fact]
         public async Task Calculate_DesignsTheDrawnDrainageSystem()
         {
@@ -241,28 +276,7 @@ namespace Dpni.Tests
             {
                 var gewerk = new DpniWasteWater(produktdaten.ProductData(), _programData, null, null, LicenseMode.Free, _programData);
                 DpniWasteWaterTests.SetOptions(gewerk);
-                UpwComponent Bauteil(string id, string symbolId, UpwMedium medium, string anschluss, double x, double y, double z, byte[] daten = null) =>
-                    new UpwComponent(id, symbolId, medium, new[] { new UpwConnection(anschluss, new UpwPosition(x, y, z), 0) }, daten);
-                UpwComponent Leitung(string id, UpwMedium medium, double x1, double y1, double z1, double x2, double y2, double z2) => new UpwComponent(id, "PipeSegment", medium,
-                    new[] { new UpwConnection("1", new UpwPosition(x1, y1, z1), 0), new UpwConnection("2", new UpwPosition(x2, y2, z2), 0) }, null);
-                // stored in the drawing: each fixture's discharge unit
-                byte[] Du(double du) => DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
-                {
-                    [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new AbwasserBauteilMapper().GetDataBlockFromObject<DataBlockEntwässerungsObjektMerkmale_3_0>(
-                        new EntwässerungsObjektMerkmale { FestgelegterAnschlusswert = Volumenstrom.FromLtrProSek(du) })
-                });
-
-                // the sewer connection, the collecting pipe to a stack, two fixtures on branches of it (DU 2.0 as a WC's, 0.5 as a
-                // washbasin's), its main vent through a connector to the vent cowl on the roof
-                gewerk.SetNetwork(new UpwDocument(new[]
-                {
-                    Bauteil("K1", "AW_Kanal", UpwMedium.SW, "SW", 0, 0, 0), Leitung("S1", UpwMedium.SW, 0, 0, 0, 6, 0, 0),
-                    Leitung("F1", UpwMedium.SW, 6, 0, 0, 6, 0, 3), Leitung("F2", UpwMedium.SW, 6, 0, 3, 6, 0, 4), Leitung("F3", UpwMedium.SW, 6, 0, 4, 6, 0, 5),
-                    new UpwComponent("C1", "CONNECTOR", UpwMedium.None, new[] { new UpwConnection("1", new UpwPosition(6, 0, 5), 0) }, null),
-                    Leitung("L1", UpwMedium.LT, 6, 0, 5, 6, 0, 7), Bauteil("H1", "AW_Haube", UpwMedium.LT, "LT", 6, 0, 7),
-                    Leitung("E1", UpwMedium.SW, 6, 0, 3, 7, 0, 3), Bauteil("WC", "AW_Objekt", UpwMedium.SW, "SW", 7, 0, 3, Du(2.0)),
-                    Leitung("E2", UpwMedium.SW, 6, 0, 4, 6, 1, 4), Bauteil("WT", "AW_Objekt", UpwMedium.SW, "SW", 6, 1, 4, Du(0.5))
-                }));
+                gewerk.SetNetwork(Entwässerungsnetz());
 
                 Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
                 // DIN 1986-100: Qww = 0.5 * sqrt(2.5 DU) = 0.79 l/s, less than the largest DU, so 2.0 l/s; half full at 0.5 % DN 90
@@ -276,6 +290,151 @@ namespace Dpni.Tests
             finally
             {
                 produktdaten.Dispose();
+            }
+        }
+
+        /// <summary>A trade's document saved and opened again as 112's document does (Archive.Save, Archive.Load, OnLoaded).</summary>
+        private static void SpeichernUndÖffnen(DpniCalculationBase gewerk, DpniCalculationBase geöffnet, string datei)
+        {
+            new Archive().Save(new IDpni[] { gewerk }, datei, new DpniProjectDataStore());
+            new Archive().Load(new IDpni[] { geöffnet }, datei, new DpniProjectDataStore());
+            geöffnet.OnLoaded(datei);
+        }
+
+        /// <summary>
+        /// A drawn heating network saved and reopened: its options (Options.opt, through 167's HeizungXmlOptionsPersistor) come
+        /// back with the network, and the reopened trade designs with them (before, the archive held no options and the trade
+        /// stayed empty). The network is saved undesigned: the test's product data are mocks, which a result cannot store.
+        /// </summary>
+        [Fact]
+        public async Task DrawnHeatingNetwork_SavedAndReopened_KeepsItsOptions()
+        {
+            var produktdaten = new DpniHeatingTests();
+            try
+            {
+                var daten = produktdaten.ProductData(out var symbolIds);
+                var gewerk = new DpniHeating(daten, _programData, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+                DpniHeatingTests.SetOptions(gewerk, symbolIds);
+                gewerk.SetNetwork(Heizungsnetz());
+                var geöffnet = new DpniHeating(daten, _programData, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+
+                SpeichernUndÖffnen(gewerk, geöffnet, Path.Combine(_programData, "Heizung.dwg.dencalc"));
+
+                Assert.Equal("TAL", geöffnet.HeizungsOptionen.HerstellerId);
+                Assert.Equal(symbolIds, geöffnet.HeizungsOptionen.SymbolToProduktfolgeMappings.Select(m => m.SymbolId));
+                Assert.Equal(14, geöffnet.HeizungsOptionen.HeizungsBerechnungsOptionen.SystemTemperaturOptions.RücklaufTemperaturKälteMischer.Value.InGradC, 6);
+                Assert.Equal(4, geöffnet.Network.Components.Count());
+                // every series of the options is offered: reopening reports nothing
+                Assert.Empty(geöffnet.Messages);
+                Assert.True(await geöffnet.CalculateAsync(), string.Join("; ", geöffnet.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+                var vorlauf = ((IHeizungsAuslegungsErgebnis)geöffnet.AuslegungsErgebnis).AlleTeilstrecken.Single(ts => ts.Medium == Medium.HeizwasserVorlauf);
+                Assert.InRange(vorlauf.AuslegungsFall.GetHeizungsDaten().TeilstreckenMassenströme.MassenstromHeizung.InKgProH, 63, 66);
+                Assert.Equal(10, vorlauf.Rohr.Nennweite);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A drawn drainage system saved and reopened: its options (through 209's AbwasserXmlOptionsPersistor) come back, and the
+        /// reopened trade designs with them.
+        /// </summary>
+        [Fact]
+        public async Task DrawnDrainageSystem_SavedAndReopened_KeepsItsOptions()
+        {
+            var produktdaten = new DpniWasteWaterTests();
+            try
+            {
+                var daten = produktdaten.ProductData();
+                var gewerk = new DpniWasteWater(daten, _programData, null, null, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+                DpniWasteWaterTests.SetOptions(gewerk);
+                gewerk.SetNetwork(Entwässerungsnetz());
+                var geöffnet = new DpniWasteWater(daten, _programData, null, null, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+
+                SpeichernUndÖffnen(gewerk, geöffnet, Path.Combine(_programData, "Abwasser.dwg.dencalc"));
+
+                Assert.Equal(gewerk.AbwasserOptionen.SymbolToProduktfolgeMappings.Select(m => m.SymbolId + "=" + m.ProduktfolgeId),
+                    geöffnet.AbwasserOptionen.SymbolToProduktfolgeMappings.Select(m => m.SymbolId + "=" + m.ProduktfolgeId));
+                Assert.Equal(12, geöffnet.Network.Components.Count());
+                Assert.True(await geöffnet.CalculateAsync(), string.Join("; ", geöffnet.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+                Assert.Equal(100, geöffnet.AuslegungsErgebnis.AlleTeilstrecken.Single(ts => ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung).Rohr.Nennweite);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The material configuration changed to one that does not offer the trade's steel series (DE-K; the series is DE-N's):
+        /// the section that fixes it is an error, the options' series are reported and dropped.
+        /// </summary>
+        [Fact]
+        public async Task MaterialConfigurationWithoutTheSeries_ReportsTheSectionAndDropsTheOptions()
+        {
+            var produktdaten = new DpniHeatingTests();
+            try
+            {
+                var daten = produktdaten.ProductData(out var symbolIds);
+                daten.ProductData.GewerksProduktfolgenGruppenRepository.GetProduktfolgenGruppen("Heizung").First().Produktfolgen.Single().Derivate = "DE-N";
+                var gewerk = new DpniHeating(daten, _programData, LicenseMode.Free, _programData);
+                DpniHeatingTests.SetOptions(gewerk, symbolIds);
+                gewerk.SetNetwork(Heizungsnetz());
+                Assert.True(await gewerk.EvaluateAsync());
+                gewerk.TeilstreckenModell.AlleTeilstrecken.First().Merkmale.FestgelegteRohrFolgeId = "ST";
+                gewerk.MaterialConfigurationNeeded += (sender, args) => args.MaterialConfiguration = new MaterialConfiguration(Derivat.DE_K, "TAL");
+
+                gewerk.ChangeMaterialConfiguration();
+
+                Assert.Single(gewerk.Messages, m => m.MessageId == "TeilstreckeProduktNichtVerfuegbar" && m.Level == MessageLevel.Error);
+                var optionen = gewerk.Messages.Where(m => m.MessageId == "OptionenProduktNichtVerfuegbar").ToArray();
+                Assert.NotEmpty(optionen);
+                Assert.All(optionen, m => Assert.Equal(MessageLevel.Warning, m.Level));
+                Assert.Equal(symbolIds.Length - optionen.Length, gewerk.HeizungsOptionen.SymbolToProduktfolgeMappings.Length);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The defaults of a trade's options are its manufacturer's options files in the program data (103's HeizungsOptionsLoader:
+        /// Options/&lt;manufacturer&gt;/&lt;derivat&gt;/HeizungsOptions.opt; AbwasserOptionsLoader: Options/&lt;manufacturer&gt;/AbwasserOptions.opt,
+        /// else the built-in defaults).
+        /// </summary>
+        [Fact]
+        public void DefaultOptions_AreTheManufacturersOptionsFiles()
+        {
+            var heizungsDaten = new DpniHeatingTests();
+            var abwasserDaten = new DpniWasteWaterTests();
+            try
+            {
+                var material = new MaterialConfiguration(Derivat.DE_N, "TAL");
+                var daten = heizungsDaten.ProductData(out var symbolIds);
+                var heizung = new DpniHeating(daten, _programData, LicenseMode.Free, _programData);
+                DpniHeatingTests.SetOptions(heizung, symbolIds);
+                Directory.CreateDirectory(Path.Combine(daten.ProductDataPath, "Options", "TAL", "DE-N"));
+                heizung.SaveOptions(Path.Combine(daten.ProductDataPath, "Options", "TAL", "DE-N", "HeizungsOptions.opt"));
+                var abwasser = new DpniWasteWater(abwasserDaten.ProductData(), _programData, null, null, LicenseMode.Free, _programData);
+                abwasser.SetMaterialConfiguration(material);
+                Assert.Empty(abwasser.GetDefaultOptionen().SymbolToProduktfolgeMappings);
+                DpniWasteWaterTests.SetOptions(abwasser);
+                Directory.CreateDirectory(Path.Combine(abwasser.DpniProductData.ProductDataPath, "Options", "TAL"));
+                abwasser.SaveOptions(Path.Combine(abwasser.DpniProductData.ProductDataPath, "Options", "TAL", "AbwasserOptions.opt"));
+
+                var neueHeizung = new DpniHeating(daten, _programData, LicenseMode.Free, _programData);
+                neueHeizung.SetMaterialConfiguration(material);
+
+                Assert.Equal(symbolIds, neueHeizung.GetDefaultOptionen().SymbolToProduktfolgeMappings.Select(m => m.SymbolId));
+                Assert.Equal(abwasser.AbwasserOptionen.SymbolToProduktfolgeMappings.Length, abwasser.GetDefaultOptionen().SymbolToProduktfolgeMappings.Length);
+            }
+            finally
+            {
+                heizungsDaten.Dispose();
+                abwasserDaten.Dispose();
             }
         }
     }

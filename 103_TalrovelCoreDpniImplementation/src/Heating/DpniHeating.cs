@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating.HeatingSurfaces;
 using Talrovel.Core.Dpni.Implementation.Properties;
@@ -8,9 +10,11 @@ using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung;
 using Talrovel.Core.Hydraulic.Heizung.Bauteile.Persistence;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Heizung.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Kernel;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Heizung.Optionen;
+using Talrovel.Core.Hydraulic.Heizung.Persistence;
 using Talrovel.Core.Hydraulic.Heizung.Rohrfolgen;
 using Talrovel.Core.Hydraulic.Model;
 using Talrovel.Core.Hydraulic.ResultConverter;
@@ -98,12 +102,12 @@ namespace Talrovel.Core.Dpni.Implementation.Heating
         }
 
         /// <summary>
-        ///     Liefert die Standardwerte für die Heizungs-Optionen (die Optionsdateien der Hersteller liest
-        ///     <see cref="HeizungsOptionsLoader"/>, der mit dem Heizungs-Optionsspeicher fehlt).
+        ///     Liefert die Heizungs-Optionen des Herstellers der Materialkonfiguration (<see cref="HeizungsOptionsLoader"/>).
         /// </summary>
         public override HeizungsOptionen GetDefaultOptionen()
         {
-            return HeizungsOptionenDefaults.Defaults;
+            return HeizungsOptionsLoader.GetDefaultOptions(GetMaterialConfiguration().OptionsId, DpniProductData.ProductDataPath,
+                GetMaterialConfiguration().Derivat);
         }
 
         public override void SetOptions(HeizungsOptionen options)
@@ -119,17 +123,33 @@ namespace Talrovel.Core.Dpni.Implementation.Heating
 
         public override void LoadOptions(string optionsFilename)
         {
-            // HeizungXmlOptionsPersistor stands in no part: the options of a file are not read.
+            // Without the file the current options stay (SetOptions ignores null).
+            SetOptions(File.Exists(optionsFilename) ? HeizungXmlOptionsPersistor.Instance.Load(optionsFilename) : null);
         }
 
         protected override void OnSaveOptions(string filename)
         {
-            // HeizungXmlOptionsPersistor stands in no part: the options are not written.
+            HeizungXmlOptionsPersistor.Instance.Save(filename, HeizungsOptionen);
         }
 
         public override void ValidateProducts(bool removeInvalidOptions)
         {
-            // The product availability validator (ProduktVerfügbarkeitValidierungsService) stands in no part.
+            var validator = new ProduktVerfügbarkeitValidierungsService(MessageCollection, ProductData, ComponentRepository.DefaultInstance,
+                GetRohrfolgeProvider(), GetMaterialConfiguration().Derivat);
+
+            if (TeilstreckenModell?.AlleTeilstrecken?.Any() == true)
+            {
+                validator.Validate(TeilstreckenModell.AlleTeilstrecken);
+            }
+
+            var ungültigeMappings = validator.Validate(HeizungsOptionen,
+                HeizungsOptionen.HeizungsBerechnungsOptionen.DimensioningOptions.TeilstreckenTypSpezifischeOptionen,
+                new AktiveRohrUndProduktfolgenRepository(HeizungsOptionen.SymbolToProduktfolgeMappings));
+            if (removeInvalidOptions && ungültigeMappings.Any())
+            {
+                SetOptions(HeizungsOptionen.WithSymbolToProduktfolgeMappings(
+                    HeizungsOptionen.SymbolToProduktfolgeMappings.Where(m => !ungültigeMappings.Contains(m))));
+            }
         }
 
         protected override TeilstreckenModell CalculateTeilstreckenModell(IMutablePipeNetwork pipeNetwork)

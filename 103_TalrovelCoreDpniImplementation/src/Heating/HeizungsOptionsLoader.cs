@@ -1,6 +1,5 @@
 using Talrovel.Common.Installation;
 using Talrovel.Core.Hydraulic.Heizung.Persistence;
-using Talrovel.Core.Hydraulic.OptionConverter.Heizung;
 using System.IO;
 
 namespace Talrovel.Core.Dpni.Implementation.Heating
@@ -14,7 +13,7 @@ namespace Talrovel.Core.Dpni.Implementation.Heating
         public static Hydraulic.Heizung.Contracts.Optionen.Immutable.HeizungsOptionen GetDefaultOptions(
             string herstellerId, string programDataPath, Derivat derivat)
         {
-            var pathFile = Path.Combine(new[] { programDataPath, "Options", herstellerId, (string)derivat,
+            var pathFile = Path.Combine(new[] { programDataPath, "Options", herstellerId, derivat.Id,
                 "HeizungsOptions.opt" });
 
             var oldPath = Path.Combine(programDataPath, "Options", herstellerId,
@@ -33,15 +32,8 @@ namespace Talrovel.Core.Dpni.Implementation.Heating
             // Only the per-manufacturer path gets an .xml fallback; the variant folder has none.
             path = Path.ChangeExtension(path, ".xml");
 
-            if (File.Exists(path))
-            {
-                var options = OldHeizungOptionsLoader.LoadOldOptions(path);
-                // The converted options are written to the per-manufacturer .opt path, so later
-                // calls load that file instead of converting again.
-                HeizungXmlOptionsPersistor.Instance.Save(oldPath, options);
-                return options;
-            }
-            // Reached when no file exists; the load is attempted on the missing .xml path.
+            // The older .xml format is not converted: 162's OldHeizungOptionsLoader is of another version and out.
+            // Reached when no .opt file exists; the load is attempted on the .xml path.
             return HeizungXmlOptionsPersistor.Instance.Load(path);
         }
     }

@@ -365,7 +365,29 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
 
         public override void ValidateProducts(bool removeInvalidOptions)
         {
-            // The product availability validator (ProduktVerfügbarkeitValidierungsService) stands in no part.
+            var validator = new ProduktVerfügbarkeitValidierungsService(MessageCollection, ProductData, ComponentRepository.DefaultInstance,
+                GetRohrfolgeProvider(), GetMaterialConfiguration().Derivat);
+
+            // Pipe sections are validated only when a section model with at least one section
+            // exists. The option mappings below are always validated.
+            if (TeilstreckenModell?.AlleTeilstrecken?.Any() == true)
+            {
+                validator.Validate(TeilstreckenModell.AlleTeilstrecken);
+            }
+
+            SymbolToProduktfolgeMappingOptionen[] ungültigeMappings = validator.Validate(GetOptions(), TrinkwasserOptions.TeilstreckenTypSpezifischeOptionen,
+                new AktiveRohrUndProduktfolgenRepository(TrinkwasserOptions.SymbolToProduktfolgeMappings));
+            // Invalid mappings are only reported unless removeInvalidOptions is set. When it is
+            // set, options without them are stored through SetOptions, which also rebuilds the
+            // dependent repository and strategies.
+            if (removeInvalidOptions && ungültigeMappings.Any())
+            {
+                var bestehendeOptionen = GetOptions();
+                var gültigeMappings = bestehendeOptionen.SymbolToProduktfolgeMappings
+                    .Where(m => !ungültigeMappings.Contains(m));
+                var optionenOhneUngültigeMappings = bestehendeOptionen.WithSymbolToProduktfolgeMappings(gültigeMappings);
+                SetOptions(optionenOhneUngültigeMappings);
+            }
         }
 
         internal dcs GetSimulationModel()

@@ -413,6 +413,8 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             if (args.MaterialConfiguration != null)
             {
                 SetMaterialConfiguration(args.MaterialConfiguration);
+                // The options' product series that the new configuration does not offer are reported and dropped.
+                ValidateProducts(true);
             }
         }
 
@@ -443,9 +445,13 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             DocumentFileName = documentFileName;
         }
 
-        /// <summary>Das Dokument hat alle Gewerke aus dem Archiv geladen; ein Gewerk kann darauf reagieren.</summary>
+        /// <summary>
+        ///     Das Dokument hat alle Gewerke aus dem Archiv geladen: die festgelegten Produkte, die die Materialkonfiguration
+        ///     nicht bietet, werden gemeldet.
+        /// </summary>
         public virtual void OnLoaded(string archiveFilename)
         {
+            ValidateProducts(false);
         }
 
         public void SaveOptions(string filename)

@@ -2,7 +2,6 @@ using Talrovel.Common.Installation;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
 using Talrovel.Core.Hydraulic.Abwasser.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
-using Talrovel.Core.Hydraulic.OptionConverter.Abwasser;
 using System.IO;
 
 namespace Talrovel.Core.Dpni.Implementation.WasteWater
@@ -13,7 +12,7 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
         {
             // A derivat-specific file takes precedence over the manufacturer-wide one; the lookup
             // order decides which options win.
-            string derivatXmlFilePath = Path.Combine(programDataPath, @"Options", herstellerId, (string)derivat, "AbwasserOptions.opt");
+            string derivatXmlFilePath = Path.Combine(programDataPath, @"Options", herstellerId, derivat.Id, "AbwasserOptions.opt");
             string xmlFilePath = Path.Combine(programDataPath, @"Options", herstellerId, "AbwasserOptions.opt");
             string text = derivatXmlFilePath;
             if (File.Exists(text))
@@ -28,14 +27,7 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
             // Last resort before built-in defaults: an older .xml file beside the
             // manufacturer-wide .opt path.
             text = Path.ChangeExtension(text, ".xml");
-            if (File.Exists(text))
-            {
-                AbwasserOptionen abwasserOptionen = OldAbwasserOptionsLoader.LoadOldOptions(text);
-                // The converted options are saved as the manufacturer-wide .opt file, so later
-                // calls load it directly and skip the conversion.
-                AbwasserXmlOptionsPersistor.Instance.Save(xmlFilePath, abwasserOptionen);
-                return abwasserOptionen;
-            }
+            // It is not converted: 162's OldAbwasserOptionsLoader needs 209's correction service of another version and is out.
             return AbwasserOptionenDefaults.Defaults;
         }
     }

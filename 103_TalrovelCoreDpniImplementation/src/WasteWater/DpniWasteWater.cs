@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Properties;
 using Talrovel.Core.Dpni.Implementation.Shared;
@@ -7,6 +9,7 @@ using Talrovel.Core.Hydraulic.Abwasser;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Kernel;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Optionen;
@@ -133,12 +136,12 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
         }
 
         /// <summary>
-        ///     Liefert die Standardwerte für die Abwasser-Optionen (die Optionsdateien der Hersteller liest
-        ///     AbwasserOptionsLoader, der mit dem Abwasser-Optionsspeicher fehlt).
+        ///     Liefert die Abwasser-Optionen des Herstellers der Materialkonfiguration (<see cref="AbwasserOptionsLoader"/>).
         /// </summary>
         public override AbwasserOptionen GetDefaultOptionen()
         {
-            return AbwasserOptionenDefaults.Defaults;
+            return AbwasserOptionsLoader.GetDefaultOptions(GetMaterialConfiguration().OptionsId, DpniProductData.ProductDataPath,
+                GetMaterialConfiguration().Derivat);
         }
 
         public override void SetOptions(AbwasserOptionen options)
@@ -154,17 +157,32 @@ namespace Talrovel.Core.Dpni.Implementation.WasteWater
 
         public override void LoadOptions(string optionsFilename)
         {
-            // 209's AbwasserXmlOptionsPersistor is left out: the options of a file are not read.
+            // Without the file the current options stay (SetOptions ignores null).
+            SetOptions(File.Exists(optionsFilename) ? AbwasserXmlOptionsPersistor.Instance.Load(optionsFilename) : null);
         }
 
         protected override void OnSaveOptions(string filename)
         {
-            // 209's AbwasserXmlOptionsPersistor is left out: the options are not written.
+            AbwasserXmlOptionsPersistor.Instance.Save(filename, AbwasserOptionen);
         }
 
         public override void ValidateProducts(bool removeInvalidOptions)
         {
-            // The product availability validator (ProduktVerfügbarkeitValidierungsService) stands in no part.
+            var validator = new ProduktVerfügbarkeitValidierungsService(MessageCollection, ProductData, ComponentRepository.DefaultInstance,
+                GetRohrfolgeProvider(), GetMaterialConfiguration().Derivat);
+
+            if (TeilstreckenModell?.AlleTeilstrecken?.Any() == true)
+            {
+                validator.Validate(TeilstreckenModell.AlleTeilstrecken);
+            }
+
+            var ungültigeMappings = validator.Validate(AbwasserOptionen, AbwasserOptionen.DimensioningOptions.TeilstreckenTypSpezifischeOptionen,
+                new AktiveRohrUndProduktfolgenRepository(AbwasserOptionen.SymbolToProduktfolgeMappings));
+            if (removeInvalidOptions && ungültigeMappings.Any())
+            {
+                SetOptions(AbwasserOptionen.WithSymbolToProduktfolgeMappings(
+                    AbwasserOptionen.SymbolToProduktfolgeMappings.Where(m => !ungültigeMappings.Contains(m))));
+            }
         }
 
         protected override TeilstreckenModell CalculateTeilstreckenModell(IMutablePipeNetwork pipeNetwork)

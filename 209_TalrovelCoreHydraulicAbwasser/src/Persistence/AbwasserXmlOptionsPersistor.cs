@@ -14,7 +14,7 @@ public class AbwasserXmlOptionsPersistor
 
       public AbwasserXmlOptionsPersistor()
       {
-         _objectSerializer = new ObjectSerializer(
+         _objectSerializer = new ObjectSerializer(new[] {
             typeof(RegenspendenInfo),
             typeof(Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable.Optionen),
             typeof(AbwasserErfassungsOptionen),
@@ -40,7 +40,7 @@ public class AbwasserXmlOptionsPersistor
             typeof(MediumNachDinOption),
             typeof(DämmungsOptionen),
             typeof(ArticleLink),
-            typeof(Regenereignis));
+            typeof(Regenereignis) });
       }
 
       public void WriteSchemaFile()
@@ -61,6 +61,8 @@ public class AbwasserXmlOptionsPersistor
        document.Load(filename);
 
        var optionen = _objectSerializer.DeserializeXmlDocumentObject<AbwasserOptionen>(document);
-       return AbwasserOptionenKorrekturService.Execute(optionen);
+       // Read as written: 209's AbwasserOptionenKorrekturService corrects section types and media of another version
+       // (AbwasserVorschaltrohr, Schwarzwasser, ...) and stays out.
+       return optionen;
       }
    }

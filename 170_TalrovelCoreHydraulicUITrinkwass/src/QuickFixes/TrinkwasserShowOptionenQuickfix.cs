@@ -26,11 +26,13 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.QuickFixes
         {
             if (exception.GetType() == typeof(InvalidNennweitenBerechnungsOptionenException))
             {
-                TargetPanel = OptionsDialogPanel.NennweitenOptionen;
+                // Another version's NennweitenOptionen: the nominal-diameter options are on the flow-velocity panel.
+                TargetPanel = OptionsDialogPanel.TrinkwasserFließgeschwindigkeitsOptionenPanel;
             }
             else if (exception.GetType() == typeof(ThermBoxAuslegungsException))
             {
-                TargetPanel = OptionsDialogPanel.TwAuslegungsParameter;
+                // Another version's TwAuslegungsParameter panel, which this version's dialog has not: it opens without preselection.
+                TargetPanel = OptionsDialogPanel.Undefined;
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using Talrovel.Core.EntityModel.Enities;
+using Talrovel.Core.EntityModel.Pipework.Errors;
 
 namespace Talrovel.Studio.Hydraulic.Cad.Errors
 {

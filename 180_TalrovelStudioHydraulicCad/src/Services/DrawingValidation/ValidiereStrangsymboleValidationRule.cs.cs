@@ -6,6 +6,8 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
+using Talrovel.Core.EntityModel.Pipework.Errors;
+using Talrovel.Messages.Contracts;
 using Talrovel.Studio.Hydraulic.Cad.Entities;
 using Talrovel.Studio.Hydraulic.Cad.Entities.Building;
 using Talrovel.Studio.Hydraulic.Cad.Errors;

@@ -1,3 +1,4 @@
+using Talrovel.Kts.OxyPlot;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Studio.KTS.ViewModels;
 using System.Collections.Generic;

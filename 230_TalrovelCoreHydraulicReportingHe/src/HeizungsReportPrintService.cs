@@ -152,7 +152,7 @@ public class HeizungsReportPrintService
     public HeizungsReportModel CreateHeizungsReportModel(IHeizungsAuslegungsErgebnis auslegungsErgebnis, ProgressManager progressManager)
         =>
         new HeizungsReportModel(auslegungsErgebnis, _heizungsTeilstreckenBauteilViewModelFactory, _materialRepository, _heizungsFließwegViewModelsFactory,
-                                // CreateBerechnungsvorgabenReportModel(auslegungsErgebnis), (left out with the model's parameter, see HeizungsReportModel)
+                                CreateBerechnungsvorgabenReportModel(auslegungsErgebnis),
                                 progressManager, CreateMeldungslisteReportModel(), _cadImageHighlightService,
                                 _kennlinienDependencies, _manufacturerRepository, _raumRepository, _derivat, _printService)
         {
@@ -161,13 +161,12 @@ public class HeizungsReportPrintService
 
     private MeldungslisteReportModel CreateMeldungslisteReportModel() => new(_messages, _messageGroupProvider);
 
-    // BerechnungsVorgabenReportModel is left out (073's RohrreihenEditorViewModel is in no part):
-    // private BerechnungsVorgabenReportModel CreateBerechnungsvorgabenReportModel(IHeizungsAuslegungsErgebnis auslegungsErgebnis)
-    //     =>
-    //     new(_heizungsOptionenFactory, auslegungsErgebnis, _rohrfolgeProviderFactory, _defaultHeizungsOptionen,
-    //         _productData,
-    //         _printService.TryGetEnvironmentValue("Dokument.Name", out var dokumentName) ? dokumentName : string.Empty,
-    //         _materialRepository);
+    private BerechnungsVorgabenReportModel CreateBerechnungsvorgabenReportModel(IHeizungsAuslegungsErgebnis auslegungsErgebnis)
+        =>
+        new(_heizungsOptionenFactory, auslegungsErgebnis, _rohrfolgeProviderFactory, _defaultHeizungsOptionen,
+            _productData,
+            _printService.TryGetEnvironmentValue("Dokument.Name", out var dokumentName) ? dokumentName : string.Empty,
+            _materialRepository);
 
     private static HeizungsReportOptionsEditorViewModel CreateOptionsViewModel(string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory,
                                                                                IUserDataRepository userDataRepository, IHeizungsAuslegungsErgebnis auslegungsErgebnis,

@@ -74,7 +74,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             HeizungsTeilstreckenBauteilViewModelFactory teilstreckenBauteilViewModelFactory,
             IMaterialRepository materialRepository,
             HeizungsFließwegViewModelsFactory heizungsFließwegViewModelsFactory,
-            // BerechnungsVorgabenReportModel berechnungsBerechnungsVorgabenReportModel, (left out: 073's RohrreihenEditorViewModel is in no part)
+            BerechnungsVorgabenReportModel berechnungsBerechnungsVorgabenReportModel,
             ProgressManager progressManager,
             MeldungslisteReportModel meldungslisteReportModel,
             ICadImageHighlightService cadImageHighlightService,
@@ -88,7 +88,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
             _materialRepository = materialRepository;
             _heizungsFließwegViewModelsFactory = heizungsFließwegViewModelsFactory;
             _progressManager = progressManager;
-            // BerechnungsVorgabenReportModel = berechnungsBerechnungsVorgabenReportModel;
+            BerechnungsVorgabenReportModel = berechnungsBerechnungsVorgabenReportModel;
             MeldungslisteReportModel = meldungslisteReportModel;
             _manufacturerRepository = manufacturerRepository;
             _raumRepository = raumRepository;
@@ -138,7 +138,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
 
         #region   properties
 
-        // public BerechnungsVorgabenReportModel BerechnungsVorgabenReportModel { get; }
+        public BerechnungsVorgabenReportModel BerechnungsVorgabenReportModel { get; }
         public MeldungslisteReportModel MeldungslisteReportModel { get; }
         public List<VerbraucherEinstellungReportModel> VerbraucherEinstellliste { get; set; }
 

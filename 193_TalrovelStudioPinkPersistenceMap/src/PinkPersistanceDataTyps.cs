@@ -58,9 +58,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-// Both 118 and 232 hold a TalrovelException and a DitaText; the map lists 232's, which the hydraulic models throw and carry.
-using DitaText = Talrovel.Common.Exceptions.DitaText;
-using TalrovelException = Talrovel.Common.Exceptions.TalrovelException;
+// Both 118 and 232 hold a TalrovelException and a DitaText, and a map holds one class per name: the map lists 118's, the base of
+// the exceptions that results' messages carry (232's is the base of TalrovelAggregateException and its service exceptions alone).
+using DitaText = Talrovel.Messages.Contracts.DitaText;
+using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 // The engine's cancel exception (an InvalidUserOperationException, listed below as a root); 060's of the same name is a progress display's.
 using OperationCanceledByUserException = Talrovel.Studio.Engine.ExceptionHandling.OperationCanceledByUserException;
 

@@ -232,7 +232,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
          });
 
       IEnumerable<armature> thermoBoxClient = Enumerable.Empty<armature>();
-      if (ausgelegteTeilstrecke.Medium == Medium.Zirkulation)
+      if (ausgelegteTeilstrecke.Medium == Medium.PWH_C)
       {
         // The sequence starts from Enumerable.Empty, so the projection body never runs and
         // thermoBoxClient stays empty even for warm-water circulation sections.
@@ -404,7 +404,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
 
     /// <summary>
     /// The temperature flag is checked first, so a symbol flagged for both temperature and
-    /// volume-flow measurement is treated as a temperature point only.
+    /// volume-flow measurement is treated as a temperature point only. A part without a library
+    /// symbol (a drawn pipe) measures nothing.
     /// </summary>
     private measureType GetMeasureType(string componentId)
     {
@@ -412,12 +413,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
       {
         return measureType.none;
       }
-      if (ComponentRepository.DefaultInstance.GetComponent(new ComponentId(componentId))?.Symbol.Flags.Contains("temperaturemeasurement") == true)
+      if (ComponentRepository.DefaultInstance.TryGetComponent(new ComponentId(componentId))?.Symbol.Flags.Contains("temperaturemeasurement") == true)
       {
         return measureType.temperature;
       }
 
-      if (ComponentRepository.DefaultInstance.GetComponent(new ComponentId(componentId))?.Symbol.Flags.Contains("volumeflowmeasurement") == true)
+      if (ComponentRepository.DefaultInstance.TryGetComponent(new ComponentId(componentId))?.Symbol.Flags.Contains("volumeflowmeasurement") == true)
       {
         return measureType.volumeflow;
       }
@@ -434,11 +435,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
       {
         case Medium.Unspecified:
           return string.Empty;
-        case Medium.Kaltwasser:
+        case Medium.PWC:
           return "TWK";
-        case Medium.Warmwasser:
+        case Medium.PWH:
           return "TWW";
-        case Medium.Zirkulation:
+        case Medium.PWH_C:
           return "TWZ";
         case Medium.Löschwasser:
           return "TWK";

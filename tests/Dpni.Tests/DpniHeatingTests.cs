@@ -10,7 +10,9 @@ using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
+using Talrovel.Common.PinkPersistence.Archiv;
 using Talrovel.Common.Services.Contracts.Persistence;
+using Talrovel.Core.Calculation.Document.Persistence;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.Shared;
@@ -23,6 +25,7 @@ using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Heizung.Optionen;
+using Talrovel.Core.Hydraulic.Services.Exceptions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.Core.PipeNetwork.Model;
@@ -34,6 +37,7 @@ using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Anschlüsse;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
+using Talrovel.Messages.Services;
 using Xunit;
 using MessageLevel = Talrovel.Messages.Contracts.MessageLevel;
 
@@ -51,10 +55,13 @@ namespace Dpni.Tests
 
         private sealed class Heizung : DpniHeating, IUpwPipeworkConverter
         {
-            public Heizung(DpniProductData productData, LicenseMode licenseMode) : base(productData, productData.ProductDataPath, licenseMode, "Application") { }
+            public Heizung(DpniProductData productData, LicenseMode licenseMode) : base(productData, productData.ProductDataPath, licenseMode, AppDomain.CurrentDomain.BaseDirectory) { }
 
             protected override IUpwPipeworkConverter CreatePipeWorkConverter() => this;
-            IMutablePipeNetwork IUpwPipeworkConverter.Convert(UpwDocument upwDocument) => Netz();
+            /// <summary>The output of the radiator 3 m off the main.</summary>
+            public double KleinerHeizkörper { get; set; } = 1.0;
+
+            IMutablePipeNetwork IUpwPipeworkConverter.Convert(UpwDocument upwDocument) => Netz(KleinerHeizkörper);
             void IUpwPipeworkConverter.ÜbernehmeTeilstreckenMerkmale(Teilstrecke teilstrecke) { }
         }
 
@@ -70,7 +77,7 @@ namespace Dpni.Tests
             netz.AddObject(heizkörper, new PointWithMedium(x, y, 0, Medium.HeizwasserVorlauf), new PointWithMedium(x, y, -0.5, Medium.HeizwasserRücklauf));
         }
 
-        private static TestNetzwerk Netz()
+        private static TestNetzwerk Netz(double kleinerHeizkörper)
         {
             var netz = new TestNetzwerk();
             netz.AddObject(new HeizungsAnfangsÜbergabePunkt(), new PointWithMedium(0, 0, 0, Medium.HeizwasserVorlauf), new PointWithMedium(0, 0, -0.5, Medium.HeizwasserRücklauf));
@@ -78,7 +85,7 @@ namespace Dpni.Tests
             Rohr(netz, Medium.HeizwasserVorlauf, 2, 0, 0, 6, 0, 0);
             Rohr(netz, Medium.HeizwasserVorlauf, 2, 0, 0, 2, 3, 0);
             Heizkörper(netz, 6, 0, 1.5);
-            Heizkörper(netz, 2, 3, 1.0);
+            Heizkörper(netz, 2, 3, kleinerHeizkörper);
             Rohr(netz, Medium.HeizwasserRücklauf, 6, 0, -0.5, 2, 0, -0.5);
             Rohr(netz, Medium.HeizwasserRücklauf, 2, 3, -0.5, 2, 0, -0.5);
             Rohr(netz, Medium.HeizwasserRücklauf, 2, 0, -0.5, 0, 0, -0.5);
@@ -91,7 +98,8 @@ namespace Dpni.Tests
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
             var rohrfolge = new Produktfolge { Id = "ST", Name = "Stahl" };
             var rohre = new List<IRohr>();
-            var anschluss = Mock.Of<IGeometrieAnschlussDaten>(a => a.VerbindungsDurchmesserAngabe == VerbindungsDurchmesserAngabe.DN && a.AnschlussFormKennung == AnschlussFormKennung.Standard && a.VerbindungsArt == "P");
+            // the series' connection, as a product data file gives it (a document stores it with the designed parts)
+            var anschluss = new XmlAnschlussDatenAdapter(0, "Standard", "P");
             foreach (var (dn, di) in new[] { (10, 12.5), (15, 16.0), (20, 21.6), (25, 27.2), (32, 35.9), (40, 41.8) })
             {
                 var link = new DatanormLink("TAL", "ST" + dn);
@@ -111,6 +119,7 @@ namespace Dpni.Tests
             // the series' tee fits every branch
             var tstück = new Mock<ITformStück> { DefaultValue = DefaultValue.Mock };
             tstück.Setup(t => t.VerzweigungsBauteilTyp).Returns(VerzweigungsBauteilTyp.Tstück);
+            tstück.Setup(t => t.DatanormLink).Returns(new DatanormLink("TAL", "ST-T"));
             tstück.Setup(t => t.VerzweigungAnschlussTdVon).Returns(anschluss);
             tstück.Setup(t => t.VerzweigungAnschlussTdNach).Returns(anschluss);
             tstück.Setup(t => t.VerzweigungAnschlussAbzweig).Returns(anschluss);
@@ -118,7 +127,9 @@ namespace Dpni.Tests
 
             symbolIds = TeilstreckenTyp.HeizungsTeilstreckenTypen
                 .SelectMany(typ => new[] { typ.GetSymbolId(Medium.HeizwasserVorlauf), typ.GetSymbolId(Medium.HeizwasserRücklauf) }).ToArray();
-            var gruppen = symbolIds.Select(id => new ProduktfolgenGruppe(id, new List<Produktfolge> { rohrfolge })).ToArray();
+            // no connection fittings for the fittings' connections
+            var gruppen = symbolIds.Select(id => new ProduktfolgenGruppe(id, new List<Produktfolge> { rohrfolge }))
+                .Append(new ProduktfolgenGruppe("HZ-ANSCHLUSSVERSCHRAUBUNGEN", new List<Produktfolge>())).ToArray();
             var gewerksGruppen = new Mock<IGewerksProduktfolgenGruppenRepository>();
             gewerksGruppen.Setup(g => g.GetProduktfolgenGruppen("Heizung")).Returns(gruppen);
 
@@ -131,9 +142,9 @@ namespace Dpni.Tests
             return new DpniProductData(_programData, Derivat.DE_N, new Mock<IMaterialRepository> { DefaultValue = DefaultValue.Mock }.Object, null, productData.Object, _programData, null);
         }
 
-        private Heizung Gewerk(LicenseMode licenseMode)
+        private Heizung Gewerk(LicenseMode licenseMode, double kleinerHeizkörper = 1.0)
         {
-            var gewerk = new Heizung(ProductData(out var symbolIds), licenseMode);
+            var gewerk = new Heizung(ProductData(out var symbolIds), licenseMode) { KleinerHeizkörper = kleinerHeizkörper };
             SetOptions(gewerk, symbolIds);
             gewerk.SetNetwork(new UpwDocument(new[] { new UpwComponent("1A", "HZ_Rohr", UpwMedium.VL, Array.Empty<UpwConnection>(), null) }));
             return gewerk;
@@ -183,6 +194,28 @@ namespace Dpni.Tests
             Assert.Equal(6, result.Sections.Length);
             Assert.NotEmpty(result.Flowpaths);
             Assert.NotEmpty(result.Components);
+        }
+
+        /// <summary>
+        /// The designed network saved in a document (112's archive) and its result read back as opening does: the result's
+        /// messages, the warning on the 0.2 kW radiator's too small mass flow (a component fault without a delete fix) among
+        /// them, are written with the program's persistence map.
+        /// </summary>
+        [Fact]
+        public async Task SavedDocument_KeepsTheResultWithItsMessages()
+        {
+            var gewerk = Gewerk(LicenseMode.Free, kleinerHeizkörper: 0.2);
+            gewerk.GefiltertesPickerDataRepository = () => new Mock<IGefiltertesPickerDataRepository> { DefaultValue = DefaultValue.Mock }.Object;
+            await gewerk.CalculateAsync();
+            var datei = Path.Combine(_programData, "Haus.dwg.dencalc");
+
+            new Archive().Save(new IDpni[] { gewerk }, datei, new DpniProjectDataStore());
+
+            var geöffnet = new Heizung(gewerk.DpniProductData, LicenseMode.Free);
+            using (var archiv = PinkArchiv.Open(datei))
+                geöffnet.LoadCalculationResult(archiv.ProvidePath(Path.Combine(gewerk.GewerkPrefix, "Ergebnis.xml")));
+            Assert.Equal(gewerk.AuslegungsErgebnis.AlleTeilstrecken.Count(), geöffnet.AuslegungsErgebnis.AlleTeilstrecken.Count());
+            Assert.Contains(geöffnet.Messages, m => (m as Message)?.Exception is InvalidBauteilExceptionWithoutDeleteQuickFix);
         }
 
         [Fact]

@@ -10,6 +10,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Installation;
 using Talrovel.Core.BauteilLibrary.Repositories;
+using Talrovel.Core.Calculation.Document.Persistence;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
@@ -34,9 +35,14 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Persistence;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.IronPersistence.Data;
 using Talrovel.Core.IronPersistence.Mapper;
 using Talrovel.Core.Material.Contracts;
+using Talrovel.Material.Articles.Model;
+using Talrovel.Material.Articles.Contract.Model;
+using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Products;
 using Xunit;
@@ -68,6 +74,11 @@ namespace Dpni.Tests
             // part, inserted on the current layer, takes the drawn medium
             Symbol("TW_Bauteil", "GlobalStartingPoint", new StartBauteilPw(), "<Flags><Flag>insert_to_current_layer</Flag></Flags>");
             Symbol("TW_Zapfstelle", "EinzelverbraucherPWC", new EinzelVerbraucherPwc());
+            // a storage water heater with circulation, a hot draw-off point, and the circulation pump and check valve inserted on the pipe
+            Symbol("TW_Speicher", "StorageTrinkwasserErwaermerUndSpeicher", new SpeicherTrinkwasserErwärmerMitZirkulation());
+            Symbol("TW_ZapfstellePWH", "EinzelverbraucherPWH", new EinzelVerbraucherPwh());
+            Symbol("TW_Pumpe", "CirculationPump2", new TrinkwasserPumpe(), "<Flags><Flag>insert_to_current_layer</Flag></Flags>");
+            Symbol("TW_RV", "TrinkwasserRueflussverhinderer", new Rückflussverhinderer(), "<Flags><Flag>insert_to_current_layer</Flag></Flags>");
             // a heating hand-over point and a radiator, of the kinds their classes register in the heating trade
             Symbol("HZ_Übergabe", "BauteilHeizungsAnfangsÜbergabePunktThermischerErzeuger", new HeizungsAnfangsÜbergabePunkt());
             Symbol("HZ_Heizkörper", "Heizkörper", new HeizKörper());
@@ -193,6 +204,86 @@ namespace Dpni.Tests
             }
         }
 
+        /// <summary>
+        /// A drawn hot-water riser designed: the storage water heater, fed from the start part, supplies a hot draw-off point;
+        /// the riser goes on through a connector into the circulation return with its pump and check valve back into the heater.
+        /// The trade's application folder is the program's (its persistence maps). The options hold no tap-flushing strategy:
+        /// 284's LorrivanSimulationResultPersistor can't write the flushing results yet (see README).
+        /// </summary>
+        private async Task<DpniPotableWater> ZeichneUndLegeZirkulationAus(DpniPotableWaterTests produktdaten)
+        {
+            var gewerk = new DpniPotableWater(produktdaten.ProductData(out var symbolIds), _programData, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+            DpniPotableWaterTests.SetOptions(gewerk, symbolIds, spülStrategien: false);
+            UpwComponent Bauteil(string id, string symbolId, UpwMedium medium, (string Name, double X, double Y, double Z)[] anschlüsse, byte[] daten = null) =>
+                new UpwComponent(id, symbolId, medium, anschlüsse.Select(a => new UpwConnection(a.Name, new UpwPosition(a.X, a.Y, a.Z), 0)).ToArray(), daten);
+            UpwComponent Leitung(string id, UpwMedium medium, double x1, double y1, double z1, double x2, double y2, double z2) =>
+                Bauteil(id, "PipeSegment", medium, new[] { ("1", x1, y1, z1), ("2", x2, y2, z2) });
+            string[] Anschlüsse(RohrnetzBauteil b) => b.Anschlüsse.Select(a => a.Name).ToArray();
+            var start = new StartBauteilPw();
+            start.Merkmale.MindestVersorgungsdruck = Druck.FromBar(4);
+            var zapfstelle = new EinzelVerbraucherPwh();
+            zapfstelle.Merkmale.ZapfStelle.Volumenstrom = Volumenstrom.FromLtrProSek(0.15);
+            zapfstelle.Merkmale.ZapfStelle.MindestFließDruck = Druck.FromBar(1);
+            string[] pumpe = Anschlüsse(new TrinkwasserPumpe()), rv = Anschlüsse(new Rückflussverhinderer());
+
+            gewerk.SetNetwork(new UpwDocument(new[]
+            {
+                Bauteil("S1", "TW_Bauteil", UpwMedium.PWC, new[] { (start.Anschlüsse.Single().Name, 0d, 0d, 0d) }, Gespeichert<DataBlockStartBauteilMerkmale_3_0>(start.Merkmale)),
+                Leitung("R1", UpwMedium.PWC, 0, 0, 0, 2, 0, 0),
+                Bauteil("W1", "TW_Speicher", UpwMedium.PWH, new[] { ("PWC", 2d, 0d, 0d), ("PWH", 2d, 1d, 0d), ("PWH_C", 2d, -1d, 0d) }),
+                Leitung("R2", UpwMedium.PWH, 2, 1, 0, 4, 1, 0), Leitung("R3", UpwMedium.PWH, 4, 1, 0, 4, 1, 3), Leitung("R4", UpwMedium.PWH, 4, 1, 3, 5, 1, 3),
+                Bauteil("Z1", "TW_ZapfstellePWH", UpwMedium.PWH, new[] { ("PWH", 5d, 1d, 3d) }, Gespeichert<DataBlockEinzelVerbraucherMerkmale_3_0>(zapfstelle.Merkmale)),
+                Leitung("R5", UpwMedium.PWH, 4, 1, 3, 4, 1, 4), Bauteil("C1", "CONNECTOR", UpwMedium.None, new[] { ("1", 4d, 1d, 4d) }),
+                Leitung("R6", UpwMedium.PWH_C, 4, 1, 4, 4, -1, 4), Leitung("R7", UpwMedium.PWH_C, 4, -1, 4, 4, -1, 0), Leitung("R8", UpwMedium.PWH_C, 4, -1, 0, 3, -1, 0),
+                Bauteil("P1", "TW_Pumpe", UpwMedium.PWH_C, new[] { (pumpe[0], 3d, -1d, 0d), (pumpe[1], 2.5, -1d, 0d) }),
+                Bauteil("V1", "TW_RV", UpwMedium.PWH_C, new[] { (rv[0], 2.5, -1d, 0d), (rv[1], 2.2, -1d, 0d) }),
+                Leitung("R9", UpwMedium.PWH_C, 2.2, -1, 0, 2, -1, 0)
+            }));
+            await DpniPotableWaterTests.Erfasse(gewerk);
+            Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+            return gewerk;
+        }
+
+        [Fact]
+        public async Task Calculate_DesignsTheDrawnStorageHeaterAndItsCirculation()
+        {
+            using (var produktdaten = new DpniPotableWaterTests())
+            {
+                var gewerk = await ZeichneUndLegeZirkulationAus(produktdaten);
+
+                var erwärmer = Assert.IsType<SpeicherTrinkwasserErwärmerMitZirkulation>(gewerk.PipeNetwork.Bauteile.Single(b => b.ObjectId == "W1"));
+                Assert.Equal(new[] { Medium.PWC, Medium.PWH, Medium.PWH_C }, erwärmer.Anschlüsse.Select(a => a.Medium).ToArray());
+                // one loop from the heater's hot outlet back into its circulation inlet
+                var ergebnis = (ITrinkwasserAuslegungsErgebnis)gewerk.AuslegungsErgebnis;
+                Assert.Single(Assert.Single(ergebnis.ZirkulationsAnlagen).ZirkulationsKreise);
+            }
+        }
+
+        /// <summary>
+        /// The designed riser saved in a document (112's archive) and opened again: the circulation simulation's model, built
+        /// from the design, comes back with the hot-water and circulation sections on their layers.
+        /// </summary>
+        [Fact]
+        public async Task SavedDocument_OpensWithTheDrawnCirculationsSimulationModel()
+        {
+            using (var produktdaten = new DpniPotableWaterTests())
+            {
+                var gewerk = await ZeichneUndLegeZirkulationAus(produktdaten);
+                gewerk.GefiltertesPickerDataRepository = () => new Mock<IGefiltertesPickerDataRepository> { DefaultValue = DefaultValue.Mock }.Object;
+                // the material repository knows each designed article; the parts list draws on the other water trade's product data
+                Mock.Get(gewerk.DpniProductData.MaterialRepository).Setup(m => m.TryGetArticle(It.IsAny<ArticleLink>())).Returns((ArticleLink link) => new Article(link));
+                gewerk.ProductDataFromOtherTrade4PartListGetter = () => gewerk.ProductData;
+                var datei = Path.Combine(_programData, "Haus.dwg.dencalc");
+
+                new Archive().Save(new IDpni[] { gewerk }, datei, new DpniProjectDataStore());
+
+                var geöffnet = new DpniPotableWater(gewerk.DpniProductData, _programData, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+                new Archive().Load(new IDpni[] { geöffnet }, datei, new DpniProjectDataStore());
+                var layer = geöffnet.Simulation.SimulationCore.GetModel().boiler.SelectMany(b => b.sectionlist).Select(s => s.layer).Distinct().OrderBy(l => l);
+                Assert.Equal(new[] { "Tww", "Twz" }, layer);
+            }
+        }
+
         [Fact]
         public async Task Calculate_DesignsTheDrawnHeatingNetwork()
         {
@@ -226,6 +317,54 @@ namespace Dpni.Tests
                 var vorlauf = ergebnis.AlleTeilstrecken.Single(ts => ts.Medium == Medium.HeizwasserVorlauf);
                 Assert.InRange(vorlauf.AuslegungsFall.GetHeizungsDaten().TeilstreckenMassenströme.MassenstromHeizung.InKgProH, 63, 66);
                 Assert.Equal(10, vorlauf.Rohr.Nennweite);
+            }
+            finally
+            {
+                produktdaten.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A drawn heating network of three radiators (4.0, 2.5 and 5.5 kW at 70/50 °C) on supply and return mains: every
+        /// section's velocity is that of its flow in the bore of the pipe it is reported with.
+        /// </summary>
+        [Fact]
+        public async Task Calculate_SizesEachDrawnHeatingSectionWithTheHydraulicsOfItsPipe()
+        {
+            var produktdaten = new DpniHeatingTests();
+            try
+            {
+                var gewerk = new DpniHeating(produktdaten.ProductData(out var symbolIds), _programData, LicenseMode.Free, _programData);
+                DpniHeatingTests.SetOptions(gewerk, symbolIds);
+                string[] Aussen(RohrnetzBauteil b) => b.Anschlüsse.Where(a => a.Anschlusstyp != Anschlusstyp.Intern).Select(a => a.Name).ToArray();
+                UpwComponent Bauteil(string id, string symbolId, string[] anschlüsse, double x, double y, byte[] daten) => new UpwComponent(id, symbolId, UpwMedium.VL,
+                    new[] { new UpwConnection(anschlüsse[0], new UpwPosition(x, y, 0), 0), new UpwConnection(anschlüsse[1], new UpwPosition(x, y, -0.5), 0) }, daten);
+                IEnumerable<UpwComponent> Leitungen(string id, double x1, double y1, double x2, double y2) => new[] { (UpwMedium.VL, 0d), (UpwMedium.RL, -0.5) }
+                    .Select(l => new UpwComponent(id + l.Item1, "PipeSegment", l.Item1, new[] { new UpwConnection("1", new UpwPosition(x1, y1, l.Item2), 0), new UpwConnection("2", new UpwPosition(x2, y2, l.Item2), 0) }, null));
+                UpwComponent Heizkörper(string id, double x, double y, double kW)
+                {
+                    var heizkörper = new HeizKörper();
+                    heizkörper.Merkmale.Leistung = Leistung.FromKW(kW);
+                    return Bauteil(id, "HZ_Heizkörper", Aussen(heizkörper), x, y, DataBlockDictionaryToBlobConverter.GetBytes(new Dictionary<string, DataBlock>
+                    {
+                        [BauteilUndTeilstreckenMerkmaleSerializer.BauteilmerkmaleId] = new HeizungBauteilMapper().GetDataBlockFromObject<DataBlockHeizKörperMerkmale_6_0>(heizkörper.Merkmale)
+                    }));
+                }
+
+                // the mains along x with a radiator off each of the first two tees, the third at their end
+                gewerk.SetNetwork(new UpwDocument(new[] { Bauteil("E1", "HZ_Übergabe", Aussen(new HeizungsAnfangsÜbergabePunkt()), 0, 0, null), Heizkörper("H1", 2, 3, 4.0),
+                        Heizkörper("H2", 4, 3, 2.5), Heizkörper("H3", 6, 0, 5.5) }
+                    .Concat(Leitungen("A", 0, 0, 2, 0)).Concat(Leitungen("B", 2, 0, 2, 3)).Concat(Leitungen("C", 2, 0, 4, 0)).Concat(Leitungen("D", 4, 0, 4, 3)).Concat(Leitungen("E", 4, 0, 6, 0)).ToArray()));
+
+                Assert.True(await gewerk.CalculateAsync(), string.Join("; ", gewerk.Messages.Select(m => m.Level + " " + m.MessageId + " " + m.Text)));
+                var teilstrecken = ((IHeizungsAuslegungsErgebnis)gewerk.AuslegungsErgebnis).AlleTeilstrecken.ToArray();
+                Assert.Equal(new[] { 107.4, 171.8, 236.3, 343.7, 515.5 }, teilstrecken.Select(ts => Math.Round(ts.AuslegungsFall.GetHeizungsDaten().Massenstrom.InKgProH, 1)).Distinct().OrderBy(m => m));
+                foreach (var teilstrecke in teilstrecken)
+                {
+                    var daten = teilstrecke.AuslegungsFall.GetHeizungsDaten();
+                    var querschnitt = Math.PI / 4 * Math.Pow(teilstrecke.Rohr.Innendurchmesser.InMeter, 2);
+                    Assert.Equal(daten.Volumenstrom.Value.InLtrProSek / 1000 / querschnitt, daten.MittlereFließGeschwindigkeit.InMeterProSec, 3);
+                }
             }
             finally
             {

@@ -16,6 +16,7 @@ using Talrovel.Core.Dpni.Implementation.PotableWater;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
@@ -33,6 +34,8 @@ using Talrovel.Material.ProductSeries.Contracts;
 using Talrovel.Material.ProductSeries.Model.Produktfolgen;
 using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Anschlüsse;
+using Talrovel.Material.TechnicalData.PumpProviders.Repositories;
+using Talrovel.Material.TechnicalData.Pumpen;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
@@ -60,11 +63,12 @@ namespace Dpni.Tests
             protected override IUpwPipeworkConverter CreatePipeWorkConverter() => this;
             IMutablePipeNetwork IUpwPipeworkConverter.Convert(UpwDocument upwDocument)
             {
-                // a drawn component has its symbol: a draw-off point's group holds the fitting series, the others' none
+                // a drawn component has its symbol: a draw-off point's group holds the fitting series, the pump's the pump series,
+                // the others' none
                 var netz = RechenkernTests.Steigleitung(mitRückflussverhinderer: true);
                 foreach (var bauteil in netz.Bauteile.Where(b => !(b is PipeSegment)))
                 {
-                    bauteil.BauteilSymbolId = bauteil is IEinzelVerbraucher ? "TW_Zapfstelle" : "TW_Bauteil";
+                    bauteil.BauteilSymbolId = bauteil is IEinzelVerbraucher ? "TW_Zapfstelle" : bauteil is TrinkwasserPumpe ? "TW_Pumpe" : "TW_Bauteil";
                 }
                 return netz;
             }
@@ -77,7 +81,8 @@ namespace Dpni.Tests
             var technischeDaten = new Mock<ITechnischeDatenRepository>();
             var rohrfolge = new Produktfolge { Id = "CU", Name = "Kupfer" };
             var rohre = new List<IRohr>();
-            var anschluss = Mock.Of<IGeometrieAnschlussDaten>(a => a.VerbindungsDurchmesserAngabe == VerbindungsDurchmesserAngabe.DN && a.AnschlussFormKennung == AnschlussFormKennung.Standard && a.VerbindungsArt == "P");
+            // the series' connection, as a product data file gives it (a document stores it with the designed parts)
+            var anschluss = new XmlAnschlussDatenAdapter(0, "Standard", "P");
             foreach (var (dn, di) in new[] { (12, 13.0), (15, 16.0), (20, 20.0), (25, 26.0), (32, 32.0), (40, 40.0) })
             {
                 var link = new DatanormLink("TAL", "CU" + dn);
@@ -98,6 +103,7 @@ namespace Dpni.Tests
             // the series' tee fits every branch
             var tstück = new Mock<ITformStück> { DefaultValue = DefaultValue.Mock };
             tstück.Setup(t => t.VerzweigungsBauteilTyp).Returns(VerzweigungsBauteilTyp.Tstück);
+            tstück.Setup(t => t.DatanormLink).Returns(new DatanormLink("TAL", "CU-T"));
             tstück.Setup(t => t.VerzweigungAnschlussTdVon).Returns(anschluss);
             tstück.Setup(t => t.VerzweigungAnschlussTdNach).Returns(anschluss);
             tstück.Setup(t => t.VerzweigungAnschlussAbzweig).Returns(anschluss);
@@ -111,9 +117,24 @@ namespace Dpni.Tests
             var armatur = Mock.Of<IEntnahmeArmatur>(a => a.DatanormLink == new DatanormLink("TAL", "ZAPF") && a.ObererDurchfluss == Volumenstrom.FromLtrProSek(0.3));
             armaturen.Produkte.Add(new ProduktfolgeItem { DatanormLink = armatur.DatanormLink });
             technischeDaten.Setup(t => t.GetProdukt(armatur.DatanormLink, It.IsAny<Type>())).Returns(armatur);
-            symbolIds = symbolIds.Append("TW_Zapfstelle").ToArray();
-            var gruppen = symbolIds.Select(id => new ProduktfolgenGruppe(id, new List<Produktfolge> { id == "TW_Zapfstelle" ? armaturen : rohrfolge }))
-                .Append(new ProduktfolgenGruppe("TW_Bauteil", new List<Produktfolge>())).ToArray();
+            // the circulation pumps: one delta-p-constant pump, as the pump files give it
+            var pumpenOrdner = Directory.CreateDirectory(Path.Combine(_programData, "Pumpen")).FullName;
+            File.WriteAllText(Path.Combine(pumpenOrdner, "ZP1.pump"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><pump company=\"ACME\" model=\"ZP1\"><ordernumber>ZP1</ordernumber>" +
+                "<serie>ZP</serie><voltage>230 V</voltage><maximaleFördermedienTemperatur>95</maximaleFördermedienTemperatur><minimaleFördermedienTemperatur>2</minimaleFördermedienTemperatur>" +
+                "<masse>2</masse><pumpenAnzahl>1</pumpenAnzahl><aktiv>true</aktiv><levels><level id=\"max\"><point v=\"0\" p=\"600\" p1=\"60\" /><point v=\"1000\" p=\"500\" p1=\"80\" />" +
+                "<point v=\"2000\" p=\"300\" p1=\"90\" /></level><level id=\"min\"><point v=\"0\" p=\"200\" p1=\"20\" /><point v=\"1000\" p=\"150\" p1=\"25\" /><point v=\"2000\" p=\"50\" p1=\"28\" />" +
+                "</level></levels><controltype>DeltaPConstant</controltype><hauptAnwendungsBereich>Trinkwarmwasser</hauptAnwendungsBereich><bauart>InlinePumpe</bauart>" +
+                "<nennweite>15</nennweite><pn>PN 10</pn><pmin>50</pmin><pmax>600</pmax><anschluss anschlussFormKennung=\"MUFF\" verbindungsArt=\"2999\" nennweite=\"0\" /></pump>");
+            var pumpen = new TechnischeDatenRepository(new ITechnischeDatenProvider[] { new PumpRepository(pumpenOrdner) });
+            var pumpe = new DatanormLink("ACME", "ZP1");
+            technischeDaten.Setup(t => t.GetProdukt<IPumpBase>(pumpe)).Returns(() => pumpen.GetProdukt<IPumpBase>(pumpe));
+            technischeDaten.Setup(t => t.GetProdukt(pumpe, It.IsAny<Type>())).Returns((DatanormLink link, Type typ) => pumpen.GetProdukt(link, typ));
+            var pumpenfolge = new Produktfolge { Id = "ZP", Name = "Zirkulationspumpen" };
+            pumpenfolge.Produkte.Add(new ProduktfolgeItem { DatanormLink = pumpe });
+            symbolIds = symbolIds.Concat(Folgen.Keys).ToArray();
+            var gruppen = symbolIds.Select(id => new ProduktfolgenGruppe(id, new List<Produktfolge> { id == "TW_Pumpe" ? pumpenfolge : Folgen.ContainsKey(id) ? armaturen : rohrfolge }))
+                // no series for the start part, the heater, the check valve, nor connection fittings
+                .Concat(new[] { "TW_Bauteil", "TW_Speicher", "TW_RV", "TW-ANSCHLUSSVERSCHRAUBUNGEN" }.Select(id => new ProduktfolgenGruppe(id, new List<Produktfolge>()))).ToArray();
             var gewerksGruppen = new Mock<IGewerksProduktfolgenGruppenRepository>();
             gewerksGruppen.Setup(g => g.GetProduktfolgenGruppen("Trinkwasser")).Returns(gruppen);
 
@@ -122,7 +143,10 @@ namespace Dpni.Tests
             productData.Setup(p => p.GewerksProduktfolgenGruppenRepository).Returns(gewerksGruppen.Object);
 
             Directory.CreateDirectory(Path.Combine(_programData, "BauteilLibrary"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AnschlussFormKombinationen.xml"), Path.Combine(_programData, "AnschlussFormKombinationen.xml"));
+            // the pump's socket takes the series' pipe end
+            File.WriteAllText(Path.Combine(_programData, "AnschlussFormKombinationen.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><ArrayOfAnschlussformKombination>" +
+                string.Concat(new[] { ("Standard", "MUFF"), ("MUFF", "Standard") }.Select(k => $"<AnschlussformKombination><Anschluss1>{k.Item1}</Anschluss1><Anschluss2>{k.Item2}</Anschluss2>" +
+                    "<KompatibleVerbindungsArten><string>P|2999</string></KompatibleVerbindungsArten></AnschlussformKombination>")) + "</ArrayOfAnschlussformKombination>");
             return new DpniProductData(_programData, Derivat.DE_N, new Mock<IMaterialRepository> { DefaultValue = DefaultValue.Mock }.Object, null, productData.Object, _programData, null);
         }
 
@@ -134,16 +158,24 @@ namespace Dpni.Tests
             return gewerk;
         }
 
-        /// <summary>The default options, with the product data's series for each symbol.</summary>
-        internal static void SetOptions(DpniPotableWater gewerk, string[] symbolIds)
+        /// <summary>The series of the symbols other than the sections': the draw-off points' fittings and the circulation pumps.</summary>
+        private static readonly Dictionary<string, string> Folgen = new Dictionary<string, string> { ["TW_Zapfstelle"] = "ARMATUR", ["TW_ZapfstellePWH"] = "ARMATUR", ["TW_Pumpe"] = "ZP" };
+
+        /// <summary>
+        /// The default options, with the product data's series for each symbol; optionally without tap-flushing strategies (no
+        /// flushing simulation starts after the design).
+        /// </summary>
+        internal static void SetOptions(DpniPotableWater gewerk, string[] symbolIds, bool spülStrategien = true)
         {
             var d = TrinkwasserOptionenDefaults.Defaults;
+            var simulation = spülStrategien ? d.SimulationOptions
+                : new SimulationOptions(d.SimulationOptions.SimulatePwh, d.SimulationOptions.SimulatePwhDesinfection, d.SimulationOptions.SimulatePwc);
             gewerk.SetOptions(new TrinkwasserOptionen(d.Nutzungsarten, d.Nutzungseinheiten, d.ApparateDimensionierungsOptionen, d.BauteilEigenschaftenOptionen,
                 d.TrinkwasserDimensionierungsOptionen, d.TrinkwasserValidierungsOptionen, d.VolumenstromBerechnungsOptionen,
                 d.StagnationBeiTerminierungsbauteilenValidierungsOptionen, d.TeilstreckenTypSpezifischeOptionen, d.MindestdruckOptionen,
                 d.NennweitenBerechnungsOptionen, d.TrinkwasserMaterialOptionen, d.SymbolToPrefixMappings, "TAL", true, false,
-                symbolIds.Select(id => new SymbolToProduktfolgeMappingOptionen(id == "TW_Zapfstelle" ? "ARMATUR" : "CU", id)).ToArray(), d.AusgeblendeteRohre, d.VerlegeArten,
-                d.HydrantenOptionen, d.SimulationOptions, d.IsSectionSplitSupported));
+                symbolIds.Select(id => new SymbolToProduktfolgeMappingOptionen(Folgen.TryGetValue(id, out var folge) ? folge : "CU", id)).ToArray(), d.AusgeblendeteRohre, d.VerlegeArten,
+                d.HydrantenOptionen, simulation, d.IsSectionSplitSupported));
         }
 
         /// <summary>The captured sections, with the rooms at 20 °C (the option files give the ambient temperature per section type).</summary>

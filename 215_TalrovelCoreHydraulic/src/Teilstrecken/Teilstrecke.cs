@@ -86,10 +86,24 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
 
         public ITeilstreckenDatenDesBetriebsFalls AuslegungsFall => GetTeilstreckenDatenDesBetriebsFalls(AuslegungsBetriebsFall);
 
+        private IRohr _rohr;
+
         /// <summary>
-        /// Das ausgelegte Rohr der Teilstrecke.
+        /// Das ausgelegte Rohr der Teilstrecke. Die Daten jedes Betriebsfalls behalten die mit dem Rohr berechneten Werte,
+        /// mit dem sie zuerst gelesen wurden: ein neues Rohr verwirft sie.
         /// </summary>
-        public IRohr Rohr { get; set; }
+        public IRohr Rohr
+        {
+            get => _rohr;
+            set
+            {
+                if (_rohr == value)
+                    return;
+                _rohr = value;
+                foreach (var daten in _datenDerBetriebsFälle.Values)
+                    daten.ResetVolumenstromabhängigeDaten();
+            }
+        }
 
         /// <summary>
         /// Die Einbauteile in Auslegungsfließrichtung.

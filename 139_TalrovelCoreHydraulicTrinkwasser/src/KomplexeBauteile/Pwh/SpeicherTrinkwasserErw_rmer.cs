@@ -51,13 +51,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
                 new TrinkwasserAnschluss
                 {
                     Anschlusstyp = Anschlusstyp.Eingang,
-                    Medium = Medium.Wasser,
+                    Medium = Medium.PWC,
                     Name = "PWC",
                 },
                 new TrinkwasserAnschluss
                 {
                     Anschlusstyp = Anschlusstyp.Ausgang,
-                    Medium = Medium.Wasser,
+                    Medium = Medium.PWC,
                     Name = "PWC_int"
                 }),
                 () => this.EingangsZetawert.Value)
@@ -69,13 +69,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
                  new TrinkwasserAnschluss
                  {
                      Anschlusstyp = Anschlusstyp.Eingang,
-                     Medium = Medium.Wasser_Warm,
+                     Medium = Medium.PWH,
                      Name = "PWH_int"
                  },
                  new TrinkwasserAnschluss
                  {
                      Anschlusstyp = Anschlusstyp.Ausgang,
-                     Medium = Medium.Wasser_Warm,
+                     Medium = Medium.PWH,
                      Name = "PWH"
                  }),
                 () => this.AusgangsZetawert.Value)

@@ -85,13 +85,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
                 new TrinkwasserAnschluss
                 {
                     Anschlusstyp = Anschlusstyp.Eingang,
-                    Medium = Medium.Wasser_Warm_Zirk,
+                    Medium = Medium.PWH_C,
                     Name = "PWH_C",
                 },
                 new TrinkwasserAnschluss
                 {
                     Anschlusstyp = Anschlusstyp.Ausgang,
-                    Medium = Medium.Wasser_Warm_Zirk,
+                    Medium = Medium.PWH_C,
                     Name = "PWH_C_int"
                 }
                 ),

@@ -15,7 +15,7 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken.Exceptions
     [Serializable]
     public partial class InvalidTeilstreckenException : TalrovelException, IHasCadHandles
     {
-        public IEnumerable<Teilstrecke> Teilstrecken { get; }
+        public Teilstrecke[] Teilstrecken { get; }
 
         public InvalidTeilstreckenException(Teilstrecke errorObject, DitaText message, Exception innerException = null)
             : this(new[] { errorObject }, message, innerException)

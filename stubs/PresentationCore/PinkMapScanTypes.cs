@@ -18,6 +18,17 @@ namespace System.Windows.Input
     {
     }
 
+    // The status bar's wait cursor (083's StatusBarViewModel sets it on the UI thread): no pointer is shown here.
+    public static class Cursors
+    {
+        public static Cursor Wait { get; } = new Cursor();
+    }
+
+    public static class Mouse
+    {
+        public static Cursor OverrideCursor { get; set; }
+    }
+
     public class KeyEventArgs : System.Windows.RoutedEventArgs
     {
     }

@@ -16,6 +16,22 @@ namespace System.Windows
 
         // No window is shown: the document archive (112) then opens with a silent progress display.
         public Window MainWindow { get; set; }
+
+        // The Studio's application (added/TalrovelStudio) starts in OnStartup; no window and no message loop run here,
+        // so Run returns once the start has run and Shutdown has nothing to end.
+        public int Run()
+        {
+            OnStartup(new StartupEventArgs());
+            return 0;
+        }
+
+        protected virtual void OnStartup(StartupEventArgs e) { }
+
+        public void Shutdown() { }
+    }
+
+    public class StartupEventArgs : EventArgs
+    {
     }
 
     public enum MessageBoxResult

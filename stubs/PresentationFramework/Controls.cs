@@ -5,6 +5,8 @@ namespace System.Windows
 {
     public class Window
     {
+        // The Studio's splash screen is shown before the plug-ins load: nothing is shown here.
+        public void Show() { }
     }
 
     // Assembly attribute of 221 (the tool bars), read when the engine lists the loaded assemblies' marks.

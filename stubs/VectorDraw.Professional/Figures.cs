@@ -55,6 +55,8 @@ namespace VectorDraw.Professional.vdObjects {
         public byte AlphaBlending { get; }
         public ColorType ColorFlag { get; set; }
         public Color AsSystemColor() => SystemColor;
+        /// <summary>Makes the colour the fixed colour of these red, green and blue parts.</summary>
+        public void FromRGB(byte red, byte green, byte blue) => SystemColor = Color.FromArgb(red, green, blue);
     }
 
     /// <summary>A named clipping plane through OriginPoint facing Direction.</summary>

@@ -51,6 +51,16 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
         /// </summary>
         public CadLineType CadLineType { get; set; } = CadLineTypes.Continuous;
 
+        /// <summary>
+        /// Colour of the CAD layer (white, a new CAD layer's colour; the layer model names none).
+        /// </summary>
+        public CadColor CadColor { get; set; } = CadColors.WhiteBlack;
+
+        /// <summary>
+        /// Line weight of the CAD layer (the drawing's default; the layer model names none).
+        /// </summary>
+        public CadLineWeight CadLineWeight { get; set; } = CadLineWeights.DOCUMENTDEFAULT;
+
         public override string ToString() => Description;
     }
 }

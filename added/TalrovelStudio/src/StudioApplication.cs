@@ -3,8 +3,10 @@ using System.Windows;
 using Microsoft.Practices.Unity;
 using Talrovel.Common.UiServices;
 using Talrovel.Studio;
+using Talrovel.Studio.CadApi.DwgDocumentProvider;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Resolver;
+using Talrovel.Studio.Hydraulic.Cad.Services;
 using Talrovel.Studio.UI.WPF.Views;
 
 namespace TalrovelStudio
@@ -35,8 +37,7 @@ namespace TalrovelStudio
                 return;
             }
 
-            // The command interpreter that the engine registers creates its commands through the resolver.
-            ServiceLocator.UnityContainer.RegisterType<ICommandResolver, CommandResolver>();
+            RegisterServices(ServiceLocator.UnityContainer);
 
             StudioEngine.Initialize(out var resetPluginConfigurations);
 
@@ -46,6 +47,18 @@ namespace TalrovelStudio
             mainWindow.SplashScreenWindow.Show();
 
             StudioEngine.LoadPlugins(resetPluginConfigurations);
+        }
+
+        /// <summary>
+        /// The Studio's own services, registered once the engine has set up its own.
+        /// </summary>
+        public static void RegisterServices(IUnityContainer unityContainer)
+        {
+            // The command interpreter that the engine registers creates its commands through the resolver.
+            unityContainer.RegisterType<ICommandResolver, CommandResolver>();
+
+            // A new drawing is converted from the drawing template (220's DwgDocumentProvider).
+            unityContainer.RegisterType<IDrawingConverterService, DrawingConverterService>();
         }
     }
 }

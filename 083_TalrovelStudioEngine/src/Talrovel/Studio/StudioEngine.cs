@@ -535,6 +535,12 @@ namespace Talrovel.Studio
 
         private static void LoadComponents()
         {
+            // The installation's component library (of its derivat, under the program data), as 103's DpniProductData
+            // loads it: a library the program loaded before stays the shared one.
+            var derivat = UnityContainer.Resolve<ILicenseService>().InstallationInfo.GetDerivat();
+            ComponentRepository.DefaultInstance = ComponentRepository.DefaultInstance ??
+                ComponentRepository.GetForPathAndId(Path.Combine(ApplicationFolders.ProgramData, "BauteilLibrary"), derivat.Id, null);
+
             // One instance serves both repository interfaces.
             UnityContainer.RegisterInstance<IComponentRepository>(ComponentRepository.DefaultInstance);
             UnityContainer.RegisterInstance<IBauteilGruppenRepository>(ComponentRepository.DefaultInstance);

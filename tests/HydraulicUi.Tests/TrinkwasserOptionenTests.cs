@@ -1,10 +1,14 @@
 using System;
+using System.Collections;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Persistence;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels;
 using Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters;
+using Talrovel.Core.Hydraulic.UI.Trinkwasser.Properties;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEditor;
 using Xunit;
 
@@ -51,6 +55,16 @@ namespace HydraulicUi.Tests
             {
                 File.Delete(datei);
             }
+        }
+
+        [Fact]
+        public void EveryTextOfTheResourcesIsWritten_ThePanelsTitleNamesItsSubject()
+        {
+            var optionen = TrinkwasserOptionenToOptionenViewModelConverter.Convert(TrinkwasserOptionenDefaults.Defaults);
+
+            Assert.Equal("Erfassung - Versorgungsdruck", new MindestdruckOptionenEditorPanelViewModel(optionen, null).ContentHeader);
+            var texte = Resources.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, true).Cast<DictionaryEntry>();
+            Assert.Empty(texte.Where(t => string.IsNullOrWhiteSpace(t.Value as string)).Select(t => t.Key));
         }
 
         [Fact]

@@ -124,7 +124,17 @@ namespace BricsCadHost
                 }
             }
 
-            host.Terminate();
+            // A plug-in that fails to end (as 251's does under Mono, on its WPF panel) is reported like a failed command.
+            try
+            {
+                host.Terminate();
+            }
+            catch (System.Exception e)
+            {
+                Console.WriteLine($"Terminate: {e.GetType().Name}: {e.Message}");
+                result = 1;
+            }
+
             return result;
         }
     }

@@ -5,7 +5,7 @@
 // serves, under /mappings/, the field-name and manufacturer-name mapping files that the Revit panel
 // loads from another server of the maker's (files in the folder mappings beside it).
 // Start: mono RalmeriaService.exe [prefix], default http://localhost:5090/ (the default of the
-// clients' BasePath setting and of the Revit panel's RalmeriaBackendUrl setting).
+// clients' BasePath setting; the Revit panel's RalmeriaBackendUrl setting is pointed at it, see README).
 using System;
 using System.Collections.Generic;
 using System.IO;

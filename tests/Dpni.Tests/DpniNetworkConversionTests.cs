@@ -14,6 +14,7 @@ using Talrovel.Core.Calculation.Document.Persistence;
 using Talrovel.Core.Dpni.Contracts;
 using Talrovel.Core.Dpni.Implementation.Heating;
 using Talrovel.Core.Dpni.Implementation.PotableWater;
+using Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation;
 using Talrovel.Core.Dpni.Implementation.Shared;
 using Talrovel.Core.Dpni.Implementation.WasteWater;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
@@ -229,13 +230,13 @@ namespace Dpni.Tests
         /// <summary>
         /// A drawn hot-water riser designed: the storage water heater, fed from the start part, supplies a hot draw-off point;
         /// the riser goes on through a connector into the circulation return with its pump and check valve back into the heater.
-        /// The trade's application folder is the program's (its persistence maps). The options hold no tap-flushing strategy:
-        /// 284's LorrivanSimulationResultPersistor can't write the flushing results yet (see README).
+        /// The trade's application folder is the program's (its persistence maps). The options hold the tap-flushing
+        /// strategies only where asked.
         /// </summary>
-        private async Task<DpniPotableWater> ZeichneUndLegeZirkulationAus(DpniPotableWaterTests produktdaten)
+        private async Task<DpniPotableWater> ZeichneUndLegeZirkulationAus(DpniPotableWaterTests produktdaten, bool spül = false)
         {
             var gewerk = new DpniPotableWater(produktdaten.ProductData(out var symbolIds), _programData, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
-            DpniPotableWaterTests.SetOptions(gewerk, symbolIds, spülStrategien: false);
+            DpniPotableWaterTests.SetOptions(gewerk, symbolIds, spülStrategien: spül);
             UpwComponent Bauteil(string id, string symbolId, UpwMedium medium, (string Name, double X, double Y, double Z)[] anschlüsse, byte[] daten = null) =>
                 new UpwComponent(id, symbolId, medium, anschlüsse.Select(a => new UpwConnection(a.Name, new UpwPosition(a.X, a.Y, a.Z), 0)).ToArray(), daten);
             UpwComponent Leitung(string id, UpwMedium medium, double x1, double y1, double z1, double x2, double y2, double z2) =>
@@ -303,6 +304,36 @@ namespace Dpni.Tests
                 new Archive().Load(new IDpni[] { geöffnet }, datei, new DpniProjectDataStore());
                 var layer = geöffnet.Simulation.SimulationCore.GetModel().boiler.SelectMany(b => b.sectionlist).Select(s => s.layer).Distinct().OrderBy(l => l);
                 Assert.Equal(new[] { "Tww", "Twz" }, layer);
+            }
+        }
+
+        /// <summary>
+        /// The riser designed with the default tap-flushing strategies, saved in a document and opened again: the flushing
+        /// results come back as they were computed (284's persistor, as 103 saves and loads them).
+        /// </summary>
+        [Fact]
+        public async Task SavedDocument_OpensWithTheFlushingResults()
+        {
+            using (var produktdaten = new DpniPotableWaterTests())
+            {
+                var gewerk = await ZeichneUndLegeZirkulationAus(produktdaten, spül: true);
+                gewerk.GefiltertesPickerDataRepository = () => new Mock<IGefiltertesPickerDataRepository> { DefaultValue = DefaultValue.Mock }.Object;
+                Mock.Get(gewerk.DpniProductData.MaterialRepository).Setup(m => m.TryGetArticle(It.IsAny<ArticleLink>())).Returns((ArticleLink link) => new Article(link));
+                gewerk.ProductDataFromOtherTrade4PartListGetter = () => gewerk.ProductData;
+                for (var i = 0; i < 600 && gewerk.LorrivanSimulation.LorrivanSimulationRunning; i++) await Task.Delay(100);
+                var datei = Path.Combine(_programData, "Haus.dwg.dencalc");
+
+                new Archive().Save(new IDpni[] { gewerk }, datei, new DpniProjectDataStore());
+
+                var geöffnet = new DpniPotableWater(gewerk.DpniProductData, _programData, LicenseMode.Free, AppDomain.CurrentDomain.BaseDirectory);
+                new Archive().Load(new IDpni[] { geöffnet }, datei, new DpniProjectDataStore());
+                string Ergebnisse(DpniPotableWater g) => string.Join("\n", g.LorrivanSimulation.GetLorrivanContainers().Cast<LorrivanStrategyNetworkContainer>().Select(c =>
+                    c.Name + " " + c.SimulationException?.Message + " " + c.SimulationResult?.TotalFlushingTime + " " + c.SimulationResult?.NetworkVolume.InM3 + " "
+                    + c.SimulationResult?.SectionTemperatureCurves.Sum(k => k.Value.Length) + " " + string.Join(";", c.SimulationResult?.FlushingResults.Select(s =>
+                        s.Number + "/" + s.TotalDuration + "/" + s.Volume.InM3 + "/" + string.Join(",", s.SectionResults.Select(t => t.Id + ":" + t.WasserAustauschTotal + ":" + t.MediumTemperature.InGradC))) ?? new string[0])));
+                var vorher = Ergebnisse(gewerk);
+                Assert.Contains("Spültechnik", vorher);
+                Assert.Equal(vorher, Ergebnisse(geöffnet));
             }
         }
 

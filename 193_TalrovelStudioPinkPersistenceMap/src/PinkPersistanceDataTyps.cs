@@ -58,8 +58,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-// Both 118 and 232 hold a TalrovelException and a DitaText, and a map holds one class per name: the map lists 118's, the base of
-// the exceptions that results' messages carry (232's is the base of TalrovelAggregateException and its service exceptions alone).
+// Both 118 and 232 hold a TalrovelException and a DitaText: the names here are 118's, the base of most exceptions that results'
+// messages carry. 232's are in the map too, under their full names (124's service exceptions rest on them).
 using DitaText = Talrovel.Messages.Contracts.DitaText;
 using TalrovelException = Talrovel.Messages.Contracts.TalrovelException;
 // The engine's cancel exception (an InvalidUserOperationException, listed below as a root); 060's of the same name is a progress display's.
@@ -120,6 +120,7 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                     typeof(CadHandle),
                     typeof(Dämmung),
                     typeof(TalrovelException),
+                    typeof(TalrovelAggregateException),
                     typeof(DitaText),
                     typeof(Druckstufe),
                     typeof(Abwassersystem),
@@ -204,7 +205,9 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
         };
         /// <summary>
         /// Types added to a map as they are, without searching for subtypes; closed generics are
-        /// listed explicitly because derived-type scanning does not produce them.
+        /// listed explicitly because derived-type scanning does not produce them. They come after
+        /// the scanned types, and a name that one of those holds is theirs: 232's TalrovelException
+        /// (the wrapper its constructor puts around a service exception's cause) takes its full name.
         /// </summary>
         private static readonly Dictionary<string, Type[]> BaseTypesOnly = new Dictionary<string, Type[]>
         {
@@ -217,6 +220,7 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                     typeof(ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>),
                     typeof(ZweiVerbundeneAnschlüsse<AbwasserAnschluss>),
                     typeof(ZweiVerbundeneAnschlüsse<ThermischerAnschluss>),
+                    typeof(Talrovel.Common.Exceptions.TalrovelException),
                 }
             },
             {
@@ -258,11 +262,7 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                 // assemblies only once.
                 nameAndTypes[kv.Key] = new HashSet<Type>();
                 var hashSet = nameAndTypes[kv.Key];
-
-                foreach (var typ in BaseTypesOnly[kv.Key])
-                {
-                    hashSet.Add(typ);
-                }
+                var baseTypesOnly = BaseTypesOnly[kv.Key];
 
                 // An assembly that fails to load its types aborts the whole build with an
                 // exception naming that assembly.
@@ -276,6 +276,11 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                         }
                     }
                 }
+
+                foreach (var typ in baseTypesOnly)
+                {
+                    hashSet.Add(typ);
+                }
             }
 
             // Runs before the maps are published, so a failure leaves _typesOfMap null and the
@@ -286,8 +291,8 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
         }
 
         /// <summary>
-        /// Throws when two different types in one map share a simple Name, for example Rohr from
-        /// two namespaces. Groups made up only of generic types are tolerated, such as
+        /// Throws when two different scanned types in one map share a simple Name, for example Rohr
+        /// from two namespaces. Groups made up only of generic types are tolerated, such as
         /// ZweiVerbundeneAnschlüsse&lt;&gt; and its closed forms, which all share the name with the
         /// arity suffix.
         /// </summary>
@@ -295,7 +300,7 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
         {
             foreach (var kv in mapAndTypes)
             {
-                foreach (var typesWithSameName in kv.Value.GroupBy(typ => typ.Name).Where(g => g.Count() > 1))
+                foreach (var typesWithSameName in kv.Value.Except(BaseTypesOnly[kv.Key]).GroupBy(typ => typ.Name).Where(g => g.Count() > 1))
                 {
                     if (!typesWithSameName.All(t => t.IsGenericType))
                     {

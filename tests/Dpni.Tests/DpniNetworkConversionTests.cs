@@ -205,6 +205,28 @@ namespace Dpni.Tests
             }
         }
 
+        /// <summary>
+        /// A kernel's fatal error as the trade's messages carry it (124's HandleException turns a rule's exception, here a
+        /// start part missing, into a FatalServiceException, whose cause 232's TalrovelException wraps), saved and read by 103's result persistor. Through
+        /// the trade itself the error crosses an await, and Mono's captured stack frames (RuntimeMethodInfo) can't be stored.
+        /// </summary>
+        [Fact]
+        public void ResultWithAFatalServiceException_IsSavedAndReadBack()
+        {
+            var fehler = Assert.Throws<Talrovel.Core.Hydraulic.Services.Exceptions.FatalServiceException>(() =>
+                Talrovel.Core.Hydraulic.Services.HydraulicService.HandleException(new Talrovel.Messages.Contracts.TalrovelException(
+                    Talrovel.Messages.Contracts.DitaText.Create_Deprecated("Kein Startbauteil", "TW_KEIN_START")), new Talrovel.Common.UiServices.Messages.MessageCollection()));
+            var persistor = new Talrovel.Core.Dpni.Implementation.Shared.Persistence.Persistor(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Persistence"));
+            var datei = Path.Combine(_programData, "Ergebnis.xml");
+
+            persistor.SaveCalculationResult(null, null, new[] { new Talrovel.Messages.Services.Message(fehler, "DPNI_EVALUATION", MessageLevel.Error) }, datei);
+
+            var gelesen = Assert.IsType<Talrovel.Core.Hydraulic.Services.Exceptions.FatalServiceException>(
+                ((Talrovel.Messages.Services.Message)Assert.Single(persistor.LoadCalculationResult(datei).Item3)).Exception);
+            Assert.Equal("Kein Startbauteil", gelesen.DitaText.Text);
+            Assert.Equal("Kein Startbauteil", gelesen.InnerException.Message);
+        }
+
         /// <summary>A drawn hand-over point, supply and return pipe and a radiator of 1.5 kW (stored in its data block).</summary>
         private static UpwDocument Heizungsnetz()
         {

@@ -584,7 +584,10 @@ namespace Talrovel.Common.PinkPersistence.Schema
                 return;
             }
 
-            var pinkType = new pinkType { name = BuildTypeName(type), type = type.AssemblyQualifiedName };
+            // The name is the map's key for reading: a type whose name another type already holds (118's and 232's DitaText)
+            // takes its full name.
+            var name = BuildTypeName(type);
+            var pinkType = new pinkType { name = pinkMap.types.Any(t => t.name == name) ? type.FullName : name, type = type.AssemblyQualifiedName };
             {
                 var types = new List<pinkType>();
                 types.AddRange(pinkMap.types);

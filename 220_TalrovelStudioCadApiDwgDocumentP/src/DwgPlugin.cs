@@ -48,6 +48,7 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
         var cadEditor = new VectorDrawCadEditor(dwgDocument.CadDocument as VectorDrawDocument);
         e.UnityContainer.RegisterInstance<ICadEditor>(cadEditor);
         e.UnityContainer.RegisterInstance<IDrawing>(cadEditor.Drawing);
+        dwgDocument.CadDocument.LoadCadDocumentExtensions();
       }
     }
 

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
-using Talrovel.Studio.CadApi.DocumentHandling;
-using Talrovel.Studio.CadApi;
-using Talrovel.Studio.EntityModel.Editors;
-using Talrovel.Studio.Engine;
+using Talrovel.Core.CadApi;
+using Talrovel.Core.EntityModel.EntityEditor;
+using Talrovel.Core.EntityModel.Enities;
 
 namespace Talrovel.Studio.EntityModel
 {
@@ -11,7 +10,7 @@ namespace Talrovel.Studio.EntityModel
     /// </summary>
     public class PropertyGridCadEntityEditor : ICadEntityEditor
     {
-        public bool Edit(CadDocument cadDocument, IEnumerable<CadEntity> entities)
+        public bool Edit(IDrawing cadDocument, IEnumerable<CadEntity> entities)
         {
             return true;
         }

@@ -8,7 +8,6 @@ using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.Heizlast.Dhci;
-using Talrovel.Studio.Heizlast.Properties;
 
 namespace Talrovel.Studio.Heizlast
 {

@@ -8,6 +8,7 @@ using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Studio.CadApi.CadExtensions;
+using Microsoft.Practices.Unity;
 using Teigha.Geometry;
 
 namespace Talrovel.Studio.CadApi.DocumentHandling
@@ -69,6 +70,11 @@ namespace Talrovel.Studio.CadApi.DocumentHandling
         }
 
         public IDwgDocument EngineDocument { get; private set; }
+
+        /// <summary>
+        /// Whether the document's extensions are loaded (see <see cref="LoadCadDocumentExtensions"/>).
+        /// </summary>
+        public bool ExtensionsLoaded { get; private set; }
 
         public string FileName
         {
@@ -167,6 +173,22 @@ namespace Talrovel.Studio.CadApi.DocumentHandling
         public abstract BoundingBox GetDrawingExtends(bool addOrigin = false);
 
         public abstract BoundingBox GetDrawingExtends();
+
+        /// <summary>
+        /// Loads the document's extensions: the engine document's container gets this document as its
+        /// <see cref="ICadDocument"/>, which the per-document services of the plug-ins (tool views, perspectives,
+        /// the building-services tool bar) are built on. Done once.
+        /// </summary>
+        public void LoadCadDocumentExtensions()
+        {
+            if (ExtensionsLoaded)
+            {
+                return;
+            }
+
+            EngineDocument.UnityContainer.RegisterInstance<ICadDocument>(this);
+            ExtensionsLoaded = true;
+        }
 
         public IEnumerable<string> GetLastErrorsAndClearList()
         {

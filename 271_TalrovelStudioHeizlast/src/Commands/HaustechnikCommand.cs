@@ -5,6 +5,7 @@ using Talrovel.Studio.Heizlast.Contracts;
 using Microsoft.Practices.Unity;
 using Talrovel.Studio.Heizlast.ViewModels;
 
+using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Utility;
 namespace Talrovel.Studio.Heizlast.Commands
 {
     /// <summary>

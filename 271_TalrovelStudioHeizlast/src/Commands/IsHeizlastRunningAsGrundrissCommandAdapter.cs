@@ -1,4 +1,3 @@
-using Talrovel.Studio.CadApi.Enums;
 using Talrovel.Studio.Engine;
 using Talrovel.Studio.Engine.CommandModel.Adapter;
 using Talrovel.Studio.Heizlast.ViewModels;

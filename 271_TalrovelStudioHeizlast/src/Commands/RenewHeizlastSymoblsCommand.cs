@@ -29,10 +29,10 @@ namespace Talrovel.Studio.Heizlast.Commands
 		public override void ExecuteNonInteractive()
 		{
 			// Only heat-load layers are searched, so symbols of other trades stay untouched.
-			var layerIds = LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId.HEIZLAST).Select(layer => layer.CadLayerID).ToArray();
+			var layerIds = LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId.HH).Select(layer => layer.CadLayerID).ToArray();
 			var entities =
 				CadDocument.Drawing.GetEntityRepository()
-					.GetEntities(filterLayers: layerIds)
+					.GetEntities(null, layerIds)
 					.OfType<GebäudeDatenEntity>()
 					.ToArray();
 			// Position, rotation and symbol ID are captured before erasing, because the entities

@@ -95,10 +95,10 @@ namespace Talrovel.Studio.Heizlast.Commands
             // Selection is skipped when a link is already set, so a preset link is shown directly.
             if (_objectLink == null)
             {
-                List<GewerkId> gewerkIds = new List<GewerkId> { GewerkId.HEIZLAST, GewerkId.HEIZFLAECHEN };
+                List<GewerkId> gewerkIds = new List<GewerkId> { GewerkId.HH, GewerkId.HZ };
 
                 // Ebenenkonstrukt für die Suche des Heizlastobjekts
-                var layerIds = LogicalLayers.Instance.GetGewerkSpecificLayers(gewerkIds).Select(layer => layer.CadLayerID).ToArray();
+                var layerIds = gewerkIds.SelectMany(gewerkId => LogicalLayers.Instance.GetGewerkSpecificLayers(gewerkId)).Distinct().Select(layer => layer.CadLayerID).ToArray();
 
                 // Element im Zeichnungs-/Heizlast-/Heizflächenbereich auswählen.
                 var entity = editor.StartSelectEntity("Bitte wählen sie ein Heizlast-/Heizflächenobjekt aus.", layerIds);

@@ -1,7 +1,6 @@
 using System;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Heizlast.ExtensionMethods;
-using Talrovel.Studio.Hydraulic.Cad.Commands.Haustechnik;
 using Talrovel.Studio.Services;
 
 namespace Talrovel.Studio.Heizlast.Commands

@@ -15,6 +15,7 @@ using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Daten;
 using Teigha.Geometry;
 
+using Talrovel.Studio.CadApi.DwgDocumentProvider;
 namespace Talrovel.Studio.Heizlast.Dhci {
 
   /// <summary>

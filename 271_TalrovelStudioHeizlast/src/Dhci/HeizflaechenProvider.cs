@@ -25,7 +25,6 @@ using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Engine.Resolver;
-using Talrovel.Studio.Heizlast.Common;
 using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.Errors;
 using Talrovel.Studio.Heizlast.Symbole;
@@ -47,6 +46,7 @@ using Teigha.Geometry;
 
 
 
+using Talrovel.Studio.CadApi.DwgDocumentProvider;
 namespace Talrovel.Studio.Heizlast.Dhci
 {
     public class HeizflaechenProvider : INotifyPropertyChanged
@@ -455,7 +455,7 @@ namespace Talrovel.Studio.Heizlast.Dhci
             }
         }
 
-        public void SelectObjects(IEnumerable<ITalrovelSelectedObject> dpniObjects)
+        public void SelectObjects(IEnumerable<TalrovelSelectedObject> dpniObjects)
         {
             HaustechnikToolbarViewModel?.SelectObjects(dpniObjects);
         }

@@ -2,11 +2,11 @@ using Talrovel.Core.EntityModel.EntityEditor;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.ViewModels;
-using Talrovel.Studio.EntityModel.Editors;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.EntityModel.Enities;
+using Talrovel.Studio.EntityModel;
 
 namespace Talrovel.Studio.Heizlast.EntityEditoren
 {

@@ -46,7 +46,7 @@ namespace Talrovel.Studio.Heizlast.EntityEditoren
                             newBauteil.UpdateDrawing();
                             // The plan record is looked up under the old handle, then re-keyed to
                             // the new object's handle so the data follows the clone.
-                            Heizlast.HH.DHCIPlan.GetBtl((string)bauteil.Handle, ref bde);
+                            Heizlast.HH.DHCIPlan.GetBtl((string)bauteil.Handle, out bde);
                             if (bde != null)
                             {
                                 bde.ID = (string)cadObject.Handle;

@@ -70,14 +70,14 @@ namespace Talrovel.Studio.Heizlast.Errors
         public HeizlastMessage(string text, string messageId, MessageLevel level, string handle)
             : this(text, messageId, level, new[]
             {
-                new TalrovelSelectedObject(SelectionType.notSet, handle, 0, 0, 0, SelectionState.Normal)
+                new TalrovelSelectedObject(SelectionType.Object, handle, 0, 0, 0, SelectionState.Selected)
             })
         { }
 
         /// <summary>
         /// Each handle is returned once even if several selected objects point at it.
         /// </summary>
-        public virtual IEnumerable<string> GetHandles() => SelectedObjects.Select(o => o.ID.ObjectId).Distinct();
+        public virtual IEnumerable<string> GetHandles() => SelectedObjects.Select(o => ObjectLink.CreateObjectLink(o.ID).ObjectId).Distinct();
     }
 
     [Serializable]
@@ -91,7 +91,7 @@ namespace Talrovel.Studio.Heizlast.Errors
             : base(exception, messageId, level)
         { }
 
-        public SimpleHeizlastMessage(DitaText ditaText, MessageLevel level)
+        public SimpleHeizlastMessage(Talrovel.Messages.Contracts.DitaText ditaText, MessageLevel level)
             : base(ditaText, level)
         { }
 
@@ -106,11 +106,11 @@ namespace Talrovel.Studio.Heizlast.Errors
         {
             switch (msg.Type)
             {
-                case MsgTypes.error:
+                case MsgTypes.Error:
                     return MessageLevel.Error;
-                case MsgTypes.information:
+                case MsgTypes.Hint:
                     return MessageLevel.Information;
-                case MsgTypes.plausability:
+                case MsgTypes.Warning:
                     return MessageLevel.Warning;
                 default:
                     return MessageLevel.Information;

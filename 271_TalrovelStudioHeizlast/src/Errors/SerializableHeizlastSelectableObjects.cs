@@ -31,12 +31,12 @@ namespace Talrovel.Studio.Heizlast.Errors
         public double Z { get; set; }
         public SelectionState State { get; set; }
 
-        public SerializableTalrovelSelectedObject(ITalrovelSelectedObject selectedObject)
+        public SerializableTalrovelSelectedObject(TalrovelSelectedObject selectedObject)
         {
             this.Type = selectedObject.Type;
-            // A missing ID stays null and comes back as a null link.
+            // A missing ID stays null and comes back as a null link; the ID is the link as text.
             this.Id = selectedObject.ID is not null
-                ? new(selectedObject.ID)
+                ? new(ObjectLink.CreateObjectLink(selectedObject.ID))
                 : null;
             this.X = selectedObject.X;
             this.Y = selectedObject.Y;
@@ -49,7 +49,7 @@ namespace Talrovel.Studio.Heizlast.Errors
 
     public static class TalrovelSelectedObjectExtensions
     {
-        public static SerializableTalrovelSelectedObject AsSerializableTalrovelSelectedObject(this ITalrovelSelectedObject selectedObject) => new(selectedObject);
+        public static SerializableTalrovelSelectedObject AsSerializableTalrovelSelectedObject(this TalrovelSelectedObject selectedObject) => new(selectedObject);
     }
 
     public static class ObjectLinkExtensions

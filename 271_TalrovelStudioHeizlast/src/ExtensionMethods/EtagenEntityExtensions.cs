@@ -2,6 +2,7 @@ using System.Linq;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 
+using Teigha.Geometry;
 namespace Talrovel.Studio.Heizlast.ExtensionMethods
 {
     internal static class EtagenEntityExtensions
@@ -25,6 +26,18 @@ namespace Talrovel.Studio.Heizlast.ExtensionMethods
         {
             double höheDerUnterliegendenOderDarüberliegendenNächsten = TryGetNächsteEtage(etage, drawnBuilding)?.FussbodenAufbau ?? 0;
             return etage.DeckenStaerke + höheDerUnterliegendenOderDarüberliegendenNächsten;
+        }
+
+        /// <summary>
+        /// The horizontal plane of a storey, in heights from the reference storey's finished floor: at the storey's
+        /// finished floor, or at its top (the finished floor plus the heat-load storey height).
+        /// </summary>
+        internal static Plane GetEtagenPlane(this DrawnBuilding drawnBuilding, int floorNr, bool mitOberkanteFussboden, int bezugsGeschossnummer, double bezugsHoeheFussbodenOberkante)
+        {
+            var etage = drawnBuilding.GetEtagenDaten(floorNr);
+            var hoehe = drawnBuilding.GetHoeheFussbodenOberkante(floorNr, bezugsGeschossnummer, bezugsHoeheFussbodenOberkante)
+                        + (mitOberkanteFussboden ? 0 : etage.GetHeizlastGeschoßHöhe(drawnBuilding));
+            return new Plane(new Point3d(0, 0, hoehe), Vector3d.ZAxis);
         }
 
         private static EtagenEntity? TryGetNächsteEtage(EtagenEntity etage, DrawnBuilding drawnBuilding)

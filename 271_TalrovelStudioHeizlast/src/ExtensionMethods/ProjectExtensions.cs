@@ -4,6 +4,7 @@ using Talrovel.Common.Exceptions;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.Engine.DocumentModel;
 
+using Talrovel.Studio.CadApi.DwgDocumentProvider;
 namespace Talrovel.Studio.Heizlast.ExtensionMethods
 {
     public static class ProjectExtensions

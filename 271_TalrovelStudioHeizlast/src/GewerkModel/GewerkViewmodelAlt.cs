@@ -38,8 +38,13 @@ namespace Talrovel.Studio.Heizlast.GewerkModel
 
         public virtual IEnumerable<LogicalLayer> VisibleLayers
         {
-            // Filters visibility on every read, so layer changes show up without caching.
-            get { return LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId, false).Where(logicalLayer => logicalLayer.Visible); }
+            // Filters visibility on every read, so layer changes show up without caching: a layer is visible when its
+            // CAD layer is shown in the drawing.
+            get
+            {
+                var visibleCadLayers = HaustechnikToolbarViewModel.CadDocument.Drawing.Layers.Where(layer => layer.IsVisible).Select(layer => layer.LayerId).ToArray();
+                return LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId, false).Where(logicalLayer => visibleCadLayers.Contains(logicalLayer.CadLayerID));
+            }
         }
 
         protected GewerkViewModelAlt(HaustechnikToolbarViewModel haustechnikToolbarViewModel, GewerkId gewerkId, string name, int sortOrder)
@@ -47,10 +52,9 @@ namespace Talrovel.Studio.Heizlast.GewerkModel
             HaustechnikToolbarViewModel = haustechnikToolbarViewModel;
             // A child container keeps registrations per trade separate from the parent.
             UnityContainer = ServiceLocator.UnityContainer.CreateChildContainer();
-            Image = new LazyLoadedImage();
             // The icon path follows the concrete type name, so renaming a subclass needs a
             // matching image.
-            Image.SetImageUri(this, "Images/" + GetType().Name + ".png");
+            Image = new LazyLoadedImage(this, "Images/" + GetType().Name + ".png");
             GewerkId = gewerkId;
             Name = name;
             SortOrder = sortOrder;

@@ -1,19 +1,14 @@
 using System;
 using Teigha.Geometry;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.QuickFixes;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.BauteilLibrary.Model;
 using System.Xml.Serialization;
-using Talrovel.Core.EntityModel.Heating.Heaters;
 using Talrovel.Studio.Hydraulic.Cad.SymbolLibrary;
 using Talrovel.Studio.Heizlast.Logic.Heizkoerper;
 using Talrovel.Core.BauteilLibrary.Contracts;
-using Talrovel.Core.CadApi.Extensions.CadGraphicObjects;
-using Talrovel.Model.DataModel;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.Entities;
-using Talrovel.Core.BauteilLibrary.QuickFixes;
 
 namespace Talrovel.Studio.Heizlast.Symbole
 {

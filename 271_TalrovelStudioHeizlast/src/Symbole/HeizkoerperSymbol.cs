@@ -4,7 +4,6 @@ using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Heating.Logic.Heizkoerper;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Studio.EntityModel.Heating.Logic.Heizkoerper;
 using Talrovel.Studio.Heizlast.Logic.Heizkoerper;
 using Talrovel.Studio.Hydraulic.Cad;
 using System.Collections.Generic;

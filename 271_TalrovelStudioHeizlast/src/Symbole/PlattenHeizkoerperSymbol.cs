@@ -1,7 +1,6 @@
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Heating.Logic.Heizkoerper;
-using Talrovel.Studio.EntityModel.Heating.Logic.Heizkoerper;
 using Talrovel.Studio.Heizlast.Logic.Heizkoerper;
 using System;
 using Teigha.Geometry;

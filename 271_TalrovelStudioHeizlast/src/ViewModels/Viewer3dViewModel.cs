@@ -10,7 +10,7 @@ using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
 using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.Dhci;
-using Talrovel.Studio.Heizlast.ExtensionMethods.EtagenEntityExtensions;
+using static Talrovel.Studio.Heizlast.ExtensionMethods.EtagenEntityExtensions;
 using Microsoft.Practices.Unity;
 using Teigha.Geometry;
 
@@ -47,7 +47,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
 
             // Keeps the heating-specific logical layers whose CAD layer is visible; if none are
             // visible the array is empty.
-            var heizkreisverteiler = Talrovel.Core.EntityModel.Pipework.Layermodel.LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId.Heizung, false).Where(layer => visibleLayers.Contains(layer.CadLayerID)).Select(layer => layer.CadLayerID).ToArray();
+            var heizkreisverteiler = Talrovel.Core.EntityModel.Pipework.Layermodel.LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId.HZ, false).Where(layer => visibleLayers.Contains(layer.CadLayerID)).Select(layer => layer.CadLayerID).ToArray();
 
             // Materialised with ToList so the repository is queried once, here, not on each
             // enumeration.

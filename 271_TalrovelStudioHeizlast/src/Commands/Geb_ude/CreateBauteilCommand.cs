@@ -88,7 +88,7 @@ namespace Talrovel.Studio.Heizlast.Commands.Gebäude
     {
       // "M" means clockwise; any other argument gives counter-clockwise.
       var angezeigterUhrzeigersinnString = GetCommandArgs(argumentNr) ?? (CommandOptions.MitUhrzeigersinn ? "M" : "G");
-      UhrZeigersinn angezeigterUhrzeigersinn = angezeigterUhrzeigersinnString == "M" ? UhrZeigersinn.Mit : UhrZeigersinn.GegenAuto;
+      UhrZeigersinn angezeigterUhrzeigersinn = angezeigterUhrzeigersinnString == "M" ? UhrZeigersinn.Mit : UhrZeigersinn.Gegen;
       CommandOptions.MitUhrzeigersinn = angezeigterUhrzeigersinn == UhrZeigersinn.Mit ? true : false;
     }
 

@@ -1,8 +1,6 @@
 using Talrovel.Common.Exceptions;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
-using Talrovel.Studio.Heizlast.ErhebungsModel;
-using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Components;
 using Teigha.Geometry;
 using Talrovel.Studio.CadApi.Commands;
 using Talrovel.Studio.Engine.CommandModel;

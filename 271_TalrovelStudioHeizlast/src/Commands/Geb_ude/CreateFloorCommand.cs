@@ -1,11 +1,9 @@
 using Talrovel.Common.Services.Contracts.Persistence;
-using Talrovel.Core.Dpni.Contracts.Heating;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.ProjectDataStore;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal;
 using Talrovel.Studio.Heizlast.Services;
-using Talrovel.Studio.UI.WPF.Views.MessageBox;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using System.Windows;
 

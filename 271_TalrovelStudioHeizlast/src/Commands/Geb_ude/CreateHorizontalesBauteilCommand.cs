@@ -4,6 +4,7 @@ using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
 
+using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal;
 #endregion
 
 namespace Talrovel.Studio.Heizlast.Commands.Gebäude

@@ -6,7 +6,6 @@ using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Studio.Engine.CommandModel;
-using Talrovel.Studio.Heizlast.Entities.Gebäude.Abgreifen;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
 using Talrovel.Studio.Heizlast.LayerModel;
@@ -15,6 +14,8 @@ using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using System.Runtime.Serialization;
 using Teigha.Geometry;
 
+using Talrovel.Studio.Heizlast.Entities.Gebäude.Daten;
+using Talrovel.Studio.Heizlast.ExtensionMethods;
 // ReSharper disable InconsistentNaming
 
 namespace Talrovel.Studio.Heizlast.Commands.Gebäude
@@ -117,7 +118,7 @@ namespace Talrovel.Studio.Heizlast.Commands.Gebäude
                 {
                     _messageBox.Show(
                         "Die Schnittlinie zwischen dem Dach und der Etagenebene konnte nicht bestimmt werden. Bitte wählen Sie ein Dach mit einer Neigung ungleich null aus.",
-                        "Fehler", TalrovelMessageBoxButton.Ok, TalrovelMessageBoxImage.Error);
+                        "Fehler", TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Error);
                     return;
                 }
 

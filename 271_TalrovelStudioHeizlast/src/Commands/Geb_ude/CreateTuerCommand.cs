@@ -3,7 +3,6 @@
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Studio.Engine.CommandModel;
-using Talrovel.Studio.Heizlast.Entities.Gebäude.Abgreifen;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
 using Teigha.DatabaseServices;

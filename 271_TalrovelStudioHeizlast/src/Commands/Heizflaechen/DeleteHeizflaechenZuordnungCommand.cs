@@ -7,7 +7,6 @@ using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Events;
-using Talrovel.Studio.Eryes.StudioCommands.Entities;
 using Talrovel.Studio.Heizlast.Dhci;
 using Talrovel.Studio.Heizlast.Events;
 

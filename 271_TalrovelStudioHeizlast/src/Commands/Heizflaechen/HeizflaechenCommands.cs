@@ -4,7 +4,6 @@ using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Studio.Eryes.StudioCommands.Entities;
 using Talrovel.Studio.Heizlast.Dhci;
 using Talrovel.Studio.Heizlast.ViewModels;
 

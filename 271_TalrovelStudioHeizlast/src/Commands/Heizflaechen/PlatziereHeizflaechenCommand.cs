@@ -6,11 +6,9 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.CadApi.CodeSections;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Heating.Heizflaechen.Auslegung;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Events;
-using Talrovel.Studio.Eryes.StudioCommands.Entities;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Daten;
 using Talrovel.Studio.Heizlast.ViewModels;
 

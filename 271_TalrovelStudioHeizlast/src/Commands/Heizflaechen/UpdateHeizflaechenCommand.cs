@@ -6,7 +6,6 @@ using Talrovel.Common.Services.Contracts.Persistence;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.CoreEntityTypes.Building;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Studio.Engine.Events;

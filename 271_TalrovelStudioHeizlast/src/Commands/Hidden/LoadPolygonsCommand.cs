@@ -9,6 +9,7 @@ using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
 using Teigha.Geometry;
 
+using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal;
 namespace Talrovel.Studio.Heizlast.Commands.Hidden
 {
     [CommandRegistration("LoadPolygonsCommand", CommandAdapterType = typeof(IsHeizlastRunningAsGrundrissCommandAdapter), Hidden = true)]
@@ -60,7 +61,7 @@ namespace Talrovel.Studio.Heizlast.Commands.Hidden
                 }
 
                 // Each block becomes a manual horizontal component of type DE with an empty name.
-                HorizontalesBauteilGraphicFactory.CreateManuelleGraphic(BauteilTyp.DE, "", points);
+                HorizontalesBauteilGraphicFactory.CreateManuelleGraphic(BauteilTyp.DE, "", points, null, 0, false);
                 // The loop ends once the index has passed the last line.
                 weiter = (index < allLines.Count());
             }

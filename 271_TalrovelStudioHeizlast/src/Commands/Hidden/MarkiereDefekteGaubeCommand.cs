@@ -51,10 +51,10 @@ namespace Talrovel.Studio.Heizlast.Commands.Hidden
 
             foreach (IDHCIObj optr in umriss)
             {
-                // Every outline object is cast to a line. O_X/O_Y is its start point and R_X/R_Y
+                // Every outline object is cast to a line. OriginX/OriginY is its start point and EndX/EndY
                 // the vector to its end.
                 IDHCIObjLine linie = (IDHCIObjLine)optr;
-                Point3d punktLinks = new Point3d(linie.O_X, linie.O_Y, 0);
+                Point3d punktLinks = new Point3d(linie.OriginX, linie.OriginY, 0);
 
                 // Basepunkt feststellen:
                 // Die Koordinaten vom ersten Block-Punkt werden als Blockmittelpunkt verwendet
@@ -68,7 +68,7 @@ namespace Talrovel.Studio.Heizlast.Commands.Hidden
                 punktLinks -= basepunkt.Value.GetAsVector();
                 // Example: base (10,5) and a line from (12,5) with R (0,3) give the block line
                 // (2,0)-(2,3).
-                Point3d punktRechts = punktLinks + new Vector3d(linie.R_X, linie.R_Y, 0);
+                Point3d punktRechts = punktLinks + new Vector3d(linie.EndX, linie.EndY, 0);
 
                 CadLine geraeteumrissLinie = new CadLine(punktLinks, punktRechts);
                 // Lines on layer "0" inside a block take the layer properties of the block

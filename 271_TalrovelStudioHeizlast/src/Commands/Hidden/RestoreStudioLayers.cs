@@ -4,6 +4,7 @@ using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.EntityModel.Commands;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 
+using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Utility;
 namespace Talrovel.Studio.Heizlast.Commands.Hidden
 {
     /// <summary>

@@ -11,6 +11,7 @@ using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using System;
 
+using Talrovel.Core.CadApi.GraphicPrimitives;
 namespace Talrovel.Studio.Heizlast.Commands.Hidden
 {
     /// <summary>
@@ -55,12 +56,12 @@ namespace Talrovel.Studio.Heizlast.Commands.Hidden
             }
             catch (InvalidCadObjectException exception)
             {
-                // An invalid CAD object is recorded as a bug-level message, and its deletion is
+                // An invalid CAD object is recorded as a fatal-error message, and its deletion is
                 // disabled. The command still goes on to highlight the handle.
-                _messageCollection().Add(new InvalidDrawingObjectException(DitaText.Create_Deprecated(exception.Message, "MSG_InvalidCadObjectException-ShowEntity"), _handle)
+                _messageCollection().Add(new InvalidDrawingObjectException(Talrovel.Messages.Contracts.DitaText.Create_Deprecated(exception.Message, "MSG_InvalidCadObjectException-ShowEntity"), _handle)
                 {
                     CanDeleteDrawingObject = false
-                }, MessageLevel.Bug);
+                }, MessageLevel.FatalError);
             }
             return true;
         }
@@ -71,7 +72,7 @@ namespace Talrovel.Studio.Heizlast.Commands.Hidden
             // an array.
             CadHandle[] handles = new[] { _handle };
             CadEditor.SetSelectedHandles(handles.AsEnumerable());
-            CadEditor.ZoomHandles(handles);
+            CadEditor.Zoom(new CadHandleCollection(CadEditor.Drawing) { handles });
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Xml;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.EntityModel.Heating.DhciQuickFixes;
 using Talrovel.Studio.EntityModel.Commands;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;

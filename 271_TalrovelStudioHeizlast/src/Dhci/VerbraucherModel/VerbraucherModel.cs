@@ -4,17 +4,13 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using Talrovel.Ui.Wpf.Helper;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.Utilities;
-using Talrovel.Core.CadApi.Plugins.RpcServer.ActiveSheetAccess;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Heating.Logic;
-using Talrovel.Core.EntityModel.Heating.UnitSystem;
 using Talrovel.Interface.DHCI;
 using Talrovel.Interface.Global;
-using Talrovel.Interface.GlobalHeiz.UnitSystem;
 using Talrovel.Messages.Contracts;
 using Talrovel.Messages.Services;
 using Talrovel.Studio.CadApi;
@@ -24,16 +20,10 @@ using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Heizlast.Configuration;
 using Talrovel.Studio.Heizlast.Contracts;
-using Talrovel.Studio.Heizlast.Dhci.Contexts;
-using Talrovel.Studio.Heizlast.Dhci.UserControls;
 using Talrovel.Studio.Heizlast.Errors;
-using Talrovel.Studio.Heizlast.Extensions;
-using Talrovel.Studio.Heizlast.Interfaces;
-using Talrovel.Studio.Heizlast.Logging;
 using Talrovel.Studio.Heizlast.ViewModels;
-using Talrovel.Studio.Heizlast.ViewModels.VerbraucherMask;
-using Talrovel.Studio.Heizlast.Windows;
 
+using Talrovel.Studio.CadApi.DwgDocumentProvider;
 namespace Talrovel.Studio.Heizlast.Dhci.VerbraucherModel
 {
     /// <summary>

@@ -58,9 +58,9 @@ namespace Talrovel.Studio.Heizlast.Errors.Fixes
             if (ids.Any())
             {
                 ServiceLocator.Resolve<ICadDocument>().GetHaustechnikToolbarViewModel().SelectObjects(ids.Select(id =>
-                            new Interface.Global.TalrovelSelectedObject(Interface.Global.SelectionType.Cad,
+                            new Interface.Global.TalrovelSelectedObject(Interface.Global.SelectionType.Object,
                             Interface.Global.ObjectLink.CreateObjectLink(id), 0, 0, 0,
-                            Interface.Global.SelectionState.Select)), null, null);
+                            Interface.Global.SelectionState.Selected)));
             }
         }
         

@@ -30,9 +30,9 @@ namespace Talrovel.Studio.Heizlast.Errors.Fixes
             // Zero coordinates are passed because the selection is made by object link, not by
             // position.
             ServiceLocator.Resolve<ICadDocument>().GetHaustechnikToolbarViewModel().SelectObjects(ids.Select(id =>
-                new TalrovelSelectedObject(SelectionType.Cad,
+                new TalrovelSelectedObject(SelectionType.Object,
                 ObjectLink.CreateObjectLink(id), 0, 0, 0,
-                SelectionState.Select)), null, null);
+                SelectionState.Selected)));
 
         }
     }

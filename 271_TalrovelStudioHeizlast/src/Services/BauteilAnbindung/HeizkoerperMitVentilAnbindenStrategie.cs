@@ -11,7 +11,6 @@ using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Core.EntityModel.Pipework.Services;
-using Talrovel.Studio.Hydraulic.Cad.Registrations;
 using Talrovel.Studio.Hydraulic.Cad.SymbolLibrary;
 using Teigha.Geometry;
 

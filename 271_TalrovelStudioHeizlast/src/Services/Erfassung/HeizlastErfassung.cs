@@ -235,9 +235,9 @@ namespace Talrovel.Studio.Heizlast.Services.Erfassung
             this.Plan.Clear();
 
             // Only entities on the building-services trade layers are collected.
-            var allHeizlastLayers = LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId.Gewerk004Haustechnik, false).Select(
+            var allHeizlastLayers = LogicalLayers.Instance.GetGewerkSpecificLayers(GewerkId.HH, false).Select(
                 layer => layer.CadLayerID).ToArray();
-            var entities = CadDocumentExtensions.GetEntityRepository(_HeizlastProvider.CadDocument.Drawing).
+            var entities = _HeizlastProvider.CadDocument.Drawing.GetEntityRepository().
                 GetEntities(null, allHeizlastLayers).ToArray();
 
             this.SendEtagen();

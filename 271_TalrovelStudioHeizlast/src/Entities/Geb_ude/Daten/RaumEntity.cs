@@ -112,7 +112,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Daten
         {
             // The second argument is the inverse of showEditor, so the editor is suppressed when
             // it should not be shown.
-            plan.EditSymbol(symbol, !showEditor);
+            plan.EditSymbol(symbol, !showEditor, true);
             SetPropertiesFromDhci(symbol);
         }
 

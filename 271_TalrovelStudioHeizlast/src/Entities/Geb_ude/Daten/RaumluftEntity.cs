@@ -53,7 +53,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Daten
 
         public override void Init(IDHCIPlan plan, IDHCIObjSymbolBase symbol, bool showEditor)
         {
-            plan.EditSymbol(symbol, !showEditor);
+            plan.EditSymbol(symbol, !showEditor, true);
             SetPropertiesFromDhci(symbol);
         }
 

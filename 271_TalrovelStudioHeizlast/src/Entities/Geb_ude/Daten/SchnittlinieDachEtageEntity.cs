@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Talrovel.Core.EntityModel.Enities;
 using Talrovel.Studio.Heizlast;
 using Talrovel.Studio.Heizlast.Dhci;
-using Talrovel.Studio.Heizlast.Logic.Geometrie;
 using Talrovel.Studio.Heizlast.Services.Erfassung;
 using Talrovel.Core.EntityModel.Pipework.Entities.Building;
 using Talrovel.Studio.CadApi;

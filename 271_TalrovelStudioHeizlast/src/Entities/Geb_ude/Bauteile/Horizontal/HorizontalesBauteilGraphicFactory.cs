@@ -1,9 +1,9 @@
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.CadApi.GraphicPrimitives;
-using Talrovel.Core.CadApi.TeighaExtensions.PolyLineCurveExtensions;
+using static Talrovel.Core.CadApi.TeighaExtensions.PolyLineCurveExtensions;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Daten;
-using Talrovel.Studio.Heizlast.ExtensionMethods.EtagenEntityExtensions;
+using static Talrovel.Studio.Heizlast.ExtensionMethods.EtagenEntityExtensions;
 using Talrovel.Studio.Heizlast.Services.Erfassung;
 using Talrovel.Studio.Heizlast.ViewModels;
 using Talrovel.Interface.DHCI;
@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using Teigha.Geometry;
 
+using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
 namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal
 {
     internal struct HorizontalesBauteilSettings

@@ -1,26 +1,15 @@
-using Talrovel.Common.Library.Computation.Calculus;
 using Talrovel.Common.Exceptions;
-using Talrovel.Common.ExtensionMethods;
 using Talrovel.Core.CadApi;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Core.Graphics;
-using Talrovel.Core.Graphics.ValueObjects;
-using Talrovel.Core.Messages.Enums;
-using Talrovel.Core.Messages.Services;
-using Talrovel.Core.ProjectAndApplicationData.Definitions.Services;
-using Talrovel.Core.ProjectAndApplicationData.UI.Extensionmethods;
 using Talrovel.Interface.DHCI;
 using Talrovel.Studio.CadApi;
-using Talrovel.Studio.EntityModel.Definitions.WorkBench;
 using Talrovel.Studio.Heizlast;
 using Talrovel.Studio.Heizlast.ViewModels;
 using Talrovel.Studio.Heizlast.Entities;
 using Talrovel.Studio.Heizlast.Configuration;
 using Talrovel.Studio.Heizlast.Dhci;
 using Talrovel.Studio.Heizlast.Logic.Bauteile;
-using Talrovel.Studio.Heizlast.Orders;
-using Talrovel.Studio.Messages.Definitions.Services;
 using System;
 using Talrovel.Studio.Heizlast.Services.Erfassung;
 using Talrovel.Studio.Engine.Resolver;
@@ -137,7 +126,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
             // The property dialog opens when the configuration asks for it automatically or when
             // Shift is held during creation.
             var showDialog = DHCIConfigurationSection.Default.ShowSymbolPropertyDialogAutomaticly || (Keyboard.Modifiers & ModifierKeys.Shift) != 0;
-            heizlastProvider.Plan.EditNewBauteil(dhciFenster as IDHCIObjBtlBase, !showDialog);
+            heizlastProvider.Plan.EditNewBauteil(dhciFenster as IDHCIObjBtlBase, !showDialog, true);
 
             DataEntity.SetBreite(dhciFenster.BrBreite);
 

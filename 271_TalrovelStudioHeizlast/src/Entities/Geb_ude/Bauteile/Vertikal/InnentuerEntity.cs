@@ -1,5 +1,4 @@
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Studio.Heizlast.CadApi;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using System;
 

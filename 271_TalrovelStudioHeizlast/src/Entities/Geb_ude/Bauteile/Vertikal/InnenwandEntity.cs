@@ -1,6 +1,5 @@
 using System;
 using Talrovel.Core.EntityModel.Enities;
-using Talrovel.Studio.Heizlast.CadApi;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -17,7 +17,6 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
     using System.Linq;
     using System.Windows.Input;
     using Teigha.Geometry;
-    using Teigha.Geometry.Extensions;
     using Point2d = Teigha.Geometry.Point2d;
 
     public class TuerGraphic<TEntity> : CadSymbol<TEntity>

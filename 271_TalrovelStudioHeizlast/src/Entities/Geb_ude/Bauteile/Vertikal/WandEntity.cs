@@ -15,9 +15,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
     using System.ComponentModel;
     using System.Xml.Serialization;    
     using Teigha.Geometry;
-    using Application = Teigha.Runtime.Application;
     using Point2d = Teigha.Geometry.Point2d;
-    using Polyline = Teigha.GraphicsInterface.Polyline;
     using Vector = Studio.Heizlast.Logic.Bauteile.VertikalesBauteilVerbinder;
 
     [Serializable]

@@ -196,7 +196,7 @@ namespace Talrovel.Studio.Heizlast.Dhci {
       }
 
       // Every link that was not kept is dropped. If nothing was kept, Ids becomes empty.
-      dhciHeizflaeche.Ids = dontDelete;
+      ((DHCIObjHeizflaechenBasisDaten)dhciHeizflaeche).Ids = dontDelete;
     }
 
     public static BauteilTyp GetBauteilTyp(this IDHCIObjBtlBase dhciBauteil) {
@@ -231,7 +231,7 @@ namespace Talrovel.Studio.Heizlast.Dhci {
     /// </param>
     public static void AddObjectLink(this IDHCIObjHeizflaechenBasisDaten dhciHeizfläche, ObjectLink objectLink) {
       // Appends with a "|" separator. The same link is not checked for, so it can be added twice.
-      dhciHeizfläche.Ids = !string.IsNullOrEmpty(dhciHeizfläche.Ids) ? dhciHeizfläche.Ids + "|" + objectLink : objectLink.ToString();
+      ((DHCIObjHeizflaechenBasisDaten)dhciHeizfläche).Ids = !string.IsNullOrEmpty(dhciHeizfläche.Ids) ? dhciHeizfläche.Ids + "|" + objectLink : objectLink.ToString();
     }
 
     public static void EraseId(this IDHCIObjHeizflaechenBasisDaten dhciHeizflaeche, ObjectLink objectLink) {
@@ -241,7 +241,7 @@ namespace Talrovel.Studio.Heizlast.Dhci {
       ids = ids.Where(id => id != objectLink.ToString())
         .Select(id => id)
         .ToArray();
-      dhciHeizflaeche.Ids = String.Join("|", ids);
+      ((DHCIObjHeizflaechenBasisDaten)dhciHeizflaeche).Ids = String.Join("|", ids);
     }
 
     /// <summary>

@@ -42,8 +42,9 @@ namespace Talrovel.Studio.Heizlast.Dhci {
     public VentilPosition HeizkoerperVentilPosition { get; set; }
 
     public HeizflaechenFactory() {
-      HeizkoerperAnschlussArt = AnschlussArt.Undefined;
-      HeizkoerperVentilPosition = VentilPosition.undefiniert;
+      // The radiator entity's own defaults (126's HeizkoerperEntity); callers set both.
+      HeizkoerperAnschlussArt = AnschlussArt.Reitend;
+      HeizkoerperVentilPosition = VentilPosition.Links;
     }
 
     /// <summary>

@@ -677,10 +677,10 @@ namespace Talrovel.Studio.Heizlast.Dhci
 
         private bool AreCorrespondingTypes(HeizflaechenBasisEntity heizflaechenEntity, IDHCIObjHeizflaechenBasisDaten heizflaechenBasisDaten)
         {
-            // Underfloor data matches only the underfloor type; radiator data matches the radiator
-            // and finned-tube types.
-            return heizflaechenBasisDaten is IDHCIObjFlaechenheizung && heizflaechenEntity.HeizflaechenTyp == HeizflaechenTyp.Fussbodenherzung ||
-                   heizflaechenBasisDaten is IDHCIObjHeizkoerper && (heizflaechenEntity.HeizflaechenTyp == HeizflaechenTyp.Heizkoerper || heizflaechenEntity.HeizflaechenTyp == HeizflaechenTyp.Rippenrohr);
+            // Underfloor data matches only the underfloor type; radiator data matches the two-pipe
+            // and single-pipe radiator types.
+            return heizflaechenBasisDaten is IDHCIObjFlaechenheizung && heizflaechenEntity.HeizflaechenTyp == HeizflaechenTyp.Flächenheizung ||
+                   heizflaechenBasisDaten is IDHCIObjHeizkoerper && (heizflaechenEntity.HeizflaechenTyp == HeizflaechenTyp.Zweirohrheizkörper || heizflaechenEntity.HeizflaechenTyp == HeizflaechenTyp.Einrohrheizkörper);
         }
 
         internal void ErneuereHeizflaechenZuordnungen(ICadDocument cadDocument, IEnumerable<HeizflaechenBasisEntity> heizflaechenEntities, bool zuordnungenErgänzen)
@@ -713,7 +713,7 @@ namespace Talrovel.Studio.Heizlast.Dhci
                                 // Unless assignments are being added to, all earlier links of the
                                 // consumer are cleared, so it ends up linked only to this entity.
                                 if (!zuordnungenErgänzen)
-                                    matchingVerbraucher.Ids = "";
+                                    ((DHCIObjHeizflaechenBasisDaten)matchingVerbraucher).Ids = "";
                                 matchingVerbraucher.AddObjectLink(entity.CreateObjectLink(cadDocument));
 
                                 // Throws if the entity's root calculation is not registered.

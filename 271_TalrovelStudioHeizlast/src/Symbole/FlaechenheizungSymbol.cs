@@ -8,6 +8,7 @@ using Talrovel.Studio.Hydraulic.Cad;
 using Talrovel.Studio.Hydraulic.Cad.ExtensionMethods;
 using Teigha.Geometry;
 
+using Talrovel.Core.EntityModel.Pipework.ExtensionMethods;
 namespace Talrovel.Studio.Heizlast.Symbole
 {
 	public class FlaechenheizungSymbol : HeizflaechenBasisSymbol
@@ -34,7 +35,7 @@ namespace Talrovel.Studio.Heizlast.Symbole
 			var baseConnection = component.Symbol.Graphics.SingleOrDefault(g => g.Id == DrawingType);
 			// Connections are rebuilt from the library graphic on every call, replacing the
 			// previous ones.
-			FlächenheizungsEntity.Connections = Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.CreateRohrnetzEntityConnections(FlächenheizungsEntity, baseConnection);
+			FlächenheizungsEntity.Connections = Core.EntityModel.Pipework.BauteilLibrary.CreateRohrnetzEntityConnections(FlächenheizungsEntity, baseConnection);
 			// get all connections $end
 
 			CadBlockReference reference = new CadBlockReference(block, Position, 1d) { RotationZ = Rotation };
@@ -55,13 +56,13 @@ namespace Talrovel.Studio.Heizlast.Symbole
 				switch (DataEntity.GraphischerTyp)
 				{
 					case IdFloorheatingOccupiedarea:
-						symbolId = FlächenheizungsEntity.VerlegeartAufenthaltszone == (int)EN1264_Verlegeart.Mäander ? "FUSSBODEN_MEANDER" : "FUSSBODEN_BIFILAR";
+						symbolId = FlächenheizungsEntity.VerlegeartAufenthaltszone == FlaechenheizungEntity.Maeander ? "FUSSBODEN_MEANDER" : "FUSSBODEN_BIFILAR";
 						break;
 					case IdFloorheatingPeripheralarea:
-						symbolId = FlächenheizungsEntity.VerlegeartRandzone == (int)EN1264_Verlegeart.Mäander ? "FUSSBODEN_MEANDER" : "FUSSBODEN_BIFILAR";
+						symbolId = FlächenheizungsEntity.VerlegeartRandzone == FlaechenheizungEntity.Maeander ? "FUSSBODEN_MEANDER" : "FUSSBODEN_BIFILAR";
 						break;
 					case IdFloorheatingIntegratedPeripheralarea:
-						symbolId = FlächenheizungsEntity.VerlegeartAufenthaltszone == (int)EN1264_Verlegeart.Mäander ? "FUSSBODEN_MEANDER_MIT_RAND" : "FUSSBODEN_BIFILAR_MIT_RAND";
+						symbolId = FlächenheizungsEntity.VerlegeartAufenthaltszone == FlaechenheizungEntity.Maeander ? "FUSSBODEN_MEANDER_MIT_RAND" : "FUSSBODEN_BIFILAR_MIT_RAND";
 						break;
 					default:
 						throw new System.InvalidOperationException("Unbekannter Heizflächentyp in FlächenheizungsSymbol.CreateCadObject.");

@@ -46,9 +46,9 @@ namespace Talrovel.Studio.Heizlast.Symbole
 				Format = HeizkoerperSymbol.Format
 			});
 
-			// With RECHTS the valve is drawn at xLeft pointing in the -x direction. Any other
+			// With Rechts the valve is drawn at xLeft pointing in the -x direction. Any other
 			// value puts it at xRight pointing in the +x direction.
-			if (this.HeizkoerperEntity.VentilPosition == VentilPosition.RECHTS)
+			if (this.HeizkoerperEntity.VentilPosition == VentilPosition.Rechts)
 			{
 				AddVentil(cadBlock, xLeft, -1);
 

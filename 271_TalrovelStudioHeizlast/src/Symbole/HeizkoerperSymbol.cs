@@ -87,13 +87,13 @@ namespace Talrovel.Studio.Heizlast.Symbole
 			ComponentId componentId = new ComponentId(this.SymbolId);
 
 			// cadBlockReference wird von der library erstellt
-			CadBlockReference cadBlockReference = Talrovel.Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.Instance.GetCadBlockReference(componentId, RohrnetzLayers.HZOBJ.CadLayerID, this.CadDocument);
+			CadBlockReference cadBlockReference = Talrovel.Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.Instance.GetCadBlockReference(Talrovel.Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.Instance.GetSymbol(componentId), RohrnetzLayers.HZOBJ.CadLayerID, this.CadDocument);
 			cadBlockReference.Position = this.Position;
 			cadBlockReference.RotationZ=this.Rotation;
 
 			// muss Graphic mit Schaltzeichen übergeben werden, nicht mit Grundriss!!!
-			Graphic graphic = Talrovel.Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.Instance.GetSymbol(componentId).Symbol.Graphics.SingleOrDefault(g => g.Id == Talrovel.Core.CadApi.DrawingInfos.DrawingType.Schaltzeichen.ToString());
-			this.HeizkoerperEntity.Connections = Talrovel.Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.CreateRohrnetzEntityConnections(this.HeizkoerperEntity, graphic);
+			Graphic graphic = Talrovel.Studio.Hydraulic.Cad.SymbolLibrary.BauteilLibrary.Instance.GetSymbol(componentId).Symbol.Graphics.SingleOrDefault(g => g.Id == Talrovel.Core.CadApi.DrawingInfos.DrawingType.schema.ToString());
+			this.HeizkoerperEntity.Connections = Talrovel.Core.EntityModel.Pipework.BauteilLibrary.CreateRohrnetzEntityConnections(this.HeizkoerperEntity, graphic);
 
 			return cadBlockReference;
 		}

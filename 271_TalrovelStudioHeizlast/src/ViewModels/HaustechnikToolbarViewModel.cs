@@ -15,6 +15,7 @@ using Talrovel.Common.Installation;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.Dpni.Contracts;
+using Talrovel.Interface;
 using Talrovel.Interface.Global;
 using Talrovel.Studio.CadApi;
 using Talrovel.Studio.CadApi.DocumentHandling;
@@ -68,6 +69,9 @@ namespace Talrovel.Studio.Heizlast.ViewModels
 
         /// <summary>Whether a trade of the tool bar is active.</summary>
         public bool IsActive => AktivesGewerkViewModelAlt != null;
+
+        /// <summary>The Talrovel base of the heat-load document whose program runs for the drawing.</summary>
+        public TalrovelBase TalrovelBase => GetGewerk<HeizlastGewerkViewModelAlt>()?.TalrovelBase;
 
         /// <summary>The project of the drawing.</summary>
         public Project Project => _cadDocument.EngineDocument.Project;

@@ -11,12 +11,14 @@ using Talrovel.Common.Exceptions;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.EntityModel.Pipework.GebaeudeModel;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
+using Talrovel.Interface;
 using Talrovel.Interface.DHCI;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.Engine.DocumentModel;
 using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.Dhci;
 using Talrovel.Studio.Heizlast.GewerkModel;
+using Talrovel.Studio.Heizlast.ViewModels.GebäudeTree;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.Heizlast.ViewModels
@@ -33,8 +35,15 @@ namespace Talrovel.Studio.Heizlast.ViewModels
         /// <summary>The heat-load module the drawing is handed to; null while no heat-load program runs for it.</summary>
         public IDenHH HH { get; private set; }
 
+        /// <summary>The Talrovel base of the heat-load document whose program runs for the drawing.</summary>
+        public TalrovelBase TalrovelBase { get; private set; }
+
         /// <summary>The drawing's DHCI provider on the heat-load module's plan; null while no heat-load program runs for it.</summary>
         public HeizlastProvider HeizlastProvider { get; private set; }
+
+        public HeizflaechenProvider HeizflaechenProvider => HeizflaechenProvider.GetInstance();
+
+        public GebaeudeTreeViewModel GebaeudeTreeViewModel { get; } = new GebaeudeTreeViewModel();
 
         public CadDocument CadDocument => HaustechnikToolbarViewModel.CadDocument;
 
@@ -76,6 +85,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
                 heizlastDocument.Edit();
             }
 
+            TalrovelBase = ((IHeizlastDocument)heizlastDocument).TalrovelBase;
             var hh = ((IHeizlastDocument)heizlastDocument).HH;
             if (hh?.ActiveHHInstance != null)
             {
@@ -104,6 +114,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
             HeizlastProvider?.Stop();
             HeizlastProvider = null;
             HH = null;
+            TalrovelBase = null;
             OnPropertyChanged(nameof(IsHHRunning));
         }
 

@@ -9,6 +9,7 @@ using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Heating.Logic;
 using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Events;
+using Talrovel.Studio.Heizlast.Dhci;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Daten;
 using Talrovel.Studio.Heizlast.Events;
 

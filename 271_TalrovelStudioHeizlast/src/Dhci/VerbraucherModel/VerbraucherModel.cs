@@ -284,7 +284,7 @@ namespace Talrovel.Studio.Heizlast.Dhci.VerbraucherModel
                 }
             }
             
-            OnPropertyChanged(nameof(RaumbuchViewModel.VerbraucherRaumbuch));
+            OnPropertyChanged(nameof(HeizflaechenProvider.VerbraucherRaumbuch));
         }
 
         /// <summary>
@@ -473,10 +473,10 @@ namespace Talrovel.Studio.Heizlast.Dhci.VerbraucherModel
 
         public void Highlight()
         {
-            var vms = new List<ITalrovelSelectedObject>();
+            var vms = new List<TalrovelSelectedObject>();
             foreach (var objectLink in DhciHeizflaeche.CreateObjectLinks())
             {
-                vms.Add(new TalrovelSelectedObject(SelectionType.DeclaredObject, objectLink));
+                vms.Add(new TalrovelSelectedObject(SelectionType.Object, objectLink, 0, 0, 0));
             }
             HaustechnikContext.HaustechnikToolbarViewModel.SelectObjects(vms);
         }

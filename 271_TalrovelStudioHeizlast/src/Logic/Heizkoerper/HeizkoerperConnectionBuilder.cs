@@ -156,13 +156,13 @@ namespace Talrovel.Studio.Heizlast.Logic.Heizkoerper
             // Hoehe is divided by 1000, so it is taken as millimetres against metre coordinates;
             // for example 600 gives z = 0.2 + 0.6 = 0.8.
             var z = topPosition ? ConnectionPlanZPosition + _heizkoerperEntity.Hoehe / 1000d : ConnectionPlanZPosition;
-            cadBlock.Add(CreateConnection(new Point3d(x, y, z), ConnectionLayerVorlauf, Direction.Vorlauf));
+            cadBlock.Add(CreateConnection(new Point3d(x, y, z), ConnectionLayerVorlauf, Direction.Input));
         }
 
         private void CreateRuecklaufConnection(CadBlock cadBlock, double x, double y)
         {
             cadBlock.Add(CreateConnection(new Point3d(x, y, ConnectionPlanZPosition), ConnectionLayerRuecklauf,
-                Direction.Ruecklauf));
+                Direction.Output));
         }
 
         public CadCircle CreateConnection(Point3d position, string layer, Direction direction)

@@ -166,7 +166,7 @@ namespace Talrovel.Studio.HeizlastProvider
                   else
                   {
                      MessageBox.Show("Heizlastreport kann nicht gestartet werden.", "Fehler", TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Error,
-                                     TalrovelMessageBoxResult.OK, null);
+                                     TalrovelMessageBoxResult.OK);
                   }
                };
             }
@@ -256,6 +256,16 @@ namespace Talrovel.Studio.HeizlastProvider
       #endregion
 
       #region EventHandler
+
+      /// <summary>
+      /// A file action of the heat-load program: it runs for this document's file only, so it may not create or open
+      /// another file in its place; saving and changing the file are taken (the Talrovel base marks the document's
+      /// project changed or saved).
+      /// </summary>
+      private void ActiveHHInstance_DHCI_FileAction(DHCIFileActionAttribute fileAction, string filename, string guid, ref bool answer)
+      {
+         answer = fileAction != DHCIFileActionAttribute.faNew && fileAction != DHCIFileActionAttribute.faOpen;
+      }
 
       /// <summary>
       /// Raised when the external program exits. It closes the document without a save prompt,

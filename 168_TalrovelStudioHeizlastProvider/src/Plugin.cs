@@ -1,4 +1,7 @@
 using Talrovel.Studio.Engine.PluginModel;
+using Talrovel.Studio.Heizlast;
+using Talrovel.Studio.Heizlast.Contracts;
+using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.HeizlastProvider
 {
@@ -15,6 +18,16 @@ namespace Talrovel.Studio.HeizlastProvider
       public override void OnLoadingPlugin()
       {
          base.OnLoadingPlugin();
+      }
+
+      /// <summary>
+      /// The heat-load commands, entities and providers of 271 reach the drawing's building-services tool bar through
+      /// the one shared context.
+      /// </summary>
+      public override void RegisterGlobalServices(IUnityContainer unityContainer)
+      {
+         base.RegisterGlobalServices(unityContainer);
+         unityContainer.RegisterInstance<IHaustechnikContext>(HaustechnikContext.Instance);
       }
    }
 }

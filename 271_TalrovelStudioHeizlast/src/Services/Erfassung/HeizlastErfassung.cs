@@ -20,6 +20,7 @@ using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Daten;
 using Talrovel.Studio.Heizlast.Errors;
+using Talrovel.Studio.Heizlast.Services.Validation;
 using System.Windows.Threading;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Ui.Wpf;
@@ -114,6 +115,8 @@ namespace Talrovel.Studio.Heizlast.Services.Erfassung
                 IsDAsGAsChanged = false;
 
                 _HeizlastProvider.Init();
+                // Floors, ceilings and roofs whose outline is no simple closed polygon are reported.
+                ValidiereHorizontaleBauteileValidationRule.ValidateEntities(_HeizlastProvider.CadDocument.Drawing.GetEntityRepository().GetEntities(), messageCollection);
 
                 this.SendObjects();
                 bool isBibliothekRiss;

@@ -2,7 +2,6 @@ using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Engine.Perspectives;
-using Talrovel.Studio.Heizlast.Ui.SymbolLibrary;
 using IDocument = Talrovel.Core.CadApi.IExtendedCadEditor;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.Repositories;

@@ -155,10 +155,8 @@ namespace Talrovel.Studio.PinkPersistence.MapCreation
                     typeof(Rohr),
                     typeof(RohrnetzBauteil),
                     typeof(SammelSpülAnlage),
-                    // waits: 271's SerializableHeizlastSelectableObjects.cs is out of its build (IObjectLink stands in no part)
-                    // typeof(SerializableTalrovelSelectedObject),
-                    // waits: 271's SerializableHeizlastSelectableObjects.cs is out of its build (IObjectLink stands in no part)
-                    // typeof(SerializableObjectLink),
+                    typeof(SerializableTalrovelSelectedObject),
+                    typeof(SerializableObjectLink),
                     typeof(Teilstrecke),
                     typeof(TeilstreckenDatenDesBetriebsFalls),
                     typeof(TeilstreckenErgebnis),

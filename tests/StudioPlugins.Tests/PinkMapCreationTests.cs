@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using Talrovel.Core.Dpni.Implementation.Shared.Persistence;
+using Talrovel.Interface.Global;
+using Talrovel.Messages.Contracts;
+using Talrovel.Studio.Heizlast.Errors;
 using Talrovel.Common.PinkPersistence.Schema;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.FK5_deprecated;
@@ -22,6 +27,7 @@ namespace StudioPlugins.Tests
         {
             var ordner = Path.Combine(Path.GetTempPath(), "PinkMaps" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(ordner);
+            var dokument = Guid.NewGuid();
             ImEigenenBereich(schreiber =>
             {
                 Assert.Null(schreiber.SchreibeMaps(ordner));
@@ -34,6 +40,12 @@ namespace StudioPlugins.Tests
                 Assert.Contains(ergebnis.types, t => t.type == typeof(Teilstrecke).AssemblyQualifiedName);
                 // Each type is stored under its name alone: the safety separation station of 139 is there once.
                 Assert.Equal("Sicherheitstrennstation", ergebnis.GetPinkType(typeof(Sicherheitstrennstation)).name);
+
+                // A heat-load message keeps the drawn objects it points at (271's serializable selection objects, which the
+                // result map lists) when a trade's result is saved and read again with the map (103's Persistor). One
+                // domain writes the maps: under Mono a later domain inherits the WPF assemblies this one loaded.
+                Assert.Equal(new[] { "Heizkörper 1 eingefügt.", "Object", dokument + ";2A", "1.5", "Highlighted" },
+                    schreiber.SpeichereUndLadeHeizlastmeldung(ordner, dokument));
             });
         }
 
@@ -74,6 +86,19 @@ namespace StudioPlugins.Tests
                 {
                     return e.ToString();
                 }
+            }
+
+            public string[] SpeichereUndLadeHeizlastmeldung(string ordner, Guid dokument)
+            {
+                var meldung = new HeizlastMessage("Heizkörper 1 eingefügt.", "MSG_HeizflaecheEingefuegt", MessageLevel.Information, new[]
+                {
+                    new TalrovelSelectedObject(SelectionType.Object, ObjectLink.CreateObjectLink("2A", dokument), 1.5, 2, 0, SelectionState.Highlighted)
+                });
+                var datei = Path.Combine(ordner, "Ergebnis.xml");
+                new Persistor(ordner).SaveCalculationResult(null, null, new IMessage[] { meldung }, datei);
+                var gelesen = (HeizlastMessage)new Persistor(ordner).LoadCalculationResult(datei).Item3.Single();
+                var objekt = gelesen.SelectedObjects.Single();
+                return new[] { gelesen.Text, objekt.Type.ToString(), objekt.ID, objekt.X.ToString(System.Globalization.CultureInfo.InvariantCulture), objekt.State.ToString() };
             }
 
             /// <summary>

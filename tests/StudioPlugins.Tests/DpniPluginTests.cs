@@ -6,6 +6,7 @@ using Keys = System.Windows.Forms.Keys;
 using Bricscad.ApplicationServices;
 using Microsoft.Practices.Unity;
 using Moq;
+using Talrovel.Common.ExtendedRingleitung;
 using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.UiServices;
 using Talrovel.Common.UiServices.Progress;
@@ -26,6 +27,8 @@ using Talrovel.Studio.Engine.Services.Licensing;
 using Talrovel.Studio.Engine.PluginModel;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.EntityModel.Commands;
+using Talrovel.Studio.Heizlast;
+using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Services;
 using Talrovel.Ui.Wpf.Dialogs.MessageBox;
 using Teigha.Geometry;
@@ -99,6 +102,32 @@ namespace StudioPlugins.Tests
             var block = drawing.Blocks[eingesetzt.ReferencedBlockName];
             Assert.NotNull(block);
             Assert.NotEmpty(block.GraphicObjects);
+        }
+
+        /// <summary>The plug-in's hidden commands (on 271's building-services command) switch the extended loop calculation's
+        /// handling of a root that is not found off and on again, by the names the command line resolves.</summary>
+        [Fact]
+        public void Die_versteckten_Befehle_schalten_die_erweiterte_Ringberechnung_aus_und_ein()
+        {
+            var container = ServiceLocator.UnityContainer;
+            container.RegisterInstance(Mock.Of<IApplicationFolders>(f => f.ApplicationDirectory == AppDomain.CurrentDomain.BaseDirectory));
+            container.RegisterType<ICommandResolver, CommandResolver>();
+            container.RegisterInstance(new Mock<IStatusBar>().Object);
+            container.RegisterInstance(new Mock<IMessageBox>().Object);
+            container.RegisterInstance(new Mock<ICadEditor>().Object);
+            container.RegisterInstance(new Mock<IExceptionalProgressIndicator>().Object);
+            container.RegisterType<IUiServices>(new InjectionFactory(c => null));
+            // 168's plug-in registers the heat-load context that every building-services command is given.
+            container.RegisterInstance<IHaustechnikContext>(HaustechnikContext.Instance);
+            container.RegisterType<ICommandInterpreter, CommandInterpreter>(new ContainerControlledLifetimeManager());
+            var interpreter = (CommandInterpreter)container.Resolve<ICommandInterpreter>();
+            Assert.NotNull(typeof(Talrovel.Studio.Dpni.Plugin).Assembly);
+            typeof(CommandInterpreter).GetMethod("RegisterAllCommandsViaReflection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(interpreter, null);
+
+            interpreter.ResolveCommand("DisableExtendedLoopCalculation").ExecuteNonInteractive();
+            Assert.False(ExtendedRingBerechnungsService.SolveRootNotFoundProblem);
+            interpreter.ResolveCommand("EnableExtendedLoopCalculation").ExecuteNonInteractive();
+            Assert.True(ExtendedRingBerechnungsService.SolveRootNotFoundProblem);
         }
     }
 }

@@ -3,7 +3,6 @@ using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel.Heating.Heizflaechen;
 using Talrovel.Core.EntityModel.Heating.Logic.Heizkoerper;
 using Talrovel.Core.EntityModel.Pipework.Layermodel;
-using Talrovel.Studio.EntityModel.Heating.Logic.Heizkoerper;
 using Talrovel.Studio.Heizlast.Logic.Heizkoerper;
 using Talrovel.Studio.Hydraulic.Cad;
 using Teigha.Geometry;
@@ -47,9 +46,9 @@ namespace Talrovel.Studio.Heizlast.Symbole
 				Format = HeizkoerperSymbol.Format
 			});
 
-			// With RECHTS the valve is drawn at xLeft pointing in the -x direction. Any other
+			// With Rechts the valve is drawn at xLeft pointing in the -x direction. Any other
 			// value puts it at xRight pointing in the +x direction.
-			if (this.HeizkoerperEntity.VentilPosition == VentilPosition.RECHTS)
+			if (this.HeizkoerperEntity.VentilPosition == VentilPosition.Rechts)
 			{
 				AddVentil(cadBlock, xLeft, -1);
 

@@ -5,6 +5,7 @@
  * singleton in that document's container. It also resolves one tool view model per document and
  * registers that instance in the document's container.
  */
+using Talrovel.Common;
 using Talrovel.Core.CadCtrl;
 using Talrovel.Common.ViewManagement;
 using Talrovel.Core.BauteilLibrary.UI.ViewModels;

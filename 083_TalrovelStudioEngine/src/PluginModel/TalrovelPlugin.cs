@@ -33,6 +33,11 @@ namespace Talrovel.Studio.Engine.PluginModel
         public IEnumerable<string> SupportedFileExtensions { get; protected set; } = Enumerable.Empty<string>();
 
         /// <summary>
+        /// The extensions of the Studio's drawings, for plug-ins that handle only those.
+        /// </summary>
+        protected static readonly string[] DwgDocumentFileExtensions = { ".dwg" };
+
+        /// <summary>
         /// Takes the image from a resource of the plug-in's own assembly, e.g. "Images/plugin_32.png".
         /// </summary>
         protected void SetImage(string resourcePath)

@@ -36,6 +36,16 @@ namespace Talrovel.Core.BauteilLibrary.UI.ViewModels
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// A component of the palette was chosen to be placed in the drawing.
+        /// </summary>
+        public event EventHandler<AddSymbolEventArgs> SymbolClick;
+
+        public void OnSymbolClick(IComponent component, bool dinMode)
+        {
+            SymbolClick?.Invoke(this, new AddSymbolEventArgs(component, dinMode));
+        }
+
         public string GraphicType
         {
             get => _graphicType;
@@ -75,5 +85,21 @@ namespace Talrovel.Core.BauteilLibrary.UI.ViewModels
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+    }
+
+    /// <summary>
+    /// The component chosen in the palette and whether it is to be drawn with its DIN symbol.
+    /// </summary>
+    public class AddSymbolEventArgs : EventArgs
+    {
+        public AddSymbolEventArgs(IComponent component, bool dinMode)
+        {
+            Component = component;
+            DinMode = dinMode;
+        }
+
+        public IComponent Component { get; }
+
+        public bool DinMode { get; }
     }
 }

@@ -297,14 +297,14 @@ namespace Talrovel.Studio.Heizlast.Ui.Commands
         protected override void GetUserInputUValueType(int argumentNr)
         {
             // The type comes from the command argument first, then from the current option, and
-            // finally defaults to Grafikfläche.
+            // finally defaults to DA.
             this.CommandOptions.UValueType =
                  (BauteilTypExtensions.GetTypeFromString(GetCommandArgs(argumentNr))
-                ?? this.CommandOptions.UValueType ?? BauteilTyp.Grafikfläche);
+                ?? this.CommandOptions.UValueType ?? BauteilTyp.DA);
             // Only types in the Boden group are kept. Any other type, including one parsed from
-            // the arguments, falls back to Grafikfläche.
+            // the arguments, falls back to DA.
             if(this.CommandOptions.UValueType.Value.GetBauteilTypGruppe() != BauteilTypGruppe.Boden)
-                this.CommandOptions.UValueType = BauteilTyp.Grafikfläche;
+                this.CommandOptions.UValueType = BauteilTyp.DA;
         }
 
         private void SetZValues(Plane plane)

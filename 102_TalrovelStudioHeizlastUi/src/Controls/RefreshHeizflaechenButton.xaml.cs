@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Heizlast.Contracts;
-using Talrovel.Studio.Heizlast.Engine;
 using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.Heizlast.Ui.Controls

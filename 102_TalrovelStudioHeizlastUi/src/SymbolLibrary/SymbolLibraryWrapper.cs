@@ -6,7 +6,6 @@ using Talrovel.Core.EntityModel.Pipework.Layermodel;
 using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Engine.Perspectives;
 using Talrovel.Studio.Engine.Resolver;
-using Talrovel.Studio.Hydraulic.Cad.Layermodel;
 using System;
 using Talrovel.Studio.Engine;
 using Talrovel.Studio.CadApi.Repositories;
@@ -164,11 +163,11 @@ namespace Talrovel.Studio.Heizlast.Ui.SymbolLibrary
             get
             {
                 var drawingInfo = DrawingInfo;
-                // With no drawing known, DIN symbols are assumed to exist; only the M1910 drawing
-                // type has none.
+                // With no drawing known, DIN symbols are assumed to exist; only the model space
+                // has none.
                 if (drawingInfo == null)
                     return true;
-                return (drawingInfo.DrawingType != DrawingType.M1910);
+                return (drawingInfo.DrawingType != DrawingType.ModelSpace);
             }
         }
 

@@ -15,7 +15,7 @@ namespace Talrovel.Studio.Heizlast.Ui.ToolViews
     {
         private bool _contentLoaded;
 
-        public ComponentsPaletteView() : base(ViewDockingLocation.right, true)
+        public ComponentsPaletteView() : base(ViewDockingLocation.ToolRight, true)
         {
             InitializeComponent();
         }

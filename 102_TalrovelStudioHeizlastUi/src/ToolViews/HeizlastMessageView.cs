@@ -1,7 +1,8 @@
 using Talrovel.Common.QuickFixes;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.ViewManagement;
-using Talrovel.Common.WPF.Controls.Messages.Views;
+using Talrovel.Common.WpfTelerik.Controls.Messages.Views;
+using Talrovel.Messages.Services;
 using Talrovel.Studio.Heizlast.Ui.ViewModels;
 using System.Linq;
 using System.Windows;

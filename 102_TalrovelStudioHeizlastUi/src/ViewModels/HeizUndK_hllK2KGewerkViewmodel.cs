@@ -90,7 +90,7 @@ namespace Talrovel.Studio.Heizlast.Ui.ViewModels
 			var panels = new List<GewerkPanelViewModel>();
 			// Example: DrawingWithSymbols gives Heizlast, Heizflächen and Dokumentieren. Any other
 			// type gives Heizflächen and Dokumentieren, and Heizflächen becomes the active panel.
-			if (_drawingInfo.DrawingType == DrawingType.DrawingWithSymbols)
+			if (_drawingInfo.DrawingType == DrawingType.plan)
 			{
 				panels.Add(_heizlastPanel);
 			}

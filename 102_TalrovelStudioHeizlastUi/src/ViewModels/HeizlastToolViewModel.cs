@@ -46,7 +46,7 @@ namespace Talrovel.Studio.Heizlast.Ui.ViewModels
 
 			// A medium of None is replaced by the trade's default before the trade view model is
 			// resolved.
-			if (Gewerk.HeizUndKühlLast.ActiveMedium == Medium.None)
+			if (Gewerk.HeizUndKühlLast.ActiveMedium == Medium.Unspecified)
 			{
 				Gewerk.HeizUndKühlLast.ActiveMedium = Gewerk.HeizUndKühlLast.DefaultMedium;
 			}
@@ -87,7 +87,7 @@ namespace Talrovel.Studio.Heizlast.Ui.ViewModels
 
 		private void OnActivateGewerkInSelectionViewModel()
 		{
-			if (Gewerk.HeizUndKühlLast.ActiveMedium == Medium.None)
+			if (Gewerk.HeizUndKühlLast.ActiveMedium == Medium.Unspecified)
 			{
 				Gewerk.HeizUndKühlLast.ActiveMedium = Gewerk.HeizUndKühlLast.DefaultMedium;
 			}

@@ -16,6 +16,16 @@ namespace Talrovel.Core.Hydraulic.Services.GewerkModel
         private static readonly Dictionary<string, Gewerk> RegistrierteGewerke = new Dictionary<string, Gewerk>();
 
         /// <summary>
+        /// The heat-load trade (102's heat-load tool window reads it): the building drawn for the heat-load program
+        /// (166's trade id HH), with no pipe media.
+        /// </summary>
+        static Gewerk()
+        {
+            HeizUndKühlLast = new Gewerk("HeizUndKühlLast", "HH", 0, "Heiz- und Kühllast", "Heiz- und Kühllast des Gebäudes",
+                new Medium[0], Medium.Unspecified, null, new string[0]);
+        }
+
+        /// <summary>
         /// Each tag string becomes a Tag once, here. A null tags array throws at construction.
         /// </summary>
         public Gewerk(string id, string oldId, int priority, string name, string description, Medium[] medien, Medium defaultMedium, string imageFileName, string[] tags)

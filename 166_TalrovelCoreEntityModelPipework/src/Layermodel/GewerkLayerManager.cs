@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
@@ -11,8 +12,30 @@ namespace Talrovel.Core.EntityModel.Pipework.Layermodel
     {
         public static GewerkLayerManager Instance { get; } = new GewerkLayerManager();
 
+        private LogicalLayer _selectedLayer;
+
         private GewerkLayerManager()
         {
+        }
+
+        /// <summary>
+        /// Raised when another layer is selected to draw on (the symbol library then offers that layer's components).
+        /// </summary>
+        public event EventHandler SelectedLayerChanged;
+
+        /// <summary>
+        /// The layer the user draws on; null while none is chosen.
+        /// </summary>
+        public LogicalLayer SelectedLayer
+        {
+            get => _selectedLayer;
+            set
+            {
+                if (value == _selectedLayer)
+                    return;
+                _selectedLayer = value;
+                SelectedLayerChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public IEnumerable<LogicalLayer> GetLayers(GewerkId gewerkId) => LogicalLayers.Instance.GetGewerkSpecificLayers(gewerkId);

@@ -90,8 +90,25 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    public delegate void RadRoutedEventHandler(object sender, RadRoutedEventArgs e);
+
     public class RadMenuItem : MenuItem
     {
+        /// <summary>Telerik's own click event (its handlers take RadRoutedEventArgs), raised after MenuItem's.</summary>
+        public static new readonly RoutedEvent ClickEvent =
+            EventManager.RegisterRoutedEvent("Click", RoutingStrategy.Bubble, typeof(RadRoutedEventHandler), typeof(RadMenuItem));
+
+        public new event RadRoutedEventHandler Click
+        {
+            add => AddHandler(ClickEvent, value);
+            remove => RemoveHandler(ClickEvent, value);
+        }
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            RaiseEvent(new RadRoutedEventArgs(ClickEvent, this));
+        }
     }
 
     public class RadListBox : ListBox

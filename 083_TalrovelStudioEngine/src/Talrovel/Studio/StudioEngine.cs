@@ -453,15 +453,24 @@ namespace Talrovel.Studio
 
         private static void OnDocumentOpening(DocumentOpeningEvent e)
         {
-            foreach (var plugin in _pluginService.LoadedPlugins)
+            foreach (var plugin in _pluginService.LoadedPlugins.Where(p => HandlesFile(p, e.FileExtension)))
             {
                 plugin.RegisterDocumentServices(e.Sender, e.UnityContainer, e.FileExtension);
             }
         }
 
+        /// <summary>
+        /// A plug-in that names its file extensions gets only documents of those; one that names none gets all.
+        /// </summary>
+        private static bool HandlesFile(IPlugin plugin, string fileExtension)
+        {
+            return !plugin.SupportedFileExtensions.Any()
+                   || plugin.SupportedFileExtensions.Contains(fileExtension, StringComparer.OrdinalIgnoreCase);
+        }
+
         private static void OnDocumentOpened(DocumentOpenedEvent e)
         {
-            foreach (var plugin in _pluginService.LoadedPlugins)
+            foreach (var plugin in _pluginService.LoadedPlugins.Where(p => HandlesFile(p, e.FileExtension)))
             {
                 plugin.StartDocumentServices(e.Sender, e.UnityContainer, e.FileExtension);
             }

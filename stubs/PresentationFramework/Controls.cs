@@ -67,6 +67,19 @@ namespace System.Windows.Controls
     public class ContentControl
     {
     }
+
+    // Field types of 102's heat-load tool window (and the base of Telerik's RadContextMenu there) and capture control.
+    public class TabControl
+    {
+    }
+
+    public class ContextMenu
+    {
+    }
+
+    public class StackPanel
+    {
+    }
 }
 
 namespace System.Windows.Data

@@ -94,21 +94,13 @@ namespace Telerik.Windows.Controls
 
     public class RadMenuItem : MenuItem
     {
-        /// <summary>Telerik's own click event (its handlers take RadRoutedEventArgs), raised after MenuItem's.</summary>
-        public static new readonly RoutedEvent ClickEvent =
-            EventManager.RegisterRoutedEvent("Click", RoutingStrategy.Bubble, typeof(RadRoutedEventHandler), typeof(RadMenuItem));
-
-        public new event RadRoutedEventHandler Click
+        public RadMenuItem()
         {
-            add => AddHandler(ClickEvent, value);
-            remove => RemoveHandler(ClickEvent, value);
+            base.Click += (sender, e) => Click?.Invoke(this, new RadRoutedEventArgs(e.RoutedEvent, this));
         }
 
-        protected override void OnClick()
-        {
-            base.OnClick();
-            RaiseEvent(new RadRoutedEventArgs(ClickEvent, this));
-        }
+        /// <summary>Telerik's own click event (its handlers take RadRoutedEventArgs), raised with MenuItem's.</summary>
+        public new event RadRoutedEventHandler Click;
     }
 
     public class RadListBox : ListBox

@@ -144,6 +144,9 @@ namespace Studio.Tests
             var container = ServiceLocator.GlobalUnityContainer;
 
             Assert.Contains(container.Resolve<IPluginService>().LoadedPlugins, p => p is Talrovel.Studio.Dpni.Plugin);
+            // The heat-load document (168) and the heat-load UI (102) among them.
+            Assert.Contains(container.Resolve<IPluginService>().LoadedPlugins, p => p is Talrovel.Studio.HeizlastProvider.Plugin);
+            Assert.Contains(container.Resolve<IPluginService>().LoadedPlugins, p => p is Talrovel.Studio.Heizlast.Ui.Plugin);
             // The library of the installation's derivat, under the program data.
             var bibliothek = container.Resolve<IComponentRepository>();
             Assert.Same(ComponentRepository.DefaultInstance, bibliothek);

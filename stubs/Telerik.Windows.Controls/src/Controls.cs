@@ -90,8 +90,17 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    public delegate void RadRoutedEventHandler(object sender, RadRoutedEventArgs e);
+
     public class RadMenuItem : MenuItem
     {
+        public RadMenuItem()
+        {
+            base.Click += (sender, e) => Click?.Invoke(this, new RadRoutedEventArgs(e.RoutedEvent, this));
+        }
+
+        /// <summary>Telerik's own click event (its handlers take RadRoutedEventArgs), raised with MenuItem's.</summary>
+        public new event RadRoutedEventHandler Click;
     }
 
     public class RadListBox : ListBox

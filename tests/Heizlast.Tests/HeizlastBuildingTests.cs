@@ -301,6 +301,7 @@ namespace Heizlast.Tests
             {
                 cadDocument?.Close();
                 Talrovel.Studio.StudioEngine.Projects.ActiveProject?.Close(false);
+                typeof(System.Windows.Application).GetProperty("Current").SetValue(null, null);
                 ServiceLocator.SetUnityContainer(null);
                 Directory.Delete(folder, true);
             }

@@ -49,6 +49,8 @@ namespace Heizlast.Tests
             var configuration = new ConfigurationDataRepository(Path.Combine(folder, "Benutzer"));
             typeof(StudioEngine).GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, configuration);
             container.RegisterInstance<IConfigurationDataRepository>(configuration);
+            // The global container outlives a test: each start gets the empty document-type registry of a new start.
+            container.RegisterType<DocumentTypeProviderRegistry>(new ContainerControlledLifetimeManager());
             typeof(StudioEngine).GetMethod("RegisterServices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
             var projects = StudioEngine.Projects;
             projects.GetType().GetField("_messageCollection", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(projects, new MessageCollection());

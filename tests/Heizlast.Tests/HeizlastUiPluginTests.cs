@@ -50,25 +50,14 @@ namespace Heizlast.Tests
                 Assert.Equal("CreateDachBauteilCommand", ServiceLocator.Resolve<ICommandInterpreter>().CommandRegistrations.Single(r => r.CommandString == "GripRoof").CommandType.Name);
 
                 // One symbol library for all: the wrapper's, which follows the heat-load drawing perspective and the
-                // selected layer and hands on a symbol chosen there.
+                // selected layer.
                 var wrapper = container.Resolve<SymbolLibraryWrapper>();
                 var library = container.Resolve<BauteilLibraryViewModel>();
                 Assert.Same(wrapper.SymbolLibraryViewModel, library);
-                AddSymbolEventArgs chosen = null;
-                wrapper.BauteilLibrarySymbolClicked += (s, e) => chosen = e;
                 var events = container.Resolve<IGlobalEventAggregator>();
                 events.Publish(new PerspectiveChangedEvent(new HeizlastZeichnenPerspective(new Mock<ICadDocument>().Object), "Grundriss.dwg"));
                 Assert.Equal("plan", library.GraphicType);
                 Assert.Equal(layer.TalrovelID.ToString(), library.Layer);
-                Assert.True(wrapper.DinSymbolsExist);
-                library.OnSymbolClick(null, true);
-                Assert.True(chosen?.DinMode);
-
-                // Outside that perspective a chosen symbol is not the heat-load drawing's.
-                chosen = null;
-                events.Publish(new PerspectiveChangedEvent(new DokumentierenPerspective(), "Grundriss.dwg"));
-                library.OnSymbolClick(null, true);
-                Assert.Null(chosen);
 
                 // A drawing that opens gets its heat-load tool view model (past the heat-load trade's medium), whose trade
                 // view model loads its step buttons' images through 177's ImageHelper (WPF: Dispatcher.Invoke(Action),

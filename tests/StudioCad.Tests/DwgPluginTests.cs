@@ -79,6 +79,7 @@ namespace StudioCad.Tests
             document = Assert.IsType<VectorDrawDocument>(_document);
 
             var documentContainer = _container.CreateChildContainer();
+            engineDocument.UnityContainer = documentContainer;
             _events.Publish(new DocumentOpeningEvent(engineDocument, documentContainer, ".dwg"));
             return documentContainer;
         }

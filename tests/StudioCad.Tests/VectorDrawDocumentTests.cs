@@ -464,7 +464,7 @@ namespace StudioCad.Tests
             public void Save() { }
             public bool IsOpen => true;
             public bool IsNew { get; set; }
-            public IUnityContainer UnityContainer => null;
+            public IUnityContainer UnityContainer { get; set; }
             public event EventHandler ModifiedChanged { add { } remove { } }
             public DocumentProperties DocumentProperties => null;
             public string FileNameRelativeToProject => FileName;

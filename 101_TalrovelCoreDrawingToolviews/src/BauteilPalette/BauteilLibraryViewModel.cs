@@ -41,11 +41,6 @@ namespace Talrovel.Core.BauteilLibrary.UI.ViewModels
         /// </summary>
         public event EventHandler<AddSymbolEventArgs> SymbolClick;
 
-        public void OnSymbolClick(IComponent component, bool dinMode)
-        {
-            SymbolClick?.Invoke(this, new AddSymbolEventArgs(component, dinMode));
-        }
-
         public string GraphicType
         {
             get => _graphicType;

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 
 namespace Talrovel.Studio.Viewer3D.Model.Configuration
 {
+    using Material = SolidKit3D.Drawing.Material;
+
     /// <summary>
     /// Maps each part type to its display colour. A type that is not listed makes the indexer throw
     /// KeyNotFoundException.
@@ -19,8 +21,8 @@ namespace Talrovel.Studio.Viewer3D.Model.Configuration
             { BauteilTyp.VsWendel, Material.Red },
 
             // Aussenwaende
-            { BauteilTyp.Aussenwand, new Material(new Color(0f,0f,0.2f, 0.1f), new Color(0f, 0f, 0.5f,0.1f), new Color(0f,0f,0.5f), new Color(0f,0f,0f), 1) },
-            { BauteilTyp.Wanddurchbruch, Material.Brass },
+            { BauteilTyp.AW, new Material(new Color(0f,0f,0.2f, 0.1f), new Color(0f, 0f, 0.5f,0.1f), new Color(0f,0f,0.5f), new Color(0f,0f,0f), 1) },
+            { BauteilTyp.WD, Material.Brass },
             { BauteilTyp.Aussenwandanschluss, Material.Gray },
             
             // Fenster

@@ -90,7 +90,7 @@ namespace SolidKit3D
         public override string ToString() => $"({x}; {y}; {z})";
     }
 
-    public struct Vector
+    public partial struct Vector
     {
         public float x, y, z;
         public Vector(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
@@ -107,7 +107,7 @@ namespace SolidKit3D
     /// <summary>
     /// The placement of an object: a rotation about its origin followed by a translation. World = R * local + Translation.
     /// </summary>
-    public class ObjectPosInfo
+    public partial class ObjectPosInfo
     {
         public Point Translation;
 

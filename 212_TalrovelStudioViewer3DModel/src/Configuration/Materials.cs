@@ -7,35 +7,42 @@ namespace Talrovel.Studio.Viewer3D.Model.Configuration
     using Material = SolidKit3D.Drawing.Material;
 
     /// <summary>
-    /// Maps each part type to its display colour. A type that is not listed makes the indexer throw
-    /// KeyNotFoundException.
+    /// Maps each part type to its display colour. Every type of BauteilTyp is listed; one that is not
+    /// would make the indexer throw KeyNotFoundException.
     /// </summary>
     class Materials
     {
         internal static Dictionary<BauteilTyp, Material> _Materials = new Dictionary<BauteilTyp, Material>()
         {
             // Generelle Definitionen
-            { BauteilTyp.Wärmemenge, new Material(new Color(0f,0f,0.2f, 0.1f), new Color(0f, 0f, 0.5f,0.1f), new Color(0f,0f,0.5f), new Color(0f,0f,0f), 1) },
-            { BauteilTyp.Wärmeverlustmenge, Material.Brass },
-            { BauteilTyp.Heizflaeche, Material.Gray },
-            { BauteilTyp.VsWendel, Material.Red },
 
             // Aussenwaende
             { BauteilTyp.AW, new Material(new Color(0f,0f,0.2f, 0.1f), new Color(0f, 0f, 0.5f,0.1f), new Color(0f,0f,0.5f), new Color(0f,0f,0f), 1) },
             { BauteilTyp.WD, Material.Brass },
-            { BauteilTyp.Aussenwandanschluss, Material.Gray },
             
             // Fenster
-            { BauteilTyp.WarmeKante, Material.WhiteRubber },
-            { BauteilTyp.Kippfenster, Material.BlackRubber },
-            { BauteilTyp.Waermeschutzrolllaeden, Material.BlackRubber },
-            { BauteilTyp.FensterKippEntfernt, Material.Red },
-            { BauteilTyp.FensterOffen, Material.Gray },
 
             // Thermische Besonderheiten
-            { BauteilTyp.Jalousie, new Material(new Color(0f,0f,0.2f, 0.1f), new Color(0f, 0f, 0.5f,0.1f), new Color(0f,0f,0.5f), new Color(0f,0f,0f), 1) },
-            { BauteilTyp.VeraenderterFenstereinbau, Material.Red },
-            { BauteilTyp.Raumeck, Material.Red },
+
+            // This version's other part types, with the table's neutral material
+            { BauteilTyp.AF, Material.Gray },
+            { BauteilTyp.AT, Material.Gray },
+            { BauteilTyp.DA, Material.Gray },
+            { BauteilTyp.IF, Material.Gray },
+            { BauteilTyp.IT, Material.Gray },
+            { BauteilTyp.IW, Material.Gray },
+            { BauteilTyp.DE, Material.Gray },
+            { BauteilTyp.FB, Material.Gray },
+            { BauteilTyp.BA, Material.Gray },
+            { BauteilTyp.GA, Material.Gray },
+            { BauteilTyp.GW, Material.Gray },
+            { BauteilTyp.DD, Material.Gray },
+            { BauteilTyp.BD, Material.Gray },
+            { BauteilTyp.AB, Material.Gray },
+            { BauteilTyp.DF, Material.Gray },
+            { BauteilTyp.PRDA, Material.Gray },
+            { BauteilTyp.PRGA, Material.Gray },
+            { BauteilTyp.UM, Material.Gray },
         };
         public static Material Floor
         {

@@ -56,7 +56,7 @@ namespace Heizlast.Tests
         private static readonly Encoding Cp1252 = Encoding.GetEncoding(1252);
 
         /// <summary>The heat-load module of a connection whose program is not here: its plan only.</summary>
-        private sealed class Programmverbindung : IDenHH
+        public sealed class Programmverbindung : IDenHH
         {
             public Programmverbindung(IDHCIPlan plan) { DHCIPlan = plan; }
             public IDHCIPlan DHCIPlan { get; }
@@ -69,7 +69,7 @@ namespace Heizlast.Tests
         }
 
         /// <summary>The engine's drawing document of the CAD document (its container, project data and object repository).</summary>
-        private sealed class Grundrisszeichnung : IDwgDocument
+        public sealed class Grundrisszeichnung : IDwgDocument
         {
             public Grundrisszeichnung(string fileName, Project project)
             {
@@ -144,7 +144,7 @@ namespace Heizlast.Tests
             public event EventHandler DrawingTypeChanged { add { } remove { } }
         }
 
-        private static TGraphic Wand<TGraphic, TEntity>(VectorDrawCadEditor editor, BauteilTyp typ, Point3d start, Point3d ende, double staerkeCm)
+        public static TGraphic Wand<TGraphic, TEntity>(VectorDrawCadEditor editor, BauteilTyp typ, Point3d start, Point3d ende, double staerkeCm)
             where TGraphic : WandGraphic<TEntity> where TEntity : WandEntity, new()
         {
             // The outline as the wall command builds it from two picked points, the thickness to the right (outwards here).
@@ -157,7 +157,7 @@ namespace Heizlast.Tests
         }
 
         /// <summary>As the wall, window and door commands add them: on the heat-load layer of their kind.</summary>
-        private static void AufSeinenLayer<TEntity>(CadSymbol<TEntity> symbol, IDrawing drawing) where TEntity : CadEntity, new()
+        public static void AufSeinenLayer<TEntity>(CadSymbol<TEntity> symbol, IDrawing drawing) where TEntity : CadEntity, new()
         {
             symbol.DataEntity.Drawing = drawing;
             symbol.CadObject.LayerID = symbol.DataEntity.GetDefaultLayer();

@@ -34,7 +34,7 @@ namespace Heizlast.Tests
     /// </summary>
     public class HeizlastDocumentTests
     {
-        internal static string StartEngineBehindLicenceCheck()
+        public static string StartEngineBehindLicenceCheck()
         {
             // The licence check of InitStudioEngine stops here (no licence on this machine); the test starts behind it with
             // what InitStudioEngine sets up after the check and then calls the engine's own RegisterServices.
@@ -68,7 +68,7 @@ namespace Heizlast.Tests
             return folder;
         }
 
-        internal static Project OpenProject(string folder)
+        public static Project OpenProject(string folder)
         {
             var projectFile = Path.Combine(folder, "Anlage", "Anlage.dpj");
             Directory.CreateDirectory(Path.GetDirectoryName(projectFile));

@@ -38,6 +38,9 @@ namespace Talrovel.Studio.Viewer3D.UI
 
             // One shared Viewer per container, so all callers reuse the same window and thread.
             _UnityContainer.RegisterType<Viewer, Viewer>(new ContainerControlledLifetimeManager());
+            // Its view model is the one the heat-load trade hands out (and refreshes after a capture), and the 3D command's.
+            _UnityContainer.RegisterType<Viewer3dViewModel>(new ContainerControlledLifetimeManager());
+            _UnityContainer.RegisterType<IViewer3dViewModel, Viewer3dViewModel>();
         }
     }
 

@@ -71,7 +71,9 @@ namespace Viewer3D.Tests
             try
             {
                 Assert.Equal(typeof(Show3dModelCommand), ServiceLocator.Resolve<ICommandInterpreter>().CommandRegistrations.Single(r => r.CommandString == "Show3DModel").CommandType);
-                await new PluginService(ServiceLocator.UnityContainer).LoadPluginsAsync(new[] { typeof(HeizlastDocument).Assembly.Location });
+                var plugins = new PluginService(ServiceLocator.UnityContainer);
+                await plugins.LoadPluginsAsync(new[] { typeof(HeizlastDocument).Assembly.Location, typeof(Show3dModelCommand).Assembly.Location });
+                plugins.StartPlugins();
                 var project = HeizlastDocumentTests.OpenProject(folder);
                 if (System.Windows.Application.Current == null)
                 {
@@ -126,8 +128,14 @@ namespace Viewer3D.Tests
                 var tuerDaten = new Mock<IDHCIObjBtlBase>().Object;
                 plan.Setup(p => p.GetBtl(tuer.CadObject.Handle, out tuerDaten)).Returns(true);
 
-                // What Show3dModelCommand does before it shows the bodies.
-                var viewModel = ServiceLocator.Resolve<Viewer3dViewModel>();
+                // What Show3dModelCommand does before it shows the bodies, on the view model of the plug-in's viewer.
+                // The drawing's editor, as 220's plug-in registers it for an opened drawing, and the perspective switch of 147's
+                // plug-in: the command is created for the drawing.
+                zeichnung.UnityContainer.RegisterInstance<ICadEditor>(editor);
+                zeichnung.UnityContainer.RegisterInstance(new Mock<Talrovel.Studio.CadApi.Perspectives.IPerspectiveActivator>().Object);
+                Assert.NotNull(zeichnung.UnityContainer.Resolve<Show3dModelCommand>());
+                var viewModel = (Viewer3dViewModel)ServiceLocator.Resolve<Talrovel.Studio.Viewer3D.UI.Viewer>().Viewer3DViewModel;
+                Assert.Same(gewerk.Viewer3dViewModel, viewModel);
                 var fortschritt = new FakeExceptionalProgressIndicator();
                 var boundBlock = viewModel.GetWorldBoundBlock3d(fortschritt);
                 var daten3d = new Polygon3dDatenFactory().CreateEntity3dDaten(gewerk.HeizlastProvider.Plan.Get3DData(string.Empty));

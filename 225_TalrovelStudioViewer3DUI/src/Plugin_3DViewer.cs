@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using Talrovel.Studio.CadApi;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.Engine;
-using Talrovel.Studio.Engine.Commanding;
 using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.Dhci;
 using Talrovel.Studio.Heizlast.ViewModels;
 using Microsoft.Practices.Unity;
 using Talrovel.Studio.Engine.PluginModel;
 using Talrovel.Studio.Viewer3D.UI;
-using Talrovel.Common.CommandBus;
 using Talrovel.Common.Commands;
 using Talrovel.Studio.Engine.Events;
 using Talrovel.Studio.Viewer3D.Model;
@@ -40,6 +38,9 @@ namespace Talrovel.Studio.Viewer3D.UI
 
             // One shared Viewer per container, so all callers reuse the same window and thread.
             _UnityContainer.RegisterType<Viewer, Viewer>(new ContainerControlledLifetimeManager());
+            // Its view model is the one the heat-load trade hands out (and refreshes after a capture), and the 3D command's.
+            _UnityContainer.RegisterType<Viewer3dViewModel>(new ContainerControlledLifetimeManager());
+            _UnityContainer.RegisterType<IViewer3dViewModel, Viewer3dViewModel>();
         }
     }
 

@@ -12,7 +12,6 @@ using Talrovel.Lorrivan.Simulation.Reporting.ReportOptions;
 using Talrovel.Lorrivan.Simulation.Strategies.FlushingStrategies;
 using Talrovel.Lorrivan.Simulation.Ui.Model.Extensions;
 using Talrovel.Printing.Contracts;
-using Talrovel.Printing.Contracts.Persistence;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Services;
@@ -45,9 +44,9 @@ namespace CoreSimulation.Tests
 
         private class PrintService : ListAndLabelPrintService
         {
+            // the layouts shipped in the program folder (the test's output folder, the current folder of the run)
             public PrintService(string directory) : base(directory, () => new Layout(), new Environment())
             {
-                LayoutRepository = new ReportLayoutRepository(Path.Combine(directory, "ReportLayouts"));
             }
 
             protected override ReportLayout GetLayout(object reportModel) => GetReportLayouts(reportModel).FirstOrDefault();
@@ -55,11 +54,7 @@ namespace CoreSimulation.Tests
 
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "CoreSimulation.Tests." + Guid.NewGuid().ToString("N"));
 
-        public LorrivanReportTests()
-        {
-            Directory.CreateDirectory(Path.Combine(_directory, "ReportLayouts", "WaterExchangeSimulationReport"));
-            File.WriteAllText(Path.Combine(_directory, "ReportLayouts", "WaterExchangeSimulationReport", "Spülung.lst"), "[Layout]");
-        }
+        public LorrivanReportTests() => Directory.CreateDirectory(_directory);
 
         public void Dispose() => Directory.Delete(_directory, true);
 

@@ -16,7 +16,6 @@ using Talrovel.Core.Simulation;
 using Talrovel.Core.Simulation.Contracts.Model;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Printing.Contracts;
-using Talrovel.Printing.Contracts.Persistence;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Services;
@@ -50,9 +49,9 @@ namespace CoreSimulation.Tests
 
         private class PrintService : ListAndLabelPrintService
         {
+            // the layouts shipped in the program folder (the test's output folder, the current folder of the run)
             public PrintService(string directory) : base(directory, () => new Layout(), new Environment())
             {
-                LayoutRepository = new ReportLayoutRepository(Path.Combine(directory, "ReportLayouts"));
             }
 
             protected override ReportLayout GetLayout(object reportModel) => GetReportLayouts(reportModel).FirstOrDefault();
@@ -66,11 +65,7 @@ namespace CoreSimulation.Tests
 
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "CoreSimulation.Tests." + Guid.NewGuid().ToString("N"));
 
-        public SimulationReportTests()
-        {
-            Directory.CreateDirectory(Path.Combine(_directory, "ReportLayouts", "SimulationReport"));
-            File.WriteAllText(Path.Combine(_directory, "ReportLayouts", "SimulationReport", "Zirkulation.lst"), "[Layout]");
-        }
+        public SimulationReportTests() => Directory.CreateDirectory(_directory);
 
         public void Dispose() => Directory.Delete(_directory, true);
 

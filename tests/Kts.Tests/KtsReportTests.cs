@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using evrilix.Reporting;
 using Moq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
@@ -14,9 +13,7 @@ using Talrovel.Core.Material.Contracts;
 using Talrovel.KTS.Contracts;
 using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.Printing.Contracts;
-using Talrovel.Printing.Contracts.Persistence;
 using Talrovel.Printing.Contracts.UniversalReportModel;
-using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Services;
 using Talrovel.Printing.UI;
 using Xunit;
@@ -25,49 +22,15 @@ using Record = Talrovel.Printing.Contracts.UniversalReportModel.Record;
 namespace Kts.Tests
 {
     /// <summary>
-    /// The KTS report of a calculated design: the print service builds the master report (cover, KTS report) and the
-    /// KTS report is handed to the List &amp; Label stand-in, which writes what it got.
+    /// The KTS report of a calculated design: the print service builds the master report (cover, KTS report), which the
+    /// PDF print service hands with the layouts shipped in the program folder (the test's output folder, the current
+    /// folder of the run) to the List &amp; Label stand-in, which writes what it got.
     /// </summary>
     public sealed class KtsReportTests : IDisposable
     {
-        private class Layout : ISeitenLayoutOptionen
-        {
-            public string Firmenlogo => string.Empty;
-            public string FußzeileLinks1 => string.Empty;
-            public string FußzeileLinks2 => string.Empty;
-            public string FußzeileLinks3 => string.Empty;
-            public string FußzeileMitte1 => string.Empty;
-            public string FußzeileMitte2 => string.Empty;
-            public string FußzeileMitte3 => string.Empty;
-            public string FußzeileRechts1 => string.Empty;
-            public string FußzeileRechts2 => string.Empty;
-            public string FußzeileRechts3 => string.Empty;
-            public string Kopfzeile1 => string.Empty;
-            public string Kopfzeile2 => string.Empty;
-        }
-
-        private class Environment : IVariableEnvironmentProvider
-        {
-            public VariableEnvironment CurrentEnvironment { get; } = new VariableEnvironment(new Dictionary<string, string>());
-        }
-
-        private class PrintService : ListAndLabelPrintService
-        {
-            public PrintService(string directory) : base(directory, () => new Layout(), new Environment())
-            {
-                LayoutRepository = new ReportLayoutRepository(Path.Combine(directory, "ReportLayouts"));
-            }
-
-            protected override ReportLayout GetLayout(object reportModel) => GetReportLayouts(reportModel).FirstOrDefault();
-        }
-
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "Kts.Tests." + Guid.NewGuid().ToString("N"));
 
-        public KtsReportTests()
-        {
-            Directory.CreateDirectory(Path.Combine(_directory, "ReportLayouts", "KtsReport"));
-            File.WriteAllText(Path.Combine(_directory, "ReportLayouts", "KtsReport", "KtsReport.lst"), "[Layout]");
-        }
+        public KtsReportTests() => Directory.CreateDirectory(_directory);
 
         public void Dispose() => Directory.Delete(_directory, true);
 
@@ -92,12 +55,11 @@ namespace Kts.Tests
 
             var master = (MasterReportModel)ktsPrintService.CreateReportModel(() => deckblatt);
             var report = master.ReportModels.Last();
-            var printService = new PrintService(_directory);
             var target = Path.Combine(_directory, "Kts.pdf");
-            printService.ExportReport(report, printService.GetReportLayouts(report).Single(), LlExportTarget.PDF, target);
+            new PrintToPdfService().ExportReport(master, target);
 
             var text = File.ReadAllText(target);
-            Assert.IsType<Talrovel.KTS.Reporting.ReportModels.DeckblattReportModelKts>(master.ReportModels.First());
+            Assert.Equal(new[] { "[Report] DeckblattReportModelKts.lst", "[Report] KtsReport.lst" }, text.Split('\n').Where(l => l.StartsWith("[Report]")).Select(l => l.Trim()));
             Assert.Contains("ReportBezeichnung = KTS Report", text);
             Assert.Contains("ProjektBezeichnung = Wohnanlage Süd", text);
             Assert.Contains("Name=Duschen", text);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using evrilix.Reporting;
 using Talrovel.Printing.Contracts;
-using Talrovel.Printing.Contracts.Persistence;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Converter;
@@ -36,13 +35,15 @@ namespace Printing.Tests
         public VariableEnvironment CurrentEnvironment { get; } = new VariableEnvironment(new Dictionary<string, string> { { "Projekt.Name", "Schule Nord" } });
     }
 
-    /// <summary>The print service with the first layout of a model, as the preview picks it without asking.</summary>
+    /// <summary>
+    /// The print service with the first layout of a model, as the preview picks it without asking; its layouts are the
+    /// ones shipped in the program folder (the test's output folder, the current folder of the run).
+    /// </summary>
     internal class FirstLayoutPrintService : ListAndLabelPrintService
     {
         public FirstLayoutPrintService(string directory)
             : base(directory, () => new TestSeitenLayout(), new TestEnvironment())
         {
-            LayoutRepository = new ReportLayoutRepository(Path.Combine(directory, "ReportLayouts"));
         }
 
         protected override ReportLayout GetLayout(object reportModel) => GetReportLayouts(reportModel).FirstOrDefault();
@@ -85,18 +86,12 @@ namespace Printing.Tests
     {
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "Printing.Tests." + Guid.NewGuid().ToString("N"));
 
-        public PrintServiceTests()
-        {
-            foreach (var layoutId in new[] { "Deckblatt", "Heizung", "LeitungsReport" })
-            {
-                Directory.CreateDirectory(Path.Combine(_directory, "ReportLayouts", layoutId));
-                File.WriteAllText(Path.Combine(_directory, "ReportLayouts", layoutId, layoutId + ".lst"), "[Layout]");
-            }
-        }
+        public PrintServiceTests() => Directory.CreateDirectory(_directory);
 
         public void Dispose() => Directory.Delete(_directory, true);
 
-        private static ReportDataModel Heizung(string layoutId = "Heizung") => new ReportDataModel(
+        // printed with the room book's layout, or another the program ships
+        private static ReportDataModel Heizung(string layoutId = "RaumbuchReport") => new ReportDataModel(
             new[] { new Field("Titel", typeof(string), "Heizkreise") },
             new[] { new Table("Heizkreise", new[] { new Record(new Field("Nr", typeof(int), 1), new Field("Leistung", typeof(double), 1.5)) }) },
             layoutId, new ReportOptionen { Variables = new List<PrintVariable>() }, "Heizung");
@@ -123,12 +118,12 @@ namespace Printing.Tests
         public void SaveReport_OfAMasterReport_AppendsThePrintedSubReportsInOrder()
         {
             var service = new FirstLayoutPrintService(_directory);
-            var master = new MasterReportModel(new ReportOptionen(), new ReportModel[] { Heizung("Deckblatt"), new NichtDruckenModel(), Heizung() });
+            var master = new MasterReportModel(new ReportOptionen(), new ReportModel[] { Heizung("DeckblattReportModel"), new NichtDruckenModel(), Heizung() });
 
             using (var preview = service.SaveReportFromReportModelAsync(master, null).Result)
             {
                 var reports = File.ReadAllLines(preview.Filename).Where(l => l.StartsWith("[Report]")).ToArray();
-                Assert.Equal(new[] { "[Report] Deckblatt.lst", "[Report] Heizung.lst" }, reports);
+                Assert.Equal(new[] { "[Report] DeckblattReportModel.lst", "[Report] RaumbuchReport.lst" }, reports);
             }
         }
 
@@ -148,7 +143,7 @@ namespace Printing.Tests
             var model = new LeitungsReport();
             var target = Path.Combine(_directory, "Leitungen.pdf");
 
-            service.ExportReport(model, service.GetReportLayouts(model).Single(), LlExportTarget.PDF, target);
+            service.ExportReport(model, service.GetReportLayouts(Heizung()).Single(), LlExportTarget.PDF, target);
 
             var text = File.ReadAllText(target);
             // Nested objects are flattened into columns, collections become child tables.

@@ -144,6 +144,8 @@ namespace Printing.Tests
             Assert.Contains("Field Raumübersicht.OKS", felder);
             Assert.Contains("Variable Footer.Left1", felder);
             Assert.EndsWith(Path.Combine("ReportLayouts", "RaumbuchReport", "RaumbuchReport.lst"), model.GetRaumbuchReportLayoutFilename());
+            // the room book's shipped layout, in the program folder (the current folder of the run), where printing takes it
+            Assert.True(File.Exists(model.GetRaumbuchReportLayoutFilename()));
             Directory.Delete(Path.GetDirectoryName(layout), true);
         }
 

@@ -19,7 +19,6 @@ using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen;
 using Talrovel.Core.Products;
 using Talrovel.Messages.Contracts;
 using Talrovel.Printing.Contracts;
-using Talrovel.Printing.Contracts.Persistence;
 using Talrovel.Printing.Contracts.UniversalReportModel;
 using Talrovel.Printing.Contracts.Variables;
 using Talrovel.Printing.ListAndLabel.Services;
@@ -59,9 +58,9 @@ namespace Wastewater.Tests
 
         private class PrintService : ListAndLabelPrintService
         {
+            // the layouts shipped in the program folder (the test's output folder, the current folder of the run)
             public PrintService(string directory) : base(directory, () => new Layout(), new Environment())
             {
-                LayoutRepository = new ReportLayoutRepository(Path.Combine(directory, "ReportLayouts"));
             }
 
             protected override ReportLayout GetLayout(object reportModel) => GetReportLayouts(reportModel).FirstOrDefault();
@@ -69,11 +68,7 @@ namespace Wastewater.Tests
 
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "Wastewater.Tests." + Guid.NewGuid().ToString("N"));
 
-        public WastewaterReportModelTests()
-        {
-            Directory.CreateDirectory(Path.Combine(_directory, "ReportLayouts", "AbwasserReport"));
-            File.WriteAllText(Path.Combine(_directory, "ReportLayouts", "AbwasserReport", "Abwasser.lst"), "[Layout]");
-        }
+        public WastewaterReportModelTests() => Directory.CreateDirectory(_directory);
 
         public void Dispose() => Directory.Delete(_directory, true);
 

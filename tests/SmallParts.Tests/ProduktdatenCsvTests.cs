@@ -4,6 +4,7 @@ using System.Linq;
 using Talrovel.Core.Produktdaten.Reporting;
 using Talrovel.Core.Produktdaten.Reporting.Services;
 using Talrovel.Material.Articles.Contract;
+using Talrovel.Printing.ListAndLabel.Services;
 using Xunit;
 
 namespace SmallParts.Tests
@@ -59,6 +60,32 @@ namespace SmallParts.Tests
 			Assert.Equal(2, zeilen.Length);
 			Assert.StartsWith("\"Alpha; Beta\";", zeilen[1]);
 			Assert.Contains(";DN 20 PN 10;", zeilen[1]);
+		}
+
+		/// <summary>
+		/// The PDF output ("/pdf"): the report model with its cover sheet, printed as PdfOrCsvCreator prints it through the
+		/// PDF print service, with the layouts shipped in the program folder (the test's output folder, the current folder
+		/// of the run).
+		/// </summary>
+		[Fact]
+		public void Pdf_HasTheCoverSheetWithTheVersionAndOneRowPerProduct()
+		{
+			var reportModel = new ProduktdatenReportService().CreateReportModel(new[] { Zeile("Alpha", "100", "20x2"), Zeile("Zeta", "200", "16x2") }, "Studio", "3.1.0");
+			var datei = Path.Combine(Path.GetTempPath(), "Produkte " + Guid.NewGuid().ToString("N") + ".pdf");
+			try
+			{
+				ProduktdatenReportService.PrintToPdf(reportModel, datei, "Studio 3.1.0", (seitenLayout, umgebung) => new PrintToPdfService(seitenLayout, umgebung));
+				var text = File.ReadAllText(datei);
+
+				Assert.Equal(new[] { "[Report] DeckblattReportModelProdukte.lst", "[Report] ProduktdatenReport.lst" }, text.Split('\n').Where(l => l.StartsWith("[Report]")).Select(l => l.Trim()));
+				Assert.Contains("StudioVersionNumber = 3.1.0", text);
+				Assert.Contains("Footer.Left1 = Studio 3.1.0", text);
+				Assert.Equal(2, text.Split('\n').Count(l => l.StartsWith("Hersteller=")));
+			}
+			finally
+			{
+				File.Delete(datei);
+			}
 		}
 	}
 }

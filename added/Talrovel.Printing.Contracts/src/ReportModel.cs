@@ -15,7 +15,10 @@ namespace Talrovel.Printing.Contracts
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public ReportOptionen Optionen { get; set; }
+        /// <summary>
+        /// Die Optionen des Reports; ein Modell ohne eigene (Deckblatt und Produktdaten des Produktdatenreports) hat leere.
+        /// </summary>
+        public ReportOptionen Optionen { get; set; } = new ReportOptionen();
 
         public virtual bool Print => true;
 

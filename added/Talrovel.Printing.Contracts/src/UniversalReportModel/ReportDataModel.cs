@@ -18,7 +18,7 @@ namespace Talrovel.Printing.Contracts.UniversalReportModel
             AddVariables(variables ?? new Field[0]);
             Tables = tables?.ToArray() ?? new Table[0];
             LayoutId = layoutId;
-            Optionen = optionen;
+            Optionen = optionen ?? Optionen;
             ReportBezeichnung = reportBezeichnung;
             DataMember = dataMember ?? Tables.FirstOrDefault()?.Name;
             IsMainReport = isMainReport;

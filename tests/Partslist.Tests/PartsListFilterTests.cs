@@ -37,6 +37,7 @@ using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.Vdi3805Provider.Contracts;
 using Talrovel.Printing.Contracts;
+using Talrovel.Printing.ListAndLabel.Services;
 using Xunit;
 
 namespace Partslist.Tests
@@ -139,19 +140,23 @@ namespace Partslist.Tests
             return hersteller.Object;
         }
 
-        [Fact]
-        public void Materialauszug_zweier_Zeichnungen_nach_Dokumentfilter_kumuliert_bepreist_und_gruppiert()
+        // the print service's master report (cover sheet, parts list) of the drawings, "plan.dwg" the active one, with 30 %
+        // discount and 20 % markup on the list price; the program data in a folder of its own
+        private static MasterReportModel Materialauszug(string programData, Stückliste[] stücklisten, GetProjectData deckblatt)
         {
-            var programData = Path.Combine(Path.GetTempPath(), "partslist-filter-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(programData, "Material", "data"));
             PartsListServicesManager.Instance.Init(programData);
             // manufacturers without data (a known one would load its logo, a WPF image Mono lacks): named by their id
             var service = new MaterialPrintService(null, Material(), Mock.Of<IManufacturerRepository>(h => h.GetManufacturers() == new ManufacturerData[0]));
-            var stücklisten = new[] { Heizungsstückliste("plan.dwg"), Heizungsstückliste("keller.dwg") };
+            return (MasterReportModel)service.CreateReportModel(programData, programData, "plan.dwg", null, new Stückliste(), new string[0], stücklisten,
+                s => null, deckblatt, () => new MaterialOptions(0, 20, 30, 0), "EUR");
+        }
 
-            // 30 % discount and 20 % markup on the list price of 5 per metre
-            var master = (MasterReportModel)service.CreateReportModel(programData, programData, "plan.dwg", null, new Stückliste(), new string[0], stücklisten,
-                s => null, () => new ProjektDeckblatt(), () => new MaterialOptions(0, 20, 30, 0), "EUR");
+        [Fact]
+        public void Materialauszug_zweier_Zeichnungen_nach_Dokumentfilter_kumuliert_bepreist_und_gruppiert()
+        {
+            var programData = Path.Combine(Path.GetTempPath(), "partslist-filter-" + Guid.NewGuid().ToString("N"));
+            var master = Materialauszug(programData, new[] { Heizungsstückliste("plan.dwg"), Heizungsstückliste("keller.dwg") }, () => new ProjektDeckblatt());
             var report = (PartsListReportModel)master.ReportModels[1];
             var filter = (PartsListFilterViewModel)((PartsListReportOptions)master.Optionen).PartslistFilter;
 
@@ -184,6 +189,28 @@ namespace Partslist.Tests
             Assert.Equal(new[] { "plan", "keller" }, master.ReportModels[0].DokumentName.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
             Assert.Equal(8.0, filter.ErzeugeGefilterteUndKumulierteStückliste().Single(k => k.Stück.DatanormLink.ArtikelId == "CU22").Stück.Menge, 6);
             Assert.Equal(new[] { "keller.dwg", "plan.dwg" }, filter.ErzeugeGefilterteUndNachTeilstreckenKumulierteStückliste(false, Material()).Select(t => t.DocumentDisplayName).Distinct());
+            Directory.Delete(programData, true);
+        }
+
+        /// <summary>
+        /// The parts list to PDF as the program prints it: the print service's master report (cover sheet, parts list)
+        /// through the PDF print service, with the layouts shipped in the program folder (the test's output folder, the
+        /// current folder of the run).
+        /// </summary>
+        [Fact]
+        public void Materialauszug_geht_mit_Deckblatt_und_den_mitgelieferten_Layouts_ins_PDF()
+        {
+            var programData = Path.Combine(Path.GetTempPath(), "partslist-pdf-" + Guid.NewGuid().ToString("N"));
+            var master = Materialauszug(programData, new[] { Heizungsstückliste("plan.dwg") }, () => new ProjektDeckblatt { ProjektBezeichnung = "Schule Nord" });
+            var ziel = Path.Combine(programData, "Materialauszug.pdf");
+
+            new PrintToPdfService().ExportReport(master, ziel);
+
+            var text = File.ReadAllText(ziel);
+            Assert.Equal(new[] { "[Report] DeckblattReportModel.lst", "[Report] PartsListReportModel.lst" }, text.Split('\n').Where(l => l.StartsWith("[Report]")).Select(l => l.Trim()));
+            Assert.Contains("ProjektDeckblatt.ProjektBezeichnung=Schule Nord", text);
+            Assert.Contains("ReportBezeichnung = Materialauszug", text);
+            Assert.Contains("CurrencySymbol=EUR", text);
             Directory.Delete(programData, true);
         }
 

@@ -2,7 +2,7 @@
 // patterns, images), the figure types with their geometry, extended data, filters and events that part 275
 // (Talrovel.Core.CadApi.VectorDraw) uses, written from its calls. It is no CAD engine: figures keep their data and
 // compute their extents and transformations with plain 2D arithmetic, text is measured with a fixed character
-// width instead of a font, no drawing file is read (AddFromFile refuses), and undo records no steps.
+// width instead of a font, no drawing file is read (AddFromFile gives an empty block), and undo records no steps.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -345,8 +345,16 @@ namespace VectorDraw.Professional.vdCollections {
     public partial class vdBlocks : vdTable<vdBlock> {
         internal vdBlocks(vdDocument document) : base(document) { }
         protected override string NameOf(vdBlock item) => item.Name;
-        /// <summary>Reads a drawing file as a block; this stand-in reads no drawing format and refuses (null).</summary>
-        public vdBlock AddFromFile(string fileName, bool checkExisting) => null;
+        /// <summary>Reads a drawing file as a block named after the file; this stand-in reads no drawing format: an
+        /// existing file gives an empty block (the one of that name with checkExisting), a missing one is refused (null).</summary>
+        public vdBlock AddFromFile(string fileName, bool checkExisting) {
+            if (string.IsNullOrEmpty(fileName) || !System.IO.File.Exists(fileName)) return null;
+            // The callers' paths are Windows paths ("Templates\\CAD\\..."): the name is the file's on every system.
+            var name = System.IO.Path.GetFileNameWithoutExtension(fileName.Replace('\\', '/'));
+            var block = checkExisting ? FindName(name) : null;
+            if (block == null) AddItem(block = new vdBlock { Name = name });
+            return block;
+        }
         /// <summary>Removes the block unless an insert that is not deleted still shows it.</summary>
         public bool RemoveItem(vdBlock block) {
             var layouts = new[] { document.Model }.Concat(document.LayOuts);

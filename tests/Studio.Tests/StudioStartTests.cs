@@ -37,8 +37,8 @@ using Xunit;
 namespace Studio.Tests
 {
     /// <summary>
-    /// The Studio started with StudioApplication's steps on the program folder of these tests (its installation, program
-    /// data and drawing template come with them): the licence check refuses (no licence on this machine), the start goes
+    /// The Studio started with StudioApplication's steps on the program folder of these tests (its installation and program
+    /// data come with them, the templates and settings with the plug-ins): the licence check refuses (no licence on this machine), the start goes
     /// on behind it with what the engine sets up after the check. The main window (WPF) is not created: the services it
     /// registers for the jobs below are stand-ins, its error report keeps the last error.
     /// </summary>

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.Practices.Unity;
+using Talrovel.Common.Installation;
+using Talrovel.Common.Services.Contracts.Configuration;
 using Talrovel.Common.WPF.Dialogs;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.Repositories;
@@ -14,6 +16,8 @@ using Talrovel.Studio.CadApi.VectorDrawProvider;
 using Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider.Views;
 using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.Engine.Infos;
+using Talrovel.Studio.Engine.Services;
 using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Hydraulic.Shared.Layermodel.Data;
 using Talrovel.Studio.PlotWizard;
@@ -25,7 +29,7 @@ namespace StudioCad.Tests
 {
     /// <summary>
     /// The plot wizard's model-space plot (part 244) on a VectorDraw drawing: the strategy sets up
-    /// the layout's printer from the PlotModel and draws the frame around the plotted area.
+    /// the layout's printer from the PlotModel and draws the frame around the plotted area with its title block.
     /// </summary>
     public class PlotStrategyTests : IDisposable
     {
@@ -40,6 +44,9 @@ namespace StudioCad.Tests
                 typeof(System.Windows.Application).GetProperty("Current").SetValue(null, new System.Windows.Application());
             }
 
+            // The program's folders (its templates lie beside the engine, in the tests' folder) and the user's settings.
+            ServiceLocator.UnityContainer.RegisterInstance<IApplicationFolders>(new ApplicationFolders(new Installations { ProductId = "StudioCadTests", Version = "3.1.0" }));
+            ServiceLocator.UnityContainer.RegisterInstance<IConfigurationDataRepository>(new ConfigurationDataRepository(_directory));
             ServiceLocator.UnityContainer.RegisterInstance<Func<ITalrovelFileDialog>>(() => new TalrovelFileDialog());
             ServiceLocator.UnityContainer.RegisterType<ICommandInterpreter>(new InjectionFactory(c => null));
             ServiceLocator.UnityContainer.RegisterType<IPelneFenView, VectorDrawDocumentTests.CadView>();
@@ -56,7 +63,7 @@ namespace StudioCad.Tests
         }
 
         [Fact]
-        public void AModelPlotSetsThePrinterToThePaperScaleAndCentredAreaAndDrawsTheFrame()
+        public void AModelPlotSetsThePrinterToThePaperScaleAndCentredAreaAndDrawsTheFrameAndTitleBlock()
         {
             var fileName = Path.Combine(_directory, "Plan.vdml");
             File.WriteAllText(fileName, "Zeichnung");
@@ -69,8 +76,8 @@ namespace StudioCad.Tests
             var frameLayer = LogicalLayers.Instance[TalrovelLayerId.Zeichnungsrahmen].CadLayerID;
             document.Drawing.Layers.GetOrCreateLayer(frameLayer);
 
-            // 40 m x 25 m at 1:100 need 400 mm x 250 mm: A3 across, no title block (its DWG template is not shipped).
-            var plotModel = new PlotModel(document) { SelectedPrinter = "Plotter", PlotHead = false };
+            // 40 m x 25 m at 1:100 need 400 mm x 250 mm: A3 across, the title block in the frame's corner.
+            var plotModel = new PlotModel(document) { SelectedPrinter = "Plotter" };
             plotModel.CalculateAutoPlotOrientation();
             plotModel.CalculatePaperNeededAreaInMm();
             plotModel.RecalculatePaperSettings();
@@ -90,9 +97,12 @@ namespace StudioCad.Tests
             Assert.Equal(-23.5 * modelScale, printer.PrintWindow.Min.y, 6);
             Assert.Equal(410 * modelScale, printer.PrintWindow.Max.x, 6);
             Assert.Equal(273.5 * modelScale, printer.PrintWindow.Max.y, 6);
-            // The frame is one block reference on the frame layer.
-            var frame = Assert.IsType<CadBlockReference>(Assert.Single(document.Drawing.CadObjects.GetCadObjects(frameLayer)));
-            Assert.NotNull(document.Drawing.Blocks[frame.ReferencedBlockName]);
+            // The frame and the title block are block references on the frame layer, the title block one of the
+            // program folder's template.
+            var references = document.Drawing.CadObjects.GetCadObjects(frameLayer).Cast<CadBlockReference>().ToArray();
+            Assert.Equal(2, references.Length);
+            Assert.All(references, r => Assert.NotNull(document.Drawing.Blocks[r.ReferencedBlockName]));
+            Assert.Contains(references, r => r.ReferencedBlockName == "Zeichnungskopf-DWG");
         }
     }
 }

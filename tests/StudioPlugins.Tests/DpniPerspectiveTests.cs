@@ -52,20 +52,22 @@ namespace StudioPlugins.Tests
         public void Dispose() => Directory.Delete(_folder, true);
 
         [Fact]
-        public void Dokumentieren_blendet_die_Layer_seiner_Vorgabe_aus_und_Zeichnen_stellt_sie_wieder_her()
+        public void Dokumentieren_zeigt_die_Beschriftung_gezeigter_Layer_nach_seiner_Vorgabe_und_Zeichnen_stellt_den_Stand_wieder_her()
         {
             Directory.CreateDirectory(_folder);
             File.WriteAllText(Path.Combine(_folder, Installations.FileName),
                 "<Installations LicenseVersion=\"3.1\" ProductId=\"DpniTests\" Version=\"3.1.0\"><InstallationInfo><Installation Id=\"Dpni\" DisplayName=\"DPNI\" /></InstallationInfo></Installations>");
             Installations.SetAsDefaultInstance(_folder, true);
-            // The documenting view's layer preset: all labelling layers hidden.
-            File.WriteAllText(Path.Combine(_folder, "LayerSettings_DokumentierenPerspektive.xml"),
-                "<TalrovelLayers xmlns=\"http://cadlayers.example/CadLayerIntermediate.xsd\"><TalrovelLayer CadLayerID=\"DEND_*_Beschriftung\" Visible=\"false\" /></TalrovelLayers>");
+            // The program data beside the program, with the layer settings the plug-in ships.
+            var programData = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgramData");
 
             var drawing = new BricsCadDrawing(Application.DocumentManager.Add("Perspektiven.dwg"), new Plan());
-            foreach (var id in new[] { "DEND_TW", "DEND_TW_Beschriftung", "DEND_OBJ_Beschriftung" })
+            foreach (var id in new[] { "DEND_TW", "DEND_TW_Beschriftung", "DEND_OBJ", "DEND_OBJ_Beschriftung", "DEND_Analyse" })
                 drawing.Layers.CreateLayer(id);
             drawing.Layers.ActiveLayer = drawing.Layers["DEND_TW"];
+            // While drawing, the user hid the objects and all labels.
+            foreach (var id in new[] { "DEND_OBJ", "DEND_TW_Beschriftung", "DEND_OBJ_Beschriftung" })
+                drawing.Layers[id].IsVisible = false;
             var cadDocument = new Mock<ICadDocument>();
             cadDocument.Setup(d => d.Drawing).Returns(drawing);
             cadDocument.Setup(d => d.FileName).Returns(@"C:\Projekt\Perspektiven.dwg");
@@ -74,7 +76,7 @@ namespace StudioPlugins.Tests
             var accentuation = new Mock<ICadAccentuationService>();
 
             var container = ServiceLocator.UnityContainer;
-            container.RegisterInstance(Mock.Of<IApplicationFolders>(f => f.ConfigDirectory == _folder && f.UserConfigDirectory == _folder && f.ApplicationDirectory == AppDomain.CurrentDomain.BaseDirectory));
+            container.RegisterInstance(Mock.Of<IApplicationFolders>(f => f.ConfigDirectory == Path.Combine(programData, "Configuration") && f.UserConfigDirectory == _folder && f.ApplicationDirectory == AppDomain.CurrentDomain.BaseDirectory));
             container.RegisterInstance(cadDocument.Object);
             container.RegisterInstance(accentuation.Object);
             var store = new Mock<IProjectDataStore>().Object;
@@ -101,16 +103,18 @@ namespace StudioPlugins.Tests
 
             controller.ActivatePerspective(PerspectiveType.Document);
             Assert.Equal(PerspectiveType.Document, controller.TryGetActiveDpniPerspectiveType());
-            Assert.False(Visible("DEND_TW_Beschriftung"));
+            // The labels of the shown layers show, those of the hidden objects stay hidden; the analysis legend is hidden.
+            Assert.True(Visible("DEND_TW_Beschriftung"));
             Assert.False(Visible("DEND_OBJ_Beschriftung"));
+            Assert.False(Visible("DEND_Analyse"));
             Assert.True(Visible("DEND_TW"));
             // The documenting view shows the drawing read-only.
             Assert.True(cadDocument.Object.IsReadOnly);
 
             // Back in the drawing view the layer state stored on leaving it is put back.
             controller.ActivatePerspective(PerspectiveType.Draw);
-            Assert.True(Visible("DEND_TW_Beschriftung"));
-            Assert.True(Visible("DEND_OBJ_Beschriftung"));
+            Assert.False(Visible("DEND_TW_Beschriftung"));
+            Assert.True(Visible("DEND_Analyse"));
             Assert.False(cadDocument.Object.IsReadOnly);
         }
     }

@@ -77,11 +77,7 @@ namespace RevitFamilies.Tests
         [Fact]
         public void GeneratesTheFamilyOfAProductWithParametersGeometryAndConnector()
         {
-            // The family template lies beside the contracts assembly, as in the plug-in's folder.
-            // (The path is written with a backslash: under Mono it is one file name.)
-            var template = Path.Combine(Path.GetDirectoryName(typeof(RevitApiAbstraction).Assembly.Location), @"Templates\TalrovelFamilyTemplate_" + RevitApiAbstraction.RevitVersionName() + ".rft");
-            Directory.CreateDirectory(Path.GetDirectoryName(template));
-            File.WriteAllText(template, "");
+            // The family document is made from the template that 012 ships beside its assembly.
             var target = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(target);
             try

@@ -143,12 +143,16 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
 
         private Table GetRohreUndDämmungVoreinstellungenTabelle()
         {
-            // the stored options, which the options editor loads (its base class is in no part)
-            var model = _objectRepository.LoadObject<TeilstreckenTypSpezifischeOptionenModel>();
+            var modelEditor = new AbwasserTeilstreckenOptionenEditorViewModel(
+                _objectRepository,
+                null, _rohrfolgeProviderFactory, 
+                _aktiveRohrfolgenRepository, _productData, 
+                _teilstreckenTypToBauteilIdMapper, AbwasserGewerk.Gewerk,null);
+            modelEditor.LoadModel();
             var records = new List<Record>();
 
             var unsortedEinstellungen = new List<SortableTeilstreckenTypSpezifischeOption>();
-            foreach (var teilstreckenTypSpezifischeOption in model.TeilstreckenTypen)
+            foreach (var teilstreckenTypSpezifischeOption in modelEditor.Model.TeilstreckenTypen)
             {
                 if (_abwasserAuslegungsErgebnis.Teilstrecken.Any(ts => ts.Medium == teilstreckenTypSpezifischeOption.Medium))
                 {

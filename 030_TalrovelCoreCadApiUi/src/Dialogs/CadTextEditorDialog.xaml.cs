@@ -33,5 +33,13 @@ namespace Talrovel.Core.CadApi.Ui.Dialogs
 
             return result;
         }
+
+        /// <summary>
+        /// Puts the confirmed text into the drawing in place of the edited one (the view model's UpdateText).
+        /// </summary>
+        public void SubmitChanges()
+        {
+            TextEditorViewModel.UpdateText();
+        }
     }
 }

@@ -647,8 +647,19 @@ namespace Talrovel.Studio.CadApi.PelneFen.Views
                 cadEditor)
                 { ZuEditierendesObjekt = cadText });
 
-            // The dialog writes the confirmed lines, height and style into the text itself.
-            dialog.Edit(cadText);
+            // Changes are submitted only if the dialog is confirmed and the resulting text is not
+            // blank. Blank text discards the edit.
+            if (!dialog.Edit(cadText).GetValueOrDefault())
+            {
+                return;
+            }
+
+            if (string.IsNullOrWhiteSpace(cadText?.Text))
+            {
+                return;
+            }
+
+            dialog.SubmitChanges();
         }
 
         private void BaseControl_vdKeyDown(System.Windows.Forms.KeyEventArgs e, ref bool cancel)

@@ -96,9 +96,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 return null;
             }
 
-            // 170's DruckVerlaufContainerControl is in no build: the chart stays empty.
-            return null;
-            /* return new Bitmap(new DruckVerlaufContainerControl
+            return new Bitmap(new DruckVerlaufContainerControl
             {
                 Background = new SolidColorBrush(Colors.White),
                 RaumRepository = RaumRepository,
@@ -107,7 +105,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 MaterialRepository = _materialRepository,
                 AuslegungsErgebnis = _auslegungsErgebnis,
                 SelectedFließweg = ZirkulationsKreis
-            }.CreateRenderedImage(780, 390, 96, 96).ConvertBitmapSourceToBitmap()); */
+            }.CreateRenderedImage(780, 390, 96, 96).ConvertBitmapSourceToBitmap());
         }
 
         private Bitmap GenerateTemperaturverlaufDiagrammImage()
@@ -117,16 +115,14 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 return null;
             }
 
-            // 170's TemperaturVerlaufContainerControl is in no build: the chart stays empty.
-            return null;
-            /* return new Bitmap(new TemperaturVerlaufContainerControl
+            return new Bitmap(new TemperaturVerlaufContainerControl
             {
                 Background = new SolidColorBrush(Colors.White),
                 NormVolumenstromRepository = _normVolumenstromRepository,
                 MaterialRepository = _materialRepository,
                 TrinkwasserOptionenFactory = () => _trinkwasserOptionen,
                 SelectedFließweg = ZirkulationsKreis
-            }.CreateRenderedImage(780, 390, 96, 96).ConvertBitmapSourceToBitmap()); */
+            }.CreateRenderedImage(780, 390, 96, 96).ConvertBitmapSourceToBitmap());
         }
     }
 }

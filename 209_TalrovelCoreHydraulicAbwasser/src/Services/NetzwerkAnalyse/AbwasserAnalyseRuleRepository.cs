@@ -52,14 +52,13 @@ public class AbwasserAnalyseRuleRepository : IAnalyseRuleRepository
         return new IAnalyseRegel[]
         {
             // Left out with their files (another version: flow-calculation types, section types and media that this version's
-            // enums lack, a colour table in no part this assembly uses): new DurchflussBerechnungsTypAnalyseRegel(_teilstrecken,
-            // _optionsGetter), new IstBelüftetAnalyseRegel(_teilstrecken, _optionsGetter), new TeilstreckentypAnalyseRegel(_teilstrecken,
-            // _optionsGetter), new RückstauschutzAnalyseRegel(_teilstrecken, _optionsGetter,_teilstreckenModellProvider).
+            // enums lack): new DurchflussBerechnungsTypAnalyseRegel(_teilstrecken, _optionsGetter), new TeilstreckentypAnalyseRegel(
+            // _teilstrecken, _optionsGetter), new RückstauschutzAnalyseRegel(_teilstrecken, _optionsGetter,_teilstreckenModellProvider).
             new AbflusskennzahlAnalyseRegel(_teilstrecken, _optionsGetter), new TeilstreckenBauabschnittAnalyseRegel(_teilstrecken, _optionsGetter),
             new DachflächenAnalyseRegel(_teilstrecken, _optionsGetter),
             new TeilstreckenLängenAnalyseRegel(_teilstrecken, _optionsGetter), new FestgelegteNennweitenRegel(_teilstrecken, _optionsGetter),
             new FestgelegterTeilstreckentypAnalyseRegel(_teilstrecken, _optionsGetter), new InnenAußenAnalyseRegel(_teilstrecken, _optionsGetter),
-            new RohrfolgenAnalyseRegel(_teilstrecken, _rohrfolgeProviderGetter),
+            new IstBelüftetAnalyseRegel(_teilstrecken, _optionsGetter), new RohrfolgenAnalyseRegel(_teilstrecken, _rohrfolgeProviderGetter),
             new DimensionierungsGrundAnalyseRegel(_auslegungsErgebnis(), _optionsGetter),
             new GefälleAnalyseRegel(_auslegungsErgebnis(), _optionsGetter), new NennweitenAnalyseRegel(_auslegungsErgebnis(), _optionsGetter),
             new RohrartenAnalyseRegel(_auslegungsErgebnis(), _optionsGetter), new IstStauraumLeitungAnalyseRegel(_teilstrecken, _optionsGetter)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Media;
 
+using Talrovel.Api.Upw.Ui.CadView;
 using Talrovel.Common;
 using Talrovel.Common.Services.Contracts.Analyse;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;

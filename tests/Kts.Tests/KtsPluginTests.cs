@@ -202,5 +202,47 @@ namespace Kts.Tests
 
             Assert.Empty(registry.GetDocumentTypeProvidersForFile(Path.Combine(_ordner, "Anlage.kts")));
         }
+
+        [Fact]
+        public void EditSelectedBedarfsprofil_uebergibt_das_Profil_an_den_Editor_des_Studios()
+        {
+            LadePlugin(LicenseType.Basic, new DocumentTypeProviderRegistry());
+            var container = ServiceLocator.UnityContainer;
+            foreach (var dienst in new[] { typeof(IProjectServices), typeof(Talrovel.Common.UiServices.Progress.IExceptionalProgressIndicator), typeof(IStatusBar),
+                typeof(Talrovel.Studio.Engine.Contracts.UserInterface.IUiServices) })
+                container.RegisterInstance(dienst, ((Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(dienst))).Object);
+            container.RegisterInstance(Mock.Of<IApplicationFolders>(f => f.ApplicationDirectory == AppDomain.CurrentDomain.BaseDirectory));
+            container.RegisterType<ICommandResolver, CommandResolver>();
+            var interpreter = container.Resolve<CommandInterpreter>();
+            container.RegisterInstance<ICommandInterpreter>(interpreter);
+            typeof(CommandInterpreter).GetMethod("RegisterAllCommandsViaReflection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(interpreter, null);
+            // The Studio's editor (the main window registers one that opens the editor registered for the object's type).
+            var editor = new Mock<IEditor>();
+            editor.Setup(e => e.Edit(It.IsAny<object>())).Returns(true);
+            container.RegisterInstance(editor.Object);
+            // The opened KTS document is the active one: the command is created in its container.
+            var dokumentContainer = container.CreateChildContainer();
+            var dokument = Mock.Of<IDocument>(d => d.UnityContainer == dokumentContainer && d.FileName == Path.Combine(_ordner, "Anlage.kts"));
+            dokumentContainer.RegisterInstance(dokument);
+            ServiceLocator.SetUnityContainer(dokumentContainer);
+            try
+            {
+                // typed on the command line, in any case
+                var befehl = Assert.IsType<Talrovel.Studio.KTS.Commands.Hidden.EditSelectedBedarfsprofilCommand>(interpreter.ResolveCommand("editselectedbedarfsprofil"));
+                Assert.True(befehl.CommandRegistration.Hidden);
+                Assert.Same(dokument, befehl.Document);
+                var profil = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
+                befehl.ZuEditierendesBedarfsprofil = profil;
+
+                Assert.True(befehl.GetUserInput());
+                editor.Verify(e => e.Edit(profil), Times.Once);
+                editor.Setup(e => e.Edit(profil)).Returns(false);
+                Assert.False(befehl.GetUserInput());
+            }
+            finally
+            {
+                ServiceLocator.SetUnityContainer(null);
+            }
+        }
     }
 }

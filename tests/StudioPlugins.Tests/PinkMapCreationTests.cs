@@ -40,6 +40,8 @@ namespace StudioPlugins.Tests
                 Assert.Contains(ergebnis.types, t => t.type == typeof(Teilstrecke).AssemblyQualifiedName);
                 // Each type is stored under its name alone: the safety separation station of 139 is there once.
                 Assert.Equal("Sicherheitstrennstation", ergebnis.GetPinkType(typeof(Sicherheitstrennstation)).name);
+                // 139's drainage part of a consumer with a wastewater connection is stored with the components.
+                Assert.Equal("AbwasserEinbauteil", ergebnis.GetPinkType(typeof(Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher.AbwasserEinbauteil)).name);
 
                 // A heat-load message keeps the drawn objects it points at (271's serializable selection objects, which the
                 // result map lists) when a trade's result is saved and read again with the map (103's Persistor). One

@@ -17,6 +17,7 @@ using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.CadApi.CadFormat;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.CadApi.VectorDraw.ExtensionMethods;
+using Talrovel.Studio.CadApi.Commands;
 using Talrovel.Studio.CadApi.Configuration;
 using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.VectorDrawProvider;
@@ -402,6 +403,41 @@ namespace StudioCad.Tests
             Assert.Throws<InvalidUserOperationException>(() => service.SetLayerColor(document.vdDocument, layer, CadColors.ByLayer));
             service.SetLayerColor(document.vdDocument, layer, CadColors.Red);
             Assert.Equal(CadColors.Red.SystemColor, layer.PenColor.SystemColor);
+        }
+
+        [Fact]
+        public void SaveLayersWritesTheLayersOfADrawingAndLoadLayersSetsThemOnAnother()
+        {
+            // The engine registers the commands of marked assemblies; 086 is one, and both commands are hidden.
+            var cadApi = typeof(CadApiCommand).Assembly;
+            Assert.NotEmpty(cadApi.GetCustomAttributes(typeof(Talrovel.Studio.TalrovelAssemblyAttribute), false));
+            var commands = cadApi.GetTypes()
+                .SelectMany(t => t.GetCustomAttributes<CommandRegistrationAttribute>(false).Where(a => a.Hidden).Select(a => new { a.CommandString, Type = t }))
+                .ToDictionary(c => c.CommandString, c => c.Type);
+            var quelle = Open("Quelle.vdml");
+            var layer = quelle.Drawing.Layers.CreateLayer("HZ_Vorlauf");
+            layer.IsFrozen = true;
+            layer.IsLocked = true;
+            layer.Format = layer.Format.WithColor(CadColors.Red);
+            var ziel = Open("Ziel.vdml");
+            ziel.Drawing.Layers.CreateLayer("HZ_Vorlauf");
+            var datei = Path.Combine(_directory, "Layer.xml");
+
+            // What each command does with the file its dialog (WPF) gives.
+            RunLayerCommand(commands["SaveLayers"], "SaveLayers", quelle, datei);
+            RunLayerCommand(commands["LoadLayers"], "LoadLayers", ziel, datei);
+
+            var geladen = ziel.Drawing.Layers["HZ_Vorlauf"];
+            Assert.True(geladen.IsFrozen);
+            Assert.True(geladen.IsLocked);
+            Assert.Equal(CadColors.Red.ColorMapIndex, geladen.Format.Color.ColorMapIndex);
+        }
+
+        private static void RunLayerCommand(Type commandType, string method, CadDocument document, string fileName)
+        {
+            var command = (CadApiCommand)Activator.CreateInstance(commandType);
+            command.CadDocument = document;
+            commandType.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(command, new object[] { command.CadDocument.Drawing.Layers, fileName });
         }
 
         /// <summary>

@@ -6,6 +6,7 @@
  */
 using Talrovel.Core.CadApi.Repositories;
 using Talrovel.Studio.Engine.CommandModel;
+using Talrovel.Studio.CadApi.DocumentHandling;
 using Talrovel.Studio.CadApi.Repositories;
 using Microsoft.Win32;
 

@@ -100,10 +100,11 @@ namespace zaltaRix
             GC.KeepAlive(this);
 
             // Every host object added through AddHostObject is fully released after each run, so
-            // host objects must be added again before the next LoadScript. The list itself is not
-            // cleared.
+            // host objects must be added again before the next LoadScript. The list itself is
+            // cleared afterwards.
             foreach (object comObject in this._comObjects)
                 Marshal.FinalReleaseComObject(comObject);
+            this._comObjects.Clear();
 
             GC.KeepAlive(this);
         }

@@ -338,7 +338,7 @@ namespace Talrovel.Common.BrowserControl
       private Task<CoreWebView2Environment> CreateBrowserEnvironmentAsync()
       {
          CoreWebView2EnvironmentOptions oOptions = new CoreWebView2EnvironmentOptions(
-            "--disable-web-security --allow-file-access-from-files", null, null, false);
+            null, null, null, false);
 
          return CoreWebView2Environment.CreateAsync(null, GetBrowserCacheFolder(), oOptions);
       }
@@ -380,6 +380,11 @@ namespace Talrovel.Common.BrowserControl
       {
          try
          {
+            if (!OpenExternalsInDefaultBrowser)
+            {
+               return;
+            }
+
             e.Handled = true;
             if (Uri.TryCreate(e.Uri, UriKind.Absolute, out Uri? uri)
                 && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
@@ -469,11 +474,15 @@ namespace Talrovel.Common.BrowserControl
          Address = null;
          HtmlText = null;
          Refresh();
+         if (_isInitialized)
+         {
+            _webView2?.NavigateToString("<html></html>");
+         }
       }
 
       public void SetVirtualHostNameToFolderMapping(string hostName, string folderPath)
       {
-         _virtualHosts.Add(hostName, folderPath);
+         _virtualHosts[hostName] = folderPath;
          Refresh();
       }
 
@@ -493,6 +502,7 @@ namespace Talrovel.Common.BrowserControl
 
       public void Dispose()
       {
+         _dispatcher.ShutdownStarted -= OnShutdown;
          if (_isInitialized)
          {
             _webView2?.Dispose();

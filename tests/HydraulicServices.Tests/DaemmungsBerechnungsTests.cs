@@ -37,14 +37,14 @@ namespace HydraulicServices.Tests
             return teilstrecke;
         }
 
-        private static TeilstreckenTypSpezifischeOptionen Optionen(DämmstoffBerechnungsArt art, double prozent, double lambda, double? dickeInMm = null, Medium medium = Medium.Wasser) =>
+        private static TeilstreckenTypSpezifischeOptionen Optionen(DämmstoffBerechnungsArt art, double prozent, double lambda, double? dickeInMm = null, Medium medium = Medium.Wasser, string norm = null) =>
             new TeilstreckenTypSpezifischeOptionen(new[]
             {
                 new TeilstreckenTypSpezifischeOption(
                     new DämmungsOptionen(dickeInMm.HasValue ? Länge.FromMilliMeter(dickeInMm.Value) : (Länge?)null, prozent, null, art, null, null,
                         Wärmeleitfähigkeit.FromWattProMeterUndKelvin(lambda)),
                     null, medium, TeilstreckenTypConverter.ToFullString(Verteilung))
-            }, DämmNormAnforderungenRepository.SiaDämmNormId.ToString());
+            }, norm ?? DämmNormAnforderungenRepository.SiaDämmNormId.ToString());
 
         private static DämmungsBerechnungsService Service(IMessageCollection meldungen) =>
             new DämmungsBerechnungsService(new WärmeVerlusteBerechnungsService(), null, meldungen);
@@ -102,6 +102,19 @@ namespace HydraulicServices.Tests
             Assert.Equal(0.0, manuell.Dämmung.DämmungsGradNachNorm.Value.Value, 6);
             Assert.Contains(nachNorm, fehler.Teilstrecken);
             Assert.Contains(meldungen, m => m.Text.Contains("Dämmstoffberechnungsart"));
+        }
+
+        [Fact]
+        public void NachEnEv_HatHeizwasserEineAnforderung_UndBekommtDieNormdicke()
+        {
+            // EnEV: heating water that does not circulate needs 4 mm at the reference conductivity of 0.035 W/(m K).
+            var teilstrecke = Teilstrecke(Medium.Heizwasser);
+
+            Service(new MessageCollection()).BerechneDämmung(new[] { teilstrecke }, Optionen(DämmstoffBerechnungsArt.NachNorm, 100, 0.035,
+                medium: Medium.Heizwasser, norm: DämmNormAnforderungenRepository.EnEvDämmNormId.ToString()));
+
+            Assert.Equal(4, teilstrecke.Dämmung.DämmschichtDicke.Value.InMilliMeter, 6);
+            Assert.Equal(1.0, teilstrecke.Dämmung.DämmungsGradNachNorm.Value.Value, 6);
         }
 
         [Fact]

@@ -184,7 +184,7 @@ namespace Talrovel.Common.BuildingServices.Insulation.EnEv
 
         public bool HatAnforderung(Medium medium)
         {
-            return medium.HatDämmungsAnforderung();
+            return medium.HatDämmungsAnforderung() || medium == Medium.Heizwasser || medium == Medium.Trinkwarmwasser;
         }
 
         #endregion Methods

@@ -35,7 +35,7 @@ namespace Talrovel.Common.HardyCross.Model
             var pipe = loop.Pipes[i];
             var externalThermPipes = n.Pipes.Except(loop.Pipes);
             var dir = n.Equals(pipe.StartNode) ? 1d : -1d;
-            return pipe.Volumenstrom * dir + externalThermPipes.Select((ep, k) => loop.GetVolumeFlowAt(n, k)).Sum();
+            return pipe.Volumenstrom * dir + externalThermPipes.Select(ep => ep.Volumenstrom * (n.Equals(ep.StartNode) ? 1d : -1d)).Sum();
         }
 
         public static NodePath ToNodePath(this Loop loop)
@@ -80,7 +80,7 @@ namespace Talrovel.Common.HardyCross.Model
                     return new Interval(-vsmRegel.InLtrProSek, null);
                 case FluidDirection.BackwardOnly:
                     if (vsmRegel > Volumenstrom.Zero) throw new HardyCrossException($"Volume flow shall not be positive in a backward only pipe. [{pipe}]");
-                    return new Interval(null, vsmRegel.InLtrProSek);
+                    return new Interval(null, -vsmRegel.InLtrProSek);
                 default:
                     throw new ArgumentOutOfRangeException();
             }

@@ -118,6 +118,27 @@ namespace CommonCalculation.Tests
             Assert.Equal(50 * v2 * v2 + steigung * (12000 - 9980), aussen.InHPa, 6);
         }
 
+        /// <summary>
+        /// A pipe AB2 parallel to AB, created after it and left out of the loop search (a closed valve), does not
+        /// close the loop A-C-B: AB does.
+        /// </summary>
+        [Fact]
+        public void GetLoops_LeavesOutAnExcludedParallelPipe()
+        {
+            var network = new Network(Quadratisch(new Dictionary<string, double>()));
+            var a = network.CreateNode("A");
+            var b = network.CreateNode("B");
+            var c = network.CreateNode("C");
+            network.CreatePipe(a, b, "AB");
+            network.CreatePipe(a, c, "AC");
+            network.CreatePipe(c, b, "CB");
+            var ventil = network.CreatePipe(a, b, "AB2");
+
+            var loop = Assert.Single(network.GetLoops(new[] { ventil }));
+
+            Assert.Equal(new[] { "AB", "AC", "CB" }, loop.Pipes.Select(p => p.Id).OrderBy(id => id));
+        }
+
         [Fact]
         public void CreateCalculation_ReadsSettingsFromConfigFile()
         {

@@ -33,10 +33,10 @@ namespace Talrovel.Common.HardyCross.Model
 
             // Create a lookup dictionary for pipes by their connected nodes
             var pipeLookup = new Dictionary<(Node, Node), Pipe>();
-            // Built from all pipes, excluded ones too, and in both orientations so that a cycle
+            // Built from the included pipes only, in both orientations so that a cycle
             // can be walked either way. With parallel pipes between the same nodes, the later pipe
             // overwrites the earlier one, so each node pair maps to a single pipe.
-            foreach (var pipe in network.Pipes)
+            foreach (var pipe in includedPipes)
             {
                 pipeLookup[(pipe.StartNode, pipe.EndNode)] = pipe;
                 pipeLookup[(pipe.EndNode, pipe.StartNode)] = pipe; // Add reverse direction
@@ -76,7 +76,7 @@ namespace Talrovel.Common.HardyCross.Model
                 if (loopPipes.Contains(lastPipe))
                 {
                     // Aktuell wird versucht wird einen nicht genutzten Graph zu finden.
-                    lastPipe = network.Pipes.SingleOrDefault(p =>
+                    lastPipe = includedPipes.SingleOrDefault(p =>
                         !pipeLookup.Values.Contains(p) &&
                         (Equals(p.StartNode, lastPipe.StartNode) && Equals(p.EndNode, lastPipe.EndNode) ||
                         Equals(p.StartNode, lastPipe.EndNode) && Equals(p.EndNode, lastPipe.StartNode)));

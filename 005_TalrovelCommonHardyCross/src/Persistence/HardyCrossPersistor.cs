@@ -37,7 +37,7 @@ namespace Talrovel.Common.HardyCross.Persistence
           xmlNode.Attributes.Append(attrNodeId);
 
           // VolFlow eines Knoten muss extern sichergestellt werden!
-          var externalFlow = Volumenstrom.Zero;
+          var externalFlow = node.ExternalVolumeFlow;
           foreach (var pipe in node.Pipes.Where(p => !loop.Pipes.Contains(p)))
           {
             if (pipe.StartNode == node)

@@ -4,7 +4,8 @@ namespace Talrovel.Common.HardyCross.Services {
     using System.Linq;
 
     public class Dto {
-        public string CalculationId { get; }
+        [JsonProperty]
+        public string CalculationId { get; private set; }
 
         [JsonConstructor]
         private Dto() { }

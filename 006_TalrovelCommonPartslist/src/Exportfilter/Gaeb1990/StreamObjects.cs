@@ -188,6 +188,8 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za20(string satznummer) : base(satznummer)
     {
+      Line = Line.Replace(Filler(2), "20", 0, 2);
+      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
     }
 
     public string Stlnr { set { Line = Line.Replace(Filler(StlnrLength), GetElementText(value, StlnrLength).PadRight(StlnrLength, ' '), 19, StlnrLength); } }
@@ -247,9 +249,9 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public string Stlnr { set { Line = Line.Replace(Filler(StlnrLength), GetElementText(value, StlnrLength).PadRight(StlnrLength, ' '), 44, StlnrLength); } }
 
-    public string Ta { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(1), 34, 1); } }
+    public string Ta { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(1), 41, 1); } }
 
-    public string Tb { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TbLength, ' '), 34, TbLength); } }
+    public string Tb { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TbLength, ' '), 42, TbLength); } }
 
     public string Textsyst { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TextsystLength, ' '), 43, TextsystLength); } }
 
@@ -263,7 +265,7 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
   public class Za22 : Za
   {
     private const int OzLength = 9;
-    private const int VepminLength = 4;
+    private const int VepminLength = 1;
     private const int VepLength = 10;
     private const int VepzpfLength = 1;
     private const int VgbminLength = 1;
@@ -390,15 +392,15 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
       }
     }
 
-    public string Pausch { set { Line = Line.Replace(Filler(12), GetElementText(value, 12).PadRight(12, ' '), 50, 12); } }
+    public string Pausch { set { Line = Line.Replace(Filler(12), GetElementText(value, 12).PadRight(12, ' '), 51, 12); } }
 
     public string Pauschmi { set { Line = Line.Replace(Filler(PauschmiLength), GetElementText(value, PauschmiLength).PadRight(PauschmiLength, ' '), 50, PauschmiLength); } }
 
-    public string Skonto { set { Line = Line.Replace(Filler(SkontoLength), GetElementText(value, SkontoLength).PadRight(SkontoLength, ' '), 50, SkontoLength); } }
+    public string Skonto { set { Line = Line.Replace(Filler(SkontoLength), GetElementText(value, SkontoLength).PadRight(SkontoLength, ' '), 63, SkontoLength); } }
 
     public string Ust { set { Line = Line.Replace(Filler(UstLength), GetElementText(value, UstLength).PadRight(UstLength, ' '), 21, UstLength); } }
 
-    public string Zafrist { set { Line = Line.Replace(Filler(ZafristLength), GetElementText(value, ZafristLength).PadRight(ZafristLength, ' '), 50, ZafristLength); } }
+    public string Zafrist { set { Line = Line.Replace(Filler(ZafristLength), GetElementText(value, ZafristLength).PadRight(ZafristLength, ' '), 67, ZafristLength); } }
   }
 
   internal class ZaT0 : Za

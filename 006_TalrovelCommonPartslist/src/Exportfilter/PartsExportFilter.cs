@@ -180,7 +180,7 @@ namespace Talrovel.Common.Partslist.Exportfilter
 
             var ergebnis = new TGliederungsEbenenStatus[this.MaxAnzahlEbenen];
 
-            int anzahlStellenStückLevel = Math.Max((int)Math.Ceiling(Math.Log10(exportDaten.Stücke.Count())), 2);
+            int anzahlStellenStückLevel = Math.Max(exportDaten.Stücke.Count().ToString().Length, 2);
 
             for (int i = 0; i < this.MaxAnzahlEbenen; i++)
             {

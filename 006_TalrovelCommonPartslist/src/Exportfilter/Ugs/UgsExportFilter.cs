@@ -129,6 +129,8 @@ namespace Talrovel.Common.Partslist.Exportfilter.Ugs
             //UGS (3 Nachkommastellen ohne Komma, rechtsbündig und mit führenden Nullen)
             string n3 = string.Format(CultureInfo.InvariantCulture, "{0:F3}", menge); 
             string ugsMenge = n3.Replace(".", "");
+            if (ugsMenge.Length > _menge.Length)
+                throw new InvalidOperationException($"Quantity {n3} does not fit into the UGS quantity field.");
             return ugsMenge;
         }
 

@@ -264,5 +264,17 @@ namespace Partslist.Tests
             Assert.NotSame(manuell.Single(), ohneBauabschnitt.Stück);
             Assert.Equal(3.0, ohneBauabschnitt.Stück.Menge);
         }
+
+        [Fact]
+        public void Aufrunden_zählt_ein_Zehntel_auch_nach_dem_Summieren()
+        {
+            // 0.7 m + 1.4 m add up to 2.0999999999999996 in floating point: still 2.1 m, so rounding up gives 3
+            var projekt = new Stückliste(new[] { Stück("R1", 0.7, "Heizung", "BA1", "h1"), Stück("R1", 1.4, "Heizung", "BA1", "h2") });
+            var filter = new PartsListFilterViewModel(Hersteller(), null, new MaterialOptions(0, 0, 0, 0));
+            filter.Initialize(projekt, new Stückliste(new Stück[0]), "");
+            filter.ShowRoundedValues = true;
+
+            Assert.Equal(3.0, filter.ErzeugeGefilterteUndKumulierteStückliste().Single().Stück.Menge, 6);
+        }
     }
 }

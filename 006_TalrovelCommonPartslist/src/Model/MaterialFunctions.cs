@@ -102,7 +102,7 @@ namespace Talrovel.Common.Partslist.Model
 
             // Aufrunden, wenn die Nachkommastellen groesser oder gleich 0.1 sind
             double floor = Math.Floor(d);
-            if (d - floor >= 0.1)
+            if ((decimal)d - (decimal)floor >= 0.1m)
             {
                 return floor + 1;                   // "normal"
             }

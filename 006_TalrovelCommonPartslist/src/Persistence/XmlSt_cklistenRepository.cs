@@ -156,7 +156,7 @@ namespace Talrovel.Common.Partslist.Persistence
             };
 
             var serializer = new XmlSerializer(typeof(partslist));
-            Encoding encoding = Encoding.UTF8;
+            Encoding encoding = new UTF8Encoding(false);
             using (var stream = new MemoryStream())
             {
                 // Flush pushes the serializer's buffered output into the memory stream before

@@ -30,7 +30,7 @@ namespace Talrovel.Common.Partslist.Services.Optimierung
                 return null;
             }
 
-            var result = Expression.Lambda<Func<string>>(exp).Compile().Invoke();
+            var result = Expression.Lambda<Func<object>>(Expression.Convert(exp, typeof(object))).Compile().Invoke()?.ToString();
 
             return result;
         }

@@ -69,12 +69,13 @@ namespace Talrovel.Common.Physics.Extensions
             var exakteSchrittGroesse = new TemperaturDifferenz(spreizung.InKelvin / Math.Ceiling(spreizung.InKelvin / TemperaturIntervallMax));
 
             var anzahlZaehler = 0;
+            var anzahlSchritte = Math.Ceiling(spreizung.InKelvin / TemperaturIntervallMax);
             // The step splits the spread into the fewest equal parts no wider than 5 K. Example: a
             // 12 K spread gives ceil(2.4) = 3 parts of 4 K, so the densities at min, min+4, min+8
             // and min+12 are averaged.
-            while (temperaturZaehler <= temperaturMax)
+            while (anzahlZaehler <= anzahlSchritte)
             {
-                summeDichten += fluid.GetDichte(temperaturZaehler).InKgProM3;
+                summeDichten += fluid.GetDichte(anzahlZaehler < anzahlSchritte ? temperaturZaehler : temperaturMax).InKgProM3;
                 temperaturZaehler += exakteSchrittGroesse;
                 anzahlZaehler++;
             }

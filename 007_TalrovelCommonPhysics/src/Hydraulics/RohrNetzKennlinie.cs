@@ -159,16 +159,9 @@ namespace Talrovel.Common.Physics.Hydraulics
         /// <returns>RHNK-Hash-Code.</returns>
         public override int GetHashCode()
         {
-            // Unchecked lets the multiplications wrap on overflow instead of throwing in a checked
-            // build context.
-            unchecked
-            {
-                var hash = _referenzPunkt.Volumenstrom.GetHashCode();
-                hash = (hash * 397) ^ _referenzPunkt.DruckVerlust.GetHashCode();
-                hash = (hash * 397) ^ _statischerDruck.GetHashCode();
-
-                return hash;
-            }
+            // Equals compares the losses within the tolerance of DruckVerlust, so equal curves may
+            // differ in their exact values; every curve shares one hash code and Equals decides.
+            return 0;
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace Talrovel.Common.Physics.InlinerBerechnung
             for (int currentToseStepIndex = 0; currentToseStepIndex < segmentCount; currentToseStepIndex++)
             {
                 // if next section is used, set attributes
-                if (currentToseStepIndex * Step > currentTemp)
+                if (currentToseStepIndex * Step > currentTemp && currentSectionIndex > 1)
                 {
                     currentSectionIndex--;
                     currentTemp += inlinerSections[currentSectionIndex].Länge.InMeter;
@@ -103,7 +103,7 @@ namespace Talrovel.Common.Physics.InlinerBerechnung
             for (int currentToseStepIndex = 0; currentToseStepIndex < segmentCount; currentToseStepIndex++)
             {
                 // if next section is used, set attributes
-                if (currentToseStepIndex * Step > currentTemp)
+                if (currentToseStepIndex * Step > currentTemp && currentToseStepIndex * Step < inlinerLengthTwz)
                 {
                     currentSectionIndex++;
                     currentTemp += inlinerSections[currentSectionIndex].Länge.InMeter;
@@ -295,7 +295,7 @@ namespace Talrovel.Common.Physics.InlinerBerechnung
                    + 1 / (alphaInsideTWW * twz.Section.Außendurchmesser.InMeter));
 
             var qdot_km = k * Step * (currTemp - twz.T) / 1000; // kW
-            var qdot = twz.Section.Volumenstrom.InLtrProSek / 1000 * CalcDensity(currTemp) * 4.186;// kW
+            var qdot = tww.Section.Volumenstrom.InLtrProSek / 1000 * CalcDensity(currTemp) * 4.186;// kW
             var DeltaT_km = qdot_km / qdot;
             return DeltaT_km;
         }

@@ -112,7 +112,7 @@ namespace Talrovel.Common.Physics.WärmetauscherBerechnung.Telviro
 
             if (sekundärStatus.Eintrittstemperatur > primärStatus.Eintrittstemperatur)
             {
-                throw new ArgumentOutOfRangeException(
+                throw new ArgumentOutOfRangeException(nameof(sekundärStatus),
                     "Die primärseitige Eintrittstemperatur muss größer sein als die sekundärseitige Eintrittstemperatur");
             }
 

@@ -32,9 +32,9 @@ namespace Talrovel.GeoInfoRepository.Model
 
         public override int GetHashCode()
         {
-            // Example: 47.5 and 8.2 give 47.5 × 65536 + 8.2 = 3112968.2, which is truncated to
-            // 3112968.
-            return (int)(Latitude * 0x00010000 + Longitude);
+            // Equality allows a tolerance, so every position shares one hash code and the
+            // comparison is left to Equals.
+            return 0;
         }
 
         public override string ToString()

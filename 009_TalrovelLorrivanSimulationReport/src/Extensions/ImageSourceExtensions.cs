@@ -25,7 +25,13 @@ namespace Talrovel.Lorrivan.Simulation.Reporting.Extensions
 					// Rewind so decoding starts at the encoded data, not its end.
 					stream.Position = 0;
 
-					return new System.Drawing.Bitmap(stream);
+					using (var decoded = new System.Drawing.Bitmap(stream))
+					{
+						// Copy into a bitmap that does not depend on the stream, which is disposed on return.
+						var copy = new System.Drawing.Bitmap(decoded);
+						copy.SetResolution(decoded.HorizontalResolution, decoded.VerticalResolution);
+						return copy;
+					}
 				}
 			}
 			else

@@ -35,8 +35,10 @@ namespace Talrovel.Lorrivan.Simulation.Ui.Model
             FlushingResultsDictionaries = flushingResultsDictionaries;
             Name = name;
             StrategyResult = ComputeStrategyResult();
-            NetworkSectionDictionary = network.CreateNetworkSectionDictionary();
-            TemperatureCurveResults = ComputeTemperatureCurveResult();
+            NetworkSectionDictionary = network?.CreateNetworkSectionDictionary() ?? new Dictionary<string, NetworkSection>();
+            TemperatureCurveResults = network == null
+                ? new Dictionary<PartId, ITemperatureCurveResult>()
+                : ComputeTemperatureCurveResult();
         }
 
         public IDictionary<string, NetworkSection> NetworkSectionDictionary { get; }

@@ -211,5 +211,32 @@ namespace Simulation.Tests
             var sections = first.GetFlushedSections(ui.NetworkSectionDictionary, new[] { new Flowpath("E1", new[] { "A", "B" }) }).ToArray();
             Assert.Equal(new[] { "A", "B" }, sections.Select(s => s.Id));
         }
+
+        [Fact]
+        public void WithoutANetworkTheUiModelHasNoTotalsAndNoCurves()
+        {
+            var strategy = new ConsistentStrategy();
+            var (result, _) = Run(strategy, TestNetwork.Create());
+            var ui = new ExtendedSimulationResult(strategy, result, new IReadOnlyDictionary<string, string>[0], null, "Netz 1");
+
+            Assert.Null(ui.StrategyResult);
+            Assert.Empty(ui.NetworkSectionDictionary);
+            Assert.Empty(ui.TemperatureCurveResults);
+        }
+
+        [Fact]
+        public void FlushedRingSectionsWhoseRingHeadWasNotFlushedAreStillListed()
+        {
+            var network = TestNetwork.Create();
+            var (result, _) = Run(new ConsistentStrategy(), network);
+            var step = result.FlushingResults.First(s => s.EndPointResults.Single().Id.Value == "E1");
+            // A and B belong to the ring headed by C, which carried nothing in the step of E1.
+            var rings = new Dictionary<string, string> { { "A", "C" }, { "B", "C" }, { "C", "C" } };
+
+            var sections = step.GetFlushedSections(network.CreateNetworkSectionDictionary(), new[] { new Flowpath("E1", new[] { "A", "B" }) }, null, rings).ToArray();
+
+            Assert.Equal(new[] { "A", "B" }, sections.Select(s => s.Id));
+            Assert.Equal(new[] { false, true }, sections.Select(s => s.IsLastRingSection));
+        }
     }
 }

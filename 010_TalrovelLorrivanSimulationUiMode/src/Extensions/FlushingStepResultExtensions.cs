@@ -116,7 +116,8 @@ namespace Talrovel.Lorrivan.Simulation.Ui.Model.Extensions
         private static UiSection[] SortRingSections(UiSection[] sections)
         {
             // Keeps sections without a ring, plus ring heads whose RingId equals their own Id, in
-            // flow order. All other ring members are inserted after their head.
+            // flow order. All other ring members are inserted after their head, or appended at the
+            // end if their head is not present.
             var ringSections = sections.Where(s => string.IsNullOrEmpty(s.RingId) || s.RingId == s.Id).ToArray();
             var notSortedRingSections = sections.Except(ringSections).ToArray();
             var sortedSections = new List<UiSection>();
@@ -128,6 +129,8 @@ namespace Talrovel.Lorrivan.Simulation.Ui.Model.Extensions
                     AddRingSections(section.RingId, sortedSections, notSortedRingSections);
                 }
             }
+
+            sortedSections.AddRange(notSortedRingSections.Where(s => !sortedSections.Contains(s)).GroupBy(s => s.RingId).SelectMany(g => g).ToArray());
 
             return sortedSections.ToArray();
         }

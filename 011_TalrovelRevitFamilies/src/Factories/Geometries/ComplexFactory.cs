@@ -103,6 +103,7 @@ namespace Talrovel.Revit.Families.Factories.Geometries
                     Gestaltdaten nachfolgerGestalt = i == buffer.Count - 1 ? buffer.ElementAt(0) : buffer.ElementAt(i + 1);
                     AddGestalt(nachfolgerGestalt, gestalt);
                     buffer.Remove(gestalt);
+                    i--;
                 }
             }
 

@@ -29,8 +29,8 @@ namespace Talrovel.Revit.Families.Factories.Geometries._3D
 
             for (var i = 0; i < vertices; i++)
             {
-                var x = System.Math.Sin(angle * i) * outerDiameter;
-                var y = System.Math.Cos(angle * i) * outerDiameter;
+                var x = System.Math.Sin(angle * i) * outerDiameter / 2;
+                var y = System.Math.Cos(angle * i) * outerDiameter / 2;
 
                 var xyz = new XYZ(x, y, 0);
 

@@ -127,7 +127,7 @@ namespace Talrovel.Revit.Families.Factories.Parameter
         {
             Family currentFamily = document.OwnerFamily;
             if (currentFamily != null)
-                currentFamily.get_Parameter(BuiltInParameter.UNIFORMAT_CODE).Set(omniClass);
+                currentFamily.get_Parameter(BuiltInParameter.OMNICLASS_CODE).Set(omniClass);
         }
 
         private void CreateFamilyType(Document document, string name)

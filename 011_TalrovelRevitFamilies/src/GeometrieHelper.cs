@@ -224,7 +224,7 @@ namespace Talrovel.Revit.Families
 			byte rn = (byte)((double.Parse(materialdaten.RotanteilDerGlanzlichtfarbe, CultureInfo.InvariantCulture) + double.Parse(materialdaten.RotanteilDerOberflächenfarbe, CultureInfo.InvariantCulture) + double.Parse(materialdaten.RotanteilDerStreuungsfarbe, CultureInfo.InvariantCulture)) / 3 * 255);
 			byte gn = (byte)((double.Parse(materialdaten.GrünanteilDerGlanzlichtfarbe, CultureInfo.InvariantCulture) + double.Parse(materialdaten.GrünanteilDerOberflächenfarbe, CultureInfo.InvariantCulture) + double.Parse(materialdaten.GrünanteilDerStreuungsfarbe, CultureInfo.InvariantCulture)) / 3 * 255);
 			byte bn = (byte)((double.Parse(materialdaten.BlauanteilDerGlanzlichtfarbe, CultureInfo.InvariantCulture) + double.Parse(materialdaten.BlauanteilDerOberflächenfarbe, CultureInfo.InvariantCulture) + double.Parse(materialdaten.BlauanteilDerStreuungsfarbe, CultureInfo.InvariantCulture)) / 3 * 255);
-			byte tn = (byte)((1 - byte.Parse(materialdaten.AlphaanteilDerGlanzlichtfarbe)) * 128);
+			byte tn = (byte)((1 - double.Parse(materialdaten.AlphaanteilDerGlanzlichtfarbe, CultureInfo.InvariantCulture)) * 128);
 
 			return string.Format($"Generation_{rn:000}{gn:000}{bn:000}{tn:000}");
 			}

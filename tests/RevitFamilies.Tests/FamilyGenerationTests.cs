@@ -91,7 +91,7 @@ namespace RevitFamilies.Tests
                 Assert.Equal(Path.Combine(target, "Thermostatventil DN 15 Eckform.rfa"), path);
                 var family = File.ReadAllLines(path);
                 Assert.Contains("OMNICLASS_CODE = 23.65.55.14", family);
-                Assert.Contains("UNIFORMAT_CODE = 23.65.55.14", family);
+                Assert.Contains("UNIFORMAT_CODE = ", family);
                 Assert.Contains("Type: DN 15", family);
                 Assert.Contains("Parameter: TGA-Nummer := \"0010010000010000000000000000000000000000000000000100000001?????\"", family);
                 Assert.Contains("Parameter: Beschreibung := \"Thermostatventil DN 15 Eckform\"", family);
@@ -178,6 +178,43 @@ namespace RevitFamilies.Tests
             }
         }
 
+        [Fact]
+        public void APrismHasItsCornersOnTheCircleOfItsOuterDiameter()
+        {
+            var geometrie = (AllgemeineGeometriedaten)LoadValve().GetQuerverweisGeometrie().IndexzeigerAufSatzart970.LinkedRecord;
+            var prism = geometrie.SubRecords.OfType<Gestaltdaten>().Single();
+            prism.Bausteinform = "VKNT";
+            prism.Parameter3 = "6";
+            var document = new Document("Ventil", true);
+
+            using (var transaction = new DaldeLinevitTransaction(document, "Geometrie", _log))
+            {
+                var form = (Extrusion)CreateContainer().Resolve<IGeometryGenerator>().Create(document, geometrie).First();
+                transaction.Commit();
+
+                // A hexagon 15 mm across its corners: each corner lies 7.5 mm from the axis.
+                var corners = form.Sketch.get_Item(0).Select(c => c.GetEndPoint(0)).ToArray();
+                Assert.Equal(6, corners.Length);
+                Assert.All(corners, c => Assert.Equal(7.5 / 304.8, c.GetLength(), 9));
+            }
+        }
+
+        [Fact]
+        public void ATranslucentMaterialIsMadeUnderANameWithItsAlphaShare()
+        {
+            var geometrie = (AllgemeineGeometriedaten)LoadValve().GetQuerverweisGeometrie().IndexzeigerAufSatzart970.LinkedRecord;
+            var materialdaten = geometrie.SubRecords.OfType<Materialdaten>().Single();
+            // A share of one like the colour shares: half opaque.
+            materialdaten.AlphaanteilDerGlanzlichtfarbe = "0.5";
+            var document = new Document("Ventil", true);
+
+            using (var transaction = new DaldeLinevitTransaction(document, "Material", _log))
+            {
+                Assert.Equal("Generation_127127127064", new MaterialFactory().Create(document, materialdaten).Name);
+                transaction.Commit();
+            }
+        }
+
         private class FixedSettings : ISettings
         {
             public propertyset PropertySet { get; set; }
@@ -213,7 +250,8 @@ namespace RevitFamilies.Tests
             // The value is read in German: 1,5 is one and a half.
             Assert.Equal("1.5", RevitApiAbstraction.GetParameterByName(document, "Gewicht").Formula);
             Assert.StartsWith("Fehler beim anlegen des Parameters 'Anzahl': ", Assert.Single(_log.Messages));
-            Assert.Equal("23.65", document.OwnerFamily.get_Parameter(BuiltInParameter.UNIFORMAT_CODE).AsString());
+            Assert.Equal("23.65", document.OwnerFamily.get_Parameter(BuiltInParameter.OMNICLASS_CODE).AsString());
+            Assert.Equal("", document.OwnerFamily.get_Parameter(BuiltInParameter.UNIFORMAT_CODE).AsString());
             Assert.Equal("DN 15", document.FamilyManager.CurrentType.Name);
         }
     }

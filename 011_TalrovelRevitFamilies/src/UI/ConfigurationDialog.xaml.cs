@@ -156,7 +156,7 @@ namespace Talrovel.Revit.Families.UI
         {
             var fi = Assembly.GetExecutingAssembly().Location;
             var base_path = Path.GetDirectoryName(fi);
-            var path = Path.Combine(base_path, @"ConfigurationDialog\Properties.xml");
+            var path = Path.Combine(base_path, @"Configuration\Properties.xml");
 
             _configurations = configurations.LoadFromFile(path);
         }

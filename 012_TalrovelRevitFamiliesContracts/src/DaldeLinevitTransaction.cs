@@ -33,6 +33,7 @@ namespace Talrovel.Revit.Families.Contracts
             {
                 _revitTransaction.RollBack();
             }
+            _revitTransaction.Dispose();
         }
 
         private class ErrorHandler : IFailuresPreprocessor

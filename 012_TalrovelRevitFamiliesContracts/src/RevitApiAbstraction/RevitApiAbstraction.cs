@@ -173,7 +173,13 @@ namespace Talrovel.Revit.Families.Contracts.RevitApiAbstraction
                     break;
 
                 case GenerationParameterType.Text:
-                    document.FamilyManager.SetFormula(param, "\"" + value + "\"");
+                    if (value != null && value.Contains("\""))
+                    {
+                        document.FamilyManager.SetFormula(param, null);
+                        document.FamilyManager.Set(param, value);
+                    }
+                    else
+                        document.FamilyManager.SetFormula(param, "\"" + value + "\"");
                     break;
 
                 case GenerationParameterType.Url:

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
+using System.Windows.Media.Media3D;
 
 namespace Talrovel.Revit.Ralmeria.Extensions
 {
@@ -20,7 +21,10 @@ namespace Talrovel.Revit.Ralmeria.Extensions
 			if (element is T parent)
 				return parent;
 
-			return VisualTreeHelper.GetParent(element).TryGetVisualParentOfType<T>();
+			var next = element is Visual || element is Visual3D
+				? VisualTreeHelper.GetParent(element)
+				: LogicalTreeHelper.GetParent(element);
+			return next.TryGetVisualParentOfType<T>();
 		}
 	}
 }

@@ -37,6 +37,32 @@ namespace Revit.Tests
         }
 
         [Fact]
+        public void Mappings_EntriesOfOneIdGiveAllTheirNames()
+        {
+            var file = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllText(file, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<Mappings>
+  <MappingList>
+    <Mapping><Id>Hersteller</Id><Mappings><string>Hersteller</string><string>Manufacturer</string></Mappings></Mapping>
+    <Mapping><Id>Artikelnummer</Id></Mapping>
+    <Mapping><Id>Hersteller</Id><Mappings><string>Fabrikant</string></Mappings></Mapping>
+  </MappingList>
+</Mappings>");
+                var repository = new Talrovel.Revit.Ralmeria.Mappings.MappingsRepository(null, file, null);
+
+                Assert.Equal(new[] { "Hersteller", "Manufacturer", "Fabrikant" }, repository.TryGetMappingsOfId("Hersteller"));
+                Assert.True(repository.TryGetIdOfMapping("Fabrikant", out var id));
+                Assert.Equal("Hersteller", id);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void MaterialOfTheDocument_SumsEachProductAndReadsItFromTheService()
         {
             var document = new Document("Projekt", false);

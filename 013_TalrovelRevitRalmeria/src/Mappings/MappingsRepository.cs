@@ -29,10 +29,16 @@ namespace Talrovel.Revit.Ralmeria.Mappings
             _idToMappingsDictionary = new Dictionary<string, List<string>>();
             try
             {
-                return InitMappingsHelper();
+                if (InitMappingsHelper())
+                    return true;
+                _mappingToIdDictionary = null;
+                _idToMappingsDictionary = null;
+                return false;
             }
             catch (Exception)
             {
+                _mappingToIdDictionary = null;
+                _idToMappingsDictionary = null;
                 throw;
             }
         }
@@ -125,13 +131,13 @@ namespace Talrovel.Revit.Ralmeria.Mappings
         {
             _mappingToIdDictionary.Clear();
             foreach (Mapping m in mappings.MappingList)
-                foreach (string s in m.Mappings)
+                foreach (string s in m.Mappings ?? Enumerable.Empty<string>())
                 {
                     string l = s.ToLower();
                     if (!_mappingToIdDictionary.ContainsKey(l))
                         _mappingToIdDictionary.Add(l, m.Id);
                 }
-            _idToMappingsDictionary = mappings.MappingList.ToDictionary(m => m.Id, m => m.Mappings);
+            _idToMappingsDictionary = mappings.MappingList.GroupBy(m => m.Id).ToDictionary(g => g.Key, g => g.Where(m => m.Mappings != null).SelectMany(m => m.Mappings).ToList());
         }
 
         private string LoadXmlFileFromUriAsString(string uri)

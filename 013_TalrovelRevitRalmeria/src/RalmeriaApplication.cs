@@ -45,7 +45,7 @@ namespace Talrovel.Revit.Ralmeria
         {
             get
             {
-                return RalmeriaFrontend + "/search";
+                return RalmeriaFrontend + "search";
             }
         }
 

@@ -20,7 +20,7 @@ namespace Talrovel.Studio.ProduktFolgenEditor.Ralmeria
 
         public static string Version => FileVersionInfo.GetVersionInfo( Assembly.GetExecutingAssembly().Location ).FileVersion.Split( '.' )[3];
 
-        public static string RalmeriaSearchWithClientInfo => RalmeriaFrontend + "/search" + UrlClientInfo;
+        public static string RalmeriaSearchWithClientInfo => RalmeriaFrontend + "search" + UrlClientInfo;
 
         public static string GetLanguageDependentFrontendUrl( string ralmeriaHost )
         {

@@ -57,7 +57,7 @@ namespace Talrovel.Revit.Ralmeria.Services
                 _csvImageRepository,
                 new ImageDownloadService(new Uri(ImageSourceServer)));
 
-            _keineProduktInfoBild = new BitmapImage(new Uri($@"pack://application:,,,/{GetType().Assembly.FullName};component/Images/KeineProduktInfoVorhanden.png", UriKind.RelativeOrAbsolute));
+            _keineProduktInfoBild = new BitmapImage(new Uri($@"pack://application:,,,/{GetType().Assembly.GetName().Name};component/Images/KeineProduktInfoVorhanden.png", UriKind.RelativeOrAbsolute));
         }
 
       

@@ -199,6 +199,8 @@ namespace Talrovel.Common.BrowserControl
         /// </summary>
         private void BrowserControl_Loaded(object? sender, RoutedEventArgs e)
         {
+            _dispatcher.ShutdownStarted -= OnShutdown;
+            _dispatcher.ShutdownStarted += OnShutdown;
         }
 
         /// <summary>
@@ -206,6 +208,7 @@ namespace Talrovel.Common.BrowserControl
         /// </summary>
         private void BrowserControl_Unloaded(object? sender, RoutedEventArgs e)
         {
+            _dispatcher.ShutdownStarted -= OnShutdown;
         }
 
         private async Task<bool> InitAsync(bool isRecreationAfterProcessFailed)
@@ -374,6 +377,11 @@ namespace Talrovel.Common.BrowserControl
         {
             try
             {
+                if (!OpenExternalsInDefaultBrowser)
+                {
+                    return;
+                }
+
                 e.Handled = true;
                 if (Uri.TryCreate(e.Uri, UriKind.Absolute, out Uri? uri)
                     && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
@@ -459,6 +467,10 @@ namespace Talrovel.Common.BrowserControl
             Address = null;
             HtmlText = null;
             Refresh();
+            if (_isInitialized)
+            {
+                _webView2?.NavigateToString("<html></html>");
+            }
         }
 
         /// <summary>
@@ -467,7 +479,7 @@ namespace Talrovel.Common.BrowserControl
         /// <see cref="CoreWebView2.SetVirtualHostNameToFolderMapping(string, string, CoreWebView2HostResourceAccessKind)"/>
         public void SetVirtualHostNameToFolderMapping(string hostName, string folderPath)
         {
-            _virtualHosts.Add(hostName, folderPath);
+            _virtualHosts[hostName] = folderPath;
             Refresh();
         }
 

@@ -67,6 +67,7 @@ namespace Talrovel.Revit.Ralmeria.Views
                     };
 
                     Grid.Children.Add(_browserControl);
+                    RefreshView();
                 }
             }
             else

@@ -7,7 +7,7 @@ namespace Talrovel.Utils.FacetedSearch.Facets
 {
     public class DoubleRangeFacet : Facet<DoubleRange>
     {
-        private static double AbsoluteStep = 10;
+        private double AbsoluteStep = 10;
 
         public double Step
         {

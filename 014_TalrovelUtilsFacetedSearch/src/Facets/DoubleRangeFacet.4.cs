@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Linq;
 using System.Web.UI;
@@ -14,8 +15,8 @@ namespace Talrovel.Utils.FacetedSearch.Facets {
                     if (value == null) {
                         continue;
                     }
-                    double ivalue = (double) value;
-                    double pivotvalue = ((ivalue == Step) ? ivalue : ((int)(ivalue / Step)) * Step + Step);
+                    double ivalue = Convert.ToDouble(value);
+                    double pivotvalue = Math.Ceiling(ivalue / Step) * Step;
                     FacetItem<Ranges.DoubleRange> item = this.Items.Values.SingleOrDefault(i=>i.Value.To == pivotvalue);
                     if (item == null) {
                         Ranges.DoubleRange range=new Ranges.DoubleRange(pivotvalue-Step,pivotvalue);

@@ -23,8 +23,8 @@ namespace Talrovel.Utils.FacetedSearch.Facets
             Type typeParameterType = typeof(DoubleRange);
             MemberInfo member = typeParameterType.GetMember(this.Name).First();
 
-            var minValue = objects.Cast<object>().Min(x => (double)((x as IValueRange).UpperBound.GetFieldValue(member.Name)));
-            var maxValue = objects.Cast<object>().Max(x => (double)((x as IValueRange).LowerBound.GetFieldValue(member.Name)));
+            var minValue = objects.Cast<object>().Min(x => (double)((x as IValueRange).LowerBound.GetFieldValue(member.Name)));
+            var maxValue = objects.Cast<object>().Max(x => (double)((x as IValueRange).UpperBound.GetFieldValue(member.Name)));
             if (minValue > maxValue) { double foo = minValue; minValue = maxValue; maxValue = foo; }
 
             var values = new List<double>();

@@ -7,7 +7,7 @@ namespace Talrovel.Utils.FacetedSearch.Facets
 {
     public class IntRangeFacet : Facet<IntRange>
     {
-        private static int AbsoluteStep = 10;
+        private int AbsoluteStep = 10;
 
         public int Step
         {

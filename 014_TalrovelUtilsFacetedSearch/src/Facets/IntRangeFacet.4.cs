@@ -15,7 +15,7 @@ namespace Talrovel.Utils.FacetedSearch.Facets {
                         continue;
                     }
                     int ivalue = (int) value;
-                    int pivotvalue = ((ivalue == Step) ? ivalue : (ivalue/Step)*Step+Step);
+                    int pivotvalue = ivalue - ((ivalue % Step + Step) % Step) + Step;
                     FacetItem<Ranges.IntRange> item = this.Items.Values.SingleOrDefault(i=>i.Value.To == pivotvalue);
                     if (item == null) {
                         Ranges.IntRange range=new Ranges.IntRange(pivotvalue-Step,pivotvalue);

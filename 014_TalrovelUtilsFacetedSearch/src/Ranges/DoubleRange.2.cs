@@ -12,11 +12,22 @@ namespace Talrovel.Utils.FacetedSearch.Ranges
         {
             var result = base.CompareTo(obj);
 
-            if (Start == End)
+            var other = obj as DoubleRange;
+            if (result == 0 && other != null)
+                result = Rank(this).CompareTo(Rank(other));
+
+            return result;
+        }
+
+        private static int Rank(DoubleRange range)
+        {
+            var result = 0;
+
+            if (range.Start == range.End)
                 result = 1;
-            else if (IncludesStart && !IncludesEnd)
+            else if (range.IncludesStart && !range.IncludesEnd)
                 result = 2;
-            else if (!IncludesStart && !IncludesEnd)
+            else if (!range.IncludesStart && !range.IncludesEnd)
                 result = 3;
 
             return result;

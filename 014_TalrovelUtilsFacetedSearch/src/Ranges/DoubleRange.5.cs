@@ -15,7 +15,12 @@ namespace Talrovel.Utils.FacetedSearch.Ranges
         return 0;
       }
 
-      return -1;
+      if (this.From != itemToCompare.From)
+      {
+        return this.From < itemToCompare.From ? -1 : 1;
+      }
+
+      return this.To < itemToCompare.To ? -1 : 1;
     }
   }
 

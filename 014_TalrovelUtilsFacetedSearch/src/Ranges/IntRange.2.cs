@@ -17,14 +17,22 @@ namespace Talrovel.Utils.FacetedSearch.Ranges
         {
             var result = base.CompareTo(obj);
 
-            if (Start == End)
-                result = 1;
-            else if (IncludesStart && !IncludesEnd)
-                result = 2;
-            else if (!IncludesStart && !IncludesEnd)
-                result = 3;
+            var other = obj as IntRange;
+            if (result == 0 && other != null)
+                result = Rank(this).CompareTo(Rank(other));
 
             return result;
+        }
+
+        private static int Rank(IntRange range)
+        {
+            if (range.Start == range.End)
+                return 1;
+            else if (range.IncludesStart && !range.IncludesEnd)
+                return 2;
+            else if (!range.IncludesStart && !range.IncludesEnd)
+                return 3;
+            return 0;
         }
     }
 }

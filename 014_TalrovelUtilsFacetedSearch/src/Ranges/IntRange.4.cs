@@ -19,7 +19,8 @@ namespace Talrovel.Utils.FacetedSearch.Ranges
         return 0;
       }
 
-      return -1;
+      int fromResult = this.From.CompareTo(itemToCompare.From);
+      return fromResult != 0 ? fromResult : this.To.CompareTo(itemToCompare.To);
     }
   }
 

@@ -29,12 +29,12 @@ namespace Talrovel.Vdi3805.Validation.Blatt17
     // 13: Für die Linear Abfrage muss auf der X-Achse wenigstens der Nullpunkt vorhanden sein.
     private void ValidateRueckflussverhinderer(VentilGrunddaten[] ventildaten, List<Vdi3805Message> result)
     {
-      var ventileMitNullpunkt = ventildaten.Where(v => v.ArmaturentypEnum == ArmaturenType.Druckminderer);
+      var ventileMitNullpunkt = ventildaten.Where(v => v.ArmaturentypEnum == ArmaturenType.Rueckflussverhinderere);
       result.AddRange(
         ventileMitNullpunkt.Where(dm =>
             dm.SubRecords.OfType<TypspezifischeDatenC>().All(d => d.Massenstrom != 0))
           .Select(r => new Vdi3805Message(
-            $"Die Kennlinie für Druckminderer muss auf der X-Achse bis in den Nullpunkt geführt sein: {r.ParentRecord} (DN {r})",
+            $"Die Kennlinie für Rückflussverhinderer muss auf der X-Achse bis in den Nullpunkt geführt sein: {r.ParentRecord} (DN {r})",
             r)));
     }
 

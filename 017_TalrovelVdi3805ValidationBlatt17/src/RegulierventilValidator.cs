@@ -69,7 +69,8 @@ namespace Talrovel.Vdi3805.Validation.Blatt17
 
         if (ventildatum.VoreinstellbarEinsatz == 1)
         {
-          var count = ventildatum.SubRecords.OfType<TypspezifischeDatenA>().Count();
+          var count = ventildatum.SubRecords.OfType<TypspezifischeDatenA>().GroupBy(a => a.EinstellungANumerisch)
+            .Count();
           if (count <= 1)
           {
             result.Add(new Vdi3805Message(

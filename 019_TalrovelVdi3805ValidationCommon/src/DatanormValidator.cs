@@ -37,10 +37,10 @@ namespace Talrovel.Vdi3805.Validation.Common
 
 
                 var products = root.GetFlattenSubRecords().OfType<Artikelnummern>()
-                    .Where(r => !artikelNummern.Contains(r.DatanormNummer));
+                    .Where(r => !String.IsNullOrEmpty(r.DatanormNummer) && !artikelNummern.Contains(r.DatanormNummer));
 
                 var productAccessorys = root.GetFlattenSubRecords().OfType<ProduktZubehör>()
-                    .Where(r => !artikelNummern.Contains(r.DatanormNummerDesZubehörs));
+                    .Where(r => !String.IsNullOrEmpty(r.DatanormNummerDesZubehörs) && !artikelNummern.Contains(r.DatanormNummerDesZubehörs));
 
                 var products2 = root.GetFlattenSubRecords().OfType<Artikelnummern>()
                    .Where(r => String.IsNullOrEmpty(r.DatanormNummer));

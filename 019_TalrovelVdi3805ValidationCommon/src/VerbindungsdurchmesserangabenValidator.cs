@@ -44,7 +44,7 @@ namespace Talrovel.Vdi3805.Validation.Common
                                     {
                                         rohrAnschlussdaten.IndexAnschluss1.LinkedRecord as Anschlussdaten,
                                         rohrAnschlussdaten.IndexAnschluss2.LinkedRecord as Anschlussdaten
-                                    }.Where(a => a.Verbindungsdurchmesserangabe != "DN")
+                                    }.Where(a => a == null || a.Verbindungsdurchmesserangabe != "DN")
                                         .Any())
                                 {
                                     foreach (string artikelnummer in TgaNummernVonBauteildaten
@@ -86,7 +86,7 @@ namespace Talrovel.Vdi3805.Validation.Common
                                             formstückAnschlussdaten.GetFlattenSubRecords().OfType<StromrichtungsbezogeneFormstückAnschlussdaten>()
                                                 .Select(s => s.IndexAnschluss.LinkedRecord as Anschlussdaten)).ToArray();
 
-                                if (anschlüsse.Where(a => a.Verbindungsdurchmesserangabe != "DN").Any())
+                                if (anschlüsse.Where(a => a != null && a.Verbindungsdurchmesserangabe != "DN").Any())
                                 {
                                     foreach (string artikelnummer in TgaNummernVonBauteildaten.Where(tga =>
                                                      tga.AbmessungsbezogeneFormstückdaten_Index == abmessung.Index)

@@ -108,6 +108,17 @@ namespace Vdi3805Sheets.Tests
         }
 
         [Fact]
+        public void ConnectionDiameterValidatorNamesAPipeWhoseConnectionDoesNotResolve()
+        {
+            var root = SheetLoadingTests.Load("Anschluesse.vdi").Records.Cast<Vorlaufdatensatz>().Single();
+
+            var message = Assert.Single(new Talrovel.Vdi3805.Validation.Common.VerbindungsdurchmesserangabenValidator().Validate(root));
+
+            Assert.Equal("Artikelnummer 'DN-4711': Unzulässige Verbindungsdurchmesserangabe", message.Message);
+            Assert.IsType<B29.AbmessungsbezogeneRohrAnschlussdaten>(message.Record);
+        }
+
+        [Fact]
         public void Blatt29NamesFittingsWithAnUnsupportedResistanceCode()
         {
             var root = SheetLoadingTests.Load("Verweise.vdi").Records.Cast<Vorlaufdatensatz>().Single();

@@ -247,7 +247,7 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
                                          new TabellenZeile("Projektnummer", ProjektDeckblatt.ProjektNummer),
                                          new TabellenZeile("Bezeichnung", ProjektDeckblatt.ProjektBezeichnung),
                                          new TabellenZeile("Planungsphase", ProjektDeckblatt.PlanungsPhase),
-                                         new TabellenZeile("Erstellungs-Datum", ProjektDeckblatt.Datum.Value.ToShortDateString()),
+                                         new TabellenZeile("Erstellungs-Datum", ProjektDeckblatt.Datum.HasValue ? ProjektDeckblatt.Datum.Value.ToShortDateString() : string.Empty),
                                          new TabellenZeile("Geplante Fertigstellung", ProjektDeckblatt.GeplanteFertigstellung.HasValue ? ProjektDeckblatt.GeplanteFertigstellung.Value.ToShortDateString() : string.Empty),
                                          new TabellenZeile("Beschreibung", ProjektDeckblatt.Bemerkung),
                                          new TabellenZeile("", ProjektDeckblatt.ProjektBeschreibung2),
@@ -329,7 +329,16 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
 
         public override void Refresh()
         {
+            var bisherigesDeckblatt = ProjektDeckblatt;
             ProjektDeckblatt = _projektDeckblattFactory();
+
+            ProjektDeckblatt.ToolInfo.DataVersion = bisherigesDeckblatt.ToolInfo.DataVersion;
+            ProjektDeckblatt.ToolInfo.RalmeriaVersion = bisherigesDeckblatt.ToolInfo.RalmeriaVersion;
+            ProjektDeckblatt.ToolInfo.ToolVersion = bisherigesDeckblatt.ToolInfo.ToolVersion;
+            ProjektDeckblatt.ToolInfo.ToolName = bisherigesDeckblatt.ToolInfo.ToolName;
+            ProjektDeckblatt.ToolInfo.Date = bisherigesDeckblatt.ToolInfo.Date;
+
+            ProjektDeckblatt.DokumentName = bisherigesDeckblatt.DokumentName;
         }
 
         private static List<TabellenZeile> CreateContainer(List<TabellenZeile> zeilen, bool isEnabled)

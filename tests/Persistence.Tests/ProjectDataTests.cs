@@ -61,6 +61,17 @@ namespace Persistence.Tests
         }
 
         [Fact]
+        public void ARefreshedReportModelKeepsTheToolInfoAndListsACoverSheetWithoutDate()
+        {
+            var model = new DeckblattReportModel(() => { var deckblatt = CreateDeckblatt(); deckblatt.Datum = null; return deckblatt; }, dataVersion: "7.1", clientName: "Studio");
+
+            model.Refresh();
+
+            Assert.Equal(new[] { "Datenversion", "Toolname", "Datum" }, model.ToolInfoContainer.Select(z => z.Bezeichnung));
+            Assert.DoesNotContain(model.ProjektAndLiegenschaftContainer, z => z.Bezeichnung == "Erstellungs-Datum");
+        }
+
+        [Fact]
         public void SectionsSwitchedOffAndUncheckedOptionsPrintNothing()
         {
             var deckblatt = CreateDeckblatt();

@@ -25,10 +25,10 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
     {
         /// <summary>
         /// Calls the factory once right away, so the factory must return a non-null cover sheet
-        /// whose ToolInfo is not null. The version and tool strings are written onto that instance
-        /// only. A later Refresh takes a fresh instance from the factory and does not write them
-        /// again. Optionen starts from CreateDefault, so Print follows the default options until a
-        /// caller replaces them.
+        /// whose ToolInfo is not null. The version and tool strings are written onto that instance.
+        /// A later Refresh takes a fresh instance from the factory and copies them, with the date
+        /// and the document name, onto it. Optionen starts from CreateDefault, so Print follows the
+        /// default options until a caller replaces them.
         /// </summary>
         public DeckblattReportModelBase(
             Func<ProjektDeckblatt> projektDeckblattFactory,
@@ -67,7 +67,15 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
         {
             // Goes through the property setter rather than the field, so every cached section list
             // is discarded and rebuilt lazily from the new object.
-            ProjektDeckblatt = _projektDeckblattFactory();
+            var alteToolInfo = ProjektDeckblatt.ToolInfo;
+            var neuesDeckblatt = _projektDeckblattFactory();
+            neuesDeckblatt.ToolInfo.DataVersion = alteToolInfo.DataVersion;
+            neuesDeckblatt.ToolInfo.RalmeriaVersion = alteToolInfo.RalmeriaVersion;
+            neuesDeckblatt.ToolInfo.ToolVersion = alteToolInfo.ToolVersion;
+            neuesDeckblatt.ToolInfo.ToolName = alteToolInfo.ToolName;
+            neuesDeckblatt.ToolInfo.Date = alteToolInfo.Date;
+            neuesDeckblatt.DokumentName = ProjektDeckblatt.DokumentName;
+            ProjektDeckblatt = neuesDeckblatt;
         }
 
         public ProjektDeckblatt ProjektDeckblatt
@@ -169,9 +177,8 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
             {
                 if (_projektAndLiegenschaftContainer == null)
                 {
-                    // Datum is read through Value, so this section needs a creation date; reading
-                    // it without one throws InvalidOperationException. A missing planned
-                    // completion becomes an empty string, so that row is dropped. The two
+                    // A missing creation date or planned completion becomes an empty string, so
+                    // that row is dropped. The two
                     // unlabeled rows continue the description. If Bemerkung is blank but
                     // ProjektBeschreibung2 is not, the continuation appears without a Beschreibung
                     // label above it.
@@ -180,7 +187,7 @@ namespace Talrovel.Common.ProjectData.Report.Reporting
                         new TabellenZeile("Projektnummer", ProjektDeckblatt.ProjektNummer)
                         , new TabellenZeile("Bezeichnung", ProjektDeckblatt.ProjektBezeichnung)
                         , new TabellenZeile("Planungsphase", ProjektDeckblatt.PlanungsPhase)
-                        , new TabellenZeile("Erstellungs-Datum", ProjektDeckblatt.Datum.Value.ToShortDateString())
+                        , new TabellenZeile("Erstellungs-Datum", ProjektDeckblatt.Datum.HasValue ? ProjektDeckblatt.Datum.Value.ToShortDateString() : string.Empty)
                         , new TabellenZeile("Geplante Fertigstellung", ProjektDeckblatt.GeplanteFertigstellung.HasValue ? ProjektDeckblatt.GeplanteFertigstellung.GetValueOrDefault().ToShortDateString() : string.Empty)
                         , new TabellenZeile("Beschreibung", ProjektDeckblatt.Bemerkung)
                         , new TabellenZeile("", ProjektDeckblatt.ProjektBeschreibung2)

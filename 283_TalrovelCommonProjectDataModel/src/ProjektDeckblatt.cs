@@ -166,13 +166,14 @@ namespace Talrovel.Common.ProjectData.Model
                 {
                     return;
                 }
+                if (_architekt != null) _architekt.PropertyChanged -= Architekt_PropertyChanged;
                 _architekt = value;
                 OnPropertyChanged(nameof(Architekt));
 
                 // The handler is attached after the swap's own event and raises any change inside
                 // the contact as a change of Architekt, so listeners cannot tell which contact
                 // field changed.
-                _architekt.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(Architekt)); };
+                _architekt.PropertyChanged += Architekt_PropertyChanged;
             }
         }
 
@@ -185,9 +186,10 @@ namespace Talrovel.Common.ProjectData.Model
                 {
                     return;
                 }
+                if (_bauAmt != null) _bauAmt.PropertyChanged -= BauAmt_PropertyChanged;
                 _bauAmt = value;
                 OnPropertyChanged(nameof(BauAmt));
-                _bauAmt.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(BauAmt)); };
+                _bauAmt.PropertyChanged += BauAmt_PropertyChanged;
             }
         }
 
@@ -202,9 +204,10 @@ namespace Talrovel.Common.ProjectData.Model
                     return;
                 }
 
+                if (_bauherr != null) _bauherr.PropertyChanged -= Bauherr_PropertyChanged;
                 _bauherr = value;
                 OnPropertyChanged(nameof(Bauherr));
-                _bauherr.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(Bauherr)); };
+                _bauherr.PropertyChanged += Bauherr_PropertyChanged;
             }
         }
 
@@ -260,9 +263,10 @@ namespace Talrovel.Common.ProjectData.Model
                 {
                     return;
                 }
+                if (_benutzerDefiniert != null) _benutzerDefiniert.PropertyChanged -= BenutzerDefiniert_PropertyChanged;
                 _benutzerDefiniert = value;
                 OnPropertyChanged(nameof(BenutzerDefiniert));
-                _benutzerDefiniert.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(BenutzerDefiniert)); };
+                _benutzerDefiniert.PropertyChanged += BenutzerDefiniert_PropertyChanged;
             }
         }
 
@@ -305,11 +309,12 @@ namespace Talrovel.Common.ProjectData.Model
                     return;
                 }
 
+                if (_liegenschaft != null) _liegenschaft.PropertyChanged -= Liegenschaft_PropertyChanged;
                 _liegenschaft = value;
                 OnPropertyChanged(nameof(Liegenschaft));
                 // Edits inside the address, such as a new Ort, reach listeners as a change of
                 // Liegenschaft.
-                _liegenschaft.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(Liegenschaft)); };
+                _liegenschaft.PropertyChanged += Liegenschaft_PropertyChanged;
             }
         }
 
@@ -352,9 +357,10 @@ namespace Talrovel.Common.ProjectData.Model
                     return;
                 }
 
+                if (_planer != null) _planer.PropertyChanged -= Planer_PropertyChanged;
                 _planer = value;
                 OnPropertyChanged(nameof(Planer));
-                _planer.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(Planer)); };
+                _planer.PropertyChanged += Planer_PropertyChanged;
             }
         }
 
@@ -458,9 +464,10 @@ namespace Talrovel.Common.ProjectData.Model
                     return;
                 }
 
+                if (_toolInfo != null) _toolInfo.PropertyChanged -= ToolInfo_PropertyChanged;
                 _toolInfo = value;
                 OnPropertyChanged(nameof(ToolInfo));
-                _toolInfo.PropertyChanged += (s, e) => { OnPropertyChanged(nameof(ToolInfo)); };
+                _toolInfo.PropertyChanged += ToolInfo_PropertyChanged;
             }
         }
 
@@ -483,6 +490,20 @@ namespace Talrovel.Common.ProjectData.Model
         /// Private and non-virtual, unlike the nested model classes; every setter passes an
         /// explicit name.
         /// </summary>
+        private void Architekt_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Architekt));
+
+        private void BauAmt_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(BauAmt));
+
+        private void Bauherr_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Bauherr));
+
+        private void BenutzerDefiniert_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(BenutzerDefiniert));
+
+        private void Liegenschaft_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Liegenschaft));
+
+        private void Planer_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Planer));
+
+        private void ToolInfo_PropertyChanged(object s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(ToolInfo));
+
         private void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -30,9 +30,10 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
             {
                 if (_bauherr != value)
                 {
+                    if (_bauherr != null) _bauherr.PropertyChanged -= Bauherr_PropertyChanged;
                     _bauherr = value;
                     OnPropertyChanged();
-                    _bauherr.PropertyChanged += (s, e) => OnPropertyChanged(nameof(Bauherr));
+                    _bauherr.PropertyChanged += Bauherr_PropertyChanged;
                 }
             }
         }
@@ -146,9 +147,10 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
             {
                 if (_liegenschaft != value)
                 {
+                    if (_liegenschaft != null) _liegenschaft.PropertyChanged -= Liegenschaft_PropertyChanged;
                     _liegenschaft = value;
                     OnPropertyChanged();
-                    _liegenschaft.PropertyChanged += (s, e) => OnPropertyChanged(nameof(Liegenschaft));
+                    _liegenschaft.PropertyChanged += Liegenschaft_PropertyChanged;
                 }
             }
         }
@@ -266,11 +268,12 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
                     return;
                 }
 
+                if (_benutzerDefiniert != null) _benutzerDefiniert.PropertyChanged -= BenutzerDefiniert_PropertyChanged;
                 _benutzerDefiniert = value;
                 OnPropertyChanged();
                 // Same forwarding as Bauherr: edits to any of the eight pairs are re-raised as
                 // "BenutzerDefiniert".
-                _benutzerDefiniert.PropertyChanged += (s, e) => OnPropertyChanged(nameof(BenutzerDefiniert));
+                if (_benutzerDefiniert != null) _benutzerDefiniert.PropertyChanged += BenutzerDefiniert_PropertyChanged;
             }
         }
 
@@ -284,9 +287,10 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
                     return;
                 }
 
+                if (_bauAmt != null) _bauAmt.PropertyChanged -= BauAmt_PropertyChanged;
                 _bauAmt = value;
                 OnPropertyChanged();
-                _bauAmt.PropertyChanged += (s, e) => OnPropertyChanged(nameof(BauAmt));
+                _bauAmt.PropertyChanged += BauAmt_PropertyChanged;
             }
         }
 
@@ -300,9 +304,10 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
                     return;
                 }
 
+                if (_architekt != null) _architekt.PropertyChanged -= Architekt_PropertyChanged;
                 _architekt = value;
                 OnPropertyChanged();
-                _architekt.PropertyChanged += (s, e) => OnPropertyChanged(nameof(Architekt));
+                _architekt.PropertyChanged += Architekt_PropertyChanged;
             }
         }
 
@@ -316,9 +321,10 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
                     return;
                 }
 
+                if (_planer != null) _planer.PropertyChanged -= Planer_PropertyChanged;
                 _planer = value;
                 OnPropertyChanged();
-                _planer.PropertyChanged += (s, e) => OnPropertyChanged(nameof(Planer));
+                _planer.PropertyChanged += Planer_PropertyChanged;
             }
         }
 
@@ -381,6 +387,18 @@ namespace Talrovel.Core.ProjectAndApplicationData.ProjectData
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        private void Bauherr_PropertyChanged(object? s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Bauherr));
+
+        private void Liegenschaft_PropertyChanged(object? s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Liegenschaft));
+
+        private void BenutzerDefiniert_PropertyChanged(object? s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(BenutzerDefiniert));
+
+        private void BauAmt_PropertyChanged(object? s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(BauAmt));
+
+        private void Architekt_PropertyChanged(object? s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Architekt));
+
+        private void Planer_PropertyChanged(object? s, PropertyChangedEventArgs e) => OnPropertyChanged(nameof(Planer));
 
         private string? _sortiment;
 

@@ -57,7 +57,7 @@ namespace Talrovel.Core.Partslist.Report.Ui.ViewModels
 
                 base.Model = value;
 
-                if (base.Model is PartsListReportOptions options1)
+                if (base.Model is PartsListReportOptions options1 && options1.ReportModel != null)
                 {
                     options1.ReportModel.PropertyChanged += ViewModel_PropertyChanged;
                 }

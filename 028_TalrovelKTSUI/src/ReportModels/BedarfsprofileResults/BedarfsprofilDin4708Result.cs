@@ -21,7 +21,10 @@ namespace Talrovel.KTS.UI.ReportModels.BedarfsprofileResults
             Bedarfskennzahl = bedarfsprofilDin4708.BedarfsprofilNachDin4708.Bedarfskennzahl;
             BedarfsspitzeUhrzeit = bedarfsprofilDin4708.BedarfsspitzeUhrzeit;
 
-            Image = new Bitmap(BedarfsprofilViewerControl.CreateRenderedImage(1000, 400, 96d, 96d).ConvertBitmapSourceToBitmap());
+            using (var renderedBitmap = BedarfsprofilViewerControl.CreateRenderedImage(1000, 400, 96d, 96d).ConvertBitmapSourceToBitmap())
+            {
+                Image = new Bitmap(renderedBitmap);
+            }
         }
 
         public double Bedarfskennzahl { get; set; }

@@ -102,9 +102,11 @@ namespace Talrovel.KTS.UI.ReportModels
                 encoder.Save(stream);
 
                 // Jetzt können wir das bitmap-Objekt verwenden
-                var bitmap = new Bitmap(stream);
-                var diagramImage = new Bitmap(bitmap);
-                _ktsLogo = diagramImage;
+                using (var bitmap = new Bitmap(stream))
+                {
+                    var diagramImage = new Bitmap(bitmap);
+                    _ktsLogo = diagramImage;
+                }
             }
         }
 
@@ -119,6 +121,8 @@ namespace Talrovel.KTS.UI.ReportModels
                 dpiX = graphics.DpiX / 96d;
                 dpiY = graphics.DpiY / 96d;
             }
+
+            test.Dispose();
 
             var thermoBoxImage = _ktsImageGenerator.GenerateTrinkwassererwärmerImage(BerechnungsErgebnis.KtsBaugruppe.ThermoBox, _berechnungsOptionen);
             var heizkreisImage = _ktsImageGenerator.GenerateHeizkreisImage(_berechnungsOptionen.PrimärkreisOptionen.MitDreiwegeVentil);
@@ -161,7 +165,10 @@ namespace Talrovel.KTS.UI.ReportModels
 
             _kennlinienChartControl.DataContext = _kennlinienChartViewModel;
 
-            KennlinienImage = new Bitmap(_kennlinienChartControl.CreateRenderedImage(1000, 400, 96d, 96d).ConvertBitmapSourceToBitmap());
+            using (var kennlinienBitmap = _kennlinienChartControl.CreateRenderedImage(1000, 400, 96d, 96d).ConvertBitmapSourceToBitmap())
+            {
+                KennlinienImage = new Bitmap(kennlinienBitmap);
+            }
         }
 
         private void GenerateZirkulationsprofilImage()
@@ -171,7 +178,10 @@ namespace Talrovel.KTS.UI.ReportModels
             _zirkulationsprofilChartControl = new GraphischerBedarfsprofilViewerControl
             { Bedarfsprofil = zirkulationsProfil, AsBalken = true };
 
-            ZirkulationsprofilImage = new Bitmap(_zirkulationsprofilChartControl.CreateRenderedImage(800, 400, 96d, 96d).ConvertBitmapSourceToBitmap());
+            using (var zirkulationsprofilBitmap = _zirkulationsprofilChartControl.CreateRenderedImage(800, 400, 96d, 96d).ConvertBitmapSourceToBitmap())
+            {
+                ZirkulationsprofilImage = new Bitmap(zirkulationsprofilBitmap);
+            }
         }
 
         private void GenerateSummenlinienImage()
@@ -186,7 +196,10 @@ namespace Talrovel.KTS.UI.ReportModels
             _summenlinienChartControl.DataContext = _summenlinienViewModel;
             _summenlinienViewModel.AdditionalLineSeries = Visibility.Collapsed;
             _summenlinienViewModel.ZeigeBalkenDiagramm = false;
-            SummenlinieImage = new Bitmap(_summenlinienChartControl.CreateRenderedImage(1000, 1000, 96d, 96d).ConvertBitmapSourceToBitmap());
+            using (var summenlinieBitmap = _summenlinienChartControl.CreateRenderedImage(1000, 1000, 96d, 96d).ConvertBitmapSourceToBitmap())
+            {
+                SummenlinieImage = new Bitmap(summenlinieBitmap);
+            }
         }
 
         public ReportModel DeckblattReportModel { get; set; }

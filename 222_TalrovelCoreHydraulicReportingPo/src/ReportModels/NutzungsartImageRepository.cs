@@ -48,7 +48,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                     DataContext = nutzungsartenChartViewModel
                 }.CreateRenderedImage(1000, 400);
                     
-                return new Bitmap(imageSource.ConvertBitmapSourceToBitmap());
+                using (var bitmap = imageSource.ConvertBitmapSourceToBitmap())
+                    return new Bitmap(bitmap);
             });
 
             return lazyChartImage.Bitmap;

@@ -158,7 +158,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 				{
 					SelectedFlowpath = flowpath
 				}, 450, 300, 96.0, 96.0);
-				actualBitmap = new Bitmap(Conversion.ConvertBitmapSourceToBitmap(renderedImage));
+				using (Bitmap bitmap = Conversion.ConvertBitmapSourceToBitmap(renderedImage))
+					actualBitmap = new Bitmap(bitmap);
 			}));
 			return this.CreateBitmapFile(actualBitmap, "");
 		}

@@ -229,7 +229,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 			{
 				var renderedImage =
 					new CirculationPressureControl(materialRepository) { Background = new SolidColorBrush(System.Windows.Media.Colors.White), SelectedFlowpath = flowpath }.CreateRenderedImage(1000, 400);
-				image = new Bitmap(renderedImage.ConvertBitmapSourceToBitmap());
+				using (var bitmap = renderedImage.ConvertBitmapSourceToBitmap())
+					image = new Bitmap(bitmap);
 			});
 			return image;
 		}
@@ -242,7 +243,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
 				var renderedImage =
 					new TemperatureControl { Background = new SolidColorBrush(System.Windows.Media.Colors.White), SelectedFlowpath = flowpath }
 						.CreateRenderedImage(1000, 400);
-				image = new Bitmap(renderedImage.ConvertBitmapSourceToBitmap());
+				using (var bitmap = renderedImage.ConvertBitmapSourceToBitmap())
+					image = new Bitmap(bitmap);
 			});
 			return image;
 		}

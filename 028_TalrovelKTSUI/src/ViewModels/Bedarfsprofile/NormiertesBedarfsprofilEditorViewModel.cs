@@ -287,8 +287,8 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
                     case nameof(SpezifischerBedarf):
                         // Both sides are rounded to one decimal so a value shown as equal to a
                         // limit is not rejected by tiny floating differences.
-                        if (Math.Round(SpezifischerBedarf!.Value, 1) > Math.Round(SpezifischerBedarfOberGrenze, 1)
-                            || Math.Round(SpezifischerBedarf!.Value, 1) < Math.Round(SpezifischerBedarfUnterGrenze, 1))
+                        if (SpezifischerBedarf.HasValue && (Math.Round(SpezifischerBedarf.Value, 1) > Math.Round(SpezifischerBedarfOberGrenze, 1)
+                            || Math.Round(SpezifischerBedarf.Value, 1) < Math.Round(SpezifischerBedarfUnterGrenze, 1)))
                         {
                             return $"Der spezifische Bedarf muss zwischen {SpezifischerBedarfUnterGrenze:F1} und {SpezifischerBedarfOberGrenze:F1} l/(B*d) liegen.";
                         }
@@ -296,9 +296,14 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
                         break;
 
                     case nameof(BezugsgrößeWert):
-                        // Throws if BezugsgrößeWert is null; the setter never assigns null, but it
-                        // is null before a building type is chosen.
-                        return CheckRangeOfBezugsgrößeWert(BezugsgrößeWert!.Value);
+                        // A null value falls through to the Required check; the setter never assigns
+                        // null, but it is null before a building type is chosen.
+                        if (BezugsgrößeWert.HasValue)
+                        {
+                            return CheckRangeOfBezugsgrößeWert(BezugsgrößeWert.Value);
+                        }
+
+                        break;
                 }
 
                 var res = PropertyValidator.Validate(columnName);

@@ -47,9 +47,8 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
             var spezifischerBedarfMitte = referenzGebäudeTyp.TryCalcSpezifischerBedarf(BezugsgrößeWert!.Value);
 
             // Outside the window nothing is returned, so the previous profile and limits stay in
-            // effect. A null midpoint makes both comparisons false, passes the check and fails at
-            // the Value access.
-            if (_spezifischerBedarf.HasValue
+            // effect. A null midpoint is treated like a demand outside the window.
+            if (_spezifischerBedarf.HasValue && spezifischerBedarfMitte.HasValue
                 && !(_spezifischerBedarf > spezifischerBedarfMitte + referenzGebäudeTyp.SpezifischerBedarfOffsetOberGrenze)
                 && !(_spezifischerBedarf < spezifischerBedarfMitte + referenzGebäudeTyp.SpezifischerBedarfOffsetUnterGrenze))
             {

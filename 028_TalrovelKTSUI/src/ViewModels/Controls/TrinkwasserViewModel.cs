@@ -34,10 +34,11 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
         public double? PwcTemperaturInGradCelsius {
             get => _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC?.InGradC;
             set {
-                // Clearing the field writes null but raises no change notification, so the
-                // document is not marked modified.
+                // Clearing the field writes null and raises a change notification, so the
+                // document is marked modified.
                 if (value == null) {
                     _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC = null;
+                    OnPropertyChanged();
                     return;
                 }
 
@@ -64,12 +65,14 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
             set {
                 if (value == null) {
                     _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWH = null;
+                    OnPropertyChanged();
+                    PwhKleiner60 = ValidatePwhKleiner60();
                     return;
                 }
                 _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWH = Temperatur.FromGradC(value.Value);
                 OnPropertyChanged();
-                // Recomputed after each non-null change so the warning follows the new
-                // temperature; it is not cleared when the value is set to null.
+                // Recomputed after each change so the warning follows the new
+                // temperature; it is cleared when the value is set to null.
                 PwhKleiner60 = ValidatePwhKleiner60();
             }
         }
@@ -80,6 +83,7 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
             set {
                 if (value == null) {
                     _berechnungsOptionen.ThermoBoxOptionen.SpitzenvolumenstromNachDIN = null;
+                    OnPropertyChanged();
                     return;
                 }
 

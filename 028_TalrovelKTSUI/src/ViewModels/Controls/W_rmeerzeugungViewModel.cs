@@ -145,13 +145,14 @@ namespace Talrovel.KTS.UI.ViewModels.Controls
 
         public bool MitDreiwegeVentil
         {
-            // Unlike the other option-backed setters, this one does not call Modified, so toggling
-            // the valve alone does not flag the options as changed.
+            // Like the other option-backed setters, this one calls Modified, so toggling the valve
+            // alone flags the options as changed.
             get => BerechnungsOptionenViewModel.PrimärkreisOptionen.MitDreiwegeVentil;
             set
             {
                 if (BerechnungsOptionenViewModel.PrimärkreisOptionen.MitDreiwegeVentil == value) return;
                 BerechnungsOptionenViewModel.PrimärkreisOptionen.MitDreiwegeVentil = value;
+                Modified();
                 OnPropertyChanged(nameof(MitDreiwegeVentil));
             }
         }
@@ -245,11 +246,9 @@ namespace Talrovel.KTS.UI.ViewModels.Controls
                         break;
 
                     case nameof(MaximaleWärmequellenVorlaufTemperaturInGrad):
-                        // TemperaturPWH.Value throws if no hot-water temperature is set; the
-                        // nullable value here must therefore be present before this field is
-                        // validated.
+                        // A missing hot-water temperature makes this comparison false and skips it.
                         if (MaximaleWärmequellenVorlaufTemperaturInGrad <
-                            BerechnungsOptionenViewModel.ThermoBoxOptionen.TemperaturPWH.Value.InGradC)
+                            BerechnungsOptionenViewModel.ThermoBoxOptionen.TemperaturPWH?.InGradC)
                             return $"Die Maximale Vorlauftemp. muss höher als PWH Temperatur von {BerechnungsOptionenViewModel.ThermoBoxOptionen.TemperaturPWH.Value} sein";
 
                         if (MaximaleWärmequellenVorlaufTemperaturInGrad < 32 ||

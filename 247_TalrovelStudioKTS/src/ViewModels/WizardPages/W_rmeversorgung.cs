@@ -56,7 +56,7 @@ namespace Talrovel.Studio.KTS.ViewModels.WizardPages
                 switch (columnName)
                 {
                     case "MaximaleWärmequellenVorlaufTemperaturInGrad":
-                        if (MaximaleWärmequellenVorlaufTemperaturInGrad < BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWH.Value.InGradC)
+                        if (MaximaleWärmequellenVorlaufTemperaturInGrad < BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWH?.InGradC)
                         {
                             PropertyValidator.IsValid = false;
                             return $"Die Maximale Vorlauftemp. muss höher als PWH Temperatur von {BerechnungsOptionen.ThermoBoxOptionen.TemperaturPWH.Value} sein";

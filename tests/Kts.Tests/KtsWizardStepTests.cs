@@ -48,8 +48,31 @@ namespace Kts.Tests
             Assert.InRange(spitze, leistung * 0.97, leistung * 1.03);
             Assert.All(editor.OriginalReiheFix.Where(p => p.YValue > 0), p => Assert.InRange(p.Time.TimeOfDay, TimeSpan.FromHours(7), TimeSpan.FromHours(8)));
             var stunde7 = editor.VerdichteteReiheFix.Single(p => p.Time.Hour == 7);
-            Assert.InRange(stunde7.YValue, spitze * 0.95, spitze);
+            Assert.Equal(spitze, stunde7.YValue, 9);
             Assert.All(editor.VerdichteteReiheFix.Where(p => p.Time.Hour != 7 && p.Time.Hour != 8), p => Assert.Equal(0, p.YValue));
+        }
+
+        [Fact]
+        public void Hourly_means_cover_all_24_hours_up_to_midnight()
+        {
+            var profil = new BedarfsprofilZusätzlicheEntnahmen { Name = "Spätdusche" };
+            var zeile = new ZusätzlicheEntnahmeViewModel(new ZusätzlicheEntnahme())
+            {
+                UhrzeitVon = TimeSpan.FromHours(23),
+                UhrzeitBis = TimeSpan.FromHours(24),
+                Volumenstrom = Volumenstrom.FromLtrProSek(0.2),
+                Anzahl = 1,
+                GleichzeitigkeitOptionen = Verhältnis.FromProzent(100),
+            };
+            var profilViewModel = new BedarfsprofilViewModel(profil);
+            profilViewModel.Entnahmen.Add(zeile.ZusätzlicheEntnahme);
+
+            var editor = new GraphischerBedarfsprofilEditorViewModel { AsBalken = true, Bedarfsprofil = profilViewModel };
+
+            // One point per hour, at half past, the last one for 23:00 to 24:00 with the full draw-off.
+            var spitze = editor.OriginalReiheFix.Max(p => p.YValue);
+            Assert.Equal(Enumerable.Range(0, 24).Select(h => new TimeSpan(h, 30, 0)), editor.VerdichteteReiheFix.Select(p => p.Time.TimeOfDay));
+            Assert.Equal(spitze, editor.VerdichteteReiheFix.Last().YValue, 9);
         }
 
         [Fact]

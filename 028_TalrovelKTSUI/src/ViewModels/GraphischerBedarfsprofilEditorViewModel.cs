@@ -148,25 +148,19 @@ namespace Talrovel.KTS.UI.ViewModels
 
       VerdichteteReiheFix = new List<DiagramDataPoint>();
       double wert = 0;
-      for (int i = 0; i < OriginalReiheFix.Count; i++)
+      var reihe = OriginalReiheFix.Where((p, k) => k + 1 == OriginalReiheFix.Count || !Equals(OriginalReiheFix[k + 1].Time, p.Time)).ToList();
+      for (int i = 0; i < reihe.Count; i++)
       {
-        // Each index that is a multiple of 60 closes a block: the sum collected since the previous
-        // multiple of 60 is divided by 60 and stored as one point, and entries after the last such
-        // index produce no point.
-        if (i % 60 == 0)
+        // Every 60 minute values form a block: their sum is divided by 60 and stored as one point,
+        // and entries after the last full block produce no point.
+        wert += reihe[i].YValue;
+        if ((i + 1) % 60 == 0)
         {
-          if (i > 0)
-          {
-            // The point takes the time of index i - 30, the middle of the block just closed, so at
-            // i = 60 it is placed at the time of index 30.
-            var dp = new DiagramDataPoint(OriginalReiheFix[i - 30].Time, wert / 60.0);
-            VerdichteteReiheFix.Add(dp);
-            wert = 0;
-          }
-        }
-        else
-        {
-          wert += OriginalReiheFix[i].YValue;
+          // The point takes the time of index i - 29, the middle of the block just closed, so at
+          // i = 59 it is placed at the time of index 30.
+          var dp = new DiagramDataPoint(reihe[i - 29].Time, wert / 60.0);
+          VerdichteteReiheFix.Add(dp);
+          wert = 0;
         }
       }
     }

@@ -50,18 +50,12 @@ namespace Talrovel.Studio.KTS.Views.Controls.Bedarfsprofile
             double currentValue = 0.0;
             for (int i = 0; i < data.Count; i++)
             {
-                if (i % 60 == 0)
+                currentValue += data[i].YValue;
+                if ((i + 1) % 60 == 0)
                 {
-                    if (i > 0)
-                    {
-                        double average = currentValue / 60.0;
-                        convertedData.Add(new DiagramDataPoint(data[i - 30].Time, average));
-                        currentValue = 0.0;
-                    }
-                }
-                else
-                {
-                    currentValue += data[i].YValue;
+                    double average = currentValue / 60.0;
+                    convertedData.Add(new DiagramDataPoint(data[i - 29].Time, average));
+                    currentValue = 0.0;
                 }
             }
 

@@ -479,24 +479,40 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             AuslegungsPrimärkreisSpreizung = BerechnungsErgebnis.AuslegungsPrimärkreisSpreizung;
             AuslegungsPrimärkreisBetriebspunkt = BerechnungsErgebnis.AuslegungsPrimärkreisBetriebspunkt;
             MaximalPrimärkreisBetriebspunkt = BerechnungsErgebnis.PrimärkreisBetriebspunktVollePumpenleistung;
-            // Optional values are only assigned when present, so a result without them keeps
-            // showing the value left by an earlier selection.
+            // Optional values fall back to the type's default when absent, so a result without
+            // them does not show the value left by an earlier selection.
             if (BerechnungsErgebnis.BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur != null)
             {
                 MaximaleWärmequellenVorlaufTemperatur = BerechnungsErgebnis.BerechnungsOptionen.MaximaleWärmequellenVorlaufTemperatur.Value;
+            }
+            else
+            {
+                MaximaleWärmequellenVorlaufTemperatur = default(Temperatur);
             }
             AuslegungsPrimärkreisRücklaufTemperatur = BerechnungsErgebnis.AuslegungsPrimärkreisRücklaufTemperatur;
             if (KtsBaugruppe.ThermoTank.AbstandTF04 != null)
             {
                 AbstandTf04 = KtsBaugruppe.ThermoTank.AbstandTF04.Value;
             }
+            else
+            {
+                AbstandTf04 = default(Länge);
+            }
             if (KtsBaugruppe.ThermoTank.AbstandTF05 != null)
             {
                 AbstandTf05 = KtsBaugruppe.ThermoTank.AbstandTF05.Value;
             }
+            else
+            {
+                AbstandTf05 = default(Länge);
+            }
             if (KtsBaugruppe.ThermoTank.RücklaufPufferVolumen != null)
             {
                 RücklaufPufferVolumen = KtsBaugruppe.ThermoTank.RücklaufPufferVolumen.Value;
+            }
+            else
+            {
+                RücklaufPufferVolumen = default(Volumen);
             }
             HeizkreisVolumenstrom = BerechnungsErgebnis.HeizkreisVolumenstrom;
             ThermotankKapazität = BerechnungsErgebnis.KtsBaugruppe.ThermoTank.GetEnergieInhaltBeiVollerLadung();
@@ -507,6 +523,10 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
             if (BerechnungsErgebnis.BerechnungsOptionen.LeistungWärmeErzeuger != null)
             {
                 LeistungWärmeErzeuger = BerechnungsErgebnis.BerechnungsOptionen.LeistungWärmeErzeuger.Value;
+            }
+            else
+            {
+                LeistungWärmeErzeuger = default(Leistung);
             }
             SekundärseitigerDruckverlust = BerechnungsErgebnis.SekundärseitigerDruckverlust;
             // This setter notifies unconditionally, so a new preview bitmap is always pushed to

@@ -177,7 +177,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
         {
             HeizkreisViewModel.WärmeerzeugungViewModel.SelectedProduktfolge = HeizkreisViewModel.WärmeerzeugungViewModel.AvailableRohrFolgen.Where(r => 
                 r.Id == BerechnungsOptionenViewModel.PrimärkreisOptionen.RohrFolgeId).Select(r => r).FirstOrDefault();
-            HeizkreisViewModel.ProduktFolgeName = HeizkreisViewModel.WärmeerzeugungViewModel.SelectedProduktfolge.Name;
+            HeizkreisViewModel.ProduktFolgeName = HeizkreisViewModel.WärmeerzeugungViewModel.SelectedProduktfolge?.Name;
 
             HeizkreisViewModel.WärmeerzeugungViewModel.AnzahlWinkel = BerechnungsOptionenViewModel.PrimärkreisOptionen.AnzahlWinkel;
             HeizkreisViewModel.WärmeerzeugungViewModel.RohrlängeInMeter = BerechnungsOptionenViewModel.PrimärkreisOptionen.Rohrlänge.InMeter;
@@ -372,7 +372,7 @@ namespace Talrovel.KTS.UI.ViewModels.WizardPages
                 var fehlerBeschreibung = KtsDocumentStateController.BerechnungsErgebnisse.Length == 1 ?
                     $"<b>Aufgetretener Fehler:</b><br/><ul>{KtsDocumentStateController.BerechnungsErgebnisse.Single().Info}" : "";
 
-                var html = string.Format("<b>Mit den vorgegebenen Parametern kann kein KTS-System ermittelt werden.</b><br/><br/><b>Lösungsansätze:</b><br/><ul>"
+                var html = string.Format("{0}", "<b>Mit den vorgegebenen Parametern kann kein KTS-System ermittelt werden.</b><br/><br/><b>Lösungsansätze:</b><br/><ul>"
                         + $"{erhöhteNachladeLeistungKwText}{möglicheTemperaturText}{möglicherDruckverlustText}"
                         + "<li>Teilen Sie die benötigte Leistung auf mehrere Systeme auf</li>" +
                         "<li>Überprüfen Sie die maximale Anzahl der Geräte bzw. die Aufstellfläche</li></ul>" + $"{fehlerBeschreibung}");

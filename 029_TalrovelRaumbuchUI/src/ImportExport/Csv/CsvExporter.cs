@@ -26,8 +26,8 @@ public static class CsvExporter
 
             var stringBuilder = new StringBuilder();
 
-            // Numbers are formatted with the UI culture while the separator comes from the
-            // culture, so the two should agree for the importer to read the file back.
+            // Numbers are formatted with the UI culture, as the importer reads them; a number that
+            // contains the separator is quoted like the names.
             var currentCultureInfo = CultureInfo.CurrentUICulture;
             stringBuilder.AppendLine(
                 $"GebäudeNummer{listSeparator}GeschossNummer{listSeparator}GeschossName{listSeparator}RaumNummer{listSeparator}" +
@@ -42,11 +42,13 @@ public static class CsvExporter
                 {
                     foreach (var raum in geschoss.Räume)
                     {
-                        var flächeMitPunkt = raum.FlächeInQuadratMeter.ToString(currentCultureInfo);
+                        var flächeMitPunkt = EncodeFeld(raum.FlächeInQuadratMeter.ToString(currentCultureInfo), listSeparator);
                         // Names that contain the separator are wrapped in quotes so the importer's
                         // split keeps them as one field. Embedded quotes are not escaped.
                         var raumNameMitListSeparatorEncoded = raum.Name.Contains(listSeparator) ? "\"" + raum.Name + "\""  : raum.Name;
                         var geschossNameMitListSeparatorEncoded = geschoss.Name.Contains(listSeparator) ? "\"" + geschoss.Name + "\""  : geschoss.Name;
+                        var raumNummerArchitektEncoded = EncodeFeld(raum.RaumNummerArchitekt, listSeparator);
+                        var notizenEncoded = EncodeFeld(raum.Notizen, listSeparator);
 
                         stringBuilder.AppendLine(
                             $"{gebäude.Id}{listSeparator}" +
@@ -56,8 +58,8 @@ public static class CsvExporter
                             raumNameMitListSeparatorEncoded + listSeparator +
                             flächeMitPunkt + listSeparator +
                             $"{raum.PersonenAnzahl}{listSeparator}" +
-                            raum.RaumNummerArchitekt + listSeparator +
-                            raum.Notizen
+                            raumNummerArchitektEncoded + listSeparator +
+                            notizenEncoded
                         );
                     }
                 }
@@ -87,6 +89,18 @@ public static class CsvExporter
         }
 
         return true;
+    }
+
+    private static string? EncodeFeld(string? wert, string listSeparator)
+    {
+        if (wert == null)
+        {
+            return wert;
+        }
+
+        return wert.Contains(listSeparator) || wert.Contains('\n') || wert.Contains('\r')
+            ? "\"" + wert + "\""
+            : wert;
     }
 
     private static string? TryGetFullFileName()

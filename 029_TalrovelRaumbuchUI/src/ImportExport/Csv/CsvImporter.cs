@@ -48,10 +48,15 @@ public static class CsvImporter
                     var line = streamReader.ReadLine();
                     // Reading stops at the first empty line; later rows are ignored.
                     if (string.IsNullOrEmpty(line)) break;
+                    // A quoted field with a line break goes on in the next line.
+                    while (line.Count(c => c == '"') % 2 == 1 && !streamReader.EndOfStream)
+                        line += Environment.NewLine + streamReader.ReadLine();
                     
                     // trenne den Listeneintrag nur aufgrund von Komma, die außerhalb von "" gesetzt wurden
-                    var values = Regex.Split(line, $"{listSeparator}(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
-                    // Quotes around a field are kept in the value and not removed.
+                    var values = Regex.Split(line, $"{listSeparator}(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)")
+                        .Select(v => v.Length >= 2 && v.StartsWith("\"") && v.EndsWith("\"") ? v.Substring(1, v.Length - 2) : v)
+                        .ToArray();
+                    // Quotes around a field are removed from the value.
                     var cvsLine = new CvsLine(values);
 
                     cvsLines.Add(cvsLine);

@@ -87,7 +87,7 @@ public class RaumAusstattungViewModel : RaumanforderungViewModel<RaumAusstattung
     }
 
     /// <summary>
-    /// The article must not be null; its short texts are read without a check. Position is 1-based.
+    /// The article may be null; the short texts and technical data then stay empty. Position is 1-based.
     /// </summary>
     private AusstattungsProduktViewModel CreateAusstattungsProduktViewModel(Article? article,
         AusstattungsProdukt ausstattungsProdukt, int position)
@@ -98,9 +98,9 @@ public class RaumAusstattungViewModel : RaumanforderungViewModel<RaumAusstattung
             Position = position,
             Produktbild = TryGetImage(new ArticleLink(
                 ausstattungsProdukt.Hersteller, ausstattungsProdukt.Artikelnummer)),
-            KurzText1 = article!.ShortText1,
-            KurzText2 = article.ShortText2,
-            TechnischeDaten = TechnischeDatenFactory.CreateTechnicalData(article)
+            KurzText1 = article?.ShortText1,
+            KurzText2 = article?.ShortText2,
+            TechnischeDaten = article != null ? TechnischeDatenFactory.CreateTechnicalData(article) : ""
         };
 
         return newAusstattungsProduktViewModel;
@@ -303,12 +303,17 @@ public class RaumAusstattungViewModel : RaumanforderungViewModel<RaumAusstattung
             new List<AusstattungsProduktViewModel>();
         var ausstattungsProdukte = Raumanforderung.AusstattungsProdukte.ToList();
 
-        // Pairs articles with stored products by index. This assumes the backend returns them in
-        // request order and with the same count; otherwise the pairing shifts or products are
-        // dropped.
-        for (var i = 0; i < articles.Length; i++)
+        // Builds one row per stored product. Articles are paired by index when the backend returns
+        // the same count; otherwise each product's article is requested on its own.
+        for (var i = 0; i < ausstattungsProdukte.Count; i++)
         {
-            ausstattungsProduktViewModels.Add(CreateAusstattungsProduktViewModel(articles[i], ausstattungsProdukte[i],
+            var article = articles.Length == ausstattungsProdukte.Count
+                ? articles[i]
+                : GetArticleData(new[]
+                {
+                    new ArticleLink(ausstattungsProdukte[i].Hersteller, ausstattungsProdukte[i].Artikelnummer)
+                }).FirstOrDefault();
+            ausstattungsProduktViewModels.Add(CreateAusstattungsProduktViewModel(article, ausstattungsProdukte[i],
                 i + 1));
         }
 

@@ -84,7 +84,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.KlimaTab
             // Example: when the heating temperature changes from 20 to 22, a name starting with
             // the default for 20 is replaced by a unique name based on the default for 22. A name
             // the user wrote freely stays.
-            var nameMitstarteterDefaultname = StartsWithDefaultName() || string.IsNullOrWhiteSpace(Name);
+            var nameMitstarteterDefaultname = string.IsNullOrWhiteSpace(Name) || StartsWithDefaultName();
             updater();
             OnPropertyChanged(false, propertyName);
             if (!nameMitstarteterDefaultname)

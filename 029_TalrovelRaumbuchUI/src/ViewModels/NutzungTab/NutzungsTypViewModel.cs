@@ -54,7 +54,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.NutzungTab
                 // Checked before the field changes, because GetCurrentDefaultName reads
                 // SelectedNutzungsart; checking afterwards would compare the name with the new
                 // type's name. A blank name counts as default so that it gets filled.
-                var nameMitstarteterDefaultname = StartsWithDefaultName() || string.IsNullOrWhiteSpace(Name);
+                var nameMitstarteterDefaultname = string.IsNullOrWhiteSpace(Name) || StartsWithDefaultName();
                 _selectedNutzungsart = value;
                 // A null type clears the id in the model.
                 Nutzung.NutzungsartId = value?.NutzungsartId;
@@ -360,6 +360,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.NutzungTab
             if (viewModel is null)
                 return;
             Nutzung.Nutzungsunterbrechungen.Remove(viewModel.Nutzungsunterbrechung);
+            OnRaumanforderungPropertyChanged(this, nameof(Modell.Anforderungen.Nutzungsunterbrechung));
         }
 
         /// <summary>

@@ -79,8 +79,8 @@ namespace Talrovel.Raumbuch.UI.ViewModels.NutzungTab
             Nutzungsunterbrechung = nutzungsunterbrechung;
             _name = nutzungsunterbrechung.Name;
             var jahr = DateTime.Now;
-            _startDate = new DateTime(jahr.Year, nutzungsunterbrechung.StartMonth, nutzungsunterbrechung.StartDay);
-            _endDate = new DateTime(jahr.Year, nutzungsunterbrechung.EndMonth, nutzungsunterbrechung.EndDay);
+            _startDate = new DateTime(jahr.Year, nutzungsunterbrechung.StartMonth, Math.Min(nutzungsunterbrechung.StartDay, DateTime.DaysInMonth(jahr.Year, nutzungsunterbrechung.StartMonth)));
+            _endDate = new DateTime(jahr.Year, nutzungsunterbrechung.EndMonth, Math.Min(nutzungsunterbrechung.EndDay, DateTime.DaysInMonth(jahr.Year, nutzungsunterbrechung.EndMonth)));
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

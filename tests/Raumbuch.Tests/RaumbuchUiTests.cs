@@ -1,6 +1,9 @@
 using System.Linq;
 using Talrovel.Raumbuch.Modell.Anforderungen;
+using Talrovel.Raumbuch.UI.ViewModels.RaumbuchTab;
 using Talrovel.Raumbuch.UI.ViewModels.TrinkwasserTab;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.GridView;
 using Xunit;
 
 namespace Raumbuch.Tests
@@ -27,6 +30,22 @@ namespace Raumbuch.Tests
             Assert.Single(rb.Bad.RaumanforderungsIds);
             Assert.False(rb.Repository.ContainsKey(rb.Komfort.Id));
             Assert.DoesNotContain(komfort, tab.RaumanforderungsCollection);
+        }
+
+        [Fact]
+        public void Job_CancellingTheGridsNewRoomRowRemovesThatRoomAndKeepsTheFloor()
+        {
+            var rb = new SmallRaumbuch();
+            var gebäude = rb.Raumbuch.SucheGebäude(1)!;
+            var geschoss = gebäude.SucheGeschoss(0)!;
+            var räume = new RäumeCtrlViewModel(new[] { new GeschossViewModel(gebäude, geschoss, (_, _) => { }) }, rb.Repository);
+
+            räume.AddingNewDataItem(new GridViewAddingNewEventArgs());
+            Assert.Equal(3, geschoss.Räume.Count());
+            räume.RowEditEnded(new GridViewRowEditEndedEventArgs(GridViewEditAction.Cancel, GridViewEditOperationType.Insert, null));
+
+            Assert.Same(geschoss, gebäude.SucheGeschoss(0));
+            Assert.Equal(new[] { "Bad", "Dusche" }, geschoss.Räume.Select(r => r.Name).OrderBy(n => n));
         }
     }
 }

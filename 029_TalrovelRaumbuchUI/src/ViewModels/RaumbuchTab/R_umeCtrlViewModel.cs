@@ -429,7 +429,7 @@ namespace Talrovel.Raumbuch.UI.ViewModels.RaumbuchTab
             Raum alterRaum = raumViewModel.Raum;
             if (raumViewModel.Geschoss.ExistiertRaum(neueNummer))
             {
-                MessageBox.Show($"Raumnummer '{raumViewModel.RaumId}' ist in Geschoss '{raumViewModel.Geschoss}' bereits vergeben.", 
+                MessageBox.Show($"Raumnummer '{neueNummer}' ist in Geschoss '{raumViewModel.Geschoss}' bereits vergeben.", 
                     "Fehler", MessageBoxButton.OK, MessageBoxImage.Error);
                 return null;
             }
@@ -548,10 +548,10 @@ namespace Talrovel.Raumbuch.UI.ViewModels.RaumbuchTab
         {
             if (args.EditAction == GridViewEditAction.Cancel)
             {
-                if (_neuerRaumViewModel != null)
+                if (_neuerRaumViewModel != null && args.EditOperationType == GridViewEditOperationType.Insert)
                 {
-                    var gebäude = _neuerRaumViewModel.Gebäude;
-                    gebäude.EntferneGeschoss(_neuerRaumViewModel.GeschossId);
+                    _neuerRaumViewModel.Geschoss.EntferneRaum(_neuerRaumViewModel.Raum.Id);
+                    _neuerRaumViewModel = null;
                 }
 
                 return;

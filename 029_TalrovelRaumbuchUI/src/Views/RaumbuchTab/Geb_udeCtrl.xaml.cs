@@ -233,6 +233,7 @@ public partial class GebäudeCtrl : UserControl, INotifyPropertyChanged
     private void GridView_OnContextMenuOpening(object sender, ContextMenuEventArgs e)
     {
         // Hooks the menu's Opening so its items are built for the row that was clicked.
+        RadContextMenu.Opening -= OnMenuOpening;
         RadContextMenu.Opening += OnMenuOpening;
     }
     

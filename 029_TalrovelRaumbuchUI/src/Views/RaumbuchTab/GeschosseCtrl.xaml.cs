@@ -298,6 +298,8 @@ namespace Talrovel.Raumbuch.UI.Views.RaumbuchTab
             // Opening builds the menu item for the clicked row, and Opened adds it, so both
             // handlers are hooked onto the grid's RadContextMenu.
             RadContextMenu contextMenu = RadContextMenu.GetContextMenu(sender as RadGridView);
+            contextMenu.Opening -= OnMenuOpening;
+            contextMenu.Opened -= OnMenuOpened;
             contextMenu.Opening += OnMenuOpening;
             contextMenu.Opened += OnMenuOpened;
         }
@@ -313,6 +315,7 @@ namespace Talrovel.Raumbuch.UI.Views.RaumbuchTab
             {
                 // For a storey named EG, the header reads "'EG' duplizieren". The command is the
                 // view model's DuplicateGeschossCommand, and no command parameter is set.
+                contextMenu.Items.Remove(_duplicateMenuItem);
                 _duplicateMenuItem = new RadMenuItem()
                 {
                     Header = $"'{geschossViewModel.Name}' duplizieren",

@@ -98,11 +98,12 @@ namespace Talrovel.Raumbuch.UI.Views.RaumbuchTab
 
         private void CreateViewModel()
         {
-            // When either input is missing, the view model is cleared and the method returns
-            // before DataContext is touched.
+            // When either input is missing, the view model and DataContext are cleared and the
+            // method returns.
             if (Raumbuch == null || AnforderungsRepository == null)
             {
                 ViewModel = null;
+                ClearValue(DataContextProperty);
                 return;
             }
 

@@ -78,7 +78,7 @@ namespace Talrovel.Core.CadApi.Ui.Controls
             set
             {
                 DrawingType type = value ? DrawingType.plan : DrawingType.schema;
-                if (type != DrawingInfo.DrawingType)
+                if (DrawingInfo != null && type != DrawingInfo.DrawingType)
                 {
                     DrawingInfo.DrawingType = type;
                     OnPropertyChanged(nameof(IstGrundriss));

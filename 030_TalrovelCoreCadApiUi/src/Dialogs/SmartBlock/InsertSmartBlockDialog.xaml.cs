@@ -58,9 +58,11 @@ namespace Talrovel.Core.CadApi.Ui.Dialogs.SmartBlock
             switch (ViewModel.SelectedAktion.Key)
             {
                 case SmartBlockAction.Bearbeiten:
-                    // Edit does not dereference the selection conditionally, unlike insert and
-                    // stamp, so a null selection throws here.
-                    dialogResult = Bearbeiten(cadBlockDescriptionFileHelper.XmlFullFileName);
+                    // Edit only runs when a search result is selected, like insert and stamp.
+                    if (cadBlockDescriptionFileHelper != null)
+                    {
+                        dialogResult = Bearbeiten(cadBlockDescriptionFileHelper.XmlFullFileName);
+                    }
                     break;
                 case SmartBlockAction.Löschen:
                     ViewModel.DeleteBlock();

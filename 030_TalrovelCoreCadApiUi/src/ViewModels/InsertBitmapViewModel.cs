@@ -309,6 +309,8 @@ namespace Talrovel.Core.CadApi.Ui.ViewModels
                 // when a file was chosen.
                 _bitmapHeightInPix = PreviewImageSource.Height;
                 _bitmapWidthInPix = PreviewImageSource.Width;
+                CalculateBitmapWidthInMeter();
+                CalculateBitmapHeightInMeter();
             }
         }
 
@@ -316,7 +318,7 @@ namespace Talrovel.Core.CadApi.Ui.ViewModels
         {
             // Allowed only when there are no validation errors and both a pixel reference and a
             // resulting width exist.
-            return NumberOfErrors == 0 && Math.Abs(_lengthPixX) > 0.001 && Math.Abs(BitmapWidthInMeter) > 0.001;
+            return NumberOfErrors == 0 && _lengthPixX > 0.001 && BitmapWidthInMeter > 0.001;
         }
 
         private void CalculateBitmapHeightInMeter()

@@ -38,6 +38,12 @@ public class LabelDrawingBaseFunction : BeschriftungsEngineBaseFunction
 
     public override DrawingFunctionReturnValue ExecuteInternal()
     {
+        // No result (the preparation was cancelled): the old labels stay.
+        if (_calculationResult == null)
+        {
+            return DrawingFunctionReturnValue.Cancel;
+        }
+
         // Null means the selection was cancelled; this is distinct from an empty array, which
         // still runs the labelling.
         CadEntity[] cadEntities = CadEditor.GetEntitySelection(_gewerkId, true, _useSelectedHandles);

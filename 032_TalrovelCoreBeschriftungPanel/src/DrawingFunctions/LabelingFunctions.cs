@@ -197,9 +197,8 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
                 false, CreateLabelingDataProvider()));
 
         /// <summary>
-        /// Calls the result delegate under a progress dialog; if the user cancels, an empty result
-        /// with no sections, flowpaths, components, areas or messages is returned instead of null,
-        /// so callers' null checks do not catch a cancel.
+        /// Calls the result delegate under a progress dialog; if the user cancels, null is returned
+        /// so callers' null checks catch a cancel.
         /// </summary>
         private CalculationResult ComputeCalculationResult()
         {
@@ -211,9 +210,7 @@ namespace Talrovel.Core.Beschriftung.Panel.DrawingFunctions
                 progress.ProgressChanged(progressArgs);
                 if (progressArgs.Cancel)
                 {
-                    return new CalculationResult(Array.Empty<Section>(), Array.Empty<Flowpath>(),
-                        Array.Empty<Component>(),
-                        Array.Empty<Area>(), Array.Empty<Message>(), "");
+                    return null;
                 }
                 return calculationResult;
             }

@@ -32,9 +32,9 @@ namespace Talrovel.Common.Services.GeoInfo
 
         public override int GetHashCode()
         {
-            // Nearby values that are equal under the tolerance can still get different hashes,
-            // e.g. latitude 1.0 gives 65536 while 0.999999 gives 65535.
-            return (int)(Latitude * 0x10000 + Longitude);
+            // Equality uses a tolerance, so any value-derived hash could split equal positions;
+            // a constant hash keeps equal positions in the same bucket.
+            return 0;
         }
 
         public override string ToString()
@@ -42,7 +42,7 @@ namespace Talrovel.Common.Services.GeoInfo
             // A dot is forced as the separator so the text can be parsed back by
             // GeoCoordinateParser whatever the current culture.
             var format = new NumberFormatInfo { NumberDecimalSeparator = "." };
-            return $"{Latitude.ToString("##.#######", format)}, {Longitude.ToString("##.#######", format)}";
+            return $"{Latitude.ToString("0.#######", format)}, {Longitude.ToString("0.#######", format)}";
         }
     }
 }

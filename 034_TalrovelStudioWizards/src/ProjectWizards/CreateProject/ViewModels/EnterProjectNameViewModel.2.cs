@@ -82,7 +82,7 @@ namespace Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels
             //Projekt zu speicherndes Projekt schließen
             if (Repository.Instance.CurrentProject != null)
             {
-                DoAfterProjectSaving doAfterProjectSaving = DoAfterProjectSaving.DefaultValue;
+                DoAfterProjectSaving doAfterProjectSaving = DoAfterProjectSaving.CloseWithoutSaving;
                 if (ProjectService.IsProjectDirty())
                     doAfterProjectSaving = SaveActivatedBeforeClosingQuery();
 
@@ -135,7 +135,7 @@ namespace Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels
 
         protected override bool IsPageValid()
         {
-            return true;
+            return this["ProjectName"] == null;
         }
 
         #endregion

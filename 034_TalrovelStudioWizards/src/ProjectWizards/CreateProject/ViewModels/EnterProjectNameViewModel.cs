@@ -95,7 +95,7 @@ namespace Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels
       // A restored selection is a separate object, so it is swapped for the list entry with the
       // same DisplayName; reference checks such as TemplateSelected depend on that. A name with no
       // match, such as a template whose file was removed, falls back to the empty project.
-      var selectedTemplateViewModel = _projectTemplates.FirstOrDefault(t => t.DisplayName == SelectedTemplateViewModel.DisplayName) ?? _projectTemplates.FirstOrDefault(t => t.Path == string.Empty);
+      var selectedTemplateViewModel = _projectTemplates.FirstOrDefault(t => t.DisplayName == SelectedTemplateViewModel?.DisplayName) ?? _projectTemplates.FirstOrDefault(t => t.Path == string.Empty);
 
       SelectedTemplateViewModel = selectedTemplateViewModel;
     }
@@ -225,6 +225,7 @@ namespace Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels
           }
           catch (PathTooLongException)
           {
+            return "Der Pfad des Projekts ist zu lang.";
           }
         }
 

@@ -28,8 +28,8 @@ namespace Talrovel.PinkPersistence.Demo.App.Model {
             for (var i = 0; i < POINT_COUNT; ++i) {
                 var angle = 2.0 * Math.PI * i / POINT_COUNT;
                 var point = new Point {
-                    X = Math.Cos( angle) * Radius,
-                    Y = Math.Sin( angle) * Radius,
+                    X = Center.X + Math.Cos( angle) * Radius,
+                    Y = Center.Y + Math.Sin( angle) * Radius,
                 };
                 points.Add( point);
             }

@@ -36,7 +36,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
         /// The parent record.
         /// </value>
         [Browsable(false)]
-        public new Abgänge ParentRecord => _parentRecord;
+        public new Abgänge ParentRecord => _parentRecord ?? base.ParentRecord as Abgänge;
 
         #region Properties
 
@@ -53,7 +53,15 @@ namespace Talrovel.VDI3805.Blatt32.Records
         [Category("Satzdaten")]
         [Description(@"1 = Verteiler 2 = Sammler")]
         [DisplayName(@"03 - Zuordnung Bauteil")]
-        public VerteilerAufbau ZuordnungBauteilEnum { get; set; }
+        public VerteilerAufbau ZuordnungBauteilEnum
+        {
+            get
+            {
+                int.TryParse(ZuordnungBauteil, out var wert);
+                return (VerteilerAufbau)wert;
+            }
+            set => ZuordnungBauteil = ((int)value).ToString();
+        }
 
         /// <summary>
         /// Index der Satzart 400 Regelkomponenten

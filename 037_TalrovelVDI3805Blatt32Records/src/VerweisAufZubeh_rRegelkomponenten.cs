@@ -79,7 +79,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
         [Category("Satzdaten")]
         [DisplayName("09 - Art der Erweiterung")]
         [Description("(nicht mehr verwenden!)")]
-        public ErweiterungsArt ArtDerErweiterungEnum { get; set; }
+        public ErweiterungsArt ArtDerErweiterungEnum { get => (ErweiterungsArt)ArtDerErweiterung; set => ArtDerErweiterung = (int)value; }
 
         [Category("Satzdaten")]
         [VdiDisplayName(10, "Anzahl der Stellenantriebe inkl. Erweiterung")]

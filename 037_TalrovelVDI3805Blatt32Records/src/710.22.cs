@@ -54,8 +54,8 @@ namespace Talrovel.VDI3805.Blatt32.Records
             // matches no member name or number of KennungRohrmaterial, so an unset or unknown code
             // makes this getter fail.
             get { return (Blatt32.KennungRohrmaterial)Enum.Parse(typeof(Blatt32.KennungRohrmaterial), KennungRohrmaterial); }
-            // Writes the enum's ToString result, which is the member name for a defined value.
-            set { KennungRohrmaterial = value.ToString(); }
+            // Writes the numeric code of Tabelle 1, not the member name.
+            set { KennungRohrmaterial = ((int)value).ToString(); }
         }
 
         [VdiDisplayName(4, "Bezeichnung Rohrmaterial", false)]

@@ -83,7 +83,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
             // Parses the hidden field-3 text on each read and throws when the text is null or
             // matches no KennungRohrmaterial member name or number.
             get { return (Blatt32.KennungRohrmaterial)Enum.Parse(typeof(Blatt32.KennungRohrmaterial), KennungRohrmaterial); }
-            set { KennungRohrmaterial = value.ToString(); }
+            set { KennungRohrmaterial = ((int)value).ToString(); }
         }
 
         [VdiDisplayName(4, "Bezeichnung Rohrmaterial", false)]

@@ -62,7 +62,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
             // Parses on every read and throws when the text is null or names no
             // KennungRohrmaterial member.
             get { return (Blatt32.KennungRohrmaterial)System.Enum.Parse(typeof(Blatt32.KennungRohrmaterial), KennungRohrmaterialAbgang); }
-            set { KennungRohrmaterialAbgang = value.ToString(); }
+            set { KennungRohrmaterialAbgang = ((int)value).ToString(); }
         }
 
         [VdiDisplayName(5, "Bezeichnung Rohrmaterial für Abgang", false)]

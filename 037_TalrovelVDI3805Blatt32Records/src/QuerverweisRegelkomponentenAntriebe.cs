@@ -55,9 +55,9 @@ namespace Talrovel.VDI3805.Blatt32.Records
             // Enum.Parse also accepts numeric text such as "1". Null, or text that matches no
             // VerteilerAufbau name or number, throws.
             get { return (VerteilerAufbau)Enum.Parse(typeof(VerteilerAufbau), ZuordnungBauteil); }
-            // Stores the ToString result of the value, which for a defined value is the member
-            // name rather than the 1 or 2 given in the description.
-            set { ZuordnungBauteil = value.ToString(); }
+            // Stores the numeric value, the 1 or 2 given in the description, rather than the
+            // member name.
+            set { ZuordnungBauteil = ((int)value).ToString(); }
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
         /// The parent record.
         /// </value>
         [Browsable(false)]
-        public new Abgänge ParentRecord => _parentRecord;
+        public new Abgänge ParentRecord => _parentRecord ?? base.ParentRecord as Abgänge;
 
         #region Properties
         /// <summary>
@@ -52,7 +52,15 @@ namespace Talrovel.VDI3805.Blatt32.Records
         [Category("Satzdaten")]
         [Description(@"siehe Tabelle 1")]
         [DisplayName(@"04 - KennungRohrmaterial")]
-        public KennungRohrmaterial KennungRohrmaterialEnum { get; set; }
+        public KennungRohrmaterial KennungRohrmaterialEnum
+        {
+            get
+            {
+                int.TryParse(KennungRohrmaterialAbgang, out var wert);
+                return (KennungRohrmaterial)wert;
+            }
+            set => KennungRohrmaterialAbgang = ((int)value).ToString();
+        }
         /// <summary>
         /// Gets the Bezeichnung Rohrmaterial für Abgang.
         /// </summary>

@@ -40,7 +40,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
         /// The parent record.
         /// </value>
         [Browsable(false)]
-        public new Abgänge ParentRecord => _parentRecord;
+        public new Abgänge ParentRecord => _parentRecord ?? base.ParentRecord as Abgänge;
 
         #region Properties
 
@@ -102,7 +102,7 @@ namespace Talrovel.VDI3805.Blatt32.Records
         [Description("(nicht mehr verwenden!)")]
         [DisplayName(@"09 - Art der Erweiterung")]
         [Category("Satzdaten")]
-        public ErweiterungsArt ArtDerErweiterungEnum { get; set; }
+        public ErweiterungsArt ArtDerErweiterungEnum { get => (ErweiterungsArt)ArtDerErweiterung; set => ArtDerErweiterung = (int)value; }
         /// <summary>
         /// Anzahl der Stellenantriebe inkl. Erweiterung
         /// </summary>

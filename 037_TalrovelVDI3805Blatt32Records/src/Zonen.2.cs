@@ -19,13 +19,13 @@ namespace Talrovel.VDI3805.Blatt32.Records
         #region Parent 
 
         /// <summary>
-        /// Always returns null; the parent is not resolved here.
+        /// The parent record, as an Abgänge.
         /// </summary>
         [Browsable(false)]
         public Abgänge ParentRecord
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(Abgänge); }
+            get { return ((Vdi3805Record)this).ParentRecord as Abgänge; }
         }
 
         #endregion

@@ -34,7 +34,7 @@ public class LeftStartPageViewModel : INotifyPropertyChanged
 
     private void NavigateToTalrovelHomepage()
     {
-        System.Diagnostics.Process.Start("https://www.talrovel.example/");
+        System.Diagnostics.Process.Start(new ProcessStartInfo { FileName = "https://www.talrovel.example/", UseShellExecute = true });
     }
 
     private void EditEinstellungen()

@@ -25,6 +25,6 @@ public class StartPageViewModel : ViewModelBase
 
     private void OnNavigateToTalrovelHomepage()
     {
-        Process.Start("https://www.talrovel.example/");
+        Process.Start(new ProcessStartInfo { FileName = "https://www.talrovel.example/", UseShellExecute = true });
     }
 }

@@ -38,7 +38,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
             base.SetProdukt(produkt);
             // This runs after the base call, so Produkt already returns the new product, and its
             // Anschluss becomes the connection geometry.
-            Anschluss1.GeometrieDaten = Produkt.Anschluss;
+            Anschluss1.GeometrieDaten = Produkt?.Anschluss;
             Anschluss1.CanHaveAdapters = true;
         }
     }

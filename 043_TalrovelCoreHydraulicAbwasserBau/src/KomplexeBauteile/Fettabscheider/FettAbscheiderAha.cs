@@ -112,10 +112,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Fettabschei
         /// <inheritdoc />
         void IFettAbscheiderBauteil.SetProdukt(IProdukt produkt)
         {
-            // The explicit interface version clears the matching catalogue links and assigns no
-            // product; a call through IFettAbscheiderBauteil never reaches the public override
-            // below.
+            // The explicit interface version clears the matching catalogue links and passes the
+            // product on to the public override below.
             PassendeFettabscheiderProdukte = Array.Empty<DatanormLink>();
+            SetProdukt(produkt);
         }
 
         /// <inheritdoc />

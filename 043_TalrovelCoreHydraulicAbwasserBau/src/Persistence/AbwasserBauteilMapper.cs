@@ -82,6 +82,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence
             Migrations.RegisterMigration(new DataBlockMigration<DataBlockDachablaufMerkmale_3_0, DataBlockDachablaufMerkmale_4_0>());
             // No property migrations are added, so the step is built only from the types.
             Migrations.RegisterMigration(new DataBlockMigration<DataBlockNotablaufMerkmale_2_0, DataBlockNotablaufMerkmale_3_0>());
+            // As for the roof drain 4.0 to 5.0, each of the four seals starts with the single old value.
+            Migrations.RegisterMigration(new DataBlockMigration<DataBlockNotablaufMerkmale_3_0, DataBlockNotablaufMerkmale_4_0>()
+                .AddPropertyMigration("FlanschDichtung1", merkmale30 => merkmale30.FlanschDichtung)
+                .AddPropertyMigration("FlanschDichtung2", merkmale30 => merkmale30.FlanschDichtung)
+                .AddPropertyMigration("FlanschDichtung3", merkmale30 => merkmale30.FlanschDichtung)
+                .AddPropertyMigration("FlanschDichtung4", merkmale30 => merkmale30.FlanschDichtung));
             // Fields that 2.0 did not have get fixed defaults: an empty label, no fixed target
             // discharge, not heated, not insulated, no trapezoidal sheet connection and a Pvc
             // seal. The required area is carried over from ZuEntwässerndeFlächeSoll.

@@ -1,5 +1,8 @@
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence;
+using Talrovel.Core.Hydraulic.Persistence.Data;
+using Talrovel.Core.IronPersistence.Mapper;
 using Xunit;
 
 namespace Wastewater.Tests
@@ -24,6 +27,27 @@ namespace Wastewater.Tests
 
             Assert.Equal(0, objekt.GetAnschlussWert().InLtrProSek);
             Assert.Equal(40, objekt.MindestAnschlussNennweite);
+        }
+
+        [Fact]
+        public void AnEmergencyDrainSavedAsVersion3LoadsWithItsSealOnAllFourFlanges()
+        {
+            var alt = new DataBlockNotablaufMerkmale_3_0 { Dachflächenbezeichnung = "Dach Nord", FlanschDichtung = "Nbr" };
+
+            var merkmale = new AbwasserBauteilMapper().GetObjectFromDataBlock<NotablaufMerkmale>(alt);
+
+            Assert.Equal("Dach Nord", merkmale.Entwässerungsflächenbezeichnung);
+            Assert.Equal(new FlanschDichtung?[] { FlanschDichtung.Nbr, FlanschDichtung.Nbr, FlanschDichtung.Nbr, FlanschDichtung.Nbr },
+                new[] { merkmale.FlanschDichtung1, merkmale.FlanschDichtung2, merkmale.FlanschDichtung3, merkmale.FlanschDichtung4 });
+        }
+
+        [Fact]
+        public void AFittingWithoutEquipmentPatternLoadsWithoutOne()
+        {
+            var mapper = new AbwasserBauteilMapper();
+            var block = mapper.GetDataBlockFromObject<DataBlockAnschlussteilMerkmale_4_0>(new AbwasserAnschlussteilMerkmale());
+
+            Assert.Null(mapper.GetObjectFromDataBlock<AbwasserAnschlussteilMerkmale>(block).AusstattungsMusterId);
         }
     }
 }

@@ -34,9 +34,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence.Maps
             // Volumenstrom on load, so the block holds no unit type.
             map.CreatePropertyMapping(n => n.FestgelegterAnschlusswert, n=> converters.Convert<double?>(n.FestgelegterAnschlusswert), (n, o)=> n.FestgelegterAnschlusswert = converters.Convert<Volumenstrom?>(o));
             map.CreatePropertyMapping(n => n.FestgelegteMindestNennweite);
-            // The ID is stored as its string value; a null ID saves as null, but loading always
-            // builds a new AusstattungsMusterId, even from a null string.
-            map.CreatePropertyMapping(n => n.AusstattungsMusterId, n => n.AusstattungsMusterId?.Value, (n, o) => n.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            // The ID is stored as its string value; a null ID saves as null and loads back
+            // as null.
+            map.CreatePropertyMapping(n => n.AusstattungsMusterId, n => n.AusstattungsMusterId?.Value, (n, o) => n.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
             map.CreatePropertyMapping(n => n.VorwandSystemId);
             map.CreatePropertyMapping(n => n.DurchflussBerechnungsTyp);
             map.CreatePropertyMapping(n => n.SummenVolumenstrom);

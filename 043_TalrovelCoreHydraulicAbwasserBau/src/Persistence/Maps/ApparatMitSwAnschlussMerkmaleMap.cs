@@ -31,9 +31,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence.Maps
             // Stored as a plain nullable double and rebuilt as a Volumenstrom on load.
             map.CreatePropertyMapping(n => n.FestgelegterAnschlusswert, n=> converters.Convert<double?>(n.FestgelegterAnschlusswert), (n, o)=> n.FestgelegterAnschlusswert = converters.Convert<Volumenstrom?>(o));
             map.CreatePropertyMapping(n => n.FestgelegteMindestNennweite);
-            // Loading always builds a new AusstattungsMusterId from the stored string, even when
-            // that string is null.
-            map.CreatePropertyMapping(n => n.AusstattungsMusterId, n => n.AusstattungsMusterId?.Value, (n, o) => n.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            // Loading builds a new AusstattungsMusterId from the stored string; a null string
+            // loads as no id.
+            map.CreatePropertyMapping(n => n.AusstattungsMusterId, n => n.AusstattungsMusterId?.Value, (n, o) => n.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
             map.CreatePropertyMapping(n => n.VorwandSystemId);
             map.CreatePropertyMapping(n => n.DurchflussBerechnungsTyp);
         }

@@ -28,11 +28,11 @@ public static class DruckMindererMitSwAnschlussMerkmaleMap
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.FestgelegteMindestNennweite), null, null);
 
-        // Only the string value of the id is stored; on load a new id is always built from the
-        // stored string, even when that string is null.
+        // Only the string value of the id is stored; on load a new id is built from the stored
+        // string, and a null string loads as no id.
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
             m => m.AusstattungsMusterId?.Value,
-            (m, o) => m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            (m, o) => m.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId), null, null);
 

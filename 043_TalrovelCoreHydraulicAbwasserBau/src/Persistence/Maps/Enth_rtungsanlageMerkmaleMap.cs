@@ -28,11 +28,11 @@ public static class EnthärtungsanlageMerkmaleMap
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.FestgelegteMindestNennweite), null, null);
 
-        // Writes only the id's string; reading always wraps the stored string in a new
-        // AusstattungsMusterId.
+        // Writes only the id's string; reading wraps the stored string in a new
+        // AusstattungsMusterId, and null loads as no id.
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
             m => m.AusstattungsMusterId?.Value,
-            (m, o) => m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            (m, o) => m.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId), null, null);
 

@@ -27,11 +27,11 @@ public static class EntwässerungsObjektAnschlussteilMap
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.FestgelegteMindestNennweite), null, null);
 
-        // Only the string value is persisted; loading always creates a new AusstattungsMusterId
-        // from it.
+        // Only the string value is persisted; loading creates a new AusstattungsMusterId from it,
+        // and null loads as no id.
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
             m => m.AusstattungsMusterId?.Value,
-            (m, o) => m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            (m, o) => m.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId), null, null);
 

@@ -32,7 +32,7 @@ public static class EntwässerungsObjektEinzelverbraucherMap
         // reading.
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
             m => m.AusstattungsMusterId?.Value,
-            (m, o) => m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            (m, o) => m.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId), null, null);
 

@@ -27,11 +27,11 @@ public static class EntwässerungsObjektEntnahmeSpülventilMap
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.FestgelegteMindestNennweite), null, null);
 
-        // Persists only the id's string; on load a new AusstattungsMusterId is always built from
-        // the stored value.
+        // Persists only the id's string; on load a new AusstattungsMusterId is built from the
+        // stored value, and null loads as no id.
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
             m => m.AusstattungsMusterId?.Value,
-            (m, o) => m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+            (m, o) => m.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
 
         map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId), null, null);
 

@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence.Maps
             // stored value throws at the cast.
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
                 m=>m.AusstattungsMusterId?.Value,
-                (m, o)=> m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+                (m, o)=> m.AusstattungsMusterId = o == null ? null : new AusstattungsMusterId((string)o));
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId));
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.DurchflussBerechnungsTyp));
         }

@@ -17,10 +17,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Persistence.Maps
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.FestgelegteProduktfolgeId));
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.FestgelegteBauteilId));
             // The equipment pattern id is saved as its string value and null when absent. On load
-            // the stored value must be a string or the cast throws.
+            // the stored value must be a string or null, or the cast throws.
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.AusstattungsMusterId),
                 m=>m.AusstattungsMusterId?.Value,
-                (m, o)=> m.AusstattungsMusterId = new AusstattungsMusterId((string)o));
+                (m, o)=> { if (o == null) m.AusstattungsMusterId = null; else m.AusstattungsMusterId = new AusstattungsMusterId((string)o); });
             map.CreatePropertyMapping(nameof(EntwässerungsObjektMerkmale.VorwandSystemId));
         }
     }

@@ -103,6 +103,7 @@ namespace Talrovel.HSI
 			System.Xml.XmlTextReader xsdreader = new XmlTextReader(this.GetType().Assembly.GetManifestResourceStream("Talrovel.HSI.hsi.xsd"));
 			XmlSchemaSet schemaset = new XmlSchemaSet();
 			schemaset.Add("http://talrovel.de/hsi", xsdreader);
+			xsdreader.Close();
 
 			// XmlReader für HSI-File erzeugen mit Settings
 			XmlReaderSettings readersettings = new XmlReaderSettings();
@@ -219,7 +220,7 @@ namespace Talrovel.HSI
 					XmlNode node = cdoc.DocumentElement.ChildNodes[i];
 					// Attributes is null for non-element children such as comments; those nodes
 					// have no imported attribute and are kept.
-					XmlAttribute attrImported = node.Attributes["imported"];
+					XmlAttribute attrImported = node.Attributes == null ? null : node.Attributes["imported"];
 					if ((node.Name == "surface" && attrImported != null && attrImported.Value == "true")
 						||
 						node.Name == "boqitem") 

@@ -106,6 +106,17 @@ namespace Interface.Tests
         }
 
         [Fact]
+        public void ImportIntoATargetWithACommentKeepsTheComment()
+        {
+            string source = Write("src.hsi", Surface1);
+            string target = Write("dst.hsi", "<!-- Bestand -->" + Surface2);
+            Assert.True(new HSIFile(source).ImportTo(target));
+            HSIFile merged = new HSIFile(target);
+            Assert.Equal(new[] { false, true }, merged.Surfaces.Select(x => x.Imported));
+            Assert.Contains("<!-- Bestand -->", File.ReadAllText(target));
+        }
+
+        [Fact]
         public void RemovingAnImportedSurfaceRemovesAllImportedWithTheirBoqItems()
         {
             string path = Write("r.hsi", Surface2 + Surface1.Replace("index=\"1\">", "index=\"1\" imported=\"true\">")

@@ -582,9 +582,8 @@ namespace Talrovel.HSI
 			}
 			catch
 			{
-				// An unparsable or missing date reads as the current time, so the getter can
-				// return a different value on every call.
-				return DateTime.Now;
+				// An unparsable or missing date reads as DateTime.MinValue, like 0 for numbers.
+				return DateTime.MinValue;
 			}
 		}
 

@@ -90,6 +90,7 @@ namespace Talrovel.Core.EntityModel.Beschriftung
                 UseLayerColor = UseLayerColor,
                 IsByDefaultEnabled = IsByDefaultEnabled,
                 IsIndividualLabel = IsIndividualLabel,
+                IsIndividualPosition = IsIndividualPosition,
                 ReferenceLine = ReferenceLine
             };
         }

@@ -56,9 +56,9 @@ namespace Talrovel.Common.QuickFixes.Implementation
 
         private void SetDefaultFromSolution(ISolution solution)
         {
-            // The fix is the default only when the first attribute flagged IsDefault names this
+            // The fix is the default when any attribute flagged IsDefault names this
             // solution; flagged for A, solution A gives true and B false.
-            ApplyQuickfixToAttribute defaultAttribute = GetType().GetCustomAttributes(typeof(ApplyQuickfixToAttribute), true).OfType<ApplyQuickfixToAttribute>().FirstOrDefault(attribute => attribute.IsDefault);
+            ApplyQuickfixToAttribute defaultAttribute = GetType().GetCustomAttributes(typeof(ApplyQuickfixToAttribute), true).OfType<ApplyQuickfixToAttribute>().FirstOrDefault(attribute => attribute.IsDefault && solution.Id == attribute.SolutionId);
             IsDefaultQuickFix = defaultAttribute != null && solution.Id == defaultAttribute.SolutionId;
         }
     }

@@ -77,7 +77,7 @@ namespace Talrovel.Common.QuickFixes.Implementation
             }
             catch (Exception)
             {
-
+                quickFix = null;
             }
 
             return quickFix;

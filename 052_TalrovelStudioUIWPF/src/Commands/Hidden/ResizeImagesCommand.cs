@@ -30,9 +30,12 @@ namespace Talrovel.Studio.UI.WPF.Commands.Hidden
 
             foreach (var currentFile in files)
             {
-                // Image.FromFile throws on any file that is not an image, which stops the rest of
-                // the loop.
-                using (System.Drawing.Image bmp = System.Drawing.Image.FromFile(currentFile))
+                // Image.FromFile throws OutOfMemoryException on any file that is not an image;
+                // such files are skipped.
+                System.Drawing.Image bmp;
+                try { bmp = System.Drawing.Image.FromFile(currentFile); }
+                catch (System.OutOfMemoryException) { continue; }
+                using (bmp)
                 {
                     // Only images whose longer side exceeds 640 are written out; smaller ones are
                     // not copied.

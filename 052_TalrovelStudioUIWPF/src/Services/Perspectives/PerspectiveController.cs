@@ -101,7 +101,8 @@ namespace Talrovel.Studio.UI.WPF.Services.Perspectives
                 // requested perspective is already active.
                 _perspektiveChanging.Publish(new PerspectiveChangingEvent(ActivePerspective, perspective));
 
-                if (ActivePerspective.Id != perspective.Id)
+                var perspectiveChanged = ActivePerspective.Id != perspective.Id;
+                if (perspectiveChanged)
                 {
                     //  aktuellen ToolView-Zustaende speichern
                     StoreToolViewStatesOfActivePerspective();
@@ -120,7 +121,7 @@ namespace Talrovel.Studio.UI.WPF.Services.Perspectives
                 }
 
                 //  publish even to All subscribers even if the perspective was not really changed
-                if (forceActivate || ActivePerspective.Id != perspective.Id)
+                if (forceActivate || perspectiveChanged)
                 {
                     // Null when no document view is open or when its document has no file.
                     var fileName = _dockingManager.ActiveDocumentView?.Document?.FileName;

@@ -204,13 +204,13 @@ namespace Talrovel.Studio.UI.WPF.Settings
             // A window whose centre lies beyond the bottom or right edge is pulled back until its
             // far edge meets that edge. With a virtual width of 1920, Left 1700 and Width 800, the
             // centre is at 2100, so Left becomes 1120.
-            if ((window.Top + (window.Height / 2)) > (SystemParameters.VirtualScreenHeight))
+            if ((window.Top + (window.Height / 2)) > (SystemParameters.VirtualScreenTop + SystemParameters.VirtualScreenHeight))
             {
-                window.Top = SystemParameters.VirtualScreenHeight - window.Height;
+                window.Top = SystemParameters.VirtualScreenTop + SystemParameters.VirtualScreenHeight - window.Height;
             }
-            if ((window.Left + (window.Width / 2)) > (SystemParameters.VirtualScreenWidth))
+            if ((window.Left + (window.Width / 2)) > (SystemParameters.VirtualScreenLeft + SystemParameters.VirtualScreenWidth))
             {
-                window.Left = SystemParameters.VirtualScreenWidth - window.Width;
+                window.Left = SystemParameters.VirtualScreenLeft + SystemParameters.VirtualScreenWidth - window.Width;
             }
 
             // The top and left clamps run last, so a window larger than the screen ends up at the

@@ -25,7 +25,7 @@ namespace Talrovel.Studio.UI.WPF.ViewModels
       private DateTime? _startOfTimeTracking;
       private string _lastTask;
       private int _laufendeNummer;
-      private static int _nestedCreateCounter;
+      private int _nestedCreateCounter;
 
       
       #endregion
@@ -72,7 +72,7 @@ namespace Talrovel.Studio.UI.WPF.ViewModels
 
       protected override void Hide()
       {
-         // The counter is static, so every instance shares it. The file is closed only when it
+         // The counter belongs to this instance. The file is closed only when it
          // falls to zero.
          _nestedCreateCounter--;
 

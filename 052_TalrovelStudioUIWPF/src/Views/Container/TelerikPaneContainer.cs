@@ -268,15 +268,16 @@ namespace Talrovel.Studio.UI.WPF.Views.Container
         {
             // Closing handlers cancel by setting Cancel on a fresh CancelEventArgs, and copying
             // that into Handled keeps the dock manager from closing. For a close that doesn't
-            // involve this pane, Handled is set to false.
+            // involve this pane, Handled is left as it is.
             var slaveCancelArgs = new CancelEventArgs();
             if (e.Panes.Any(p => p == _pane))
             {
                 if (Closing != null)
                     Closing(this, slaveCancelArgs);
-            }
 
-            e.Handled = slaveCancelArgs.Cancel;
+                if (slaveCancelArgs.Cancel)
+                    e.Handled = true;
+            }
         }
     }
 }

@@ -75,7 +75,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Container
             get { return TabItem.IsVisible; }
             set
             {
-                if (TabItem.IsVisible == value)
+                if (value && TabItem.IsVisible)
                     return;
 
                 if (!value)

@@ -1,7 +1,7 @@
 /*
  * Serves as the view container factory of a workbench tab. ToolTop and ToolBottom views each get a
  * window owned by this control, and all other views become tabs in the inner tab control. The
- * window containers are kept in a list so their views can be closed when the control becomes
+ * window containers are kept in a list until disposed, so their views can be closed when the control becomes
  * invisible. Views raises PropertyChanged when it changes, and the context menu's arrange item is
  * passed on as ArrangeWindowsClick.
  */
@@ -57,6 +57,11 @@ namespace Talrovel.Studio.UI.WPF.Views.Container
             IsVisibleChanged += ToolViewTabPresenter_IsVisibleChanged;
         }
 
+        internal void RemoveWindowView(WindowViewContainer window)
+        {
+            _windowViews.Remove(window);
+        }
+
         private void ArrangeWindowsMenu_Click(object sender, RoutedEventArgs e)
         {
             // The sender passed on is the menu item, not this control.
@@ -78,7 +83,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Container
             {
                 //Damit Ansichten bei geschlossener Workbench automatisch geschlossen werden und damit die
                 //Ansichten im Window auch neu eingerückt werden.
-                foreach (var view in _windowViews)
+                foreach (var view in _windowViews.ToArray())
                     view.View.Close();
             }
         }

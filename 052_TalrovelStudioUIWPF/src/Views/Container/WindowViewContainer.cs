@@ -38,7 +38,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Container
             get { return _window.Icon; }
             set { _window.Icon = value; }
         }
-        public bool IsActiveContainer => _window.IsFocused;
+        public bool IsActiveContainer => _window.IsActive;
         public bool IsVisible
         {
             get { return _window.IsVisible; }
@@ -56,6 +56,14 @@ namespace Talrovel.Studio.UI.WPF.Views.Container
         }
         public void Dispose()
         {
+            if (_window != null)
+            {
+                _window.Closed -= _window_Closed;
+                _window.Closing -= _window_Closing;
+                BindingOperations.ClearBinding(_window, Window.IsEnabledProperty);
+                _window.Close();
+                ((ToolViewTabPresenter)Factory).RemoveWindowView(this);
+            }
             _window = null;
         }
 

@@ -83,7 +83,9 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls.ExplorerTreeView
             }
 
             TreeViewItem navTolocalCumulitive = new TreeViewItem();
-            navTolocalCumulitive = FoldersTree.Items.Cast<TreeViewItem>().Where(subitem => subitem.Header.ToString() == folderNames[0]).FirstOrDefault();
+            navTolocalCumulitive = FoldersTree.Items.Cast<TreeViewItem>().Where(subitem => string.Equals(subitem.Header.ToString(), folderNames[0], StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
+            if (navTolocalCumulitive == null)
+                return;
             navTolocalCumulitive.IsExpanded = true;
             for (int counter = 1; counter < folderNames.Length; counter++)
             {
@@ -133,7 +135,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls.ExplorerTreeView
 
             // Priority of the starting folder: InitialDirectory, then the active project's
             // ProjectPath, then this default.
-            string navigateTo = Environment.SpecialFolder.CommonDocuments.ToString();
+            string navigateTo = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
             var p = StudioEngine.Projects.ActiveProject;
             if (p != null)
             {
@@ -198,7 +200,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls.ExplorerTreeView
                     try
                     {
                         // Filter for System and DFPs folder
-                        if (!subPath.Contains("$") && !subPath.StartsWith(".") && Directory.GetFiles(subPath, "*.dpj").Length == 0)
+                        if (!subPath.Contains("$") && !System.IO.Path.GetFileName(subPath).StartsWith(".") && Directory.GetFiles(subPath, "*.dpj").Length == 0)
                         {
                             // Only folders that pass the filter get a node: no "$" in the path,
                             // not starting with ".", and no *.dpj file directly inside. The node's
@@ -290,14 +292,15 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls.ExplorerTreeView
             {
                 // Emptying the tree lets the Loaded handler pass its guard, rebuild the drive
                 // nodes and navigate to its starting folder.
+                string currentPath = this.Path;
                 this._FoldersTree.Items.Clear();
                 this.ExplorerTreeView_Loaded(this, null);
                 // If Path names a folder that has been removed, its last segment is cut off, e.g.
                 // "C:\Data\Old" becomes "C:\Data", before navigating.
-                if (!Directory.Exists(this.Path))
-                    this.Path = this.Path.Substring(0, this.Path.LastIndexOf('\\'));
+                if (!Directory.Exists(currentPath) && currentPath.LastIndexOf('\\') >= 0)
+                    currentPath = currentPath.Substring(0, currentPath.LastIndexOf('\\'));
 
-                NavigateTo(Path);
+                NavigateTo(currentPath);
             }
         }
         

@@ -32,9 +32,12 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls
             InitializeComponent();
 
             // Refreshing through a descriptor callback needs the instance, because the static
-            // property metadata has no change callback. Every change of Path rescans the folder.
+            // property metadata has no change callback. Every change of Path while the view is
+            // loaded rescans the folder, and loading again rescans it.
             DependencyPropertyDescriptor.FromProperty(PathProperty, typeof(FolderProjectView)).AddValueChanged(
                 this, OnPathChanged);
+            Loaded += OnViewLoaded;
+            Unloaded += OnViewUnloaded;
 
             ProjectList.ItemsSource = Projects;
         }
@@ -42,6 +45,27 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls
         private void OnPathChanged(object sender, System.EventArgs args)
         {
             RefreshView();
+        }
+
+        private bool _pathTracked = true;
+
+        private void OnViewLoaded(object sender, RoutedEventArgs e)
+        {
+            if (_pathTracked)
+                return;
+            DependencyPropertyDescriptor.FromProperty(PathProperty, typeof(FolderProjectView)).AddValueChanged(
+                this, OnPathChanged);
+            _pathTracked = true;
+            RefreshView();
+        }
+
+        private void OnViewUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (!_pathTracked)
+                return;
+            DependencyPropertyDescriptor.FromProperty(PathProperty, typeof(FolderProjectView)).RemoveValueChanged(
+                this, OnPathChanged);
+            _pathTracked = false;
         }
 
         public static readonly DependencyProperty PathProperty = DependencyProperty.Register(

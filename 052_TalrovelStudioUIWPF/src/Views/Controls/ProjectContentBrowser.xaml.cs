@@ -348,7 +348,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls
                             else
                             {
                                 var doc = folder.Documents.AddExisting(filename);
-                                if (FileExtensionsHavingRelatedDocuments.Any(fe => filename.EndsWith(fe)))
+                                if (FileExtensionsHavingRelatedDocuments.Any(fe => filename.EndsWith(fe, StringComparison.OrdinalIgnoreCase)))
                                 {
                                     FileIOHelper.CopyRelatedDocuments(filename, System.IO.Path.Combine(folder.FileName, new System.IO.FileInfo(filename).Name));
                                 }
@@ -384,10 +384,12 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls
             if (e.Data != null && ((DataObject)e.Data).ContainsFileDropList())
             {
                 var fileNames = ((DataObject)e.Data).GetFileDropList();
-                var folder = (sender as StackPanel).DataContext as DocumentFolder;
+                var dataContext = (sender as StackPanel).DataContext;
+                var project = dataContext as Project;
+                var folder = (dataContext as DocumentFolder) ?? (project != null ? project.ProjectFolder : null);
                 // Only a file list decides the effect here; internal document drags get None on
                 // enter and are evaluated in StackPanel_DragOver.
-                e.Effects = folder.ExistsAsSubdirectory(fileNames) ? DragDropEffects.Copy : DragDropEffects.None;
+                e.Effects = folder != null && folder.ExistsAsSubdirectory(fileNames) ? DragDropEffects.Copy : DragDropEffects.None;
             }
             else
             {

@@ -99,7 +99,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls
              Wenn ja, dann wird der jeweilige Container nach dem Erzeugen seiner Untercontainer auf den gesuchten Zielcontainer durchsucht*/
             foreach (var o in parentContainer.Items)
             {
-                TreeViewItem currentContainer = parentContainer.ItemContainerGenerator.ContainerFromItem(o) as TreeViewItem;
+                RadTreeViewItem currentContainer = parentContainer.ItemContainerGenerator.ContainerFromItem(o) as RadTreeViewItem;
                 if (currentContainer != null)
                 {
                     if (currentContainer.Items.Count > 0)
@@ -124,6 +124,7 @@ namespace Talrovel.Studio.UI.WPF.Views.Controls
                                 }
                             };
                             currentContainer.ItemContainerGenerator.StatusChanged += eventHandler;
+                            currentContainer.IsExpanded = true;
                         }
                         else
                         {

@@ -162,16 +162,16 @@ namespace Talrovel.Studio.UI.WPF.Views
                     return;
                 }
 
-                // This view is still in the sequence until OnViewClosed, so LastOrDefault can
-                // return this same view.
+                // This view is still in the sequence until OnViewClosed, so it is skipped when
+                // picking the previous view.
                 ActivatePreviouslyActiveDocument();
             }
         }
 
         private void ActivatePreviouslyActiveDocument()
         {
-            // Returns null when no view has been activated, which clears the active document view.
-            var doc = DocumentViewActivationSequence.LastOrDefault();
+            // Returns null when no other view has been activated, which clears the active document view.
+            var doc = DocumentViewActivationSequence.LastOrDefault(v => v != this);
 
             DockingManager.ActiveDocumentView = doc;
         }

@@ -463,7 +463,10 @@ namespace Talrovel.Studio.UI.WPF.Views
                     catch (FileFormatException)
                     {
                         // Es wurden offenbar andere ToolBarItems geladen, als zuvor konfiguriert worden ist -> Standard aus dem Programmverzeichnis laden
-                        _toolBarService.LoadConfiguration(ToolBarConfigurationFilename);
+                        if (File.Exists(ToolBarConfigurationFilename))
+                        {
+                            _toolBarService.LoadConfiguration(ToolBarConfigurationFilename);
+                        }
                     }
                 }
 

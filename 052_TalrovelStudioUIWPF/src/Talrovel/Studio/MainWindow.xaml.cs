@@ -406,7 +406,8 @@ namespace Talrovel.Studio
                     }
                     catch (FileFormatException)
                     {
-                        _toolBarService.LoadConfiguration(ToolBarConfigurationFilename);
+                        if (File.Exists(ToolBarConfigurationFilename))
+                            _toolBarService.LoadConfiguration(ToolBarConfigurationFilename);
                     }
                 }
 

@@ -45,6 +45,17 @@ namespace Labeling.Tests
         }
 
         [Fact]
+        public void Din4708DrawStartingJustBeforeMidnightIsSplitAtMidnight()
+        {
+            // The first draw (2 min) starts 105 min before the peak: 1:44 puts it at 23:59 to 0:01.
+            var adapter = new BedarfsprofilNachDin4708Adapter { BedarfsspitzeUhrzeit = TimeSpan.FromMinutes(104) };
+
+            Assert.Equal((TimeSpan.FromMinutes(23 * 60 + 59), TimeSpan.FromDays(1)), (adapter.Entnahmen[0].UhrzeitVon, adapter.Entnahmen[0].UhrzeitBis));
+            Assert.Equal((TimeSpan.Zero, TimeSpan.FromMinutes(1)), (adapter.Entnahmen[1].UhrzeitVon, adapter.Entnahmen[1].UhrzeitBis));
+            Assert.All(adapter.Entnahmen, e => Assert.True(e.UhrzeitBis > e.UhrzeitVon));
+        }
+
+        [Fact]
         public void CirculationFlowIsWrittenIntoEveryDrawOffOnlyWhenItChanges()
         {
             var profil = new ZirkulationsProfil();

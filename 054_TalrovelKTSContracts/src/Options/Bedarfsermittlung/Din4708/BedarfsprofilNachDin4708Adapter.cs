@@ -119,6 +119,7 @@ namespace Talrovel.KTS.Contracts.Options.Bedarfsermittlung.Din4708
             // Drops whole days. TimeSpan.Days truncates toward zero, so -25 h becomes -1 h, while
             // -1.5 h stays negative.
             time -= TimeSpan.FromDays(time.Days);
+            time = GetTime(time);
 
             // A draw that crosses midnight is split in two: a start of 23:50 for 30 minutes gives
             // 23:50 to 24:00 and 0:00 to 0:20.

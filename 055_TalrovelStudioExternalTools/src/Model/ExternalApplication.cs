@@ -1,8 +1,8 @@
 /*
  * Holds one launchable entry. Titel is what lists display through ToString, Befehl and Argumente
- * are handed to Process.Start, and Arbeitsverzeichnis and Icon are stored alongside them. Every
+ * are handed to Process.Start, and Arbeitsverzeichnis and Icon are kept alongside them. Every
  * setter raises PropertyChanged only on a real change, so bound views refresh only then. The
- * repository XML-serializes these objects, and XmlIgnore keeps the command property out of the
+ * repository XML-serializes these objects, and XmlIgnore keeps the command and Icon properties out of the
  * saved data.
  */
 using System;
@@ -84,6 +84,7 @@ namespace Talrovel.Studio.ExternalTools.Model
             }
         }
         [DataMember]
+        [XmlIgnore]
         public ImageSource Icon
         {
             get { return _Icon; }

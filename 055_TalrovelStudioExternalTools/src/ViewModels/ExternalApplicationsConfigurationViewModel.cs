@@ -203,10 +203,11 @@ namespace Talrovel.Studio.ExternalTools.ViewModels
                 CheckFileExists = true
             };
 
-            // Once Arbeitsverzeichnis is set, the dialog opens on the folder and file name of
-            // Befehl, split at its last backslash. C:\Tools\App.exe gives InitialDirectory
-            // C:\Tools and FileName App.exe.
-            if (SelectedApplication != null && !string.IsNullOrEmpty(SelectedApplication.Arbeitsverzeichnis))
+            // Once Arbeitsverzeichnis is set and Befehl holds a backslash, the dialog opens on the
+            // folder and file name of Befehl, split at its last backslash. C:\Tools\App.exe gives
+            // InitialDirectory C:\Tools and FileName App.exe.
+            if (SelectedApplication != null && !string.IsNullOrEmpty(SelectedApplication.Arbeitsverzeichnis)
+                && !string.IsNullOrEmpty(SelectedApplication.Befehl) && SelectedApplication.Befehl.IndexOf('\\') >= 0)
             {
                 dialog.InitialDirectory = SelectedApplication.Befehl.Substring(0, SelectedApplication.Befehl.LastIndexOf('\\'));
                 dialog.FileName = SelectedApplication.Befehl.Substring(SelectedApplication.Befehl.LastIndexOf('\\') + 1);
@@ -246,9 +247,10 @@ namespace Talrovel.Studio.ExternalTools.ViewModels
         private void SetInitialDirectory()
         {
             // The factory builds a new folder dialog for every call, and that dialog opens on the
-            // folder part of Befehl.
+            // folder part of Befehl when it has one.
             var folderBrowserDialog = _folderBrowserDialogFactory();
-            folderBrowserDialog.ViewModel.InitialDirectory = SelectedApplication.Befehl.Substring(0, SelectedApplication.Befehl.LastIndexOf('\\'));
+            if (!string.IsNullOrEmpty(SelectedApplication.Befehl) && SelectedApplication.Befehl.IndexOf('\\') >= 0)
+                folderBrowserDialog.ViewModel.InitialDirectory = SelectedApplication.Befehl.Substring(0, SelectedApplication.Befehl.LastIndexOf('\\'));
             if (folderBrowserDialog.ShowDialog() == true)
             {
                 // Arbeitsverzeichnis changes only when the folder dialog is confirmed; a cancel

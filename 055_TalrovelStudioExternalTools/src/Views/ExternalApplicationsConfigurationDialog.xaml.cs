@@ -27,6 +27,7 @@ namespace Talrovel.Studio.ExternalTools.Views
             // The list box's ExternalApplications and SelectedApplication bindings resolve against
             // this view model from here on.
             DataContext = viewModel;
+            _ListBoxApplications.SelectedIndex = 0;
         }
 
         #endregion Constructor

@@ -74,6 +74,7 @@ namespace Talrovel.Common.UI.Progress
             ProgressList.Dispatcher.Invoke(DispatcherPriority.Input, (Action)(() =>
             {
                 ProgressList.ItemsSource = progresses;
+                OnPropertyChanged(nameof(IsCancelButtonEnabled));
                 // With no steps, the indeterminate bar is shown instead.
                 IndeterminateProgress.Visibility = progresses.Any() ? Visibility.Collapsed : Visibility.Visible;
             }));

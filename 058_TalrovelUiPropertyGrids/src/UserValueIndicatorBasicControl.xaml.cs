@@ -187,8 +187,8 @@ namespace Talrovel.Ui.PropertyGrids
 
       ((RadMenuItem)contextMenu.Items[0]).Header = ResetMenuItemText;
       ((RadMenuItem)contextMenu.Items[0]).Command = ResetUserValueCommand;
-      // An empty text removes the second item from the menu for good; setting a text later does
-      // not restore it.
+      // An empty text removes the second item from the menu; setting a text later adds it
+      // back.
       if (string.IsNullOrEmpty(FestsetzenMenuItemText))
       {
         if(contextMenu.Items.Count > 1)
@@ -196,6 +196,8 @@ namespace Talrovel.Ui.PropertyGrids
       }
       else
       {
+        if (contextMenu.Items.Count < 2)
+          contextMenu.Items.Add(new RadMenuItem());
         ((RadMenuItem)contextMenu.Items[1]).Header = FestsetzenMenuItemText;
         ((RadMenuItem)contextMenu.Items[1]).Command = WertFestlegenCommand;
       }

@@ -87,7 +87,9 @@ namespace Talrovel.Ui.PropertyGrids
 
 		private void UserValueBorderOnToolTipOpening(object sender, ToolTipEventArgs toolTipEventArgs)
 		{
-			UserValueBorder.ToolTip = GetToolTipText(PropertyName);
+			var toolTipText = GetToolTipText(PropertyName);
+			toolTipEventArgs.Handled = toolTipText == null;
+			UserValueBorder.ToolTip = toolTipText ?? "";
 		}
 
 		/// <summary>

@@ -37,5 +37,22 @@ namespace Dpni.Tests
             zeichnung.Add(new Message("später", "D", MessageLevel.Information));
             Assert.Equal(count, changes.Count);
         }
+
+        [Fact]
+        public void ABlockClearsOnlyItsOwnEarlierMessagesNotThoseOfABlockWhoseIdEndsTheSame()
+        {
+            // The design stamps a taper check with the ids of both sections: "12" + "3" and "2" + "3".
+            var messages = new MessageCollection();
+            using (messages.CreateLoggingBlock("123NennweitenVerjüngung"))
+                messages.Add(new Message("Verjüngung 12/3", "A", MessageLevel.Warning));
+            using (messages.CreateLoggingBlock("23NennweitenVerjüngung"))
+                messages.Add(new Message("Verjüngung 2/3", "B", MessageLevel.Warning));
+            Assert.Equal(new[] { "B", "A" }, messages.Select(m => m.MessageId));
+
+            using (messages.CreateLoggingBlock("23NennweitenVerjüngung"))
+            {
+            }
+            Assert.Equal(new[] { "A" }, messages.Select(m => m.MessageId));
+        }
     }
 }

@@ -165,11 +165,11 @@ namespace Talrovel.Common.UiServices.Messages
           // but not "A;B;C;". Contains also removes messages from blocks nested inside B.
           if (clearOnlyMessagesOfThisBlock)
           {
-            loremMessagesToDelete = _observableMessages.Where(message => message is Message messageObject && messageObject.MessageBlockId.EndsWith(messageBlockId)).ToArray();
+            loremMessagesToDelete = _observableMessages.Where(message => message is Message messageObject && (";" + messageObject.MessageBlockId).EndsWith(";" + messageBlockId)).ToArray();
           }
           else
           {
-            loremMessagesToDelete = _observableMessages.Where(message => message is Message messageObject && messageObject.MessageBlockId.Contains(messageBlockId)).ToArray();
+            loremMessagesToDelete = _observableMessages.Where(message => message is Message messageObject && (";" + messageObject.MessageBlockId).Contains(";" + messageBlockId)).ToArray();
           }
 
           if (loremMessagesToDelete.Any())

@@ -182,5 +182,26 @@ namespace Messages.Tests
 
             Assert.Empty(new QuickFixRepository().GetQuickFixes(message));
         }
+
+        [ApplyQuickfixTo(typeof(IOException))]
+        private class ZielloserQuickFix : QuickFix
+        {
+            public ZielloserQuickFix() : base("Ziellos", "findet sein Ziel nicht", null)
+            {
+            }
+
+            public override void SetTargetFromObject(object obj) => throw new InvalidOperationException("kein Ziel");
+        }
+
+        [Fact]
+        public void AFixWhoseTargetCannotBeSetIsNotOffered()
+        {
+            var repository = CreateRepository();
+            repository.RegisterQuickFixCreator(typeof(ZielloserQuickFix), () => new ZielloserQuickFix());
+
+            var quickFixes = repository.GetQuickFixes(MessageFactory.CreateMessage(new IOException("Datei fehlt"), "DateiFehlt", MessageLevel.Error));
+
+            Assert.Equal(new[] { "Erster", "Datei" }, quickFixes.Select(q => q.Text));
+        }
     }
 }

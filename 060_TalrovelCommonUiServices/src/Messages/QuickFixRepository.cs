@@ -130,9 +130,9 @@ namespace Talrovel.Common.UiServices.Messages
         }
 
         /// <summary>
-        /// Returns null when the fix reports that it does not apply. Any exception is swallowed: a
-        /// throwing factory yields null, while a throw after creation returns the fix as far as it
-        /// was set up. Message becomes null when the message is not a Message instance.
+        /// Returns null when the fix reports that it does not apply. Any exception is swallowed and
+        /// yields null, whether thrown by the factory or during the later setup.
+        /// Message becomes null when the message is not a Message instance.
         /// </summary>
         private IQuickFix TryCreateQuickFix(QuickFixRegistrationInfo info, object errorObject, IMessage message)
         {
@@ -152,6 +152,7 @@ namespace Talrovel.Common.UiServices.Messages
             }
             catch (Exception)
             {
+                return null;
             }
             return quickFix;
         }

@@ -6,17 +6,14 @@ namespace Talrovel.Vdi3805.Validation.Extensions
     {
         public static bool IsBlattspecificValidation(this IValidator validator, int blattnummer)
         {
-            var att = validator
+            var atts = validator
                 .GetType()
                 .GetCustomAttributes(true)
                 .OfType<BlattnummerAttribute>()
-                .SingleOrDefault();
-            if (att != null)
+                .ToList();
+            if (atts.Count > 0)
             {
-                var blätter = att.Blätter;
-                if (blätter == null)
-                    return true;
-                return blätter.Contains(blattnummer);
+                return atts.Any(att => att.Blätter == null || att.Blätter.Contains(blattnummer));
             }
 
             return true;

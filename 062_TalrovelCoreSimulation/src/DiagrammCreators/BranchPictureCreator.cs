@@ -34,15 +34,17 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
         }
 
         /// <summary>
-        /// The caller owns the bitmap. The Graphics object is not disposed here.
+        /// The caller owns the bitmap. The Graphics object is disposed here.
         /// </summary>
         public Bitmap CreatePressureLineBitmap(Size size)
         {
             var bitmap = new Bitmap(size.Width, size.Height);
-            Graphics image = Graphics.FromImage(bitmap);
-            image.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
+            using (Graphics image = Graphics.FromImage(bitmap))
+            {
+                image.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
 
-            PaintPressureLine(image, size);
+                PaintPressureLine(image, size);
+            }
 
             return bitmap;
         }
@@ -61,6 +63,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 SizeF displayNP = g.MeasureString(suggestion, font: f);
                 g.DrawString(
                     suggestion, f, Brushes.Firebrick, size.Width / 2 - displayNP.Width / 2, size.Height / 2 - displayNP.Height / 2);
+                f.Dispose();
                 return;
             }
 
@@ -250,6 +253,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 Point nextPoint = GetPressureLinePos(len, DruckverlustHPaGlobalizer.Global.GetDoubleValue(deltaP));
                 g.DrawLine(pen, previousPoint, nextPoint);
                 previousPoint = nextPoint;
+                pen.Dispose();
             }
 
             // A second pass marks each section's end with its DeltaP total as a 6 px square, so it
@@ -263,6 +267,9 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 Point point = GetPressureLinePos(len, DruckverlustHPaGlobalizer.Global.GetDoubleValue(deltaP));
                 g.DrawRectangle(Pens.Black, point.X - 3, point.Y - 3, 6, 6);
             }
+
+            fnt.Dispose();
+            fnt2.Dispose();
         }
 
         /// <summary>

@@ -39,9 +39,11 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
         public Bitmap CreateThermLineBitmap(Size size)
         {
             Bitmap thermLineBmp = new Bitmap(size.Width, size.Height);
-            Graphics g = Graphics.FromImage(thermLineBmp);
-            g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
-            PaintThermLine(g, size);
+            using (Graphics g = Graphics.FromImage(thermLineBmp))
+            {
+                g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
+                PaintThermLine(g, size);
+            }
             return thermLineBmp;
         }
         public void PaintThermLine(Graphics g, Size size)
@@ -56,11 +58,12 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 String s = Resources.PictureCreator_NoData;
                 SizeF SFont = g.MeasureString(s, normalFont);
                 g.DrawString(s, normalFont, Brushes.Firebrick, (size.Width / 2) - (SFont.Width / 2), (size.Height / 2) - (SFont.Height / 2));
+                normalFont.Dispose();
             }
             else
             {
                 Temperatur minTemp = _branch.Sections.Min(s => s.OutputTemperature);
-                Temperatur maxTemp = _branch.Sections.Min(s => s.Eingangstemperatur);
+                Temperatur maxTemp = _branch.Sections.Max(s => s.Eingangstemperatur);
                 // Orders the two values so the axis range below is never negative.
                 if (minTemp > maxTemp)
                 {
@@ -161,7 +164,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 g.DrawRectangle(Pens.Black, _diagrammArea);
                 // Clips to the diagram area so line and marker parts outside the axis range are
                 // cut off.
-                g.Clip = new Region(_diagrammArea);
+                g.SetClip(_diagrammArea);
                 double x = 0;
                 // The line starts at the first section's inlet temperature at length 0.
                 // Sections.First() throws if the branch has no sections.
@@ -182,9 +185,11 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                         {
                             // A wide silver stroke is drawn under the coloured line to highlight
                             // sections that have an inliner.
-                            g.DrawLine(new Pen(Color.Silver, 10), lastPoint, p);
+                            using (Pen silverPen = new Pen(Color.Silver, 10))
+                                g.DrawLine(silverPen, lastPoint, p);
                         }
                         g.DrawLine(pen, lastPoint, p);
+                        pen.Dispose();
                         lastPoint = p;
                     }
                     x += LängeMGlobalizer.Global.GetDoubleValue(section.Length);
@@ -209,6 +214,8 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                     }
                     g.DrawRectangle(pen, p.X - 3, p.Y - 3, 6, 6);
                 }
+                normalFont.Dispose();
+                titleFont.Dispose();
             }
         }
         #endregion

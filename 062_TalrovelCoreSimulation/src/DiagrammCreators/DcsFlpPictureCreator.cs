@@ -40,18 +40,22 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 		public Bitmap CreatePressureLineBitmap(Size size)
 		{
 			Bitmap bitmap = new Bitmap(size.Width, size.Height);
-			Graphics graphics = Graphics.FromImage(bitmap);
-			graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
-			PaintPressureLine(graphics, size);
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+			{
+				graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
+				PaintPressureLine(graphics, size);
+			}
 			return bitmap;
 		}
 
 		public Bitmap CreateThermLineBitmap(Size size)
 		{
 			Bitmap bitmap = new Bitmap(size.Width, size.Height);
-			Graphics graphics = Graphics.FromImage(bitmap);
-			graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
-			PaintThermLine(graphics, size);
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+			{
+				graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
+				PaintThermLine(graphics, size);
+			}
 			return bitmap;
 		}
 
@@ -65,6 +69,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				string text = Properties.Resources.PictureCreator_NoData;
 				SizeF sizeF = g.MeasureString(text, font);
 				g.DrawString(text, font, Brushes.Firebrick, size.Width / 2 - sizeF.Width / 2f, size.Height / 2 - sizeF.Height / 2f);
+				font.Dispose();
 			}
 			else
 			{
@@ -140,7 +145,10 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				arrow_R.MakeTransparent(Color.White);
 				// Clips to the plot area so lines and valve images stay inside the frame from here
 				// on.
-				g.Clip = new Region(_diagrammArea);
+				using (Region region = new Region(_diagrammArea))
+				{
+					g.Clip = region;
+				}
 				double num4 = 0.0;
 				double num5 = 0.0;
 				Point pressureLinePos3 = GetPressureLinePos(num4, num5);
@@ -157,6 +165,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					// With valves disabled, only the section segments are drawn.
 					if (section2.SimulationCore.DisableValves)
 					{
+						pen.Dispose();
 						continue;
 					}
 					foreach (Valve valve in section2.Valves)
@@ -222,6 +231,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 						}
 						pressureLinePos3 = pressureLinePos4;
 					}
+					pen.Dispose();
 				}
 				// Section-end markers use each section's own DeltaP total, separate from the curve
 				// above, so they show where that value lands against the drawn line.
@@ -234,6 +244,8 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					Point pressureLinePos5 = GetPressureLinePos(num4, num5);
 					g.DrawRectangle(Pens.Black, pressureLinePos5.X - 3, pressureLinePos5.Y - 3, 6, 6);
 				}
+				font2.Dispose();
+				font3.Dispose();
 			}
 		}
 
@@ -247,6 +259,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				string text = Properties.Resources.PictureCreator_NoData;
 				SizeF sizeF = g.MeasureString(text, font);
 				g.DrawString(text, font, Brushes.Firebrick, size.Width / 2 - sizeF.Width / 2f, size.Height / 2 - sizeF.Height / 2f);
+				font.Dispose();
 			}
 			else
 			{
@@ -351,7 +364,10 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					}
 				}
 				g.DrawRectangle(Pens.Black, _diagrammArea);
-				g.Clip = new Region(_diagrammArea);
+				using (Region region = new Region(_diagrammArea))
+				{
+					g.Clip = region;
+				}
 				double num7 = 0.0;
 				// The temperature line starts at the boiler output temperature at length zero.
 				Point thermLinePos7 = GetThermLinePos(num7, _flowpath.Boiler.OutputTemperature.InGradC);
@@ -397,9 +413,13 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 						{
 							// Sections with an inliner get a wide silver underlay beneath the
 							// coloured line.
-							g.DrawLine(new Pen(Color.Silver, 10f), thermLinePos7, thermLinePos9);
+							using (Pen pen3 = new Pen(Color.Silver, 10f))
+							{
+								g.DrawLine(pen3, thermLinePos7, thermLinePos9);
+							}
 						}
 						g.DrawLine(pen, thermLinePos7, thermLinePos9);
+						pen.Dispose();
 						thermLinePos7 = thermLinePos9;
 					}
 					// The section start advances only after its branches and line points are
@@ -417,6 +437,8 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					pen2 = ((!(section4.OutputTemperature.InGradC < num8) || _flowpath.Boiler.Mode == SimulationMode.Disinfect) ? Pens.Black : Pens.Firebrick);
 					g.DrawRectangle(pen2, thermLinePos10.X - 3, thermLinePos10.Y - 3, 6, 6);
 				}
+				font2.Dispose();
+				font3.Dispose();
 			}
 		}
 

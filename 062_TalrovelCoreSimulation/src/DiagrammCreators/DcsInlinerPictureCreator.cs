@@ -44,6 +44,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
       var g = Graphics.FromImage(picture);
       g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
       PaintThermLine(g, size);
+      g.Dispose();
 
       return picture;
     }
@@ -57,6 +58,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
         var message = Properties.Resources.PictureCreator_NoData;
         SizeF size1 = g.MeasureString(message, f);
         g.DrawString(message, f, Brushes.Firebrick, size.Width / 2.0F - size1.Width / 2, size.Height / 2.0F - size1.Height / 2);
+        f.Dispose();
         return;
       }
 
@@ -107,6 +109,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
         var message = Properties.Resources.DCSInlinerPictureCreator_InlinerNotAvailable;
         SizeF size1 = g.MeasureString(message, f);
         g.DrawString(message, f, Brushes.Firebrick, size.Width / 2.0F - size1.Width / 2, size.Height / 2.0F - size1.Height / 2);
+        f.Dispose();
         return;
       }
       // Rounds the temperature axis outward to even values, for example a highest inlet of 57.3
@@ -256,6 +259,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
             g.DrawLine(p, before, pos);
 
           before = pos;
+          p.Dispose();
         }
         if (section.IsZirkulationsleitung)
           s -= LängeMGlobalizer.Global.GetDoubleValue(section.Length);
@@ -280,6 +284,8 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                    : Pens.Black;
         g.DrawRectangle(pp, pos.X - 3, pos.Y - 3, 6, 6);
       }
+      textFont.Dispose();
+      titleFont.Dispose();
     }
 
     /// <summary>

@@ -36,6 +36,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 
             g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
             Paint(g, size, showNetLine);
+            g.Dispose();
 
             return bitmap;
         }
@@ -48,6 +49,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 const string text = "Es stehen keine Daten zur Verfügung!";
                 var sf = g.MeasureString(text,f);
                 g.DrawString(text,f,Brushes.Firebrick, size.Width/2 - sf.Width/2, size.Height/2 - sf.Height/2);
+                f.Dispose();
                 return;
             }
 
@@ -180,6 +182,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                     ypos = _diagrammArea.Y;
                 }
                 g.DrawString(s1,f, Brushes.Black, _diagrammArea.X + 5, ypos);
+                f.Dispose();
             }
             else
             {
@@ -256,7 +259,8 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                                 list.Add(GetPos(_pump.PhysicalPump.MinLevel.DataPoints[i].Volumenstrom,
                                     _pump.PhysicalPump.MinLevel.DataPoints[i].Förderhöhe));
                             }
-                            g.FillPolygon(new SolidBrush(Color.FromArgb(60,Color.Firebrick)), list.ToArray());
+                            using (var brush = new SolidBrush(Color.FromArgb(60,Color.Firebrick)))
+                                g.FillPolygon(brush, list.ToArray());
 
                             // maximale Kennlinie bei min. Druck zeichnen
                             list.Clear();
@@ -318,6 +322,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                             ypos = _diagrammArea.Y;
                         }
                         g.DrawString(st, ft, Brushes.Black, _diagrammArea.X + 5, ypos);
+                        ft.Dispose();
 
                         break;
                 }
@@ -326,7 +331,8 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
             if (showNetLine)
             {
                 double delta = 0;
-                g.Clip = new Region(_diagrammArea);
+                var clipState = g.Save();
+                g.SetClip(_diagrammArea);
                 double x = 0;
                 double y = delta;
                 var start = GetPos(x, y);
@@ -345,6 +351,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                     g.DrawLine(Pens.Navy, start, end);
                     start = end;
                 }
+                g.Restore(clipState);
             }
 
 
@@ -356,6 +363,12 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
                 var pos2 = GetPos(_pump.CurrentOperationPoint.VolumenstromInLiterProH, _pump.CurrentOperationPoint.FörderHöheInCm);
                 g.FillRectangle(Brushes.Blue, pos2.X - 3, pos2.Y - 3, 6, 6);
             }
+
+            font.Dispose();
+            font2.Dispose();
+            pen.Dispose();
+            pen2.Dispose();
+            pen3.Dispose();
         }
     }
 }

@@ -43,6 +43,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 			var g = Graphics.FromImage(image);
 			g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
 			Paint(g, size);
+			g.Dispose();
 			return image;
 		}
 
@@ -55,6 +56,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				var message = Resources.PictureCreator_NoData;
 				var mSize = g.MeasureString(message, fontError);
 				g.DrawString(message, fontError, Brushes.Firebrick, size.Width / 2 - mSize.Width / 2, size.Height / 2 - mSize.Height / 2);
+				fontError.Dispose();
 				return;
 			}
 			var font = new Font("Arial", 8);
@@ -88,7 +90,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 			// Horizontal margin that centres the scaled image. It is divided by the scale below
 			// because TranslateTransform after ScaleTransform works in unscaled units.
 			fxx = (size.Width - (image.Size.Width * fff)) /2;
-			g.TranslateTransform(fxx / fff, 30);
+			g.TranslateTransform(fxx / fff, 30 / fff);
 			g.DrawImage(image, 10, 10);
 
 			var fontResult = new Font("Arial", 10);
@@ -153,6 +155,9 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				DrawTextBox(g, lTexts.ToArray(), 325, 463);
 			}
 
+			font.Dispose();
+			fontBold.Dispose();
+			fontResult.Dispose();
 		}
 
 		/// <summary>
@@ -189,6 +194,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				gr.DrawString(line, font, Brushes.Black, x + blank, yp);
 				yp += size.Height + ySpace;
 			}
+			font.Dispose();
 		}
 		#endregion Public interface
 	}

@@ -41,9 +41,11 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 		public Bitmap CreateBitmap(Size size)
 		{
 			var image = new Bitmap(size.Width, size.Height);
-			var g = Graphics.FromImage(image);
-			g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
-			Paint(g, size);
+			using (var g = Graphics.FromImage(image))
+			{
+				g.FillRectangle(Brushes.White, new Rectangle(0, 0, size.Width, size.Height));
+				Paint(g, size);
+			}
 			return image;
 		}
 
@@ -55,6 +57,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				var message = Resources.PictureCreator_NoData;
 				var mSize = g.MeasureString(message, fontError);
 				g.DrawString(message, fontError, Brushes.Firebrick, size.Width / 2 - mSize.Width / 2, size.Height / 2 - mSize.Height / 2);
+				fontError.Dispose();
 				return;
 			}
 			_maxV = _branch.Armatur.Kennlinie.XMax;
@@ -132,7 +135,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 			g.DrawRectangle(Pens.Black, _diagrammArea);
 
 			// Clipping keeps the curve segments from spilling outside the plot frame.
-			g.Clip = new Region(_diagrammArea);
+			g.SetClip(_diagrammArea);
 
 			var pDiffOld = GetPos(0, 0);
 			var maxV = VolumenstromLhGlobalizer.Global.GetDoubleValue(_maxV);
@@ -192,6 +195,10 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 			g.DrawString(hypKennlinienUeberschrift, fontAnmerkung, Brushes.Black,
 				_diagrammArea.Right - 110,
 				_diagrammArea.Bottom - 25 - textSize.Height / 2);
+
+			font.Dispose();
+			fontBold.Dispose();
+			fontAnmerkung.Dispose();
 		}
 
 		#endregion Public interface

@@ -394,6 +394,7 @@ namespace Talrovel.Core.Simulation.Flushing
         {
             if (_animationRunning == false)
             {
+                _animationRunning = true;
                 _animationThread = new Thread(InternalAnimate)
                 {
                     IsBackground = true,
@@ -468,8 +469,8 @@ namespace Talrovel.Core.Simulation.Flushing
         {
             try
             {
-                Simulate();
                 SimulationCore.SimulationMutex.WaitOne();
+                Simulate();
                 SimulationCore.OnSimulationStarted();
                 SimulationCore.OnProgress(Properties.Resources.FlushingSystem_Spülung_wird_durchgeführt);
                 _animationRunning = true;
@@ -553,16 +554,19 @@ namespace Talrovel.Core.Simulation.Flushing
                         lastChangeTime = (int) currentTime;
                     }
 
-                    _cancelAnimation = SimulationCore.OnProgress(Properties.Resources.FlushingSystem_Spülung_wird_durchgeführt);
+                    if (SimulationCore.OnProgress(Properties.Resources.FlushingSystem_Spülung_wird_durchgeführt))
+                        _cancelAnimation = true;
                 }
                 _animationRunning = false;
                 IsSimulated = !_cancelAnimation;
-                _flushingState = FlushingState.Flushed;
+                if (IsSimulated)
+                    _flushingState = FlushingState.Flushed;
                 OnDataChange();
                 SimulationCore.OnRefreshMessages();
             }
             finally
             {
+                _animationRunning = false;
                 var ffo = FlushingObjects.LastOrDefault();
                 SpüleFließweg(ffo?.FlushingObjectFlowpathes.LastOrDefault(),0);
                 SimulationCore.OnSimulationStoped();

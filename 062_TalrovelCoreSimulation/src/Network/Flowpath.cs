@@ -94,13 +94,13 @@ namespace Talrovel.Core.Simulation.Network
                 #region Returning
 
                 List<FlowSplitter> rb_ = new List<FlowSplitter>();
-                // Each branch is checked against the following section; on the last section with a
-                // branch, i + 1 is past the end and the list indexer throws.
+                // Each branch is checked against the following section; the last section has no
+                // following section, so its branches leave the path.
                 for (int i = 0; i < _sections.Count; i++)
                 {
                     foreach (var fsp in _sections[i].ForceFlowBranches)
                     {
-                        var nextsectionid = _sections[i + 1].Id;
+                        var nextsectionid = i + 1 < _sections.Count ? _sections[i + 1].Id : null;
                         var n = fsp.Sections.ToArray();
                         // A splitter is kept only if its section chain neither starts nor ends at
                         // the next section on this path, i.e. the flow leaves the path there.

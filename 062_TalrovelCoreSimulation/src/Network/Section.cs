@@ -689,8 +689,8 @@ namespace Talrovel.Core.Simulation.Network
                 if (Math.Abs(SumZeta + 1) < double.Epsilon)
                 {
                     int twwa = IsZirkulationsleitung
-                                   ? SimulationCore.Twwa
-                                   : SimulationCore.Twza;
+                                   ? SimulationCore.Twza
+                                   : SimulationCore.Twwa;
                     // twwa/100 is integer division, so any share below 100 % gives 0 in the
                     // numerator. The denominator uses 100.0.
                     return DruckVerlust.FromHPa(RxL.InHPa*twwa/100/(1-twwa/100.0));

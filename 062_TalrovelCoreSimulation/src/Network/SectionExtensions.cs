@@ -93,8 +93,8 @@ namespace Talrovel.Core.Simulation.Network
                     workingSection.Eingangstemperatur = baseTemp;
                 }
 
-                // At 1 l/h or less the lined chain keeps its inlet temperatures but gets no new
-                // temperature lines.
+                // At 1 l/h or less the lined chain is calculated section by section with the
+                // plain temperature calculator.
                 if (section.Vs > Volumenstrom.FromLtrProH(1))
                 {
                     var inlinerSectionArry =
@@ -117,6 +117,19 @@ namespace Talrovel.Core.Simulation.Network
                         {
                             s.Eingangstemperatur = s.PrevSections[0].OutputTemperature;
                         }
+                    }
+                }
+                else
+                {
+                    for (int i = inlinerSections.Count - 1; i >= 0; i--)
+                    {
+                        var s = inlinerSections[i];
+                        if (i < inlinerSections.Count - 1)
+                        {
+                            s.Eingangstemperatur = s.PrevSections[0].OutputTemperature;
+                        }
+
+                        s.TempLine = TemperatureCalculator.Calculate(s, s.Eingangstemperatur);
                     }
                 }
 

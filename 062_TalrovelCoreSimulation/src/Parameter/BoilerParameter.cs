@@ -43,7 +43,7 @@ namespace Talrovel.Core.Simulation.Parameter {
 
         public override int GetHashCode() {
             unchecked {
-                return Tww.GetHashCode() ^ MaxTempDiff.GetHashCode();
+                return 0;
             }
         }
 
@@ -171,7 +171,7 @@ namespace Talrovel.Core.Simulation.Parameter {
 
         public override int GetHashCode() {
             unchecked {
-                return (LevelId?.GetHashCode() ?? 0) ^ DeltaP.GetHashCode() ^ DeltaP.GetHashCode() ^ PumpMode.GetHashCode();
+                return (LevelId?.GetHashCode() ?? 0) ^ PumpMode.GetHashCode();
             }
         }
 
@@ -226,7 +226,7 @@ namespace Talrovel.Core.Simulation.Parameter {
 
         public override int GetHashCode() {
             unchecked {
-                return Twwa.GetHashCode() ^ Twza.GetHashCode() ^ VMax.GetHashCode() ^ VMaxFlushingSystem.GetHashCode();
+                return Twwa.GetHashCode() ^ Twza.GetHashCode();
             }
         }
 

@@ -35,13 +35,12 @@ namespace Talrovel.Core.Simulation.Parameter
         }
 
         /// <summary>
-        /// The hash uses exact double values, so two instances equal under the tolerance can still
-        /// hash differently.
+        /// The hash uses only the exactly compared fields, so instances equal under the tolerance
+        /// hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return KvSoll.GetHashCode() ^ Adjustment.GetHashCode() ^
-                   Active.GetHashCode() ^ PMax.GetHashCode();
+            return Active.GetHashCode() ^ PMax.GetHashCode();
         }
     }
 }

@@ -115,9 +115,8 @@ namespace Talrovel.Core.Simulation.Symbols
 				Volumenstrom volumenstromRück = Section.Vs - Vs;
 				double tempRück = Section.Eingangstemperatur.InGradC;
 				// Flow-weighted mix of the ring return at Tww and the bypass flow at the section
-				// inlet temperature; with no ring flow the result is 0 °C, not the inlet
-				// temperature.
-				var ret = Temperatur.FromGradC(Vs.InLtrProH != 0 ? ((retubeTemp.InGradC * volumenstromZirk.InLtrProH) + (tempRück * volumenstromRück.InLtrProH)) / (volumenstromZirk.InLtrProH + volumenstromRück.InLtrProH) : 0);
+				// inlet temperature; with no ring flow the result is the inlet temperature.
+				var ret = Temperatur.FromGradC(Vs.InLtrProH != 0 ? ((retubeTemp.InGradC * volumenstromZirk.InLtrProH) + (tempRück * volumenstromRück.InLtrProH)) / (volumenstromZirk.InLtrProH + volumenstromRück.InLtrProH) : tempRück);
 				return ret;
 			}
 		}

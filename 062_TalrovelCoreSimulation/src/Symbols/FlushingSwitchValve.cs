@@ -24,7 +24,7 @@ namespace Talrovel.Core.Simulation.Symbols
             {
                 if (KvWert.HasValue)
                 {
-                    return DruckVerlust.FromHPa(Math.Pow(Section.Vs.InLtrProH / 1000 / KvWert.Value, 2.0));
+                    return DruckVerlust.FromHPa(Math.Pow(Section.Vs.InLtrProH / 1000 / KvWert.Value, 2.0) * 1000);
                 }
 
                 return DruckVerlust.Zero;
@@ -57,7 +57,9 @@ namespace Talrovel.Core.Simulation.Symbols
         /// </summary>
         public flushingswitchvalve Save()
         {
-            return Save<flushingswitchvalve>();
+            var result = Save<flushingswitchvalve>();
+            result.kv = KvWert ?? 0;
+            return result;
         }
 
         #endregion

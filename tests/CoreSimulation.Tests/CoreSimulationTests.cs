@@ -124,6 +124,23 @@ namespace CoreSimulation.Tests
         }
 
         [Fact]
+        public void MarkedFittingLossesAreEstimatedWithTheShareOfTheirLayer()
+        {
+            var model = SimulationModelPersistor.Load(DataFile("circulation.dcs"));
+            // A zeta of -1 asks for the fitting losses as a share of all losses: 60 % in hot-water pipes, 55 % in
+            // circulation pipes.
+            foreach (var s in model.boiler[0].sectionlist.Where(s => s.id == "3" || s.id == "5"))
+                s.zeta = -1;
+            var core = Simulate(model);
+
+            var riser = core.Boilers.Single().Sections.Single(s => s.Id == "3");
+            var circulation = core.Boilers.Single().Sections.Single(s => s.Id == "5");
+            Assert.True(riser.RxL.InHPa > 0 && circulation.RxL.InHPa > 0);
+            Assert.Equal(riser.RxL.InHPa * 0.60 / 0.40, riser.Z.InHPa, 6);
+            Assert.Equal(circulation.RxL.InHPa * 0.55 / 0.45, circulation.Z.InHPa, 6);
+        }
+
+        [Fact]
         public void SelectingASymbolOrSectionElsewhereMovesTheSelectionAlong()
         {
             var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
@@ -248,6 +265,8 @@ namespace CoreSimulation.Tests
                 var system = loaded.FlushingSystems.Single();
                 Assert.Equal(new[] { "1", "2", "3" }, system.Sections.Select(s => s.Id));
                 Assert.Equal(new[] { "V1", "V2" }, system.Sections.SelectMany(s => s.FlushingValves).Select(v => v.Id));
+                // V2's limit of 5 l is kept.
+                Assert.Equal(5.0, system.Sections.SelectMany(s => s.FlushingValves).Single(v => v.Id == "V2").MaxFlushingVolume?.InLtr);
                 // The flows found by the first load are kept as the paths' targets.
                 Assert.Equal(0.25, system.Flowpathes.Single(f => f.Id == "B").VsSoll.InLtrProSek, 6);
                 Assert.Equal(new[] { "B", "A" }, system.FlushingObjects.Select(o => o.FlowpathId));

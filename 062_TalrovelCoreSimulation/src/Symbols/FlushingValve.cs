@@ -52,6 +52,11 @@ namespace Talrovel.Core.Simulation.Symbols
       var result = Save<flushingvalve>();
       result.vr = (Vr.InLtrProSek);
       result.type = Type;
+      if (MaxFlushingVolume.HasValue)
+      {
+        result.maxFlushingVolume = MaxFlushingVolume.Value.InLtr;
+        result.maxFlushingVolumeSpecified = true;
+      }
 
       return result;
     }

@@ -117,6 +117,7 @@ namespace Talrovel.Core.Simulation.Symbols
 			model.herstellerId = DatanormLink.HerstellerId;
 			model.artikelId = DatanormLink.ArtikelId;
 			model.description = Description;
+			model.OKS = Oks;
 			return model;
 		}
 		#endregion Public Methods

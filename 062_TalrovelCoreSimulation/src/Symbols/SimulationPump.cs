@@ -297,7 +297,7 @@ namespace Talrovel.Core.Simulation.Symbols
                     this.Company,
                     Pump.PhysicalPump?.Model,
                     Pump.PhysicalPump?.Voltage,
-                    Pump.PhysicalPump?.GetLevel(Pump.PumpLevelId).ID
+                    Pump.PhysicalPump?.GetLevel(Pump.PumpLevelId)?.ID
                 ));
             }
             else
@@ -315,8 +315,9 @@ namespace Talrovel.Core.Simulation.Symbols
 
         public void ResetAll()
         {
-            // Only the pump is reset. CurrentParameter keeps whatever values it holds.
+            // The pump is reset, and CurrentParameter takes the reset values from it.
             _originalParameter.Copy2Pump(this.Pump);
+            ((PumpParameter)CurrentParameter).AssignFromPump(this.Pump);
             Section.SimulationCore.Modified();
         }
 
@@ -327,9 +328,9 @@ namespace Talrovel.Core.Simulation.Symbols
             // the constructor reads back through Druck.FromHPa(p).
             savedPump.v = Pump.CurrentOperationPoint.VolumenstromInLiterProH;
             savedPump.p = DruckVerlust.FromHeight(Länge.FromCm(Pump.CurrentOperationPoint.FörderHöheInCm)).InHPa;
-            // This needs PhysicalPump to be non-null.
-            savedPump.curr_company = Pump.PhysicalPump.DatanormLink.HerstellerId;
-            savedPump.curr_ordernumber = Pump.PhysicalPump.DatanormLink.ArtikelId;
+            // Without a PhysicalPump the company and order number are saved as null.
+            savedPump.curr_company = Pump.PhysicalPump?.DatanormLink.HerstellerId;
+            savedPump.curr_ordernumber = Pump.PhysicalPump?.DatanormLink.ArtikelId;
             savedPump.curr_levelid = Pump.PumpLevelId;
             savedPump.curr_deltap = Pump.DeltaP;
             savedPump.curr_mode = (int)Pump.PumpOperationMode;

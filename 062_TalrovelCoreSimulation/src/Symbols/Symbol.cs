@@ -54,14 +54,17 @@ namespace Talrovel.Core.Simulation.Symbols
             // Modified is raised before the product is copied.
             Section?.SimulationCore.Modified();
             var symbol = simulationObject as Symbol;
-            // This assumes the source is a Symbol; any other SimulationObject makes symbol null.
-            Produkt = symbol.Produkt;
-            Oks = symbol.Oks;
+            // Only a Symbol source carries product data; any other SimulationObject makes symbol null.
+            if (symbol != null)
+            {
+                Produkt = symbol.Produkt;
+                Oks = symbol.Oks;
+            }
         }
 
         protected virtual void SetProdukt()
         {
-            Produkt = Section.SimulationCore.ProductData.TechnischeDatenRepository.GetProdukt<IProdukt>(DatanormLink);
+            Produkt = Section?.SimulationCore.ProductData.TechnischeDatenRepository.GetProdukt<IProdukt>(DatanormLink);
         }
 
         private void SimulationCore_SimulatedStateChanged(object sender, System.EventArgs e)

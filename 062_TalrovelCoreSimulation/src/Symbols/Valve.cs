@@ -39,7 +39,7 @@ namespace Talrovel.Core.Simulation.Symbols
       /// Same hPa formula as the thermostatic valve, using KvSoll. At zero flow the result is 0
       /// because the ratio becomes infinite.
       /// </summary>
-      public override DruckVerlust Druckverlust => DruckVerlust.FromHPa((Section.SimulationCore.DisableValves || !Active) ? 0 : (1000 / Math.Pow(1000 * KvSoll.InM3ProH / Section.Vs.InLtrProH, 2)));
+      public override DruckVerlust Druckverlust => DruckVerlust.FromHPa((Section.SimulationCore.DisableValves || !Active || Section.Vs.InLtrProH == 0) ? 0 : (1000 / Math.Pow(1000 * KvSoll.InM3ProH / Section.Vs.InLtrProH, 2)));
 
       public override KvWert KvSoll
       {

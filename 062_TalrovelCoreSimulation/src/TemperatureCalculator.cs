@@ -60,7 +60,8 @@ namespace Talrovel.Core.Simulation
 
             // The residual piece from the last sample to the exact section length, e.g. 0.05 m for
             // a 1.05 m section; the last sample is 0 for sections of 0.1 m or less.
-            currentTemp -= TemperaturDifferenz.FromKelvin(CalcDeltaT_Insulation(section.Length.InMeter - meter, currentTemp.InGradC, section));
+            if (section.Inliner == null || !section.IsZirkulationsleitung)
+                currentTemp -= TemperaturDifferenz.FromKelvin(CalcDeltaT_Insulation(section.Length.InMeter - meter, currentTemp.InGradC, section));
 
             result.Add(new KeyValuePair<Länge, Thermodynamik.Temperatur>(Länge.FromMeter(section.Length.InMeter), Thermodynamik.Temperatur.FromGradC(Math.Max(currentTemp.InGradC, -273.0))));
             return result;

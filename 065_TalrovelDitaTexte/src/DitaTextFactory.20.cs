@@ -46,7 +46,7 @@ namespace Talrovel.DitaTexte
 
         public static Messages.Contracts.DitaText UngueltigeXDaten(string handle)
         {
-            var umbruch = $"L'objet avec l'handle : ' est un objet non valide.{handle}' contient des données d'objet étendues non valides (XDaten).";
+            var umbruch = $"L'objet avec l'handle : '{handle}' contient des données d'objet étendues non valides (XDaten).";
             var beschreibung = $@"L'objet affiché doit être supprimé et redessiné.";
             return new Messages.Contracts.DitaText(umbruch, string.Format(HtmlVorlage, beschreibung), "UngueltigeXDaten");
         }

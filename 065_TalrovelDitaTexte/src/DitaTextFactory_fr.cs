@@ -40,7 +40,7 @@ public static Talrovel.Messages.Contracts.DitaText DynamischeVentileDuerfenNicht
         }
 
 public static Talrovel.Messages.Contracts.DitaText EALmitFestemDuNichtKorrektDimensioniert(string duWert, string mindestNennweite){           return new DitaText(
-               string.Format( "Aucun tuyau n'est disponible dont le diamètre nominal est supérieur ou égal au diamètre nominal {0} requis pour la valeur de raccordement {1}.", duWert, mindestNennweite),
+               string.Format( "Aucun tuyau n'est disponible dont le diamètre nominal est supérieur ou égal au diamètre nominal {0} requis pour la valeur de raccordement {1}.", mindestNennweite, duWert),
                string.Format("\r\n<html>\r\n  <head>\r\n    <META http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">\r\n    <title></title>\r\n    <link rel=\"stylesheet\" type=\"text/css\" href=\"commonltr.css\">\r\n    <style type=\"text/css\">body {{ font-family: Segoe UI, sans-serif; font-size: 10pt; font-style: normal; }}</style>\r\n  </head>\r\n  <body>\r\n    <div class=\"body taskbody\">\r\n        <p class=\"p\">{0}</p>\r\n    </div>\r\n  </body>\r\n</html>", string.Format( "Veuillez vérifier la valeur de raccordement indiquée ou sélectionner dans les options les séries de tubes qui contiennent le diamètre nominal requis (ou plus).", duWert, mindestNennweite) ), "EALmitFestemDuNichtKorrektDimensioniert");
         }
 

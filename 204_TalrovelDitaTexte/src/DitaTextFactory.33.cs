@@ -53,7 +53,7 @@ $@"
   </body>
 </html>", nameof(DynamischeVentileDuerfenNichtInReiheGeschaltetWerden));
         public static DitaText EALmitFestemDuNichtKorrektDimensioniert(string duWert, string mindestNennweite)
-        => new DitaText($"Není k dispozici trubka o jmenovitém průměru větším nebo rovném jmenovitému průměru požadovanému pro hodnotu připojení. {duWert} požadovaný pro hodnotu připojení {mindestNennweite} je k dispozici.",
+        => new DitaText($"Není k dispozici trubka o jmenovitém průměru větším nebo rovném jmenovitému průměru požadovanému pro hodnotu připojení. {mindestNennweite} požadovaný pro hodnotu připojení {duWert} je k dispozici.",
 $@"
 <html>
   <head>

@@ -241,13 +241,16 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Dialoge.Wizards.Dimensio
         }
 
         /// <summary>
-        /// Only the three pipe series are checked; an insulation left null still passes.
+        /// The three pipe series and the three insulations must all be selected.
         /// </summary>
         protected override bool IsPageValid()
         {
             if (SelectedRohrfolgenThermischerErzeugerLeitung == null ||
                 SelectedRohrfolgenStockwerkAnschlussLeitung == null ||
-                SelectedRohrfolgenVerteilungSteigFallLeitung == null)
+                SelectedRohrfolgenVerteilungSteigFallLeitung == null ||
+                SelectedDämmungThermischerErzeugerLeitung == null ||
+                SelectedDämmungStockwerkAnschlussLeitung == null ||
+                SelectedDämmungVerteilungSteigFallLeitung == null)
             {
                 return false;
             }

@@ -190,12 +190,13 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.Kennlinien
             }
             else if (hauptBauteil is StatischesHeizungsRegulierVentil statischesHeizungsRegulierVentil)
             {
-                operatingPoint = new VentilBetriebsPunkt(massenstrom.Value,
-                    statischesHeizungsRegulierVentil.VentilEinstellung);
+                operatingPoint = massenstrom == null
+                    ? null
+                    : new VentilBetriebsPunkt(massenstrom.Value,
+                        statischesHeizungsRegulierVentil.VentilEinstellung);
 
 
-                // A missing flow gives no automatic point, yet the manual point above has already
-                // read massenstrom.Value, so a null flow still throws there first.
+                // A missing flow gives neither a manual nor an automatic point.
                 autoOperatingPoint = massenstrom == null
                     ? null
                     : new BetriebsPunkt(massenstrom.Value,

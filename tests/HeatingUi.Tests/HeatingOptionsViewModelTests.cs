@@ -79,5 +79,22 @@ namespace HeatingUi.Tests
             Assert.StartsWith("Die maximale Fließgeschwindigkeit muss zwischen", vm[nameof(vm.MaxFließgeschwindigkeitString)]);
             Assert.Equal("Verteilabschnitt", vm.HeizungsNetzabschnittName);
         }
+
+        [Fact]
+        public void TheSectionList_IsInvalid_WhileOneSectionSpeedIsOutsideItsRange()
+        {
+            var optionen = new NetzabschnittOptionenViewModel
+            {
+                HeizungsNetzabschnitt = HeizungsNetzabschnitt.Verteilabschnitt,
+                RWert = RWert.FromHPaProM(1),
+                MaxFließgeschwindigkeit = StrömungsGeschwindigkeit.FromMeterProSec(1)
+            };
+            var liste = new HeizungsNetzabschnittViewModel { Model = new[] { optionen } };
+            Assert.True(liste.IsValid);
+
+            liste.HeizungsNetzabschnittOptionen[0].SetMaxFließgeschwindigkeit(StrömungsGeschwindigkeit.FromMeterProSec(12));
+
+            Assert.False(liste.IsValid);
+        }
     }
 }

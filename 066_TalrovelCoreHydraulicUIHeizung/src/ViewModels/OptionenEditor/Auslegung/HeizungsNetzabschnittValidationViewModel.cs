@@ -135,10 +135,12 @@ public class HeizungsNetzabschnittValidationViewModel : ValidatableViewModel
     #region Validation
 
     /// <summary>
-    /// Runs the attribute checks of all properties, which is what the parent section list relies
-    /// on.
+    /// Runs the attribute checks of all properties and the range checks of the indexer, which is
+    /// what the parent section list relies on.
     /// </summary>
-    public override bool IsValid => PropertyValidator.ValidateAllProperties();
+    public override bool IsValid => PropertyValidator.ValidateAllProperties()
+                                    && string.IsNullOrEmpty(this[nameof(MaxFließgeschwindigkeitString)])
+                                    && string.IsNullOrEmpty(this[nameof(RWertString)]);
 
     #endregion
 }

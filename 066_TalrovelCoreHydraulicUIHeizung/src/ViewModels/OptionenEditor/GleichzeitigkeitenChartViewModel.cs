@@ -23,6 +23,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
   {
     private GleichzeitigkeitsBerechnungsRegel _selectedGleichzeitigkeit;
     private string _selektiertTitel;
+    private Action _resetSelectedSeries;
 
     public GleichzeitigkeitenChartViewModel(GleichzeitigkeitsBerechnungsRegel selectedGleichzeitigkeit)
     {
@@ -104,12 +105,15 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
     private void SetSelectedSeriesToRed()
     {
       if (Kennlinien == null) return;
+      _resetSelectedSeries?.Invoke();
 
       // Single throws if the selected rule's Id matches none of the three series, or matches more
       // than one; only the three standard ids are added above.
       Kennlinie selectedKennlinie = Kennlinien.Where(kennlinie => kennlinie.Id == SelectedGleichzeitigkeit.Id).Single();
-      // The previous selection keeps its red colour and suffixed name, because nothing resets the
-      // other series.
+      // The previous selection gets its original colour and name back before the new one is marked.
+      var originalColor = selectedKennlinie.Color;
+      var originalName = selectedKennlinie.DisplayName;
+      _resetSelectedSeries = () => { selectedKennlinie.Color = originalColor; selectedKennlinie.DisplayName = originalName; };
       selectedKennlinie.Color= new SolidColorBrush(Colors.Red);
       selectedKennlinie.DisplayName = SelectedGleichzeitigkeit.DisplayName + Resources.GleichzeitigkeitenChartVM_selektiert;
     }

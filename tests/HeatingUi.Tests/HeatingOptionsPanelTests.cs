@@ -31,5 +31,24 @@ namespace HeatingUi.Tests
             var berechnungsOptionen = HeizungsOptionenViewModelToOptionenConverter.ConvertToBerechnungsOptions(optionen);
             Assert.Equal(37.0, berechnungsOptionen.AbgleichOptions.ThermostatVentilautorität.InProzent, 6);
         }
+
+        [Fact]
+        public void Eine_zweistellige_Regeldifferenz_wird_gewählt_und_bleibt_nach_dem_nächsten_Laden_nicht_in_der_Auswahl()
+        {
+            var optionen = HeizungsOptionenToOptionenViewModelConverter.Convert(HeizungsOptionenDefaults.Defaults);
+            var vorgaben = new DefaultHydraulicOptionen(HeizungsOptionenToOptionenViewModelConverter.Convert(HeizungsOptionenDefaults.Defaults));
+            var panel = new HydraulischerAbgleichOptionenEditorPanelViewModel(optionen, vorgaben, () => Array.Empty<IRohrnetzBauteil>());
+
+            optionen.HeizungsHydraulischerAbgleichOptionenViewModel.RegelDifferenz = 10;
+            panel.LoadModel();
+            Assert.Equal(new[] { "10K", "1K", "2K" }, panel.AvailableRegelDifferenzen);
+            panel.RegelDifferenz = "1K";
+            panel.RegelDifferenz = "10K";
+            Assert.Equal(10.0, panel.Model.RegelDifferenz, 6);
+
+            optionen.HeizungsHydraulischerAbgleichOptionenViewModel.RegelDifferenz = 2;
+            panel.LoadModel();
+            Assert.Equal(new[] { "2K", "1K" }, panel.AvailableRegelDifferenzen);
+        }
     }
 }

@@ -28,8 +28,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
     private readonly DruckverlustHPaGlobalizer _gMaximalZulässigerRestdruck;
 
     /// <summary>
-    /// These preset lists are changed in place by InitializeControl, so their contents and order
-    /// depend on earlier loads.
+    /// These preset lists are only read by InitializeControl and stay the same between loads.
     /// </summary>
     private readonly List<double> _thermostatVentilautoritätMinItemsPresets = new List<double>() { 20, 30, 40 };
 
@@ -236,9 +235,8 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
         // A null value from the binding is ignored.
         if (value != null && RegelDifferenz != value)
         {
-          // Removing the character at index 1 only works for one-digit values: "2K" gives "2",
-          // while "10K" gives "1K" and Parse throws.
-          Model.RegelDifferenz = double.Parse(value.Remove(1,1));
+          // The trailing unit character is removed, so "2K" gives "2" and "10K" gives "10".
+          Model.RegelDifferenz = double.Parse(value.Substring(0, value.Length - 1));
           OnPropertyChanged(nameof(RegelDifferenz));
         }
       }
@@ -313,19 +311,16 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.OptionenEditor
     {
       double currentRoundedValue = Math.Round(currentValue);
       availableItems.Clear();
-      // Remove drops only the first match, and the list never holds duplicates because of this
-      // step.
-      if (presetList.Contains(currentRoundedValue)) presetList.Remove(currentRoundedValue);
-      presetList.Insert(0, currentRoundedValue);
-      availableItems.AddRange(presetList);
+      // A preset equal to the rounded value is skipped, so the list holds no duplicates.
+      availableItems.Add(currentRoundedValue);
+      availableItems.AddRange(presetList.Where(p => p != currentRoundedValue));
     }
 
     private void InitializeControl(List<string> presetList, string currentValue, List<string> availableItems)
     {
       availableItems.Clear();
-      if (presetList.Contains(currentValue)) presetList.Remove(currentValue);
-      presetList.Insert(0, currentValue);
-      availableItems.AddRange(presetList);
+      availableItems.Add(currentValue);
+      availableItems.AddRange(presetList.Where(p => p != currentValue));
     }
 
     private string ValidateVentilautorität(double min, double max, double current)

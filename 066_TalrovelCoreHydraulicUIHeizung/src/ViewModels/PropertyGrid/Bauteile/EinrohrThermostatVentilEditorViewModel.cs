@@ -64,6 +64,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
                     Merkmale.RegelDifferenz = value == null ? (double?)null : double.Parse(value.Remove(1, 1));
                     Merkmale.FestgelegterDatanormLinkThermostatKopf = null;
                     Merkmale.FestgelegteProduktfolgeIdThermostatKopf = null;
+                    ProduktfolgeUndDatanormLinkThermostatKopf = CreateProduktfolgeUndDatanormLinkThermostatKopf(() => Model.GetProduktfolgenGruppenId(() => Model.RegelDifferenz), Merkmale.FestgelegterDatanormLinkThermostatKopf, Merkmale.FestgelegteProduktfolgeIdThermostatKopf);
                 },
                 () => Merkmale.RegelDifferenz != null,
                 () => false);

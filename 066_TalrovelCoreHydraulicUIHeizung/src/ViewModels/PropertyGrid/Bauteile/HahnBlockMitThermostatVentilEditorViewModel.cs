@@ -65,6 +65,10 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
                     // chosen head is cleared whenever the deviation changes.
                     this.HahnBlockMitThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf = null;
                     this.HahnBlockMitThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf = null;
+                    this.ProduktfolgeUndDatanormLinkThermostatKopf = this.CreateProduktfolgeUndDatanormLinkThermostatKopf(
+                        () => ThermostatVentil.GetProduktfolgenGruppenId(() => this.RegelDifferenz),
+                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf,
+                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf);
                 },
                 () => HahnBlockMitThermostatVentil.Merkmale.RegelDifferenz.HasValue);
 

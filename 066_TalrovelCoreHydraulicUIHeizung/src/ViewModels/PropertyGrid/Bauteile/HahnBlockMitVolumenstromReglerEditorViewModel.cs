@@ -53,6 +53,10 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
                     this.HahnBlockMitThermostatVentil.Merkmale.RegelDifferenz = value != null ? double.Parse(value.Remove(1, 1)) : null;
                     this.HahnBlockMitThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf = null;
                     this.HahnBlockMitThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf = null;
+                    this.ProduktfolgeUndDatanormLinkThermostatKopf = this.CreateProduktfolgeUndDatanormLinkThermostatKopf(
+                        () => ThermostatVentil.GetProduktfolgenGruppenId(() => this.RegelDifferenz),
+                        this.HahnBlockMitThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf,
+                        this.ThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf);
                 },
                 () => HahnBlockMitThermostatVentil.Merkmale.RegelDifferenz.HasValue);
 

@@ -56,6 +56,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
                     // product group id, so any fixed head is cleared when the deviation changes.
                     ThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf = null;
                     ThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf = null;
+                    ProduktfolgeUndDatanormLinkThermostatKopf = CreateProduktfolgeUndDatanormLinkThermostatKopf(() => ThermostatVentil.GetProduktfolgenGruppenId(() => RegelDifferenz), ThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf, ThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf);
                 }
                 ,
                 () => {

@@ -53,6 +53,10 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile {
           // cleared whenever the deviation changes.
           ThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf = null;
           ThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf = null;
+          ProduktfolgeUndDatanormLinkThermostatKopf = CreateProduktfolgeUndDatanormLinkThermostatKopf(()=>ThermostatVentil.GetProduktfolgenGruppenId(() => RegelDifferenz),
+            ThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf,
+            ThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf
+          );
         }, () => ThermostatVentil.Merkmale.RegelDifferenz.HasValue);
     }
 

@@ -93,6 +93,9 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile
                                                                        // whenever the band changes. Otherwise a head could
                                                                        // remain that doesn't fit the new band.
                                                                        Merkmale.FestgelegteProduktfolgeIdThermostatKopf = null;
+                                                                       ProduktfolgeUndDatanormLinkThermostatKopf = CreateProduktfolgeUndDatanormLinkThermostatKopf(() => Model.Thermostatventil.GetProduktfolgenGruppenId(() => RegelDifferenz),
+                                                                                                       Merkmale.FestgelegterDatanormLinkThermostatKopf,
+                                                                                                       Merkmale.FestgelegteProduktfolgeIdThermostatKopf);
                                                                    },
                                                                () => Merkmale.RegelDifferenz != null);
         }

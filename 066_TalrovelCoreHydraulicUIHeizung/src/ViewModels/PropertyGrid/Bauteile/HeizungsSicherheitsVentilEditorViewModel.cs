@@ -48,16 +48,20 @@ public class HeizungsSicherheitsVentilEditorViewModel : HeizungsTerminierungsBau
     {
         get
         {
-            // No response pressure means no product, so the product dereferences below only run
-            // when one is set.
+            // No response pressure means no product or no curve to take one from, so the product
+            // dereferences below only run when one is set.
             if (AnsprechdruckInBarCurrentValue == null)
             {
                 return null;
             }
 
-            // Assumes the product has generator curves; a product without them throws here instead
-            // of yielding null.
-            var einstellung = Produkt!.WärmeerzeugerKennlinien!.AnsprechdruckKennlinie.GetVentilEinstellung(AnsprechdruckInBarCurrentValue.Value);
+            // A product without generator curves or a pressure curve yields null.
+            if (Produkt?.WärmeerzeugerKennlinien?.AnsprechdruckKennlinie is not { } kennlinie)
+            {
+                return null;
+            }
+
+            var einstellung = kennlinie.GetVentilEinstellung(AnsprechdruckInBarCurrentValue.Value);
             return einstellung.GetEinstellungAsString();
         }
     }
@@ -73,7 +77,9 @@ public class HeizungsSicherheitsVentilEditorViewModel : HeizungsTerminierungsBau
     {
         get
         {
-            if (Produkt == null)
+            // Without a user-set pressure, a product without generator curves or a pressure curve
+            // has no pressure to take.
+            if (Produkt == null || (Merkmale.FestgelegterAnsprechDruck == null && Produkt.WärmeerzeugerKennlinien?.AnsprechdruckKennlinie == null))
             {
                 return null;
             }

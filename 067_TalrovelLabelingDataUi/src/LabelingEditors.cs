@@ -39,12 +39,12 @@ namespace Talrovel.Labeling.Data.Ui
 
 			var templates = new ObservableCollection<ILabelingTemplate>(tmpConfig.Templates);
 			// The selected template is found again by display name among the copy's templates, so
-			// the manager works only on items from the copy. Two templates with the same name make
-			// SingleOrDefault throw.
+			// the manager works only on items from the copy. Of two templates with the same name,
+			// the first is selected.
 			var selctedName = labelingTemplatesConfiguration.SelectedTemplate?.DisplayName;
 			var viewModel = new BeschriftungsVorlagenManagerViewModel(templates, userTemplates, installationTemplates, null)
 			{
-				SelectedVorlage = tmpConfig.Templates.SingleOrDefault(t => t.DisplayName == selctedName)
+				SelectedVorlage = tmpConfig.Templates.FirstOrDefault(t => t.DisplayName == selctedName)
 			};
 			var manager = new BeschriftungsVorlagenManagerDialog(viewModel);
 			// On cancel nothing is assigned, and the configuration stays as it was.

@@ -39,10 +39,10 @@ namespace Talrovel.Labeling.Data.Ui
 		{
 			var data = fullname.Split('.');
 
-			// Each dot-separated segment is looked up as a resource name. A missing resource gives
-			// null, which string.Join writes as an empty part, so for "A.B" with only A known the
-			// result is A's translation followed by a lone dot.
-			string[] text = data.Select(v => (string)Resources.ResourceManager.GetObject(v)).ToArray();
+			// Each dot-separated segment is looked up as a resource name. A missing resource keeps
+			// the segment itself, so for "A.B" with only A known the
+			// result is A's translation followed by ".B".
+			string[] text = data.Select(v => (string)Resources.ResourceManager.GetObject(v) ?? v).ToArray();
 
 			return string.Join(".", text);
 		}

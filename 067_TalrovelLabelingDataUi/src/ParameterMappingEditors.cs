@@ -38,7 +38,7 @@ namespace Talrovel.Labeling.Data.Ui
 			var selctedName = parameterMappingConfiguration.SelectedTemplate?.DisplayName;
 			var viewModel = new ParameterMappingManagerViewModel(templates, userParameterMappings, installationParameterMappings)
 			{
-				SelectedVorlage = tmpConfig.Templates.SingleOrDefault(t => t.DisplayName == selctedName)
+				SelectedVorlage = tmpConfig.Templates.FirstOrDefault(t => t.DisplayName == selctedName)
 			};
 			var manager = new ParameterMappingManagerDialog(viewModel);
 			if (manager.ShowDialog() != true)

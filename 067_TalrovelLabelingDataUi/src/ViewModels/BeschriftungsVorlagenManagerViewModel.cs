@@ -157,10 +157,15 @@ namespace Talrovel.Labeling.Data.Ui.ViewModels
         private void DeleteVorlage()
         {
             // At least one template must remain on the active page. The check comes before the
-            // confirmation, so deleting the last one throws instead of asking.
+            // confirmation, so deleting the last one shows a notice instead of asking.
             if (ActivePage.AvailableVorlagen.Count <= 1)
             {
-                throw new InvalidOperationException(Resources.CantDeleteLastTemplate);
+                System.Windows.MessageBox.Show(
+                    Resources.CantDeleteLastTemplate,
+                    Resources.Attention,
+                    System.Windows.MessageBoxButton.OK,
+                    System.Windows.MessageBoxImage.Warning);
+                return;
             }
 
             if (System.Windows.MessageBox.Show(

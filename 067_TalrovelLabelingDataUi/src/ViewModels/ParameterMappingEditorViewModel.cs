@@ -217,7 +217,7 @@ namespace Talrovel.Labeling.Data.Ui.ViewModels
                 }
 
                 _selectedMappingItem = value;
-                OnPropertyChanged(nameof(SelectedBauteilklassen));
+                OnPropertyChanged(nameof(SelectedMappingItem));
             }
         }
 

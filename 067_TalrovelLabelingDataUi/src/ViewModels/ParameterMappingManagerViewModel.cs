@@ -153,10 +153,11 @@ namespace Talrovel.Labeling.Data.Ui.ViewModels
 
         private void DeleteVorlage()
         {
-            // At least one template must remain on a page. This throws instead of asking the user.
+            // At least one template must remain on a page. The user is informed and nothing is deleted.
             if (ActivePage.AvailableVorlagen.Count <= 1)
             {
-                throw new InvalidOperationException(Resources.CantDeleteLastTemplate);
+                MessageBox.Show(Resources.CantDeleteLastTemplate, Resources.Hint);
+                return;
             }
 
             MessageBoxResult result = MessageBox.Show(string.Format(Resources.WantDeleteTemplate, ActivePage.SelectedVorlage.DisplayName),

@@ -130,6 +130,10 @@ namespace Talrovel.Labeling.Data.Ui.Views
 
 		private void TemplateTree_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
+			if (e.AddedItems.Count == 0)
+			{
+				return;
+			}
 			var tv = (RadTreeViewItem)e.AddedItems[0];
 			// For an inner node every descendant tree item is gathered, and only the childless
 			// ones, the leaves, are cloned into the result.

@@ -23,9 +23,10 @@ namespace Talrovel.Material.ComponentData.Converters
 
                 return null;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                return null;
+                throw new InvalidOperationException(
+                    $"Conversion of article {articleLink.ManufacturerId} {articleLink.ArticleNumber} to {typeof(TSource).Name} failed.", e);
             }
         }
 

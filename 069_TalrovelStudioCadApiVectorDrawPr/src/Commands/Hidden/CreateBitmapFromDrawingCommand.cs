@@ -67,6 +67,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Commands.Hidden {
 
 			var filename = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "test.bmp");
 			bitmap.Save(filename);
+			bitmap.Dispose();
 			return true;
 		}
 	}

@@ -449,8 +449,10 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
                 OnDrawingSaveAsRecoveryFile(recoveryFileName);
                 // The document is saved to a temp file first and then moved, so a save that fails
                 // never leaves a half-written recovery file. GetTempFileName also creates an empty
-                // file without the ".vdml" suffix, and that file stays behind.
-                string tempFileName = Path.GetTempFileName() + ".vdml";
+                // file without the ".vdml" suffix, and that file is deleted right away.
+                string tempBaseFileName = Path.GetTempFileName();
+                string tempFileName = tempBaseFileName + ".vdml";
+                File.Delete(tempBaseFileName);
 
                 // SaveAs changes the document's file name and modified flag. Both are captured
                 // here and restored after the save, so a recovery save neither renames the open
@@ -467,13 +469,16 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
                 {
                     lock (this)
                     {
-                        // The delete and move run on a worker thread. The lock covers only the
-                        // start of the task, not the file operations, so two recovery saves in
-                        // quick succession can overlap.
+                        // The delete and move run on a worker thread. The lock is taken again
+                        // around the file operations, so two recovery saves in quick succession
+                        // cannot overlap.
                         Task.Factory.StartNew(() =>
                         {
-                            File.Delete(recoveryFileName);
-                            File.Move(tempFileName, recoveryFileName);
+                            lock (this)
+                            {
+                                File.Delete(recoveryFileName);
+                                File.Move(tempFileName, recoveryFileName);
+                            }
                         });
                     }
                 }

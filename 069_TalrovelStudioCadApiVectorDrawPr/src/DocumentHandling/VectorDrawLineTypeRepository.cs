@@ -21,7 +21,11 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
 
         public void ActivateLineType(CadLineType lineType)
         {
-            Document.vdDocument.ActiveLineType = lineType.AsVDrawLineType(Document.vdDocument);
+            var vdrawLineType = lineType.AsVDrawLineType(Document.vdDocument);
+            if (vdrawLineType != null)
+            {
+                Document.vdDocument.ActiveLineType = vdrawLineType;
+            }
         }
 
         public bool ExistsLineType(CadLineType lineType)

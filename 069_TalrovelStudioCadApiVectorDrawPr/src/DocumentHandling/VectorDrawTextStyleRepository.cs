@@ -57,7 +57,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
             {
                 StyleID = vectorTextstyle.Name,
                 FontName = vectorTextstyle.FontFile,
-                Height = vectorTextstyle.Height
+                Height = vectorTextstyle.Height / Document.Drawing.DrawingInfo.DrawingScale
             };
         }
 

@@ -22,14 +22,11 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ImageHighlighting
 	/// </summary>
 	public class CadImageHighlightService : ICadImageHighlightService
 	{
-		string _tempFileName;
-
 		protected ICadDocument CadDocument;
 
 		public CadImageHighlightService(ICadDocument cadDocument)
 		{
 			CadDocument = cadDocument;
-			_tempFileName = Path.Combine(new[] { Path.GetTempPath() + "temp.dwg" });
 		}
 
 		#region ICadImageHighlightService
@@ -42,15 +39,18 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ImageHighlighting
 			var originalFN = CadDocument.FileName;
 			
 			var vdDocument = CadDocument as VectorDrawDocument;
-			// A fixed temp name: calls running at the same time would overwrite each other's file.
-			_tempFileName = Path.Combine(new[] { Path.GetTempPath() + "temp.vdml" });
+			// A folder of its own per call, so calls running at the same time use separate files. The
+			// file keeps the name temp.vdml, by which save handlers tell this save from a real one.
+			var tempFolder = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(tempFolder);
+			var tempFileName = Path.Combine(tempFolder, "temp.vdml");
 
 			// SaveAs changes the Modified flag and the file name, so both are put back even if
 			// saving throws.
 			var documentModified = CadDocument.EngineDocument.Modified;
 			try
 			{
-				CadDocument.SaveAs(_tempFileName, false);
+				CadDocument.SaveAs(tempFileName, false);
 			}
 			finally
 			{
@@ -61,14 +61,14 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ImageHighlighting
 			Bitmap bmp;
 			using (var dc = new vdDocumentComponent())
 			{
-				dc.Document.Open(_tempFileName);
+				dc.Document.Open(tempFileName);
 				// The extents are taken from the reopened copy and frame the whole bitmap.
 				var box = dc.Document.ActionLayout.Entities.GetBoundingBox(true, true);
 
 				dc.Document.Palette.Background = System.Drawing.Color.White;
 				bmp = CalculateImage(dc.Document, handlesAndColors, maxPixelWidth, maxPixelheight, box.UpperLeft, box.LowerRight);
 
-				File.Delete(_tempFileName);
+				Directory.Delete(tempFolder, true);
 			}
 
 			return bmp;

@@ -72,6 +72,8 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
 
                 AddBlockAttributesToResultList(insert);
 
+                var outerBlockName = _currentBlockName;
+                var outerFigureList = _currentFigureList;
                 _currentBlockName = insert.Block.Name;
                 // Each block definition is descended into only once, however many inserts use it.
                 // This also stops recursion on blocks that reach themselves.
@@ -84,8 +86,11 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
                     // check above.
                     _figureBlockZuordnung.Add(_currentBlockName, _currentFigureList);
 
-                    AddFigures(insert.Block.Entities.OfType<vdFigure>());
+                    AddFigures(insert.Block.Entities.OfType<vdFigure>().Where(item => !item.Deleted));
                 }
+
+                _currentBlockName = outerBlockName;
+                _currentFigureList = outerFigureList;
 
                 // Inserts are added whether or not their layer is locked.
                 AddFigurToResultList(insert);
@@ -138,8 +143,8 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
         void AddFigurToResultList(vdFigure figur)
         {
             _figures.Add(figur);
-            // After a nested block finishes, _currentFigureList still points to that block's list,
-            // so later top-level figures go into it.
+            // _currentFigureList points to the list of the block being descended into, or to the
+            // empty-name entry at top level.
             if (_addToBlockZuordnungDict) _currentFigureList.Add(figur);
         }
     }

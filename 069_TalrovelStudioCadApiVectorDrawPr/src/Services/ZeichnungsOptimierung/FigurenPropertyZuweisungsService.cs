@@ -74,54 +74,13 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
                 return;
             }
             text = RemoveInformation(text);
-            text = RemoveRedundantSemicolons(text);
             mTextFigure.TextString = text;
         }
 
         /// <summary>
-        /// Inside braces, a semicolon is kept only if a backslash came before it since the last
-        /// kept semicolon. This drops the terminators left behind once colour codes are removed.
-        /// </summary>
-        string RemoveRedundantSemicolons(string text)
-        {
-            bool insideExtendedStyling = false;
-            bool keepNextTrailingSemicolon = false;
-            StringBuilder stringBuilder = new StringBuilder();
-            foreach (char c in text)
-            {
-                if (c == '{')
-                {
-                    insideExtendedStyling = true;
-                }
-                else if (c == '}')
-                {
-                    insideExtendedStyling = false;
-                }
-
-                if (insideExtendedStyling)
-                {
-                    if (c == '\\')
-                    {
-                        keepNextTrailingSemicolon = true;
-                    }
-                    else if (c == ';')
-                    {
-                        if (!keepNextTrailingSemicolon)
-                        {
-                            continue;
-                        }
-                        keepNextTrailingSemicolon = false;
-                    }
-                }
-                stringBuilder.Append(c);
-
-            }
-            return stringBuilder.ToString();
-        }
-
-        /// <summary>
-        /// Inside braces, removes \C followed by its digits and keeps every other backslash code.
-        /// Example: "{\C1;x}" becomes "{;x}". Lowercase \c is not removed here, and nested braces
+        /// Inside braces, removes \C followed by its digits and its terminating semicolon, and keeps
+        /// every other backslash code.
+        /// Example: "{\C1;x}" becomes "{x}". Lowercase \c is not removed here, and nested braces
         /// are not tracked.
         /// </summary>
         string RemoveInformation(string text)
@@ -144,7 +103,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
 
                 if (insideMTextControlString)
                 {
-                    if (c == '\\')
+                    if (c == '\\' && !maybeInControlString)
                     {
                         maybeInControlString = true;
                         continue;
@@ -171,6 +130,10 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
                             continue;
                         }
                         isInControlStringOfInterest = false;
+                        if (c == ';')
+                        {
+                            continue;
+                        }
                     }
                 }
                 stringBuilder.Append(c);

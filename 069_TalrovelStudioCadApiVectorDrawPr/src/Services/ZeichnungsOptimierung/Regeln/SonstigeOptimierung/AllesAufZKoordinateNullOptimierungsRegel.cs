@@ -85,9 +85,9 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
                 if (vertex.VertexPoint.z != 0)
                 {
                     isChanged = true;
-                    // Only the point is flattened into the new list; other vertex data such as
-                    // bulge is not carried into this entry.
-                    newVertexes.Add(FlatPoint(vertex));
+                    // Only the Z value is set to zero; other vertex data such as bulge is kept.
+                    vertex.z = 0d;
+                    newVertexes.Add(vertex);
                 }
                 else
                 {

@@ -8,13 +8,14 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Services.ZeichnungsOptimieru
 {
     internal class AktuellerLayerOptimierungsRegel : ZeichnungsEinstellungenOptimierungsRegel
     {
-        private readonly ICadDocument _cadDocument;
+        private readonly IProjectServices _projectServices;
+
+        private ICadDocument _cadDocument => (_projectServices.ActiveProject.ActiveDocument as IDwgDocument).CadDocument;
 
         public AktuellerLayerOptimierungsRegel(IProjectServices projectServices) : base("AktuellerLayerOptimierungsRegel", "Optimiert Layer", "Zeichnungs Einstellungen", 50)
         {
-            // The CAD document is taken once, from the project's active document at construction
-            // time.
-            _cadDocument = (projectServices.ActiveProject.ActiveDocument as IDwgDocument).CadDocument;
+            // The CAD document is taken from the project's active document each time it is used.
+            _projectServices = projectServices;
         }
 
         public override bool IsEnabled => Options.IsAktuellerLayerRegelEnabled;

@@ -47,6 +47,17 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.UserActions
             }
         }
 
+        private void RemoveHandleInfoFromXData()
+        {
+            foreach (var f in VdFiguresToCopy)
+            {
+                if (f.XProperties[XdataName] != null)
+                {
+                    f.XProperties.RemoveItem(f.XProperties.FindName(XdataName));
+                }
+            }
+        }
+
         private void CreatevdFiguresFromvdHandles()
         {
             VdFiguresToCopy = new List<vdFigure>();
@@ -90,30 +101,37 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.UserActions
         {
             CreatevdFiguresFromvdHandles();
             AddHandleInfoAsXData();
-            CreatevdSelectionFromvdFigures();
-
             gPoint basePoint;
-            if (BasePoint == null)
+            try
             {
-                _cadDocument.Prompt("Basispunkt wählen");
-                basePoint = _vdDocument.ActionUtility.getUserPoint() as gPoint;
-                _vdDocument.Prompt(null);
-                if (basePoint == null)
+                CreatevdSelectionFromvdFigures();
+
+                if (BasePoint == null)
                 {
-                    throw new InvalidUserOperationException("Es wurde kein Basispunkt ausgewählt", false);
+                    _cadDocument.Prompt("Basispunkt wählen");
+                    basePoint = _vdDocument.ActionUtility.getUserPoint() as gPoint;
+                    _vdDocument.Prompt(null);
+                    if (basePoint == null)
+                    {
+                        throw new InvalidUserOperationException("Es wurde kein Basispunkt ausgewählt", false);
+                    }
                 }
-            }
-            else
-            {
-                basePoint = BasePoint.Value.AsVdrawPoint().FromWorldToUserCoordinate(_vdDocument);
-            }
+                else
+                {
+                    basePoint = BasePoint.Value.AsVdrawPoint().FromWorldToUserCoordinate(_vdDocument);
+                }
 
-            if (!_vdDocument.CommandAction.CmdCopy(VdSelection, basePoint, "USER"))
-            {
-                throw new InvalidUserOperationException("Die selektierten Objekte konnten nicht kopiert werden.", false);
-            }
+                if (!_vdDocument.CommandAction.CmdCopy(VdSelection, basePoint, "USER"))
+                {
+                    throw new InvalidUserOperationException("Die selektierten Objekte konnten nicht kopiert werden.", false);
+                }
 
-            CreateCopiedHandlesDictionary();
+                CreateCopiedHandlesDictionary();
+            }
+            finally
+            {
+                RemoveHandleInfoFromXData();
+            }
 
             BasePoint = basePoint.FromUserToWorldCoordinate(_vdDocument).AsTeighaPoint();
             return BasePoint.Value;

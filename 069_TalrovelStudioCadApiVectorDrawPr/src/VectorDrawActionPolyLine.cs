@@ -54,8 +54,11 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
             {
                 if (this.PolyLine != null)
                 {
+                    var previousFlag = this.PolyLine.Flag;
                     this.PolyLine.Flag = VdConstPlineFlag.PlFlagCLOSE;
-                    return this.PolyLine.Area();
+                    double result = this.PolyLine.Area();
+                    this.PolyLine.Flag = previousFlag;
+                    return result;
                 }
 
                 return 0.0;
@@ -73,7 +76,6 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
             {
                 if (this.PolyLine != null)
                 {
-                    this.PolyLine.Flag = VdConstPlineFlag.PlFlagCLOSE;
                     return this.PolyLine.Length();
                 }
 

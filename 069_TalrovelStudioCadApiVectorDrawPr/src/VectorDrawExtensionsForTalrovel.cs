@@ -246,15 +246,27 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
                 figure.PenStyle = null;
             }
 
-            var penColor = new vdColor();
-            cadObject.CommonProperties.Color.AsVDrawColor(penColor);
-            figure.PenColor = penColor;
+            if (cadObject.CommonProperties.Color.ColorMethod == ColorMethod.ByLayer)
+            {
+                figure.PenColor = null;
+            }
+            else
+            {
+                var penColor = new vdColor();
+                cadObject.CommonProperties.Color.AsVDrawColor(penColor);
+                figure.PenColor = penColor;
+            }
             figure.PenWidth = cadObject.CommonProperties.LineweightInternalValue;
         }
 
         public static void CopyFormatTo(this vdFigure figure, CadGraphicObject cadObject)
         {
-            cadObject.CommonProperties.LineType = figure.PenStyle.AsCadLineType();
+            if (figure.PenStyle != null)
+                cadObject.CommonProperties.LineType = figure.PenStyle.AsCadLineType();
+            else if (figure.PenColor != null)
+                cadObject.CommonProperties.LineType = CadLineType.Continuous;
+            else
+                cadObject.CommonProperties.LineType = CadLineType.ByLayer;
 
             if (figure.PenColor != null)
                 cadObject.CommonProperties.Color = figure.PenColor.AsCadColor();
@@ -300,10 +312,11 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
 
                 for (int i = 1; i < figure.XDataCount; i++)
                 {
-                    if (figure.GetXDataTypedValue(figure.GetXDataAppNameByIndex(0), i).TypeCode == 1002)
+                    if (figure.GetXDataTypedValue(figure.GetXDataAppNameByIndex(0), i).TypeCode == 1002
+                        && figure.GetXDataValue(figure.GetXDataAppNameByIndex(0), i).Value.ToString() == "{")
                     {
-                        cadObject.DataProfile.XData.Add(figure.GetXDataValue(figure.GetXDataAppNameByIndex(0), i).Value.ToString(),
-                        figure.GetXDataValue(figure.GetXDataAppNameByIndex(0), i + 1).Value.ToString());
+                        cadObject.DataProfile.XData.Add(figure.GetXDataValue(figure.GetXDataAppNameByIndex(0), i + 1).Value.ToString(),
+                        figure.GetXDataValue(figure.GetXDataAppNameByIndex(0), i + 2).Value.ToString());
                     }
                 }
 

@@ -155,6 +155,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
 
 				if (SearchBoundingBox == null)
 				{
+					_vdFilter.LayOuts.RemoveAll();
 					_vdFilter.LayOuts.AddItem(Document.vdDocument.ActiveLayOut.Name);
 					selectedObjects.FilterSelect(_vdFilter);
 				}
@@ -203,7 +204,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
 
 			if (figure.XProperties.Count == 0)
 			{
-				return true;
+				return false;
 			}
 
 			foreach (vdXProperty xProperty in figure.XProperties)

@@ -96,21 +96,24 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
         public override void FreezeLayer(string layerId, bool freeze = true)
         {
             vdLayer layer = TryGetVdrawLayer(layerId);
-            layer.Frozen = freeze;
+            if (layer != null)
+                layer.Frozen = freeze;
         }
 
         public override void HideLayer(string layerId, bool hidden = true)
         {
             vdLayer layer = TryGetVdrawLayer(layerId);
 
-            layer.LayerState = hidden ? vdLayer.LayerStateEnum.Hide : vdLayer.LayerStateEnum.Show;
+            if (layer != null)
+                layer.LayerState = hidden ? vdLayer.LayerStateEnum.Hide : vdLayer.LayerStateEnum.Show;
         }
 
         public override void LockLayer(string layerId, bool locked = true)
         {
             vdLayer layer = TryGetVdrawLayer(layerId);
            
-            layer.Lock = locked;
+            if (layer != null)
+                layer.Lock = locked;
         }
 
         public override void SyncWithDocument()
@@ -120,7 +123,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
             vdPrimaryDocument.Layers.ToList().ForEach(
                dwgLayer =>
                {
-                   CadLayer dndLayer = GetLayer(dwgLayer.Name);
+                   CadLayer dndLayer = LookupTable.ContainsKey(dwgLayer.Name) ? LookupTable[dwgLayer.Name] : null;
 
                    //Falls es die ID im Cache nicht gibt, fügen wir es im Cache hinzu
                    if (dndLayer == null)
@@ -132,7 +135,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
                    {
                        // Falls die Zeichnung und unser Cache nicht gleich sind,
                        // Sondern unsere Details nicht mit denen der Zeichnung übereinstimmen
-                       if (Document.vdPrimaryDocument.TimeStamp != dndLayer.TimeStamp)
+                       if (dwgLayer.TimeStamp != dndLayer.TimeStamp)
                        {
                            //Wir aktualisieren die Details
                            LookupTable[dndLayer.ID] = TalrovelLayerConverter.Convert(dwgLayer);

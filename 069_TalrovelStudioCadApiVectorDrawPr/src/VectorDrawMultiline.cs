@@ -144,6 +144,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
             if (drawStatus == vdRender.DrawStatus.Successed)
             {
                 var offsetcurves = Offsetcurves();
+                RestoreLineColors();
 
                 var curveIndex = 0;
 
@@ -240,6 +241,22 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
             _multiLineLayerNames = partition.LineLayerNames;
             _multiLineDistances = partition.LineDistances;
             _numberOfLines = partition.NumOfLines;
+            LineColors = partition.LineColors;
+        }
+
+        private void RestoreLineColors()
+        {
+            if (LineColors != null || _multiLineLayerNames == null)
+            {
+                return;
+            }
+
+            LineColors = new vdColor[_numberOfLines];
+            for (int i = 0; i < _numberOfLines; i++)
+            {
+                vdLayer layer = Document.Layers.FindName(_multiLineLayerNames[i]);
+                LineColors[i] = layer.PenColor;
+            }
         }
 
         public void SetProperties(ICadLayer[] cadLayers, double[] distances)
@@ -287,10 +304,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider
             for (int i = 0; i < _numberOfLines; i++)
             {
                 var vdCurves = getOffsetCurve(LineDistances[i]);
-                if (vdCurves != null && vdCurves.Count > 0)
-                {
-                    MOffsetcurves.AddItem(vdCurves);
-                }
+                MOffsetcurves.AddItem(vdCurves ?? new vdCurves());
             }
 
             return MOffsetcurves;

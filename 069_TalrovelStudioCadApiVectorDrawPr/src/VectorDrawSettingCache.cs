@@ -30,6 +30,7 @@ public class VectorDrawSettingCache
     private readonly double _snapSpaceX;
     private readonly double _snapSpaceY;
     private readonly double _chamferDistance;
+    private readonly double _chamferDistance2;
     private readonly vdDocument.BlockColorOperEnum _blockColorOper;
     private readonly double _lensAngle;
     /// <summary>
@@ -55,9 +56,9 @@ public class VectorDrawSettingCache
         _osnapModePreserve = _vdDocument.OsnapModePreserve;
         _osnapColor = _vdDocument.GlobalRenderProperties.OsnapColor;
         _mouseWheelZoomScale = _vdDocument.MouseWheelZoomScale;
-        // Only the first chamfer distance is captured. Restore writes it to both distances, so a
-        // different second distance is not kept.
+        // Both chamfer distances are captured, and Restore writes each one back.
         _chamferDistance = _vdDocument.ChamferSettings.Distance1;
+        _chamferDistance2 = _vdDocument.ChamferSettings.Distance2;
         _limits = _vdDocument.Limits;
         _snapSpaceX = _vdDocument.SnapSpaceX;
         _snapSpaceY = _vdDocument.SnapSpaceY;
@@ -83,7 +84,7 @@ public class VectorDrawSettingCache
         _vdDocument.GlobalRenderProperties.OsnapColor = _osnapColor;
         _vdDocument.MouseWheelZoomScale = _mouseWheelZoomScale;
         _vdDocument.ChamferSettings.Distance1 = _chamferDistance;
-        _vdDocument.ChamferSettings.Distance2 = _chamferDistance;
+        _vdDocument.ChamferSettings.Distance2 = _chamferDistance2;
         // Limits is written back as the instance captured earlier. Changes made to that object
         // after the snapshot would show up here.
         _vdDocument.Limits = _limits;

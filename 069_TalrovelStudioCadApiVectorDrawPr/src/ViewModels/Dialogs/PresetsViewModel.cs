@@ -59,7 +59,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.ViewModels.Dialogs
 
             KonfigurationUmbenennen();
 
-            SelectedKonfiguration = AvailableKonfigurationen.FirstOrDefault(k => k.FilenameWithoutExtension == newKonfiguration);
+            SelectedKonfiguration = SelectedKonfiguration ?? AvailableKonfigurationen.FirstOrDefault(k => k.FilenameWithoutExtension == newKonfiguration);
         }
 
         private string ShowKonfigurationInputBox(string defaultKonfiguration)

@@ -252,17 +252,20 @@ namespace Talrovel.Core.CadCtrl
                     ? lineWeight.Value.ToEnum<VdConstLineWeight>()
                     : _defaultLineWeightForSetColorOfAllCadEntities;
 
+            DrawingColor? previousColor = _rgbBaseColor;
             _rgbBaseColor = color;
             if (_rgbBaseColor != null)
             {
-                // Cleared before capturing because Dictionary.Add throws if a figure is already
-                // present.
-                _penColorAndLineWeightDict.Clear();
+                // Cleared only when no base colour was applied before, so originals captured
+                // earlier are kept when switching between base colours.
+                if (previousColor == null)
+                    _penColorAndLineWeightDict.Clear();
 
                 DrawingColor rgbBaseColor = _rgbBaseColor.Value;
                 foreach (vdFigure figure in VectorDrawDocument.ActiveLayOut.Entities.OfType<vdFigure>())
                 {
-                    _penColorAndLineWeightDict.Add(figure, new AccentuationRestoreItem(figure));
+                    if (!_penColorAndLineWeightDict.ContainsKey(figure))
+                        _penColorAndLineWeightDict.Add(figure, new AccentuationRestoreItem(figure));
                     if (figure is vdText)
                     {
                         figure.PenColor = _transparentColor;

@@ -15,7 +15,7 @@ namespace Talrovel.Core.Manufacturer.Vdi
             if (VdiManufacturers != null) { return; }
 
             var filename = Path.Combine(dataPath, VdiRadiatorManufacturersFilename);
-            VdiManufacturers = new Dictionary<string, string>();
+            var manufacturers = new Dictionary<string, string>();
 
             try
             {
@@ -24,9 +24,11 @@ namespace Talrovel.Core.Manufacturer.Vdi
                 {
                     foreach (var vdiName in vdiManufacturer.VdiNames)
                     {
-                        VdiManufacturers.Add(vdiName, vdiManufacturer.ManufacturerId);
+                        manufacturers.Add(vdiName, vdiManufacturer.ManufacturerId);
                     }
                 }
+
+                VdiManufacturers = manufacturers;
             }
             catch (Exception e)
             {

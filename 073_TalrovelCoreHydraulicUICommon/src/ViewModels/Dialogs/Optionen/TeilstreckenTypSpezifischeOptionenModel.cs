@@ -190,6 +190,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
             if ((bool)istUngedämmtByDefault)
                 tso.Dämmung.DämmstoffBerechnungsArt = DämmstoffBerechnungsArt.Ungedämmt;
             TeilstreckenTypen.Add(tso);
+            tso.PropertyChanged += OnTeilstreckenOptionChanged;
         }
     }
 }

@@ -139,9 +139,9 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
         StatischesRegulierVentil rv = einbauteil.HauptBauteil as StatischesRegulierVentil;
         if (rv != null)
         {
-          // GetVentilBetriebsPunkt reads .Value on the design flow, so a section without hydraulic
-          // data throws here; the static caller swallows that and returns null.
-          vbp = GetVentilBetriebsPunkt(produkt, rv, volumenstromAuslegung);
+          // GetVentilBetriebsPunkt reads .Value on the design flow, so it is only called when the
+          // section has hydraulic data; otherwise vbp stays null.
+          vbp = volumenstromAuslegung == null ? null : GetVentilBetriebsPunkt(produkt, rv, volumenstromAuslegung);
 
           // The design point pairs the section flow with the product's own calculated pressure
           // loss, not a stored value.

@@ -391,8 +391,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer
 
                 // Without a design result Fließwege is null and nothing is found; then the overall
                 // flow path is updated instead.
-                if (this.SelectedFließweg == null && SelectedGesamtFließweg != null && SelectedGesamtFließweg.Teilstrecken.Contains(selectedTeilstrecke))
-                    SelectedGesamtFließweg = GesamtFließwege.FirstOrDefault(fw => fw.Teilstrecken.Contains(selectedTeilstrecke));
+                if (this.SelectedFließweg == null && (SelectedGesamtFließweg == null || !SelectedGesamtFließweg.Teilstrecken.Contains(selectedTeilstrecke)))
+                    SelectedGesamtFließweg = GesamtFließwege?.FirstOrDefault(fw => fw.Teilstrecken.Contains(selectedTeilstrecke));
 
                 return true;
             }

@@ -124,7 +124,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.NetworkExplorer
             // so no trailing comma is produced.
             if (!string.IsNullOrWhiteSpace(startNodeInfo) || !string.IsNullOrWhiteSpace(endNodeInfo) || !string.IsNullOrWhiteSpace(fließrichtungKennung))
             {
-                teilstreckenInfo += $",{Newline}{eins}{startNodeInfo}{endNodeInfo}{fließrichtungKennung}";
+                teilstreckenInfo += string.IsNullOrWhiteSpace(startNodeInfo) && string.IsNullOrWhiteSpace(endNodeInfo) ? fließrichtungKennung : $",{Newline}{eins}{startNodeInfo}{endNodeInfo}{fließrichtungKennung}";
             }
 
             teilstreckenInfo += ")";

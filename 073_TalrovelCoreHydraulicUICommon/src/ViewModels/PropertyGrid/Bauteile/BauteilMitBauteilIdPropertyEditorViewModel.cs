@@ -50,7 +50,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile
                 if (!_initedRaumInfo)
                 {
                     _initedRaumInfo = true;
-                    // Looked up once from the OKS of the main component, so a changed Model or OKS
+                    // Looked up once per Model from the OKS of the main component, so a changed OKS
                     // is not picked up afterwards.
                     _raumInfo = RaumRepository.TryGetRaumInfo(RohrnetzBauteil?.HauptBauteil.OKS);
                 }
@@ -89,6 +89,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile
 
         protected override void OnSetModel()
         {
+            _initedRaumInfo = false;
             base.OnSetModel();
 
             if (RohrnetzBauteil != null)

@@ -37,7 +37,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile
         }
 
         /// <summary>
-        /// If there is no linked article, the earlier article and manufacturer are kept and not
+        /// If there is no linked article, the earlier article and manufacturer are
         /// cleared.
         /// </summary>
         protected virtual void UpdateArtikelUndHersteller()
@@ -47,6 +47,11 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Bauteile
             {
                 _artikel = MaterialRepository.TryGetArticle(datanormLink.ToArticleLink());
                 _manufacturer = ManufacturerRepository.TryGetManufacturer(datanormLink.HerstellerId);
+            }
+            else
+            {
+                _artikel = null;
+                _manufacturer = null;
             }
         }
 

@@ -26,8 +26,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.SearchDialog
     public abstract class SearchDialogPresenter<T> where T: class
     {
         /// <summary>
-        /// Most recent filter result, wrapped lazily as Cast&lt;T&gt;. It is null until the first
-        /// FilterChanged event arrives.
+        /// Most recent filter result, wrapped lazily as Cast&lt;T&gt;. Each ShowDialog starts it with
+        /// the unfiltered objects.
         /// </summary>
         private IEnumerable<T> _lastSelectedObjects;
 
@@ -137,6 +137,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.SearchDialog
             // attribute checks here.
             FacetedSearchDialogViewModel.FacetedSearchProperty[] facetedSearchProperties = this.CreateFacetedSearchProperties().ToArray();
 
+            this._lastSelectedObjects = this.SelectedObjects.ToArray();
             FacetedSearchDialogViewModel viewModel = new FacetedSearchDialogViewModel(this.HeaderText, this.SelectedObjects, facetedSearchProperties);
             // Subscribing before the dialog is shown ensures filter changes made while it is open
             // reach this presenter.
@@ -157,8 +158,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.SearchDialog
             {
                 if (this.SelectAction != this.AccentuationAction)
                 {
-                    // Passes the last filter result, which is null if no filter change happened
-                    // while the dialog was open.
+                    // Passes the last filter result, which is the unfiltered objects if no filter
+                    // change happened while the dialog was open.
                     this.SelectAction?.Invoke(this._lastSelectedObjects);
                 }
             }

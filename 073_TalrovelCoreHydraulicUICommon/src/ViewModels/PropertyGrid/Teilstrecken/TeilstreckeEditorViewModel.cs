@@ -158,9 +158,10 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.PropertyGrid.Teilstrecken
             }
 
             // Clears a fixed nominal diameter that no pipe in the selected series offers. If the
-            // series cannot be loaded, GetRohreVonRohrFolge returns an empty list, All is true,
-            // and the fixed diameter is cleared as well.
-            if (Merkmale.FestgelegteNennweite != null && Merkmale.TeilstreckenTyp != null && GetRohreVonRohrFolge(SelectedRohrFolgeId).All(r => r.Nennweite != Merkmale.FestgelegteNennweite))
+            // series cannot be loaded, GetRohreVonRohrFolge returns an empty list, and the fixed
+            // diameter is kept.
+            var rohre = Merkmale.FestgelegteNennweite != null && Merkmale.TeilstreckenTyp != null ? GetRohreVonRohrFolge(SelectedRohrFolgeId).ToArray() : Array.Empty<IRohr>();
+            if (rohre.Any() && rohre.All(r => r.Nennweite != Merkmale.FestgelegteNennweite))
             {
                 Merkmale.FestgelegteNennweite = null;
             }

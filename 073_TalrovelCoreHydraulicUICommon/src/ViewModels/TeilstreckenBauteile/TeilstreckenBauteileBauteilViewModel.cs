@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.TeilstreckenBauteile
         {
             get
             {
-                return !string.IsNullOrEmpty(BauteilToolTip);
+                return BauteilToolTip != ".\r\n";
             }
         }
 

@@ -91,7 +91,7 @@ namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
             }
             else
             {
-                wert = ((KvWert?)value).Value;
+                return null;
             }
 
             switch (Einheit)

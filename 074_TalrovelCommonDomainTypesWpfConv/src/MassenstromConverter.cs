@@ -92,7 +92,7 @@ namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
             }
             else
             {
-                wert = ((Massenstrom?)value).Value;
+                return null;
             }
 
             switch (Einheit)

@@ -172,8 +172,10 @@ namespace Talrovel.Core.Beschriftung.UI.ViewModels
 
             SelectedBeschriftungsSettingSpeicherOption = BeschriftungsSettingSpeicherOptionen.FirstOrDefault();
             HeaderText = $"Beschriftung bearbeiten von: {_beschriftungsTypId}";
-            _beschriftungsSettings = (ZuBeschriftendeEntity.Beschriftung.Settings ?? ((CadLabelingSetting)LabelingTemplate.GetLabelingSetting(_beschriftungsTypId)).AsBeschriftungsSetting() ?? new BeschriftungsSetting())
+            _beschriftungsSettings.PropertyChanged -= _BeschriftungsSettings_PropertyChanged;
+            _beschriftungsSettings = (ZuBeschriftendeEntity.Beschriftung.Settings ?? ((CadLabelingSetting)LabelingTemplate?.GetLabelingSetting(_beschriftungsTypId))?.AsBeschriftungsSetting() ?? new BeschriftungsSetting())
                 .Clone();
+            _beschriftungsSettings.PropertyChanged += _BeschriftungsSettings_PropertyChanged;
 
             AvailableTextStyles = new BeschriftungsTextStyles().Select(ts => ts.StyleID).ToList();
             AvailablePositions = Enum.GetValues(typeof(BeschriftungsPosition)).Cast<BeschriftungsPosition>().ToList();

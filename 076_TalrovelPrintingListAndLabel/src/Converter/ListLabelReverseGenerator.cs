@@ -29,6 +29,7 @@ namespace Talrovel.Printing.ListAndLabel.Converter
 			var schemaRecord = Convert(dataProvider, table.SchemaRow ?? table.Rows.FirstOrDefault(), lst, complete);
 			var subtables = from r in table.Rows
 							from re in dataProvider.Relations
+							where re.ParentTableName == table.TableName
 							select Convert(dataProvider, r.GetChildTable(re), lst, complete) into tab
 							where tab != null
 							select tab;
@@ -39,6 +40,8 @@ namespace Talrovel.Printing.ListAndLabel.Converter
 
 		private static Record Convert(IDataProvider dataProvider, ITableRow row, string lst, bool complete)
 		{
+			if (row == null)
+				return new Record(new List<Table>(), new Field[0]);
 			var fields = new List<Field>();
 			foreach (var column in row.Columns)
 			{

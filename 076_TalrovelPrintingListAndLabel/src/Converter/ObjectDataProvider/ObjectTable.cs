@@ -338,7 +338,11 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
             if (string.IsNullOrEmpty(filter))
             {
                 if (_sourceBackup != null)
+                {
                     Source = _sourceBackup;
+                    SupportsCount = Source is ICollection;
+                    Count = SupportsCount ? (Source as ICollection).Count : 0;
+                }
                 return;
             }
             _sourceBackup = Source;
@@ -437,6 +441,8 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
                 }
             }
             Source = currentEnum;
+            SupportsCount = currentEnum is ICollection;
+            Count = SupportsCount ? (currentEnum as ICollection).Count : 0;
             NavigationId = splitFiter[1];
         }
 
@@ -473,6 +479,8 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
             {
                 expr = Expression.And(expr, Provider.Expressions[_crossProviderRelationPredicate].Item2);
                 AdvancedFilter += "_" + _crossProviderRelationPredicate;
+                if (Provider.FilterPredicates.ContainsKey(AdvancedFilter))
+                    return;
             }
 
             List<ParameterExpression> parameterExpressions;
@@ -531,7 +539,7 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
                         }
 
                         Expression expr = null;
-                        if (property == "Value" && parameterExpression.GetType().GetProperty("Value") == null)
+                        if (property == "Value" && parameterExpression.Type.GetProperty("Value") == null)
                             expr = parameterExpression;
                         else
                             expr = ExtractObjectProperty(parameterExpression, property);
@@ -741,12 +749,12 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
                                     }
                                     else
                                     {
-                                        bool result = (int)(expressions[1] as ConstantExpression).Value >= 0;
+                                        bool result = Convert.ToDouble((expressions[1] as ConstantExpression).Value) >= 0;
                                         if (!result)
                                             return null;
 
                                         MethodInfo methodInfo = typeof(Math).GetMethod("Round", new Type[] { typeof(double), typeof(int) });
-                                        newExpression = Expression.Call(null, methodInfo, expressions[0], expressions[1]);
+                                        newExpression = Expression.Call(null, methodInfo, expressions[0], expressions[1].Type != typeof(int) ? Expression.Convert(expressions[1], typeof(int)) : expressions[1]);
                                     }
                                     break;
                                 }
@@ -908,7 +916,7 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
                                 }
                             case "INT":         // mathematisch
                                 {
-                                    var method = typeof(Math).GetMethod("Truncate", new Type[] { typeof(decimal) });
+                                    var method = typeof(Math).GetMethod("Truncate", new Type[] { expressions[0].Type == typeof(double) ? typeof(double) : typeof(decimal) });
                                     newExpression = Expression.Call(
                                         null,
                                         method,
@@ -1022,8 +1030,7 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
                     }
                 case LlExpressionPart.operatorPow:
                     {
-                        MethodInfo concat = typeof(string).GetMethod("Concat", new Type[] { typeof(string), typeof(string) });
-                        return Expression.Add(firstExpression, secondExpression, concat);
+                        return Expression.Power(Expression.Convert(firstExpression, typeof(double)), Expression.Convert(secondExpression, typeof(double)));
                     }
                 case LlExpressionPart.alternativeLeft12:
                     {
@@ -1362,6 +1369,14 @@ namespace Talrovel.Printing.ListAndLabel.Converter.ObjectDataProvider
 
             var enumerable = ((eater != null) ? eater : this.Source) as IEnumerable<T>;
             var queryable = enumerable.AsQueryable();
+            if (args.Filter != null && Provider.Expressions.Keys.Contains(args.Filter))
+            {
+                var filterExpression = NullDecision(Provider.Expressions[args.Filter].Item2);
+                if (Provider.ParameterExpressions.TryGetValue(TableName, out parameterExpressions) && parameterExpressions.Count > 0)
+                    queryable = queryable.Where(Expression.Lambda<Func<T, bool>>(filterExpression, parameterExpressions));
+                else if (!Expression.Lambda<Func<bool>>(filterExpression).Compile()())
+                    queryable = Enumerable.Empty<T>().AsQueryable();
+            }
 
             Func<T, double?> lambda = null;
             if (args.Function != NativeAggregateFunction.Count)

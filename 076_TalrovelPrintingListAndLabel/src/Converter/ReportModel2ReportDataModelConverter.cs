@@ -123,7 +123,7 @@ namespace Talrovel.Printing.ListAndLabel.Converter
                     .ToArray();
 
                 var schemaTables = relations
-                    .Select(re => Convert(dataProvider, table.SchemaRow.GetChildTable(re), complete))
+                    .Select(re => Convert(dataProvider, table.SchemaRow?.GetChildTable(re), complete))
                     .Where(tab => tab is not null);
 
                 // Union with TableEqualityComparer keeps one table per name, the first met, so

@@ -65,6 +65,10 @@ namespace Talrovel.Printing.ListAndLabel.Services
 			try
 			{
 				previewFile = SaveReport(reportModel, null, cultureInfo);
+				if (previewFile == null)
+				{
+					throw new InvalidOperationException("Kein Report zum Drucken ausgewählt");
+				}
 				previewFile.ConvertTo(outputFileName);
 			}
 			finally
@@ -79,6 +83,10 @@ namespace Talrovel.Printing.ListAndLabel.Services
 			try
 			{
 				previewFile = SaveReport(reportDataModelContainer, null, cultureInfo);
+				if (previewFile == null)
+				{
+					throw new InvalidOperationException("Kein Report zum Drucken ausgewählt");
+				}
 				previewFile.ConvertTo(outputFileName);
 			}
 			finally
@@ -98,15 +106,23 @@ namespace Talrovel.Printing.ListAndLabel.Services
 		{
 			using (var onlineReportLayoutRepository = new OnlineReportLayoutRepository(reportDataModelContainer))
 			{
-				foreach (var reportDataModelItem in reportDataModelContainer.ReportDataModels)
+				try
 				{
-					var reportDataModel = reportDataModelItem.ReportDataModel;
-					if (!reportDataModel.Print)
+					foreach (var reportDataModelItem in reportDataModelContainer.ReportDataModels)
 					{
-						continue;
+						var reportDataModel = reportDataModelItem.ReportDataModel;
+						if (!reportDataModel.Print)
+						{
+							continue;
+						}
+						var layout = onlineReportLayoutRepository.GetLayout(reportDataModelItem.LayoutFile);
+						previewFile = SaveReport(reportDataModel, layout, previewFile, cultureInfo);
 					}
-					var layout = onlineReportLayoutRepository.GetLayout(reportDataModelItem.LayoutFile);
-					previewFile = SaveReport(reportDataModel, layout, previewFile, cultureInfo);
+				}
+				catch
+				{
+					previewFile?.Dispose();
+					throw;
 				}
 			}
 
@@ -117,16 +133,24 @@ namespace Talrovel.Printing.ListAndLabel.Services
 		{
 			if (reportModel is MasterReportModel masterReportModel)
 			{
-				for (var index = 0; index < masterReportModel.ReportModels.Count; index++)
+				try
 				{
-					var subreportModel = masterReportModel.ReportModels[index];
-					if (!subreportModel.Print)
+					for (var index = 0; index < masterReportModel.ReportModels.Count; index++)
 					{
-						continue;
-					}
+						var subreportModel = masterReportModel.ReportModels[index];
+						if (!subreportModel.Print)
+						{
+							continue;
+						}
 
-					var subreportLayout = GetLayout(subreportModel);
-					previewFile = SaveReport(subreportModel, subreportLayout, previewFile, cultureInfo);
+						var subreportLayout = GetLayout(subreportModel);
+						previewFile = SaveReport(subreportModel, subreportLayout, previewFile, cultureInfo);
+					}
+				}
+				catch
+				{
+					previewFile?.Dispose();
+					throw;
 				}
 			}
 			else
@@ -151,6 +175,10 @@ namespace Talrovel.Printing.ListAndLabel.Services
 				catch (Exception e)
 				{
 					throw new Exception($"Report mit Layout '{layout.LayoutFileName}' kann nicht erstellt werden: {e.Message}", e);
+				}
+				finally
+				{
+					File.Delete(pdfFile);
 				}
 
 				var llFile = Path.ChangeExtension(Path.GetFileNameWithoutExtension(pdfFile), "LL");

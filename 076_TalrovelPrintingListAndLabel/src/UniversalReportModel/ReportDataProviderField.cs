@@ -145,7 +145,8 @@ public class ReportDataProviderField : ITableColumn
                     if (obj is string str)
                     {
                         using var memoryStream = new MemoryStream(Convert.FromBase64String(str));
-                        bitmap = new Bitmap(memoryStream);
+                        using var sourceBitmap = new Bitmap(memoryStream);
+                        bitmap = new Bitmap(sourceBitmap);
                     }
                     else if (obj is Bitmap btmp)
                     {
@@ -154,7 +155,8 @@ public class ReportDataProviderField : ITableColumn
                     else if (obj is IronSoftware.Drawing.AnyBitmap printImage)
                     {
                         using var memoryStream = new MemoryStream(printImage.GetBytes());
-                        bitmap = new Bitmap(memoryStream);
+                        using var sourceBitmap = new Bitmap(memoryStream);
+                        bitmap = new Bitmap(sourceBitmap);
                     }
                 }
 
@@ -164,7 +166,8 @@ public class ReportDataProviderField : ITableColumn
             yield break;
         }
 
-        if (fieldType == LlFieldType.Object && Nullable.GetUnderlyingType(type) == null)
+        if (fieldType == LlFieldType.Object && Nullable.GetUnderlyingType(type) == null && !type.IsPrimitive &&
+            !type.IsEnum && type != typeof(decimal))
         {
             var properties = type
                 .GetProperties();

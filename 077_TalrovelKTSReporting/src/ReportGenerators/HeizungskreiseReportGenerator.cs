@@ -190,7 +190,7 @@ namespace Talrovel.KTS.Reporting.ReportGenerators
                 new Field(
                     "KumulierteEntnahmedauer",
                     typeof(int),
-                    berechnungsErgebnis?.KumulierteEntnahmeDauer.TotalMinutes),
+                    (int?)berechnungsErgebnis?.KumulierteEntnahmeDauer.TotalMinutes),
                 new Field(
                     "MitZirkulation",
                     typeof(bool),

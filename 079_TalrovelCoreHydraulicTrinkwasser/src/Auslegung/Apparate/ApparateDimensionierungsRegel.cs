@@ -67,9 +67,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Apparate
             Teilstrecke[] teilstreckenMitEinbauteilen = teilstrecken.Where(ts => ts.Medium != Medium.Luft &&
                                                                                  ts.Medium != Medium.LuftMittelKalt).ToArray();
 
-            // The progress total is the number of remaining sections. The event is published once
+            // The progress total is the number of apparatus to size. The event is published once
             // before the loop so the step is visible before the first apparatus finishes.
-            ProgressEvent progress = new ProgressEvent(Resources.ApparateDimensionierungsRegel_Apparate_dimensionieren, teilstreckenMitEinbauteilen.Length);
+            ProgressEvent progress = new ProgressEvent(Resources.ApparateDimensionierungsRegel_Apparate_dimensionieren,
+                                                       teilstreckenMitEinbauteilen.Sum(ts => ts.Einbauteile.OfType<Apparat>().Count(a => !(a is HausanschlussWasserzähler))));
             _progressManager.PublishProgress(progress);
 
             foreach(Teilstrecke teilstrecke in teilstreckenMitEinbauteilen)

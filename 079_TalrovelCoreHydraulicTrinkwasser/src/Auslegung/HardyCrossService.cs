@@ -18,6 +18,7 @@ using Talrovel.Common.ExtendedRingleitung;
 using Talrovel.Common.HardyCross.Exceptions;
 using Talrovel.Common.HardyCross.Model;
 using Talrovel.Common.HardyCross.Warnings;
+using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Contracts.RohrFolgen;
 using Talrovel.Core.Hydraulic.Teilstrecken;
@@ -41,8 +42,18 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung {
     /// </summary>
     private IRingleitungsDruckverlustBerechnungsRegel _ringleitungsDruckverlustBerechnungsRegel;
 
-    public HardyCrossService()
+    /// <summary>
+    /// Receives the warning when a root search only comes close to zero; null drops it.
+    /// </summary>
+    private readonly IMessageCollection _messageCollection;
+
+    public HardyCrossService() : this(null)
     {
+    }
+
+    public HardyCrossService(IMessageCollection messageCollection)
+    {
+      this._messageCollection = messageCollection;
       this._hardyCrossCalculation = new ExtendedRingBerechnungsService(new ProgressManager());
     }
 
@@ -78,15 +89,18 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung {
 
     public virtual void BerechneNetzwerkMitHardyCross(Network network, Ringleitung ringleitung)
     {
+      bool gemeldet = false;
       try
       {
         this._hardyCrossCalculation.Run(network, (Action<HardyCrossWarning>) (warning =>
         {
           RootNotFoundWarning notFoundWarning = warning as RootNotFoundWarning;
           // Any warning that is not a RootNotFoundWarning returns here without further handling.
-          if (notFoundWarning == null)
+          // The calculation goes on, so only the first such warning of this run is reported.
+          if (notFoundWarning == null || gemeldet)
             return;
-          _ = DitaTextFactory.Internal_EsKonnteKeineNullstelleGefundenWerden(notFoundWarning.DruckVerlust.GetGlobalDisplayStringInHPa()).Text;
+          gemeldet = true;
+          this._messageCollection?.Add(new InvalidRingleitungException(ringleitung, DitaTextFactory.Internal_EsKonnteKeineNullstelleGefundenWerden(notFoundWarning.DruckVerlust.GetGlobalDisplayStringInHPa())), MessageLevel.Warning);
         }));
       }
       catch (HardyCrossRootNotFoundException ex)

@@ -124,18 +124,18 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
         }
 
         /// <summary>
-        /// Scans the stored rounds for one where this path failed and the round before it held
-        /// exactly the current volume flows. Record i's failures are paired with record i-1's
-        /// volume flows, so failures stored in the first record are never matched. SequenceEqual
+        /// Scans the stored rounds for one where this path failed and that same round held
+        /// exactly the current volume flows. Record i's failures are paired with record i's own
+        /// volume flows, so failures stored in the first record are matched too. SequenceEqual
         /// compares the key-value pairs one by one in order, including the section IDs.
         /// </summary>
         private bool WarFließwegSchonMalNichtDimensionierbar(IDimensionierungsFließweg fließweg, IterativeDimensionierungsDaten dimensionierungsDaten, IDictionary<string, Volumenstrom> aktuelleRingleitungsVolumenströme)
         {
             var fließwegId = fließweg.FluidFließweg.FließwegId;
-            for (var i = 1; i < dimensionierungsDaten.DimensionierbarkeitsDaten.Count; i++)
+            for (var i = 0; i < dimensionierungsDaten.DimensionierbarkeitsDaten.Count; i++)
             {
                 if (dimensionierungsDaten.DimensionierbarkeitsDaten[i].NichtDimensionierbareFließwege.Contains(fließwegId) &&
-                    dimensionierungsDaten.DimensionierbarkeitsDaten[i - 1].RingTeilstreckenVolumenströme.SequenceEqual(
+                    dimensionierungsDaten.DimensionierbarkeitsDaten[i].RingTeilstreckenVolumenströme.SequenceEqual(
                         aktuelleRingleitungsVolumenströme))
                 {
                     return true;

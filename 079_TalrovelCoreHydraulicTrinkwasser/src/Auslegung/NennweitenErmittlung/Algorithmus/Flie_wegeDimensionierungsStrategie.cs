@@ -499,6 +499,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
             {
                 _backtrackingVisualizer = _backtrackingVisualizerFactory();
             }
+            else
+            {
+                _backtrackingVisualizer = new DummyBacktrackingVisualizer();
+            }
             _backtrackingVisualizer.Init(dimensionierungsFließwegeArray.Select(fw => fw.FluidFließweg));
 
             // Constraints are enabled before the options are logged, so the log shows the flags of

@@ -155,12 +155,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
         }
 
         /// <summary>
-        /// Only foot components are cleared. Distinct is needed because the same foot appears on
+        /// Foot and head components are cleared. Distinct is needed because the same component appears on
         /// both its supply and return section.
         /// </summary>
         public void ClearFormStückProdukte(IEnumerable<Teilstrecke> teilstrecken)
         {
-            var inlinerBauteile = teilstrecken.SelectMany(ts => ts.Bauteile.OfType<InlinerFußBauteil>()).Distinct().ToArray();
+            var inlinerBauteile = teilstrecken.SelectMany(ts => ts.Bauteile.OfType<InlinerFußBauteil>().Cast<PipeNetwork.Model.Bauteile.RohrnetzBauteil>().Concat(ts.Bauteile.OfType<InlinerKopfBauteil>())).Distinct().ToArray();
             foreach (var inlinerBauteil in inlinerBauteile)
             {
                 inlinerBauteil.ClearArtikel();

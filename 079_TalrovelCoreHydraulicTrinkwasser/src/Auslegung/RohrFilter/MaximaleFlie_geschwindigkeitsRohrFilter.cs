@@ -174,7 +174,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             {
                 var größtesFließgeschwindigkeitsEinhaltendesRohr = verfügbareRohrePasstZuMaxFließgAllgemein.First();
 
-                // With a single survivor the limit is taken for that pipe, otherwise for the last
+                // With a single survivor the limit is taken for that pipe, otherwise for the largest
                 // rejected pipe, which cannot be null here because at least one pipe failed.
                 teilstreckenErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter = GetAnzuwendendeMaximaleFließgeschwindigkeit(teilstrecke, fließwegMedium, verfügbareRohrePasstZuMaxFließgAllgemein.Length == 1 ? größtesFließgeschwindigkeitsEinhaltendesRohr : größtesIgnoriertesRohr, maximaleFließgeschwindigkeitAllgemein, maxFließgeschwindigkeitFürZirkulationKleinerDn20, out var grundAnzuwendend);
                 if (grundAnzuwendend != null)
@@ -254,8 +254,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
                     result.Add(rohr);
                     continue;
                 }
-                // Holds the last rejected pipe in array order.
-                größtesIgnoriertesRohr = rohr;
+                // Holds the first rejected pipe in array order, which is the largest one.
+                größtesIgnoriertesRohr ??= rohr;
             }
             return result;
         }

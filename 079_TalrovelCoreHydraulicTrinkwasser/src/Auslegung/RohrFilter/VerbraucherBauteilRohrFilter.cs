@@ -113,6 +113,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.RohrFilter
             else
             {
                 var produktfolge = verbraucher.TryGetProduktfolge(_productData.ProduktfolgeProvider);
+                if (produktfolge == null)
+                {
+                    return verfügbareRohre; // Verbraucher ohne Produktfolge: keine Einschränkung
+                }
                 var produktLinks = produktfolge.Produkte.ToArray();
                 // First throws if the product sequence holds no product links.
                 var link = produktLinks.First();

@@ -149,10 +149,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch
         public TimeSpan BerechneZeitspanneFürDurchfluss(IPwcPwhEntnahmeFließweg fließweg, Volumen durchflussVolumen, AusstoßzeitBerechnungsArt ausstoßzeitBerechnungsArt)
         {
             var volumenstrom = BerechneZapfvolumenstrom(fließweg, ausstoßzeitBerechnungsArt);
+            // As in GetAusstoßzeitBeiKaltwasser, a zero flow means the volume is never reached.
+            if (volumenstrom == Volumenstrom.Zero)
+                return TimeSpan.MaxValue;
             var m3ProSek = volumenstrom.InLtrProSek;
-            // Litres divided by litres per second gives seconds. Unlike
-            // GetAusstoßzeitBeiKaltwasser there is no zero check: a zero flow makes the quotient
-            // infinite or NaN, and TimeSpan.FromSeconds rejects that with an exception.
+            // Litres divided by litres per second gives seconds.
             return TimeSpan.FromSeconds(durchflussVolumen.InLtr / m3ProSek);
         }
 

@@ -1,7 +1,7 @@
 /*
  * Links chart value pairs to pipe sections. WertePaarMitTeilstrecke copies X and Y from a pair and
- * keeps its section in a settable property. DatenReiheMitTeilstrecke adds each item's plain value
- * pair to its series in input order.
+ * keeps its section in a settable property. DatenReiheMitTeilstrecke adds each item as a value pair
+ * with its section to its series in input order.
  */
 using System.Collections.Generic;
 
@@ -26,7 +26,7 @@ public class DatenReiheMitTeilstrecke : DatenReihe
     {
         foreach (var item in items)
         {
-            WertePaare.Add(item.Value);
+            WertePaare.Add(new WertePaarMitTeilstrecke(item));
         }
     }
 }

@@ -56,6 +56,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         public static IEnumerable<Talrovel.Material.TechnicalData.TrinkwasserArmaturen.ITresor> GetAlleTresorProdukte(Tresor tresor, IProductData productData)
         {
             var produktfolge = tresor.TryGetProduktfolge(productData.ProduktfolgeProvider);
+            if (produktfolge == null)
+            {
+                return Enumerable.Empty<Talrovel.Material.TechnicalData.TrinkwasserArmaturen.ITresor>();
+            }
 
             return productData.TechnischeDatenRepository.GetProdukte<
                 Talrovel.Material.TechnicalData.TrinkwasserArmaturen.ITresor>(produktfolge.Produkte)

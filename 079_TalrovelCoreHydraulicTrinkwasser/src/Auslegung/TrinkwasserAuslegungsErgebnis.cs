@@ -37,7 +37,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
     {
         /// <summary>
         /// Cache behind DruckstufeVonTeilstrecken, where null means not built yet. Setting
-        /// Druckstufen does not clear it; only UpdateFließwegeZumSelbenVerbraucher resets it to
+        /// Druckstufen and UpdateFließwegeZumSelbenVerbraucher both reset it to
         /// null.
         /// </summary>
         private Dictionary<Teilstrecke, IDruckstufe> _druckstufeVonTeilstrecken;
@@ -54,8 +54,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
         {
             get
             {
-                // Built once from the stages present at the first access and reused on every later
-                // access.
+                // Built from the stages present at the first access and reused on every later
+                // access until it is reset.
                 return _druckstufeVonTeilstrecken ?? (_druckstufeVonTeilstrecken = BerechneDruckstufeVonTeilstrecken());
             }
         }
@@ -95,7 +95,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
             get { return _druckstufen; }
             // ToArray takes a snapshot, so a lazy input sequence is evaluated only once. A null
             // value throws ArgumentNullException.
-            set { _druckstufen = value.ToArray(); }
+            set { _druckstufen = value.ToArray(); _druckstufeVonTeilstrecken = null; }
         }
 
         IEnumerable<ITrinkwasserFließweg> ITrinkwasserAuslegungsErgebnis.Fließwege

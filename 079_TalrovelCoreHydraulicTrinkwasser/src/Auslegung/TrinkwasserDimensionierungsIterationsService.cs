@@ -143,7 +143,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung
 
 		private void DimensioniereDruckstufen(ITrinkwasserAuslegungsErgebnis auslegungsErgebnis, TrinkwasserOptionen dimensioningOptions, RohrOptions rohrOptions)
 		{
-			var totalValue = (int)Math.Ceiling(Math.Log10(auslegungsErgebnis.Fließwege.Count() + 1) * 1000d);
+			var totalValue = (int)Math.Ceiling(Math.Log10(auslegungsErgebnis.Fließwege.Count() + 2) * 1000d);
 			_progressManager.PublishProgress(new ProgressEvent(Resources.TrinkwasserDimensionierungsIterationsService_Nennweiten_ermitteln, totalValue));
 			var bereitsBerechneteFließwege = 0;
 			// Only stages without predecessors start a walk; every other stage is reached through

@@ -44,7 +44,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Berechnung.Ringleitungsbe
          var fluid = Wasser.Fluid;
          // The speed is the flow divided by the section's cross-sectional area, and the Reynolds
          // number follows from speed, inner diameter and the water properties at the temperature.
-         var pipeFlowSpeed = volumenstrom.GetStrömungsGeschwindigkeit(teilstrecke.DruckVerlustBerechnung.GetQuerschnittsfläche());
+         var pipeFlowSpeed = new GerichteterVolumenstrom(volumenstrom).Volumenstrom.GetStrömungsGeschwindigkeit(teilstrecke.DruckVerlustBerechnung.GetQuerschnittsfläche());
          var reynolds = fluid.GetReynoldszahl(teilstrecke.Rohr.Innendurchmesser, pipeFlowSpeed, mittlereTemperatur);
          // 2320 is the common critical Reynolds number for pipe flow; exactly 2320 already counts
          // as turbulent.

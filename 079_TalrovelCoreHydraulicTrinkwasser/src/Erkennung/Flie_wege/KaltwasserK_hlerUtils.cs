@@ -71,8 +71,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
 
             if (pwcEinbauteil != default)
             {
-                // A cooler part without the inlet connection gives an empty sequence, yet callers
-                // further out still append their own sections to it.
+                // A cooler part without the inlet connection gives null, which callers further
+                // out pass up without appending their own sections.
                 if (pwcEinbauteil.Anschlüsse.Contains(
                     ((KaltwasserKühler)pwcEinbauteil.HauptBauteil).ZirkulationsVorlaufAnschluss))
                 {
@@ -82,7 +82,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Fließwege
 
                 // (B) Eingehender Rücklauf im PWC für eine andere Sekundarseite. 
                 // Weder-noch
-                return Array.Empty<Teilstrecke>();
+                return null;
             }
             else
             {

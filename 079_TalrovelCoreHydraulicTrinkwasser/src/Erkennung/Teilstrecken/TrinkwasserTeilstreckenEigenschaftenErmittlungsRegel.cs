@@ -190,8 +190,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
             var spülLeitungsKetten = teilstreckenKettenArray.Where(tk => tk.Teilstrecken.First().Medium == Medium.Spüllauf);
             foreach (var spülLeitungsKette in spülLeitungsKetten)
             {
-                // The feeding section is looked up at the inlet of the chain's last section.
-                var freieStrecke = spülLeitungsKette.Teilstrecken.Last();
+                // The feeding section is looked up at the inlet of the chain's first section.
+                var freieStrecke = spülLeitungsKette.Teilstrecken.First();
 
                 var eingehendePwsKaltwasserFließweg = GetEingehendePwcOderPwccTeilstrecke(freieStrecke);
 
@@ -572,7 +572,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
                 // the checkable types. The drawn type is read here only when the fixed type is not
                 // checkable.
                 if (!definierbareTypen.Contains(teilstrecke.Merkmale.FestgelegterTeilstreckenTyp.Value) &&
-                    !definierbareTypen.Contains(teilstrecke.Merkmale.TeilstreckenTypAusZeichnung.Value))
+                    !definierbareTypen.Any(t => t == teilstrecke.Merkmale.TeilstreckenTypAusZeichnung))
                 {
                     continue;
                 }

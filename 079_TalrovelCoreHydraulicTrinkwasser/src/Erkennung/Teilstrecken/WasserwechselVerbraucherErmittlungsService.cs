@@ -198,7 +198,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken
 				var ringDurchgangsNachfolger = (TrinkwasserTeilstrecke)
 					ringDurchgangsTeilstrecke.AuslegungsFall.AbgehendeTeilstrecken
 						.FirstOrDefault(ts => !IstRingTeilstrecke(ts));
-				if (!nachfolgendeTeilstrecken.Contains(ringDurchgangsNachfolger))
+				if (ringDurchgangsNachfolger != null && !nachfolgendeTeilstrecken.Contains(ringDurchgangsNachfolger))
 				{
 					nachfolgendeTeilstrecken.Add(ringDurchgangsNachfolger);
 				}

@@ -164,11 +164,11 @@ public class PwcStrömungsteilerAnalyse
             ? nachMaterialGroupedRohre.First().Key
             : null;
 
-        // A link is returned only when there is one product name and every section in the first
-        // size group has the same link as that group's first section.
+        // A link is returned only when there is one product name and every section with a pipe
+        // has the same link as the first such section.
         DatanormLink? datanormLink = nachMaterialGroupedRohre.Length == 1
-            && nachDimensionGroupedRohre.First().All(ts => ts.Rohr?.DatanormLink ==
-                nachDimensionGroupedRohre.First().First().Rohr?.DatanormLink)
+            && nachMaterialGroupedRohre.First().All(ts => ts.Rohr?.DatanormLink ==
+                nachMaterialGroupedRohre.First().First().Rohr?.DatanormLink)
             ? nachMaterialGroupedRohre.First().First().Rohr?.DatanormLink
             : null;
 

@@ -20,9 +20,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.NetzwerkAnalyse.Regeln.Gr
             var globalizer = StrömungsgeschwindigkeitMsGlobalizer.Global;
 
             var untererGrenzwert = StrömungsGeschwindigkeit.FromMeterProSec(0.3);
-            // The comparison is inclusive, so exactly 0.3 m/s lands in this lowest band, even
-            // though the label reads "<" and the next check also starts at 0.3.
-            if (fließgeschwindigkeit <= untererGrenzwert) {
+            // The comparison is exclusive, matching the "<" label, so exactly 0.3 m/s falls
+            // through to the next check, which starts inclusively at 0.3.
+            if (fließgeschwindigkeit < untererGrenzwert) {
                 return Tuple.Create("< " + globalizer.GetDisplayString(untererGrenzwert), Color.FromRgb(255,51,204));
             }
 

@@ -46,12 +46,10 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
             // do not enumerate Bauteile again.
             var inlinerTeile = zirkulationskreis.Bauteile.Where(b => b is InlinerFußBauteil || b is InlinerKopfBauteil).Select(b => b).ToArray();
 
-            // SingleOrDefault returns null when this kind is absent and throws
-            // InvalidOperationException when the circuit holds more than one of it. Because
-            // Validate is an iterator, that exception surfaces only when the messages are
-            // enumerated.
-            var fussbauteil = inlinerTeile.OfType<InlinerFußBauteil>().SingleOrDefault();
-            var kopfbauteil = inlinerTeile.OfType<InlinerKopfBauteil>().SingleOrDefault();
+            // FirstOrDefault returns null when this kind is absent and the first piece of it
+            // when the circuit holds one or more of it.
+            var fussbauteil = inlinerTeile.OfType<InlinerFußBauteil>().FirstOrDefault();
+            var kopfbauteil = inlinerTeile.OfType<InlinerKopfBauteil>().FirstOrDefault();
 
             // If both pieces are present, or both are absent, nothing is yielded. The two
             // conditions exclude each other, so at most one error is produced.

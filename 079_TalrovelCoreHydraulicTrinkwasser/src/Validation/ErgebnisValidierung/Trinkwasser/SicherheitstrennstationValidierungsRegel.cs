@@ -75,10 +75,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                         continue;
                     }
 
+                    var gemeldeteAbsperrVentile = new HashSet<AbsperrVentil>();
+
                     foreach (var wasserzählerBlockEntnahmeFließweg in wasserzählerBlockEntnahmeFließwege)
                     {
-                        // Distinct drops duplicates within one path only, so a valve lying on two
-                        // qualifying paths is reported twice.
+                        // Distinct drops duplicates within one path, and valves already reported
+                        // for another qualifying path of this stage are skipped.
                         var absperrVentile = wasserzählerBlockEntnahmeFließweg.TeilstreckenInFließrichtung
                             .SelectMany(ts => ts.Einbauteile.OfType<AbsperrVentil>())
                             .Distinct()
@@ -86,6 +88,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 
                         foreach (var absperrVentil in absperrVentile)
                         {
+                            if (!gemeldeteAbsperrVentile.Add(absperrVentil))
+                                continue;
+
                             var ventil = absperrVentil.HauptBauteil;
 
                             var exception = new InvalidBauteilException(ventil,

@@ -258,6 +258,7 @@ public partial class FK5_ValidierungsRegel : ITeilstreckenModellValidationRule<T
         // list with [S2].
         if (innerFoundMag)
         {
+            foundMag = true;
             abgehendeTeilstrecken = teilstreckenVonBauteil;
             return result;
         }

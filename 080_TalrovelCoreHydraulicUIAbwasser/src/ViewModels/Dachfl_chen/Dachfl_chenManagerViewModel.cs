@@ -136,11 +136,12 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.Dachflächen
     }
 
     /// <summary>
-    /// Only the delete command is refreshed here. Its check reads the selection again.
+    /// The delete and place-roof-drains commands are refreshed here. Their checks read the selection again.
     /// </summary>
     public void RaiseCanExecuteChanged()
     {
       DeleteCommand.RaiseCanExecuteChanged();
+      PlaceRoofDrainsCommand.RaiseCanExecuteChanged();
     }
   }
 }

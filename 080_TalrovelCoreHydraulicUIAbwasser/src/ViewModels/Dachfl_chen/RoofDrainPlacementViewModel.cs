@@ -49,6 +49,7 @@ public class RoofDrainPlacementViewModel : Ui.Wpf.ViewModels.TalrovelDialogViewM
     private string _activeMedium;
     private double? _attikaAbstandInMeter;
     private RoofDrainsPlacement _roofDrainsPlacement;
+    private readonly string[] _symbolIdOrder;
 
     public RoofDrainPlacementViewModel() : this("", Volumenstrom.FromLtrProSek(20), Volumenstrom.FromLtrProSek(20), [], null)
     {
@@ -59,10 +60,7 @@ public class RoofDrainPlacementViewModel : Ui.Wpf.ViewModels.TalrovelDialogViewM
 
     public RoofDrainPlacementViewModel(string roofName, Volumenstrom? regenwasserAbflussNormal, Volumenstrom? regenwasserAbflussNotentwässerung, ComponentUiData[] componentUiDatas, IRoofPolyLine roofPolyLine, string[] orderedSymbolIds = null)
     {
-        if (orderedSymbolIds != null)
-        {
-            _orderedSymbolIds = orderedSymbolIds;
-        }
+        _symbolIdOrder = orderedSymbolIds ?? _orderedSymbolIds;
 
         Medium = Medium.Regenwasser;
         AddRoofDrainCommand = new DelegateCommand<string>(AddRoofDrainFromButton);
@@ -74,7 +72,7 @@ public class RoofDrainPlacementViewModel : Ui.Wpf.ViewModels.TalrovelDialogViewM
         ComponentUiDatas = Sort(componentUiDatas).ToArray();
         RoofPolyLine = roofPolyLine;
 
-        var pointCollection = PointCollection;
+        var pointCollection = PointCollection ?? new PointCollection();
         BottomLeftPoint = GetBottomLeftPoint(pointCollection);
         TopRightPoint = GetTopRightPoint(pointCollection);
 
@@ -263,7 +261,7 @@ public class RoofDrainPlacementViewModel : Ui.Wpf.ViewModels.TalrovelDialogViewM
         return componentUiDatas.OrderBy(
             d =>
             {
-                int index = Array.IndexOf(_orderedSymbolIds, d.ComponentId);
+                int index = Array.IndexOf(_symbolIdOrder, d.ComponentId);
                 return index == -1 ?
                            int.MaxValue :
                            index;

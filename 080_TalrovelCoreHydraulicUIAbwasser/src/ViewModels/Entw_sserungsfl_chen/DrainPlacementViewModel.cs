@@ -47,8 +47,8 @@ public class DrainPlacementViewModel : TalrovelDialogViewModel
         ComponentUiDatas = componentUiDatas;
         EntwässerungsflächePolyLine = entwässerungsflächePolyLine;
         // The bounding box is computed once here from the outline and never updated. A null
-        // outline would make the corner search fail at this point.
-        PointCollection collection = this.PointCollection;
+        // outline is treated as an empty one.
+        PointCollection collection = this.PointCollection ?? new PointCollection();
         BottomLeftPointInMeter = GetBottomLeftPoint(collection);
         TopRightPointInMeter = GetTopRightPoint(collection);
         // The scale comes first and flips Y so the drawing has north up, with Y growing upward as
@@ -56,7 +56,7 @@ public class DrainPlacementViewModel : TalrovelDialogViewModel
         TransformGroup transformGroup = new TransformGroup();
         transformGroup.Children.Add(new ScaleTransform(1.0, -1.0));
         double x = 0.0 - BottomLeftPointInMeter.X;
-        double y = 0.0 - BottomLeftPointInMeter.Y;
+        double y = BottomLeftPointInMeter.Y;
         transformGroup.Children.Add(new TranslateTransform(x, y));
         MyTransform = transformGroup;
         // This runs before any layer is set, so it filters on a null layer and only starts the

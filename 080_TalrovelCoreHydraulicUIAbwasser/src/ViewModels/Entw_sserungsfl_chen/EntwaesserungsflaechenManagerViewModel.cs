@@ -208,6 +208,7 @@ public abstract class EntwässerungsflächenManagerViewModel<TEntwässerungsflä
     public void RaiseCanExecuteChanged()
     {
         DeleteCommand.RaiseCanExecuteChanged();
+        PlaceAbläufeCommand.RaiseCanExecuteChanged();
     }
 
     protected virtual void OnPropertyChanged([CallerMemberName] String? propertyName = null)

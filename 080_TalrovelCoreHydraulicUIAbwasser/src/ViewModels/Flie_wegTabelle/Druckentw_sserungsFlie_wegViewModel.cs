@@ -111,10 +111,10 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.FließwegTabelle
         public string ToolTipDachflächenbezeichnung => Resources.AwFwDatenblatt_Tooltip_Dachflächenbezeichnung;
 
         /// <summary>
-        /// Unlike the neighbouring properties this dereferences without a null check, so it throws
-        /// when the path has no roof drainage object.
+        /// Like the neighbouring properties this gives null when the path has no roof drainage
+        /// object.
         /// </summary>
-        public string VerbraucherDescription => DachEntwässerungsObjekt.DisplayName;
+        public string VerbraucherDescription => DachEntwässerungsObjekt?.DisplayName;
         public string Produkt => DachEntwässerungsObjekt?.Produkt?.Produktname;
         public string ToolTipVolumenstromabweichungProzent => Resources.AwFwDatenblatt_Tooltip_Volumenstromabweichung;
 
@@ -141,8 +141,11 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.FließwegTabelle
 
         private IArticle TryGetArticle()
         {
-            // Expects a roof drainage object with a designed article; both are dereferenced
-            // without checks.
+            // Gives null without a roof drainage object or without a designed article.
+            if (DachEntwässerungsObjekt?.AusgelegterArtikel == null)
+            {
+                return null;
+            }
             var articleLink = DachEntwässerungsObjekt.AusgelegterArtikel;
             return MaterialRepository.TryGetArticle(articleLink.ToArticleLink());
         }

@@ -123,7 +123,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
 				// entry, before the item leaves the list. Example: in [A, B, C] deleting B picks
 				// C, deleting C picks B.
 				var naechsterWertIndex = (indexZuLoeschen < AvailableAbflussbeiwerte.Count - 1) ? indexZuLoeschen + 1 : indexZuLoeschen - 1;
-				SelectedAbflussbeiwert = AvailableAbflussbeiwerte[naechsterWertIndex];
+				SelectedAbflussbeiwert = naechsterWertIndex >= 0 ? AvailableAbflussbeiwerte[naechsterWertIndex] : null;
 
 				_abflussbeiwertRepository.Remove(abflussbeiwertZuLoeschen);
 				AvailableAbflussbeiwerte.Remove(abflussbeiwertZuLoeschen);
@@ -132,7 +132,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.OptionenEditor
 				// index 1 selects C; deleting C leaves [A, B] and index 2 falls back to B.
 				SelectedAbflussbeiwert = (indexZuLoeschen < AvailableAbflussbeiwerte.Count)
 					? AvailableAbflussbeiwerte[indexZuLoeschen]
-					: AvailableAbflussbeiwerte[AvailableAbflussbeiwerte.Count - 1];
+					: AvailableAbflussbeiwerte.LastOrDefault();
 				IsModified = true;
 
 				// Clears FestgelegteAbflusskennzahlId on any drainage object that still carries

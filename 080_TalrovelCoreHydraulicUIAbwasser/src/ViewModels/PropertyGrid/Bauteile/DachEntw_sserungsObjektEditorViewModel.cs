@@ -204,8 +204,8 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
         }
 
         // The section length depends on the drain height, so the drawn length is reset before the
-        // redraw below; this call fails if the component has no section.
-        TryGetTeilstreckeVonEinbauteil(DachEntwässerungsObjekt).ResetGezeichneteLänge();
+        // redraw below; this call is skipped if the component has no section.
+        TryGetTeilstreckeVonEinbauteil(DachEntwässerungsObjekt)?.ResetGezeichneteLänge();
         // true here, unlike the accessory flags, because the height changes geometry.
         OnSetProperty(nameof(HöheDachablaufInZentimeterCurrentValue), true);
         // Requests a drawing update after the model and section are both updated.

@@ -168,7 +168,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.ViewModels.PropertyGrid.Bauteile
             }
             else if ((Fläche)fläche < Fläche.FromM2(0.1))
             {
-                return Fläche.FromM2(1);
+                return Fläche.FromM2(0.1);
             }
             else if ((Fläche)fläche > Fläche.FromM2(10000))
             {

@@ -51,13 +51,13 @@ namespace Talrovel.MediaLink
             try
             {
                 mediaIds = PersistableObject.LoadFromString<MediaIds>(xml);
+                BuildMediaIdDictionary(mediaIds);
             }
             catch (Exception)
             {
                 return false;
             }
 
-            BuildMediaIdDictionary(mediaIds);
             return true;
         }
 
@@ -94,20 +94,22 @@ namespace Talrovel.MediaLink
 
         private void BuildMediaIdDictionary(MediaIds mediaIds)
         {
-            _mediaIdDictionary = new Dictionary<string, List<MediaLink>>();
+            var dictionary = new Dictionary<string, List<MediaLink>>();
             // Links for a repeated Id are appended to the first group in file order, so ids "a",
             // "b", "a" give two groups.
             foreach (var mediaId in mediaIds.MediaIdList)
             {
-                if (_mediaIdDictionary.TryGetValue(mediaId.Id, out var list))
+                if (dictionary.TryGetValue(mediaId.Id, out var list))
                     list.AddRange(mediaId.MediaLinks);
                 else
                 {
                     var newList = new List<MediaLink>();
                     newList.AddRange(mediaId.MediaLinks);
-                    _mediaIdDictionary.Add(mediaId.Id, newList);
+                    dictionary.Add(mediaId.Id, newList);
                 }
             }
+
+            _mediaIdDictionary = dictionary;
         }
 
         private string LoadXmlFileFromUriAsString(string uri)
@@ -132,9 +134,13 @@ namespace Talrovel.MediaLink
             }
             catch (HttpRequestException e)
             {
-                // Only HTTP request failures become MediaLinkException, and other exceptions pass
-                // to the caller.
+                // HTTP request failures, also when wrapped by a blocking wait, become
+                // MediaLinkException, and other exceptions pass to the caller.
                 throw new MediaLinkException(e.Message);
+            }
+            catch (AggregateException e) when (e.InnerException is HttpRequestException)
+            {
+                throw new MediaLinkException(e.InnerException.Message);
             }
 
             return xml;

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -94,7 +95,7 @@ namespace Talrovel.Studio.Engine.CommandModel
                             // there is one, so the handler sees the real error.
                             StudioEngine.HandleException(task.Exception?.InnerException ?? task.Exception);
                         }
-                    });
+                    }, SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Current);
                 }
             }
         }
@@ -291,6 +292,14 @@ namespace Talrovel.Studio.Engine.CommandModel
         public StudioCommand ExecuteCommand(string cmdText)
         {
             var cmd = ResolveCommand(cmdText);
+            if (cmd == null)
+            {
+                if (!string.IsNullOrWhiteSpace(cmdText) && !cmdText.Trim().StartsWith("//"))
+                {
+                    _statusBar.ShowInfo("Der Befehl '" + cmdText + "' existiert nicht.", 3000);
+                }
+                return null;
+            }
             ExecuteCommand(cmd);
             return cmd;
         }

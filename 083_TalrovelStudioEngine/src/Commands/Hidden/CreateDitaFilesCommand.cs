@@ -192,6 +192,8 @@ class CreateDitaFilesCommand : CreateDitaCommand
 
         // Reset per command so no image path carries over from the previous topic.
         _commandImagePath = string.Empty;
+        _hasSchaltfläche = false;
+        _hasBefehlsname = false;
         XmlNode documentContext = xmlDocument.SelectSingleNode("/task/taskbody/context");
         if (documentContext != null)
         {
@@ -200,8 +202,7 @@ class CreateDitaFilesCommand : CreateDitaCommand
         }
 
         // These flags are set only by ChangeSchaltfläche and ChangeBefehlsname, which run only
-        // when a context element exists; without one the values from the previous command stay in
-        // effect.
+        // when a context element exists; without one both stay false.
         if (!_hasSchaltfläche || !_hasBefehlsname)
         {
             var nameSpaceURI = xmlDocument.DocumentElement.NamespaceURI;
@@ -304,7 +305,6 @@ class CreateDitaFilesCommand : CreateDitaCommand
                     AddLogInfo(command, $"Schaltflächen Image geändert [{oldInnerText} ---> {newInnerText}]: ");
                     h.InnerText = newInnerText;
                     _ditaModified = true;
-                    AddLogInfo(command, $"Schaltflächen Image geändert [{oldInnerText} ---> {newInnerText}]: ");
                     _commandImagePath = newInnerText;
                 }
                 else

@@ -16,7 +16,7 @@ namespace Talrovel.Studio.Engine.Commands.Hidden
             ProcessStartInfo processStartInfo = new ProcessStartInfo();
             processStartInfo.Arguments = @"/e, /select, """ + Path + @"""";
             processStartInfo.FileName = "explorer.exe";
-            Process.Start(processStartInfo);   
+            using (Process.Start(processStartInfo)) { }
         }
     }
 }

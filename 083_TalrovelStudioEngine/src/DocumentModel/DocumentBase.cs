@@ -454,6 +454,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
                     // copying anything or raising OnAddedToProject.
                     if (filename == null)
                     {
+                        _copyCancelled = true;
                         return;
                     }
                     filename += extension;
@@ -463,7 +464,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
                         MessageBox.Show(string.Format(Properties.Resources.DocumentBase_CopyTo_Dateiname_Existiert, filename), null,
                                         TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Warning, TalrovelMessageBoxResult.OK);
                     }
-                } while (filename == string.Empty || File.Exists(filepath));
+                } while (filename == extension || File.Exists(filepath));
 
                 // No overwrite flag is passed, so this throws if the file appeared after the
                 // check.
@@ -625,6 +626,10 @@ namespace Talrovel.Studio.Engine.DocumentModel
 
         private ImportFilter GetCurrentImportFilter()
         {
+            if (DocumentTypeProvider == null)
+            {
+                return null;
+            }
             return
                 DocumentTypeProvider.ImportFilters.Where(
                     filter => filter.FileExtension == FileExtension).FirstOrDefault();
@@ -1150,14 +1155,22 @@ namespace Talrovel.Studio.Engine.DocumentModel
             }
         }
 
+        [NonSerialized]
+        private bool _copyCancelled;
+
         /// <summary>
         /// Kopiert das Dokument in den angegebenen Ordner und löscht es am alten Ort.
         /// </summary>
         public virtual void MoveTo(DocumentFolder folder)
         {
             // The copy must succeed before the source is deleted. If the user cancels the copy
-            // prompt, CopyTo returns normally, and Delete then still removes the original.
+            // prompt, the original is kept.
+            _copyCancelled = false;
             CopyTo(folder);
+            if (_copyCancelled)
+            {
+                return;
+            }
             Delete();
         }
 

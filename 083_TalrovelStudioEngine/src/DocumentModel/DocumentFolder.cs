@@ -231,7 +231,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
         public override void MoveTo(DocumentFolder destinationFolder)
         {
             var source = this.FileName;
-            if (this.Contains(destinationFolder))
+            if (Equals(destinationFolder) || GetAllDocuments(true).Contains(destinationFolder))
             {
                 MessageBox.Show("Ein Ordner kann nicht nach sich selbst verschoben werden.");
                 return;
@@ -405,7 +405,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
 
         /// <summary>
         /// Equality and the hash code depend on the path, which changes on rename or move. The hash
-        /// code is case-sensitive while Equals is not.
+        /// code and Equals both ignore case.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -419,7 +419,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
 
         public override int GetHashCode()
         {
-            return FileName.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(FileName);
         }
     }
 }

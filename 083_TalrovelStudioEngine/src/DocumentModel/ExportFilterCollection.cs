@@ -61,7 +61,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
                     {
                         fds.Append("|");
                     }
-                    fds.Append(string.Format("{0}|{1}", filter.FileDescription, filter.FileExtension));
+                    fds.Append(string.Format("{0}|*{1}", filter.FileDescription, filter.FileExtension));
                 }
 
                 dialog.Filter = fds.ToString();

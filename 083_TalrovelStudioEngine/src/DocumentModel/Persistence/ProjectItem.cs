@@ -33,9 +33,8 @@ namespace Talrovel.Studio.Engine.DocumentModel.Persistence
 				
 				DirectoryName = isDirectory ? fileInfo.FullName : fileInfo.DirectoryName;
 				// For "C:\p\Plan.v1.dpj", the extension is ".dpj" and ItemName becomes "Plan.v1".
-				// IndexOf takes the first match, so a name that repeats the extension earlier gets
-				// cut there.
-				ItemName = isDirectory ? fileInfo.Name : fileInfo.Name.Substring(0, fileInfo.Name.IndexOf(fileInfo.Extension));
+				// LastIndexOf takes the final match, so only the real extension at the end is cut.
+				ItemName = isDirectory ? fileInfo.Name : fileInfo.Name.Substring(0, fileInfo.Name.LastIndexOf(fileInfo.Extension));
 
 				FileName = fileInfo.Name;
 			}

@@ -116,7 +116,10 @@ namespace Talrovel.Studio.Engine.DocumentModel
             RenameDpjFile(oldProjectFullFileName, newProjectFullFileName);
 
             Project project = OpenProject(newProjectFullFileName);
-            OnProjectCreated(project);
+            if (project != null)
+            {
+                OnProjectCreated(project);
+            }
             return project;
         }
 
@@ -139,6 +142,10 @@ namespace Talrovel.Studio.Engine.DocumentModel
                 var name = fi.Name;
                 name = name.Replace(oldProjectFilenameWithoutExtension, projectFilenameWithoutExtension);
                 var target = Path.Combine(fi.DirectoryName, name);
+                if (string.Equals(target, fi.FullName, StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
                 File.Copy(fi.FullName, target);
                 File.Delete(fi.FullName);
             }

@@ -71,8 +71,13 @@ namespace Talrovel.Studio.Engine.DocumentModel
 
     public void AddRecentProject(string projektDateiPfad, Talrovel.Common.ProjectData.Model.ProjektDeckblatt projektDeckblatt)
     {
-      // Always inserts without looking for an existing entry with the same path. Example: with ten
+      // An existing entry with the same path is replaced by the new one on top. Example: with ten
       // entries the list briefly holds eleven, and the oldest is then dropped.
+      var existingItem = RecentProjects.FirstOrDefault(p => p.ProjektDateiPfad == projektDateiPfad);
+      if (existingItem != null)
+      {
+        RecentProjects.Remove(existingItem);
+      }
       RecentProjects.Insert(0, new RecentProjectListItem(projektDateiPfad, projektDeckblatt));
       if (RecentProjects.Count > RecentProjectsMax)
       {
@@ -200,6 +205,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
             .Select(item => item.Arguments.Replace("\"", ""))
             .ToArray();
           Load(projects);
+          Save();
         }
         finally
         {
@@ -243,7 +249,7 @@ namespace Talrovel.Studio.Engine.DocumentModel
           Arguments = "\"" + recentProjectListItem.ProjektDateiPfad + "\"",
           CustomCategory = "Projekte",
           Description = recentProjectListItem.ProjektDateiPfad,
-          ApplicationPath = Assembly.GetEntryAssembly().CodeBase
+          ApplicationPath = Assembly.GetEntryAssembly().Location
         };
 
         _applicationJumpList.JumpItems.Add(jumpTask);

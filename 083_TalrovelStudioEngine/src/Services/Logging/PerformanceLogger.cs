@@ -34,7 +34,7 @@ namespace Talrovel.Studio.Engine.Services.Logging
 		{
 			var timeInMicroSeconds = 1000000.0 *_StopWatch.ElapsedTicks / (double)Stopwatch.Frequency;
 			var timeInMilliSeconds = _StopWatch.ElapsedMilliseconds;
-			if (timeInMicroSeconds > _MinTimeForLogging)
+			if (timeInMicroSeconds > _MinTimeForLogging && Log != null)
 			{
 				Log.Write(string.Format("{0} {1}µs{2}ms", _Message, timeInMicroSeconds, timeInMilliSeconds), _Category, _Severity);
 			}

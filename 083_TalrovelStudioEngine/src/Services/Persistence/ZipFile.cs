@@ -84,9 +84,7 @@ namespace Talrovel.Studio.Engine.Services.Persistence
                     {
                         AddToZipOutputStream(s, file, docsToZip[file], ignoreErrors);
                         // The entry header must be written before its data is copied; if the
-                        // header was skipped under ignoreErrors, the data goes into the previous
-                        // entry.
-                        AddZipOutputStreamToFile(s, file);
+                        // header was skipped under ignoreErrors, the file is left out.
                     }
                 }
             }
@@ -122,7 +120,7 @@ namespace Talrovel.Studio.Engine.Services.Persistence
         {
             // Entry name is the path relative to PathToZipRoot with a trailing slash, which marks
             // it as a directory.
-            var entry = new ZipEntry((di.FullName.Replace(PathToZipRoot, "") + "/").TrimStart('\\'))
+            var entry = new ZipEntry((di.FullName.Replace(PathToZipRoot, "") + "/").TrimStart('\\').Replace('\\', '/'))
             {
                 ExternalFileAttributes = (int)di.Attributes
             };
@@ -134,7 +132,7 @@ namespace Talrovel.Studio.Engine.Services.Persistence
 
         private void AddToZipOutputStream(ZipOutputStream zipStream, string fileName, string zipRootPath, bool ignoreErrors)
         {
-
+            bool entryWritten = false;
             try
             {
                 // Name is the path relative to its root; CleanName turns backslashes into slashes
@@ -145,11 +143,16 @@ namespace Talrovel.Studio.Engine.Services.Persistence
                             };
 
                 zipStream.PutNextEntry(entry);
+                entryWritten = true;
             }
             catch
             {
                 if (!ignoreErrors)
                     throw;
+            }
+            if (entryWritten)
+            {
+                AddZipOutputStreamToFile(zipStream, fileName);
             }
         }
 

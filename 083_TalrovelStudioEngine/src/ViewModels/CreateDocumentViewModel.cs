@@ -106,7 +106,7 @@ namespace Talrovel.Studio.Engine.ViewModels
 
         protected override bool CanOk()
         {
-            return ParentFolder != null && IsValidFileName();
+            return ParentFolder != null && _selectedDocumentTypeProvider != null && IsValidFileName();
         }
 
         /// <summary>

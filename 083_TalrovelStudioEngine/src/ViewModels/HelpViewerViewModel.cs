@@ -53,7 +53,8 @@ namespace Talrovel.Studio.Engine.ViewModels
         {
           filter = value;
           OnPropertyChanged();
-          SearchKey = "";
+          _SearchKey = "";
+          OnPropertyChanged("SearchKey");
           FilteredAvailableCommands = string.IsNullOrEmpty(value) ? availableCommands
             : availableCommands.Where(c => c.Category == value);
         }
@@ -103,7 +104,8 @@ namespace Talrovel.Studio.Engine.ViewModels
         {
           _SearchKey = value;
           OnPropertyChanged();
-          Filter = "";
+          filter = "";
+          OnPropertyChanged("Filter");
 
           if (_SearchKey == "#")
             FilteredAvailableCommands = availableCommands;

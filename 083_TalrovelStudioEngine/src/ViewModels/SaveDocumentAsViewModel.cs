@@ -73,7 +73,7 @@ namespace Talrovel.Studio.Engine.ViewModels
         {
             bool result = false;
             
-            if (NewFolder != null && !String.IsNullOrEmpty(NewDocumentBaseName))
+            if (NewFolder != null && SelectedExportFilter != null && !String.IsNullOrEmpty(NewDocumentBaseName))
             {
                 // A changed name is always allowed; the same name is allowed only in another
                 // folder where the target file does not exist yet.

@@ -196,12 +196,12 @@ namespace Talrovel.Studio.Engine.ViewModels
         /// </summary>
         public void ItemLeft()
         {
-            if (_LeftListBoxSelectedItems == null)
+            if (_RightListBoxSelectedItems == null)
             {
                 return;
             }
 
-            foreach (object item in _LeftListBoxSelectedItems.ToList())
+            foreach (object item in _RightListBoxSelectedItems.ToList())
             {
                 _InternalList.First(i => i.Item == item).IsSelected = false;
             }
@@ -221,14 +221,19 @@ namespace Talrovel.Studio.Engine.ViewModels
         /// </summary>
         public void ItemRight()
         {
-            if (_RightListBoxSelectedItems == null)
+            if (_LeftListBoxSelectedItems == null)
             {
                 return;
             }
 
-            foreach (object item in _RightListBoxSelectedItems.ToList())
+            foreach (object item in _LeftListBoxSelectedItems.ToList())
             {
-                _InternalList.First(i => i.Item == item).IsSelected = true;
+                SelectableItem selectable = _InternalList.First(i => i.Item == item);
+                if (!selectable.IsSelected)
+                {
+                    selectable.Priority = _InternalList.Where(i => i.IsSelected).Select(i => i.Priority).DefaultIfEmpty(-1).Max() + 1;
+                    selectable.IsSelected = true;
+                }
             }
 
             NotifyListsChanged();

@@ -13,7 +13,7 @@ namespace Talrovel.Studio.Engine.ViewModels.StandardDialogs
                 if (columnName == "Result")
                 {
                     this.OkButtonCanExecuteCache = this.OkButtonCanExecute();
-                    if (this.OkButtonCanExecuteCache)
+                    if (!this.OkButtonCanExecuteCache)
                     {
                         result = this.ValidationResultError;
                     }

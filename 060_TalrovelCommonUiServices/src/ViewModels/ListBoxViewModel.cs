@@ -79,7 +79,7 @@ namespace Talrovel.Common.UiServices.ViewModels
 
             set
             {
-                this.SelectedItemContainer = this._itemContainers.FirstOrDefault(itemcontainer => itemcontainer.Item == value);
+                this.SelectedItemContainer = this._itemContainers.FirstOrDefault(itemcontainer => object.Equals(itemcontainer.Item, value));
             }
         }
 

@@ -35,6 +35,7 @@ namespace Talrovel.Studio.Engine.ViewModels
 
         private readonly StatusInfo _statusInfo = new StatusInfo();
         private readonly Timer _resetMessageTimer = new Timer();
+        private DateTime _lastTimerStop;
 
         public StatusBarViewModel()
         {
@@ -42,16 +43,25 @@ namespace Talrovel.Studio.Engine.ViewModels
         }
 
         /// <summary>
-        /// Raised on a thread-pool thread, so StatusText changes notify from off the UI thread.
+        /// Raised on a thread-pool thread; the reset itself runs on the UI thread, or here when no
+        /// application runs.
         /// </summary>
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            StopTimer();
-            SetDefaultStatusText();
+            Action reset = () =>
+            {
+                // An elapse signalled before the last stop belongs to an older message.
+                if( e.SignalTime <= _lastTimerStop ) return;
+                StopTimer();
+                SetDefaultStatusText();
+            };
+            if( Current == null ) reset();
+            else Current.Dispatcher.BeginInvoke(reset);
         }
 
         private void StopTimer()
         {
+            _lastTimerStop = DateTime.Now;
             if( _resetMessageTimer.Enabled ) _resetMessageTimer.Stop();
         }
 

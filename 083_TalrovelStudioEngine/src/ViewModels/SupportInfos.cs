@@ -121,11 +121,14 @@ namespace Talrovel.Studio.Engine.ViewModels
         /// </summary>
         private double GetInstalledRamInMB()
         {
-            var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMemory");
-            // Capacity is a 64-bit byte count; it is summed as double so large modules cannot
-            // overflow an int. A missing Capacity value would throw here.
-            var capacity = searcher.Get().Cast<ManagementObject>().Sum(o => Double.Parse(o["Capacity"].ToString()));
-            return capacity / (Math.Pow(1024, 2));
+            using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMemory"))
+            using (var results = searcher.Get())
+            {
+                // Capacity is a 64-bit byte count; it is summed as double so large modules cannot
+                // overflow an int. A missing Capacity value would throw here.
+                var capacity = results.Cast<ManagementObject>().Sum(o => Double.Parse(o["Capacity"].ToString()));
+                return capacity / (Math.Pow(1024, 2));
+            }
         }
 
         #endregion
@@ -175,8 +178,10 @@ namespace Talrovel.Studio.Engine.ViewModels
         {
             // Reads the name of the first processor only; the empty default covers a missing
             // value, but a missing key makes OpenSubKey return null and this call throws.
-            return (string)Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0").
-                                                  GetValue("ProcessorNameString", "");
+            using (var key = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0"))
+            {
+                return (string)key.GetValue("ProcessorNameString", "");
+            }
         }
 
         private string GetUserInformation()

@@ -73,19 +73,27 @@ namespace Talrovel.Studio.CadApi
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
-            return true;
+            var other = obj as CadColor;
+            if (ReferenceEquals(other, null))
+            {
+                return false;
+            }
+
+            return _colorMapIndex == other._colorMapIndex
+                && _mediaColor.Equals(other._mediaColor)
+                && string.Equals(_name, other._name);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator ==(CadColor a, CadColor b)
         {
-            return true;
+            return object.Equals(a, b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator !=(CadColor a, CadColor b)
         {
-            return true;
+            return !(a == b);
         }
     }
 }

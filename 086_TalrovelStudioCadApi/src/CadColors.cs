@@ -334,7 +334,7 @@ namespace Talrovel.Studio.CadApi
     public static CadColor Grey { get { return _cadColors[8]; } }
     public static CadColor DarkGrey { get { return _cadColors[250]; } }
     public static CadColor LightOrange { get { return _cadColors[31]; } }
-    public static CadColor LightBlue { get { return _cadColors[201]; } }
+    public static CadColor LightBlue { get { return _cadColors[151]; } }
     public static CadColor LightGrey { get { return _cadColors[253]; } }
     public static CadColor ByLayer { get { return _byLayer; } }
     public static CadColor None { get { return DefaultCadColor; } }

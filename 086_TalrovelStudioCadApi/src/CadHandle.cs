@@ -43,7 +43,7 @@ namespace Talrovel.Studio.CadApi
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool operator !=(CadHandle a, CadHandle b)
         {
-            return true;
+            return !(a == b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -46,29 +46,29 @@ namespace Talrovel.Studio.CadApi
 				{(Int32) eLineWeights.ByBlock, new CadLineWeight((Int32) eLineWeights.ByBlock, .0)}, // ByBlock
 				{(Int32) eLineWeights.ByLayer, new CadLineWeight((Int32) eLineWeights.ByLayer, .0)}, // ByLayer
 				{(Int32) eLineWeights.LW0, new CadLineWeight((Int32) eLineWeights.LW0, .0)},    // Width:0.00mm
-				{(Int32) eLineWeights.LW5, new CadLineWeight((Int32) eLineWeights.LW5, .0)},    // Width:0.05mm
-				{(Int32) eLineWeights.LW9, new CadLineWeight((Int32) eLineWeights.LW9, .0)},    // Width:0.09mm
-				{(Int32) eLineWeights.LW13, new CadLineWeight((Int32) eLineWeights.LW13, .0)}, // Width:0.13mm
-				{(Int32) eLineWeights.LW15, new CadLineWeight((Int32) eLineWeights.LW15, .0)}, // Width:0.15mm
-				{(Int32) eLineWeights.LW18, new CadLineWeight((Int32) eLineWeights.LW18, .0)}, // Width:0.18mm
-				{(Int32) eLineWeights.LW20, new CadLineWeight((Int32) eLineWeights.LW20, .0)}, // Width:0.20mm
-				{(Int32) eLineWeights.LW25, new CadLineWeight((Int32) eLineWeights.LW25, .0)}, // Width:0.25mm
-				{(Int32) eLineWeights.LW30, new CadLineWeight((Int32) eLineWeights.LW30, .0)}, // Width:0.30mm
-				{(Int32) eLineWeights.LW35, new CadLineWeight((Int32) eLineWeights.LW35, .0)}, // Width:0.35mm
-				{(Int32) eLineWeights.LW40, new CadLineWeight((Int32) eLineWeights.LW40, .0)}, // Width:0.40mm
-				{(Int32) eLineWeights.LW50, new CadLineWeight((Int32) eLineWeights.LW50, .0)}, // Width:0.50mm
-				{(Int32) eLineWeights.LW53, new CadLineWeight((Int32) eLineWeights.LW53, .0)}, // Width:0.53mm
-				{(Int32) eLineWeights.LW60, new CadLineWeight((Int32) eLineWeights.LW60, .0)}, // Width:0.60mm
-				{(Int32) eLineWeights.LW70, new CadLineWeight((Int32) eLineWeights.LW70, .0)}, // Width:0.70mm
-				{(Int32) eLineWeights.LW80, new CadLineWeight((Int32) eLineWeights.LW80, .0)}, // Width:0.80mm
-				{(Int32) eLineWeights.LW90, new CadLineWeight((Int32) eLineWeights.LW90, .0)}, // Width:0.90mm
-				{(Int32) eLineWeights.LW100, new CadLineWeight((Int32) eLineWeights.LW100, .0)}, // Width:1.00mm
-				{(Int32) eLineWeights.LW106, new CadLineWeight((Int32) eLineWeights.LW106, .0)}, // Width:1.06mm
-				{(Int32) eLineWeights.LW120, new CadLineWeight((Int32) eLineWeights.LW120, .0)}, // Width:1.20mm
-				{(Int32) eLineWeights.LW140, new CadLineWeight((Int32) eLineWeights.LW140, .0)}, // Width:1.40mm
-				{(Int32) eLineWeights.LW158, new CadLineWeight((Int32) eLineWeights.LW158, .0)}, // Width:1.58mm
-				{(Int32) eLineWeights.LW200, new CadLineWeight((Int32) eLineWeights.LW200, .0)}, // Width:2.00mm
-				{(Int32) eLineWeights.LW211, new CadLineWeight((Int32) eLineWeights.LW211, .0)}, // Width:2.11mm
+				{(Int32) eLineWeights.LW5, new CadLineWeight((Int32) eLineWeights.LW5, .05)},    // Width:0.05mm
+				{(Int32) eLineWeights.LW9, new CadLineWeight((Int32) eLineWeights.LW9, .09)},    // Width:0.09mm
+				{(Int32) eLineWeights.LW13, new CadLineWeight((Int32) eLineWeights.LW13, .13)}, // Width:0.13mm
+				{(Int32) eLineWeights.LW15, new CadLineWeight((Int32) eLineWeights.LW15, .15)}, // Width:0.15mm
+				{(Int32) eLineWeights.LW18, new CadLineWeight((Int32) eLineWeights.LW18, .18)}, // Width:0.18mm
+				{(Int32) eLineWeights.LW20, new CadLineWeight((Int32) eLineWeights.LW20, .20)}, // Width:0.20mm
+				{(Int32) eLineWeights.LW25, new CadLineWeight((Int32) eLineWeights.LW25, .25)}, // Width:0.25mm
+				{(Int32) eLineWeights.LW30, new CadLineWeight((Int32) eLineWeights.LW30, .30)}, // Width:0.30mm
+				{(Int32) eLineWeights.LW35, new CadLineWeight((Int32) eLineWeights.LW35, .35)}, // Width:0.35mm
+				{(Int32) eLineWeights.LW40, new CadLineWeight((Int32) eLineWeights.LW40, .40)}, // Width:0.40mm
+				{(Int32) eLineWeights.LW50, new CadLineWeight((Int32) eLineWeights.LW50, .50)}, // Width:0.50mm
+				{(Int32) eLineWeights.LW53, new CadLineWeight((Int32) eLineWeights.LW53, .53)}, // Width:0.53mm
+				{(Int32) eLineWeights.LW60, new CadLineWeight((Int32) eLineWeights.LW60, .60)}, // Width:0.60mm
+				{(Int32) eLineWeights.LW70, new CadLineWeight((Int32) eLineWeights.LW70, .70)}, // Width:0.70mm
+				{(Int32) eLineWeights.LW80, new CadLineWeight((Int32) eLineWeights.LW80, .80)}, // Width:0.80mm
+				{(Int32) eLineWeights.LW90, new CadLineWeight((Int32) eLineWeights.LW90, .90)}, // Width:0.90mm
+				{(Int32) eLineWeights.LW100, new CadLineWeight((Int32) eLineWeights.LW100, 1.00)}, // Width:1.00mm
+				{(Int32) eLineWeights.LW106, new CadLineWeight((Int32) eLineWeights.LW106, 1.06)}, // Width:1.06mm
+				{(Int32) eLineWeights.LW120, new CadLineWeight((Int32) eLineWeights.LW120, 1.20)}, // Width:1.20mm
+				{(Int32) eLineWeights.LW140, new CadLineWeight((Int32) eLineWeights.LW140, 1.40)}, // Width:1.40mm
+				{(Int32) eLineWeights.LW158, new CadLineWeight((Int32) eLineWeights.LW158, 1.58)}, // Width:1.58mm
+				{(Int32) eLineWeights.LW200, new CadLineWeight((Int32) eLineWeights.LW200, 2.00)}, // Width:2.00mm
+				{(Int32) eLineWeights.LW211, new CadLineWeight((Int32) eLineWeights.LW211, 2.11)}, // Width:2.11mm
 				{(Int32) eLineWeights.None, new CadLineWeight(0, .0)} // Width:0.00mm
 		};
 

@@ -14,7 +14,7 @@ namespace Talrovel.Studio.CadApi.CodeSections
         {
             _cadDocument = cadDocument;
             _oldBlockModifyEventsState = CadDocument.BlockModifyEvent;
-            CadDocument.BlockModifyEvent = false;
+            CadDocument.BlockModifyEvent = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

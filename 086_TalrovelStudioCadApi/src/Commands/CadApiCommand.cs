@@ -9,6 +9,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -171,7 +172,7 @@ namespace Talrovel.Studio.CadApi.Commands
         /// <summary>
         /// Reads argument index as "(x;y;z)": optional minus sign, up to four decimals, '.' or ','
         /// as separator, using the first match anywhere in the text. The numbers are converted with
-        /// the current culture, then OffsetVector is added. For example "(10;-2;0)" with no offset
+        /// either separator read as the decimal point, then OffsetVector is added. For example "(10;-2;0)" with no offset
         /// gives (10, -2, 0).
         /// </summary>
         public Point3d? GetCommandArgsAsPoint(int index, string inputboxPrompt = null)
@@ -191,7 +192,9 @@ namespace Talrovel.Studio.CadApi.Commands
                 // it null.
                 if(!string.IsNullOrEmpty(x) && !string.IsNullOrEmpty(y) && !string.IsNullOrEmpty(z))
                 {
-                    retVal = new Point3d(Convert.ToDouble(x), Convert.ToDouble(y), Convert.ToDouble(z));
+                    retVal = new Point3d(Convert.ToDouble(x.Replace(',', '.'), CultureInfo.InvariantCulture),
+                        Convert.ToDouble(y.Replace(',', '.'), CultureInfo.InvariantCulture),
+                        Convert.ToDouble(z.Replace(',', '.'), CultureInfo.InvariantCulture));
                 }
 
                 if (OffsetVector.HasValue)

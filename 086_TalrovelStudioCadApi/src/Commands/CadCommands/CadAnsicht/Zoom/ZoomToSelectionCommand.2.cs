@@ -16,6 +16,11 @@ namespace Talrovel.Studio.CadApi.Commands.CadCommands.CadAnsicht.Zoom
         public override void ExecuteNonInteractive()
         {
             vdFigure.vdSortEntitiesByHandleArgs(typeof(vdFigure), null);
+            if (CadCommandsHelper.VdView == null)
+            {
+                return;
+            }
+
             if (CadCommandsHelper.VdView.gSelectionSet == null || CadCommandsHelper.VdView.gSelectionSet.Count == 0)
             {
                 MessageBox.Show("NoActVdGSelSetGtZoomObject");

@@ -34,10 +34,10 @@ namespace Talrovel.Studio.CadApi.Commands.CadCommands.Werkzeuge
             }
             
             vdFigure.vdSortEntitiesByHandleArgs(typeof(vdFigure), null);
-            int index = ((ownerFigure as vdAttDef == null && !(ownerFigure is vdBlockFigure)) ? ownerFigure.ownerList.FindByHandle(ownerFigure.Handle) : activeDocument.ActiveLayOut.Entities.FindByHandle(ownerFigure.Handle));
+            int index = ownerFigure.ownerList.FindByHandle(ownerFigure.Handle);
             if (index > -1 && index != ownerFigure.ownerList.FindHandle(ownerFigure.ownerList.Count - 1))
             {
-                vdFigure original = (vdFigure)((ownerFigure as vdAttDef == null) ? ((object)ownerFigure.ownerList[index]) : activeDocument.ActiveLayOut.Entities[index]);
+                vdFigure original = (vdFigure)ownerFigure.ownerList[index];
                 vdFigure copy = new vdFigure(activeDocument);
                 ((vdEntity)original).CopyTo((vdEntity)copy, false);
                 bool IgnoreRecursion = false;

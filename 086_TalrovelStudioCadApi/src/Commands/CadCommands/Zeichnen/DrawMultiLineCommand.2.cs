@@ -12,7 +12,7 @@ namespace Talrovel.Studio.CadApi.Commands.CadCommands.Zeichnen
 
         public override void ExecuteNonInteractive()
         {
-            if (this.GeometricPoints.Count > 3)
+            if (this.GeometricPoints.Count >= 2)
             {
                 VLine tmpLine = new VLine(this.GeometricPoints[0], this.GeometricPoints[1]);
                 this.ActiveDrawing.Editor.Appearance.AddToLayer(tmpLine, CADAppearance.REQUIRED, CADAppearance.USE_LAYER, CADAppearance.USE_LAYER, CADAppearance.REQUIRED, CADAppearance.REQUIRED);

@@ -10,7 +10,7 @@ namespace Talrovel.Studio.CadApi.Commands.CadCommands.Zeichnen
     {
         public override void ExecuteNonInteractive()
         {
-            if (this.GeometricPoints.Count > 2)
+            if (this.GeometricPoints.Count >= 2)
             {
                 VXLine tmpRay = new VXLine(this.GeometricPoints[0], this.GeometricPoints[1] - this.GeometricPoints[0]);
                 this.ActiveDrawing.Editor.Appearance.AddToLayer(tmpRay, CADAppearance.REQUIRED, CADAppearance.USE_LAYER, CADAppearance.USE_LAYER, CADAppearance.REQUIRED, CADAppearance.REQUIRED);

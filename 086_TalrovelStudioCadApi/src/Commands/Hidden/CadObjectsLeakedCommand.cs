@@ -24,9 +24,11 @@ namespace Talrovel.Studio.CadApi.Commands.Hidden
 
         public override void ExecuteNonInteractive()
         {
-            // A generation 0 collection runs first, so finalized objects can count as deleted
-            // before the numbers are read.
-            GC.Collect(0, GCCollectionMode.Forced);
+            // A full collection runs first and pending finalizers are awaited, so finalized objects
+            // count as deleted before the numbers are read.
+            GC.Collect(GC.MaxGeneration, GCCollectionMode.Forced);
+            GC.WaitForPendingFinalizers();
+            GC.Collect(GC.MaxGeneration, GCCollectionMode.Forced);
 
             // The remaining count is created minus deleted. For example, 120 created and 100
             // deleted leaves 20.

@@ -23,6 +23,10 @@ namespace Talrovel.Studio.CadApi.Commands.Hidden
 
       public override void ExecuteNonInteractive()
       {
+         if (this.SelectedObject == null)
+         {
+            return;
+         }
          this.SelectedObject.SetupUserInterface();
          this.SelectedObject.PrepareEditing();
       }

@@ -23,6 +23,7 @@ namespace Talrovel.Studio.CadApi.Commands.Hidden
         public override void ExecuteNonInteractive()
         {
 
+            var wasModified = CadDocument.EngineDocument.Modified;
             // Every object in the drawing is compared, so each match gets its own frame.
             foreach (var cadObject in CadDocument.Drawing.CreateFilter().Results)
             {
@@ -40,9 +41,9 @@ namespace Talrovel.Studio.CadApi.Commands.Hidden
                     CadDocument.Drawing.CadObjects.Add(p);
                 }
             }
-            // Adding the frame must not mark the drawing as changed, so the flag is reset
-            // afterwards.
-            CadDocument.EngineDocument.Modified = false;
+            // Adding the frame must not mark the drawing as changed, so the earlier flag is
+            // restored afterwards.
+            CadDocument.EngineDocument.Modified = wasModified;
         }
 
         public override bool GetUserInput()

@@ -20,9 +20,8 @@ namespace Talrovel.Studio.CadApi.Controls
 
         private static void OnItemsSourceChangedCallBack(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // A null new value is ignored, so clearing ItemsSource leaves the combo box showing
-            // the previous list.
-            if (d is CadColorPickerControl usercontrol && e.NewValue != null)
+            // A null new value clears the list the combo box shows.
+            if (d is CadColorPickerControl usercontrol)
             {
                 usercontrol.OnItemsSourceChanged();
             }
@@ -34,6 +33,10 @@ namespace Talrovel.Studio.CadApi.Controls
             if (ItemsSource != null)
             {
                 CadColors = ItemsSource;
+            }
+            else
+            {
+                CadColors = null;
             }
         }
 

@@ -209,11 +209,11 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
             double verticalArea = Math.Abs(this.CenterPoint.Y - refPoint.Y) / (this.Height / 2);
             if (horizontalArea >= verticalArea)
             {
-                return CenterPoint.X >= refPoint.X ? this.RightCenter : this.LeftCenter;
+                return CenterPoint.X >= refPoint.X ? this.LeftCenter : this.RightCenter;
             }
             else
             {
-                return CenterPoint.Y >= refPoint.Y ? this.TopCenter : this.BottomCenter;
+                return CenterPoint.Y >= refPoint.Y ? this.BottomCenter : this.TopCenter;
             }
         }
 
@@ -258,6 +258,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
 
         public bool HasIntersectionWith(BoundingBox boundingBox)
         {
+            if (this.Contains(boundingBox) || boundingBox.Contains(this)) return true;
             foreach (LineSegment3d line in this.GetLineSegments())
             {
                 var intersections = boundingBox.GetLineSegments()

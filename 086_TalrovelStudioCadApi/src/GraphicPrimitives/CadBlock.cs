@@ -116,7 +116,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(CadGraphicObject co)
         {
-            if (graphicObjects.Count == 0 && co.HasAttributes) HasAttributes = true;
+            if (co.HasAttributes) HasAttributes = true;
             graphicObjects.Add(co);
         }
 

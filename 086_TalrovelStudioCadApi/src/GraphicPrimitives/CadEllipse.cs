@@ -107,6 +107,8 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
         public override void TransformBy(Matrix3d transformMatrix)
         {
             this.EllipticalArc3d.TransformBy(transformMatrix);
+            this.RadiusX = this.EllipticalArc3d.MajorRadius;
+            this.RadiusY = this.EllipticalArc3d.MinorRadius;
         }
 
         private BoundingBox CalculateBoundingBox(EllipticalArc3d ellipticalArc3D)
@@ -142,7 +144,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
             using (Line line = new Line(point, this.CenterPoint))
             {
                 Point3dCollection point3dCollection = new Point3dCollection();
-                circle.IntersectWith((Entity)line, Intersect.ExtendBoth, point3dCollection, IntPtr.Zero, IntPtr.Zero);
+                circle.IntersectWith((Entity)line, Intersect.OnBothOperands, point3dCollection, IntPtr.Zero, IntPtr.Zero);
                 if (point3dCollection.Count != 1)
                     return true;
                 double _vpvalmaxy = point3dCollection[0].DistanceTo(this.CenterPoint);
@@ -170,17 +172,23 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
 
         public override void MultiplyScaleData(double scaleFactor)
         {
-            this.EllipticalArc3d.Set(this._scaleData._center, Vector3d.ZAxis, Vector3d.XAxis, this._scaleData._majorLength * scaleFactor, this._scaleData._minorLength * scaleFactor, 0.0, 2.0 * Math.PI);
+            this.EllipticalArc3d.Set(this._scaleData._center, this.EllipticalArc3d.MajorAxis, this.EllipticalArc3d.MinorAxis, this._scaleData._majorLength * scaleFactor, this._scaleData._minorLength * scaleFactor, 0.0, 2.0 * Math.PI);
+            this.RadiusX = this.EllipticalArc3d.MajorRadius;
+            this.RadiusY = this.EllipticalArc3d.MinorRadius;
         }
 
         public override void DivideScaleData(double scaleFactor)
         {
-            this.EllipticalArc3d.Set(this._scaleData._center, Vector3d.ZAxis, Vector3d.XAxis, this._scaleData._majorLength / scaleFactor, this._scaleData._minorLength / scaleFactor, 0.0, 2.0 * Math.PI);
+            this.EllipticalArc3d.Set(this._scaleData._center, this.EllipticalArc3d.MajorAxis, this.EllipticalArc3d.MinorAxis, this._scaleData._majorLength / scaleFactor, this._scaleData._minorLength / scaleFactor, 0.0, 2.0 * Math.PI);
+            this.RadiusX = this.EllipticalArc3d.MajorRadius;
+            this.RadiusY = this.EllipticalArc3d.MinorRadius;
         }
 
         public override void AssignScaleData()
         {
-            this.EllipticalArc3d = new EllipticalArc3d(this._scaleData._center, Vector3d.ZAxis, Vector3d.XAxis, this._scaleData._majorLength, this._scaleData._minorLength, 0.0, 2.0 * Math.PI);
+            this.EllipticalArc3d = new EllipticalArc3d(this._scaleData._center, this.EllipticalArc3d.MajorAxis, this.EllipticalArc3d.MinorAxis, this._scaleData._majorLength, this._scaleData._minorLength, 0.0, 2.0 * Math.PI);
+            this.RadiusX = this.EllipticalArc3d.MajorRadius;
+            this.RadiusY = this.EllipticalArc3d.MinorRadius;
         }
         #endregion
     }

@@ -137,7 +137,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
                 return false;
             }
 
-            return Equals(leftSide.Handle, rightSide.Handle);
+            return (object)leftSide.Handle != null && Equals(leftSide.Handle, rightSide.Handle);
         }
         #endregion operator == (equality of object references)
 

@@ -54,7 +54,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
         public Point3d StartPoint
         {
             get { return this.LineSegment3d.StartPoint; }
-            set { this.LineSegment3d = new LineSegment3d(value, this.EndPoint); }
+            set { this.LineSegment3d = new LineSegment3d(value, this.LineSegment3d == null ? Point3d.Origin : this.EndPoint); }
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
         public Point3d EndPoint
         {
             get { return this.LineSegment3d.EndPoint; }
-            set { this.LineSegment3d = new LineSegment3d(this.StartPoint, value); }
+            set { this.LineSegment3d = new LineSegment3d(this.LineSegment3d == null ? Point3d.Origin : this.StartPoint, value); }
         }
 
         /// <summary>

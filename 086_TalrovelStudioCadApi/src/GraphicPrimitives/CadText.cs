@@ -87,7 +87,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
         /// </summary>
         public override String ToString()
         {
-            return new String(_text.Where(c => !Char.IsControl(c)).ToArray());
+            return new String((_text ?? String.Empty).Where(c => !Char.IsControl(c)).ToArray());
         }
         #endregion
 
@@ -138,7 +138,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
             BoundingBox result = null;
 
             // nur gültige Texte verwenden
-            if (this.Height >= 1 && this.Position != Point3d.Origin && (this.Position.X != 0 || this.Position.Y != 0))
+            if (this.Height > 0 && this.Position != Point3d.Origin && (this.Position.X != 0 || this.Position.Y != 0))
             {
 
 /*

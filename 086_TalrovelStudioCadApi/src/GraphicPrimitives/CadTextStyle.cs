@@ -180,7 +180,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
 
         public bool IsShxFont()
         {
-            if (_cadTextStyleDict.ContainsKey(_fontName))
+            if (_fontName != null && _cadTextStyleDict.ContainsKey(_fontName))
                 return _cadTextStyleDict[_fontName];
             else
                 return false;

@@ -152,6 +152,7 @@ namespace Talrovel.Studio.CadApi.GraphicPrimitives
             var resultBuffer = adapter.XData ?? new XData();
 
             resultBuffer.ObjectType = adapter.GetType().ToString();
+            adapter.XData = resultBuffer;
         }
 
         #endregion

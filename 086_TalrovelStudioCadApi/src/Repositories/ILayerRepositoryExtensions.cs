@@ -291,9 +291,10 @@ namespace Talrovel.Studio.CadApi.Repositories
 				return null;
 
 			long hexValue;
-			// If parsing fails, hexValue stays 0 and the colour becomes transparent black instead
-			// of null. Example: "#FF102030" gives A=255, R=16, G=32, B=48.
-			Int64.TryParse(hexColor.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out hexValue);
+			// If parsing fails, null is returned. Example: "#FF102030" gives A=255, R=16, G=32,
+			// B=48.
+			if (!Int64.TryParse(hexColor.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out hexValue))
+				return null;
 
 			byte a = (byte)((hexValue & 0xFF000000) >> 24);
 			byte r = (byte)((hexValue & 0x00FF0000) >> 16);

@@ -120,6 +120,11 @@ namespace Talrovel.Studio.CadApi.Repositories
         {
             add
             {
+                if (_Layers != null)
+                {
+                    _Layers.CollectionChanged -= _Layers_CollectionChanged;
+                    _Layers.CollectionChanged += _Layers_CollectionChanged;
+                }
                 _CollectionChanged += value;
             }
             remove

@@ -24,8 +24,12 @@ namespace Talrovel.Studio.CadApi.Repositories
 
         public virtual void AddOrUpdate(CadTextStyle textStyle)
         {
-            if (ExistsTextStyle(textStyle.StyleID))
+            var index = TextStyles.FindIndex(item => item.StyleID == textStyle.StyleID);
+            if (index >= 0)
+            {
+                TextStyles[index] = textStyle;
                 return;
+            }
 
             TextStyles.Add(textStyle);
         }

@@ -24,7 +24,7 @@ namespace Talrovel.Studio.CadApi.Services
 
             var cadBlockReference = new CadBlockReference(block, Point3d.Origin, 1.0)
             {
-                LayerID = TextLayerId
+                LayerID = layer
             };
             return cadBlockReference;
         }

@@ -35,6 +35,7 @@ namespace Talrovel.Studio.CadApi.Services.SweepLine
 
         protected SweepLineItem()
         {
+            _comparer = new Point3dToleranceComparer();
         }
 
         #endregion

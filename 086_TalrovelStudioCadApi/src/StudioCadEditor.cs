@@ -26,7 +26,7 @@ namespace Talrovel.Studio.CadApi
         public CadHandle TryInsertBlockReference(string prompt, CadBlockReference cadBlockReference, out bool cancelled, double rotationStepInDegree = 0, bool insert = true, bool isMirrored = false, bool disableUndo = true)
         {
             Keys keys;
-            var handle = _cadDocument.UserActions.TryInsertBlockReference("Einfügepunkt ?", cadBlockReference, out keys, 45, true, isMirrored, false);
+            var handle = _cadDocument.UserActions.TryInsertBlockReference(prompt, cadBlockReference, out keys, rotationStepInDegree, insert, isMirrored, disableUndo);
             cancelled = keys == Keys.Escape;
             return (CadHandle)handle;
         }

@@ -41,6 +41,8 @@ namespace Talrovel.Studio.CadApi
 		[OnDeserialized]
 		private void OnDeserialized(StreamingContext c)
 		{
+			if (_items != null)
+				_items.CollectionChanged += _items_CollectionChanged;
 		}
 
 		public TrassenLayout()
@@ -101,7 +103,10 @@ namespace Talrovel.Studio.CadApi
 
 		public void Clear()
 		{
+			foreach (var item in _items.ToArray())
+				item.Parent = null;
 			_items.Clear();
+			Leader = null;
 		}
 		#endregion
 
@@ -111,7 +116,7 @@ namespace Talrovel.Studio.CadApi
 			_items.Add(item);
 			if (item.Leader || _leader == null ||  _leader.Parent != this)
 			{
-				_leader = item;
+				Leader = item;
 				item.Leader = true;
 			}
 		}
@@ -123,7 +128,7 @@ namespace Talrovel.Studio.CadApi
 		{
 			var list = _items.ToArray();
 			if (list.Count() < 2) return;
-			var sa = list.Sum(i => i.Distance);
+			var sa = list.Min(i => i.Distance) + list.Max(i => i.Distance);
 			foreach (var trassenItem in list)
 			{
 				trassenItem.Distance = sa - trassenItem.Distance;

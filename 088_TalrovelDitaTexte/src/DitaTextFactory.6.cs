@@ -147,7 +147,7 @@ namespace Talrovel.DitaTexte
         {
             return new DitaText(
                         $"The labelling template '{Beschriftungsvorlage}' cannot be loaded: {Fehlermeldung}",
-                        HtmlSeite($"The labelling template '{Beschriftungsvorlage}' cannot be loaded: {Fehlermeldung}"),
+                        HtmlSeite($"The labelling template '{System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage)}' cannot be loaded: {System.Net.WebUtility.HtmlEncode(Fehlermeldung)}"),
                         "BeschriftungsVorlageKannNichtGeladenWerden");
         }
 

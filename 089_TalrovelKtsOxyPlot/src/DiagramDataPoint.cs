@@ -17,7 +17,7 @@ namespace Talrovel.Kts.OxyPlot
         public DiagramDataPoint(DateTime time, double yValue)
         {
             Time = time;
-            YValue = yValue;
+            _yValue = yValue;
         }
 
         public DateTime Time

@@ -222,7 +222,7 @@ public class SummenlinienPlotModelFactory
         };
         foreach (var p in _volumenströme)
         {
-            var time = new DateTime(2024, 1, 1, p.Time.Hour, p.Time.Minute, 0);
+            var time = new DateTime(2024, 1, p.Time.Day, p.Time.Hour, p.Time.Minute, 0);
             volumenströme.Points.Add(new DataPoint(DateTimeAxis.ToDouble(time), p.VolumenstromInLtrProMin));
         }
 

@@ -15,11 +15,11 @@ public class TimeSpanConverter : ValueTypeConverter, IValueConverter
     {
         if (parameter != null)
         {
-            return string.Format((string)parameter, ConvertToDouble(value));
+            return string.Format(culture, (string)parameter, ConvertToDouble(value));
         }
         else
         {
-            return ConvertToDouble(value).ToString();
+            return ConvertToDouble(value)?.ToString(culture) ?? string.Empty;
         }
     }
 

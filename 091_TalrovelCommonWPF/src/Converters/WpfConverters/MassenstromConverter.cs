@@ -25,7 +25,7 @@ public class MassenstromConverter : ValueTypeConverter, IValueConverter
         }
         else
         {
-            return ConvertToDouble(value).ToString();
+            return ConvertToDouble(value)?.ToString(culture) ?? string.Empty;
         }
     }
 

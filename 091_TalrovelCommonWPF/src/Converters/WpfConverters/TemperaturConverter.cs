@@ -17,7 +17,7 @@ public class TemperaturConverter : ValueTypeConverter, IValueConverter
         }
         else
         {
-            return ConvertToDouble(value).ToString();
+            return ConvertToDouble(value)?.ToString(culture) ?? string.Empty;
         }
     }
 

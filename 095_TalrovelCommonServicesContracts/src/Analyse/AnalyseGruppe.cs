@@ -31,7 +31,7 @@ namespace Talrovel.Common.Services.Contracts.Analyse
 
         /// <summary>
         /// Returns -1 for anything that is not an AnalyseGruppe, including null. When this group
-        /// has a SortableValue, the groups compare numerically, so 2.5 comes before 10. Otherwise
+        /// and the other group have a SortableValue, the groups compare numerically, so 2.5 comes before 10. Otherwise
         /// the ids compare case-insensitively in the current culture, so "b" and "B" compare as
         /// equal.
         /// </summary>
@@ -40,7 +40,7 @@ namespace Talrovel.Common.Services.Contracts.Analyse
             if (!(obj is AnalyseGruppe x))
                 return -1;
 
-            if (SortableValue.HasValue)
+            if (SortableValue.HasValue && x.SortableValue.HasValue)
                 return SortableValue.Value.CompareTo(x.SortableValue.Value);
 
             return string.Compare(GruppenId, x.GruppenId, StringComparison.CurrentCultureIgnoreCase);

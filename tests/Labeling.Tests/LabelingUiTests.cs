@@ -23,6 +23,8 @@ namespace Labeling.Tests
             Assert.Equal("Trinkwasser.Teilstrecken.PWC.Verteilungsleitung",
                 LabelingTypeTranslator.GetDisplayName4Type("Trinkwasser.Teilstrecken.PWC.Verteilungsleitung"));
             Assert.Equal("Filter", LabelingTypeTranslator.GetDisplayName4Type("Heizung.Armaturen.Filter").Split('.').Last());
+            // A segment without a translation keeps its key.
+            Assert.Equal("Trinkwasser.Teilstrecken.Unbekannt", LabelingTypeTranslator.GetDisplayName4Type("Trinkwasser.Teilstrecken.Unbekannt"));
 
             Assert.Equal("Raumnummer", LabelingTypeTranslator.GetDisplayName4Feature("Abwasser.Teilstrecken.RW.Fallleitung", "Raumnummer"));
             Assert.Equal("Kurztext1", LabelingTypeTranslator.GetDisplayName4Feature("Heizung.Armaturen.Filter", "Kurztext1"));
@@ -56,7 +58,9 @@ namespace Labeling.Tests
                 manager.DeleteVorlageCommand.Execute(null);
                 Assert.Equal(new[] { "Kompakt" }, drawing.Select(t => t.DisplayName));
                 Assert.Same(drawing[0], manager.SelectedVorlage);
-                Assert.Throws<InvalidOperationException>(() => manager.DeleteVorlageCommand.Execute(null));
+                // The last template is kept: the user is told so, nothing is thrown.
+                manager.DeleteVorlageCommand.Execute(null);
+                Assert.Equal(new[] { "Kompakt" }, drawing.Select(t => t.DisplayName));
 
                 manager.SaveAsStandardVorlagenCommand.Execute(null);
                 Assert.Equal(new[] { "Kompakt" }, user.Select(t => t.DisplayName));

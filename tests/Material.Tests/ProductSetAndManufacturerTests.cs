@@ -32,6 +32,8 @@ namespace Material.Tests
         [Fact]
         public void FindsTheManufacturerOfARadiatorByItsVdiName()
         {
+            // A folder without the file fails, and the next repository loads the file anew.
+            Assert.Throws<System.Exception>(() => new VdiRadiatorManufacturerRepository(System.IO.Path.Combine(Dir, "fehlt")));
             Write("VdiRadiatorManufacturers.xml",
                 "<ArrayOfVdiManufacturer><VdiManufacturer><ManufacturerId>neutral</ManufacturerId>" +
                 "<VdiNames><string>Neutral GmbH</string><string>NEUTRAL</string></VdiNames></VdiManufacturer></ArrayOfVdiManufacturer>");

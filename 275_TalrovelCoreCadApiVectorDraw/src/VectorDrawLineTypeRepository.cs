@@ -30,7 +30,11 @@ namespace Talrovel.Core.CadApi.VectorDraw
         /// <inheritdoc />
         public void ActivateLineType(CadLineType lineType)
         {
-            Document.VdDocument.ActiveLineType = lineType.AsVDrawLineType(Document.VdDocument);
+            var foundLineType = lineType.AsVDrawLineType(Document.VdDocument);
+            if (foundLineType != null)
+            {
+                Document.VdDocument.ActiveLineType = foundLineType;
+            }
         }
 
         /// <inheritdoc/>

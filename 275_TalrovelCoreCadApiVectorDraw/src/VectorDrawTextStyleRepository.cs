@@ -89,7 +89,7 @@ namespace Talrovel.Core.CadApi.VectorDraw
             {
                 StyleID = cadTextStyle.Name,
                 FontName = cadTextStyle.FontFile,
-                Height = cadTextStyle.Height,
+                Height = cadTextStyle.Height / Document.DrawingInfo.DrawingScale,
             };
         }
     }

@@ -196,9 +196,9 @@ namespace Talrovel.Core.CadApi.VectorDraw
       if (_XDataFilters.Count == 0)
         return true;
 
-      // Figures without any XData pass the XData filter even when type filters are set.
+      // Figures without any XData do not pass an XData filter.
       if (figure.XProperties.Count == 0)
-        return true;
+        return false;
 
       foreach (vdXProperty property in figure.XProperties)
       {

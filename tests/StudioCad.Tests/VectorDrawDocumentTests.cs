@@ -394,6 +394,22 @@ namespace StudioCad.Tests
         }
 
         [Fact]
+        public void TheZRuleFlattensAPolylineAndKeepsItsArcs()
+        {
+            var document = Open();
+            var bogen = new Vertex(new gPoint(0, 0, 2)) { Bulge = 1 };
+            var kontur = Zeichne(document.vdDocument, new vdPolyline(document.vdDocument, new Vertexes(new[] { bogen, new gPoint(2, 0, 2) })));
+            var preset = ZeichnungsOptimierungsPreset.CreateDefault();
+            preset.OfType<SonstigeOptimierungsOptionen>().Single().IsAllesAufZKoordinateNullRegelEnabled = true;
+
+            OptimierungsContainer(new FakeExceptionalProgressIndicator(), typeof(SonstigeOptimierungsRegel))
+                .Resolve<IZeichnungsOptimierungsService>().OptimiereZeichnung(document, preset);
+
+            Assert.Equal(new[] { 0.0, 0.0 }, kontur.VertexList.Select(v => v.z));
+            Assert.Equal(1, kontur.VertexList[0].Bulge);
+        }
+
+        [Fact]
         public void ALayerCannotBeGivenByLayerOrByBlockAsItsColour()
         {
             var document = Open();

@@ -422,6 +422,27 @@ namespace StudioCad.Tests
         }
 
         [Fact]
+        public void FiguresAreAssignedToTheBlockTheyAreDrawnIn()
+        {
+            var document = Open();
+            var vd = document.vdDocument;
+            var ventil = new vdBlock { Name = "Ventil" };
+            vd.Blocks.AddItem(ventil);
+            var imBlock = new vdLine { StartPoint = new gPoint(0, 0), EndPoint = new gPoint(1, 0), Layer = vd.Layers.Standard };
+            ventil.Entities.AddItem(imBlock);
+            ventil.Entities.AddItem(new vdLine { StartPoint = new gPoint(0, 1), EndPoint = new gPoint(1, 1), Layer = vd.Layers.Standard, Deleted = true });
+            var vorher = Zeichne(vd, new vdLine { StartPoint = new gPoint(0, 0), EndPoint = new gPoint(5, 0) });
+            var insert = Zeichne(vd, new vdInsert { Block = ventil });
+            var nachher = Zeichne(vd, new vdLine { StartPoint = new gPoint(5, 0), EndPoint = new gPoint(5, 3) });
+
+            var zuordnung = OptimierungsContainer(new FakeExceptionalProgressIndicator()).Resolve<IBlockIterationsService>().GetAllFiguresMitBlockZuordnung(vd);
+
+            // The insert and what follows it belong to the model; the deleted line of the block is left out.
+            Assert.Equal(new vdFigure[] { vorher, insert, nachher }, zuordnung[string.Empty]);
+            Assert.Equal(new vdFigure[] { imBlock }, zuordnung["Ventil"]);
+        }
+
+        [Fact]
         public void SaveLayersWritesTheLayersOfADrawingAndLoadLayersSetsThemOnAnother()
         {
             // The engine registers the commands of marked assemblies; 086 is one, and both commands are hidden.

@@ -422,6 +422,17 @@ namespace StudioCad.Tests
         }
 
         [Fact]
+        public void ColouringAMultilineTextTakesOutOnlyItsColourCodes()
+        {
+            var document = Open();
+            var text = Zeichne(document.vdDocument, new vdMText { TextString = @"{\C1;Raum; 1\\2}" });
+
+            OptimierungsContainer(new FakeExceptionalProgressIndicator()).Resolve<IFigurenPropertyZuweisungsService>().SetFigureColor(text, CadColors.Brown);
+
+            Assert.Equal(@"{Raum; 1\\2}", text.TextString);
+        }
+
+        [Fact]
         public void FiguresAreAssignedToTheBlockTheyAreDrawnIn()
         {
             var document = Open();

@@ -69,7 +69,7 @@ namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters {
             vs = (Volumenstrom)value;
          }
          else {
-            vs = ( (Volumenstrom?)value ).Value;
+            return null;
          }
          switch ( Einheit ) {
             case VolumenstromEinheit.LtrProMin:

@@ -7,7 +7,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.VolumeFlows
         /// </summary>
         protected override string GetInputString(VolumenstromAufteilungHelper volumenstromAufteilung)
         {
-            return volumenstromAufteilung.Formelzeichen;
+            return volumenstromAufteilung?.Formelzeichen;
         }
     }
 }

@@ -306,6 +306,18 @@ namespace HydraulicUi.Tests
         }
 
         [Fact]
+        public void AnEditOfANewlyCreatedSectionTypeOptionIsAnnouncedByTheOptions()
+        {
+            var optionen = KaltwasserOptionen();
+            var gemeldet = new List<string>();
+            optionen.PropertyChanged += (sender, args) => gemeldet.Add(args.PropertyName);
+
+            ((TeilstreckenTypSpezifischeOptionModel)optionen.TeilstreckenTypen.First()).DefaultUmgebungsTemperaturString = "30";
+
+            Assert.Contains("TeilstreckenOptionChanged", gemeldet);
+        }
+
+        [Fact]
         public void ThePipeSeriesPanelHidesAndBendsAPipeOfTheOptionsOnlyOnSave()
         {
             var dokument = new Projektoptionen();

@@ -265,6 +265,22 @@ namespace Labeling.Tests
                 new BeschriftungsEditorViewModel(new BeschriftungsSetting(), Provider(result, template), template).SetzeZuBeschriftendeEntity(unknown));
         }
 
+        [Fact]
+        public void TheLabelEditorOpensWithoutATemplateOnEmptySettings()
+        {
+            DrawNetwork(out var drawing, out var main, out var riser);
+            var template = LoadTemplate();
+            var pipe = (RohrsegmentEntity)drawing.GetEntityRepository().GetEntity(riser);
+            var viewModel = new BeschriftungsEditorViewModel(new BeschriftungsSetting(), Provider(Result(main, 25, riser), template), null);
+
+            viewModel.SetzeZuBeschriftendeEntity(pipe);
+
+            // No template to take the features from: all of the pipe's features offered, none chosen, nothing to store.
+            Assert.Contains(viewModel.MerkmalEditorViewModel.NotSelectedItems.Cast<LabelingVariable>(), v => v.PropertyName == "Länge");
+            Assert.Empty(viewModel.MerkmalEditorViewModel.SelectedItems);
+            Assert.False(viewModel.AreOptionsVisible);
+        }
+
         /// <summary>The values of the symbol's attribute references, read from the stand-in's database.</summary>
         private static string[] Attributes(Document document, string handle)
         {

@@ -480,7 +480,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"La plantilla de etiquetado '{Beschriftungsvorlage}' no se puede cargar: {Fehlermeldung}"}</p>
+        <p class=""p"">{$"La plantilla de etiquetado '{System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage)}' no se puede cargar: {System.Net.WebUtility.HtmlEncode(Fehlermeldung)}"}</p>
     </div>
   </body>
 </html>",

@@ -212,7 +212,7 @@ namespace Talrovel.DitaTexte
         {
             var text = $"Le modèle d'inscription '{Beschriftungsvorlage}' ne peut pas être chargé : {Fehlermeldung}";
 
-            return new DitaText(text, string.Format(DetailHtmlVorlage, text), nameof(BeschriftungsVorlageKannNichtGeladenWerden));
+            return new DitaText(text, string.Format(DetailHtmlVorlage, System.Net.WebUtility.HtmlEncode(text)), nameof(BeschriftungsVorlageKannNichtGeladenWerden));
         }
     }
 }

@@ -23,7 +23,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Nie można załadować szablonu etykietowania \"{Beschriftungsvorlage}\": {Fehlermeldung}"}</p>
+        <p class=""p"">{$"Nie można załadować szablonu etykietowania \"{System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage)}\": {System.Net.WebUtility.HtmlEncode(Fehlermeldung)}"}</p>
     </div>
   </body>
 </html>",

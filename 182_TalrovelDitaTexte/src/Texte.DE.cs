@@ -131,7 +131,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText BeschriftungsVorlageKannNichtGeladenWerden( string Beschriftungsvorlage, string Fehlermeldung )
         {
-            return new DitaText( string.Format("Il modello di etichettatura '{0}' non può essere caricato: {1}", Beschriftungsvorlage, Fehlermeldung ), string.Format(htmlTemplate, string.Format("Il modello di etichettatura '{0}' non può essere caricato: {1}", Beschriftungsvorlage, Fehlermeldung )), "BeschriftungsVorlageKannNichtGeladenWerden" );
+            return new DitaText( string.Format("Il modello di etichettatura '{0}' non può essere caricato: {1}", Beschriftungsvorlage, Fehlermeldung ), string.Format(htmlTemplate, string.Format("Il modello di etichettatura '{0}' non può essere caricato: {1}", System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage), System.Net.WebUtility.HtmlEncode(Fehlermeldung) )), "BeschriftungsVorlageKannNichtGeladenWerden" );
         }
 
         public static DitaText BetriebstemperaturUeberschritten( string bauteil, string maximaleBetriebstemperaturInGradC, string mediumTemperaturInGradC )

@@ -482,7 +482,7 @@ namespace Talrovel.DitaTexte
         <p class=""p"">{0}</p>
     </div>
   </body>
-</html>", $"Merkingsmalen '{Beschriftungsvorlage}' kan ikke lastes inn: {Fehlermeldung}"), "BeschriftungsVorlageKannNichtGeladenWerden");
+</html>", $"Merkingsmalen '{System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage)}' kan ikke lastes inn: {System.Net.WebUtility.HtmlEncode(Fehlermeldung)}"), "BeschriftungsVorlageKannNichtGeladenWerden");
         }
 
 

@@ -158,7 +158,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText BeschriftungsVorlageKannNichtGeladenWerden(string Beschriftungsvorlage, string Fehlermeldung)
         {
-            return new DitaText(string.Format("Šablona pro označování{0}' nelze načíst: {1}", Beschriftungsvorlage, Fehlermeldung), string.Format(HtmlTextFormat, string.Format("Šablona pro označování{0}' nelze načíst: {1}", Beschriftungsvorlage, Fehlermeldung)),
+            return new DitaText(string.Format("Šablona pro označování{0}' nelze načíst: {1}", Beschriftungsvorlage, Fehlermeldung), string.Format(HtmlTextFormat, string.Format("Šablona pro označování{0}' nelze načíst: {1}", System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage), System.Net.WebUtility.HtmlEncode(Fehlermeldung))),
                                                                  nameof(BeschriftungsVorlageKannNichtGeladenWerden));
         }
 

@@ -629,7 +629,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{Aktion}</p>
+        <p class=""p"">{System.Net.WebUtility.HtmlEncode(Aktion)}</p>
     </div>
   </body>
 </html>";

@@ -517,7 +517,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{string.Format("Mærkningsskabelonen '{0}' kan ikke indlæses: {1}", Beschriftungsvorlage, Fehlermeldung)}</p>
+        <p class=""p"">{string.Format("Mærkningsskabelonen '{0}' kan ikke indlæses: {1}", System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage), System.Net.WebUtility.HtmlEncode(Fehlermeldung))}</p>
     </div>
   </body>
 </html>";

@@ -584,7 +584,7 @@ namespace Talrovel.Common.Exceptions
         {
             return new DitaText(
               string.Format("Die Beschriftungsvorlage '{0}' kann nicht geladen werden: {1}", Beschriftungsvorlage, Fehlermeldung),
-              String.Format(DescriptionFormat, string.Format("Die Beschriftungsvorlage '{0}' kann nicht geladen werden: {1}", Beschriftungsvorlage, Fehlermeldung) + ""),
+              String.Format(DescriptionFormat, string.Format("Die Beschriftungsvorlage '{0}' kann nicht geladen werden: {1}", System.Net.WebUtility.HtmlEncode(Beschriftungsvorlage), System.Net.WebUtility.HtmlEncode(Fehlermeldung)) + ""),
               "BeschriftungsVorlageKannNichtGeladenWerden");
         }
     }

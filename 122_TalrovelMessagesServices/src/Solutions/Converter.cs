@@ -30,7 +30,7 @@ namespace Talrovel.Messages.Services.Solutions
         /// </summary>
         public static string[] IdsFromString(string input)
         {
-            if (input == null) {
+            if (string.IsNullOrEmpty(input)) {
                 return Array.Empty<string>();
             }
 

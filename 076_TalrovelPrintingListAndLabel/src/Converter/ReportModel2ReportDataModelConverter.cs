@@ -101,7 +101,7 @@ namespace Talrovel.Printing.ListAndLabel.Converter
         private static Table Convert(IDataProvider dataProvider, ITable table, bool complete)
         {
             // A null table yields null, which callers filter out; the schema comes from SchemaRow,
-            // or from the first row when there is none.
+            // or from the first row when there is none, and is empty without either.
             if (table is null)
             {
                 return null;
@@ -161,6 +161,11 @@ namespace Talrovel.Printing.ListAndLabel.Converter
         /// </summary>
         private static Record Convert(IDataProvider dataProvider, ITableRow row, bool complete)
         {
+            if (row is null)
+            {
+                return new Record(new List<Table>(), Array.Empty<Field>());
+            }
+
             var fields = new List<Field>();
             foreach (var column in row.Columns)
             {

@@ -13,7 +13,7 @@ namespace Talrovel.Common.Domaintypes.Converters.WpfConverters
             if (parameter != null)
                 return string.Format((string)parameter, ConvertToDouble(value));
 
-            return ConvertToDouble(value).ToString();
+            return ConvertToDouble(value)?.ToString(culture) ?? string.Empty;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -58,11 +58,14 @@ namespace Utilities.Tests
             {
                 server.Files["/medialinks.xml"] = Encoding.UTF8.GetBytes(Catalogue);
                 server.Files["/broken.xml"] = Encoding.UTF8.GetBytes("<MediaIds><MediaIdList>");
+                // well-formed, but its second entry has no id
+                server.Files["/noid.xml"] = Encoding.UTF8.GetBytes(Catalogue.Replace("<Id>Trinkwasser</Id>", ""));
                 var repository = new MediaLinkRepository();
                 repository.TryLoadMediaLinksFromUri(server.BaseUrl + "medialinks.xml");
 
                 Assert.False(repository.TryLoadMediaLinksFromUri(server.BaseUrl + "broken.xml"));
                 Assert.False(repository.TryLoadMediaLinksFromUri(server.BaseUrl + "missing.xml"));
+                Assert.False(repository.TryLoadMediaLinksFromUri(server.BaseUrl + "noid.xml"));
 
                 Assert.Single(repository.GetMediaLinksFromId("Trinkwasser"));
             }

@@ -181,5 +181,25 @@ namespace Printing.Tests
                 Assert.Equal("Projekt Schule Nord", data.GetVariables().Single(v => v.Name == "Footer.Left1").Value);
             }
         }
+
+        [Fact]
+        public void TablesWithoutSchemaRecord_AreReadBackAndConverted()
+        {
+            // a room with its radiators, and a table without rows
+            var raum = new Record(new[] { new Table("Heizkörper", new[] { new Record(new Field("Typ", typeof(string), "22")) }) }, new Field("Raum", typeof(string), "Bad"));
+            var model = new ReportDataModel(new[] { new Field("Titel", typeof(string), "Räume") },
+                new[] { new Table("Räume", new[] { raum }), new Table("Heizkreise", new Record[0]) }, "RaumbuchReport", new ReportOptionen());
+
+            using (var label = ListLabelCreator.CreateListLabel(model, _directory, new TestEnvironment(), () => new TestSeitenLayout()))
+            {
+                var data = ListLabelReverseGenerator.GetUniversalDataModel(label);
+                Assert.Empty(data.Tables.Single(t => t.Name == "Heizkreise").Records);
+                Assert.Equal("22", data.Tables.Single(t => t.Name == "Räume").Records.Single().Tables.Single().Records.Single().Fields.Single().Value);
+            }
+
+            var converted = ReportModel2ReportDataModelConverter.GetUniversalDataModel(model, new TestSeitenLayout());
+            Assert.Empty(converted.Tables.Single(t => t.Name == "Heizkreise").Records);
+            Assert.Equal(new[] { "Heizkörper" }, converted.Tables.Single(t => t.Name == "Räume").SchemaRecord.Tables.Select(t => t.Name));
+        }
     }
 }

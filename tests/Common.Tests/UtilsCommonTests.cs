@@ -34,6 +34,7 @@ namespace Common.Tests
             Assert.Equal(new[] { "A1", "B2" }, Converter.IdsFromString("A1;B2"));
             Assert.Equal("", Converter.IdsToString(null));
             Assert.Empty(Converter.IdsFromString(null));
+            Assert.Empty(Converter.IdsFromString(Converter.IdsToString(new string[0])));
             Assert.Throws<ArgumentException>(() => Converter.IdsToString(new[] { "A;1" }));
         }
 

@@ -1,13 +1,18 @@
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Berechnung.Ringleitungsberechnung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Volumenstromberechnung.Din1988.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Xunit;
 using static Trinkwasser.Tests.SpitzendurchflussTests;
 
@@ -62,6 +67,22 @@ namespace Trinkwasser.Tests
             // above 0.2 l/s the residential peak-flow formula applies to the share
             Assert.Equal(0.7 * System.Math.Pow(0.24, 0.48) - 0.13, ergebnis[ring1].AuslegungsVolumenstrom.InLtrProSek, 6);
             Assert.Equal(0.06, ergebnis[durchgang].AuslegungsVolumenstrom.InLtrProSek, 6);
+        }
+
+        [Fact]
+        public void A_ring_section_is_turbulent_whichever_way_the_flow_runs()
+        {
+            var k = new[] { "A", "B" }.Select(id => new TeilstreckenNode(id)).ToArray();
+            var ring = Teilstrecke(k[0], k[1]);
+            ring.Rohr = new Rohr { Innendurchmesser = Durchmesser.FromMilliMeter(26), Nennweite = 25 };
+            ring.AuslegungsFall.GetTrinkwasserDaten().KaltWasserEintrittsTemperaturSommer = Temperatur.FromGradC(10);
+
+            var daten = RingPipeDataFactory.CreateRingPipeData(ring, BetriebsFall.Entnahme);
+
+            // 0.5 l/s in 26 mm is about 0.94 m/s, Re about 19000, against the drawn direction as well
+            Assert.True(daten.GetIstTurbulent(Volumenstrom.FromLtrProSek(0.5)));
+            Assert.True(daten.GetIstTurbulent(Volumenstrom.FromLtrProSek(-0.5)));
+            Assert.False(daten.GetIstTurbulent(Volumenstrom.FromLtrProSek(-0.01)));
         }
     }
 }

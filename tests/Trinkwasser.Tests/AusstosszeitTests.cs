@@ -1,4 +1,5 @@
 using System;
+using Moq;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
@@ -6,8 +7,11 @@ using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.Thermisch;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
@@ -66,6 +70,16 @@ namespace Trinkwasser.Tests
 
             Assert.Equal(10, service.BerechneStagnationsTemperatur(leitung, TimeSpan.FromHours(8), false).InGradC, 6);
             Assert.True(service.BerechneStagnationsTemperatur(leitung, TimeSpan.FromHours(8), true).InGradC > 15);
+        }
+
+        [Fact]
+        public void A_tap_without_a_rated_flow_never_delivers_its_first_litre()
+        {
+            var service = new AusstoßzeitErmittlungsService(new WärmeVerlusteBerechnungsService(), null);
+            var fließweg = new Mock<IPwcPwhEntnahmeFließweg>();
+            fließweg.Setup(fw => fw.GetVerbraucher()).Returns(new EinzelVerbraucherPwc());
+
+            Assert.Equal(TimeSpan.MaxValue, service.BerechneZeitspanneFürDurchfluss(fließweg.Object, Volumen.FromLtr(1), AusstoßzeitBerechnungsArt.VolumenstromBeiFließdruck));
         }
     }
 }

@@ -28,6 +28,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Kernel;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Erkennung.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Core.Produktdaten.Services.Contracts;
@@ -296,6 +297,21 @@ namespace Trinkwasser.Tests
             Berechne(Steigleitung(mitRückflussverhinderer: false), meldungen);
 
             Assert.Equal(MessageLevel.Error, Assert.Single(meldungen, m => m.MessageId == "KeinRueckflussVerhinderer").Level);
+        }
+
+        [Fact]
+        public void A_section_fixed_to_a_type_the_user_cannot_choose_needs_no_drawn_type()
+        {
+            var steigleitung = new TrinkwasserTeilstrecke(new Einbauteil[0], Talrovel.Common.Domaintypes.Hydraulik.Medium.PWC, null, null, null, null, null);
+            steigleitung.Merkmale.FestgelegterTeilstreckenTyp = (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.SteigOderFallLeitung;
+            var kaltwasser = new TrinkwasserTeilstrecke(new Einbauteil[0], Talrovel.Common.Domaintypes.Hydraulik.Medium.PWC, null, null, null, null, null);
+            kaltwasser.Merkmale.FestgelegterTeilstreckenTyp = (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Kaltwasser;
+            kaltwasser.Merkmale.TeilstreckenTypAusZeichnung = (TeilstreckenTyp)TeilstreckenTyp.Trinkwasser.Warmwasser;
+            var regel = new TrinkwasserTeilstreckenEigenschaftenErmittlungsRegel();
+
+            regel.ValidiereTeilstreckenTypen(new Teilstrecke[] { steigleitung });
+            // a cold-water section drawn as hot water is still refused
+            Assert.Throws<FatalServiceException>(() => regel.ValidiereTeilstreckenTypen(new Teilstrecke[] { steigleitung, kaltwasser }));
         }
 }
 }

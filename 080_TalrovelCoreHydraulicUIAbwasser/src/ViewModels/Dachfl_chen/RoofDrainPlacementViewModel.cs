@@ -81,7 +81,8 @@ public class RoofDrainPlacementViewModel : Ui.Wpf.ViewModels.TalrovelDialogViewM
             Children =
             {
                 new ScaleTransform(1.0, -1.0),
-                new TranslateTransform(OffsetX, OffsetY)
+                // The translate follows the Y flip, so the lower-left corner lands on the origin.
+                new TranslateTransform(OffsetX, -OffsetY)
             }
         };
         UpdateComponentUiDatas();

@@ -481,6 +481,27 @@ namespace StudioCad.Tests
             Assert.Equal(CadColors.Red.ColorMapIndex, geladen.Format.Color.ColorMapIndex);
         }
 
+        [Fact]
+        public void SelectCadObjectFramesTheObjectAndKeepsAnEarlierChangeOfTheDrawing()
+        {
+            var document = Open();
+            var linie = new CadLine(new Point3d(1, 2, 0), new Point3d(4, 6, 0)) { LayerID = "0" };
+            document.Drawing.CadObjects.Add(linie);
+            document.EngineDocument.Modified = true;
+            var commandType = typeof(CadApiCommand).Assembly.GetType("Talrovel.Studio.CadApi.Commands.Hidden.SelectCadObjectCommand", true);
+            var command = (CadApiCommand)Activator.CreateInstance(commandType, new object[] { null });
+            command.CadDocument = document;
+            // The handle its input box (WPF) gives.
+            commandType.GetField("_handle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(command, (CadHandle)linie.Handle.ToString());
+            var vorher = document.vdDocument.Model.Entities.Count;
+
+            command.ExecuteNonInteractive();
+
+            Assert.Equal(vorher + 1, document.vdDocument.Model.Entities.Count);
+            // The frame itself is no change, but the line drawn before it still has to be saved.
+            Assert.True(document.EngineDocument.Modified);
+        }
+
         private static void RunLayerCommand(Type commandType, string method, CadDocument document, string fileName)
         {
             var command = (CadApiCommand)Activator.CreateInstance(commandType);

@@ -186,7 +186,10 @@ namespace Talrovel.Studio.Engine.DocumentModel
                 RenameRelatedProjectFiles(projectFile, newProjectFullFileName);
 
                 Project project = OpenProject(newProjectFullFileName);
-                OnProjectCreated(project);
+                if (project != null)
+                {
+                    OnProjectCreated(project);
+                }
                 return project;
             }
             catch

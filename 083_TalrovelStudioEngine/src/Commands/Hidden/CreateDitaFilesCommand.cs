@@ -60,7 +60,7 @@ class CreateDitaFilesCommand : CreateDitaCommand
     {
         var targetFileOrFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "CreateDitaFilesCommandNeu.txt");
         File.WriteAllLines(targetFileOrFolder, _logStringBuilder, Encoding.UTF8);
-        Process.Start("notepad.exe", targetFileOrFolder);
+        using (Process.Start("notepad.exe", targetFileOrFolder)) { }
     }
 
     public override void ExecuteNonInteractive()

@@ -167,7 +167,7 @@ namespace Talrovel.Studio.Engine.Commands.Hidden
 
          // Notepad is started only after the using block has closed the writer, so the file is
          // complete when it opens.
-         System.Diagnostics.Process.Start("notepad.exe", path);
+         using (System.Diagnostics.Process.Start("notepad.exe", path)) { }
       }
 
       enum ToolbarType

@@ -52,6 +52,8 @@ namespace Talrovel.Studio.CadApi.Controls
         {
             if (this.ItemsSource != null)
                 this.CadStyleIds = ItemsSource.Select(i => i.StyleID);
+            else
+                this.CadStyleIds = null;
         }
 
         public IEnumerable<CadTextStyle> ItemsSource

@@ -25,9 +25,7 @@ namespace Talrovel.Core.CadApi.Services
             foreach (CadText item in CreateCadTexts(multiLineText, textHeight, style, layer, cadFormat))
                 cadBlock.Add((CadGraphicObject)item);
             
-            // The reference always goes on the DEND_TEXT layer; the layer argument only reaches
-            // the individual texts.
-            var cadBlockReference = new CadBlockReference(cadBlock, Point3d.Origin, 1.0) {LayerID = TextLayerId};
+            var cadBlockReference = new CadBlockReference(cadBlock, Point3d.Origin, 1.0) {LayerID = layer};
 
             return cadBlockReference;
         }

@@ -57,6 +57,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.ViewModels.PropertyGrid.Bauteile {
             ThermostatVentil.Merkmale.FestgelegterDatanormLinkThermostatKopf,
             ThermostatVentil.Merkmale.FestgelegteProduktfolgeIdThermostatKopf
           );
+          OnProduktChanged();
         }, () => ThermostatVentil.Merkmale.RegelDifferenz.HasValue);
     }
 

@@ -60,9 +60,9 @@ namespace Talrovel.Common.Services.Contracts.Configuration
             get => base[key];
             set
             {
-                // The write and the event happen only when this != comparison between the stored
-                // value and the new value is true; otherwise the setter does nothing.
-                if (base[key] != value)
+                // The write and the event happen only when the stored value and the new value
+                // are not equal by value; otherwise the setter does nothing.
+                if (!Equals(base[key], value))
                 {
                     base[key] = value;
                     // The event is raised after the base write, so a handler that reads the

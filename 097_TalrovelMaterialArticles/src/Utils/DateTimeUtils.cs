@@ -32,7 +32,7 @@ namespace Talrovel.Material.Articles.Utils
 
                     return new DateTime(1900 + year, month, day);
                 }
-                catch (FormatException)
+                catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
                 {
                     // ignore
                 }
@@ -47,7 +47,7 @@ namespace Talrovel.Material.Articles.Utils
                     int day = int.Parse(dateTimeString.Substring(6, 2));
                     return new DateTime(year, month, day);
                 }
-                catch (FormatException)
+                catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
                 {
                     // ignore
                 }

@@ -68,6 +68,11 @@ namespace Talrovel.Material.Articles.Utils
                 return dictionary;
             }
 
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
+
             throw new JsonSerializationException("Unexpected token type when deserializing dictionary.");
         }
 

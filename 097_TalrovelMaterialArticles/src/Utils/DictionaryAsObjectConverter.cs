@@ -36,7 +36,7 @@ namespace Talrovel.Material.Articles.Utils
                     if (IsValidPropertyName(keyText))
                     {
                         writer.WritePropertyName(keyText);
-                        writer.WriteValue(kvp.Value);
+                        serializer.Serialize(writer, kvp.Value);
                     }
                 }
 
@@ -86,6 +86,11 @@ namespace Talrovel.Material.Articles.Utils
                 }
 
                 return dictionary;
+            }
+
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
             }
 
             throw new JsonSerializationException("Unexpected token type when deserializing dictionary.");

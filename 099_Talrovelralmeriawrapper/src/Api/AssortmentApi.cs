@@ -128,7 +128,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;Assortment&gt;</returns>
         public List<Assortment> ApiV10AssortmentsGet(string localeId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Assortment>> localVarResponse = ApiV10AssortmentsGetWithHttpInfo(localeId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Assortment>> localVarResponse = ApiV10AssortmentsGetWithHttpInfo(localeId, operationIndex);
             return localVarResponse.Data;
         }
 

@@ -129,7 +129,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;Category&gt;</returns>
         public List<Category> ApiV10CategoriesGet(string assortmentId = default(string), string localeId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Category>> localVarResponse = ApiV10CategoriesGetWithHttpInfo(assortmentId, localeId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Category>> localVarResponse = ApiV10CategoriesGetWithHttpInfo(assortmentId, localeId, operationIndex);
             return localVarResponse.Data;
         }
 

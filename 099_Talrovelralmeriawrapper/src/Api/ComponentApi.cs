@@ -130,7 +130,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>ApiV10ComponentsComponentGet200Response</returns>
         public ApiV10ComponentsComponentGet200Response ApiV10ComponentsComponentGet(string componentType = default(string), string manufacturer = default(string), string articleNumber = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<ApiV10ComponentsComponentGet200Response> localVarResponse = ApiV10ComponentsComponentGetWithHttpInfo(componentType, manufacturer, articleNumber);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<ApiV10ComponentsComponentGet200Response> localVarResponse = ApiV10ComponentsComponentGetWithHttpInfo(componentType, manufacturer, articleNumber, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -273,7 +273,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;ApiV10ComponentsComponentGet200Response&gt;</returns>
         public List<ApiV10ComponentsComponentGet200Response> ApiV10ComponentsComponentsPost(GetComponentsRequest getComponentsRequest = default(GetComponentsRequest), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<ApiV10ComponentsComponentGet200Response>> localVarResponse = ApiV10ComponentsComponentsPostWithHttpInfo(getComponentsRequest);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<ApiV10ComponentsComponentGet200Response>> localVarResponse = ApiV10ComponentsComponentsPostWithHttpInfo(getComponentsRequest, operationIndex);
             return localVarResponse.Data;
         }
 

@@ -111,7 +111,7 @@ public Talrovel.ralmeria.wrapper.Client.ExceptionFactory ExceptionFactory
         /// <param name="operationIndex">Index associated with the operation.</param>
         public void ApiV10DataManufacturerDocumentsFilesFilenameGet(string manufacturer, string filename, int operationIndex = 0)
         {
-            ApiV10DataManufacturerDocumentsFilesFilenameGetWithHttpInfo(manufacturer, filename);
+            ApiV10DataManufacturerDocumentsFilesFilenameGetWithHttpInfo(manufacturer, filename, operationIndex);
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ public Talrovel.ralmeria.wrapper.Client.ExceptionFactory ExceptionFactory
         /// <param name="operationIndex">Index associated with the operation.</param>
         public void ApiV10DataManufacturerLogoLogoPngGet(string manufacturer, int operationIndex = 0)
         {
-            ApiV10DataManufacturerLogoLogoPngGetWithHttpInfo(manufacturer);
+            ApiV10DataManufacturerLogoLogoPngGetWithHttpInfo(manufacturer, operationIndex);
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ public Talrovel.ralmeria.wrapper.Client.ExceptionFactory ExceptionFactory
         /// <param name="operationIndex">Index associated with the operation.</param>
         public void ApiV10DocumentsGetDocumentsDownloadPost(DocumentsDownloadRequest documentsDownloadRequest = null, int operationIndex = 0)
         {
-            ApiV10DocumentsGetDocumentsDownloadPostWithHttpInfo(documentsDownloadRequest);
+            ApiV10DocumentsGetDocumentsDownloadPostWithHttpInfo(documentsDownloadRequest, operationIndex);
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace Talrovel.ralmeria.wrapper.Api
             string articleNumber = default(string), int operationIndex = 0)
         {
             ApiResponse<RalmeriaProductSet> localVarResponse =
-                ApiV10ProductsetTryGetProductSetGetWithHttpInfo(manufacturerId, articleNumber);
+                ApiV10ProductsetTryGetProductSetGetWithHttpInfo(manufacturerId, articleNumber, operationIndex);
             return localVarResponse.Data;
         }
 

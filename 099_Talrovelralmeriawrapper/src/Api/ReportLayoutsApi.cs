@@ -130,7 +130,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns></returns>
         public void ApiV10ReportLayoutsUrlGet(string url, int operationIndex = 0)
         {
-            ApiV10ReportLayoutsUrlGetWithHttpInfo(url);
+            ApiV10ReportLayoutsUrlGetWithHttpInfo(url, operationIndex);
         }
 
         /// <summary>

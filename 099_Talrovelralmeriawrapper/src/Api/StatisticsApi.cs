@@ -170,7 +170,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>RalmeriaVersion</returns>
         public RalmeriaVersion ApiV10StatisticsDataVersionGet(int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<RalmeriaVersion> localVarResponse = ApiV10StatisticsDataVersionGetWithHttpInfo();
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<RalmeriaVersion> localVarResponse = ApiV10StatisticsDataVersionGetWithHttpInfo(operationIndex);
             // Only the deserialized body is returned, and the status code and headers are dropped
             // with the ApiResponse. Use the WithHttpInfo form when those matter.
             return localVarResponse.Data;
@@ -289,7 +289,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>RalmeriaVersion</returns>
         public RalmeriaVersion ApiV10StatisticsRalmeriaVersionGet(int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<RalmeriaVersion> localVarResponse = ApiV10StatisticsRalmeriaVersionGetWithHttpInfo();
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<RalmeriaVersion> localVarResponse = ApiV10StatisticsRalmeriaVersionGetWithHttpInfo(operationIndex);
             // Same pattern as the DataVersion form but against the RalmeriaVersion path. Both
             // endpoints deserialize into the same RalmeriaVersion type, so callers tell them apart
             // only by which method they call.

@@ -557,7 +557,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.EanNumber != null)
                     hashCode = hashCode * 59 + this.EanNumber.GetHashCode();
                 if (this.FileReferences != null)
-                    hashCode = hashCode * 59 + this.FileReferences.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.FileReferences);
                 hashCode = hashCode * 59 + this.HasAccessories.GetHashCode();
                 hashCode = hashCode * 59 + this.HasCharacteristicImage.GetHashCode();
                 if (this.ImageSource != null)
@@ -572,9 +572,9 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.MainCommodityGroupText != null)
                     hashCode = hashCode * 59 + this.MainCommodityGroupText.GetHashCode();
                 if (this.MainParts != null)
-                    hashCode = hashCode * 59 + this.MainParts.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.MainParts);
                 if (this.Predecessors != null)
-                    hashCode = hashCode * 59 + this.Predecessors.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.Predecessors);
                 if (this.PriceHistory != null)
                     hashCode = hashCode * 59 + this.PriceHistory.GetHashCode();
                 if (this.PriceUnit != null)
@@ -587,13 +587,24 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.ShortText2 != null)
                     hashCode = hashCode * 59 + this.ShortText2.GetHashCode();
                 if (this.SparePartRows != null)
-                    hashCode = hashCode * 59 + this.SparePartRows.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.SparePartRows);
                 if (this.Successors != null)
-                    hashCode = hashCode * 59 + this.Successors.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.Successors);
                 if (this.TechnicalData != null)
                     hashCode = hashCode * 59 + this.TechnicalData.GetHashCode();
                 hashCode = hashCode * 59 + this.Rank.GetHashCode();
                 return hashCode;
+            }
+        }
+
+        private static int ListHashCode<T>(List<T> list)
+        {
+            unchecked
+            {
+                int hash = 41;
+                foreach (var item in list)
+                    hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
+                return hash;
             }
         }
 

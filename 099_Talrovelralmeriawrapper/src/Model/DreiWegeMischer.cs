@@ -145,7 +145,10 @@ namespace Talrovel.ralmeria.wrapper.Model
                 }
                 if (this.Anschlüsse != null)
                 {
-                    hashCode = (hashCode * 59) + this.Anschlüsse.GetHashCode();
+                    foreach (var anschluss in this.Anschlüsse)
+                    {
+                        hashCode = (hashCode * 59) + (anschluss == null ? 0 : anschluss.GetHashCode());
+                    }
                 }
                 hashCode = (hashCode * 59) + this.KvsWert.GetHashCode();
                 hashCode = (hashCode * 59) + this.Nennweite.GetHashCode();

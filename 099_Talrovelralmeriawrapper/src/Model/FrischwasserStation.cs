@@ -315,14 +315,14 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.DatanormLink != null)
                     hashCode = (hashCode * 59) + this.DatanormLink.GetHashCode();
                 if (this.Anschlüsse != null)
-                    hashCode = (hashCode * 59) + this.Anschlüsse.GetHashCode();
+                    hashCode = (hashCode * 59) + SequenceHashCode(this.Anschlüsse);
                 hashCode = (hashCode * 59) + this.AnzahlGeraete.GetHashCode();
                 if (this.IntegriertePumpe != null)
                     hashCode = (hashCode * 59) + this.IntegriertePumpe.GetHashCode();
                 if (this.KennliniePrimaer != null)
-                    hashCode = (hashCode * 59) + this.KennliniePrimaer.GetHashCode();
+                    hashCode = (hashCode * 59) + SequenceHashCode(this.KennliniePrimaer);
                 if (this.KennlinieSekundaer != null)
-                    hashCode = (hashCode * 59) + this.KennlinieSekundaer.GetHashCode();
+                    hashCode = (hashCode * 59) + SequenceHashCode(this.KennlinieSekundaer);
                 hashCode = (hashCode * 59) + this.MinimaleAufstellflaechenBreite.GetHashCode();
                 hashCode = (hashCode * 59) + this.MinimaleAufstellflaechenTiefe.GetHashCode();
                 hashCode = (hashCode * 59) + this.Nennweite.GetHashCode();
@@ -330,10 +330,21 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.Pumpe != null)
                     hashCode = (hashCode * 59) + this.Pumpe.GetHashCode();
                 if (this.Pumpenkennlinie != null)
-                    hashCode = (hashCode * 59) + this.Pumpenkennlinie.GetHashCode();
+                    hashCode = (hashCode * 59) + SequenceHashCode(this.Pumpenkennlinie);
                 hashCode = (hashCode * 59) + this.WaermetauscherAusführung.GetHashCode();
                 hashCode = (hashCode * 59) + this.GeraeteTyp.GetHashCode();
                 return hashCode;
+            }
+        }
+
+        private static int SequenceHashCode<T>(List<T> list)
+        {
+            unchecked
+            {
+                int hash = 41;
+                foreach (T item in list)
+                    hash = (hash * 59) + (item != null ? item.GetHashCode() : 0);
+                return hash;
             }
         }
 

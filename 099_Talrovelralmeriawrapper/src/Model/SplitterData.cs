@@ -103,7 +103,8 @@ namespace Talrovel.ralmeria.wrapper.Model
                 int hashCode = 41;
                 hashCode = hashCode * 59 + this.NominalDiameter.GetHashCode();
                 if (this.CharacteristicDataPoints != null)
-                    hashCode = hashCode * 59 + this.CharacteristicDataPoints.GetHashCode();
+                    foreach (var point in this.CharacteristicDataPoints)
+                        hashCode = hashCode * 59 + (point != null ? point.GetHashCode() : 0);
                 return hashCode;
             }
         }

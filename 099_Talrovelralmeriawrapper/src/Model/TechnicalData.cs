@@ -106,7 +106,8 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.Items != null)
                     hashCode = hashCode * 59 + this.Items.GetHashCode();
                 if (this.Connections != null)
-                    hashCode = hashCode * 59 + this.Connections.GetHashCode();
+                    foreach (var connection in this.Connections)
+                        hashCode = hashCode * 59 + (connection != null ? connection.GetHashCode() : 0);
                 return hashCode;
             }
         }

@@ -141,7 +141,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.DatanormLink != null)
                     hashCode = hashCode * 59 + this.DatanormLink.GetHashCode();
                 if (this.Anschlüsse != null)
-                    hashCode = hashCode * 59 + this.Anschlüsse.GetHashCode();
+                    hashCode = hashCode * 59 + this.Anschlüsse.Aggregate(17, (h, a) => h * 31 + (a == null ? 0 : a.GetHashCode()));
                     hashCode = hashCode * 59 + this.ZetaWert.GetHashCode();
                     hashCode = hashCode * 59 + this.BogenMass.GetHashCode();
                 return hashCode;

@@ -42,14 +42,13 @@ namespace Talrovel.Dpni.PowerShell
 
 			WriteProgress(new ProgressRecord(0, "Calculate-Pipework", "Erfasse Rohrnetz..."));
 
-			// The result of this call is not awaited, so it is called only for its effects on
-			// dpni.
-			dpni.EvaluateAsync();
+			// The call is waited on, so its effects on dpni are complete before the messages are read.
+			dpni.EvaluateAsync().GetAwaiter().GetResult();
 			PublishMessages(dpni.Messages);
 
 			WriteProgress(new ProgressRecord(0, "Calculate-Pipework", "Berechne Rohrnetz..."));
 
-			dpni.CalculateAsync();
+			dpni.CalculateAsync().GetAwaiter().GetResult();
 			PublishMessages(dpni.Messages);
 
 			// One ProjectState is written per input document; piped documents are each calculated

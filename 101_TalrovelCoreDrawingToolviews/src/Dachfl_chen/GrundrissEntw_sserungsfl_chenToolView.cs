@@ -98,7 +98,15 @@ namespace Talrovel.Core.Drawing.Toolviews.Dachflächen
             var isValid = false;
             if (_selectedTrade != null)
             {
-                var gewerkId = _selectedTrade.Trade.ConvertToGewerkId();
+                GewerkId? gewerkId = null;
+                try
+                {
+                    gewerkId = _selectedTrade.Trade.ConvertToGewerkId();
+                }
+                catch (ArgumentException)
+                {
+                    // Trade has no matching Gewerk; leave it null so validity is false.
+                }
                 // The perspective function is called without a null check, so it must be set
                 // whenever a trade is selected; after Reset it is null but so is the trade.
                 var perspective = _tryGetActivePerspectiveFunc();

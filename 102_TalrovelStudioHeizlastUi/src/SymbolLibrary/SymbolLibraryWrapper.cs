@@ -97,9 +97,8 @@ namespace Talrovel.Studio.Heizlast.Ui.SymbolLibrary
                 this.DrawingInfo = ServiceLocator.UnityContainer.TryResolveHack<IDrawingInfo>();
                 if (id!=null)
                 {
-                    // Throws if the container resolves no drawing info, since DrawingInfo is
-                    // dereferenced without a check.
-                    this.SymbolLibraryViewModel.SetGraphicTypeAndLayer(DrawingInfo.DrawingType.ToString().ToLower(), id);
+                    // A null drawing info yields a null graphic type.
+                    this.SymbolLibraryViewModel.SetGraphicTypeAndLayer(DrawingInfo?.DrawingType.ToString().ToLower(), id);
                     RegisterSymbolClickEvent();
                     return; 
                 }
@@ -146,7 +145,7 @@ namespace Talrovel.Studio.Heizlast.Ui.SymbolLibrary
 
                 string id = (GewerkLayerManager.Instance.SelectedLayer?.TalrovelID.ToString());
                 this.DrawingInfo = ServiceLocator.UnityContainer.TryResolveHack<IDrawingInfo>();
-                SymbolLibraryViewModel.SetGraphicTypeAndLayer(DrawingInfo.DrawingType.ToString().ToLower(), id);
+                SymbolLibraryViewModel.SetGraphicTypeAndLayer(DrawingInfo?.DrawingType.ToString().ToLower(), id);
             }
         }
 
@@ -173,8 +172,8 @@ namespace Talrovel.Studio.Heizlast.Ui.SymbolLibrary
 
         private void Instance_SelectedLayerChanged(object sender, System.EventArgs e)
         {
-            // Needs both a current drawing info and a selected layer; a null in either throws.
-            this.SymbolLibraryViewModel.SetGraphicTypeAndLayer(DrawingInfo.DrawingType.ToString().ToLower(), GewerkLayerManager.Instance.SelectedLayer.TalrovelID.ToString());
+            // A missing drawing info or selected layer is passed on as null.
+            this.SymbolLibraryViewModel.SetGraphicTypeAndLayer(DrawingInfo?.DrawingType.ToString().ToLower(), GewerkLayerManager.Instance.SelectedLayer?.TalrovelID.ToString());
         }
     }
 }

@@ -55,9 +55,12 @@ namespace Talrovel.Studio.Heizlast.Ui.ViewModels
 			// one document shares the same instance.
 			SelectedGewerkViewModel = cadDocument.EngineDocument.UnityContainer.Resolve<HeizUndKühllastGewerkViewModel>();
 
-			// The active medium is then set to the first entry of Medien, replacing the default.
+			// If no medium is active yet, the active medium is set to the first entry of Medien.
 			// If Medien is empty, FirstOrDefault returns the type's default value.
-			Gewerk.HeizUndKühlLast.ActiveMedium = Gewerk.HeizUndKühlLast.Medien.FirstOrDefault();
+			if (Gewerk.HeizUndKühlLast.ActiveMedium == Medium.Unspecified)
+			{
+				Gewerk.HeizUndKühlLast.ActiveMedium = Gewerk.HeizUndKühlLast.Medien.FirstOrDefault();
+			}
 			// The subscription is tied to this document's engine document, so perspective changes
 			// in other documents do not reach this handler.
 			activeDocumentEventAggregator.Subscribe<Engine.Perspectives.PerspectiveChangedEvent>(OnPerspectiveChanged, cadDocument.EngineDocument);

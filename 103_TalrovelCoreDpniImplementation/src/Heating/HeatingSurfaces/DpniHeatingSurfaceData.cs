@@ -27,7 +27,7 @@ namespace Talrovel.Core.Dpni.Implementation.Heating.HeatingSurfaces
                 return;
             }
 
-            using (var fileStream = new FileStream(filename, FileMode.Open))
+            using (var fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read))
             {
                 HeatingSurfaces = (heatingSurfaces)serializer.Deserialize(fileStream);
             }

@@ -77,18 +77,19 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation
         {
             lock (_lock)
             {
-                if (this.CalculationThread != null)
+                var thread = this.CalculationThread;
+                if (thread != null)
                 {
                     try
                     {
-                        if (CalculationThread.IsAlive)
+                        if (thread.IsAlive)
                         {
-                            CalculationThread.Interrupt();
-                            CalculationThread.Join(500);
+                            thread.Interrupt();
+                            thread.Join(500);
 
-                            if (CalculationThread.IsAlive)
+                            if (thread.IsAlive)
                             {
-                                CalculationThread.Abort();
+                                thread.Abort();
                             }
 
                             CalculationThread = null;

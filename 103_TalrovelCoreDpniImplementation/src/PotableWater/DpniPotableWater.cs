@@ -600,7 +600,7 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater
             }
             catch
             {
-                return null;
+                return dcs.Empty;
             }
         }
 

@@ -91,7 +91,8 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
         public bool GetIsSimulationRunning()
         {
             // A finished thread clears this property itself, so null also means "not running".
-            return CalculationThread != null && CalculationThread.IsAlive;
+            var thread = CalculationThread;
+            return thread != null && thread.IsAlive;
         }
 
         /// <summary>
@@ -117,20 +118,21 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
         {
             lock (_lock)
             {
-                if (this.CalculationThread != null)
+                var thread = this.CalculationThread;
+                if (thread != null)
                 {
                     try
                     {
-                        if (CalculationThread.IsAlive)
+                        if (thread.IsAlive)
                         {
-                            CalculationThread.Interrupt();
-                            CalculationThread.Join(500);
+                            thread.Interrupt();
+                            thread.Join(500);
 
-                            if (CalculationThread.IsAlive)
+                            if (thread.IsAlive)
                             {
                                 // Abort makes the worker's ThreadAbortException handler run, which
                                 // records a cancelled exception and resets the abort.
-                                CalculationThread.Abort();
+                                thread.Abort();
                             }
 
                             CalculationThread = null;
@@ -249,7 +251,10 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.EntnahmeSimulation
                     // success, error and cancel alike.
                     lock (_lock2)
                     {
-                        this.CalculationThread = null;
+                        if (this.CalculationThread == Thread.CurrentThread)
+                        {
+                            this.CalculationThread = null;
+                        }
                     }
 
                     OnStateChanged();

@@ -107,9 +107,8 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             {
                 DatanormLink articleLink;
                 NominalWidth nominalWidth;
-                if (b is PipeSegment pipeSegment)
+                if (b is PipeSegment pipeSegment && pipeSement2RohrMapping.TryGetValue(pipeSegment, out var pipe))
                 {
-                    var pipe = pipeSement2RohrMapping[pipeSegment];
                     articleLink = pipe.DatanormLink;
                     nominalWidth = new NominalWidth(pipe.Nennweite);
                 }

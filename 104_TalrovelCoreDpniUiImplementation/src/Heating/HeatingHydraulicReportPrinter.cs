@@ -303,6 +303,8 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
 
                 try
                 {
+                    StartingAsyncOperation?.Invoke(this, EventArgs.Empty);
+
                     // The model is built on a thread-pool thread so the UI stays responsive.
                     // Cancellation surfaces as OperationCanceledByUserException when the task is
                     // awaited.
@@ -319,8 +321,8 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
                 }
                 finally
                 {
-                    // No StartingAsyncOperation is raised on this path. Subscribers receive only
-                    // the finish event.
+                    // Counterpart of StartingAsyncOperation, raised even on cancellation or
+                    // error.
                     FinishedAsyncOperation?.Invoke(this, EventArgs.Empty);
                 }
 

@@ -213,6 +213,7 @@ public class PotableWaterLorrivanSimulationReportPrinter
 
         try
         {
+            StartingAsyncOperation?.Invoke(this, EventArgs.Empty);
             var dummyDocumentName = "DummyDocumentName";
             // The calculation for the lorrivan simulation might take some time.
             // Therefore we must run it in a separate async background thread.

@@ -80,7 +80,12 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.Simulation
                     return;
                 }
 
+                var oldObjects = SimulationObjects;
                 SimulationObjects = [];
+                foreach (var o in oldObjects)
+                {
+                    o.Dispose();
+                }
             };
         }
 
@@ -141,8 +146,9 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.Simulation
         }
 
         /// <summary>
-        /// Applies a new selection. Assigning the same object again only redraws its result without
-        /// raising events, which is how OnSimulationResultComputed shows a recomputed result. Null
+        /// Applies a new selection. Assigning the same object again only redraws its result and
+        /// notifies StrategyResult, without raising selection events, which is how
+        /// OnSimulationResultComputed shows a recomputed result. Null
         /// is accepted once the selected object is gone from SimulationObjects, for example after a
         /// rebuild.
         /// </summary>
@@ -158,6 +164,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater.Simulation
             if (_selectedObject == newValue)
             {
                 RefreshUiWithSelectedObject();
+                OnPropertyChanged(nameof(StrategyResult));
                 return;
             }
 

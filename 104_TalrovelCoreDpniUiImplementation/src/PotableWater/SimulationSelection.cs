@@ -105,7 +105,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
             if (allFlowPaths != null)
             {
                 //Determine the section containing the selected element
-                var section = _auslegungsergebnisFunc().AlleTeilstrecken?.Where(ts=>ts.Bauteile.Any(b=>b.ObjectId == handle)).FirstOrDefault(); 
+                var section = _auslegungsergebnisFunc()?.AlleTeilstrecken?.Where(ts=>ts.Bauteile.Any(b=>b.ObjectId == handle)).FirstOrDefault(); 
 
                 //Find the flowpath that section is a part of and set it as the currently selected one.
                 if(section != null)

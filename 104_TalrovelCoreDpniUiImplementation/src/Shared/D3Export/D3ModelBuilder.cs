@@ -329,7 +329,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared.D3Export
                             circulationValve.Temperature = this.CreateValue(ValueType.floatingpoint, temperatureGlob.StringValue, temperatureGlob.Unit);
                             // The adjustment is written with two decimals, so 1.234 becomes
                             // "1.23".
-                            string adjustment = valve.Adjustment.ToString("F2");
+                            string adjustment = valve.Adjustment.ToString("F2", CultureInfo.InvariantCulture);
                             circulationValve.Adjustment = this.CreateValue(ValueType.floatingpoint, adjustment);
 
                             // Handle must be the ObjectId of a relevant main part. Otherwise this

@@ -319,8 +319,29 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
 
 		public void ShowControlModal(ControlId controlId)
 		{
-			// A new window is built for each modal call and is not tracked in _windows.
-			CreateControlWindows(controlId).ShowDialog();
+			// A new window is built for each modal call and is not tracked in _windows. The
+			// control is taken from a tracked window for the duration of the call and handed
+			// back afterwards.
+			var control = GetControl(controlId);
+			Window tracked = _windows.SingleOrDefault(w => w.Content == control);
+			if (tracked != null)
+			{
+				tracked.Content = null;
+			}
+
+			Window dialog = CreateControlWindows(controlId);
+			try
+			{
+				dialog.ShowDialog();
+			}
+			finally
+			{
+				dialog.Content = null;
+				if (tracked != null)
+				{
+					tracked.Content = control;
+				}
+			}
 		}
 
 		public void ShowNetworkExplorerDialog()

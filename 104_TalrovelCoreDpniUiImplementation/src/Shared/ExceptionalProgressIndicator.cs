@@ -67,13 +67,10 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Shared
     {
       if (description == null)
         description = Resources.ProgressIndicator_working;
-      // A cancel flag left over from earlier work is raised here, before IsCanceled is reset
-      // below, so a cancelled run cannot be resumed by starting new work.
-      if (_progressEvent.IsCanceled)
-        throw new OperationCanceledByUserException();
       _progressEvent.Description = description;
       // Each work step starts at 0 out of progressMaximum. The default of 0 gives no maximum for
-      // the step.
+      // the step. A cancel flag left over from earlier work is cleared, so new work can start
+      // after an earlier run was cancelled.
       _progressEvent.IsCanceled = false;
       _progressEvent.ProgressValue = 0;
       _progressEvent.ProgressMaximum = progressMaximum;

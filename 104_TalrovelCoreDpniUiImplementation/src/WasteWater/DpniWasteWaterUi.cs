@@ -92,7 +92,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
 
       AbwasserUI.Init(Dpni.DpniProductData.MaterialRepository);
       // This subscribes for the lifetime of the instance. The handler marshals the event onto the
-      // GUI dispatcher.
+      // GUI dispatcher when one exists.
       Dpni.NetworkChanged += DpniWasterWater_NetworkChanged;
     }
 
@@ -448,6 +448,13 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.WasteWater
       // Invoke runs synchronously on the GUI thread and blocks the raising thread until the
       // repository update has finished. The controller and its bindings may only be touched on
       // that thread.
+      // Without a dispatcher there is no GUI thread, so the update runs on the raising thread.
+      if (_guiDispatcher == null)
+      {
+        OnNetworkChanged(document);
+        return;
+      }
+
       _guiDispatcher.Invoke(() => { OnNetworkChanged(document); });
     }
 

@@ -63,7 +63,13 @@ namespace Talrovel.Core.Produktdaten.Reporting.ProduktdatenReport
 			directory = Path.GetDirectoryName(Assembly.GetAssembly(typeof(Program)).Location);
 			while (!Directory.Exists(Path.Combine(directory, workingSubDirectory)))
 			{
-				directory = Path.Combine(directory, "..");
+				var parent = Directory.GetParent(directory);
+				if (parent == null)
+				{
+					throw new DirectoryNotFoundException("Das Verzeichnis '" + workingSubDirectory + "' wurde nicht gefunden.");
+				}
+
+				directory = parent.FullName;
 			}
 
 			return Path.GetFullPath(Path.Combine(directory, workingSubDirectory));

@@ -116,6 +116,8 @@ public class CalHydraRpcProxy : ICalHydraApplication, IDisposable
 {
     private readonly CalHydraProtoBufService.CalHydraProtoBufServiceClient _calHydraClient;
 
+    private Channel _channel;
+
     #region Init
 
     /// <inheritdoc />
@@ -129,7 +131,7 @@ public class CalHydraRpcProxy : ICalHydraApplication, IDisposable
        };
 
         //Create gRPC-Channel with gRPC-Options
-        var channel = new Grpc.Core.Channel(
+        var channel = _channel = new Grpc.Core.Channel(
             target: $"localhost:{port}",
             credentials: Grpc.Core.ChannelCredentials.Insecure,
             options: channelOptions
@@ -334,7 +336,10 @@ public class CalHydraRpcProxy : ICalHydraApplication, IDisposable
         JALLAZO.CalculationStateChanged.CalculationStateChangedClient.Instance.Dispose();
         JALLAZO.MessageCollectionChanged.MessageCollectionChangedClient.Instance.Dispose();
 
-        _calHydraClient.ShutdownAsync(new Empty());
+        var call = _calHydraClient.ShutdownAsync(new Empty());
+        var channel = _channel;
+        _channel = null;
+        call.ResponseAsync.ContinueWith(_ => channel?.ShutdownAsync());
     }
 
     /// <inheritdoc />

@@ -29,6 +29,7 @@ namespace Talrovel.Material.ProductSeries.Repositories
         /// </summary>
         static Dictionary<string, string> _produktFolgeToFileNameMapping;
         static string _produktfolgenVerzeichnis;
+        static TaggedTextTranslator _taggedTextTranslator;
         const string Extension = "*.productseries";
 
         public const string TranslationFileBaseName = "translations";
@@ -62,6 +63,7 @@ namespace Talrovel.Material.ProductSeries.Repositories
             // One translator serves all files, with its texts taken from the translations
             // subfolder of the same folder.
             TaggedTextTranslator taggedTextTranslator = new TaggedTextTranslator(translationPath, false, cultureInfo, null);
+            _taggedTextTranslator = taggedTextTranslator;
 
             //Die Produktfolgen werden geladen,
             // die Riskinen erzeugt
@@ -222,9 +224,13 @@ namespace Talrovel.Material.ProductSeries.Repositories
                 // not set below are written back as they are.
                 Model.Produktfolgen.Persistence.Produktfolge persistableProduktfole = LoadProduktfolge(filename, null);
                 persistableProduktfole.Id = produktfolge.Id;
-                // The name is wrapped as Translate$(...) unless it already starts that way; for
+                // The stored name is kept while the name still equals its translation from Load.
+                // Otherwise the name is wrapped as Translate$(...) unless it already starts that way; for
                 // example, Rohr becomes Translate$(Rohr).
-                persistableProduktfole.Name = produktfolge.Name.StartsWith("Translate$(") ? produktfolge.Name : "Translate$(" + produktfolge.Name + ")";
+                if (produktfolge.Name != LoadProduktfolge(filename, _taggedTextTranslator).Name)
+                {
+                    persistableProduktfole.Name = produktfolge.Name.StartsWith("Translate$(") ? produktfolge.Name : "Translate$(" + produktfolge.Name + ")";
+                }
                 persistableProduktfole.Derivate = produktfolge.Derivate;
                 persistableProduktfole.Produkte = produktfolge.Produkte;
                 // Single requires exactly one info for this group in the file; none or several

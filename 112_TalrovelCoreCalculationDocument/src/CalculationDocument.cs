@@ -939,11 +939,11 @@ namespace Talrovel.Core.Calculation.Document
 			CheckCreateProjektDeckblatt();
 			var projektDeckblatt = ProjektDeckblattManager.GetProjektDeckblatt();
 
-			if (string.IsNullOrWhiteSpace(projektDeckblatt.Liegenschaft.Postleitzahl) || string.IsNullOrEmpty(projektDeckblatt.Liegenschaft.GeoPosition))
+			if (string.IsNullOrWhiteSpace(projektDeckblatt.Liegenschaft.Postleitzahl))
 			{
-				// When either the postal code or the position is missing, both are overwritten
-				// with fixed defaults and the waste-water calculation is requested again. Any
-				// postal code the user entered is replaced as well.
+				// When the postal code is missing, postal code and position are set to fixed
+				// defaults and the waste-water calculation is requested again. A postal code the
+				// user entered is kept, and its position is found by the search below.
 				projektDeckblatt.Liegenschaft.Postleitzahl = "57462";
 				projektDeckblatt.Liegenschaft.GeoPosition = "51.029, 7.8514";
 				GetDpni(Trade.WasteWater).RequestProjectCalculation();

@@ -40,7 +40,7 @@ $@"
       string mediumTemperaturInGradC)
     {
       return new DitaText(
-          $"Temperatura czynnika przekracza maksymalną temperaturę roboczą komponentu \"{bauteil} (maks. {maximaleBetriebstemperaturInGradC} / medium {mediumTemperaturInGradC}).",
+          $"Temperatura czynnika przekracza maksymalną temperaturę roboczą komponentu \"{bauteil}\" (maks. {maximaleBetriebstemperaturInGradC} / medium {mediumTemperaturInGradC}).",
 $@"
 <html>
   <head>
@@ -296,7 +296,7 @@ $@"
     public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
     {
       return new DitaText(
-          $"Węzeł \"{Knoten}\" nie istnieje w sieci\".",
+          $"Węzeł \"{Knoten}\" nie istnieje w sieci.",
 $@"
 <html>
   <head>
@@ -307,7 +307,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Węzeł \"{Knoten}\" nie istnieje w sieci\"."}</p>
+        <p class=""p"">{$"Węzeł \"{Knoten}\" nie istnieje w sieci."}</p>
     </div>
   </body>
 </html>",

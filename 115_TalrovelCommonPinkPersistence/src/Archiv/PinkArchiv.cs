@@ -56,7 +56,16 @@ namespace Talrovel.Common.PinkPersistence.Archiv
             var archiv = new PinkArchiv();
             // ExtractToDirectory throws if an entry would overwrite an existing file; here the
             // target is always a freshly created empty directory.
-            ZipFile.ExtractToDirectory(filename, archiv._temporaryPath.Location);
+            try
+            {
+                ZipFile.ExtractToDirectory(filename, archiv._temporaryPath.Location);
+            }
+            catch
+            {
+                archiv._temporaryPath.Dispose();
+                archiv._temporaryPath = null;
+                throw;
+            }
             archiv.IsOpen = true;
 
             return archiv;

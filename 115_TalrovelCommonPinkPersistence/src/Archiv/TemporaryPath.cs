@@ -53,15 +53,17 @@ namespace Talrovel.Common.PinkPersistence.Archiv
                 Console.WriteLine("LÖSCHEN FEHLGESCHLAGEN: " + ex.Message);
                 Console.WriteLine("Inhalt von: " + _location);
 
-                // If the folder itself is gone, this listing throws from inside the catch, and
-                // _disposed is then left false.
-                foreach (var file in Directory.GetFiles(_location, "*", SearchOption.AllDirectories))
+                // The contents are only listed while the folder itself still exists.
+                if (Directory.Exists(_location))
                 {
-                    Console.WriteLine("   FILE: " + file);
-                }
-                foreach (var dir in Directory.GetDirectories(_location, "*", SearchOption.AllDirectories))
-                {
-                    Console.WriteLine("   DIR: " + dir);
+                    foreach (var file in Directory.GetFiles(_location, "*", SearchOption.AllDirectories))
+                    {
+                        Console.WriteLine("   FILE: " + file);
+                    }
+                    foreach (var dir in Directory.GetDirectories(_location, "*", SearchOption.AllDirectories))
+                    {
+                        Console.WriteLine("   DIR: " + dir);
+                    }
                 }
             }
 

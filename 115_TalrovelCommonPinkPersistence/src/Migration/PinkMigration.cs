@@ -106,9 +106,9 @@ namespace Talrovel.Common.PinkPersistence.Migration
                 if (newFields == null)
                     newFields = new pinkObject[0];
 
-                // Fixed fields are looked up under the target type. Union removes duplicates by
+                // Fixed fields are looked up under the source type. Union removes duplicates by
                 // pinkObject equality, so the result depends on how pinkObject defines equality.
-                newFields = newFields.Union(getFixFields(targetType ?? sourceType)).ToArray();
+                newFields = newFields.Union(getFixFields(sourceType)).ToArray();
 
                 var newObj = new pinkObject()
                 {
@@ -128,8 +128,8 @@ namespace Talrovel.Common.PinkPersistence.Migration
 
 
         /// <summary>
-        /// Keyed by whatever type name it is given. Migrate passes the target name when the type
-        /// was renamed.
+        /// Keyed by whatever type name it is given. Migrate passes the source name, also when the
+        /// type was renamed.
         /// </summary>
         private pinkObject[] getFixFields(string pinkType)
         {

@@ -38,9 +38,10 @@ namespace Talrovel.Common.PinkPersistence.Migration
             // shadowed by an earlier two-byte test on the same leading bytes.
             if (utf8EncodingBom[0] == 0x2b && utf8EncodingBom[1] == 0x2f && utf8EncodingBom[2] == 0x76) return Encoding.UTF7;
             if (utf8EncodingBom[0] == 0xef && utf8EncodingBom[1] == 0xbb && utf8EncodingBom[2] == 0xbf) return Encoding.UTF8;
+            if (utf8EncodingBom[0] == 0xff && utf8EncodingBom[1] == 0xfe && utf8EncodingBom[2] == 0 && utf8EncodingBom[3] == 0) return Encoding.UTF32; //UTF-32LE
             if (utf8EncodingBom[0] == 0xff && utf8EncodingBom[1] == 0xfe) return Encoding.Unicode; //UTF-16LE
             if (utf8EncodingBom[0] == 0xfe && utf8EncodingBom[1] == 0xff) return Encoding.BigEndianUnicode; //UTF-16BE
-            if (utf8EncodingBom[0] == 0 && utf8EncodingBom[1] == 0 && utf8EncodingBom[2] == 0xfe && utf8EncodingBom[3] == 0xff) return Encoding.UTF32;
+            if (utf8EncodingBom[0] == 0 && utf8EncodingBom[1] == 0 && utf8EncodingBom[2] == 0xfe && utf8EncodingBom[3] == 0xff) return new UTF32Encoding(true, true); //UTF-32BE
 
             // With no recognised byte order mark the file is treated as ASCII, so bytes above 0x7F
             // are not decoded as UTF-8.
@@ -83,9 +84,8 @@ namespace Talrovel.Common.PinkPersistence.Migration
         /// <returns>Die deserialisierten TypMappings.</returns>
         private static IEnumerable<PinkTypeMapping> ReadTypeMappings(TextReader reader)
         {
-            // Only "\r\n" separates lines, so input with bare "\n" endings arrives as a single
-            // line.
-            var lines = reader.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.None);
+            // Both "\r\n" and bare "\n" separate lines.
+            var lines = reader.ReadToEnd().Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
 
             string sourceType = null;
             string targetType = null;
@@ -95,7 +95,7 @@ namespace Talrovel.Common.PinkPersistence.Migration
             // to be emitted after the final real line.
             foreach (var line in lines.Concat(new[] { "\r\n" }))
             {
-                if (line.Trim().StartsWith("#"))
+                if (line.Trim().StartsWith("#") || line.Length == 0)
                 {
                     continue;
                 }
@@ -153,9 +153,9 @@ namespace Talrovel.Common.PinkPersistence.Migration
                     }
                     else if (line.Trim().StartsWith("setValue:"))
                     {
-                        // Splitting on every colon means the value ends at the next colon; a value
-                        // containing ':' is cut short, and a line lacking a second colon throws.
-                        var split = line.Split(':');
+                        // Only the first two colons split the line, so the value may contain ':';
+                        // a line lacking a second colon throws.
+                        var split = line.Split(new[] { ':' }, 3);
                         var decl = split[1].Trim();
                         var value = split[2].Trim();
 

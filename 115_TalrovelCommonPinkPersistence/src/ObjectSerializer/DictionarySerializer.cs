@@ -32,8 +32,8 @@ namespace Talrovel.Common.PinkPersistence.ObjectSerializer
         {
             var typeNames = obj.type.Split(':');
             var gdictTyp = typeof(Dictionary<,>);
-            var typKey = Serializer.PinkMap.GetType(typeNames[0]);
-            var typValue = Serializer.PinkMap.GetType(typeNames[1]);
+            var typKey = typeNames.Length == 2 ? Serializer.PinkMap.GetType(typeNames[0]) : typeof(object);
+            var typValue = typeNames.Length == 2 ? Serializer.PinkMap.GetType(typeNames[1]) : typeof(object);
 
             var dictTyp = gdictTyp.MakeGenericType(typKey, typValue);
             var dict = (IDictionary)System.Activator.CreateInstance(dictTyp);

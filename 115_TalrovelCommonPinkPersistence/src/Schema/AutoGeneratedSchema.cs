@@ -106,8 +106,34 @@ namespace Talrovel.Common.PinkPersistence.Schema
                 return null;
             }
 
-            var splittedType = this.type.Split(',');
-            return new TypeInformation(splittedType[0], splittedType[1]);
+            var splittedType = SplitTopLevel(this.type);
+            return new TypeInformation(splittedType[0], splittedType.Length > 1 ? splittedType[1] : null);
+        }
+
+        private static string[] SplitTopLevel(string value)
+        {
+            var parts = new List<string>();
+            int depth = 0;
+            int start = 0;
+            for (int i = 0; i < value.Length; i++)
+            {
+                if (value[i] == '[')
+                {
+                    depth++;
+                }
+                else if (value[i] == ']')
+                {
+                    depth--;
+                }
+                else if (value[i] == ',' && depth == 0)
+                {
+                    parts.Add(value.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+
+            parts.Add(value.Substring(start));
+            return parts.ToArray();
         }
 
         public override int GetHashCode()
@@ -130,7 +156,10 @@ namespace Talrovel.Common.PinkPersistence.Schema
                 result ^= this.defaultValue.GetHashCode();
             }
 
-            result ^= typeInformation.GetHashCode();
+            if (typeInformation != null)
+            {
+                result ^= typeInformation.GetHashCode();
+            }
 
             return result;
         }
@@ -350,7 +379,7 @@ namespace Talrovel.Common.PinkPersistence.Schema
         public string GetPinkFieldName(System.Type type, string id)
         {
             var pinkType = this.GetPinkType(type);
-            var pinkData = pinkType.pinkData.SingleOrDefault(d => d.id == id);
+            var pinkData = (pinkType.pinkData ?? new pinkData[0]).SingleOrDefault(d => d.id == id);
             return pinkData == null ? null : pinkData.name;
         }
 
@@ -400,7 +429,7 @@ namespace Talrovel.Common.PinkPersistence.Schema
         {
             var pinkType = this.GetPinkType(type);
 
-            var data = pinkType.pinkData;
+            var data = pinkType.pinkData ?? new pinkData[0];
             var pinkField = data.SingleOrDefault(d => d.name == id);
             if (pinkField == null)
             {

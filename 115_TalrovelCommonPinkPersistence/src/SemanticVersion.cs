@@ -133,7 +133,7 @@ namespace Talrovel.Common.PinkPersistence
             var numbers = new int[3];
             for (int i = 0; i < 3; i++)
             {
-                if (!int.TryParse(components[i], out var number))
+                if (!int.TryParse(components[i], out var number) || number < 0)
                 {
                     return null;
                 }

@@ -182,6 +182,15 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
                 LinkWithCount = linkWithCount;
                 RoundingType = roundingType;
             }
+
+            public override bool Equals(object obj) =>
+                obj is ArticleInfo other &&
+                Equals(LinkWithCount.Link, other.LinkWithCount.Link) &&
+                Equals(LinkWithCount.Count, other.LinkWithCount.Count) &&
+                Equals(LinkWithCount.IsDefaultAccessory, other.LinkWithCount.IsDefaultAccessory) &&
+                Equals(RoundingType, other.RoundingType);
+
+            public override int GetHashCode() => LinkWithCount.Link.GetHashCode();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
     {
         private readonly Func<IGlobalArticlesRepository> _repositoryFactory;
 
-        private Task _loadingTask;
+        private volatile Task _loadingTask;
         private IGlobalArticlesRepository _repository;
 
         public AsyncArticlesRepository(Func<IGlobalArticlesRepository> repositoryFactory)
@@ -32,11 +32,12 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
 
         public IEnumerable<IGlobalArticle> GetArticles(Predicate<IGlobalArticle> predicate)
         {
-            if (_loadingTask != null)
+            var loadingTask = _loadingTask;
+            if (loadingTask != null)
             {
                 // Blocks the first caller until the factory has run; a factory exception surfaces
                 // here wrapped in an AggregateException.
-                Task.WaitAll(_loadingTask);
+                Task.WaitAll(loadingTask);
                 _loadingTask = null;
             }
             

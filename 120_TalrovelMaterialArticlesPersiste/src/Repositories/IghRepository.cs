@@ -14,9 +14,9 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
             var manufacturerIdColumn = new CsvColumnDefinition("ManufacturerId", true);
             var ighManufacturerNumberColumn = new CsvColumnDefinition("IghManufacturerNumber", true);
             var rows = reader.Read(filename, manufacturerIdColumn, ighManufacturerNumberColumn);
-            // ToDictionary throws on a repeated key, so two rows whose manufacturer identifiers
-            // differ only in case, e.g. "ABC" and "abc", make the whole load fail.
-            var res = rows.Select(r => Deserialize(r, manufacturerIdColumn, ighManufacturerNumberColumn)).ToDictionary(tuple => tuple.Item1, tuple => tuple.Item2);
+            // Two rows whose manufacturer identifiers differ only in case, e.g. "ABC" and "abc",
+            // share one key; the first of them is kept.
+            var res = rows.Select(r => Deserialize(r, manufacturerIdColumn, ighManufacturerNumberColumn)).GroupBy(tuple => tuple.Item1).ToDictionary(group => group.Key, group => group.First().Item2);
             return res;
         }
 

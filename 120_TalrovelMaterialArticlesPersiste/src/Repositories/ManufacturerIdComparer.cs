@@ -11,10 +11,10 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
     {
         public int Compare(string x, string y)
         {
-            // A null x sorts last even when y is also null, so two nulls compare as 1, not 0.
+            // A null x sorts last, after "neutral" too; two nulls compare as 0.
             if (x == null)
             {
-                return 1;
+                return y == null ? 0 : 1;
             }
 
             if (x.Equals(y))
@@ -24,7 +24,7 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
 
             if (x.Equals("neutral", StringComparison.InvariantCultureIgnoreCase))
             {
-                return 1;
+                return y == null ? -1 : 1;
             }
 
             if (y == null)

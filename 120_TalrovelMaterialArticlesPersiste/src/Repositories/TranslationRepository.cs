@@ -11,6 +11,7 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
     public class TranslationRepository : ITranslationRepository
     {
         private readonly string _xmlFilename;
+        private readonly FileSystemWatcher _watcher;
         private IReadOnlyDictionary<string, string> _translations;
 
         public IReadOnlyDictionary<string, string> Translations
@@ -34,12 +35,13 @@ namespace Talrovel.Material.Articles.Persistence.Repositories
         {
             _xmlFilename = xmlFilename;
 
-            new FileSystemWatcher(Path.GetDirectoryName(xmlFilename))
+            _watcher = new FileSystemWatcher(Path.GetDirectoryName(xmlFilename))
             {
                 IncludeSubdirectories = false,
                 EnableRaisingEvents = true,
                 Filter = Path.GetFileName(_xmlFilename)
-            }.Changed += (o, args) =>
+            };
+            _watcher.Changed += (o, args) =>
             {
                 lock (this)
                 {

@@ -92,7 +92,8 @@ namespace Talrovel.Material.Articles.Persistence.Services
                 }
                 else if (secondFallbackDictionary != null
                     && currentDictionary != secondFallbackDictionary
-                    && secondFallbackDictionary.TryGetValue(articleLink, out var secondFallbackData))
+                    && secondFallbackDictionary.TryGetValue(articleLink, out var secondFallbackData)
+                    && !string.IsNullOrWhiteSpace(secondFallbackData.ShortText1))
                 {
                     return new ArticleLanguageData(
                         secondFallbackData.ShortText1,
@@ -106,7 +107,7 @@ namespace Talrovel.Material.Articles.Persistence.Services
                 }
             }
             // Null means the entry keeps its current data, either because its short text is
-            // present or because no other language has the article.
+            // present or because no other language has a short text for the article.
             return null;
         }
     }

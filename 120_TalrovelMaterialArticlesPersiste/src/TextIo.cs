@@ -7,13 +7,13 @@ namespace Talrovel.Material.Articles.Persistence
     public static class TextIo
     {
         /// <summary>
-        /// Retries on IOException for brief locks held by other processes; waits 100, 200, 300 and
-        /// 400 ms.
+        /// Retries on IOException for brief locks held by other processes; waits 100, 200 and
+        /// 300 ms.
         /// </summary>
         public static void WriteTextToFile(string targetFile, string content)
         {
             int attemptCount = 1;
-            // At most four attempts; if all fail, the method returns without throwing and the file
+            // At most four attempts; if all fail, the last IOException is rethrown and the file
             // is not written.
             while (attemptCount < 5)
             {
@@ -25,6 +25,7 @@ namespace Talrovel.Material.Articles.Persistence
                 }
                 catch (IOException)
                 {
+                    if (attemptCount >= 4) throw;
                     Thread.Sleep(100 * attemptCount++);
                     continue;
                 }

@@ -38,7 +38,7 @@ namespace Talrovel.Material.Articles.Persistence.Xml
                             }).ToArray(),
                         description = "",
                         id = ar.Id.Id,
-                        state = ar.IsEnabled == true ? ruleState.enabled : ruleState.disabled,
+                        state = ar.IsEnabled == null ? ruleState.undefined : ar.IsEnabled == true ? ruleState.enabled : ruleState.disabled,
                         suppressOriginal = ar.SuppressOriginal
                     })
                     .ToArray()

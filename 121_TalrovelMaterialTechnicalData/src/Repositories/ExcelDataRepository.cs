@@ -129,7 +129,7 @@ namespace Talrovel.Material.TechnicalData.Repositories
 
     public static void Save<TBlattDaten>(string fileName, TBlattDaten blattDaten)
     {
-      using (var reader = new StringWriter(new StringBuilder()))
+      using (var reader = new Utf8StringWriter())
       {
         // Using the runtime type rather than TBlattDaten means a derived sheet passed through a
         // base-typed variable is written with its own root element and members. A null blattDaten
@@ -138,6 +138,14 @@ namespace Talrovel.Material.TechnicalData.Repositories
         serializer.Serialize(reader, blattDaten);
         // An existing file at fileName is overwritten.
         File.WriteAllText(fileName, reader.ToString());
+      }
+    }
+
+    private sealed class Utf8StringWriter : StringWriter
+    {
+      public override Encoding Encoding
+      {
+        get { return Encoding.UTF8; }
       }
     }
   }

@@ -34,7 +34,7 @@ namespace Talrovel.Messages.Services.Solutions
                 return Array.Empty<string>();
             }
 
-            return input.Split(new[] { ';' }).ToArray();
+            return input.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToArray();
         }
     }
 }

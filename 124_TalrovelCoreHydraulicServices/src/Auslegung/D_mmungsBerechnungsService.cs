@@ -191,7 +191,7 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung
             }
             else
             {
-                IRohrDämmung rohrDämmung = rohrdämmungen.OrderBy((IRohrDämmung rd) => rd.Innendurchmesser.Value).ThenBy((IRohrDämmung rd) => rd.Dicke).First<IRohrDämmung>();
+                IRohrDämmung rohrDämmung = rohrdämmungen.OrderBy((IRohrDämmung rd) => rd.Innendurchmesser).ThenBy((IRohrDämmung rd) => rd.Dicke).First<IRohrDämmung>();
                 dämmung.AusgelegterArtikel = rohrDämmung.DatanormLink;
                 dämmung.DämmschichtDicke = new Länge?(rohrDämmung.Dicke);
                 dämmung.Wärmeleitfähigkeit = new Wärmeleitfähigkeit?(rohrDämmung.Wärmeleitfähigkeit);

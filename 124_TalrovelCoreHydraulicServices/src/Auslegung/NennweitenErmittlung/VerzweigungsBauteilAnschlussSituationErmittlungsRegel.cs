@@ -456,10 +456,9 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
                 return null;
             }
 
-            // This check can only return null when a component is passed in. Called without one,
-            // the null-conditional yields null and the segment found is returned. In that case the
-            // segment is returned whatever its ParentBauteil is.
-            if (verzweigungsBauteil?.ParentBauteil != null) // Ueberlaufleitung
+            // A segment whose component is itself nested inside another component is not
+            // returned, whether or not a component is passed in.
+            if (segment.ParentBauteil?.ParentBauteil != null) // Ueberlaufleitung
             {
                 return null;
             }
@@ -492,9 +491,9 @@ namespace Talrovel.Core.Hydraulic.Services.Auslegung.NennweitenErmittlung
                 return null;
             }
 
-            // As with the inflow lookup, this branch only applies when a component is passed in.
-            // Called without one, the segment is always returned when it exists.
-            if (verzweigungsBauteil?.ParentBauteil != null) // Ueberlaufleitung
+            // As with the inflow lookup, a segment of a component nested inside another component
+            // is not returned.
+            if (segment.ParentBauteil?.ParentBauteil != null) // Ueberlaufleitung
             {
                 return null;
             }

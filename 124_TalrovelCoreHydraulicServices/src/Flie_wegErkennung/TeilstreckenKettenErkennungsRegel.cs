@@ -389,6 +389,7 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
             try
             {
                 var anzahlVorKette = this.TeilstreckenKetten.Count;
+                var kettenVerworfen = false;
                 try
                 {
                     // Innerhalb einer Teilstreckenkette wird immer die aktuell letzte TS als Vorgänger ggf zurück genommen (falls ungültig)
@@ -397,10 +398,12 @@ namespace Talrovel.Core.Hydraulic.Services.FließwegErkennung
                     {
                         var nextNode = nachfolgerTeilstrecke.GetOtherNode(zuDurchlaufenderNode);
                         this.BesucheTeilstrecke(nachfolgerTeilstrecke, nextNode, navigationsRichtung);
+                        kettenVerworfen |= this._verwerfeTeilstreckenKette;
                     }
                 }
                 finally
                 {
+                    this._verwerfeTeilstreckenKette |= kettenVerworfen;
                     // Wurde im Teilbaum keine neue Kette registriert, endet hier die aktuelle Kette
                     if (this.TeilstreckenKetten.Count == anzahlVorKette && !this._verwerfeTeilstreckenKette)
                     {

@@ -236,9 +236,12 @@ namespace Talrovel.Printing.ListAndLabel.UI.Services {
                     {
                         reportModelToExport = reportModelToTest;
                         // Only the layout selection side effect is used here; the returned layout
-                        // is discarded. With no layouts this opens the layout management dialog
-                        // instead.
-                        GetLayout(reportModelToExport);
+                        // is discarded, but a cancelled selection stops the export. With no layouts
+                        // this opens the layout management dialog instead and stops the export.
+                        if (GetLayout(reportModelToExport) == null)
+                        {
+                            return;
+                        }
                         break;
                     }
                 }
@@ -279,12 +282,9 @@ namespace Talrovel.Printing.ListAndLabel.UI.Services {
                             }
                         }
                         // The whole master report is exported, not only the selected main child.
+                        // ExportReportByPreviewFile raises PrintFileExported after conversion.
                         ExportReportByPreviewFile(masterReport, exportPath);
                     }
-                    // This fires as soon as the export has been started. ExportReportByPreviewFile
-                    // is async void and raises the same event again after conversion, so listeners
-                    // may see the path twice.
-                    PrintFileExported?.Invoke(this, new PrintFileExportedEventArgs(exportPath));
                 }
             }
             else
@@ -411,6 +411,8 @@ namespace Talrovel.Printing.ListAndLabel.UI.Services {
                 }
             } catch (evrilix.Reporting.LL_User_Aborted_Exception) {
                 IsCancelled = true;
+            } catch (Exception ex) {
+                new MessageBox().Show(ex.Message, Properties.Resources.Progress_Titel_Report_erstellen, TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Error, TalrovelMessageBoxResult.Cancel);
             } finally {
                 // The preview file is disposed after conversion or on cancel; it stays null if
                 // generation failed.

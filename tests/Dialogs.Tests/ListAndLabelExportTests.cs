@@ -78,7 +78,7 @@ namespace Dialogs.Tests
             new ReportDataModel(null, null, "Heizung", new ReportOptionen(), isMainReport: isMainReport) { DokumentName = dokumentName, DefaultReportFileName = fileName };
 
         [Fact]
-        public void ExportReportToPdf_NamesTheFileAfterTheFirstChildAndTheMainReport()
+        public void ExportReportToPdf_AsksForTheMainReportsLayout_AndWithoutOneExportsNothing()
         {
             var deckblatt = Report("Konzept-7", "Deckblatt", false);
             var heizlast = Report("Heizlast-Doku", "Heizlast", true);
@@ -89,7 +89,7 @@ namespace Dialogs.Tests
             service.ExportReportToPdf(new MasterReportModel(new ReportOptionen(), new ReportModel[] { deckblatt, heizlast }));
 
             Assert.Same(heizlast, service.FirstLayoutRequest);
-            Assert.Equal(Path.Combine(_directory, "Konzept-7-Heizlast.pdf"), exported[0]);
+            Assert.Empty(exported);
         }
 
         [Fact]

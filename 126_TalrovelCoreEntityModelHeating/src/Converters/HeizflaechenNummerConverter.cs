@@ -12,9 +12,9 @@ namespace Talrovel.Core.EntityModel.Heating.Converters
     {
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
         {
-            if (destinationType == typeof(string))
+            if (destinationType == typeof(string) && value is HeizflaechenNummer)
             {
-                // A value that is not a HeizflaechenNummer gives null here and ToString throws.
+                // A value that is not a HeizflaechenNummer falls through to the base conversion.
                 return (value as HeizflaechenNummer).ToString();
             }
             return base.ConvertTo(context, culture, value, destinationType);

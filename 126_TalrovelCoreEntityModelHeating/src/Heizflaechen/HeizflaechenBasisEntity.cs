@@ -448,9 +448,9 @@ namespace Talrovel.Core.EntityModel.Heating.Heizflaechen
 
         public override bool Equals(object obj)
         {
-            // Equality means an equal hash code, which comes from SymbolId. A null argument throws
-            // instead of returning false.
-            return obj.GetHashCode() == GetHashCode();
+            // Equality means another heating surface with the same SymbolId. A null argument gives
+            // false.
+            return obj is HeizflaechenBasisEntity other && other.SymbolId == SymbolId;
         }
 
         public virtual bool IsEqualSymbol(HeizflaechenBasisEntity heizflaechenEntityClone)

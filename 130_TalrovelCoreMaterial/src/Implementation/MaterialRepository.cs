@@ -36,10 +36,9 @@ namespace Talrovel.Core.Material.Implementation
         #region Fields
 
         /// <summary>
-        /// Static, so a second instance replaces the manufacturer list used by every later
-        /// translation step in Translate, including one still running for an earlier instance.
+        /// Per instance, so each instance translates with its own manufacturer list in Translate.
         /// </summary>
-        private static IManufacturerRepository _manufacturerRepository;
+        private readonly IManufacturerRepository _manufacturerRepository;
         private readonly CsvImageRepository _csvImageRepository;
         private readonly Talrovel.Common.ImageRepository.Contracts.IReadableImageRepository _imageRepository;
         private IDictionary<ArticleLink, IArticle> _articlesDictionary;
@@ -52,7 +51,7 @@ namespace Talrovel.Core.Material.Implementation
         public MaterialRepository(string materialPath, string imageRepositoryPath, AssortmentId assortmentId, IManufacturerRepository manufacturerRepository = null, bool computeSuccessors = false)
         {
             // Must be assigned before the background task starts, because Translate reads this
-            // static field while loading.
+            // field while loading.
             _manufacturerRepository = manufacturerRepository ?? new ManufacturerRepository(materialPath, assortmentId);
             CurrrentAssortmentId = assortmentId;
 
@@ -168,13 +167,13 @@ namespace Talrovel.Core.Material.Implementation
                 return null;
             }
 
-            // The stream is disposed on return, while GDI+ Bitmaps created from a stream normally
-            // expect it to stay open for the bitmap's lifetime.
-            using var memoryStream = new MemoryStream(binaryImage.Bytes);
+            // The stream is left open, because GDI+ Bitmaps created from a stream expect it to
+            // stay open for the bitmap's lifetime.
+            var memoryStream = new MemoryStream(binaryImage.Bytes);
             return new Bitmap(memoryStream);
         }
 
-        private static IArticlesRepository CreateArticlesRepository(string materialDataPath,AssortmentId assortmentId, bool computeSuccessors)
+        private IArticlesRepository CreateArticlesRepository(string materialDataPath,AssortmentId assortmentId, bool computeSuccessors)
         {
             // Article data lives in the "data" subfolder of the material path.
             var dataPath = Path.Combine(materialDataPath, "data");
@@ -185,7 +184,7 @@ namespace Talrovel.Core.Material.Implementation
                 assortmentId);
         }
 
-        private static IGlobalArticlesRepository Load(string dataPath, bool computeSuccessors)
+        private IGlobalArticlesRepository Load(string dataPath, bool computeSuccessors)
         {
             var articles = ArticlePersistence.LoadArticles(dataPath)
                 .WithCommodityGroups(new CommodityGroupRepository(dataPath));
@@ -203,7 +202,7 @@ namespace Talrovel.Core.Material.Implementation
             return Translate(dataPath, globalArticlesRepos);
         }
 
-        private static IGlobalArticlesRepository Translate(string dataPath, IGlobalArticlesRepository articlesRepository)
+        private IGlobalArticlesRepository Translate(string dataPath, IGlobalArticlesRepository articlesRepository)
         {
             // Prefers the default UI culture set for new threads, since this runs on a background
             // task whose own culture may differ. Falls back to the current UI culture.

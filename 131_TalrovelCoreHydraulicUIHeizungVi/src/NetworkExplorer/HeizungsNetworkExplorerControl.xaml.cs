@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.UI.Heizung.Views.NetworkExplorer
 
         private void Tabcontrol_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var tab = ((Telerik.Windows.Controls.RadTabItem) e.AddedItems[0]).Content as Telerik.Windows.Controls.RadTreeView;
+            var tab = (e.AddedItems.Count > 0 ? e.AddedItems[0] as Telerik.Windows.Controls.RadTabItem : null)?.Content as Telerik.Windows.Controls.RadTreeView;
             if (tab != null)
             {
                 ViewModel.SelectedObject = tab.SelectedItem;

@@ -88,8 +88,8 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels.Converters
             NennweitenBerechnungsOptionenModel opts)
         {
             return new Immutable.NennweitenBerechnungsOptionen(
-                opts.HauptVerteilungsleitungenTendenziellKleiner,
-                opts.StockwerkUndEinzelzuleitungenNachFließgDimensionieren
+                opts.StockwerkUndEinzelzuleitungenNachFließgDimensionieren,
+                opts.HauptVerteilungsleitungenTendenziellKleiner
                 );
         }
 

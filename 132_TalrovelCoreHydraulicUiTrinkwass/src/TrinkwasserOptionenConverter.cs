@@ -39,8 +39,8 @@ namespace Talrovel.Core.Hydraulic.Ui.Trinkwasser.OptionViewModels
             NennweitenBerechnungsOptionen opts)
         {
             return new ImNennweitenBerechnungsOptionen(
-                opts.HauptVerteilungsleitungenTendenziellKleiner,
-                opts.StockwerkUndEinzelzuleitungenNachFließgDimensionieren
+                opts.StockwerkUndEinzelzuleitungenNachFließgDimensionieren,
+                opts.HauptVerteilungsleitungenTendenziellKleiner
             );
         }
 

@@ -46,7 +46,7 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
                 var anschluss = this._anschlüsse.FirstOrDefault(c => c.Name == name);
 
                 if(anschluss == null)
-                    throw new ConnectionNotAllowedException(null, DitaTextFactory.DasBauteilHatDiesenAnschlussNicht(this._anschlüsse.First().Einbauteil.Name, name));
+                    throw new ConnectionNotAllowedException(null, DitaTextFactory.DasBauteilHatDiesenAnschlussNicht(this._anschlüsse.FirstOrDefault()?.Einbauteil.Name, name));
 
                 return anschluss;
             }

@@ -28,6 +28,7 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         private string _festgelegteProduktfolgeId;
         private string _festgelegteBauteilId;
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         public virtual void SetzeBenutzerDefiniertesProdukt(string produktfolgeId, DatanormLink datanormLink)

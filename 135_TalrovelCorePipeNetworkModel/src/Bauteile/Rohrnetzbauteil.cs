@@ -274,7 +274,7 @@ namespace Talrovel.Core.PipeNetwork.Model.Bauteile
         {
             // Two components count as connected when any of their connections refer to the same
             // node object.
-            return this.Anschlüsse.Select(c => c.Node).Intersect(otherObject.Anschlüsse.Select(c => c.Node)).Any();
+            return this.Anschlüsse.Select(c => c.Node).Where(n => n != null).Intersect(otherObject.Anschlüsse.Select(c => c.Node)).Any();
         }
 
 

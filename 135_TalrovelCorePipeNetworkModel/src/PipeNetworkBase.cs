@@ -206,11 +206,10 @@ namespace Talrovel.Core.PipeNetwork.Model
             var nodesMitAnschluessen = generiertesBauteil.Anschlüsse.Select(a => a.Node).ToArray();
 
             //checken, ob die Knoten mehrere Anschlüsse haben
-            NetworkNode verbindungsknoten = nodesMitAnschluessen.FirstOrDefault(node => node.Anschlüsse.Count() > 1);
+            NetworkNode verbindungsknoten = nodesMitAnschluessen.FirstOrDefault(node => node != null && node.Anschlüsse.Count() > 1);
             // Any(), a LINQ check on the array, is only false for a component with no connections.
-            // The lambda above dereferences every node without a null check, so a connection
-            // without a node fails there, not in this branch.
-            if (!nodesMitAnschluessen.Any() || verbindungsknoten == null)
+            // A connection without a node also leads to this branch.
+            if (!nodesMitAnschluessen.Any() || nodesMitAnschluessen.Any(node => node == null) || verbindungsknoten == null)
             {
                 //wenn ein oder mehr Anschlüsse ohne Node sind
                 //oder kein Knoten mit mehr als einer Verbindung gefunden wird:

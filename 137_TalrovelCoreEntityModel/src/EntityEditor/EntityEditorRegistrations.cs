@@ -65,8 +65,8 @@ namespace Talrovel.Core.EntityModel.EntityEditor
             if (entities.Any(e => e.Drawing == null))
                 throw new InvalidOperationException("Eine Entity kann erst editiert werden, NACHDEM sie in der Zeichnung gespeichert wurde!");
 
-            // All entities must belong to a single drawing; Single throws if they span several.
-            var drawing = entities.Select(e => e.Drawing).Distinct().Single();
+            // All entities must belong to a single drawing; SingleOrDefault throws if they span several.
+            var drawing = entities.Select(e => e.Drawing).Distinct().SingleOrDefault();
 
             // When entity types map to different editors, the editor covering the most entities is
             // chosen, yet all entities are still passed to it. Entities without an editor form a

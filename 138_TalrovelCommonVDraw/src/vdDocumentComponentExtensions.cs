@@ -23,10 +23,15 @@ namespace Talrovel.Common.VDraw
                     return;
                 }
 
-                if (drawingFilename.EndsWith(".dxf", StringComparison.InvariantCultureIgnoreCase) &&
-                    vdDXF.vdDXFopen.LoadFromStream(vdDoc.Document, new FileStream(drawingFilename, FileMode.Open, FileAccess.Read, FileShare.None)))
+                if (drawingFilename.EndsWith(".dxf", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    return;
+                    using (var dxfStream = new FileStream(drawingFilename, FileMode.Open, FileAccess.Read, FileShare.None))
+                    {
+                        if (vdDXF.vdDXFopen.LoadFromStream(vdDoc.Document, dxfStream))
+                        {
+                            return;
+                        }
+                    }
                 }
 
                 throw new InvalidOperationException($"Datei {drawingFilename} konnte nicht geöffnet werden.");

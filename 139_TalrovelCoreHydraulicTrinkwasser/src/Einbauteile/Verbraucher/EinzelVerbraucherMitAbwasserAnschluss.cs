@@ -20,7 +20,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
 
         public TrinkwasserEinbauteilVonVerbraucher TrinkwasserSegment { get; }
 
-        public IEntnahmeArmatur Produkt => (IEntnahmeArmatur)base.Produkt;
+        public IEntnahmeArmatur Produkt => base.Produkt as IEntnahmeArmatur;
 
         public override void SetProdukt(IProdukt produkt)
         {

@@ -34,9 +34,9 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Verbraucher
 
         #region IMaximalesSpülvolumenPwc
         /// <summary>
-        /// Throws when no IEntnahmeArmatur is set, because Produkt is then null.
+        /// Returns null when no IEntnahmeArmatur is set, because Produkt is then null.
         /// </summary>
-        public Volumen? MaximalesSpülvolumenPwc => Produkt.MaximalesSpülvolumenPwc;
+        public Volumen? MaximalesSpülvolumenPwc => Produkt?.MaximalesSpülvolumenPwc;
         #endregion
 
         #region TypNamen

@@ -69,8 +69,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
             // on Anschluss2, unlike the inlets.
             PwhAusgang = new DurchlaufTrinkwasserErwärmerSegment(
                 new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
-                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.External, Medium = Medium.Wh, Name = "PWH_int" },
-                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Internal, Medium = Medium.Wh, Name = "PWH" })){ Name = "TWE-PWH-Apparat"};
+                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Internal, Medium = Medium.Wh, Name = "PWH_int" },
+                    new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.External, Medium = Medium.Wh, Name = "PWH" })){ Name = "TWE-PWH-Apparat"};
 
             PwhcEingang = new ApparatMitKvsWertAlsUnterBauteil(() => Merkmale.ApparatMerkmale, "PWH-C Apparat",
                 new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(

@@ -45,8 +45,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh
                     new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Internal, Medium = Medium.Wc, Name = "PWC_int" })){ Name = "TWE-Pwc-Eingang"};
 
             PwhAusgang = new DurchlaufTrinkwasserErwärmerSegment(new ZweiVerbundeneAnschlüsse<TrinkwasserAnschluss>(
-                new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.External, Medium = Medium.Wh, Name = "PWH_int" },
-                new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Internal, Medium = Medium.Wh, Name = "PWH" })){ Name = "TWE-Pwh-Ausgang"};
+                new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.Internal, Medium = Medium.Wh, Name = "PWH_int" },
+                new TrinkwasserAnschluss { Anschlusstyp = Anschlusstyp.External, Medium = Medium.Wh, Name = "PWH" })){ Name = "TWE-Pwh-Ausgang"};
 
             // Only the external ends are outer connections; the internal ends meet at node nz1.
             Anschlüsse = new AnschlussCollection(PwcEingang.Anschluss1, PwhAusgang.Anschluss2);

@@ -61,8 +61,8 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Rohrtrenne
             base.SetProdukt(produkt);
             // Connection geometry is taken from the product only when it has two connections.
             // Otherwise both connections get null geometry.
-            Anschluss1.GeometrieDaten = ((IBauteilMitZweiAnschlüssen?)Produkt)?.Anschluss1;
-            Anschluss2.GeometrieDaten = ((IBauteilMitZweiAnschlüssen?)Produkt)?.Anschluss2;
+            Anschluss1.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss1;
+            Anschluss2.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss2;
         }
     }
     

@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventi
 
 	public class AbsperrbaresEntnahmeSpülventilB : EntnahmeSpülventilB {
 
-		public AbsperrbaresEntnahmeSpülventilB() : base () { }
+		public AbsperrbaresEntnahmeSpülventilB() : base (hatAbsperrbaresSpülventil: true) { }
 
 	}
 }

@@ -159,7 +159,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventi
             Resources.BauteilTyp_Hygiene_Spülventil_Typ_B
         };
 
-        public EntnahmeSpülventilB() : base(hatAbsperrbaresSpülventil: true)
+        public EntnahmeSpülventilB() : base(hatAbsperrbaresSpülventil: false)
+        {
+        }
+
+        protected EntnahmeSpülventilB(bool hatAbsperrbaresSpülventil) : base(hatAbsperrbaresSpülventil)
         {
         }
     }

@@ -38,7 +38,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
 		{
 			return base.GetMatchingQuerverweiseGeometrie()
 				.Cast<Blatt02QuerverweisGeometrie>()
-				.Where(g => !g.Index710_01.Index.HasValue || g.Index710_01.Index == TypspezifischeDatenA!.Index);
+				.Where(g => !g.Index710_01.Index.HasValue || g.Index710_01.Index == TypspezifischeDatenA?.Index);
 		}
 
 		protected override IOrderedEnumerable<QuerverweisGeometrie>? GetSortedQuerverweiseGeometrie(IEnumerable<QuerverweisGeometrie>? matchingQuerverweiseGeometrie)

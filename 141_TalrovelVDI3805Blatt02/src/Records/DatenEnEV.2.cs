@@ -28,7 +28,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
 
         protected override void InitializeProperties()
         {
-            this.Index160 = new RecordLink(this, "710.61");
+            this.Index160 = new RecordLink(this, "160");
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public RecordLink Index160
         {
             get { return (RecordLink)GetValue(3); }
-            private set { SetValue(3, "Index160"); }
+            private set { SetValue(3, value); }
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string Xp
         {
             get { return (string)GetValue(4); }
-            set { SetValue(4, "Xp"); }
+            set { SetValue(4, value); }
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Qce
         {
             get { return (double?)GetValue(5); }
-            set { SetValue(5, "Qce"); }
+            set { SetValue(5, value); }
         }
     }
 }

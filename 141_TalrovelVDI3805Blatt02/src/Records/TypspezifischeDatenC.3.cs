@@ -32,7 +32,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? KvWert
         {
             get { return (double?)GetValue(3); }
-            set { SetValue(3, "KvWert"); }
+            set { SetValue(3, value); }
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? SchritteKvWert
         {
             get { return (double?)GetValue(4); }
-            set { SetValue(4, "SchritteKvWert"); }
+            set { SetValue(4, value); }
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Pabweichung
         {
             get { return (double?)GetValue(5); }
-            set { SetValue(5, "Pabweichung"); }
+            set { SetValue(5, value); }
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string EinstellungAlphanumerisch
         {
             get { return (string)GetValue(6); }
-            set { SetValue(6, "EinstellungAlphanumerisch"); }
+            set { SetValue(6, value); }
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? EinstellungNumerisch
         {
             get { return (double?)GetValue(7); }
-            set { SetValue(7, "EinstellungNumerisch"); }
+            set { SetValue(7, value); }
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? SchritteEinstellung
         {
             get { return (double?)GetValue(8); }
-            set { SetValue(8, "SchritteEinstellung"); }
+            set { SetValue(8, value); }
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? MaximalerVolumenstrom
         {
             get { return (double?)GetValue(9); }
-            set { SetValue(9, "MaximalerVolumenstrom"); }
+            set { SetValue(9, value); }
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Sollwert
         {
             get { return (double?)GetValue(3); }
-            set { SetValue(3, "Sollwert"); }
+            set { SetValue(3, value); }
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string EinstellungAlphanumerisch
         {
             get { return (string)GetValue(4); }
-            set { SetValue(4, "EinstellungAlphanumerisch"); }
+            set { SetValue(4, value); }
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? EinstellungNumerisch
         {
             get { return (double?)GetValue(5); }
-            set { SetValue(5, "EinstellungNumerisch"); }
+            set { SetValue(5, value); }
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? SchritteEinstellung
         {
             get { return (double?)GetValue(6); }
-            set { SetValue(6, "SchritteEinstellung"); }
+            set { SetValue(6, value); }
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Wirkdruck
         {
             get { return (double?)GetValue(7); }
-            set { SetValue(7, "Wirkdruck"); }
+            set { SetValue(7, value); }
         }
     }
 }

@@ -87,6 +87,7 @@ namespace Talrovel.Common.Ringleitungsberechnung
 
 			// Jetzt suchen wir den nach dem minimalen Volumenstrom, der in der Ringleitung noch turbulent ist.
 			Volumenstrom regelkreisVolumenstromMittelwert;
+			RingleitungsBerechnungsErgebnis turbulentesErgebnis = regelkreisVolumenstromErgebnis;
 			do
 			{
 				regelkreisVolumenstromMittelwert = (guteSchaetzungDesRegelkreisVolumenstroms + schlechteSchaetzungDesRegelkreisVolumenstroms) * 0.5;
@@ -103,12 +104,15 @@ namespace Talrovel.Common.Ringleitungsberechnung
 				// Wenn noch keine Turbulenz in der Ringleitung vorliegt, dann muss die Schätzung der minimalen Turbulenz
 				// erhöht werden.
 				if (regelungIstTurbulent)
+				{
 					schlechteSchaetzungDesRegelkreisVolumenstroms = regelkreisVolumenstromMittelwert;
+					turbulentesErgebnis = regelkreisVolumenstromErgebnis;
+				}
 				else
 					guteSchaetzungDesRegelkreisVolumenstroms = regelkreisVolumenstromMittelwert;
 			} while ((schlechteSchaetzungDesRegelkreisVolumenstroms.InLtrProH - guteSchaetzungDesRegelkreisVolumenstroms.InLtrProH) / regelkreisVolumenstromMittelwert.InLtrProH > 0.02);
 
-			return regelkreisVolumenstromErgebnis;
+			return turbulentesErgebnis;
 		}
 
 		public RingleitungsBerechnungsErgebnis HatRingTurbulenteStrömung(Volumenstrom nachgeschalteterVolumenstrom, RingPipeData durchgangsRingPipeData, RingPipeData[] ringPipeDatas)

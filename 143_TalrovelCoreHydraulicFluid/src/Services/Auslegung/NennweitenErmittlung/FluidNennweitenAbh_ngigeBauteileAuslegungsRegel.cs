@@ -70,7 +70,7 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.Auslegung.NennweitenErmittlung
                 {
                     var warningMessage = new InvalidBauteilException(formstück, DitaTextFactory.KeinPassendesFormstueck(formstück.DisplayName, teilstrecke.Rohr.Nennweite.ToString()));
                     _messageCollection.Add(warningMessage, MessageLevel.Warning);
-                    return;
+                    continue;
                 }
 
                 formstück.SetProdukt(formstückMit2Anschlüssen);

@@ -66,7 +66,7 @@ namespace Talrovel.Core.Hydraulic.Fluid.Services.TeilstreckenErkennung.Split
             // minimum section length of 0.5 m.
             if (aktuellerKettenTyp.IstVertikalerTyp() && einbauteilMitOrientierung.Typ.IstVertikalerTyp())
             {
-                if (einbauteilMitOrientierung.VertikalerVersatz < MindestTeilstreckenLänge)
+                if (Länge.FromMeter(Math.Abs(einbauteilMitOrientierung.VertikalerVersatz.InMeter)) < MindestTeilstreckenLänge)
                 {
                     return false;
                 }

@@ -245,9 +245,11 @@ namespace Talrovel.Studio.CadApi.PelneFen.ViewModels
 
         public VDrawFormat(vdFigure figure)
         {
-            PenColor = figure.PenColor;
             _penColorIndex = figure.PenColor.ColorIndex;
             _penColorFlag = figure.PenColor.ColorFlag;
+            PenColor = new vdColor(figure.PenColor.SystemColor, figure.PenColor.AlphaBlending);
+            PenColor.ColorIndex = _penColorIndex;
+            PenColor.ColorFlag = _penColorFlag;
             LineType = figure.LineType;
             LineWight = figure.LineWeight;
         }

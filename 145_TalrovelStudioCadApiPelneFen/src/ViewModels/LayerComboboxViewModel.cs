@@ -115,6 +115,7 @@ namespace Talrovel.Studio.CadApi.PelneFen.ViewModels
         public void RegisterEvents(VectorDrawBaseControl vectorDrawBaseControl, vdDocument vdDocument)
         {
             this.Document = vdDocument;
+            _activeLayer = vdDocument?.ActiveLayer;
             vectorDrawBaseControl.AfterAddItem += OnAfterAddItem;
             vectorDrawBaseControl.AfterModifyObject += OnAfterModifyObject;
             vectorDrawBaseControl.AfterNewDocument += OnAfterNewDocument;

@@ -119,7 +119,10 @@ namespace Talrovel.Studio.CadApi.PelneFen.ViewModels
                 if (value != _document)
                 {
                     if (_document != null)
+                    {
                         _document.OnAfterModifyObject -= _document_OnAfterModifyObject;
+                        _document.OnActionJobLoop -= ActiveDocument_OnActionJobLoop;
+                    }
 
                     _document = value;
                     SnapOptions = new SnapOptions(_document);
@@ -361,6 +364,13 @@ namespace Talrovel.Studio.CadApi.PelneFen.ViewModels
         {
             PropertyView.SelectedObject = null;
             PropertyView.PropertyValueChanged -= PropertyView_PropertyValueChanged;
+            _propertyViewRefreshTimer.Stop();
+            _propertyViewRefreshTimer.Dispose();
+            if (_document != null)
+            {
+                _document.OnAfterModifyObject -= _document_OnAfterModifyObject;
+                _document.OnActionJobLoop -= ActiveDocument_OnActionJobLoop;
+            }
             Layers = null;
         }
 
@@ -376,6 +386,7 @@ namespace Talrovel.Studio.CadApi.PelneFen.ViewModels
 
             PelneFenConfigurationSection.Default.Configure(this, Document);
             BaseAction.OsnapCrossPointsAddvalue = OsnapPoints.OsnapCrossPointsAddenum.None;
+            Document.OnActionJobLoop -= ActiveDocument_OnActionJobLoop;
             Document.OnActionJobLoop += ActiveDocument_OnActionJobLoop;
 
             OnPropertyChanged("vdDocument");

@@ -109,8 +109,9 @@ namespace Talrovel.Studio.CadApi.PelneFen.Views
             BaseControl.Click += BaseControl_Click;
             BaseControl.KeyDown += BaseControl_KeyDown;
             BaseControl.ActionEnd += viewModel.BaseControl_ActionEnd;
-            // AfterNewDocument is subscribed a second time here, so the view model handler runs
-            // twice per event. OnViewClosed also removes it twice to match.
+            // AfterNewDocument is removed and subscribed again here, so the view model handler runs
+            // once per event. OnViewClosed removes it twice; the second removal has no effect.
+            BaseControl.AfterNewDocument -= viewModel.BaseControl_AfterNewDocument;
             BaseControl.AfterNewDocument += viewModel.BaseControl_AfterNewDocument;
 
             BaseControl.MouseDown += BaseControl_MouseDown;

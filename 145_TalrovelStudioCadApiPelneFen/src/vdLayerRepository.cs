@@ -302,6 +302,12 @@ namespace Talrovel.Studio.CadApi.PelneFen
 
         public void Dispose()
         {
+            _vectorDrawBaseControl.AfterOpenDocument -= _vectorDrawBaseControl_AfterOpenDocument;
+            _vectorDrawBaseControl.AfterNewDocument -= _vectorDrawBaseControl_AfterNewDocument;
+            _vectorDrawBaseControl.AfterModifyObject -= _vectorDrawBaseControl_AfterModifyObject;
+            _vectorDrawBaseControl.GripSelectionModified -= _vectorDrawBaseControl_GripSelectionModified;
+            _vectorDrawBaseControl.AfterAddItem -= _vectorDrawBaseControl_AfterAddItem;
+
             if (CollectionChanged != null)
             {
                 foreach (NotifyCollectionChangedEventHandler handler in CollectionChanged.GetInvocationList())

@@ -32,8 +32,8 @@ namespace Talrovel.Core.Simulation.UI
         }
 
         /// <summary>
-        /// There is no view model here, so only the boiler tile guards against the missing view
-        /// model when clicked.
+        /// There is no view model here, so the tiles select nothing when clicked; the boiler and
+        /// pump tiles still open their dialogs.
         /// </summary>
         public static IEnumerable<DashboardButton> CreateDashbordItems(Boiler boiler)
         {
@@ -132,7 +132,7 @@ namespace Talrovel.Core.Simulation.UI
                                                         : Properties.Resources.DashboardItemFactory_durchschnittlicher_spezifischer_Wärmeverlust,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/home_fire_48.png")),
                                                     status,
-                                                    new DelegateCommand(() => { simulationViewModel.SelectedSection = maxHeatStreamSection; }),
+                                                    new DelegateCommand(() => { if (simulationViewModel != null) { simulationViewModel.SelectedSection = maxHeatStreamSection; } }),
                                                     WärmestromRohrWmGlobalizer.Global.GetDisplayString(averageHeatLossPerlength),
                                                     null,
                                                     null)
@@ -192,7 +192,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButton b = new DashboardButton(Properties.Resources.DashboardItemFactory_max_dp_statisches_Ventil_Button,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/Ventil_stat_48.png")),
                                                     status,
-                                                    new DelegateCommand(() => { simulationViewModel.SelectedSymbol = maxDpValve; }),
+                                                    new DelegateCommand(() => { if (simulationViewModel != null) { simulationViewModel.SelectedSymbol = maxDpValve; } }),
                                                     DruckverlustHPaGlobalizer.Global.GetDisplayString(dp),
                                                     null,
                                                     null)
@@ -227,7 +227,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButton b = new DashboardButton(Properties.Resources.DashboardItemFactory_MaxDpThermVentil_max_dp_thermisches_Ventil_Button,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/Ventil_therm_48.png")),
                                                     status,
-                                                    new DelegateCommand(() => { simulationViewModel.SelectedSymbol = maxDpValve; }),
+                                                    new DelegateCommand(() => { if (simulationViewModel != null) { simulationViewModel.SelectedSymbol = maxDpValve; } }),
                                                     DruckverlustHPaGlobalizer.Global.GetDisplayString(dp),
                                                     null,
                                                     null)
@@ -263,7 +263,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButton b = new DashboardButton(Properties.Resources.DashboardItemFactory_MaxFließgeschwindigkeit_max_Fließgeschwindigkeit_Button,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/gauge_48.png")),
                                                     status,
-                                                    new DelegateCommand(() => { simulationViewModel.SelectedSection = maxFlowSpeedSection; }),
+                                                    new DelegateCommand(() => { if (simulationViewModel != null) { simulationViewModel.SelectedSection = maxFlowSpeedSection; } }),
                                                     StrömungsgeschwindigkeitMsGlobalizer.Global.GetDisplayString(maxValue),
                                                     null,
                                                     null)
@@ -292,7 +292,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButton t = new DashboardButton(Properties.Resources.Dashboard_MaxTempButton,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/thermometer_48.png")),
                                                     teilstreckeMitKleinsterTemperatur.MaxTemp <= maxSollTemp ? DashboardButtonStatus.Standard : DashboardButtonStatus.Warning,
-                                                    new DelegateCommand(() => { simulationViewModel.SelectedSection = teilstreckeMitKleinsterTemperatur; }),
+                                                    new DelegateCommand(() => { if (simulationViewModel != null) { simulationViewModel.SelectedSection = teilstreckeMitKleinsterTemperatur; } }),
                                                     TemperaturGlobalizer.Global.GetDisplayString(teilstreckeMitKleinsterTemperatur.MaxTemp),
                                                     null,
                                                     null)
@@ -334,7 +334,7 @@ namespace Talrovel.Core.Simulation.UI
             DashboardButton t = new DashboardButton(Properties.Resources.DashboardItemFactory_min_Temperatur,
                                                     new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Talrovel.Core.Simulation.UI;component/Images/thermometer_48.png")),
                                                     status,
-                                                    new DelegateCommand(() => { simulationViewModel.SelectedSection = teilstreckeMitKleinsterTemperatur; }),
+                                                    new DelegateCommand(() => { if (simulationViewModel != null) { simulationViewModel.SelectedSection = teilstreckeMitKleinsterTemperatur; } }),
                                                     TemperaturGlobalizer.Global.GetDisplayString(teilstreckeMitKleinsterTemperatur.MinTemp),
                                                     null,
                                                     null)
@@ -370,9 +370,12 @@ namespace Talrovel.Core.Simulation.UI
                                                                             // The pump is selected before the dialog opens, so
                                                                             // the selection is in place while the modal dialog
                                                                             // is shown.
-                                                                            simulationViewModel.SelectedSymbol = pump;
+                                                                            if (simulationViewModel != null)
+                                                                            {
+                                                                                simulationViewModel.SelectedSymbol = pump;
+                                                                            }
 
-                                                                            var dlg = new PumpDialog(pump, simulationViewModel.MaterialRepository, simulationViewModel.ManufacturerRepository);
+                                                                            var dlg = new PumpDialog(pump, simulationViewModel?.MaterialRepository, simulationViewModel?.ManufacturerRepository);
                                                                             dlg.ShowDialog();
                                                                         }),
                                                     DruckHPaGlobalizer.Global.GetDisplayString(pump.P),

@@ -28,7 +28,12 @@ namespace Talrovel.Core.Simulation.UI
       }
 
       // The icon follows the highest message type on the object, so one error message outweighs
-      // any number of warnings. Max throws on an object with no messages.
+      // any number of warnings. An object with no messages shows no image.
+      if (!o.Messages.Any())
+      {
+        return null;
+      }
+
       switch (o.Messages.Max(m => m.MsgType))
       {
         case SimulationMessageType.Error:

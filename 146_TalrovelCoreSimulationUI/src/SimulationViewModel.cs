@@ -536,12 +536,11 @@ namespace Talrovel.Core.Simulation.UI
     {
       if (SelectedBoiler != null)
       {
-        // The last flow path is picked here, while selecting a boiler with no path picks the first
-        // one.
-        SelectedFlowpath = SelectedBoiler.Flowpathes.LastOrDefault();
+        // The first flow path is picked here, as when selecting a boiler with no path.
+        SelectedFlowpath = SelectedBoiler.Flowpathes.FirstOrDefault();
 
-        // Throws if the boiler has no flow paths; with no pumps the symbol becomes null.
-        SelectedSymbol = SelectedFlowpath.Sections.SelectMany(sec => sec.Pumps).FirstOrDefault();
+        // With no flow paths or no pumps the symbol becomes null.
+        SelectedSymbol = SelectedFlowpath?.Sections.SelectMany(sec => sec.Pumps).FirstOrDefault();
       }
     }
   }

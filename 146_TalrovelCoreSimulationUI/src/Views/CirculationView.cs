@@ -435,12 +435,12 @@ namespace Talrovel.Core.Simulation.UI.Views
 
             // Picks a tick step as the largest power of ten below half the biggest value, starting
             // at 100000. Example: a maximum of 740 gives 100, since 1000 is not below 370. If
-            // every value is zero or negative, the loop runs until delta underflows to zero, and
-            // the yDelta > 0 guards then skip the tick lines.
+            // every value is zero or negative, the loop is skipped and the step stays at 100000,
+            // so no tick lines are drawn.
             double delta = 100000;
-            while (delta >= (volCorrection * 0.5)) delta = (delta / 10);
+            while (volCorrection > 0 && delta >= (volCorrection * 0.5)) delta = (delta / 10);
             double deltaPress = 100000;
-            while (deltaPress >= (pressCorrection * 0.5)) deltaPress = (deltaPress / 10);
+            while (pressCorrection > 0 && deltaPress >= (pressCorrection * 0.5)) deltaPress = (deltaPress / 10);
             // Rounds the axis maximum up to the next whole tick above the largest value. Example:
             // 740 with step 100 gives 800, so the tallest bar stays below the top edge.
             double corrVolMax = (((int)(volCorrection / delta)) + 1) * delta;
@@ -557,7 +557,7 @@ namespace Talrovel.Core.Simulation.UI.Views
             }
 
             //Pumpen
-            Rectangle pumpArea = new Rectangle(diagrammArea.Left, diagrammArea.Top + diagrammArea.Height + 15 + (maxValveHierarchyValue * Bardistance), maxValveHierarchyValue * Bardistance, Bardistance);
+            Rectangle pumpArea = new Rectangle(diagrammArea.Left, diagrammArea.Top + diagrammArea.Height + 15 + (maxValveHierarchyValue * Bardistance), _flowpathList.Count * Bardistance, Bardistance);
             g.FillRectangle(System.Drawing.Brushes.Gray, pumpArea);
             g.DrawRectangle(borderPen, pumpArea);
 

@@ -86,11 +86,19 @@ namespace Talrovel.Core.Simulation.UI.Views
             {
                 if (value != _forceflowBase)
                 {
+                    if (_forceflowBase != null)
+                    {
+                        _forceflowBase.DataChange -= DataChange;
+                    }
                     _forceflowBase = value;
                     if (_forceflowBase != null)
                     {
                         this.DataSource = _forceflowBase.FlushingObjects;
                         _forceflowBase.DataChange += DataChange;
+                    }
+                    else
+                    {
+                        this.DataSource = null;
                     }
                 }
             }
@@ -168,7 +176,7 @@ namespace Talrovel.Core.Simulation.UI.Views
         {
             if ((_forceflowBase == null) || (index == -1)) return;
             Graphics g = e.Graphics;
-            Rectangle rc = new Rectangle(0, (index - TopIndex) * ItemHeight, e.ClipRectangle.Width, ItemHeight);
+            Rectangle rc = new Rectangle(0, (index - TopIndex) * ItemHeight, ClientRectangle.Width, ItemHeight);
             FlushingObject obj = _forceflowBase.FlushingObjects[index];
 
             Brush drawingBrush = new SolidBrush(ForeColor);
@@ -176,10 +184,12 @@ namespace Talrovel.Core.Simulation.UI.Views
 
 
             g.FillRectangle(gradientBrush, rc);
+            gradientBrush.Dispose();
             g.DrawRectangle(Pens.Gray, rc);
 
             Rectangle headerRect = new Rectangle(rc.Left, rc.Top, rc.Width, 20);
-            g.FillRectangle(new SolidBrush(_headerColor), headerRect);
+            using (Brush headerBrush = new SolidBrush(_headerColor))
+                g.FillRectangle(headerBrush, headerRect);
             g.DrawRectangle(Pens.Gray, headerRect);
 
             string s = (index + 1).ToString();
@@ -190,6 +200,7 @@ namespace Talrovel.Core.Simulation.UI.Views
 
             SizeF sizeF = g.MeasureString(s, nFont);
             g.DrawString(s, nFont, Brushes.White, rc.Left + 34 - sizeF.Width, rc.Top + 1);
+            nFont.Dispose();
 
             s =string.Empty;
             foreach (Flowpath flowpath in obj.FlushingObjectFlowpathes)
@@ -251,6 +262,7 @@ namespace Talrovel.Core.Simulation.UI.Views
                        drawingBrush, (rc.Left + 230) - sizeF.Width, rc.Top + transY + 2 * leading);
 
 
+            drawingBrush.Dispose();
             int index2 = -1;
             Rectangle prog = new Rectangle(rc.Left + 40, rc.Bottom - 10, rc.Width - 40 - 5, 5);
             Rectangle target = Rectangle.Empty;
@@ -296,11 +308,13 @@ namespace Talrovel.Core.Simulation.UI.Views
             {
                 Brush br = new SolidBrush(Color.FromArgb(50, _selectedColor));
                 g.FillRectangle(br, rc);
+                br.Dispose();
                 if (Focused)
                 {
                     Pen p = new Pen(Color.Black);
                     p.DashStyle = DashStyle.Dot;
                     g.DrawRectangle(p, rc.Left + 2, rc.Top + 2, rc.Width - 4, rc.Height - 4);
+                    p.Dispose();
                 }
             }
         }
@@ -376,6 +390,7 @@ namespace Talrovel.Core.Simulation.UI.Views
             {
                 if (components != null)
                     components.Dispose();
+                _internalFont.Dispose();
             }
             base.Dispose(disposing);
         }

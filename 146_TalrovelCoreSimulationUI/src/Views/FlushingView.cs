@@ -338,6 +338,11 @@ public class FlushingView : SimulationWpfControl
         {
             if (value != _flushingSystem)
             {
+                if (_flushingSystem != null)
+                {
+                    _flushingSystem.DataChange -= new DataChangeEventHandler(this.DataChange);
+                }
+
                 _flushingSystem = value;
                 this.DataBind();
 
@@ -392,6 +397,7 @@ public class FlushingView : SimulationWpfControl
 
         if (_flushingSystem.Flowpathes.Count == 0)
         {
+            this.CreateBranchArray();
             return;
         }
 
@@ -613,14 +619,14 @@ public class FlushingView : SimulationWpfControl
             * Gesamtbereich Header (Flowpath)
             */
         Rectangle fpHeader = new Rectangle(frow.Width, (valveShift * Unit) + ((controlShift - 1) * Unit), 210 * flowPathsCount, Unit + (Unit * cycles));
-        g.FillRectangle(
-            new System.Drawing.Drawing2D.HatchBrush(
+        using var headerBrush = new System.Drawing.Drawing2D.HatchBrush(
                 System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal,
                 _headerColor,
-                _cellBackgroundColor),
-            fpHeader);
+                _cellBackgroundColor);
+        g.FillRectangle(headerBrush, fpHeader);
 
-        g.DrawRectangle(new Pen(_borderColor), fpHeader);
+        using var headerPen = new Pen(_borderColor);
+        g.DrawRectangle(headerPen, fpHeader);
 
         /*
             * FliessWege einzelne Rechtecke
@@ -896,7 +902,7 @@ public class FlushingView : SimulationWpfControl
             Rectangle myBigEValveHeader = new Rectangle(bigEValveHeader.Left + (f * 210), bigEValveHeader.Top, 210, region.Height);
             g.DrawRectangle(new Pen(_borderColor), myBigEValveHeader);
 
-            if (solenoids.IndexOf(solenoid) == -1)
+            if (solenoid != null && solenoids.IndexOf(solenoid) == -1)
             {
                 g.FillRectangle(br, eBar);
 

@@ -149,14 +149,14 @@ namespace Talrovel.Core.Simulation.UI.Views
          this._sDataGridViewTextBoxColumn.HeaderText = "s (mm)";
          this._sDataGridViewTextBoxColumn.Width = 50;
          //
-         // di (m/s)
+         // di (mm)
          //
          this._diDataGridViewTextBoxColumn.DataPropertyName = "Di";
          this._dataGridViewCellStyle9.Format = "0.0";
          this._diDataGridViewTextBoxColumn.DefaultCellStyle = this._dataGridViewCellStyle9;
          this._diDataGridViewTextBoxColumn.Name = "diDataGridViewTextBoxColumn";
          this._diDataGridViewTextBoxColumn.ReadOnly = true;
-         this._diDataGridViewTextBoxColumn.HeaderText = "di (m/s)";
+         this._diDataGridViewTextBoxColumn.HeaderText = "di (mm)";
          this._diDataGridViewTextBoxColumn.Width = 50;
          //
          // v (m/s)

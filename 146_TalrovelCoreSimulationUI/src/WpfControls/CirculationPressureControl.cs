@@ -159,6 +159,12 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
             // show, so only an empty map and a full property refresh are published.
             if (this.SelectedFlowpath == null || this.SelectedFlowpath.Boiler == null || (!this.SelectedFlowpath.SimulationCore.IsSimulated && !this.SelectedFlowpath.SimulationCore.SimulationRunning))
             {
+                this.ZirkulationsMode = default(Mode);
+                this.TeilstreckenAlsPressureLossSections = new List<PressureLossSection>();
+                this.PumpendruckDifferenz = DruckVerlust.Zero;
+                this.GesamtLeitungsLänge = default(Länge);
+                this.MaximalerRuheDruck = Druck.Zero;
+                this.ZirkulationsVolumenstrom = default(Volumenstrom);
                 // An empty property name tells bindings that every property may have changed.
                 this.OnPropertyChanged(string.Empty);
                 return;

@@ -52,10 +52,14 @@ namespace Talrovel.Core.Simulation.UI.WpfControls
             if (d as SectionControl is not { } sectionControl)
                 return;
 
+            sectionControl.SectionGridView.SelectionChanged -= sectionControl.SectionGridView_OnSelectionChanged;
             sectionControl.SectionViewModels.Clear();
 
             if (e.NewValue == null)
+            {
+                sectionControl.SectionGridView.SelectionChanged += sectionControl.SectionGridView_OnSelectionChanged;
                 return;
+            }
 
             // The wrappers are created lazily, during the loop below, while the handler is
             // detached.

@@ -164,6 +164,7 @@ public partial class TemperatureControl : SimulationControl, INotifyPropertyChan
     {
         VorlaufTemperatureSections = new System.Collections.Generic.List<TemperatureSection>();
         RücklaufTemperatureSections = new System.Collections.Generic.List<TemperatureSection>();
+        FlowSplitterEnumeration = new System.Collections.Generic.List<FlowSplitterData>();
         _sectionToTemperatureSection = new System.Collections.Generic.Dictionary<Section, TemperatureSection>();
 
         // With no boiler, or a simulation that is neither done nor running, the lists stay empty

@@ -487,7 +487,7 @@ namespace Talrovel.Studio.Dpni.Contexts
                                     new LabelingSettingItem()
                                     {
                                         HydraulicLabelingParams = item.Value.HydraulicLabelingParams,
-                                        SelectedTemplateName = item.Value.TemplatesData.SelectedTemplate.DisplayName
+                                        SelectedTemplateName = item.Value.TemplatesData.SelectedTemplate?.DisplayName
                                     });
 
             LabellingSettings.Save(Path.Combine(dir, "Settings.xml"), settings);

@@ -295,6 +295,7 @@ namespace Talrovel.Studio.Dpni
 				UnregisterDocumentEvents(calculationDocument, documentModifiedHandler);
 				documentContext.ZoomHandles -= zoomHandlesHandler;
 				document.Saving -= Doc_Saving;
+				document.SavingAsRecovery -= Document_SavingAsRecovery;
 				document.CadDocument.DrawingClosed -= drawingClosedHandler;
 
 

@@ -154,15 +154,19 @@ namespace Talrovel.Studio.Dpni.DrawingFunctions
         /// </summary>
         public DrawingFunctionReturnValue LabelObject(string entityHandle = null)
         {
-            // entityHandle is not passed on; the queued command always works on the current
-            // selection.
-            return ExecuteDrawingFunctionCommand<LabelObjectCommand>();
+            // Without an entityHandle the queued command works on the current selection; a given
+            // handle goes straight to the inner functions, as in EditLabelingOfObject(handles).
+            return entityHandle == null
+                ? ExecuteDrawingFunctionCommand<LabelObjectCommand>()
+                : LabelingFunctions.LabelObject(entityHandle);
         }
 
         public DrawingFunctionReturnValue LabelObjectIndividual(string entityHandle = null)
         {
-            // As with LabelObject, entityHandle is ignored and no arguments reach the command.
-            return ExecuteDrawingFunctionCommand<LabelObjectIndividualCommand>();
+            // As with LabelObject, a given entityHandle goes straight to the inner functions.
+            return entityHandle == null
+                ? ExecuteDrawingFunctionCommand<LabelObjectIndividualCommand>()
+                : LabelingFunctions.LabelObjectIndividual(entityHandle);
         }
 
         /// <summary>

@@ -367,15 +367,15 @@ namespace Talrovel.Common.WpfTelerik.Controls
 
         /// <summary>
         /// The change callback is attached to NewCommandProperty, so button visibility reacts to
-        /// values set on that dependency property, such as bindings from the XAML or a host, not to
-        /// this accessor; the same holds for every command accessor below.
+        /// values set on that dependency property, such as bindings from the XAML or a host, and
+        /// this accessor writes to it; the other command accessors below do not.
         /// </summary>
-        public ICommand NewCommand { get; set; }
+        public ICommand NewCommand { get { return (ICommand)GetValue(NewCommandProperty); } set { SetValue(NewCommandProperty, value); } }
 
         /// <summary>
         /// The button's IsEnabled binding reads IsNewCommandEnabledProperty.
         /// </summary>
-        public bool IsNewCommandEnabled { get; set; }
+        public bool IsNewCommandEnabled { get { return (bool)GetValue(IsNewCommandEnabledProperty); } set { SetValue(IsNewCommandEnabledProperty, value); } }
 
         /// <summary>
         /// The cast is unchecked because the property is registered only on CrudControl. NewValue
@@ -393,7 +393,7 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// The button's Content binding reads NewButtonTitleProperty.
         /// </summary>
-        public string NewButtonTitle { get; set; }
+        public string NewButtonTitle { get { return (string)GetValue(NewButtonTitleProperty); } set { SetValue(NewButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the second create button.
@@ -605,7 +605,7 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Drop-down caption accessor; the XAML binding reads TitleProperty.
         /// </summary>
-        public string Title { get; set; }
+        public string Title { get { return (string)GetValue(TitleProperty); } set { SetValue(TitleProperty, value); } }
 
         #endregion
 

@@ -49,11 +49,12 @@ namespace Talrovel.Common.WpfTelerik.Controls
                 // The Windows Forms dialog returns a DialogResult rather than a bool?, which is
                 // why the result is compared with OK instead of being read through
                 // GetValueOrDefault.
-                var dlg = new System.Windows.Forms.FolderBrowserDialog();
-
-                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                using (var dlg = new System.Windows.Forms.FolderBrowserDialog())
                 {
-                    FullFileName = dlg.SelectedPath;
+                    if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        FullFileName = dlg.SelectedPath;
+                    }
                 }
 
                 return;
@@ -64,7 +65,8 @@ namespace Talrovel.Common.WpfTelerik.Controls
             {
                 Filter = Filter,
                 FilterIndex = 1,
-                Multiselect = IsMultiSelect
+                Multiselect = IsMultiSelect,
+                InitialDirectory = InitialDirectory
             };
 
             // Show open file dialog box 

@@ -96,7 +96,7 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// </summary>
         private static void LinkRequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+            Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
             e.Handled = true;
         }
     }

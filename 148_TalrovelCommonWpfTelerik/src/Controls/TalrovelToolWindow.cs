@@ -2,7 +2,7 @@
  * Extends the docking tool window so that its first visual child is scaled with a layout transform
  * whenever the shared ScalingValue reports a new scale, and the window's size and its finite size
  * limits are scaled by the same ratio. OnInitialized captures the child and the scaling source,
- * subscribes to ScalingChanged, and then applies the current scale once; every later change runs
+ * subscribes to ScalingChanged while the window is loaded, and then applies the current scale once; every later change runs
  * the same path.
  */
 using System;
@@ -34,10 +34,23 @@ namespace Talrovel.Common.WpfTelerik.Controls
                 var mainChild = this.GetVisualChildrenOfType<FrameworkElement>(true).FirstOrDefault();
                 _mainChild = mainChild;
                 _scalingValue = ScalingValue.DefaultInstance;
-                ScalingValue.DefaultInstance.ScalingChanged += DefaultInstance_ScalingChanged;
+                Loaded += TalrovelToolWindow_Loaded;
+                Unloaded += TalrovelToolWindow_Unloaded;
             }
 
             ApplyCurrentScaling();
+        }
+
+        private void TalrovelToolWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            _scalingValue.ScalingChanged -= DefaultInstance_ScalingChanged;
+            _scalingValue.ScalingChanged += DefaultInstance_ScalingChanged;
+            ApplyCurrentScaling();
+        }
+
+        private void TalrovelToolWindow_Unloaded(object sender, RoutedEventArgs e)
+        {
+            _scalingValue.ScalingChanged -= DefaultInstance_ScalingChanged;
         }
 
         private void DefaultInstance_ScalingChanged(object sender, ScalingChangedEventArgs e)
@@ -49,7 +62,15 @@ namespace Talrovel.Common.WpfTelerik.Controls
         {
             if (SupportDynamicScaling)
             {
-                ApplyScaleFactor(_scalingValue.Get(), this, _mainChild);
+                if (_mainChild == null)
+                {
+                    _mainChild = this.GetVisualChildrenOfType<FrameworkElement>(true).FirstOrDefault();
+                }
+
+                if (_mainChild != null)
+                {
+                    ApplyScaleFactor(_scalingValue.Get(), this, _mainChild);
+                }
             }
         }
 

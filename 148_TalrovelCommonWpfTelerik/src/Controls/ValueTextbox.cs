@@ -118,8 +118,21 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// </summary>
         public HorizontalAlignment ValueTextAlignment
         {
-            get => (HorizontalAlignment)this.GetValue(ValueTextAlignmentProperty);
-            set => this.SetValue(ValueTextAlignmentProperty, value);
+            get
+            {
+                var alignment = (TextAlignment)this.GetValue(ValueTextAlignmentProperty);
+                return alignment == TextAlignment.Right ? HorizontalAlignment.Right
+                       : alignment == TextAlignment.Center ? HorizontalAlignment.Center
+                       : alignment == TextAlignment.Justify ? HorizontalAlignment.Stretch
+                       : HorizontalAlignment.Left;
+            }
+
+            set => this.SetValue(
+                ValueTextAlignmentProperty,
+                value == HorizontalAlignment.Right ? TextAlignment.Right
+                : value == HorizontalAlignment.Center ? TextAlignment.Center
+                : value == HorizontalAlignment.Stretch ? TextAlignment.Justify
+                : TextAlignment.Left);
         }
 
         /// <summary>

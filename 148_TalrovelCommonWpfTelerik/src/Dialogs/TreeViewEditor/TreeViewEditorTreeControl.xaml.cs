@@ -80,6 +80,7 @@ namespace Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor
                     Categories.Clear();
                     OnTreeItemsPropertyChanged();
                 };
+                Categories.Clear();
                 foreach (TreeViewEditorPanelViewModel panelViewModel in TreeItems)
                 {
                     // Example: category "General" and name "Display" give ["General", "Display"],
@@ -134,9 +135,17 @@ namespace Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor
             }
             else
             {
-                // Below the top level, a new subcategory is added on every call, without matching
-                // by label.
-                categoryToAdd.SubCategories.Add(category);
+                // Below the top level, subcategories are matched by label as well, so panels that
+                // share a nested category end up under one node.
+                TreeViewEditorCategory existingSubCategory = categoryToAdd.SubCategories.FirstOrDefault(cat => cat.Bezeichnung == category.Bezeichnung);
+                if (existingSubCategory == null)
+                {
+                    categoryToAdd.SubCategories.Add(category);
+                }
+                else
+                {
+                    category = existingSubCategory;
+                }
             }
 
             AddItem(treeItem,
@@ -173,9 +182,9 @@ namespace Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor
         {
             if (_viewModel.SelectedTreeItem != null)
             {
-                // An existing selection is restored by looking for its category among the
-                // top-level nodes and then for its panel by reference.
-                TreeViewEditorCategory category = Categories.SingleOrDefault(c => c.Bezeichnung == _viewModel.SelectedTreeItem.Category);
+                // An existing selection is restored by following its category path through the
+                // nodes and then looking for its panel by reference.
+                TreeViewEditorCategory category = FindCategory(_viewModel.SelectedTreeItem.Category);
                 RadTreeView.SelectedItem = category?.TreeViewEditorTreeItemViewModels.SingleOrDefault(t => ReferenceEquals(_viewModel.SelectedTreeItem.PanelViewModel, t.PanelViewModel));
             }
             else
@@ -185,6 +194,22 @@ namespace Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor
                 TreeViewEditorCategory category = Categories.FirstOrDefault();
                 RadTreeView.SelectedItem = category?.TreeViewEditorTreeItemViewModels.FirstOrDefault();
             }
+        }
+
+        private TreeViewEditorCategory FindCategory(string categoryPath)
+        {
+            IEnumerable<TreeViewEditorCategory> level = Categories;
+            TreeViewEditorCategory category = null;
+            foreach (string bezeichnung in (categoryPath ?? string.Empty).Split(new[] { "\\" }, StringSplitOptions.None))
+            {
+                category = level?.FirstOrDefault(c => c.Bezeichnung == bezeichnung);
+                if (category == null)
+                {
+                    return null;
+                }
+                level = category.SubCategories;
+            }
+            return category;
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

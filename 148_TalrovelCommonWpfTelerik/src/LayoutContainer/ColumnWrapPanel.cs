@@ -33,7 +33,7 @@ namespace Talrovel.Common.WpfTelerik.LayoutContainer
         {
             if (sender is ColumnWrapPanel cp)
             {
-                cp.InvalidateVisual();
+                cp.InvalidateMeasure();
             }
         }
 

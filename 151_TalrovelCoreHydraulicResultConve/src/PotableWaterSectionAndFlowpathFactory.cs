@@ -137,8 +137,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.
                 GetNichtZirkulierendesOderZuSpülendesVolumen(pwcPwhEntnahmeFließweg)?.InLtr);
             var nichtZirkulierendesVolumen = GetValue(
                 TryGetNichtZirkulierendesVolumen(pwcPwhEntnahmeFließweg)?.InLtr);
-            // GetNutzungsEinheit dereferences its argument, so a null einFließweg throws here
-            // rather than giving "-".
+            // GetNutzungsEinheit gives "-" for a null einFließweg.
             var nutzungsEinheit = GetNutzungsEinheit(einFließweg);
             var prozentualerAnteilFürEinzelwiderstände = baseFlowpath.ProzentualerAnteilFürEinzelwiderstände;
             var ruheDruck = GetValue(einFließweg?.GetRuhedruck().InHPa);
@@ -303,7 +302,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.
 
         private static string GetNutzungsEinheit(IEntnahmeFließweg fließweg)
         {
-            var nutzungsEinheit = fließweg.
+            var nutzungsEinheit = fließweg?.
                 GetVerbraucher()?.
                 Merkmale.NutzungseinheitId;
 

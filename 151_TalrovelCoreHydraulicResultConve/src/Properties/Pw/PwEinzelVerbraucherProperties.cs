@@ -54,11 +54,11 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
             VolumenstromAusProduktZuweisung = BerechneVolumenstromAusProduktZuweisung(Entnahmearmatur, einzelVerbraucher.Merkmale.VerbraucherVariante, einzelVerbraucher, einzelVerbraucher.Anschluss1.Medium, normVolumenstromRepository, imTrinkwasserOptionen);
             // A fixed flow in the tap data wins; otherwise the flow from the product assignment is
             // labelled DIN when it equals the standard value, else manufacturer. This line reads
-            // ZapfStellenMerkmale without the null check used one line above.
-            BerechnungsMethode = ZapfStellenMerkmale.Volumenstrom != null ? "Festgelegter Wert" : VolumenstromAusProduktZuweisung == BerechnungsdurchflussNachDin ? "Nach DIN" : "Nach Hersteller";
+            // ZapfStellenMerkmale with the same null check used above.
+            BerechnungsMethode = ZapfStellenMerkmale?.Volumenstrom != null ? "Festgelegter Wert" : VolumenstromAusProduktZuweisung == BerechnungsdurchflussNachDin ? "Nach DIN" : "Nach Hersteller";
             var fließdruck = BerechneMindestFließDruckAusProduktZuweisung(Entnahmearmatur, einzelVerbraucher.Merkmale.VerbraucherVariante, einzelVerbraucher, einzelVerbraucher.Anschluss1.Medium, normVolumenstromRepository, imTrinkwasserOptionen);
             // A minimum flow pressure set on the tap overrides the one derived from the product.
-            Fließdruck = ZapfStellenMerkmale.MindestFließDruck ?? fließdruck;
+            Fließdruck = ZapfStellenMerkmale?.MindestFließDruck ?? fließdruck;
             ZapfVolumenstrom = PwFließweg?.ZapfVolumenstrom;
             // The comfort class exists only on a warm path, so a cold-only tap leaves it null.
             Komfortklasse = PwhFließweg?.Komfortklasse;

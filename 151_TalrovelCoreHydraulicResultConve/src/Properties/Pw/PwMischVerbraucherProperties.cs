@@ -64,11 +64,10 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
                 mischVerbraucher.Merkmale.VerbraucherVariante,
                 mischVerbraucher, Medium.TrinkwasserWarm, normVolumenstromRepository, imTrinkwasserOptionen);
 
-            // Per medium, a fixed flow wins, then DIN on equality, else manufacturer. This
-            // dereferences the tap data unguarded, although the lines above treat it as possibly
-            // null.
-            PwcBerechnungsMethode = PwcZapfStellenMerkmale.Volumenstrom != null ? "Festgelegter Wert" : PwcVolumenstromAusProduktZuweisung == BerechnungsdurchflussNachDin ? "Nach DIN" : "Nach Hersteller";
-            PwhBerechnungsMethode = PwhZapfStellenMerkmale.Volumenstrom != null ? "Festgelegter Wert" : PwhVolumenstromAusProduktZuweisung == BerechnungsdurchflussNachDin ? "Nach DIN" : "Nach Hersteller";
+            // Per medium, a fixed flow wins, then DIN on equality, else manufacturer. Missing tap
+            // data counts as no fixed flow.
+            PwcBerechnungsMethode = PwcZapfStellenMerkmale?.Volumenstrom != null ? "Festgelegter Wert" : PwcVolumenstromAusProduktZuweisung == BerechnungsdurchflussNachDin ? "Nach DIN" : "Nach Hersteller";
+            PwhBerechnungsMethode = PwhZapfStellenMerkmale?.Volumenstrom != null ? "Festgelegter Wert" : PwhVolumenstromAusProduktZuweisung == BerechnungsdurchflussNachDin ? "Nach DIN" : "Nach Hersteller";
 
             var pwcFließdruck = BerechneMindestFließDruckAusProduktZuweisung(Entnahmearmatur,
                     mischVerbraucher.Merkmale.VerbraucherVariante, mischVerbraucher,
@@ -79,8 +78,8 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
 
             // A minimum flow pressure set on the tap overrides the value derived from the product
             // for that medium.
-            PwcFließdruck = PwcZapfStellenMerkmale.MindestFließDruck ??pwcFließdruck;
-            PwhFließdruck = PwhZapfStellenMerkmale.MindestFließDruck ?? pwhFließdruck;
+            PwcFließdruck = PwcZapfStellenMerkmale?.MindestFließDruck ??pwcFließdruck;
+            PwhFließdruck = PwhZapfStellenMerkmale?.MindestFließDruck ?? pwhFließdruck;
 
             Komfortklasse = PwhFließweg?.Komfortklasse;
             PwcZapfVolumenstrom = PwcFließweg?.ZapfVolumenstrom;

@@ -41,9 +41,10 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
                     {
                         // Ratio in percent of target: deviation / target * 100 + 100. Example:
                         // target 10, actual 12 gives 2 / 10 * 100 + 100 = 120 %. A zero target
-                        // reaches this division unguarded.
+                        // gives no finite ratio, so the ratio stays null.
                         var abweichung = VolumenstromAbweichung.Value / sollAbfluss.Value * 100 + 100;
-                        AnteilIstZuSollVolumenstrom = Verhältnis.FromProzent(abweichung);
+                        if (!double.IsNaN(abweichung) && !double.IsInfinity(abweichung))
+                            AnteilIstZuSollVolumenstrom = Verhältnis.FromProzent(abweichung);
                     }
                 }
             }

@@ -128,8 +128,8 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             var laengeDerNachladeberitschaftInMetern = laengeDesRuecklaufs.InMeter;
             var summedLength = länge.InMeter;
 
-            var nachladeberitschaftVorlauflaengeInMeter = laengeDerNachladeberitschaftInMetern;
-            var nachladeberitschaftRuecklaufInMeter = laengeDerNachladeberitschaftAmMaßgeblichenPufferspeicherAnteileBei;
+            var nachladeberitschaftVorlauflaengeInMeter = laengeDerNachladeberitschaftAmMaßgeblichenPufferspeicherAnteileBei;
+            var nachladeberitschaftRuecklaufInMeter = laengeDerNachladeberitschaftInMetern;
 
             var inhaltFestgelegteInhalt = this.GetValue(festgelegterInhalt?.InLtr);
             var heizleistung = this.GetValue(pufferspeicherNichtDurchflossen.Merkmale.Leistung?.InWatt);
@@ -148,7 +148,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // The target Kv value comes from the component itself, not from the linked product.
             var kvWertSoll = this.GetValue(pufferspeicherNichtDurchflossen.KvWert?.InM3ProH);
 
-            var pufferspeicherNichtDurchflossenComponent = new ApiVerbraucher.PufferspeicherNichtDurchflossen(componentData, nachladeberitschaftVorlauflaengeInMeter, nachladeberitschaftRuecklaufInMeter, summedLength, heizleistung, nennMassenstrom, rücklaufTemperatur, vorlaufTemperatur, druckverlustIST, kvWertSoll, inhaltFestgelegteInhalt);
+            var pufferspeicherNichtDurchflossenComponent = new ApiVerbraucher.PufferspeicherNichtDurchflossen(componentData, summedLength, nachladeberitschaftRuecklaufInMeter, nachladeberitschaftVorlauflaengeInMeter, heizleistung, nennMassenstrom, rücklaufTemperatur, vorlaufTemperatur, druckverlustIST, kvWertSoll, inhaltFestgelegteInhalt);
             return pufferspeicherNichtDurchflossenComponent;
 
             // Any exception from the pressure-loss lookup is swallowed and turned into null, so

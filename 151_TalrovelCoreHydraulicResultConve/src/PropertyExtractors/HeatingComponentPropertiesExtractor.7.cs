@@ -173,10 +173,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
 
             var teilstrecke = ÜbergabeStationVorlaufFließweg?.Teilstrecken?.LastOrDefault();
             
-            // Unlike the other two methods, AuslegungsFall is dereferenced without a null check
-            // here, so a Teilstrecke without AuslegungsFall throws instead of yielding a zero mass
-            // flow.
-            var teilstreckenErgebnis = teilstrecke?.AuslegungsFall.GetHeizungsDaten();
+            // As in the other two methods, a Teilstrecke without AuslegungsFall yields a null
+            // result and so the GetValue fallback for the mass flow.
+            var teilstreckenErgebnis = teilstrecke?.AuslegungsFall?.GetHeizungsDaten();
 
             return new Wohnungsübergabestationheizung(
                 ComponentData,

@@ -47,7 +47,7 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
         var pwhAusLegungsfall = pwhTeilstrecke.AuslegungsFall;
         var twsAusLegungsfall = twsTeilstrecke.AuslegungsFall;
         var pwhDruckverlust = pwhAusLegungsfall.TryBerechneDruckverlust(Wasser.Fluid, twe.PwhAusgangsBauteil);
-        var twsDruckverlust = twsAusLegungsfall.TryBerechneDruckverlust(Wasser.Fluid, twe.PwhcEingangsBauteil);
+        var twsDruckverlust = twsAusLegungsfall.TryBerechneDruckverlust(Wasser.Fluid, twe.PwcEingangsBauteil);
         // Falls back to the default flow temperature from the circulation sizing options when the
         // heater sets none.
         var vorlaufTemperatur = twe.Merkmale.VorlaufTemperatur ?? _imTrinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.DefaultVorlaufTemperatur;
@@ -178,12 +178,12 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
         {
             // SingleOrDefault throws if more than one normal-mode section holds a thermal valve with this
             // handle. No match gives null, and so no simulated flow or pressure loss. Only the
-            // section's first thermal valve is read.
+            // section's thermal valve with this handle is read.
             thermvalve = simulationData.boiler?
                 .Where(b => b.mode == simulationMode.Normal)
                 .SelectMany(b => b.sectionlist)
                 .Where(s => s.thermvalve.Any(v => v.handle == automatischesRegulierVentil.ObjectId))
-                .SingleOrDefault()?.thermvalve.FirstOrDefault();
+                .SingleOrDefault()?.thermvalve.FirstOrDefault(v => v.handle == automatischesRegulierVentil.ObjectId);
 
             // Same lookup for electronic valves, with the same throw on more than one matching
             // section.
@@ -191,7 +191,7 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
                 .Where(b => b.mode == simulationMode.Normal)
                 .SelectMany(b => b.sectionlist)
                 .Where(s => s.electronicvalve.Any(v => v.handle == automatischesRegulierVentil.ObjectId))
-                .SingleOrDefault()?.electronicvalve.FirstOrDefault();
+                .SingleOrDefault()?.electronicvalve.FirstOrDefault(v => v.handle == automatischesRegulierVentil.ObjectId);
         }
 
         var kvWert = automatischesRegulierVentil.Merkmale.KvWert?.InM3ProH;

@@ -279,7 +279,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                         .SelectMany(b => b.sectionlist.Where(s => s.thermvalve.Any(v => v.handle == kaltwasserRegulierVentil.ObjectId)))
                         .SingleOrDefault();
 
-                    thermValve = boiler?.thermvalve.FirstOrDefault();
+                    thermValve = boiler?.thermvalve.FirstOrDefault(v => v.handle == kaltwasserRegulierVentil.ObjectId);
                 }
             }
 

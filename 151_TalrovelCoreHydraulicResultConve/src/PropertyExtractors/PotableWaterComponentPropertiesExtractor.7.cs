@@ -191,9 +191,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                     .SingleOrDefault()
                 : null;
 
-            // The first valve of the matched section is read, which need not be the valve whose
-            // handle matched; v and dp come from that first entry.
-            var sourceValve = sourceSection?.valve.FirstOrDefault();
+            // The valve of the matched section whose handle matches is read; v and dp come from
+            // that entry.
+            var sourceValve = sourceSection?.valve.FirstOrDefault(valve => valve.handle == statischesRegulierVentil.ObjectId);
             var v = sourceValve?.v;
             var dp = sourceValve?.dp;
 

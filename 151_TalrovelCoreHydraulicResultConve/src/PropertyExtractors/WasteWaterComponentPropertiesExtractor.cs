@@ -238,7 +238,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
                     f.Teilstrecken.Any(t => t.Bauteile.Contains(rohrnetzBauteil)))?.Abwassersystem?.AbwassersystemTyp;
             var abwassersystem = GetString(abwassersystemTyp);
             return new Tuple<int, string>(GetValue(
-                (abwasserErgebnis.Fließwege.FirstOrDefault(f => f.Teilstrecken.Any(t => t.Bauteile.Contains(rohrnetzBauteil))))?.Abwassersystem.Nummer), abwassersystem);
+                (abwasserErgebnis.Fließwege.FirstOrDefault(f => f.Teilstrecken.Any(t => t.Bauteile.Contains(rohrnetzBauteil))))?.Abwassersystem?.Nummer), abwassersystem);
         }
 
         private Component GetComponentForAbwasserHebeAnlage(
@@ -381,7 +381,7 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             var mindestanschlussnennweiteRohrdaten = anschlussteilAw.MindestAnschlussNennweite;
             var elektrischeLeistungPumpeApumpaaus = GetValue(anschlussteilAw.Merkmale.PumpenVolumenstrom?.InLtrProSek);
             var berechnungsTyp = ((EntwässerungsObjektMerkmale)anschlussteilAw.Merkmale).GetAbflussBerechnungsTyp().GetDisplayValue();
-            var flaeche = GetGleichzeitigkeit(anschlussteilAw).Abflusskennzahl;
+            var flaeche = GetValue(GetGleichzeitigkeit(anschlussteilAw)?.Abflusskennzahl);
             // If the part has no summed flow, its own connection value is used as the operating
             // flow.
             var betriebsabfluss = anschlussteilAw.Merkmale.SummenVolumenstrom?.InLtrProSek ?? ((EntwässerungsObjekt)anschlussteilAw).GetAnschlussWert().InLtrProSek;

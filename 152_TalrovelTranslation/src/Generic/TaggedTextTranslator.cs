@@ -55,7 +55,7 @@ namespace Talrovel.Translation.Generic
 
         private static string ParseQuotedText(string input, Func<string, string> translationAction)
         {
-            const string pattern = @"Translate\$\(""([^""]*)""";
+            const string pattern = @"Translate\$\(""([^""]*)""\)?";
             while (true)
             {
                 var match = Regex.Match(input, pattern);

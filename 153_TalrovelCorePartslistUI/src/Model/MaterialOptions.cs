@@ -34,8 +34,8 @@ namespace Talrovel.Core.Partslist.UI.Model {
 
             MaterialOptions = new MaterialOptions(
                 montagezeitZuschlag: 0.0,
-                vkMaterialkostenZuschlag: materialOptionen.VkMaterialkostenZuschlag,
-                ekMaterialkostenRabatt: materialOptionen.EkMaterialkostenRabatt,
+                vkMaterialkostenZuschlag: materialOptionen != null ? materialOptionen.VkMaterialkostenZuschlag : materialKosten.VkMaterialkostenZuschlag,
+                ekMaterialkostenRabatt: materialOptionen != null ? materialOptionen.EkMaterialkostenRabatt : materialKosten.EkMaterialkostenRabatt,
                 stundenlohn: 0.0
             );
         }

@@ -155,11 +155,13 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
         private Dictionary<Tuple<string, string>, ProductGroupItemViewModel> CreateProductMappingDictionary()
         {
             return ProductMappings
-                .ToDictionary(
+                .GroupBy(
                     productGroupItemViewModel => new Tuple<string, string>(
-                        productGroupItemViewModel.HerstellerInfo.HerstellerId,
-                        productGroupItemViewModel.ProductGroupItem.ArtikelId),
-                    productGroupItemViewModel => productGroupItemViewModel
+                        productGroupItemViewModel.HerstellerInfo?.HerstellerId,
+                        productGroupItemViewModel.ProductGroupItem.ArtikelId))
+                .ToDictionary(
+                    group => group.Key,
+                    group => group.First()
                 );
         }
 
@@ -303,7 +305,9 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
             foreach (var productGroupItemViewModel in items)
             {
                 productGroupItemViewModel.Parent.Children.Remove(productGroupItemViewModel);
+                ProductMappings.Remove(productGroupItemViewModel);
             }
+            ProductMappingsDictionary = CreateProductMappingDictionary();
             SaveChanges();
         }
 

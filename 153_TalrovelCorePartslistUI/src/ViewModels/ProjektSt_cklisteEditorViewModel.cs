@@ -97,6 +97,7 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
       private bool _showProductInfo = true;
       private StücklisteSearchItem[] _searchItems;
       private ArticleLink _selectedArtikel;
+      private readonly object _selectedArtikelLock = new object();
       private IEnumerable<string> _selectedCadDocumentFilenames;
       private IGruppierungsProvider _selectedGliederungsTyp;
       private StückViewModel _selectedStück;
@@ -178,10 +179,13 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
             {
                _allePositionenAnzeigen = value;
                // Showing all positions and showing only masses exclude each other; the other flag
-               // is cleared on its backing field, so its setter, notification and rebuild don't
-               // run a second time.
+               // is cleared on its backing field, so its setter and rebuild don't run a second
+               // time, and only its change is announced.
                if (_allePositionenAnzeigen)
+               {
                   _nurMassenAnzeigen = false;
+                  OnPropertyChanged(nameof(NurMassenAnzeigen));
+               }
                OnPropertyChanged(nameof(AllePositionenAnzeigen));
                // The flag is passed to CreateEditierbareProjektStückliste, so the list has to be
                // rebuilt.
@@ -280,7 +284,10 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
             {
                _nurMassenAnzeigen = value;
                if (_nurMassenAnzeigen)
+               {
                   _allePositionenAnzeigen = false;
+                  OnPropertyChanged(nameof(AllePositionenAnzeigen));
+               }
                OnPropertyChanged(nameof(NurMassenAnzeigen));
                // Clears the highlighted handles before the list is rebuilt with the new mode.
                HandlesSelectedInStückliste = Enumerable.Empty<CadDocObjectsReference>();
@@ -359,7 +366,15 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
             // selected now, even if SelectedStück changes before the task runs; no piece or no
             // DatanormLink yields null.
             var selectedStück = SelectedStück;
-            Task.Run(() => SelectedArtikel = selectedStück?.DatanormLink?.ToArticleLink());
+            Task.Run(() =>
+            {
+               var artikel = selectedStück?.DatanormLink?.ToArticleLink();
+               lock (_selectedArtikelLock)
+               {
+                  if (ReferenceEquals(_selectedStück, selectedStück))
+                     SelectedArtikel = artikel;
+               }
+            });
          }
       }
 

@@ -99,7 +99,7 @@ namespace Talrovel.Core.Partslist.UI.ViewModels
                 KumulierteStücke.Stück.Einzelpreis = MaterialKosten / ((decimal)(1 - Verhältnis.FromProzent(_materialOptions.EkMaterialkostenRabatt).Value) * (decimal)(1 + Verhältnis.FromProzent(_materialOptions.VkMaterialkostenZuschlag).Value));
                 // The derived list price is written to the external price store, so it is used the
                 // next time SetDaten runs.
-                _externesPreisRepository.SetArtikelPreis(DatanormLink, KumulierteStücke.Stück.Einzelpreis);
+                _externesPreisRepository?.SetArtikelPreis(DatanormLink, KumulierteStücke.Stück.Einzelpreis);
                 OnPropertyChanged(string.Empty);
             }
         }

@@ -72,7 +72,7 @@ namespace Talrovel.Core.Partslist.UI.Views.Controls
             }
 
             var radTabControl = tabbedCadSelectionControl.TabControl;
-            var cadDocumentFilenames = tabbedCadSelectionControl.CadDocumentFilenames.ToArray();
+            var cadDocumentFilenames = (tabbedCadSelectionControl.CadDocumentFilenames ?? Enumerable.Empty<string>()).ToArray();
             radTabControl.ItemsSource = cadDocumentFilenames;
             if (radTabControl.SelectedItem == null)
             {

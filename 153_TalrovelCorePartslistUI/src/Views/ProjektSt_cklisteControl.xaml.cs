@@ -97,6 +97,16 @@ namespace Talrovel.Core.Partslist.UI.Views
                 return;
             }
 
+            if (e.OldValue is ProjektStücklisteEditorViewModel oldViewModel)
+            {
+                PropertyChangedEventManager.RemoveHandler(oldViewModel, ViewModel_PropertyChanged, "");
+            }
+
+            if (e.NewValue is null)
+            {
+                return;
+            }
+
             PropertyChangedEventManager.AddHandler(ViewModel, ViewModel_PropertyChanged, "");
 
             UpdateGroupDescriptors();

@@ -62,10 +62,21 @@ namespace Talrovel.Api.CalHydra
                 commandLineArgs = commandLineArgs + " " + additionalCommandLineArgs;
             }
 
-            Process.Start(calHydraVersion.FileName, commandLineArgs);//aufruf hier auf jeden Fall mit der .FileName Parameter, da alle drei VersionSelector den gleichen Namen abfragen
+            using var process = Process.Start(calHydraVersion.FileName, commandLineArgs);//aufruf hier auf jeden Fall mit der .FileName Parameter, da alle drei VersionSelector den gleichen Namen abfragen
             // Process.Start does not wait for the program to listen, but the proxy constructor
             // polls until it does, so this return blocks until CalHydra answers.
-            return new CalHydraRpcProxy(tcpPort);
+            try
+            {
+                return new CalHydraRpcProxy(tcpPort);
+            }
+            catch
+            {
+                if(process != null && !process.HasExited)
+                {
+                    process.Kill();
+                }
+                throw;
+            }
         }
 
         /// <summary>

@@ -28,6 +28,8 @@ namespace Talrovel.Api.CalHydra
     public class CalHydraRpcProxy : ICalHydraApplication
     {
         private readonly CalHydraProtoBufService.CalHydraProtoBufServiceClient _calHydraClient;
+        private readonly GrpcChannel _channel;
+        private System.Threading.Tasks.Task? _shutdownTask;
 
         public CalHydraRpcProxy(int port)
         {
@@ -35,6 +37,7 @@ namespace Talrovel.Api.CalHydra
             // gRPC call fail with an exception.
             var clientOptions = new GrpcChannelOptions { MaxReceiveMessageSize = 67108864, MaxSendMessageSize = 67108864 };
             var channel = GrpcChannel.ForAddress($"http://localhost:{port}", clientOptions);
+            _channel = channel;
             _calHydraClient = new CalHydraProtoBufService.CalHydraProtoBufServiceClient(channel);
             // The listeners are reached through the static Instance member, so every proxy in this
             // process shares the same two listener objects.
@@ -89,6 +92,7 @@ namespace Talrovel.Api.CalHydra
             CalculationStateChangedClient.Instance.Dispose();
             MessageCollectionChangedClient.Instance.Dispose();
             Shutdown();
+            _shutdownTask?.ContinueWith(_ => _channel.Dispose());
         }
 
         /// <summary>
@@ -230,7 +234,7 @@ namespace Talrovel.Api.CalHydra
             MessageCollectionChangedClient.Instance.Dispose();
             // The call is started but not awaited, so Shutdown returns before the remote program
             // has answered or exited.
-            _calHydraClient.ShutdownAsync(new Empty());
+            _shutdownTask = _calHydraClient.ShutdownAsync(new Empty()).ResponseAsync;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.IO.Pipes;
@@ -12,6 +13,8 @@ namespace Talrovel.Api.CalHydra.JALLAZO.CalculationStateChanged
         private StreamWriter _writer = null;
         private BackgroundWorker _startWorker = null;
         private BackgroundWorker _raiserWorker = null;
+        private NamedPipeServerStream _pipeServer = null;
+        private readonly Queue<CalculationStateChangedEventArgs> _pending = new Queue<CalculationStateChangedEventArgs>();
 
         private static CalculationStateChangedServer _instance = null;
         public static CalculationStateChangedServer Instance { get { return _instance ?? (_instance = new CalculationStateChangedServer()); } }
@@ -30,10 +33,16 @@ namespace Talrovel.Api.CalHydra.JALLAZO.CalculationStateChanged
                 var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
                 worker.DoWork += (sender, e) =>
                 {
-                    var pipeServer = new NamedPipeServerStream(CalculationStateChangedPipeName);
+                    var pipeServer = new NamedPipeServerStream(CalculationStateChangedPipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                    lock (this)
+                    {
+                        if (worker.CancellationPending) { pipeServer.Dispose(); return; }
+                        _pipeServer = pipeServer;
+                    }
                     pipeServer.WaitForConnection();
                     lock (this)
                     {
+                        if (worker.CancellationPending) { pipeServer.Dispose(); return; }
                         _writer = new StreamWriter(pipeServer);
                         _startWorker = null;
                     }
@@ -50,6 +59,7 @@ namespace Talrovel.Api.CalHydra.JALLAZO.CalculationStateChanged
             {
                 if (_writer != null)
                 {
+                    _pending.Enqueue(args);
                     if (_raiserWorker != null)
                     {
                         _raiserWorker.CancelAsync();
@@ -59,13 +69,13 @@ namespace Talrovel.Api.CalHydra.JALLAZO.CalculationStateChanged
                     var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
                     worker.DoWork += (sender, e) =>
                     {
-                        string serializedArgs = _serializer.Serialize(args);
                         if (!worker.CancellationPending)
                         {
                             lock (this)
                             {
-                                _writer.WriteLine(serializedArgs);
-                                _writer.Flush();
+                                while (_writer != null && _pending.Count > 0)
+                                    _writer.WriteLine(_serializer.Serialize(_pending.Dequeue()));
+                                _writer?.Flush();
                                 _raiserWorker = null;
                             }
                         }
@@ -79,14 +89,21 @@ namespace Talrovel.Api.CalHydra.JALLAZO.CalculationStateChanged
 
         public void Dispose()
         {
-            _writer?.Dispose();
-            _writer = null;
+            lock (this)
+            {
+                _writer?.Dispose();
+                _writer = null;
+                _pending.Clear();
 
-            _raiserWorker?.CancelAsync();
-            _raiserWorker = null;
+                _raiserWorker?.CancelAsync();
+                _raiserWorker = null;
 
-            _startWorker?.CancelAsync();
-            _startWorker = null;
+                _startWorker?.CancelAsync();
+                _startWorker = null;
+
+                _pipeServer?.Dispose();
+                _pipeServer = null;
+            }
         }
     }
 }

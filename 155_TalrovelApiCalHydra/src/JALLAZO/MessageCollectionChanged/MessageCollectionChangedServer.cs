@@ -12,6 +12,8 @@ namespace Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged
         private StreamWriter _writer = null;
         private BackgroundWorker _startWorker = null;
         private BackgroundWorker _raiserWorker = null;
+        private NamedPipeServerStream _pipeServer = null;
+        private CalHydraTrade? _raiserTrade = null;
 
         private static MessageCollectionChangedServer _instance = null;
         public static MessageCollectionChangedServer Instance { get { return _instance ?? (_instance = new MessageCollectionChangedServer()); } }
@@ -31,9 +33,23 @@ namespace Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged
                 worker.DoWork += (sender, e) =>
                 {
                     var pipeServer = new NamedPipeServerStream(MessageCollectionChangedPipeName);
+                    lock (this)
+                    {
+                        if (worker.CancellationPending)
+                        {
+                            pipeServer.Dispose();
+                            return;
+                        }
+                        _pipeServer = pipeServer;
+                    }
                     pipeServer.WaitForConnection();
                     lock (this)
                     {
+                        if (worker.CancellationPending)
+                        {
+                            pipeServer.Dispose();
+                            return;
+                        }
                         _writer = new StreamWriter(pipeServer);
                         _startWorker = null;
                     }
@@ -50,7 +66,7 @@ namespace Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged
             {
                 if (_writer != null)
                 {
-                    if (_raiserWorker != null)
+                    if (_raiserWorker != null && Equals(_raiserTrade, trade))
                     {
                         _raiserWorker.CancelAsync();
                         _raiserWorker = null;
@@ -60,18 +76,20 @@ namespace Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged
                     worker.DoWork += (sender, e) =>
                    {
                        string serializedArgs = _serializer.Serialize(trade, messagesAsXml);
-                       if (!worker.CancellationPending)
+                       lock (this)
                        {
-                           lock (this)
+                           if (!worker.CancellationPending && _writer != null)
                            {
                                _writer.WriteLine(serializedArgs);
                                _writer.Flush();
-                               _raiserWorker = null;
                            }
+                           if (_raiserWorker == worker)
+                               _raiserWorker = null;
                        }
                    };
 
                     _raiserWorker = worker;
+                    _raiserTrade = trade;
                     worker.RunWorkerAsync();
                 }
             }
@@ -79,14 +97,20 @@ namespace Talrovel.Api.CalHydra.JALLAZO.MessageCollectionChanged
 
         public void Dispose()
         {
-            _writer?.Dispose();
-            _writer = null;
+            lock (this)
+            {
+                _writer?.Dispose();
+                _writer = null;
 
-            _raiserWorker?.CancelAsync();
-            _raiserWorker = null;
+                _raiserWorker?.CancelAsync();
+                _raiserWorker = null;
 
-            _startWorker?.CancelAsync();
-            _startWorker = null;
+                _startWorker?.CancelAsync();
+                _startWorker = null;
+
+                _pipeServer?.Dispose();
+                _pipeServer = null;
+            }
         }
     }
 }

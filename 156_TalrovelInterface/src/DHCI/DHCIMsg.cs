@@ -37,7 +37,8 @@ namespace Talrovel.Interface.DHCI
         public void Load(BinaryReader br)
         {
             type = (MsgTypes)br.ReadInt32();
-            string[] idstrings = br.ReadString().Split('|');
+            string idstring = br.ReadString();
+            string[] idstrings = idstring.Length == 0 ? new string[0] : idstring.Split('|');
 
             // Appends one selected object per '|'-separated ID to the selections already present.
             foreach (string s in idstrings)

@@ -54,7 +54,7 @@ namespace Talrovel.Interface.DHCI
 			get
 			{
 				// An empty store gives an empty result without splitting.
-				if (_ids == string.Empty)
+				if (string.IsNullOrEmpty(_ids))
 					return string.Empty;
 
 				string result_ids = string.Empty;
@@ -184,7 +184,7 @@ namespace Talrovel.Interface.DHCI
 			bw.Write(this.RaumBezeichnung);
 			bw.Write(this.HeizflaechenIndex);
 			// The compact internal form is written, not the expanded Ids value.
-			bw.Write(this._ids);
+			bw.Write(this._ids ?? string.Empty);
 			bw.Write(this.Beschreibung);
 			bw.Write(this.HeizflaechenTyp);
 			bw.Write(this.RoomId);

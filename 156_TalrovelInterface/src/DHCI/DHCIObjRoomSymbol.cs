@@ -638,7 +638,7 @@ internal class DHCIObjRoomSymbol : DHCIObjSymbolBase, IDHCIObjRoomSymbol, ICusto
 			// Mindestluftwechsel, which locks those fields.
 			item = new TypRaum() { IsBeheizungDefiniert = true, IsMindestLuftwechselDefiniert = true };
 		}
-		return item;
+		return item ?? new TypRaum() { IsBeheizungDefiniert = false, IsMindestLuftwechselDefiniert = false };
 	}
 
 	private PropertyDescriptorCollection GetCustomProperties()

@@ -25,7 +25,7 @@ namespace Talrovel.Interface.DHCI
     public override void Store(System.IO.BinaryWriter bw)
     {
       base.Store(bw);
-      bw.Write(this.ID);
+      bw.Write(this.ID ?? string.Empty);
     }
 
 		public override void Load(System.IO.BinaryReader br)

@@ -120,18 +120,21 @@ namespace Talrovel.Interface.DHCI
 		public override bool ProjectSave()
 		{
 			// In document mode only the active instance is saved; otherwise every live instance is
-			// saved and its modified flag reset.
+			// saved and, if that succeeds, its modified flag reset.
+			bool allSaved = true;
 			if (HeizlastDocumentModus)
 				return activeHHInstance.ProjectSave();
 			else 
 			{
 				foreach (KeyValuePair<Project,HHInstance> pair in hhInstances.Where(item => item.Value != null))
 				{
-					pair.Value.ProjectSave();
-					pair.Value.modified = false;
+					if (pair.Value.ProjectSave())
+						pair.Value.modified = false;
+					else
+						allSaved = false;
 				}
 			}
-			return true;
+			return allSaved;
 		}
 		
 		public override bool SaveProjectForSwitching()
@@ -152,7 +155,10 @@ namespace Talrovel.Interface.DHCI
 			if (configuration != null)
 				configuration.Save();
 			if (HeizlastDocumentModus)
-				activeHHInstance.Close();
+			{
+				if (activeHHInstance != null)
+					activeHHInstance.Close();
+			}
 			else {
 				foreach (KeyValuePair<Project,HHInstance> pair in hhInstances.Where(item => item.Value != null))
 				{

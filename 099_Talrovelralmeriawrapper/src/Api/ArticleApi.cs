@@ -121,7 +121,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;List&lt;ArticleWithCount&gt;&gt;</returns>
         public System.Collections.Generic.List<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleWithCount>> ApiV10ArticleAccessoriesPost(string assortmentId = default(string), string localeId = default(string), bool? round = default(bool?), System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleLink> articleLink = default(System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleLink>), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleWithCount>>> localVarResponse = ApiV10ArticleAccessoriesPostWithHttpInfo(assortmentId, localeId, round, articleLink);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleWithCount>>> localVarResponse = ApiV10ArticleAccessoriesPostWithHttpInfo(assortmentId, localeId, round, articleLink, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -251,7 +251,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;List&lt;ArticleWithCount&gt;&gt;</returns>
         public System.Collections.Generic.List<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleWithCount>> ApiV10ArticleAccessoriesWithCountsPost(string assortmentId = default(string), string localeId = default(string), bool? round = default(bool?), System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleLinkWithCount> articleLinkWithCount = default(System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleLinkWithCount>), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleWithCount>>> localVarResponse = ApiV10ArticleAccessoriesWithCountsPostWithHttpInfo(assortmentId, localeId, round, articleLinkWithCount);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleWithCount>>> localVarResponse = ApiV10ArticleAccessoriesWithCountsPostWithHttpInfo(assortmentId, localeId, round, articleLinkWithCount, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -381,7 +381,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>Article</returns>
         public Talrovel.ralmeria.wrapper.Model.Article ApiV10ArticleArticleGet(string manufacturer = default(string), string orderNumber = default(string), string assortmentId = default(string), string localeId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<Talrovel.ralmeria.wrapper.Model.Article> localVarResponse = ApiV10ArticleArticleGetWithHttpInfo(manufacturer, orderNumber, assortmentId, localeId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<Talrovel.ralmeria.wrapper.Model.Article> localVarResponse = ApiV10ArticleArticleGetWithHttpInfo(manufacturer, orderNumber, assortmentId, localeId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -503,7 +503,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;Article&gt;</returns>
         public System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article> ApiV10ArticleArticlesByLinksPost(bool? returnNullIfNotFound = default(bool?), string assortmentId = default(string), string localeId = default(string), System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleLink> articleLink = default(System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.ArticleLink>), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article>> localVarResponse = ApiV10ArticleArticlesByLinksPostWithHttpInfo(returnNullIfNotFound, assortmentId, localeId, articleLink);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article>> localVarResponse = ApiV10ArticleArticlesByLinksPostWithHttpInfo(returnNullIfNotFound, assortmentId, localeId, articleLink, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -633,7 +633,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;Article&gt;</returns>
         public System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article> ApiV10ArticleArticlesHavingAccessoryGet(string manufacturer = default(string), string orderNumber = default(string), string assortmentId = default(string), string localeId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article>> localVarResponse = ApiV10ArticleArticlesHavingAccessoryGetWithHttpInfo(manufacturer, orderNumber, assortmentId, localeId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article>> localVarResponse = ApiV10ArticleArticlesHavingAccessoryGetWithHttpInfo(manufacturer, orderNumber, assortmentId, localeId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -755,7 +755,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;string&gt;</returns>
         public System.Collections.Generic.List<string> ApiV10ArticleCharacteristicCurveTypesGet(string manufacturer = default(string), string orderNumber = default(string), string localeId = default(string), string assortmentId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<string>> localVarResponse = ApiV10ArticleCharacteristicCurveTypesGetWithHttpInfo(manufacturer, orderNumber, localeId, assortmentId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<string>> localVarResponse = ApiV10ArticleCharacteristicCurveTypesGetWithHttpInfo(manufacturer, orderNumber, localeId, assortmentId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -879,7 +879,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <param name="operationIndex">Index associated with the operation.</param>
         public void ApiV10ArticleCharacteristicImageGet(string manufacturer = default(string), string orderNumber = default(string), string curveType = default(string), int? imageWidth = default(int?), int? imageHeight = default(int?), string localeId = default(string), string assortmentId = default(string), int operationIndex = 0)
         {
-            ApiV10ArticleCharacteristicImageGetWithHttpInfo(manufacturer, orderNumber, curveType, imageWidth, imageHeight, localeId, assortmentId);
+            ApiV10ArticleCharacteristicImageGetWithHttpInfo(manufacturer, orderNumber, curveType, imageWidth, imageHeight, localeId, assortmentId, operationIndex);
         }
 
         /// <summary>
@@ -1012,7 +1012,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>SplitterData</returns>
         public Talrovel.ralmeria.wrapper.Model.SplitterData ApiV10ArticleSplitterDataGet(string manufacturer = default(string), string orderNumber = default(string), string localeId = default(string), string assortmentId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<Talrovel.ralmeria.wrapper.Model.SplitterData> localVarResponse = ApiV10ArticleSplitterDataGetWithHttpInfo(manufacturer, orderNumber, localeId, assortmentId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<Talrovel.ralmeria.wrapper.Model.SplitterData> localVarResponse = ApiV10ArticleSplitterDataGetWithHttpInfo(manufacturer, orderNumber, localeId, assortmentId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -1134,7 +1134,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;Article&gt;</returns>
         public System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article> ApiV10ArticleTextGet(string text, string assortmentId = default(string), string localeId = default(string), int? maxEntries = default(int?), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article>> localVarResponse = ApiV10ArticleTextGetWithHttpInfo(text, assortmentId, localeId, maxEntries);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<System.Collections.Generic.List<Talrovel.ralmeria.wrapper.Model.Article>> localVarResponse = ApiV10ArticleTextGetWithHttpInfo(text, assortmentId, localeId, maxEntries, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -1265,7 +1265,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>ValveAdjustment</returns>
         public Talrovel.ralmeria.wrapper.Model.ValveAdjustment ApiV10ArticleValveAdjustmentGet(string manufacturer = default(string), string orderNumber = default(string), double? kvValueInM3ProH = default(double?), string localeId = default(string), string assortmentId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<Talrovel.ralmeria.wrapper.Model.ValveAdjustment> localVarResponse = ApiV10ArticleValveAdjustmentGetWithHttpInfo(manufacturer, orderNumber, kvValueInM3ProH, localeId, assortmentId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<Talrovel.ralmeria.wrapper.Model.ValveAdjustment> localVarResponse = ApiV10ArticleValveAdjustmentGetWithHttpInfo(manufacturer, orderNumber, kvValueInM3ProH, localeId, assortmentId, operationIndex);
             return localVarResponse.Data;
         }
 

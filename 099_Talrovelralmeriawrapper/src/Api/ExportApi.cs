@@ -112,7 +112,7 @@ public Talrovel.ralmeria.wrapper.Client.ExceptionFactory ExceptionFactory
         /// <param name="operationIndex">Index associated with the operation.</param>
         public void ApiV10ExportGetGaebExportDataPost(GaebExportRequest gaebExportRequest = null, int operationIndex = 0)
         {
-            ApiV10ExportGetGaebExportDataPostWithHttpInfo(gaebExportRequest);
+            ApiV10ExportGetGaebExportDataPostWithHttpInfo(gaebExportRequest, operationIndex);
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ public Talrovel.ralmeria.wrapper.Client.ExceptionFactory ExceptionFactory
         /// <returns>List&lt;GaebFormat&gt;</returns>
         public List<GaebFormat> ApiV10ExportGetGaebExportFormatsGet(string localeId = null, int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<GaebFormat>> localVarResponse = ApiV10ExportGetGaebExportFormatsGetWithHttpInfo(localeId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<GaebFormat>> localVarResponse = ApiV10ExportGetGaebExportFormatsGetWithHttpInfo(localeId, operationIndex);
             return localVarResponse.Data;
         }
 

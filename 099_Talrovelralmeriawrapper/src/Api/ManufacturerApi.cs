@@ -122,7 +122,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;Manufacturer&gt;</returns>
         public List<Manufacturer> ApiV10ManufacturersGet(string assortmentId = null, int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Manufacturer>> localVarResponse = ApiV10ManufacturersGetWithHttpInfo(assortmentId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Manufacturer>> localVarResponse = ApiV10ManufacturersGetWithHttpInfo(assortmentId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -233,7 +233,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>Manufacturer</returns>
         public Manufacturer ApiV10ManufacturersTryGetManufacturerGet(string manufacturer = null, string assortment = null, int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<Manufacturer> localVarResponse = ApiV10ManufacturersTryGetManufacturerGetWithHttpInfo(manufacturer, assortment);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<Manufacturer> localVarResponse = ApiV10ManufacturersTryGetManufacturerGetWithHttpInfo(manufacturer, assortment, operationIndex);
             return localVarResponse.Data;
         }
 

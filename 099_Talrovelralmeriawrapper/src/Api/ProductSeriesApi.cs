@@ -130,7 +130,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;ProductSeriesArticle&gt;</returns>
         public List<Talrovel.ralmeria.wrapper.Model.ProductSeriesArticle> ApiV10ProductseriesGetArticlesOfSeriesGet(string productSeriesId = default(string), string productSeriesGroupId = default(string), string localeId = default(string), string tradeId = default(string), string assortment = default(string), string manufacturer = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Talrovel.ralmeria.wrapper.Model.ProductSeriesArticle>> localVarResponse = ApiV10ProductseriesGetArticlesOfSeriesGetWithHttpInfo(productSeriesId, productSeriesGroupId, localeId, tradeId, assortment, manufacturer);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Talrovel.ralmeria.wrapper.Model.ProductSeriesArticle>> localVarResponse = ApiV10ProductseriesGetArticlesOfSeriesGetWithHttpInfo(productSeriesId, productSeriesGroupId, localeId, tradeId, assortment, manufacturer, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -287,7 +287,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;ProductSeriesInfo&gt;</returns>
         public List<Talrovel.ralmeria.wrapper.Model.ProductSeriesInfo> ApiV10ProductseriesGetMatchingSeriesInfosGet(string localeId = default(string), string tradeId = default(string), string assortment = default(string), string manufacturer = default(string), string productSeriesId = default(string), string productSeriesGroupId = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Talrovel.ralmeria.wrapper.Model.ProductSeriesInfo>> localVarResponse = ApiV10ProductseriesGetMatchingSeriesInfosGetWithHttpInfo(localeId, tradeId, assortment, manufacturer, productSeriesId, productSeriesGroupId);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Talrovel.ralmeria.wrapper.Model.ProductSeriesInfo>> localVarResponse = ApiV10ProductseriesGetMatchingSeriesInfosGetWithHttpInfo(localeId, tradeId, assortment, manufacturer, productSeriesId, productSeriesGroupId, operationIndex);
             return localVarResponse.Data;
         }
 
@@ -444,7 +444,7 @@ namespace Talrovel.ralmeria.wrapper.Api
         /// <returns>List&lt;ProductSeries&gt;</returns>
         public List<Talrovel.ralmeria.wrapper.Model.ProductSeries> ApiV10ProductseriesGetProductSeriesGet(string productSeriesId = default(string), string productSeriesGroupId = default(string), string localeId = default(string), string tradeId = default(string), string assortment = default(string), string manufacturer = default(string), int operationIndex = 0)
         {
-            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Talrovel.ralmeria.wrapper.Model.ProductSeries>> localVarResponse = ApiV10ProductseriesGetProductSeriesGetWithHttpInfo(productSeriesId, productSeriesGroupId, localeId, tradeId, assortment, manufacturer);
+            Talrovel.ralmeria.wrapper.Client.ApiResponse<List<Talrovel.ralmeria.wrapper.Model.ProductSeries>> localVarResponse = ApiV10ProductseriesGetProductSeriesGetWithHttpInfo(productSeriesId, productSeriesGroupId, localeId, tradeId, assortment, manufacturer, operationIndex);
             return localVarResponse.Data;
         }
 

@@ -213,7 +213,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.AssortmentId != null)
                     hashCode = hashCode * 59 + this.AssortmentId.GetHashCode();
                 if (this.AccumulatedArticles != null)
-                    hashCode = hashCode * 59 + this.AccumulatedArticles.GetHashCode();
+                    hashCode = hashCode * 59 + this.AccumulatedArticles.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                     hashCode = hashCode * 59 + this.AccessoryGenerationType.GetHashCode();
                 if (this.Locale != null)
                     hashCode = hashCode * 59 + this.Locale.GetHashCode();

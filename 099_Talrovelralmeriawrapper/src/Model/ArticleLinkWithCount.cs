@@ -140,7 +140,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 hashCode = hashCode * 59 + this.Count.GetHashCode();
                 hashCode = hashCode * 59 + this.IsDefaultAccessory.GetHashCode();
                 if (this.AdditionalConditions != null)
-                    hashCode = hashCode * 59 + this.AdditionalConditions.GetHashCode();
+                    hashCode = hashCode * 59 + this.AdditionalConditions.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 return hashCode;
             }
         }

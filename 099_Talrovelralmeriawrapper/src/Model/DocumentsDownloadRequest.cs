@@ -534,11 +534,11 @@ namespace Talrovel.ralmeria.wrapper.Model
                 int hashCode = 41;
                 if (this.AccumulatedArticles != null)
                 {
-                    hashCode = (hashCode * 59) + this.AccumulatedArticles.GetHashCode();
+                    hashCode = (hashCode * 59) + this.AccumulatedArticles.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 }
                 if (this.DocumentTypes != null)
                 {
-                    hashCode = (hashCode * 59) + this.DocumentTypes.GetHashCode();
+                    hashCode = (hashCode * 59) + this.DocumentTypes.Aggregate(41, (h, x) => h * 59 + x.GetHashCode());
                 }
                 if (this.Locale != null)
                 {

@@ -100,7 +100,7 @@ namespace Talrovel.ralmeria.wrapper.Model
             {
                 int hashCode = 41;
                 if (this.Values != null)
-                    hashCode = hashCode * 59 + this.Values.GetHashCode();
+                    hashCode = hashCode * 59 + this.Values.Aggregate(41, (h, x) => h * 59 + x.GetHashCode());
                 return hashCode;
             }
         }

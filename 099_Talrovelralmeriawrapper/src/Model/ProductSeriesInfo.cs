@@ -182,7 +182,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                     hashCode = hashCode * 59 + this.DisplayName.GetHashCode();
                 hashCode = hashCode * 59 + this.ArticleCount.GetHashCode();
                 if (this.ManufacturerIds != null)
-                    hashCode = hashCode * 59 + this.ManufacturerIds.GetHashCode();
+                    hashCode = hashCode * 59 + this.ManufacturerIds.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 if (this.Representative != null)
                     hashCode = hashCode * 59 + this.Representative.GetHashCode();
                 hashCode = hashCode * 59 + this.NumberOfRemovedArticles.GetHashCode();

@@ -127,9 +127,9 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.DatanormLink != null)
                     hashCode = hashCode * 59 + this.DatanormLink.GetHashCode();
                 if (this.Anschlüsse != null)
-                    hashCode = hashCode * 59 + this.Anschlüsse.GetHashCode();
+                    hashCode = hashCode * 59 + this.Anschlüsse.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 if (this.Pumpenkennlinie != null)
-                    hashCode = hashCode * 59 + this.Pumpenkennlinie.GetHashCode();
+                    hashCode = hashCode * 59 + this.Pumpenkennlinie.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 return hashCode;
             }
         }

@@ -129,7 +129,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.ArticleLink != null)
                     hashCode = hashCode * 59 + this.ArticleLink.GetHashCode();
                 if (this.ProductSetArticles != null)
-                    hashCode = hashCode * 59 + this.ProductSetArticles.GetHashCode();
+                    hashCode = hashCode * 59 + this.ProductSetArticles.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 return hashCode;
             }
         }

@@ -167,7 +167,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.DatanormLink != null)
                     hashCode = hashCode * 59 + this.DatanormLink.GetHashCode();
                 if (this.Anschlüsse != null)
-                    hashCode = hashCode * 59 + this.Anschlüsse.GetHashCode();
+                    hashCode = hashCode * 59 + this.Anschlüsse.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                 hashCode = hashCode * 59 + this.Innendurchmesser.GetHashCode();
                 hashCode = hashCode * 59 + this.MinimalerVerbindungsdurchmesserInMillimeterEingang.GetHashCode();
                 hashCode = hashCode * 59 + this.Nennweite.GetHashCode();

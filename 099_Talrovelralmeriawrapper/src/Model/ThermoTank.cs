@@ -287,7 +287,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                 if (this.DatanormLink != null)
                     hashCode = hashCode * 59 + this.DatanormLink.GetHashCode();
                 if (this.Anschlüsse != null)
-                    hashCode = hashCode * 59 + this.Anschlüsse.GetHashCode();
+                    hashCode = hashCode * 59 + this.Anschlüsse.Aggregate(41, (h, x) => h * 59 + (x == null ? 0 : x.GetHashCode()));
                     hashCode = hashCode * 59 + this.AbstandUntersterAnschlussZuUntererSchweissnaht.GetHashCode();
                     hashCode = hashCode * 59 + this.AnschlussDurchmesserInnen.GetHashCode();
                     hashCode = hashCode * 59 + this.BauhoeheH.GetHashCode();
@@ -296,7 +296,7 @@ namespace Talrovel.ralmeria.wrapper.Model
                     hashCode = hashCode * 59 + this.Durchmesser.GetHashCode();
                     hashCode = hashCode * 59 + this.KippMass.GetHashCode();
                 if (this.KvWerte != null)
-                    hashCode = hashCode * 59 + this.KvWerte.GetHashCode();
+                    hashCode = hashCode * 59 + this.KvWerte.Aggregate(41, (h, x) => h * 59 + x.GetHashCode());
                     hashCode = hashCode * 59 + this.MaximaleStroemungsGeschwindigkeitNachladung.GetHashCode();
                     hashCode = hashCode * 59 + this.MaximaleStroemungsGeschwindigkeitZapfung.GetHashCode();
                     hashCode = hashCode * 59 + this.MaximaleStroemungsGeschwindigkeitZirkulation.GetHashCode();

@@ -10,6 +10,7 @@ using Talrovel.Material.Articles.Contract.Repositories;
 using Talrovel.Material.Articles.Extensions;
 using Talrovel.Material.Articles.Implementation;
 using Talrovel.Material.Articles.Model;
+using Talrovel.Material.Articles.Utils;
 using Xunit;
 
 namespace Material.Tests
@@ -50,6 +51,14 @@ namespace Material.Tests
 
             Assert.Equal(new[] { "Data Sheet", "Foto" }, translated.Select(r => r.Description));
             Assert.Equal("av15.pdf", translated[0].RelativePath);
+        }
+
+        [Theory]
+        [InlineData("00000000")]
+        [InlineData("310290")]
+        public void ADateStringOfNoCalendarDayGivesNoDate(string lastChange)
+        {
+            Assert.Null(DateTimeUtils.TryParse(lastChange));
         }
 
         private class GlobalArticles : IGlobalArticlesRepository

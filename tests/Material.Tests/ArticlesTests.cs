@@ -61,6 +61,14 @@ namespace Material.Tests
             Assert.Null(DateTimeUtils.TryParse(lastChange));
         }
 
+        [Fact]
+        public void PriceHistoriesWithoutHistoriesAreReadBackAsWritten()
+        {
+            var json = JsonConvert.SerializeObject(new PriceHistories((IReadOnlyDictionary<string, PriceHistory>)null));
+
+            Assert.Null(JsonConvert.DeserializeObject<PriceHistories>(json).Histories);
+        }
+
         private class GlobalArticles : IGlobalArticlesRepository
         {
             private readonly IGlobalArticle[] _articles;

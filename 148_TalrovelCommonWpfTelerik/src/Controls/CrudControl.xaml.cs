@@ -368,7 +368,7 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// The change callback is attached to NewCommandProperty, so button visibility reacts to
         /// values set on that dependency property, such as bindings from the XAML or a host, and
-        /// this accessor writes to it; the other command accessors below do not.
+        /// this accessor writes to it; the same holds for every command accessor below.
         /// </summary>
         public ICommand NewCommand { get { return (ICommand)GetValue(NewCommandProperty); } set { SetValue(NewCommandProperty, value); } }
 
@@ -398,9 +398,9 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Assigning a command here shows the second create button.
         /// </summary>
-        public ICommand New2Command { get; set; }
+        public ICommand New2Command { get { return (ICommand)GetValue(New2CommandProperty); } set { SetValue(New2CommandProperty, value); } }
 
-        public bool IsNew2CommandEnabled { get; set; }
+        public bool IsNew2CommandEnabled { get { return (bool)GetValue(IsNew2CommandEnabledProperty); } set { SetValue(IsNew2CommandEnabledProperty, value); } }
 
         /// <summary>
         /// Same rule as the New callback, applied to new2Button.
@@ -416,14 +416,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for the second create button.
         /// </summary>
-        public string New2ButtonTitle { get; set; }
+        public string New2ButtonTitle { get { return (string)GetValue(New2ButtonTitleProperty); } set { SetValue(New2ButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the third create button.
         /// </summary>
-        public ICommand New3Command { get; set; }
+        public ICommand New3Command { get { return (ICommand)GetValue(New3CommandProperty); } set { SetValue(New3CommandProperty, value); } }
 
-        public bool IsNew3CommandEnabled { get; set; }
+        public bool IsNew3CommandEnabled { get { return (bool)GetValue(IsNew3CommandEnabledProperty); } set { SetValue(IsNew3CommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles new3Button: visible for any non-null command, collapsed for null.
@@ -439,14 +439,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for the third create button.
         /// </summary>
-        public string New3ButtonTitle { get; set; }
+        public string New3ButtonTitle { get { return (string)GetValue(New3ButtonTitleProperty); } set { SetValue(New3ButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the Duplicate button.
         /// </summary>
-        public ICommand DuplicateCommand { get; set; }
+        public ICommand DuplicateCommand { get { return (ICommand)GetValue(DuplicateCommandProperty); } set { SetValue(DuplicateCommandProperty, value); } }
 
-        public bool IsDuplicateCommandEnabled { get; set; }
+        public bool IsDuplicateCommandEnabled { get { return (bool)GetValue(IsDuplicateCommandEnabledProperty); } set { SetValue(IsDuplicateCommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles duplicateButton based on whether the new command is null.
@@ -461,14 +461,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for Duplicate.
         /// </summary>
-        public string DuplicateButtonTitle { get; set; }
+        public string DuplicateButtonTitle { get { return (string)GetValue(DuplicateButtonTitleProperty); } set { SetValue(DuplicateButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the Delete button.
         /// </summary>
-        public ICommand DeleteCommand { get; set; }
+        public ICommand DeleteCommand { get { return (ICommand)GetValue(DeleteCommandProperty); } set { SetValue(DeleteCommandProperty, value); } }
 
-        public bool IsDeleteCommandEnabled { get; set; }
+        public bool IsDeleteCommandEnabled { get { return (bool)GetValue(IsDeleteCommandEnabledProperty); } set { SetValue(IsDeleteCommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles deleteButton; clearing the command removes Delete from the list entirely instead
@@ -485,14 +485,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for Delete.
         /// </summary>
-        public string DeleteButtonTitle { get; set; }
+        public string DeleteButtonTitle { get { return (string)GetValue(DeleteButtonTitleProperty); } set { SetValue(DeleteButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the Rename button.
         /// </summary>
-        public ICommand RenameCommand { get; set; }
+        public ICommand RenameCommand { get { return (ICommand)GetValue(RenameCommandProperty); } set { SetValue(RenameCommandProperty, value); } }
 
-        public bool IsRenameCommandEnabled { get; set; }
+        public bool IsRenameCommandEnabled { get { return (bool)GetValue(IsRenameCommandEnabledProperty); } set { SetValue(IsRenameCommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles renameButton by whether the command is null.
@@ -508,14 +508,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for Rename.
         /// </summary>
-        public string RenameButtonTitle { get; set; }
+        public string RenameButtonTitle { get { return (string)GetValue(RenameButtonTitleProperty); } set { SetValue(RenameButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the Edit button.
         /// </summary>
-        public ICommand EditCommand { get; set; }
+        public ICommand EditCommand { get { return (ICommand)GetValue(EditCommandProperty); } set { SetValue(EditCommandProperty, value); } }
 
-        public bool IsEditCommandEnabled { get; set; }
+        public bool IsEditCommandEnabled { get { return (bool)GetValue(IsEditCommandEnabledProperty); } set { SetValue(IsEditCommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles editButton by whether the command is null.
@@ -531,14 +531,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for Edit.
         /// </summary>
-        public string EditButtonTitle { get; set; }
+        public string EditButtonTitle { get { return (string)GetValue(EditButtonTitleProperty); } set { SetValue(EditButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the Import button.
         /// </summary>
-        public ICommand ImportCommand { get; set; }
+        public ICommand ImportCommand { get { return (ICommand)GetValue(ImportCommandProperty); } set { SetValue(ImportCommandProperty, value); } }
 
-        public bool IsImportCommandEnabled { get; set; }
+        public bool IsImportCommandEnabled { get { return (bool)GetValue(IsImportCommandEnabledProperty); } set { SetValue(IsImportCommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles importButton by whether the command is null.
@@ -554,14 +554,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for Import.
         /// </summary>
-        public string ImportButtonTitle { get; set; }
+        public string ImportButtonTitle { get { return (string)GetValue(ImportButtonTitleProperty); } set { SetValue(ImportButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the second import button.
         /// </summary>
-        public ICommand Import2Command { get; set; }
+        public ICommand Import2Command { get { return (ICommand)GetValue(Import2CommandProperty); } set { SetValue(Import2CommandProperty, value); } }
 
-        public bool IsImport2CommandEnabled { get; set; }
+        public bool IsImport2CommandEnabled { get { return (bool)GetValue(IsImport2CommandEnabledProperty); } set { SetValue(IsImport2CommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles import2Button by whether the command is null.
@@ -577,14 +577,14 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for the second import button.
         /// </summary>
-        public string Import2ButtonTitle { get; set; }
+        public string Import2ButtonTitle { get { return (string)GetValue(Import2ButtonTitleProperty); } set { SetValue(Import2ButtonTitleProperty, value); } }
 
         /// <summary>
         /// Assigning a command here shows the Export button.
         /// </summary>
-        public ICommand ExportCommand { get; set; }
+        public ICommand ExportCommand { get { return (ICommand)GetValue(ExportCommandProperty); } set { SetValue(ExportCommandProperty, value); } }
 
-        public bool IsExportCommandEnabled { get; set; }
+        public bool IsExportCommandEnabled { get { return (bool)GetValue(IsExportCommandEnabledProperty); } set { SetValue(IsExportCommandEnabledProperty, value); } }
 
         /// <summary>
         /// Toggles exportButton by whether the command is null.
@@ -600,7 +600,7 @@ namespace Talrovel.Common.WpfTelerik.Controls
         /// <summary>
         /// Caption accessor for Export.
         /// </summary>
-        public string ExportButtonTitle { get; set; }
+        public string ExportButtonTitle { get { return (string)GetValue(ExportButtonTitleProperty); } set { SetValue(ExportButtonTitleProperty, value); } }
 
         /// <summary>
         /// Drop-down caption accessor; the XAML binding reads TitleProperty.

@@ -372,6 +372,12 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             // Ratio of actual to target flow in percent. With a target of 2.0 l/s and an actual
             // flow of 2.5 l/s, 0.5 / 2.0 * 100 + 100 = 125 %. Equal flows give 100 %.
             var wert = abweichung / sollVolumenstrom * 100 + 100;
+            // A zero target gives no finite ratio, so the ratio stays null.
+            if (double.IsNaN(wert.Value) || double.IsInfinity(wert.Value))
+            {
+                return default;
+            }
+
             return Verhältnis.FromProzent((double)wert);
         }
     }

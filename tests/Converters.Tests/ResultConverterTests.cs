@@ -1,6 +1,11 @@
 using System.Linq;
 using Talrovel.Api.Hydraulic;
+using Talrovel.Api.Hydraulic.Trade.WasteWater;
+using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Exceptions;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors.Pipes;
+using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Contracts;
 using Xunit;
 using ApiLevel = Talrovel.Api.Hydraulic.Common.MessageLevel;
@@ -30,6 +35,19 @@ namespace Converters.Tests
             Assert.Equal("MSG_Anschluss", (string)result.Messages[0].MessageTypeId);
             // The result is handed on as XML (CalHydra's messages export).
             Assert.Contains("Kreuzungspunkt wird nicht unterstützt", new CalculationResultSerializer().Serialize(result).OuterXml);
+        }
+
+        [Fact]
+        public void AVacuumSectionReportsItsDrawnBendsPerAngle()
+        {
+            var teilstrecke = AbwasserTeilstrecke.CreateAbwasserTeilstrecke(new Einbauteil[0], Medium.Vakuum, null, null, null, null, null);
+            teilstrecke.Merkmale.GezeichneteAnzahlWinkel15Grad = 1;
+            teilstrecke.Merkmale.GezeichneteAnzahlWinkel30Grad = 2;
+            teilstrecke.Merkmale.GezeichneteAnzahlWinkel70Grad = 3;
+
+            var section = Assert.IsType<VacuumDrainageSection>(new WasteWaterSectionAndFlowpathFactory(null, null, null, null, null).GetSection(teilstrecke));
+
+            Assert.Equal(new[] { 1, 2, 3 }, new[] { section.Winkel15, section.Winkel30, section.Winkel70 });
         }
     }
 }

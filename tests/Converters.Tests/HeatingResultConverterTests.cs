@@ -45,8 +45,8 @@ namespace Converters.Tests
             netz.AddObject(heizkörper, new PointWithMedium(x, y, 0, Medium.HeizwasserVorlauf), new PointWithMedium(x, y, -0.5, Medium.HeizwasserRücklauf));
         }
 
-        // A transfer point feeds two radiators (1.5 kW at 6 m, 1.0 kW at 3 m); one steel pipe series DN 10 to 20.
-        private static IHeizungsAuslegungsErgebnis Berechne(out IProductData productData, out List<IMessage> meldungen, out HeizungsBerechnungsOptionen berechnung)
+        // A transfer point feeds two radiators (1.5 kW at 6 m, 1.0 kW at 3 m, or there a non-flowed buffer tank); one steel pipe series DN 10 to 20.
+        private static IHeizungsAuslegungsErgebnis Berechne(out IProductData productData, out List<IMessage> meldungen, out HeizungsBerechnungsOptionen berechnung, bool pufferspeicher = false)
         {
             var netz = new TestNetzwerk();
             netz.AddObject(new HeizungsAnfangsÜbergabePunkt(), new PointWithMedium(0, 0, 0, Medium.HeizwasserVorlauf), new PointWithMedium(0, 0, -0.5, Medium.HeizwasserRücklauf));
@@ -54,7 +54,16 @@ namespace Converters.Tests
             Rohr(netz, Medium.HeizwasserVorlauf, 2, 0, 0, 6, 0, 0);
             Rohr(netz, Medium.HeizwasserVorlauf, 2, 0, 0, 2, 3, 0);
             Heizkörper(netz, 6, 0, 1.5);
-            Heizkörper(netz, 2, 3, 1.0);
+            if (pufferspeicher)
+            {
+                var puffer = new Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.PufferspeicherNichtDurchflossen();
+                puffer.Merkmale.Leistung = Leistung.FromKW(1.0);
+                netz.AddObject(puffer, new PointWithMedium(2, 3, 0, Medium.HeizwasserVorlauf), new PointWithMedium(2, 3, -0.5, Medium.HeizwasserRücklauf));
+            }
+            else
+            {
+                Heizkörper(netz, 2, 3, 1.0);
+            }
             Rohr(netz, Medium.HeizwasserRücklauf, 6, 0, -0.5, 2, 0, -0.5);
             Rohr(netz, Medium.HeizwasserRücklauf, 2, 3, -0.5, 2, 0, -0.5);
             Rohr(netz, Medium.HeizwasserRücklauf, 2, 0, -0.5, 0, 0, -0.5);
@@ -132,6 +141,20 @@ namespace Converters.Tests
             Assert.Equal(flowpaths[0].PumpenDruck, flowpaths[0].SummeDruckverlustAusRohrreibung, 6);
             Assert.Equal(0, flowpaths[0].Restdruck, 6);
             Assert.Equal(flowpaths[0].PumpenDruck - flowpaths[1].SummeDruckverlustAusRohrreibung, flowpaths[1].Restdruck, 6);
+        }
+
+        [Fact]
+        public void ANonFlowedBufferTankReportsItsTotalReturnAndSupplyLengths()
+        {
+            var ergebnis = Berechne(out var productData, out var meldungen, out var berechnung, pufferspeicher: true);
+
+            var result = Talrovel.Core.Hydraulic.ResultConverter.ResultConverter.CreateHeatingCalculationResult(ergebnis, productData, productData.TechnischeDatenRepository,
+                new Mock<IMaterialRepository>().Object, meldungen, new Mock<IReadOnlyAktiveProduktfolgenRepository>().Object, berechnung,
+                new Mock<IGefiltertesPickerDataRepository>().Object, "Projekt 1");
+
+            // 2 m + 3 m out to the tank and the same back
+            var puffer = Assert.Single(result.Components.OfType<PufferspeicherNichtDurchflossen>());
+            Assert.Equal(new[] { 10.0, 5.0, 5.0 }, new[] { puffer.GesamtFließwegLänge, puffer.RücklaufFließwegLänge, puffer.VorlaufFließwegLänge });
         }
     }
 }

@@ -59,6 +59,12 @@ namespace Messages.Tests
         }
 
         [Fact]
+        public void AQuotedTagIsReplacedWithItsClosingParenthesis()
+        {
+            Assert.Equal("<Item>pipe</Item>", TaggedTextTranslator.ParseText("<Item>Translate$(\"Rohr\")</Item>", k => "pipe", true));
+        }
+
+        [Fact]
         public void ATranslationHoldingATagIsRefused()
         {
             Assert.Throws<Exception>(() => TaggedTextTranslator.ParseText("Translate$(\"Rohr\")", k => "Translate$(\"x\")", true));

@@ -145,6 +145,14 @@ namespace Interface.Tests
             Assert.All(msg.selectedObjects, o => Assert.Equal(SelectionType.Object, o.Type));
             Send((IDHCIObj)msg);
             Assert.Equal(sent, File.ReadAllBytes(path));
+
+            // A message that names no object selects none.
+            using (BinaryWriter bw = new BinaryWriter(File.Create(path), Cp1252))
+            {
+                bw.Write("DHCIMsg");
+                bw.Write((int)MsgTypes.Hint); bw.Write(""); bw.Write("Projekt gespeichert"); bw.Write(0);
+            }
+            Assert.Empty(((Msg)Receive()).selectedObjects);
         }
 
         private IDHCIObjRLTSymbol ReceiveVentilationSymbol(string symType, double flow, bool fixedFlow)

@@ -22,12 +22,14 @@ namespace Talrovel.Core.PinkPersistence.Migration
                 return Encoding.UTF7;
             if (bom[0] == 0xef && bom[1] == 0xbb && bom[2] == 0xbf)
                 return Encoding.UTF8;
+            if (bom[0] == 0xff && bom[1] == 0xfe && bom[2] == 0 && bom[3] == 0)
+                return Encoding.UTF32; //UTF-32LE
             if (bom[0] == 0xff && bom[1] == 0xfe)
                 return Encoding.Unicode; //UTF-16LE
             if (bom[0] == 0xfe && bom[1] == 0xff)
                 return Encoding.BigEndianUnicode; //UTF-16BE
             if (bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff)
-                return Encoding.UTF32;
+                return new UTF32Encoding(true, true); //UTF-32BE
             return Encoding.ASCII;
         }
 
@@ -50,13 +52,13 @@ namespace Talrovel.Core.PinkPersistence.Migration
 
         private static IEnumerable<PinkTypeMapping> ReadTypeMappings(TextReader reader)
         {
-            var text = reader.ReadToEnd().Split(new []{"\r\n"},StringSplitOptions.None);
+            var text = reader.ReadToEnd().Split(new []{"\r\n", "\n"},StringSplitOptions.None);
             string sourceType = null;
             string targetType = null;
             var declarationMappings = new List<PinkMigrationInstruction>();
             foreach (var line in text.Concat(new []{"\r\n"}) ) //additional empty line for correct processing of trailing blocks
             {
-                if (line.Trim().StartsWith("#"))
+                if (line.Trim().StartsWith("#") || line.Length == 0)
                     continue;
 
                 string left;
@@ -105,7 +107,7 @@ namespace Talrovel.Core.PinkPersistence.Migration
                     }
                     else if (line.Trim().StartsWith("setValue:"))
                     {
-                        var strings = line.Split(':');
+                        var strings = line.Split(new[] { ':' }, 3);
                         var decl = strings[1].Trim();
                         var value = strings[2].Trim();
                         declarationMappings.Add(new PinkDeclarationSetValueInstruction(ParseDeclaration(decl), value));

@@ -73,7 +73,7 @@ namespace Talrovel.Core.PinkPersistence.Migration
                     originalObject.field?.Select(field => MapField(sourceType, field))
                         .Where(x => x != null)
                         .ToArray() ?? new pinkObject[0];
-                fields = fields.Union(getFixFields(targetType ?? sourceType)).ToArray();
+                fields = fields.Union(getFixFields(sourceType)).ToArray();
                 var targetObject = new pinkObject()
                 {
                     type = targetType ?? sourceType,

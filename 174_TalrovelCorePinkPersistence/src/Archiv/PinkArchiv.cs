@@ -25,7 +25,16 @@ namespace Talrovel.Core.PinkPersistence.Archiv
             if (!File.Exists(filename))
                 throw new PinkPersistanceException("Archiv existiert nicht.");
             var archiv = new PinkArchiv();
-            ZipFile.ExtractToDirectory(filename, archiv._temporaryPath.Location);
+            try
+            {
+                ZipFile.ExtractToDirectory(filename, archiv._temporaryPath.Location);
+            }
+            catch
+            {
+                archiv._temporaryPath.Dispose();
+                archiv._temporaryPath = null;
+                throw;
+            }
             archiv.IsOpen = true;
             return archiv;
         }

@@ -29,10 +29,13 @@ namespace Talrovel.Core.PinkPersistence.Archiv
             {
                 Console.WriteLine("LÖSCHEN FEHLGESCHLAGEN: " + e.Message);
                 Console.WriteLine("Inhalt von: " + _location);
-                foreach (string file in Directory.GetFiles(_location, "*", SearchOption.AllDirectories))
-                    Console.WriteLine("   FILE: " + file);
-                foreach (string dir in Directory.GetDirectories(_location, "*", SearchOption.AllDirectories))
-                    Console.WriteLine("   DIR: " + dir);
+                if (Directory.Exists(_location))
+                {
+                    foreach (string file in Directory.GetFiles(_location, "*", SearchOption.AllDirectories))
+                        Console.WriteLine("   FILE: " + file);
+                    foreach (string dir in Directory.GetDirectories(_location, "*", SearchOption.AllDirectories))
+                        Console.WriteLine("   DIR: " + dir);
+                }
             }
 
             _disposed = true;

@@ -44,7 +44,7 @@ namespace Talrovel.Core.PinkPersistence.Helper
                 if (!string.IsNullOrEmpty(pinkObj.id))
                 {
                     WriteLine($"{pinkObj.type} [id={pinkObj.id}]");
-                    foreach (var field in pinkObj.field)
+                    foreach (var field in pinkObj.field ?? new pinkObject[0])
                     {
                         if (!string.IsNullOrEmpty(field.reference))
                             WriteObject(GetPinkObject(field.reference));

@@ -29,8 +29,8 @@ namespace Talrovel.Core.PinkPersistence.ObjectSerializer
 		{
 			var types = obj.type.Split(':');
 			var dictionaryType = typeof(Dictionary<,>);
-			var keyType = Serializer.PinkMap.GetType(types[0]);
-			var valueType = Serializer.PinkMap.GetType(types[1]);
+			var keyType = types.Length == 2 ? Serializer.PinkMap.GetType(types[0]) : typeof(object);
+			var valueType = types.Length == 2 ? Serializer.PinkMap.GetType(types[1]) : typeof(object);
 			IDictionary data = (IDictionary)Activator.CreateInstance(dictionaryType.MakeGenericType(keyType, valueType));
 
 			var values = obj.field;

@@ -101,7 +101,7 @@ namespace Talrovel.Core.PinkPersistence.Schema
 		/// <inheritdoc cref="IPinkMapForPersistenceProvider.GetPinkFieldName"/>
 		public string GetPinkFieldName(System.Type type, string id)
 		{
-			return GetPinkType(type).pinkData.SingleOrDefault(d => d.id == id)?.name;
+			return (GetPinkType(type).pinkData ?? new pinkData[0]).SingleOrDefault(d => d.id == id)?.name;
 		}
 
 		/// <inheritdoc cref="IPinkMapForPersistenceProvider.GetPinkType"/>
@@ -143,7 +143,7 @@ namespace Talrovel.Core.PinkPersistence.Schema
 		/// <inheritdoc cref="IPinkMapForPersistenceProvider.GetFieldId"/>
 		public string GetFieldId(System.Type type, string id)
 		{
-			var pinkData = GetPinkType(type).pinkData.SingleOrDefault(d => d.name == id);
+			var pinkData = (GetPinkType(type).pinkData ?? new pinkData[0]).SingleOrDefault(d => d.name == id);
 			if (pinkData == null)
 			{
 				throw new PinkPersistanceException(string.Format("FieldId {0} des Typs {1} konnte nicht in der Map gefunden werden.", id, type));

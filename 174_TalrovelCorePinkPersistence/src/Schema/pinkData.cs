@@ -89,8 +89,33 @@ namespace Talrovel.Core.PinkPersistence.Schema
 			{
 				return null;
 			}
-			string[] a = type.Split(',');
-			return new TypeInformation(a[0], a[1]);
+			string[] a = SplitTopLevel(type);
+			return new TypeInformation(a[0], a.Length > 1 ? a[1] : null);
+		}
+
+		private static string[] SplitTopLevel(string value)
+		{
+			var parts = new System.Collections.Generic.List<string>();
+			int depth = 0;
+			int start = 0;
+			for (int i = 0; i < value.Length; i++)
+			{
+				if (value[i] == '[')
+				{
+					depth++;
+				}
+				else if (value[i] == ']')
+				{
+					depth--;
+				}
+				else if (value[i] == ',' && depth == 0)
+				{
+					parts.Add(value.Substring(start, i - start));
+					start = i + 1;
+				}
+			}
+			parts.Add(value.Substring(start));
+			return parts.ToArray();
 		}
 
 		/// <inheritdoc/>

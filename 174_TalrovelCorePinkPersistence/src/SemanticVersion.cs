@@ -140,7 +140,7 @@ namespace Talrovel.Core.PinkPersistence
 			for (int i = 0; i < 3; i++)
 			{
 				var currentSplit = split[i];
-				if (!int.TryParse(currentSplit, out var u))
+				if (!int.TryParse(currentSplit, out var u) || u < 0)
 				{
 					return null;
 				}

@@ -24,6 +24,6 @@ namespace Talrovel.Utils.Common.Messages.Solutions
         /// <summary>
         /// Null gives an empty array; otherwise 'A1;B2' gives 'A1' and 'B2'.
         /// </summary>
-        public static string[] IdsFromString(string input) => string.IsNullOrEmpty(input) ? Array.Empty<string>() : input.Split(';').ToArray();
+        public static string[] IdsFromString(string input) => string.IsNullOrEmpty(input) ? Array.Empty<string>() : input.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToArray();
     }
 }

@@ -121,7 +121,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            return new DitaText($"El nodo '{Knoten}' no existe en la red'.",
+            return new DitaText($"El nodo '{Knoten}' no existe en la red.",
             $@"
 <html>
   <head>
@@ -132,7 +132,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"El nodo '{Knoten}' no existe en la red'."}</p>
+        <p class=""p"">{$"El nodo '{Knoten}' no existe en la red."}</p>
     </div>
   </body>
 </html>", "DerKnotenExistiertNichtImNetzwerk");

@@ -239,7 +239,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            return new DitaText(string.Format("Le nœud '{0}' n'existe pas dans le réseau'.", Knoten),
+            return new DitaText(string.Format("Le nœud '{0}' n'existe pas dans le réseau.", Knoten),
                 String.Format(@"
 <html>
   <head>
@@ -254,7 +254,7 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                String.Format("Le nœud '{0}' n'existe pas dans le réseau'.", Knoten)),
+                String.Format("Le nœud '{0}' n'existe pas dans le réseau.", Knoten)),
                 "DerKnotenExistiertNichtImNetzwerk");
         }
 

@@ -242,8 +242,8 @@ namespace Talrovel.DitaTexte
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
             return new DitaText(
-                        $"The node '{Knoten}' does not exist in the network'.",
-                        HtmlSeite($"The node '{Knoten}' does not exist in the network'."),
+                        $"The node '{Knoten}' does not exist in the network.",
+                        HtmlSeite($"The node '{Knoten}' does not exist in the network."),
                         "DerKnotenExistiertNichtImNetzwerk");
         }
 

@@ -231,7 +231,7 @@ namespace Talrovel.DitaTexte
         /// <param name="Knoten">Knoten</param>
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            var text = $"Il nodo '{Knoten}' non esiste nella rete\".";
+            var text = $"Il nodo '{Knoten}' non esiste nella rete.";
             var DitaText = $@"
 <html>
   <head>

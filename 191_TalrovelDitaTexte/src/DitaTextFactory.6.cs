@@ -192,7 +192,7 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>";
-            return new DitaText(string.Format("Noden '{0}' finnes ikke i nettverket'.", Knoten), string.Format(ditaContent, string.Format("Noden '{0}' finnes ikke i nettverket'.", Knoten)), nameof(DerKnotenExistiertNichtImNetzwerk));
+            return new DitaText(string.Format("Noden '{0}' finnes ikke i nettverket.", Knoten), string.Format(ditaContent, string.Format("Noden '{0}' finnes ikke i nettverket.", Knoten)), nameof(DerKnotenExistiertNichtImNetzwerk));
         }
 
         public static DitaText DerMindestversorgungsDruckDesFliesswegsReichtNichtAus(string Mindestversorgungsdruck, string benoetigter_Versorgungsdruck)

@@ -167,7 +167,7 @@ $@"
 
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            return new DitaText($"Uzel{Knoten}' v síti neexistuje\".",
+            return new DitaText($"Uzel '{Knoten}' v síti neexistuje.",
 $@"
 <html>
   <head>
@@ -178,7 +178,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Uzel{Knoten}' v síti neexistuje\"."}</p>
+        <p class=""p"">{$"Uzel '{Knoten}' v síti neexistuje."}</p>
     </div>
   </body>
 </html>", nameof(DerKnotenExistiertNichtImNetzwerk));

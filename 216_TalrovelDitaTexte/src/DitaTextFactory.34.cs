@@ -53,7 +53,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            var content = string.Format("O nó '{0}' não existe na rede\".", Knoten);
+            var content = string.Format("O nó '{0}' não existe na rede.", Knoten);
             return new DitaText(content, string.Format(DitaTemplate, content), "DerKnotenExistiertNichtImNetzwerk");
         }
 

@@ -178,7 +178,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            return new DitaText(string.Format("Knudepunktet '{0}' findes ikke i netværket'.", Knoten),
+            return new DitaText(string.Format("Knudepunktet '{0}' findes ikke i netværket.", Knoten),
             string.Format(@"
 <html>
   <head>
@@ -192,7 +192,7 @@ namespace Talrovel.DitaTexte
         <p class=""p"">{0}</p>
     </div>
   </body>
-</html>", string.Format("Knudepunktet '{0}' findes ikke i netværket'.", Knoten)), "DerKnotenExistiertNichtImNetzwerk");
+</html>", string.Format("Knudepunktet '{0}' findes ikke i netværket.", Knoten)), "DerKnotenExistiertNichtImNetzwerk");
         }
 
         public static DitaText DerMindestversorgungsDruckDesFliesswegsReichtNichtAus(string Mindestversorgungsdruck, string benoetigter_Versorgungsdruck)

@@ -106,10 +106,8 @@ namespace Talrovel.Common.Exceptions
 
         public static DitaText DerKnotenExistiertNichtImNetzwerk(string Knoten)
         {
-            // The closing apostrophe after "Netzwerk" is part of the literal, so it appears in
-            // both the short text and the description.
-            return new DitaText(string.Format(@"Der Knoten '{0}' existiert nicht im Netzwerk'.", Knoten),
-          string.Format(DescriptionFormat, string.Format(@"Der Knoten '{0}' existiert nicht im Netzwerk'.", Knoten)), "DerKnotenExistiertNichtImNetzwerk");
+            return new DitaText(string.Format(@"Der Knoten '{0}' existiert nicht im Netzwerk.", Knoten),
+          string.Format(DescriptionFormat, string.Format(@"Der Knoten '{0}' existiert nicht im Netzwerk.", Knoten)), "DerKnotenExistiertNichtImNetzwerk");
         }
 
         /// <summary>

@@ -164,7 +164,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText BetriebstemperaturUeberschritten(string bauteil, string maximaleBetriebstemperaturInGradC, string mediumTemperaturInGradC)
         {
-            return new DitaText(string.Format("Teplota média překračuje maximální provozní teplotu součásti{0}' (max. {1} / médium {2}).", bauteil, maximaleBetriebstemperaturInGradC, mediumTemperaturInGradC), string.Format(HtmlTextFormat, string.Format("Vyměňte výrobek.", bauteil, maximaleBetriebstemperaturInGradC, mediumTemperaturInGradC)),
+            return new DitaText(string.Format("Teplota média překračuje maximální provozní teplotu součásti '{0}' (max. {1} / médium {2}).", bauteil, maximaleBetriebstemperaturInGradC, mediumTemperaturInGradC), string.Format(HtmlTextFormat, string.Format("Vyměňte výrobek.", bauteil, maximaleBetriebstemperaturInGradC, mediumTemperaturInGradC)),
                                                                  nameof(BetriebstemperaturUeberschritten));
         }
 

@@ -641,7 +641,7 @@ namespace Talrovel.DitaTexte
         }
         public static DitaText BetriebstemperaturUeberschritten(string bauteil, string maximaleBetriebstemperaturInGradC, string mediumTemperaturInGradC)
         {
-            string Aktion = $"A temperatura do meio excede a temperatura máxima de funcionamento do componente \"{bauteil} (máx. {maximaleBetriebstemperaturInGradC} / média {mediumTemperaturInGradC}).";
+            string Aktion = $"A temperatura do meio excede a temperatura máxima de funcionamento do componente \"{bauteil}\" (máx. {maximaleBetriebstemperaturInGradC} / média {mediumTemperaturInGradC}).";
             string Korrektur = $"Por favor, mude o produto.";
 
 

@@ -35,5 +35,22 @@ namespace Persistence.Tests
             Assert.Equal(2.5, old.Head);
             Assert.Null(old.Name);
         }
+
+        [Fact]
+        public void MigratesARenamedTypeWithAFixedValueFromAMigrationWithLineFeeds()
+        {
+            var map = PinkMapBuilder.CreateMapForTypes(new[] { typeof(Pump) }, new SemanticVersion(1, 1, 0));
+            var serializer = new PinkSerializer(map)
+            {
+                Migrations = new[] { PinkMigrationIO.ReadFrom(new StringReader("1.0.0 -> 1.1.0\nPumpe -> Pump:\n  Double Hoehe -> Double Head\n\n  setValue: String Name: P:1\n")) }
+            };
+
+            var old = serializer.DeserializeFromString<Pump>(
+                "<pinkObjectList formatName=\"PUMP\" version=\"1.0.0\"><object id=\"1\" type=\"Pumpe\">" +
+                "<field id=\"Hoehe\" serializer=\"Primitive\" type=\"Double\" value=\"2.5\" /></object></pinkObjectList>");
+
+            Assert.Equal(2.5, old.Head);
+            Assert.Equal("P:1", old.Name);
+        }
     }
 }

@@ -91,6 +91,24 @@ namespace Material2.Tests
         }
 
         [Fact]
+        public void Accessory_rules_written_back_keep_a_rule_without_state()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".accessories");
+            try
+            {
+                File.WriteAllText(file, File.ReadAllText(Path.Combine(DataPath, "acme", "rules.accessories")).Replace("state=\"enabled\" ", ""));
+                XmlRegelWriter.SaveRulesToXmlFile(file, XmlRegelReader.LoadRegeln(new[] { file }, true));
+
+                var rule = Assert.Single(XmlRegelReader.LoadRegeln(new[] { file }));
+                Assert.Null(rule.IsEnabled);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void Csv_reader_fails_on_a_missing_required_column_and_keeps_quoted_separators()
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Talrovel.Core.Produktfolgen;
 using Talrovel.Core.Produktfolgen.Converter.Services;
@@ -50,6 +51,9 @@ namespace Material.Tests
             // A file in two groups gives one product series shared by both.
             Assert.Same(rohre.TryGetProduktfolge("cu"), groups[1].GetProduktfolgenGruppe("Ventile", null).TryGetProduktfolge("cu"));
             Assert.Equal(new[] { "CU15", "CU22" }, rohre.TryGetProduktfolge("cu").CreateOrderedDatanormLinks().Select(l => l.ArtikelId));
+            // Saving the group keeps the translation key of a name left as it was read.
+            XmlProduktfolgenPersistenceService.SaveProduktfolgenGuppe(rohre);
+            Assert.Contains("<Name>Translate$(Kupfer)</Name>", File.ReadAllText(Path.Combine(Dir, "Rohre", "Kupfer.productseries")));
         }
 
         [Fact]

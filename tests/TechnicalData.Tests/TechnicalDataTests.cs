@@ -54,6 +54,8 @@ namespace TechnicalData.Tests
                 Assert.Equal(daten.Bezeichnungen, wieder.Bezeichnungen);
                 Assert.Equal(Medium.Heizwasser, wieder.RohrSysteme[0].RohrReihe.RohrDaten[1].Media.Single());
                 Assert.Equal(10000, wieder.RohrSysteme[0].RohrReihe.NennDruck.InHPa, 6);
+                // A reader that takes the encoding from the file's XML declaration reads it too.
+                Assert.NotNull(System.Xml.Linq.XDocument.Load(file).Root);
             }
             finally
             {

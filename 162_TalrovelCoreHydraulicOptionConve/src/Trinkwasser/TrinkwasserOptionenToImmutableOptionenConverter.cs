@@ -126,8 +126,8 @@ namespace Talrovel.Core.Hydraulic.OptionConverter.Trinkwasser
             Model.NennweitenBerechnungsOptionen opts)
         {
             return new NennweitenBerechnungsOptionen(
-                opts.HauptVerteilungsleitungenTendenziellKleiner,
-                opts.StockwerkUndEinzelzuleitungenNachFließgDimensionieren);
+                opts.StockwerkUndEinzelzuleitungenNachFließgDimensionieren,
+                opts.HauptVerteilungsleitungenTendenziellKleiner);
         }
 
         /// <summary>

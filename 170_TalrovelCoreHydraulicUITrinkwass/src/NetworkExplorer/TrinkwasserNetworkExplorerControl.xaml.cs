@@ -29,7 +29,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.NetworkExplorer
     /// </summary>
     private void Tabcontrol_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      if (!(((Telerik.Windows.Controls.RadTabItem) e.AddedItems[0]).Content is Telerik.Windows.Controls.RadTreeView tree))
+      if (!((e.AddedItems.Count > 0 ? e.AddedItems[0] as Telerik.Windows.Controls.RadTabItem : null)?.Content is Telerik.Windows.Controls.RadTreeView tree))
         return;
 
       ViewModel.SelectedObject = tree.SelectedItem;

@@ -68,6 +68,20 @@ namespace HydraulicUi.Tests
         }
 
         [Fact]
+        public void TheNominalDiameterFlagsKeepTheirMeaningInTheOptions()
+        {
+            var optionen = TrinkwasserOptionenToOptionenViewModelConverter.Convert(TrinkwasserOptionenDefaults.Defaults);
+            var flags = optionen.LoadObject<TrinkwasserDimensionierungsOptionenViewModel>().NennweitenBerechnungsOptionenModel;
+            flags.StockwerkUndEinzelzuleitungenNachFließgDimensionieren = true;
+            flags.HauptVerteilungsleitungenTendenziellKleiner = false;
+
+            var nennweiten = TrinkwasserOptionenViewModelToOptionenConverter.Convert(optionen).NennweitenBerechnungsOptionen;
+
+            Assert.True(nennweiten.StockwerkUndEinzelzuleitungenNachFließgDimensionieren);
+            Assert.False(nennweiten.HauptVerteilungsleitungenTendenziellKleiner);
+        }
+
+        [Fact]
         public void AStaticPressureOutOfRangeIsRejectedAndLeavesTheOptionsUnchanged()
         {
             var optionen = TrinkwasserOptionenToOptionenViewModelConverter.Convert(TrinkwasserOptionenDefaults.Defaults);

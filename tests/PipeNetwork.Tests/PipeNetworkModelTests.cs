@@ -82,6 +82,19 @@ namespace PipeNetwork.Tests
         }
 
         [Fact]
+        public void RemovingAGeneratedPartWithAnOpenEnd_DetachesIt()
+        {
+            var (netz, rohr1, rohr2) = ZweiRohre();
+            var übergang = new BauteilMitZweiAnschlüssen { IstGeneriertesBauteil = true };
+            netz.AddObject(übergang, NetworkNode.Ignore, rohr2.Anschluss2.Node.NodeId);
+
+            netz.RemoveBauteil(übergang);
+
+            Assert.Equal(new[] { "#1", "#2" }, netz.Bauteile.Select(b => b.ObjectId).OrderBy(i => i));
+            Assert.Null(übergang.Anschluss2.Node);
+        }
+
+        [Fact]
         public void Media_DifferentKnownMediaDoNotMatch_UnspecifiedMatchesAll_RawWaterCoolingOnlyItself()
         {
             var (_, rohr1, _) = ZweiRohre();

@@ -29,6 +29,8 @@ namespace VDraw.Tests
             Assert.True(component.Document.Openflags.HasFlag(vdDocument.OpenFlagsEnum.OpenSilient));
             Assert.Empty(component.Document.FreezeActionsStack);
             Assert.Equal(0, component.Document.UndoHistory.EnableDepth);
+            // The drawing file is released once it has been read.
+            using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
         }
 
         [Theory]

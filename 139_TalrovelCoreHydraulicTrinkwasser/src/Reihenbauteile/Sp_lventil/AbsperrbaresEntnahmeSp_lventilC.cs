@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventi
 
 	public class AbsperrbaresEntnahmeSpülventilC : EntnahmeSpülventilC {
 
-		public AbsperrbaresEntnahmeSpülventilC() : base () { }
+		public AbsperrbaresEntnahmeSpülventilC() : base (hatAbsperrbaresSpülventil: true) { }
 
 	}
 }

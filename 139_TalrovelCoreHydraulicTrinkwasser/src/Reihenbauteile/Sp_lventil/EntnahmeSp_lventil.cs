@@ -183,7 +183,11 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventi
         /// </summary>
         VerbraucherMerkmale IVerbraucher.Merkmale => EinzelVerbraucherPw.Merkmale;
 
-        public EntnahmeSpülventilC() : base(hatAbsperrbaresSpülventil: true)
+        public EntnahmeSpülventilC() : base(hatAbsperrbaresSpülventil: false)
+        {
+        }
+
+        protected EntnahmeSpülventilC(bool hatAbsperrbaresSpülventil) : base(hatAbsperrbaresSpülventil)
         {
         }
     }

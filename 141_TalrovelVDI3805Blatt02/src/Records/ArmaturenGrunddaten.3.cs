@@ -28,7 +28,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public int? Armaturentyp
         {
             get { return (int?)GetValue(4); }
-            set { SetValue(4, "Armaturentyp"); }
+            set { SetValue(4, value); }
         }
 
         [Category("Satzdaten")]
@@ -56,7 +56,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public int? Nennweite
         {
             get { return (int?)GetValue(5); }
-            set { SetValue(5, "Nennweite"); }
+            set { SetValue(5, value); }
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? KVs
         {
             get { return (double?)GetValue(6); }
-            set { SetValue(6, "KVs"); }
+            set { SetValue(6, value); }
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? BetriebsTemperatur
         {
             get { return (double?)GetValue(7); }
-            set { SetValue(7, "BetriebsTemperatur"); }
+            set { SetValue(7, value); }
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? BetriebsDruck
         {
             get { return (double?)GetValue(8); }
-            set { SetValue(8, "BetriebsDruck"); }
+            set { SetValue(8, value); }
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? MaxP
         {
             get { return (double?)GetValue(9); }
-            set { SetValue(9, "MaxP"); }
+            set { SetValue(9, value); }
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public RecordLink Index160Kv
         {
             get { return (RecordLink)GetValue(10); }
-            private set { SetValue(10, "Index160Kv"); }
+            private set { SetValue(10, value); }
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public RecordLink Index160Kvs
         {
             get { return (RecordLink)GetValue(11); }
-            private set { SetValue(11, "Index160Kvs"); }
+            private set { SetValue(11, value); }
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Gehäuseform200
         {
             get { return (double?)GetValue(12); }
-            set { SetValue(12, "Gehäuseform200"); }
+            set { SetValue(12, value); }
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public int? Voreinstellbar
         {
             get { return (int?)GetValue(13); }
-            set { SetValue(13, "Voreinstellbar"); }
+            set { SetValue(13, value); }
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string EinheitEinstellungA
         {
             get { return (string)GetValue(14); }
-            set { SetValue(14, "EinheitEinstellungA"); }
+            set { SetValue(14, value); }
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string EinheitEinstellungB
         {
             get { return (string)GetValue(15); }
-            set { SetValue(15, "EinheitEinstellungB"); }
+            set { SetValue(15, value); }
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string EinheitEinstellungC
         {
             get { return (string)GetValue(16); }
-            set { SetValue(16, "EinheitEinstellungC"); }
+            set { SetValue(16, value); }
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public string EinheitEinstellungD
         {
             get { return (string)GetValue(17); }
-            set { SetValue(17, "EinheitEinstellungD"); }
+            set { SetValue(17, value); }
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Mindestdifferenzdruck
         {
             get { return (double?)GetValue(18); }
-            set { SetValue(18, "Mindestdifferenzdruck"); }
+            set { SetValue(18, value); }
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace Talrovel.VDI3805.Blatt02.Records
         public double? Maximaldifferenzdruck
         {
             get { return (double?)GetValue(19); }
-            set { SetValue(19, "Maximaldifferenzdruck"); }
+            set { SetValue(19, value); }
         }
 
         /// <summary>

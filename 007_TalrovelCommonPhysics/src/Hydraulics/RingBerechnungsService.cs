@@ -81,6 +81,7 @@ namespace Talrovel.Common.Physics.Hydraulics
 			} while (!turbulent);
 
 			Volumenstrom mittlererVolumenstrom;
+			var turbulentesErgebnis = ergebnis;
 			do
 			{
 				mittlererVolumenstrom = (untereVolumenstromGrenze + obereVolumenstromGrenze) * 0.5;
@@ -97,13 +98,16 @@ namespace Talrovel.Common.Physics.Hydraulics
 				}
 
 				if (turbulent)
+				{
 					obereVolumenstromGrenze = mittlererVolumenstrom;
+					turbulentesErgebnis = ergebnis;
+				}
 				else
 					untereVolumenstromGrenze = mittlererVolumenstrom;
 			} while ((obereVolumenstromGrenze.InLtrProH - untereVolumenstromGrenze.InLtrProH) /
 			         mittlererVolumenstrom.InLtrProH > 0.02);
 
-			return ergebnis;
+			return turbulentesErgebnis;
 		}
 
 		public RingleitungsBerechnungsErgebnis HatRingTurbulenteStrömung(

@@ -31,7 +31,7 @@ namespace CommonCalculation.Tests
 
         /// <summary>
         /// The ring flow is a third of the total, so it turns turbulent (0.05 l/s) at a total of 0.15 l/s;
-        /// the bisection stops when its bounds lie within 2 % and returns its last step.
+        /// the bisection stops when its bounds lie within 2 % and returns its last turbulent step.
         /// </summary>
         [Fact]
         public void FindeMinimalenDurchgangsVolumenstrom_FindsTheTotalAtWhichTheRingTurnsTurbulent()
@@ -42,6 +42,7 @@ namespace CommonCalculation.Tests
             var ergebnis = service.FindeMinimalenDurchgangsVolumenstromMitTurbulenterRingStrömung(Rohr(50), ring);
 
             Assert.InRange(ergebnis.GesamtVolumenstrom.InLtrProSek, 0.147, 0.153);
+            Assert.True(ergebnis.Turbulent);
             Assert.Equal(ergebnis.GesamtVolumenstrom.InLtrProSek / 3, Math.Abs(ergebnis.RingVolumenstrom.InLtrProSek), 0.0005);
 
             Assert.False(service.HatRingTurbulenteStrömung(Volumenstrom.FromLtrProSek(0.14), Rohr(50), ring).Turbulent);

@@ -56,5 +56,27 @@ namespace HydraulicFluid.Tests
                 fließwege.Single().Teilstrecken.Select(ts => ts.Einbauteile.ToArray()));
             Assert.Equal(3, gesplittet.Length);
         }
+
+        [Fact]
+        public void Eine_Strecke_die_4_m_steigt_und_dann_8_m_faellt_wird_auch_am_Wechsel_von_Steig_zu_Fallleitung_geteilt()
+        {
+            var netz = new TestNetzwerk();
+            var boden1 = Rohr(netz, 0, 0, 5, 0);
+            var steig = Rohr(netz, 5, 0, 5, 4);
+            var fall = Rohr(netz, 5, 4, 5, -4);
+            var boden2 = Rohr(netz, 5, -4, 10, -4);
+            var strecke = new Teilstrecke(new Einbauteil[] { boden1, steig, fall, boden2 }, Medium.Trinkwasserkalt, boden1.Anschluss1, boden1.Anschluss1, boden2.Anschluss2, boden2.Anschluss2)
+            {
+                StartNode = new TeilstreckenNode("0"),
+                EndNode = new TeilstreckenNode("1"),
+            };
+            strecke.StartNode.Add(strecke);
+            strecke.EndNode.Add(strecke);
+
+            var fließwege = new TeilstreckenSplit().Split(new[] { new GesamtFließweg(new[] { strecke }) }, new[] { strecke }, out _).ToArray();
+
+            Assert.Equal(new[] { new Einbauteil[] { boden1 }, new Einbauteil[] { steig }, new Einbauteil[] { fall }, new Einbauteil[] { boden2 } },
+                fließwege.Single().Teilstrecken.Select(ts => ts.Einbauteile.ToArray()));
+        }
     }
 }

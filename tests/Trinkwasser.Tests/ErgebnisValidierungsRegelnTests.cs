@@ -18,6 +18,7 @@ using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh.ThermoSt
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Pwh.WohnungsÜbergabeStation;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Strömungsteiler;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.LWÜ;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Reihenbauteile.Spülventil;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Extensions;
@@ -134,6 +135,19 @@ namespace Trinkwasser.Tests
             Assert.Equal(MessageLevel.Error, meldung.Level);
             Assert.IsType<ErsetzeThermischeVentileDurchStatischeVentileException>(((Message)meldung).Exception);
             Assert.Empty(regel.Validate(Kreis(5)));
+        }
+
+        [Fact]
+        public void A_plain_flush_valve_B_or_C_without_a_shut_off_before_it_is_a_warning_a_lockable_one_is_not()
+        {
+            var regel = new SpültechnikValidierungsRegel();
+            IEnumerable<IMessage> Prüfe(EntnahmeSpülventil ventil) => regel.ValidiereAbsperrungenVorSpülventilBoderC(
+                new TrinkwasserTeilstrecke(ventil.Einbauteile.ToArray(), Medium.PWC, null, null, null, null, null));
+
+            Assert.Single(Prüfe(new EntnahmeSpülventilB()));
+            Assert.Single(Prüfe(new EntnahmeSpülventilC()));
+            Assert.Empty(Prüfe(new AbsperrbaresEntnahmeSpülventilB()));
+            Assert.Empty(Prüfe(new AbsperrbaresEntnahmeSpülventilC()));
         }
 
         private static EinzelVerbraucherPwc Armatur(VerbraucherVariante variante, double obererDurchflussInLtrProMin, double? begrenzungInLtrProMin = null)

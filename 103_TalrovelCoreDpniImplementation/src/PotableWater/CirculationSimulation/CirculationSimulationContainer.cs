@@ -66,7 +66,8 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation
 
         public bool GetIsSimulationRunning()
         {
-            return CalculationThread != null && CalculationThread.IsAlive;
+            var thread = CalculationThread;
+            return thread != null && thread.IsAlive;
         }
 
         /// <summary>
@@ -135,7 +136,10 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation
                 {
                     lock (_lock2)
                     {
-                        this.CalculationThread = null;
+                        if (this.CalculationThread == Thread.CurrentThread)
+                        {
+                            this.CalculationThread = null;
+                        }
                     }
 
                     OnStateChanged();

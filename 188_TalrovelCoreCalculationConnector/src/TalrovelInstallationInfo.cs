@@ -24,13 +24,11 @@ namespace Talrovel.Core.Calculation.Connector
                 string dataPath = "ProgramData";
                 string executablePath = Path.GetDirectoryName(Assembly.GetAssembly(typeof(TalrovelInstallationInfo)).Location);
 
-                // Each pass appends "..", climbing one parent level until a "ProgramData"
-                // subfolder exists.
+                // Each pass climbs one parent level until a "ProgramData" subfolder exists; the
+                // root has no parent, so the search ends there.
                 while (!Directory.Exists(Path.Combine(executablePath, dataPath)))
-                    executablePath = Path.Combine(executablePath, @"..");
+                    executablePath = Path.GetDirectoryName(executablePath) ?? throw new DirectoryNotFoundException(dataPath);
 
-                // GetFullPath collapses the accumulated ".." segments, so
-                // "…\bin\..\..\ProgramData" becomes a plain absolute path.
                 return Path.GetFullPath(Path.Combine(executablePath, dataPath));
 
 

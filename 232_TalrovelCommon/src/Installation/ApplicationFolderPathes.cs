@@ -32,7 +32,7 @@ namespace Talrovel.Common.Installation
       {
         string directoryName = Path.GetDirectoryName(typeof (ApplicationFolderPathes).Assembly.Location);
         string path2 = "ProgramData";
-        for (; !Directory.Exists(Path.Combine(directoryName, path2)); directoryName = Path.Combine(directoryName, ".."))
+        for (; !Directory.Exists(Path.Combine(directoryName, path2)); directoryName = Path.GetDirectoryName(directoryName) ?? throw new DirectoryNotFoundException(path2))
           ;
         ApplicationFolderPathes._programData = Path.GetFullPath(Path.Combine(directoryName, path2));
       }

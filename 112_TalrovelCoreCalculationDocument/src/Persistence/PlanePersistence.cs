@@ -30,7 +30,7 @@ namespace Talrovel.Core.Calculation.Document.Persistence
             }
 
             var serializer = new XmlSerializer(typeof(planes));
-            using (var fs = new FileStream(filename, FileMode.Open))
+            using (var fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
             {
                 var planeList = (planes)serializer.Deserialize(fs);
                 var planeItems =

@@ -32,9 +32,8 @@ namespace Heizlast.Tests
             var container = ServiceLocator.UnityContainer;
             try
             {
-                // The shell's perspective controller; the drawing's information as an open floor plan registers it.
+                // The shell's perspective controller.
                 container.RegisterInstance(new Mock<IPerspectiveController>().Object);
-                container.RegisterInstance(Mock.Of<IDrawingInfo>(d => d.DrawingType == DrawingType.plan));
                 // The layer drawn on (the wrapper reads it from its start on; the layer model keeps it for the process).
                 var layer = GewerkLayerManager.Instance.GetDefaultBauteilLayer(GewerkId.HZ);
                 GewerkLayerManager.Instance.SelectedLayer = layer;
@@ -55,6 +54,12 @@ namespace Heizlast.Tests
                 var library = container.Resolve<BauteilLibraryViewModel>();
                 Assert.Same(wrapper.SymbolLibraryViewModel, library);
                 var events = container.Resolve<IGlobalEventAggregator>();
+                // With no drawing open (no drawing information) the perspective still changes, with no graphic type.
+                events.Publish(new PerspectiveChangedEvent(new HeizlastZeichnenPerspective(new Mock<ICadDocument>().Object), "Grundriss.dwg"));
+                Assert.Null(library.GraphicType);
+                Assert.Equal(layer.TalrovelID.ToString(), library.Layer);
+                // The drawing's information, as an open floor plan registers it.
+                container.RegisterInstance(Mock.Of<IDrawingInfo>(d => d.DrawingType == DrawingType.plan));
                 events.Publish(new PerspectiveChangedEvent(new HeizlastZeichnenPerspective(new Mock<ICadDocument>().Object), "Grundriss.dwg"));
                 Assert.Equal("plan", library.GraphicType);
                 Assert.Equal(layer.TalrovelID.ToString(), library.Layer);

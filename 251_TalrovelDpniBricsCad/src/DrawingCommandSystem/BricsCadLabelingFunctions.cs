@@ -118,13 +118,13 @@ namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem
         /// <inheritdoc />
         public DrawingFunctionReturnValue LabelObject(string entityHandle = null)
         {
-            return ExecuteBricsCadCommand("LabelObject");
+            return entityHandle == null ? ExecuteBricsCadCommand("LabelObject") : _labelingFunctions.LabelObject(entityHandle);
         }
 
         /// <inheritdoc />
         public DrawingFunctionReturnValue LabelObjectIndividual(string entityHandle = null)
         {
-            return ExecuteBricsCadCommand("LabelObjectIndividual");
+            return entityHandle == null ? ExecuteBricsCadCommand("LabelObjectIndividual") : _labelingFunctions.LabelObjectIndividual(entityHandle);
         }
 
         /// <inheritdoc />

@@ -45,6 +45,7 @@ namespace StudioCad.Tests
 
             Assert.Equal(VdConstLineWeight.LW_025, erste.LineWeight);
             Assert.Equal(Color.Blue, erste.PenColor.SystemColor);
+            Assert.Equal(vdColor.ColorType.colorFixed, erste.PenColor.ColorFlag);
             Assert.Empty(viewModel.SelectionFigures);
         }
 

@@ -151,9 +151,14 @@ namespace CoreSimulation.Tests
             // Flow path, section and symbol selected at the start fit into each other.
             Assert.Contains(view.SelectedSection, view.SelectedFlowpath.Sections);
             Assert.Contains(view.SelectedSymbol, view.SelectedSection.Symbols);
+            // The boiler's first flow path.
+            Assert.Equal("A", view.SelectedFlowpath.Id);
 
             // The device in riser A's return: its section and a path through it get selected.
             var device = core.Boilers.Single().Sections.Single(s => s.Id == "4").Apparats.Single();
+            // A symbol without messages shows no message image.
+            Assert.Empty(device.Messages);
+            Assert.Null(new SimulationObjectToMessageImageConverter().Convert(device, typeof(object), null, System.Globalization.CultureInfo.InvariantCulture));
             view.SelectedSymbol = device;
             Assert.Equal("4", view.SelectedSection.Id);
             Assert.Equal("A", view.SelectedFlowpath.Id);

@@ -144,5 +144,15 @@ namespace StudioPlugins.Tests
             _trinkwasser.Verify(f => f.ResetLabels(), Times.Once);
             _heizung.Verify(f => f.ResetLabels(), Times.Never);
         }
+
+        [Fact]
+        public void Beschriftung_eines_angegebenen_Objekts_beschriftet_dieses_Objekt()
+        {
+            _heizung.Setup(f => f.LabelObject("2F")).Returns(DrawingFunctionReturnValue.Success);
+            var functions = new StudioLabelingFunctions(_heizung.Object, _interpreter);
+
+            Assert.Equal(DrawingFunctionReturnValue.Success, functions.LabelObject("2F"));
+            _heizung.Verify(f => f.LabelObject("2F"), Times.Once);
+        }
     }
 }

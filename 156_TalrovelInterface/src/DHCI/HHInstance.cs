@@ -460,10 +460,12 @@ namespace Talrovel.Interface.DHCI
 
             Win32.WndMsg wndMsg = new Win32.WndMsg();
             var loggedIn = false;
-            // This loop has no timeout; it runs until a WM_HC message with hcLoggedIn is at the
-            // front of the range.
-            while (!loggedIn)
+            // This loop runs until a WM_HC message with hcLoggedIn is at the front of the range,
+            // the heating-load process exits or the reply timeout elapses.
+            while (!loggedIn && !this.hcProcess.HasExited &&
+                   waitForLogInTimer.Elapsed < new TimeSpan(0, 0, this.timeout))
             {
+                System.Threading.Thread.Sleep(10);
                 // The message is only peeked and not removed, so hcLoggedIn stays in the queue and
                 // is handled later by HandleWM_HC, which sets isLoggedIn.
                 if (Win32.PeekMessage(ref wndMsg, (int) this.DHCIMasterWin.Handle, WM_HC, 
@@ -533,9 +535,16 @@ namespace Talrovel.Interface.DHCI
             bool ok = false;
             try
             {
-                this.hcProcess = Process.GetProcessById(ProcessID);
+                try
+                {
+                    this.hcProcess = Process.GetProcessById(ProcessID);
+                }
+                catch (ArgumentException)
+                {
+                    this.hcProcess = null;
+                }
                 // GetProcessById throws rather than returning null for an unknown id; that
-                // exception is not a Win32Exception and is not caught here.
+                // exception is caught above and leaves the process null.
                 if (this.hcProcess != null)
                 {
                     this.hcProcess.WaitForInputIdle();
@@ -895,7 +904,7 @@ namespace Talrovel.Interface.DHCI
                          WM_HC_Responding, Win32.RemoveFlags.PM_REMOVE) && !this.hcProcess.HasExited);
 
             if (progressBar != null)
-                progressBar.Hide();
+                progressBar.Close();
             // Echoes from repeated pings that arrive after the first reply are removed so they do
             // not satisfy the next wait.
             EraseAllRespondingMessages();

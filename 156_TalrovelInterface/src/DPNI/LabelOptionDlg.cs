@@ -674,6 +674,7 @@ namespace Talrovel.Interface.DPNI
                 if (MessageBox.Show(this, str , Talrovel_Interface_DPNI.ATTENTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     row.Row.Delete();
+                    this.pipedata.LabelConfig.AcceptChanges();
                 }
             }
             if (this.pipedata.LabelConfig.Tables["Types"].Rows.Count < 1)

@@ -112,6 +112,13 @@ namespace Talrovel.Interface.DPNI
         /// </summary>
         private void RefreshBoxes()
         {
+            if (_activeNode == null)
+            {
+                lbTypes.Items.Clear();
+                lbValues.Items.Clear();
+                RefreshButtons();
+                return;
+            }
             string symid = _activeNode.Attributes["id"].Value;
 
             //Gruppe: clear

@@ -25,7 +25,7 @@ namespace Talrovel.VDI3805.Blatt38.Records
 
         [Browsable(false)]
         public AblaufTyp? AblaufTyp
-            => Enum.GetValues(typeof(AblaufTyp)).Cast<AblaufTyp>().SingleOrDefault(v => (int)v == Typ);
+            => Enum.GetValues(typeof(AblaufTyp)).Cast<AblaufTyp?>().SingleOrDefault(v => (int)v == Typ);
 
         [Category("Satzdaten"), VdiDisplayName(5, "Nennweitensystem")]
         [Description("'DN' bzw. 'NPS'")]

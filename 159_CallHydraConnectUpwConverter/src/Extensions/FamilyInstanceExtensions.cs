@@ -42,7 +42,7 @@ namespace CallHydraConnect.UpwConverter.Extensions
                 }
                 if (parameterCandidates.FirstOrDefault(p => !p.IsProjectParameter) != null)
                 {
-                    parameterQuery.Add(parameterCandidates.First());
+                    parameterQuery.Add(parameterCandidates.First(p => !p.IsProjectParameter));
                     continue;
                 }
             }

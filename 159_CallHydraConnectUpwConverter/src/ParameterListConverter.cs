@@ -30,7 +30,7 @@ public class ParameterListConverter
         ComponentParameterObjectFactory? parameterFactory        = new ComponentParameterObjectFactory();
         List<ComponentParameterObject>?  componentParameterList = new List<ComponentParameterObject>();
 
-        UnitsConversionService unitsConversionService = new UnitsConversionService();
+        UnitsConversionService unitsConversionService = _unitsConversionService;
 
         foreach (UpwComponent? upwComponent in _upwComponents)
         {

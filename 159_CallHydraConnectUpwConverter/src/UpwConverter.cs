@@ -55,7 +55,7 @@ public class UpwConverter
         UnitsConversionService unitsConversionService = new UnitsConversionService();
         if (missingMappingFamilies.Any())
         {
-            var missingFamilies = familyInstances2.Select(w => w.FamilyInstance.ConvertToRevitFamily(unitsConversionService)
+            var missingFamilies = missingMappingFamilies.Select(w => w.FamilyInstance.ConvertToRevitFamily(unitsConversionService)
                                                           );
             var selectedMappings = _familyMappingsSelector.SelectFamilyMappings(missingFamilies, _familyMappingsController.FamilyMappings.Values);
 

@@ -31,6 +31,7 @@ namespace Talrovel.Common.WPF.Wizards
             bool showWizardSummary, double height, double width, ResizeMode resizeMode,
             ResourceDictionary additionalResources = null, double? minHeight = null, double? minWidth = null)
         {
+            IsWizardClosed = false;
             MainPage = startPageViewModel;
             ShowWizardSummary = showWizardSummary;
             var dlg = new WizardDialog { Wizard = this, Height = height, Width = width, ResizeMode = resizeMode, };
@@ -102,8 +103,14 @@ namespace Talrovel.Common.WPF.Wizards
         public override void ExecuteUserAction(Action action)
         {
             _wizardDialog.Hide();
-            action.Invoke();
-            _wizardDialog.Show();
+            try
+            {
+                action.Invoke();
+            }
+            finally
+            {
+                _wizardDialog.Show();
+            }
         }
 
         public virtual void WizardCompletedForAllPages()

@@ -35,7 +35,7 @@ namespace Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model
         public override string ToString() => string.Format("K {0:F1} - {1}", Abflusskennzahl, AbflusskennzahlId);
         public override bool Equals(object obj)
         {
-            var other = obj as Gleichzeitigkeit;
+            var other = obj as GleichzeitigkeitViewModel;
             if (other == null)
             {
                 return false;

@@ -48,7 +48,11 @@ namespace Talrovel.Core.Hydraulic.OptionConverter.Shared
 
             foreach (var item in TeilstreckenTypen)
             {
-                var oldItem= castetOldOptions.GetOption(item.TeilstreckenTyp, item.Medium);
+                var oldItem = castetOldOptions.TeilstreckenTypen.SingleOrDefault(o => o.TeilstreckenTyp == item.TeilstreckenTyp && o.Medium == item.Medium);
+                if (oldItem == null)
+                {
+                    continue;
+                }
                 item.DefaultUmgebungsTemperatur = oldItem.DefaultUmgebungsTemperatur;
             }
         }

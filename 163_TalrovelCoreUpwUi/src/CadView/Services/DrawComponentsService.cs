@@ -59,8 +59,9 @@ namespace Talrovel.Core.Upw.Ui.CadView.Services
         /// </summary>
         private readonly Dictionary<string, string> _connectionToComponentIdDict = new Dictionary<string, string>();
         /// <summary>
-        /// Symbol definitions keyed by symbol id. The cache is filled on first use and never
-        /// cleared, so DefineSymbol fires once per symbol id for the lifetime of the service.
+        /// Symbol definitions keyed by symbol id and symbol kind. The cache is filled on first use
+        /// and never cleared, so DefineSymbol fires once per symbol id and kind for the lifetime of
+        /// the service.
         /// </summary>
         private readonly Dictionary<string, UpwSymbolDefinition> _symbolDefinitions = new Dictionary<string, UpwSymbolDefinition>();
         /// <summary>
@@ -78,7 +79,7 @@ namespace Talrovel.Core.Upw.Ui.CadView.Services
         }
 
         /// <summary>
-        /// Raised with a fresh definition the first time a symbol id is requested, before the
+        /// Raised with a fresh definition the first time a symbol id and kind is requested, before the
         /// definition is cached, so handlers can fill it in.
         /// </summary>
         public event EventHandler<IUpwSymbolDefinition> DefineSymbol;
@@ -442,18 +443,20 @@ namespace Talrovel.Core.Upw.Ui.CadView.Services
 
         private UpwSymbolDefinition GetSymbolDefinition(string componentId, SymbolKind symbolKind)
         {
-            if (this._symbolDefinitions.ContainsKey(componentId))
+            var cacheKey = componentId + "\u0000" + symbolKind;
+
+            if (this._symbolDefinitions.ContainsKey(cacheKey))
             {
-                return this._symbolDefinitions[componentId];
+                return this._symbolDefinitions[cacheKey];
             }
 
             var symbolDefinition = new UpwSymbolDefinition(componentId, symbolKind, this._vectorDrawDocument);
 
             this.DefineSymbol?.Invoke(this, symbolDefinition);
 
-            this._symbolDefinitions.Add(componentId, symbolDefinition);
+            this._symbolDefinitions.Add(cacheKey, symbolDefinition);
 
-            return this._symbolDefinitions[componentId];
+            return this._symbolDefinitions[cacheKey];
         }
     }
 }

@@ -140,7 +140,12 @@ internal class VDrawBlockBuilder
             return null;
         }
 
-        var figure = new vdInsert(upwSymbolDefinition.VdDocument, symbolBlock, new gPoint(), 0, 1, 1, 1);
+        // The block's origin is the symbol's first connection, the mapping's origin the first connection the component has.
+        var mappingOrigin = connectionMappings.Length > 0
+            ? upwSymbolDefinition.Connections[connectionMappings[0].UpwConnection.Id].ToVDrawPoint()
+            : connectionPoint;
+        var figure = new vdInsert(upwSymbolDefinition.VdDocument, symbolBlock,
+            new gPoint(connectionPoint.x - mappingOrigin.x, connectionPoint.y - mappingOrigin.y, connectionPoint.z - mappingOrigin.z), 0, 1, 1, 1);
         figure.Transformby(correctionMatrixForFigure);
 
         upwSymbolDefinition.VdDocument.Model.Entities.Add(figure);
@@ -322,12 +327,18 @@ internal class VDrawBlockBuilder
     {
         var rotationAxis = new Vector(v1);
         rotationAxis.Cross(v2);
+        if (rotationAxis.Length == 0)
+        {
+            rotationAxis = new Vector(v1);
+            rotationAxis.Cross(Math.Abs(v1.x) < Math.Abs(v1.y) ? new Vector(1, 0, 0) : new Vector(0, 1, 0));
+        }
+
         rotationAxis.Normalize();
         var angle = GetAngle(v1, v2);
 
         if (double.IsNaN(angle))
         {
-            angle = Math.PI;
+            angle = ((v1.x * v2.x) + (v1.y * v2.y) + (v1.z * v2.z)) < 0 ? Math.PI : 0;
         }
 
         matrix.RotateAboutAxis(rotationAxis, angle);

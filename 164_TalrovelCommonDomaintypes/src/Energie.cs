@@ -85,7 +85,8 @@ namespace Talrovel.Common.Domaintypes
 
         public override int GetHashCode()
         {
-            return InWattSec.GetHashCode();
+            // Equality allows a tolerance, so all values share one hash code to stay consistent with Equals.
+            return 0;
         }
 
         public string ToString(string format, IFormatProvider formatProvider)

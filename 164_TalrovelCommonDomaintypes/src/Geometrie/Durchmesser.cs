@@ -325,7 +325,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
     /// <returns>Der HehCode</returns>
     public override int GetHashCode()
     {
-      return InMeter.GetHashCode();
+      return 0;
     }
 
     /// <inheritdoc />

@@ -193,7 +193,8 @@ namespace Talrovel.Common.Domaintypes.Geometrie
         /// <returns>Der HehCode</returns>
         public override int GetHashCode()
         {
-            return InM2.GetHashCode();
+            // Equals vergleicht mit Toleranz, daher ist kein wertabhängiger Hashcode konsistent
+            return 0;
         }
 
         /// <inheritdoc />

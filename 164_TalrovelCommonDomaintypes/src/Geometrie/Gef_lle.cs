@@ -265,7 +265,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
         /// <returns>Der HehCode</returns>
         public override int GetHashCode()
         {
-            return InCmProM.GetHashCode();
+            return 0;
         }
 
         #endregion

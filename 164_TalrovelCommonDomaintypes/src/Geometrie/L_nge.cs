@@ -438,7 +438,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
         /// <returns>Der HehCode</returns>
         public override int GetHashCode()
         {
-            return InMeterGerundet.GetHashCode();
+            return 0;
         }
 
         /// <inheritdoc />

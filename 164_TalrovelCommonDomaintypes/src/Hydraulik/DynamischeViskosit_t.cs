@@ -91,7 +91,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 		/// <filterpriority>2</filterpriority>
 		public override int GetHashCode()
 		{
-			return this.Value.GetHashCode();
+			// Equals vergleicht mit Toleranz; ein konstanter Hash bleibt damit konsistent.
+			return 0;
 		}
 
 		/// <summary>

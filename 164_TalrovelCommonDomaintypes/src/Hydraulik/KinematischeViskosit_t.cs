@@ -31,7 +31,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         /// <summary>
         ///     Die Kinematischen Viskosität in mm²/s.
         /// </summary>
-        [FormatProvider(DefaultFormatString = "{0:MS3}", FormatBezeichner = "MMS", EinheitenZeichen = "mm²/s")]
+        [FormatProvider(DefaultFormatString = "{0:MMS3}", FormatBezeichner = "MMS", EinheitenZeichen = "mm²/s")]
         public double InMM2PerSec
         {
             get { return this.InSiBasisEinheiten * Factor_Si_To_MM2PerSec; }

@@ -133,7 +133,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 
 		public override int GetHashCode()
 		{
-			return InKgProSec.GetHashCode();
+			// Equals compares within a tolerance, so values that compare equal must share one hash code.
+			return 0;
 		}
 
 		public string ToString(string format, IFormatProvider formatProvider)

@@ -101,7 +101,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			// Equals compares within a tolerance, so equal values must share one hash code.
+			return 0;
 		}
 
 		public override string ToString()

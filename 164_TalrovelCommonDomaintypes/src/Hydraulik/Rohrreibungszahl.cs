@@ -72,7 +72,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			// Equals vergleicht mit Toleranz, daher muss der Hashwert für alle Werte gleich sein.
+			return 0;
 		}
 
 		public override string ToString()

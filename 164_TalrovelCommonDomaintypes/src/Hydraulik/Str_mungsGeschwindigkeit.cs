@@ -172,7 +172,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 
 		public override int GetHashCode()
 		{
-			return InMeterProSec.GetHashCode();
+			return 0;
 		}
 
 		#endregion

@@ -272,8 +272,8 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 
 		public override int GetHashCode()
 		{
-			double v = InM3ProSec * 1 / Tolerance;
-			return ((int)v).GetHashCode();
+			// Equals vergleicht mit Toleranz (nicht transitiv), daher gleicher Hash für alle Werte.
+			return 0;
 		}
 
 		public StrömungsGeschwindigkeit GetStrömungsGeschwindigkeit(Fläche querschnitt)

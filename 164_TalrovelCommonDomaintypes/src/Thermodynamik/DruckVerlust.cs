@@ -142,7 +142,9 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 
         public override int GetHashCode()
         {
-            return InPa.GetHashCode();
+            // Equals uses an absolute tolerance, so values that compare equal may differ; only a
+            // constant hash code stays consistent with it.
+            return 0;
         }
 
         public override string ToString() => ToString(null, null);

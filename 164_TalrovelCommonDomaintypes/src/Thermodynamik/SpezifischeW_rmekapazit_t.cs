@@ -57,9 +57,9 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// <summary>
         /// Multiplier from J/(kg*K) to BTU/(lb*°F). FromBTUPerLbAndF divides by the same constant,
         /// so a round trip returns the starting value up to rounding: 1000 J/(kg*K) reads as
-        /// 0.7745511889600991 BTU and converts back to 1000.
+        /// about 0.2388 BTU and converts back to 1000.
         /// </summary>
-        internal const double Factor_Si_To_BTUPerLbAndF = 0.0007745511889600991;
+        internal const double Factor_Si_To_BTUPerLbAndF = 1.0 / 4186.8;
         [FormatProvider(FormatBezeichner = "BTU", DefaultFormatString = "{0:BTU2}", EinheitenZeichen = "BTU/(lb*°F)")]
         public double InBTUPerLbAndF => Factor_Si_To_BTUPerLbAndF * _value;
 

@@ -62,7 +62,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 		public static WärmeDurchgungskoeffizientRohr FromBtuProHFtF(double wärmeDurchgungskoeffizientRohrInBtuProHFtF)
 		{
 			// The input is multiplied by the factor before it is stored: an input of 100 is stored
-			// as 100 * 0.01202 = 1.202.
+			// as 100 * 1.73073466637139 = 173.073466637139.
 			return new WärmeDurchgungskoeffizientRohr(wärmeDurchgungskoeffizientRohrInBtuProHFtF * Factor_BtuProHFtF_To_MetrischBaseUnit);
 		}
 
@@ -84,7 +84,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 		{
 			get
 			{
-				// Reverses FromBtuProHFtF: a stored 1.202 divided by 0.01202 gives back 100.
+				// Reverses FromBtuProHFtF: a stored 173.073466637139 divided by 1.73073466637139 gives back 100.
 				return _value/Factor_BtuProHFtF_To_MetrischBaseUnit;
 			}
 		}
@@ -245,7 +245,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// Applied in FromBtuProHFtF and reversed in InBtuProHFtF; round trips hold only while both
         /// use this same constant.
         /// </summary>
-        internal const double Factor_BtuProHFtF_To_MetrischBaseUnit = 0.01202;
+        internal const double Factor_BtuProHFtF_To_MetrischBaseUnit = 1.73073466637139;
 		/// <summary>
 		/// Absolute allowance in W/(m*K) used by Equals and, through it, by every comparison
 		/// operator.

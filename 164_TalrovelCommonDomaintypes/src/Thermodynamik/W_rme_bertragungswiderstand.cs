@@ -69,7 +69,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return (this.Value).GetHashCode();
+            return 0;
         }
 
         /// <summary>

@@ -2,7 +2,7 @@
  * Holds a thermal expansion coefficient as a base value in m/(m*K) and shows it in mm/(m*K)
  * through a factor of 1000. The base value is what gets serialized, as Value, and what
  * InSiBasisEinheiten returns. From_mmProMK is the only unit factory. Equality and ordering allow a
- * tolerance of 0.001 in base units, through the same operator chain as the other domain types.
+ * tolerance of 0.001 mm/(m*K), through the same operator chain as the other domain types.
  * Arithmetic yields new coefficients, except that dividing a plain number by a coefficient
  * produces a Wärmeübertragungswiderstand.
  */
@@ -26,10 +26,10 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// </summary>
         internal const double Faktor_mmProMK_To_Base = 0.001;
         /// <summary>
-        /// Measured in base units, so two coefficients up to 0.001 m/(m*K) apart, which is 1
-        /// mm/(m*K), count as equal.
+        /// Given in mm/(m*K) and converted to base units, so two coefficients up to 0.001
+        /// mm/(m*K) apart, which is 0.000001 m/(m*K), count as equal.
         /// </summary>
-        private const  double Tolerance              = 0.001;
+        private const  double Tolerance              = 0.001 * Faktor_mmProMK_To_Base;
         private double _value;
         private static readonly Wärmeausdehnungskoeffizient _zero = new Wärmeausdehnungskoeffizient(0.0);
 

@@ -17,7 +17,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
     public struct Wärmeleitfähigkeit : IComparable, IFormattable, IInSiBasisEinheitenConvertible
     {
         internal const double Factor_BtuInProHFt2F_To_MetrischBaseUnit = 0.1442;
-        internal const double Factor_BtuProHFtF_To_MetrischBaseUnit = 0.01202;
+        internal const double Factor_BtuProHFtF_To_MetrischBaseUnit = 1.7307;
         public const double Tolerance = 0.0001;
         private double _value;
         /// <summary>

@@ -17,7 +17,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
     public struct WärmestromRohr : IComparable, IFormattable, IInSiBasisEinheitenConvertible
     {
         public const double Tolerance = 0.0001;
-        internal const double FactorBtuProHandFeetToMetrischBaseUnit = 1.039;
+        internal const double FactorBtuProHandFeetToMetrischBaseUnit = 1055.05585262 / 3600.0 / 0.3048;
         private double _value;
         /// <summary>
         /// Comparable on zero
@@ -247,7 +247,8 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            // Equality uses a tolerance, so all values share one hash code
+            return 0;
         }
         /// <summary>
         /// Converts the numeric value of this instance to its equivalent string represent

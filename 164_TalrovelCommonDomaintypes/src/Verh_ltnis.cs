@@ -130,7 +130,7 @@ namespace Talrovel.Common.Domaintypes
                 return false;
             return (Math.Abs(((Verhältnis)obj).Value - Value) <= Verhältnis.Tolerance);
         }
-        public override int GetHashCode() { return Value.GetHashCode(); }
+        public override int GetHashCode() { return 0; } // Equals vergleicht mit Toleranz, daher kein wertabhängiger Hash möglich
         public string ToString(string format, IFormatProvider formatProvider)
         {
             var ab = new DomainTypesFormatProvider();

@@ -241,7 +241,8 @@ namespace Talrovel.Common.Domaintypes {
         }
 
         public override int GetHashCode() {
-            return _value.GetHashCode();
+            // Tolerance-based equality does not chain, so only a constant hash agrees with Equals.
+            return 0;
         }
 
         public override string ToString() {

@@ -95,6 +95,8 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
                     originalLeitung.LayerID)
                 { DataEntity = { IstAutomatischEingebaut = true } };
 
+                cadDocument.CadObjects.Add(anbindungsSymbol.CadObject, updateObject: true);
+
                 var anschlussRohr = cadDocument.GetEntityRepository().GetEntity<RohrsegmentEntity>(anbindungsSymbol.CadObject.Handle);
                 return new[] { anschlussRohr };
             }

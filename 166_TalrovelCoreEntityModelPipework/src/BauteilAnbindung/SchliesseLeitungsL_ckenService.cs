@@ -239,45 +239,6 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
             }
         }
 
-        /// <summary>
-        /// Sorts by distance to a corner made from the smallest X and smallest Y of all points. The
-        /// corner is not one of the input points. For (5,0), (0,3) and (2,2) it is (0,0).
-        /// </summary>
-        private IEnumerable<ConnectionInfo> OrderConnectionInfosByDistance(IEnumerable<ConnectionInfo> connectionInfos)
-        {
-            var lowerLeft = new Point3d();
-            var first = true;
-
-            var enumeratedConnectionInfos = connectionInfos as ConnectionInfo[] ?? connectionInfos.ToArray();
-            foreach (var item in enumeratedConnectionInfos)
-            {
-                var point = item.Connection.VerbindungsPunkt;
-                if (first)
-                {
-                    lowerLeft = point;
-                    first = false;
-                }
-                else
-                {
-                    if (point.Y < lowerLeft.Y)
-                    {
-                        lowerLeft = new Point3d(lowerLeft.X, point.Y, lowerLeft.Z);
-                    }
-
-                    if (point.X < lowerLeft.X)
-                    {
-                        lowerLeft = new Point3d(point.X, lowerLeft.Y, lowerLeft.Z);
-                    }
-                }
-            }
-
-            foreach (var item in enumeratedConnectionInfos)
-            {
-                item.DistanceToLowerLeft = lowerLeft.DistanceTo(item.Connection.VerbindungsPunkt);
-            }
-
-            return enumeratedConnectionInfos.OrderBy(n => n.DistanceToLowerLeft).ToArray();
-        }
         private ConnectionInfo TryMergeConnectionInfosToOneLine(IEnumerable<ConnectionInfo> connectionInfos, IDrawing cadDocument)
         {
             var enumeratedConnectionInfos = connectionInfos as ConnectionInfo[] ?? connectionInfos.ToArray();
@@ -287,7 +248,9 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
                 return null;
             }
 
-            var orderedConnectionInfos = OrderConnectionInfosByDistance(enumeratedConnectionInfos).ToArray();
+            var firstPointOnAxis = enumeratedConnectionInfos[0].Connection.VerbindungsPunkt;
+            var outerPointOnAxis = enumeratedConnectionInfos.OrderByDescending(n => n.Connection.VerbindungsPunkt.DistanceTo(firstPointOnAxis)).First().Connection.VerbindungsPunkt;
+            var orderedConnectionInfos = enumeratedConnectionInfos.OrderBy(n => n.Connection.VerbindungsPunkt.DistanceTo(outerPointOnAxis)).ToArray();
             var orderedConnFirst = orderedConnectionInfos.First();
             var orderedConnLast = orderedConnectionInfos.Last();
             // The merged line runs between the two outermost points along the axis. Lines
@@ -330,8 +293,7 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
                     {
                         var distance = item.Connection.VerbindungsPunkt.DistanceTo(iteminner.Connection.VerbindungsPunkt);
                         // This sets DistanceToLowerLeft to the largest distance to any other
-                        // point. OrderConnectionInfosByDistance overwrites that value before it is
-                        // used for sorting.
+                        // point; the merge orders by distance to an outer point instead.
                         if (item.DistanceToLowerLeft < distance)
                         {
                             item.DistanceToLowerLeft = distance;

@@ -247,7 +247,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities
             // lower case.
             var talrovelLayerId = LogicalLayers.TryCadIdToTalrovelId(cadLayerId).ToString().ToUpper();
 
-            if (AnschliessbareLayer.Contains("all"))
+            if (AnschliessbareLayer.Length == 0 || AnschliessbareLayer.Contains("all"))
             {
                 return true;
             }

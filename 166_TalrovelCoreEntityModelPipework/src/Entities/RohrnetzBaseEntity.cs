@@ -22,8 +22,8 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities
             set
             {
                 this._connections = value;
-                // Assigning null throws here, since the array is iterated before any check.
-                foreach (var c in this._connections)
+                // A null array leaves nothing to iterate.
+                foreach (var c in this._connections ?? new CadEntityConnection[0])
                 {
                     // Each connection is pointed back at this entity as its parent.
                     c.ParentEntity = this;

@@ -18,7 +18,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Etagen
         private readonly bool _ignore;
 
         public EtagenZeichnungsKoordinatenTransformation(ICadEntityRepository cadEntityRepository, bool ignore = false) :
-            this(CreateBoundingBoxDictionary(cadEntityRepository))
+            this(CreateBoundingBoxDictionary(cadEntityRepository), ignore)
         {
         }
 

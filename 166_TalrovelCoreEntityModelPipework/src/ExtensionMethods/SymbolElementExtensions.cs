@@ -104,7 +104,7 @@ namespace Talrovel.Core.EntityModel.Pipework.ExtensionMethods
                 new Point3d(circle.InsertionPoint.X + circle.Width / 2,
                     circle.InsertionPoint.Y + circle.Height / 2,
                     circle.InsertionPoint.Z),
-                Math.Abs(circle.Width) / 4, Math.Abs(circle.Height) / 4)
+                Math.Abs(circle.Width) / 2, Math.Abs(circle.Height) / 2)
             {
                 Format = StdFormat()
             };

@@ -34,7 +34,7 @@ namespace Talrovel.Core.EntityModel.Pipework.GebaeudeModel
               DeckenStaerke = et.DeckenStaerke,
               Hoehe = et.Hoehe,
               FussbodenAufbau = et.FussbodenAufbau
-          }));
+          }).ToArray());
 
         /// <summary>
         /// Returns the first floor in FloorNr order that contains the point, or null when none

@@ -111,7 +111,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierun
                 if (!fasenLinie2Connections.Any()) continue;
 
                 RohrsegmentEntity connectedGewerkLine2 = fasenLinie2Connections.First();
-                if (fasenLinie2Connections.Length > 1) secondFasenLinieFrom1 = fasenLinie2Connections[1];
+                RohrsegmentEntity secondFasenLinieFrom2 = fasenLinie2Connections.Length > 1 ? fasenLinie2Connections[1] : null;
 
                 if (connectedGewerkLine2 == null) continue;
 
@@ -138,6 +138,12 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierun
                 {
                     var lineFrom1 = secondFasenLinieFrom1.GetCadObject() as CadLine;
                     if (lineFrom1 != null) AdjustStartPoint(lineFrom1, intersectionPoint);
+                }
+
+                if (secondFasenLinieFrom2 != null)
+                {
+                    var lineFrom2 = secondFasenLinieFrom2.GetCadObject() as CadLine;
+                    if (lineFrom2 != null) AdjustStartPoint(lineFrom2, intersectionPoint);
                 }
 
                 // Erased only after the adjoining pipes have been extended, so any earlier skip

@@ -282,7 +282,12 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierun
                 endPoint2 = endpoint;
             }
 
-            var matrixWorldToPlaneOfTwoLinesConnectionPoingts = Matrix3d.WorldToPlane(new Plane(startPoint1, verbindungsPosition, startPoint2));
+            var matrixWorldToPlaneOfTwoLinesConnectionPoingts = Matrix3d.WorldToPlane(new Plane(endPoint1, verbindungsPosition, endPoint2));
+            startPoint1 = startPoint1.TransformBy(matrixWorldToPlaneOfTwoLinesConnectionPoingts);
+            endPoint1 = endPoint1.TransformBy(matrixWorldToPlaneOfTwoLinesConnectionPoingts);
+            startPoint2 = startPoint2.TransformBy(matrixWorldToPlaneOfTwoLinesConnectionPoingts);
+            endPoint2 = endPoint2.TransformBy(matrixWorldToPlaneOfTwoLinesConnectionPoingts);
+            verbindungsPosition = verbindungsPosition.TransformBy(matrixWorldToPlaneOfTwoLinesConnectionPoingts);
 
             var zAxisRotationAngle = TryGetBendRoatationAngle(startPoint1, endPoint1, startPoint2, endPoint2, verbindungsPosition);
             if (zAxisRotationAngle == null)
@@ -296,7 +301,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.BogenGenerierun
                 return false;
             var cadBlockReference = BauteilLibrary.Instance.GetCadBlockReference(GewerkId.ALL, logicalLayer, component, _drawing, false);
 
-            cadBlockReference.Position = schnittPunkt.Value;
+            cadBlockReference.Position = verbindungsPosition;
             cadBlockReference.LayerID = handle;
             var matrixPlaneToWorld = matrixWorldToPlaneOfTwoLinesConnectionPoingts.Inverse();
             cadBlockReference.Matrix = cadBlockReference.Matrix.PreMultiplyBy(matrixPlaneToWorld);

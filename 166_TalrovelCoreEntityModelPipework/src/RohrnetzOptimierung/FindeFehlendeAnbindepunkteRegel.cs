@@ -226,11 +226,10 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung
                     var connections = rohrnetzEntity.Connections;
                     foreach (var connection in connections)
                     {
-                        // Fitting connections on the target layer join in only for two-way pairs,
-                        // matching the line handling above.
+                        // Fitting connections on the source or target layer join in as points,
+                        // like the target end points above.
                         if (connection.LayerID == connectableLayer.Source
-                            || (connection.LayerID == connectableLayer.Target
-                                && connectableLayer.ConnectInBothDirections))
+                            || connection.LayerID == connectableLayer.Target)
                         {
                             _layerVerbinderSweepLineAlgorithmus.AddLayerPoint(connection.VerbindungsPunkt, connection.LayerID);
                         }

@@ -145,10 +145,10 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung
 
             if (!line1.LineSegment3d.IsCollinearTo_(line2.LineSegment3d)) return null;
 
-            // The longest of the four endpoint pairings spans both collinear lines, e.g. lines
-            // 0..2 and 5..9 on one axis give 0..9.
+            // The longest of the four endpoint pairings and the two lines themselves spans both
+            // collinear lines, e.g. lines 0..2 and 5..9 on one axis give 0..9.
             var connectionSegment =
-                GetAllePossibleConnectionLines(line1, line2).OrderByDescending(item => item.Length).First();
+                GetAllePossibleConnectionLines(line1, line2).Concat(new[] { line1.LineSegment3d, line2.LineSegment3d }).OrderByDescending(item => item.Length).First();
 
             var newLine = new CadLine(connectionSegment.StartPoint, connectionSegment.EndPoint)
                               {

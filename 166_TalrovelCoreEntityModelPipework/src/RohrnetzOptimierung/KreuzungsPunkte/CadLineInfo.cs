@@ -31,12 +31,12 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.KreuzungsPunkte
 
         /// <summary>
         /// The segment is oriented to start at the shared point, so every vector points outward and
-        /// the angles of different lines can be compared. Exact equality is used here, so a shared
-        /// point that differs slightly from the start point is treated as the end point.
+        /// the angles of different lines can be compared. The point comparer is used here, so a shared
+        /// point that differs slightly from the start point still counts as the start point.
         /// </summary>
         public void SetVector(Point3d sharedPoint)
         {
-            if (sharedPoint == Cadline.StartPoint)
+            if (new Point3dComparer().Equals(sharedPoint, Cadline.StartPoint))
             {
                 LineSegment3D = new LineSegment3d(Cadline.StartPoint, Cadline.EndPoint);
             }

@@ -130,8 +130,13 @@ namespace Talrovel.Core.EntityModel.Pipework.Services
                 cadLayerId = RohrnetzLayers.DENDOBJ.CadLayerID;
             }
             // The graphic is picked by drawing type, plus the DIN label in DIN mode. When there is
-            // no match, SingleOrDefault returns null, and more than one match throws.
-            CadBlock cadBlock = component.Symbol.Graphics.SingleOrDefault(g => g.Id == (_drawingType + (_dinMode ? BauteilLibrary.DinLabel : string.Empty))).GetOrCreateCadBlock(_cadEditor.Drawing, symbolID, cadLayerId);
+            // no match, an ArgumentException is thrown, and more than one match throws.
+            var graphic = component.Symbol.Graphics.SingleOrDefault(g => g.Id == (_drawingType + (_dinMode ? BauteilLibrary.DinLabel : string.Empty)));
+            if (graphic == null)
+            {
+                throw new ArgumentException($"Grafik für Symbol {componentId} nicht in der Symbol Datenbank gefunden!");
+            }
+            CadBlock cadBlock = graphic.GetOrCreateCadBlock(_cadEditor.Drawing, symbolID, cadLayerId);
             RohrnetzEntity entity = bauteillibrary.CreateEntity(component, _cadEditor.Drawing, _drawingType, _dinMode) as RohrnetzEntity;
             UebernehmeGraphicObject2RohnetzDaten(graphicObject, entity);
             Point3d location = new Point3d(graphicObject.X, graphicObject.Y, graphicObject.Z) + StrangSchemaOffsetVector;

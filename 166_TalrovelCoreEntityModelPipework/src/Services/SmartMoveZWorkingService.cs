@@ -200,14 +200,14 @@ namespace Talrovel.Core.EntityModel.Pipework.Services
                             var pipeEntityAction = new AddPipeEntityAction(connectionInfo.OldPoint, connectionInfo.NewPoint, connectionInfo.LayerId, null);
                             // Several moved connections can share one point, and the duplicate
                             // check prevents stacking identical connecting pipes.
-                            if (!ExistsAddPipeEntityAction(actions, pipeEntityAction))
+                            if (!connectionInfo.OldPoint.IsEqual(connectionInfo.NewPoint) && !ExistsAddPipeEntityAction(actions, pipeEntityAction))
                                 actions.Add(pipeEntityAction);
                         }
                     }
                     else
                     {
                         var pipeEntityAction = new AddPipeEntityAction(connectionInfo.OldPoint, connectionInfo.NewPoint, connectionInfo.LayerId, null);
-                        if (!ExistsAddPipeEntityAction(actions, pipeEntityAction))
+                        if (!connectionInfo.OldPoint.IsEqual(connectionInfo.NewPoint) && !ExistsAddPipeEntityAction(actions, pipeEntityAction))
                             actions.Add(pipeEntityAction);
                     }
                 }

@@ -63,6 +63,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
             // Progress runs one step per storey, with one extra step in the total.
             var arrows = floorCrossingInfos as FloorCrossingInfo[] ?? floorCrossingInfos.ToArray();
             var progressEvent = new ProgressEvent(null, arrows.Length + 1);
+            var keptSymbols = new HashSet<StrangSymbolEntity>();
             // Temporary crossing-point objects are cleared before new symbols are placed.
             CadFilter crossingPointFilter = drawing.CreateFilter("TalrovelTemporaryLayerId");
             drawing.CadObjects.Erase(crossingPointFilter);
@@ -90,22 +91,21 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
                     var insertPosition = arrow.CrossingPoint;
                     var strangSymbolLayer = arrow.Layer;
 
-                    // Erases every existing symbol except one with the same position, symbol id
-                    // and layer as this arrow. This runs once per arrow, so a symbol kept for one
-                    // arrow can be erased while handling the next.
+                    // An existing symbol with the same position, symbol id and layer as this arrow
+                    // is kept instead of inserting a new one; all other existing symbols are
+                    // erased once after every arrow has been handled.
                     if (eraseExistingSymbols)
                     {
-                        foreach (StrangSymbolEntity strangSymbol in strangSymbole)
+                        var existingSymbol = strangSymbole.FirstOrDefault(strangSymbol =>
+                            !keptSymbols.Contains(strangSymbol) &&
+                            strangSymbol.GetCadObject() is CadBlockReference blockRef &&
+                            this._pointComparer.Equals(blockRef.Position, insertPosition) &&
+                            strangSymbol.SymbolId == strangSymbolId &&
+                            blockRef.LayerID == strangSymbolLayer);
+                        if (existingSymbol != null)
                         {
-                            if (strangSymbol.GetCadObject() is CadBlockReference blockRef &&
-                                this._pointComparer.Equals(blockRef.Position, insertPosition) &&
-                                strangSymbol.SymbolId == strangSymbolId &&
-                                blockRef.LayerID == strangSymbolLayer)
-                            {
-                                continue;
-                            }
-
-                            drawing.CadObjects.Erase(strangSymbol.Handle);
+                            keptSymbols.Add(existingSymbol);
+                            continue;
                         }
                     }
 
@@ -130,6 +130,17 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.StrangSymbolGenerierung
 
                     // The handle is read after AddToDrawing, once the entity has been added.
                     handles.Add(newSymbol.DataEntity.Handle);
+                }
+            }
+
+            if (eraseExistingSymbols)
+            {
+                foreach (StrangSymbolEntity strangSymbol in strangSymbole)
+                {
+                    if (!keptSymbols.Contains(strangSymbol))
+                    {
+                        drawing.CadObjects.Erase(strangSymbol.Handle);
+                    }
                 }
             }
 

@@ -83,7 +83,7 @@ public class EntityWipeOutKopierService : WipeOutKopierService
 
     private bool SelectSourceObjects()
     {
-        if (_isFirstUserInput)
+        if (_isFirstUserInput || _basePoint == null)
         {
             _isFirstUserInput = false;
         }
@@ -232,6 +232,7 @@ public class EntityWipeOutKopierService : WipeOutKopierService
         CleanUpBoxMarker();
         if (_temporaryCadBlock != null)
             CadEditor.Drawing.Blocks.Remove(_temporaryCadBlock);
+        _cursorCadBlockReference = null;
     }
 
     private void CleanUpBoxMarker()

@@ -204,10 +204,8 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
                 return messages;
             }
 
-            // After clean-up, any floor still without an XRef handle must be a frame that was not
+            // Before clean-up, any floor without an XRef handle must be a frame that was not
             // created by this service. In that case, nothing is inserted.
-            CleanUpBeforeCreate(drawing);
-
             var entityRepository = drawing.GetEntityRepository();
             var etagen = entityRepository.GetEntities<EtagenEntity>();
 
@@ -217,6 +215,8 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
                 messages.Add(new Message(DitaTextFactory.XREF_EtagenRahmenVorhanden(), MessageLevel.Warning));
                 return messages;
             }
+
+            CleanUpBeforeCreate(drawing);
 
             var (xRefInfos, maxBoundingBoxInMeters) = CreateXRefInfos(drawing, xRefEntityInfosToCreateArray, userScaleValue, messages);
 
@@ -263,7 +263,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
                 var xRefFilePath = xRefEntityInfo.XRefFilePath;
 
                 // Create block if either the floor has no filepath (emtpy floor) or the insertAsBlock flag is set
-                if (insertAsBlock || xRefFilePath == null)
+                if (insertAsBlock || string.IsNullOrEmpty(xRefFilePath))
                 {
                     // A null handle means the block could not be created. The floor is then
                     // skipped with a warning, and the position still does not advance for it.
@@ -399,8 +399,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
                 }
                 else
                 {
-                    // Grows the union box in place. When no file is valid, the box stays null and
-                    // is passed on as null.
+                    // Grows the union box in place.
                     maxBoundingBoxInMeters.Add(boundingBoxScaledAndIncreasedInMeters);
                 }
 
@@ -416,6 +415,9 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
                 // file was read, they keep the starting value of 1.
                 item.ScaleToMeters = scale;
             }
+
+            // Without any valid file, a box of margin size stands in for the union box.
+            maxBoundingBoxInMeters ??= new BoundingBox(Point3d.Origin, BoundingBoxMarginInMeter, BoundingBoxMarginInMeter);
 
             return (xRefInfos, maxBoundingBoxInMeters);
         }
@@ -453,11 +455,11 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement
 
             var etagenArray = entityRepository.GetEntities<EtagenEntity>().ToArray();
 
-            Point3d? positionOfBlockReference = null;
-            double? scaleOfBlockReference = null;
-
             foreach (var xRefEntityInfo in xRefEntityInfosToUpdate)
             {
+                Point3d? positionOfBlockReference = null;
+                double? scaleOfBlockReference = null;
+
                 var handleToReplace = xRefEntityInfo.XRefHandle;
                 if (string.IsNullOrEmpty(handleToReplace))
                 {

@@ -31,8 +31,8 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
         #region Methoden
 
         /// <summary>
-        /// Only the entities passed in are split; the loaded component list is not used by this
-        /// method.
+        /// Only the entities passed in are split; connection points are taken from the loaded
+        /// component list.
         /// </summary>
         public void CutLines(System.Collections.Generic.IEnumerable<Entities.RohrnetzBaseEntity> zuTrennendeBauteile)
         {
@@ -59,7 +59,7 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 
                 // Alle Punkte, an denen es auf dem selben Layer andere Bauteile gibt
                 var points =
-                    layerGroup.Bauteile.OfType<Entities.RohrnetzEntity>()
+                    _bauteile
                                        .SelectMany(b => b.Connections)
                                        .Where(con => con.CanConnectToLayer(layerGroup.LayerId))
                                        .Select(con => con.VerbindungsPunkt)

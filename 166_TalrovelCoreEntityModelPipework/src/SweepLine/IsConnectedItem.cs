@@ -4,7 +4,7 @@ using Talrovel.Core.EntityModel.Pipework.SweepLine.SweepLine;
 namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 {
 	/// <summary>
-	/// One item per connection point; IsConnected is set by another item's pass, not its own.
+	/// One item per connection point; IsConnected is set by its own pass or by another item's pass.
 	/// </summary>
 	public class IsConnectedItem : SweepLineItem
 	{
@@ -21,15 +21,16 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 				{
 					return;
 				}
-				// Already marked items are skipped so the connect check runs at most until one
-				// partner is found.
-				if (isConnectedItem.IsConnected)
+				// Pairs whose items are both already marked are skipped so the connect check runs
+				// at most until one partner is found.
+				if (IsConnected && isConnectedItem.IsConnected)
 				{
 					return;
 				}
 				if (EntityConnection.CanConnectToConnection(isConnectedItem.EntityConnection))
 				{
 					isConnectedItem.IsConnected = true;
+					IsConnected = true;
 				}
 			}
 		}

@@ -30,6 +30,7 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 			{
 				RohrsegmentEntity rohrsegmentEntity = new RohrsegmentEntity { Drawing = drawing };
 				var cutterLine = drawing.GetEntityRepository().GetEntity(item.Line.Handle) as RohrsegmentEntity;
+				bool pieceAdded = false;
 				foreach (var cuttedLine in item.CuttedLines)
 				{
 					if (takeXData)
@@ -48,15 +49,20 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 							rohrsegmentEntity.IstErdVerlegt = true;
 						}
 						handles.Add(cuttedLine.Handle);
+						pieceAdded = true;
 					}
 					catch (Talrovel.Common.Exceptions.InvalidUserOperationException)
 					{
-						// Ignore
+						// Ignore: a piece shorter than 1 mm is dropped; when no piece can be added, the
+						// original line is kept.
 					}
 				}
 				// Erased after all pieces are added so YData and EntityData can still be copied
 				// from it.
-				drawing.CadObjects.Erase(item.Line);
+				if (pieceAdded)
+				{
+					drawing.CadObjects.Erase(item.Line);
+				}
 			}
 
 			return handles;

@@ -20,8 +20,8 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
 
 		public void AddRohrSegmentEntities(IEnumerable<RohrsegmentEntity> rohrsegmentEntities)
 		{
-			// Lines that are not CadLine become null entries here.
-			CadLine[] lines = rohrsegmentEntities.Select(n => n.GetCadObject() as CadLine).ToArray();
+			// Lines that are not CadLine are skipped here.
+			CadLine[] lines = rohrsegmentEntities.Select(n => n.GetCadObject() as CadLine).Where(l => l != null).ToArray();
 			this.AddLines(lines);
 			foreach (var item in _items.Where(i => i.Line != null))
 			{

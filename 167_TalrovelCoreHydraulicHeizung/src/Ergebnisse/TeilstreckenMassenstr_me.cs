@@ -110,7 +110,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Ergebnisse
                     return TemperaturTweZentralVorrang;
                 }
 
-                if (MassenstromTweDezentralVorrang > MassenstromHeizung + MassenstromTweDezentral + MassenstromTweDezentralMitGleichzeitigkeit)
+                if (MassenstromTweDezentralVorrang > MassenstromHeizung + MassenstromTweZentral + MassenstromTweDezentralMitGleichzeitigkeit)
                 {
                     return TemperaturTweDezentralVorrang;
                 }

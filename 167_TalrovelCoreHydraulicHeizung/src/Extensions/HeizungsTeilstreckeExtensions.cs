@@ -101,8 +101,15 @@ namespace Talrovel.Core.Hydraulic.Heizung.Extensions
                 return null;
             }
 
-            // SummeBedarfMassenstrom is the divisor, so a zero demand sum makes the share
-            // undefined.
+            // SummeBedarfMassenstrom is the divisor; a zero demand sum leaves the share
+            // undefined, so the generator mass flow is converted directly.
+            if (daten.SummeBedarfMassenstrom == Massenstrom.Zero)
+            {
+                return daten.TemperaturHeizung == Temperatur.NaN
+                    ? Volumenstrom.Zero
+                    : daten.MassenstromErzeuger.Value / daten.Fluid.GetDichte(teilstrecke.AuslegungsTemperatur!.Value);
+            }
+
             var massenstromAnteil = daten.MassenstromErzeuger.Value / daten.SummeBedarfMassenstrom;
                 
             // The volume flow is taken from GetSummeBedarfVolumenstrom, which returns zero when

@@ -93,7 +93,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 Temperatur vorlaufTemperatur2 = mischTemperatur;
                 // The whole circuit mass flow is used here, so rücklaufTemperatur2 is the mixed
                 // temperature after the consumer and its bypass join.
-                var temperaturerhöhung = fluid.GetTemperaturErhöhung(einrohrKreis.Massenstrom, einrohrVerbraucherInfo.Verbraucher.Leistung!.Value);
+                var temperaturerhöhung = fluid.GetTemperaturErhöhung(einrohrKreis.Massenstrom, einrohrVerbraucherInfo.Verbraucher.Leistung ?? Leistung.Zero);
 
                 Temperatur rücklaufTemperatur2 = vorlaufTemperatur2 - temperaturerhöhung;
 
@@ -114,7 +114,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 einrohrVerbraucherInfo.VerbraucherMassenstrom = einrohrKreis.Massenstrom - einrohrVerbraucherInfo.ByPassMassenstrom;
                 // The consumer's own return is colder than the mixed return, because only part of
                 // the flow passes through it.
-                einrohrVerbraucherInfo.VerbraucherRücklaufTemperatur = mischTemperatur - fluid.GetTemperaturErhöhung(einrohrVerbraucherInfo.VerbraucherMassenstrom, einrohrVerbraucherInfo.Verbraucher.Leistung.Value);
+                einrohrVerbraucherInfo.VerbraucherRücklaufTemperatur = mischTemperatur - fluid.GetTemperaturErhöhung(einrohrVerbraucherInfo.VerbraucherMassenstrom, einrohrVerbraucherInfo.Verbraucher.Leistung ?? Leistung.Zero);
                 mischTemperatur = rücklaufTemperatur2;
             }
         }

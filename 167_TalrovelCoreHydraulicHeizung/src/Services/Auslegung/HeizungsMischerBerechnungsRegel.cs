@@ -51,12 +51,12 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 						// the flows from the supply but the temperatures from the mixer return.
 						foreach (var teilstrecke in mischerSchaltung.EinspritzVerbindungRücklauf)
 						{
-							// In this case both temperatures are taken from the return's fluid
-							// temperature, unlike the Rückmischung case, which uses the return's
-							// design temperature.
+							// As in the Rückmischung case, the fluid temperature is taken from the
+							// return's fluid temperature and the design temperature from the
+							// return's design temperature.
 							teilstrecke.FluidTemperatur = mischerSchaltung.AusgehendeRücklaufTeilstrecke.FluidTemperatur;
 							teilstrecke.AuslegungsTemperatur =
-								mischerSchaltung.AusgehendeRücklaufTeilstrecke.FluidTemperatur;
+								mischerSchaltung.AusgehendeRücklaufTeilstrecke.AuslegungsTemperatur;
 						}
 
 						break;

@@ -314,7 +314,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                                                     || teilstrecke.Medium == Medium.Luft;
             if (reduzierungAufkeinenFallVerwenden)
             {
-                rohr = verfügbareRohre.FirstOrDefault(r => r.Nennweite == vorgängerRohr!.Nennweite);
+                rohr = verfügbareRohre.FirstOrDefault(r => vorgängerRohr != null && r.Nennweite == vorgängerRohr.Nennweite);
                 // If the predecessor's size is not available here, the flag is cleared. The normal
                 // search then runs, and no same-size reason is recorded.
                 reduzierungAufkeinenFallVerwenden = rohr != null;

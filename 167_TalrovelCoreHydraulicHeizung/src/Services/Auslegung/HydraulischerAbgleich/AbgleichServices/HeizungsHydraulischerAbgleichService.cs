@@ -354,7 +354,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
                var volumenstrom = abschnittsFließweg.RegulierVentilTeilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom!.Value;
                abschnittsFließweg.StatischesRegulierVentil.KvSollWert = HydraulicCalculator.BerechneKvWert(druckVerlust, volumenstrom);
 
-               foreach (var reiheGeschalteterSrvAbschnitt in reiheGeschalteteSrvAbschnitte)
+               foreach (var reiheGeschalteterSrvAbschnitt in Enumerable.Reverse(reiheGeschalteteSrvAbschnitte))
                {
                   var aflw = reiheGeschalteterSrvAbschnitt.AbschnittsFließwege.Single();
                   volumenstrom = aflw.RegulierVentilTeilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom!.Value;

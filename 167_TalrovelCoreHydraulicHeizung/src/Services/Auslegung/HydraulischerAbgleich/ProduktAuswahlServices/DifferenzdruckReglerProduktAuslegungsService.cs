@@ -38,10 +38,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
                                                            DruckVerlust hinterDruckDifferenzSoll, Verhältnis? autoritätMin, Verhältnis? autoritätMax, 
                                                            DruckVerlust? maximalerDruckverlust, IRohrfolgeErmittler rohrfolgeErmittler)
         {
-            // Logging is switched off during selection so the per-candidate logging in
-            // BestimmeEinstellbarenHinterdruck stays quiet. It is only switched back on before the
-            // final product is set. If an early return happens, it stays off.
-            DesktopLogger.Instance.IsLogDisabled = true;
             if (abschnittsFließweg.StatischesRegulierVentil != null)
             {
                 var differenzdruckRegler = abschnittsFließweg.StatischesRegulierVentil as DifferenzdruckRegler;
@@ -71,6 +67,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
                 }
                 else
                 {
+                    // Logging is switched off during selection so the per-candidate logging in
+                    // BestimmeEinstellbarenHinterdruck stays quiet, and switched back on right after.
+                    DesktopLogger.Instance.IsLogDisabled = true;
                     // A fixed article link takes precedence over cost-based selection.
                     var differenzDruckregler = differenzdruckRegler.Merkmale.FestgelegterDatanormLink != null
                                                 ? differenzdruckRegler.GetProdukt<IDifferenzDruckRegler>(ProductData.TechnischeDatenRepository, differenzdruckRegler.Merkmale.FestgelegterDatanormLink)
@@ -84,11 +83,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
                                                         DifferenzDruckSoll = dpIst,
                                                         HinterDruckDifferenzSoll = hinterDruckDifferenzSoll,
                                                     }, maximalerDruckverlust, druckverlustAutoritätsBerechnung, hinterDruckDifferenzSoll, volumenstrom, rohrfolgeErmittler);
+                    DesktopLogger.Instance.IsLogDisabled = false;
                     if (differenzDruckregler == null) return;
 
                     var produktMitInfo = new DifferenzDruckReglerProduktMitInfo(differenzDruckregler, differenzdruckRegler, abschnittsFließweg, volumenstrom, teilstreckeMitRegulierVentil);
 
-                    DesktopLogger.Instance.IsLogDisabled = false;
                     SetzeRegulierVentilProdukteUndMerkmale(produktMitInfo, rohrfolgeErmittler, hinterDruckDifferenzSoll);
                 }
             }

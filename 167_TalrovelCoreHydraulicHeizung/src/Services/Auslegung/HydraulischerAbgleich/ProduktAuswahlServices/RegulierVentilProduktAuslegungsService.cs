@@ -80,9 +80,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
                                                            Verhältnis? autoritätMin,
                                                            Verhältnis? autoritätMax, DruckVerlust? maximalerDruckverlust, IRohrfolgeErmittler rohrfolgeErmittler, IMessageCollection messageCollection)
         {
-            // Logging is switched off while candidates are evaluated, so the many
-            // BestimmeEinstellbarenKvWert calls during selection write nothing.
-            DesktopLogger.Instance.IsLogDisabled = true;
             if (abschnittsFließweg.StatischesRegulierVentil == null)
             {
                 return;
@@ -105,7 +102,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.HydraulischerAbglei
 
             // KvSollWert.Value throws when no target Kv is set, so the target must be computed
             // before this call.
+            // Logging is switched off while candidates are evaluated, so the many
+            // BestimmeEinstellbarenKvWert calls during selection write nothing.
+            DesktopLogger.Instance.IsLogDisabled = true;
             SetzeProduktUndMerkmaleFürEinreguliert(abschnittsFließweg.StatischesRegulierVentil.KvSollWert.Value, druckverlustAutoritätsBerechnung, autoritätMin, autoritätMax, maximalerDruckverlust, rohrfolgeErmittler, messageCollection, regulierVentil, teilstrecke);
+            DesktopLogger.Instance.IsLogDisabled = false;
         }
 
         public void SetzeProduktUndMerkmaleFürEinreguliert(KvWert kvSollWert,

@@ -132,10 +132,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                     {
                         if (mischerSchaltung.Mischer is IKälteMischer)
                         {
-                            // Written as a negation so that a missing flow temperature also counts
-                            // as a violation, because the lifted comparison yields false. In that
-                            // case vorlaufTemperatur.Value throws.
-                            if (!(festgelegteRücklaufTemperatur > vorlaufTemperatur))
+                            // Lifted comparison: a missing flow temperature yields false, so no
+                            // message is created and vorlaufTemperatur.Value is not reached.
+                            if (festgelegteRücklaufTemperatur <= vorlaufTemperatur)
                             {
                                 IMessage message = CreateKälteErrorMessage(mischerSchaltung.Mischer, vorlaufTemperatur.Value, festgelegteRücklaufTemperatur.Value);
                                 gefundeneErrors.Add(message);
@@ -143,9 +142,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                         }
                         else
                         {
-                            // Negated like the cooling check, so equal temperatures and a missing
-                            // flow temperature both fall into the error branch.
-                            if (!(festgelegteRücklaufTemperatur < vorlaufTemperatur))
+                            // Like the cooling check, equal temperatures fall into the error
+                            // branch, while a missing flow temperature is skipped.
+                            if (festgelegteRücklaufTemperatur >= vorlaufTemperatur)
                             {
                                 IMessage message = CreateHeizungsErrorMessage(mischerSchaltung.Mischer, vorlaufTemperatur.Value, festgelegteRücklaufTemperatur.Value);
                                 gefundeneErrors.Add(message);
@@ -163,7 +162,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                         // checked.
                         if (weicheMischSystem.HydraulischeWeiche is IKälteHydraulischeWeiche)
                         {
-                            if (!(festgelegteRücklaufTemperatur > vorlaufTemperatur))
+                            if (festgelegteRücklaufTemperatur <= vorlaufTemperatur)
                             {
                                 IMessage message = CreateKälteErrorMessage(weicheMischSystem.HydraulischeWeiche, vorlaufTemperatur.Value, festgelegteRücklaufTemperatur.Value);
                                 gefundeneErrors.Add(message);
@@ -171,7 +170,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                         }
                         else
                         {
-                            if (!(festgelegteRücklaufTemperatur < vorlaufTemperatur))
+                            if (festgelegteRücklaufTemperatur >= vorlaufTemperatur)
                             {
                                 IMessage message = CreateHeizungsErrorMessage(weicheMischSystem.HydraulischeWeiche, vorlaufTemperatur.Value, festgelegteRücklaufTemperatur.Value);
                                 gefundeneErrors.Add(message);
@@ -206,10 +205,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                         gefundeneErrors.Add(MessageFactory.CreateMessage(exception, MessageLevel.Error));
                     }
 
-                    if (twe is ITrinkwasserWärmeVerbraucherMitHeizungsAnbindung tweMitHeizungsAnbindung)
+                    if (vorlaufTemperatur.HasValue && twe is ITrinkwasserWärmeVerbraucherMitHeizungsAnbindung tweMitHeizungsAnbindung)
                     {
-                        // vorlaufTemperatur.Value throws here when the last flow section has no
-                        // temperature, even though the check above skipped that case.
+                        // Skipped when the last flow section has no temperature, as in the
+                        // check above.
                         gefundeneErrors.AddRange(PrüfeTweMitHeizungsAnbindung(tweMitHeizungsAnbindung, vorlaufTemperatur.Value));
                     }
                 }

@@ -57,9 +57,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
         }
 
         /// <summary>
-        /// Collects only plants that share a tee piece directly with this plant, which makes the
-        /// grouping non-transitive. Example: if A shares with B and B with C but A not with C, A
-        /// gives {A,B} and B gives {B,A,C}.
+        /// Collects all plants that share a tee piece with this plant directly or through other
+        /// plants, so the grouping is transitive. Example: if A shares with B and B with C but A
+        /// not with C, A gives {A,B,C} and B gives {B,A,C}.
         /// </summary>
         private IThermischeZirkulationsAnlage[] ErmittleAnlagenVonTstücken(HashSet<HeizungsTstück> tstücke,
             IThermischeZirkulationsAnlage anlage, Dictionary<IThermischeZirkulationsAnlage,
@@ -74,18 +74,31 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             var valueAnlagen = new List<IThermischeZirkulationsAnlage>() { anlage };
 
             // gemeinsame Tstücke ermitteln
-            foreach (var kv in anderen)
+            var gesammelteTstücke = new HashSet<HeizungsTstück>(tstücke);
+            bool gefunden;
+            do
             {
-                var anderenAnlage = kv.Key;
-                var anderenTstücke = anlagenTstücke[anderenAnlage];
-
-                // Uses HeizungsTstück equality. An empty set never intersects, so such a plant is
-                // never grouped.
-                if (tstücke.Intersect(anderenTstücke).Any())
+                gefunden = false;
+                foreach (var kv in anderen)
                 {
-                    valueAnlagen.Add(anderenAnlage);
+                    var anderenAnlage = kv.Key;
+                    if (valueAnlagen.Contains(anderenAnlage))
+                    {
+                        continue;
+                    }
+
+                    var anderenTstücke = anlagenTstücke[anderenAnlage];
+
+                    // Uses HeizungsTstück equality. An empty set never intersects, so such a plant is
+                    // never grouped.
+                    if (gesammelteTstücke.Intersect(anderenTstücke).Any())
+                    {
+                        valueAnlagen.Add(anderenAnlage);
+                        gesammelteTstücke.UnionWith(anderenTstücke);
+                        gefunden = true;
+                    }
                 }
-            }
+            } while (gefunden);
 
             return valueAnlagen.ToArray();
         }

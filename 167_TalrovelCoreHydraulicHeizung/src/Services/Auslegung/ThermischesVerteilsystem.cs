@@ -79,6 +79,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
             // grouping rule relies on to drop duplicates.
             _zirkulationsAnlagen = zirkulationsAnlagen
                .OrderByDescending(ErmittleLängeVonErstemErzeugerVorlauf)
+               .ThenBy(za => za.ToString(), StringComparer.Ordinal)
                .ToArray();
 
             // First() throws on an empty array, so at least one plant is required.

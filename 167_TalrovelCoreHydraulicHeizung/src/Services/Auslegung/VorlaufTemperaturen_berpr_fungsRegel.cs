@@ -103,8 +103,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
                 Temperatur? festgelegteVorlaufTemperaturDurchMischer = mischer.Merkmale.FestgelegteVorlaufTemperatur;
 
-                // Without a fixed mixer temperature only the bypass-circuit check below applies.
-                if (festgelegteVorlaufTemperaturDurchMischer.HasValue)
+                // With a fixed mixer temperature only the bypass-circuit check below applies.
+                if (!festgelegteVorlaufTemperaturDurchMischer.HasValue)
                 {
                     if (mischer is IKälteMischer)
                     {

@@ -33,9 +33,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
             foreach (IHydraulischerKreis hydraulischerKreis in heizungsAuslegungsErgebnis.HydraulischeKreise)
             {
-                // The || short-circuits, so a circuit whose consumer already failed is not checked
+                // The | does not short-circuit, so a circuit whose consumer already failed is still checked
                 // for the drinking-water heater.
-                if (HatWärmeVerbraucherOhneLeistung(hydraulischerKreis) || HatTweMitHeizungsAnbindungOhneLeistung(hydraulischerKreis))
+                if (HatWärmeVerbraucherOhneLeistung(hydraulischerKreis) | HatTweMitHeizungsAnbindungOhneLeistung(hydraulischerKreis))
                 {
                     erfolg = true;
                 }

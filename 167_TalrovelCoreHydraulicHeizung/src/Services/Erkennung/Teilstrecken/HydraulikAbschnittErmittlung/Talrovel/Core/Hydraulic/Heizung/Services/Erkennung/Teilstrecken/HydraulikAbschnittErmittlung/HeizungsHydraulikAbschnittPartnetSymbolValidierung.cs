@@ -128,9 +128,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Teilstrecken.Hydrau
           }
         }
 
-        var gecheck = ValidierePartnerSymbole(regulierVentilInfos);
-        if (gecheck)
-          return;
+        ValidierePartnerSymbole(regulierVentilInfos);
       }
     }
 

@@ -102,6 +102,13 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Auslegungsbas
                     teilstrecke => teilstrecke.AuslegungsFall.AbgehendeTeilstrecken.OfType<FluidTeilstrecke>().Where(t => t.Medium.IstRücklaufMedium() && t.IstZirkulierend));
             }
 
+            // Zirculating sections with no entry yet become MengenKonstant here, before the result
+            // groups are built, so they appear in the returned items.
+            foreach (var ts in ergebnis.Teilstrecken.Where(ts => ts.IstZirkulierend && !_teilstreckenMitKreisstromTyp.ContainsKey(ts)))
+            {
+                _teilstreckenMitKreisstromTyp.Add(ts, KreisstromTyp.MengenKonstant);
+            }
+
             var ergebnis2 = new Dictionary<KreisstromTyp, HashSet<FluidTeilstrecke>>();
             // Entries with a null type are left out of the result, so those sections get no
             // colour.
@@ -115,13 +122,6 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Auslegungsbas
                 {
                     ergebnis2.Add(_.Value.Value, new HashSet<FluidTeilstrecke> { _.Key });
                 }
-            }
-
-            // Zirculating sections with no entry yet become MengenKonstant here, but this runs
-            // after ergebnis2 is built, so they do not appear in the returned items.
-            foreach (var ts in ergebnis.Teilstrecken.Where(ts => ts.IstZirkulierend && !_teilstreckenMitKreisstromTyp.ContainsKey(ts)))
-            {
-                _teilstreckenMitKreisstromTyp.Add(ts, KreisstromTyp.MengenKonstant);
             }
 
             var zuUmgehendeTeilstreckenDictionary = new List<AnalyseErgebnisItem>();

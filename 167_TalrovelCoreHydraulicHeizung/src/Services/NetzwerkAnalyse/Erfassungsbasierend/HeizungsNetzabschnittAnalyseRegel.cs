@@ -51,7 +51,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.NetzwerkAnalyse.Erfassungsbas
                     sortableValue = (double)Contracts.HeizungsNetzabschnitt.Verteilungsnetz;
                     break;
                 default:
-                    throw new ArgumentOutOfRangeException(string.Format(Resources.HeizungsNetzabschnittAnalyseRegel_Nicht_Unterstützter_Netzabschnitt, heizungsnetzabschnitt));
+                    throw new ArgumentOutOfRangeException(nameof(heizungsnetzabschnitt), heizungsnetzabschnitt, string.Format(Resources.HeizungsNetzabschnittAnalyseRegel_Nicht_Unterstützter_Netzabschnitt, heizungsnetzabschnitt));
             }
 
             // The group name is the localized display text of the section, so the same section

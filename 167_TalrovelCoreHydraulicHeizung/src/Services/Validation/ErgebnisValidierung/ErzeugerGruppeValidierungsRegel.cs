@@ -64,7 +64,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierun
 			// section has no single generator get a null key and are dropped.
 			var fließwegeMitErzeuger = verteilsystemMitErzeugergruppe
 				.Fließwege
-				.GroupBy(fw => fw.Teilstrecken.First().GetThermischeErzeugerBauteile<IThermischerErzeuger>().SingleOrDefault())
+				.GroupBy(fw =>
+				{
+					var erzeuger = fw.Teilstrecken.First().GetThermischeErzeugerBauteile<IThermischerErzeuger>().Take(2).ToList();
+					return erzeuger.Count == 1 ? erzeuger[0] : null;
+				})
 				.Where(g => g.Key != null);
 
 			// A set, so a generator with several unseparated paths is reported once.

@@ -40,7 +40,9 @@ public class ThermostatventilMaximalerDruckverlustValidierungsRegel : HeizungErg
 
                     foreach (var thermostatventil in thermostatventile)
                     {
-                        DruckVerlust? maximalerDruckverlust = GetMaximalerDruckverlust(thermostatventil);
+                        DruckVerlust? maximalerDruckverlust = thermostatventil.MaximalerDifferenzDruck.HasValue
+                            ? GetMaximalerDruckverlust(thermostatventil)
+                            : (DruckVerlust?)null;
                         // A missing or zero maximum never warns, because comparisons with a null
                         // nullable are false and zero is excluded explicitly.
                         if (druckverlust > maximalerDruckverlust && maximalerDruckverlust > DruckVerlust.Zero)
@@ -59,8 +61,8 @@ public class ThermostatventilMaximalerDruckverlustValidierungsRegel : HeizungErg
     }
 
     /// <summary>
-    /// Value throws if the valve has no maximum differential pressure, which ends the whole
-    /// enumeration.
+    /// Value throws if the valve has no maximum differential pressure, so callers check for a
+    /// value first.
     /// </summary>
     private DruckVerlust GetMaximalerDruckverlust(IThermostatventil thermostatventil)
     {

@@ -50,9 +50,9 @@ public class VentilThermostatkopfKombinationValidierungsRegel : HeizungErgebnisV
                     continue;
                 }
 
-                // Same maker when the head's maker id equals the product's Datanorm maker id; the
-                // comparison is case-sensitive, while the grouping key below is upper-cased.
-                if (thermostatkopfVentil.ThermostatKopf?.HerstellerId == thermostatventil.Produkt?.DatanormLink?.HerstellerId)
+                // Same maker when the head's maker id equals the sized article's maker id; the
+                // comparison ignores case, like the upper-cased grouping key below.
+                if (string.Equals(thermostatkopfVentil.ThermostatKopf.HerstellerId, thermostatventil.AusgelegterArtikel.HerstellerId, System.StringComparison.OrdinalIgnoreCase))
                 {
                     continue;
                 }

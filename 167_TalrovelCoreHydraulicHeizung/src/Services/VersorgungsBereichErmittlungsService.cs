@@ -72,9 +72,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services
             }
 
             VersorgungsBereich ersterVorlaufVersorgungsBereich = null;
-            // SingleOrDefault after Distinct yields null both for no loops and for loops with
+            // The first supply section is null both for no loops and for loops with
             // different first supply sections, so no tree is built in either case.
-            ersteVorlaufTeilstrecke = zirkulationsKreiseArray.Select(kr => kr.ErsteVorlaufTeilstrecke).Distinct().SingleOrDefault();
+            var ersteVorlaufTeilstrecken = zirkulationsKreiseArray.Select(kr => kr.ErsteVorlaufTeilstrecke).Distinct().Take(2).ToArray();
+            ersteVorlaufTeilstrecke = ersteVorlaufTeilstrecken.Length == 1 ? ersteVorlaufTeilstrecken[0] : null;
             if (ersteVorlaufTeilstrecke != null)
             {
                 teilstreckenVersorgungsBereichZuordnung.TryGetValue(ersteVorlaufTeilstrecke, out ersterVorlaufVersorgungsBereich);

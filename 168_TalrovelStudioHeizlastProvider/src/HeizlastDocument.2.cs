@@ -312,6 +312,7 @@ namespace Talrovel.Studio.HeizlastProvider
             }
             catch (Exception exc)
             {
+                return false;
             }
 
             return true;

@@ -246,9 +246,10 @@ namespace Talrovel.Studio.HeizlastProvider
       public override bool Close(bool canCancel = false)
       {
          // The base close runs first; the external program and the provider registration are
-         // released even when the base result is false.
+         // released unless the document stays open (a close that was cancelled or vetoed).
          var result = base.Close(canCancel);
-         CloseHeizlast();
+         if (result || !IsOpen)
+            CloseHeizlast();
 
          return result;
       }

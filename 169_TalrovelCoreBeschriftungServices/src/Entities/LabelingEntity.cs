@@ -256,7 +256,7 @@ namespace Talrovel.Core.Beschriftung.Services.Entities
                 {
                     line.LineSegment3d.SwapStartEndpoint();
                 }
-                if ((int)CadMath.RadToDeg(line.LineSegment3d.Direction.GetAngleTo(Vector3d.XAxis)) % 180 >= 45)
+                if (Math.Abs(90 - (int)CadMath.RadToDeg(line.LineSegment3d.Direction.GetAngleTo(Vector3d.XAxis)) % 180) <= 45)
                     return TextOrientation.Senkrecht; //vertical
             }
             return TextOrientation.Waagrecht; //horizontal

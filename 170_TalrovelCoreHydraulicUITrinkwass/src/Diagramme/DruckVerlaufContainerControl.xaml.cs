@@ -254,7 +254,10 @@ public partial class DruckVerlaufContainerControl : UserControl, INotifyProperty
                 AuslegungsErgebnis, TeilstreckenTabellenDependencies, RaumRepository, out _);
 
             if (viewModel == null)
+            {
+                DruckVerlaufViewModel = null;
                 return;
+            }
 
 
             // The segment result view models are filled in before this view model is handed to the
@@ -280,7 +283,10 @@ public partial class DruckVerlaufContainerControl : UserControl, INotifyProperty
                 .TryCreateFließwegViewModel(zkFließweg, AuslegungsErgebnis, 
                 TeilstreckenTabellenDependencies, RaumRepository, out _);
             if (viewModel == null)
+            {
+                DruckVerlaufViewModel = null;
                 return;
+            }
 
             viewModel.SetTeilstreckenErgebnisViewModels();
 

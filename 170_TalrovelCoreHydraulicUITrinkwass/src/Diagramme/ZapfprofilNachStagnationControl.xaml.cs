@@ -108,7 +108,6 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Diagramme
                 if (ViewModel.TemperaturKurveMitTeilstreckendaten != null)
                 {
                     var selectedTeilstreckensections = ViewModel.TemperaturKurveMitTeilstreckendaten.Where(t => t.Key == teilstrecke);
-                    TemperaturVerlaufChart.Series[0].ItemsSource = null;
                     if (selectedTeilstreckensections.Any())
                     {
                         var minX = selectedTeilstreckensections.Min(sp => sp.Value.X);

@@ -24,7 +24,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.Views.Dialoge.OptionenEditor
             using var dialog = new OptionenEditorDialog(_viewModelFactory, optionsDialogPanel);
             // The styles come from this class's own assembly and are merged before the dialog is
             // shown, so they apply from the first render.
-            var resDict = new ResourceDictionary { Source = new Uri($"pack://application:,,,/{GetType().Assembly.FullName};component/TrinkwasserResources.xaml") };
+            var resDict = new ResourceDictionary { Source = new Uri($"pack://application:,,,/{GetType().Assembly.GetName().Name};component/TrinkwasserResources.xaml") };
             dialog.Resources.MergedDictionaries.Add(resDict);
             // Passes the editor's requests on to the handlers attached when this method is called.
             dialog.RefreshPropertyGrid += RefreshPropertyGrid;

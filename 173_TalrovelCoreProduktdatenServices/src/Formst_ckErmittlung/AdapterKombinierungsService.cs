@@ -177,6 +177,8 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             {
                 var adapterKombination = new AdapterKombination { Adapters = new GerichteterAdapter[0] };
                 adapterKombination.ErgänzeReduzierungen(reduzierungenKleinster, reduzierungenGrößter);
+                if (aistKleiner)
+                    adapterKombination.Drehe();
                 return adapterKombination;
             }
 
@@ -412,13 +414,13 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             var berechnungsParameter = new KostenBerechnungsParameter();
             // The array must not be empty. The calling code always passes at least one adapter.
             var erstesFormstück = adapters.First();
-            var gedrehteAdapter = new List<IAdapter>();
+            var gedrehteAdapter = new List<int>();
             var anschlussAmLetztenFormstück = TryGetPassendenAnschluss(erstesFormstück, anschluss1, erlaubeNippNipp, erlaubeMuffMuff);
             if (anschlussAmLetztenFormstück == null) return null;
             // An adapter that is connected by its Anschluss2 is stored as turned, so that its
             // direction is known later.
             if (erstesFormstück.Anschluss2 == anschlussAmLetztenFormstück)
-                gedrehteAdapter.Add(erstesFormstück);
+                gedrehteAdapter.Add(0);
 
             var vonAnschluss = anschluss1;
             var zuAnschluss = GetOtherAnschluss(erstesFormstück, anschlussAmLetztenFormstück);
@@ -436,7 +438,7 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
                 if (anschlussAmLetztenFormstück == null)
                     return null;
                 if (n.Anschluss2 == anschlussAmLetztenFormstück)
-                    gedrehteAdapter.Add(n);
+                    gedrehteAdapter.Add(i);
                 vonAnschluss = zuAnschluss;
                 zuAnschluss = GetOtherAnschluss(n, anschlussAmLetztenFormstück);
                 berechnungsParameter.AddParameterFürÜbergang(vonAnschluss, anschlussAmLetztenFormstück);
@@ -455,7 +457,7 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
 
             return new AdapterKombination
             {
-                Adapters = adapters.Select(adapter => new GerichteterAdapter(adapter, gedrehteAdapter.Contains(adapter))).ToArray(),
+                Adapters = adapters.Select((adapter, index) => new GerichteterAdapter(adapter, gedrehteAdapter.Contains(index))).ToArray(),
                 Kosten = berechnungsParameter.BerechneKosten(),
                 HatNennweitenVerjüngung = berechnungsParameter.AnzahlÄnderungDurchmesserAnsteigendOderAbfallend > 0
             };

@@ -54,10 +54,9 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             // once for the lookup.
             var formstücke = availableFormstücke as DatanormLink[] ?? availableFormstücke.ToArray();
 
-            var cacheId = GetCacheId(kurzzeichen, anschlussAmEingang, anschlussAmAusgang, formstücke, erlaubeNippNipp, erlaubeMuffMuff, formstückZusatz);
-            // The cache is shared across all TFormstück types, so a value cached under one type
-            // argument comes back as null through the "as" cast when asked for with another type
-            // and the same key.
+            var cacheId = typeof(TFormstück).FullName + "," + GetCacheId(kurzzeichen, anschlussAmEingang, anschlussAmAusgang, formstücke, erlaubeNippNipp, erlaubeMuffMuff, formstückZusatz);
+            // The cache is shared across all TFormstück types, so the type argument is part of
+            // the key.
             return FormstückeMit2AnschlüssenCache.GetValue(cacheId, () => TryGetFormstückMit2Anschlüssen<TFormstück>(anschlussAmEingang, anschlussAmAusgang, formstücke, kurzzeichen, erlaubeNippNipp, erlaubeMuffMuff, formstückZusatz)) as TFormstück;
         }
 

@@ -562,9 +562,9 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
                 return 0;
             }
 
-            // If only the first and third connection types are equal, the result is the larger
-            // penalty (3 × 10,000,000), the same as when all three differ.
-            return verbindungsArt1 == verbindungsArt2 || verbindungsArt2 == verbindungsArt3 ? GrundwertWennVerbindungsArtNichtPasst : 3 * GrundwertWennVerbindungsArtenNichtPassen;
+            // If any two connection types are equal, the result is the single penalty. Only when
+            // all three differ is it the larger penalty (3 × 10,000,000).
+            return verbindungsArt1 == verbindungsArt2 || verbindungsArt2 == verbindungsArt3 || verbindungsArt1 == verbindungsArt3 ? GrundwertWennVerbindungsArtNichtPasst : 3 * GrundwertWennVerbindungsArtenNichtPassen;
         }
 
         /// <summary>

@@ -197,6 +197,11 @@ namespace Talrovel.Core.Produktdaten.Services.Validation
                     {
                         foreach (var item in enumerableValue)
                         {
+                            if (item == null)
+                            {
+                                continue;
+                            }
+
                             ValidatePropertiesHelper(errorString, datanormLink, item, messages, propertiesToIgnore);
                         }
                     }

@@ -53,7 +53,10 @@ namespace Talrovel.Core.PinkPersistence.Helper
                             WriteLine($"{field.id} =");
                             foreach (var subField in field.field)
                             {
-                                WriteObject(GetPinkObject(subField.reference));
+                                if (!string.IsNullOrEmpty(subField.reference))
+                                    WriteObject(GetPinkObject(subField.reference));
+                                else
+                                    WriteLine($"> {subField.id} = {subField.value}");
                             }
                         }
                         else

@@ -54,7 +54,7 @@ namespace Talrovel.Core.PinkPersistence.Schema
 		/// </summary>
 		private Dictionary<string, System.Type> ComputePink2TypeMappings()
 		{
-			var types = this.types.Select(pinkType => new { pinkType, t = TypeResover.GetTypeFromAnyAssemblyVersion(pinkType.type) }).Select(a => new { a.pinkType.name, a.t }).ToArray();
+			var types = this.types.Select(pinkType => new { pinkType, t = TypeResover.GetTypeFromAnyAssemblyVersion(pinkType.type) }).Where(a => a.t != null).Select(a => new { a.pinkType.name, a.t }).ToArray();
 			var map = new Dictionary<string, System.Type>();
 			foreach (var typeData in types)
 			{

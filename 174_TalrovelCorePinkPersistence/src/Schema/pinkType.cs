@@ -2,6 +2,7 @@ namespace Talrovel.Core.PinkPersistence.Schema
 {
   using System.Xml.Serialization;
   using System;
+  using System.Linq;
   using Helper;
 
   /// <remarks/>
@@ -62,7 +63,7 @@ namespace Talrovel.Core.PinkPersistence.Schema
 		/// <inheritdoc/>
 		public override int GetHashCode()
 		{
-			int hashCode = name.GetHashCode();
+			int hashCode = name?.GetHashCode() ?? 0;
 			Type dataType = GetDataType();
 			if (dataType != null)
 			{
@@ -79,7 +80,10 @@ namespace Talrovel.Core.PinkPersistence.Schema
 		/// <inheritdoc/>
 		public override bool Equals(object obj)
 		{
-			return obj is pinkType type ? type.GetHashCode() == GetHashCode() : false;
+			return obj is pinkType other
+				&& name == other.name
+				&& GetDataType() == other.GetDataType()
+				&& (pinkData ?? Array.Empty<pinkData>()).SequenceEqual(other.pinkData ?? Array.Empty<pinkData>());
 		}
 
 		/// <inheritdoc/>

@@ -19,7 +19,7 @@ namespace Talrovel.VDI3805.Blatt17.Records
 		/// link to parent record
 		/// </summary>
 		[Browsable(false)]
-		public VentilGrunddaten ParentRecord { get; }
+		public VentilGrunddaten ParentRecord => base.ParentRecord as VentilGrunddaten;
 
 
 		// datafields

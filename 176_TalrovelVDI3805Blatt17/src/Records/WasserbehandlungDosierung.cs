@@ -74,7 +74,7 @@ namespace Talrovel.VDI3805.Blatt17.Records
 		[Category("Satzdaten")]
 		[VdiDisplayName(11, "Beschreibung Anwendungsbereich")]
 		[Description("wenn lfd. Nr. 3 = 99 nicht zutreffend ist dies Feld zu füllen")]
-		public int? BeschreibungAnwendungsbereich { get; set; }
+		public string BeschreibungAnwendungsbereich { get; set; }
 
 
 	}

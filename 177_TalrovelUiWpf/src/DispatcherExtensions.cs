@@ -60,9 +60,13 @@ namespace Talrovel.Ui.Wpf
       {
         var completion = new TaskCompletionSource<TReturnType>();
 
-        // The task completes only once the queued callback has returned its value on the interface
-        // thread.
-        Application.Current.Dispatcher.BeginInvoke(() => completion.SetResult(callback()));
+        // The task completes only once the queued callback has finished on the interface
+        // thread, with its value or its exception.
+        Application.Current.Dispatcher.BeginInvoke(() =>
+        {
+          try { completion.SetResult(callback()); }
+          catch (Exception ex) { completion.SetException(ex); }
+        });
 
         return completion.Task;
       }

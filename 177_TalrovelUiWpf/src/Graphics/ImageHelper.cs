@@ -119,7 +119,7 @@ namespace Talrovel.Ui.Wpf.Graphics
 
         public static ImageSource GetImageSourceFromImage(Image image)
         {
-            var bitmap = new Bitmap(image);
+            using (var bitmap = new Bitmap(image))
             return GetImageSourceFromBitmap(bitmap);
         }
 
@@ -139,7 +139,7 @@ namespace Talrovel.Ui.Wpf.Graphics
 
         public static ImageSource GetImageSourceFromBitmap(string path)
         {
-            var bitmap = new Bitmap(path);
+            using (var bitmap = new Bitmap(path))
             return GetImageSourceFromBitmap(bitmap);
         }
 
@@ -150,8 +150,7 @@ namespace Talrovel.Ui.Wpf.Graphics
                 BitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create(bitmapImage));
                 enc.Save(outStream);
-                var bitmap = new Bitmap(outStream);
-
+                using (var bitmap = new Bitmap(outStream))
                 return new Bitmap(bitmap);
             }
         }
@@ -198,7 +197,8 @@ namespace Talrovel.Ui.Wpf.Graphics
             var size = bitmapImage.PixelHeight * stride;
             var pixelData = new byte[size];
 
-            bitmapImage.CopyPixels(pixelData, stride, 0);
+            var bgraImage = new FormatConvertedBitmap(bitmapImage, PixelFormats.Bgra32, null, 0);
+            bgraImage.CopyPixels(pixelData, stride, 0);
 
             if (sourceColor != null && targetColor!= null)
             {
@@ -231,6 +231,7 @@ namespace Talrovel.Ui.Wpf.Graphics
                img = new Bitmap(streamReader);
             }
 
+            using (img)
             using (var resized = ResizeImage(img, newWidth))
             {
                 resized.Save(destFileName);
@@ -280,8 +281,8 @@ namespace Talrovel.Ui.Wpf.Graphics
                BitmapEncoder enc = new BmpBitmapEncoder();
                enc.Frames.Add(BitmapFrame.Create(bitmapImage));
                enc.Save(outStream);
-               var bitmap = new Bitmap(outStream);
-               return bitmap;
+               using (var bitmap = new Bitmap(outStream))
+               return new Bitmap(bitmap);
             } 
         }
 

@@ -26,9 +26,9 @@ namespace Talrovel.Ui.Wpf.MarkupExtensions
             var webBrowser = d as WebBrowser;
             var html       = e.NewValue as string;
 
-            if (webBrowser != null && !string.IsNullOrEmpty(html))
+            if (webBrowser != null)
             {
-               webBrowser.NavigateToString(html);
+               webBrowser.NavigateToString(string.IsNullOrEmpty(html) ? " " : html);
             }
         }
     }

@@ -160,12 +160,12 @@ namespace Talrovel.Ui.Wpf.Validation
     {
       get 
       {
-        // Set to false before the first full pass; ValidateAllProperties then overwrites it
-        // through Validate.
+        // Set to false before the first full pass; the result of ValidateAllProperties then
+        // overwrites it.
         if (!_isValid.HasValue)
         {
           _isValid = false;
-          ValidateAllProperties();
+          _isValid = ValidateAllProperties();
         }
 
         return _isValid.Value;

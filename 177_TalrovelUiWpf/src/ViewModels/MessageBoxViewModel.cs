@@ -218,7 +218,7 @@ namespace Talrovel.Ui.Wpf.ViewModels
 
       // The lazy match removes each tag up to the nearest closing angle bracket, so "<b>Hi</b>"
       // becomes "Hi"; entities such as &amp; stay undecoded.
-      result = Regex.Replace(result, "<(.|)*?>", string.Empty);
+      result = Regex.Replace(result, "<(.|)*?>", string.Empty, RegexOptions.Singleline);
 
       return result;
     }

@@ -29,11 +29,12 @@ namespace Talrovel.Studio.EvroBex
                 // uncut. For "\"C:\\T\\x.exe\" \"%1\"" the index is 9, plus 4 gives 13.
                 if (indexEnde >= 4)
                 {
-                    path = path.Substring(0, indexEnde);
+                    path = path.Substring(0, indexEnde).TrimStart('"');
                 }
+                _contentTypeRegKey.Dispose();
             }
-            // An empty or leftover quoted path fails this check, so Befehl stays empty and the
-            // tool counts as not installed.
+            // An empty path or one naming no existing file fails this check, so Befehl stays empty
+            // and the tool counts as not installed.
             if (!File.Exists(path))
             {
                 return string.Empty;

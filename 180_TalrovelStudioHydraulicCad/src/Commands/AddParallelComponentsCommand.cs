@@ -76,9 +76,9 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands
                 var result = SmartInsertSymbolEntitiyToPoint(rohrNetzEntity, points.First(), 
                     layerToInsert, 0, true, SourceRotation);
 
-                // Unless the result carries the Erase flag, the new entity's CAD object is removed
+                // If the result carries the Erase flag, the new entity's CAD object is removed
                 // again.
-                if ((result & EntityAddedStatus.Erase) != EntityAddedStatus.Erase)
+                if ((result & EntityAddedStatus.Erase) == EntityAddedStatus.Erase)
                 {
                     var cadObject = rohrNetzEntity.GetCadObject();
                     CadDocument.Drawing.CadObjects.Erase(cadObject.Handle);

@@ -170,7 +170,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands
             {
                 _messageBox.Show("Die anzuschließende Leitung darf nicht identisch mit der Sammelleitung sein.", "Hinweis",
                     StudioMessageBoxButton.OK, StudioMessageBoxImage.Information, StudioMessageBoxResult.Cancel);
-                _anzuschliessendeLeitung = entityEditor.StartSelectEntity<RohrsegmentEntity>("Die anzuschließende Leitung auswählen:", System.Array.Empty<string>());
+                _anzuschliessendeLeitung = entityEditor.StartSelectEntity<RohrsegmentEntity>("Die anzuschließende Leitung auswählen:", logLayer);
             }
 
             if (_anzuschliessendeLeitung == null)
@@ -193,11 +193,13 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands
             {
                 new CadLine(line.StartPoint, pointOnLine)
                 {
-                    LayerID = _layerIdSammel
+                    LayerID = _layerIdAnzuschließende,
+                    Format = _formatAnzuschließende
                 },
                 new CadLine(pointOnLine, line.EndPoint)
                 {
-                    LayerID = _layerIdSammel
+                    LayerID = _layerIdAnzuschließende,
+                    Format = _formatAnzuschließende
                 }
             };
         }

@@ -63,6 +63,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                     ce.Save(cbr);
                     CadDocument.Drawing.CadObjects.Add(cbr, true);
                     var boundingBox = cbr.GetBoundingBox();
+                    if (boundingBox.Height > maxYOfRow) maxYOfRow = boundingBox.Height;
                     // Rows wrap at 50 drawing units. The wrapped component keeps its position at
                     // the end of the old row, and the next one starts the new row at x = 0.
                     if (x + boundingBox.Width > 50)
@@ -73,8 +74,8 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                         maxYOfRow = 0;
                     }
                     else x += boundingBox.Width;
-                    if (boundingBox.Height > maxYOfRow) maxYOfRow = boundingBox.Height;
                 }
+                yStart -= maxYOfRow;
             }
         }
     }

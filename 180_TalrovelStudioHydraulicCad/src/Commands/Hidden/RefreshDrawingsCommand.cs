@@ -63,10 +63,12 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
             {
                 foreach (var dwg in dwgs)
                 {
+                    var editing = false;
                     try
                     {
                         progress.ProgressChanged(new ProgressEventArgs($"Bereinige '{dwg.FileNameWithoutPath}'"));
                         dwg.Edit();
+                        editing = true;
                         var drawing = dwg.CadDocument.Drawing;
                         var cadDoc = (VectorDrawDocument) dwg.CadDocument;
                         var vdDoc = cadDoc.vdDocument;
@@ -96,11 +98,17 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                         dwg.Save();
                         // Closes without a second save, since Save has already run.
                         dwg.Close(false);
+                        editing = false;
 
                     }
                     catch (Exception exc)
                     {
                         _messageBox.Show($"Das Dokument '{dwg.FileName}' konnte nicht bereinigt werden. Es trat folgender Fehler auf: {exc.Message}", "Fehler", TalrovelMessageBoxButton.OK, TalrovelMessageBoxImage.Error);
+                        if (editing)
+                        {
+                            try { dwg.Close(false); }
+                            catch (Exception) { }
+                        }
                     }
                 }
             }

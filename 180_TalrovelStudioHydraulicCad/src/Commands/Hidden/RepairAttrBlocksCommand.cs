@@ -27,8 +27,8 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
             // second, and inserts created in the first pass are replaced once more.
             for (int j = 0; j < 2; j++)
             {
-                // The query is lazy and is enumerated while the loop adds to Model.Entities.
-                var inserts = vdDoc.Model.Entities.OfType<vdInsert>();
+                // The query is copied to a list before the loop adds to Model.Entities.
+                var inserts = vdDoc.Model.Entities.OfType<vdInsert>().ToList();
 
                 foreach (var instVd in inserts)
                 {
@@ -57,11 +57,11 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                             }
 
                             vdDoc.Model.Entities.AddItem(newVdInst2);
-                            // The old insert is marked Deleted and then removed from the active
-                            // layout's entity list.
+                            // The old insert is marked Deleted and then removed from the model's
+                            // entity list.
                             instVd.Deleted = true;
                             instVd.Update();
-                            vdDoc.ActiveLayOut.Entities.RemoveItem(instVd); 
+                            vdDoc.Model.Entities.RemoveItem(instVd); 
                         }
                     }
                 }

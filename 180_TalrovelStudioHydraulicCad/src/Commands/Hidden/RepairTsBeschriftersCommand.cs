@@ -40,8 +40,8 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
             // pass are visited and replaced again in the second.
             for (int j = 0; j < 2; j++)
             {
-                // The enumeration is lazy over Model.Entities, which the loop body adds to.
-                var inserts = vdDoc.Model.Entities.OfType<vdInsert>();
+                // A snapshot of Model.Entities is taken, since the loop body adds to it.
+                var inserts = vdDoc.Model.Entities.OfType<vdInsert>().ToList();
 
                 foreach (var instVd in inserts)
                 {
@@ -75,9 +75,8 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                             vdDoc.Model.Entities.AddItem(newVdInst2);
                             instVd.Deleted = true;
                             instVd.Update();
-                            // Removal goes through the active layout, while the new insert is
-                            // added to Model.
-                            vdDoc.ActiveLayOut.Entities.RemoveItem(instVd);
+                            // Removal goes through Model, where the new insert is added too.
+                            vdDoc.Model.Entities.RemoveItem(instVd);
                         }
                     }
                 }

@@ -27,9 +27,9 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
 
             foreach (var rohrnetzEntity in RohrnetzEntities.Select(rohrnetzEntity => rohrnetzEntity.GetCadObject() as CadBlockReference))
             {
-                // X and Y come from the reference's center point, not its current position, so a
-                // component centered at (5, 3, 2) ends up at position (5, 3, 0).
-                rohrnetzEntity.Position = new Point3d(rohrnetzEntity.CenterPoint.X, rohrnetzEntity.CenterPoint.Y, 0);
+                // X and Y are kept from the reference's current position, so a
+                // component positioned at (5, 3, 2) ends up at position (5, 3, 0).
+                rohrnetzEntity.Position = new Point3d(rohrnetzEntity.Position.X, rohrnetzEntity.Position.Y, 0);
                 CadDocument.Drawing.CadObjects.Update(rohrnetzEntity, false);
             }
         }

@@ -36,7 +36,7 @@ public abstract class CreateSmartPipeTestDataCommand : CreateTestDataBaseCommand
         var xAxis = GetVectorString(coordinateSystem.Xaxis);
         var yaxis = GetVectorString(coordinateSystem.Yaxis);
 
-        var s = "new CoordinateSystem3d(" + origin + ", " + xAxis + ", " + yaxis;
+        var s = "new CoordinateSystem3d(" + origin + ", " + xAxis + ", " + yaxis + ")";
         return s;
     }
 

@@ -19,7 +19,7 @@ public class CreateSmartPipeTestOutputDataCommand : CreateSmartPipeTestDataComma
         // The result component records the block's coordinate system rather than its connections,
         // so tests compare orientation and placement.
         var s =
-            "var resultComponent" + shortLabel + " = new SpResultComponent( new[] " +
+            "var resultComponent" + shortLabel + " = new SpResultComponent( " +
             GetCoordinateSystem3dString(cadBlockReference.Matrix.CoordinateSystem3d) + ", \"" +
             rohrnetzEntity.OriginalSymbolId + "\", \"" + rohrnetzEntity.Layer + "\");";
         return s;

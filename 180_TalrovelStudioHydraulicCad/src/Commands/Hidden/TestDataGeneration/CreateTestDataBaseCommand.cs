@@ -136,6 +136,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.TestDataGeneration
             Directory.CreateDirectory(savePath);
             var savePathFileImage = Path.Combine(savePath, "image.jpg");
             bitmap.Save(savePathFileImage, ImageFormat.Jpeg);
+            bitmap.Dispose();
 
             var savePathFileCode = Path.Combine(savePath, "code.txt");
             File.WriteAllLines(savePathFileCode, _codeLines, Encoding.UTF8);

@@ -43,15 +43,16 @@ public static class UpwTreeModifier {
         var startsAtFirst = from.Id.Equals(connectionFrom.Id);
         var component = startsAtFirst ? extendedAtEnd : extendedAtStart;
         // When the segment is entered from its last connection, the first connection moves
-        // instead. The sign flip makes Offset point the way that end moved, and the flipped s is
-        // passed on to the children.
+        // instead. The sign flip makes Offset point the way that end moved; the children get the
+        // original s.
+        var childFactor = s;
         if ( !startsAtFirst) {
             s *= -1;
         }
         return new UpwTree(
             component,
             d.StartPosition,
-            d.Children.Select(t => ShrinkLines(t, s)).ToArray()
+            d.Children.Select(t => ShrinkLines(t, childFactor)).ToArray()
             ){Offset = new Offset(s*deltaX, s*deltaY, s*deltaZ)};
     }
 }

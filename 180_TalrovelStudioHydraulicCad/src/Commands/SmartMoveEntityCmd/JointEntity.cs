@@ -76,6 +76,11 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.SmartMoveEntityCmd
         /// <returns>True, wenn beide Handles gleich sind.</returns>
         public static bool operator ==(JointEntity ent1, JointEntity ent2)
         {
+            if (ReferenceEquals(ent1, null))
+            {
+                return ReferenceEquals(ent2, null);
+            }
+
             return ent1.Equals(ent2);
         }
 
@@ -87,13 +92,13 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.SmartMoveEntityCmd
         /// <returns>True, wenn beide Handles ungleich sind.</returns>
         public static bool operator !=(JointEntity ent1, JointEntity ent2)
         {
-            return !ent1.Equals(ent2);
+            return !(ent1 == ent2);
         }
 
         public override bool Equals(object obj)
         {
-            var ent2 = (JointEntity) obj;
-            return Handle == ent2.Handle;
+            var ent2 = obj as JointEntity;
+            return !ReferenceEquals(ent2, null) && Handle == ent2.Handle;
         }
         public override int GetHashCode()
         {

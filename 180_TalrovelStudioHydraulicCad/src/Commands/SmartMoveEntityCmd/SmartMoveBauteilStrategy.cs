@@ -23,6 +23,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.SmartMoveEntityCmd
             var oldBauteil = CadEditor.Drawing.CadObjects.GetCadObject(selectedEntity.Handle) as CadBlockReference;
             if (oldBauteil == null)
             {
+                selectedEntity.Highlight(CadEditor, false);
                 return false;
             }
             Matrix3d ucs = CadEditor.GetUcs();

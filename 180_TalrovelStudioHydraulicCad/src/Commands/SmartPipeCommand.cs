@@ -67,6 +67,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands
 
             if (_rohrEntity == null)
             {
+                StartPoint = _createdLine.EndPoint;
                 return;
             }
 

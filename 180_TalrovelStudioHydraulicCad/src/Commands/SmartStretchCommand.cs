@@ -62,7 +62,11 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands
             if (_infinityLine == null) return false;
 
             var boundingBox = drawing.Model.Entities.GetBoundingBox(true, true);
-            if (boundingBox.IsEmpty || boundingBox.IsInfinity || boundingBox.IsNaN) return false;
+            if (boundingBox.IsEmpty || boundingBox.IsInfinity || boundingBox.IsNaN)
+            {
+                EraseInfinityLine();
+                return false;
+            }
 
             var drawingDirection = pt1.Direction(pt2);
             var stretchWindow = new gPoint[4];

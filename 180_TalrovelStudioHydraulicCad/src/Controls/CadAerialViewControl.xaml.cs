@@ -224,6 +224,7 @@ public partial class CadAerialViewControl
         var width = size.Width;
         var height = size.Height;
 
+        _renderCanvas?.Dispose();
         _renderCanvas = new Bitmap(width, height);
         using (var graphics = Graphics.FromImage(_renderCanvas))
         {
@@ -235,7 +236,7 @@ public partial class CadAerialViewControl
             else
             {
                 graphics.FillRectangle(
-                    new SolidBrush(System.Drawing.Color.White),
+                    System.Drawing.Brushes.White,
                     0,
                     0,
                     width,
@@ -409,7 +410,7 @@ public partial class CadAerialViewControl
 
     private void UpdateCadDocumentCenter(Point position)
     {
-        if (_vdDocument == null)
+        if (_vdDocument == null || _boundingBox == null)
         {
             return;
         }

@@ -18,11 +18,11 @@ namespace Talrovel.Studio.Hydraulic.Cad.Dialogs
       if (value is string unparsed && !string.IsNullOrEmpty(unparsed))
       {
         var layer =  LogicalLayers.Instance.TryGetLogicalLayerByCadLayerId(unparsed);
-        return layer.CadColor.MediaColor;
+        return layer?.CadColor.MediaColor;
       }
       else
       {
-        var color = (value as LogicalLayer).CadColor.MediaColor;
+        var color = (value as LogicalLayer)?.CadColor.MediaColor;
         return color;
       }
     }

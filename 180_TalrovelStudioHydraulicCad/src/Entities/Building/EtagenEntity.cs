@@ -154,8 +154,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Entities.Building
         {
             get
             {
-                if (!_ReferencePoint.HasValue)
-                    _ReferencePoint = GetReferencePoint();
+                _ReferencePoint = GetReferencePoint();
 
                 return _ReferencePoint.Value;
             }

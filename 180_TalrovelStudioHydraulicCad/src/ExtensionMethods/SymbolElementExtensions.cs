@@ -30,8 +30,8 @@ namespace Talrovel.Studio.Hydraulic.Cad.ExtensionMethods
         public static CadEllipse ToCadEllipse(this Circle circle)
         {
             return new CadEllipse(new Point3d(circle.InsertionPoint.X + circle.Width / 2,
-                circle.InsertionPoint.Y + circle.Height / 2, circle.InsertionPoint.Z), Math.Abs(circle.Width)/4,
-                Math.Abs(circle.Height)/4) { Format = StdFormat() };
+                circle.InsertionPoint.Y + circle.Height / 2, circle.InsertionPoint.Z), Math.Abs(circle.Width)/2,
+                Math.Abs(circle.Height)/2) { Format = StdFormat() };
               
         }
 

@@ -44,6 +44,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Services
             }
             catch
             {
+                vdDocument.Dispose();
                 // Any load failure becomes a user-facing error naming the file; the inner
                 // exception is not kept.
                 throw new InvalidUserOperationException($"Die Zeichnung {inputFileName} konnte nicht geöffnet werden.", false);

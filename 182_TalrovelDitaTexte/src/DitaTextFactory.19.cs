@@ -276,11 +276,11 @@ namespace Talrovel.DitaTexte
 </html>",
 "ZuGrosseFliessGeschwInVerteiler");
     }
-    public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string gewuenschteNennweite, string hydrantenTyp)
+    public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string hydrantenTyp, string gewuenschteNennweite)
     {
 
       return new DitaText(
-        $"Diametro nominale troppo piccolo. Per il tubo dell'idrante {gewuenschteNennweite} è necessario un tubo di almeno DN {hydrantenTyp}.",
+        $"Diametro nominale troppo piccolo. Per il tubo dell'idrante {hydrantenTyp} è necessario un tubo di almeno DN {gewuenschteNennweite}.",
 
                 $@"
 <html>
@@ -292,7 +292,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Diametro nominale troppo piccolo. Per il tubo dell'idrante {gewuenschteNennweite} è necessario un tubo di almeno DN {hydrantenTyp}."}</p>
+        <p class=""p"">{$"Diametro nominale troppo piccolo. Per il tubo dell'idrante {hydrantenTyp} è necessario un tubo di almeno DN {gewuenschteNennweite}."}</p>
     </div>
   </body>
 </html>",

@@ -477,7 +477,7 @@ namespace Talrovel.DitaTexte
 		public static DitaText TW_RohrTrennerAbsperrungFehlt()
 		{
 			return new DitaText(
-				$"Voor onderhoudswerkzaamheden zijn afsluiters direct voor en na de leidingscheider beschikbaar. [TELVIRO]",
+				$"Voor onderhoudswerkzaamheden zijn afsluiters direct voor en na de leidingscheider niet beschikbaar. [TELVIRO]",
             $@"
 <html>
   <head>

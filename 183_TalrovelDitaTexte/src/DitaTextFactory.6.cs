@@ -423,7 +423,7 @@ namespace Talrovel.DitaTexte
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitGroessererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
             DitaText ditaText = new (
-    $"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}.",
+    $"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}.",
                 $@"
 <html>
   <head>
@@ -434,7 +434,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}."}</p>
+        <p class=""p"">{$"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}."}</p>
     </div>
   </body>
 </html>",
@@ -444,7 +444,7 @@ namespace Talrovel.DitaTexte
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitKleinererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
             DitaText ditaText = new (
-    $"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}.",
+    $"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}.",
                 $@"
 <html>
   <head>
@@ -455,7 +455,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}."}</p>
+        <p class=""p"">{$"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is ontworpen in DN {Nennweite}."}</p>
     </div>
   </body>
 </html>",
@@ -466,7 +466,7 @@ namespace Talrovel.DitaTexte
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInGroessererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
             DitaText ditaText = new (
-    $"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}.",
+    $"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}.",
                 $@"
 <html>
   <head>
@@ -477,7 +477,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}."}</p>
+        <p class=""p"">{$"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}."}</p>
     </div>
   </body>
 </html>",
@@ -488,7 +488,7 @@ namespace Talrovel.DitaTexte
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInKleinererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
             DitaText ditaText = new (
-    $"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}.",
+    $"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}.",
                 $@"
 <html>
   <head>
@@ -499,7 +499,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}."}</p>
+        <p class=""p"">{$"'{Bauteil}' niet beschikbaar in nominale sectiebreedte. Het is productneutraal ontworpen in DN {Nennweite}."}</p>
     </div>
   </body>
 </html>",

@@ -49,7 +49,7 @@ namespace Talrovel.Core.CadApi {
                 }
                 return this._Results;
             }
-            set { this._Results = value; }
+            set { this._Results = value; this._ResultHandles = null; }
         }
 
         protected virtual CadHandleCollection GetResultHandles() {

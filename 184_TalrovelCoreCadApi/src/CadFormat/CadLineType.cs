@@ -169,10 +169,10 @@ namespace Talrovel.Core.CadApi.CadFormat
 		{ get { return FromLineTypeIndex(4); } }
 
 		public static CadLineType DASHDOT
-		{ get { return FromLineTypeIndex(15); } }
+		{ get { return FromLineTypeIndex(6); } }
 
 		public static CadLineType DASHED
-		{ get { return FromLineTypeIndex(17); } }
+		{ get { return FromLineTypeIndex(7); } }
 
 		public static CadLineType HIDDEN2
 		{ get { return FromLineTypeIndex(9); } }

@@ -2,7 +2,7 @@
  * Describes a text style as a style id, a font name and a height, with defaults of 0.175 for
  * height and a standard id and font. A single shared DefaultTextStyle instance exists alongside a
  * factory that returns fresh objects with the same defaults. A static table of font names lets
- * IsShxFont decide whether the current FontName is one of the listed names.
+ * IsShxFont decide whether the current FontName is one of the listed SHX names.
  */
 using System.Collections.Generic;
 
@@ -62,9 +62,9 @@ namespace Talrovel.Core.CadApi.CadFormat
 		{
 			// The match is exact and case-sensitive, so "ISOCPEUR" is found but "isocpeur" is not.
 			// A null FontName makes TryGetValue throw ArgumentNullException.
-			if (_cadTextStyleDict.TryGetValue(FontName, out _))
+			if (_cadTextStyleDict.TryGetValue(FontName, out bool isShx))
 			{
-				return true;
+				return isShx;
 			}
 
 			return false;

@@ -6,20 +6,20 @@ namespace Talrovel.Core.CadApi
 {
 	public enum CadObjectTypeFilter
 	{
-		BlockRef = CadObjectType.BlockRef,
-		Line = CadObjectType.Line,
-		Circ = CadObjectType.Circ,
-		Ellipse = CadObjectType.Ellipse,
-		Polyline = CadObjectType.Polyline,
-		Text = CadObjectType.Text,
-		Attribute = CadObjectType.Attribute,
-		Leader = CadObjectType.Leader,
-		MText = CadObjectType.MText,
-		Rect = CadObjectType.Rect,
-		Hatch = CadObjectType.Hatch,
-		Arc = CadObjectType.Arc,
-		Solid = CadObjectType.Solid,
-		InFinite = CadObjectType.InfiniteLine,
+		BlockRef = (int)CadObjectType.BlockRef,
+		Line = (int)CadObjectType.Line,
+		Circ = (int)CadObjectType.Circ,
+		Ellipse = (int)CadObjectType.Ellipse,
+		Polyline = (int)CadObjectType.Polyline,
+		Text = (int)CadObjectType.Text,
+		Attribute = (int)CadObjectType.Attribute,
+		Leader = (int)CadObjectType.Leader,
+		MText = (int)CadObjectType.MText,
+		Rect = (int)CadObjectType.Rect,
+		Hatch = (int)CadObjectType.Hatch,
+		Arc = (int)CadObjectType.Arc,
+		Solid = (int)CadObjectType.Solid,
+		InFinite = (int)CadObjectType.InfiniteLine,
 	}
 
 	public enum CadObjectType

@@ -44,6 +44,7 @@ namespace Talrovel.Core.CadApi {
             // An inner rollback only lowers the count. The undo happens only when the outermost
             // level closes.
             TransactionsStarted--;
+            this._committed = true;
             if (TransactionsStarted == 0) {
                 this.CadDocument.EndUndoBlock();
                 this.CadDocument.UndoLastOperation();

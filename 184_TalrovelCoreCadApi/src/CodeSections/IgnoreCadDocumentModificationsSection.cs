@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace Talrovel.Core.CadApi.CodeSections
@@ -12,15 +13,26 @@ namespace Talrovel.Core.CadApi.CodeSections
         private readonly IDrawing _drawing;
         private static bool _enableUndo;
         private static int _counter;
+        private static readonly Dictionary<IDrawing, int> _drawingCounters = new Dictionary<IDrawing, int>();
 
         public IgnoreCadDocumentModificationsSection(IDrawing drawing, bool disableUndo = false)
         {
             _drawing = drawing;
+
+            lock (_drawingCounters)
+            {
+                int count;
+                _drawingCounters.TryGetValue(_drawing, out count);
+                _drawingCounters[_drawing] = count + 1;
+                if (count == 0)
+                {
+                    _drawing.BlockModifyEvents = true;
+                }
+            }
           
-            // Only the outermost section sets state; for nested ones disableUndo is ignored.
+            // Only the outermost section sets undo state; for nested ones disableUndo is ignored.
             if (Interlocked.Increment(ref _counter) == 1)
             {
-                _drawing.BlockModifyEvents = true;
                 if (disableUndo)
                 {
                     _drawing.DisableUndo();
@@ -35,11 +47,25 @@ namespace Talrovel.Core.CadApi.CodeSections
 
         public void Dispose()
         {
-            // Only the last dispose releases events and re-enables undo, using the outermost
-            // section's choice.
+            lock (_drawingCounters)
+            {
+                int count;
+                _drawingCounters.TryGetValue(_drawing, out count);
+                if (count <= 1)
+                {
+                    _drawingCounters.Remove(_drawing);
+                    _drawing.BlockModifyEvents = false;
+                }
+                else
+                {
+                    _drawingCounters[_drawing] = count - 1;
+                }
+            }
+
+            // Events are released by the last dispose for each drawing; the last dispose overall
+            // re-enables undo, using the outermost section's choice.
             if (Interlocked.Decrement(ref _counter) == 0)
             {
-                _drawing.BlockModifyEvents = false;
                 if (_enableUndo)
                 {
                     _drawing.EnableUndo();

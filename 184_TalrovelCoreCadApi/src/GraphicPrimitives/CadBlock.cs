@@ -91,7 +91,10 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
     public void Add(System.Collections.Generic.IEnumerable<CadGraphicObject> cadObjects)
     {
 
-        this.GraphicObjects.Add(cadObjects);
+        foreach (var co in cadObjects)
+        {
+          this.Add(co);
+        }
     }
     /// <summary>
     /// Each character that is invalid in a file name becomes '_', so length is kept; a null name

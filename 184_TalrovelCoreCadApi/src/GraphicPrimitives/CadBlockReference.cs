@@ -117,7 +117,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
       }
       set
       {
-        Matrix3d trans = new Scale3d(value, 0, 0).GetMatrix();
+        Matrix3d trans = new Scale3d(value, 1, 1).GetMatrix();
         this.Matrix = this.Matrix * trans;
       }
     }
@@ -130,7 +130,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
       }
       set
       {
-        Matrix3d trans = new Scale3d(0, value, 0).GetMatrix();
+        Matrix3d trans = new Scale3d(1, value, 1).GetMatrix();
         this.Matrix = this.Matrix * trans;
       }
     }
@@ -143,7 +143,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
       }
       set
       {
-        Matrix3d trans = new Scale3d(0, 0, value).GetMatrix();
+        Matrix3d trans = new Scale3d(1, 1, value).GetMatrix();
         this.Matrix = this.Matrix * trans;
       }
     }

@@ -98,12 +98,12 @@ namespace Teigha.Geometry {
 
     public class CircularArc3d : Curve3d {
         public CircularArc3d() { Normal = Vector3d.ZAxis; ReferenceVector = Vector3d.XAxis; EndAngle = 2 * Math.PI; }
-        // As the callers pass them: the first vector is the reference direction (angle 0) in the arc's plane,
-        // the second (if given) the direction at a quarter turn; without it the plane is parallel to XY.
-        public CircularArc3d(Point3d center, Vector3d referenceVector, double radius)
-            : this(center, referenceVector, Vector3d.ZAxis.CrossProduct(referenceVector), radius, 0, 2 * Math.PI) { }
-        public CircularArc3d(Point3d center, Vector3d referenceVector, Vector3d quarterTurnVector, double radius, double startAngle, double endAngle) {
-            Center = center; ReferenceVector = referenceVector.GetNormal(); Normal = referenceVector.CrossProduct(quarterTurnVector).GetNormal();
+        // As the real API: the first vector is the normal of the arc's plane, the second (if given) the
+        // reference direction (angle 0); without it the reference is a vector at right angles to the normal.
+        public CircularArc3d(Point3d center, Vector3d normal, double radius)
+            : this(center, normal, normal.GetPerpendicularVector(), radius, 0, 2 * Math.PI) { }
+        public CircularArc3d(Point3d center, Vector3d normal, Vector3d referenceVector, double radius, double startAngle, double endAngle) {
+            Center = center; Normal = normal.GetNormal(); ReferenceVector = referenceVector.GetNormal();
             Radius = radius; StartAngle = startAngle; EndAngle = endAngle;
         }
         public Point3d Center { get; set; }

@@ -36,9 +36,9 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
 
         public void SetCenterPointAndRadius(Point3d centerPoint, double radius)
         {
-            // The reference vector is always the X axis; only the center and radius carry over
+            // The normal is always the Z axis; only the center and radius carry over
             // from the caller.
-            this.CircularArc3d = new CircularArc3d(centerPoint, Vector3d.XAxis, radius);
+            this.CircularArc3d = new CircularArc3d(centerPoint, Vector3d.ZAxis, radius);
         }
 
         public override BoundingBox GetBoundingBox()
@@ -50,7 +50,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         {
             // Builds a fresh arc from the current center and radius so the transform is applied to
             // a copy and the stored arc is left unchanged.
-            CircularArc3d arc = new CircularArc3d(this.CenterPoint, Vector3d.XAxis,
+            CircularArc3d arc = new CircularArc3d(this.CenterPoint, Vector3d.ZAxis,
                 this.CircularArc3d.Radius);
             arc.TransformBy(transformation);
             return this.CalculateBoundingBox(arc);

@@ -1,11 +1,12 @@
+using System;
 using Talrovel.Common;
 using Teigha.Geometry;
 
 namespace Talrovel.Core.CadApi.GraphicPrimitives
 {
     /// <summary>
-    /// RadiusX and RadiusY are stored apart from the arc and are not updated by TransformBy, so the
-    /// bounding box keeps the radii from construction.
+    /// RadiusX and RadiusY are stored apart from the arc. TransformBy sets them to the half extents
+    /// of the transformed arc, which the bounding box reads.
     /// </summary>
     public class CadEllipse : CadGraphicObject, ISupportsFiltering
     {
@@ -79,6 +80,10 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         public override void TransformBy(Matrix3d transformMatrix)
         {
             EllipticalArc3d.TransformBy(transformMatrix);
+            Vector3d major = EllipticalArc3d.MajorAxis * EllipticalArc3d.MajorRadius;
+            Vector3d minor = EllipticalArc3d.MinorAxis * EllipticalArc3d.MinorRadius;
+            RadiusX = Math.Sqrt(major.X * major.X + minor.X * minor.X);
+            RadiusY = Math.Sqrt(major.Y * major.Y + minor.Y * minor.Y);
         }
 
         /// <summary>
@@ -140,9 +145,9 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
 
         public override void AssignScaleData()
         {
-            // The full lengths are passed back in as radii, so one Init and Assign cycle doubles
-            // both radii. With radii 3 and 1, the result has radii 6 and 2.
-            SetCenterPointAndRadius(_scaleData._center, _scaleData._majorLength, _scaleData._minorLength);
+            // The full lengths are halved back into radii, so one Init and Assign cycle keeps
+            // both radii. With radii 3 and 1, the result has radii 3 and 1.
+            SetCenterPointAndRadius(_scaleData._center, _scaleData._majorLength / 2, _scaleData._minorLength / 2);
         }
     }
 }

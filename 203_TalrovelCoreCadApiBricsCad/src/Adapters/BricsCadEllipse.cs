@@ -78,14 +78,14 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
 
             if (Math.Abs(bricsCadEllipse.MajorAxis.GetAngleTo(Vector3d.XAxis)) < 0.01)
             { 
-                cadEllipse._scaleData._majorLength = bricsCadEllipse.MajorAxis.Length / 2;
-                cadEllipse._scaleData._minorLength = bricsCadEllipse.MinorAxis.Length / 2;
+                cadEllipse._scaleData._majorLength = bricsCadEllipse.MajorAxis.Length;
+                cadEllipse._scaleData._minorLength = bricsCadEllipse.MinorAxis.Length;
             }
             else
             {
                 double ratio = bricsCadEllipse.MajorAxis.Length / bricsCadEllipse.MinorAxis.Length;
-                cadEllipse._scaleData._majorLength = (bricsCadEllipse.MinorAxis.Length * ratio) / 2;
-                cadEllipse._scaleData._minorLength = (bricsCadEllipse.MajorAxis.Length * ratio) / 2;
+                cadEllipse._scaleData._majorLength = bricsCadEllipse.MinorAxis.Length * ratio;
+                cadEllipse._scaleData._minorLength = bricsCadEllipse.MajorAxis.Length * ratio;
             }
 
             cadEllipse.DivideScaleData(ScaleFactor);

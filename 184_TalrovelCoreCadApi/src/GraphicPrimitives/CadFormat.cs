@@ -86,9 +86,11 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
                 return false;
             }
 
-            // Equality is decided by hash codes alone; two formats count as equal whenever their
-            // combined hashes match.
-            return obj is CadFormat && obj.GetHashCode() == GetHashCode();
+            // Equality is decided by comparing the color, line type and line weight.
+            return obj is CadFormat other
+                && Equals(Color, other.Color)
+                && Equals(LineType, other.LineType)
+                && Equals(LineWeight, other.LineWeight);
         }
 
         /// <inheritdoc/>
@@ -106,8 +108,8 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
                 return false;
             }
 
-            // The operator uses the same hash-only comparison as Equals.
-            return a.GetHashCode() == b.GetHashCode();
+            // The operator uses the same comparison as Equals.
+            return a.Equals(b);
         }
 
         /// <inheritdoc/>

@@ -55,9 +55,8 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         /// <returns>A pair of start and end point.</returns>
         public Point3d[] GetPoints()
         {
-            // Returns the scale snapshot, not the live segment. Before InitScaleData, or after a
-            // later change, these points are stale or default values.
-            return new Point3d[2] { _scaleData._startPoint, _scaleData._endPoint };
+            // Returns the points of the live segment.
+            return new Point3d[2] { StartPoint, EndPoint };
         }
 
         /// <summary>

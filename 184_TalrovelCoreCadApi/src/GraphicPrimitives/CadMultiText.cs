@@ -14,7 +14,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
             // Finds the widest row by measuring each one with the style font at the text height.
             string maxLengthString = Text.Split(new[] { Seperator }, StringSplitOptions.None).OrderByDescending(t => MeasureString(t, Style.FontName, (float)Height).Width).First();
             SizeF size = MeasureString(maxLengthString, Style.FontName, (float)Height);
-            int rowCount = GetRowCount();
+            int rowCount = Math.Max(GetRowCount(), 1);
             // Each extra row adds 1.7 text heights. For 3 rows at height 2.5, delta is 2 × 2.5 ×
             // 1.7 = 8.5.
             Vector3d delta = new Vector3d(0, (rowCount - 1) * Height * 1.7, 0);

@@ -170,13 +170,14 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         /// <returns></returns>
         public SizeF MeasureString(string text, string fontName, float fontSize)
         {
-            // The Font is not disposed here.
+            // The Font is disposed after measuring.
             var font = new Font(fontName, fontSize);
             var bitmap = new Bitmap(1, 1);
             var graphics = Graphics.FromImage(bitmap);
             var size = graphics.MeasureString(text, font);
             graphics.Dispose();
             bitmap.Dispose();
+            font.Dispose();
             return size;
         }
         

@@ -331,13 +331,19 @@ namespace Talrovel.Api.Upw.Ui.CadView.SymbolDefinition
         {
             var rotationAxis = new Vector(v1);
             rotationAxis.Cross(v2);
+            if (rotationAxis.Length == 0)
+            {
+                rotationAxis = new Vector(v1);
+                rotationAxis.Cross(Math.Abs(v1.x) < Math.Abs(v1.y) ? new Vector(1, 0, 0) : new Vector(0, 1, 0));
+            }
+
             rotationAxis.Normalize();
 
             double angle = GetAngle(v1, v2);
 
             if (double.IsNaN(angle))
             {
-                angle = Math.PI;
+                angle = ((v1.x * v2.x) + (v1.y * v2.y) + (v1.z * v2.z)) < 0 ? Math.PI : 0;
             }
 
             matrix.RotateAboutAxis(rotationAxis, angle);

@@ -125,7 +125,12 @@ namespace Talrovel.Api.Upw.Ui.CadView.SymbolDefinition
                 }
             }
 
-            var symbolBlock = new vdInsert(upwSymbolDefinition.VdDocument, block, new gPoint(), 0, 1, 1, 1)
+            // The block's origin is the symbol's first connection, the mapping's origin the first connection the component has.
+            gPoint mappingOrigin = connectionMappings.Length > 0
+                ? upwSymbolDefinition.Connections[connectionMappings[0].UpwConnection.Id].ToVDrawPoint()
+                : origin;
+            var symbolBlock = new vdInsert(upwSymbolDefinition.VdDocument, block,
+                new gPoint(origin.x - mappingOrigin.x, origin.y - mappingOrigin.y, origin.z - mappingOrigin.z), 0, 1, 1, 1)
             {
                 PenColor = penColor
             };

@@ -107,5 +107,29 @@ namespace Misc.Tests
             Assert.Null(converter.GetUpwDocument(document, new[] { new PipingSystemConverterItem(system, UpwMedium.VL) }, new UpwRoom[0], CalHydraTrade.Heating));
             Assert.Equal(new[] { "Heizkörper Typ 22" }, selector.Families);
         }
+
+        [Fact]
+        public void OnlyTheFamiliesThatAreNotFullyMappedGoToTheSelection()
+        {
+            var document = CreateModel(out var system, out _);
+            using (var t = new Transaction(document, "Zweiter Heizkörper"))
+            {
+                t.Start();
+                var family = document.Add(new Family { Name = "Heizkörper Typ 11" });
+                var heizkörper = document.Add(new FamilyInstance { Symbol = family.AddSymbol("600x800"), MEPModel = new MEPModel(), Category = new Category(new ElementId(-2001140), "HLS-Bauteile") { BuiltInCategory = BuiltInCategory.OST_MechanicalEquipment } });
+                heizkörper.MEPModel.ConnectorManager.Connectors.Add(new Connector(1, new XYZ(0, 0, 0)));
+                heizkörper.MEPModel.ConnectorManager.Connectors.Add(new Connector(2, new XYZ(0, 1, 0)));
+                system.PipingNetwork.Add(heizkörper);
+                t.Commit();
+            }
+
+            var mappings = Mappings(new ConnectionMapping("1", "VL"), new ConnectionMapping("2", "RL"));
+            mappings.UpdateMappings(new[] { new FamilyMapping("Heizkörper Typ 11", "HEIZKOERPER", new[] { new ConnectionMapping("1", "VL"), new ConnectionMapping("2", null) }, new ParameterMapping[0]) });
+            var selector = new CancellingSelector();
+            var converter = new UpwConverter(mappings, selector);
+
+            Assert.Null(converter.GetUpwDocument(document, new[] { new PipingSystemConverterItem(system, UpwMedium.VL) }, new UpwRoom[0], CalHydraTrade.Heating));
+            Assert.Equal(new[] { "Heizkörper Typ 11" }, selector.Families);
+        }
     }
 }

@@ -50,6 +50,37 @@ namespace UpwUi.Tests
             Assert.Equal(10.5, bowlOutside.y, 6);
         }
 
+        /// <summary>A valve symbol: its connections "in" at the origin, "out" 1 along +X and "drain" 2 along +X, a line through them.</summary>
+        private static void DefineValve(object sender, IUpwSymbolDefinition definition)
+        {
+            definition.SetComponentName("Ventil");
+            definition.SetUpwSymbolType(UpwSymbolType.Standard);
+            definition.AddConnection("in", new Point3D(0, 0, 0));
+            definition.AddConnection("out", new Point3D(1, 0, 0));
+            definition.AddConnection("drain", new Point3D(2, 0, 0));
+            definition.AddLine(new Point3D(0, 0, 0), new Point3D(2, 0, 0));
+        }
+
+        private static vdInsert DrawValve(params UpwConnection[] connections)
+        {
+            var document = new vdDocumentComponent().Document;
+            var service = new DrawComponentsService(document);
+            service.DefineSymbol += DefineValve;
+            service.DrawComponents(new[] { new UpwComponent("valve", "VT", UpwMedium.PWC, connections, null) }, true, null);
+            return document.Model.Entities.OfType<vdInsert>().Single(i => service.TryGetComponentIdFromFigureHandle(i.Handle.ToStringValue()) == "valve");
+        }
+
+        [Fact]
+        public void AValveFittedAgainstTheDirectionOfItsSymbolIsTurnedAndScaledOntoItsConnections()
+        {
+            var valve = DrawValve(new UpwConnection("in", new UpwPosition(5, 0, 0), 0), new UpwConnection("out", new UpwPosition(3, 0, 0), 0));
+
+            var outlet = valve.ECSMatrix.Transform(new VectorDraw.Geometry.gPoint(1, 0, 0));
+            Assert.Equal(3, outlet.x, 6);
+            Assert.Equal(0, outlet.y, 6);
+            Assert.Equal(0, outlet.z, 6);
+        }
+
         [Fact]
         public void AComponentWithoutMediumIsListedUnderTheMediumOfThePipeItTouches()
         {

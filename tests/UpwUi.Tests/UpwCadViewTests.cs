@@ -82,6 +82,18 @@ namespace UpwUi.Tests
         }
 
         [Fact]
+        public void AValveWithoutTheFirstConnectionOfItsSymbolLiesOnTheConnectionsItHas()
+        {
+            var valve = DrawValve(new UpwConnection("out", new UpwPosition(10, 0, 0), 0), new UpwConnection("drain", new UpwPosition(11, 0, 0), 0));
+
+            var outlet = valve.ECSMatrix.Transform(new VectorDraw.Geometry.gPoint(1, 0, 0));
+            var drain = valve.ECSMatrix.Transform(new VectorDraw.Geometry.gPoint(2, 0, 0));
+            Assert.Equal(10, outlet.x, 6);
+            Assert.Equal(11, drain.x, 6);
+            Assert.Equal(0, drain.y, 6);
+        }
+
+        [Fact]
         public void AComponentWithoutMediumIsListedUnderTheMediumOfThePipeItTouches()
         {
             var pipe = new UpwComponent("pipe", "PipeSegment", UpwMedium.PWH, new[]

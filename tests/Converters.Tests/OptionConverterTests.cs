@@ -1,8 +1,10 @@
 using System.Linq;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.Domaintypes.Thermodynamik;
 using BelüftbarerAbwasserTeilstreckenTyp = Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable.BelüftbarerAbwasserTeilstreckenTyp;
 using Talrovel.Core.Hydraulic.OptionConverter.Abwasser;
 using Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model;
+using Talrovel.Core.Hydraulic.OptionConverter.Shared;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Xunit;
 using AbwasserOptionen = Talrovel.Core.Hydraulic.OptionConverter.Abwasser.Model.AbwasserOptionen;
@@ -13,6 +15,21 @@ namespace Converters.Tests
 {
     public class OptionConverterTests
     {
+        [Fact]
+        public void NewManufacturerOptionsKeepTheOldAmbientTemperatureAndTheirOwnForASectionTypeTheOldOnesLack()
+        {
+            var old = new TeilstreckenTypSpezifischeOptionen();
+            old.TeilstreckenTypen.Add(new TeilstreckenTypSpezifischeOption { TeilstreckenTyp = TeilstreckenTyp.Heizung.VerteilungsLeitung, Medium = Medium.HeizwasserVorlauf, DefaultUmgebungsTemperatur = Temperatur.FromGradC(12) });
+            var neu = new TeilstreckenTypSpezifischeOptionen();
+            neu.TeilstreckenTypen.Add(new TeilstreckenTypSpezifischeOption { TeilstreckenTyp = TeilstreckenTyp.Heizung.KesselLeitung, Medium = Medium.HeizwasserVorlauf });
+            neu.TeilstreckenTypen.Add(new TeilstreckenTypSpezifischeOption { TeilstreckenTyp = TeilstreckenTyp.Heizung.VerteilungsLeitung, Medium = Medium.HeizwasserVorlauf });
+
+            neu.OnSettingManufacturerOptions(old);
+
+            Assert.Equal(20, neu.GetOption(TeilstreckenTyp.Heizung.KesselLeitung, Medium.HeizwasserVorlauf).DefaultUmgebungsTemperatur.Value.InGradC, 6);
+            Assert.Equal(12, neu.GetOption(TeilstreckenTyp.Heizung.VerteilungsLeitung, Medium.HeizwasserVorlauf).DefaultUmgebungsTemperatur.Value.InGradC, 6);
+        }
+
         [Fact]
         public void RainwaterOptionsBecomeCalculationOptions()
         {

@@ -11,7 +11,7 @@ namespace Talrovel.Common.Domaintypes.Converters.WpfConverters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (parameter != null)
-                return string.Format((string)parameter, ConvertToDouble(value));
+                return string.Format(culture, (string)parameter, ConvertToDouble(value));
 
             return ConvertToDouble(value)?.ToString(culture) ?? string.Empty;
         }

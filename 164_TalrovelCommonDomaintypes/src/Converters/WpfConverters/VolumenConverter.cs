@@ -13,9 +13,9 @@ namespace Talrovel.Common.Domaintypes.Converters.WpfConverters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (parameter != null)
-                return String.Format((string)parameter, ConvertToDouble(value));
+                return String.Format(culture, (string)parameter, ConvertToDouble(value));
 
-            return ConvertToDouble(value).ToString();
+            return String.Format(culture, "{0}", ConvertToDouble(value));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

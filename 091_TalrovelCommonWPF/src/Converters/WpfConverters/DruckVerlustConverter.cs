@@ -15,11 +15,11 @@ namespace Talrovel.Common.WPF.Converters.WpfConverters
         {
             if (parameter != null)
             {
-                return string.Format((string)parameter, ConvertToDouble(value));
+                return string.Format(culture, (string)parameter, ConvertToDouble(value));
             }
             else
             {
-                return ConvertToDouble(value).ToString();
+                return string.Format(culture, "{0}", ConvertToDouble(value));
             }
         }
 

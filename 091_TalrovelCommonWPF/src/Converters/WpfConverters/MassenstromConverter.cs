@@ -21,7 +21,7 @@ public class MassenstromConverter : ValueTypeConverter, IValueConverter
     {
         if (parameter != null)
         {
-            return string.Format((string)parameter, ConvertToDouble(value));
+            return string.Format(culture, (string)parameter, ConvertToDouble(value));
         }
         else
         {

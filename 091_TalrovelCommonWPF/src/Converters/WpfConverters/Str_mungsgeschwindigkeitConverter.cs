@@ -21,11 +21,11 @@ public class StrömungsgeschwindigkeitConverter : ValueTypeConverter, IValueConv
     {
         if (parameter != null)
         {
-            return string.Format((string)parameter, ConvertToDouble(value));
+            return string.Format(culture, (string)parameter, ConvertToDouble(value));
         }
         else
         {
-            return ConvertToDouble(value).ToString();
+            return string.Format(culture, "{0}", ConvertToDouble(value));
         }
     }
 

@@ -13,7 +13,7 @@ public class TemperaturConverter : ValueTypeConverter, IValueConverter
     {
         if (parameter != null)
         {
-            return string.Format((string)parameter, ConvertToDouble(value));
+            return string.Format(culture, (string)parameter, ConvertToDouble(value));
         }
         else
         {

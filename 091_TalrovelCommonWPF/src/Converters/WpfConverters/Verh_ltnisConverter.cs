@@ -16,11 +16,11 @@ public class VerhältnisConverter : ValueTypeConverter, IValueConverter
     {
         if (parameter != null)
         {
-            return string.Format((string)parameter, ConvertToDouble(value));
+            return string.Format(culture, (string)parameter, ConvertToDouble(value));
         }
         else
         {
-            return ConvertToDouble(value).ToString();
+            return string.Format(culture, "{0}", ConvertToDouble(value));
         }
     }
 

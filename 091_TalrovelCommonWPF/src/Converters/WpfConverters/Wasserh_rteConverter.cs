@@ -10,9 +10,9 @@ public class WasserhärteConverter : ValueTypeConverter, IValueConverter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         if (parameter is not null)
-            return string.Format((string)parameter, ConvertToDouble(value));
+            return string.Format(culture, (string)parameter, ConvertToDouble(value));
 
-        return ConvertToDouble(value).ToString();
+        return string.Format(culture, "{0}", ConvertToDouble(value));
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

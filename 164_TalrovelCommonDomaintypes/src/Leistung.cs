@@ -181,7 +181,7 @@ namespace Talrovel.Common.Domaintypes
 
         public override int GetHashCode()
         {
-            return InWatt.GetHashCode();
+            return 0;
         }
 
         /// <summary>

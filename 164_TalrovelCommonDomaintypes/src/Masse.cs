@@ -93,7 +93,7 @@ namespace Talrovel.Common.Domaintypes
 
         public override int GetHashCode()
         {
-            return InKg.GetHashCode();
+            return 0;
         }
 
         public string ToString(string format, IFormatProvider formatProvider)

@@ -46,7 +46,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
 
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            return 0;
         }
 
         #region operators

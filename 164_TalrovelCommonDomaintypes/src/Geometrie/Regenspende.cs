@@ -76,7 +76,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
             return Math.Abs(((Regenspende)obj)._value - _value) <= Tolerance;
         }
 
-        public override int GetHashCode() => _value.GetHashCode();
+        public override int GetHashCode() => 0;
 
         public static bool operator ==(Regenspende leftSide, Regenspende rightSide) => leftSide.Equals(rightSide);
         public static bool operator !=(Regenspende leftSide, Regenspende rightSide) => !(leftSide == rightSide);

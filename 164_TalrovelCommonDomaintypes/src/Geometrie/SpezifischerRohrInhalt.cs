@@ -53,7 +53,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
             return Math.Abs(((SpezifischerRohrInhalt)obj)._value - _value) <= Tolerance;
         }
 
-        public override int GetHashCode() => _value.GetHashCode();
+        public override int GetHashCode() => 0;
 
         public static bool operator ==(SpezifischerRohrInhalt leftSide, SpezifischerRohrInhalt rightSide) => leftSide.Equals(rightSide);
         public static bool operator !=(SpezifischerRohrInhalt leftSide, SpezifischerRohrInhalt rightSide) => !(leftSide == rightSide);

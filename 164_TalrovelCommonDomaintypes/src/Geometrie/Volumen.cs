@@ -82,7 +82,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
             return Math.Abs(((Volumen)obj)._value - _value) <= Tolerance;
         }
 
-        public override int GetHashCode() => _value.GetHashCode();
+        public override int GetHashCode() => 0;
 
         public static bool operator ==(Volumen leftSide, Volumen rightSide) => leftSide.Equals(rightSide);
         public static bool operator !=(Volumen leftSide, Volumen rightSide) => !(leftSide == rightSide);

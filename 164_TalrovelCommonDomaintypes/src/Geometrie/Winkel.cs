@@ -52,7 +52,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
             return Math.Abs(((Winkel)obj)._value - _value) <= Tolerance;
         }
 
-        public override int GetHashCode() => _value.GetHashCode();
+        public override int GetHashCode() => 0;
 
         public static bool operator ==(Winkel leftSide, Winkel rightSide) => leftSide.Equals(rightSide);
         public static bool operator !=(Winkel leftSide, Winkel rightSide) => !(leftSide == rightSide);

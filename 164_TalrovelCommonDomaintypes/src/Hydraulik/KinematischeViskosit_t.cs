@@ -169,7 +169,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
         /// <filterpriority>2</filterpriority>
         public override int GetHashCode()
         {
-            return this.Value.GetHashCode();
+            return 0;
         }
 
         /// <summary>

@@ -275,7 +275,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 		/// <filterpriority>2</filterpriority>
 		public override int GetHashCode()
 		{
-            return Value.GetHashCode();
+            return 0;
 		}
 
 		/// <summary>

@@ -68,7 +68,7 @@ namespace Talrovel.Common.Domaintypes.Hydraulik
 
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 
 		public string ToString(string format, IFormatProvider formatProvider)

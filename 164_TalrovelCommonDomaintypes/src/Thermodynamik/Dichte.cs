@@ -102,7 +102,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik {
         }
 
         public override int GetHashCode() {
-            return InKgProM3.GetHashCode();
+            return 0;
         }
 
         public override string ToString() {

@@ -181,7 +181,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik {
         }
 
         public override int GetHashCode() {
-            return InPa.GetHashCode();
+            return 0;
         }
 
         public override string ToString() {

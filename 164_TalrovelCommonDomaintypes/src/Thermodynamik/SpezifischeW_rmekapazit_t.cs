@@ -102,7 +102,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 
         public override int GetHashCode()
         {
-            return WattSecProKgUndKelvin.GetHashCode();
+            return 0;
         }
         
         /// <summary>

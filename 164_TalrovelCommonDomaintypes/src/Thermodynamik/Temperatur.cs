@@ -170,7 +170,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 
         public override int GetHashCode()
         {
-            return _value.GetHashCode();
+            return 0;
         }
 
         public override string ToString() => ToString(null, null);

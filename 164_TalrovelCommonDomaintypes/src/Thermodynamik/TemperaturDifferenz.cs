@@ -80,7 +80,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 
         public override int GetHashCode()
         {
-            return InKelvin.GetHashCode();
+            return 0;
         }
 
         public override string ToString() => ToString(null, null);

@@ -73,7 +73,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
 
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            return 0;
         }
 
         /// <summary>

@@ -142,7 +142,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            return 0;
         }
         /// <summary>
         /// Converts the numeric value of this instance to its equivalent string represent

@@ -72,5 +72,13 @@ namespace DomainTypes.Tests
             Assert.Equal(300 * 0.36 / 10.7639104 / 3.785411784, regenspende.InUsGalProStdAndSquareFoot, 9);
             Assert.Equal(300, Regenspende.FromImperialGalProStdAndSquareFoot(regenspende.InImperialGalProStdAndSquareFoot).InLtrProSekHa, 9);
         }
+
+        [Fact]
+        public void Specific_heat_capacity_reads_in_btu_per_pound_and_degree_fahrenheit()
+        {
+            // 1 BTU/(lb·°F) = 4186.8 J/(kg·K)
+            Assert.Equal(4186.8, SpezifischeWärmekapazität.FromBTUPerLbAndF(1).InJProKgUndKelvin, 6);
+            Assert.Equal(1, SpezifischeWärmekapazität.FromKJProKgUndKelvin(4.1868).InBTUPerLbAndF, 9);
+        }
     }
 }

@@ -80,5 +80,13 @@ namespace DomainTypes.Tests
             Assert.Equal(4186.8, SpezifischeWärmekapazität.FromBTUPerLbAndF(1).InJProKgUndKelvin, 6);
             Assert.Equal(1, SpezifischeWärmekapazität.FromKJProKgUndKelvin(4.1868).InBTUPerLbAndF, 9);
         }
+
+        [Fact]
+        public void Pipe_heat_transfer_coefficient_reads_in_btu_per_hour_foot_and_degree_fahrenheit()
+        {
+            // 1 BTU/(h·ft·°F) = 1055.056 J / 3600 s / 0.3048 m / (5/9 K) = 1.7307 W/(m·K)
+            Assert.Equal(1.7307, WärmeDurchgungskoeffizientRohr.FromBtuProHFtF(1).InWattProMeterKelvin, 4);
+            Assert.Equal(1, WärmeDurchgungskoeffizientRohr.FromWattProMeterUndKelvin(1.73073466637139).InBtuProHFtF, 9);
+        }
     }
 }

@@ -88,5 +88,13 @@ namespace DomainTypes.Tests
             Assert.Equal(1.7307, WärmeDurchgungskoeffizientRohr.FromBtuProHFtF(1).InWattProMeterKelvin, 4);
             Assert.Equal(1, WärmeDurchgungskoeffizientRohr.FromWattProMeterUndKelvin(1.73073466637139).InBtuProHFtF, 9);
         }
+
+        [Fact]
+        public void Heat_flow_per_pipe_length_reads_in_btu_per_hour_and_foot()
+        {
+            // 1 BTU/(h·ft) = 1055.056 J / 3600 s / 0.3048 m = 0.9615 W/m
+            Assert.Equal(0.9615, WärmestromRohr.FromBtuProHandFeet(1).InWattProMeter, 4);
+            Assert.Equal(100, WärmestromRohr.FromWProMeter(96.15).InBtuProHandM, 1);
+        }
     }
 }

@@ -96,5 +96,15 @@ namespace DomainTypes.Tests
             Assert.Equal(0.9615, WärmestromRohr.FromBtuProHandFeet(1).InWattProMeter, 4);
             Assert.Equal(100, WärmestromRohr.FromWProMeter(96.15).InBtuProHandM, 1);
         }
+
+        [Fact]
+        public void Expansion_coefficients_of_steel_and_aluminium_are_told_apart()
+        {
+            var stahl = Wärmeausdehnungskoeffizient.From_mmProMK(0.012);
+            var aluminium = Wärmeausdehnungskoeffizient.From_mmProMK(0.023);
+            Assert.NotEqual(stahl, aluminium);
+            Assert.True(stahl < aluminium);
+            Assert.Equal(stahl, Wärmeausdehnungskoeffizient.From_mmProMK(0.0125));
+        }
     }
 }

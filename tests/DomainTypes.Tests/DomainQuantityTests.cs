@@ -106,5 +106,14 @@ namespace DomainTypes.Tests
             Assert.True(stahl < aluminium);
             Assert.Equal(stahl, Wärmeausdehnungskoeffizient.From_mmProMK(0.0125));
         }
+
+        [Fact]
+        public void Lengths_that_compare_equal_are_found_in_a_hash_set()
+        {
+            // 1.0004 m and 1.0006 m are equal within half a millimetre but round to different millimetres.
+            var längen = new System.Collections.Generic.HashSet<Länge> { Länge.FromMeter(1.0004) };
+            Assert.Equal(Länge.FromMeter(1.0004), Länge.FromMeter(1.0006));
+            Assert.Contains(Länge.FromMeter(1.0006), längen);
+        }
     }
 }

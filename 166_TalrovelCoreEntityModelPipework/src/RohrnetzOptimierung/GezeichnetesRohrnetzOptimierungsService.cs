@@ -72,11 +72,10 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung
         public IEnumerable<string> TrenneLeitungenAnAnschlussPunkten(IDrawing cadDocument, IEnumerable<RohrnetzBaseEntity> rohrnetzEntities)
         {
             var baseEntities = rohrnetzEntities as RohrnetzBaseEntity[] ?? rohrnetzEntities.ToArray();
-            // Any segment whose CAD object is not a CadLine becomes null here and fails at LayerID
-            // below.
+            // Segments whose CAD object is not a CadLine are skipped.
             var lines =
                 baseEntities.OfType<RohrsegmentEntity>().Select(
-                    entity => entity.GetCadObject() as CadLine).ToArray();
+                    entity => entity.GetCadObject() as CadLine).Where(line => line != null).ToArray();
 
             var layerIds = lines.Select(line => line.LayerID).Distinct().ToArray();
 
@@ -113,7 +112,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung
             var baseEntities = rohrnetzEntities as RohrnetzBaseEntity[] ?? rohrnetzEntities.ToArray();
             var lines =
                 baseEntities.OfType<RohrsegmentEntity>().Select(
-                    entity => entity.GetCadObject() as CadLine).ToArray();
+                    entity => entity.GetCadObject() as CadLine).Where(line => line != null).ToArray();
 
             var layerIds = lines.Select(line => line.LayerID).Distinct().ToArray();
 

@@ -55,6 +55,7 @@ namespace Talrovel.Core.EntityModel.Pipework.SweepLine
                 var linien =
                     layerGroup.Bauteile.OfType<Entities.RohrsegmentEntity>()
                                        .Select(e => e.GetCadObject() as CadApi.GraphicPrimitives.CadLine)
+                                       .Where(l => l != null)
                                        .ToArray();
 
                 // Alle Punkte, an denen es auf dem selben Layer andere Bauteile gibt

@@ -221,7 +221,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Rules
                 // The sweep keeps state between runs, so it is cleared for each layer to stop
                 // crossings from showing up across layers.
                 _intersectionSweepLineAlgorithmus.Clear();
-                var pipeIds = groupedPipes.Select(n => n.GetCadObject() as CadLine).ToArray();
+                var pipeIds = groupedPipes.Select(n => n.GetCadObject() as CadLine).Where(l => l != null).ToArray();
 
                 _intersectionSweepLineAlgorithmus.AddLines(pipeIds);
                 _intersectionSweepLineAlgorithmus.Execute();

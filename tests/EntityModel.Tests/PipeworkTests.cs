@@ -7,6 +7,7 @@ using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework.Entities;
+using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung;
 using Talrovel.Core.EntityModel.Pipework.SweepLine;
 using Teigha.Geometry;
 using Xunit;
@@ -70,6 +71,19 @@ namespace EntityModel.Tests
             var linie = (CadLine)rohr.GetCadObject();
             Assert.Equal(new Point3d(0, 0, 0), linie.StartPoint);
             Assert.Equal(new Point3d(5, 0, 0), linie.EndPoint);
+        }
+
+        [Fact]
+        public void ACollinearPipeLyingInsideAnotherIsJoinedIntoTheOuterPipe()
+        {
+            var drawing = OpenDrawing("DEND_TW");
+            var aussen = (CadLine)drawing.CadObjects.GetCadObject(DrawPipe(drawing, "DEND_TW", new Point3d(0, 0, 0), new Point3d(9, 0, 0)));
+            var innen = (CadLine)drawing.CadObjects.GetCadObject(DrawPipe(drawing, "DEND_TW", new Point3d(2, 0, 0), new Point3d(5, 0, 0)));
+
+            var linie = new GezeichnetesRohrnetzOptimierungsService(new LeitungsVerbindungsAlgorithmus()).VerbindeColineareLeitungen(drawing, aussen, innen);
+
+            Assert.Equal(9, linie.Length, 6);
+            Assert.Equal(new[] { 0d, 9d }, new[] { linie.StartPoint.X, linie.EndPoint.X }.OrderBy(x => x));
         }
     }
 }

@@ -85,5 +85,27 @@ namespace EntityModel.Tests
             Assert.Equal(9, linie.Length, 6);
             Assert.Equal(new[] { 0d, 9d }, new[] { linie.StartPoint.X, linie.EndPoint.X }.OrderBy(x => x));
         }
+
+        [Fact]
+        public void TwoFittingsJoinedAtOnePointAreBothConnected()
+        {
+            RohrnetzEntity Formteil(Point3d position, Point3d anschluss)
+            {
+                var formteil = new RohrnetzEntity();
+                formteil.Save(new CadBlockReference(new CadBlock { Name = "T" }, position, 1));
+                formteil.Connections = new[] { new CadEntityConnection { RelativerVerbindungsPunkt = anschluss, AnschliessbareLayer = new[] { "kw" } } };
+                return formteil;
+            }
+
+            var links = Formteil(new Point3d(0, 0, 0), new Point3d(1, 0, 0));
+            var rechts = Formteil(new Point3d(2, 0, 0), new Point3d(-1, 0, 0));
+
+            var verbunden = new IsConnectedAlgorithmus();
+            verbunden.AddRohrnetzEntites(new RohrnetzBaseEntity[] { links, rechts });
+            verbunden.Execute();
+
+            Assert.True(verbunden.IsConnected(links.Connections[0]));
+            Assert.True(verbunden.IsConnected(rechts.Connections[0]));
+        }
     }
 }

@@ -6,7 +6,9 @@ using Talrovel.Core.CadApi.BricsCad;
 using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
+using Talrovel.Core.BauteilLibrary.Model.Elements;
 using Talrovel.Core.EntityModel.Pipework.Entities;
+using Talrovel.Core.EntityModel.Pipework.ExtensionMethods;
 using Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung;
 using Talrovel.Core.EntityModel.Pipework.SweepLine;
 using Teigha.Geometry;
@@ -106,6 +108,16 @@ namespace EntityModel.Tests
 
             Assert.True(verbunden.IsConnected(links.Connections[0]));
             Assert.True(verbunden.IsConnected(rechts.Connections[0]));
+        }
+
+        [Fact]
+        public void ACircleOfASymbolGraphicFillsItsBox()
+        {
+            var ellipse = new Circle { Width = 4, Height = 2 }.ToCadEllipse();
+
+            Assert.Equal(new Point3d(2, 1, 0), ellipse.CenterPoint);
+            Assert.Equal(2, ellipse.RadiusX, 6);
+            Assert.Equal(1, ellipse.RadiusY, 6);
         }
     }
 }

@@ -79,6 +79,17 @@ namespace Heating.Tests
         }
 
         [Fact]
+        public void DecentralPriorityOutweighsOnlyHeatingCentralAndSimultaneousDecentralHotWaterTogether()
+        {
+            // decentral priority 100 against heating 50 at 70 and central 100 at 50: it does not
+            // outweigh the 150, so heating and central hot water are mixed to about 56.7
+            var daten = new TeilstreckenMassenströme(Wasser,
+                Massenstrom.FromKgProH(50), Massenstrom.FromKgProH(100), Null, Null, Massenstrom.FromKgProH(100),
+                Temperatur.FromGradC(70), Temperatur.FromGradC(50), T0, T0, Temperatur.FromGradC(60), 1, 1, null);
+            Assert.InRange(daten.MischTemperatur.InGradC, 56.2, 57.2);
+        }
+
+        [Fact]
         public void ASectionWithoutFluidIsRejected()
         {
             Assert.Throws<ArgumentNullException>(() => new TeilstreckenMassenströme(null));

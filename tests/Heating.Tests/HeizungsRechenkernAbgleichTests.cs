@@ -14,6 +14,7 @@ using Talrovel.Core.Hydraulic.Heizung.Ergebnisse;
 using Talrovel.Core.Hydraulic.Heizung.Kernel;
 using Talrovel.Core.Hydraulic.Heizung.Model;
 using Talrovel.Core.Hydraulic.Heizung.Optionen;
+using Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierung;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.Products;
 using Talrovel.Core.Produktfolgen.Contracts;
@@ -119,6 +120,22 @@ namespace Heating.Tests
             Assert.Equal(ungünstigster.DruckVerlustAusRohrreibung.InHPa + ungünstigster.DruckVerlustEinzelwiderständeOhneZetaWerte.InHPa, netz.BetriebsPunkt.DruckVerlust.InHPa, 6);
             Assert.InRange(netz.BetriebsPunkt.DruckVerlust.InHPa, 40, 44);
             Assert.All(kreise, k => Assert.True(k.DruckVerlustAusRohrreibung.InHPa + k.DruckVerlustEinzelwiderständeOhneZetaWerte.InHPa <= netz.BetriebsPunkt.DruckVerlust.InHPa + 1e-6));
+        }
+
+        [Fact]
+        public void AHeadOfTheValvesMakerFitsWhateverTheCaseOfItsMakerId()
+        {
+            var ergebnis = Berechne(Netz(mitPumpe: true), new List<IMessage>());
+            var ventile = ergebnis.AlleTeilstrecken.SelectMany(ts => ts.Einbauteile).OfType<StatischesThermostatventil>().ToArray();
+
+            // the valves are sized from the series of maker "TAL"; one head is of that maker, written "Tal", the other of another maker
+            ventile[0].ThermostatKopf = new DatanormLink("Tal", "TK1");
+            ventile[1].ThermostatKopf = new DatanormLink("DAN", "TK2");
+            var messages = new VentilThermostatkopfKombinationValidierungsRegel().Execute(ergebnis).ToArray();
+
+            var fehler = Assert.Single(messages);
+            Assert.Equal("HZ_ThermostatkopfPasstNichtZumVentil", fehler.MessageId);
+            Assert.Equal(MessageLevel.Error, fehler.Level);
         }
 
         [Fact]

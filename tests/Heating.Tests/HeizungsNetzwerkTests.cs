@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Moq;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
@@ -20,7 +22,12 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Core.Hydraulic.Extensions;
 using Talrovel.Core.Hydraulic.Heizung.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Heizung.Model;
+using Talrovel.Core.Hydraulic.Heizung.Services;
 using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung;
+using Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Model;
+using Talrovel.Core.Hydraulic.Fluid.Contracts;
+using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
+using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Heizung.Services.Erkennung.Fließwege;
 using Talrovel.Core.Hydraulic.Heizung.Services.Validation.ErgebnisValidierung;
 using Talrovel.Core.Hydraulic.Services.Auslegung;
@@ -163,6 +170,32 @@ namespace Heating.Tests
             netz.Netzwerk.IsNetworkSourceSchematicDrawing = true;
             var kreuzung = Assert.Single(ValidiereNetzwerk(netz.Netzwerk), m => m.Level == MessageLevel.FinalCheckError);
             Assert.Equal("BauteilKreuzungsPunktWirdNichtUnterstuetzt", kreuzung.MessageId);
+        }
+
+        [Fact]
+        public void LoopsThatStartAtDifferentSupplySectionsGiveNoSupplyAreaTree()
+        {
+            var teilstrecken = ErkenneTeilstrecken(ZweiHeizkörper());
+            var vorlauf = teilstrecken.Where(ts => ts.Medium == Medium.HeizwasserVorlauf).ToArray();
+            var rücklauf = teilstrecken.Where(ts => ts.Medium == Medium.HeizwasserRücklauf).ToArray();
+            IZirkulationsKreis Kreis(FluidTeilstrecke vl, FluidTeilstrecke rl)
+            {
+                var kreis = new Mock<IZirkulationsKreis>();
+                kreis.Setup(k => k.Teilstrecken).Returns(new[] { vl, rl });
+                kreis.Setup(k => k.Vorlauf).Returns(new[] { vl });
+                kreis.Setup(k => k.Rücklauf).Returns(new[] { rl });
+                kreis.Setup(k => k.ErsteVorlaufTeilstrecke).Returns(vl);
+                return kreis.Object;
+            }
+
+            // two loops, each from its own supply section: the service answers with no tree, which
+            // its caller reports as an invalid pipe layout
+            var wurzel = new VersorgungsBereichErmittlungsService().CreateVersorgungsBereicheTree(
+                new[] { Kreis(vorlauf[0], rücklauf[0]), Kreis(vorlauf[1], rücklauf[1]) },
+                new Dictionary<Teilstrecke, EinrohrKreisInfo>(), ts => new FluidTeilstrecke[0], out var ersteVorlaufTeilstrecke);
+
+            Assert.Null(wurzel);
+            Assert.Null(ersteVorlaufTeilstrecke);
         }
 
         [Fact]

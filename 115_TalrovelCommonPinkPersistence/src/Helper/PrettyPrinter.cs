@@ -103,9 +103,14 @@ namespace Talrovel.Common.PinkPersistence.Helper
                             WriteLine(field.id + " =");
                             foreach (var item in field.field)
                             {
-                                // Collection items are fetched by reference without a null or
-                                // empty check, unlike the single-reference branch.
-                                WriteObject(GetPinkObject(item.reference));
+                                if (!string.IsNullOrEmpty(item.reference))
+                                {
+                                    WriteObject(GetPinkObject(item.reference));
+                                }
+                                else
+                                {
+                                    WriteLine("> " + item.id + " = " + item.value);
+                                }
                             }
                         }
                         else

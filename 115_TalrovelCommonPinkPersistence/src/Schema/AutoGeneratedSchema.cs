@@ -320,6 +320,7 @@ namespace Talrovel.Common.PinkPersistence.Schema
             var tc = (from pinkType in types
                         let type = TypeResover.GetTypeFromAnyAssemblyVersion(pinkType.type)
                         select new { pinkType, t = type })
+                                    .Where(a => a.t != null)
                                     .Select(a => new { a.pinkType.name, a.t })
                                     .ToArray();
 

@@ -777,7 +777,7 @@ namespace Talrovel.Common.PinkPersistence.Schema
 
         public override int GetHashCode()
         {
-            var result = this.name.GetHashCode();
+            var result = this.name?.GetHashCode() ?? 0;
             var type = this.GetDataType();
             if (type != null)
             {
@@ -803,7 +803,9 @@ namespace Talrovel.Common.PinkPersistence.Schema
                 return false;
             }
 
-            return other.GetHashCode() == this.GetHashCode();
+            return this.name == other.name
+                   && this.GetDataType() == other.GetDataType()
+                   && (this.pinkData ?? new pinkData[0]).SequenceEqual(other.pinkData ?? new pinkData[0]);
         }
 
         public static bool operator ==(pinkType a, pinkType b)

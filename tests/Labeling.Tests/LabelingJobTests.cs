@@ -150,6 +150,29 @@ namespace Labeling.Tests
         }
 
         [Fact]
+        public void AutomaticOrientationLaysTheTextOfAPipeRisingGentlyToTheLeftAlongIt()
+        {
+            Assert.NotEmpty(EntityAssemblies);
+            var bricsCadDrawing = new BricsCadDrawing(Application.DocumentManager.Add("Network.dwg"), new Grundriss());
+            IDrawing drawing = bricsCadDrawing;
+            drawing.Layers.CreateLayer("DEND_TW");
+            // The main pipe runs at about 170 degrees to the x axis, the riser stands upright.
+            var main = DrawPipe(drawing, new Point3d(4, 0, 0), new Point3d(0, 0.7, 0));
+            var riser = DrawPipe(drawing, new Point3d(4, 0, 0), new Point3d(4, 3, 0));
+            var editor = new BricsCadEditor(bricsCadDrawing, _ => { });
+            var template = LoadTemplate();
+
+            Assert.True(new BeschriftungsEngine().LabelDrawing(drawing, Provider(Result(main, 25, riser), template),
+                editor.GetEntitySelection(LabelingTradeId.TW, true, false), template, false));
+
+            var labels = Labels(drawing);
+            Assert.Equal(new[] { riser, main }, labels.Select(l => l.BeschrifteteEntityHandle));
+            // The nearly horizontal pipe's text lies horizontal, the riser's stands upright.
+            Assert.Equal(90, Texts(labels[0].GetCadObject()).First().Rotation, 3);
+            Assert.Equal(0, Texts(labels[1].GetCadObject()).First().Rotation, 3);
+        }
+
+        [Fact]
         public void AnEmptyResultLabelsNothingAndRemovingErasesTheLabelsOfTheGivenPipes()
         {
             var editor = DrawNetwork(out var drawing, out var main, out var riser);

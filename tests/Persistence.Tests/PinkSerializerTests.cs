@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using Talrovel.Core.PinkPersistence;
 using Talrovel.Core.PinkPersistence.Exceptions;
+using Talrovel.Core.PinkPersistence.Helper;
 using Talrovel.Core.PinkPersistence.Migration;
 using Talrovel.Core.PinkPersistence.Schema;
+using Talrovel.Core.PinkPersistence.XML;
 using Talrovel.PinkPersistence.Demo.App.Model;
 using Xunit;
 
@@ -69,6 +71,24 @@ namespace Persistence.Tests
             Assert.Equal("rot", lamp.Farbe);
             Assert.Equal(60, lamp.Watt);
             Assert.Equal("0.0.1", serializer.LastVersionLoaded.ToString());
+        }
+
+        [Fact]
+        public void ThePrettyPrinterListsTheValuesOfAnArrayField()
+        {
+            var list = (pinkObjectList)new System.Xml.Serialization.XmlSerializer(typeof(pinkObjectList)).Deserialize(new StringReader(
+                "<pinkObjectList formatName=\"LAMP\" version=\"0.0.3\"><object id=\"1\" type=\"Lamp\">" +
+                "<field id=\"Farbe\" serializer=\"String\" type=\"String\" value=\"rot\" />" +
+                "<field id=\"Stufen\" serializer=\"Array\" type=\"Int32\">" +
+                "<field serializer=\"Primitive\" type=\"Int32\" value=\"40\" /><field serializer=\"Primitive\" type=\"Int32\" value=\"60\" /></field>" +
+                "</object></pinkObjectList>"));
+
+            var text = new PrettyPrinter().Format(list);
+
+            Assert.Contains("> Farbe = rot", text);
+            Assert.Contains("Stufen =", text);
+            Assert.Contains("= 40", text);
+            Assert.Contains("= 60", text);
         }
 
         [Fact]

@@ -170,9 +170,11 @@ namespace Talrovel.Ui.Wpf.Graphics
                BitmapEncoder enc = new PngBitmapEncoder();
                enc.Frames.Add(BitmapFrame.Create(bitmapImage));
                enc.Save(outStream);
-               var bitmap = new Bitmap(outStream);
-               bitmap.MakeTransparent();
-               return new Bitmap(bitmap);
+               using (var bitmap = new Bitmap(outStream))
+               {
+                  bitmap.MakeTransparent();
+                  return new Bitmap(bitmap);
+               }
             } 
         }
 

@@ -68,7 +68,7 @@ namespace Talrovel.DitaTexte {
         }
 
         
-        public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string gewuenschteNennweite, string hydrantenTyp) {
+        public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string hydrantenTyp, string gewuenschteNennweite) {
             return new DitaText (
                 $"Diámetro nominal demasiado pequeño. Se requiere una tubería de al menos DN {gewuenschteNennweite} para la tubería de la boca de riego {hydrantenTyp}.",
                 $@"

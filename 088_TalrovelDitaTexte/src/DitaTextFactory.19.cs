@@ -203,7 +203,7 @@ $@"
 </html>",
                  nameof(ZuGrosseFliessGeschwInVerteiler));
       }
-      public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string gewuenschteNennweite, string hydrantenTyp)
+      public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string hydrantenTyp, string gewuenschteNennweite)
       {
          return new DitaText(
              $@"Nominal diameter too small. A pipe in at least DN {gewuenschteNennweite} is required for the hydrant pipe {hydrantenTyp}.",

@@ -254,7 +254,7 @@ namespace Talrovel.DitaTexte
            );
         }
 
-        public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string gewuenschteNennweite, string hydrantenTyp)
+        public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string hydrantenTyp, string gewuenschteNennweite)
         {
             return new
             (

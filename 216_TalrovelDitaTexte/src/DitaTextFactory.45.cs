@@ -80,7 +80,7 @@ namespace Talrovel.DitaTexte
         url: nameof(ZuGrosseFliessGeschwInVerteiler));
     }
 
-    public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string gewuenschteNennweite, string hydrantenTyp)
+    public static DitaText ZuKleineNennweiteFuerHydrantenLeitung(string hydrantenTyp, string gewuenschteNennweite)
     {
       return new DitaText(
         displayName: $"Diâmetro nominal demasiado pequeno. É necessário um tubo com pelo menos DN {gewuenschteNennweite} para o tubo da boca de incêndio {hydrantenTyp}.",

@@ -334,7 +334,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText TW_RohrTrennerAbsperrungFehlt()
         {
-            return new DitaText("Para los trabajos de mantenimiento se dispone de válvulas de cierre directamente delante y detrás del separador de tuberías. [TELVIRO]",
+            return new DitaText("Para los trabajos de mantenimiento no se dispone de válvulas de cierre directamente delante y detrás del separador de tuberías. [TELVIRO]",
                 $@"
 <html>
   <head>

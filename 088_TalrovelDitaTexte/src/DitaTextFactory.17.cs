@@ -181,7 +181,7 @@ namespace Talrovel.DitaTexte
         }
         public static DitaText TW_RohrTrennerAbsperrungFehlt()
         {
-            return new DitaText($"Shut-off valves are provided directly upstream and downstream of the pipe separator for maintenance work. [TELVIRO]",
+            return new DitaText($"Shut-off valves are not provided directly upstream and downstream of the pipe separator for maintenance work. [TELVIRO]",
             CreateXhtmlDocument($"Telviro recommends planning a shut-off for maintenance work upstream and downstream of a pipe separator."),
             "TW_RohrTrennerAbsperrungFehlt");
         }

@@ -84,7 +84,7 @@ erforderlicherVolumenstrom)),
 
 		public static DitaText TW_RohrTrennerAbsperrungFehlt()
 		{
-            return new DitaText("Zawory odcinające są dostarczane bezpośrednio przed i za separatorem rur w celu przeprowadzenia prac konserwacyjnych. [TELVIRO]",
+            return new DitaText("Zawory odcinające nie są dostarczane bezpośrednio przed i za separatorem rur w celu przeprowadzenia prac konserwacyjnych. [TELVIRO]",
                 string.Format(
 @"
 <html>

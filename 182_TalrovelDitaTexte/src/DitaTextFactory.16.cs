@@ -523,7 +523,7 @@ namespace Talrovel.DitaTexte
         public static DitaText TW_RohrTrennerAbsperrungFehlt()
         {
             return new DitaText(
-                "Per gli interventi di manutenzione sono previste valvole di intercettazione direttamente a monte e a valle del separatore di tubazioni. [TELVIRO]",
+                "Per gli interventi di manutenzione non sono previste valvole di intercettazione direttamente a monte e a valle del separatore di tubazioni. [TELVIRO]",
                 $@"
 <html>
   <head>

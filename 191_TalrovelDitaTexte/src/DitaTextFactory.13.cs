@@ -482,7 +482,7 @@ $@"
 		public static Talrovel.Messages.Contracts.DitaText TW_RohrTrennerAbsperrungFehlt()
 		{
 			return new Talrovel.Messages.Contracts.DitaText(
-			   "Avstengningsventiler for vedlikeholdsarbeid finnes direkte oppstrøms og nedstrøms for rørseparatoren. [TELVIRO]",
+			   "Avstengningsventiler for vedlikeholdsarbeid finnes ikke direkte oppstrøms og nedstrøms for rørseparatoren. [TELVIRO]",
 $@"
 <html>
   <head>

@@ -366,7 +366,7 @@ namespace Talrovel.DitaTexte
         );
 
         public static DitaText TW_RohrTrennerAbsperrungFehlt() => new DitaText(
-           $"Para trabalhos de manutenção, estão previstas válvulas de fecho diretamente a montante e a jusante do separador de tubos. [TELVIRO]",
+           $"Para trabalhos de manutenção, não estão previstas válvulas de fecho diretamente a montante e a jusante do separador de tubos. [TELVIRO]",
            $@"
 <html>
   <head>

@@ -431,7 +431,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitGroessererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
-            string text = $"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.";        // „{Bauteil}“ gibt es nicht in der passenden Nennweite. Es wird mit DN {Nennweite} gerechnet.
+            string text = $"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.";        // „{Bauteil}“ gibt es nicht in der passenden Nennweite. Es wird mit DN {Nennweite} gerechnet.
             string ditaHtml = $@"
 <html>
   <head>
@@ -447,12 +447,12 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
 
-            return new DitaText($"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitGroessererNennweiteWeiterGerechnet));
+            return new DitaText($"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitGroessererNennweiteWeiterGerechnet));
         }
 
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitKleinererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
-            string text = $"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.";    // „{Bauteil}“ gibt es nicht in der passenden Nennweite. Es wird mit DN {Nennweite} gerechnet.
+            string text = $"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.";    // „{Bauteil}“ gibt es nicht in der passenden Nennweite. Es wird mit DN {Nennweite} gerechnet.
             string ditaHtml = $@"
 <html>
   <head>
@@ -468,12 +468,12 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
 
-            return new DitaText($"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitKleinererNennweiteWeiterGerechnet));
+            return new DitaText($"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato in DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitKleinererNennweiteWeiterGerechnet));
         }
 
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInGroessererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
-            string text = $"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.";
+            string text = $"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.";
             string ditaHtml = $@"
 <html>
   <head>
@@ -489,12 +489,12 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
 
-            return new DitaText($"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInGroessererNennweiteWeiterGerechnet));
+            return new DitaText($"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInGroessererNennweiteWeiterGerechnet));
         }
 
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInKleinererNennweiteWeiterGerechnet(string Bauteil, string Nennweite)
         {
-            string text = $"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.";
+            string text = $"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.";
             string ditaHtml = $@"
 <html>
   <head>
@@ -510,7 +510,7 @@ namespace Talrovel.DitaTexte
   </body>
 </html>";
 
-            return new DitaText($"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInKleinererNennweiteWeiterGerechnet));
+            return new DitaText($"\"{Bauteil}\" non è disponibile nella larghezza della sezione nominale. È progettato come prodotto neutro nel DN {Nennweite}.", ditaHtml, nameof(FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktInKleinererNennweiteWeiterGerechnet));
         }
 
         public static DitaText FuerDasBauteilGibtEsDasAusgewaehlteProduktNicht_EsWurdeMitNeutralemProduktWeiterGerechnet(string Bauteil)

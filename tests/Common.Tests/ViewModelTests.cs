@@ -73,6 +73,19 @@ namespace Common.Tests
             Assert.Equal(2, closed);
         }
 
+        private class PumpenListeViewModel : ValidatableViewModel
+        {
+            public string Bezeichnung { get; set; } = "Umwälzpumpe";
+        }
+
+        [Fact]
+        public void ValidatorOfAViewModelWithoutValidationAttributesReportsItValid()
+        {
+            var viewModel = new PumpenListeViewModel();
+
+            Assert.True(viewModel.PropertyValidator.IsValid);
+        }
+
         public class Pumpe
         {
         }

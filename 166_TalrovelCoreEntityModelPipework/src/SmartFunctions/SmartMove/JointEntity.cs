@@ -59,14 +59,14 @@ namespace Talrovel.Core.EntityModel.Pipework.SmartFunctions.SmartMove
 
         /// <summary>
         /// Equality goes by Handle only, so List.Contains matches wrappers of the same drawing
-        /// entity even when they are separate instances. Comparing with null or with another type
-        /// throws.
+        /// entity even when they are separate instances. Null equals only null, and another type
+        /// is never equal.
         /// </summary>
-        public static bool operator ==(JointEntity ent1, JointEntity ent2) => ent1.Equals(ent2);
+        public static bool operator ==(JointEntity ent1, JointEntity ent2) => ent1?.Equals(ent2) ?? ent2 is null;
 
-        public static bool operator !=(JointEntity ent1, JointEntity ent2) => !ent1.Equals(ent2);
+        public static bool operator !=(JointEntity ent1, JointEntity ent2) => !(ent1 == ent2);
 
-        public override bool Equals(object obj) => Handle == ((JointEntity)obj).Handle;
+        public override bool Equals(object obj) => obj is JointEntity ent2 && Handle == ent2.Handle;
 
         public override int GetHashCode() => Handle.GetHashCode();
 

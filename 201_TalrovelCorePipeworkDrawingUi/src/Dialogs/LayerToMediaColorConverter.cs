@@ -31,12 +31,12 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Dialogs
 
 
 
-                return layer.CadColor.MediaColor;
+                return layer?.CadColor.MediaColor;
             }
             else
             {
                 var layer = value as LogicalLayer;
-                return layer.CadColor.MediaColor;
+                return layer?.CadColor.MediaColor;
             }
             
         }

@@ -40,6 +40,28 @@ namespace PipeworkUi.Tests
         }
 
         [Fact]
+        public void PipesBehindAPipeEnteredAtItsLastConnectionAreLengthenedToo()
+        {
+            var start = Component("S", "Heater", At("s1", 0, 0, 0));
+            // The first pipe is drawn towards the start, so the tree enters it at its last connection.
+            var first = Component("P1", "PipeSegment", At("a1", 2, 0, 0), At("a2", 0, 0, 0));
+            var second = Component("P2", "PipeSegment", At("b1", 2, 0, 0), At("b2", 4, 0, 0));
+            var end = Component("E", "Valve", At("e1", 4, 0, 0));
+            var tree = new UpwTreeBuilder(new[] { start, first, second, end }).BuildTree(start);
+
+            var longer = UpwTreeModifier.ShrinkLines(tree, 0.5);
+
+            var firstPipe = longer.Children.Single();
+            Assert.Equal(3, firstPipe.Node.Connections.First().Position.X, 6);
+            Assert.Equal(1, firstPipe.Offset.X, 6);
+            var secondPipe = firstPipe.Children.Single();
+            Assert.Equal(5, secondPipe.Node.Connections.Last().Position.X, 6);
+            Assert.Equal(1, secondPipe.Offset.X, 6);
+            // Both pipes grew by 1: the valve at the end moves by 2.
+            Assert.Equal(6, longer.ToUpwDocument().Components.Last().Connections.Single().Position.X, 6);
+        }
+
+        [Fact]
         public void AStartComponentNeedsExactlyOneConnection()
         {
             var tee = Component("T", "Tee", At("t1", 0, 0, 0), At("t2", 1, 0, 0));

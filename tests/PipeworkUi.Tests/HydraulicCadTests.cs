@@ -1,6 +1,10 @@
 using System.Linq;
+using System.Windows.Media.Media3D;
 using Talrovel.Api.Upw;
+using Talrovel.Core.BauteilLibrary.Model.Elements;
+using Talrovel.Studio.Hydraulic.Cad.ExtensionMethods;
 using Talrovel.Studio.Hydraulic.Cad.Commands.Hidden.Upw;
+using Teigha.Geometry;
 using Xunit;
 
 namespace PipeworkUi.Tests
@@ -59,6 +63,18 @@ namespace PipeworkUi.Tests
             Assert.Equal(1, secondPipe.Offset.X, 6);
             // Both pipes grew by 1: the valve at the end moves by 2.
             Assert.Equal(6, longer.ToUpwDocument().Components.Last().Connections.Single().Position.X, 6);
+        }
+
+        [Fact]
+        public void ACircleOfASymbolBecomesAnEllipseFillingItsBox()
+        {
+            var circle = new Circle { InsertionPoint = new Point3D(1, 1, 0), Width = 4, Height = 2 };
+
+            var ellipse = circle.ToCadEllipse();
+
+            Assert.Equal(new Point3d(3, 2, 0), ellipse.CenterPoint);
+            Assert.Equal(2, ellipse.RadiusX, 6);
+            Assert.Equal(1, ellipse.RadiusY, 6);
         }
 
         [Fact]

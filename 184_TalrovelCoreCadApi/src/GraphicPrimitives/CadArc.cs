@@ -43,8 +43,8 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         {
             this.CircularArc3d = new CircularArc3d(
                 centerPoint,
+                Vector3d.ZAxis,
                 Vector3d.XAxis,
-                Vector3d.YAxis,
                 radius,
                 startAngle,
                 endAngle);
@@ -78,7 +78,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         /// </summary>
         public override BoundingBox GetTransformedBoundingBox(Matrix3d transformation)
         {
-            var nCircularArc3D = new CircularArc3d(this.CenterPoint, Vector3d.XAxis, this.CircularArc3d.Radius);
+            var nCircularArc3D = new CircularArc3d(this.CenterPoint, Vector3d.ZAxis, this.CircularArc3d.Radius);
             nCircularArc3D.TransformBy(transformation);
             return this.CalculateBoundingBox(nCircularArc3D);
         }
@@ -146,7 +146,7 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
         /// </summary>
         public override void AssignScaleData()
         {
-            CircularArc3d = new CircularArc3d(_scaleData._center, Vector3d.XAxis, _scaleData._radius);
+            CircularArc3d = new CircularArc3d(_scaleData._center, Vector3d.ZAxis, _scaleData._radius);
         }
         #endregion
         public struct ScaleData

@@ -65,7 +65,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
             cadArc._scaleData._radius = bricsCadArc.Radius;
             cadArc.DivideScaleData(ScaleFactor);
             cadArc.AssignScaleData();
-            cadArc.CircularArc3d.Set(cadArc.CircularArc3d.Center, Vector3d.XAxis, cadArc.CircularArc3d.ReferenceVector, cadArc.CircularArc3d.Radius,
+            cadArc.CircularArc3d.Set(cadArc.CircularArc3d.Center, Vector3d.ZAxis, cadArc.CircularArc3d.ReferenceVector, cadArc.CircularArc3d.Radius,
                 cadArc.CircularArc3d.StartAngle, cadArc.CircularArc3d.EndAngle);
         }
     }

@@ -260,5 +260,24 @@ namespace CadVectorDraw.Tests
             Assert.Equal("Rohr", readBack.XData.ObjectType);
             Assert.Equal("<Rohr DN=\"20\" />", readBack.XData.GetBinaryDataAsString());
         }
+
+        [Fact]
+        public void AnEllipseIsDrawnScaledAndReadBackWithItsRadii()
+        {
+            var drawing = NewDrawing(out var document);
+            drawing.Layers.CreateLayer("Rohre");
+            var ellipse = new CadEllipse(new Point3d(2, 1, 0), 3, 1) { LayerID = "Rohre" };
+
+            drawing.CadObjects.Add(ellipse);
+
+            var figure = Assert.IsType<vdEllipse>(document.Model.Entities.Single());
+            Assert.Equal(600, figure.MajorLength, 6);
+            Assert.Equal(200, figure.MinorLength, 6);
+
+            var readBack = Assert.IsType<CadEllipse>(drawing.CadObjects.GetCadObject(ellipse.Handle));
+            Assert.Equal(3, readBack.RadiusX, 6);
+            Assert.Equal(1, readBack.RadiusY, 6);
+            Assert.Equal(new Point3d(2, 1, 0), readBack.CenterPoint);
+        }
     }
 }

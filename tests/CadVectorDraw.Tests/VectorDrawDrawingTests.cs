@@ -279,5 +279,16 @@ namespace CadVectorDraw.Tests
             Assert.Equal(1, readBack.RadiusY, 6);
             Assert.Equal(new Point3d(2, 1, 0), readBack.CenterPoint);
         }
+
+        [Fact]
+        public void ACircleLiesInTheFloorPlaneAndIsHitOnItsOutline()
+        {
+            var circle = new CadCircle(new Point3d(5, 5, 0), 2);
+
+            Assert.True(circle.IsPointOn(new Point3d(7, 5, 0)));
+            Assert.True(circle.IsPointOn(new Point3d(5, 3, 0)));
+            Assert.True(circle.IsPointInside(new Point3d(6, 6, 0), Tolerance.Global));
+            Assert.False(circle.IsPointInside(new Point3d(8, 5, 0), Tolerance.Global));
+        }
     }
 }

@@ -290,5 +290,22 @@ namespace CadVectorDraw.Tests
             Assert.True(circle.IsPointInside(new Point3d(6, 6, 0), Tolerance.Global));
             Assert.False(circle.IsPointInside(new Point3d(8, 5, 0), Tolerance.Global));
         }
+
+        [Fact]
+        public void ScalingABlockReferenceAlongXKeepsItsOtherAxes()
+        {
+            var block = new CadBlock("Kasten");
+            block.Add(new CadLine(new Point3d(0, 0, 0), new Point3d(1, 1, 0)));
+            var reference = new CadBlockReference(block, new Point3d(0, 0, 0));
+
+            reference.ScaleX = 2;
+
+            Assert.Equal(2, reference.ScaleX, 9);
+            Assert.Equal(1, reference.ScaleY, 9);
+            Assert.Equal(1, reference.ScaleZ, 9);
+            var box = reference.GetBoundingBox();
+            Assert.Equal(2, box.Width, 9);
+            Assert.Equal(1, box.Height, 9);
+        }
     }
 }

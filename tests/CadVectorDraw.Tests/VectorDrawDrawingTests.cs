@@ -307,5 +307,25 @@ namespace CadVectorDraw.Tests
             Assert.Equal(2, box.Width, 9);
             Assert.Equal(1, box.Height, 9);
         }
+
+        [Fact]
+        public void AnInnerTransactionRolledBackInItsUsingBlockLeavesTheOuterOneOpen()
+        {
+            var drawing = NewDrawing(out _);
+            int before = CadTransaction.TransactionsStarted;
+
+            using (var outer = new CadTransaction(drawing))
+            {
+                using (var inner = new CadTransaction(drawing))
+                {
+                    inner.RollbackTransaction();
+                }
+
+                Assert.Equal(before + 1, CadTransaction.TransactionsStarted);
+                outer.CommitTransaction();
+            }
+
+            Assert.Equal(before, CadTransaction.TransactionsStarted);
+        }
     }
 }

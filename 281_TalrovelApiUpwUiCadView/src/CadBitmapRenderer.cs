@@ -116,12 +116,17 @@ namespace Talrovel.Api.Upw.Ui
 
             var image = new System.Drawing.Bitmap(imageSizeInPixels.Width, imageSizeInPixels.Height,
                 VectorDraw.Render.BitmapWrapper.DefaultPixelFormat);
-            var graphics = System.Drawing.Graphics.FromImage(image);
-            var backgroundColor = System.Drawing.Color.White;
-            // Filling first means any pixel the render leaves untouched is white.
-            graphics.FillRectangle(new System.Drawing.SolidBrush(backgroundColor),
-                new System.Drawing.Rectangle(0, 0, imageSizeInPixels.Width, imageSizeInPixels.Height));
-            print.RenderToGraphics(graphics, backgroundColor);
+            using (var graphics = System.Drawing.Graphics.FromImage(image))
+            {
+                var backgroundColor = System.Drawing.Color.White;
+                // Filling first means any pixel the render leaves untouched is white.
+                using (var backgroundBrush = new System.Drawing.SolidBrush(backgroundColor))
+                {
+                    graphics.FillRectangle(backgroundBrush,
+                        new System.Drawing.Rectangle(0, 0, imageSizeInPixels.Width, imageSizeInPixels.Height));
+                }
+                print.RenderToGraphics(graphics, backgroundColor);
+            }
 
             return image;
         }

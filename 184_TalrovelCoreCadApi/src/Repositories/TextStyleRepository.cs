@@ -29,11 +29,15 @@ public abstract partial class TextStyleRepository : ITextStyleRepository, IEnume
 
 	public virtual void AddOrUpdate(CadTextStyle textStyle)
 	{
-		// Only new StyleIDs are added, and an existing entry with the same StyleID is kept as it
-		// is.
-		if (!ExistsTextStyle(textStyle.StyleID))
+		// New StyleIDs are added, and an existing entry with the same StyleID is replaced.
+		int index = TextStyles.FindIndex((CadTextStyle item) => item.StyleID == textStyle.StyleID);
+		if (index < 0)
 		{
 			TextStyles.Add(textStyle);
+		}
+		else
+		{
+			TextStyles[index] = textStyle;
 		}
 	}
 

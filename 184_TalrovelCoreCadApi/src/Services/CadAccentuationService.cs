@@ -42,8 +42,8 @@ namespace Talrovel.Core.CadApi.Services
             using (new IgnoreCadDocumentModificationsSection(CadEditor.Drawing))
             {
                 CadEditor.ClearMarkersAndHighlights();
-                // Always redraws, whatever the redraw argument says.
-                RemoveAccentuations(true);
+                // Redraws only when the redraw argument asks for it.
+                RemoveAccentuations(redraw);
             }
         }
 
@@ -89,7 +89,16 @@ namespace Talrovel.Core.CadApi.Services
             if (_priorityAccentuationDictionary.TryGetValue(handle, out var priorAccentuationObject))
             {
                 var obj = CadEditor.Drawing.CadObjects.TryGetCadObject(handle);
-                if (obj == null) return;
+                if (obj == null)
+                {
+                    _priorityAccentuationDictionary.Remove(handle);
+                    if (redraw)
+                    {
+                        RequestRedraw();
+                    }
+
+                    return;
+                }
                 using (new IgnoreCadDocumentModificationsSection(CadEditor.Drawing))
                 {
                     /*------- Handling Priority -------*/

@@ -231,9 +231,11 @@ namespace Talrovel.Core.CadApi.Services.Trace
             // The height is stored first, so the Init that follows a false return already uses it.
             _elevation = newElevation;
             
-            // Needs at least one segment, since Last throws on an empty list. A segment with no
-            // predecessor cannot be linked, so false is returned.
-            var newLeaderEnd = _lineSegments.Last();
+            // With no segment yet, or a segment with no predecessor, nothing can be linked, so
+            // false is returned.
+            var newLeaderEnd = _lineSegments.LastOrDefault();
+            if (newLeaderEnd == null)
+                return false;
             var lastLineSegment = newLeaderEnd.Prev;
             if (lastLineSegment == null)
                 return false;

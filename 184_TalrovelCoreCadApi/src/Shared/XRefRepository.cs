@@ -87,12 +87,14 @@ namespace Talrovel.Core.CadApi.Shared
         }
 
         /// <summary>
-        /// Returns null when Open fails. In that case the created component is not disposed here.
+        /// Returns null when Open fails. In that case the created component is disposed here.
         /// </summary>
         protected vdDocumentComponent TryGetvdDocumentComponent(string fileName)
         {
             var dbDoc = new vdDocumentComponent();
-            return !dbDoc.Document.Open(fileName) ? null : dbDoc;
+            if (dbDoc.Document.Open(fileName)) return dbDoc;
+            dbDoc.Dispose();
+            return null;
         }
     }
 }

@@ -38,7 +38,8 @@ namespace Talrovel.Core.CadApi.TeighaExtensions
         public static double GetNeigungToHorizontalPlane(this Plane thisPlane)
         {
             // The reference is the XY plane through the origin; the result is in degrees.
-            return CadMath.RadToDeg(thisPlane.GetAngle(new Plane(new Point3d(), new Vector3d(0, 0, 1))));
+            var angle = thisPlane.GetAngle(new Plane(new Point3d(), new Vector3d(0, 0, 1)));
+            return CadMath.RadToDeg(System.Math.Min(angle, System.Math.PI - angle));
         }
     }
 }

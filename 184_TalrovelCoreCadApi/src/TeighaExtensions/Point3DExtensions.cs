@@ -179,8 +179,10 @@ namespace Talrovel.Core.CadApi.TeighaExtensions
             {
                 var yMin = points.Min(p => p.Y);
                 var yMax = points.Max(p => p.Y);
+                var zMin = points.Min(p => p.Z);
+                var zMax = points.Max(p => p.Z);
 
-                return new Point3d(firstPoint.X, (yMax - yMin) / 2 + yMin, firstPoint.Z);
+                return new Point3d(firstPoint.X, (yMax - yMin) / 2 + yMin, (zMax - zMin) / 2 + zMin);
             }
 
             //Alle Punkte liegen normal zur Y-Achse

@@ -230,8 +230,8 @@ namespace Talrovel.Core.CadApi.TeighaExtensions
             for (int i = 0; i < polyline.NumberOfFitPoints; i++)
             {
                 int j = (i + 1 >= polyline.NumberOfFitPoints) ? 0 : (i + 1);
-                // The 0d factor leaves pi equal to point i.
-                var pi = new Point2d(polyline.FitPointAt(i).X + 0d * (polyline.FitPointAt(j).X - polyline.FitPointAt(i).X), polyline.FitPointAt(i).Y + (0d) * (polyline.FitPointAt(j).Y - polyline.FitPointAt(i).Y));
+                // The factors 2/3 and 1/3 place pi at the centroid of the triangle above the rectangle.
+                var pi = new Point2d(polyline.FitPointAt(i).X + (2d / 3d) * (polyline.FitPointAt(j).X - polyline.FitPointAt(i).X), polyline.FitPointAt(i).Y + (1d / 3d) * (polyline.FitPointAt(j).Y - polyline.FitPointAt(i).Y));
                 double nhi = 0.5 * (polyline.FitPointAt(j).Y - polyline.FitPointAt(i).Y) * (polyline.FitPointAt(j).X - polyline.FitPointAt(i).X);
                 var ptmid = new Point2d(0.5 * (polyline.FitPointAt(i).X + polyline.FitPointAt(j).X), 0.5 * (polyline.FitPointAt(i).Y));
                 double nmid = polyline.FitPointAt(i).Y * (polyline.FitPointAt(j).X - polyline.FitPointAt(i).X);

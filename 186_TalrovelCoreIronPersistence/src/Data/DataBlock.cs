@@ -118,7 +118,8 @@ namespace Talrovel.Core.IronPersistence.Data
             if(value == null && Values.ContainsKey(propertyName))
                 Values.Remove(propertyName);
 
-            this[propertyName] = value;
+            if (value != null)
+                this[propertyName] = value;
         }
 
         private void UndeleteProperty(string propertyName)

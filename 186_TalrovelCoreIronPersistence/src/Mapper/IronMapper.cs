@@ -26,6 +26,11 @@ namespace Talrovel.Core.IronPersistence.Mapper
                     map = _mappings.FirstOrDefault(m => m.SourceType == target.GetType());
                 }
 
+                if (map == null)
+                {
+                    throw new IronPersistenceMappingException($"Es konnte kein Mapping gefunden werden, das den Typ '{target.GetType().Name}' mappt.", 0);
+                }
+
                 var migratedDataBlock = Migrations.Migrate(map.DataBlockType, dataBlock);
 
                 map.SetSourcePropertiesFromDataBlock(target, migratedDataBlock, Converters);

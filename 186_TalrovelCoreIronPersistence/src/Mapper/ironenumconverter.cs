@@ -24,6 +24,10 @@ namespace Talrovel.Core.IronPersistence.Mapper
         public object ConvertToSource(object source)
         {
             int index = Array.IndexOf(_stringValues, source);
+            if (index < 0)
+            {
+                throw new Exceptions.IronPersistenceUnspecifiedException("Der String-Wert '" + source + "' ist keinem Enum-Wert zugeordnet.");
+            }
             return _enumValues[index];
         }
 

@@ -58,10 +58,10 @@ namespace Talrovel.Core.IronPersistence.Migration
                     }
                 }
 
-                current = successorsToCheck.FirstOrDefault();
-                if(current == null)
+                current = verticesToCheck.OrderBy(v => vertexDataDictionary[v].Distance).First();
+                if (vertexDataDictionary[current].Distance == Int32.MaxValue)
                 {
-                    current = verticesToCheck.First();
+                    break;
                 }
 
                 verticesToCheck.Remove(current);

@@ -35,7 +35,9 @@ namespace Talrovel.Core.IronPersistence.Serializer
                     if (propertyNode != null)
                     {
                         var type = Nullable.GetUnderlyingType(property.Type) ?? property.Type;
-                        dataBlock[name] = Convert.ChangeType(propertyNode.InnerText, type, CultureInfo.InvariantCulture);
+                        dataBlock[name] = type != property.Type && propertyNode.InnerText.Length == 0
+                            ? null
+                            : Convert.ChangeType(propertyNode.InnerText, type, CultureInfo.InvariantCulture);
                     }
                 }
 

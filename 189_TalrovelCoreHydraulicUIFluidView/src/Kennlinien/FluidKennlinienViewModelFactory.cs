@@ -65,7 +65,7 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.Kennlinien
                 // point; with neither, no operating point is marked and the pressure loss stays
                 // null.
                 Volumenstrom? tmp = null;
-                if (alternativerBetriebspunktVolumenstrom != null)
+                if (alternativerBetriebspunktVolumenstrom != null && volumenstromDruckverlustFunc != null)
                 {
                     tmp = alternativerBetriebspunktVolumenstrom;
                     druckverlust = volumenstromDruckverlustFunc(alternativerBetriebspunktVolumenstrom.Value);

@@ -130,12 +130,12 @@ namespace Talrovel.Core.Hydraulic.UI.Fluid.ViewModels.PropertyGrid.Bauteile
                     OnPropertyChanged(nameof(IsKvWertBerechnen));
 
                     // Leaving calculation mode resets flow and pressure loss to 1 but keeps the
-                    // current kv value. These direct assignments raise no change notification for
-                    // the string properties.
+                    // current kv value. The setter methods raise change notification for the
+                    // string properties.
                     if (!_isKvWertBerechnen)
                     {
-                        Volumenstrom = Volumenstrom.FromM3ProH(1);
-                        DruckVerlust = DruckVerlust.FromBar(1);
+                        SetVolumenstrom(Volumenstrom.FromM3ProH(1));
+                        SetDruckVerlust(DruckVerlust.FromBar(1));
                     }
                     else
                     {

@@ -558,7 +558,7 @@ namespace Talrovel.DitaTexte
         {
             return new
             (
-                $"Strømningshastigheten er utenfor det tillatte området {geschwMin} - {geschwMax} ({fließgeschwindigkeit}) ({fließgeschwindigkeit}). [DIN EN 12056-4 | Paragraf 6.1]",
+                $"Strømningshastigheten er utenfor det tillatte området {geschwMin} - {geschwMax} ({fließgeschwindigkeit}). [DIN EN 12056-4 | Paragraf 6.1]",
                 $$"""
 
 <html>

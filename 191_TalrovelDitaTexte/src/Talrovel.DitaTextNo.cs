@@ -123,7 +123,7 @@ namespace Talrovel.DitaTexte
         /// </summary>
         public static DitaText UnzulaessigerWechselDesMediumsInnerhalbVonBauteil(string Medium1, string Medium2, string FliesswegMedium, string Einbauteil1, string Einbauteil2, string Bauteil)
         {
-            return new DitaText($"Tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen fra underkomponent {Einbauteil1} til {Einbauteil2} av komponent {Bauteil}.",
+            return new DitaText($"Ikke tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen fra underkomponent {Einbauteil1} til {Einbauteil2} av komponent {Bauteil}.",
             $@"
 <html>
   <head>
@@ -134,7 +134,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen fra underkomponent {Einbauteil1} til {Einbauteil2} av komponent {Bauteil}."}</p>
+        <p class=""p"">{$"Ikke tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen fra underkomponent {Einbauteil1} til {Einbauteil2} av komponent {Bauteil}."}</p>
     </div>
   </body>
 </html>",
@@ -145,7 +145,7 @@ namespace Talrovel.DitaTexte
         /// </summary>
         public static DitaText UnzulaessigerWechselDesMediumsInnerhalbVonFliessweg(string Medium1, string Medium2, string FliesswegMedium, string Bauteil1, string Bauteil2)
         {
-            return new DitaText($"Tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen mellom komponentene {Bauteil1} og {Bauteil2}.",
+            return new DitaText($"Ikke tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen mellom komponentene {Bauteil1} og {Bauteil2}.",
             $@"
 <html>
   <head>
@@ -156,7 +156,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen mellom komponentene {Bauteil1} og {Bauteil2}."}</p>
+        <p class=""p"">{$"Ikke tillatt endring av medium fra {Medium1} til {Medium2} innenfor {FliesswegMedium} strømningsbanen mellom komponentene {Bauteil1} og {Bauteil2}."}</p>
     </div>
   </body>
 </html>",

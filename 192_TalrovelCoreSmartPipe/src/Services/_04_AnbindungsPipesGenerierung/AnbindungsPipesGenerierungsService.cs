@@ -152,7 +152,7 @@ internal class AnbindungsPipesGenerierungsService
             }
 
             // if position is equal to middle of matching pipe, remove horizontal line
-            if (Math.Abs(anbindungsPosition.Z - matchingPipe.MidPoint.Z) < PointEqualTolerance)
+            if (Math.Abs(anbindungsPosition.Z - matchingPipe.MidPoint.Z) < PointEqualTolerance && secondLineSegment != null)
             {
                 firstLineSegment = null;
             }   

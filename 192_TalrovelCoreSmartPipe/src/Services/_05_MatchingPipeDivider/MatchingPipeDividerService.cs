@@ -81,17 +81,13 @@ internal class MatchingPipeDividerService
             anbindePositionen.Add(anbindeposition);
         }
 
-        foreach (var keyValuePair in connectionAnbindePositionDict)
+        foreach (var anbindePosition in distanceOrderedAnbindePositionen)
         {
-            var connection = keyValuePair.Key;
-            var anbindePositionen = keyValuePair.Value.ToArray();
-            var anzahlPositionen = anbindePositionen.Length;
+            var connection = anbindePosition.Connection;
+            var anzahlPositionen = connectionAnbindePositionDict[connection].Count;
             
-            foreach (var anbindePosition in anbindePositionen)
-            {
-                var intersectionInfo = new IntersectionInfo(anbindePosition.Position, anzahlPositionen > 1, connection);
-                intersectionInfos.Add(intersectionInfo);
-            }
+            var intersectionInfo = new IntersectionInfo(anbindePosition.Position, anzahlPositionen > 1, connection);
+            intersectionInfos.Add(intersectionInfo);
         }
 
         return intersectionInfos;

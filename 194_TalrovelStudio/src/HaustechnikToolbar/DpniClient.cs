@@ -143,7 +143,7 @@ namespace Talrovel.Studio.HaustechnikToolbar
             // error is of that kind, the drawing still counts as prepared.
             if (errors.Any() && errors.OfType<Talrovel.Core.EntityModel.Pipework.Errors.NichtVerbundeneRohrnetzAnschluesseError>().ToArray().Length < errors.Length)
             {
-                throw new Exception(errors.First().Text);
+                throw new Exception(errors.First(e => !(e is Talrovel.Core.EntityModel.Pipework.Errors.NichtVerbundeneRohrnetzAnschluesseError)).Text);
             }
 
             return true;

@@ -113,6 +113,7 @@ namespace Talrovel.Studio.HaustechnikToolbar
         private readonly RaumbuchSelectionControl _raumbuchSelectionControl;
         private bool _isDrawingFunctionBeingExecuted;
         private ZoomOptionsControl _zoomOptionsControl;
+        private readonly List<Action> _pickAddHandlerRemovals = new List<Action>();
 
         public StudioHaustechnikToolbar(IPerspectiveController perspectiveController,
             IGlobalEventAggregator globalEventAggregator,
@@ -874,7 +875,9 @@ namespace Talrovel.Studio.HaustechnikToolbar
             var viewModel = LorviRenContext.Instance.ViewModel;
             if (viewModel != null)
             {
-                viewModel.PropertyChanged += (sender, args) => PelneFenViewModel_PropertyChanged(args, context, viewModel);
+                PropertyChangedEventHandler viewModelHandler = (sender, args) => PelneFenViewModel_PropertyChanged(args, context, viewModel);
+                viewModel.PropertyChanged += viewModelHandler;
+                _pickAddHandlerRemovals.Add(() => viewModel.PropertyChanged -= viewModelHandler);
                 context.PropertyChanged += (sender, args) => DpniContext_PropertyChanged(args, context, viewModel);
 
                 // The context starts in the CAD's current PICKADD state, because later property
@@ -888,6 +891,12 @@ namespace Talrovel.Studio.HaustechnikToolbar
             documentContext.Drawing.DrawingInfo.IsValidChanged -= OnDrawingInfoIsValidChanged;
             documentContext.CadDocumentChanged -= DocumentContext_CadDocumentChanged;
             documentContext.CadSelectionChanged -= DocumentContext_CadSelectionChanged;
+            documentContext.SelectedTradeChanged -= DocumentContext_SelectedTradeChanged;
+            foreach (var removePickAddHandler in _pickAddHandlerRemovals)
+            {
+                removePickAddHandler();
+            }
+            _pickAddHandlerRemovals.Clear();
             documentContext.CalculationDocument.BeforeValidateRaumbuch -= CalculationDocument_BeforeValidateRaumbuch;
             documentContext.CalculationDocument.RaumbuchAvailable -= CalculationDocument_RaumbuchAvailable;
             // This disposes the panels in HaustechnikToolbar.Trades, so it has to run while Trades
@@ -919,7 +928,7 @@ namespace Talrovel.Studio.HaustechnikToolbar
         /// </summary>
         private void StudioHaustechnikToolbar_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (e.OldValue is DocumentContext oldContext)
+            if (e.OldValue is DocumentContext oldContext && oldContext == _activeDocumentContext)
             {
                 ResetOldContext(oldContext);
                 _activeDocumentContext = null;

@@ -64,10 +64,6 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
                 }
                 base.Model = value;
                 OnPropertyChanged(string.Empty);
-                if (Model != null)
-                {
-                    RegisterPropertyChangedEvent();
-                }
                 // The option view models are recreated on every model change, each wrapping one
                 // option of the new model in the same order.
                 Options = new List<TeilstreckenTypDimensionierungOptionenViewModel>();
@@ -81,6 +77,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
                         };
                         Options.Add(m);
                     }
+                    RegisterPropertyChangedEvent();
                 }
             }
         }

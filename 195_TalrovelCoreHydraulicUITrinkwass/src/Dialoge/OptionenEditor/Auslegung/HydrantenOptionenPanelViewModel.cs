@@ -211,7 +211,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
 		}
 
 		/// <summary>
-		/// Unlike the type S setters, this writes to the model without raising a property change.
+		/// Like the type S setters, this writes to the model and raises a property change.
 		/// </summary>
 		private void SetTypFMaxRuheDruck(Druck value)
 		{
@@ -220,6 +220,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
 				return;
 			}
 			Model.TypF.MaxRuheDruck = value;
+			OnPropertyChanged(nameof(TypFMaxRuheDruck));
 		}
 
 		private Druck GetTypFMaxRuheDruck()
@@ -236,7 +237,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
 		}
 
 		/// <summary>
-		/// Writes to the model without raising a property change.
+		/// Writes to the model and raises a property change.
 		/// </summary>
 		private void SetTypFMaxFließDruck(Druck value)
 		{
@@ -245,6 +246,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
 				return;
 			}
 			Model.TypF.MaxFließDruck = value;
+			OnPropertyChanged(nameof(TypFMaxFließDruck));
 		}
 
 		private Druck GetTypFMaxFließDruck()

@@ -96,6 +96,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
                 // MindestVersorgungsDruck is raised, not the flag's own name, so that the
                 // supply-pressure field re-runs its validation. That check depends on this flag.
                 OnPropertyChanged("MindestVersorgungsDruck");
+                OnPropertyChanged("MindestdruckIsEnabled");
             }
         }
 

@@ -57,9 +57,8 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
         
         public NutzungsartViewModel SelectedItem
         {
-            // Throws if no item is selected, because SelektierteNutzungsart is dereferenced
-            // without a check.
-            get => NutzungsartenEditorViewModel.SelektierteNutzungsart.NutzungsartViewModel;
+            // Returns null if no item is selected.
+            get => NutzungsartenEditorViewModel.SelektierteNutzungsart?.NutzungsartViewModel;
             set
             {
                 // If no item matches, the selection is set to null.

@@ -447,10 +447,10 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle
         public DruckVerlust DruckdifferenzDerZirkulationspumpe(Pumpe pumpe) => pumpe.PumpenDruckdifferenz.Value;
 
         /// <summary>
-        /// All regulating valves, without the Kv filter. Feeds
+        /// All regulating valves that have a Kv value. Feeds
         /// SummeDruckVerlustInApparatenUndRegulierventilen.
         /// </summary>
-        private DruckVerlust SummeDruckVerlustInReguliereinrichtungen => _summeDruckVerlustInReguliereinrichtungen ?? (_summeDruckVerlustInReguliereinrichtungen = ZirkulationsKreis.Teilstrecken.SelectMany(teilstrecke => teilstrecke.Bauteile.OfType<RegulierVentil>(), (teilstrecke, regulierVentil) => new { Druckverlust = DruckverlustInReguliereinrichtung(regulierVentil, teilstrecke) }).Select(a => a.Druckverlust).Sum()).Value;
+        private DruckVerlust SummeDruckVerlustInReguliereinrichtungen => _summeDruckVerlustInReguliereinrichtungen ?? (_summeDruckVerlustInReguliereinrichtungen = ZirkulationsKreis.Teilstrecken.SelectMany(teilstrecke => teilstrecke.Bauteile.OfType<RegulierVentil>().Where(regulierVentil => regulierVentil.Merkmale.KvWert.HasValue), (teilstrecke, regulierVentil) => new { Druckverlust = DruckverlustInReguliereinrichtung(regulierVentil, teilstrecke) }).Select(a => a.Druckverlust).Sum()).Value;
 
         /// <summary>
         /// Same set and order of devices as DruckverlustInApparaten, cached separately.

@@ -52,6 +52,12 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Kennlinien
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                DisposeWorker();
+                return;
+            }
+
             var result = (PwcStrömungsteilerKennlinienResult)e.Result;
 
             // Runs before the assignment so that bindings reacting to the Result change already

@@ -153,7 +153,7 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
                     }
                     // Report output contains only the zoomed splitter curve, without the normal
                     // curve of the fitting.
-                    if(forReport)
+                    if(forReport && pwcStrömungsteilerAnalyseResult is not null)
                     {
                         return CreateKennlinienParameter(ringleitungsArmatur, [CreateSplitterMeshCurveParameters(pwcStrömungsteilerAnalyseResult, auslegungsVolumenstrom),]);
                     }
@@ -186,6 +186,8 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
             var ignoreNotAuszuwertendeTeilstrecken = false;
             var fluidFallDaten = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall);
             fluidFallDaten.TryGetErgebnis(out TrinkwasserTeilstreckenErgebnis? trinkwasserTeilstreckenErgebnis);
+            if(trinkwasserTeilstreckenErgebnis is null)
+                return null;
             var druckverlust = trinkwasserTeilstreckenErgebnis.DruckVerlustAusStrömungsteilern;
 
             Volumenstrom? volumenstrom;
@@ -453,11 +455,10 @@ public class TrinkwasserKennlinienParameterFactory : KennlinienParameterFactory
     {
         if(produkt is IFrischwasserStation frischwasserStation)
         {
-            var betriebsFall = teilstrecke.AuslegungsFall.BetriebsFall;
-            var fallDaten = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall);
-            var fluidFallDaten = fallDaten.TryGetHydraulikDaten();
+            var fallDaten = teilstrecke?.GetTeilstreckenDatenDesBetriebsFalls(teilstrecke.AuslegungsFall.BetriebsFall);
+            var fluidFallDaten = fallDaten?.TryGetHydraulikDaten();
             BetriebsPunkt? auslegungsBetriebsPunkt = fluidFallDaten?.Volumenstrom is { } volumenstrom
-                ? new BetriebsPunkt(volumenstrom, fallDaten.BerechneDruckverlust(fluidFallDaten.Fluid, einbauteil, volumenstrom))
+                ? new BetriebsPunkt(volumenstrom, fallDaten!.BerechneDruckverlust(fluidFallDaten.Fluid, einbauteil, volumenstrom))
                 : null;
 
             var curveParameters = new CurveParameters(

@@ -66,7 +66,8 @@ public abstract class DruckRegulierungsEinheitEditorViewModel : BauteilMitEditie
     ///     Zugriff, ob der Mindestversorgungsdruck nach den Regeln der Druckerhöhung ermittelt wird. (nur für die UI-Farbe)
     /// </summary>
     public bool MindestVersorgungsdruckNachRegelnDerDruckerhöhungErmittelnIsUserValue
-        => StartBauteil.MindestVersorgungsdruckNachRegelnDerDruckerhöhungErmitteln !=
+        => (StartBauteil.MindestVersorgungsdruckNachRegelnDerDruckerhöhungErmitteln ??
+            DruckRegulierungsEinheit.DefaultWertFürNachRegelnDerDruckerhöhungErmitteln) !=
            DruckRegulierungsEinheit.DefaultWertFürNachRegelnDerDruckerhöhungErmitteln;
 
     /// <summary>

@@ -35,9 +35,10 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             get { return SpülventilMerkmale?.IsTemperaturGeführt; }
             set
             {
-                // Clearing the cell stores false; unlike the getter, this write does not check for
-                // null Merkmale.
-                SpülventilMerkmale.IsTemperaturGeführt = value ?? default;
+                // Clearing the cell stores false; like the getter, this write tolerates null
+                // Merkmale.
+                if (SpülventilMerkmale != null)
+                    SpülventilMerkmale.IsTemperaturGeführt = value ?? default;
                 this.OnSetProperty(nameof(IsTemperaturGeführtCurrentValue));
             }
         }
@@ -45,7 +46,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
         /// <summary>
         /// Only a true flag counts as a user value, so an explicit false is shown like the default.
         /// </summary>
-        public bool IsTemperaturGeführtIsUserValue => SpülventilMerkmale.IsTemperaturGeführt;
+        public bool IsTemperaturGeführtIsUserValue => SpülventilMerkmale?.IsTemperaturGeführt ?? false;
     }
 
     public class EntnahmeSpülventilEditorViewModel : EntnahmeSpülventilBaseEditorViewModel

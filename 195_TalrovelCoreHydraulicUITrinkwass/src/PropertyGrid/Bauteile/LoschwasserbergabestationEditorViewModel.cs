@@ -194,13 +194,13 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
 
             var dimensioningOptions = DimensioningOptionsGetter.Invoke();
 
-            // Unlike the pressure calculation, norm flow rates are never used here; false is
-            // passed regardless of the dimensioning options.
+            // As in the pressure calculation, norm flow rates are used according to the
+            // dimensioning options.
             return VerbraucherExtensions.GetVolumenstromAusProduktZuweisung(
                     produkt,
                     Medium.Water,
                     VerbraucherVariante.Standard,
-                    NormVolumenstromRepository, false, RohrnetzBauteil.HauptBauteil);
+                    NormVolumenstromRepository, dimensioningOptions.NormVolumenströmeVerwenden, RohrnetzBauteil.HauptBauteil);
         }
 
 

@@ -193,9 +193,14 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
             get => base.Model;
             set
             {
+                if (base.Model is IStartBauteil vorherigesStartBauteil)
+                {
+                    PropertyChangedEventManager.RemoveHandler(vorherigesStartBauteil.Merkmale, OnChangeOfModel, string.Empty);
+                }
+
                 base.Model = value;
                 // Weak subscription with an empty property name, so every change on the Merkmale
-                // refreshes the grid. A handler added for an earlier model is not removed here.
+                // refreshes the grid. A handler added for an earlier model is removed above.
                 PropertyChangedEventManager.AddHandler(StartBauteilMerkmale, OnChangeOfModel, string.Empty);
             }
         }

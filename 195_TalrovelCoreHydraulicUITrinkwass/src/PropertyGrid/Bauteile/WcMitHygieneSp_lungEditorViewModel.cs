@@ -30,11 +30,11 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.PropertyGrid.Bauteil
         }
 
         /// <summary>
-        /// Always reports the hot drinking water medium, whatever the part's own settings are.
+        /// Always reports the cold drinking water medium, whatever the part's own settings are.
         /// </summary>
         protected override Medium GetMedium()
         {
-            return Medium.Trinkwarm;
+            return Medium.Trinkkalt;
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
             var dataPoints = differenzDruckRegler.DifferenzDruckKennlinie.Kennlinie.Select(w =>
             {
                 return new DataPoint(w.Key.EinstellungNumerisch.Value,
-                                     w.Value.InHPa);
+                                     GDruckVerlust.GetDoubleValue(w.Value));
             }).ToArray();
 
             // keys and dataPoints must be non-empty: Max/Min throw on an empty sequence, so a
@@ -98,7 +98,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                 var point = new PointAnnotation
                 {
                     X = item.Key.EinstellungNumerisch.Value,
-                    Y = item.Value.InHPa,
+                    Y = GDruckVerlust.GetDoubleValue(item.Value),
 
                     Shape = MarkerType.Circle,
 

@@ -122,17 +122,17 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
             var einstellungMax = einstellung + kvMin / 100d;
 
             // Linien Einstellband
-            AddLine(computedModel, Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment), einstellung, Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment), einstellung, options.DrosselArmaturAutomatischRangeOptions.Color, options.DrosselArmaturAutomatischRangeOptions.StrokeThickness ?? 2);
-            AddLine(computedModel, Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment), einstellungMin, Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment), einstellungMax, options.DrosselArmaturAutomatischRangeOptions.Color, options.DrosselArmaturAutomatischRangeOptions.StrokeThickness ?? 2);
-            AddLine(computedModel, Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment), einstellungMin, Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment), einstellungMax, options.DrosselArmaturAutomatischRangeOptions.Color, options.DrosselArmaturAutomatischRangeOptions.StrokeThickness ?? 2);
+            AddLine(computedModel, ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment)), ToAxisKvWert(einstellung), ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment)), ToAxisKvWert(einstellung), options.DrosselArmaturAutomatischRangeOptions.Color, options.DrosselArmaturAutomatischRangeOptions.StrokeThickness ?? 2);
+            AddLine(computedModel, ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment)), ToAxisKvWert(einstellungMin), ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment)), ToAxisKvWert(einstellungMax), options.DrosselArmaturAutomatischRangeOptions.Color, options.DrosselArmaturAutomatischRangeOptions.StrokeThickness ?? 2);
+            AddLine(computedModel, ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment)), ToAxisKvWert(einstellungMin), ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment)), ToAxisKvWert(einstellungMax), options.DrosselArmaturAutomatischRangeOptions.Color, options.DrosselArmaturAutomatischRangeOptions.StrokeThickness ?? 2);
 
             // Default Adjustment Square
-            AddSquare(computedModel, Temperatur.FromGradC(adjustmentDoubleValue), einstellung, OxyColors.Black, 4);
+            AddSquare(computedModel, ToAxisTemperatur(Temperatur.FromGradC(adjustmentDoubleValue)), ToAxisKvWert(einstellung), OxyColors.Black, 4);
 
             // Einstellband
             AddText(computedModel,
-                Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment + 1.0),
-                einstellung,
+                ToAxisTemperatur(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment + 1.0)),
+                ToAxisKvWert(einstellung),
                 string.Format(Resources.DrosselArmaturAutomatischCharacteristicCurve_Create_Einstellband, _gTemperatur.GetDisplayString(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MinAdjustment)), _gTemperatur.GetDisplayString(Temperatur.FromGradC(drosselArmaturAutomatisch.AuslegungsBereich.MaxAdjustment))),
                 options.TextAnnotationColor,
                 options.TextAnnotationFontSize,
@@ -141,8 +141,8 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 
             // TD- Text
             AddText(computedModel,
-                    Temperatur.FromGradC(70),
-                    KvWert.FromM3ProH(drosselArmaturAutomatisch.GetSimulationsKennlinie(drosselArmaturAutomatisch.AuslegungsBereich.DefaultAdjustment).ErzeugendeFunktion(70)),
+                    ToAxisTemperatur(Temperatur.FromGradC(70)),
+                    ToAxisKvWert(KvWert.FromM3ProH(drosselArmaturAutomatisch.GetSimulationsKennlinie(drosselArmaturAutomatisch.AuslegungsBereich.DefaultAdjustment).ErzeugendeFunktion(70))),
                     "TD",
                     options.TextAnnotationColor,
                     options.TextAnnotationFontSize,
@@ -152,8 +152,8 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
             if (calculatedOperatingPoint != null)
             {
                 AddPoint(computedModel,
-                         calculatedOperatingPoint.Temperatur,
-                         calculatedOperatingPoint.KvWert,
+                         ToAxisTemperatur(calculatedOperatingPoint.Temperatur),
+                         ToAxisKvWert(calculatedOperatingPoint.KvWert),
                          OxyColors.Green,
                          4.0);
             }
@@ -161,8 +161,8 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
             if (simulationOperatingPoint != null)
             {
                 AddPoint(computedModel,
-                         simulationOperatingPoint.Temperatur,
-                         simulationOperatingPoint.KvWert,
+                         ToAxisTemperatur(simulationOperatingPoint.Temperatur),
+                         ToAxisKvWert(simulationOperatingPoint.KvWert),
                          OxyColors.Blue,
                          4.0);
             }
@@ -179,8 +179,8 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                 LineStyle = LineStyle.Solid,
             };
 
-            // Unlike the curve points, these helpers plot raw °C and m³/h, so their positions
-            // match the axes only when the unit system uses those units.
+            // Unlike the curve points, these helpers plot raw °C and m³/h, so callers pass
+            // values already converted into the axis units.
             Line.Points.Add(new DataPoint(temperatur1.InGradC, kv1.InM3ProH));
             Line.Points.Add(new DataPoint(temperautr2.InGradC, kv2.InM3ProH));
             model.Series.Add(Line);
@@ -301,6 +301,16 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
         private double GetKvWertInUnit(KvWert kvWert)
         {
             return _gKvWert.GetDoubleValue(kvWert);
+        }
+
+        private Temperatur ToAxisTemperatur(Temperatur temperatur)
+        {
+            return Temperatur.FromGradC(GetTemperaturInUnit(temperatur));
+        }
+
+        private KvWert ToAxisKvWert(KvWert kvWert)
+        {
+            return KvWert.FromM3ProH(GetKvWertInUnit(kvWert));
         }
 
 

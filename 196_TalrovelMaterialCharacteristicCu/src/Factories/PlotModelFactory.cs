@@ -176,7 +176,9 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 			if (!string.IsNullOrEmpty(label))
 			{
 				//erstelle Text für MaxDruckLine
-				var textX = VolumenstromValueGetter(VMin) * Math.Pow(VolumenstromValueGetter(VMax) / VolumenstromValueGetter(VMin), 0.025);
+				var xMin = VolumenstromValueGetter(VMin);
+				var xMax = VolumenstromValueGetter(VMax);
+				var textX = xMin > 0 ? xMin * Math.Pow(xMax / xMin, 0.025) : xMin + (xMax - xMin) * 0.025;
 
 				var maxDruckText = new TextAnnotation
 				{
@@ -200,10 +202,10 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 
 			// filter höheren wert
 
-			var dpMax = druckVerlust1;
+			var dpMax = druckVerlust1 ?? druckVerlust2;
 			var dpAnteilMax = druckVerlust2;
 			// A null value on either side makes this comparison false, so dpMax keeps
-			// druckVerlust1; if that is null but druckVerlust2 is not, no line is drawn.
+			// whichever value is set; only if both are null is no line drawn.
 			if (dpAnteilMax > dpMax)
 			{
 				dpMax = druckVerlust2;

@@ -25,9 +25,10 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
         #region Fields
 
         /// <summary>
-        /// This static field is shared by all callers, so simultaneous calls from several threads
-        /// can overwrite each other's operating point.
+        /// This static field holds a separate value per thread, so simultaneous calls from several
+        /// threads do not overwrite each other's operating point.
         /// </summary>
+        [System.ThreadStatic]
         private static BetriebsPunkt? _betriebsPunkt;
 
         #endregion
@@ -108,7 +109,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 
                 plotModelFactory.AddXAxis();
 
-                plotModelFactory.AddYAxis(Resources.ArmaturCharacteristicCurveFactory_AddYAxis_Druck + $" ({gDruckVerlust.Unit})");
+                plotModelFactory.AddYAxis(Resources.ResourceManager.GetString(nameof(Resources.ArmaturCharacteristicCurveFactory_AddYAxis_Druck), cultureInfo ?? Resources.Culture) + $" ({gDruckVerlust.Unit})");
 
                 // The operating point is added only after the axes exist, so it is placed on the
                 // same scale as the curve.

@@ -94,6 +94,12 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
                         volumenstrom => volumenstrom < maschenKennlinieDatenReihe.XMax ? maschenKennlinieDatenReihe.ErzeugendeFunktion(volumenstrom) : DruckVerlust.FromBar(10),
                         null,
                         out var vMin, out var vMax);
+                    if (operatingPointsArray.Any())
+                    {
+                        var maximalerBetriebspunkt = operatingPointsArray.Max(op => op.Point.Volumenstrom);
+                        if (maximalerBetriebspunkt > vMax)
+                            vMax = maximalerBetriebspunkt + Volumenstrom.FromLtrProSek(0.02);
+                    }
                     modelFactory.SetvMinvMax(vMin, vMax);
                 }
             }

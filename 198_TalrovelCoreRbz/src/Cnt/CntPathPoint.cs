@@ -40,6 +40,7 @@ namespace Talrovel.Core.Rbz.Cnt
         {
             List<Point3d> allPositions = new List<Point3d>();
             CntPathPoint currentPoint = this;
+            allPositions.Add(currentPoint.Position);
 
             while (currentPoint.NextPathPoint != null)
             {

@@ -20,6 +20,7 @@ namespace Talrovel.Core.Rbz.Cnt
             this.CntLeftSideConnections = new();
             this.CntHorizontalShafts = new();
             this.CntVerticalShafts = new();
+            this.CntComponents = new();
         }
 
         public CntBoundingBox BoundingBox { get; }
@@ -40,6 +41,7 @@ namespace Talrovel.Core.Rbz.Cnt
             foreach (var component in this.CntComponents)
             {
                 component.DebugVisualize(); 
+            }
                 foreach (var topConnection in this.CntTopSideConnections)
                 {
                     topConnection.DebugVisualize();
@@ -56,7 +58,6 @@ namespace Talrovel.Core.Rbz.Cnt
                 {
                     connection.DebugVisualize();
                 }
-            }
         }
     }
 }

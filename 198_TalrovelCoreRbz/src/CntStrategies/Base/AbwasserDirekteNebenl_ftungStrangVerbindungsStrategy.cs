@@ -119,7 +119,7 @@ namespace Talrovel.Core.Rbz.CntStrategies.Base
                 return false;
             }
 
-            if (strangAnschlussErgebnis.HasAnyResult() &&
+            if (!strangAnschlussErgebnis.HasAnyResult() ||
                 strangAnschlussErgebnis.Result.All(r => r.SideConnection.Layer != StrategyLayer))
             {
                 return false;

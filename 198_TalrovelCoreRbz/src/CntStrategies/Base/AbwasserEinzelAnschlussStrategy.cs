@@ -93,6 +93,7 @@ namespace Talrovel.Core.Rbz.CntStrategies.Base
                     if (connectionPath.GetAllPositions().Any(p => !cntRoom.BoundingBox.IsPointInside(p)))
                     {
                         Messages.Add(new RbzMessage(DitaText.RBZ_UmlueftungRaumgrenze(), sideConnectionInfo.CntSideConnection.LineHandle));
+                        hasUmlüftungsConnectionPath = false;
                     }
                     else
                     {

@@ -44,9 +44,9 @@ namespace Talrovel.Core.Rbz.CntStrategies.Base
                     var bottomYposition = sideConnection.Position.Y;
 
                     var ergebnis = new EinzelAnschlussResultInfo(sideConnection);
-                    ergebnis.LeftConnectionPaths = GetLeftEinzelAnschlussPaths(sideConnectionInfo, bottomYposition, layer, cntRoom);
-                    ergebnis.RightConnectionPaths = GetRightEinzelAnschlussPaths(sideConnectionInfo, bottomYposition, layer, cntRoom);
-                    ergebnis.CenterConnectionPaths = GetCenterEinzelAnschlussPaths(sideConnectionInfo, bottomYposition, layer, cntRoom);
+                    ergebnis.LeftConnectionPaths = GetLeftEinzelAnschlussPaths(sideConnectionInfo, bottomYposition, layer, cntRoom) ?? new List<CntPathPoint>();
+                    ergebnis.RightConnectionPaths = GetRightEinzelAnschlussPaths(sideConnectionInfo, bottomYposition, layer, cntRoom) ?? new List<CntPathPoint>();
+                    ergebnis.CenterConnectionPaths = GetCenterEinzelAnschlussPaths(sideConnectionInfo, bottomYposition, layer, cntRoom) ?? new List<CntPathPoint>();
 
                     if (ergebnis.HasAnyResult())
                     {

@@ -72,6 +72,11 @@ namespace Talrovel.Core.Rbz.CntStrategies
                 {
                     var cntPathPoint = new CntPathPoint(unconnectedSideConnection.Position, unconnectedSideConnection.Layer);
                     cntPathPoints.Add(cntPathPoint);
+
+                    unconnectedSideConnection.IsConnected = true;
+
+                    var verticalMovedTo = _verzugHeightOverBottomDict[layer] + bottomYposition;
+                    cntPathPoint.LinkVerticalMovedTo(verticalMovedTo);
                 }
             }
 

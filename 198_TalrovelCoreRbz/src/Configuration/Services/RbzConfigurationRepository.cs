@@ -296,7 +296,7 @@ namespace Talrovel.Core.Rbz.Configuration.Services
                 var gewerkConfigurations = GetGewerkConfigurations(gewerkId);
                 var oldConfigData = TryGet(gewerkConfigurations, sourceName);
                 var newConfigData = new RbzConfigurationData(
-                    ObjectCopier.Clone(oldConfigData.RbzConfig),
+                    oldConfigData == null ? null : ObjectCopier.Clone(oldConfigData.RbzConfig),
                     destinationName,
                     gewerkId);
                 _availableConfigurations.Add(newConfigData);

@@ -39,9 +39,10 @@ namespace Talrovel.Core.Rbz.Converter
 
                     roomSymbol.DataEntity.RaumName = room.Name;
 
-                    // int.Parse throws on a level name that is not an integer, which ends the
-                    // whole conversion.
-                    roomSymbol.DataEntity.GeschossNummer = int.Parse(room.LevelName);
+                    // A level name that is not an integer keeps the default storey number.
+                    int geschossNummer;
+                    if (int.TryParse(room.LevelName, out geschossNummer))
+                        roomSymbol.DataEntity.GeschossNummer = geschossNummer;
 
                     roomSymbol.AddToDrawing(drawing, false);
 

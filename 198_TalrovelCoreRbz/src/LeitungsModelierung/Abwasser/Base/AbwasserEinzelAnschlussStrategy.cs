@@ -318,11 +318,9 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Base
                 if (bauteilAnschlussPoint.Position.X + this.FaseLength > strangPosition.X
                     || Math.Abs((bauteilAnschlussPoint.Position.X + this.FaseLength) - strangPosition.X) < CntBase.Tolerance)
                 {
-                    // This branch passes a plain invariant-culture number. The right branch passes
-                    // a formatted length string.
-                    var faseLength = Math.Round(this.FaseLength * 100, 0).ToString(
-                        System.Globalization.CultureInfo.InvariantCulture);
-                    this.Messages.Add(new RbzMessage(DitaTextFactory.RBZ_BauteilAnschlussFase(faseLength), bauteilConnection.ParentCntComponent.Handle, MessageLevel.Error));
+                    // Like the right branch, this branch passes a formatted length string.
+                    var faseLength = Math.Round(this.FaseLength * 100, 0);
+                    this.Messages.Add(new RbzMessage(DitaTextFactory.RBZ_BauteilAnschlussFase(Länge.FromCm(faseLength).GetGlobalDisplayStringInCm()), bauteilConnection.ParentCntComponent.Handle, MessageLevel.Error));
 
                     connectionPaths.Remove(connectionPath);
                     return;

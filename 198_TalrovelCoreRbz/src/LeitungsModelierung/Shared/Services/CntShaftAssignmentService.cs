@@ -233,7 +233,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Shared.Services
                     continue;
                 }
 
-                var newBottomSideConnection = new CntSideConnection(new Point3d(cntRoomCntTopSideConnection.Position.X, cntRoomBoundingBox.MaxYPos, cntRoomCntTopSideConnection.Position.Z), cntRoomCntTopSideConnection.Layer, null, cntRoomCntTopSideConnection.HasThroughoutLine);
+                var newBottomSideConnection = new CntSideConnection(new Point3d(cntRoomCntTopSideConnection.Position.X, cntRoomBoundingBox.MinYPos, cntRoomCntTopSideConnection.Position.Z), cntRoomCntTopSideConnection.Layer, null, cntRoomCntTopSideConnection.HasThroughoutLine);
 
                 verticalShaftConnections.Add(new CntShaftConnection(newBottomSideConnection, cntRoomCntTopSideConnection, true));
             }
@@ -243,7 +243,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Shared.Services
 
         /// <summary>
         /// Mirror of the vertical pairing: left connections pair with right ones on the same Y, and
-        /// any connection without a partner gets an invented one at the room's max X.
+        /// any connection without a partner gets an invented one at the opposite room edge.
         /// </summary>
         private List<CntShaftConnection> CreateHorizontalShaftConnections(List<CntSideConnection> cntRoomCntLeftSideConnections, List<CntSideConnection> cntRoomCntRightSideConnections, CntBoundingBox cntRoomBoundingBox)
         {
@@ -295,7 +295,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Shared.Services
                     continue;
                 }
 
-                var newBottomSideConnection = new CntSideConnection(new Point3d(cntRoomBoundingBox.MaxXPos, cntRoomCntTopSideConnection.Position.Y, cntRoomCntTopSideConnection.Position.Z), cntRoomCntTopSideConnection.Layer, null, cntRoomCntTopSideConnection.HasThroughoutLine);
+                var newBottomSideConnection = new CntSideConnection(new Point3d(cntRoomBoundingBox.MinXPos, cntRoomCntTopSideConnection.Position.Y, cntRoomCntTopSideConnection.Position.Z), cntRoomCntTopSideConnection.Layer, null, cntRoomCntTopSideConnection.HasThroughoutLine);
 
                 horizontalShaftConnections.Add(new CntShaftConnection(newBottomSideConnection, cntRoomCntTopSideConnection, true));
             }

@@ -84,7 +84,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AnbindeVarianten
 
                     // A false result leaves curPathPoints and componentInfo untouched, but the
                     // links already set on sPath stay in place.
-                    if (!ValidateVerticalOrder(sPath.Position, tfTw.Position, lkTwOut.Position, VertMinDistance))
+                    if (!ValidateVerticalOrder(sPath.Position, tfTw.Position, lkTw.Position, VertMinDistance))
                         return false;
 
                     curPathPoints.Add(sPath);

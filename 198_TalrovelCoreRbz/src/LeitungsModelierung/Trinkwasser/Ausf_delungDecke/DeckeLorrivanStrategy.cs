@@ -86,7 +86,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AusfädelungDecke
                 // In the right-only case, the end point is reported at the divider's near end
                 // rather than 0.2 beyond it.
                 schachtAusfädelungsErgebnis.VersorgungsEndPoint = endStromungsteilerPos;
-                var stromungsTeiler = new CntPathSymbol(versorgungsErgebnisPoint, endPoint, versorgungsErgebnisPoint,
+                var stromungsTeiler = new CntPathSymbol(versorgungsErgebnisPoint, endStromungsteilerPos, endStromungsteilerPos,
                     SymbolDefinition.STROEMUNGSTEILER.ToString(), this.PipeLayer, "DEND_OBJ_TW");
                 startPoint.NextPathPoint = stromungsTeiler;
                 schachtAusfädelungsErgebnis.IsArmaturenEndPoint = true;

@@ -24,9 +24,8 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Helpers
                 
                 foreach (var group in groups)
                 {
-                    // Connections are compared in input order, not sorted by Y. Pairs are only
-                    // adjacent in sequence, so unsorted input can flag the wrong pairs.
-                    var connectionGroup = group.Select(c => c);
+                    // Connections are sorted by Y so only neighbours in the column are compared.
+                    var connectionGroup = group.OrderBy(c => c.Position.Y);
                     handles.AddRange(this.CheckVerticalDistances(connectionGroup, maxAllowedDistance));
                 }
             }

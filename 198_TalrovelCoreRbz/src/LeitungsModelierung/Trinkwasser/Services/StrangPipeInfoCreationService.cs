@@ -91,10 +91,10 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Services
                     {
                         var strangPipeInfo = new StrangPipeInfo(layer) { LeftConnection = connectionInfo.SideConenctionInfo };
                         // The partner is the first right-side connection whose height is within
-                        // CntBase.Tolerance of the chosen one, taken from all drinking-water main
-                        // layers. Its layer is not compared.
+                        // CntBase.Tolerance of the chosen one, taken from the same
+                        // layer.
                         var rightConnectionInfo = rightSideConnectionInfos.FirstOrDefault(
-                            rsc => Math.Abs(rsc.SideConenctionInfo.Position.Y - connectionInfo.SideConenctionInfo.Position.Y) < CntBase.Tolerance);
+                            rsc => rsc.SideConenctionInfo.Layer == layer && Math.Abs(rsc.SideConenctionInfo.Position.Y - connectionInfo.SideConenctionInfo.Position.Y) < CntBase.Tolerance);
 
                         if (rightConnectionInfo != null)
                             strangPipeInfo.RightConnection = rightConnectionInfo.SideConenctionInfo;
@@ -106,7 +106,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Services
                     {
                         var strangPipeInfo = new StrangPipeInfo(layer) { RightConnection = connectionInfo.SideConenctionInfo };
                         var leftConnectionInfo = leftSideConnectionInfos.FirstOrDefault(
-                            lsc => Math.Abs(lsc.SideConenctionInfo.Position.Y - connectionInfo.SideConenctionInfo.Position.Y) < CntBase.Tolerance);
+                            lsc => lsc.SideConenctionInfo.Layer == layer && Math.Abs(lsc.SideConenctionInfo.Position.Y - connectionInfo.SideConenctionInfo.Position.Y) < CntBase.Tolerance);
 
                         if (leftConnectionInfo != null)
                             strangPipeInfo.LeftConnection = leftConnectionInfo.SideConenctionInfo;
@@ -358,10 +358,10 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Services
                     {
                         var strangPipeInfo = new StrangPipeInfo(layer) { TopConnection = connectionInfo.SideConenctionInfo };
                         // The partner is the first bottom connection whose X is within
-                        // CntBase.Tolerance of the chosen one, taken from all drinking-water main
-                        // layers. Its layer is not compared.
+                        // CntBase.Tolerance of the chosen one, taken from the same
+                        // layer.
                         var bottomConnectionInfo = bottomSideConnectionInfos.FirstOrDefault(
-                            bsc => Math.Abs(bsc.SideConenctionInfo.Position.X - connectionInfo.SideConenctionInfo.Position.X) < CntBase.Tolerance);
+                            bsc => bsc.SideConenctionInfo.Layer == layer && Math.Abs(bsc.SideConenctionInfo.Position.X - connectionInfo.SideConenctionInfo.Position.X) < CntBase.Tolerance);
 
                         if (bottomConnectionInfo != null)
                             strangPipeInfo.BottomConnection = bottomConnectionInfo.SideConenctionInfo;
@@ -373,7 +373,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Services
                     {
                         var strangPipeInfo = new StrangPipeInfo(layer) { BottomConnection = connectionInfo.SideConenctionInfo };
                         var topConnectionInfo = topSideConnectionInfos.FirstOrDefault(
-                            tsc => Math.Abs(tsc.SideConenctionInfo.Position.X - connectionInfo.SideConenctionInfo.Position.X) < CntBase.Tolerance);
+                            tsc => tsc.SideConenctionInfo.Layer == layer && Math.Abs(tsc.SideConenctionInfo.Position.X - connectionInfo.SideConenctionInfo.Position.X) < CntBase.Tolerance);
 
                         if (topConnectionInfo != null)
                             strangPipeInfo.TopConnection = topConnectionInfo.SideConenctionInfo;

@@ -75,11 +75,11 @@ namespace Talrovel.Core.Rbz.RaumErfassung.Services
 
             foreach (var roomEntityInfo in roomEntityInfos)
             {
-                // The first room's box object itself becomes the cluster box, and Add grows it in
-                // place, so that room's own box may be widened too.
+                // The cluster box starts as a separate box taken from the first room's polyline, so
+                // growing it with Add leaves that room's own box untouched.
                 if (boundingBox == null)
                 {
-                    boundingBox = roomEntityInfo.BoundingBox;
+                    boundingBox = ((CadPolyLine)roomEntityInfo.RbzRoomEntity.GetCadObject()).GetBoundingBox();
                 }
                 else
                 {

@@ -140,7 +140,7 @@ public class RbzRoomToCntRoomConverterService
                     {
                         // Mapped layers are added once each; unmapped names either add the
                         // component's own layer or, for "all", switch to the symbol's layer list.
-                        if (_connectionLayerMapping.TryGetValue(connectionsAnschliessbareLayer, out var cadLayerName))
+                        if (_connectionLayerMapping.TryGetValue(connectionsAnschliessbareLayer.ToLower(), out var cadLayerName))
                         {
                             if (!acceptedCadLayers.Contains(cadLayerName))
                             {

@@ -48,8 +48,8 @@ namespace Talrovel.Core.Rbz.RaumErfassung.Services
             IEnumerable<RohrnetzEntity> rohrnetzEntities =
                 _cadEntityRepository.GetEntities<RohrnetzEntity>(null, _zuErfassendeLayer);
 
-            // Cast throws if any object on the shaft layer is not a line.
-            CadLine[] schachtCadLines = _cadDocument.CadObjects.GetCadObjects(CntBase.SchachtLayer).Cast<CadLine>().ToArray();
+            // Objects on the shaft layer that are not lines are skipped.
+            CadLine[] schachtCadLines = _cadDocument.CadObjects.GetCadObjects(CntBase.SchachtLayer).OfType<CadLine>().ToArray();
             IEnumerable<CadLine> crossingBoundingBoxCadLines = GetCrossingBoundingBoxCadLines(schachtCadLines, boundingBox);
 
             IEnumerable<RohrnetzEntity> crossingBoundingBoxRohrnetzEntities =

@@ -105,7 +105,7 @@ namespace Talrovel.Core.Rbz.Services
         {
             var textHeight = cntText.Height / 20d;
 
-            HorizontalJustify justify;
+            CadText.HorizontalJustify justify;
             Point3d insertionPointToUse;
             switch (cntText.HorzAlignment)
             {

@@ -71,7 +71,7 @@ namespace Talrovel.Core.Rbz.Services
             {
                 if (connectedBoundingBox == null)
                 {
-                    connectedBoundingBox = roomEntityInfo.BoundingBox;
+                    connectedBoundingBox = ((CadPolyLine)roomEntityInfo.RbzRoomEntity.GetCadObject()).GetBoundingBox();
                 }
                 else
                 {

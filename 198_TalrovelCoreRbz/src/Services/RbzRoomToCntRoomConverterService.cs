@@ -95,7 +95,7 @@ namespace Talrovel.Core.Rbz.Services
                         bool isAll = false;
                         foreach (var layerString in tempConnection.AnschliessbareLayer)
                         {
-                            if (_connectionLayerMapping.TryGetValue(layerString, out var cadLayer))
+                            if (_connectionLayerMapping.TryGetValue(layerString.ToLower(), out var cadLayer))
                             {
                                 if (!allowedLayer.Contains(cadLayer))
                                     allowedLayer.Add(cadLayer);

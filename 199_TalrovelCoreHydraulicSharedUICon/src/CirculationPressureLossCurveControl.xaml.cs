@@ -466,7 +466,7 @@ public partial class CirculationPressureLossCurveControl : UserControl, INotifyP
     }
 
     /// <summary>
-    /// Walks the sections in order and keeps a running start x from Length.InMeter. An image sits
+    /// Walks the sections in order and keeps a running start x from GetLengthValue. An image sits
     /// at that start plus half the section length for ImagePlacement.middle, or plus the full
     /// length otherwise. For example, with the globalizer reporting meters, a 10 m section followed
     /// by a 4 m middle-placed one puts the image at x = 12.
@@ -514,7 +514,7 @@ public partial class CirculationPressureLossCurveControl : UserControl, INotifyP
                 Canvas.SetTop(componentImage, 0);
             }
 
-            length += section.Length.InMeter;
+            length += this.GetLengthValue(section.Length);
         }
     }
 

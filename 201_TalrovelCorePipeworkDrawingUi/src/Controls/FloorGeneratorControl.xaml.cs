@@ -80,7 +80,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Controls
                 etagenNr: mainFloorViewModel.UntersteEtagenNummer - 1);
             // The roof is inserted at index 0, so the list runs from top to bottom; it gets the
             // number above the topmost floor.
-            AddFloorViewModel( mainFloorViewModel.Floors, 0, "Dach", deckenstärke: mainFloorViewModel.IsSchema ? null : mainFloorViewModel.DeckenStärke,  Geschosshöhe:mainFloorViewModel.IsSchema ? null : 3, fußbodenaufbau: mainFloorViewModel.IsSchema ? 1 : 0, etagenNr: mainFloorViewModel.ObersteEtagenNummer + 1);
+            AddFloorViewModel( mainFloorViewModel.Floors, 0, "Dach", deckenstärke: mainFloorViewModel.IsSchema ? null : mainFloorViewModel.DeckenStärke,  Geschosshöhe:mainFloorViewModel.IsSchema ? null : 3, fußbodenaufbau: 0, etagenNr: mainFloorViewModel.ObersteEtagenNummer + 1);
         }     
         
         private void AddFloorViewModel(
@@ -104,11 +104,18 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Controls
                 return;
             }
 
-            // Removes the last entry and then index 0. This assumes the two entries added by
-            // checking are still first and last. Removing the end first keeps index 0 valid.
+            if (mainFloorViewModel.Floors == null || mainFloorViewModel.Floors.Count == 0)
+            {
+                return;
+            }
+
+            // Removes the last entry if it is the ground level and then index 0 if it is the roof.
+            // Removing the end first keeps index 0 valid.
             var index = mainFloorViewModel.Floors.IndexOf(mainFloorViewModel.Floors.Last());
-            mainFloorViewModel.Floors.RemoveAt(index);
-            mainFloorViewModel.Floors.RemoveAt(0);
+            if (mainFloorViewModel.Floors[index].Bezeichnung == "Erdreich")
+                mainFloorViewModel.Floors.RemoveAt(index);
+            if (mainFloorViewModel.Floors.Count > 0 && mainFloorViewModel.Floors[0].Bezeichnung == "Dach")
+                mainFloorViewModel.Floors.RemoveAt(0);
         }
     }
 }

@@ -122,7 +122,7 @@ public partial class RbzConfigurationManagerControl : UserControl, INotifyProper
     {
         get
         {
-            return DrawingFunctions.IstSchemaZeichnung() &&
+            return DrawingFunctions?.IstSchemaZeichnung() == true &&
                    (GewerkId == Talrovel.Core.EntityModel.Pipework.GewerkModel.GewerkId.PwwMedienNetze ||
                     GewerkId == Talrovel.Core.EntityModel.Pipework.GewerkModel.GewerkId.PwwSiAuslegung);
         }

@@ -106,7 +106,11 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Dialogs.Configuration
 
 			// Label width is measured with bold 11-pixel Arial; the factor 1.1 in
 			// SetPropertyGridLabelColumnWidth adds margin.
-			var stringSize = System.Windows.Forms.TextRenderer.MeasureText(e.PropertyDefinition.DisplayName, new Font("Arial", 11, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel)).Width;
+			int stringSize;
+			using (var labelFont = new Font("Arial", 11, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel))
+			{
+				stringSize = System.Windows.Forms.TextRenderer.MeasureText(e.PropertyDefinition.DisplayName, labelFont).Width;
+			}
 
 			SetPropertyGridLabelColumnWidth(stringSize);
 		}
@@ -151,9 +155,8 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Dialogs.Configuration
 		{
 			EditorPanel.Content = this.FindResource("EmptyText");
 
-			// Assumes a selection was added; a change that only removes items would leave
-			// AddedItems empty.
-			_node = e.AddedItems[0] as VisualConfigurationTreeNode;
+			// A change that only removes items leaves AddedItems empty and clears the node.
+			_node = e.AddedItems.Count > 0 ? e.AddedItems[0] as VisualConfigurationTreeNode : null;
 
 			// Nodes without an Object, such as group headers, keep the placeholder text.
 			if (_node?.Object != null)

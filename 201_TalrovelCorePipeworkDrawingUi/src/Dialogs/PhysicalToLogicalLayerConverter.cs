@@ -19,7 +19,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Dialogs
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return (value as LogicalLayer).CadLayerID;
+            return (value as LogicalLayer)?.CadLayerID;
         }
     }
 }

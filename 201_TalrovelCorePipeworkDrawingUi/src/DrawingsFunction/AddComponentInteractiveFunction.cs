@@ -50,6 +50,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
             while (true)
                 using (var t = new CadTransaction(Drawing))
                 {
+                    var failed = false;
                     try
                     {
                         var component = ComponentRepository.DefaultInstance.GetComponent(new ComponentId(_symbolId));
@@ -212,11 +213,13 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                     }
                     catch
                     {
+                        failed = true;
                         return DrawingFunctionReturnValue.Error;
                     }
                     finally
                     {
-                        t.CommitTransaction();
+                        if (!failed)
+                            t.CommitTransaction();
                     }
                 }
         }

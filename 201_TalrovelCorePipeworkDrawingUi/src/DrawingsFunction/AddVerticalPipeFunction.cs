@@ -238,7 +238,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                                                   entity,
                                                   connection
                                               })
-                                          .Where(a => a.connection == position)
+                                          .Where(a => a.connection.DistanceTo(position) <= 0.1)
                                           .OrderBy(a => a.connection.DistanceTo(position))
                                           .Select(a => a.entity)
                                           .ToArray();

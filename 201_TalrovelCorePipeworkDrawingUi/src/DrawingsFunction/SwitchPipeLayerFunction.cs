@@ -33,7 +33,9 @@ public class SwitchPipeLayerFunction : DrawingFunction
         if(nextLayer == null)
         {
             SetAllLayersVisible();
-            _setActiveLayer(GetAllPipeLayers().First());
+            var firstLayer = GetAllPipeLayers().FirstOrDefault();
+            if(firstLayer != null)
+                _setActiveLayer(firstLayer);
             CadEditor.Regen();
             return DrawingFunctionReturnValue.Success;
         }

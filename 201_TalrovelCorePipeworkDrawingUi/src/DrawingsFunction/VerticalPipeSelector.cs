@@ -106,21 +106,13 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                         double previousHighestZ = GetHighestZ(previousComponent);
                         double currentPositionZ = GetLowestZ(currentComponent);
 
-                        bool isLastComponent = i == ordered.Length - 1;
-
                         // Correction high to float comparison. Sometimes coordinates have same value but different mantissa in high decimal loss of precision.
                         // We should only check 3-6 decimals or when we have to renew strands (predefined startPositions)
-                        if (Math.Abs(previousHighestZ - currentPositionZ) > 1e-3 || isLastComponent)
+                        if (Math.Abs(previousHighestZ - currentPositionZ) > 1e-3)
                         {
-                            // Check if the last component contains a new height
-                            if (isLastComponent)
-                            {
-                                handles.Add(currentComponent.Handle);
-                            }
-
-                            // The run reaches the current segment's top; at a gap that segment is
+                            // The run reaches the previous segment's top; the current segment is
                             // not in handles and begins the next run.
-                            VerticalPipe pipe = new VerticalPipe(position, handles.ToArray(), new SignedInterval(positionStart, GetHighestZ(currentComponent)), currentComponent.Layer);
+                            VerticalPipe pipe = new VerticalPipe(position, handles.ToArray(), new SignedInterval(positionStart, previousHighestZ), previousComponent.Layer);
                             yield return pipe;
 
                             positionStart = currentPositionZ;
@@ -132,6 +124,10 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction
                             handles.Add(currentComponent.Handle);
                         }
                     }
+
+                    // The last run ends at the top of the last segment.
+                    Line3d lastComponent = ordered[ordered.Length - 1];
+                    yield return new VerticalPipe(position, handles.ToArray(), new SignedInterval(positionStart, GetHighestZ(lastComponent)), lastComponent.Layer);
                 }
             }
         }

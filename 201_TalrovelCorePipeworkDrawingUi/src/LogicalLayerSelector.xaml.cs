@@ -63,9 +63,8 @@ public partial class LogicalLayerSelector : UserControl
         {
             foreach (var layer in newItems)
             {
-                // Each row view model subscribes to SelectedLayerChanged on this control, so the
-                // control keeps every row it ever created reachable for as long as the control
-                // itself lives.
+                // Each row view model subscribes to SelectedLayerChanged on this control through a
+                // weak reference, so rows dropped from the list can be collected.
                 logicalLayerControl.LayerList.Items.Add(new LogicalLayerViewModel(layer, logicalLayerControl));
             }
         }

@@ -16,7 +16,16 @@ internal class LogicalLayerViewModel : INotifyPropertyChanged
     {
         LogicalLayer = logicalLayer;
         LogicalLayerSelector = logicalLayerSelector;
-        LogicalLayerSelector.SelectedLayerChanged += LogicalLayerSelector_SelectedLayerChanged;
+        var weakThis = new WeakReference<LogicalLayerViewModel>(this);
+        EventHandler handler = null;
+        handler = (sender, e) =>
+        {
+            if (weakThis.TryGetTarget(out var target))
+                target.LogicalLayerSelector_SelectedLayerChanged(sender, e);
+            else
+                logicalLayerSelector.SelectedLayerChanged -= handler;
+        };
+        LogicalLayerSelector.SelectedLayerChanged += handler;
     }
 
     public LogicalLayer LogicalLayer { get; }

@@ -12,7 +12,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Services
             LineSegment3d sg1 = cadLine1.LineSegment3d;
 
             // Wenn Leitung 1 kürzer als erlaubt
-            if (sg1.Length - minimalAllowedPipeLengthInMeter < minimalAllowedPipeLengthInMeter)
+            if (sg1.Length < minimalAllowedPipeLengthInMeter)
             {
                 return "Fasen nicht möglich";
             }
@@ -20,7 +20,7 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Services
             LineSegment3d sg2 = cadLine2.LineSegment3d;
 
             // Wenn Leitung 2 kürzer als erlaubt
-            if (sg2.Length - minimalAllowedPipeLengthInMeter < minimalAllowedPipeLengthInMeter)
+            if (sg2.Length < minimalAllowedPipeLengthInMeter)
             {
                 return "Fasen nicht möglich";
             }
@@ -41,6 +41,15 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.Services
             }
 
             Point3d intersection = intersections[0];
+
+            // Wenn eine Leitung nach dem Verlängern oder Kürzen bis zum Schnittpunkt und dem Fasen kürzer als erlaubt wäre
+            var fasen = fasenDistanceInMeter > 0 ? fasenDistanceInMeter : 0;
+            if (System.Math.Max(sg1.StartPoint.DistanceTo(intersection), sg1.EndPoint.DistanceTo(intersection)) - fasen < minimalAllowedPipeLengthInMeter ||
+                System.Math.Max(sg2.StartPoint.DistanceTo(intersection), sg2.EndPoint.DistanceTo(intersection)) - fasen < minimalAllowedPipeLengthInMeter)
+            {
+                return "Fasen nicht möglich";
+            }
+
             Point3d connector1;
 
             if (sg1.StartPoint.DistanceTo(intersection) < sg1.EndPoint.DistanceTo(intersection))

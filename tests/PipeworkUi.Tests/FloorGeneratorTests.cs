@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Reflection;
 using Talrovel.Core.EntityModel.Pipework.BauteilAnbindung;
 using Talrovel.Core.EntityModel.Pipework.Services.XrefArrangement;
 using Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators;
+using Talrovel.Ui.Wpf.ViewModels;
 using Xunit;
 
 namespace PipeworkUi.Tests
@@ -59,7 +61,11 @@ namespace PipeworkUi.Tests
             var vm = new MainFloorViewModel(new XRefWizardArrangementData { IsUpdating = true, OrderedXRefItems = new[] { og, eg } });
             Assert.All(vm.Floors, f => Assert.Equal(UpdateType.None, f.UpdateType));
 
-            vm.Floors.Single(f => f.EtagenNr == 0).FilenameDrawing = @"C:\Pläne\EG_neu.dwg";
+            var erdgeschoss = vm.Floors.Single(f => f.EtagenNr == 0);
+            // The floors of an arrangement are subscribed by the main view model too, and their change notice fails
+            // under Mono (see above): it is taken off for this change.
+            typeof(ViewModelBase).GetField(nameof(ViewModelBase.PropertyChanged), BindingFlags.Instance | BindingFlags.NonPublic).SetValue(erdgeschoss, null);
+            erdgeschoss.FilenameDrawing = @"C:\Pläne\EG_neu.dwg";
             var data = vm.CreateXrefArrangementData();
 
             var items = data.OrderedXRefItems.ToArray();

@@ -244,8 +244,9 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.EtagenGenerators
                         UpdateType = xRefItem.UpdateType,
                     };
 
-                    // Floors added here are not subscribed to FloorViewModel_PropertyChanged,
-                    // unlike those created by GeneriereEtagenListe.
+                    // Floors added here are subscribed to FloorViewModel_PropertyChanged,
+                    // like those created by GeneriereEtagenListe.
+                    floorVm.PropertyChanged += FloorViewModel_PropertyChanged;
                     Floors.Add(floorVm);
 
 

@@ -166,11 +166,11 @@ public class RoomViewModel : ValidatableViewModel {
             }
             _selectedGebäude = value;
             OnPropertyChanged();
-            OnPropertyChanged(nameof(GebäudeNummerAsString), false);
             // Room's numbers and names follow the selection; a cleared selection writes 0 and an
             // empty name.
             GebäudeNummer = SelectedGebäude?.Id ?? 0;
             GebäudeName = SelectedGebäude?.Name ?? string.Empty;
+            OnPropertyChanged(nameof(GebäudeNummerAsString), false);
             UpdateGebäudePropertiesWithRefresh();
         }
     }
@@ -209,9 +209,9 @@ public class RoomViewModel : ValidatableViewModel {
                 _selectedGeschoss = value;
             }
             OnPropertyChanged();
-            OnPropertyChanged(nameof(GeschossNummerAsString), false);
             GeschossNummer = SelectedGeschoss?.Id ?? 0;
             GeschossName = SelectedGeschoss?.Name ?? string.Empty;
+            OnPropertyChanged(nameof(GeschossNummerAsString), false);
             UpdateGebäudePropertiesWithRefresh();
         }
     }
@@ -464,6 +464,9 @@ public class RoomViewModel : ValidatableViewModel {
         _availableGebäude = [];
         _availableGeschosse = [];
         _availableRäume = [];
+        _selectedGebäude = null;
+        _selectedGeschoss = null;
+        _selectedRaum = null;
         var updateNameProperties = false;
 
         if (_rbzGebäudeModell != null) {

@@ -217,16 +217,16 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.ViewModels.Trinkwasser
                 SelectedVersorgungsrichtung = Model.Versorgungsrichtung;
 
                 // When a list entry was found, the selection is one of the shared instances from
-                // InitializeAvailableAbsperrOderRegulierventile, and this assignment writes to
-                // that shared object. A null here means no valve has been chosen yet, so a
+                // InitializeAvailableAbsperrOderRegulierventile, and the matching entry is
+                // selected without changing that shared object. A null here means no valve has been chosen yet, so a
                 // detached Absperrarmatur entry is used. That entry is not in the list and has no
                 // image.
                 if (SelectedAbsperrVentilPwc != null)
-                    SelectedAbsperrVentilPwc.Absperrung = Model.ArmaturKonfigPwc.Absperrung;
+                    SelectedAbsperrVentilPwc = AvailableAbsperrVentilePwc.FirstOrDefault(g => g.Absperrung == Model.ArmaturKonfigPwc.Absperrung) ?? SelectedAbsperrVentilPwc;
                 else SelectedAbsperrVentilPwc = new AbsperrVentil() { Absperrung = Absperrung.Absperrarmatur };
 
                 if (SelectedAbsperrVentilPwh != null)
-                    SelectedAbsperrVentilPwh.Absperrung = Model.ArmaturKonfigPwh.Absperrung;
+                    SelectedAbsperrVentilPwh = AvailableAbsperrVentilePwh.FirstOrDefault(g => g.Absperrung == Model.ArmaturKonfigPwh.Absperrung) ?? SelectedAbsperrVentilPwh;
                 else SelectedAbsperrVentilPwh = new AbsperrVentil() { Absperrung = Absperrung.Absperrarmatur };
 
                 // The Etatherm fallback matches the first entry that FillListBoxRegulierVentilePwh

@@ -54,8 +54,8 @@ public class CsvGenerator
 
 	private string AddColumn(string column)
 	{
-		if (column.Contains(';'))
-			return $"\"{column}\";";
+		if (column != null && column.Contains(';'))
+			return "\"" + column.Replace("\"", "\"\"") + "\";";
 		else
 			return $"{column};";
 	}

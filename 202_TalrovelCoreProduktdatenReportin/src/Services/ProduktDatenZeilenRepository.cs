@@ -133,7 +133,7 @@ namespace Talrovel.Core.Produktdaten.Reporting.Services
                 {
                     foreach (var produkt in rohrfolgeMitRohrSymbol.Rohrfolge.Produkte)
                     {
-                        if (!IstAufzuzählenderHersteller(produkt.DatanormLink.HerstellerId)) continue;
+                        if (!IstAufzuzählenderHersteller(produkt.DatanormLink?.HerstellerId)) continue;
 
                         var produktZeile = TryCreateProdukt(produkt.DatanormLink, gewerkId, "", rohrfolgeMitRohrSymbol.Rohrfolge.Name, rohrfolgeMitRohrSymbol.Rohrfolge.Id, rohrfolgeMitRohrSymbol.DisplayName, ProduktArt.Rohr, HerkunftsTyp.Hydraulisch);
                         if (produktZeile == null) continue;
@@ -185,7 +185,7 @@ namespace Talrovel.Core.Produktdaten.Reporting.Services
             {
                 foreach (var produkt in produktfolge.Produkte)
                 {
-                    if (!IstAufzuzählenderHersteller(produkt.DatanormLink.HerstellerId)) continue;
+                    if (!IstAufzuzählenderHersteller(produkt.DatanormLink?.HerstellerId)) continue;
 
                     var produktZeile = TryCreateProdukt(produkt.DatanormLink,
                         gewerkId,

@@ -179,7 +179,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
 
             bricsCadEntity.SetDatabaseDefaults();
 
-            InitializeBricsCadEntity(GraphicObject, bricsCadEntity, AssignAdapterSpecifcDataToBricsCadEntity, transaction);
+            InitializeBricsCadEntity(graphicPrimitive as CadGraphicObject, bricsCadEntity, AssignAdapterSpecifcDataToBricsCadEntity, transaction);
 
             return bricsCadEntity;
         }

@@ -91,7 +91,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
             }
 
             AssignAlignmentToCadApiObject(cadText, bricsCadText.Justify);
-            cadText._scaleData._position = bricsCadText.Position;
+            cadText._scaleData._position = bricsCadText.Justify == AttachmentPoint.BaseLeft ? bricsCadText.Position : bricsCadText.AlignmentPoint;
             cadText._scaleData._height = bricsCadText.Height;
             cadText.Rotation = CadMath.RadToDeg(bricsCadText.Rotation);
 
@@ -170,13 +170,13 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
                     break;
 
                 case CadText.HorizontalJustify.Aligned:
-                    bricsCadText.HorizontalMode = TextHorizontalMode.TextAlign;
                     bricsCadText.Justify = AttachmentPoint.BaseCenter;
+                    bricsCadText.HorizontalMode = TextHorizontalMode.TextAlign;
                     break;
 
                 case CadText.HorizontalJustify.Fit:
-                    bricsCadText.HorizontalMode = TextHorizontalMode.TextFit;
                     bricsCadText.Justify = AttachmentPoint.BaseCenter;
+                    bricsCadText.HorizontalMode = TextHorizontalMode.TextFit;
                     break;
 
                 default:

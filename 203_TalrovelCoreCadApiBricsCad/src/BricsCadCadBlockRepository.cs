@@ -107,7 +107,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 
         public CadBlock CreateFromFile(string dwgFileName, string blockName = null)
         {
-            var blockNameFromFileName = Path.GetFileNameWithoutExtension(dwgFileName);
+            var blockNameFromFileName = blockName ?? Path.GetFileNameWithoutExtension(dwgFileName);
 
             using (var fileDatabase = new Database(false, true))
             {
@@ -167,9 +167,9 @@ namespace Talrovel.Core.CadApi.BricsCad
                                         fileDatabase.DeepCloneObjects(cloneIdCollection, bodyBlockId, idMapping,
                                             false);
 
-                                        using (var mainDatabase = _document.Database)
+                                        var mainDatabase = _document.Database;
                                         using (var mainBlockTable =
-                                            fileTransaction.GetObject(mainDatabase.BlockTableId,
+                                            mainTransaction.GetObject(mainDatabase.BlockTableId,
                                                 OpenMode.ForRead) as BlockTable)
                                         {
                                             if (mainBlockTable == null)
@@ -181,7 +181,7 @@ namespace Talrovel.Core.CadApi.BricsCad
                                             {
                                                 var blockIdCollection = new ObjectIdCollection {bodyBlockId};
                                                 var wblockIdMapping = new IdMapping();
-                                                mainDatabase.WblockCloneObjects(blockIdCollection,
+                                                fileDatabase.WblockCloneObjects(blockIdCollection,
                                                     mainDatabase.BlockTableId, wblockIdMapping,
                                                     DuplicateRecordCloning.Ignore, false);
                                             }

@@ -263,7 +263,7 @@ namespace Talrovel.Core.CadApi.BricsCad
                                 if ((entity as Line) is Line line)
                                 {
                                     LineSegment3d teighaLine = new LineSegment3d(line.StartPoint, line.EndPoint);
-                                    if (teighaLine.IsOn(position))
+                                    if (teighaLine.IsOn(pnt))
                                     {
                                         lineObjectId = objectId;
                                         continue;
@@ -314,7 +314,7 @@ namespace Talrovel.Core.CadApi.BricsCad
                                             }
 
                                             Point3d closestPointToCurve =
-                                                curve.GetClosestPointTo(pnt, false);
+                                                curve.GetClosestPointTo(pnt.TransformBy(blockReference.BlockTransform.Inverse()), false);
                                             Vector3d vector =
                                                 closestPointToCurve.TransformBy(blockReference.BlockTransform) - pnt;
 

@@ -231,7 +231,7 @@ namespace Talrovel.Core.CadApi.BricsCad
             using (DBText textEntity = new DBText())
             {
                 textEntity.SetDatabaseDefaults(acCurDb);
-                using (TextStyleTable tsTable = (TextStyleTable)tr.GetObject(HostApplicationServices.WorkingDatabase.TextStyleTableId, OpenMode.ForRead))
+                using (TextStyleTable tsTable = (TextStyleTable)tr.GetObject(acCurDb.TextStyleTableId, OpenMode.ForRead))
                 {
                     if (tsTable.Has(textStyleId))
                     {

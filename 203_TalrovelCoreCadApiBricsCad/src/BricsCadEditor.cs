@@ -326,6 +326,7 @@ namespace Talrovel.Core.CadApi.BricsCad
   IEnumerable<string> allowedLayers = null, bool insertToCurrentLayer = false)
     {
 
+      _allowedLayers = null;
       if (allowedLayers != null)
       {
         _allowedLayers = allowedLayers.ToArray();
@@ -567,7 +568,7 @@ namespace Talrovel.Core.CadApi.BricsCad
               Point3d picked = contextInfo.ObjectSnappedPoint;
 
               LineSegment3d lineSeg = new LineSegment3d(line.StartPoint, line.EndPoint);
-              if (_allowedLayers.Contains(entity.Layer))
+              if (_allowedLayers == null || _allowedLayers.Contains(entity.Layer))
               {
                 _curBlockReferenceJig.OnFoundOsnap(picked, lineSeg);
                 if (_insertToCurrentLayer)

@@ -25,8 +25,13 @@ namespace Talrovel.Core.CadApi.BricsCad
 		{
 			get
 			{
-				if (this._activeLayer == null) return null;
-				var layerName = Application.GetSystemVariable("clayer")?.ToString();
+				var database = this._document.Database;
+				string layerName;
+				using (var transaction = database.TransactionManager.StartTransaction())
+				{
+					var layerTableRecord = transaction.GetObject(database.Clayer, OpenMode.ForRead) as LayerTableRecord;
+					layerName = layerTableRecord?.Name;
+				}
 				return this.GetLayersFromDocument().SingleOrDefault(l => l.LayerId == layerName);
 			}
 			set

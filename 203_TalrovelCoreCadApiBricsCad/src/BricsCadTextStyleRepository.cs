@@ -69,6 +69,20 @@ namespace Talrovel.Core.CadApi.BricsCad
                                 transaction.Commit();
                             }
                         }
+                        else
+                        {
+                            TextStyleTableRecord existingRecord = transaction.GetObject(textStyleTable[textStyle.StyleID], OpenMode.ForWrite) as TextStyleTableRecord;
+                            if (existingRecord != null)
+                            {
+                                if (textStyle.IsShxFont())
+                                {
+                                    existingRecord.FileName = textStyle.FontName;
+                                }
+
+                                existingRecord.TextSize = textStyle.Height;
+                                transaction.Commit();
+                            }
+                        }
                     }
                 }
             }

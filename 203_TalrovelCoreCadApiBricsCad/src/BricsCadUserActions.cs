@@ -228,7 +228,19 @@ namespace Talrovel.Core.CadApi.BricsCad
 		}
 		public override bool InsertBlockReference(string prompt, CadBlockReference cadBlockReference, out Keys cancelKeyCode, double rotationStepInDegree = 0, bool insert = true, bool isMirrored = false, bool disableUndo = true)
 		{
-			return InsertBlockReference(prompt, cadBlockReference, out _, out cancelKeyCode, rotationStepInDegree, insert);
+			_cadEditor.TryInsertBlockReference(prompt,
+											   cadBlockReference,
+											   out var cancel,
+											   out var cencalKey,
+											   out var _,
+											   rotationStepInDegree,
+											   insert,
+											   isMirrored,
+											   disableUndo);
+
+			cancelKeyCode = cencalKey;
+
+			return !cancel;
 		}
 		public override bool InsertBlockReferenceOrtho(string prompt, CadBlockReference cadBlockReference, Point3d orthobasePoint, bool insert = true)
 		{
@@ -368,7 +380,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 								continue;
 							}
 
-							acEnt.AddStringXData(XdataName, objectId.Handle.ToString());
+							acEnt.AddStringXData(XdataName, objectId.Handle.ToString() + newObjectsTag);
 						}
 
 						// Commit and end the transaction
@@ -377,7 +389,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 
 					foreach (var objectId in objectIds)
 					{
-						handledNewObjects.Add(objectId.Handle.ToString());
+						handledNewObjects.Add(objectId.Handle.ToString() + newObjectsTag);
 					}
 
 					var lispHandlesFromObjectIds = GetLispHandlesFromObjectIds(objectIds);
@@ -672,7 +684,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 				var document = application.ActiveDocument;
 				osMode = document.GetVariable("OSMODE");
 				document.SetVariable("OSMODE", 0);
-				document.SendCommand(tmpCommand);
+				_bricscadDocument.Editor.Command(tmpCommand);
 				return true;
 			}
 			catch
@@ -755,7 +767,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 					{
 						if (transaction.GetObject(result.ObjectId, OpenMode.ForRead) is Entity entity)
 						{
-							var point = result.PickedPoint;
+							var point = result.PickedPoint.TransformBy(ed.CurrentUserCoordinateSystem);
 
 							if (entity is Line line)
 							{

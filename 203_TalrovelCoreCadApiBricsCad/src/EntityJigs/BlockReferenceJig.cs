@@ -136,6 +136,16 @@ namespace Talrovel.Core.CadApi.BricsCad.EntityJigs
 
             PromptPointResult pointResult = prompts.AcquirePoint(jigOpts);
 
+            if(pointResult.Status != PromptStatus.OK)
+            {
+                return SamplerStatus.Cancel;
+            }
+
+            if(pointResult.Value.IsEqualTo(Position))
+            {
+                return SamplerStatus.NoChange;
+            }
+
             Position = pointResult.Value;
 
             return SamplerStatus.OK;

@@ -23,17 +23,17 @@ namespace Talrovel.Core.CadApi.BricsCad.EntityJigs
 
             if (x < 0)
             {
-                return Math.Atan(y / x) - Math.PI; //-3.1415926535897931
+                return y >= 0 ? Math.Atan(y / x) + Math.PI : Math.Atan(y / x) - Math.PI; //-3.1415926535897931
             }
 
             if (y > 0)
             {
-                return Math.PI;
+                return Math.PI / 2.0;
             }
 
             if (y < 0)
             {
-                return 0.0 - Math.PI;
+                return 0.0 - Math.PI / 2.0;
             }
 
             return 0.0;

@@ -13,7 +13,7 @@ namespace Talrovel.Core.CadApi.BricsCad.ExtensionMethods
         /// <returns></returns>
         public static CadColor AsCadColor(this Color color)
         {
-            return color.IsByAci
+            return color.IsByColor
                 ? new CadColor(System.Windows.Media.Color.FromRgb(color.Red, color.Green, color.Blue))
                 : CadColors.FromColorMapIndex(color.ColorIndex);
         }

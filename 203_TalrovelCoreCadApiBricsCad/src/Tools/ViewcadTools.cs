@@ -40,11 +40,18 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
 
                     using (var entity = (Entity)transaction.GetObject(objectId, OpenMode.ForRead))
                     {
-                        onlyNulls = false;
-
                         var extents = entity.GeometricExtents;
-                        combinedExtents.AddPoint(extents.MinPoint);
-                        combinedExtents.AddPoint(extents.MaxPoint);
+                        if (onlyNulls)
+                        {
+                            combinedExtents = extents;
+                        }
+                        else
+                        {
+                            combinedExtents.AddPoint(extents.MinPoint);
+                            combinedExtents.AddPoint(extents.MaxPoint);
+                        }
+
+                        onlyNulls = false;
                     }
                 }
 
@@ -217,6 +224,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
 
             var vector = minMaxPoints.Value.MaxPoint - minMaxPoints.Value.MinPoint;
             var center = minMaxPoints.Value.MinPoint + vector * 0.5;
+            center = center.TransformBy(editor.CurrentUserCoordinateSystem);
             editor.ZoomCenter(center);
         }
 

@@ -234,13 +234,14 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Simulation
       IEnumerable<armature> thermoBoxClient = Enumerable.Empty<armature>();
       if (ausgelegteTeilstrecke.Medium == Medium.PWH_C)
       {
-        // The sequence starts from Enumerable.Empty, so the projection body never runs and
-        // thermoBoxClient stays empty even for warm-water circulation sections.
-        thermoBoxClient = Enumerable.Empty<ThermoBox>()
+        // Thermo boxes on warm-water circulation sections are exported with their secondary
+        // pressure-loss curve.
+        thermoBoxClient = ausgelegteTeilstrecke.Bauteile.OfType<ThermoBox>()
+          .Where(km => km.Produkt?.DruckverlustSekundär?.Kennlinie != null)
           .Select(km =>
           {
             var symbol = CreateSymbol<armature>(km.Produkt?.DatanormLink, km);
-            symbol.characteristicCurve = ((IFrischwasserStation)km).DruckverlustSekundär.Kennlinie.WertePaare.Select(wp => new dataPoint { X = wp.X.InLtrProH, Y = wp.Y.InHPa }).ToArray();
+            symbol.characteristicCurve = km.Produkt.DruckverlustSekundär.Kennlinie.WertePaare.Select(wp => new dataPoint { X = wp.X.InLtrProH, Y = wp.Y.InHPa }).ToArray();
             return symbol;
           });
       }

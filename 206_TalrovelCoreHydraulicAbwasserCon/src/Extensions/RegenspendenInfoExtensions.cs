@@ -28,15 +28,20 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Contracts.Extensions
         {
             var newInfos = new System.Collections.Generic.List<RegenspendenInfo>();
             var wasUpdated = false;
+            var wasFound = false;
 
             foreach (var info in infos)
             {
                 if (info.RegendauerInMinuten == ereignis.RegendauerInMinuten && info.Jährlichkeit == ereignis.WiederkehrZeitInJahren)
                 {
-                    // An equal value returns the original array instance, so callers can detect
-                    // "no change" by reference.
+                    wasFound = true;
+                    // When every matching entry already holds the value, the original array instance
+                    // is returned, so callers can detect "no change" by reference.
                     if (Math.Abs(regenspende.InLtrProSekHa - info.Regenspende.InLtrProSekHa) < double.Epsilon)
-                        return infos;
+                    {
+                        newInfos.Add(info);
+                        continue;
+                    }
 
                     // Every entry with a matching key is replaced, so duplicate entries all
                     // receive the new value.
@@ -51,6 +56,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Contracts.Extensions
 
             if (wasUpdated)
                 return newInfos.ToArray();
+
+            if (wasFound)
+                return infos;
 
             // A missing event is inserted at the front, so later lookups with FirstOrDefault find
             // it before older entries.

@@ -65,7 +65,7 @@ namespace Talrovel.Core.Printing.Reporting
                         new TabellenZeile("Projektnummer", ProjektDeckblatt.ProjektNummer),
                         new TabellenZeile("Bezeichnung", ProjektDeckblatt.ProjektBezeichnung),
                         new TabellenZeile("Planungsphase ", ProjektDeckblatt.PlanungsPhase),
-                        new TabellenZeile("Erstellungs-Datum ", ProjektDeckblatt.Datum.Value.ToShortDateString()),
+                        new TabellenZeile("Erstellungs-Datum ", ProjektDeckblatt.Datum?.ToShortDateString() ?? string.Empty),
                         new TabellenZeile("Geplante Fertigstellung", ProjektDeckblatt.GeplanteFertigstellung?.ToShortDateString() ?? string.Empty),
                         new TabellenZeile("Beschreibung", ProjektDeckblatt.Bemerkung),
                         new TabellenZeile("", ProjektDeckblatt.ProjektBeschreibung2),

@@ -131,14 +131,17 @@ namespace Talrovel.KTS.API
             var normiertesProfil = berechnungsoptionen.VerbrauchsProfile.OfType<NormiertesBedarfsprofil>().SingleOrDefault();
             if (normiertesProfil != null)
             {
-                // The building type is matched by exact name. If no type has that name, the next
-                // line dereferences null.
+                // The building type is matched by exact name. If no type has that name, the
+                // circulation flow stays zero.
                 var gebäudeTyp = this._bedarfsProfilRepository.GebäudeTypen.SingleOrDefault(t => t.Name == normiertesProfil.GebäudeTyp);
 
-                double defaultZirkulationsvolumenstromInLtrProH = gebäudeTyp.GetDefaultZirkulationsvolumenstrom(normiertesProfil.BezugsgrößeWert).InLtrProH;
-                // The suggested circulation flow is rounded to one decimal in l/h, e.g. 123.456
-                // becomes 123.5.
-                zvs = Volumenstrom.FromLtrProH(Math.Round(defaultZirkulationsvolumenstromInLtrProH, 1));
+                if (gebäudeTyp != null)
+                {
+                    double defaultZirkulationsvolumenstromInLtrProH = gebäudeTyp.GetDefaultZirkulationsvolumenstrom(normiertesProfil.BezugsgrößeWert).InLtrProH;
+                    // The suggested circulation flow is rounded to one decimal in l/h, e.g. 123.456
+                    // becomes 123.5.
+                    zvs = Volumenstrom.FromLtrProH(Math.Round(defaultZirkulationsvolumenstromInLtrProH, 1));
+                }
             }
 
             return new KtsProfileSpecificDefaultsResult

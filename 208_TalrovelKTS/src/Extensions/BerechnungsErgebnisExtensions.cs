@@ -92,7 +92,7 @@ namespace Talrovel.KTS.Extensions
                 }
             }
 
-            if (currentLadeTime > 0 && tempList.Count == 0)
+            if (currentLadeTime > 0)
             {
                 tempList.Add(currentLadeTime);
             }

@@ -13,6 +13,8 @@ namespace Talrovel.KTS.Model.BedarfsProfile
   public class ReferenzGebäudeTyp : GebäudeTyp
   {
     private ISpezifischeBedarfsErmittlung _spezifischeBedarfsErmittlung;
+    [NonSerialized]
+    private string _kompilierteSpezifischerBedarfFunktion;
 
     public ReferenzGebäudeTyp(string name, string bezugsgroesseBezeichnung, double spezifischerBedarfOffsetUnterGrenze, double spezifischerBedarfOffsetOberGrenze, string spezifischerBedarfFunktion, double zirkulationFaktor, double zirkulationGrundwert)
       : base(name, bezugsgroesseBezeichnung)
@@ -37,9 +39,11 @@ namespace Talrovel.KTS.Model.BedarfsProfile
     ///</summary>
     public double? TryCalcSpezifischerBedarf(double bezugsGroesse)
     {
-      if (_spezifischeBedarfsErmittlung == null)
+      if (_spezifischeBedarfsErmittlung == null || _kompilierteSpezifischerBedarfFunktion != SpezifischerBedarfFunktion)
       {
+        var funktion = SpezifischerBedarfFunktion;
         _spezifischeBedarfsErmittlung= CreateSpezifischeBedarfsErmittlungFunc();
+        _kompilierteSpezifischerBedarfFunktion = funktion;
       }
 
       try

@@ -152,19 +152,19 @@ namespace Talrovel.KTS.ObjectModel
             // count.
             AnzahlInKaskade = thermobox.AnzahlGeräte;
             Ausführung = thermobox.WärmetauscherAusführung;
-            Bezeichnung = thermoboxArticle.ShortText1 + " " + thermoboxArticle.ShortText2; ;
-            Kurztext1 = thermoboxArticle.ShortText1; ;
-            Kurztext2 = thermoboxArticle.ShortText2; ;
+            Bezeichnung = thermoboxArticle?.ShortText1 + " " + thermoboxArticle?.ShortText2; ;
+            Kurztext1 = thermoboxArticle?.ShortText1; ;
+            Kurztext2 = thermoboxArticle?.ShortText2; ;
             Hersteller = manufacturerRepository.TryGetManufacturer(thermobox.DatanormLink.HerstellerId).Name;
             ArtikelNr = thermobox.DatanormLink.ArtikelId;
             var integriertePumpen = materialRepository.TryGetArticle(thermobox.IntegriertePumpe.ToArticleLink());
             // With two units and pump short texts "A" and "B", the label reads "2 x A B".
-            PumpenBezeichnung = $"{AnzahlInKaskade} x {integriertePumpen.ShortText1} {integriertePumpen.ShortText2}";
+            PumpenBezeichnung = $"{AnzahlInKaskade} x {integriertePumpen?.ShortText1} {integriertePumpen?.ShortText2}";
             // Only the last entry of the primary Kv list is kept.
             KvWert = thermobox.KvWertePrimär.Last();
             Nennweite = thermobox.Nennweite;
             PlattenAnzahl = thermobox.Plattenanzahl;
-            Preis = (double) thermoboxArticle.PriceHistory?.ToReadOnlyDictionary()?.TryGetPrice();
+            Preis = (double?) thermoboxArticle?.PriceHistory?.ToReadOnlyDictionary()?.TryGetPrice() ?? 0;
             MinAufstellFlächenBreite = thermobox.MinimaleAufstellflächenBreite;
             MinAufstellFlächenTiefe = thermobox.MinimaleAufstellflächenTiefe;
             // Technical pump data is found by the same link used for the pump article above, and

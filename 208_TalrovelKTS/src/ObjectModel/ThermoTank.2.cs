@@ -111,9 +111,9 @@ namespace Talrovel.KTS.ObjectModel
             // example, two 500 l tanks give Volumen 1000 l.
             var thermoTankObjectModel = new ThermoTank
             {
-                Bezeichnung = thermoTankArticle.ShortText1 + " " + thermoTankArticle.ShortText2,
-                Kurztext1 = thermoTankArticle.ShortText1,
-                Kurztext2 = thermoTankArticle.ShortText2,
+                Bezeichnung = thermoTankArticle?.ShortText1 + " " + thermoTankArticle?.ShortText2,
+                Kurztext1 = thermoTankArticle?.ShortText1,
+                Kurztext2 = thermoTankArticle?.ShortText2,
                 AnzahlInKaskade = anzahlGeräte,
                 Volumen = thermoTank.TankVolumen * anzahlGeräte,
                 KlöpperbodenVolumen = thermoTank.TankbodenVolumen * anzahlGeräte,
@@ -123,7 +123,7 @@ namespace Talrovel.KTS.ObjectModel
                 ArtikelNr  = thermoTank.DatanormLink.ArtikelId
             };
             // The price covers all units: unit price times anzahlGeräte.
-            thermoTankObjectModel.Preis = (double) thermoTankArticle?.PriceHistory?.ToReadOnlyDictionary()?.TryGetPrice() * anzahlGeräte;
+            thermoTankObjectModel.Preis = (double) (thermoTankArticle?.PriceHistory?.ToReadOnlyDictionary()?.TryGetPrice() ?? 0) * anzahlGeräte;
             thermoTankObjectModel.Produkt = thermoTank;
 
             thermoTankObjectModel.Bauhöhe = thermoTank.BauhöheH;

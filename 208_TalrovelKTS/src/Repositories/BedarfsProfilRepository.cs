@@ -124,7 +124,7 @@ namespace Talrovel.KTS.Repositories
     public void WriteSchemaFiles(string path)
     {
       _bedarfsProfilSerializer.WriteSchemaFile(Path.Combine(path, "BedarfsProfilSchema.xsd"), "1.0", typeof(TBedarfsProfil));
-      _bedarfsProfilSerializer.WriteSchemaFile(Path.Combine(path, "GebäudetypSchema.xsd"), "1.0", typeof(TGebäudeTyp));
+      _gebäudeTypSerializer.WriteSchemaFile(Path.Combine(path, "GebäudetypSchema.xsd"), "1.0", typeof(TGebäudeTyp));
     }
 
     public string GetFilename(BedarfsProfil bedarfsProfil)

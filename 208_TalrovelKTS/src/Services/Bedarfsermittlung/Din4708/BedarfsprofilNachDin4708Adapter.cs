@@ -123,8 +123,9 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung.Din4708
             Volumenstrom volumenstrom)
         {
             // Removes whole days so that a start past 24:00 wraps, e.g. 26:00 becomes 02:00. A
-            // negative start keeps its sign here and is moved into the previous day by GetTime.
+            // negative start is moved into the previous day, e.g. −00:05 becomes 23:55.
             time -= TimeSpan.FromDays(time.Days);
+            if (time < TimeSpan.Zero) time += TimeSpan.FromDays(1);
 
             // A step that crosses midnight is split, e.g. 23:50 for 20 minutes yields 23:50–24:00
             // and 00:00–00:10.

@@ -90,7 +90,7 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung
                         AnzahlDerMesswerte = g.Count(),
                         Records = g
                     })
-                    .Where(day => day.StartZeit < new TimeSpan(0, 1, 0) && day.EndeZeit > new TimeSpan(23, 59, 0));
+                    .Where(day => day.StartZeit < new TimeSpan(0, 1, 0) && day.EndeZeit >= new TimeSpan(23, 59, 0));
 
             var filtedRecords =
                 groupedDays.SelectMany(day => day.Records,

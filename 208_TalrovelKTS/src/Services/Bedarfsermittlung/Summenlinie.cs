@@ -103,9 +103,9 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung
 
             var startEnergie = thermoTank.GetEnergieInhalt();
 
-            // Rejects a generator that would deliver more in one minute than five full tank
-            // charges.
-            if (wärmeErzeugerLeistung.GetEnergie(TimeSpan.FromMinutes(IntervalldauerInMinuten)) > (thermoTank.GetEnergieInhaltBeiVollerLadung() * 5))
+            // Rejects a generator that would deliver more in five intervals than one full tank
+            // charge.
+            if (wärmeErzeugerLeistung.GetEnergie(TimeSpan.FromMinutes(IntervalldauerInMinuten * 5)) > thermoTank.GetEnergieInhaltBeiVollerLadung())
             {
                 throw new KtsBerechnungsException($"Die Wärmeerzeugerleistung ist zu hoch für die Größe des Thermotanks. Der Thermotank wird innerhalb von 5 Intervallen (= {5:d} Minuten) geladen.");
             }

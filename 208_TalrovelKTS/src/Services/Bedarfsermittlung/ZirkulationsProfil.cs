@@ -94,7 +94,7 @@ namespace Talrovel.KTS.Services.Bedarfsermittlung
         {
             var summenlinie = new Summenlinie();
 
-            if (PwhCSpreizung.HasValue && ThermoBoxOptionen != null)
+            if (PwhCSpreizung.HasValue && ThermoBoxOptionen != null && ThermoBoxOptionen.TemperaturPWH.HasValue)
             {
                 // The range runs from the PWH temperature minus the spread up to the PWH
                 // temperature. For example, 60 °C with 5 K gives 55 °C to 60 °C.

@@ -112,9 +112,9 @@ public class ThermoboxHydraulikBerechnungsService
 
     internal RohrNetzKennlinie BerechneGeraeteKennlinie(KtsBaugruppe ktsBaugruppe)
     {
-        // This is half the width of the pump's flow range: XMin 0.0002 and XMax 0.0010 m³/s give
-        // 0.0004 m³/s. The ThermoBox primary loss at that flow fixes a curve that spans 0 to XMax.
-        double num = (ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax - ktsBaugruppe.ThermoBox.PumpenKennlinie.XMin) / 2.0;
+        // This is the middle of the pump's flow range: XMin 0.0002 and XMax 0.0010 m³/s give
+        // 0.0006 m³/s. The ThermoBox primary loss at that flow fixes a curve that spans 0 to XMax.
+        double num = (ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax + ktsBaugruppe.ThermoBox.PumpenKennlinie.XMin) / 2.0;
         Volumenstrom volumenstrom = Volumenstrom.FromM3ProSec(num);
         DruckVerlust druckverlust = ((INennweitenUnabhängigerDruckverlust)ktsBaugruppe.ThermoBox.Produkt.DruckverlustPrimär).BerechneDruckverlust(volumenstrom);
         Volumenstrom volumenstrom2 = Volumenstrom.FromM3ProSec(ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax);

@@ -430,9 +430,9 @@ namespace Talrovel.KTS.Services.Berechnung
             // none matches.
             foreach (var produktfolgeItem in rohrFolge.Produkte)
             {
-                var rohr = _productData.TechnischeDatenRepository.GetProdukt<IRohr>(produktfolgeItem.DatanormLink);
+                var rohr = _productData.TechnischeDatenRepository.GetProdukt<IProdukt>(produktfolgeItem.DatanormLink) as IRohr;
 
-                if (rohr.Nennweite == nennweite)
+                if (rohr != null && rohr.Nennweite == nennweite)
                 {
                     return rohr;
                 }

@@ -129,11 +129,10 @@ namespace Talrovel.KTS.Services.Berechnung.Thermobox
 
             var wärmetauscherLeistung = _wärmetauscherBerechnungNachTelviroService.BerechneWärmetauscherLeistung(Fluid, primärstatus, warmwasserStatus, CreateWärmetauscherBerechnungNachTelviroParameter(thermobox.PlattenAnzahl));
 
-            // The exchanger power is turned into a temperature rise over the peak flow alone at
-            // TemperaturSekundärEingang, not over the combined stream, and that rise is added to
-            // the combined stream's temperature.
+            // The exchanger power is turned into a temperature rise over the combined stream, and
+            // that rise is added to the combined stream's temperature.
             TemperaturDifferenz thermoboxTemperaturerhöhung = Fluid.GetTemperaturErhöhung(
-                new Fluidstrom(Fluid, berechnungsOptionen.ThermoBoxOptionen.SpitzenvolumenstromNachDIN.Value, thermobox.TemperaturSekundärEingang), wärmetauscherLeistung);
+                summenfluidstromThermoBoxMitZirkulation, wärmetauscherLeistung);
 
             berechnungsErgebnis.PwhTemperaturBeiSpitzenvolumenstrom = summenfluidstromThermoBoxMitZirkulation.Temperatur + thermoboxTemperaturerhöhung;
         }

@@ -100,10 +100,9 @@ public class ThermoboxBerechnung
             Massenstrom = fluidstrom.Massenstrom
         };
         Leistung leistung = _wärmetauscherBerechnungNachTelviroService.BerechneWärmetauscherLeistung(Wasser.Fluid, statusWärmetauscherSeite, statusWärmetauscherSeite2, CreateWärmetauscherBerechnungNachTelviroParameter(thermoBox.PlattenAnzahl));
-        // The temperature rise is worked out from the exchanged power over the peak flow alone, at
-        // ThermoBox.TemperaturSekundärEingang. It is then added to the temperature of the combined
-        // stream.
-        TemperaturDifferenz temperaturErhöhung = Wasser.Fluid.GetTemperaturErhöhung(new Fluidstrom(Wasser.Fluid, berechnungsOptionen.ThermoBoxOptionen.SpitzenvolumenstromNachDIN.Value, thermoBox.TemperaturSekundärEingang), leistung);
+        // The temperature rise is worked out from the exchanged power over the combined stream
+        // that is heated. It is then added to the temperature of the combined stream.
+        TemperaturDifferenz temperaturErhöhung = Wasser.Fluid.GetTemperaturErhöhung(fluidstrom, leistung);
         berechnungsErgebnis.PwhTemperaturBeiSpitzenvolumenstrom = fluidstrom.Temperatur + temperaturErhöhung;
     }
 

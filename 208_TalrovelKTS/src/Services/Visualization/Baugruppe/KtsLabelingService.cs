@@ -39,7 +39,8 @@ namespace Talrovel.KTS.Services.Visualization.Baugruppe
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 g.PixelOffsetMode = PixelOffsetMode.HighQuality;
 
-                Font drawFont = new Font("Tahoma", 10);
+                using (Font drawFont = new Font("Tahoma", 10))
+                {
                 Brush drawBrush = Brushes.Black;
                 SizeF drawStringSize = g.MeasureString(label, drawFont);
                 int X = (int)(drawStringSize.Width / 2);
@@ -51,8 +52,11 @@ namespace Talrovel.KTS.Services.Visualization.Baugruppe
 
                 if (createBorder)
                 {
-                    Pen borderPen = new Pen(Color.Black, 1);
-                    g.DrawRectangle(borderPen, drawPointX - 4, drawPointY, drawStringSize.Width, drawStringSize.Height);
+                    using (Pen borderPen = new Pen(Color.Black, 1))
+                    {
+                        g.DrawRectangle(borderPen, drawPointX - 4, drawPointY, drawStringSize.Width + 4, drawStringSize.Height);
+                    }
+                }
                 }
                 g.Flush();
             }

@@ -149,16 +149,19 @@ namespace Talrovel.KTS.Services.Visualization.Thermotank
 
         private void AddSpeicherinhalt()
         {
-            _graphics.FillRectangle(new SolidBrush(Color.Red), 409, YPositionTf02, 307,
-                (float)(_yPositionTf05 - 50 - 125));
+            using (var brushRot = new SolidBrush(Color.Red))
+                _graphics.FillRectangle(brushRot, 409, YPositionTf02, 307,
+                    (float)(_yPositionTf05 - 50 - 125));
             var posy2 = (float)(_yPositionTf05 - 50);
             var posy3 = (float)(_yPositionTf05 + 50);
+            _linearGradientBrushRedToBlue?.Dispose();
             _linearGradientBrushRedToBlue = new LinearGradientBrush(new PointF(243.5f, posy2), new PointF(243.5f, posy3),
                 Color.Red, _kalt);
             var posy1 = (float)(_yPositionTf05 - 50);
             _graphics.FillRectangle(_linearGradientBrushRedToBlue, 409, posy1, 307, 100);
-            _graphics.FillRectangle(new SolidBrush(_kalt), 409, (float)(_yPositionTf05 + 50), 307,
-                (float)(755 - _yPositionTf05));
+            using (var brushKalt = new SolidBrush(_kalt))
+                _graphics.FillRectangle(brushKalt, 409, (float)(_yPositionTf05 + 50), 307,
+                    (float)(755 - _yPositionTf05));
         }
 
         private void AddTf02()

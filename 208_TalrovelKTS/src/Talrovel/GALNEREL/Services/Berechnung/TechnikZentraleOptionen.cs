@@ -38,11 +38,11 @@ namespace Talrovel.KTS.Services.Berechnung
                 // PropertyChanged; only later edits inside that area do.
                 if (value != _aufstellflächeThermoBox)
                 {
+                    if (_aufstellflächeThermoBox != null) _aufstellflächeThermoBox.PropertyChanged -= OnAufstellflächeThermoBoxChanged;
                     _aufstellflächeThermoBox = value;
-                    // Inside the setter's lambda, CallerMemberName resolves to
-                    // AufstellflächeThermoBox, so a change of width or length is reported under
-                    // that name.
-                    AufstellflächeThermoBox.PropertyChanged += (s, e) => OnPropertyChanged();
+                    // The forwarding handler passes the name AufstellflächeThermoBox, so a change
+                    // of width or length is reported under that name.
+                    AufstellflächeThermoBox.PropertyChanged += OnAufstellflächeThermoBoxChanged;
                 }
             }
         }
@@ -54,10 +54,11 @@ namespace Talrovel.KTS.Services.Berechnung
             {
                 if (value != _aufstellflächeThermoTank)
                 {
+                    if (_aufstellflächeThermoTank != null) _aufstellflächeThermoTank.PropertyChanged -= OnAufstellflächeThermoTankChanged;
                     _aufstellflächeThermoTank = value;
                     // Same forwarding as for the ThermoBox area, reported under
                     // AufstellflächeThermoTank.
-                    AufstellflächeThermoTank.PropertyChanged += (s, e) => OnPropertyChanged();
+                    AufstellflächeThermoTank.PropertyChanged += OnAufstellflächeThermoTankChanged;
                 }
             }
         }
@@ -134,6 +135,16 @@ namespace Talrovel.KTS.Services.Berechnung
         {
             PropertyChangedEventHandler handler = PropertyChanged;
             if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private void OnAufstellflächeThermoBoxChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(AufstellflächeThermoBox));
+        }
+
+        private void OnAufstellflächeThermoTankChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(AufstellflächeThermoTank));
         }
     }
 }

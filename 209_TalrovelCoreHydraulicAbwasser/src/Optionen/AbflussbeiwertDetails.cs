@@ -47,7 +47,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 
         public override bool Equals(object obj)
         {
-            var other = obj as CustomAbflussbeiwert;
+            var other = obj as AbflussbeiwertDetails;
             if (other == null)
                 return false;
 

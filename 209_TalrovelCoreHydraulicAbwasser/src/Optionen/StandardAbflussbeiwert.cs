@@ -34,8 +34,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Optionen
 
         public override bool Equals(object? obj)
         {
-            // Compares only against CustomAbflussbeiwert, by Id, so two StandardAbflussbeiwert
-            // instances are never equal to each other.
+            // Compares against StandardAbflussbeiwert and CustomAbflussbeiwert, by Id.
+            if (obj is StandardAbflussbeiwert standard)
+            {
+                return Id.Equals(standard.Id);
+            }
+
             if (obj is not CustomAbflussbeiwert other)
             {
                 return false;

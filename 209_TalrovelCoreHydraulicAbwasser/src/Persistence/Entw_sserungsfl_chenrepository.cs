@@ -58,6 +58,7 @@ public class EntwässerungsflächenRepository : IReadOnlyEntwässserungsflächen
       {
          var xmlSerializer = new XmlSerializer(typeof(List<Dachfläche>));
          _dachflächen = (List<Dachfläche>) xmlSerializer.Deserialize(streamReader);
+         _freiflächen = new List<Freifläche>();
       }
    }
 

@@ -147,7 +147,7 @@ internal class BacktrackMethoden
         bool nurDruckverlusteAusRohrreibungBerücksichtigen)
     {
         var dimensionierungsDruckverlust = DruckVerlust.Zero;
-        Teilstrecke vorhergehendeTeilstrecke = null;
+        Teilstrecke vorhergehendeTeilstrecke = indexErsteTeilstrecke > 0 ? fließweg.Teilstrecken[indexErsteTeilstrecke - 1].Teilstrecke : null;
         for (var i = indexErsteTeilstrecke; i <= endIndex; i++)
         {
             var teilstrecke = fließweg.Teilstrecken[i];

@@ -501,7 +501,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
                                     $"*** Start Suche nach bester Lösung bei MaxDruckUnterschreitung == {-_dimensionierungsParameter.MaxDruckUnterschreitungAktuell.InHPa:F4} hPa.");
                                 // Progress jumps to the end of the probe range; only the final
                                 // rounds remain.
-                                _progressEvent.ProgressValue = _dynamicPrüfWerte.Length;
+                                _progressEvent.ProgressValue = _progressEvent.ProgressMaximum -
+                                                               AnzahlBacktrackingSchritteNachdemBesterWertGefunden;
                                 _maxAnzahlLösungenAktuellesIntervall =
                                     AnzahlBacktrackingSchritteNachdemBesterWertGefunden;
                                 // An index of -1 skips setting a new probe value below, so the

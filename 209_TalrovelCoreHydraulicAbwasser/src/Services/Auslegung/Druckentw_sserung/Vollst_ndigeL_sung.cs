@@ -163,8 +163,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung
             if (SummePositiv - SummeNegativ > other.SummePositiv - other.SummeNegativ)
                 return false;
             // bevorzuge die möglichst geringe Streuung
-            var myWidth = MaxMittelwertAbweichung - MinMittelwertAbweichung;
-            var otherWidth = other.MaxMittelwertAbweichung - other.MinMittelwertAbweichung;
+            var myWidth = MaxMittelwertAbweichung + MinMittelwertAbweichung;
+            var otherWidth = other.MaxMittelwertAbweichung + other.MinMittelwertAbweichung;
             if (myWidth < otherWidth)
                 return true;
             if (myWidth > otherWidth)

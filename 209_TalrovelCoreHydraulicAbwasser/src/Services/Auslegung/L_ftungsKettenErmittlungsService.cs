@@ -54,7 +54,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
         }
 
         /// <summary>
-        /// Returns the first contiguous block of waste-water runs after the lead-in, or null when
+        /// Returns the first contiguous block of ventilation runs after the lead-in, or null when
         /// there is none.
         /// </summary>
         private ITeilstreckenKette? TryGetEnthalteneKette(IAbwasserFließweg fließweg)
@@ -74,7 +74,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
 
             foreach (var teilstrecke in teilstreckenOhneVorlauf)
             {
-                if (teilstrecke.Medium == Medium.Abwasser)
+                if (teilstrecke.Medium == Medium.Luft)
                 {
                     teilstrecken.Add(teilstrecke);
                 }

@@ -39,6 +39,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
             var fließrichtung = istRücklaufTrasse ? Enumerable.Reverse(teilstrecken).ToArray() : teilstrecken;
 
             foreach (var teilstrecke in fließrichtung) {
+                var teilstreckenGrund = dimensionierungsGrund;
                 // Segments that already have a pipe at or above the minimum are left unchanged.
                 if (teilstrecke.Rohr == null || teilstrecke.Rohr.Nennweite < mindestNennweite) {
                     // min und max. Nennweite ermitteln
@@ -80,7 +81,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                         } else {
                             // Records the neighbour as the reason because the size was taken from
                             // the cap instead of the minimum.
-                            dimensionierungsGrund = istRücklaufTrasse
+                            teilstreckenGrund = istRücklaufTrasse
                                 ? DimensionierungsGrundlagen.Abwasser.NennweiteNachfolgendeTeilstrecke
                                 : DimensionierungsGrundlagen.Abwasser.NachNennweiteVonEingehenderTeilstrecke;
                         }
@@ -95,7 +96,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                         // new pipe remains.
                         teilstrecke.AuslegungsGründe.ClearIterativeGründe();
                         teilstrecke.Rohr = verfügbareHalbzeuge.First();
-                        teilstrecke.AuslegungsGründe.AddGrund(dimensionierungsGrund, true);
+                        teilstrecke.AuslegungsGründe.AddGrund(teilstreckenGrund, true);
                     }
                 }
             }

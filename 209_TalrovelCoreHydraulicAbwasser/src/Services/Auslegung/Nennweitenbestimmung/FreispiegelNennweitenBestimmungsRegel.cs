@@ -167,13 +167,15 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
 				}
 				else
 				{
-					// Every incoming section has a pipe here. Keep the largest one so the
-					// downstream section can be checked against it. The first element always
-					// exists because the list was checked as non-empty above.
+					// Every incoming non-pressure section has a pipe here. Keep the largest one so
+					// the downstream section can be checked against it. If there is none, the
+					// section is sized with no upstream pipe.
+					var eingehendeNichtDruckleitungsTeilstrecken =
+						GetEingehendeNichtDruckleitungsTeilstrecken(teilstrecke).ToArray();
 					var größtesEingehendesRohr =
-						eingehendeAbwasserSammelTeilstrecken.First().Rohr;
+						eingehendeNichtDruckleitungsTeilstrecken.FirstOrDefault()?.Rohr;
 
-					foreach (var eingehendeTs in eingehendeAbwasserSammelTeilstrecken.Skip(1))
+					foreach (var eingehendeTs in eingehendeNichtDruckleitungsTeilstrecken.Skip(1))
 						if (größtesEingehendesRohr.IstRohrKleiner(eingehendeTs.Rohr))
 							größtesEingehendesRohr = eingehendeTs.Rohr;
 

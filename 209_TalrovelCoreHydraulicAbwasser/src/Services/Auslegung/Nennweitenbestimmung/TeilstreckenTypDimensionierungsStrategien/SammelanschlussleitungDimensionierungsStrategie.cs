@@ -73,6 +73,7 @@ public class SammelanschlussleitungDimensionierungsStrategie : AbwasserTeilstrec
         {
             // Kein Rohr nach DIN 1986 Tab 7 gefunden, nochmal mit Prandtl rechnen
             grundFürPrandtlColebrook = DimensionierungsGrundlagen.Abwasser.SchmutzwasserabflussQtotNachPrandtlColebrookWeilTabelle7NichtAnwendbar;
+            teilstrecke.AuslegungsFall.GetAbwasserDaten().QzulBerechnungsgrundlage = DimensionierungsGrundlagen.Abwasser.QzulNachPrandtlColebrook;
             rohr = TryWähleRohr(verfügbareRohre, teilstrecke, größtesEingehendesRohr, gefälle, füllungsGrad, verfügbareNennweiten, true,
                                 grundFürPrandtlColebrook, out meldungWennKeinRohrPasstFactory, out übergabeWert, out grund);
         }

@@ -58,7 +58,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
                                 .OrderBy(d => d.Anschluss.MinimalerVerbindungsdurchmesserInMillimeter)
                                 .ToArray()
                                 .FirstOrDefault(d => GetNennweite(d.Anschluss) >= teilstreckenNennweite)
-                            ?? set.Last();
+                            ?? set.OrderBy(d => d.Anschluss.MinimalerVerbindungsdurchmesserInMillimeter).LastOrDefault();
                     }
 
                     if (produkt != null)

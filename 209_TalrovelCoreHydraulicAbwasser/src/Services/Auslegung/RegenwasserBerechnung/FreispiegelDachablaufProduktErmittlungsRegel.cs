@@ -76,10 +76,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
 
                 if (gewähltesDachablaufProdukt == null)
                 {
-                    // This takes the last product in the order the product range returned, not the
-                    // last after sorting by nominal size. Last() throws if the range returned no
+                    // This takes the last product after sorting by nominal size, i.e. the largest.
+                    // Last() throws if the range returned no
                     // products, so this branch needs at least one drain.
-                    gewähltesDachablaufProdukt = verfügbareDachabläufe.Last();
+                    gewähltesDachablaufProdukt = verfügbareDachabläufe.OrderBy(d => d.GetNennweite()).Last();
                     dachEntwässerungsObjekt.AngewandteAuslegungsRegeln = "Größtes verfügbares Produkt";
                 }
                 else

@@ -461,10 +461,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechn
 
             foreach (AbwasserTeilstrecke abwasserTeilstrecke in abwasserTeilstrecken)
             {
-               // The return value of the recursion is ignored here, so an error further up an
-               // emergency path does not make this section fail; the messages it added still
-               // remain.
-               BerechneRegenwasserabflussNotentwässerung(abwasserTeilstrecke, regenwasserOptionen, teilstrecken, entwässerungsflächen, bereitsBesuchteTeilstrecken);
+               // An error further up an emergency path makes this section fail as well; the
+               // messages it added remain.
+               if (!BerechneRegenwasserabflussNotentwässerung(abwasserTeilstrecke, regenwasserOptionen, teilstrecken, entwässerungsflächen, bereitsBesuchteTeilstrecken))
+                  return false;
             }
 
             // Emergency discharge is summed from all inflows. Example: inflows of 3 l/s and 5 l/s

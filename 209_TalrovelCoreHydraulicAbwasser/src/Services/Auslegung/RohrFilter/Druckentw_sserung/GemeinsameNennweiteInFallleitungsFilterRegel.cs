@@ -41,9 +41,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RohrFilter.Drucken
                 foreach (var teilstrecke in kette.Teilstrecken)
                 {
                     var rohre = kette.VerfügbareFallLeitungsRohre[teilstrecke];
-                    // This compares against the number of sections in the dictionary, not against
-                    // the number of pipes the section had before.
-                    if (rohre.Length < verfügbareRohre.Count)
+                    // This compares against the number of pipes the section had before.
+                    if (rohre.Length < verfügbareRohre[teilstrecke].Length)
                     {
                         if (rohre.Length == 1)
                         {

@@ -42,16 +42,18 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung
                     // Restarts after the first occurrence of this run; a run appearing twice in a
                     // path is cut only at its first position.
                     var restTeilstrecken = kette.Teilstrecken.SkipWhile(ts => ts != teilstrecke)
-                        .Skip(1);
+                        .Skip(1).ToList();
 
-                    resultatketten.AddRange(SplitKetteAnAbwasserHebeAnlage(new TeilstreckenKette(restTeilstrecken)));
+                    if (restTeilstrecken.Any())
+                    {
+                        resultatketten.AddRange(SplitKetteAnAbwasserHebeAnlage(new TeilstreckenKette(restTeilstrecken)));
+                    }
 
                     return resultatketten;
                 }
             }
 
-            // With no pump the chain comes back whole, including an empty remainder after a final
-            // pump.
+            // With no pump the chain comes back whole.
             return new[] { kette };
         }
 

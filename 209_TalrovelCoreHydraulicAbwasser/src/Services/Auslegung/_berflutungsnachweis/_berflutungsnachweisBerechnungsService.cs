@@ -127,10 +127,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Überflutungsnachw
                 var überflutbareFlächeItems = freiflächen.Select(f => new ÜberflutbareFlächeItem(f.EindeutigeBezeichnung, f.Fläche ?? Talrovel.Common.Domaintypes.Geometrie.Fläche.Zero)).ToArray();
                 var sfü = überflutbareFlächeItems.Sum(f => f.Fläche);
 
-                // When no freiflächen are schadlos überflutbar, sfü is zero and this divides by
-                // zero, so hü depends on how double division behaves for a zero denominator:
-                // positive vRück gives infinity, zero vRück gives NaN.
-                var hü = Talrovel.Common.Domaintypes.Geometrie.Länge.FromMeter(vRück.InM3 / sfü.InM2);
+                // When no freiflächen are schadlos überflutbar, sfü is zero and hü is set to zero.
+                var hü = Talrovel.Common.Domaintypes.Geometrie.Länge.FromMeter(sfü.InM2 > 0 ? vRück.InM3 / sfü.InM2 : 0);
                 var einzelNachweise = ÜberflutungsnachweisCalculator.GetEinzelNachweise(freiflächen, sfü, vRück);
 
                 var ergebnis = new ÜberflutungsnachweisErgebnis(fließfläche

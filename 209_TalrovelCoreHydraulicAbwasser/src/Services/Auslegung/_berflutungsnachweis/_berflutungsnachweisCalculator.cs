@@ -104,10 +104,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Überflutungsnachw
                 Volumen vRe = Volumen.FromM3(aE.InM2 / afg.InM2 * vRückOberfläche.InM3);
 
                 // Without a damming edge the water spreads evenly, so height is volume over area.
-                // With an edge, the sloped wedge behind it gives h = sqrt(V * slope / edge
+                // With an edge, the sloped wedge behind it gives h = sqrt(2 * V * slope / edge
                 // length). A zero aE in the first branch divides by zero.
                 Länge hü = (bü == Länge.Zero) ? Länge.FromMeter(vRe.InM3 / aE.InM2) :
-                                                Länge.FromMeter(Math.Sqrt(vRe.InM3 * iE.Value / bü.InMeter));
+                                                Länge.FromMeter(Math.Sqrt(2 * vRe.InM3 * iE.Value / bü.InMeter));
 
                 result.Add(
                     new EinzelnachweisItem(flächenNachweis.EindeutigeBezeichnung,

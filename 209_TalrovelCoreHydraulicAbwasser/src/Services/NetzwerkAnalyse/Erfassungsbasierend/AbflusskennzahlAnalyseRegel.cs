@@ -46,9 +46,9 @@ internal class AbflusskennzahlAnalyseRegel : ErfassungsAnalyseRegel
         var minAbflusskennzahl = gleichzeitigkeiten.Min(g => g.Abflusskennzahl);
         var maxAbflusskennzahl = gleichzeitigkeiten.Max(g => g.Abflusskennzahl);
 
-        // Objects without a fixed ID form a null-keyed group, which is shown under the default ID.
-        // A fixed ID equal to the default therefore yields a second, separate entry.
-        foreach (var similarEntwässerungsObjektGruppe in alleEntwässerungsObjekte.GroupBy(e => e.Merkmale.FestgelegteAbflusskennzahlId))
+        // Objects without a fixed ID are grouped under the default ID.
+        // A fixed ID equal to the default therefore shares that entry.
+        foreach (var similarEntwässerungsObjektGruppe in alleEntwässerungsObjekte.GroupBy(e => e.Merkmale.FestgelegteAbflusskennzahlId ?? standardGleichzeitigkeitsId))
         {
             var abflusskennzahlId = similarEntwässerungsObjektGruppe.Key ?? standardGleichzeitigkeitsId;
             // An ID with no matching option gives null, which shows as "???" and is coloured red.
@@ -83,8 +83,10 @@ internal class AbflusskennzahlAnalyseRegel : ErfassungsAnalyseRegel
         if (!abflusskennzahl.HasValue)
             return Colors.Red;
         // Linear position between the extremes. Example: min 0.5, max 1.0, K 0.7 gives 0.4. If min
-        // equals max, the division is 0/0 and gives NaN.
-        var scaleValue = (abflusskennzahl.Value - minAbflusskennzahl) / (maxAbflusskennzahl - minAbflusskennzahl);
+        // equals max, the position is 0.
+        var scaleValue = maxAbflusskennzahl > minAbflusskennzahl
+            ? (abflusskennzahl.Value - minAbflusskennzahl) / (maxAbflusskennzahl - minAbflusskennzahl)
+            : 0;
         // This blends the two colours channel by channel, including alpha. At 0 it gives
         // StartFarbe and at 1 it gives EndFarbe.
         return Scale(StartFarbe!.Value, 1 - scaleValue) + Scale(EndFarbe!.Value, scaleValue);

@@ -58,8 +58,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                         // takes off the section, so adding it to the section length below shows
                         // the length left after the deduction. For example, a section of -0.2 m
                         // and a pipe of 0.5 m report -0.7 m remaining and 0.5 m for the drain.
-                        var längeDachablauf = Länge.FromMeter(-verbindungsrohr.Länge.InMeter);
-                        var tsLängeNachAbzug = teilstrecke.Länge + längeDachablauf;
+                        var längeDachablauf = Länge.FromMeter(verbindungsrohr.Länge.InMeter);
+                        var tsLängeNachAbzug = teilstrecke.Länge + Länge.FromMeter(-längeDachablauf.InMeter);
                         var ex = new InvalidBauteilExceptionWithoutDeleteQuickFix(verbindungsrohr,
                             DitaTextFactory.AW_DachablaufTsLaengeUnterschritten(
                                 tsLängeNachAbzug.GetGlobalDisplayStringInM(),

@@ -191,7 +191,7 @@ public class LüftungsValidierungsRegel : ServiceRule, IAbwasserResultValidation
             {
                 verzweigungsSegmente90Grad.Add(tstückStart);
             }
-            else if (Ist90GradAbzweig(teilstrecke.EndNodeVerzweigungsSegment, out var tstückEnd) && !verzweigungsSegmente90Grad.Contains(tstückEnd))
+            if (Ist90GradAbzweig(teilstrecke.EndNodeVerzweigungsSegment, out var tstückEnd) && !verzweigungsSegmente90Grad.Contains(tstückEnd))
             {
                 verzweigungsSegmente90Grad.Add(tstückEnd);
             }

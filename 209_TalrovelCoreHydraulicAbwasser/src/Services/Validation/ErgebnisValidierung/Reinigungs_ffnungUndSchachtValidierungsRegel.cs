@@ -97,7 +97,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
                 // Only chains whose last segment feeds at least one collecting pipe are checked.
                 // Chains ending elsewhere produce no warning.
                 if (!teilstreckenKette.Teilstrecken.Last().AuslegungsFall.AbgehendeTeilstrecken.Any(ts =>
-                        ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AbwasserSammelleitung))
+                        ts.Merkmale.TeilstreckenTyp == TeilstreckenTyp.AbwasserSammelleitungSchwerkraft))
                     continue;
 
                 var validationResult = PrüfeObFallleitungsKetteAmEndeEineReinigungsöffnungEnthält(teilstreckenKette.Teilstrecken);

@@ -77,7 +77,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
 
                 // At most one message per collecting tank; the pump product is the same for every
                 // tank in this group.
-                var fehlerMeldung = ValidiereMaxSchlauchLänge(teilstreckenDesPumpenStrangs, sammeltank, vakuumPumpe.Produkt);
+                var fehlerMeldung = ValidiereMaxSchlauchLänge(teilstreckenDesPumpenStrangs, sammeltank, vakuumPumpe?.Produkt!);
                 if (fehlerMeldung is not null)
                 {
                     fehlerMeldungen.Add(fehlerMeldung);

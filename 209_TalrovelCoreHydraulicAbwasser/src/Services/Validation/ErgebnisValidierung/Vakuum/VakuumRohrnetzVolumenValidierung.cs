@@ -45,6 +45,11 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.ErgebnisValidieru
             foreach (var pumpenFließwegGruppe in vakuumPumpenFließwegeGruppen)
             {
                 var pumpe = pumpenFließwegGruppe.Key;
+                if (pumpe is null)
+                {
+                    continue;
+                }
+
                 // The message is attached to the last section in flow direction of the group's
                 // first flow path.
                 var pumpenTeilstrecke = pumpenFließwegGruppe.First().TeilstreckenInFließrichtung.Last();

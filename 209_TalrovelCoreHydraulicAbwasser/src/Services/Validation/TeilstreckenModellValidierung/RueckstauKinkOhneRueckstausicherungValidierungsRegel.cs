@@ -104,9 +104,8 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 else if (rohrnetzBauteil is LüftungsStartBauteil lüftungsStartBauteil)
                 {
                     var rohrformPositionGefunden = lüftungsStartBauteil.Anschluss1.TryGetAnschlussPosition();
-                    // Assumes the connection position is known; an empty position throws here
-                    // rather than being skipped.
-                    if (rohrformPositionGefunden.Value.Z < höhenKoordinate)
+                    // A connection position that cannot be resolved is skipped.
+                    if (rohrformPositionGefunden.HasValue && rohrformPositionGefunden.Value.Z < höhenKoordinate)
                     {
                         var message = MessageFactory.CreateMessage(
                             new InvalidBauteilExceptionWithoutDeleteQuickFix(
@@ -148,7 +147,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
             foreach (var anschluss in anschlüsse)
             {
                 var höhe = anschluss.TryGetAnschlussPosition();
-                if (höhe.Value.Z < maximaleHöhenKoordinate)
+                if (höhe.HasValue && höhe.Value.Z < maximaleHöhenKoordinate)
                 {
                     entwässerungsobjektIstUnterhalbDerRückstauebene = true;
                     break;

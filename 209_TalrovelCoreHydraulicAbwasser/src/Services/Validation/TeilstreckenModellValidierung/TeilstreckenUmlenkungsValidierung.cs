@@ -98,15 +98,12 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
         {
             if (eingehend1.Medium != Medium.Abwasser)
             {
-                if (eingehend2.Medium == Medium.Abwasser)
-                {
-                    var winkel =
-                        WinkelErkennungsRegel.TryBestimmeWinkelZwischenEingehendenTeilstrecken(eingehend1, eingehend2);
+                var winkel =
+                    WinkelErkennungsRegel.TryBestimmeWinkelZwischenEingehendenTeilstrecken(eingehend1, eingehend2);
 
-                    if (winkel.HasValue)
-                    {
-                        return ValidiereGrößer90Grad(winkel.Value, eingehend1, eingehend2);
-                    }
+                if (winkel.HasValue)
+                {
+                    return ValidiereGrößer90Grad(winkel.Value, eingehend1, eingehend2);
                 }
             }
             else

@@ -78,10 +78,14 @@ internal class DükerValidierungsRegel : AbwasserTeilstreckenModellValidationRul
 
     internal IEnumerable<IMessage> ValidiereDükerAusrichtung(VakuumTeilstrecke[] sammelleitungen)
     {
+        var geprüfteTaschen = new HashSet<Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.TransportTasche>();
         foreach (var teilstrecke in sammelleitungen)
         {
             foreach (var item in teilstrecke.Bauteile.Distinct().OfType<Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile.TransportTasche>())
             {
+                if (!geprüfteTaschen.Add(item))
+                    continue;
+
                 var eingangsAnschluss = item.GetEingangsAnschluss(teilstrecke.AuslegungsFließrichtung);
 
                 var ausgangsAnschluss = item.GetAnderenAnschluss(eingangsAnschluss);

@@ -94,10 +94,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
 						.OfType<VakuumVentil>()).Distinct().ToArray();
 			if (vakuumventile.Length == 0)
 			{
-				// With no valve, the message points at the first collecting segment; First throws
+				// With no valve, the message points at the first collecting segment, or at none
 				// if the group has no collecting segments at all.
 				return MessageFactory.CreateMessage(new FehlendesBauteilInTeilstreckenException
-					("VAKUUMVENTIL", new Teilstrecke[] { sammelleitungen.First() }, DitaTextFactory.AW_FehlendesVakuumVentil()), MessageLevel.Error);
+					("VAKUUMVENTIL", sammelleitungen.Take(1).ToArray(), DitaTextFactory.AW_FehlendesVakuumVentil()), MessageLevel.Error);
 			}
 			else if (vakuumventile.Length > 1)
 			{

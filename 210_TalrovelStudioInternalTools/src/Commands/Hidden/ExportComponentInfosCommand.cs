@@ -65,6 +65,7 @@ internal class ExportComponentInfosCommand : CadEntityCommand
                 var array = bauteilGruppe.BauteilIds
                     .Select(bauteil => _bauteilRepository.GetComponent(bauteil))
                     .Where(component => component != null
+                                        && component.Symbol != null
                                         && component.Symbol.Visible
                                         && !component.Id.ToString().Contains("CLASSIC")
                                         && IsValidForGewerk(component, gewerkId))

@@ -78,9 +78,9 @@ namespace Talrovel.Studio.InternalTools.Commands
             var messageIndex = 0;
             foreach (DataValidator.DataValidatorMessage message in messages)
             {
-                // Since the check is ">", indices 0 to 1000 are shown, which is 1001 lines, before
+                // Since the check is ">=", indices 0 to 999 are shown, which is 1000 lines, before
                 // the notice appears.
-                if (messageIndex > MaxErgebnisZeilen)
+                if (messageIndex >= MaxErgebnisZeilen)
                 {
                     global::System.Windows.MessageBox.Show(
                         string.Format("Die Ergebnis-Ausgabe wurde nach {0}/{1} Zeilen abgebrochen.\n", MaxErgebnisZeilen, messages.Length) + "Details siehe zugehörige Log-Datei:\n" + filepath);

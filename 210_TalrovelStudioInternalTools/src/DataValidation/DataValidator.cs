@@ -110,7 +110,7 @@ namespace Talrovel.Studio.InternalTools.DataValidation
             }
         }
 
-        public const int AnzahlDerivatUnabhängigeTests = 6;
+        public const int AnzahlDerivatUnabhängigeTests = 8;
         public const int AnzahlDerivatAbhängigeTests = 12;
 
         private static DateTime _now;
@@ -483,6 +483,10 @@ namespace Talrovel.Studio.InternalTools.DataValidation
                              !treatMissingArticleMessageAsWarning(message))
                     {
                         errors.Add(message);
+                    }
+                    else
+                    {
+                        warnings.Add(message);
                     }
                 }
             }
@@ -1653,7 +1657,7 @@ namespace Talrovel.Studio.InternalTools.DataValidation
             catch (Exception ex)
             {
                 errorMessages.Add($"Exception beim Ueberpruefen der Optionen-Datei '{optionsFileName}' fuer Gewerk '{gewerk.Id}' und Derivat '{derivatData.Derivat.Id}': " + ex.Message);
-                throw;
+                return errorMessages;
             }
 
             var symboleOhneAktiveProduktfolgeDefault = SymboleOhneAktiveProduktfolgeDefault[gewerk.Id];

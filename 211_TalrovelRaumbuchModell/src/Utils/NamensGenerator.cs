@@ -30,7 +30,7 @@ namespace Talrovel.Raumbuch.Modell.Utils
 
             // Numbering starts at 2: copying "Bad" when "Bad (Kopie)" exists gives "Bad (Kopie
             // 2)", and copying "Bad (Kopie 2)" finds it taken and returns "Bad (Kopie 3)".
-            return CreateUniqueName(entities, getName, namePattern + " (Kopie {0})", 2);
+            return CreateUniqueName(entities, getName, namePattern.Replace("{", "{{").Replace("}", "}}") + " (Kopie {0})", 2);
         }
 
         public static string CreateUniqueName<TItemType>(IReadOnlyCollection<TItemType> entities,

@@ -154,11 +154,12 @@ namespace Talrovel.Studio.Viewer3D.Model.Entities
                         // On failure the result falls back to the plain base shape, which also
                         // drops the effect of earlier children.
                         _ResultShape = Shape;
+                        _TrianglesOriginInfos = null;
                     }
                 }
                 else
                 {
-                    _ResultShape = child.Shape;
+                    continue;
                 }
             }
         }
@@ -193,8 +194,9 @@ namespace Talrovel.Studio.Viewer3D.Model.Entities
                     childPos.Translation.x += (float)(rnd.NextDouble() * 0.03 - 0.015);
                     childPos.Translation.y += (float)(rnd.NextDouble() * 0.03 - 0.015);
                     childPos.Translation.z += (float)(rnd.NextDouble() * 0.03 - 0.015);
-                    // The matrix is not reset before this, so these transforms stack on the
+                    // The matrix is reset before this, so these transforms do not stack on the
                     // previous contents.
+                    matrix = Matrix4x4f.IdentityMatrix;
                     Position.WorldToObject( ref matrix );
                     childPos.ObjectToWorld( ref matrix );
                     childShape = child.Shape.Clone();

@@ -245,7 +245,7 @@ namespace Talrovel.Studio.Viewer3D.Model.Entities
                 var index1 = (koinzidenz + 1) % polyline.Count;
                 var index2 = (index1 + 1) % polyline.Count;
 
-                if (new LineSegment2d(polyline[index0], polyline[index1]).IsOn(polyline[index2], HeizlastTolerance.Instance.Tolerance))
+                if (new LineSegment2d(polyline[index0], polyline[index2]).IsOn(polyline[index1], HeizlastTolerance.Instance.Tolerance))
                 {
                     polyline.RemoveAt(index1);
                 }

@@ -113,7 +113,7 @@ namespace Talrovel.Studio.Viewer3D.Model.Entities
         private IEnumerable<Entity3D> CreateHorizontaleAbzugsEntities(DrawnBuilding drawnBuilding)
         {
             // Roof windows are cut out of the roof found through _dachfensterParents. A window
-            // whose handle has no entry there throws KeyNotFoundException. One whose parent handle
+            // whose handle has no entry there is skipped. One whose parent handle
             // is null, or whose parent has no 3D entity, is skipped.
             foreach (var childEntity in _horizontaleChildEntities3D.Where(entity => entity.Object is DachfensterEntity))
             {
@@ -122,7 +122,8 @@ namespace Talrovel.Studio.Viewer3D.Model.Entities
                 // A separate solid of the window itself is also yielded, in addition to the
                 // cut-out child.
                 var entity = CreateHorizontalesEntity3D(dachFensterEntity, drawnBuilding);
-                var dachfenster = _dachfensterParents[dachFensterEntity.Handle];
+                CadHandle dachfenster;
+                if (!_dachfensterParents.TryGetValue(dachFensterEntity.Handle, out dachfenster)) continue;
                 if ((dachfenster == null) || !_ParentEntities3D.ContainsKey(dachfenster)) continue;
                 _ParentEntities3D[dachfenster].AddChildEntity(childEntity);
                 HeizlastBauteilEntityExtensions.BuildDachGeometry(dachFensterEntity, GetPolygon2DInGebaeudeKoordinaten(dachFensterEntity, drawnBuilding), childEntity, true);
@@ -161,12 +162,11 @@ namespace Talrovel.Studio.Viewer3D.Model.Entities
                 else
                 {
                     var newEntity = CreateHorizontalesEntity3D(entity, drawnBuilding);
-                    // The parent is stored even when it is null, because Add throws on a duplicate
-                    // handle. A null value makes the ContainsKey check in the roof-window step
-                    // pass, after which AddChildEntity fails on the null parent.
-                    _ParentEntities3D.Add(entity.Handle, newEntity);
+                    // Only a built parent is stored, so the ContainsKey check in the roof-window
+                    // step skips a window whose parent could not be built.
                     if (newEntity != null)
                     {
+                        _ParentEntities3D.Add(entity.Handle, newEntity);
                         yield return newEntity;
                     }
                 }

@@ -220,11 +220,9 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.FließwegTabelle
 
         private void AddRegulierventileToTeilstreckenBauteilErgebnisZeile()
         {
-            // One row per regulating valve, tagged with the fixed code "ZRV".
-            // DruckverlustInReguliereinrichtung reads KvWert.Value, so a valve without a Kv value
-            // throws here instead of being skipped.
+            // One row per regulating valve with a Kv value, tagged with the fixed code "ZRV".
             var teilstreckenBauteilErgebnisZeilen2 =
-                                                     ZirkulationsKreis.Teilstrecken.SelectMany(teilstrecke => teilstrecke.Bauteile.OfType<RegulierVentil>(), (teilstrecke, regulierventil) => new TeilstreckenBauteilErgebnisZeile
+                                                     ZirkulationsKreis.Teilstrecken.SelectMany(teilstrecke => teilstrecke.Bauteile.OfType<RegulierVentil>().Where(regulierventil => regulierventil.Merkmale.KvWert.HasValue), (teilstrecke, regulierventil) => new TeilstreckenBauteilErgebnisZeile
                                                                                                                                                                              {
                                                                                                                                                                                  Druckverlust = DruckverlustInReguliereinrichtung(regulierventil, teilstrecke),
                                                                                                                                                                                  Artikelbezeichnung = regulierventil.GetBauteilBeschreibung(_materialRepository),

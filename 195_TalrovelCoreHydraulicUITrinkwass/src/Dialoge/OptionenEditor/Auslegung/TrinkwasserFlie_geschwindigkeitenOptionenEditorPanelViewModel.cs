@@ -58,11 +58,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
     {
       ContentHeader = LocalizedName;
 
-      // Only these three media are watched for option changes; edits on the other media do not set
-      // IsModified through this handler.
-      TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwc.PropertyChanged += OnOptionChanged;
-      TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwh.PropertyChanged += OnOptionChanged;
-      TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwhc.PropertyChanged += OnOptionChanged;
+      RegisterOptionChangedEvents();
     }
 
     #endregion Construction and Finalization
@@ -97,7 +93,21 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
       base.LoadModel();
       // Works on a clone so that cancelling the dialog leaves the loaded options untouched.
       TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.Model = CreateClone(Model.MediumOptionen);
+      RegisterOptionChangedEvents();
       NennweitenBerechnungsOptionenViewModel.Model = Mapper.Map<NennweitenBerechnungsOptionenModel>(Model.NennweitenBerechnungsOptionenModel);
+    }
+
+    /// <summary>
+    /// Setting the Model of the flow velocity view model replaces its medium view models, so the
+    /// handler is attached again after every model change.
+    /// </summary>
+    private void RegisterOptionChangedEvents()
+    {
+      // Only these three media are watched for option changes; edits on the other media do not set
+      // IsModified through this handler.
+      TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwc.PropertyChanged += OnOptionChanged;
+      TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwh.PropertyChanged += OnOptionChanged;
+      TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.ViewModelPwhc.PropertyChanged += OnOptionChanged;
     }
 
     private List<MediumOptionenViewModel> CreateClone(List<MediumOptionenViewModel> source)
@@ -109,6 +119,7 @@ namespace Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Dialoge.OptionenEdit
     {
       base.ResetModel(resetToCodeDefaults);
       TrinkwasserFließgeschwindigkeitenEinstellungsViewModel.Model = CreateClone(Model.MediumOptionen);
+      RegisterOptionChangedEvents();
       NennweitenBerechnungsOptionenViewModel.Model = Mapper.Map<NennweitenBerechnungsOptionenModel>(Model.NennweitenBerechnungsOptionenModel);
       // An empty name tells WPF bindings that every property changed; the override does not set
       // IsModified for it.

@@ -85,7 +85,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
 				VolumenstromValueGetter(VMin),
 				VolumenstromValueGetter(VMax),
 				Options,
-				Resources.ArmaturCharacteristicCurveFactory_AddXAxis_Durchfluss + " (" + _volumenstromUnit + ")"));
+				Resources.ResourceManager.GetString(nameof(Resources.ArmaturCharacteristicCurveFactory_AddXAxis_Durchfluss), CultureInfo ?? Resources.Culture) + " (" + _volumenstromUnit + ")"));
 		}
 
 		public void AddYAxis(string title)

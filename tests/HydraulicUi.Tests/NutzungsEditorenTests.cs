@@ -83,5 +83,18 @@ namespace HydraulicUi.Tests
             var kantine = Assert.IsType<LineareNutzungsartViewModel>(nutzungsarten.Single(n => n.NutzungsartId == "Kantine"));
             Assert.Equal(Verhältnis.FromProzent(20), kantine.GleichzeitigkeitsFaktor);
         }
+
+        [Fact]
+        public void A_selection_the_usage_type_list_clears_reads_as_no_usage_type()
+        {
+            var nutzungsarten = TrinkwasserOptionenDefaults.CreateDefaultNutzungsarten().Select(TrinkwasserOptionenToOptionenViewModelConverter.Convert).ToList();
+            var editor = NutzungsartenEditorViewModel.Create(nutzungsarten, () => new IRohrnetzBauteil[0], new Dokument(), null, null, null, null);
+            var dialog = new NutzungsartenEditorDialogViewModel(editor) { CloseAction = () => { } };
+
+            // the list clears its selection, e.g. while its items are rebuilt
+            dialog.SelectedItem = null;
+
+            Assert.Null(dialog.SelectedItem);
+        }
     }
 }

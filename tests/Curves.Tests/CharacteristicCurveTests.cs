@@ -64,5 +64,28 @@ namespace Curves.Tests
             Assert.Equal(new[] { 0.0, 60.0 }, ringKennlinie.Points.Select(p => p.Y));
             Assert.Contains(model.Annotations.OfType<OxyPlot.Annotations.PointAnnotation>(), a => a.Text == "BP" && a.X == 0.5 && a.Y == 20);
         }
+
+        [Fact]
+        public void RingMainMeshCurveWidensTheFlowAxisToAnOperatingPointBeyondTheCurve()
+        {
+            var masche = new[]
+            {
+                new WertePaar<Volumenstrom, DruckVerlust>(Volumenstrom.FromLtrProSek(0), DruckVerlust.FromHPa(0)),
+                new WertePaar<Volumenstrom, DruckVerlust>(Volumenstrom.FromLtrProSek(2), DruckVerlust.FromHPa(120)),
+            };
+            var ring = new[]
+            {
+                new WertePaar<Volumenstrom, DruckVerlust>(Volumenstrom.FromLtrProSek(0), DruckVerlust.FromHPa(0)),
+                new WertePaar<Volumenstrom, DruckVerlust>(Volumenstrom.FromLtrProSek(2), DruckVerlust.FromHPa(60)),
+            };
+            // The mesh curve reaches the 80 hPa ceiling at 1.33 l/s; the operating point lies beyond.
+            var betrieb = new OperatingPoint(new BetriebsPunkt(Volumenstrom.FromLtrProSek(1.8), DruckVerlust.FromHPa(30)), "BP");
+
+            var model = StrömungsteilerMitRingleitungCharacteristicCurve.Create(masche, ring, new[] { betrieb }, CharacteristicCurveOptions.Default,
+                null, null, null, cultureInfo: German);
+
+            var xAxis = model.Axes.Single(a => a.Position == AxisPosition.Bottom);
+            Assert.InRange(xAxis.Maximum, 1.8, 2.0);
+        }
     }
 }

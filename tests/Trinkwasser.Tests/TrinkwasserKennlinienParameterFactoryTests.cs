@@ -20,6 +20,7 @@ using Talrovel.Material.TechnicalData;
 using Talrovel.Material.TechnicalData.Repositories;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Material.TechnicalData.TrinkwasserArmaturen;
+using Talrovel.Material.TechnicalData.TrinkwasserErwärmer;
 using Talrovel.Messages.Contracts;
 using Xunit;
 
@@ -93,6 +94,26 @@ namespace Trinkwasser.Tests
             kurve = Kurve();
             Assert.Null(kurve.VentilOperationPoint);
             Assert.NotNull(kurve.ActualOperationPoint);
+        }
+
+        [Fact]
+        public void A_fresh_water_station_shown_without_a_section_gets_its_secondary_curve_without_an_operating_point()
+        {
+            var produkt = new Mock<IFrischwasserStation>();
+            produkt.Setup(p => p.DatanormLink).Returns(new DatanormLink("TAL", "FWS1"));
+            var artikel = new Mock<IArticle>();
+            artikel.Setup(a => a.ShortText1).Returns("Frischwasserstation");
+            var material = new Mock<IMaterialRepository>();
+            material.Setup(m => m.TryGetArticle(It.IsAny<ArticleLink>())).Returns(artikel.Object);
+            var abhängigkeiten = new TrinkwasserKennlinienDependencies(material.Object, new Mock<IManufacturerRepository>().Object,
+                new Mock<ITechnischeDatenRepository>().Object, new Mock<INormVolumenstromRepository>().Object, null, null);
+            var factory = new TrinkwasserKennlinienParameterFactory(abhängigkeiten);
+
+            // the station picked from the product list: no section, so no design case to take a point from
+            var parameter = factory.TryCreateParameter(produkt.Object, new Rückflussverhinderer(), null, null, BetriebsFall.Entnahme, false, abhängigkeiten);
+
+            var kurve = Assert.Single(parameter.CurveParameters);
+            Assert.Null(kurve.ActualOperationPoint);
         }
     }
 }

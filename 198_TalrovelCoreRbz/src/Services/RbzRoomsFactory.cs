@@ -38,7 +38,7 @@ namespace Talrovel.Core.Rbz.Services
             var rohrnetzEntities = _cadEntityRepository.GetEntities<RohrsegmentEntity>(null, _zuErfassendeLayer);
             var crossingBoundingBoxRohrsegmentEntities = GetCrossingBoundingBoxRohrsegmentEntities(rohrnetzEntities, boundingBox);
             var allRohrnetzEntities = _cadEntityRepository.GetEntities<RohrnetzEntity>(null, _zuErfassendeLayer).ToArray();
-            var maxSchachtLines = _cadDocument.CadObjects.GetCadObjects(new[] { Cnt.CntBase.SchachtLayer }).Cast<CadLine>().ToArray();
+            var maxSchachtLines = _cadDocument.CadObjects.GetCadObjects(new[] { Cnt.CntBase.SchachtLayer }).OfType<CadLine>().ToArray();
 
             IEnumerable<CadLine> crossingBoundingBoxSchachtLines = GetCrossingBoundingBoxCadLines(maxSchachtLines, boundingBox);
             IEnumerable<RohrnetzEntity> crossingBoundingBoxRohrnetzEntities = GetCrossingBoundingBoxRohrnetzEntities(allRohrnetzEntities, boundingBox);

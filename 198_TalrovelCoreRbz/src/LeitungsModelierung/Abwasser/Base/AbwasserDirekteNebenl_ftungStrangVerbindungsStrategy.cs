@@ -124,15 +124,15 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Base
 		}
 
 		/// <summary>
-		/// Returns false for null, or when there are results and none lies on StrategyLayer. An
-		/// empty result set returns true.
+		/// Returns false for null, for an empty result set, or when no result lies on
+		/// StrategyLayer.
 		/// </summary>
 		private bool IstErgebnisMitAbwasserConnections(StrangAnschlussRenderPaths strangAnschlussRenderPaths)
 		{
 			if (strangAnschlussRenderPaths == null)
 				return false;
 
-			if (strangAnschlussRenderPaths.HasAnyResult() && strangAnschlussRenderPaths.Ergebnisse.All(r => r.SideConnection.Layer != StrategyLayer))
+			if (!strangAnschlussRenderPaths.HasAnyResult() || strangAnschlussRenderPaths.Ergebnisse.All(r => r.SideConnection.Layer != StrategyLayer))
 				return false;
 
 			return true;

@@ -168,8 +168,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Base
                 // left side already produced a relief path.
                 connectionPath = this.AddUmlüftungsConnectionPath(bottomYposition, unconnectedComponentConnections, cntRoom, CntDirection.Left, this.FaseLength);
             
-                // The flag is set before the room-boundary check. It can therefore be true even
-                // when the path is rejected below.
+                // The flag is cleared again below when the path is rejected at the room boundary.
                 if (connectionPath != null)
                 {
                     hasUmlüftungsConnectionPath = true;
@@ -183,6 +182,7 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Abwasser.Base
                 if (connectionPath.GetAllPositions().Any(p => !cntRoom.ProcessingBoundingBox.IsPointInside(p)))
                 {
                     this.Messages.Add(new RbzMessage(DitaTextFactory.RBZ_UmlueftungRaumgrenze(), sideConnectionInfo.CntSideConnection.LineHandle, MessageLevel.Error));
+                    hasUmlüftungsConnectionPath = false;
                 }
                 else
                 {

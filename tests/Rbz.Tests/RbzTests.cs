@@ -72,6 +72,20 @@ namespace Rbz.Tests
         }
 
         [Fact]
+        public void GroupingNeighbouringRoomsLeavesEachRoomItsOwnBoundingBox()
+        {
+            var drawing = OpenDrawing();
+            DrawOutline(drawing, 0, 0, 4, 3);
+            DrawOutline(drawing, 4, 0, 7, 3);
+            var rooms = new RbzRoomEntityFactory(drawing).CreateRbzRoomEntities(true).ToList();
+
+            var gruppe = Assert.Single(new RbzConnectedRoomsInfoFactory().CreateConnectedRoomsInfosFromRoomEntities(rooms, out var roomInfos));
+
+            Assert.Equal(7, gruppe.ConnectedBoundingBox.Width, 6);
+            Assert.Equal(new[] { 3d, 4d }, roomInfos.Select(r => Math.Round(r.BoundingBox.Width, 6)).OrderBy(w => w));
+        }
+
+        [Fact]
         public void RoomsOfTheGeneratedSchematicAreDrawnAsRoomSymbolsAndOutlinesWithoutFourCornersAreSkipped()
         {
             // The generator lists a room's corners as left top, right top, left bottom, right bottom.

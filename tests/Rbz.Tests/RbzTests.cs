@@ -111,5 +111,21 @@ namespace Rbz.Tests
             Assert.Equal(4, box.Width, 6);
             Assert.Equal(3, box.Height, 6);
         }
+
+        [Fact]
+        public void ARoomOnAStoreyWhoseNameIsNoNumberIsStillDrawn()
+        {
+            var upw = new UPWDocument();
+            var bad = new UPWRoom("R1", "Bad", "EG");
+            foreach (var p in new[] { (0d, 3d), (4d, 3d), (0d, 0d), (4d, 0d) })
+                bad.UpwPositions.Add(new UPWPosition { X = p.Item1, Y = p.Item2 });
+            upw.Rooms.Add(bad);
+            var drawing = OpenDrawing();
+
+            var raum = Assert.Single(new SgUpwDocumentConverter().InsertRbzRoomEntities(upw, drawing));
+
+            Assert.Equal("Bad", raum.RaumName);
+            Assert.Single(drawing.CadObjects.GetCadObjects<CadPolyLine>(RbzBase.RbzRoomLayer));
+        }
     }
 }

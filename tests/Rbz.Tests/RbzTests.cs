@@ -7,6 +7,7 @@ using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.Rbz.Converter;
+using Talrovel.Core.Rbz.LeitungsModelierung.Shared;
 using Talrovel.Core.Rbz.RaumErfassung.RbzComponents;
 using Talrovel.Core.Rbz.RaumErfassung.RbzEntity;
 using Talrovel.Core.Rbz.RaumErfassung.Services;
@@ -126,6 +127,22 @@ namespace Rbz.Tests
 
             Assert.Equal("Bad", raum.RaumName);
             Assert.Single(drawing.CadObjects.GetCadObjects<CadPolyLine>(RbzBase.RbzRoomLayer));
+        }
+
+        [Fact]
+        public void ALabelOnTheShaftLayerIsPassedOverWhenTheRoomIsCaptured()
+        {
+            var drawing = OpenDrawing();
+            DrawOutline(drawing, 0, 0, 4, 3);
+            drawing.Layers.CreateLayer(CntBase.SchachtLayer);
+            drawing.CadObjects.Add(new CadLine(new Point3d(1, 0, 0), new Point3d(1, 3, 0)) { LayerID = CntBase.SchachtLayer }, true);
+            drawing.CadObjects.Add(new CadText("Schacht", new Point3d(2, 1, 0)) { LayerID = CntBase.SchachtLayer }, true);
+            var rooms = new RbzRoomEntityFactory(drawing).CreateRbzRoomEntities(true).ToList();
+            var gruppe = Assert.Single(new RbzConnectedRoomsInfoFactory().CreateConnectedRoomsInfosFromRoomEntities(rooms, out _));
+
+            var raum = new RbzRoomsFactory(drawing, new string[0], null).CreateRbzRoom(gruppe);
+
+            Assert.Single(raum.RbzLines);
         }
     }
 }

@@ -60,7 +60,7 @@ public class MesswertAufbereitung
 
 	/// <summary>
 	/// A day counts as complete only if its earliest reading is before 00:01:00 and its latest
-	/// after 23:59:00.
+	/// at or after 23:59:00.
 	/// </summary>
 	protected virtual IEnumerable<Messwert> LöscheUngültigeMesswerte(IEnumerable<Messwert> records)
 	{
@@ -75,7 +75,7 @@ public class MesswertAufbereitung
 				   };
 
 		return from day in days
-			   where day.Startzeit < new TimeSpan(0, 1, 0) && day.Endezeit > new TimeSpan(23, 59, 0)
+			   where day.Startzeit < new TimeSpan(0, 1, 0) && day.Endezeit >= new TimeSpan(23, 59, 0)
 			   from record in day.Records
 			   select record;
 	}

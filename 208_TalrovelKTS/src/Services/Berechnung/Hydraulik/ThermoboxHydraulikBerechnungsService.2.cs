@@ -118,11 +118,11 @@ namespace Talrovel.KTS.Services.Berechnung.Hydraulik
         //Annahme wie bei der Anlagenberechnung
         internal RohrNetzKennlinie BerechneGeraeteKennlinie(KtsBaugruppe ktsBaugruppe)
         {
-            // Reference point at half the pump curve's flow span, e.g. XMin 0.0002 and XMax 0.001
-            // m³/s give 0.0004 m³/s. Only the ThermoBox kv value sets the loss there, and the
+            // Reference point at the middle of the pump curve's flow range, e.g. XMin 0.0002 and
+            // XMax 0.001 m³/s give 0.0006 m³/s. Only the ThermoBox kv value sets the loss there, and the
             // curve runs from zero to the pump's maximum flow.
             var mittlererPumpenVolumenstrom =
-                (ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax - ktsBaugruppe.ThermoBox.PumpenKennlinie.XMin) / 2;
+                (ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax + ktsBaugruppe.ThermoBox.PumpenKennlinie.XMin) / 2;
             var minVolumenstrom = Volumenstrom.FromM3ProSec(mittlererPumpenVolumenstrom);
             var minDruckabfall = HydraulicCalculator.BerechneDruckverlust(ktsBaugruppe.ThermoBox.KvWert, minVolumenstrom);
 

@@ -187,12 +187,13 @@ namespace Talrovel.KTS.Services.Berechnung
             get { return _primärkreisOptionen; }
             set
             {
+                if (_primärkreisOptionen != null) _primärkreisOptionen.PropertyChanged -= OnPrimärkreisOptionenChanged;
                 _primärkreisOptionen = value;
-                // The lambda calls OnPropertyChanged without a name, so CallerMemberName supplies
-                // PrimärkreisOptionen. Any nested change is therefore re-raised here as a change
-                // of PrimärkreisOptionen. Assigning null throws NullReferenceException at the
-                // subscription, and assigning a new object raises no event of its own.
-                _primärkreisOptionen.PropertyChanged += (s, e) => OnPropertyChanged();
+                // The forwarding handler passes the name PrimärkreisOptionen, so any nested
+                // change is re-raised here as a change of PrimärkreisOptionen. Assigning null
+                // throws NullReferenceException at the subscription, and assigning a new object
+                // raises no event of its own.
+                _primärkreisOptionen.PropertyChanged += OnPrimärkreisOptionenChanged;
             }
         }
 
@@ -204,10 +205,11 @@ namespace Talrovel.KTS.Services.Berechnung
             get { return _technikZentraleOptionen; }
             set
             {
+                if (_technikZentraleOptionen != null) _technikZentraleOptionen.PropertyChanged -= OnTechnikZentraleOptionenChanged;
                 _technikZentraleOptionen = value;
                 // Forwards under the name TechnikZentraleOptionen in the same way. Unlike its
                 // siblings, this property carries no DataMember attribute.
-                _technikZentraleOptionen.PropertyChanged += (s, e) => OnPropertyChanged();
+                _technikZentraleOptionen.PropertyChanged += OnTechnikZentraleOptionenChanged;
             }
         }
 
@@ -220,11 +222,12 @@ namespace Talrovel.KTS.Services.Berechnung
             get { return _thermoBoxOptionen; }
             set
             {
+                if (_thermoBoxOptionen != null) _thermoBoxOptionen.PropertyChanged -= OnThermoBoxOptionenChanged;
                 _thermoBoxOptionen = value;
                 // Setting ThermoBoxOptionen.TemperaturPWH, for example, raises TemperaturPWH on
                 // the box options and then ThermoBoxOptionen on this object. The original property
                 // name is not passed on.
-                _thermoBoxOptionen.PropertyChanged += (s, e) => OnPropertyChanged();
+                _thermoBoxOptionen.PropertyChanged += OnThermoBoxOptionenChanged;
             }
         }
 
@@ -237,10 +240,11 @@ namespace Talrovel.KTS.Services.Berechnung
             get { return _thermoTankOptionen; }
             set
             {
+                if (_thermoTankOptionen != null) _thermoTankOptionen.PropertyChanged -= OnThermoTankOptionenChanged;
                 _thermoTankOptionen = value;
                 // The tank options raise even for same-value tank counts, so this forwarding fires
                 // for those as well.
-                _thermoTankOptionen.PropertyChanged += (s, e) => OnPropertyChanged();
+                _thermoTankOptionen.PropertyChanged += OnThermoTankOptionenChanged;
             }
         }
 
@@ -338,6 +342,26 @@ namespace Talrovel.KTS.Services.Berechnung
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private void OnPrimärkreisOptionenChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(PrimärkreisOptionen));
+        }
+
+        private void OnTechnikZentraleOptionenChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(TechnikZentraleOptionen));
+        }
+
+        private void OnThermoBoxOptionenChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(ThermoBoxOptionen));
+        }
+
+        private void OnThermoTankOptionenChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(ThermoTankOptionen));
         }
 
         private void Init()

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Talrovel.KTS.Model.BedarfsProfile;
 using Talrovel.KTS.Repositories;
+using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.KTS.Services.Bedarfsermittlung.Normiert;
 using Xunit;
 
@@ -55,6 +56,18 @@ namespace Kts.Tests
 
             Assert.Null(ergebnis.BedarfsProfil);
             Assert.Contains("Kein Bedarfsprofil zum Gebäudetyp Wohnen", ergebnis.Error);
+        }
+
+        [Fact]
+        public void Measured_day_of_readings_every_minute_from_0_00_to_23_59_is_imported()
+        {
+            var datei = Path.Combine(Directory.CreateDirectory(_ordner).FullName, "messung.csv");
+            File.WriteAllLines(datei, new[] { "A;Datum;Uhrzeit;Volumenstrom;Temperatur;" }
+                .Concat(Enumerable.Range(0, 1440).Select(minute => $"1;2024-03-04;{TimeSpan.FromMinutes(minute):hh\\:mm\\:ss};120;60;")));
+
+            var intervalle = new MesswertImportfilter(new MesswertAufbereitung()).ImportFile(datei);
+
+            Assert.Equal(1440, intervalle.Count);
         }
     }
 }

@@ -178,6 +178,24 @@ namespace Kts.Tests
         }
 
         [Fact]
+        public void Pipe_series_that_lists_an_elbow_before_its_pipes_gives_the_pipe_of_the_station_size()
+        {
+            var productData = CreateProductData(25, 32, 40);
+            var winkel = new ProduktfolgeItem { DatanormLink = new DatanormLink("TAL", "CUW90") };
+            productData.ProduktfolgenGruppenRepository.TryGetProduktfolgenGruppe("KTS-ROHRSYSTEM").Produktfolgen.Single().Produkte.Insert(0, winkel);
+            Mock.Get(productData.TechnischeDatenRepository).Setup(t => t.GetProdukt<IProdukt>(winkel.DatanormLink)).Returns(new Mock<IFormstückMit2Anschlüssen>().Object);
+            var service = CreateService(productData);
+            var optionen = CreateOptionen();
+            service.SetBedarfsAbhängigeDefaultOptions(optionen);
+            var baugruppe = CreateBaugruppe();
+            baugruppe.WärmeErzeuger.Leistung = optionen.LeistungWärmeErzeuger.Value;
+
+            var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+
+            Assert.Equal(32, ergebnis.PrimarkreisRohr.Nennweite);
+        }
+
+        [Fact]
         public void Material_list_holds_the_station_once_and_the_tank_per_cascade()
         {
             var baugruppe = CreateBaugruppe();

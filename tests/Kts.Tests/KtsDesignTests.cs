@@ -196,6 +196,22 @@ namespace Kts.Tests
         }
 
         [Fact]
+        public void Hot_water_at_peak_flow_with_circulation_is_not_hotter_than_the_heating_supply()
+        {
+            var optionen = CreateOptionen();
+            optionen.ThermoBoxOptionen.SpitzenvolumenstromNachDIN = Volumenstrom.FromLtrProSek(0.2);
+            // As much circulation as peak draw: 0.2 l/s at 10 °C and 0.2 l/s at 55 °C enter the station.
+            optionen.ZirkulationsProfil = new ZirkulationsProfil { ZirkulationsVolumenstrom = Volumenstrom.FromLtrProSek(0.2), ThermoBoxOptionen = optionen.ThermoBoxOptionen };
+            var ergebnis = new BerechnungsErgebnis { PrimärkreisBetriebspunktVollePumpenleistung = new Talrovel.Common.Physics.Hydraulics.BetriebsPunkt(Volumenstrom.FromLtrProSek(1), DruckVerlust.FromHPa(150)) };
+
+            new ThermoboxBerechnung(new WärmetauscherBerechnungNachTelviroService())
+                .BerechnePwhTemperaturBeiSpitzenvolumenstrom(CreateBaugruppe(), optionen, ergebnis, Temperatur.FromGradC(70));
+
+            var pwh = ergebnis.PwhTemperaturBeiSpitzenvolumenstrom.Value.InGradC;
+            Assert.True(pwh > 32.5 && pwh <= 70, $"{pwh} °C");
+        }
+
+        [Fact]
         public void Material_list_holds_the_station_once_and_the_tank_per_cascade()
         {
             var baugruppe = CreateBaugruppe();

@@ -93,8 +93,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmu
                 }
                 else
                 {
-                    var größtesEingehendesRohr = eingehendeAbwasserTeilstrecken.First().Rohr;
-                    foreach (var eingehendeTeilstrecke in eingehendeAbwasserTeilstrecken.Skip(1))
+                    var eingehendeNichtDruckleitungsTeilstrecken = GetEingehendeNichtDruckleitungsTeilstrecken(teilstrecke).ToArray();
+                    var größtesEingehendesRohr = eingehendeNichtDruckleitungsTeilstrecken.FirstOrDefault()?.Rohr;
+                    foreach (var eingehendeTeilstrecke in eingehendeNichtDruckleitungsTeilstrecken.Skip(1))
                     {
                         if (größtesEingehendesRohr.IstRohrKleiner(eingehendeTeilstrecke.Rohr))
                         {

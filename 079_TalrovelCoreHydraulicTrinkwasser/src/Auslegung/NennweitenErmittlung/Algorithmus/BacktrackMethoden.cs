@@ -268,15 +268,15 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
 
         /// <summary>
         /// Adds each section's loss using its snapshot pipe and passes the predecessor's snapshot
-        /// pipe so size-dependent parts fit. The first section in the range always gets a null
-        /// predecessor, even when it is not the start of the path. A section missing from the
+        /// pipe so size-dependent parts fit. The first section in the range gets the section before
+        /// it as predecessor, or none at the start of the path. A section missing from the
         /// dictionary throws KeyNotFoundException.
         /// </summary>
         private DruckVerlust BerechneDruckVerlustFürTeilstreckenSequenz(IDimensionierungsFließweg fließweg, int indexErsteTeilstrecke, int endIndex, IDictionary<Teilstrecke, IRohr> teilstreckenRohre,
             bool nurDruckverlusteAusRohrreibungBerücksichtigen)
         {
             var druckVerlust = DruckVerlust.Zero;
-            Teilstrecke vorgängerTeilstrecke = null;
+            Teilstrecke vorgängerTeilstrecke = indexErsteTeilstrecke > 0 ? fließweg.Teilstrecken[indexErsteTeilstrecke - 1].Teilstrecke : null;
             for (int i = indexErsteTeilstrecke; i <= endIndex; i++)
             {
                 var teilstrecke = fließweg.Teilstrecken[i];

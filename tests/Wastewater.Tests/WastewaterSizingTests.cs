@@ -14,6 +14,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmung;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmung.TeilstreckenTypDimensionierungsStrategien;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflussberechnung;
@@ -135,6 +136,23 @@ namespace Wastewater.Tests
 
             var unbelüftet = Assert.Throws<TalrovelAggregateException>(() => DimensioniereEntwässerung(false, new MessageCollection()));
             Assert.Equal("UnbeluefteteFallleitung", unbelüftet.DitaText.MessageId);
+        }
+
+        [Fact]
+        public void Die_Lueftungskette_eines_Lueftungsfliesswegs_haelt_seine_Lueftungsleitungen()
+        {
+            // A vent path runs from two vent pipes down into the foul-water collecting pipe; only
+            // the vent pipes form the chain that the vent sizing works on.
+            var knoten = Enumerable.Range(0, 4).Select(i => new TeilstreckenNode("K" + i)).ToArray();
+            var lüftungOben = Strecke(TeilstreckenTyp.Abwasser.Hauptlüftung, 2, knoten[0], knoten[1], Medium.Luft);
+            var lüftungUnten = Strecke(TeilstreckenTyp.Abwasser.Hauptlüftung, 3, knoten[1], knoten[2], Medium.Luft);
+            var sammelleitung = Strecke(TeilstreckenTyp.Abwasser.Sammelleitung, 5, knoten[2], knoten[3], Medium.Schmutzwasser);
+            var fließweg = new FreispiegelFließweg(new GesamtFließweg(new Teilstrecke[] { lüftungOben, lüftungUnten, sammelleitung }));
+
+            var ketten = new LüftungsKettenErmittlungsService().ErmittleLüftungsKetten(new[] { fließweg }).ToArray();
+
+            var kette = Assert.Single(ketten);
+            Assert.Equal(new Teilstrecke[] { lüftungOben, lüftungUnten }, kette.Teilstrecken);
         }
     }
 }

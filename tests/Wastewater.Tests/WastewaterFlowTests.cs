@@ -2,13 +2,19 @@ using System;
 using System.Linq;
 using Rhino.Mocks;
 using Talrovel.Common.Domaintypes;
+using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
+using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Abwasser.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.RegenwasserBerechnung;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflussberechnung;
 using Talrovel.Core.Hydraulic.Abwasser.TestInfrastructure.TestKlassen;
+using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Xunit;
@@ -98,6 +104,26 @@ namespace Wastewater.Tests
             Assert.Equal(2.0, sammelleitung.AuslegungsFall.GetAbwasserDaten().SummeAnschlusswerte.InLtrProSek, 6);
 
             Assert.Throws<InvalidOperationException>(() => new VakuumTestTeilstrecke().AuslegungsFall.GetAbwasserDaten());
+        }
+
+        [Fact]
+        public void Ein_Notablauf_ohne_Dachflaeche_laesst_die_Notentwaesserung_scheitern_auch_stromabwaerts()
+        {
+            // The emergency drain names no roof area; the pipe it runs into has no drain of its own.
+            var knoten = new TeilstreckenNode("Zusammenfluss");
+            var notablauf = new AbwasserTestTeilstrecke(new Einbauteil[] { new Notablauf() }, new TeilstreckenNode(), knoten, medium: Medium.NotEntwässerung);
+            var ableitung = new AbwasserTestTeilstrecke(new Einbauteil[0], knoten, new TeilstreckenNode("Auslass"), medium: Medium.NotEntwässerung);
+            var fließweg = new FreispiegelFließweg(new GesamtFließweg(new Teilstrecke[] { ableitung, notablauf }));
+            var optionen = new RegenwasserOptionen(300, 250, 500, null, null, true, Regenhäufigkeit.Regenhäufigkeit2Jahre,
+                Regenhäufigkeit.Regenhäufigkeit5Jahre, Regenhäufigkeit.Regenhäufigkeit100Jahre, new RegenspendenInfo[0], false, true,
+                Länge.FromMilliMeter(50), null, null);
+            var meldungen = new MessageCollection();
+
+            var erfolgreich = new RegenwasserAbflussBerechnungsService(meldungen).BerechneRegenwasserAbfluss(new[] { fließweg }, optionen,
+                new Teilstrecke[] { notablauf, ableitung }, new Entwässerungsfläche[0]);
+
+            Assert.False(erfolgreich);
+            Assert.NotEmpty(meldungen);
         }
     }
 }

@@ -117,10 +117,10 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModel
                 }
                 else if (rohrnetzBauteil is AnbindungsKanal anbindungsKanal)
                 {
-                    var eingangPosition = anbindungsKanal.Anschluss1.TryGetAnschlussPosition().Value.Z;
+                    var eingangPosition = anbindungsKanal.Anschluss1.TryGetAnschlussPosition();
                     // A connection exactly at the backflow level passes; only a strictly higher
-                    // inlet is reported.
-                    if (eingangPosition > höhenKoordinate)
+                    // inlet is reported. A position that cannot be resolved is skipped.
+                    if (eingangPosition.HasValue && eingangPosition.Value.Z > höhenKoordinate)
                     {
                         var message = MessageFactory.CreateMessage(
                             new InvalidBauteilExceptionWithoutDeleteQuickFix(

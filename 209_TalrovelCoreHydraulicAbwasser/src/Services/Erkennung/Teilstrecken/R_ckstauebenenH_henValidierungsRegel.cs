@@ -94,7 +94,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                         foreach (var anschluss in entwässerungsObjekt.Anschlüsse.Where(a => a.Medium.IstAbwasserSammelMedium()))
                         {
                             var anschlussPosition = anschluss.TryGetAnschlussPosition();
-                            if (anschlussPosition.Value.Z < höhenKoordinate)
+                            if (anschlussPosition.HasValue && anschlussPosition.Value.Z < höhenKoordinate)
                             {
                                 var meldung =
                                     MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(bauteil,
@@ -108,7 +108,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                     case LüftungsStartBauteil lüftungsStartBauteil:
                     {
                         var punkt1 = lüftungsStartBauteil.Anschluss1.TryGetAnschlussPosition();
-                        if (punkt1.Value.Z < höhenKoordinate)
+                        if (punkt1.HasValue && punkt1.Value.Z < höhenKoordinate)
                         {
                             var meldung = MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(bauteil, DitaText.AW_RSE_LüftungspunktUnterhalb()), MessageLevel.Error);
                             retVal.Add(meldung);
@@ -120,7 +120,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
                     case AnbindungsKanal anbindungsKanal:
                     {
                         var punkt1 = anbindungsKanal.Anschluss1.TryGetAnschlussPosition();
-                        if (punkt1.Value.Z > höhenKoordinate)
+                        if (punkt1.HasValue && punkt1.Value.Z > höhenKoordinate)
                         {
                             var meldung = MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(bauteil, DitaText.AW_RSE_KanalanbindungOberhalb()), MessageLevel.Error);
                             retVal.Add(meldung);

@@ -48,15 +48,15 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Erkennung.Teilstrecken
             // Meldung von fehlerhafter Eingabe der Bauteillänge
             if (teilstrecke.Länge < Länge.Zero)
             {
-                // The message shows the section length minus the part's length. Example: a section
-                // length of -0.3 m and a part of 0.5 m give a correction of -0.5 m and a shown
-                // value of -0.8 m.
+                // The message shows the section length minus the part's length, and the part's
+                // length as the minimum. Example: a section length of -0.3 m and a part of 0.5 m
+                // give a shown value of -0.8 m and a minimum of 0.5 m.
                 var korrekturLänge = Länge.FromMeter(-dachEntwässerungsObjekt.Länge.InMeter);
                 var indiziertWerteLänge = teilstrecke.Länge + korrekturLänge;
                 var fehlerMessage = MessageFactory.CreateMessage(
                     new InvalidBauteilExceptionWithoutDeleteQuickFix(dachEntwässerungsObjekt,
                         DitaTextFactory.AW_DachablaufTsLaengeUnterschritten(
-                            indiziertWerteLänge.GetGlobalDisplayStringInM(), korrekturLänge.GetGlobalDisplayStringInM()), null),
+                            indiziertWerteLänge.GetGlobalDisplayStringInM(), dachEntwässerungsObjekt.Länge.GetGlobalDisplayStringInM()), null),
                     Talrovel.Messages.Contracts.MessageLevel.Error);
                 // Each negative section adds its own error message; the section is still left with
                 // the negative length.

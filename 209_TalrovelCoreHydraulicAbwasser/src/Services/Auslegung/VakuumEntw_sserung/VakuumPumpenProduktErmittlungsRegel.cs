@@ -38,6 +38,11 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.VakuumEntwässerun
             foreach (var vakuumPumpenGroup in vakuumPumpenHÜGroup)
             {
                 var vakuumPumpe = vakuumPumpenGroup.Key;
+                if (vakuumPumpe is null)
+                {
+                    continue;
+                }
+
                 var pumpenFließwege = vakuumPumpenGroup.ToArray();
 
                 var produktfolge = vakuumPumpe.TryGetProduktfolge(_productData.ProduktfolgeProvider);

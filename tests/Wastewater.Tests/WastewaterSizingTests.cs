@@ -9,6 +9,7 @@ using Talrovel.Common.Exceptions;
 using Talrovel.Common.UiServices.Messages;
 using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
+using Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.HebeAnlage;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
@@ -153,6 +154,22 @@ namespace Wastewater.Tests
 
             var kette = Assert.Single(ketten);
             Assert.Equal(new Teilstrecke[] { lüftungOben, lüftungUnten }, kette.Teilstrecken);
+        }
+
+        [Fact]
+        public void Fliessweg_der_mit_der_Pumpenstrecke_einer_Hebeanlage_endet_bleibt_eine_Kette()
+        {
+            var knoten = Enumerable.Range(0, 3).Select(i => new TeilstreckenNode("P" + i)).ToArray();
+            var hebeanlage = new AbwasserHebeAnlage();
+            var druckrohr = Strecke(TeilstreckenTyp.Abwasser.Druckrohr, 5, knoten[1], knoten[2], Medium.Sammelleitung);
+            var pumpenstrecke = Strecke(TeilstreckenTyp.Abwasser.Druckrohr, 1, knoten[0], knoten[1], Medium.Sammelleitung, hebeanlage.PumpenAusgang);
+
+            // Nothing follows the pump's section, so no second chain is cut off after it.
+            var ketten = TeilstreckenKettenProHebeAnlageSplitter.ErzeugeAbwasserTeilstreckenKettenProHebeAnlage(new IAbwasserFließweg[]
+                { new FreispiegelFließweg(new GesamtFließweg(new Teilstrecke[] { druckrohr, pumpenstrecke })) }).ToArray();
+
+            var kette = Assert.Single(ketten);
+            Assert.Equal(new Teilstrecke[] { druckrohr, pumpenstrecke }, kette.Teilstrecken);
         }
     }
 }

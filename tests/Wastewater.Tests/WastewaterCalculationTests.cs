@@ -6,8 +6,10 @@ using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Extensions;
 using Talrovel.Common.Physics.Fluids;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmung.TeilstreckenTypDimensionierungsStrategien;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflussberechnung;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Überflutungsnachweis;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -102,6 +104,20 @@ namespace Wastewater.Tests
             var v = q.GetStrömungsGeschwindigkeit(d.Querschnitt);
             Assert.Equal(10 * Wasser.Fluid.GetRwertRohr(d, v, 0.25, t).InHPaProM, dp.InHPa, 1);
             Assert.True(dp.InHPa > 0);
+        }
+
+        [Fact]
+        public void Freiflaeche_mit_Aufstaukante_staut_so_hoch_wie_ihr_Keil_fasst()
+        {
+            var hof = new Freifläche { EindeutigeBezeichnung = "Hof", FestgelegteFläche = Fläche.FromM2(100), Gefälle = Verhältnis.FromProzent(2),
+                AufstauKante = Länge.FromMeter(10) };
+
+            var nachweis = Assert.Single(ÜberflutungsnachweisCalculator.GetEinzelNachweise(new[] { hof }, Fläche.FromM2(100), Volumen.FromM3(1)));
+
+            // Behind a 10 m edge on a 2 % slope the water reaches back h / 0.02; the wedge of
+            // half h times that length times the edge must hold the 1 m³.
+            var h = nachweis.Hü.InMeter;
+            Assert.Equal(1, 0.5 * h * (h / 0.02) * 10, 6);
         }
     }
 }

@@ -3,8 +3,11 @@ using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
+using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModellValidierung;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModellValidierung.Vakuum;
 using Talrovel.Core.Hydraulic.Abwasser.TestInfrastructure.TestKlassen;
+using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
@@ -45,6 +48,24 @@ namespace Wastewater.Tests
             var meldung = Assert.Single(meldungen);
             Assert.Equal(MessageLevel.Warning, meldung.Level);
             Assert.Equal(new Teilstrecke[] { ohneGefälle }, meldung.TryGetExceptionOfType<InvalidTeilstreckenException>().Teilstrecken);
+        }
+
+        [Fact]
+        public void Vakuumfliessweg_ohne_Sammelleitung_meldet_das_fehlende_Vakuumventil()
+        {
+            var anschluss = new VakuumTestTeilstrecke(Medium.Vakuum);
+            anschluss.Merkmale.TeilstreckenTyp = TeilstreckenTyp.Abwasser.Einzelanschlussleitung;
+            var fallleitung = new VakuumTestTeilstrecke(Medium.Vakuum);
+            fallleitung.Merkmale.TeilstreckenTyp = TeilstreckenTyp.Abwasser.Fallleitung;
+            var modell = new AbwasserTeilstreckenModell
+            {
+                GesamtFließwege = new IFließweg[] { new VakuumFließweg(new GesamtFließweg(new Teilstrecke[] { fallleitung, anschluss })) }
+            };
+
+            var meldung = Assert.Single(new VakuumVentilValidierung().Execute(modell, null));
+
+            Assert.Equal(MessageLevel.Error, meldung.Level);
+            Assert.Equal("VAKUUMVENTIL", meldung.TryGetExceptionOfType<FehlendesBauteilInTeilstreckenException>().FehlendesBauteil);
         }
     }
 }

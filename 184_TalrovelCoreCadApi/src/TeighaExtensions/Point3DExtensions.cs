@@ -190,8 +190,10 @@ namespace Talrovel.Core.CadApi.TeighaExtensions
             {
                 var xMin = points.Min(p => p.X);
                 var xMax = points.Max(p => p.X);
+                var zMin = points.Min(p => p.Z);
+                var zMax = points.Max(p => p.Z);
 
-                return new Point3d((xMax - xMin) / 2 + xMin, firstPoint.Y, firstPoint.Z);
+                return new Point3d((xMax - xMin) / 2 + xMin, firstPoint.Y, (zMax - zMin) / 2 + zMin);
             }
 
             //Alle übringen, z.b. auch vertikale Polylinien

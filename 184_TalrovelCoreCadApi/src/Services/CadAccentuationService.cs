@@ -147,7 +147,10 @@ namespace Talrovel.Core.CadApi.Services
 
                     var obj = CadEditor.Drawing.CadObjects.TryGetCadObject(handle);
                     if (obj == null)
+                    {
+                        _priorityAccentuationDictionary.Remove(handle);
                         continue;
+                    }
 
                     /*------- Handling Priority -------*/
                     if (priorAccentuationObject.RemovePriority(priority))
@@ -190,7 +193,10 @@ namespace Talrovel.Core.CadApi.Services
                         var handle = kv.Key;
                         var obj = CadEditor.Drawing.CadObjects.TryGetCadObject(handle);
                         if (obj == null)
+                        {
+                            forRemoveAccenutationCadHandles.Add(handle);
                             continue;
+                        }
 
                         /*------- Handling Priority -------*/
                         if (priorAccentuationObject.RemovePriority(priority))

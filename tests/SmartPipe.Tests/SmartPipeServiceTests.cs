@@ -65,6 +65,14 @@ namespace SmartPipe.Tests
         }
 
         [Fact]
+        public void A_first_horizontal_branch_at_the_height_of_the_main_is_routed()
+        {
+            var result = Route(new Point3d(4, 1, 0), provider: new Provider { Typ = AnbindeLeitungsTyp.FirstHorizontal });
+
+            Assert.Equal(new[] { "(4,1,0)->(4,0,0)", "(0,0,0)->(4,0,0)", "(4,0,0)->(10,0,0)" }, result.PipesToGenerate.Select(Text));
+        }
+
+        [Fact]
         public void Unmatched_or_too_short_connections_are_not_routed()
         {
             // other layer, and a connection straight above the main: no pipe matches

@@ -63,6 +63,18 @@ namespace CadApi.Tests
         }
 
         [Fact]
+        public void ElevationChangedBeforeTheFirstLegRestartsTheRouteAtTheNewHeight()
+        {
+            var service = new MultiLineCreationService(Point3d.Origin, new[] { "VL" }, new[] { 0.0 },
+                new[] { Color.Red }, () => _elevation);
+            _elevation = 2;
+            service.UpdatePosition(new Point3d(5, 0, 3));
+            service.UpdatePosition(new Point3d(5, 0, 2));
+
+            Assert.Equal(new[] { "(0,0,2)->(5,0,2)" }, Segments(service, "VL"));
+        }
+
+        [Fact]
         public void CursorAtAnotherHeightIsIgnored()
         {
             var service = new MultiLineCreationService(Point3d.Origin, new[] { "VL" }, new[] { 0.0 },

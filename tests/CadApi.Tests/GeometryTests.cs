@@ -104,6 +104,13 @@ namespace CadApi.Tests
         }
 
         [Fact]
+        public void TriangleCentreIsItsCentroid()
+        {
+            var triangle = new PolylineCurve3d(new[] { new Point3d(0, 0, 0), new Point3d(6, 0, 0), new Point3d(0, 3, 0) });
+            Assert.True(triangle.GetCenterpoint().IsEqualTo(new Point3d(2, 1, 0), Tol));
+        }
+
+        [Fact]
         public void InclinedPlaneGivesHeightAndSlope()
         {
             var plane = new Plane(Point3d.Origin, new Vector3d(-1, 0, 1));

@@ -33,6 +33,24 @@ namespace Persistence.Tests
         }
     }
 
+    [DataBlockDefinition(0, 1, "TestValve")]
+    public class DataBlockValve_0_1 : DataBlock
+    {
+        public DataBlockValve_0_1()
+        {
+            AddPropertyDefinition("Bezeichnung", typeof(string));
+        }
+    }
+
+    [DataBlockDefinition(0, 2, "TestValve")]
+    public class DataBlockValve_0_2 : DataBlock
+    {
+        public DataBlockValve_0_2()
+        {
+            AddPropertyDefinition("Bezeichnung", typeof(string));
+        }
+    }
+
     public class IronMapperTests
     {
         private static IronMapper CreateMapper()
@@ -73,6 +91,17 @@ namespace Persistence.Tests
 
             Assert.Equal("Altventil", valve.Name);
             Assert.Equal(1, valve.Kv);
+        }
+
+        [Fact]
+        public void RefusesAnOldBlockWhoseMigrationChainHasAGap()
+        {
+            var mapper = CreateMapper();
+            mapper.Migrations.RegisterMigration(new DataBlockMigration<DataBlockValve_0_1, DataBlockValve_0_2>());
+            var old = new DataBlockValve_0_1();
+            old["Bezeichnung"] = "Uraltventil";
+
+            Assert.Throws<IronPersistenceMigrationException>(() => mapper.GetObjectFromDataBlock<Valve>(old));
         }
 
         [Fact]

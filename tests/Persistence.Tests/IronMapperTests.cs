@@ -33,6 +33,20 @@ namespace Persistence.Tests
         }
     }
 
+    public class Circulator
+    {
+        public double? Foerderhoehe { get; set; }
+    }
+
+    [DataBlockDefinition(1, 0, "TestCirculator")]
+    public class DataBlockCirculator_1_0 : DataBlock
+    {
+        public DataBlockCirculator_1_0()
+        {
+            AddPropertyDefinition("Foerderhoehe", typeof(double?));
+        }
+    }
+
     [DataBlockDefinition(0, 1, "TestValve")]
     public class DataBlockValve_0_1 : DataBlock
     {
@@ -78,6 +92,22 @@ namespace Persistence.Tests
             Assert.Equal(4L, block["Kv"]);
             Assert.Equal("V1", valve.Name);
             Assert.Equal(4, valve.Kv);
+        }
+
+        [Fact]
+        public void AnUnsetNullableValueIsWrittenAsXmlAndReadBackUnset()
+        {
+            var mapper = new IronMapper();
+            mapper.CreateMap<Circulator, DataBlockCirculator_1_0>().CreatePropertyMapping("Foerderhoehe");
+            var block = new DataBlockCirculator_1_0();
+            mapper.AssignObjectToDataBlock(new Circulator(), block);
+
+            var writer = new DataBlockXmlStringSerializer();
+            writer.Serialize(new Dictionary<string, DataBlock> { { "a", block } });
+            var reader = new DataBlockXmlStringSerializer { Input = writer.Output };
+            var circulator = (Circulator)mapper.GetObjectFromDataBlock(reader.Deserialize()["a"]);
+
+            Assert.Null(circulator.Foerderhoehe);
         }
 
         [Fact]

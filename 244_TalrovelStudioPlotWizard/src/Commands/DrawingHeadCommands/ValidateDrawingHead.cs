@@ -92,6 +92,10 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
           validationDwgViewModel.LowerRightValid = bBox.LowerRight.AsTeighaPoint().IsEqualTo(blockLowerRight, _pointEqualTolerance) ? "OK" : "Fehler";
 
         }
+        else
+        {
+          vdComponent.Dispose();
+        }
       }
       return new ValidateDrawingHeadDialogViewModel(validationDwgViewModels);
     }

@@ -16,7 +16,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Dialogs
     }
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
-      return (value as LogicalLayer).CadLayerID;
+      return (value as LogicalLayer)?.CadLayerID;
     }
 
   }

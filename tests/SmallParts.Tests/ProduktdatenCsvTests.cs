@@ -62,6 +62,15 @@ namespace SmallParts.Tests
 			Assert.Contains(";DN 20 PN 10;", zeilen[1]);
 		}
 
+		[Fact]
+		public void Csv_WritesAnEmptyCellForAProductWithoutSecondShortText()
+		{
+			var zeilen = WriteCsv(Zeile("Alpha", "100", null));
+
+			Assert.Equal(2, zeilen.Length);
+			Assert.Contains(";PF1;100;Rohr;;", zeilen[1]);
+		}
+
 		/// <summary>
 		/// The PDF output ("/pdf"): the report model with its cover sheet, printed as PdfOrCsvCreator prints it through the
 		/// PDF print service, with the layouts shipped in the program folder (the test's output folder, the current folder

@@ -80,5 +80,29 @@ namespace SmallParts.Tests
 				Directory.Delete(programData, true);
 			}
 		}
+
+		[Fact]
+		public void CsvJob_ListsAPipeWithoutArticleLinkAsNotSet()
+		{
+			var programData = CreateProgramData(Path.Combine(Path.GetTempPath(), "ProgramData " + Guid.NewGuid().ToString("N")));
+			var serie = new Persisted.Produktfolge { Id = "PF-L", Name = "Abflussrohr L", Derivate = "DE-K" };
+			serie.ProduktfolgenInfos.Add(new Persisted.ProdukfolgenInfo { ProduktfolgenGruppenId = "AW-ROHRSYSTEM", Order = 2 });
+			serie.Produkte.Add(new ProduktfolgeItem());
+			Write(Path.Combine(programData, "Material", "Produktfolgen", "PF-L.productseries"), serie);
+			try
+			{
+				var materialRepository = new MaterialRepository(Path.Combine(programData, "Material"), string.Empty, AssortmentId.Default);
+				var parameter = new ProduktdatenReportParameter(Derivat.DE_K, "STUDIO K", programData, materialRepository, null,
+					ProductDataValidationMode.UnvollständigeProdukteListen, null);
+				ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(Path.Combine(programData, "BauteilLibrary"), parameter.Derivat.Id, null);
+				var produkte = new ProduktDatenZeilenRepository(parameter, new UnfilteredProductData(programData), materialRepository.ManufacturerRepository).GetProdukte();
+
+				Assert.Contains(produkte, p => p.ProduktfolgenName == "Abflussrohr L" && p.ArtikelId == "<Artikel-Nummer nicht gesetzt>");
+			}
+			finally
+			{
+				Directory.Delete(programData, true);
+			}
+		}
 	}
 }

@@ -148,6 +148,18 @@ namespace PipeworkUi.Tests
         }
     
         [Fact]
+        public void ASelectedVerticalPipeOfOneSegmentIsFoundWithItsHeights()
+        {
+            var riser = new Line3d(new Teigha.Geometry.Point3d(1, 2, 0.5), new Teigha.Geometry.Point3d(1, 2, 2.8), new CadHandle("1A"), "Steig");
+
+            var pipe = Assert.Single(VerticalPipeSelector.GetVerticalPipes(new[] { riser }, new[] { new CadHandle("1A") }));
+
+            Assert.Equal(new[] { new CadHandle("1A") }, pipe.Handles);
+            Assert.Equal((0.5, 2.8), (pipe.SignedInterval.Z1, pipe.SignedInterval.Z2));
+            Assert.Equal("Steig", pipe.Layer);
+        }
+
+        [Fact]
         public void ClearingMarkersErasesOnlyWhatLiesOnTheTemporaryLayer()
         {
             var editor = OpenEditor(out var drawing);

@@ -95,6 +95,20 @@ namespace PipeworkUi.Tests
         }
 
         [Fact]
+        public void AShortPipeIsJoinedAtItsCornerWhenItIsLongEnoughAfterwards()
+        {
+            var drawing = new BricsCadDrawing(Application.DocumentManager.Add("BevelShort.dwg"), new Grundriss());
+            drawing.Layers.CreateLayer("DEND_TW");
+            var rohr1 = Line(drawing, "DEND_TW", new Point3d(0, 0, 0), new Point3d(0.08, 0, 0));
+            var rohr2 = Line(drawing, "DEND_TW", new Point3d(1, 1, 0), new Point3d(1, 4, 0));
+
+            Assert.Equal(DrawingFunctionReturnValue.Success, BevelAngle(drawing, rohr1, rohr2));
+
+            Assert.Equal(new Point3d(1, 0, 0), Read(drawing, rohr1).EndPoint);
+            Assert.Equal(new Point3d(1, 0, 0), Read(drawing, rohr2).StartPoint);
+        }
+
+        [Fact]
         public void ALineOffThePipeLayersIsRefusedAndNothingIsJoined()
         {
             var drawing = new BricsCadDrawing(Application.DocumentManager.Add("Bevel2.dwg"), new Grundriss());

@@ -42,5 +42,18 @@ namespace Engine.Tests
             Assert.Equal(Environment.UserName, deckblatt.Planer.Name);
             Assert.Equal(12, deckblatt.Materialauszug.EkMaterialkostenRabatt);
         }
+
+        [Fact]
+        public void CoverSheetWithoutDate_IsPrintedWithoutTheCreationDate()
+        {
+            var deckblatt = new ProjektDeckblattFactory(new Settings()).Create();
+            deckblatt.ProjektNummer = "P-17";
+            deckblatt.Datum = null;
+
+            var zeilen = new Talrovel.Core.Printing.Reporting.DeckblattReportModelBase(() => deckblatt).ProjektAndLiegenschaftContainer;
+
+            Assert.Contains(zeilen, z => z.Wert == "P-17");
+            Assert.DoesNotContain(zeilen, z => z.Bezeichnung.StartsWith("Erstellungs-Datum"));
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
             bricsCadAttribute.TextString = cadAttribute.Text;
             bricsCadAttribute.Tag = cadAttribute.TagText;
 
-            using (TextStyleTable table = (TextStyleTable)transaction.GetObject(HostApplicationServices.WorkingDatabase.TextStyleTableId, OpenMode.ForRead))
+            using (TextStyleTable table = (TextStyleTable)transaction.GetObject(Document.Database.TextStyleTableId, OpenMode.ForRead))
             {
                 string nameDesired = cadAttribute.Style.StyleID;
 

@@ -49,7 +49,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
             bricsCadText.TextString = cadText.Text;
             bricsCadText.Rotation = CadMath.DegToRad(cadText.Rotation);
 
-            using (TextStyleTable tst = (TextStyleTable)transaction.GetObject(HostApplicationServices.WorkingDatabase.TextStyleTableId, OpenMode.ForRead))
+            using (TextStyleTable tst = (TextStyleTable)transaction.GetObject(Document.Database.TextStyleTableId, OpenMode.ForRead))
             {
 
                 string sName = cadText.Style.StyleID;

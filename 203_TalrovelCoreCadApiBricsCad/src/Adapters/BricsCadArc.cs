@@ -66,7 +66,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Adapters
             cadArc.DivideScaleData(ScaleFactor);
             cadArc.AssignScaleData();
             cadArc.CircularArc3d.Set(cadArc.CircularArc3d.Center, Vector3d.ZAxis, cadArc.CircularArc3d.ReferenceVector, cadArc.CircularArc3d.Radius,
-                cadArc.CircularArc3d.StartAngle, cadArc.CircularArc3d.EndAngle);
+                bricsCadArc.StartAngle, bricsCadArc.EndAngle);
         }
     }
 }

@@ -113,6 +113,11 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
             var res = prompts.AcquirePoint(jo);
 
+            if (res.Status != PromptStatus.OK)
+            {
+                return SamplerStatus.Cancel;
+            }
+
             if (_pos == res.Value)
             {
                 return SamplerStatus.NoChange;

@@ -3,6 +3,7 @@ using System.Linq;
 using Talrovel.Raumbuch.Modell.Anforderungen;
 using Talrovel.Raumbuch.Modell.GebäudeStruktur;
 using Talrovel.Raumbuch.Modell.Ortskennzeichnungssystem;
+using Talrovel.Raumbuch.Modell.Utils;
 using Talrovel.Raumbuch.Validation;
 using Talrovel.Raumbuch.Validation.Result;
 using Xunit;
@@ -127,6 +128,14 @@ namespace Raumbuch.Tests
             Assert.Equal(ErwarteteNutzungsunterbrechung.Intervall.DreiTäglich, kopie.ErwarteteNutzungsunterbrechung.ExpectedInterval);
             Assert.Equal(ErwarteteNutzungsunterbrechung.Intervall.Wöchentlich, new Nutzung("neu").ErwarteteNutzungsunterbrechung.ExpectedInterval);
             Assert.NotEqual(nutzung.Id, kopie.Id);
+        }
+
+        [Fact]
+        public void CopyName_OfANameWithBraces_IsNumberedWhenThePlainCopyExists()
+        {
+            var namen = new[] { "Bad {EG}", "Bad {EG} (Kopie)" };
+
+            Assert.Equal("Bad {EG} (Kopie 2)", NamensGenerator.CreateUniqueNameFürKopie(namen, n => n, "Bad {EG}"));
         }
     }
 }

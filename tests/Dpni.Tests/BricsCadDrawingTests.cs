@@ -163,5 +163,16 @@ namespace Dpni.Tests
                 Assert.Equal(-100, current.DashLengthAt(1));
             }
         }
+
+        [Fact]
+        public void ALineIsFoundAtAPointOnItGivenInMeters()
+        {
+            var drawing = OpenDrawing(out _);
+            var line = new CadLine(new Point3d(1, 0, 0), new Point3d(3, 2, 0));
+            drawing.CadObjects.Add(line);
+
+            var found = Assert.IsType<CadLine>(drawing.CadObjects.TryGetCadObject(new Point3d(2, 1, 0)));
+            Assert.Equal(line.Handle, found.Handle);
+        }
     }
 }

@@ -174,5 +174,18 @@ namespace Dpni.Tests
             var found = Assert.IsType<CadLine>(drawing.CadObjects.TryGetCadObject(new Point3d(2, 1, 0)));
             Assert.Equal(line.Handle, found.Handle);
         }
+
+        [Fact]
+        public void ALineReadBackKeepsItsIndexColourAndALineByLayerStaysByLayer()
+        {
+            var drawing = OpenDrawing(out _);
+            var rot = new CadLine(new Point3d(0, 0, 0), new Point3d(1, 0, 0)) { Format = new CadFormat(CadColors.FromColorMapIndex(1)) };
+            var vomLayer = new CadLine(new Point3d(0, 1, 0), new Point3d(1, 1, 0));
+            drawing.CadObjects.Add(rot);
+            drawing.CadObjects.Add(vomLayer);
+
+            Assert.Equal(1, drawing.CadObjects.GetCadObject(rot.Handle).Format.Color.ColorMapIndex);
+            Assert.Equal(CadColors.ByLayer.ColorMapIndex, drawing.CadObjects.GetCadObject(vomLayer.Handle).Format.Color.ColorMapIndex);
+        }
     }
 }

@@ -187,5 +187,16 @@ namespace Dpni.Tests
             Assert.Equal(1, drawing.CadObjects.GetCadObject(rot.Handle).Format.Color.ColorMapIndex);
             Assert.Equal(CadColors.ByLayer.ColorMapIndex, drawing.CadObjects.GetCadObject(vomLayer.Handle).Format.Color.ColorMapIndex);
         }
+
+        [Fact]
+        public void AddingATextStyleThatExistsGivesItTheNewHeight()
+        {
+            var drawing = OpenDrawing(out _);
+
+            drawing.TextStyles.AddOrUpdate(new CadTextStyle("Beschriftung", CadTextStyle.STANDARD_STYLE_FONT) { Height = 2.5 });
+            drawing.TextStyles.AddOrUpdate(new CadTextStyle("Beschriftung", CadTextStyle.STANDARD_STYLE_FONT) { Height = 5 });
+
+            Assert.Equal(5, drawing.TextStyles.TryGetTextStyle("Beschriftung").Height);
+        }
     }
 }

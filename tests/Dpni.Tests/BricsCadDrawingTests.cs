@@ -198,5 +198,13 @@ namespace Dpni.Tests
 
             Assert.Equal(5, drawing.TextStyles.TryGetTextStyle("Beschriftung").Height);
         }
+
+        [Fact]
+        public void TheActiveLayerIsTheDrawingsCurrentLayerBeforeOneIsSet()
+        {
+            var drawing = OpenDrawing(out _);
+
+            Assert.Equal("0", drawing.Layers.ActiveLayer.LayerId);
+        }
     }
 }

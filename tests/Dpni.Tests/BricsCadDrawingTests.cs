@@ -206,5 +206,17 @@ namespace Dpni.Tests
 
             Assert.Equal("0", drawing.Layers.ActiveLayer.LayerId);
         }
+
+        [Fact]
+        public void AnArcIsReadBackWithItsStartAndEndAngle()
+        {
+            var drawing = OpenDrawing(out _);
+            var arc = new CadArc(new Point3d(1, 1, 0), 2, Math.PI / 4, Math.PI / 2);
+            drawing.CadObjects.Add(arc);
+
+            var readBack = Assert.IsType<CadArc>(drawing.CadObjects.GetCadObject(arc.Handle));
+            Assert.Equal(Math.PI / 4, readBack.CircularArc3d.StartAngle, 9);
+            Assert.Equal(Math.PI / 2, readBack.CircularArc3d.EndAngle, 9);
+        }
     }
 }

@@ -39,5 +39,18 @@ namespace Viewer3D.Tests
             Assert.Equal(2.0 - 0.2 + 1.0, wand.Ergebnis.Volume, 4);
             Assert.True(wand.Ergebnis.HasValidTopology);
         }
+
+        [Fact]
+        public void Ein_Fenster_ohne_Koerper_laesst_die_Wand_unveraendert()
+        {
+            var wand = new Wand();
+            wand.CreatePolygon(new[] { new Point2d(0, 0), new Point2d(4, 0), new Point2d(4, 2.5), new Point2d(0, 2.5) }, 0.2);
+            wand.SetPositionXYZ(new Vector3d(0, 0, 0), Math.PI / 2, 0, 0);
+            wand.AddChildEntity(new MinusEntity3D());
+
+            wand.CalcCsg();
+
+            Assert.Equal(2.0, wand.Ergebnis.Volume, 4);
+        }
     }
 }

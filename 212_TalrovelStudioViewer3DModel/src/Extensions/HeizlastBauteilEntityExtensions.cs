@@ -55,6 +55,7 @@ namespace Talrovel.Studio.Viewer3D.Model.Extensions
 
                         neigung = plane2.GetAngle(plane);
                         rotation = line.Direction.GetAngleTo(Vector3d.YAxis);
+                        line.Dispose();
 
                         var lokalPoly2DPositiv = dachBauteilEntity.GetLocalPoly2D(polyline2d, dachOrigin, neigung, rotation, out var differenzPositiv);
                         var lokalPoly2DNegativ = dachBauteilEntity.GetLocalPoly2D(polyline2d, dachOrigin, -neigung, rotation, out var differenzNegativ);

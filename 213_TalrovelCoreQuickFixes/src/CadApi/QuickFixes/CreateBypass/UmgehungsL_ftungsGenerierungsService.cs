@@ -615,6 +615,10 @@ namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes.CreateBypass
                 }
 
                 ts = tsArray.First() as AbwasserTeilstrecke;
+                if (ts == null)
+                {
+                    break;
+                }
 
                 if (teilstreckentyp.HasValue && ts.Merkmale.TeilstreckenTyp != teilstreckentyp.Value)
                 {

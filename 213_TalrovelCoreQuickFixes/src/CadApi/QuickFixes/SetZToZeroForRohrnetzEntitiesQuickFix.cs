@@ -37,12 +37,11 @@ namespace Talrovel.Core.QuickFixes.CadApi.QuickFixes
 
             using (var t = new CadTransaction(_drawing))
             {
-                // The new position takes X and Y from CenterPoint, not from the old Position, and
-                // then sets Z to 0.
+                // The new position keeps X and Y from the old Position and then sets Z to 0.
                 foreach (var cadBlockReference in entities.Select(rohrnetzEntity => rohrnetzEntity.GetCadObject() as Talrovel.Core.CadApi.GraphicPrimitives.CadBlockReference))
                 {
                     // Move position to the correct height
-                    cadBlockReference.Position = new Teigha.Geometry.Point3d(cadBlockReference.CenterPoint.X, cadBlockReference.CenterPoint.Y, 0.0);
+                    cadBlockReference.Position = new Teigha.Geometry.Point3d(cadBlockReference.Position.X, cadBlockReference.Position.Y, 0.0);
                     // Update entity
                     _drawing.CadObjects.Update(cadBlockReference, false);
                 }

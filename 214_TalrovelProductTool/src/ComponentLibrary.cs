@@ -69,8 +69,38 @@ internal class ComponentLibrary
 
     internal void ChangeProduktfolge(ArticeInfo[] articlesToChangeProdukfolge)
     {
-        DeleteArticles(articlesToChangeProdukfolge);
+        DeleteFromAllProduktfolgen(articlesToChangeProdukfolge);
         AddArticles(articlesToChangeProdukfolge);
+    }
+
+    private void DeleteFromAllProduktfolgen(ArticeInfo[] articles)
+    {
+        foreach (var article in articles)
+        {
+            foreach (var component in Components.Where(c => c.Name == article.ComponentName))
+            {
+                var gruppen = component.ComponentProductInformation.GewerkListe
+                    .Select(g => g.ProduktfolgenGruppe)
+                    .Append(component.ComponentProductInformation.ProduktfolgenGruppe);
+
+                foreach (var gruppe in gruppen.Where(g => g != null))
+                {
+                    foreach (var produktFolge in gruppe.Produktfolgen.ToArray())
+                    {
+                        var produkte = produktFolge.Produkte.Where(p => p.DatanormLink.ArtikelId == article.ArtikelNummer).ToArray();
+
+                        foreach (var produkt in produkte)
+                        {
+                            produktFolge.Remove(produkt);
+                        }
+
+                        // remove Produktfolge if it became empty
+                        if (produkte.Any() && !produktFolge.Produkte.Any())
+                            gruppe.Produktfolgen.Remove(produktFolge);
+                    }
+                }
+            }
+        }
     }
 
     internal void DeleteArticles(ArticeInfo[] articlesToDelete)

@@ -29,7 +29,7 @@ namespace Material.Tests
             Assert.Equal(0, exitCode);
             var ventil = XmlPersistenceManager.LoadBauteil(Path.Combine(library, "Trinkwasser", "AbsperrVentil.component"));
             var standard = ventil.ComponentProductInformation.GetGewerkProduktfolgenGruppen()["Trinkwasser"].Produktfolgen.Single();
-            Assert.Equal(new[] { "AV-15", "AV-25" }, standard.Produkte.Select(p => p.DatanormLink.ArtikelId));
+            Assert.Equal(new[] { "AV-25" }, standard.Produkte.Select(p => p.DatanormLink.ArtikelId));
             // No group of the trade has the sequence: it is made in the component's own group.
             var messing = ventil.ComponentProductInformation.ProduktfolgenGruppe.Produktfolgen.Single();
             Assert.Equal("Messing", messing.Name);

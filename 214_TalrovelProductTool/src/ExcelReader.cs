@@ -174,10 +174,10 @@ internal class ExcelReader
 
         var component_name = string.Empty;
 
-        var split = values[kategorieUndName].Split('/');
+        var split = (kategorieUndName < values.Length ? values[kategorieUndName] : string.Empty).Split('/');
         if (split.Any())
             component_name = split[split.Length -1].Trim();
 
-        return new ArticeInfo(values[hersteller], values[artikelId], component_name, values[produktfolgenName]);
+        return new ArticeInfo(hersteller < values.Length ? values[hersteller] : string.Empty, values[artikelId], component_name, produktfolgenName < values.Length ? values[produktfolgenName] : string.Empty);
     }
 }

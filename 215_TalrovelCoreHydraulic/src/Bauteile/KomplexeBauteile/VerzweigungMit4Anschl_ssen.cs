@@ -213,10 +213,10 @@ namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
 
 			if (this.IstNennweitenÄndernd)
 			{
-				// Non-zero diameters are formatted without decimals, e.g. "DN 50/32/25"; this
-				// branch assumes all three connections have geometry data.
-				beschreibung += $" {Anschluss1.GeometrieDaten.DnString}/{AnschlussAbzweig1.GeometrieDaten.MinimalerVerbindungsdurchmesserInMillimeter.ToString("F0")}/" +
-								$"{AnschlussAbzweig2.GeometrieDaten.MinimalerVerbindungsdurchmesserInMillimeter.ToString("F0")}";
+				// Non-zero diameters are formatted without decimals, e.g. "DN 50/32/25";
+				// missing geometry data leaves its part empty.
+				beschreibung += $" {Anschluss1.GeometrieDaten?.DnString}/{AnschlussAbzweig1.GeometrieDaten?.MinimalerVerbindungsdurchmesserInMillimeter.ToString("F0")}/" +
+								$"{AnschlussAbzweig2.GeometrieDaten?.MinimalerVerbindungsdurchmesserInMillimeter.ToString("F0")}";
 			}
 			else
 			{

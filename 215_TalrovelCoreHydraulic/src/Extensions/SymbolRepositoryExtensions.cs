@@ -47,7 +47,7 @@ namespace Talrovel.Core.Hydraulic.Extensions
         return Enum.Parse(typOfEnum, propertyValue, true);
       }
       // Convert.ChangeType throws when it cannot convert the string to the target type.
-      return Convert.ChangeType(propertyValue, propertyType);
+      return Convert.ChangeType(propertyValue, Nullable.GetUnderlyingType(propertyType) ?? propertyType);
     }
 
     /// <summary>

@@ -254,7 +254,7 @@ namespace Talrovel.DitaTexte
         public static DitaText ZuGrosserRingVolumenstrom(string maxVolumenstrom)
         {
             string nachricht = $"O caudal total da conduta circular é superior a {maxVolumenstrom}.";
-            string detail = $@"O fluxo higiénico através da conduta circular não pode ser assegurado se o caudal total for demasiado elevado (ΣVR_max {maxVolumenstrom}).""";
+            string detail = $@"O fluxo higiénico através da conduta circular não pode ser assegurado se o caudal total for demasiado elevado (ΣVR_max {maxVolumenstrom}).";
 
             string text = $@"
 <html>

@@ -24,7 +24,7 @@ namespace Talrovel.Core.Hydraulic.TestInfrastructure
 				count++;
 			}
 
-			if (count >= 20)
+			if (!Directory.Exists(Path.Combine(execDir, "ProgramData")))
 			{
 				throw new InvalidOperationException("ProgramData-Ordner-Pfad kann nicht bestimmt werden.");
 			}

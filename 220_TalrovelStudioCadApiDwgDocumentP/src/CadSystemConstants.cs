@@ -118,6 +118,21 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
             },
             new CadSystemProperty
             {
+                PluginName = "AutoCAD 2011 (x64) Provider",
+                PluginDescription = "AutoCAD 2011 (x64) Unterstützung für Talrovel STUDIO",
+                PluginImage = "Images/ACAD2011.jpg",
+                DisplayName = "AutoCad 2011 (64 Bit)",
+                Name = "ACAD2011x64",
+                VersionNr = 18.1,
+                RegistryKey = "R18.1",
+                AppProgId = "AutoCad.Application.18.1",
+                ArxFile = @"cad\AutoCad\V10_64\AcadComServer10.arx",
+                ImageName = "Images/ACAD2011.jpg",
+                RegistryPath = @"Software\Autodesk\AutoCAD",
+                RunOnOs = OsType.x64
+            },
+            new CadSystemProperty
+            {
                 PluginName = "AutoCAD 2012 Provider",
                 PluginDescription = "AutoCAD 2012 Unterstützung für Talrovel STUDIO",	
                 PluginImage = "Images/ACAD2012.jpg",		

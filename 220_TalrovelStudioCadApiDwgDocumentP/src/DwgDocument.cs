@@ -426,7 +426,7 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
     }
 
     /// <summary>
-    /// Returns true on any IOException, including a missing file; Edit checks existence first so
+    /// Returns true on any IOException or refused access, including a missing file; Edit checks existence first so
     /// that case reports its own message.
     /// </summary>
     private bool IsFileInExclusivMode(string fileName)
@@ -437,7 +437,7 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
         var fi = new FileInfo(fileName);
         fs = fi.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
       }
-      catch (IOException)
+      catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
       {
         return true; // Fehler
       }

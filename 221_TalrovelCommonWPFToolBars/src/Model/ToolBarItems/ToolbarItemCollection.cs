@@ -70,6 +70,11 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
         {
             _toolBarItems.CollectionChanged +=
                 _toolBarItems_CollectionChanged;
+            EditCommand = new DelegateCommand(editItemCollection);
+            _isExpanded = obj._isExpanded;
+            _useLargeButtons = obj._useLargeButtons;
+            _useLargeButtonsOnWrapPanel = obj._useLargeButtonsOnWrapPanel;
+            _useSmallButtons = obj._useSmallButtons;
             foreach (ToolBarItem toolBarItem in obj._toolBarItems)
             {
                 ToolBarItem toolBarItemClone = toolBarItem.Clone();
@@ -174,7 +179,15 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
             }
             set
             {
+                if (_toolBarItems != null)
+                {
+                    _toolBarItems.CollectionChanged -= _toolBarItems_CollectionChanged;
+                }
                 _toolBarItems = value;
+                if (_toolBarItems != null)
+                {
+                    _toolBarItems.CollectionChanged += _toolBarItems_CollectionChanged;
+                }
             }
         }
 

@@ -26,8 +26,8 @@ namespace Talrovel.Common.WPF.ToolBars.Views.Controls
     public partial class CommandBrowserControl: UserControl, INotifyPropertyChanged
     {
         /// <summary>
-        /// ID of the item last pressed in the command list; a press that misses an item leaves the
-        /// previous ID in place, so the next mouse move can still drag it.
+        /// ID of the item last pressed in the command list; a press that misses an item clears it,
+        /// so the next mouse move drags nothing.
         /// </summary>
         private string? _commandId;
         private bool _excludeMenuItems;
@@ -188,18 +188,22 @@ namespace Talrovel.Common.WPF.ToolBars.Views.Controls
             _startPoint = e.GetPosition(listBox);
             if(listBox is not null)
             {
-                // If the press is not over a ToolBarControl item, _commandId is left unchanged.
+                // If the press is not over a ToolBarControl item, _commandId is cleared.
                 var control = DragDropHelper.GetDataFromItemsControl(listBox, _startPoint) as ToolBarControl;
                 if(control is not null)
                 {
                     _commandId = control.ID;
+                }
+                else
+                {
+                    _commandId = null;
                 }
             }
         }
 
         private void ListBox_PreviewMouseMove(object sender, MouseEventArgs e)
         {
-            var currentPoint = e.GetPosition(null);
+            var currentPoint = e.GetPosition(sender as IInputElement);
             var diff = _startPoint - currentPoint;
 
             // Both axes must exceed the system minimum, so a long sideways move with almost no

@@ -1,7 +1,7 @@
 /*
  * Shows a status panel whose content is taken from the active toolbar set of the ToolBarService
  * singleton. Setting ID or DisplayName runs InitializePanel, and so does every
- * ActiveToolbarSetChanged event. InitializePanel gets or creates the matching TalrovelStatusPanel
+ * ActiveToolbarSetChanged event while the panel is loaded. InitializePanel gets or creates the matching TalrovelStatusPanel
  * and publishes it as StatusPanelSource, with a PropertyChanged notification for bindings. A menu
  * item click opens the toolbar editor on that source.
  */
@@ -70,8 +70,13 @@ namespace Talrovel.Common.WPF.ToolBars.Views {
         public StatusPanel() {
             InitializeComponent();
 
-            // Keeps the panel in step when the application switches toolbar sets.
-            ToolBarService.Instance.ActiveToolbarSetChanged += this.Instance_ActiveToolbarSetChanged;
+            // Keeps the panel in step when the application switches toolbar sets, while the panel is loaded.
+            this.Loaded += (s, e) => {
+                ToolBarService.Instance.ActiveToolbarSetChanged -= this.Instance_ActiveToolbarSetChanged;
+                ToolBarService.Instance.ActiveToolbarSetChanged += this.Instance_ActiveToolbarSetChanged;
+                this.InitializePanel();
+            };
+            this.Unloaded += (s, e) => ToolBarService.Instance.ActiveToolbarSetChanged -= this.Instance_ActiveToolbarSetChanged;
 
             // An empty property name tells listeners that every property may have changed.
             OnPropertyChanged(string.Empty);

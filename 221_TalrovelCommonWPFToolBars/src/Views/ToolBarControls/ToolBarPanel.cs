@@ -58,7 +58,8 @@ namespace Talrovel.Common.WPF.ToolBars.Views.ToolBarControls
       CompositeCollection items = new CompositeCollection();
       // The filtered toolbar list is evaluated anew on every opening, so toolbars that changed
       // perspective availability since the last opening are shown or hidden correctly.
-      items.Add((new CollectionContainer { Collection = ToolBarService.Instance.ActiveToolbarSet.ToolBars.Where(tb => tb.IsAvailableInCurrentPerspective) }));
+      if (ToolBarService.Instance.ActiveToolbarSet != null)
+        items.Add((new CollectionContainer { Collection = ToolBarService.Instance.ActiveToolbarSet.ToolBars.Where(tb => tb.IsAvailableInCurrentPerspective) }));
       items.Add(new Separator());
 
       // The two action entries are not checkable.

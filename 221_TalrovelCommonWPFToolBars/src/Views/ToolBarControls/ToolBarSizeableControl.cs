@@ -11,11 +11,11 @@ namespace Talrovel.Common.WPF.ToolBars.Views.ToolBarControls {
         /// <summary>
         /// The Width dependency property.
         /// </summary>
-        public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(ToolBarToggleButton), new PropertyMetadata(200.0));
+        public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(ToolBarSizeableControl), new PropertyMetadata(200.0));
         /// <summary>
         /// The MinWidth dependency property.
         /// </summary>
-        public static readonly DependencyProperty MinWidthProperty = DependencyProperty.Register("MinWidth", typeof(double), typeof(ToolBarToggleButton), new PropertyMetadata(0.0));
+        public static readonly DependencyProperty MinWidthProperty = DependencyProperty.Register("MinWidth", typeof(double), typeof(ToolBarSizeableControl), new PropertyMetadata(0.0));
 
         /// <summary>
         /// Gets or sets the width.

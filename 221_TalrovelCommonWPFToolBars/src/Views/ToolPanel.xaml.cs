@@ -2,7 +2,7 @@
  * Shows a tool panel filled from the active toolbar set of the ToolBarService singleton.
  * InitializePanel gets or creates the TalrovelToolPanel for the panel's ID and display name and
  * publishes it as ToolPanelSource. It runs whenever ID or DisplayName changes and whenever the
- * active toolbar set changes. PropertyChanged lets bindings follow ToolPanelSource, and a menu
+ * active toolbar set changes while the panel is loaded. PropertyChanged lets bindings follow ToolPanelSource, and a menu
  * item click hands it to the toolbar editor.
  */
 using System.ComponentModel;
@@ -67,9 +67,10 @@ namespace Talrovel.Common.WPF.ToolBars.Views {
         public ToolPanel() {
             this.InitializeComponent();
 
-            // Each switch of active toolbar set re-runs InitializePanel, so the panel shows the
-            // same ID in the new set.
-            ToolBarService.Instance.ActiveToolbarSetChanged += this.Instance_ActiveToolbarSetChanged;
+            // While loaded, each switch of active toolbar set re-runs InitializePanel, so the panel
+            // shows the same ID in the new set.
+            this.Loaded += this.ToolPanel_Loaded;
+            this.Unloaded += this.ToolPanel_Unloaded;
 
             // An empty name marks all properties as changed.
             this.OnPropertyChanged(string.Empty);
@@ -109,6 +110,16 @@ namespace Talrovel.Common.WPF.ToolBars.Views {
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void Instance_ActiveToolbarSetChanged(object? sender, System.EventArgs e) {
             this.InitializePanel();
+        }
+
+        private void ToolPanel_Loaded(object sender, RoutedEventArgs e) {
+            ToolBarService.Instance.ActiveToolbarSetChanged -= this.Instance_ActiveToolbarSetChanged;
+            ToolBarService.Instance.ActiveToolbarSetChanged += this.Instance_ActiveToolbarSetChanged;
+            this.InitializePanel();
+        }
+
+        private void ToolPanel_Unloaded(object sender, RoutedEventArgs e) {
+            ToolBarService.Instance.ActiveToolbarSetChanged -= this.Instance_ActiveToolbarSetChanged;
         }
 
         /// <summary>

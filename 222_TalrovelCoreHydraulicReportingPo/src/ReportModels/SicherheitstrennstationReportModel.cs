@@ -214,11 +214,16 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
             //für die Problemliste nur Einzelverbraucher anzeigen
             foreach (var t in zeilemRmsGruppiertNachSortId.Where(t => t.NutzungsartId == t.VerbraucherNutzungsart))
             {
-                var nutzungsArtenFaktor = einzelverbraucherNutzungsarten
+                var nutzungsartEintrag = einzelverbraucherNutzungsarten
                     .Where(v =>
                         v.Nutzungsart.NutzungsartId ==
                         t.NutzungsartId)
-                    .Select(v => v.NutzungsArtenFaktor).Single();
+                    .SingleOrDefault();
+                if (nutzungsartEintrag == null)
+                {
+                    continue;
+                }
+                var nutzungsArtenFaktor = nutzungsartEintrag.NutzungsArtenFaktor;
                 t.Anteil =
                     t.SpitzenVolumenstrom ==
                     einzelverbraucherNutzungsarten.Select(v => v.SpitzenVolumenstrom)

@@ -109,7 +109,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
             if (articleLinkWc != null)
             {
-                SpülverbraucherQrCode = TryGetArticleUrl(manufacturerWc.ManufacturerId, articleLinkWc.ArticleNumber, sortiment);
+                SpülverbraucherQrCode = manufacturerWc != null ? TryGetArticleUrl(manufacturerWc.ManufacturerId, articleLinkWc.ArticleNumber, sortiment) : null;
                 var kurzTexte = GetKurzTexte(materialRepository, articleLinkWc);
                 SpülverbraucherKurzText1 = kurzTexte.Item1;
                 SpülverbraucherKurzText2 = kurzTexte.Item2;
@@ -132,7 +132,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
             if (articleLinkWc!=null)
             {
-                WcQrCode = TryGetArticleUrl(manufacturerWc.ManufacturerId, articleLinkWc.ArticleNumber, sortiment);
+                WcQrCode = manufacturerWc != null ? TryGetArticleUrl(manufacturerWc.ManufacturerId, articleLinkWc.ArticleNumber, sortiment) : null;
                 var kurzTexte = GetKurzTexte(materialRepository, articleLinkWc);
                 WcKurzText1 = kurzTexte.Item1;
                 WcKurzText2 = kurzTexte.Item2;
@@ -169,14 +169,13 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 StrömungsteilerKurzText1 = kurzTexte.Item1;
                 StrömungsteilerKurzText2 = kurzTexte.Item2;
                 StrömungsteilerProuktImage = materialRepository.TryGetBitmap(articleLinkStömungsteiler);
-
-
-                var decharge = pwcStrömungsteilerAnalyseResult.DurchgangsVolumenstrom;
-                var ring = pwcStrömungsteilerAnalyseResult.RingVolumenstrom;
-                VolumenstromNachgeschaltetNach = (decharge == null || ring == null) ? (Volumenstrom?)null : decharge.Value + ring.Value;
-                VolumenstromDurchgangNach = pwcStrömungsteilerAnalyseResult.DurchgangsVolumenstrom;
-                VolumenstromRingNach = pwcStrömungsteilerAnalyseResult.RingVolumenstrom;
             }
+
+            var decharge = pwcStrömungsteilerAnalyseResult.DurchgangsVolumenstrom;
+            var ring = pwcStrömungsteilerAnalyseResult.RingVolumenstrom;
+            VolumenstromNachgeschaltetNach = (decharge == null || ring == null) ? (Volumenstrom?)null : decharge.Value + ring.Value;
+            VolumenstromDurchgangNach = pwcStrömungsteilerAnalyseResult.DurchgangsVolumenstrom;
+            VolumenstromRingNach = pwcStrömungsteilerAnalyseResult.RingVolumenstrom;
 
             MinTurbulenz = pwcStrömungsteilerAnalyseResult.TurbulenzPunkt;
 

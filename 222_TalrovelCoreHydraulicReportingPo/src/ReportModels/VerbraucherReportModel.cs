@@ -44,7 +44,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
 
         public Bauteile.DurchflussBerechnungsTyp? DurchflussBerechnungsTyp => Verbraucher?.Merkmale.GetDurchflussBerechnungsTyp();
 
-        private bool IstDeaVerbraucher => Verbraucher.HauptBauteil is Trennstation;
+        private bool IstDeaVerbraucher => Verbraucher?.HauptBauteil is Trennstation || VerbraucherReportModelUtilities.IstDeaVerbraucher(Verbraucher);
 
         private bool IstAnschlussteil => Verbraucher?.HauptBauteil is Anschlussteil;
 

@@ -96,7 +96,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 return null;
             }
 
-            return new Bitmap(new DruckVerlaufContainerControl
+            return CopyAndDispose(new DruckVerlaufContainerControl
             {
                 Background = new SolidColorBrush(Colors.White),
                 RaumRepository = RaumRepository,
@@ -115,7 +115,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 return null;
             }
 
-            return new Bitmap(new TemperaturVerlaufContainerControl
+            return CopyAndDispose(new TemperaturVerlaufContainerControl
             {
                 Background = new SolidColorBrush(Colors.White),
                 NormVolumenstromRepository = _normVolumenstromRepository,
@@ -123,6 +123,14 @@ namespace Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportModels
                 TrinkwasserOptionenFactory = () => _trinkwasserOptionen,
                 SelectedFließweg = ZirkulationsKreis
             }.CreateRenderedImage(780, 390, 96, 96).ConvertBitmapSourceToBitmap());
+        }
+
+        private static Bitmap CopyAndDispose(Image source)
+        {
+            using (source)
+            {
+                return new Bitmap(source);
+            }
         }
     }
 }

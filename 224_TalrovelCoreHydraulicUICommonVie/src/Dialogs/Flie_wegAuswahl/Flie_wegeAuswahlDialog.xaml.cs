@@ -120,7 +120,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Dialogs.FließwegAuswahl
             // already reach it.
             DataContext = viewModel;
             Visibility = Visibility.Visible;
-            CadFließwegAuswahlControl.Visibility = Visibility.Visible;
+            CadFließwegAuswahlControl.Visibility = controller != null ? Visibility.Visible : Visibility.Collapsed;
 
             if (ShowDialog() == true)
             {

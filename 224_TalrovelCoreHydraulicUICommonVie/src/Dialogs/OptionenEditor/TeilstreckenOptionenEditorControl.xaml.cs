@@ -23,11 +23,13 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Dialogs.OptionenEditor
         }
 
         /// <summary>
-        /// Subscribes on every DataContext change, and a previous view model keeps its
-        /// subscription.
+        /// Subscribes on every DataContext change and removes the subscription from the
+        /// previous view model.
         /// </summary>
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            var oldViewModel = e.OldValue as TeilstreckenOptionenEditorViewModel;
+            if (oldViewModel != null) oldViewModel.OnViewModelReseted -= ViewModelOnOnViewModelReseted;
             if (ViewModel != null) ViewModel.OnViewModelReseted += ViewModelOnOnViewModelReseted;
         }
 

@@ -297,6 +297,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.FließwegTabelle
                 }
 
                 _selectionMode = value;
+                SetCurrentValue(SelectionModeProperty, value);
                 OnPropertyChanged();
             }
         }
@@ -312,6 +313,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.FließwegTabelle
         {
             var fließwegTabelleControl = (FließwegTabelleControl) dependencyObject;
             fließwegTabelleControl.IsSelectionColumnVisible = ((SelectionMode)dependencyPropertyChangedEventArgs.NewValue) != SelectionMode.Single;
+            fließwegTabelleControl.SelectionMode = (SelectionMode)dependencyPropertyChangedEventArgs.NewValue;
         }
 
         public bool IsSelectionColumnVisible

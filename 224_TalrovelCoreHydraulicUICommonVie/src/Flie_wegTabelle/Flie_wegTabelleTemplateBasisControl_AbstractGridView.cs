@@ -62,7 +62,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.FließwegTabelle
 
             // Marks the grid as fully loaded only once the dispatcher has run the queued work, so
             // selection events raised during loading are skipped.
-            Dispatcher.BeginInvoke(new Action(OnAfterOnLoaded));
+            Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new Action(OnAfterOnLoaded));
         }
 
         private void OnAfterOnLoaded()

@@ -40,7 +40,10 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Kennlinien
 
             // The converted image is wrapped in a new Bitmap, so the caller owns the returned
             // bitmap and must dispose it.
-            return new Bitmap(Talrovel.Common.WPF.Conversion.Conversion.ConvertBitmapSourceToBitmap(kennlinienViewModel.CreateRenderedImage(width, height)));
+            using (var converted = Talrovel.Common.WPF.Conversion.Conversion.ConvertBitmapSourceToBitmap(kennlinienViewModel.CreateRenderedImage(width, height)))
+            {
+                return new Bitmap(converted);
+            }
 
         }
         public static Bitmap Create(
@@ -53,14 +56,20 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Kennlinien
         {
             var kennlinienViewModel = CreateKennlinienViewControl(dependencies, produkt, betriebsFall,showChartHeader, showProductImage);
 
-            return new Bitmap(kennlinienViewModel.CreateRenderedImage(width, height).ConvertBitmapSourceToBitmap());
+            using (var converted = kennlinienViewModel.CreateRenderedImage(width, height).ConvertBitmapSourceToBitmap())
+            {
+                return new Bitmap(converted);
+            }
 
         }
         public static Bitmap Create(KennlinienParameter kennlinienParameter, int width = 700, int height = 350)
         {
             var kennlinienViewModel = CreateKennlinienViewControl(kennlinienParameter);
 
-            return new Bitmap(kennlinienViewModel.CreateRenderedImage(width, height).ConvertBitmapSourceToBitmap());
+            using (var converted = kennlinienViewModel.CreateRenderedImage(width, height).ConvertBitmapSourceToBitmap())
+            {
+                return new Bitmap(converted);
+            }
         }
 
         private static KennlinienBasisControl CreateKennlinienViewControl(

@@ -158,7 +158,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile
 
         private void BerechneEinbauteilTeilstreckenDictionary()
         {
-            _einbauteilTeilstreckenDictionary = new Dictionary<Einbauteil, Teilstrecke>();
+            var dictionary = new Dictionary<Einbauteil, Teilstrecke>();
             foreach (var ts in GetAlleTeilstreckenFunc())
             {
                 foreach (var einbauteil in ts.Einbauteile)
@@ -166,9 +166,10 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile
                     // Dictionary.Add throws if the same built-in part is listed twice, whether
                     // within one section or across sections. Each part must therefore belong to
                     // exactly one section.
-                    _einbauteilTeilstreckenDictionary.Add(einbauteil, ts);
+                    dictionary.Add(einbauteil, ts);
                 }
             }
+            _einbauteilTeilstreckenDictionary = dictionary;
         }
 
         /// <summary>

@@ -57,6 +57,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile
             {
                 bauteilDependencies.BauteilePropertyGridEditedEventHandler = InvokeBauteilPropertyChangedEvent;
             }
+
+            OnBauteileChanged();
         }
 
         public IEditorViewModelDependencies BauteileDependencies

@@ -179,7 +179,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile
             // the rest are dropped, and the later group selection removes them from Bauteile as
             // well.
             var validBauteile = Bauteile?.Where(b => PropertyGridViewModelFactory.TryGetEditorViewModelType(b) != null).ToArray() ?? new IRohrnetzBauteil[0];
-            var anzahlBauteile = validBauteile.Length;
+            var anzahlBauteile = Bauteile?.Count() ?? 0;
 
             if (!validBauteile.Any())
             {
@@ -208,7 +208,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Bauteile
                 }
 
                 var anzahlBauteileMitAlleGruppen = validBauteile.Count();
-                // The "all" group holds every valid component, and its label shows their count.
+                // The "all" group holds every valid component, and its label shows their count,
+                // out of the total when some components were dropped.
                 var alleGruppe = new BauteilGruppe("AlleBauteile", validBauteile.ToArray(),
                                                    $"{Talrovel.Core.Hydraulic.UI.Common.Views.Properties.Resources.BauteilTyp_Alle} ({(anzahlBauteile > anzahlBauteileMitAlleGruppen ? $"{anzahlBauteileMitAlleGruppen}/{anzahlBauteile}" : anzahlBauteileMitAlleGruppen.ToString())})");
 

@@ -47,6 +47,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.PropertyGrid.Teilstrecken
                 dependencies.TeilstreckenPropertyGridEditedEventHandler =
                     InvokeTeilstreckenPropertyChangedEvent;
             }
+            if (Teilstrecken != null)
+                OnTeilstreckenChanged();
         }
 
         public IEditorViewModelDependencies TeilstreckenDependencies

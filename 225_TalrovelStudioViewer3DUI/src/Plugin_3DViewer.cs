@@ -217,10 +217,16 @@ namespace Talrovel.Studio.Viewer3D.UI
                 return;
             }
 
+            var heizlastProvider = HeizlastProvider;
+            // Skips the refresh while the heating-load workspace is not active, since the
+            // provider is null then.
+            if (heizlastProvider == null)
+            {
+                return;
+            }
+
             var show3dModelCommand = ServiceLocator.Resolve<Show3dModelCommand>();
-            // Assumes the heating-load workspace is active; otherwise the provider is null and
-            // this throws.
-            show3dModelCommand.CadDocument = HeizlastProvider.CadDocument;
+            show3dModelCommand.CadDocument = heizlastProvider.CadDocument;
             show3dModelCommand.IsRefreshing = true;
             show3dModelCommand.Execute(null);
         }

@@ -42,7 +42,7 @@ namespace Talrovel.Studio.Viewer3D.UI
             get
             {
                 return Math.Max(Math.Max(Math.Max(-this.Main3DView.Floor.minX, this.Main3DView.Floor.maxX),
-                                    this.Main3DView.Floor.minY),this.Main3DView.Floor.maxY);
+                                    -this.Main3DView.Floor.minY),this.Main3DView.Floor.maxY);
             }
         }
 

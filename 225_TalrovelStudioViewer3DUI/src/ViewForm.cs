@@ -52,6 +52,8 @@ namespace Talrovel.Studio.Viewer3D.UI
                 // Recomputes each entity's bounding sphere radius and the combined scene box
                 // before the next paint uses them.
                 InitializeApplicationData();
+                if (Main3DView != null)
+                    Main3DView.SceneBoundingBoxInfo = objectsBoundingBox;
                 Invalidate();
             }
         }
@@ -79,7 +81,8 @@ namespace Talrovel.Studio.Viewer3D.UI
         private ObjectEditOptions objectsEditOptions;
         /// <summary>
         /// Box around all entity positions. It is rebuilt by `InitializeApplicationData` and handed
-        /// to `Main3DView` as `SceneBoundingBoxInfo` whenever the scene views are set up.
+        /// to `Main3DView` as `SceneBoundingBoxInfo` whenever the scene views are set up or
+        /// `Entities` is assigned.
         /// </summary>
         private BoundingBox objectsBoundingBox;
         /// <summary>
@@ -213,7 +216,8 @@ namespace Talrovel.Studio.Viewer3D.UI
         /// </summary>
         public float MinZ
         {
-            // Bottom Z of `_BoundBlock`. The "unten" view places its eye at twice this value.
+            // Bottom Z of `_BoundBlock`. The "unten" view places its eye at twice this value minus
+            // `MaxZ`.
             get { return (float)_BoundBlock.GetMinimumPoint().Z; }
         }
 
@@ -282,32 +286,32 @@ namespace Talrovel.Studio.Viewer3D.UI
             // Half extents from the centre to the maximum corner. For max (10,6) and centre (5,3)
             // this gives (5,3).
             Vector2d extents = new Point2d(_BoundBlock.GetMaximumPoint().X, _BoundBlock.GetMaximumPoint().Y) - _CenterPoint;
-            // Front: the eye keeps the centre's X, sits at Y = -2·extents.Y and at height
-            // `DefaultZ`, looks at the centre on the floor, with Z as up. Example: eye (5,-6,1.65)
+            // Front: the eye keeps the centre's X, sits at Y = centre Y - 2·extents.Y and at height
+            // `DefaultZ`, looks at the centre on the floor, with Z as up. Example: eye (5,-3,1.65)
             // looking at (5,3,0).
             Main3DView.SetupSceneView(
                 "vorn",
-                new SolidKit3D.Point(CenterPointAsSolidPoint.x, -2.0f * (float)extents.Y, DefaultZ),
+                new SolidKit3D.Point(CenterPointAsSolidPoint.x, CenterPointAsSolidPoint.y - 2.0f * (float)extents.Y, DefaultZ),
                 CenterPointAsSolidPoint,
                 SolidKit3D.Vector.ZAxis);
-            // Rear: the same as the front view mirrored to Y = +2·extents.Y. Example: eye
-            // (5,6,1.65).
+            // Rear: the same as the front view mirrored to Y = centre Y + 2·extents.Y. Example: eye
+            // (5,9,1.65).
             Main3DView.SetupSceneView(
                 "hinten",
-                new SolidKit3D.Point(CenterPointAsSolidPoint.x, +2.0f * (float)extents.Y, DefaultZ),
+                new SolidKit3D.Point(CenterPointAsSolidPoint.x, CenterPointAsSolidPoint.y + 2.0f * (float)extents.Y, DefaultZ),
                 CenterPointAsSolidPoint,
                 SolidKit3D.Vector.ZAxis);
-            // Left: X = -2·extents.X with the centre's Y. This X is not offset by the centre, so
-            // centre (5,3) and extents (5,3) give eye (-10,3,1.65).
+            // Left: X = centre X - 2·extents.X with the centre's Y, so
+            // centre (5,3) and extents (5,3) give eye (-5,3,1.65).
             Main3DView.SetupSceneView(
                 "links",
-                new SolidKit3D.Point(-2.0f * (float)extents.X, CenterPointAsSolidPoint.y, DefaultZ),
+                new SolidKit3D.Point(CenterPointAsSolidPoint.x - 2.0f * (float)extents.X, CenterPointAsSolidPoint.y, DefaultZ),
                 CenterPointAsSolidPoint,
                 SolidKit3D.Vector.ZAxis);
-            // Right: X = +2·extents.X, for example (10,3,1.65).
+            // Right: X = centre X + 2·extents.X, for example (15,3,1.65).
             Main3DView.SetupSceneView(
                 "rechts",
-                new SolidKit3D.Point(+2.0f * (float)extents.X, CenterPointAsSolidPoint.y, DefaultZ),
+                new SolidKit3D.Point(CenterPointAsSolidPoint.x + 2.0f * (float)extents.X, CenterPointAsSolidPoint.y, DefaultZ),
                 CenterPointAsSolidPoint,
                 SolidKit3D.Vector.ZAxis);
             // Top: straight above the centre at twice `MaxZ`. The up vector is Y because Z is the
@@ -317,11 +321,11 @@ namespace Talrovel.Studio.Viewer3D.UI
                 new SolidKit3D.Point(CenterPointAsSolidPoint.x, CenterPointAsSolidPoint.y, MaxZ * 2.0f),
                 CenterPointAsSolidPoint,
                 SolidKit3D.Vector.YAxis);
-            // Bottom: below the centre at twice `MinZ`, with -Y as up so the image is not mirrored
-            // relative to the top view. With MinZ -3 the eye is at (5,3,-6).
+            // Bottom: below the centre at twice `MinZ` minus `MaxZ`, with -Y as up so the image is
+            // not mirrored relative to the top view. With MinZ -3 and MaxZ 8 the eye is at (5,3,-14).
             Main3DView.SetupSceneView(
                 "unten",
-                new SolidKit3D.Point(CenterPointAsSolidPoint.x, CenterPointAsSolidPoint.y, MinZ * 2.0f),
+                new SolidKit3D.Point(CenterPointAsSolidPoint.x, CenterPointAsSolidPoint.y, MinZ * 2.0f - MaxZ),
                 CenterPointAsSolidPoint,
                 -SolidKit3D.Vector.YAxis);
         }
@@ -651,7 +655,7 @@ namespace Talrovel.Studio.Viewer3D.UI
             }
             // Resets the mouse mode to rotating and writes the interaction mode setting again.
             Main3DView.InteractionMode = Control3D.MouseInteractionMode.MouseRotate;
-            ApplicationSettings.Current.InteractionMode = ApplicationSettings.Current.InteractionMode;
+            ApplicationSettings.Current.InteractionMode = Main3DView.InteractionMode;
 
             // The default display shows antialiasing, the scene bounding box and scene
             // measurements. Every other display option is switched off.
@@ -1299,6 +1303,7 @@ namespace Talrovel.Studio.Viewer3D.UI
             this.printToolStripButton.Name = "printToolStripButton";
             this.printToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.printToolStripButton.Text = "&Drucken";
+            this.printToolStripButton.Click += new System.EventHandler(this.PrintMenuItem_Click);
             // 
             // toolStripSeparator
             // 
@@ -1761,8 +1766,10 @@ namespace Talrovel.Studio.Viewer3D.UI
                     Main3DView.DrawSceneOverlayHandler,
                     Control3D.PrintScale.PrintAsIs);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                e.Cancel = true;
+                MessageBox.Show("Fehler beim Drucken: " + ex.Message);
             }
         }
         #endregion Printing

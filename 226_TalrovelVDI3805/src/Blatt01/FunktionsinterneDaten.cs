@@ -21,6 +21,6 @@ namespace Talrovel.VDI3805.Blatt01
 
       [Category("Satzdaten")]
       [DisplayName("04 - Felddefinition je nach Bedarf")]
-      public string[] FelddefitionA =>OriginalData.Split(';').Skip(3).Take((int)ZahlDerBelegtenFelder).ToArray();
+      public string[] FelddefitionA =>OriginalData.Split(';').Skip(3).Take(ZahlDerBelegtenFelder ?? 0).ToArray();
    }
 }

@@ -35,8 +35,8 @@ namespace Talrovel.VDI3805.Blatt01
 
         /// <summary>
         /// Single-parent overload that returns the first match, or null when nothing matches or the
-        /// index is zero. A null parent is wrapped as it stands, and the SelectMany below would
-        /// then dereference it.
+        /// index is zero. A null parent is wrapped as it stands and is skipped by the SelectMany
+        /// below.
         /// </summary>
         protected T GetIndexedRecord<T>(Vdi3805Record parent, int? index, string satzArt = null) where T : Vdi3805RecordIndexed
         {
@@ -64,7 +64,7 @@ namespace Talrovel.VDI3805.Blatt01
         /// </summary>
         private T[] GetIndexedRecord<T>(IEnumerable<Vdi3805Record> parent, int? index, string satzArt = null) where T : Vdi3805RecordIndexed
         {
-            IEnumerable<T> records = parent.SelectMany(p => p.SubRecords).OfType<T>();
+            IEnumerable<T> records = parent.Where(p => p != null).SelectMany(p => p.SubRecords).OfType<T>();
 
             if (!index.HasValue)
             {
@@ -182,8 +182,8 @@ namespace Talrovel.VDI3805.Blatt01
         public ProduktHauptgruppeII ProduktHauptgruppeII
         {
             // Every lookup below starts from a record resolved above it. If an upstream record is
-            // null, the array passed down holds null and enumerating its SubRecords throws,
-            // instead of returning null.
+            // null, the array passed down holds null, which is skipped, so the lookup returns
+            // null.
             get { return GetIndexedRecord<ProduktHauptgruppeII>(this.ProduktHauptgruppeI, ProduktHauptgruppeII_Index); }
         }
         [Browsable(false)]

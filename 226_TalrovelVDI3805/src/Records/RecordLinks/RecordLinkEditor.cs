@@ -28,12 +28,14 @@ namespace Talrovel.VDI3805.Records.RecordLinks
                 return null;
             }
 
-            frmRecordLinks frmRecordLinks = new frmRecordLinks();
-            frmRecordLinks.RecordGenerated = record.IsGenerated;
-            frmRecordLinks.ShowRecords(vdi3805File);
-            if (frmRecordLinks.ShowDialog() == DialogResult.OK)
+            using (frmRecordLinks frmRecordLinks = new frmRecordLinks())
             {
-                context.OnComponentChanged();
+                frmRecordLinks.RecordGenerated = record.IsGenerated;
+                frmRecordLinks.ShowRecords(vdi3805File);
+                if (frmRecordLinks.ShowDialog() == DialogResult.OK)
+                {
+                    context.OnComponentChanged();
+                }
             }
 
             return null;

@@ -28,7 +28,7 @@ namespace Talrovel.VDI3805.Records
     {
         /// <summary>
         /// This is a per-Satzart cache of indexed sub-records, keyed by Index. Only
-        /// GetIndexedSubRecords and AddIndexedRecordToDictionary write to it.
+        /// GetIndexedSubRecords, AddIndexedRecordToDictionary and RemoveSubRecord write to it.
         /// </summary>
         private readonly Dictionary<string, Dictionary<int, Vdi3805RecordIndexed>> _indexedSubRecordsDictionary = new();
 
@@ -439,6 +439,8 @@ namespace Talrovel.VDI3805.Records
                 Vdi3805Record? lastIndexedRecord = ObservableSubRecords.LastOrDefault(r => r.Satzart == indexedRecord.Satzart && ((Vdi3805RecordIndexed)r).Index.GetValueOrDefault() < indexedRecord.Index.GetValueOrDefault());
 
                 if (lastIndexedRecord != null) index = ObservableSubRecords.IndexOf(lastIndexedRecord) + 1;
+                else if (ObservableSubRecords.Any(r => r.Satzart == indexedRecord.Satzart))
+                    index = ObservableSubRecords.IndexOf(ObservableSubRecords.First(r => r.Satzart == indexedRecord.Satzart));
 
                 // Dictionary.Add throws when the cache already holds this Index for the Satzart.
                 // This happens before the insert, so the list is left unchanged.
@@ -507,6 +509,8 @@ namespace Talrovel.VDI3805.Records
         public void RemoveSubRecord(Vdi3805Record record)
         {
             ObservableSubRecords.Remove(record);
+            if (record is Vdi3805RecordIndexed && record.Satzart != null && _indexedSubRecordsDictionary.TryGetValue(record.Satzart, out var cachedRecords))
+                foreach (int key in cachedRecords.Where(p => p.Value == record).Select(p => p.Key).ToList()) cachedRecords.Remove(key);
             // Clearing the parent makes GetParentRecord, GetRecordPath and GetBlattNummer treat
             // the record as a root.
             record.ParentRecord = null;

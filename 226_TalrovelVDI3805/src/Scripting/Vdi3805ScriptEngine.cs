@@ -88,8 +88,6 @@ namespace Talrovel.VDI3805.Scripting
                 string templateCode = definitionsString.Replace("%EXPRESSION%", _expression);
                 templateCode = templateCode.Replace("%RECORDTYPE%", record.GetType().FullName);
 
-                _recordType = record.GetType();
-
                 var compilerParameters = new CompilerParameters
                 {
                     GenerateExecutable = false,
@@ -109,7 +107,7 @@ namespace Talrovel.VDI3805.Scripting
                     compilerParameters.ReferencedAssemblies.Add(loadedAssembly.Location);
                 }
 
-                CodeDomProvider codeProvider = CodeDomProvider.CreateProvider("C#");
+                using CodeDomProvider codeProvider = CodeDomProvider.CreateProvider("C#");
                 CompilerResults compilerResults = codeProvider.CompileAssemblyFromSource(compilerParameters, templateCode);
 
                 if (compilerResults.Errors.Count == 0)
@@ -121,6 +119,8 @@ namespace Talrovel.VDI3805.Scripting
                     Type exportedType = exportedTypes.Single(t => t.GetInterface("IScriptTemplate") != null);
 
                     _compiledExpression = (IScriptTemplate?)result.CreateInstance(exportedType.FullName);
+
+                    _recordType = record.GetType();
                 }
                 else
                 {

@@ -54,7 +54,16 @@ namespace Talrovel.VDI3805
         /// <summary>
         ///     Gibt zurück, ob die Bibliothek gerade lädt
         /// </summary>
-        public bool IsLoading => _loaddingTasks.Count > 0;
+        public bool IsLoading
+        {
+            get
+            {
+                lock (_loaddingTasks)
+                {
+                    return _loaddingTasks.Count > 0;
+                }
+            }
+        }
 
         /// <summary>
         ///     Geladene VDI3805-Records
@@ -63,7 +72,12 @@ namespace Talrovel.VDI3805
         {
             get
             {
-                Task.WaitAll(_loaddingTasks.ToArray());
+                Task[] tasks;
+                lock (_loaddingTasks)
+                {
+                    tasks = _loaddingTasks.ToArray();
+                }
+                Task.WaitAll(tasks);
                 return _records;
             }
         }
@@ -77,7 +91,10 @@ namespace Talrovel.VDI3805
 
         public void RemoveRecord(Vorlaufdatensatz record)
         {
-            _records.Remove(record);
+            lock (_records)
+            {
+                _records.Remove(record);
+            }
         }
 
         public IEnumerable<Vdi3805Record> GetFlattenRecords()
@@ -201,7 +218,13 @@ namespace Talrovel.VDI3805
             {
                 foreach (var filename in filenames)
                 {
-                    LoadCryptedFile(filename);
+                    var lines = Decrypt(File.ReadAllBytes(filename)).Split('\n');
+                    var records = CreateRecordsFromVdi3805Lines(lines);
+
+                    lock (_records)
+                    {
+                        _records.AddRange(records);
+                    }
                 }
             });
         }
@@ -241,9 +264,12 @@ namespace Talrovel.VDI3805
                     var lines = reader.ReadToEnd().Replace(Environment.NewLine, "\n").Split('\n');
                     var records = CreateRecordsFromVdi3805Lines(lines);
 
-                    foreach (var record in records)
+                    lock (_records)
                     {
-                        _records.Add(record);
+                        foreach (var record in records)
+                        {
+                            _records.Add(record);
+                        }
                     }
                 }
             });
@@ -271,9 +297,12 @@ namespace Talrovel.VDI3805
                 var lines = File.ReadAllLines(filename, Encoding.GetEncoding("iso-8859-1"));
                 var records = CreateRecordsFromVdi3805Lines(lines);
 
-                foreach (var record in records)
+                lock (_records)
                 {
-                    _records.Add(record);
+                    foreach (var record in records)
+                    {
+                        _records.Add(record);
+                    }
                 }
             }
             catch (Exception ex)
@@ -290,9 +319,14 @@ namespace Talrovel.VDI3805
         {
             LoadAsyncTemplate(() =>
             {
-                foreach (var record in CreateRecordsFromVdi3805Lines(lines))
+                var records = CreateRecordsFromVdi3805Lines(lines);
+
+                lock (_records)
                 {
-                    _records.Add(record);
+                    foreach (var record in records)
+                    {
+                        _records.Add(record);
+                    }
                 }
             });
         }
@@ -304,11 +338,24 @@ namespace Talrovel.VDI3805
 
             loadingTask.ContinueWith(t =>
             {
-                OnLoaded();
-                _loaddingTasks.Remove(loadingTask);
+                if (t.IsFaulted)
+                {
+                    OnError(null, t.Exception.GetBaseException().Message);
+                }
+                else
+                {
+                    OnLoaded();
+                }
+                lock (_loaddingTasks)
+                {
+                    _loaddingTasks.Remove(loadingTask);
+                }
                 OnPropertyChanged(nameof(Records));
             }, uiThread);
-            _loaddingTasks.Add(loadingTask);
+            lock (_loaddingTasks)
+            {
+                _loaddingTasks.Add(loadingTask);
+            }
             loadingTask.Start();
         }
 
@@ -316,9 +363,12 @@ namespace Talrovel.VDI3805
         {
             var records = CreateRecordsFromVdi3805Lines(lines);
 
-            foreach (var record in records)
+            lock (_records)
             {
-                _records.Add(record);
+                foreach (var record in records)
+                {
+                    _records.Add(record);
+                }
             }
 
             OnLoaded();
@@ -340,7 +390,10 @@ namespace Talrovel.VDI3805
         {
             var result = CreateRecord<Vorlaufdatensatz>("010");
 
-            _records.Add(result);
+            lock (_records)
+            {
+                _records.Add(result);
+            }
 
             return result;
         }
@@ -382,8 +435,16 @@ namespace Talrovel.VDI3805
         /// </summary>
         public void Clear()
         {
-            Task.WaitAll(_loaddingTasks.ToArray());
-            _records.Clear();
+            Task[] tasks;
+            lock (_loaddingTasks)
+            {
+                tasks = _loaddingTasks.ToArray();
+            }
+            Task.WaitAll(tasks);
+            lock (_records)
+            {
+                _records.Clear();
+            }
         }
 
         /// <summary>
@@ -392,13 +453,16 @@ namespace Talrovel.VDI3805
         /// <param name="record"></param>
         public void MoveUp(Vdi3805Record record)
         {
-            var index = _records.IndexOf(record);
-            if (index > 0)
+            lock (_records)
             {
-                if (_records[index - 1].Satzart == record.Satzart)
+                var index = _records.IndexOf(record);
+                if (index > 0)
                 {
-                    _records.Remove(record);
-                    _records.Insert(index - 1, record);
+                    if (_records[index - 1].Satzart == record.Satzart)
+                    {
+                        _records.Remove(record);
+                        _records.Insert(index - 1, record);
+                    }
                 }
             }
         }
@@ -409,13 +473,16 @@ namespace Talrovel.VDI3805
         /// <param name="record"></param>
         public void MoveDown(Vdi3805Record record)
         {
-            var index = _records.IndexOf(record);
-            if (index < _records.Count - 1)
+            lock (_records)
             {
-                if (_records[index + 1].Satzart == record.Satzart)
+                var index = _records.IndexOf(record);
+                if (index < _records.Count - 1)
                 {
-                    _records.Remove(record);
-                    _records.Insert(index + 1, record);
+                    if (_records[index + 1].Satzart == record.Satzart)
+                    {
+                        _records.Remove(record);
+                        _records.Insert(index + 1, record);
+                    }
                 }
             }
         }

@@ -47,7 +47,14 @@ namespace Talrovel.Core.Beschriftung.Positionierung
             // cost calculation.
             _positionierungStrategie = positionierungsStrategie as Strategies.PositionierungsStrategie;
             var zuPrüfendePositionen = positionierungsStrategie.GetZuPrüfendePositionen();
-            return ErmittleOptimalePosition(zuPositionierendeBox, zuPrüfendePositionen, _positionierungStrategie.PreferredPosition, positionierungsStrategie.KostenFunction);
+            try
+            {
+                return ErmittleOptimalePosition(zuPositionierendeBox, zuPrüfendePositionen, _positionierungStrategie.PreferredPosition, positionierungsStrategie.KostenFunction);
+            }
+            finally
+            {
+                _positionierungStrategie = null;
+            }
         }
 
         public Point3d? ErmittleOptimalePosition(BoundingBox bauteilBoundingBox, BoundingBox zuPositionierendeBox, Point3d fahnenAnfangsPunkt, string positionierungsStrategieId)

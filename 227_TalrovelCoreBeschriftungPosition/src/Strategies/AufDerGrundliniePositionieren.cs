@@ -89,7 +89,7 @@ namespace Talrovel.Core.Beschriftung.Positionierung.Strategies
             PreferredPosition = line.CenterPoint.RoundToRaster(0.1);
 
 
-            for (var i = -10; i < count + 10; i++)
+            for (var i = -10; i <= count + 10; i++)
             {
                 result.Add(line.StartPoint.RoundToRaster(0.1) +
                            i * line.LineSegment3d.Direction * 0.1 + offSet);

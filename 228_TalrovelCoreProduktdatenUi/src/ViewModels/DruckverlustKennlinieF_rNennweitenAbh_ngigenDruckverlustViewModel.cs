@@ -38,12 +38,12 @@ namespace Talrovel.Core.Produktdaten.Ui.ViewModels
         {
             _berechneDruckVerlust = berechneDruckVerlust;
             _maxVolumenstrom = maxVolumenstrom;
-            // A flat station always plots in l/h, even when inLtrProH is false; only the tooltip
-            // unit and converter tag below follow the raw flag.
+            // A flat station always plots in l/h, even when inLtrProH is false; the tooltip
+            // unit and converter tag below follow the same choice.
             _inLtrProH = inLtrProH || produkt is IWohnungsWasserStation;
             DataPointToolTipLabelXAxis = Resources.Kennlinie_Volumenstrom;
-            DataPointToolTipUnitXAxis = inLtrProH ? VolumenstromLhGlobalizer.Global.Unit:VolumenstromLsGlobalizer.Global.Unit;
-            XvalueKennung = inLtrProH ? CommonValueConverterTag.VolumenstromInLh : CommonValueConverterTag.VolumenstromInLs;
+            DataPointToolTipUnitXAxis = _inLtrProH ? VolumenstromLhGlobalizer.Global.Unit:VolumenstromLsGlobalizer.Global.Unit;
+            XvalueKennung = _inLtrProH ? CommonValueConverterTag.VolumenstromInLh : CommonValueConverterTag.VolumenstromInLs;
             DataPointToolTipLabelYAxis = Resources.Kennlinie_Apparatedruckverlust;
             DataPointToolTipUnitYAxis = DruckverlustHPaGlobalizer.Global.Unit;
 

@@ -55,9 +55,9 @@ namespace Talrovel.Core.Produktdaten.Ui.ViewModels
             var minTemp = (TemperaturDifferenz.FromKelvin(10)).GetGlobalValueInK();
             var xMinTemp = Temperatur.FromGradC(automatischeArmatur.AuslegungsBereich.MinAdjustment).GetGlobalValueInGradC() - minTemp;
 
-            // The upper X bound is at least 68 °C. The raw setting is compared with a converted
-            // value here, so both must share a unit.
-            var maxTemp = Math.Max(automatischeArmatur.AuslegungsBereich.MaxAdjustment, Temperatur.FromGradC(68).GetGlobalValueInGradC());
+            // The upper X bound is at least 68 °C. The setting is converted first, so both
+            // values share the display unit.
+            var maxTemp = Math.Max(Temperatur.FromGradC(automatischeArmatur.AuslegungsBereich.MaxAdjustment).GetGlobalValueInGradC(), Temperatur.FromGradC(68).GetGlobalValueInGradC());
             XAxisProperties.BerechneSkalierung(xMinTemp, maxTemp);
         }
     }

@@ -221,7 +221,7 @@ namespace Talrovel.Core.Produktdaten.Ui.Views
 
             var pumpe = (EingestelltesPumpenProdukt)e.NewValue;
             kennlinienControlTk50._pumpe = pumpe;
-            kennlinienControlTk50.CreateDiagram();
+            kennlinienControlTk50.RefreshKennlinienDiagram();
         }
 
         public ScatterDataPoint TargetOperationPoint
@@ -420,7 +420,11 @@ namespace Talrovel.Core.Produktdaten.Ui.Views
             }
 
             // The system curve goes through the calculated target point, not the chosen one.
-            this.CreateNetzKennlinie(this._pumpe.TargetOperationPoint);
+            if (this._pumpe.TargetOperationPoint != null)
+            {
+                this.CreateNetzKennlinie(this._pumpe.TargetOperationPoint);
+            }
+
             this.CreateCurrentOperationPoint();
             // The reset has to run after CreateDiagram has rebuilt the curves. Otherwise
             // _aktivePumpenkennlinie may point to a series that is no longer in the chart.
@@ -663,12 +667,12 @@ namespace Talrovel.Core.Produktdaten.Ui.Views
 
             var maxLevelDataPoints = this._pumpe.PhysicalPump.MaxLevel.DataPoints;
             double constP = this._pumpe.DeltaP;
-            // p1 is the last point on the max-level curve above the set pressure and p2 the last
+            // p1 is the last point on the max-level curve above the set pressure and p2 the first
             // one below it. The straight line through them is intersected with the set pressure to
             // find where the constant-pressure segment meets the curve. This assumes the head
             // falls as the flow rises along the data points.
             var p1 = maxLevelDataPoints.LastOrDefault(p => p.Förderhöhe > constP);
-            var p2 = maxLevelDataPoints.LastOrDefault(p => p.Förderhöhe < constP);
+            var p2 = maxLevelDataPoints.FirstOrDefault(p => p.Förderhöhe < constP);
 
             // If the set pressure lies wholly above or below the max-level curve, there is no
             // crossing and nothing is drawn.

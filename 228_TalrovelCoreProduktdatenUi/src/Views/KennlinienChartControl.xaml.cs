@@ -27,6 +27,7 @@ namespace Talrovel.Core.Produktdaten.Ui.Views
 
         private void ProduktbildImage_SizeChanged(object sender, SizeChangedEventArgs e)
         {
+            if (this.ViewModel == null) return;
             ViewModel.ProduktbildYPosition = this.Chart.ActualHeight - e.NewSize.Height;
         }
 

@@ -357,7 +357,7 @@ namespace Talrovel.Core.Produktdaten.Ui.Views {
             if (_pumpe == null)
                 return;
 
-            if (_pumpe.TargetOperationPoint == null)
+            if (_pumpe.CurrentOperationPoint == null)
                 return;
 
             if (_currentOperationPointScatterPoint != null) {
@@ -514,11 +514,11 @@ namespace Talrovel.Core.Produktdaten.Ui.Views {
             var dataPoints = _pumpe.PhysicalPump.MaxLevel.DataPoints;
             var constP = _pumpe.DeltaP;
 
-            // px1 is the last point above DeltaP and px2 the last point below it. The straight
+            // px1 is the last point above DeltaP and px2 the first point below it. The straight
             // line through these two points gives the crossing flow. Example: (10, 50) and (20,
             // 30) give m = -2 and b = 70, so DeltaP = 40 crosses at x = 15.
             var px1 = dataPoints.LastOrDefault(p => p.Förderhöhe > constP);
-            var px2 = dataPoints.LastOrDefault(p => p.Förderhöhe < constP);
+            var px2 = dataPoints.FirstOrDefault(p => p.Förderhöhe < constP);
 
             if (px2 != null && px1 != null) {
                 var p1 = new ScatterDataPoint { XValue = px1.Volumenstrom, YValue = px1.Förderhöhe };
@@ -632,7 +632,7 @@ namespace Talrovel.Core.Produktdaten.Ui.Views {
             AbsoluteXMax = Pumpenkennlinien.Max(p => ((IEnumerable<ScatterDataPoint>)p.Kennlinie.ItemsSource).Max(u => u.XValue)) * YFaktor;
 
             if (x >= 0.1) {
-                var netzKennlinienSchnittpunktX = statischerDruckverlust.InHPa + CalculateDeltaP2(x.Value, z, 0);
+                var netzKennlinienSchnittpunktX = statischerDruckverlust.InHPa + (z == 0 ? 0 : CalculateDeltaP2(x.Value, z, 0));
 
                 extraDataPoint.Add(new ScatterDataPoint {XValue = 0, YValue = netzKennlinienSchnittpunktX});
 

@@ -55,7 +55,10 @@ abstract class KontaktDatenViewModel : ProjektDatenContainerViewModel
         {
 #pragma warning disable
             var ort = await TryGetOrtAsync(land, plz);
-            Ort = ort;
+            if (plz == Model.Postleitzahl && land == Model.Land)
+            {
+                Ort = ort;
+            }
 #pragma warning restore
         });
         t.Start();

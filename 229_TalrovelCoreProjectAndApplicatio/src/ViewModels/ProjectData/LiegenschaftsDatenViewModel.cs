@@ -123,14 +123,18 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ProjectData
             }
         }
 
+        private int _ortLookupVersion;
+
         private void UpdateOrtAsync(string land, string plz)
         {
-            // The lookup runs on a pool thread; Ort is assigned from there when it completes, and
-            // null when the country is unknown or the service fails.
+            // The lookup runs on a pool thread; Ort is assigned from there when it completes, unless
+            // a newer lookup has started, and null when the country is unknown or the service fails.
+            var version = System.Threading.Interlocked.Increment(ref _ortLookupVersion);
             var task = new System.Threading.Tasks.Task(async () =>
             {
                 var ort = await TryGetOrtAsync(land, plz);
-                Ort = ort;
+                if (version == System.Threading.Volatile.Read(ref _ortLookupVersion))
+                    Ort = ort;
             });
 
             task.Start();

@@ -100,7 +100,7 @@ public partial class ConfigurationEditorDialog
         e.PropertyDefinition.EditorTemplate = dataTemplate;
 
         var displayName = e.PropertyDefinition.DisplayName;
-        var font = new Font("Arial", 11, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
+        using var font = new Font("Arial", 11, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
         var length = System.Windows.Forms.TextRenderer.MeasureText(displayName, font).Width;
         SetPropertyGridLabelColumnWidth(length);
     }

@@ -79,7 +79,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                     abgangsnummer++;
                 }
                 var verbraucher = heizkreis.TryGetWärmeVerbraucher();
-                var verbraucherRaumInfo = raumRepository.TryGetRaumInfo(verbraucher.OKS);
+                var verbraucherRaumInfo = raumRepository.TryGetRaumInfo(verbraucher?.OKS);
                 var druckVerlust = GetDruckVerlust(heizkreis, verbraucher);
                 if (verbraucher is FußbodenHeizung fbhVerbraucher)
                 {

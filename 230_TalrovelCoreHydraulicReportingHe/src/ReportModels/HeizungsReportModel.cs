@@ -492,7 +492,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
         {
             var verbraucherBilanzEinträge = new List<VerbraucherEinstellungReportModel>();
 
-            var mehrereOksVorhanden = !_auslegungsErgebnis.HydraulischeKreise.SelectMany(hk => hk.LetzteVorlaufTeilstrecke.Bauteile.OfType<Heizfläche>()).Select(hf => hf.OKS).ToArray().Distinct().Any();
+            var mehrereOksVorhanden = _auslegungsErgebnis.HydraulischeKreise.SelectMany(hk => hk.LetzteVorlaufTeilstrecke.Bauteile.OfType<Heizfläche>()).Select(hf => hf.OKS).ToArray().Distinct().Count() > 1;
 
             foreach (var hk in _auslegungsErgebnis.HydraulischeKreise.Where(hk => hk.LetzteVorlaufTeilstrecke.Bauteile.OfType<Heizfläche>().Any()))
             {

@@ -40,7 +40,7 @@ public class HeizungsReportOptionsEditorViewModel : ReportOptionenEditorViewMode
         SelectUngünstigsteFließwegeCommand = new DelegateCommand(SelectUngünstigsteFließwege);
         SelectAlleFließwegeCommand = new DelegateCommand(SelectAlleFließwege);
         SelectRvDatenCommand = new DelegateCommand(SelectRvFließwege);
-        SelectRvFließwegeCommand = new DelegateCommand(SelectFließwege);
+        SelectRvFließwegeCommand = new DelegateCommand(SelectRvFließwege);
         SelectUngünstigsteRvDatenCommand = new DelegateCommand(SelectUngünstigsteRvFließwege);
         SelectAlleRvDatenCommand = new DelegateCommand(SelectAlleRvFließwege);
     }

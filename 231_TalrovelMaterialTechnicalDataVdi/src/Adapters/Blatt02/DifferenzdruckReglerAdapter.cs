@@ -80,9 +80,9 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
             KennlinieFürEinstellbareVentile<KvWert> kv = null;
             if (hasKvKennlinien)
             {
-               // Uses EinstellungNumerisch.Value, so a point with only an alphanumeric setting
-               // throws here.
-               var einstellungen = kennlinenpunkte.Select(kp => new VentilEinstellung(kp.EinstellungNumerisch.Value, false, kp.IsStufenloseEinstellung)).ToArray();
+               // Points with a numeric setting are compared as VentilEinstellung, points with only
+               // an alphanumeric setting by that text.
+               var einstellungen = kennlinenpunkte.Select(kp => kp.EinstellungNumerisch.HasValue ? (object)new VentilEinstellung(kp.EinstellungNumerisch.Value, false, kp.IsStufenloseEinstellung) : kp.EinstellungAlphanumerisch).ToArray();
 
                 // If every setting is identical, only the first point is kept. This leaves a
                 // single-point curve instead of duplicate X values.

@@ -223,9 +223,8 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
             if (!base.IsMatchingBauteilDaten(armaturenGrunddaten))
                 return false;
 
-            // Reads the sub-records of this adapter's own Bauteildaten, not those of the record
-            // passed in.
-            var subRecords = Bauteildaten.SubRecords.OfType<TypspezifischeDatenA>().ToArray();
+            // Reads the sub-records of the record passed in.
+            var subRecords = armaturenGrunddaten.SubRecords.OfType<TypspezifischeDatenA>().ToArray();
 
             bool ventilMitRegeldifferenz1K = subRecords.Any(a => a.Dpmax != null && a.Regeldifferenz == 1);
             bool ventilMitRegeldifferenz2K = subRecords.Any(a => a.Dpmax != null && a.Regeldifferenz == 2);

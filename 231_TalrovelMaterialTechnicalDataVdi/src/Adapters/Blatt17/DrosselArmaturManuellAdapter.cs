@@ -90,7 +90,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
 
             var start = Math.Ceiling(kvMin.Value);
             var end = Math.Floor(kvMax.Value);
-            for (var i = start; i < end; i++)
+            for (var i = start; i <= end; i++)
             {
                 result.Add(i);
             }

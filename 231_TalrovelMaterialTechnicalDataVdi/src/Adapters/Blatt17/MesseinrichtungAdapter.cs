@@ -27,14 +27,13 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
         public Volumenstrom? NennVolumenstrom
         {
             // Without a catalogue maximum flow, 1 m³/h is assumed, so this never returns null.
-            get => new Volumenstrom?(TypDatenG.MaximalerDurchfluss.HasValue ? Volumenstrom.FromM3ProH(TypDatenG.MaximalerDurchfluss.Value) : Volumenstrom.FromM3ProH(1.0));
+            get => new Volumenstrom?((TypDatenG?.MaximalerDurchfluss).HasValue ? Volumenstrom.FromM3ProH(TypDatenG.MaximalerDurchfluss.Value) : Volumenstrom.FromM3ProH(1.0));
         }
 
         public DruckVerlust? NennDruckverlust
         {
-            // Without a catalogue maximum pressure difference, zero is assumed, so this never
-            // returns null either.
-            get => new DruckVerlust?(TypDatenG.MaximalerDifferenzdruck.HasValue ? DruckVerlust.FromBar(TypDatenG.MaximalerDifferenzdruck.Value) : DruckVerlust.Zero);
+            // Without a catalogue maximum pressure difference, this returns null.
+            get => (TypDatenG?.MaximalerDifferenzdruck).HasValue ? DruckVerlust.FromBar(TypDatenG.MaximalerDifferenzdruck.Value) : (DruckVerlust?)null;
         }
 
         public override DruckVerlust BerechneDruckverlust(Volumenstrom auslegungsVolumenstrom,

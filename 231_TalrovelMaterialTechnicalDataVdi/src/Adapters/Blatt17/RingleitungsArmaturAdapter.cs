@@ -155,7 +155,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
 
         /// <summary>
         /// Built on first access from connection index 2, then validated; an invalid set throws
-        /// here and leaves the fields filled, so later reads return without checking again.
+        /// here and clears the fields, so later reads build and check again.
         /// </summary>
         public IGeometrieAnschlussDaten AusgangDurchgang
         {
@@ -223,7 +223,16 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
                 _abgangRing = new ArmaturenGeometrieAnschlussDatenAdapter(GetAnschlussDaten(3));
             }
 
-            ValidateAnschlüsse();
+            try
+            {
+                ValidateAnschlüsse();
+            }
+            catch
+            {
+                _ausgangDurchgang = null;
+                _abgangRing = null;
+                throw;
+            }
         }
 
         /// <summary>

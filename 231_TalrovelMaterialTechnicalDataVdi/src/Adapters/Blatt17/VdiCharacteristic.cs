@@ -24,6 +24,8 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
             // Sorted so that LastOrDefault and FirstOrDefault find the nearest setting below and
             // above.
             var adjustments = allPossibleAdjustments.OrderBy(x => x).ToList();
+            // Requests outside the stored range use the nearest stored setting.
+            adjustment = Math.Max(adjustments.First(), Math.Min(adjustments.Last(), adjustment));
 
             // If the setting exists exactly, low and high are the same setting and no
             // interpolation happens.

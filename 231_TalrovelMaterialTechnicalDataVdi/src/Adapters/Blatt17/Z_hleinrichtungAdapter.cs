@@ -45,7 +45,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
         {
             get
             {
-                return TypDatenF.DifferenzdruckBeiQn.HasValue ? DruckVerlust.FromBar(TypDatenF.DifferenzdruckBeiQn.Value) : DruckVerlust.Zero;
+                return TypDatenF?.DifferenzdruckBeiQn.HasValue ?? false ? DruckVerlust.FromBar(TypDatenF.DifferenzdruckBeiQn.Value) : DruckVerlust.Zero;
 
             }
         }
@@ -61,7 +61,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
             KvWert? kvs = KvsWert;
             if (NennVolumenstrom != null)
             {
-                if (NennDruckverlust != null)
+                if (NennDruckverlust != null && NennDruckverlust.Value.InBar > 0)
                 {
                     // kvs equals Qn divided by the square root of the loss, for example 2.5 m³/h
                     // at 0.25 bar gives 5.

@@ -166,9 +166,9 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt20
             if (medium == Hydraulik.Medium.WasserMitGlykol || medium == Hydraulik.Medium.TrinkwasserMitGlykol)
             {
                 // The lower of the two heat-exchanger limits applies, for example 10 and 16 bar
-                // give 10 bar. If either value is null the comparison is false, so the
-                // lower-exchanger value is used, even when it is null.
-                double? wert = (speicher?.MaximalerBetriebsdruckÜberOberenWärmeübertragerErwärmbar < speicher?.MaximalerBetriebsdruckÜberUnterenWärmeübertragerErwärmbar)  ?
+                // give 10 bar. If only one value is present, that value is used.
+                double? wert = (speicher?.MaximalerBetriebsdruckÜberOberenWärmeübertragerErwärmbar < speicher?.MaximalerBetriebsdruckÜberUnterenWärmeübertragerErwärmbar
+                                || speicher?.MaximalerBetriebsdruckÜberUnterenWärmeübertragerErwärmbar == null)  ?
                     speicher?.MaximalerBetriebsdruckÜberOberenWärmeübertragerErwärmbar :
                     speicher?.MaximalerBetriebsdruckÜberUnterenWärmeübertragerErwärmbar;
 

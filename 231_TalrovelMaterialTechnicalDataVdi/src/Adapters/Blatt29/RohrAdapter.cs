@@ -170,14 +170,15 @@ internal class RohrAdapter : RohrSystemAdapter, IRohr
                     var tmp2 = schichten[1];
                     _rohrSchichten[1] = new RohrMaterialSchicht
                     {
-                        InnenRadius = _rohrSchichten[0].InnenRadius + Länge.FromMilliMeter(tmp2.WanddickeSchicht!.Value),
+                        InnenRadius = _rohrSchichten[0].InnenRadius + _rohrSchichten[0].Wanddicke,
                         Wanddicke = Länge.FromMilliMeter(tmp2.WanddickeSchicht!.Value),
                         Lambda = Wärmeleitfähigkeit.FromWattProMeterUndKelvin(tmp2.WärmeleitfähigkeitSchicht!.Value)
                     };
                 }
             }
-            catch (NullReferenceException e)
+            catch (Exception e) when (e is NullReferenceException or InvalidOperationException)
             {
+                _rohrSchichten = null!;
                 throw new Exceptions.InvalidProductDataException(
                     $"Fehler im VDI-Datensatz. Der Datensatz '{Beschreibung}' hat fehlerhafte schichtbezogene Rohrdaten.", e);
             }

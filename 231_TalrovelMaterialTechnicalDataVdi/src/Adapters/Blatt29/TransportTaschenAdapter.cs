@@ -33,6 +33,6 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt29
         public TransportTaschenDaten TransportTaschenDaten => _transportTaschenDaten ?? (_transportTaschenDaten = _erweiterungsDaten?.TransportTaschenDaten?.SingleOrDefault(b => b.ArtikelNummer == DatanormLink.ArtikelId));
 
         /// <inheritdoc />
-        public Länge Höhe => TransportTaschenDaten.Höhe;
+        public Länge Höhe => TransportTaschenDaten?.Höhe ?? throw new Exceptions.MissingDataException(Beschreibung, nameof(TransportTaschenDaten));
     }
 }

@@ -87,12 +87,11 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt44
         private int RücklaufAnschlussIndex => MitPwhC ? 5 : 4;
 
         /// <summary>
-        /// Uses the same positions as the flow and return connections, so both pairs read the same
-        /// record entries.
+        /// Follow the flow and return connections, so each pair reads its own record entries.
         /// </summary>
-        private int HeizungPrimaerVorlaufIndex => MitPwhC ? 4 : 3;
+        private int HeizungPrimaerVorlaufIndex => MitPwhC ? 6 : 5;
 
-        private int HeizungPrimaerRücklaufIndex => MitPwhC ? 5 : 4;
+        private int HeizungPrimaerRücklaufIndex => MitPwhC ? 7 : 6;
 
         public IGeometrieAnschlussDaten PwcEingang => _pwcEingang ?? (_pwcEingang = new TrinkwasserErwärmerGeometrieAnschlussDatenAdapter(GetAnschlussDaten(PwcEingangsIndex)));
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Talrovel.Material.TechnicalData.Anschlüsse;
 using Talrovel.Material.TechnicalData.Extensions;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
@@ -19,10 +20,10 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Anschlüsse
     {
       _anschlussFunktion =
         (AnschlussFunktion) Enum.Parse(typeof(AnschlussFunktion), anschlussdaten.Anschlussfunktion);
-      // double.Parse uses the current culture, so the decimal separator it accepts depends on the
-      // thread culture.
+      // double.Parse uses the invariant culture, so the decimal separator is always a point,
+      // whatever the thread culture.
       MinimalerVerbindungsdurchmesserInMillimeter =
-        double.Parse(anschlussdaten.MinimalerVerbindungsdurchmesser);
+        double.Parse(anschlussdaten.MinimalerVerbindungsdurchmesser, CultureInfo.InvariantCulture);
       AnschlussFormKennung =
         (AnschlussFormKennung) Enum.Parse(typeof(AnschlussFormKennung), anschlussdaten.Anschlussformkennung);
       VerbindungsArt = anschlussdaten.Verbindungsart;

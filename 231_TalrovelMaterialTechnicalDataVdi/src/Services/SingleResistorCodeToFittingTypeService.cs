@@ -70,10 +70,10 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Services
         /// </summary>
         public static FittingType? GetFittingTypeByKurzzeichen(EinzelwiderstandsKurzzeichen kurzzeichen)
         {
-            // The bool result of TryGetValue is ignored, and the out value alone becomes the
-            // method's result.
-            KurzzeichenToFittingTypeMapping.TryGetValue(kurzzeichen, out var fitting);
-            return fitting;
+            // A code without an entry in the table gives null.
+            if (KurzzeichenToFittingTypeMapping.TryGetValue(kurzzeichen, out var fitting))
+                return fitting;
+            return null;
         }
 
         /// <summary>

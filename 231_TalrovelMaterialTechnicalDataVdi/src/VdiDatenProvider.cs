@@ -66,15 +66,16 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider
 			var herstellerMapping = new Dictionary<Vorlaufdatensatz, string>();
 			foreach (var vdiDatei in vdiDateien)
 			{
+				var vorlaufCountBefore = vdi3805Library.Records.OfType<Vorlaufdatensatz>().Count();
 				loadFile(vdi3805Library, vdiDatei);
 				Vorlaufdatensatz vdiKey = null;
 
 				try
 				{
 					// Only the last Vorlaufdatensatz in the library is taken: the library collects
-					// records across every loaded file, so after each load the newest header
-					// belongs to the file just read.
-					vdiKey = vdi3805Library.Records.OfType<Vorlaufdatensatz>().Last();
+					// records across every loaded file, so only headers added by this load are
+					// considered, and the newest of them belongs to the file just read.
+					vdiKey = vdi3805Library.Records.OfType<Vorlaufdatensatz>().Skip(vorlaufCountBefore).Last();
 					herstellerMapping.Add(vdiKey, manufacturerId);
 				}
 				catch (Exception e)

@@ -17,11 +17,12 @@ namespace Talrovel.Common
     /// <returns>The value of the description.</returns>
     public static string GetDescription(this Enum value)
     {
-      string[] array = ((object) value).ToString().Split(';');
+      string[] array = ((object) value).ToString().Split(',');
       string[] contents = new string[array.Length];
       for (int index = 0; index < array.Length; ++index)
       {
-        IEnumerable<DescriptionAttribute> descriptionAttributes = ((IEnumerable<object>) value.GetType().GetField(array[index].Trim()).GetCustomAttributes(false)).OfType<DescriptionAttribute>();
+        FieldInfo field = value.GetType().GetField(array[index].Trim());
+        IEnumerable<DescriptionAttribute> descriptionAttributes = field == null ? Enumerable.Empty<DescriptionAttribute>() : ((IEnumerable<object>) field.GetCustomAttributes(false)).OfType<DescriptionAttribute>();
         contents[index] = descriptionAttributes.Any<DescriptionAttribute>() ? descriptionAttributes.First<DescriptionAttribute>().Description : array[index].Trim();
       }
       return string.Join("; ", contents);

@@ -725,14 +725,14 @@ namespace Talrovel.Common.Exceptions
         }
 
         /// <summary>
-        /// Der minimal zulässige Hinterdruck von {0} hPa wird am Regulierventil überschritten ({1} hPa).
+        /// Der maximal zulässige Hinterdruck von {0} hPa wird am Regulierventil überschritten ({1} hPa).
         /// </summary>
         public static DitaText RegulierventilDifferenzDruckBereichUebergabeUeberschritten(string MaxDifferenzdruck, string Differenzdruck)
         {
             // The first argument fills the limit and the second the actual pressure. Both are
             // followed by "hPa".
-            return new DitaText($"Der minimal zulässige Hinterdruck von {MaxDifferenzdruck} hPa wird am Regulierventil überschritten ({Differenzdruck} hPa).",
-                                string.Format(DescriptionFormat, $"Der minimal zulässige Hinterdruck von {MaxDifferenzdruck} hPa wird am Regulierventil überschritten ({Differenzdruck} hPa)."),
+            return new DitaText($"Der maximal zulässige Hinterdruck von {MaxDifferenzdruck} hPa wird am Regulierventil überschritten ({Differenzdruck} hPa).",
+                                string.Format(DescriptionFormat, $"Der maximal zulässige Hinterdruck von {MaxDifferenzdruck} hPa wird am Regulierventil überschritten ({Differenzdruck} hPa)."),
                                 "RegulierventilDifferenzDruckBereichUebergabeUeberschritten");
         }
 
@@ -741,8 +741,8 @@ namespace Talrovel.Common.Exceptions
         /// </summary>
         public static DitaText RegulierventilDifferenzDruckBereichUebergabeUnterschritten(string MinDifferenzdruck, string Differenzdruck)
         {
-            // This message has the same layout as the exceeded case above. Only the key and the
-            // final verb differ.
+            // This message has the same layout as the exceeded case above. Only the key, the
+            // limit word and the final verb differ.
             return new DitaText($"Der minimal zulässige Hinterdruck von {MinDifferenzdruck} hPa wird am Regulierventil unterschritten ({Differenzdruck} hPa).",
                                 string.Format(DescriptionFormat, $"Der minimal zulässige Hinterdruck von {MinDifferenzdruck} hPa wird am Regulierventil unterschritten ({Differenzdruck} hPa)."),
                                 "RegulierventilDifferenzDruckBereichUebergabeUnterschritten");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Numerics;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -98,7 +99,7 @@ public static class FileIOHelper
 
     // Replace removes every occurrence of the extension text, not only the last one, e.g. in
     // "a.txt.b.txt".
-    var fileNameWithoutExtension = fileInfo.Name.Replace(fileInfo.Extension, "");
+    var fileNameWithoutExtension = string.IsNullOrEmpty(fileInfo.Extension) ? fileInfo.Name : fileInfo.Name.Replace(fileInfo.Extension, "");
     if (!File.Exists(Path.Combine(destinationDirectory, fileNameWithoutExtension + destinationFileExtension)))
     {
       // Returns a base name without extension; the caller adds destinationFileExtension.
@@ -111,12 +112,12 @@ public static class FileIOHelper
     if (expression.Match(fileNameWithoutExtension).Success)
     {
       var digits = expression.Match(fileNameWithoutExtension).Value;
-      // A trailing number that does not fit into an int makes int.Parse throw.
-      var oldValue = int.Parse(digits);
+      // A trailing number of any length is parsed.
+      var oldValue = BigInteger.Parse(digits);
       var newValue = oldValue + 1;
       // Replacing the numeric text keeps leading zeros, e.g. "report007" becomes "report008";
       // "report09" becomes "report010".
-      incrementedFileName = fileNameWithoutExtension.Substring(0, fileNameWithoutExtension.Length - digits.Length) + digits.Replace(oldValue.ToString(), newValue.ToString());
+      incrementedFileName = fileNameWithoutExtension.Substring(0, fileNameWithoutExtension.Length - digits.Length) + digits.Substring(0, digits.Length - oldValue.ToString().Length) + newValue.ToString();
       prospectiveFullFileName = Path.Combine(destinationDirectory, incrementedFileName + destinationFileExtension);
     }
     else

@@ -68,6 +68,9 @@ namespace StudioPlugins.Tests
             File.WriteAllText(Path.Combine(_folder, Installations.FileName),
                 "<Installations LicenseVersion=\"3.1\" ProductId=\"DpniTests\" Version=\"3.1.0\"><InstallationInfo><Installation Id=\"Dpni\" DisplayName=\"DPNI\" /></InstallationInfo></Installations>");
             Installations.SetAsDefaultInstance(_folder, true);
+            // The program data that the installation sets: the folder beside the program (the tests run from shadow copies,
+            // where the search for it beside the program finds none).
+            typeof(ApplicationFolderPathes).GetField("_programData", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgramData"));
             var drawing = new BricsCadDrawing(Application.DocumentManager.Add("Optimieren.dwg"), new Plan());
             drawing.Layers.CreateLayer("DEND_TW");
             foreach (var (x1, x2) in new[] { (0.0, 3.0), (3.0, 10.0) })

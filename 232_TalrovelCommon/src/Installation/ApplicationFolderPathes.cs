@@ -20,7 +20,7 @@ namespace Talrovel.Common.Installation
     {
       if (ApplicationFolderPathes._programData == null && installationInfo != null)
       {
-        ApplicationFolderPathes._programData = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Talrovel\\STUDIO\\Settings\\" + installationInfo.Installation.Id, "ProgramData", (object) string.Empty)?.ToString();
+        ApplicationFolderPathes._programData = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Talrovel\\STUDIO\\Settings\\" + installationInfo.Installation.Id, "ProgramData", (object) null)?.ToString();
         if (ApplicationFolderPathes._programData == null)
         {
           string path2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Talrovel", installationInfo.Installation.Id);

@@ -40,11 +40,12 @@ public class RestartableTaskFactory
       // Each new request cancels the token of the previous action, which must check its token
       // itself to stop early.
       this._CancellationTokenSource.Cancel();
-      this._CancellationTokenSource = new CancellationTokenSource();
+      var cancellationTokenSource = new CancellationTokenSource();
+      this._CancellationTokenSource = cancellationTokenSource;
       // The continuation runs after the previous task ends whether it succeeded, failed or was
       // canceled, so actions never overlap. If this token is canceled before the continuation
       // starts, the action is skipped and the task ends canceled.
-      this._ActiveTask = this._ActiveTask.ContinueWith(previousTask => cancelableAction(this._CancellationTokenSource), this._CancellationTokenSource.Token, TaskContinuationOptions.None, TaskScheduler.Default);
+      this._ActiveTask = this._ActiveTask.ContinueWith(previousTask => cancelableAction(cancellationTokenSource), cancellationTokenSource.Token, TaskContinuationOptions.LazyCancellation, TaskScheduler.Default);
 
       return this._ActiveTask;
     }

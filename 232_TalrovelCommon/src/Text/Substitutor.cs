@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Talrovel.Common.Text
 {
@@ -32,10 +33,12 @@ namespace Talrovel.Common.Text
           flag = false;
         }
       }
+      if (flag)
+        stringBuilder.Append('\\');
       return stringBuilder.ToString();
     }
 
-    private string SubstitutePlaceholders(string s) => this.ExtractVariableNames(s).Aggregate<string, string>(s, (System.Func<string, string, string>) ((current, token) => current.Replace("$(" + token + ")", this.GetValue(token))));
+    private string SubstitutePlaceholders(string s) => this.ExtractVariableNames(s).Aggregate<string, string>(s, (System.Func<string, string, string>) ((current, token) => Regex.Replace(current, "(?<!\\\\)" + Regex.Escape("$(" + token + ")"), m => this.GetValue(token))));
 
     private string GetValue(string key) => this._environment.ContainsKey(key) ? this._environment[key] : string.Empty;
 

@@ -129,7 +129,7 @@ namespace Talrovel.Studio.EntityModel
 
         public override string ToString()
         {
-            return null;
+            return BeschriftungsTyp ?? base.ToString();
         }
         #endregion
     }

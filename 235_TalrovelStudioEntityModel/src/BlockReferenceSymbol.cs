@@ -38,6 +38,9 @@ namespace Talrovel.Studio.EntityModel
         public BlockReferenceSymbol(CadBlock referencedBlock, Teigha.Geometry.Point3d insertionPoint, double[] rotation = null)
             : base()
         {
+            _referencedBlock = referencedBlock;
+            _insertionPoint = insertionPoint;
+            _rotation = rotation;
         }
 
         protected override CadGraphicObject CreateCadObject()

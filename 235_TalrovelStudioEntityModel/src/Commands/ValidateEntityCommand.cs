@@ -20,6 +20,9 @@ namespace Talrovel.Studio.EntityModel.Commands
         {
             if(CurrentEntity == null)
                 CurrentEntity = EntityRepository.StartSelectEntity<CadEntity>("Objekt selektieren");
+
+            if (CurrentEntity == null)
+                Cancel = true;
         }
 
         public override void ExecuteNonInteractive()

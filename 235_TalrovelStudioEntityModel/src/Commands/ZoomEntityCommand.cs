@@ -15,6 +15,9 @@ namespace Talrovel.Studio.EntityModel.Commands
         {
             var entity = CurrentEntity ?? EntityRepository.StartSelectEntity<CadEntity>("Objekt selektieren");
 
+            if (entity == null)
+                return;
+
             var newBoundingBox = entity.GetBoundingBox();
 
             var zoomer = InstanceManager.GetInstanceOf<ICadGraphicView>();

@@ -58,7 +58,7 @@ namespace Talrovel.Studio.EntityModel.Entities.MarkerEntities
 
                     foreach (Teigha.Geometry.Point3d i in allPoints)
                     {
-                        boundary.Add(new Point2d(i.X - Position.X, i.Y - Position.Y));
+                        boundary.Add(new Point2d(i.X, i.Y));
                     }
 
                     boundary.Add(Position.Convert2d());

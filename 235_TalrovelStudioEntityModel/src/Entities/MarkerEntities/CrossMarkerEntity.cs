@@ -19,7 +19,7 @@ namespace Talrovel.Studio.EntityModel.Entities.MarkerEntities
             Point3d first2 = new Point3d(first1.X - 0.4 / Document.ViewScale, first1.Y + 0.4 / Document.ViewScale, first1.Z);
             Point3d second2 = new Point3d(first1.X + 0.4 / Document.ViewScale, first1.Y - 0.4 / Document.ViewScale, first1.Z);
 
-            CadPolyline polyLine1 = new CadPolyline(new Point3d[] { first1, second1 });
+            CadPolyline polyLine1 = new CadPolyline(new Point3d[] { new Point3d(first1.X - 0.4 / Document.ViewScale, first1.Y - 0.4 / Document.ViewScale, first1.Z), second1 });
             CadPolyline polyLine2 = new CadPolyline(new Point3d[] { first2, second2 });
             polyLine1.Layer = EntityDefaults.MarkerEntityLayer;
             polyLine2.Layer = EntityDefaults.MarkerEntityLayer;

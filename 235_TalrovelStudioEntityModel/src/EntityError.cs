@@ -99,8 +99,11 @@ namespace Talrovel.Studio.EntityModel
                         loeschMarker.AddToDrawingInteractive(document);
                         cmd.GetOldIncarnations(item).ForEach(entity => entity.Erase());
                     }
-                    ErrorEntities = null;
-                    Remove(this);
+                    if (deleteErrorOnFix)
+                    {
+                        ErrorEntities = null;
+                        Remove(this);
+                    }
                     Entity_RoM_BW_Kontrolle.Instance.Value.CheckAll(item => { });
                     document.Editable = false;
                 })

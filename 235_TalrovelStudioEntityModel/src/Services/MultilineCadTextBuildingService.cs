@@ -16,7 +16,7 @@ namespace Talrovel.Studio.EntityModel.Services
         /// </summary>
         public CadBlockReference CreateMultiLineTextBlockReference(string multiLineText, double textHeight, CadTextStyle style, string layer = "DEND_TEXT")
         {
-            var singleCadTexts = CreateCadTexts(multiLineText, textHeight, style, layer);
+            var singleCadTexts = CreateCadTexts(multiLineText, textHeight, style, layer).ToList();
 
             var box = CadDrawingTools.GetUnionBox(singleCadTexts.Select(text => text.TextBox));
 

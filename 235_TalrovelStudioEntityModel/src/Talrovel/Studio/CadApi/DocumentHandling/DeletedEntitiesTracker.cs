@@ -56,6 +56,7 @@ namespace Talrovel.Studio.CadApi.DocumentHandling
         {
             _CadDocument.ObjectErased -= _CadDocument_ObjectErased;
             _DeletedEntities.CompleteAdding();
+            _ConsumerTask.Wait();
             _DeletedEntities.Dispose();
         }
     }

@@ -43,15 +43,17 @@ namespace Talrovel.Core.Hydraulic.Model.Extensions
                 switch (untertyp)
                 {
                     case nameof(TeilstreckenTyp.Trinkwasser):
-                        // The TryParse result is not checked. When parsing fails, the out variable
-                        // holds the enum's default value, and that value is used.
-                        Enum.TryParse<TeilstreckenTyp.Trinkwasser>(value, out var resultTrinkwasser);
+                        // When parsing the value fails, the string is rejected like other malformed input.
+                        if (!Enum.TryParse<TeilstreckenTyp.Trinkwasser>(value, out var resultTrinkwasser))
+                            throw new InvalidOperationException("'" + teilstreckenTypAsFullString + "' ist kein gültiger TeilstreckenTyp");
                         return new TeilstreckenTyp(resultTrinkwasser);
                     case nameof(TeilstreckenTyp.Heizung):
-                        Enum.TryParse<TeilstreckenTyp.Heizung>(value, out var resultHeizung);
+                        if (!Enum.TryParse<TeilstreckenTyp.Heizung>(value, out var resultHeizung))
+                            throw new InvalidOperationException("'" + teilstreckenTypAsFullString + "' ist kein gültiger TeilstreckenTyp");
                         return new TeilstreckenTyp(resultHeizung);
                     case nameof(TeilstreckenTyp.Abwasser):
-                        Enum.TryParse<TeilstreckenTyp.Abwasser>(value, out var resultAbwasser);
+                        if (!Enum.TryParse<TeilstreckenTyp.Abwasser>(value, out var resultAbwasser))
+                            throw new InvalidOperationException("'" + teilstreckenTypAsFullString + "' ist kein gültiger TeilstreckenTyp");
                         return new TeilstreckenTyp(resultAbwasser);
                     default:
                         throw new InvalidOperationException("'" + teilstreckenTypAsFullString + "' ist kein gültiger TeilstreckenTyp");

@@ -118,10 +118,10 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Einrohr.Volumenstromregler
             base.SetProdukt(produkt);
 
             // Anschlüsse ausserhalb bekommen primäre Geometrien
-            Anschluss1.GeometrieDaten = ((IBauteilMitZweiAnschlüssen)Produkt)?.Anschluss1;
+            Anschluss1.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss1;
             // Anschluss1 and Anschluss2 are the outer connections; with a null product or one
             // without two connections, both geometries become null.
-            Anschluss2.GeometrieDaten = ((IBauteilMitZweiAnschlüssen)Produkt)?.Anschluss2;
+            Anschluss2.GeometrieDaten = (Produkt as IBauteilMitZweiAnschlüssen)?.Anschluss2;
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.KomplexeBauteile
             var ausgangsAnschluss = GetAnderenAnschluss(eingangsAnschluss);
 
             if (eingangsAnschluss.IstExternerAnschluss &&
-                eingangsAnschluss.Node?.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.Wasser)
+                eingangsAnschluss.Node?.Medium != Talrovel.Common.Domaintypes.Hydraulik.Medium.Heizungswasser)
             {
                 return false;
             }

@@ -361,7 +361,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Properties {
         
         internal static string EinrohrThermostatVentil_DisplayName {
             get {
-                return ResourceManager.GetString("EinrohrThermostatVentil_DisplayName_Einrohrventil_mit_integriertem_Thermostatventil", resourceCulture);
+                return ResourceManager.GetString("EinrohrThermostatVentil_DisplayName", resourceCulture);
             }
         }
         

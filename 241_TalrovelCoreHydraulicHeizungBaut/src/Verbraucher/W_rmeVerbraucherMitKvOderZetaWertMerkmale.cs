@@ -12,7 +12,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher {
         if (this._zetaWert != value) {
           this._zetaWert = value;
           if (this._zetaWert.HasValue)
-            this._kvWert = null;
+            this.KvWert = null;
           this.OnPropertyChanged(nameof(ZetaWert));
         }
       }
@@ -26,7 +26,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher {
         if (this._kvWert != value) {
           this._kvWert = value;
           if (this._kvWert.HasValue)
-            this._zetaWert = null;
+            this.ZetaWert = null;
           this.OnPropertyChanged(nameof(KvWert));
         }
       }

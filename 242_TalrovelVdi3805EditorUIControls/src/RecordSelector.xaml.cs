@@ -38,7 +38,7 @@ namespace Talrovel.Vdi3805.Editor.UI.Controls
             // A sheet-1 entry is dropped when the record's own sheet also defines that SatzArt.
             // For example, if sheets 1 and 17 both define a type, a sheet-17 record lists only the
             // sheet-17 entry.
-            var defaultRecords = availableRecords.Where(i => i.BlattNummer == 1 && vdi3805Library.RecordInformation.Any(r => r.BlattNummer == record.GetBlattNummer() && r.SatzArt == i.SatzArt)).ToArray();
+            var defaultRecords = availableRecords.Where(i => i.BlattNummer == 1 && availableRecords.Any(r => r.BlattNummer != 1 && r.BlattNummer == record.GetBlattNummer() && r.SatzArt == i.SatzArt)).ToArray();
             availableRecords = availableRecords.Except(defaultRecords).ToArray();
 
             selector.ItemsSource = availableRecords;

@@ -30,6 +30,9 @@ namespace Talrovel.Studio.PlotWizard.Calculators
     public Rect RectAvailable { private get; set; }
     public Rect RectNeeded { private get; set; }
 
+    [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(System.IntPtr hObject);
+
     /// <summary>
     /// MaxWidth, MaxHeight, CountWidth and CountHeight are expected from SplittingCalculator; a
     /// MaxHeight of zero gives an infinite scale.
@@ -98,16 +101,31 @@ namespace Talrovel.Studio.PlotWizard.Calculators
 
       // The size passed here omits the margins, so the returned image is scaled down to the inner
       // size.
-      return Imaging.CreateBitmapSourceFromHBitmap(rectBitMap.GetHbitmap(), System.IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(_bitmapWidth, _bitmapHeight));
+      var hBitmap = rectBitMap.GetHbitmap();
+      try
+      {
+        return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, System.IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(_bitmapWidth, _bitmapHeight));
+      }
+      finally
+      {
+        DeleteObject(hBitmap);
+        _canvas.Dispose();
+        rectBitMap.Dispose();
+      }
     }
 
     private void DrawRectangleAsTexture(RectangleF rectNeeded, string imageName)
     {
-      var texture = new TextureBrush(ImageHelper.CreateBitmapFromEmbeddedResource(this, imageName));
-      _canvas.FillRectangle(texture, rectNeeded);
+      using (var image = ImageHelper.CreateBitmapFromEmbeddedResource(this, imageName))
+      using (var texture = new TextureBrush(image))
+      {
+        _canvas.FillRectangle(texture, rectNeeded);
+      }
 
-      var pen = new Pen(Color.Black, 0.1f);
-      _canvas.DrawRectangle(pen, rectNeeded.X, rectNeeded.Y, rectNeeded.Width, rectNeeded.Height);
+      using (var pen = new Pen(Color.Black, 0.1f))
+      {
+        _canvas.DrawRectangle(pen, rectNeeded.X, rectNeeded.Y, rectNeeded.Width, rectNeeded.Height);
+      }
     }
     private void DrawRectangleBorder(RectangleF rectBitMap, Color color)
     {

@@ -16,8 +16,7 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
     public class DrawingHeadCommand : CadApiCommand
     {
         /// <summary>
-        /// Maps each attribute tag in the title block to the label of the data it shows. The value
-        /// for Projekt_Planungsphase repeats the creation-date label.
+        /// Maps each attribute tag in the title block to the label of the data it shows.
         /// </summary>
         protected readonly Dictionary<string, string> AvailableStandardAttributes;
 
@@ -34,7 +33,7 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
                 {"Projekt_Bezeichnung",                "Projekt/Bezeichnung"},
                 {"Projekt_ProjektNummer",              "Projekt/ProjektNummer"},
                 {"Projekt_Erstellungsdatum",           "Projekt/Erstellungsdatum"},
-                {"Projekt_Planungsphase",              "Projekt/Erstellungsdatum"},
+                {"Projekt_Planungsphase",              "Projekt/Planungsphase"},
                 {"Projekt_GeplanteFertigstellung",     "Projekt/Geplante Fertigstellung"},
                 {"Projekt_Beschreibung1",              "Projekt/Beschreibung 1"},
                 {"Projekt_Beschreibung2",              "Projekt/Beschreibung 2"},
@@ -150,9 +149,7 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
             {
                 foreach (var ins in entity.Entities.OfType<vdFigures.vdInsert>())
                 {
-                    // Every insert is added here, whatever its properties. An insert with the
-                    // title-block marker is added a second time below, so it is updated twice.
-                    inserts.Add(ins);
+                    // Only inserts with the title-block marker are added below.
                     foreach (vdXProperty i in ins.XProperties)
                     {
                         if (i.Deleted)

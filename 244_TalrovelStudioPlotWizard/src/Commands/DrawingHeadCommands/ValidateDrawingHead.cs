@@ -22,6 +22,8 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
   {
     private readonly Tolerance _pointEqualTolerance = new Tolerance(5, 5);
 
+    private readonly List<vdDocumentComponent> _documentComponents = new List<vdDocumentComponent>();
+
     public override void ExecuteNonInteractive()
     {
     }
@@ -31,7 +33,18 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
     /// </summary>
     public override bool GetUserInput()
     {
-      new ValidateDrawingHeadDialog(GetViewModel()).ShowDialog();
+      try
+      {
+        new ValidateDrawingHeadDialog(GetViewModel()).ShowDialog();
+      }
+      finally
+      {
+        foreach (var documentComponent in _documentComponents)
+        {
+          documentComponent.Dispose();
+        }
+        _documentComponents.Clear();
+      }
       return false;
     }
 
@@ -51,6 +64,7 @@ namespace Talrovel.Studio.PlotWizard.Commands.DrawingHeadCommands
       foreach (var fileName in fileNamesToValidate)
       {
         var vdComponent = new vdDocumentComponent();
+        _documentComponents.Add(vdComponent);
         vdComponent.Document.New();
         var vdDocument = vdComponent.Document;
         // Files that fail to open are left out of the result without any message.

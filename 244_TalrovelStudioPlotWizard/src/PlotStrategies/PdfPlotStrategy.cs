@@ -74,9 +74,13 @@ namespace Talrovel.Studio.PlotWizard.PlotStrategies
                 paperFormat.X += paperFormat.Width;
             }
 
-            // May be null when the CAD file has no directory, and this value is passed on
-            // unchanged.
+            // May be null when the CAD file has no directory; then nothing is exported.
             var pdfFileName = FindAvailablePdfFileName();
+            if (pdfFileName == null)
+            {
+                return;
+            }
+
             PrinterRender.ExportMultiPagePDF(new PdfRender(), VdDocument.vdDocument, prints, pdfFileName);
             TryStartPdfLinkedApplication(pdfFileName);
 
@@ -130,7 +134,7 @@ namespace Talrovel.Studio.PlotWizard.PlotStrategies
         {
             try
             {
-                Process pdfProcess = new Process();
+                using (Process pdfProcess = new Process())
                 // Blank names are skipped, so no process is started without a file.
                 if (!string.IsNullOrWhiteSpace(pdfFileName))
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Windows.Data;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
@@ -28,6 +29,7 @@ namespace Talrovel.Studio.PlotWizard.WpfConverter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
       _plotModel = value as PlotModel;
+      _decoratedBitmap?.Dispose();
       _decoratedBitmap = null;
 
       if (_plotModel == null)
@@ -49,9 +51,21 @@ namespace Talrovel.Studio.PlotWizard.WpfConverter
 
       // The bitmap is converted through an HBITMAP handle so WPF can display a System.Drawing
       // image.
-      BitmapSource retVal = Imaging.CreateBitmapSourceFromHBitmap(_decoratedBitmap.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(_decoratedBitmap.Width, _decoratedBitmap.Height));
+      IntPtr hBitmap = _decoratedBitmap.GetHbitmap();
+      BitmapSource retVal;
+      try
+      {
+        retVal = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(_decoratedBitmap.Width, _decoratedBitmap.Height));
+      }
+      finally
+      {
+        DeleteObject(hBitmap);
+      }
       return retVal;
     }
+
+    [DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
@@ -72,12 +86,14 @@ namespace Talrovel.Studio.PlotWizard.WpfConverter
 
       Bitmap newBitmap = new Bitmap(_decoratedBitmap.Width, _decoratedBitmap.Height);
 
+      using (bitmapToAdd)
       using (Graphics graphics = Graphics.FromImage(newBitmap))
       {
         graphics.DrawImage(_decoratedBitmap, new Point(0, 0));
         graphics.DrawImage(bitmapToAdd, new Point(0, 0));
         graphics.Save();
       }
+      _decoratedBitmap.Dispose();
       _decoratedBitmap = newBitmap;
     }
 

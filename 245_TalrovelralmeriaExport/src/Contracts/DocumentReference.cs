@@ -33,8 +33,8 @@ namespace Talrovel.ralmeria.Export.Contracts
 				return false;
 			}
 			// All three fields must match. The == test also covers the case where both sides are
-			// null, while a null on only one side makes that field unequal. ReferenceType has no
-			// null guard before Equals, unlike the other two fields.
+			// null, while a null on only one side makes that field unequal. Each field has a
+			// null guard before Equals.
 			return 
 				(
 					this.RelativePath == input.RelativePath ||
@@ -43,7 +43,8 @@ namespace Talrovel.ralmeria.Export.Contracts
 				) && 
 				(
 					this.ReferenceType == input.ReferenceType ||
-					(this.ReferenceType.Equals(input.ReferenceType))
+					(this.ReferenceType != null &&
+					this.ReferenceType.Equals(input.ReferenceType))
 				) && 
 				(
 					this.Description == input.Description ||
@@ -69,7 +70,10 @@ namespace Talrovel.ralmeria.Export.Contracts
 				{
 					hashCode = (hashCode * 59) + RelativePath.GetHashCode();
 				}
-				hashCode = (hashCode * 59) + ReferenceType.GetHashCode();
+				if (ReferenceType != null)
+				{
+					hashCode = (hashCode * 59) + ReferenceType.GetHashCode();
+				}
 				if (Description != null)
 				{
 					hashCode = (hashCode * 59) + Description.GetHashCode();

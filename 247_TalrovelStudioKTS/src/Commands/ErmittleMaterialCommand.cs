@@ -43,13 +43,15 @@ namespace Talrovel.Studio.KTS.Commands {
 
             sheet.DataContext = _ktsMaterialErmittlung as MaterialErmittlungsViewModel;
             if (sheet.DialogSheet(true)) {
-               var projekt = _ProjectServices.ProjectService.CurrentWorkspace as ISupportStateHolder;
+               var projekt = _ProjectServices.ProjectService.CurrentWorkspace as IStateHolder;
                if (projekt == null)
                   return;
                if (MessageBox.Show("Sollen Materialangaben erstellt werden?", "Fortsetzen?", MessageBoxButton.YesNo) == MessageBoxResult.Yes) {
-
+                  if (_materialListe != null)
+                     projekt.RemoveObject(_materialListe as IState);
                   _materialListe = _stücklistenGenerator.Generate2(((MaterialErmittlungsViewModel)_ktsMaterialErmittlung).Holen, ((MaterialErmittlungsViewModel)_ktsMaterialErmittlung).Bringen, ((MaterialErmittlungsViewModel)_ktsMaterialErmittlung).Auslegung) as Stückliste;
                   if (_materialListe != null) {
+                     projekt.AddObject(_materialListe as IState);
                      Application.Current.Dispatcher.Invoke(new Action(() => _ProjectServices.ProjectService.RefreshViews()));   // andernfalls erscheint die neue Materialliste nicht im Tree/Outliner
                   }
 
@@ -57,7 +59,8 @@ namespace Talrovel.Studio.KTS.Commands {
             }
 
          }
-         catch {
+         catch (Exception ex) {
+            MessageBox.Show("Fehler bei der Materialermittlung: " + ex.Message, "Fehler", MessageBoxButton.OK, MessageBoxImage.Error);
             Settings.Default.MaterialMaximized = false;
             Settings.Default.MaterialWidth = width;
             Settings.Default.MaterialHeight = height;

@@ -38,6 +38,7 @@ namespace Talrovel.Studio.KTS.ViewModels.Bedarfsprofile {
         internal void CreateDiagrammData() {
             OriginalReiheFix = ConvertLeistungToDiagramDataPoints(Bedarfsprofil.LeistungenProSekunde);
             VerdichteteReiheFix = ConvertLeistungToDiagramDataPoints(Bedarfsprofil.LeistungenProSekundeVerdichtet);
+            CreateVerdichteteReiheVariabel();
             ScaleYAxis();
         }
 

@@ -9,12 +9,12 @@ namespace Talrovel.Studio.KTS.ViewModels {
          if (value == 0)
             return 0;
          var stelle = (int)Math.Log10(Math.Abs(value)) + (value < 0 ? 0 : 1);
-         return Math.Round(value / Math.Pow(10, stelle), 1) * Math.Pow(10, stelle);
+         return Math.Ceiling(value / Math.Pow(10, stelle) * 10) / 10 * Math.Pow(10, stelle);
       }
 
       public void BerechneSkalierung(double minimum, double maximum) {
          Maximum = RundeAufNächsteZehnerPotenz(maximum);
-         Minimum = RundeAufNächsteZehnerPotenz(minimum);
+         Minimum = -RundeAufNächsteZehnerPotenz(-minimum);
       }
 
       double _maximum;

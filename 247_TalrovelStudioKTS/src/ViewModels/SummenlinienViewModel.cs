@@ -65,7 +65,7 @@ namespace Talrovel.KTS.UI.ViewModels
             get => SelectedThermoBox?.EntnahmeVolumenstrom.InLtrProMin;
             set
             {
-                if (SelectedThermoBox.EntnahmeVolumenstrom.InLtrProMin == value) return;
+                if (SelectedThermoBox == null || value == null || SelectedThermoBox.EntnahmeVolumenstrom.InLtrProMin == value) return;
 
                 SelectedThermoBox.EntnahmeVolumenstrom = Volumenstrom.FromLtrProMin(value.Value);
                 OnPropertyChanged();
@@ -84,7 +84,7 @@ namespace Talrovel.KTS.UI.ViewModels
             get => SelectedThermoBox?.MaximalEntnehmbareLeistung.InKW;
             set
             {
-                if (SelectedThermoBox.MaximalEntnehmbareLeistung.InKW == value) return;
+                if (SelectedThermoBox == null || value == null || SelectedThermoBox.MaximalEntnehmbareLeistung.InKW == value) return;
 
                 SelectedThermoBox.MaximalEntnehmbareLeistung = Common.Domaintypes.Leistung.FromKW(value.Value);
                 OnPropertyChanged();
@@ -238,6 +238,7 @@ namespace Talrovel.KTS.UI.ViewModels
                 // AkkumulierteEntnommeneEnergie, AkkumulierteZugeführteEnergie and
                 // EntnommeneLeistung must therefore each hold at least 1440 entries.
                 Times = CreateTimes();
+                OnPropertyChanged(nameof(Times));
                 var index = 0;
                 foreach (var time in Times)
                 {
@@ -314,6 +315,8 @@ namespace Talrovel.KTS.UI.ViewModels
                 // Runs after StundenVolumenströme is filled, because in bar mode the axis maximum
                 // is taken from it.
                 ScaleYAxisVerbrauchsChart();
+                OnPropertyChanged(nameof(Volumenströme));
+                OnPropertyChanged(nameof(StundenVolumenströme));
             }
         }
 

@@ -16,7 +16,7 @@ using Microsoft.Practices.Unity;
 
 namespace Talrovel.Studio.KTS.ViewModels.WizardPages
 {
- public class BedarfsErmittlungViewModel : KtsWizardPageViewModel, IDisposable
+ public partial class BedarfsErmittlungViewModel : KtsWizardPageViewModel, IDisposable
     {
         private readonly Func<AuswahlBedarfsProfilDialog> _auswahlBedarfsprofilDialogFactory;
         private readonly IEditor _editor;

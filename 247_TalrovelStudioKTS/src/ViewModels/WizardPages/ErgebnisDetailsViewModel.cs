@@ -14,7 +14,7 @@ using Talrovel.Studio.KTS.ViewModels.WizardPages;
 
 namespace Talrovel.Studio.KTS.ViewModels.WizardPages
 {
-    public class ErgebnisDetailsViewModel : KtsWizardPageViewModel
+    public partial class ErgebnisDetailsViewModel : KtsWizardPageViewModel
     {
         private Länge _abstandTf04;
         private Länge _abstandTf05;

@@ -106,6 +106,7 @@ namespace Talrovel.Studio.KTS.ViewModels.WizardPages
             if (BerechnungsoptionenModified)
             {
                 this.BerechnungsErgebnisse = new BerechnungsErgebnis[0];
+                this.PlausibleBerechnungsErgebnisse = new BerechnungsErgebnis[0];
                 this.SelectedBerechnungsErgebnis = null;
 
                 this.ErstelleNeuGerätelisteWennBerechnungsoptionenGeändert();                                                     

@@ -121,7 +121,7 @@ namespace Talrovel.Studio.KTS.ViewModels.WizardPages
                 if (!Equals(_plausibleBerechnungsErgebnisse, value))
                 {
                     _plausibleBerechnungsErgebnisse = value;
-                    OnPropertyChanged("GültigeKtsBaugruppen");
+                    OnPropertyChanged(nameof(PlausibleBerechnungsErgebnisse));
                 }
             }
         }
@@ -148,7 +148,7 @@ namespace Talrovel.Studio.KTS.ViewModels.WizardPages
                         NameOfSelectedKtsBaugruppeErgebnisKombination = _selectedBerechnungsErgebnis.ToString();
                     }
 
-                    OnPropertyChanged(nameof(BerechnungsErgebnis));
+                    OnPropertyChanged(nameof(SelectedBerechnungsErgebnis));
                 }
             }
         }

@@ -170,7 +170,12 @@ namespace Talrovel.Studio.KTS.ViewModels.WizardPages
             get { return TemperaturEinlageregisterUndDesinfektionInGrad.ToString(); }
             set
             {
-                var domänenWert = new Temperatur(ConverterManager.Convert(double.Parse(value), DefaultUnits.Temperatur, "Kelvin"));
+                double eingabe;
+                if (!double.TryParse(value, out eingabe))
+                {
+                    return;
+                }
+                var domänenWert = new Temperatur(ConverterManager.Convert(eingabe, DefaultUnits.Temperatur, "Kelvin"));
                 ((ProjektBerechnung) KtsProjekt.Berechnung).DhtConfiguration.TemperatureInletObsolete = domänenWert;
             }
         }

@@ -27,7 +27,7 @@ namespace Talrovel.Core.Isometric.CadBlockGeneration.IsoComponents
 
             if (isoUeberganAufRwCadBlock is null)
             {
-                double yOffset = offset.Y;
+                double yOffset = 0;
                 var middleLine = CreatMiddleLine(ref yOffset, 0.3);
                 drawingObjects.Add(middleLine);
 

@@ -184,7 +184,9 @@ namespace Talrovel.Core.Isometric
                 return new Choice(new[] { 0.075 });
             }
 
-            orientations.TryGetValue(line.CadHandle, out var orientation);
+            Orientation? orientation = orientations.TryGetValue(line.CadHandle, out var foundOrientation)
+                ? foundOrientation
+                : (Orientation?)null;
 
             var minimalLength = GetMinimalLength(isoParameters, length, orientation);
 
@@ -451,7 +453,8 @@ namespace Talrovel.Core.Isometric
 
                 extender.GetComponents(section);
 
-                var anschlussKnoten = doc.Components.SingleOrDefault(cc => cc.SymbolId == "CONNECTOR");
+                var anschlussKnotenCandidates = doc.Components.Where(cc => cc.SymbolId == "CONNECTOR").ToArray();
+                var anschlussKnoten = anschlussKnotenCandidates.Length == 1 ? anschlussKnotenCandidates[0] : null;
 
                 if (anschlussKnoten != null)
                 {

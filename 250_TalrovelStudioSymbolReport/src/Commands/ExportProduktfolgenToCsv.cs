@@ -55,7 +55,7 @@ namespace Talrovel.Studio.SymbolReport.Commands
                             sb.Add(art.Preis.ToString());
                         }
 
-                        var line = string.Join(";", sb);
+                        var line = string.Join(";", sb.Select(CsvField));
 
                         csvLines.Add(line);
                     }
@@ -77,6 +77,15 @@ namespace Talrovel.Studio.SymbolReport.Commands
             }
 
             return true;
+        }
+
+        private static string CsvField(string value)
+        {
+            if (value == null)
+                return value;
+            if (value.Contains(";") || value.Contains("\"") || value.Contains("\n") || value.Contains("\r"))
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            return value;
         }
     }
 }

@@ -56,7 +56,7 @@ namespace Talrovel.Studio.SymbolReport.DitaTemplates
 			this.Write("\" xml:lang=\"de-DE\">\r\n <title>");
 			
 			#line 8 "resources\templates\ReportSymbolLibrary_Dita_Verbraucher.t4"
-			this.Write(this.ToStringHelper.ToStringWithCulture(BauteilGruppe));
+			this.Write(System.Security.SecurityElement.Escape(this.ToStringHelper.ToStringWithCulture(BauteilGruppe)));
 			
 			#line default
 			#line hidden
@@ -105,7 +105,7 @@ foreach(var table in Tables)
 					"      <p>");
 			
 			#line 48 "resources\templates\ReportSymbolLibrary_Dita_Verbraucher.t4"
-			this.Write(this.ToStringHelper.ToStringWithCulture(row.SymbolName));
+			this.Write(System.Security.SecurityElement.Escape(this.ToStringHelper.ToStringWithCulture(row.SymbolName)));
 			
 			#line default
 			#line hidden

@@ -135,9 +135,9 @@ namespace Talrovel.Studio.SymbolReport.Services
 			// pixel sizes.
 			_renderTargetBitmap = new RenderTargetBitmap(imageWidth, imageHeight, 96d, 96d, PixelFormats.Pbgra32);
 
-			// Thickness is in drawing units and follows the width: at width 2 it is about 0.0203
+			// Thickness is in drawing units and follows the longer side: at length 2 it is about 0.0203
 			// units, which scale 246 turns into 5 pixels.
-			_penThickness = 5.0 * width / 492.0;
+			_penThickness = 5.0 / scale;
 			// Connection circles are 2.5 pen widths across below scale 400 and 4 at or above it;
 			// the 2 by 1 example gives about 0.051 units, 12.5 pixels.
 			_connectionSizeFactor = scale < 400 ? _penThickness * 2.5 : _penThickness * 4;

@@ -8,7 +8,7 @@ namespace Talrovel.Dpni.BricsCad.BricsCadTools
     {
        public static void SetToModified(Document document)
         {
-            var doc = Application.DocumentManager.MdiActiveDocument;
+            var doc = document ?? Application.DocumentManager.MdiActiveDocument;
             if (doc == null) return;
 
             Database db = doc.Database;
@@ -17,7 +17,7 @@ namespace Talrovel.Dpni.BricsCad.BricsCadTools
             {
                 var dbDictionary = (DBDictionary) trans.GetObject(db.NamedObjectsDictionaryId, OpenMode.ForRead);
 
-                var entry = dbDictionary.GetAt("dbmodfake");
+                var entry = dbDictionary.Contains("dbmodfake") ? dbDictionary.GetAt("dbmodfake") : ObjectId.Null;
 
                 // The marker value is toggled on each call: it becomes true if dbmodfake
                 // doesn't exist or doesn't hold true, otherwise it becomes false.

@@ -125,6 +125,7 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
                 _isBusy = true;
 
+                ed.Command(cmdStr);
                 await Task.Run( ()  => ExecuteCmd(cmdStr, ed) );
             }
             finally
@@ -136,8 +137,6 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
         private static void ExecuteCmd(string cmdStr, Editor ed)
         {
-            ed.Command(cmdStr);
-
             // Blockiert, bis der Befehl beendet ist
             while (_isBusy)
             {
@@ -712,6 +711,7 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
             var replacement = GetActiveDrawing().GetEntityRepository()
                 .GetEntity<RohrsegmentEntity>(promptResult.ObjectId.Handle.ToString());
+            if (replacement == null) return;
             replacement.GetCadObject();
             replacement.IstErdVerlegt = true;
             replacement.UpdateDrawing();
@@ -1236,7 +1236,7 @@ namespace Talrovel.Dpni.BricsCad.Commands
                 cmdStr += string.Format("{0} ", cmdRuler);
             }
 
-            var str = string.Format("(command \"_STRETCH\"{0}\"\" {1} PAUSE)(princ) ", cmdStr);
+            var str = string.Format("(command \"_STRETCH\"{0}\"\" {1} PAUSE)(princ) ", cmdStr, "PAUSE");
 
             acadObject.ActiveDocument.SendCommand(str);
 
@@ -1303,13 +1303,13 @@ namespace Talrovel.Dpni.BricsCad.Commands
             using (var pm = new PointMonitor(document))
             {
                 var ppo = new Bricscad.EditorInput.PromptPointOptions("\nSelect point: ");
+                int osmode = Convert.ToInt32(Application.GetSystemVariable("OSMODE"));
+
+                // Switch the osnap to nearest
+                Application.SetSystemVariable("OSMODE", 512);
+
                 if (editor.GetPoint(ppo).Status == PromptStatus.OK)
                 {
-                    int osmode = Convert.ToInt32(Application.GetSystemVariable("OSMODE"));
-
-                    // Switch the osnap to nearest
-                    Application.SetSystemVariable("OSMODE", 512);
-
                     // Only print the results if at least one Osnap was detected
                     if (pm.Osnaps != 0)
                     {
@@ -1332,9 +1332,10 @@ namespace Talrovel.Dpni.BricsCad.Commands
                         }
                     }
 
-                    // Set OSMODE back to its original value
-                    Application.SetSystemVariable("OSMODE", osmode);
                 }
+
+                // Set OSMODE back to its original value
+                Application.SetSystemVariable("OSMODE", osmode);
             }
             return true;
         }
@@ -1563,6 +1564,8 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
                     using (var blockTableRecord = new BlockTableRecord { Name = blockName })
                     {
+                        blockTable.UpgradeOpen();
+                        blockTable.Add(blockTableRecord);
                         transaction.AddNewlyCreatedDBObject(blockTableRecord, true);
 
                         using (var circle = new Circle())
@@ -1571,9 +1574,6 @@ namespace Talrovel.Dpni.BricsCad.Commands
                             circle.Center = new Point3d(0, 0.2, 0);
                             circle.Radius = 0.01;
                             blockTableRecord.AppendEntity(circle);
-
-                            blockTable.UpgradeOpen();
-                            blockTable.Add(blockTableRecord);
                             transaction.Commit();
                         }
                     }

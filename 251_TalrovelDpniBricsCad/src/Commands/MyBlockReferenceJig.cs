@@ -63,6 +63,11 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
             var pr = prompts.AcquirePoint(prOpts);
 
+            if (pr.Status != PromptStatus.OK)
+            {
+                return SamplerStatus.Cancel;
+            }
+
             if (pr.Value.DistanceTo(SamplerPosition) < Tolerance.Global.EqualPoint)
             {
                 return SamplerStatus.NoChange;

@@ -49,6 +49,16 @@ namespace Talrovel.Dpni.BricsCad.Commands
 
             var pr = prompts.AcquirePoint(prOpts);
 
+            if (pr.Status != PromptStatus.OK)
+            {
+                return SamplerStatus.Cancel;
+            }
+
+            if (pr.Value.IsEqualTo(Position))
+            {
+                return SamplerStatus.NoChange;
+            }
+
             Position = pr.Value;
 
             return SamplerStatus.OK;

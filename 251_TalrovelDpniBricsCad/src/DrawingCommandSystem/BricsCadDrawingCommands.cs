@@ -91,6 +91,9 @@ public static class BricsCadDrawingCommands
 
         PromptResult entityResult = ed.GetString("Entity Id:");
 
+        if (entityResult.Status != PromptStatus.OK)
+            return;
+
         var entityParams = entityResult.StringResult.Split(ParameterSeperator);
 
         EntityToInsert = entityParams[0];
@@ -429,6 +432,9 @@ public static class BricsCadDrawingCommands
 
         var dinMode = false;
         var schemegeneratorResult = ed.GetString("Din Mode:");
+
+        if (schemegeneratorResult.Status != PromptStatus.OK)
+            return;
         var entityParams = schemegeneratorResult.StringResult.Split(ParameterSeperator);
 
         if (entityParams.Length > 0)

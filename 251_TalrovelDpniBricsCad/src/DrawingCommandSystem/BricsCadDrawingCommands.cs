@@ -420,9 +420,16 @@ public static class BricsCadDrawingCommands
     }
 
     [CommandMethod("EditLevelgenerator")]
-    public static void EditLevelgenerator(string etagenSchnittEntityHandle)
+    public static void EditLevelgenerator()
     {
-        DrawingFunctions.EditLevelgenerator(etagenSchnittEntityHandle);
+        Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+
+        var handleResult = ed.GetString("Entity Handle:");
+
+        if (handleResult.Status != PromptStatus.OK)
+            return;
+
+        DrawingFunctions.EditLevelgenerator(handleResult.StringResult);
     }
 
     [CommandMethod("StartSchemegenerator")]

@@ -360,7 +360,7 @@ namespace Talrovel.Dpni.BricsCad.DrawingCommandSystem
 
         public DrawingFunctionReturnValue EditLevelgenerator(string etagenSchnittEntityHandle)
         {
-            return ExecuteBricsCadCommand("EditLevelgenerator");
+            return ExecuteBricsCadCommand("EditLevelgenerator", etagenSchnittEntityHandle);
         }
 
 

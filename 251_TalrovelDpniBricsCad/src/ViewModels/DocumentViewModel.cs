@@ -103,9 +103,11 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
         /// <summary>
         /// Static, so RegisterEditors registers the editors only once per process even when several
         /// documents are open; the registered factories then use the LabelingFunctions, Dpni and
-        /// Editor of the instance that registered them.
+        /// Editor of the instance belonging to the active document.
         /// </summary>
         private static bool _entityEditorRegistered;
+
+        private static readonly Dictionary<Document, DocumentViewModel> _instances = new Dictionary<Document, DocumentViewModel>();
 
         /// <summary>
         /// Set for the duration of SelectAndZoomComponents, so a zoom request raised from inside
@@ -187,6 +189,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
             _eventBuffer.PublishEvent += OnExecute;
 
             BricsCadDocument = bricsCadDocument;
+            _instances[bricsCadDocument] = this;
             // Exposes the private TryStartCalculation to callers as a parameterless action.
             StartCalculation = TryStartCalculation;
             AllowMultipleThermalGenerators = allowMultipleThermalGenerators;
@@ -429,6 +432,7 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
         public void OnCloseDocument()
         {
             _eventBuffer.Close();
+            _instances.Remove(BricsCadDocument);
             BricsCadDocument.ImpliedSelectionChanged -= BricsCadDocument_ImpliedSelectionChanged;
             BricsCadDocument.Database.ObjectAppended -= Database_ObjectAppended;
             BricsCadDocument.Database.ObjectErased -= Database_ObjectErased;
@@ -528,15 +532,25 @@ namespace Talrovel.Dpni.BricsCad.ViewModels
 
             EntityEditorRegistrations.RegisterEditor<BeschriftungsEntity, BeschriftungsEntityEditor>(() =>
             {
-                var labelingDataProvider = LabelingFunctions[_selectedTrade.Trade].CreateLabelingDataProvider();
-                return new BeschriftungsEntityEditor(Editor, Dpni.GetCalculationResult(), labelingDataProvider, LabelingTemplatesData.SelectedTemplate);
+                var vm = GetActiveInstance();
+                var labelingDataProvider = vm.LabelingFunctions[vm._selectedTrade.Trade].CreateLabelingDataProvider();
+                return new BeschriftungsEntityEditor(vm.Editor, vm.Dpni.GetCalculationResult(), labelingDataProvider, vm.LabelingTemplatesData.SelectedTemplate);
             });
 
             EntityEditorRegistrations.RegisterEditor<EtagenSchnittSchemaEntity, EtagenSchnittSchemaEntityEditor>(() =>
-                new EtagenSchnittSchemaEntityEditor(Editor));
+                new EtagenSchnittSchemaEntityEditor(GetActiveInstance().Editor));
 
             EntityEditorRegistrations.RegisterEditor<StrangSymbolEntity, StrangSymbolEntityEditor>(() =>
-                new StrangSymbolEntityEditor(Editor, CalculationDocument.ProjectDataStore.GetOrCreateItem<BuildingData>(), CalculationDocument.ProjectDataStore.GetOrCreateItem<Levels>()));
+            {
+                var vm = GetActiveInstance();
+                return new StrangSymbolEntityEditor(vm.Editor, vm.CalculationDocument.ProjectDataStore.GetOrCreateItem<BuildingData>(), vm.CalculationDocument.ProjectDataStore.GetOrCreateItem<Levels>());
+            });
+        }
+
+        private DocumentViewModel GetActiveInstance()
+        {
+            var activeDocument = Application.DocumentManager.MdiActiveDocument;
+            return activeDocument != null && _instances.TryGetValue(activeDocument, out var instance) ? instance : this;
         }
 
         public void SaveDpniDocument(string archiveFileName)

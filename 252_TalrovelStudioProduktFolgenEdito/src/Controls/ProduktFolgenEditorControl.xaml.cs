@@ -263,7 +263,11 @@ namespace Talrovel.Studio.ProduktFolgenEditor.Controls
             {
                 // After the tree has moved the items, the group's model list is rebuilt in the
                 // current order of its active sequence view models and saved with true.
-                var dragBauteilViewModel = dragDropOptions.DraggedItems.OfType<ProduktFolgeViewModel>().First().BauteilViewModel;
+                var dragBauteilViewModel = dragDropOptions.DraggedItems.OfType<ProduktFolgeViewModel>().FirstOrDefault()?.BauteilViewModel;
+                if (dragBauteilViewModel == null)
+                {
+                    return;
+                }
                 IEnumerable<Produktfolge> activeProduktfolgen = dragBauteilViewModel.AktiveProduktFolgeViewModels
                     .Select(p => p.Produktfolge);
                 dragBauteilViewModel.AktiveProduktfolgenGruppe.Produktfolgen.Clear();

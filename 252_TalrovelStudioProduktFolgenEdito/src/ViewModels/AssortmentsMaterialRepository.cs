@@ -18,6 +18,7 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
     {
         private readonly IGlobalArticlesRepository _globalArticlesRepository;
         private IDictionary<ArticleLink, IArticle> _articlesDictionary;
+        private string _currrentAssortmentId;
 
         public AssortmentsMaterialRepository(IGlobalArticlesRepository globalArticlesRepository,
             AssortmentId[] assortmentIds)
@@ -35,7 +36,18 @@ namespace Talrovel.Studio.ProduktFolgenEditor.ViewModels
         /// <summary>
         /// Aktuell gesetzte Assortment.
         /// </summary>
-        public string CurrrentAssortmentId { get; set; }
+        public string CurrrentAssortmentId
+        {
+            get => _currrentAssortmentId;
+            set
+            {
+                if (_currrentAssortmentId != value)
+                {
+                    _currrentAssortmentId = value;
+                    _articlesDictionary = null;
+                }
+            }
+        }
 
         public IManufacturerRepository ManufacturerRepository => null;
 

@@ -940,6 +940,12 @@ namespace CalHydra
         /// </returns>
         public bool TryOpenProject(string fileName)
         {
+            // A missing file leaves the current document open and returns false.
+            if (!File.Exists(fileName))
+            {
+                return false;
+            }
+
             // If the close callback vetoes, the current document stays open and false is returned.
             if (!CanCloseFile())
             {

@@ -41,7 +41,7 @@ namespace Talrovel.Common.XmlSerialization.Serializer
         {
             var xmlAttribute = parent.OwnerDocument.CreateAttribute(name);
 
-            xmlAttribute.Value = XmlConvert.ToString((DateTime)o);
+            xmlAttribute.Value = XmlConvert.ToString((DateTime)o, XmlDateTimeSerializationMode.Local);
 
             return xmlAttribute;
         }

@@ -37,7 +37,7 @@ namespace Talrovel.Common.XmlSerialization.Serializer
             {
                 var d = type.GetGenericTypeDefinition();
 
-                if (typeof(IReadOnlyDictionary<,>).IsAssignableFrom(d))
+                if (d == typeof(IReadOnlyDictionary<,>) || d.GetInterfaces().Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IReadOnlyDictionary<,>)))
                 {
                     return true;
                 }

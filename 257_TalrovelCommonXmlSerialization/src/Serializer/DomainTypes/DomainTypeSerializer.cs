@@ -27,7 +27,7 @@ namespace Talrovel.Common.XmlSerialization.Serializer.DomainTypes
             return new XmlSchemaAttribute()
             {
                 Name = name,
-                SchemaTypeName = new XmlQualifiedName("xs:double"),
+                SchemaTypeName = new XmlQualifiedName("double", XmlSchema.Namespace),
             };
         }
 

@@ -61,7 +61,8 @@ namespace Talrovel.Common.XmlSerialization.Serializer
                     childElem.AddAttribute(TypeAttributeName, objectType.Name, XsiNamespace);
                 }
 
-                PropertyInfo[] properties = objectType.GetProperties();
+                PropertyInfo[] properties = objectType.GetProperties()
+                    .Where(p => p.CanRead && p.GetIndexParameters().Length == 0).ToArray();
                 foreach (var property in properties)
                 {
                     // add serialized propertynode to parent
@@ -80,6 +81,7 @@ namespace Talrovel.Common.XmlSerialization.Serializer
             }
 
             XmlSchemaComplexType baseRefSchema = new XmlSchemaComplexType { Name =  type.Name };
+            xmlSchema.Items.Add(baseRefSchema);
             XmlSchemaComplexContentExtension baseComplexContentsExtension = null;
 
             var isGenericBaseType = type.BaseType?.IsGenericType ?? false;
@@ -162,8 +164,6 @@ namespace Talrovel.Common.XmlSerialization.Serializer
                     baseRefSchema.Particle = schemaSequence;
                 }
             }
-
-            xmlSchema.Items.Add(baseRefSchema);
         }
     }
 }

@@ -217,12 +217,12 @@ namespace Talrovel.Common.XmlSerialization.Serializer
             if (matches.Length == 1)
                 return CheckConstructor(matches.First());
 
-            // Stage two: any constructor whose parameters are all present, fewest first. With
+            // Stage two: any constructor whose parameters are all present, most first. With
             // names {a, b, c} and constructors (a, b), (a) and (a, b, d), no constructor has three
-            // parameters, so this picks (a). A parameterless constructor passes with length zero
-            // and wins.
+            // parameters, so this picks (a, b). A parameterless constructor passes with length zero
+            // and is only chosen when no other one matches.
             matches = constructors.Where(c => c.GetParameters().All(p => sourceValues.Any(prop => string.Compare(prop, p.Name, true) == 0)))
-                .OrderBy(c => c.GetParameters().Length).ToArray();
+                .OrderByDescending(c => c.GetParameters().Length).ToArray();
 
             if (matches.Length != 0)
                 return CheckConstructor(matches.First());

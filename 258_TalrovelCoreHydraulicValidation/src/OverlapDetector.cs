@@ -12,9 +12,11 @@ public class OverlapDetector
 {
     public IEnumerable<IEnumerable<Interval>> GetOverlaps(IEnumerable<Interval> intervals)
     {
-        // OrderBy is a stable sort, so events at equal positions keep their creation order, and an
-        // interval's start comes before its own end.
-        var eventPoints = intervals.SelectMany(CreateEventPoints).OrderBy(x => x.Position).ToArray();
+        // At equal positions ends sort before starts, so touching intervals do not overlap. The sort
+        // is stable, so a zero-length interval's start still comes before its own end.
+        var eventPoints = intervals.SelectMany(CreateEventPoints).OrderBy(x => x.Position)
+                                   .ThenBy(x => x.IsMin && !x.Interval.Min.Equals(x.Interval.Max))
+                                   .ToArray();
 
         // Ein Satz, der Intervalle enthielt, die für das aktuelle
         // Ereignis im Bereich waren. Bei jedem Ereignis können wir das Set aktualisieren.

@@ -44,7 +44,8 @@ public class Point2d : IEquatable<Point2d>
     {
         unchecked
         {
-            return (X.GetHashCode() * 397) ^ Y.GetHashCode();
+            // Equality is tolerant and not transitive, so no coordinate-based hash can agree with it.
+            return 0;
         }
     }
 

@@ -56,7 +56,8 @@ namespace Talrovel.VDI3805.Blatt29.Records
                 records.Add(this.QuerschnittsbezogeneRohrdaten);
                 records.AddRange(QuerschnittsbezogeneRohrdaten.GetFlattenSubRecords());
 
-                records.Add(this.LängenbezogeneRohrdaten);
+                if (this.LängenbezogeneRohrdaten != null)
+                    records.Add(this.LängenbezogeneRohrdaten);
             }
 
             if (this.AbmessungsbezogeneFormstückdaten != null)

@@ -105,7 +105,7 @@ namespace Talrovel.VDI3805.Blatt29.Records
 
 		public override string ToString()
 		{
-			return @"Querschnittsbezogene Rohrdaten (" + (Nennmaß != null ? Nennmaß.ToString() : "null") + (Nenndruck != null ? " " + Nenndruck.ToString() : "null") + ")";
+			return @"Querschnittsbezogene Rohrdaten (" + (Nennmaß != null ? Nennmaß.ToString() : "null") + (Nenndruck != null ? " " + Nenndruck.ToString() : " null") + ")";
 		}
 
 		public override ImageSource Image { get { return GetImage(); } }

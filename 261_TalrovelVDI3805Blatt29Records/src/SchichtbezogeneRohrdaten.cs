@@ -25,7 +25,6 @@ namespace Talrovel.VDI3805.Blatt29.Records
         /// </summary>
         [VdiDisplayName(3, "Außendurchmesser der Schicht")]
         [System.ComponentModel.Description("Bei runden Querschnitten sonst leer")]
-        [VdiRequiredValue()]
         [System.ComponentModel.Category("Satzdaten")]
         public double? AußendurchmesserSchicht { get; set; }
 

@@ -82,7 +82,7 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
 
                 // Covered symbols are cleared after the pipes are traced, so pipe runs still see
                 // them, and before symbols and text are converted.
-                KillSymbols(cpwDoc);
+                KillSymbols(cpwDoc, trade);
 
                 foreach (var layer in trade.Layers)
                 {
@@ -101,6 +101,7 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
                     }
                 }
                 ClearLayer(upwLayer);
+            }
 
                 if (transferRooms)
                 {
@@ -136,7 +137,6 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
                         }
                     }
                 }
-            }
 
             return upwDoc;
         }
@@ -844,6 +844,15 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
                         angle90 = -1;
                     }
                 }
+                // A run that is still open at the end of a row is closed there with its totals.
+                if (pipeStarted)
+                {
+                    endx = (cpw.XSize - 1) * 0.2;
+                    endy = (y * 0.2) + 0.1;
+                    CreateUPWPipe(upwlayer, startx, starty, endx, endy, length, angle45, angle90,
+                                         symbolID);
+                    pipeStarted = false;
+                }
             }
 
             startx = 0;
@@ -1317,7 +1326,7 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
                 var tx = txt.XPos * 0.2 + 0.1;
                 var ty = txt.YPos * 0.2 + 0.1;
 
-                if (txt.Text.StartsWith("$") && txt.Text.EndsWith("$"))
+                if (txt.Text.Length > 1 && txt.Text.StartsWith("$") && txt.Text.EndsWith("$"))
                 {
                     txt.Text = txt.Text.Substring(1, txt.Text.Length - 2);
                 }
@@ -1338,10 +1347,12 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
         /// the named symbol at offset (x,y) on the target layer when the trigger symbol is found.
         /// This mutates cpwDoc, so it must run after ConvertPipes and before ConvertSymbols.
         /// </summary>
-        private void KillSymbols(CPWDocument cpw)
+        private void KillSymbols(CPWDocument cpw, CPWTrade killTrade)
         {
             foreach (var trade in cpw.Trades)
             {
+                if (trade != killTrade)
+                    continue;
                 foreach (var layer in trade.Layers)
                 {
                     for (var x = 0; x < cpw.XSize; x++)

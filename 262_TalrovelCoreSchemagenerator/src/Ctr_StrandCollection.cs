@@ -224,6 +224,8 @@ namespace Talrovel.Core.Schemagenerator
                 // The bottom label box starts at the clamped yMax, mirroring the top box.
                 e.Graphics.FillRectangle(mySolidBrush, nWidthOffset, yMax, m_nWallWidth, Handler_Strand.m_nLabelHeight);
                 e.Graphics.DrawRectangle(Pens.Black, nWidthOffset, yMax, m_nWallWidth, Handler_Strand.m_nLabelHeight);
+                myBrush.Dispose();
+                mySolidBrush.Dispose();
             }
 		}
         //--------------------------------------------------------------------------------
@@ -1160,6 +1162,8 @@ namespace Talrovel.Core.Schemagenerator
         private void TSBtnStretchNormal_Click(object sender, EventArgs e)
         {
             // Strecken auf normale Darstellung
+            if (m_Data == null)
+                return;
             foreach (Handler_Strand objStrand in m_Data.m_StrandList)
             {
                 // Needs loaded data. The mode is applied to every strand, then layout is rebuilt
@@ -1174,6 +1178,8 @@ namespace Talrovel.Core.Schemagenerator
         private void TSBtnStretchMin_Click(object sender, EventArgs e)
         {
             // Strecken auf Plantext 1px
+            if (m_Data == null)
+                return;
             foreach (Handler_Strand objStrand in m_Data.m_StrandList)
             {
                 // Same pattern as the normal button, with the minimal mode for every strand.
@@ -1187,6 +1193,8 @@ namespace Talrovel.Core.Schemagenerator
         private void TSBtnStretchText_Click(object sender, EventArgs e)
         {
             // Strecken auf Plantexbreite + 5px
+            if (m_Data == null)
+                return;
             foreach (Handler_Strand strand in m_Data.m_StrandList)
             {
                 // Same pattern, with the text mode for every strand.

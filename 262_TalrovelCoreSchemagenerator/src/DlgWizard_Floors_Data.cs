@@ -111,9 +111,13 @@ namespace Talrovel.Core.Schemagenerator
             clone.m_nDefaultHeightValue = m_nDefaultHeightValue;
             clone.m_nFloorCountValue = m_nFloorCountValue;
             clone.m_nLowestFloorIndex = m_nLowestFloorIndex;
-            // The list is new, but its string arrays are shared. A height later set through either
-            // object shows in both.
-            clone.m_rowList = new ArrayList(this.m_rowList);
+            // The list and its string arrays are copied, so a height later set through either
+            // object does not show in the other.
+            clone.m_rowList = new ArrayList();
+            foreach (string[] row in this.m_rowList)
+            {
+                clone.m_rowList.Add(row.Clone());
+            }
             return clone;
         }
         public void Copy(DlgWizard_Floors_Data copyFrom)

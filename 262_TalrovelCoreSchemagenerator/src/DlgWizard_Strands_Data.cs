@@ -84,6 +84,7 @@ namespace Talrovel.Core.Schemagenerator
             DlgWizard_Strands_Data clone = new DlgWizard_Strands_Data();
 
             clone.m_nStrandCountValue = m_nStrandCountValue;
+            clone.m_strDefaultStrandPrefix = m_strDefaultStrandPrefix;
             // The constructor has already built default rows, and this list replaces them. The row
             // arrays are shared with this object.
             clone.m_rowList = new ArrayList(this.m_rowList);
@@ -92,6 +93,7 @@ namespace Talrovel.Core.Schemagenerator
         public void Copy(DlgWizard_Strands_Data copyFrom)
         {
             m_nStrandCountValue = copyFrom.m_nStrandCountValue;
+            m_strDefaultStrandPrefix = copyFrom.m_strDefaultStrandPrefix;
             m_rowList.Clear();
             // Row arrays are shared with the source, not copied.
             foreach (string[] row in copyFrom.m_rowList)

@@ -120,11 +120,13 @@ namespace Talrovel.Core.Schemagenerator
 	{
 		GraphicObject_Base m_goBegin;
 		int nIndex;
+		int m_nStartIndex;
 
 		public AllTreeForwardIterator( GraphicObject_Base go, int startIndex )
 		{
 			m_goBegin = go;
 			nIndex = startIndex;
+			m_nStartIndex = startIndex;
 		}
 
 		public IEnumerator GetEnumerator()
@@ -132,7 +134,7 @@ namespace Talrovel.Core.Schemagenerator
 			Stack goAndIndexQueue = new Stack();
 			// Starts at the given output index rather than 0, so printing can begin with one
 			// branch of the start node.
-			goAndIndexQueue.Push( new GoAndIndex( m_goBegin, nIndex ) );
+			goAndIndexQueue.Push( new GoAndIndex( m_goBegin, m_nStartIndex ) );
 
 			while (goAndIndexQueue.Count != 0)
 			{

@@ -136,8 +136,8 @@ namespace Talrovel.Core.Schemagenerator
 
 			pcTemp = GetPipeCollectionOut(1);
 			// Output 1 and the input are tried in that order; the first one with a section that is
-			// not the requesting pipe wins. Both must be connected, or reading Section fails.
-			if ( pcTemp != pcRequest && pcTemp.Section!=null)
+			// not the requesting pipe wins. An unconnected output 1 is skipped; the input must be connected.
+			if ( pcTemp != null && pcTemp != pcRequest && pcTemp.Section!=null)
 				return pcTemp.Section;
 			pcTemp = GetPipeCollectionIn();
 			if ( pcTemp != pcRequest && pcTemp.Section!=null)

@@ -129,12 +129,11 @@ namespace Talrovel.Core.Schemagenerator
 				return null;
 
 			pcTemp = GetPipeCollectionOut(1);
-			// Output 1 is checked before the input; both must be connected here, or reading
-			// Section fails.
-			if ( pcTemp != pcRequest && pcTemp.Section!=null)
+			// Output 1 is checked before the input; an unconnected one is skipped.
+			if ( pcTemp != null && pcTemp != pcRequest && pcTemp.Section!=null)
 				return pcTemp.Section;
 			pcTemp = GetPipeCollectionIn();
-			if ( pcTemp != pcRequest && pcTemp.Section!=null)
+			if ( pcTemp != null && pcTemp != pcRequest && pcTemp.Section!=null)
 				return pcTemp.Section;
 			return null;
 		}

@@ -97,12 +97,13 @@ namespace Talrovel.Core.Schemagenerator
 		{			
 			//add all HZ_GO_STRANDSTART
 			goAdditionalObjectList.Add(this);
-			// Walks the whole chain including fillers, so this element is added once here and
-			// again during the walk.
+			// Walks the whole chain including fillers; this element is added once here and
+			// skipped during the walk.
 			GraphicObject_Start go = GetFirstStartElement(true);
 			while (go != null)
 			{
-				goAdditionalObjectList.Add(go);
+				if (go != this)
+					goAdditionalObjectList.Add(go);
 				// Reads the field directly, so fillers are never skipped here.
 				go = go.m_goNextStartElement;
 			}

@@ -211,7 +211,7 @@ namespace Talrovel.Core.Schemagenerator
 						qa.set(tQuader, x, yi);
 					}
 					tQuader.SetQuaderHeight(nMaxRastersOnFloor);
-					tQuader.m_LevelIndex = x;
+					tQuader.m_LevelIndex = yi;
 				}
 				curIndex++;
 			}
@@ -303,7 +303,7 @@ namespace Talrovel.Core.Schemagenerator
 
 		public void transferAllObjectGos(bool bUnTransfer)
 		{
-			for (int nStrandIndex = 0; nStrandIndex <= MaxStrandIndex; nStrandIndex++) 
+			for (int nStrandIndex = 0; nStrandIndex < StrandData.m_StrandList.Count; nStrandIndex++) 
 			{
 				for (int nFloorIndex = 0; nFloorIndex <= MaxFloorIndex; nFloorIndex++) 
 				{

@@ -1145,9 +1145,9 @@ namespace Talrovel.Core.Schemagenerator
 								// Walking inward moves one column toward index 0; a blocked
 								// neighbour gets a fresh column inserted at the current index, so
 								// it lands before the column just left. If the current column is
-								// already at index 0, index - 1 is -1 and the list indexer throws.
+								// already at index 0, the cursor stays in it.
 								int index = m_Data.XAxisList[side].IndexOf(currentColumnContainer[side]); 
-								if (index >= 0)
+								if (index > 0)
 								{
 									currentColumnContainer[side] = (Column) m_Data.XAxisList[side][index - 1]; 
 									if (currentColumnContainer[side].m_bBlock)
@@ -1536,9 +1536,6 @@ namespace Talrovel.Core.Schemagenerator
 			while ((c = name[jj++]) != 0)
 				cFilename += c.ToString();
 
-
-			// The file name read from the atom is overwritten here by a fixed path.
-			cFilename = "C:\\Beispiela.xml";
 
 			if ((cFilename == null) || (cFilename.Length == 0))
 			{

@@ -96,11 +96,10 @@ namespace Talrovel.Core.Schemagenerator
             if (bXMLConfigFileFound)
             {
                 bXMLSectionFound = false;
-                // Only the first manufacturer node is examined, because of the unconditional break
-                // at the end of the outer loop. A config file without this path makes oRoot null
-                // and throws here.
+                // Manufacturer nodes are examined until one of them lists the trade. A config file
+                // without this path yields no manufacturer nodes.
                 oRoot = oXmlDoc.SelectSingleNode("schemagenerator/configuration") as XmlElement;
-                tradeNodes = oRoot.SelectNodes("manufacturer");
+                tradeNodes = oRoot != null ? oRoot.SelectNodes("manufacturer") : oXmlDoc.SelectNodes("schemagenerator/configuration/manufacturer");
                 foreach (XmlNode tradeNode in tradeNodes)
                 {
                     objectNodes = tradeNode.SelectNodes("trade");
@@ -119,7 +118,8 @@ namespace Talrovel.Core.Schemagenerator
                             break;
                         }
                     }
-                    break;
+                    if (bXMLSectionFound)
+                        break;
                 }
             }
             // If the config names the trade but lists no Symbol entries, the filter is active with

@@ -71,7 +71,7 @@ namespace Talrovel.DitaTexte {
                     "y: Segoe UI, sans-serif; font-size: 10pt; font-style: normal; }}</style>\r\n  </he" +
                     "ad>\r\n  <body>\r\n    <div class=\"body taskbody\">\r\n        <p class=\"p\">{0}</p>\r\n  " +
                     "  </div>\r\n  </body>\r\n</html>", string.Format("El flujo higiénico a través de la tubería principal de anillo no se puede garant" +
-                        "izar si el caudal total es demasiado alto (ΣVR_max {0})\".", maxVolumenstrom)), "ZuGrosserRingVolumenstrom");
+                        "izar si el caudal total es demasiado alto (ΣVR_max {0}).", maxVolumenstrom)), "ZuGrosserRingVolumenstrom");
         }
     }
 }

@@ -313,7 +313,7 @@ namespace Talrovel.DitaTexte
             return new DitaText(
                 $"Le débit total de la conduite circulaire est supérieur à {maxVolumenstrom}.",
                 CreateDitaContent($"" +
-                                  $"Un écoulement hygiénique de la conduite circulaire ne peut pas être garanti si les débits totaux sont trop élevés (ΣVR_max {maxVolumenstrom})\"."
+                                  $"Un écoulement hygiénique de la conduite circulaire ne peut pas être garanti si les débits totaux sont trop élevés (ΣVR_max {maxVolumenstrom})."
                     , maxVolumenstrom),
             nameof(ZuGrosserRingVolumenstrom));
         }

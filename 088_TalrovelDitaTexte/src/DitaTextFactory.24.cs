@@ -99,7 +99,7 @@ namespace Talrovel.DitaTexte {
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Hygienic flow through the ring main cannot be ensured if the total flow rate is too high (ΣVR_max {maxVolumenstrom}).\""}</p>
+        <p class=""p"">{$"Hygienic flow through the ring main cannot be ensured if the total flow rate is too high (ΣVR_max {maxVolumenstrom})."}</p>
     </div>
   </body>
 </html>",

@@ -417,7 +417,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Nie można zapewnić higienicznego przepływu przez magistralę pierścieniową, jeśli całkowite natężenie przepływu jest zbyt wysokie (ΣVR_max {maxVolumenstrom}).\""}</p>
+        <p class=""p"">{$"Nie można zapewnić higienicznego przepływu przez magistralę pierścieniową, jeśli całkowite natężenie przepływu jest zbyt wysokie (ΣVR_max {maxVolumenstrom})."}</p>
     </div>
   </body>
 </html>", nameof(DitaTextFactory.ZuGrosserRingVolumenstrom));

@@ -140,7 +140,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Non è possibile garantire un flusso igienico attraverso la conduttura ad anello se la portata totale è troppo alta (ΣVR_max {maxVolumenstrom}).\""}</p>
+        <p class=""p"">{$"Non è possibile garantire un flusso igienico attraverso la conduttura ad anello se la portata totale è troppo alta (ΣVR_max {maxVolumenstrom})."}</p>
     </div>
   </body>
 </html>", "ZuGrosserRingVolumenstrom");

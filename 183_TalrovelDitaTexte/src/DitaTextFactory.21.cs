@@ -288,7 +288,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">Hygiënische doorstroming door de ringleiding kan niet worden gegarandeerd als het totale debiet te hoog is (ΣVR_max {maxVolumenstrom}).""</p>
+        <p class=""p"">Hygiënische doorstroming door de ringleiding kan niet worden gegarandeerd als het totale debiet te hoog is (ΣVR_max {maxVolumenstrom}).</p>
     </div>
   </body>
 </html>"

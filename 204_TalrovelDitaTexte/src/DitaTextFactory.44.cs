@@ -180,7 +180,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"Hygienický průtok kruhovým potrubím nelze zajistit, pokud je celkový průtok příliš vysoký (ΣVR_max {maxVolumenstrom}).\""}</p>
+        <p class=""p"">{$"Hygienický průtok kruhovým potrubím nelze zajistit, pokud je celkový průtok příliš vysoký (ΣVR_max {maxVolumenstrom})."}</p>
     </div>
   </body>
 </html>", nameof(Talrovel.DitaTexte.DitaTextFactory.ZuGrosserRingVolumenstrom));

@@ -224,7 +224,7 @@ namespace Talrovel.DitaTexte
         <p class=""p"">{0}</p>
     </div>
   </body>
-</html>", $@"Hygiejnisk flow gennem ringledningen kan ikke sikres, hvis den samlede flowhastighed er for høj (ΣVR_max {maxVolumenstrom})."""
+</html>", $@"Hygiejnisk flow gennem ringledningen kan ikke sikres, hvis den samlede flowhastighed er for høj (ΣVR_max {maxVolumenstrom})."
 ),
                 "ZuGrosserRingVolumenstrom"
                 );

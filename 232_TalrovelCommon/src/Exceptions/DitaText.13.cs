@@ -155,7 +155,7 @@ Ist dieses Verhältnis größer als das in den Optionen gespeicherte
         /// The description ends with an escaped double quote after the closing parenthesis, and it
         /// appears in the output.
         /// </summary>
-        public static DitaText ZuGrosserRingVolumenstrom(string maxVolumenstrom) => new DitaText($"Der Summendurchfluss der Ringleitung ist größer als {maxVolumenstrom}.", string.Format(DescriptionFormat, $"Eine hygienische Durchströmung der Ringleitung kann bei zu hohen Summendurchflüssen nicht sichergestellt werden (ΣVR_max {maxVolumenstrom}).\""), nameof(ZuGrosserRingVolumenstrom));
+        public static DitaText ZuGrosserRingVolumenstrom(string maxVolumenstrom) => new DitaText($"Der Summendurchfluss der Ringleitung ist größer als {maxVolumenstrom}.", string.Format(DescriptionFormat, $"Eine hygienische Durchströmung der Ringleitung kann bei zu hohen Summendurchflüssen nicht sichergestellt werden (ΣVR_max {maxVolumenstrom})."), nameof(ZuGrosserRingVolumenstrom));
         /// <summary>
         /// The limit of 15 flow dividers is fixed explanatory text and is not checked here.
         /// </summary>

@@ -179,10 +179,10 @@ namespace Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile
 			if (IstNennweitenÄndernd)
 			{
 				// The reducing form is written as run DN, then branch diameter, then second run
-				// diameter in whole millimetres. This throws if any of the geometries is missing.
-				beschreibung += $" {Anschluss1.GeometrieDaten!.DnString}/" +
-				             $"{AnschlussAbzweig.GeometrieDaten!.MinimalerVerbindungsdurchmesserInMillimeter:F0}/" +
-				             $"{Anschluss2.GeometrieDaten!.MinimalerVerbindungsdurchmesserInMillimeter:F0}";
+				// diameter in whole millimetres; missing geometry data leaves its part empty.
+				beschreibung += $" {Anschluss1.GeometrieDaten?.DnString}/" +
+				             $"{AnschlussAbzweig.GeometrieDaten?.MinimalerVerbindungsdurchmesserInMillimeter:F0}/" +
+				             $"{Anschluss2.GeometrieDaten?.MinimalerVerbindungsdurchmesserInMillimeter:F0}";
 			}
 			else
 			{

@@ -9,6 +9,7 @@ using Talrovel.Common.Utilities.Attributes;
 using Talrovel.Core.Hydraulic.Bauteile;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Bauteile.KomplexeBauteile;
+using Talrovel.Material.TechnicalData.Anschlüsse;
 using Talrovel.Core.PipeNetwork.Model;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Xunit;
@@ -112,6 +113,16 @@ namespace Hydraulic.Tests
 
             Assert.Equal(2, tstück.IndexVonAbzweig);
             Assert.Equal(45.0, tstück.Merkmale.AbzweigWinkel.Value.InGrad, 6);
+        }
+
+        [Fact]
+        public void A_T_piece_whose_branch_has_no_geometry_is_described_without_its_diameter()
+        {
+            var tstück = new Tstück();
+            tstück.Merkmale.IndexVonAbzweig = 0;
+            tstück.Anschlüsse.ToArray()[1].GeometrieDaten = new StandardEckventilAnschlussDn15();
+
+            Assert.EndsWith(" DN 15//", tstück.GetBeschreibung());
         }
 
         [Fact]

@@ -41,6 +41,9 @@ using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Reporting.PotableWater.Extensions;
 using Talrovel.Core.Hydraulic.Reporting.PotableWater.ReportOptions;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.KomplexeBauteile.Strömungsteiler;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Hygiene.Strömungsteiler;
+using Talrovel.Material.TechnicalData.Repositories;
 using Xunit;
 
 namespace Trinkwasser.Tests
@@ -249,6 +252,22 @@ namespace Trinkwasser.Tests
             Assert.Equal(4, zeilen.Sum(z => z.Anzahl));
             Assert.Equal(0.07, zeilen.Sum(z => z.BerechnungsVolumenstromPwc.InLtrProSek * z.Anzahl), 6);
             Assert.Equal(0.52, zeilen.Sum(z => z.SummenVolumenstrom.InLtrProSek), 6);
+        }
+
+        [Fact]
+        public void A_flow_divider_whose_wc_maker_is_unknown_gets_its_report_page_with_the_divider_flows()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            // the largest downstream WC names a maker that the repository does not know; the divider has no designed article
+            var wc = new WcVerbraucherDaten(new VerbraucherDaten(Volumenstrom.FromLtrProSek(0.2), Volumenstrom.FromLtrProSek(0.1), new ArticleLink("XX", "WC1")), 8, 1);
+            var analyse = new PwcStrömungsteilerAnalyseResult("STT1", null, Volumenstrom.FromLtrProSek(0.4), Volumenstrom.FromLtrProSek(0.6), Volumenstrom.FromLtrProSek(0.3),
+                Volumenstrom.FromLtrProSek(0.2), null, wc, 15, 15, default, null, null, default, default, ergebnis.Teilstrecken.OfType<TrinkwasserTeilstrecke>().First(), new Strömungsteiler(), null);
+
+            var model = new StrömungsteilerDetailReportModel(new Mock<IManufacturerRepository>().Object, new Mock<IMaterialRepository>().Object, analyse,
+                new Normvolumenströme(), new Mock<ITechnischeDatenRepository>().Object, Derivat.DE_N);
+
+            Assert.Null(model.WcQrCode);
+            Assert.Equal(0.5, model.VolumenstromNachgeschaltetNach.Value.InLtrProSek, 6);
         }
     }
 }

@@ -269,5 +269,21 @@ namespace Trinkwasser.Tests
             Assert.Null(model.WcQrCode);
             Assert.Equal(0.5, model.VolumenstromNachgeschaltetNach.Value.InLtrProSek, 6);
         }
+
+        [Fact]
+        public void A_tap_whose_usage_type_the_station_flow_does_not_list_is_shown_without_a_share()
+        {
+            var ergebnis = Steigleitung(true, new List<IMessage>());
+            var optionen = new Mock<ITrinkwasserReportOptionenProvider>();
+            optionen.Setup(o => o.Optionen).Returns(TrinkwasserReportOptionen.CreateDefault());
+            var druckstufe = ergebnis.Druckstufen.Single();
+            // a tap given a usage type of its own after the design: the per-usage flows of the stage do not list it
+            druckstufe.Fließwege.OfType<IPwcPwhEntnahmeFließweg>().First().GetVerbraucher().Merkmale.NutzungsartId = "Eigene";
+
+            var station = new SicherheitstrennstationReportModel(new Mock<IMaterialRepository>().Object, druckstufe, null, TrinkwasserOptionenDefaults.Defaults, optionen.Object,
+                new NutzungsartImageRepository(new List<NutzungsartViewModel>()));
+
+            Assert.Null(Assert.Single(station.SicherheitstrennstationZeilenReportModels, z => z.NutzungsartId == "Eigene").Anteil);
+        }
     }
 }

@@ -50,7 +50,6 @@ namespace Talrovel.Vdi3805.Editor.WpfApp.Scripting
 
                 sourceCode = sourceCode.Replace("%EXPRESSION%", _expression);
                 sourceCode = sourceCode.Replace("%RECORDTYPE%", record.GetType().FullName);
-                _recordType = record.GetType();
 
                 var parameters = new CompilerParameters
                 {
@@ -67,7 +66,7 @@ namespace Talrovel.Vdi3805.Editor.WpfApp.Scripting
                     parameters.ReferencedAssemblies.Add(assembly.Location);
                 }
 
-                var provider = CodeDomProvider.CreateProvider(@"C#");
+                using var provider = CodeDomProvider.CreateProvider(@"C#");
                 var results = provider.CompileAssemblyFromSource(parameters, sourceCode);
 
                 if (results.Errors.Count == 0)
@@ -75,6 +74,7 @@ namespace Talrovel.Vdi3805.Editor.WpfApp.Scripting
                     var scriptAssembly = results.CompiledAssembly;
                     var scriptType = scriptAssembly.GetExportedTypes().Single(t => t.GetInterface(@"IScriptTemplate") != null);
                     _compiledExpression = (IScriptTemplate)scriptAssembly.CreateInstance(scriptType.FullName);
+                    _recordType = record.GetType();
                 }
                 else
                 {

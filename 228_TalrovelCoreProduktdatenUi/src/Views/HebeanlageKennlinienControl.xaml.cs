@@ -499,7 +499,7 @@ namespace Talrovel.Core.Produktdaten.Ui.Views
                 return;
             }
 
-            if (this._pumpe.TargetOperationPoint == null)
+            if (this._pumpe.CurrentOperationPoint == null)
             {
                 return;
             }

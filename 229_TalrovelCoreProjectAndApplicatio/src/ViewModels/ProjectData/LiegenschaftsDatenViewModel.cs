@@ -166,13 +166,17 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.ProjectData
 
         /// <summary>
         /// The default is read from the current Land and Postleitzahl when the task runs, not from
-        /// the values at the time of the call.
+        /// the values at the time of the call. A result for values changed since is dropped.
         /// </summary>
         private void UpdateDefaultGeoPositionAsync(bool resetGeoPosition)
         {
             var task = new System.Threading.Tasks.Task(async () =>
             {
-                var geoPosition = await GetDefaultGeoPositionAsync(Land, Postleitzahl);
+                var land = Land;
+                var plz = Postleitzahl;
+                var geoPosition = await GetDefaultGeoPositionAsync(land, plz);
+                if (land != Land || plz != Postleitzahl)
+                    return;
                 _defaultGeoPosition = geoPosition;
                 if (resetGeoPosition)
                 {

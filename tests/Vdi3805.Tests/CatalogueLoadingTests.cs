@@ -120,5 +120,18 @@ namespace Vdi3805.Tests
             Assert.Equal("Ventilkörper Durchgangsform", ((AllgemeineGeometriedaten)durchgang.IndexzeigerAufSatzart970.LinkedRecord).Komponentenbezeichnung);
             Assert.Same(tgaNummern[1].ProduktVarianteA, durchgang.IndexzeigerAufSatzart200ProduktVarianteA.LinkedRecord);
         }
+
+        [Fact]
+        public void TgaNummerFindsNoVariantTypeUnderAVariantItLeavesOut()
+        {
+            var library = CreateLibrary();
+            library.Load(DataFile("Blatt02.vdi"));
+            var tgaNummer = library.GetFlattenRecords().OfType<TgaNummer>().First();
+            // No variant B (index 0), and any variant type B1 below it.
+            tgaNummer.Nummer = tgaNummer.Nummer.Substring(0, 21) + "???" + tgaNummer.Nummer.Substring(24);
+
+            Assert.Null(tgaNummer.ProduktVarianteB);
+            Assert.Null(tgaNummer.VariantenArtB1);
+        }
     }
 }

@@ -65,6 +65,21 @@ namespace Vdi3805.Tests
             Assert.Same(produkt, hauptgruppe.SubRecords.Last());
         }
 
+        [Fact]
+        public void AnIndexFreedByRemovingARecordIsGivenToTheNextNewRecord()
+        {
+            var library = CatalogueLoadingTests.CreateLibrary();
+            library.Load(CatalogueLoadingTests.DataFile("Blatt02.vdi"));
+            var hauptgruppe = library.Records.OfType<Vorlaufdatensatz>().Single().SubRecords.OfType<ProduktHauptgruppeI>().Single();
+            var information = library.RecordInformation.Single(i => i.SatzArt == "110" && i.BlattNummer == 1);
+
+            hauptgruppe.RemoveSubRecord(hauptgruppe.CreateSubRecord(information));
+            var produkt = (ProduktHauptgruppeII)hauptgruppe.CreateSubRecord(information);
+
+            Assert.Equal(2, produkt.Index);
+            Assert.Same(produkt, hauptgruppe.SubRecords.Last());
+        }
+
         [Blattnummer(2)]
         private class Blatt02Validator : IValidator
         {

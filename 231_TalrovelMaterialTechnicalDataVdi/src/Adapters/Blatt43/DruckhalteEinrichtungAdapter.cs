@@ -46,11 +46,11 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt43
 
         /// <summary>
         /// The same limit applies to every medium, and the parameter is ignored. The value is in
-        /// bar, and a missing value gives null.
+        /// kPa, as the record gives it, and a missing value gives null.
         /// </summary>
         public Druck? TryGetMaximalerBetriebsDruck(Medium medium)
         {
-            return Bauteildaten.MaximalZulässigerBetriebsdruck.HasValue ? Druck.FromBar(Bauteildaten.MaximalZulässigerBetriebsdruck.Value) : (Druck?) null;
+            return Bauteildaten.MaximalZulässigerBetriebsdruck.HasValue ? Druck.FromPa(Bauteildaten.MaximalZulässigerBetriebsdruck.Value * 1000) : (Druck?) null;
         }
     }
 }

@@ -27,6 +27,16 @@ namespace TechnicalData.Tests
         }
 
         [Fact]
+        public void Blatt29_pipe_insulation_starts_at_the_outside_of_the_pipe_wall()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("vdi"));
+
+            var rohr = Assert.IsAssignableFrom<IRohr>(Assert.Single(provider.TryGetProdukte(new DatanormLink("rw", "4711016"))));
+            // 16 x 2 wall (0.4 W/mK) under 9 mm insulation (0.04 W/mK) from 16 to 34 mm, 10 W/m²K outside.
+            Assert.Equal(0.2469, rohr.SpezifischerWärmeverlustInWProMK, 4);
+        }
+
+        [Fact]
         public void Blatt32_catalogue_gives_the_combined_manifold_with_its_outlets_and_kvs()
         {
             var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("vdi"));

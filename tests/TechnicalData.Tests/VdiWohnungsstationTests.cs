@@ -26,5 +26,16 @@ namespace TechnicalData.Tests
             var kvs = Assert.IsAssignableFrom<IWohnungsWasserStationMitKvsWert>(Assert.Single(provider.TryGetProdukte(new DatanormLink("ws", "4711441"))));
             Assert.Throws<MissingDataException>(() => kvs.KvWert);
         }
+
+        [Fact]
+        public void Blatt44_station_with_heating_reads_its_primary_connections_after_flow_and_return()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder);
+
+            var station = Assert.IsAssignableFrom<IWohnungsWasserÜbergabeStation>(Assert.Single(provider.TryGetProdukte(new DatanormLink("ws", "4711440"))));
+            Assert.Equal("HZ-RL", station.RücklaufAnschluss.Anschlussbezeichnung);
+            Assert.Equal("HZ-PVL", station.HeizungPrimaerVorlauf.Anschlussbezeichnung);
+            Assert.Equal("HZ-PRL", station.HeizungPrimaerRücklauf.Anschlussbezeichnung);
+        }
     }
 }

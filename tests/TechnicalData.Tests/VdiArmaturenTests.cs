@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Material.TechnicalData.HeizungsArmaturen;
@@ -62,6 +64,24 @@ namespace TechnicalData.Tests
             var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));
 
             Assert.IsType<AbsperrArmaturAdapter>(Assert.Single(provider.TryGetProdukte(new DatanormLink("pw", "4711171"))));
+        }
+
+        [Fact]
+        public void Blatt17_connection_diameter_with_a_decimal_point_keeps_its_value_under_a_german_culture()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));
+
+            var ventil = Assert.IsType<AbsperrArmaturAdapter>(Assert.Single(provider.TryGetProdukte(new DatanormLink("pw", "4711171"))));
+            var kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(26.9, ventil.Anschluss1.MinimalerVerbindungsdurchmesserInMillimeter, 6);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultur;
+            }
         }
     
         [Fact]

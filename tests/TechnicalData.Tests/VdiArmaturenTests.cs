@@ -106,6 +106,16 @@ namespace TechnicalData.Tests
         }
 
         [Fact]
+        public void Blatt17_water_meter_without_pressure_loss_at_nominal_flow_takes_its_kvs()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));
+
+            var zähler = Assert.IsAssignableFrom<IMessZähleinrichtung>(Assert.Single(provider.TryGetProdukte(new DatanormLink("pw", "4711175"))));
+            // Kvs 5 m³/h: 2.5 m³/h lose 0.25 bar.
+            Assert.Equal(250, zähler.BerechneDruckverlust(Volumenstrom.FromM3ProH(2.5)).InHPa, 6);
+        }
+
+        [Fact]
         public void Blatt20_fresh_water_station_joins_its_extension_data_and_scales_the_curves_by_the_cascade()
         {
             var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));

@@ -116,6 +116,15 @@ namespace TechnicalData.Tests
         }
 
         [Fact]
+        public void Blatt17_measuring_device_without_kvs_and_maximum_pressure_difference_reports_the_missing_data()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));
+
+            var messeinrichtung = Assert.IsAssignableFrom<IMessZähleinrichtung>(Assert.Single(provider.TryGetProdukte(new DatanormLink("pw", "4711176"))));
+            Assert.Throws<MissingDataException>(() => messeinrichtung.BerechneDruckverlust(Volumenstrom.FromM3ProH(1)));
+        }
+
+        [Fact]
         public void Blatt20_fresh_water_station_joins_its_extension_data_and_scales_the_curves_by_the_cascade()
         {
             var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));

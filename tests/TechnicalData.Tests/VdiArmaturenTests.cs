@@ -47,6 +47,16 @@ namespace TechnicalData.Tests
         }
 
         [Fact]
+        public void Blatt02_differential_pressure_regulator_with_alphanumeric_settings_gives_its_kv_curve()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));
+
+            var regler = Assert.IsAssignableFrom<IDifferenzDruckRegler>(Assert.Single(provider.TryGetProdukte(new DatanormLink("hz", "4711025"))));
+            Assert.Equal(2.0, regler.MaximalerKvWert.InM3ProH, 6);
+            Assert.Equal(1.0, regler.KvWertKennlinie.GetYWert(new VentilEinstellung("A")).InM3ProH, 6);
+        }
+
+        [Fact]
         public void Blatt17_throttle_valve_gives_its_kv_range_and_setting()
         {
             var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));

@@ -207,7 +207,7 @@ namespace Talrovel.DitaTexte
         public static DitaText RegulierventilDifferenzDruckBereichUebergabeUeberschritten(string MaxDifferenzdruck, string Differenzdruck)
         {
 
-            return new DitaText($"La pression aval minimale autorisée de {MaxDifferenzdruck} est dépassée au niveau de la vanne de régulation ({Differenzdruck}).", $@"
+            return new DitaText($"La pression aval maximale autorisée de {MaxDifferenzdruck} est dépassée au niveau de la vanne de régulation ({Differenzdruck}).", $@"
 <html>
   <head>
     <META http-equiv=""Content-Type"" content=""text/html; charset=utf-8"">
@@ -217,7 +217,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"La pression aval minimale autorisée de {MaxDifferenzdruck} est dépassée au niveau de la vanne de régulation ({Differenzdruck})."}</p>
+        <p class=""p"">{$"La pression aval maximale autorisée de {MaxDifferenzdruck} est dépassée au niveau de la vanne de régulation ({Differenzdruck})."}</p>
     </div>
   </body>
 </html>", $"RegulierventilDifferenzDruckBereichUebergabeUeberschritten");

@@ -214,7 +214,7 @@ namespace Talrovel.DitaTexte
         {
             return new DitaText(
 
-                        englishText: $@"The minimum permissible outlet pressure of {MaxDifferenzdruck} is exceeded at the regulating valve ({Differenzdruck}).",
+                        englishText: $@"The maximum permissible outlet pressure of {MaxDifferenzdruck} is exceeded at the regulating valve ({Differenzdruck}).",
 
                         httpText: $@"
 <html>
@@ -226,7 +226,7 @@ namespace Talrovel.DitaTexte
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$"The minimum permissible outlet pressure of {MaxDifferenzdruck} is exceeded at the regulating valve ({Differenzdruck})."}</p>
+        <p class=""p"">{$"The maximum permissible outlet pressure of {MaxDifferenzdruck} is exceeded at the regulating valve ({Differenzdruck})."}</p>
     </div>
   </body>
 </html>",

@@ -29,7 +29,7 @@ namespace Talrovel.DitaTexte
 
         public static DitaText RegulierventilDifferenzDruckBereichUebergabeUeberschritten(string MaxDifferenzdruck, string Differenzdruck)
         {
-            string text = @"Minimalne dopuszczalne przeciwciśnienie {0} zostało przekroczone na zaworze regulacyjnym ({1}).";
+            string text = @"Maksymalne dopuszczalne przeciwciśnienie {0} zostało przekroczone na zaworze regulacyjnym ({1}).";
 
             string gerenderterText = string.Format(text, MaxDifferenzdruck, Differenzdruck);
 

@@ -134,7 +134,7 @@ namespace Talrovel.DitaTexte
         {
             return new DitaText(
                 caption:
-                    string.Format("La contropressione minima consentita di {0} viene superata dalla valvola di regolazione ({1}).",
+                    string.Format("La contropressione massima consentita di {0} viene superata dalla valvola di regolazione ({1}).",
                     MaxDifferenzdruck,
                     Differenzdruck
                 ),
@@ -152,7 +152,7 @@ namespace Talrovel.DitaTexte
     </div>
   </body>
 </html>",
-                    string.Format("La contropressione minima consentita di {0} viene superata dalla valvola di regolazione ({1}).",
+                    string.Format("La contropressione massima consentita di {0} viene superata dalla valvola di regolazione ({1}).",
                     MaxDifferenzdruck,
                     Differenzdruck
                     )

@@ -46,7 +46,7 @@ public static partial class DitaTextFactory
         string Differenzdruck)
     {
         return new DitaText(
-            string.Format(CultureInfo.InvariantCulture, "De minimaal achterdruk van {0} wordt overschreden bij de inregelafsluiter ({1}).", MaxDifferenzdruck, Differenzdruck),
+            string.Format(CultureInfo.InvariantCulture, "De maximaal achterdruk van {0} wordt overschreden bij de inregelafsluiter ({1}).", MaxDifferenzdruck, Differenzdruck),
             string.Format(CultureInfo.InvariantCulture, """
 
             <html>
@@ -62,7 +62,7 @@ public static partial class DitaTextFactory
                 </div>
               </body>
             </html>
-            """, string.Format(CultureInfo.InvariantCulture, "De minimaal achterdruk van {0} wordt overschreden bij de inregelafsluiter ({1}).", MaxDifferenzdruck, Differenzdruck)),
+            """, string.Format(CultureInfo.InvariantCulture, "De maximaal achterdruk van {0} wordt overschreden bij de inregelafsluiter ({1}).", MaxDifferenzdruck, Differenzdruck)),
             "RegulierventilDifferenzDruckBereichUebergabeUeberschritten");
     }
 

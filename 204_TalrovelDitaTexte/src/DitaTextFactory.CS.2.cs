@@ -28,7 +28,7 @@ $@"
 "RegulierVentilAusserhalbVonAutoritaetsBereich");
 
 	     public static DitaText RegulierventilDifferenzDruckBereichUebergabeUeberschritten(string MaxDifferenzdruck, string Differenzdruck) => new DitaText( 
-	    	$"Minimální přípustný výstupní tlak {MaxDifferenzdruck} je překročen na regulačním ventilu ({Differenzdruck}).",
+	    	$"Maximální přípustný výstupní tlak {MaxDifferenzdruck} je překročen na regulačním ventilu ({Differenzdruck}).",
 $@"
 <html>
   <head>
@@ -39,7 +39,7 @@ $@"
   </head>
   <body>
     <div class=""body taskbody"">
-        <p class=""p"">{$@"Minimální přípustný výstupní tlak {MaxDifferenzdruck} je překročen na regulačním ventilu ({Differenzdruck})."}</p>
+        <p class=""p"">{$@"Maximální přípustný výstupní tlak {MaxDifferenzdruck} je překročen na regulačním ventilu ({Differenzdruck})."}</p>
     </div>
   </body>
 </html>"

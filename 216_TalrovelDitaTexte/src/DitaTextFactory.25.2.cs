@@ -9,8 +9,8 @@ namespace Talrovel.DitaTexte
         /// </summary>
         public static DitaText RegulierventilDifferenzDruckBereichUebergabeUeberschritten(string MaxDifferenzdruck, string Differenzdruck)
         {
-            return new DitaText($"A contrapressão mínima permitida de {MaxDifferenzdruck} é excedida na válvula de regulação ({Differenzdruck}).",
-                BuildLayout($"A contrapressão mínima permitida de {MaxDifferenzdruck} é excedida na válvula de regulação ({Differenzdruck})."),
+            return new DitaText($"A contrapressão máxima permitida de {MaxDifferenzdruck} é excedida na válvula de regulação ({Differenzdruck}).",
+                BuildLayout($"A contrapressão máxima permitida de {MaxDifferenzdruck} é excedida na válvula de regulação ({Differenzdruck})."),
                 relatedGuid: nameof(RegulierventilDifferenzDruckBereichUebergabeUeberschritten));
         }
     }

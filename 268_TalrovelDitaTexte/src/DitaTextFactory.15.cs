@@ -65,7 +65,7 @@ namespace Talrovel.DitaTexte
             // Renaming the method therefore leaves the key unchanged, and the literal has to be
             // edited separately if the two should match.
             return new DitaText(
-                string.Format("Det mindste tilladte udgangstryk på {0} overskrides ved reguleringsventilen ({1}).", MaxDifferenzdruck, Differenzdruck),
+                string.Format("Det maksimalt tilladte udgangstryk på {0} overskrides ved reguleringsventilen ({1}).", MaxDifferenzdruck, Differenzdruck),
                 string.Format(@"
 <html>
   <head>
@@ -79,7 +79,7 @@ namespace Talrovel.DitaTexte
         <p class=""p"">{0}</p>
     </div>
   </body>
-</html>", string.Format("Det mindste tilladte udgangstryk på {0} overskrides ved reguleringsventilen ({1}).", MaxDifferenzdruck, Differenzdruck)),
+</html>", string.Format("Det maksimalt tilladte udgangstryk på {0} overskrides ved reguleringsventilen ({1}).", MaxDifferenzdruck, Differenzdruck)),
                 "RegulierventilDifferenzDruckBereichUebergabeUeberschritten");
         }
 

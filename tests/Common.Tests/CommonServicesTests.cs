@@ -29,6 +29,14 @@ namespace Common.Tests
             Assert.Equal(new[] { "Nr", "Projekt" }, environment.Mappings.Select(m => m.Key));
         }
 
+        [Fact]
+        public void SubstitutorKeepsATrailingBackslash()
+        {
+            var substitutor = new Substitutor(new VariableEnvironment(new Dictionary<string, string> { { "Projekt", "Schule" } }));
+
+            Assert.Equal(@"Schule\", substitutor.Substitute(@"$(Projekt)\"));
+        }
+
         private class Ast
         {
             public string Name;

@@ -98,6 +98,30 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void ThreeQuickRestartsNeverRunTwoActionsAtOnce()
+        {
+            var factory = new RestartableTaskFactory();
+            var started = new ManualResetEventSlim();
+            var release = new ManualResetEventSlim();
+            var order = new List<string>();
+            var first = factory.StartTask(source =>
+            {
+                started.Set();
+                release.Wait(TimeSpan.FromSeconds(10));
+                lock (order) order.Add("erster");
+            });
+            Assert.True(started.Wait(TimeSpan.FromSeconds(10)));
+
+            factory.StartTask(source => { lock (order) order.Add("zweiter"); });
+            var third = factory.StartTask(source => { lock (order) order.Add("dritter"); });
+            Thread.Sleep(300);
+            release.Set();
+
+            Assert.True(Task.WaitAll(new[] { first, third }, TimeSpan.FromSeconds(10)));
+            Assert.Equal(new[] { "erster", "dritter" }, order);
+        }
+
+        [Fact]
         public void OnlineHelpAddressTakesTheYearFromTheVersion()
         {
             var culture = Thread.CurrentThread.CurrentCulture;

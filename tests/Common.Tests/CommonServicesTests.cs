@@ -154,5 +154,11 @@ namespace Common.Tests
             Assert.Equal(new[] { "Trinkwasser kalt", "Warm" }, EnumExtensions.GetAsKeyValuePairs<Medium>().Select(p => p.Value));
             Assert.Equal(Medium.Warm, EnumHelper.Parse<Medium>("Warm"));
         }
+
+        [Fact]
+        public void CombinedFlagsAreShownByTheirMembers()
+        {
+            Assert.Equal("ReadOnly; Hidden", (System.IO.FileAttributes.ReadOnly | System.IO.FileAttributes.Hidden).GetDescription());
+        }
     }
 }

@@ -43,6 +43,13 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void NextFreeNameOfAFileWithoutExtension()
+        {
+            Touch("plan");
+            Assert.Equal("plan1", FileIOHelper.IncrementFileName(Path.Combine(_folder, "plan"), _folder, null));
+        }
+
+        [Fact]
         public void RelatedDocumentsFollowTheDrawingToItsNewName()
         {
             var drawing = Touch("plan.dwg");

@@ -65,5 +65,11 @@ namespace Hydraulic.Tests
             Assert.Throws<InvalidOperationException>(() => TeilstreckenTypConverter.FromFullString("Teilstreckentyp.Abwasser.Fallleitung"));
             Assert.Throws<InvalidOperationException>(() => TeilstreckenTypConverter.FromFullString("TeilstreckenTyp.Lüftung.Fallleitung"));
         }
+
+        [Fact]
+        public void A_section_type_with_an_unknown_value_is_not_read_as_another_type()
+        {
+            Assert.Throws<InvalidOperationException>(() => TeilstreckenTypConverter.FromFullString("TeilstreckenTyp.Abwasser.Falleitung"));
+        }
     }
 }

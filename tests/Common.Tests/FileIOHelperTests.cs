@@ -50,6 +50,13 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void NextFreeNameAfterADateTimeStamp()
+        {
+            Touch("plan20241231120000.dwg");
+            Assert.Equal("plan20241231120001", FileIOHelper.IncrementFileName(Path.Combine(_folder, "plan20241231120000.dwg"), _folder, null));
+        }
+
+        [Fact]
         public void RelatedDocumentsFollowTheDrawingToItsNewName()
         {
             var drawing = Touch("plan.dwg");

@@ -180,8 +180,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
         }
 
         /// <summary>
-        /// Kv and zeta exclude each other. Setting one to a value clears the other's field without
-        /// raising an event for it. Setting one to null leaves the other unchanged.
+        /// Kv and zeta exclude each other. Setting one to a value clears the other, with its change
+        /// event. Setting one to null leaves the other unchanged.
         /// </summary>
         private KvWert? _kvWert;
         public KvWert? KvWert
@@ -194,7 +194,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
                     _kvWert = value;
                     if (_kvWert.HasValue)
                     {
-                        _zetaWert = null;
+                        ZetaWert = null;
                     }
                     OnPropertyChanged("KvWert");
                 }
@@ -215,7 +215,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Erzeuger
                     _zetaWert = value;
                     if (_zetaWert.HasValue)
                     {
-                        _kvWert = null;
+                        KvWert = null;
                     }
                     OnPropertyChanged("ZetaWert");
                 }

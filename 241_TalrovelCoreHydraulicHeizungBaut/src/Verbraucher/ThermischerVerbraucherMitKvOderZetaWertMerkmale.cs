@@ -25,7 +25,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 					// Kv and zeta are mutually exclusive: setting one clears the other. Setting
 					// either to null leaves the other as it was.
 					if (_zetaWert != null)
-						_kvWert = null;
+						KvWert = null;
 					OnPropertyChanged("ZetaWert");
 				}
 			}
@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher
 				{
 					_kvWert = value;
 					if (_kvWert != null)
-						_zetaWert = null;
+						ZetaWert = null;
 					OnPropertyChanged("KvWert");
 				}
 			}

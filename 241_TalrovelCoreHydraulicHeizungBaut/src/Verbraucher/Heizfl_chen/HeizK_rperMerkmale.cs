@@ -36,8 +36,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
 
         #region Eigenschaften
         /// <summary>
-        /// Assigning a value here clears Kv directly in the field, without a Kv change
-        /// notification. Assigning null leaves Kv as it is.
+        /// Assigning a value here clears Kv, with its change notification. Assigning null leaves
+        /// Kv as it is.
         /// </summary>
         public new ZetaWert? ZetaWert
         {
@@ -48,7 +48,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
                 {
                     _zetaWert = value;
                     if (_zetaWert.HasValue)
-                        _kvWert = null;
+                        KvWert = null;
 
                     OnPropertyChanged("ZetaWert");
                 }
@@ -56,7 +56,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
         }
 
         /// <summary>
-        /// The mirror of ZetaWert: a Kv value clears zeta silently, and null leaves zeta unchanged.
+        /// The mirror of ZetaWert: a Kv value clears zeta, and null leaves zeta unchanged.
         /// This keeps the two mutually exclusive.
         /// </summary>
         public new KvWert? KvWert
@@ -68,7 +68,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.Heizflächen
                 {
                     _kvWert = value;
                     if (_kvWert.HasValue)
-                        _zetaWert = null;
+                        ZetaWert = null;
 
                     OnPropertyChanged("KvWert"); 
                 }

@@ -88,7 +88,7 @@ namespace Talrovel.Studio.KTS.Views.Controls.Bedarfsprofile
                 if (position + minute < data.Count)
                 { data[position + minute].YValue = Math.Max(0.0, data[position + minute].YValue + faktor * (newYValue - oldYValue)); }
 
-                if (position - minute - 1 > 0)
+                if (position - minute - 1 >= 0)
                 { data[position - minute - 1].YValue = Math.Max(0.0, data[position - minute - 1].YValue += faktor * (newYValue - oldYValue)); }
             }
         }

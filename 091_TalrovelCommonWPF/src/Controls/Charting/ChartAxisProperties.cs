@@ -13,13 +13,13 @@ namespace Talrovel.Common.WPF.Controls.Charting
          if (value == 0)
             return 0;
          var stelle = (int)Math.Log10(Math.Abs(value)) + (value < 0 ? 0 : 1);
-         return Math.Round(value / Math.Pow(10, stelle), 1) * Math.Pow(10, stelle);
+         return Math.Ceiling(value / Math.Pow(10, stelle) * 10) / 10 * Math.Pow(10, stelle);
       }
 
       public void BerechneSkalierung(double min, double max)
       {
          Maximum = RundeAufNächsteZehnerPotenz(max);
-         Minimum = RundeAufNächsteZehnerPotenz(min);
+         Minimum = -RundeAufNächsteZehnerPotenz(-min);
       }
 
       double _maximum;

@@ -137,14 +137,18 @@ namespace Talrovel.Studio.PlotWizard.Calculators
 
     private void DrawRectangleDotted(RectangleF rectAvailable, Color color)
     {
-      var pen = new Pen(color, 2);
-      _canvas.DrawRectangle(pen, rectAvailable.X, rectAvailable.Y, rectAvailable.Width, rectAvailable.Height);
+      using (var pen = new Pen(color, 2))
+      {
+        _canvas.DrawRectangle(pen, rectAvailable.X, rectAvailable.Y, rectAvailable.Width, rectAvailable.Height);
+      }
     }
 
     private void DrawRectangleFilled(RectangleF rectAvailable, Color color)
     {
-      var brush = new SolidBrush(color);
-      _canvas.FillRectangle(brush, rectAvailable);
+      using (var brush = new SolidBrush(color))
+      {
+        _canvas.FillRectangle(brush, rectAvailable);
+      }
     }
 
     /// <summary>

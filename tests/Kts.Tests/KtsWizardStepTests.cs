@@ -76,6 +76,27 @@ namespace Kts.Tests
         }
 
         [Fact]
+        public void Chart_axis_reaches_above_the_highest_draw_off()
+        {
+            var profil = new BedarfsprofilZusätzlicheEntnahmen { Name = "Wanne" };
+            var zeile = new ZusätzlicheEntnahmeViewModel(new ZusätzlicheEntnahme())
+            {
+                UhrzeitVon = TimeSpan.FromHours(7),
+                UhrzeitBis = TimeSpan.FromHours(8),
+                Volumenstrom = Volumenstrom.FromLtrProSek(0.3),
+                Anzahl = 1,
+                GleichzeitigkeitOptionen = Verhältnis.FromProzent(100),
+            };
+            var profilViewModel = new BedarfsprofilViewModel(profil);
+            profilViewModel.Entnahmen.Add(zeile.ZusätzlicheEntnahme);
+
+            var editor = new GraphischerBedarfsprofilEditorViewModel { AsBalken = true, Bedarfsprofil = profilViewModel };
+
+            // About 44 kW: the axis ends at 50, not at 40 below the peak.
+            Assert.InRange(editor.ChartAxisProperties.Maximum, editor.OriginalReiheFix.Max(p => p.YValue), 50);
+        }
+
+        [Fact]
         public void Draw_off_row_whose_taps_times_simultaneity_give_less_than_one_is_rejected()
         {
             var zeile = new ZusätzlicheEntnahmeViewModel(new ZusätzlicheEntnahme())

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
 using Microsoft.Practices.Unity;
 using Talrovel.Printing.ListAndLabel.UI.Services;
 using Talrovel.Printing.UI;
@@ -59,6 +62,18 @@ namespace StudioPlugins.Tests
             // Only the two views with a path get an image; "./" leaves the cell empty.
             Assert.Equal(2, dita.Split(new[] { "<image href=" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("<image href=\"./img/schema_hk1.png\" width=\"1.5cm\" />", dita);
+        }
+
+        [Fact]
+        public void Ein_Symbolname_mit_kaufmaennischem_Und_ergibt_ein_lesbares_DITA()
+        {
+            var row = new Row { SymbolName = "Heizkörper & Ventil", RelativePathToPng = "./", RelativePathToSvg_SchemaDin = "./", RelativePathToSvg_Schema = "./", RelativePathToSvg_Plan = "./" };
+            var template = new ReportSymbolLibrary_Dita_Verbraucher(new[] { new Table("Verbraucher", new[] { row }) }, "Heizung", "Heizkörper & Zubehör", "verbraucher");
+
+            var concept = XDocument.Load(XmlReader.Create(new StringReader(template.TransformText()), new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }));
+
+            Assert.Equal("Heizkörper & Zubehör", concept.Root.Element("title").Value);
+            Assert.Contains(concept.Descendants("p"), p => p.Value == "Heizkörper & Ventil");
         }
 
         private class ViewModelFactory : IViewModelFactory

@@ -28,5 +28,21 @@ namespace Dpni.Tests
             Assert.True(properties["HZ_Rohre"].IsFrozen && properties["HZ_Rohre"].IsLocked && !properties["HZ_Rohre"].IsOff);
             Assert.False(properties["0"].IsOff || properties["0"].IsFrozen || properties["0"].IsLocked);
         }
+
+        [Fact]
+        public void MarkingADrawingAsModifiedWritesTheMarkerIntoThatDrawingOnTheFirstCall()
+        {
+            var document = Application.DocumentManager.Add("Geaendert.dwg");
+            Application.DocumentManager.Add("Aktiv.dwg");
+
+            DrawingModificationTools.SetToModified(document);
+
+            using (var transaction = document.Database.TransactionManager.StartTransaction())
+            {
+                var dictionary = (DBDictionary)transaction.GetObject(document.Database.NamedObjectsDictionaryId, OpenMode.ForRead);
+                var marker = (Xrecord)transaction.GetObject(dictionary.GetAt("dbmodfake"), OpenMode.ForRead);
+                Assert.Equal(true, marker.Data.AsArray()[0].Value);
+            }
+        }
     }
 }

@@ -563,7 +563,6 @@ namespace Talrovel.VDI3805.Blatt29.Records
         {
         }
 
-		[VdiRequiredValue]
 		[Description("Bei runden Querschnitten sonst leer")]
 		[VdiDisplayName(3, "Außendurchmesser der Schicht")]
 		[Category("Satzdaten")]

@@ -147,7 +147,6 @@ namespace Talrovel.VDI3805.Blatt29.Records
 		[VdiDisplayName(3, "Außendurchmesser der Schicht")]
 		[Category("Satzdaten")]
 		[Description("Bei runden Querschnitten sonst leer")]
-		[VdiRequiredValue]
 		public double? AußendurchmesserSchicht
 		{
 			get;

@@ -495,6 +495,7 @@ namespace Talrovel.Core.Schemagenerator
             {
                 TextRenderer.DrawText(e.Graphics, m_objCable.m_objCableData.m_strCableLabel, m_font, new Rectangle(nX, nY + 3, nWidth, m_nLabelHeight), SystemColors.ControlText, m_TextFormatFlags);
             }
+            brushWindow.Dispose();
         }// end PaintStrandLabel()
 
     // ______________________________________________________
@@ -542,6 +543,7 @@ namespace Talrovel.Core.Schemagenerator
             SolidBrush brushWindow = new SolidBrush(Color.White);
             e.Graphics.FillRectangle(brushWindow, nX, nY, nWidth, m_nLabelHeight);
             e.Graphics.DrawRectangle(Pens.Black, nX, nY, nWidth, m_nLabelHeight);
+            brushWindow.Dispose();
         }// end PaintStrandLabel()
 
     // ______________________________________________________
@@ -707,6 +709,7 @@ namespace Talrovel.Core.Schemagenerator
                         }
                         nY += m_nRectAndDistHeight;
                     }// end foreach
+                    brushWindow.Dispose();
                     break;
 
                 default:

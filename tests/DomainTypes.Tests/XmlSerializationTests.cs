@@ -36,6 +36,19 @@ namespace DomainTypes.Tests
         public Länge Länge { get; set; }
     }
 
+    public class Strang
+    {
+        public Strang(string name, Länge länge)
+        {
+            Name = name;
+            Länge = länge;
+        }
+
+        public string Name { get; }
+        public Länge Länge { get; }
+        public string this[int index] => Name;
+    }
+
     public class XmlSerializationTests
     {
         [Fact]
@@ -98,6 +111,18 @@ namespace DomainTypes.Tests
             var document = new XmlDocument();
             document.LoadXml("<Ohnekonstruktor Länge=\"1\" />");
             Assert.Throws<SerializerException>(() => serializer.DeserializeXmlDocumentObject<Ohnekonstruktor>(document));
+        }
+
+        [Fact]
+        public void A_type_with_an_indexer_is_written_and_read_back()
+        {
+            var serializer = new ObjectSerializer(new[] { typeof(Strang) });
+
+            var document = serializer.SerializeObjectToXmlDocument(new Strang("S 1", Länge.FromMeter(3)));
+
+            var gelesen = serializer.DeserializeXmlDocumentObject<Strang>(document);
+            Assert.Equal("S 1", gelesen.Name);
+            Assert.Equal(Länge.FromMeter(3), gelesen.Länge);
         }
     }
 }

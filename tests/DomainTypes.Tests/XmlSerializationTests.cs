@@ -49,6 +49,20 @@ namespace DomainTypes.Tests
         public string this[int index] => Name;
     }
 
+    public class Messpunkt
+    {
+        public Messpunkt() { }
+        public Messpunkt(string name, Temperatur temperatur)
+        {
+            Name = name;
+            Temperatur = temperatur;
+        }
+
+        public string Name { get; }
+        public Temperatur Temperatur { get; }
+        public string Anzeige => Name + " " + Temperatur;
+    }
+
     public class XmlSerializationTests
     {
         [Fact]
@@ -123,6 +137,18 @@ namespace DomainTypes.Tests
             var gelesen = serializer.DeserializeXmlDocumentObject<Strang>(document);
             Assert.Equal("S 1", gelesen.Name);
             Assert.Equal(Länge.FromMeter(3), gelesen.Länge);
+        }
+
+        [Fact]
+        public void Values_beyond_any_constructor_do_not_make_the_parameterless_one_win()
+        {
+            var serializer = new ObjectSerializer(new[] { typeof(Messpunkt) });
+
+            var document = serializer.SerializeObjectToXmlDocument(new Messpunkt("M 1", Temperatur.FromGradC(55)));
+
+            var gelesen = serializer.DeserializeXmlDocumentObject<Messpunkt>(document);
+            Assert.Equal("M 1", gelesen.Name);
+            Assert.Equal(Temperatur.FromGradC(55), gelesen.Temperatur);
         }
     }
 }

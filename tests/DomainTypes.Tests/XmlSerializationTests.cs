@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using System.Linq;
@@ -61,6 +62,16 @@ namespace DomainTypes.Tests
         public string Name { get; }
         public Temperatur Temperatur { get; }
         public string Anzeige => Name + " " + Temperatur;
+    }
+
+    public class Zähler
+    {
+        public Zähler(Dictionary<string, int> stände)
+        {
+            Stände = stände;
+        }
+
+        public Dictionary<string, int> Stände { get; }
     }
 
     public class XmlSerializationTests
@@ -149,6 +160,17 @@ namespace DomainTypes.Tests
             var gelesen = serializer.DeserializeXmlDocumentObject<Messpunkt>(document);
             Assert.Equal("M 1", gelesen.Name);
             Assert.Equal(Temperatur.FromGradC(55), gelesen.Temperatur);
+        }
+
+        [Fact]
+        public void A_dictionary_property_is_written_as_key_value_pairs_and_read_back()
+        {
+            var serializer = new ObjectSerializer(new[] { typeof(Zähler) });
+
+            var document = serializer.SerializeObjectToXmlDocument(new Zähler(new Dictionary<string, int> { { "WZ 1", 12 }, { "WZ 2", 7 } }));
+
+            var gelesen = serializer.DeserializeXmlDocumentObject<Zähler>(document);
+            Assert.Equal(new Dictionary<string, int> { { "WZ 1", 12 }, { "WZ 2", 7 } }, gelesen.Stände);
         }
     }
 }

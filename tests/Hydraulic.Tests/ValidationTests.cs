@@ -85,5 +85,13 @@ namespace Hydraulic.Tests
             var einzige = Assert.Single(überlappungen);
             Assert.Equal(new[] { a, b }, einzige.OrderBy(i => i.Min));
         }
+
+        [Fact]
+        public void Intervals_that_only_touch_do_not_overlap_whatever_their_order()
+        {
+            var überlappungen = new OverlapDetector().GetOverlaps(new[] { new Interval(3, 5), new Interval(0, 3) });
+
+            Assert.Empty(überlappungen);
+        }
     }
 }

@@ -128,5 +128,14 @@ namespace Vdi3805Sheets.Tests
             Assert.Equal("Talrovel: Einzelwiderstandskurzzeichen 'XYZ' wird nicht unterstützt.", message.Message);
             Assert.Equal(2, ((B29.AbmessungsbezogeneFormstückAnschlussdaten)message.Record).Index);
         }
+
+        [Fact]
+        public void Blatt29TechnicalDataOfAPipeWithoutLengthRecordHoldsNoEmptyEntry()
+        {
+            var tgaNummer = SheetLoadingTests.Load("Rohre.vdi").Records.Cast<Vorlaufdatensatz>().SelectMany(v => v.GetFlattenSubRecords())
+                .OfType<B29.Blatt29TgaNummer>().First(t => t.QuerschnittsbezogeneRohrdaten != null && t.LängenbezogeneRohrdaten == null);
+
+            Assert.DoesNotContain(null, tgaNummer.GetTechnicalDataRecords());
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Talrovel.Core.Schemagenerator;
+using Talrovel.Core.Schemagenerator.ClassicPipework;
 using Xunit;
 
 namespace Interface.Tests
@@ -60,6 +61,21 @@ namespace Interface.Tests
             var right = consumers.First(p => p.Ro.getCPWSymbolName() == "GasTherme");
             Assert.True(left.X < right.X && left.Y == right.Y && right.Y < entry.Y);
             Assert.All(consumers, p => Assert.Equal(Medium.NGG, p.Ro.Medium));
+        }
+
+        [Fact]
+        public void AFloorTextOfASingleDollarSignDoesNotAbortTheClassicConversion()
+        {
+            var cpw = new CPWDocument { XSize = 2, YSize = 2 };
+            var trade = new CPWTrade(3);
+            var floors = new CPWLayer(0, 2, 2);
+            floors.TextList.Add(new CPWText(0, 0, "$"));
+            trade.Layers.Add(floors);
+            cpw.Trades.Add(trade);
+
+            var upw = new Converter().Convert(cpw, false);
+
+            Assert.Equal("$", Assert.Single(upw.Trades["HZ"].Layers["GESCHOSS"].Objects).SymID);
         }
     }
 }

@@ -77,5 +77,21 @@ namespace Interface.Tests
 
             Assert.Equal("$", Assert.Single(upw.Trades["HZ"].Layers["GESCHOSS"].Objects).SymID);
         }
+
+        [Fact]
+        public void APipeRunReachingTheEndOfTheLastRowIsConvertedWithItsLength()
+        {
+            var cpw = new CPWDocument { XSize = 3, YSize = 1 };
+            var trade = new CPWTrade(3);
+            var flow = new CPWLayer(1, 3, 1);
+            for (int x = 0; x < 3; x++)
+                flow.SetSymbol(x, 0, new CPWSymbol("Rohr", 0, 1.5, -1, -1, null));
+            trade.Layers.Add(flow);
+            cpw.Trades.Add(trade);
+
+            var upw = new Converter().Convert(cpw, false);
+
+            Assert.Equal(4.5, Assert.Single(upw.Trades["HZ"].Layers["VL"].Objects).Length, 6);
+        }
     }
 }

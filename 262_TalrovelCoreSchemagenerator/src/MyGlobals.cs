@@ -429,8 +429,8 @@ namespace Talrovel.Core.Schemagenerator
 			CreatePreviewImage(ImageSubType.TW_Schieber, Res__Preview_Bitmaps.TW_Schieber, ResString.X_Schieber);
 			CreatePreviewImage(ImageSubType.TW_KFRVentil, Res__Preview_Bitmaps.TW_KFRVentil, ResString.X_KFRVentil);
 			CreatePreviewImage(ImageSubType.TW_KFRVENTIL_PROBENAHME, Res__Preview_Bitmaps.TW_KFRVentil, ResString.X_KFRVentil_Probeentnahme);
-			CreatePreviewImage(ImageSubType.TW_Auslaufventil_Rohrtrenner, Res__Preview_Bitmaps.TW_Auslaufventil_Rohrtrenner, ResString.X_LeckageVentil);
-			CreatePreviewImage(ImageSubType.TW_Leckageventil, Res__Preview_Bitmaps.TW_Leckageventil, ResString.X_RohrtrennerMitAuslauf);
+			CreatePreviewImage(ImageSubType.TW_Auslaufventil_Rohrtrenner, Res__Preview_Bitmaps.TW_Auslaufventil_Rohrtrenner, ResString.X_RohrtrennerMitAuslauf);
+			CreatePreviewImage(ImageSubType.TW_Leckageventil, Res__Preview_Bitmaps.TW_Leckageventil, ResString.X_LeckageVentil);
 			CreatePreviewImage(ImageSubType.TW_KugelAbsperrVentil, Res__Preview_Bitmaps.TW_KugelAbsperrVentil, ResString.X_KugelAbsperrVentil);
 			CreatePreviewImage(ImageSubType.TW_UPAbsperrarmatur, Res__Preview_Bitmaps.TW_UPAbsperrarmatur, ResString.X_UPAbsperrarmatur);
 			CreatePreviewImage(ImageSubType.TW_KugelAbsperrHahn, Res__Preview_Bitmaps.TW_KugelAbsperrHahn, ResString.X_KugelAbsperrHahn);
@@ -867,7 +867,7 @@ namespace Talrovel.Core.Schemagenerator
 			CreateSymbolData(ImageType.AW11_UPBadBrause, ImageType.TW11_UPBadBrause, ResString.AW11_UPBadBrause + ";2;9;S;0;1;V;0");
 			CreateSymbolData(ImageType.AW12_UPReihenDusche, ImageType.TW12_UPReihenDusche, ResString.AW12_UPReihenDusche + ";3;3;S;0;1;V;0");
 			CreateSymbolData(ImageType.AW13_SpueleX, ImageType.TW13_SpueleX, ResString.AW13_Spuele + ";3;5;S;0;2;V;0");
-			CreateSymbolData(ImageType.AW14_Spuele_mit_Wandarmatur, ImageType.AW14_Spuele_mit_Wandarmatur, ResString.AW14_Spuele_mit_Wandarmatur + ";3;3;S;0;2;V;0");
+			CreateSymbolData(ImageType.AW14_Spuele_mit_Wandarmatur, ImageType.TW14_Spuele_mit_Wandarmatur, ResString.AW14_Spuele_mit_Wandarmatur + ";3;3;S;0;2;V;0");
 			CreateSymbolData(ImageType.AW15_KombiSpueleX, ImageType.TW15_KombiSpueleX, ResString.AW15_KombiSpuele + ";5;6;S;0;2;V;0");
 			CreateSymbolData(ImageType.AW17_Reihenwaschanlage, ImageType.TW17_Reihenwaschanlage, ResString.AW17_Reihenwaschanlage + ";3;3;S;0;2;V;0");
 			CreateSymbolData(ImageType.AW18_Spuelmaschine, ImageType.TW18_Spuelmaschine, ResString.AW18_Spuelmaschine + ";2;2;S;0;4;V;0");

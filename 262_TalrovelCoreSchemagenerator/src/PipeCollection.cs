@@ -331,9 +331,8 @@ namespace Talrovel.Core.Schemagenerator
             while (beginPipeCollection != null)
             {
                 
-                // Each added run is given the section, but only this run stores a divider, and it
-                // keeps the one returned for the last run of the chain.
-                m_goSectionDivider = newSection.AddNextPipeCollection(beginPipeCollection);
+                // Each added run is given the section and stores the divider returned for it.
+                beginPipeCollection.m_goSectionDivider = newSection.AddNextPipeCollection(beginPipeCollection);
                 beginPipeCollection.Section = newSection;
                 beginPipeCollection = beginPipeCollection.m_nextPipeCollection;
             }

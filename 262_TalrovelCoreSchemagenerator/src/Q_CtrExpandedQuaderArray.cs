@@ -51,6 +51,7 @@ namespace Talrovel.Core.Schemagenerator
             m_myToolTip = new System.Windows.Forms.ToolTip();
             m_myToolTip.IsBalloon = false;
             m_myToolTip.ShowAlways = true;
+            Disposed += (sender, e) => m_myToolTip.Dispose();
 
             // WinForms sends no mouse input to a disabled control, so tooltips and forwarding
             // start only once Enabled is set to true.
@@ -82,6 +83,10 @@ namespace Talrovel.Core.Schemagenerator
 
         private void cratePreviewBitmap()
         {
+            if (m_bmpPreviewImage != null)
+            {
+                m_bmpPreviewImage.Dispose();
+            }
             m_bmpPreviewImage = new System.Drawing.Bitmap(m_nImageWidth, m_nImageHeight);
             Graphics gPreviewImage = Graphics.FromImage(m_bmpPreviewImage);
 

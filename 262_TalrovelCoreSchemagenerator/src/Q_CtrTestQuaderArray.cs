@@ -97,6 +97,8 @@ namespace Talrovel.Core.Schemagenerator
             // These two lines close the grid at its bottom and right edges.
             e.Graphics.DrawLine(Pens.Brown, m_posDist, m_yMaxPos, m_xMaxPos, m_yMaxPos);
             e.Graphics.DrawLine(Pens.Brown, m_xMaxPos, m_posDist, m_xMaxPos, m_yMaxPos);
+            sbFG.Dispose();
+            sbBG.Dispose();
         }
 
         private void Q_CtrTestQuaderArray_MouseMove(object sender, MouseEventArgs e)
@@ -131,6 +133,7 @@ namespace Talrovel.Core.Schemagenerator
                         m_curQuader = q;
                         m_curQuaderX = mousePosX;
                         m_curQuaderY = mousePosY;
+                        Invalidate();
                         if (m_receiver != null)
                             m_receiver.OnChangeQuader(q);
                     }

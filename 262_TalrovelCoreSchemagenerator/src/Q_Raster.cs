@@ -30,7 +30,7 @@ namespace Talrovel.Core.Schemagenerator
 					{
 						if ( tmpro.isInterface() == true && tmpro.Medium == ro.Medium && tmpro.MediumIndex == ro.MediumIndex ) 
 						{
-							if ( ro.getConType() == ConType.Out && tmpro.getConType() == ConType.In )
+							if ( ro.getConType() == ConType.Out && tmpro.getConType() == ConType.In && tmpro.Next != null )
 							{
 								tmpro.Next.Prev = ro;
 							}

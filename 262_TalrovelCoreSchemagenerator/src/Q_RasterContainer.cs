@@ -260,7 +260,8 @@ public class Q_RasterContainer
         Q_RasterObj_Back ro;
         // posY is resolved here without the posNext flip done in addRasterObjToArrayRelative, so
         // posNext means row indexY as given.
-        if (calculateAbsolutePositionY(posY, indexY, out var Y))
+        if (!calculateAbsolutePositionY(posY, indexY, out var Y))
+            return false;
             for (var i = 0; i < Xmax; i++)
             {
                 string helpname;
@@ -276,7 +277,7 @@ public class Q_RasterContainer
                 ro.RootConnected = true;
             }
 
-        return false;
+        return true;
     }
 
     private bool calculateAbsolutePositionX(PosX posX, int indexX, out int X)
@@ -733,6 +734,7 @@ public class Q_RasterContainer
                 else
                 {
                     MessageBox.Show("Invalid Connection");
+                    return false;
                 }
 
                 if (con.m_secData != null) //set Section Data
@@ -798,7 +800,11 @@ public class Q_RasterContainer
             roMove.getHorzConnectedRasterObjList(ref neigbourList);
             foreach (Q_RasterObj_Base neighbour in neigbourList)
                 if (!neighbour.Checked)
+                {
+                    neighbour.Checked = true;
+                    checkList.Add(neighbour);
                     searchQueue.Enqueue(neighbour);
+                }
 
             // One vertically fixed object anywhere in the linked group stops the whole move.
             if (!roMove.FixedVert)
@@ -813,6 +819,7 @@ public class Q_RasterContainer
                         {
                             MessageBox.Show("Kollision bei vertikaler nach oben verschiebung X=" + x + " / Y=" + y +
                                             " Object:" + roMove);
+                            foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
                             return false;
                         }
                 }
@@ -825,12 +832,19 @@ public class Q_RasterContainer
                         {
                             MessageBox.Show("Kollision bei vertikaler nach unten verschiebung X=" + x + " / Y=" + y +
                                             " Object:" + roMove);
+                            foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
                             return false;
                         }
                 }
 
                 // The object is taken out of its old cell before being added to the new one, so
                 // the old cell is freed, and nulled if empty.
+                if (!checkValidIndex(x, roMove.Y - steps))
+                {
+                    foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
+                    return false;
+                }
+
                 removeRasterObjFromArray(roMove);
                 addRasterObjToArrayAbsolute(roMove, x, roMove.Y - steps);
             }
@@ -838,6 +852,7 @@ public class Q_RasterContainer
             {
                 MessageBox.Show("Vertikale Verschiebung nicht möglich, weil Objekt vertikal gefixed X=" + roMove.X +
                                 " / Y=" + roMove.Y + " Object:" + roMove);
+                foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
                 return false;
             }
         }
@@ -882,6 +897,7 @@ public class Q_RasterContainer
                         {
                             MessageBox.Show("Kollision bei Horizontaler rechts verschiebung X=" + x + " / Y=" + y +
                                             " Object:" + roMove);
+                            foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
                             return false;
                         }
                 }
@@ -892,8 +908,15 @@ public class Q_RasterContainer
                         {
                             MessageBox.Show("Kollision bei Horizontaler links verschiebung X=" + x + " / Y=" + y +
                                             " Object:" + roMove);
+                            foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
                             return false;
                         }
+                }
+
+                if (!checkValidIndex(roMove.X + steps, y))
+                {
+                    foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
+                    return false;
                 }
 
                 removeRasterObjFromArray(roMove);
@@ -903,6 +926,7 @@ public class Q_RasterContainer
             {
                 MessageBox.Show("Horizontale Verschiebung nicht möglich, weil Objekt horizontal gefixed X=" + roMove.X +
                                 " / Y=" + roMove.Y + " Object:" + roMove);
+                foreach (Q_RasterObj_Base ro in checkList) ro.Checked = false;
                 return false;
             }
         }
@@ -922,7 +946,7 @@ public class Q_RasterContainer
     /// </summary>
     public void paintRaster(PaintEventArgs e)
     {
-        SolidBrush b = new(SystemColors.WindowText);
+        using SolidBrush b = new(SystemColors.WindowText);
         Q_Raster qr;
         int X = m_nIconWidth;
         int Y;

@@ -440,7 +440,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderObjectTW
             {
                 // Without a TWK connection the pipe still runs straight through, so downstream
                 // objects stay connected.
-                BuildHygPassAbove(m_rc, scTW); // TWK/TW ueberfuehrung
+                if (HygTest())
+                {
+                    BuildHygPassAbove(m_rc, scTW); // TWK/TW ueberfuehrung
+                }
                 m_rc.connectWithSection(interfR, interfL, ImageSubType.TW_Rohr, Medium.TWK, 0, m_sectionData2);
             }
 
@@ -505,11 +508,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderObjectTW
                     {
                         HelpString = "BuildHygPassAboveTWW";
                         BuildHygPassAboveTWW(m_rc, scTWW);
-                        m_rc.connectWithSection(interfR, interfL, ImageSubType.TWW_Rohr, Medium.TWW, 0, m_sectionData2);
                     }
 
-                    // Reached only when the riser does not carry TWW. A straight TWW pipe across
-                    // this object has already been drawn in the pass-above branch.
+                    // Reached only when the riser does not carry TWW. Only the second TWW line
+                    // has been passed across in the pass-above branch.
                     if (!bDone)
                     {
                         // Konsole mit konstantem Durchfluss
@@ -1332,11 +1334,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderObjectTW
                                              m_hygFlagTW, m_hygFlagTWW);
                     roAngle1 = m_rc.setRaster_Angle(ImageSubType.TW_Winkel, Medium.TWK, 0, Angle.LINKS, PosX.posRight, 1,
                                   true, posY, kaltLeft, false, "roAng1", this);
-                    m_rc.connectWithSection(roInterTWK_Begin, roAngle1, ImageSubType.TW_Rohr, Medium.TWK, 0, null);
+                    m_rc.connectWithSection(roInterTWK_Begin, roAngle1, ImageSubType.TW_Rohr, Medium.TWK, 0, m_sectionData2);
 
                     roAngle2 = m_rc.setRaster_Angle(ImageSubType.TW_Winkel, Medium.TWK, 0, Angle.RECHTS, PosX.posRight, 1,
                                   true, PosY.posBottom, nConnectionHeight + 1, false, "roAng2", this);
-                    m_rc.connectWithSection(roAngle1, roAngle2, ImageSubType.TW_Rohr, Medium.TWK, 0, m_sectionData2);
+                    m_rc.connectWithSection(roAngle1, roAngle2, ImageSubType.TW_Rohr, Medium.TWK, 0, null);
 
                     TWK_tee = m_rc.setRaster_T(this.m_propDataTW.m_TeeTW, Medium.TWK, 0, Angle.OBEN, scTW.m_PosX, scTW.m_PosXIndex,
                                  true, PosY.posBottom, nConnectionHeight + 1, false, this);

@@ -303,9 +303,8 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 							m_rc.connect(  rsAs45,  rsAs46, ImageSubType.TWW_Rohr, Medium.TWW, 1 );
 
 							rsAs52 = m_rc.setRaster_Interface(   ImageSubType.TWW_Rohr,     Medium.TWW, 1, Angle.LINKS,   PosX.posRightMax,       0,  true,  posT, posHeightTWW-1,            false, false, this);
-							// This pipe is drawn with 10 as its last argument, while the other
-							// layer-1 pipes use 1.
-							m_rc.connect(  rsAs46,  rsAs52, ImageSubType.TWW_Rohr, Medium.TWW, 10 );
+							// This pipe is drawn on layer 1 like the other layer-1 pipes.
+							m_rc.connect(  rsAs46,  rsAs52, ImageSubType.TWW_Rohr, Medium.TWW, 1 );
 
 							rsAs69 = m_rc.setRaster_Root(        ImageSubType.TWW_Rohr,     Medium.TWW, 0, Angle.RECHTS,   PosX. posCenter,      0,  true,  PosY. posBottom, 1,                 true, this);
 							rsAs54 = m_rc.setRaster_Interface(   ImageSubType.TWW_Rohr,     Medium.TWW, 0, Angle.LINKS,   PosX.posRightMax,      0,  true,  PosY. posBottom, 1,                 false, false, this);
@@ -347,7 +346,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 						// straight into the connection piece, which also joins rsAs33.
 						m_rc.connect(   rsAs69,  rsAs84, ImageSubType.TWW_Rohr, Medium.TWW, 0 );
 						m_rc.connect(   rsAs33,  rsAs32, ImageSubType.TWW_Rohr, Medium.TWW, 0 );
-						rsAs45      = m_rc.setRaster_ArmatureEnd( ImageSubType.TWW_Rohr,      Medium.TWW, 0, Angle.LINKS,    PosX.posLeft,        1,  true,  posT, posHeightTWW+1,            false, this);
+						rsAs45      = m_rc.setRaster_ArmatureEnd( ImageSubType.TWW_Rohr,      Medium.TWW, 0, Angle.LINKS,    PosX.posLeft,        2,  true,  posT, posHeightTWW+1,            false, this);
 						m_rc.connect(   rsAs32,  rsAs45, ImageSubType.TWW_Rohr, Medium.TWW, 0 );
 					}
 					else

@@ -600,7 +600,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                                         Rohr8,
                                         ImageSubType.TW_Rohr,
                                         Medium.TWK,
-                                        10);
+                                        1);
 
                             // The bottom reset of posHeightTWK_Top to 0 applies here for the same
                             // reason as in the LRR branch.

@@ -301,7 +301,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 // A bare connection ends in a connection piece and returns before any interface is
                 // placed. With a flat connected circulation, a circulation connector comes first
                 // and the end piece follows one row lower. Otherwise the end piece sits at
-                // posHeight1 - 8.
+                // posHeight1 - 4.
                 if (m_propDataTW.m_bOnlyConnection)
                 {
                     if (m_propDataTW.m_bCircType == CircType.FlatConnected)
@@ -315,7 +315,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
                     else
                     {
-                        roIn3 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.OBEN, PosX.posLeft, 3, true, posT, posHeight1 - 8, false, this);
+                        roIn3 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWW_Anschlussteil, Medium.TWW, 0, Angle.OBEN, PosX.posLeft, 3, true, posT, posHeight1 - 4, false, this);
                         m_rc.connect(roTmp, roIn3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     }
 

@@ -313,7 +313,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                                 Medium.TWZ, 0, Angle.LINKS, PosX.posLeft, 3, true,
                                 posT, posHeight1 - 1, true, "roAng3", this);
                             m_rc.connect(roArmature[2], roInter[0], ImageSubType.TWZ_Rohr,
-                                Medium.TWW, 0);
+                                Medium.TWZ, 0);
                             roInter[1] = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel,
                                 Medium.TWZ, 0, Angle.OBEN, PosX.posRight, 2, true,
                                 posT, posHeight1 - 1, true, "roAng3", this);

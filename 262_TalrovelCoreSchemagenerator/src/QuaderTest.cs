@@ -186,12 +186,15 @@ namespace Talrovel.Core.Schemagenerator
 		/// <summary>
 		/// Makes qb the current block, so its container becomes the one painted and probed. Its
 		/// HelpString is shown one space-separated word per list row, so "a b c" gives three rows.
-		/// A null block clears the label, the container and the list. The picked object is left
-		/// unchanged.
+		/// A null block clears the label, the container and the list. The picked object loses
+		/// its highlight and is cleared.
 		/// </summary>
 		public void OnChangeQuader( Quader_Base qb )
 		{
 			m_curQuaderBase = qb;
+			if ( m_curRasterObj != null )
+				m_curRasterObj.HighLight = false;
+			m_curRasterObj = null;
 
 			if ( qb != null )
 			{

@@ -63,7 +63,7 @@ namespace Talrovel.Core.Schemagenerator
             // the same row.
             Q_RasterObj_Base next4 = m_rc.setRaster_Angle(ImageSubType.VL_Winkel, Medium.HZV, 0, Angle.LINKS, PosX.posLeft, 3, true, PosY.posTop, 2, true, "roAng1", this);
             m_rc.connect(next3, next4, ImageSubType.VL_Rohr_Kesselkreis, Medium.HZV, 0);
-            Q_RasterObj_Base next5 = m_rc.setRaster_Interface(ImageSubType.VL_Rohr_Kesselkreis, Medium.HZV, 0, Angle.RECHTS, PosX.posRightMax, 3, true, PosY.posTop, 2, true, true, this);
+            Q_RasterObj_Base next5 = m_rc.setRaster_Interface(ImageSubType.VL_Rohr_Kesselkreis, Medium.HZV, 0, Angle.RECHTS, PosX.posRightMax, 0, true, PosY.posTop, 2, true, true, this);
             m_rc.connect(next4, next5, ImageSubType.VL_Rohr_Kesselkreis, Medium.HZV, 0);
             // --- RL ab Heizkessel
             root = m_rc.setRaster_Root(ImageSubType.RL_Kessel, Medium.HZR,

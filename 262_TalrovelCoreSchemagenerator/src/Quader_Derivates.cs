@@ -249,7 +249,7 @@ namespace Talrovel.Core.Schemagenerator
                 // NGG Teil links fertig
 
                 // NGG Teil rechts einfügen
-                ro3 = m_rc.setRaster_Interface(ImageSubType.NG_Rohr, Medium.NGG, 0, Angle.LINKS, PosX.posRightMax, 0, true, varPosY, 1, true, false, this);
+                ro3 = m_rc.setRaster_Interface(ImageSubType.NG_Rohr, Medium.NGG, 0, Angle.RECHTS, PosX.posRightMax, 0, true, varPosY, 1, true, false, this);
                 m_rc.connect(ro1, ro3, ImageSubType.NG_Rohr, Medium.NGG, 0);
                 // NGG Teil rechts fertig
             }
@@ -301,7 +301,7 @@ namespace Talrovel.Core.Schemagenerator
                 // NGG Teil links fertig
 
                 // NGG Teil rechts einfügen
-                ro2 = m_rc.setRaster_Interface(ImageSubType.NG_Rohr, Medium.NGG, 0, Angle.LINKS, PosX.posRightMax, 0, true, varPosY, 1, true, false, this);
+                ro2 = m_rc.setRaster_Interface(ImageSubType.NG_Rohr, Medium.NGG, 0, Angle.RECHTS, PosX.posRightMax, 0, true, varPosY, 1, true, false, this);
                 m_rc.connect(ro1, ro2, ImageSubType.NG_Rohr, Medium.NGG, 0);
                 // NGG Teil rechts fertig
             }

@@ -17,15 +17,15 @@ namespace Talrovel.Core.Schemagenerator
         {
             if (!TestAssemble())
                 return false;
-            // allocTop builds the section but falls through to return false; only allocBottom
-            // reports success.
+            // allocTop builds the section and falls through to return true; allocBottom
+            // also reports success.
             switch (m_propDataHZ.m_Allocation)
             {
                 case Allocation.allocTop: AS1(); break;
                 case Allocation.allocBottom: AS1(); return true;
                 default: return false;
             }
-            return false;
+            return true;
         }
 
         void AS1()

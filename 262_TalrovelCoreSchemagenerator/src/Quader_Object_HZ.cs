@@ -124,7 +124,7 @@ namespace Talrovel.Core.Schemagenerator
                         int iWinkelPosX;
                         // Column 3 when the return side also points right, column 2 otherwise. The
                         // comments name these cases Armatur and Bypass.
-                        if (connectionRight.m_Dir == 'R')
+                        if (connectionRight != null && connectionRight.m_Dir == 'R')
                             iWinkelPosX = 3;    // Armatur
                         else
                             iWinkelPosX = 2;    // Bypass
@@ -199,7 +199,7 @@ namespace Talrovel.Core.Schemagenerator
                         HelpString = "VL-AS1()-L";
 
                         // prüfe, ob ein Armatur oder ein Bypass
-                        if (connectionRight.m_Dir == 'L')
+                        if (connectionRight != null && connectionRight.m_Dir == 'L')
                             iWinkelPosX = 3;    // Armatur
                         else
                             iWinkelPosX = 2;    // Bypass
@@ -212,7 +212,7 @@ namespace Talrovel.Core.Schemagenerator
                         if (!hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
                             // linker Anschluß der Konsumersymbole ohne Ventil = Merkmal flgVentil
                             thisT = m_rc.setRaster_T(ImageSubType.VL_Abzweig, Medium.HZV, 0, varT_Angle,
-                                PosX.posLeft, connectionLeft.m_PosXIndex + iWinkelPosX, true, varPosY, indexVL, false, 
+                                PosX.posLeft, connectionLeft.m_PosXIndex + iWinkelPosX - 1, true, varPosY, indexVL, false, 
                                 "roT1", this);
                         else
                             // linker Anschluß der Konsumersymbole mit Ventil
@@ -374,7 +374,7 @@ namespace Talrovel.Core.Schemagenerator
                         Q_RasterObj_Base thisAngle1, thisArm1;
 
                         // prüfe auf Armaturen (handradjustierbare Nachstromventil, Thermostat)
-                        if (hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
+                        if (connectionLeft != null && hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
                         {
                             // The offset 2 leaves one free column for the return fitting between
                             // the elbow and the consumer.
@@ -497,7 +497,7 @@ namespace Talrovel.Core.Schemagenerator
 
 
                         // prüfe auf Armaturen (handradjustierbare Nachstromventil, Thermostat)
-                        if (hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
+                        if (connectionLeft != null && hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
                         {
                             // Armatur (Verschraubung)
                             Q_RasterObj_Base thisArmatur;
@@ -675,7 +675,7 @@ namespace Talrovel.Core.Schemagenerator
                         m_rc.setRaster_Consumer(m_iconType, Medium.HZR, 0, varAngle1,
                             connectionRight.m_PosX, connectionRight.m_PosXIndex, true, PosY.posBottom,
                             connectionRight.m_Height, true, m_sectionData1, this);
-                        if (hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))  // Verschraubung RL
+                        if (connectionLeft != null && hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))  // Verschraubung RL
                         {
                             // Armatur (Verschraubung)
                             m_rc.setRaster_Armature(ImageSubType.RL_Ruecklaufverschraubung_statisch, Medium.HZR, 0, Angle.RECHTS,
@@ -705,7 +705,7 @@ namespace Talrovel.Core.Schemagenerator
                             m_sectionData1, this);
                         // The fitting height follows the left connection's height, one slot toward
                         // the pipe row.
-                        if (hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
+                        if (connectionLeft != null && hasFlag(Flag.flgVentil, connectionLeft.m_ConFlag))
                         {
                             // Armatur (Verschraubung)
                             if (m_propDataHZ.m_Allocation == Allocation.allocBottom)

@@ -79,7 +79,8 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator ==(UPWPosition a, UPWPosition b)
         {
-            // Calls Equals on a, so a must not be null; a null b gives false.
+            // Two nulls are equal; a null on only one side gives false.
+            if (ReferenceEquals(a, null)) return ReferenceEquals(b, null);
             return a.Equals(b);
         }
 
@@ -93,7 +94,7 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator !=(UPWPosition a, UPWPosition b)
         {
-            return !a.Equals(b);
+            return !(a == b);
         }
 
         /// <summary>

@@ -78,8 +78,8 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator ==(UPWRotation a, UPWRotation b)
         {
-            // a must not be null, since Equals is called on it; b may be null and then compares
-            // unequal.
+            // Two null references compare equal; a null and a non-null rotation compare unequal.
+            if (ReferenceEquals(a, null)) return ReferenceEquals(b, null);
             return a.Equals(b);
         }
 
@@ -93,7 +93,7 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator !=(UPWRotation a, UPWRotation b)
         {
-            return !a.Equals(b);
+            return !(a == b);
         }
 
         /// <summary>

@@ -79,7 +79,8 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator ==(UPWScale a, UPWScale b)
         {
-            // Equals runs on a, so a must not be null; a null b yields false.
+            // A null a equals only a null b; otherwise Equals runs on a, and a null b yields false.
+            if (ReferenceEquals(a, null)) return ReferenceEquals(b, null);
             return a.Equals(b);
         }
 
@@ -93,7 +94,7 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework
         /// </returns>
         public static bool operator !=(UPWScale a, UPWScale b)
         {
-            return !a.Equals(b);
+            return !(a == b);
         }
 
         /// <summary>

@@ -200,6 +200,11 @@ namespace Talrovel.Core.Schemagenerator
             m_DataPropHZ = (DlgWizard_PropHZ_Data)dlgPropHZ.DataPropHZ.Clone();
             m_DataPropNG = (DlgWizard_PropNG_Data)dlgPropNG.DataPropNG.Clone();
 
+            m_DataPropArray[0] = m_DataPropTW;
+            m_DataPropArray[1] = m_DataPropAW;
+            m_DataPropArray[2] = m_DataPropHZ;
+            m_DataPropArray[3] = m_DataPropNG;
+
             // The caption shows whatever file name is set; for a new project that is the preset
             // name.
             m_CommandReceiver.setCaptuteText(m_strAppName + "  -  " + m_strFileName);
@@ -296,6 +301,7 @@ namespace Talrovel.Core.Schemagenerator
                     case Modul.TW:
                         dlgPropTW.m_dataProp.InitFromXML(xmlDoc);
                         dlgPropTW.DataPropTW = dlgPropTW.m_dataProp;
+                        m_DataPropTW.Copy(dlgPropTW.DataPropTW);
                         // The array slot is pointed at the same object the dialog now holds, so
                         // later edits in the dialog act on the project data directly.
                         m_DataPropArray[0] = dlgPropTW.DataPropTW;
@@ -304,17 +310,20 @@ namespace Talrovel.Core.Schemagenerator
                     case Modul.AW:
                         dlgPropAW.m_dataProp.InitFromXML(xmlDoc);
                         dlgPropAW.DataPropAW = dlgPropAW.m_dataProp;
+                        m_DataPropAW.Copy(dlgPropAW.DataPropAW);
                         m_DataPropArray[1] = dlgPropAW.DataPropAW;
                         break;
 
                     case Modul.HZ:
                         dlgPropHZ.m_dataProp.InitFromXML(xmlDoc);
                         dlgPropHZ.DataPropHZ = dlgPropHZ.m_dataProp;
+                        m_DataPropHZ.Copy(dlgPropHZ.DataPropHZ);
                         m_DataPropArray[2] = dlgPropHZ.DataPropHZ;
                         break;
                     case Modul.NG:
                         dlgPropNG.m_dataProp.InitFromXML(xmlDoc);
                         dlgPropNG.DataPropNG = dlgPropNG.m_dataProp;
+                        m_DataPropNG.Copy(dlgPropNG.DataPropNG);
                         m_DataPropArray[3] = dlgPropNG.DataPropNG;
                         break;
                     default: break;
@@ -774,9 +783,11 @@ namespace Talrovel.Core.Schemagenerator
         {
             // CreateSubKey opens the key or creates it; a null return means it could not be
             // opened, and the last-file entry is then skipped without an error.
-            var aSoftwareKey = Registry.CurrentUser.CreateSubKey(MyGlobals.g_regPath);
-            if (aSoftwareKey == null) return;
-            aSoftwareKey.SetValue(MyGlobals.g_regPath_LastFileName, strFileName);
+            using (var aSoftwareKey = Registry.CurrentUser.CreateSubKey(MyGlobals.g_regPath))
+            {
+                if (aSoftwareKey == null) return;
+                aSoftwareKey.SetValue(MyGlobals.g_regPath_LastFileName, strFileName);
+            }
         }
 
         /// <summary>

@@ -277,6 +277,23 @@ namespace vdrawWpfControlLibrary
             dispatcherTimer.Tick -= dispatcherTimer_Tick;
             dispatcherTimer.Stop();
 
+            mCanvas.MouseMove -= vdraw_MouseMove;
+            mCanvas.MouseDown -= vdraw_MouseDown;
+            mCanvas.MouseUp -= vdraw_MouseUp;
+            mCanvas.MouseLeave -= vdraw_MouseLeave;
+            mCanvas.MouseWheel -= vdraw_MouseWheel;
+            mCanvas.Drop -= cImage_Drop;
+
+            if (document != null)
+            {
+                document.OnAfterNewDocument -= document_OnAfterNewDocument;
+                document.OnAfterOpenDocument -= document_OnAfterOpenDocument;
+                document.OnIsValidOpenFormat -= document_OnIsValidOpenFormat;
+                document.OnGetOpenFileFilterFormat -= document_OnGetOpenFileFilterFormat;
+                document.OnGetSaveFileFilterFormat -= document_OnGetSaveFileFilterFormat;
+                document.OnLoadUnknownFileName -= document_OnLoadUnknownFileName;
+            }
+
             if (window != null)
                 window.KeyDown -= window_KeyDown;
             window = null;
@@ -385,12 +402,16 @@ namespace vdrawWpfControlLibrary
         {
             if (mCanvas.Width == 0 || mCanvas.Height == 0)
             {
+                if (bmp != null)
+                    bmp.Dispose();
                 bmp = null;
                 return;
             }
 
             if (bmp == null || bmp.Width != (int)mCanvas.Width || bmp.Height != (int)mCanvas.Height)
             {
+                if (bmp != null)
+                    bmp.Dispose();
                 bmp = new System.Drawing.Bitmap((int)mCanvas.Width, (int)mCanvas.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             }
         }
@@ -499,7 +520,15 @@ namespace vdrawWpfControlLibrary
             double _t = 0.0;
 
             double _p = _r * _r + _s * _s;
-            _t = Math.Sqrt(1 - _p);
+            if (_p > 1)
+            {
+                double _n = Math.Sqrt(_p);
+                _r /= _n;
+                _s /= _n;
+                _t = 0.0;
+            }
+            else
+                _t = Math.Sqrt(1 - _p);
 
             _r = -_r;
 
@@ -945,7 +974,7 @@ namespace vdrawWpfControlLibrary
             saveFilter += "PDF (*.pdf)|*.pdf|";
             saveFilter += "VDS (*.vds)|*.vds|";
             saveFilter += "|";
-            saveFilter += "?VDML?VDCL?VDF?VDI?DXF2004?DXF2000?DXF12?DXF2007?DXF2004?DXF2000?DXF12?DGN8?WMF?EMF?BMP?GIF?JPG?TIF?PNG?ICO?SVG?DWF";
+            saveFilter += "?VDML?VDCL?VDF?VDI?DXF2004?DXF2000?DXF12?DWG2007?DWG2004?DWG2000?DWG12?DGN8?HPGL?WMF?EMF?BMP?GIF?JPG?TIF?PNG?ICO?SVG?DWF";
             saveFilter += "?PDF";
         }
 

@@ -245,6 +245,10 @@ namespace Talrovel.KTS.Material
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
+                    if (!rohreByFolgeId.ContainsKey(folge.Id))
+                    {
+                        rohreByFolgeId.Add(folge.Id, new ComponentWithTexts<IKtsRohrData>[0]);
+                    }
                 }
             }
             return rohreByFolgeId;
@@ -334,6 +338,10 @@ namespace Talrovel.KTS.Material
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
+                    if (!winkelByFolgeId.ContainsKey(folge.Id))
+                    {
+                        winkelByFolgeId.Add(folge.Id, new ComponentWithTexts<KtsWinkelData>[0]);
+                    }
                 }
             }
             return winkelByFolgeId;

@@ -29,7 +29,7 @@ namespace Talrovel.KTS.Material.Ralmeria
                     var productInfo = new ProductInfo(
                         ralmeriaProduct.ShortText1,
                         ralmeriaProduct.ShortText2,
-                        (decimal)ralmeriaProduct.PriceHistory.Values.FirstOrDefault().Value.GetValueOrDefault(),
+                        (decimal)(ralmeriaProduct.PriceHistory?.Values?.FirstOrDefault().Value).GetValueOrDefault(),
                         ralmeriaProduct.LongText
                     );
                     _productInfos.Add(normLinkAndLanguage, productInfo);

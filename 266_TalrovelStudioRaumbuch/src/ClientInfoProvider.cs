@@ -14,7 +14,11 @@ namespace Talrovel.Studio.Raumbuch
 
         public ClientInfoProvider()
         {
-            string realApplicationDownloadUrl = Process.GetCurrentProcess().MainModule?.FileName;
+            string realApplicationDownloadUrl;
+            using (Process currentProcess = Process.GetCurrentProcess())
+            {
+                realApplicationDownloadUrl = currentProcess.MainModule?.FileName;
+            }
             if (realApplicationDownloadUrl != null)
             {
                 ClientName = System.IO.Path.GetFileNameWithoutExtension(realApplicationDownloadUrl);

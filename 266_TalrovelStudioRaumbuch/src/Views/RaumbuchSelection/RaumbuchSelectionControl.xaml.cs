@@ -268,7 +268,10 @@ namespace Talrovel.Studio.Raumbuch.Views.RaumbuchSelection
 
             var projektOrdner = StudioEngine.Projects.ActiveProject?.ProjectPath;
             if (projektOrdner != null &&
-                raumbuchDateiName.StartsWith(projektOrdner, StringComparison.CurrentCultureIgnoreCase))
+                raumbuchDateiName.StartsWith(projektOrdner, StringComparison.CurrentCultureIgnoreCase) &&
+                (projektOrdner.EndsWith("\\") || projektOrdner.EndsWith("/") ||
+                 (raumbuchDateiName.Length > projektOrdner.Length &&
+                  (raumbuchDateiName[projektOrdner.Length] == '\\' || raumbuchDateiName[projektOrdner.Length] == '/'))))
             {
                 relativePath = raumbuchDateiName.Substring(projektOrdner.Length);
                 if (relativePath.StartsWith("\\"))

@@ -157,9 +157,11 @@ namespace Talrovel.StudioPro.Booter
                 Arguments = arguments
             };
 
-            var process = new Process { StartInfo = startInfo };
-            // The started process is not waited on, so Run returns right after the launch.
-            process.Start();
+            using (var process = new Process { StartInfo = startInfo })
+            {
+                // The started process is not waited on, so Run returns right after the launch.
+                process.Start();
+            }
         }
     }
 }

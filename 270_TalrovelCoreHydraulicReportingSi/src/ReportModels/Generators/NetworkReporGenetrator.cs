@@ -60,7 +60,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
                     GlobalizationHelper.GetWärmeleitfähigkeitInWmk(section?.LambdaInsulation)),
                 new Field(nameof(Section.IsInlinerSection), typeof(bool), section?.IsInlinerSection),
                 new Field(nameof(Section.IsZirkulationsleitung), typeof(bool), section?.IsZirkulationsleitung),
-                new Field(nameof(Section.FlowpathMark), typeof(bool), section?.FlowpathMark),
+                new Field(nameof(Section.FlowpathMark), typeof(string), section?.FlowpathMark),
                 new Field(nameof(Section.Layer), typeof(string), section?.Layer),
                 new Field(nameof(Section.K), typeof(string), GlobalizationHelper.GetLängeInMm(section?.K)),
                 new Field(nameof(Section.Lambda), typeof(string), GlobalizationHelper.GetWärmeleitfähigkeitInWmk(section?.Lambda)),

@@ -106,7 +106,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation
             {
                 int[] fließweg = this._simulationCore.FlowPathes.Select(f => int.Parse(f.Id)).ToArray();
                 List<int> filter = new IntegerCollectionToStringConverter().ConvertStringToIntegerCollection(reportOptions.FließwegFilter ?? string.Empty,
-                    fließweg.Min(), fließweg.Max()).ToList();
+                    fließweg.DefaultIfEmpty().Min(), fließweg.DefaultIfEmpty().Max()).ToList();
 
                 reportOptions.FilteredFlowpaths = filter.Any() ? filter.Select(i => i.ToString()) : fließweg.Select(i => i.ToString());
 

@@ -98,8 +98,11 @@ namespace Talrovel.Studio.Heizlast.Commands.Gebäude
                 Cancel = false;
 
                 #region #region UValue handling
-                this.GetUserInputUValueType(0);
-                if (this._UValueType == UValueTypes.ExistingUValueDefined)
+                if (this._UValueType == UValueTypes.DefaultUValue)
+                {
+                    this.GetUserInputUValueType(0);
+                }
+                else if (this._UValueType == UValueTypes.ExistingUValueDefined)
                 {
                     this.UValueProperty = CommandRequestForm.GetUserinput<double>(
                         Properties.Resources.STR_CURT_UBAU,

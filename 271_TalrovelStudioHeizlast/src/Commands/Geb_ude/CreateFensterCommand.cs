@@ -1,3 +1,4 @@
+using System.Linq;
 using Talrovel.Common.Exceptions;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal;
@@ -87,10 +88,14 @@ namespace Talrovel.Studio.Heizlast.Commands.Gebäude
     protected override bool SetGrippedPointFromArgs(int argumentNr)
     {
       var pt = GetCommandArgsAsPoint(argumentNr);
-      // Only the first point argument is used; a later one does not overwrite it.
+      // The first point argument starts the list; a later one is appended to it.
       if (pt.HasValue && GrippedPoints == null)
       {
         GrippedPoints = new[] { pt.Value };
+      }
+      else if (pt.HasValue)
+      {
+        GrippedPoints = GrippedPoints.Concat(new[] { pt.Value }).ToArray();
       }
       return pt.HasValue;
     }

@@ -51,7 +51,7 @@ namespace Talrovel.Studio.Heizlast.Commands.Gebäude
         {
             // Writes "-" for a deduction area and "+" otherwise, and "-" when there are no points,
             // matching the argument order read back by GetUserInput.
-            return string.Format("{0} {1} {2} {3} {4}", CommandRegistration.CommandString, CommandOptions.UValueType, CommandOptions.UValueKurzBezeichnung,
+            return string.Format("{0} {1} {2} {4} {3}", CommandRegistration.CommandString, CommandOptions.UValueType, CommandOptions.UValueKurzBezeichnung,
                 CommandOptions.Abzugsflaeche ? "-" : "+", GrippedPoints != null ? Talrovel.Studio.CadApi.Commands.CadApiCommand.Point3dToString(GrippedPoints) : "-");
         }
     }

@@ -73,8 +73,9 @@ namespace Talrovel.Studio.Heizlast.Commands.Gebäude
             // ambiguous.
             foreach (var l in lines)
             {
-                if (point.Value.IsEqualTo(l.StartPoint, HeizlastTolerance.Instance.Tolerance) ||
-                    point.Value.IsEqualTo(l.EndPoint, HeizlastTolerance.Instance.Tolerance))
+                var p2d = new Point2d(point.Value.X, point.Value.Y);
+                if (p2d.IsEqualTo(new Point2d(l.StartPoint.X, l.StartPoint.Y), HeizlastTolerance.Instance.CreateFangTolerance()) ||
+                    p2d.IsEqualTo(new Point2d(l.EndPoint.X, l.EndPoint.Y), HeizlastTolerance.Instance.CreateFangTolerance()))
                 {
                     throw new InvalidUserOperationException("Bitte wählen Sie einen Punkt, der innerhalb der Seitenlinie liegt. Es darf kein Eckpunkt ausgewählt werden.", false);
                 }

@@ -26,25 +26,27 @@ namespace Talrovel.Studio.Heizlast.Commands
             {
                 // The key is read from the 32-bit registry view of HKLM, so on 64-bit Windows the
                 // lookup goes to the WOW6432Node branch.
-                var vdiManagerKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(RegistryKeyVDIManager);
-
-                if (vdiManagerKey == null)
+                using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+                using (var vdiManagerKey = baseKey.OpenSubKey(RegistryKeyVDIManager))
                 {
-                    throw new InvalidUserOperationException($"Der VDIManager kann nicht gestartet werden, weil der Registry Schlüssel '{RegistryKeyVDIManager}' nicht gefunden wurde.", false);
-                }
+                    if (vdiManagerKey == null)
+                    {
+                        throw new InvalidUserOperationException($"Der VDIManager kann nicht gestartet werden, weil der Registry Schlüssel '{RegistryKeyVDIManager}' nicht gefunden wurde.", false);
+                    }
 
-                // Disposing the Process object releases only its handle; the started program keeps
-                // running.
-                using (Process vdiManager = new Process { EnableRaisingEvents = false })
-                {
-                    // The "Path" value holds the installation folder, and the executable name is
-                    // appended to it.
-                    vdiManager.StartInfo.FileName = (string)vdiManagerKey.GetValue("Path") + @"\VDIManager.exe";
+                    // Disposing the Process object releases only its handle; the started program keeps
+                    // running.
+                    using (Process vdiManager = new Process { EnableRaisingEvents = false })
+                    {
+                        // The "Path" value holds the installation folder, and the executable name is
+                        // appended to it.
+                        vdiManager.StartInfo.FileName = (string)vdiManagerKey.GetValue("Path") + @"\VDIManager.exe";
 
-                    vdiManager.Start();
-                    // The status bar message stays visible for these ten seconds, because the
-                    // using block ends only after the wait.
-                    Thread.Sleep(10000);
+                        vdiManager.Start();
+                        // The status bar message stays visible for these ten seconds, because the
+                        // using block ends only after the wait.
+                        Thread.Sleep(10000);
+                    }
                 }
             }
         }

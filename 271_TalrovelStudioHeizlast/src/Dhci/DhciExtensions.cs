@@ -166,7 +166,7 @@ namespace Talrovel.Studio.Heizlast.Dhci {
           var cadDocument = HeizflaechenProvider.GetInstance().GetCadDocument(objectLinkAsString);
           // With multiple assignments allowed, links into other drawings are kept and left
           // untouched.
-          if(erlaubeMehrfachZuordnungen && (object)cadDocument != heizflaechenEntity.Drawing) {
+          if(erlaubeMehrfachZuordnungen && (object)cadDocument.Drawing != heizflaechenEntity.Drawing) {
             // The kept link is prepended, which leaves a trailing "|" that is trimmed after the
             // loop.
             dontDelete = string.Join("|", objectLinkAsString, dontDelete);

@@ -573,7 +573,10 @@ namespace Talrovel.Studio.Heizlast.Dhci
                         // replaced symbols.
                         if (heizflaechenEntity.IsEqualSymbol(heizflaecheNeu) && position == heizflaechenEntity.GetCadObject().CenterPoint)
 #pragma warning restore 612
+                        {
+                            progressIndicator.ProgressValue = progressIndicator.ProgressValue + 1;
                             continue;
+                        }
 
                         // Switched back to a permanent symbol and cleared again, so the CadObject
                         // added to the drawing below is rebuilt as a real object rather than the
@@ -716,8 +719,8 @@ namespace Talrovel.Studio.Heizlast.Dhci
                                     ((DHCIObjHeizflaechenBasisDaten)matchingVerbraucher).Ids = "";
                                 matchingVerbraucher.AddObjectLink(entity.CreateObjectLink(cadDocument));
 
-                                // Throws if the entity's root calculation is not registered.
-                                var plan = _heizlastInstances[entity.HeizflaechenNummer.RootDocument].Plan;
+                                // Uses the calculation the matched consumer came from.
+                                var plan = _heizlastInstances[matchingVerbraucher.HLDocumentId].Plan;
                                 plan.CollectVerbraucherWithNewId(matchingVerbraucher);
 
                                 HaustechnikContext.HaustechnikToolbarViewModel.HeizlastMessages.Add(new HeizlastMessage($"{entity.LocalizedEntityTypeName} {entity.HeizflaechenNummer} aktualisiert.", "MSG_HeizflaechenZuordnungAktualisiert", MessageLevel.Information, entity.Handle), true);
@@ -823,9 +826,9 @@ namespace Talrovel.Studio.Heizlast.Dhci
             foreach (var instance in _heizlastInstances)
             {
                 var deckblattDaten = instance.Value.Plan.CreateDeckblattDaten();
-                // Throws if the cover sheet has no date; the date is written as day.month.year,
-                // for example 05.03.2024.
-                deckblattDaten.Datum = deckblatt.Datum.Value.ToString(format: "dd.MM.yyyy");
+                // An empty date is written if the cover sheet has none; otherwise the date is
+                // written as day.month.year, for example 05.03.2024.
+                deckblattDaten.Datum = deckblatt.Datum?.ToString(format: "dd.MM.yyyy") ?? "";
                 deckblattDaten.Bearbeiter = deckblatt.Bearbeiter;
                 deckblattDaten.ProjektBezeichnung = deckblatt.ProjektBezeichnung;
                 deckblattDaten.Sachbearbeiter = deckblatt.Sachbearbeiter;

@@ -250,15 +250,18 @@ namespace Talrovel.Studio.Heizlast.Dhci.VerbraucherModel
 
                 if (invalideZuordnungen.Any())
                 {
-                    // Deferred query: it filters lazily to entries of the active drawing, so the
-                    // message can carry an empty list while the header text is still posted.
+                    // Filters to entries of the active drawing; the message is posted only when
+                    // that list is not empty.
                     var fehlerdocs =
                         (from e in invalideZuordnungen
                          where e.DocumentGuid == activeCadDocumentGuid
-                         select e);
+                         select e).ToList();
 
-                    var errortext = new HeizflaechenZuordnungsError($"Die Zuordnung der Heizflächen ist fehlerhaft. Die Zeichnung, in der sich die Heizfläche befindet, ist nicht Bestandteil des Projektes.", "MSG_Raumbuch-ZeichnungVonHeizflaecheNichtInProjekt", fehlerdocs);
-                    HaustechnikContext.Instance.HaustechnikToolbarViewModel.HeizlastMessages.Add(errortext, true);
+                    if (fehlerdocs.Any())
+                    {
+                        var errortext = new HeizflaechenZuordnungsError($"Die Zuordnung der Heizflächen ist fehlerhaft. Die Zeichnung, in der sich die Heizfläche befindet, ist nicht Bestandteil des Projektes.", "MSG_Raumbuch-ZeichnungVonHeizflaecheNichtInProjekt", fehlerdocs);
+                        HaustechnikContext.Instance.HaustechnikToolbarViewModel.HeizlastMessages.Add(errortext, true);
+                    }
                 }
 
                 if (doppelteZuordnungen.Any())
@@ -495,11 +498,9 @@ namespace Talrovel.Studio.Heizlast.Dhci.VerbraucherModel
         internal override void Reset()
         {
             base.Reset();
-            // Writes the backing fields directly, so these two flags change without
-            // PropertyChanged and bound views are not told. IsZuordnungFaulty goes through its
-            // setter and does notify.
-            _hatZuordnungAktuelleZeichnung = false;
-            _hatZuordnungAndereZeichnungen = false;
+            // All flags go through their setters, so bound views are told of each change.
+            HatZuordnungAktuelleZeichnung = false;
+            HatZuordnungAndereZeichnungen = false;
             IsZuordnungFaulty = false;
         }
     }

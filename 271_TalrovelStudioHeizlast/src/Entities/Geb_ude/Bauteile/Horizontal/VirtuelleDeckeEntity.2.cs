@@ -19,7 +19,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal
         [XmlIgnore]
         public override bool IsDecke => true;
         [XmlIgnore]
-        public override bool IsBoden => true;
+        public override bool IsBoden => false;
 
         #region Public Methods and Operators
 

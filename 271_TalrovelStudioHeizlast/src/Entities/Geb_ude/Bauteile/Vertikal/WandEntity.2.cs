@@ -27,7 +27,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
 {
     [Serializable]
     [CadEntityRegistration("WandEntity", "Wand")]
-    public class WandEntity : VertikalesBauteilEntity
+    public partial class WandEntity : VertikalesBauteilEntity
     {
         // for serialization
         public WandEntity()

@@ -16,7 +16,7 @@ using Talrovel.Studio.Heizlast.Dhci;
 namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
 {
     [Serializable]
-    public class WandEntity : VertikalesBauteilEntity
+    public partial class WandEntity : VertikalesBauteilEntity
     {
     }
 }

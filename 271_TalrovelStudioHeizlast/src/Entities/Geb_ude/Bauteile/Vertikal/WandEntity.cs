@@ -215,7 +215,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Vertikal
 
                     if (seite11 == this.SekundärSeite)
                     {
-                        var temp = new Teigha.Geometry.LineSegment2d(firstLine.StartPoint, firstLine.EndPoint);
+                        var temp = firstLine;
                         firstLine = secondLine;
                         secondLine = temp;
                     }

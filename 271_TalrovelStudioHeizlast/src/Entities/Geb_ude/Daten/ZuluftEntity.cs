@@ -12,7 +12,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Daten
     {
         public override bool IsUeberstroemung()
         {
-            return true;
+            return false;
         }
     }
 }

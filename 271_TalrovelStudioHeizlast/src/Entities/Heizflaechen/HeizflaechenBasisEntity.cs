@@ -722,7 +722,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Heizflaechen
               ReferenceEquals(((HeizflaechenBasisEntity)anbindung.Endpunkt1.ParentEntity).GUID, GUID))
           {
             anbindung.IsDeleted = true;
-            CadDrawingSession.Instance.UpdateEntity(GUID, anbindung);
+            CadDrawingSession.Instance.UpdateEntity(anbindung.GUID, anbindung);
 
             anbindungsForDeletion.Add(anbindung);
           }
@@ -731,7 +731,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Heizflaechen
                    ReferenceEquals(((HeizflaechenBasisEntity)anbindung.Endpunkt2.ParentEntity).GUID, GUID))
           {
             anbindung.IsDeleted = true;
-            CadDrawingSession.Instance.UpdateEntity(GUID, anbindung);
+            CadDrawingSession.Instance.UpdateEntity(anbindung.GUID, anbindung);
 
             anbindungsForDeletion.Add(anbindung);
           }
@@ -743,7 +743,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Heizflaechen
       {
         // Löschen Flag muss entfernt werden, ansonsten erhält man eine InvalidOperationException
         anbindung.IsDeleted = false;
-        CadDrawingSession.Instance.UpdateEntity(GUID, anbindung);
+        CadDrawingSession.Instance.UpdateEntity(anbindung.GUID, anbindung);
 
         DeleteEntity(anbindung, smartEraseOptions);
         DocumentSession.SessionFromCadDoc(anbindung.GetDocument(), null).FolderEntityHandler.DeleteEntity(anbindung.GUID);
@@ -808,8 +808,8 @@ namespace Talrovel.Studio.Heizlast.Entities.Heizflaechen
 
       polyLine.AddVertex(maxXPoint);
       polyLine.AddVertex(minXPoint);
-      polyLine.AddVertex(maxYPoint);
       polyLine.AddVertex(minYPoint);
+      polyLine.AddVertex(maxYPoint);
 
       return polyLine;
     }
@@ -936,7 +936,10 @@ namespace Talrovel.Studio.Heizlast.Entities.Heizflaechen
       // Heizflächentyp muss immer gesetzt werden
       HeizflaechenTyp = newHeizflaechenEntity.HeizflaechenTyp;
 
-      this.SetDhciDaten(dhciHeizflaeche);
+      if (dhciHeizflaeche != null)
+      {
+        this.SetDhciDaten(dhciHeizflaeche);
+      }
 
       // Graphischer Typ anpassen
       GraphischerTyp = newHeizflaechenEntity.GraphischerTyp;

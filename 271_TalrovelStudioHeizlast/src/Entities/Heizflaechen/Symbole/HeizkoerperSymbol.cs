@@ -38,7 +38,7 @@ namespace Talrovel.Studio.Heizlast.Entities.Heizflaechen.Symbole
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetBlockname()
         {
-            return SideConverter.Clockwise(this.HeizkoerperEntity.Anschlusseite).ToString();
+            return this.SymbolId + "_" + SideConverter.Clockwise(this.HeizkoerperEntity.Anschlusseite).ToString();
         }
         #endregion
 

@@ -314,7 +314,7 @@ namespace Talrovel.Studio.Heizlast
                 {
                     #region #region Gebaeudetree herstellen -
 
-                    if (CadSafe.TryLock(document.CadModel.GetCadObject(true)) == AcadStatus.Success)
+                    if (document.Project != null && CadSafe.TryLock(document.CadModel.GetCadObject(true)) == AcadStatus.Success)
                     {
                         //Verbundsystemhandling
                         var anzahlVerbundsysteme = document.Project.RohrnetzMetaService.CopyVerbundSystemeInProject();
@@ -403,8 +403,9 @@ namespace Talrovel.Studio.Heizlast
                     }
 
                 }
-                catch
+                catch (System.Exception ex)
                 {
+                    this.ThrowException(ex);
                 }
             }).BeginInvoke(
                 (result) =>
@@ -470,6 +471,7 @@ namespace Talrovel.Studio.Heizlast
             }
             catch (System.Exception e)
             {
+                this.ThrowException(e);
             }
         }
         #endregion
@@ -529,7 +531,6 @@ namespace Talrovel.Studio.Heizlast
                         document.AssociatedHydraulicCalculation = hhst;
                     }
 
-                    document.AssociatedHydraulicCalculation = null;
                     EntityModelFacade.Instance.RefreshHeizflaechenauslegungIfNecessary();
                 }
             }
@@ -632,8 +633,8 @@ namespace Talrovel.Studio.Heizlast
 
                 this.IsHeizflaechenAuslegungRefreshed = false;
                 this._HeizflaechenProvider.AuslegungsFinishedForOnce += this.HeizflaechenRefresherFinished;
+                this._HeizflaechenProvider.PropertyChanged += this.HeizflaechenProviderPropertyChanged;
             }
-            this._HeizflaechenProvider.PropertyChanged += this.HeizflaechenProviderPropertyChanged;
         }
         #endregion
 
@@ -646,7 +647,7 @@ namespace Talrovel.Studio.Heizlast
                 return;
             }
 
-            if (this.HH == null)
+            if (this._TalrovelBase == null || this.HH == null)
             {
                 return;
             }

@@ -56,8 +56,12 @@ namespace Talrovel.Studio.Heizlast.Logic
 		    RaumNummer = teilen[2];
 		}
 
-		public RaumbuchNummer(string einheit, string etage, string raumnummer) : 
-            this (String.Format("{0} {1} {2}", einheit, etage, raumnummer)) { }
+		public RaumbuchNummer(string einheit, string etage, string raumnummer)
+		{
+			Einheit = einheit ?? string.Empty;
+			Etage = etage ?? string.Empty;
+			RaumNummer = raumnummer ?? string.Empty;
+		}
 
 		public override string ToString()
 		{

@@ -15,5 +15,11 @@ namespace Talrovel.Studio.Heizlast.Optionen
         public AnschlussArtItem SelectedHeizkoerperAnschlussArtItem;
         [DataMember]
         public VentilPositionItem SelectedHeizkoerperVentilPositionItem;
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            AbstandWandCm = 5;
+        }
     }
 }

@@ -82,6 +82,10 @@ namespace Talrovel.Studio.Heizlast.Services.BauteilAnbindung
         {
             var heizkoerper = anzubindenderAnschluss.Parent as HeizkoerperEntity;
             var anschlussArtItem = BauteilAnbindungsOptionen.SelectedHeizkoerperAnschlussArtItem as AnschlussArtItem;
+            if (anschlussArtItem == null)
+            {
+                return null;
+            }
             var liste = heizkoerper.GetVentilFaktorListeValidiert(anschlussArtItem.Anschlussart);
             var toAddSymbolId = GetToAddSymbolId(heizkoerper, anzubindendesRohr.LayerTableRecord.Name);
             var ventilAnbindungsService = new VentilAnbindungsService();

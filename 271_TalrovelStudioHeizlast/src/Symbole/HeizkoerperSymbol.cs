@@ -27,12 +27,12 @@ namespace Talrovel.Studio.Heizlast.Symbole
 		protected abstract CadBlock CreateCadBlockForPlan(string blockname);
 
 		/// <summary>
-		/// The name is unique per root document and SymbolId. All temporary radiators share one
+		/// The name is unique per root document, SymbolId and symbol checksum. All temporary radiators share one
 		/// block name.
 		/// </summary>
 		public string GetBlockname()
 		{
-			return CadBlock.GetValidBlockName("Heizkoerper_" + (this.IsTemporary ? "TemporaryHeizkoerper" : this.DataEntity.HeizflaechenNummer.RootDocument.ToString() + "/" + this.DataEntity.SymbolId));
+			return CadBlock.GetValidBlockName("Heizkoerper_" + (this.IsTemporary ? "TemporaryHeizkoerper" : this.DataEntity.HeizflaechenNummer.RootDocument.ToString() + "/" + this.DataEntity.SymbolId + "/" + this.HeizkoerperEntity.CreateCRCSymbol()));
 		}
 
 		protected override CadGraphicObject CreateCadObject()

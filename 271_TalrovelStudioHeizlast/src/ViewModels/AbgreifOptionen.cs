@@ -82,6 +82,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
 		[OnDeserializing]
 		private void OnDeserializing(StreamingContext c)
 		{
+			_AbzugsflaecheEnabled = _UhrzeigersinnEnabled = _WandstaerkeEnabled = _UValueKurzBezeichnungEnabled = true;
 			Init();
 		}
 
@@ -167,7 +168,13 @@ namespace Talrovel.Studio.Heizlast.ViewModels
 			}
 			else
 			{
-                SelectedUValueIndex = uvalues.Bauteil.Select(u => u.Ubez).ToList().IndexOf(UWertAuswahlen[t.Value]);
+                var index = uvalues.Bauteil.Select(u => u.Ubez).ToList().IndexOf(UWertAuswahlen[t.Value]);
+                if (index < 0)
+                {
+                    index = 0;
+                    UWertAuswahlen[t.Value] = uvalues.Bauteil.First().Ubez;
+                }
+                SelectedUValueIndex = index;
             }
 		}
 

@@ -109,14 +109,14 @@ namespace Talrovel.Studio.Heizlast.ViewModels
             var ebene = new Plane(neigungsPoint1, neigungPoint2, neigungPoint3);
 
             var myNgSinus = (neigung*Math.PI)/180;
-            var highZ = myNgSinus * 100;
+            var highZ = Math.Tan(myNgSinus) * 100;
             var neigungPoint2New = new Point3d(100, 0, highZ);
             var lineForNeigung = new Line3d(neigungsPoint1, neigungPoint2New);
             var point = ebene.GetIntersectionWith(lineForNeigung);
 
             var neigungPoint3Prime = new Point3d(0, 100, point.Z);
             var neigungsPoint1Prime = new Point3d(0, 0, 0);
-            var ebene1 = new Plane(neigungsPoint1, neigungPoint2, neigungsPoint1Prime);
+            var ebene1 = new Plane(neigungsPoint1, neigungPoint2, neigungPoint3Prime);
 
             var neigungP1 = new Point3d(0, 0, 0);
             var neigungP2 = new Point3d(100, 0, 0);
@@ -144,7 +144,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
             var point31 = new Point3d(zpx, y0, z0);
             var point32 = new Point3d(zpx, y0, HoeheKippAchseDrawing);
             var bisquare = Math.Sqrt(((point22.Y - point21.Y)*(point22.Y - point21.Y)) + ((point22.Z - point21.Z)*(point22.Z - point21.Z)));
-            var j23Square = ((point31.X - point32.Z)*(point31.X - point32.Z)) + ((point31.Y - point32.Y)*(point31.Y - point32.Y));
+            var j23Square = ((point31.X - point32.X)*(point31.X - point32.X)) + ((point31.Y - point32.Y)*(point31.Y - point32.Y));
             var j23 = Math.Sqrt((point31.X - point32.X)*(point31.X - point32.X) + (point31.Y - point32.Y)*(point31.Y - point32.Y));
 
             var zaehler = (Math.Sqrt(Math.Pow(bisquare, 2)) - Math.Sqrt(Math.Pow(j23Square, 2)));

@@ -59,7 +59,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
                 new Func<Point3d>(
                     () => CadApiHelper.GetPickPoint(BasePointSelection.Editor)));
 
-            var res = this.ViewModelFactory.Create<CreateDachAnhandDreierPunkteViewModel>();
+            var res = this.AnhandDreierPunkte;
 
             res.HoeheAbgegriffenerPunkt = pnt.Result;
             res.UpdateXYCoordinates();

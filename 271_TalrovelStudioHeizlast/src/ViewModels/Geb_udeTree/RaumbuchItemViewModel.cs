@@ -53,14 +53,16 @@ namespace Talrovel.Studio.Heizlast.ViewModels.GebäudeTree
 		{
 			get { return _activeItem; }
 			// Passes the value on to every ancestor, so each root knows its active descendant. The
-			// walk stops early at an ancestor that already holds the value.
+			// walk stops early at an ancestor that already holds the value; a null goes only to an
+			// ancestor that still holds the item it replaces.
 			protected set
 			{
 				if (value == _activeItem) return;
 
+				var oldItem = _activeItem;
 				_activeItem = value;
 
-				if (_parentViewModel != null)
+				if (_parentViewModel != null && (value != null || _parentViewModel.ActiveItem == oldItem))
 					_parentViewModel.ActiveItem = value;
 			}
 		}
@@ -109,7 +111,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels.GebäudeTree
 
 				// Selection is reported to the parent only. A root item has no parent, so its own
 				// selection never sets any ActiveItem.
-				if (_parentViewModel != null)
+				if (_parentViewModel != null && (_isSelected || _parentViewModel.ActiveItem == this))
 					_parentViewModel.ActiveItem = (_isSelected) ? this : null;
 			}
 		}

@@ -16,6 +16,10 @@ namespace Talrovel.Studio.Heizlast.ViewModels.GebäudeTree
 		private void VerbraucherViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			OnPropertyChanged(e.PropertyName);
+			if (e.PropertyName == nameof(HatZuordnungAktuelleZeichnung) || e.PropertyName == nameof(HatZuordnungAndereZeichnungen))
+			{
+				OnPropertyChanged(nameof(HatZuordnungAktuelleUndAndereZeichnungen));
+			}
 		}
 
 		/// <summary>

@@ -105,7 +105,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.GALNEREL.Implementation
 
             var thermoBox = ts
                 .First().Bauteile.OfType<ThermoBox>()
-                .First();
+                .First(b => b.ObjectId == thermoBoxId);
             var tsEinganDirekt = ts.Single(
                 tS => tS.Einbauteile.Contains(thermoBox.PwcEingang));
 

@@ -118,10 +118,12 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
                 }
             }
             
-            // Only hides the figure; a visible object never resets a figure that is already
-            // invisible, which matters when ChangeFigure reuses an existing figure.
+            // Sets the figure's visibility both ways, which matters when ChangeFigure reuses an
+            // existing figure that may already be invisible.
             if (!cadObject.IsVisible)
                 figure.visibility = vdFigure.VisibilityEnum.Invisible;
+            else
+                figure.visibility = vdFigure.VisibilityEnum.Visible;
 			
             figure.CopyFormatFrom(cadObject, doc, this.ScaleFactor);
             figure.CopyXDataFrom(cadObject, doc);

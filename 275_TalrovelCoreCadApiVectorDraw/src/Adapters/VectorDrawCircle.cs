@@ -83,11 +83,15 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
             this._figureCircle.Center = this.CircleToCAD._scaleData._center.AsVdrawPoint();
             this._figureCircle.Radius = this.CircleToCAD._scaleData._radius;
 
-            // A non-solid circle leaves any existing hatch properties unchanged when an existing
+            // A non-solid circle clears any existing hatch properties when an existing
             // figure is updated.
             if (this.CircleToCAD.IsSolid)
             {
                 this.AssignSolidHatchPattern(doc);
+            }
+            else
+            {
+                this._figureCircle.HatchProperties = null;
             }
         }
 

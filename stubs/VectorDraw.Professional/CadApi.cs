@@ -392,6 +392,7 @@ namespace VectorDraw.Professional.vdCollections {
 
     public class vdCurvesList : List<vdCurves> {
         public void AddItem(vdCurves curves) => Add(curves);
+        public void InsertAt(int index, vdCurves curves) => Insert(index, curves);
     }
 
     public class vdAttributes : List<vdAttrib> { }

@@ -113,7 +113,7 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
                 this._figureHatch.PolyCurves.RemoveAt(0);
             }
 
-            this._figureHatch.PolyCurves.AddItem(curves);
+            this._figureHatch.PolyCurves.InsertAt(0, curves);
 
             // With "None" neither the pattern nor the hatch scale is written.
             if (this.HatchToCAD.HatchPattern != "None")

@@ -88,10 +88,9 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
         {
             this.CopyBaseDataToCadObject(_figureLine, LineFromCAD);
             LineFromCAD._scaleData._startPoint = _figureLine.BasePoint.AsTeighaPoint();
-            // Direction is stored as the end point, so after a round trip the end point holds a
-            // vector, not the point written out, and it is then divided by ScaleFactor like a
-            // position.
-            LineFromCAD._scaleData._endPoint = _figureLine.Direction.AsTeighaPoint();
+            // The end point is taken one direction step from the base point, so it lies on the
+            // line and is divided by ScaleFactor like a position.
+            LineFromCAD._scaleData._endPoint = LineFromCAD._scaleData._startPoint + _figureLine.Direction.AsTeighaPoint().GetAsVector();
             LineFromCAD.DivideScaleData(ScaleFactor);
             LineFromCAD.AssignScaleData();
         }

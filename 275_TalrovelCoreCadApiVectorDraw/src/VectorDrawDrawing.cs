@@ -211,11 +211,13 @@ namespace Talrovel.Core.CadApi.VectorDraw
       if (figure == null)
         return false;
 
+      bool undoGroupOpen = false;
       try
       {
         // The erase and all exploded parts go into one undo group, so a single undo restores the
         // original figure.
         VdDocument.UndoHistory.StoreUndoGroup(true, "EXPLODE");
+        undoGroupOpen = true;
 
         // The original is only flagged as deleted and can still be reached through undo.
         figure.Deleted = eraseOriginal;
@@ -226,11 +228,17 @@ namespace Talrovel.Core.CadApi.VectorDraw
         }
 
         VdDocument.UndoHistory.StoreUndoGroup(false, "EXPLODE");
+        undoGroupOpen = false;
       }
       catch (Exception)
       {
-        // Any failure during the explode reports false. The undo group may then be left open, and
-        // parts added before the failure stay in the layout.
+        // Any failure during the explode reports false. An open undo group is closed and undone,
+        // so parts added before the failure are removed and the original is restored.
+        if (undoGroupOpen)
+        {
+          VdDocument.UndoHistory.StoreUndoGroup(false, "EXPLODE");
+          VdDocument.CommandAction.Undo("");
+        }
         return false;
       }
 

@@ -51,7 +51,7 @@ namespace Talrovel.Core.CadApi.VectorDraw
                 var vdLayer = GetvdLayer(value.LayerId);
                 // A frozen layer is never made active, and setting the already active layer does
                 // nothing.
-                if (_document.VdDocument.ActiveLayer.Name != value.LayerId && !value.IsFrozen)
+                if (_document.VdDocument.ActiveLayer?.Name != value.LayerId && !value.IsFrozen)
                 {
                     // Switching the active layer alone does not count as an edit, so the
                     // document's modified flag is restored afterwards.

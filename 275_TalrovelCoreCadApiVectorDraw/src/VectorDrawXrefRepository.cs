@@ -34,7 +34,7 @@ namespace Talrovel.Core.CadApi.VectorDraw
 
             // Any existing block with this name is removed first, and that removal throws if the
             // block is still referenced.
-            Remove(cadXRef.FileName);
+            Remove(cadXRef.BlockName);
 
             var vXref = new global::VectorDraw.Professional.vdPrimaries.vdBlock();
             vXref.SetUnRegisterDocument(doc);
@@ -87,7 +87,7 @@ namespace Talrovel.Core.CadApi.VectorDraw
             var isUsed = _document.VdDocument.GetSaveLayout().Entities
                   .OfType<global::VectorDraw.Professional.vdFigures.vdInsert>()
                   .Where(i => i.Block.IsXref)
-                  .Where(i => i.Block.ExternalReferencePath == xrefBlockName)
+                  .Where(i => !i.Deleted && i.Block == block)
                   .Any();
 
             if (isUsed)

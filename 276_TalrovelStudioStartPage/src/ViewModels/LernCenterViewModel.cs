@@ -98,6 +98,7 @@ namespace Talrovel.Studio.StartPage.ViewModels
             var success = SetLernCenterUri(OnlineLernCenter);
 
             OnPropertyChanged(nameof(LernCenterUrl));
+            OnPropertyChanged(nameof(LernCenterAddress));
         }
     }
 }

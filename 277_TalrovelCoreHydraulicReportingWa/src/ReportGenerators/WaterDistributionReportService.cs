@@ -571,7 +571,7 @@ public class EntwässerungsflächenReportGenerator
             {
                 normalEntwässerungsTable, notEntwässerungsTable
             },
-            new Field("HatDachflächen", typeof(bool), true),
+            new Field("HatDachflächen", typeof(bool), hatDachflächen),
             new Field("DachflächenName", typeof(string), dachflächenGruppeKey),
             new Field("Dachfläche",
                 typeof(Fläche), dachflächeFläche),

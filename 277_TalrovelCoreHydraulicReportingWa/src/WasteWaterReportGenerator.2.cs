@@ -54,7 +54,7 @@ internal partial class WasteWaterReportGenerator
         foreach (var df in druckentwässerungsFļießwege)
         {
             var entwässerungsObjekt = df.TryGetEntwässerungsObjekt();
-            var einbauteil = entwässerungsObjekt.AusgelegterArtikel;
+            var einbauteil = entwässerungsObjekt?.AusgelegterArtikel;
             IArticle einbauteilArticle = null;
 
             if (einbauteil != null)

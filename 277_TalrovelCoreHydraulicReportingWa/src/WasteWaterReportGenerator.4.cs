@@ -139,7 +139,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                         new Field("Strömungsgeschwindigkeit",typeof(StrömungsGeschwindigkeit), abwasserHebeAnlage.StrömungsGeschwindigkeit),
                         new Field("Reynoldszahl", typeof(double), abwasserHebeAnlage.ReynoldsZahl),
                         new Field("DruckLeitungKurztext1", typeof(string), abwasserHebeAnlage.DruckLeitungKurztext1),
-                        new Field("DruckLeitungKurztext2", typeof(string), abwasserHebeAnlage.DruckLeitungKurztext1),
+                        new Field("DruckLeitungKurztext2", typeof(string), abwasserHebeAnlage.DruckLeitungKurztext2),
                         new Field("DruckLeitungArtikelNummer", typeof(string), abwasserHebeAnlage.DruckLeitungArtikelnummer),
                         new Field("DruckLeitungProduktBild", typeof(Bitmap), abwasserHebeAnlage.DruckLeitungProduktbild),
                         new Field("HebeAnlageKurztext1", typeof(string), abwasserHebeAnlage.HebeAnlageKurztext1),

@@ -40,7 +40,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
                     article = _materialRepository.TryGetArticle(produkt.DatanormLink.ToArticleLink());
                 }
 
-                if (produkt == null)
+                if (article == null)
                 {
                     var image = ImageHelper.ConvertToBitmap(ImageHelper.CreateBitmapImageFromResource(this, "\\Images\\dummy1x1.png"));
                     records.Add(new Record(new Field(nameof(AbwasserVerbraucherZeile.Bezeichnung), typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field(nameof(AbwasserVerbraucherZeile.Anzahl), typeof(int), abwasserVerbraucherZeile.Anzahl), new Field(nameof(AbwasserVerbraucherZeile.AnschlussWert), typeof(Volumenstrom), abwasserVerbraucherZeile.AnschlussWert), new Field("Kurztext1", typeof(string), abwasserVerbraucherZeile.Bezeichnung), new Field("Kurztext2", typeof(string), string.Empty), new Field("Image", typeof(Bitmap), image)));

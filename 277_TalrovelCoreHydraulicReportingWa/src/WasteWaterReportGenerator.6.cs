@@ -49,7 +49,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
             var herstellerId = default(string);
             if (ablaufArticle is not null)
             {
-                herstellerId = _manufacturerRepository.TryGetManufacturer(ablaufArticle).Id;
+                herstellerId = _manufacturerRepository.TryGetManufacturer(ablaufArticle)?.Id;
             }
             var artikelNummer = ablaufArticle?.ArticleLink.ArticleNumber;
             var sortiment = MaterialHelper.GetCurrentAssortment();

@@ -45,6 +45,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater
         private void AbortReportAndThrowCanceledException()
         {
             AbortReportModelRefresh();
+            _progressEvent = null;
             throw new OperationCanceledByUserException();
         }
 

@@ -71,7 +71,7 @@ namespace Talrovel.Api.Upw.Ui.CadView.Services
         }
 
         /// <summary>
-        /// Raised once per symbol id, when GetSymbolDefinition builds a definition that is not
+        /// Raised once per symbol id and kind, when GetSymbolDefinition builds a definition that is not
         /// cached yet; handlers receive the new definition before it is stored.
         /// </summary>
         public event EventHandler<IUpwSymbolDefinition> DefineSymbol;
@@ -330,13 +330,14 @@ namespace Talrovel.Api.Upw.Ui.CadView.Services
         }
 
         /// <summary>
-        /// Builds a definition once per symbol id and reuses it afterwards. DefineSymbol handlers
+        /// Builds a definition once per symbol id and kind and reuses it afterwards. DefineSymbol handlers
         /// see it before it is cached. Throws when there is no document and the id is not cached
         /// yet.
         /// </summary>
         private SymbolDefinition.UpwSymbolDefinition GetSymbolDefinition(string componentId, SymbolKind symbolKind)
         {
-            if (_symbolDefinitions.TryGetValue(componentId, out var returnSymbolDefinition))
+            var cacheKey = componentId + "|" + symbolKind;
+            if (_symbolDefinitions.TryGetValue(cacheKey, out var returnSymbolDefinition))
             {
                 return returnSymbolDefinition;
             }
@@ -347,8 +348,8 @@ namespace Talrovel.Api.Upw.Ui.CadView.Services
             }
             var symbolDefinition = new SymbolDefinition.UpwSymbolDefinition(componentId, symbolKind, _vectorDrawDocument);
             DefineSymbol?.Invoke(this, symbolDefinition);
-            _symbolDefinitions.Add(componentId, symbolDefinition);
-            return _symbolDefinitions[componentId];
+            _symbolDefinitions.Add(cacheKey, symbolDefinition);
+            return _symbolDefinitions[cacheKey];
         }
 
         #region private fields

@@ -38,6 +38,7 @@ public class TemperatureCalculator
             sectionResultById[sectionResult.Id] = sectionResult;
         }
         var sectionById = networkSections.ToDictionary(s=> s.Id, s=> s);
+        var pendingPoints = new List<(List<TemperatureCurvePoint> Points, TemperatureCurvePoint Point)>();
 
         foreach (var temperature in temperatures)
         {
@@ -47,11 +48,17 @@ public class TemperatureCalculator
 
             var section = sectionById[sectionId];
             ISectionResult flushingSection = flushingStepResult.SectionResults.Single(sr => sr.Id == sectionId);
-            PartId inflowPartId = GetInflowPartId(sectionId, networkSections);
+            PartId inflowPartId = flushingSection.Direction == FlowDirection.Backward ? section.EndingPart
+                : GetInflowPartId(sectionId, networkSections);
             var inflowingSections = GetInflowingNetworkSections(flushingStepResult, inflowPartId, networkSections).ToArray();
             IEnumerable<ISectionResult> inflowingSectionResults = inflowingSections.Select(s=> sectionResultById[s.Id]);
             Temperatur nextTemperature = CalculateNextTemperatureForSection(flushingSection, inflowingSectionResults, lastTemperaturePoint.Temperature, temperatures, startpointId == section.StartingPart ? sectionResultById[sectionId] : null, startTemperature);
-            temperatureCurvePoints.Add(new TemperatureCurvePoint(lastTemperaturePoint.TimeSpan + flushingStepResult.Duration, nextTemperature));
+            pendingPoints.Add((temperatureCurvePoints, new TemperatureCurvePoint(lastTemperaturePoint.TimeSpan + flushingStepResult.Duration, nextTemperature)));
+        }
+
+        foreach (var pending in pendingPoints)
+        {
+            pending.Points.Add(pending.Point);
         }
     }
 

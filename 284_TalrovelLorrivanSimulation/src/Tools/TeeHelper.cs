@@ -75,8 +75,8 @@ namespace Talrovel.Lorrivan.Simulation.Tools
         {
             //the sections connecting with the tee, that are not the branch
             var coreLines = sections.Where(s =>
-                    (Equals(s.StartingPart, node) && !s.StartingTee.IsBranch) ||
-                    (Equals(s.EndingPart, node) && !s.EndingTee.IsBranch))
+                    (Equals(s.StartingPart, node) && s.StartingTee?.IsBranch == false) ||
+                    (Equals(s.EndingPart, node) && s.EndingTee?.IsBranch == false))
                 .ToArray();
 
             //only if both are true, a tee with 'Gegenlauf' is present.

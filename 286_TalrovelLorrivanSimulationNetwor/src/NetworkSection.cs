@@ -113,7 +113,7 @@ namespace Talrovel.Lorrivan.Simulation.Network
         /// </summary>
         public Druck GetOutputSetting4DruckmindererDea(FlowDirection direction)
         {
-            IPressureReducer pressureReducer = Parts.Select(p => p.ForwardPressureLoss).Concat(Parts.Select(p => p.BackwardPressureLoss)).OfType<IPressureReducer>().SingleOrDefault();
+            IPressureReducer pressureReducer = GetPressureReducerDea(direction);
             return pressureReducer?.OutputPressure ?? Druck.Zero;
         }
 

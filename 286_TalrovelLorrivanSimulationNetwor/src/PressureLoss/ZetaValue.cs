@@ -29,7 +29,7 @@ namespace Talrovel.Lorrivan.Simulation.Network.PressureLoss
         protected override DruckVerlust CalculatePressureLoss(Volumenstrom volumeflow, Temperatur temperaturMedium, Druck inputPressure, Druck hinterdruck)
         {
             var v = volumeflow.GetStrömungsGeschwindigkeit(Diameter.Querschnitt);
-            var rho = Fluid.GetDichte(Temperatur);
+            var rho = Fluid.GetDichte(Equals(Temperatur, default(Temperatur)) ? temperaturMedium : Temperatur);
             return HydraulicCalculator.BerechneDruckverlust(Value, v, rho);
         }
     }

@@ -124,7 +124,7 @@ internal class FlushingTimeCalculator
 		if (flushingSection is not null)
 		{
 			visitedSections[flushingSection.Id] = totalFlushingTime;
-			_flushedSections[flushingSection.Id] = addVolume;
+			_flushedSections[flushingSection.Id] = (_flushedSections.TryGetValue(flushingSection.Id, out var prev) ? prev : Volumen.Zero) + addVolume;
 		}
 		return totalFlushingTime;
 	}

@@ -224,6 +224,11 @@ namespace Talrovel.Lorrivan.Simulation.Ui.Views
 
         private void AddColumns()
         {
+            foreach (var oldCol in _addedColumns){
+                FlushingResultsGridView.Columns.Remove(oldCol);
+            }
+            _addedColumns.Clear();
+
             if (AdditionalColumns == null){
                 return;
             }
@@ -261,11 +266,13 @@ namespace Talrovel.Lorrivan.Simulation.Ui.Views
             // Position is an index into the whole column list, which starts with the two XAML
             // columns. For example, Position 1 places the new column between Volumen and Dauer.
             FlushingResultsGridView.Columns.Insert(columnInfo.Position, newColumn);
+            _addedColumns.Add(newColumn);
         }
 
         public event PropertyChangedEventHandler? PropertyChanged;
         private IEnumerable<FlushingResultViewModel>? _flushingResultViewModels;
         private FlushingResultViewModel? _selectedFlushingResultViewModel;
+        private readonly List<GridViewDataColumn> _addedColumns = new List<GridViewDataColumn>();
 
         /// <summary>
         /// CallerMemberName fills in the calling property's name, so setters can call this without

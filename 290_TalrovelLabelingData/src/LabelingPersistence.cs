@@ -237,7 +237,8 @@ namespace Talrovel.Labeling.Data
                         if (value != null)
                         {
                             templatePropertyProperty.SetValue(labelingSetting,
-                                Convert.ChangeType(value, templatePropertyProperty.PropertyType));
+                                Convert.ChangeType(value, templatePropertyProperty.PropertyType,
+                                    System.Globalization.CultureInfo.InvariantCulture));
                         }
                     }
 
@@ -284,8 +285,7 @@ namespace Talrovel.Labeling.Data
             /// <returns>Gibt einen HashCode als ganze Zahl zurück</returns>
             public int GetHashCode(string obj)
             {
-                return obj.ToLower().ToString(System.Globalization.CultureInfo.InvariantCulture)
-                    .GetHashCode();
+                return System.StringComparer.OrdinalIgnoreCase.GetHashCode(obj);
             }
         }
 
@@ -319,16 +319,28 @@ namespace Talrovel.Labeling.Data
         public static void SaveTemplatesToDirectory(string templateDirectory,
             IList<ILabelingTemplate> templateList)
         {
-            ClearTemplateDirectory(templateDirectory);
+            var oldFiles = Directory.Exists(templateDirectory)
+                ? Directory.GetFiles(templateDirectory, "*" + TemplateFileExtension)
+                : new string[0];
             if (!Directory.Exists(templateDirectory))
             {
                 Directory.CreateDirectory(templateDirectory);
             }
 
+            var savedFileNames = new List<string>();
             foreach (var template in templateList)
             {
-                template.SaveToFile(Path.Combine(templateDirectory,
-                    template.DisplayName + TemplateFileExtension));
+                var fileName = template.DisplayName + TemplateFileExtension;
+                template.SaveToFile(Path.Combine(templateDirectory, fileName));
+                savedFileNames.Add(fileName);
+            }
+
+            foreach (var oldFile in oldFiles)
+            {
+                if (!savedFileNames.Contains(Path.GetFileName(oldFile), StringComparer.OrdinalIgnoreCase))
+                {
+                    File.Delete(oldFile);
+                }
             }
         }
 

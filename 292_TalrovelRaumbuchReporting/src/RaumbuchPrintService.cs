@@ -185,7 +185,7 @@ namespace Talrovel.Raumbuch.Reporting
         private PreviewFile SaveReport(object model, string reportLayoutFileName, PreviewFile previewFile) {
 
             using (var listLabel = CreateListLabel(model, reportLayoutFileName)) {
-                var strb = new StringBuilder();
+                var strb = new StringBuilder(260);
                 // GetTempFileName with uUnique 0 creates a unique file in the temp folder and
                 // writes its full path into the StringBuilder.
                 GetTemporaryFileName(Path.GetTempPath(), "tmp", strb);
@@ -195,6 +195,8 @@ namespace Talrovel.Raumbuch.Reporting
                     // Any export error returns null instead of throwing, so callers must handle a
                     // null result.
                     return null;
+                } finally {
+                    File.Delete(strb.ToString());
                 }
                 
                 // The preview is read back from a file with the same base name but the extension

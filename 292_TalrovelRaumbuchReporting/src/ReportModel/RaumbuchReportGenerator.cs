@@ -547,8 +547,9 @@ namespace Talrovel.Raumbuch.Reporting.ReportModel
                 return null;
             }
             using (var memoryStream = new MemoryStream(binaryImage.Bytes))
+            using (var streamBitmap = new System.Drawing.Bitmap(memoryStream))
             {
-                return new System.Drawing.Bitmap(memoryStream);
+                return new System.Drawing.Bitmap(streamBitmap);
             }
         }
 

@@ -885,7 +885,11 @@ public class Q_RasterContainer
             roMove.getVertConnectedRasterObjList(ref neigbourList);
             foreach (Q_RasterObj_Base neighbour in neigbourList)
                 if (!neighbour.Checked)
+                {
+                    neighbour.Checked = true;
+                    checkList.Add(neighbour);
                     searchQueue.Enqueue(neighbour);
+                }
 
             if (!roMove.FixedHorz)
             {

@@ -64,6 +64,18 @@ namespace Interface.Tests
         }
 
         [Fact]
+        public void ASinkWithWallTapIsTransferredToItsDrinkingWaterSymbol()
+        {
+            new MyGlobals();
+            var props = new DlgWizard_Prop_Data_Base[] { new DlgWizard_PropTW_Data(), new DlgWizard_PropAW_Data(), new DlgWizard_PropHZ_Data(), new DlgWizard_PropNG_Data() };
+            var sink = new GraphicObject_Object(ImageType.AW14_Spuele_mit_Wandarmatur, new HandlerStrandCollection(null, null, props));
+
+            sink.TransferSymbolData(false);
+
+            Assert.Equal(ImageType.TW14_Spuele_mit_Wandarmatur, sink.SubType);
+        }
+
+        [Fact]
         public void AFloorTextOfASingleDollarSignDoesNotAbortTheClassicConversion()
         {
             var cpw = new CPWDocument { XSize = 2, YSize = 2 };

@@ -264,7 +264,7 @@ namespace Talrovel.Studio.Heizlast.Dhci.VerbraucherModel
                     }
                 }
 
-                if (doppelteZuordnungen.Any())
+                if (doppelteZuordnungen.Any(e => e.DocumentGuid == activeCadDocumentGuid))
                 {
                     var fehlerdocs =
                         (from e in doppelteZuordnungen 

@@ -1,5 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
+using Microsoft.Practices.Unity;
+using Talrovel.Studio.Engine.Resolver;
 using Talrovel.Studio.Heizlast.Config;
+using Talrovel.Studio.Heizlast.Contracts;
+using Talrovel.Studio.Heizlast.Dhci.VerbraucherModel;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.ViewModels.CreateDachDialog;
 using Teigha.Geometry;
@@ -52,6 +57,29 @@ namespace Heizlast.Tests
             finally { File.Delete(file); }
 
             Assert.Throws<FileNotFoundException>(() => new IniCleaner(file));
+        }
+
+        // A refresh of the room book clears each consumer's assignment flags first; a flag that goes from set to clear
+        // is told to the bound view, so a consumer whose link was removed no longer shows as assigned.
+        [Fact]
+        public void ClearedAssignmentFlagsOfAConsumerAreToldToTheRoomBook()
+        {
+            ServiceLocator.SetUnityContainer(new UnityContainer().RegisterInstance(new Moq.Mock<IHaustechnikContext>().Object));
+            try
+            {
+                var verbraucher = new Verbraucher { HatZuordnungAktuelleZeichnung = true, HatZuordnungAndereZeichnungen = true };
+                var gemeldet = new List<string>();
+                verbraucher.PropertyChanged += (sender, e) => gemeldet.Add(e.PropertyName);
+
+                verbraucher.Reset();
+
+                Assert.False(verbraucher.HatZuordnungAktuelleZeichnung);
+                Assert.Equal(new[] { nameof(Verbraucher.HatZuordnungAktuelleZeichnung), nameof(Verbraucher.HatZuordnungAndereZeichnungen) }, gemeldet);
+            }
+            finally
+            {
+                ServiceLocator.SetUnityContainer(null);
+            }
         }
     }
 }

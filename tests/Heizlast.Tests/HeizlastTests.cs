@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Microsoft.Practices.Unity;
+using Talrovel.Studio.Engine.CommandModel;
 using Talrovel.Studio.Engine.Resolver;
+using Talrovel.Studio.Heizlast.Commands.Gebäude;
 using Talrovel.Studio.Heizlast.Config;
 using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.Dhci.VerbraucherModel;
@@ -57,6 +60,18 @@ namespace Heizlast.Tests
             finally { File.Delete(file); }
 
             Assert.Throws<FileNotFoundException>(() => new IniCleaner(file));
+        }
+
+        // A window command replayed from its command string (type, short name, "+", then the two corners as arguments 4
+        // and 5) takes both corners, so the window is drawn between them.
+        [Fact]
+        public void AReplayedWindowCommandTakesBothCornerPoints()
+        {
+            var befehl = new CreateFensterCommand();
+            typeof(StudioCommand).GetProperty(nameof(StudioCommand.CommandArgs)).SetValue(befehl, new[] { "GripWindow", "AF", "AF1", "+", "(2;0;0)", "(3.5;0;0)" });
+
+            Assert.True((bool)typeof(CreateFensterCommand).GetMethod("GetUserInputWindowPoints", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(befehl, null));
+            Assert.Equal(new[] { new Point3d(2, 0, 0), new Point3d(3.5, 0, 0) }, befehl.GrippedPoints);
         }
 
         // A refresh of the room book clears each consumer's assignment flags first; a flag that goes from set to clear

@@ -191,7 +191,7 @@ namespace Talrovel.Studio.Heizlast.ViewModels
                 UValues.Add(uValue);
             }
 
-            SelectedUValueIndex = Model.UWertAuswahlen.TryGetValue(UValueType.Value, out var kurzBezeichnung) ? UValues.IndexOf(kurzBezeichnung) : 0;
+            SelectedUValueIndex = Model.UWertAuswahlen.TryGetValue(UValueType.Value, out var kurzBezeichnung) && UValues.Contains(kurzBezeichnung) ? UValues.IndexOf(kurzBezeichnung) : 0;
             UValueKurzBezeichnung = SelectedUValueIndex >= 0 && SelectedUValueIndex < UValues.Count ? UValues[SelectedUValueIndex] : null;
         }
 

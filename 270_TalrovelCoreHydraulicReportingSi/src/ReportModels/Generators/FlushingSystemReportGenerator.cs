@@ -311,7 +311,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
                 new Field("Id", typeof(string), valve?.Id),
                 new Field("Image", typeof(System.Drawing.Bitmap), valve?.Image),
                 new Field("Description", typeof(string), valve?.Description),
-                new Field("FlowpathId", typeof(double), valve?.FlowpathId),
+                new Field("FlowpathId", typeof(string), valve?.FlowpathId),
                 new Field("MaxFlushingVolume", typeof(double), valve?.MaxFlushingVolume),
                 new Field("PFl", typeof(double), valve?.PFl),
                 new Field("ProductName", typeof(string), valve?.ProductName),

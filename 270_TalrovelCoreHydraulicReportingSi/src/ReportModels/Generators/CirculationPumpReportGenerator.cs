@@ -140,7 +140,7 @@ public class CirculationPumpReportGenerator
     private Record GetZirkulationspumpenRecord(SimulationPump pumpe, IMaterialRepository materialRepository,
         IRaumRepository raumRepository, Func<SimulationPump, Bitmap> getPumpCharacteristicLineImage, Func<string, Bitmap> getHerstellerLogo)
     {
-        var flowpath = pumpe?.Flowpathes.OrderBy(f => f.Length).Last();
+        var flowpath = pumpe?.Flowpathes.OrderBy(f => f.Length).LastOrDefault();
         var sortiment = _derivat.Sortiment;
         var article = pumpe != null ? materialRepository.TryGetArticle(pumpe.DatanormLink.ToArticleLink()) : null;
 

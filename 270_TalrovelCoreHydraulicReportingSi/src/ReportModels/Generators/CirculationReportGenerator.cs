@@ -462,7 +462,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
         {
 			var baureihe = _derivat.Sortiment;
 			var article = pump != null ? _getArticle(pump.DatanormLink) : null;
-			var flowpath = pump?.Flowpathes.OrderBy(f => f.Length).Last();
+			var flowpath = pump?.Flowpathes.OrderBy(f => f.Length).LastOrDefault();
 			var rohrleitungsSections =
 				flowpath?.Sections.Where(sec =>
 					sec.Layer == SectionLayer.Tww ||

@@ -161,21 +161,30 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 				using (Bitmap bitmap = Conversion.ConvertBitmapSourceToBitmap(renderedImage))
 					actualBitmap = new Bitmap(bitmap);
 			}));
-			return this.CreateBitmapFile(actualBitmap, "");
+			using (actualBitmap)
+			{
+				return this.CreateBitmapFile(actualBitmap, "");
+			}
 		}
 
 		[ReportMethod]
 		public string GetPressureLine(string flowPathId)
 		{
 			Bitmap pressureLineBitmap = new DcsFlpPictureCreator(this.SimulationCore.FlowPathes.Single((Flowpath f) => f.Id == flowPathId)).CreatePressureLineBitmap(new System.Drawing.Size(450, 300));
-			return this.CreateBitmapFile(pressureLineBitmap, "");
+			using (pressureLineBitmap)
+			{
+				return this.CreateBitmapFile(pressureLineBitmap, "");
+			}
 		}
 
 		[ReportMethod]
 		public string GetInlinerLine(string flowPathId)
 		{
 			Bitmap inlinerBitmap = new DcsInlinerPictureCreator(this.SimulationCore.FlowPathes.Single((Flowpath f) => f.Id == flowPathId)).CreateInlinerBitmap(new System.Drawing.Size(450, 300));
-			return this.CreateBitmapFile(inlinerBitmap, "");
+			using (inlinerBitmap)
+			{
+				return this.CreateBitmapFile(inlinerBitmap, "");
+			}
 		}
 
 		[ReportMethod]
@@ -209,7 +218,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 		public string GetLangtext(string pumpHandle)
 		{
 			SimulationPump simulationPump = this.SimulationCore.Boilers.SelectMany((Boiler b) => b.Pumps).First((SimulationPump p) => p.Handle == pumpHandle);
-			return this._materialRepository.TryGetArticle(simulationPump.DatanormLink.ToArticleLink()).LongText;
+			return this._materialRepository.TryGetArticle(simulationPump.DatanormLink.ToArticleLink())?.LongText;
 		}
 
 		[ReportMethod]
@@ -235,7 +244,10 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 			}
 			else
 			{
-				logoFile = this.CreateBitmapFile(bitmap, "");
+				using (bitmap)
+				{
+					logoFile = this.CreateBitmapFile(bitmap, "");
+				}
 			}
 			return logoFile;
 		}
@@ -244,18 +256,32 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 		public bool IsValidWidthToHeightRatio(string pumpHandle)
 		{
 			SimulationPump simulationPump = this.SimulationCore.Boilers.SelectMany((Boiler b) => b.Pumps).First((SimulationPump p) => p.Handle == pumpHandle);
-			Bitmap bitmapFromBitmapImage = ImageHelper.GetBitmapFromBitmapImage(this._materialRepository.TryGetImage(simulationPump.DatanormLink.ToArticleLink()));
-			double num = (double)bitmapFromBitmapImage.Width / (double)bitmapFromBitmapImage.Height;
-			return num >= 0.35;
+			var image = this._materialRepository.TryGetImage(simulationPump.DatanormLink.ToArticleLink());
+			if (image == null)
+			{
+				return false;
+			}
+			using (Bitmap bitmapFromBitmapImage = ImageHelper.GetBitmapFromBitmapImage(image))
+			{
+				double num = (double)bitmapFromBitmapImage.Width / (double)bitmapFromBitmapImage.Height;
+				return num >= 0.35;
+			}
 		}
 
 		[ReportMethod]
 		public string GetProduktbild(string pumpHandle)
 		{
 			SimulationPump simulationPump = this.SimulationCore.Boilers.SelectMany((Boiler b) => b.Pumps).First((SimulationPump p) => p.Handle == pumpHandle);
-			Bitmap bitmapFromBitmapImage = ImageHelper.GetBitmapFromBitmapImage(this._materialRepository.TryGetImage(simulationPump.DatanormLink.ToArticleLink()));
-			bitmapFromBitmapImage.MakeTransparent(System.Drawing.Color.Black);
-			return this.CreateBitmapFile(bitmapFromBitmapImage, "");
+			var image = this._materialRepository.TryGetImage(simulationPump.DatanormLink.ToArticleLink());
+			if (image == null)
+			{
+				return null;
+			}
+			using (Bitmap bitmapFromBitmapImage = ImageHelper.GetBitmapFromBitmapImage(image))
+			{
+				bitmapFromBitmapImage.MakeTransparent(System.Drawing.Color.Black);
+				return this.CreateBitmapFile(bitmapFromBitmapImage, "");
+			}
 		}
 
 		[ReportMethod]
@@ -267,13 +293,13 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 		[ReportMethod]
 		public string GetKurztext1(string pumpHandel)
 		{
-			return this.GetArticle(pumpHandel).ShortText1;
+			return this.GetArticle(pumpHandel)?.ShortText1;
 		}
 
 		[ReportMethod]
 		public string GetKurztext2(string pumpHandel)
 		{
-			return this.GetArticle(pumpHandel).ShortText2;
+			return this.GetArticle(pumpHandel)?.ShortText2;
 		}
 
 		[ReportMethod]

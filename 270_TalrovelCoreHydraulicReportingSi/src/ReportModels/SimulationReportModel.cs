@@ -360,6 +360,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 		private void AbortReportAndThrowCanceledException()
 		{
 			base.AbortReportModelRefresh();
+			this._progressEvent = null;
 			throw new OperationCanceledByUserException();
 		}
 

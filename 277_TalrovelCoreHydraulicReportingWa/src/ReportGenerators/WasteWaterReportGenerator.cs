@@ -434,9 +434,9 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
             foreach (IDruckentwässerungsFließweg d in _abwasserAuslegungsErgebnis.Fließwege.OfType<IDruckentwässerungsFließweg>()
                          .Where(d => d.Medium == druckentwässerungsMedium).ToArray())
             {
-                IEntwässerungsObjekt entwässerungsObjekt = d.TryGetEntwässerungsObjekt()!;
+                IEntwässerungsObjekt? entwässerungsObjekt = d.TryGetEntwässerungsObjekt();
                 IArticle? article = null;
-                DatanormLink datanormLink = entwässerungsObjekt.AusgelegterArtikel;
+                DatanormLink? datanormLink = entwässerungsObjekt?.AusgelegterArtikel;
                 if (datanormLink != null)
                 {
                     article = _materialRepository.TryGetArticle(datanormLink.ToArticleLink());

@@ -1110,7 +1110,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.WasteWater.ReportGenerators
                     article = _materialRepository.TryGetArticle(produkt.DatanormLink.ToArticleLink());
                 }
 
-                if (produkt == null)
+                if (article == null)
                 {
                     Bitmap dummyBitmap =
                         ImageHelper.ConvertToBitmap(ImageHelper.CreateBitmapImageFromResource(this,

@@ -166,5 +166,24 @@ namespace Wastewater.Tests
             editor.SelectAlleFließwegeCommand.Execute(null);
             Assert.Equal("", editor.WasteWaterReportOptions.FließwegFilter);
         }
+
+        [Fact]
+        public void Nach_einer_abgebrochenen_Aktualisierung_laesst_sich_der_Bericht_wieder_aktualisieren()
+        {
+            var fortschritt = new ProgressManager();
+            ProgressEvent angezeigt = null;
+            fortschritt.Progress += (s, e) => angezeigt = e;
+            var bericht = new WasteWaterReportModel(new Mock<IAbwasserAuslegungsErgebnis>().Object, fortschritt, Enumerable.Empty<Field>(), new Table[0],
+                "AbwasserReport", WasteWaterReportOptions.CreateDefault(), 1);
+
+            // the user cancels the refresh while the report is being built
+            bericht.Refresh();
+            angezeigt.IsCanceled = true;
+            Assert.Throws<Talrovel.Common.UiServices.OperationCanceledByUserException>(() => bericht.IncrementProgress());
+
+            // a later refresh of the same report runs again, with a new progress the user has not cancelled
+            bericht.Refresh();
+            Assert.False(angezeigt.IsCanceled);
+        }
     }
 }

@@ -137,6 +137,21 @@ namespace CoreSimulation.Tests
         }
 
         [Fact]
+        public void CirculationReportListsAPumpThatLiesOnNoFlowPath()
+        {
+            var core = Load("circulation.dcs");
+            var pump = core.Boilers.SelectMany(b => b.Pumps).Single();
+            // A pump on a pipe that no flow path runs through: no flow path is assigned to it.
+            pump.Flowpathes.Clear();
+
+            var table = new CirculationPumpReportGenerator(Derivat.DE_N).GetZirkulationsPumpenTable(new[] { pump }, core.MaterialRepository, new NoRooms(),
+                p => null, h => null);
+            var row = Row(table.Records.Single());
+            Assert.Equal("Z 25", row["Model"]);
+            Assert.Null(row["LaufendeNummer"]);
+        }
+
+        [Fact]
         public void OptionsChooseTheFlowPathsAndTheBoilersThatArePrinted()
         {
             var core = SimulatedCirculation();

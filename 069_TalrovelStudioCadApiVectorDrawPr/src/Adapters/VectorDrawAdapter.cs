@@ -86,6 +86,10 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Adapters
             {
                 figure.visibility = vdFigure.VisibilityEnum.Invisible;
             }
+            else
+            {
+                figure.visibility = vdFigure.VisibilityEnum.Visible;
+            }
 
             figure.CopyFormatFrom(cadObject, doc, ScaleFactor);
             figure.CopyXDataFrom(cadObject, doc);

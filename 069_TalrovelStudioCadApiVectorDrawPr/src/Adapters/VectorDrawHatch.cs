@@ -120,7 +120,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Adapters
                 _figureHatch.PolyCurves.RemoveAt(0);
             }
 
-            _figureHatch.PolyCurves.AddItem(polyCurve);
+            _figureHatch.PolyCurves.InsertAt(0, polyCurve);
 
             if (HatchToCAD.HatchPattern != "None")
             {

@@ -42,7 +42,7 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.DocumentHandling
             {
                 var l = GetvdLayer(value.LayerId);
 
-                if (_document.vdDocument.ActiveLayer.Name != value.LayerId)
+                if (_document.vdDocument.ActiveLayer?.Name != value.LayerId)
                 {
                     bool formerModified = _document.vdDocument.IsModified;
                     if (!value.IsFrozen)

@@ -150,10 +150,11 @@ namespace Talrovel.Core.CadApi.VectorDraw
       using (vdSelection selectedObjects = new vdSelection())
       {
         selectedObjects.SetUnRegisterDocument(Document.VdDocument);
+        _vdFilter.LayOuts.RemoveAll();
         if (SearchBoundingBox == null)
         {
-          // Without a search box, the search is limited to model space. This adds to the shared
-          // filter each time it runs, so repeated calls append the model name again.
+          // Without a search box, the search is limited to model space. The layout restriction
+          // is reset on each run, so it holds the model name only once and only for this case.
           _vdFilter.LayOuts.AddItem(Document.VdDocument.Model.Name);
           selectedObjects.FilterSelect(_vdFilter);
         }

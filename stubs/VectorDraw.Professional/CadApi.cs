@@ -112,6 +112,7 @@ namespace VectorDraw.Professional.vdObjects {
 
     public class vdStrings : List<string> {
         public void AddItem(string item) => Add(item);
+        public void RemoveAll() => Clear();
     }
 
     public class vdImageDef : vdPrimary {

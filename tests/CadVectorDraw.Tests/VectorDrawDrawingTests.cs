@@ -281,6 +281,22 @@ namespace CadVectorDraw.Tests
         }
 
         [Fact]
+        public void AnInfiniteLineIsReadBackThroughItsBasePointAlongItsDirection()
+        {
+            var drawing = NewDrawing(out _);
+            drawing.Layers.CreateLayer("Hilfslinien");
+            var line = new CadInfiniteLine(new Point3d(1, 0, 0), new Point3d(3, 2, 0)) { LayerID = "Hilfslinien" };
+
+            drawing.CadObjects.Add(line);
+
+            var readBack = Assert.IsType<CadInfiniteLine>(drawing.CadObjects.GetCadObject(line.Handle));
+            Assert.Equal(new Point3d(1, 0, 0), readBack.StartPoint);
+            var direction = (readBack.EndPoint - readBack.StartPoint).GetNormal();
+            Assert.Equal(Math.Sqrt(0.5), direction.X, 6);
+            Assert.Equal(Math.Sqrt(0.5), direction.Y, 6);
+        }
+
+        [Fact]
         public void ACircleLiesInTheFloorPlaneAndIsHitOnItsOutline()
         {
             var circle = new CadCircle(new Point3d(5, 5, 0), 2);

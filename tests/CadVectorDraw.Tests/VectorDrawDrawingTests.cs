@@ -297,6 +297,22 @@ namespace CadVectorDraw.Tests
         }
 
         [Fact]
+        public void AHiddenObjectMadeVisibleIsShownAfterTheChange()
+        {
+            var drawing = NewDrawing(out var document);
+            drawing.Layers.CreateLayer("Rohre");
+            var circle = new CadCircle(new Point3d(2, 1, 0), 1) { LayerID = "Rohre", IsVisible = false };
+            drawing.CadObjects.Add(circle);
+
+            circle.IsVisible = true;
+            drawing.CadObjects.Update(circle);
+
+            var figure = Assert.IsType<vdCircle>(document.Model.Entities.Single());
+            Assert.Equal(VectorDraw.Professional.vdPrimaries.vdFigure.VisibilityEnum.Visible, figure.visibility);
+            Assert.True(drawing.CadObjects.GetCadObject(circle.Handle).IsVisible);
+        }
+
+        [Fact]
         public void ACircleLiesInTheFloorPlaneAndIsHitOnItsOutline()
         {
             var circle = new CadCircle(new Point3d(5, 5, 0), 2);

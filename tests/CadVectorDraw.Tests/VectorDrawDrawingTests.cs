@@ -313,6 +313,21 @@ namespace CadVectorDraw.Tests
         }
 
         [Fact]
+        public void ASolidCircleMadeHollowIsReadBackHollow()
+        {
+            var drawing = NewDrawing(out _);
+            drawing.Layers.CreateLayer("Rohre");
+            var circle = new CadCircle(new Point3d(2, 1, 0), 1) { LayerID = "Rohre", IsSolid = true };
+            drawing.CadObjects.Add(circle);
+
+            circle.IsSolid = false;
+            drawing.CadObjects.Update(circle);
+
+            var readBack = Assert.IsType<CadCircle>(drawing.CadObjects.GetCadObject(circle.Handle));
+            Assert.False(readBack.IsSolid);
+        }
+
+        [Fact]
         public void ACircleLiesInTheFloorPlaneAndIsHitOnItsOutline()
         {
             var circle = new CadCircle(new Point3d(5, 5, 0), 2);

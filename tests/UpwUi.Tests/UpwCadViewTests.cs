@@ -94,6 +94,22 @@ namespace UpwUi.Tests
         }
 
         [Fact]
+        public void AValveDrawnAgainInTheSchemaViewGetsItsSymbolDefinedForTheSchema()
+        {
+            var document = new vdDocumentComponent().Document;
+            var service = new DrawComponentsService(document);
+            var kinds = new System.Collections.Generic.List<SymbolKind>();
+            service.DefineSymbol += (sender, definition) => { kinds.Add(definition.SymbolKind); DefineValve(sender, definition); };
+            var valve = new UpwComponent("valve", "VT", UpwMedium.PWC, new[] { new UpwConnection("in", new UpwPosition(0, 0, 0), 0), new UpwConnection("out", new UpwPosition(1, 0, 0), 0) }, null);
+
+            service.DrawComponents(new[] { valve }, true, null);
+            service.DrawComponents(new[] { valve }, false, null);
+
+            Assert.Equal(2, kinds.Count);
+            Assert.Equal(SymbolKind.Schema, kinds[1]);
+        }
+
+        [Fact]
         public void AComponentWithoutMediumIsListedUnderTheMediumOfThePipeItTouches()
         {
             var pipe = new UpwComponent("pipe", "PipeSegment", UpwMedium.PWH, new[]

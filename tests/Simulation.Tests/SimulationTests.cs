@@ -213,6 +213,20 @@ namespace Simulation.Tests
         }
 
         [Fact]
+        public void SectionTemperaturesDoNotDependOnTheOrderOfTheSections()
+        {
+            var network = TestNetwork.Create();
+            var reordered = new NetworkRoot(network.Startpoint, network.Endpoints, Enumerable.Reverse(network.Sections).ToArray());
+
+            var curves = Run(new ConsistentStrategy(), network).Result.SectionTemperatureCurves;
+            var reorderedCurves = Run(new ConsistentStrategy(), reordered).Result.SectionTemperatureCurves;
+
+            foreach (var id in new[] { "A", "B", "C" })
+                Assert.Equal(curves.Single(c => c.Key.Value == id).Value.Select(p => Math.Round(p.Temperature.InGradC, 6)),
+                    reorderedCurves.Single(c => c.Key.Value == id).Value.Select(p => Math.Round(p.Temperature.InGradC, 6)));
+        }
+
+        [Fact]
         public void WithoutANetworkTheUiModelHasNoTotalsAndNoCurves()
         {
             var strategy = new ConsistentStrategy();

@@ -227,6 +227,19 @@ namespace Simulation.Tests
         }
 
         [Fact]
+        public void ASectionDrawnAgainstTheFlowTakesTheTemperatureOfTheWaterFlowingIn()
+        {
+            // B is drawn from the outlet E1 back to N; the water still runs from N to E1.
+            var network = new NetworkRoot(new NetworkStartpoint(new PartId("S"), Druck.FromBar(4)), new[] { TestNetwork.Outlet("E1") },
+                new[] { TestNetwork.Section("A", "S", "N", TestNetwork.Pipe(10, 22, 20), 10), TestNetwork.Section("B", "E1", "N", TestNetwork.Pipe(5, 16, 15)) });
+            FlushingStep Step() => new FlushingStep(network.Endpoints.Single(), new AllFlushedTimeCalculator());
+            var result = new LorrivanSimulation().Simulate(network, new FlushingTable(new[] { Step(), Step() }, new SimulationParams()));
+
+            // Two flushes with supply water of 10 degC: colder water has reached B.
+            Assert.InRange(result.SectionTemperatureCurves.Single(c => c.Key.Value == "B").Value.Last().Temperature.InGradC, 10, 24.9);
+        }
+
+        [Fact]
         public void WithoutANetworkTheUiModelHasNoTotalsAndNoCurves()
         {
             var strategy = new ConsistentStrategy();

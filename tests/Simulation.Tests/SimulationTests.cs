@@ -240,6 +240,19 @@ namespace Simulation.Tests
         }
 
         [Fact]
+        public void AJunctionWhoseOutletPipesHaveNoTeeIsSimulated()
+        {
+            // Only A has its tee at N; B and C, minor pipes, have none.
+            var tee = new Tee("T", Durchmesser.FromMilliMeter(20), false, new ZetaWert(1), new ZetaWert(1), new ZetaWert(1), new ZetaWert(1), new ZetaWert(1), new ZetaWert(1), Temperatur.FromGradC(25));
+            var network = TestNetwork.Create();
+            var a = new NetworkSection(new PartId("A"), new PartId("S"), new PartId("N"), null, tee, TestNetwork.Pipe(10, 22, 20), new NetworkPart[0], Temperatur.FromGradC(25), Temperatur.FromGradC(10));
+            var (result, _) = Run(new ConsistentStrategy(), new NetworkRoot(network.Startpoint, network.Endpoints, new[] { a, network.Sections[1], network.Sections[2] }));
+
+            Assert.Equal(2, result.FlushingResults.Count());
+            Assert.All(result.FlushingResults, step => Assert.True(Section(step, "A").FullyFlushed));
+        }
+
+        [Fact]
         public void WithoutANetworkTheUiModelHasNoTotalsAndNoCurves()
         {
             var strategy = new ConsistentStrategy();

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 
 namespace Talrovel.Labeling.Data
 {
@@ -32,16 +33,28 @@ namespace Talrovel.Labeling.Data
         public static void SaveParameterMappingsToDirectory(string parameterMappimngsDirectory,
             IList<IParameterMapping> templateList)
         {
-            ClearTemplateDirectory(parameterMappimngsDirectory);
+            var oldFiles = Directory.Exists(parameterMappimngsDirectory)
+                ? Directory.GetFiles(parameterMappimngsDirectory, "*" + ParameterMappingFileExtension)
+                : new string[0];
             if (!Directory.Exists(parameterMappimngsDirectory))
             {
                 Directory.CreateDirectory(parameterMappimngsDirectory);
             }
 
+            var savedFileNames = new List<string>();
             foreach (var template in templateList)
             {
-                template.SaveToFile(Path.Combine(parameterMappimngsDirectory,
-                    template.DisplayName + ParameterMappingFileExtension));
+                var fileName = template.DisplayName + ParameterMappingFileExtension;
+                template.SaveToFile(Path.Combine(parameterMappimngsDirectory, fileName));
+                savedFileNames.Add(fileName);
+            }
+
+            foreach (var oldFile in oldFiles)
+            {
+                if (!savedFileNames.Contains(Path.GetFileName(oldFile), System.StringComparer.OrdinalIgnoreCase))
+                {
+                    File.Delete(oldFile);
+                }
             }
         }
 

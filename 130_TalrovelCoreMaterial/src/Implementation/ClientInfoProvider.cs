@@ -12,7 +12,11 @@ namespace Talrovel.Core.Material.Implementation
 
         public ClientInfoProvider()
         {
-            string fileName = Process.GetCurrentProcess().MainModule?.FileName;
+            string fileName;
+            using (Process currentProcess = Process.GetCurrentProcess())
+            {
+                fileName = currentProcess.MainModule?.FileName;
+            }
             if (fileName != null)
             {
                 ClientName = System.IO.Path.GetFileNameWithoutExtension(fileName);

@@ -94,6 +94,25 @@ namespace Labeling.Tests
         }
 
         [Fact]
+        public void SavedTemplatesStayWhenATemplateCannotBeWritten()
+        {
+            var folder = Folder("unwritable");
+            WriteTemplate(folder, "Standard", "A.B", "Nennweite", "{0}");
+            var configuration = TemplateDataPersistence.LoadTemplateDataFromDirectory<LabelingSetting>(folder);
+            var copy = configuration.SelectedTemplate.Clone();
+            copy.DisplayName = "Gesperrt";
+            configuration.Templates.Insert(0, copy);
+            // A folder of the file's name stands for a file that cannot be written.
+            Directory.CreateDirectory(Path.Combine(folder, "Gesperrt.beschriftungsvorlage"));
+
+            Assert.ThrowsAny<Exception>(() => TemplateDataPersistence.SaveTemplateDataToDirectory(folder, configuration));
+
+            var kept = Assert.Single(LabelingPersistence.LoadTemplatesFromDirectory<LabelingSetting>(folder));
+            Assert.Equal("Standard", kept.DisplayName);
+            Assert.Equal("Nennweite", kept.GetLabelingSetting("A.B").Merkmale);
+        }
+
+        [Fact]
         public void TemplatesComeFromTheDrawingThenTheUserThenTheInstallationFolder()
         {
             var drawing = Folder("drawing");

@@ -10,6 +10,7 @@ using Talrovel.Studio.Heizlast.Contracts;
 using Talrovel.Studio.Heizlast.Dhci.VerbraucherModel;
 using Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile;
 using Talrovel.Studio.Heizlast.ViewModels.CreateDachDialog;
+using Talrovel.Studio.Heizlast.ViewModels.GebäudeTree;
 using Teigha.Geometry;
 using Xunit;
 
@@ -95,6 +96,33 @@ namespace Heizlast.Tests
             {
                 ServiceLocator.SetUnityContainer(null);
             }
+        }
+
+        // The tree selects the new consumer before it deselects the old one; the root keeps the new one as its active
+        // item, whether the old one lies in the same room or in another.
+        [Fact]
+        public void SelectingAnotherConsumerInTheTreeKeepsItActive()
+        {
+            var dokument = new RaumbuchItem { Key = "Plan", Text = "Plan", Type = RaumbuchItemType.Dokument };
+            var raum1 = dokument.CreateRaumbuchItem(null, "R1", "R1", RaumbuchItemType.Raum);
+            var raum2 = dokument.CreateRaumbuchItem(null, "R2", "R2", RaumbuchItemType.Raum);
+            raum1.CreateRaumbuchItem(null, "1", "[1]", RaumbuchItemType.Verbraucher);
+            raum1.CreateRaumbuchItem(null, "2", "[2]", RaumbuchItemType.Verbraucher);
+            raum2.CreateRaumbuchItem(null, "3", "[3]", RaumbuchItemType.Verbraucher);
+
+            var root = new RaumbuchItemViewModel(dokument);
+            var a = root.ChildrenViewModels[0].ChildrenViewModels[0];
+            var b = root.ChildrenViewModels[0].ChildrenViewModels[1];
+            var c = root.ChildrenViewModels[1].ChildrenViewModels[0];
+
+            a.IsSelected = true;
+            b.IsSelected = true;
+            a.IsSelected = false;
+            Assert.Same(b, root.ActiveItem);
+
+            c.IsSelected = true;
+            b.IsSelected = false;
+            Assert.Same(c, root.ActiveItem);
         }
     }
 }

@@ -1,8 +1,0 @@
-using System;
-
-namespace Talrovel.Utils.FacetedSearch.Ranges
-{
-    public class IntRange : Range<int>
-    {
-    }
-}

@@ -47,11 +47,11 @@ namespace Talrovel.Performance.Measurement
                     var clientName = values[0];
                     var clientVersion = values[1];
                     var timestamp = DateTime.Parse(values[2]);
-                    var testname = values[3];
-                    var gewerk = values[4];
-                    var test = values[5];
+                    var gewerk = values[3];
+                    var testName = values[4];
+                    var testCategory = values[5];
                     var duration = int.Parse(values[6]);
-                    timingsData.Add(new PerformanceData(timestamp, clientName, clientVersion, testname, gewerk, test, duration));
+                    timingsData.Add(new PerformanceData(timestamp, clientName, clientVersion, gewerk, testName, testCategory, duration));
                 }
             }
 

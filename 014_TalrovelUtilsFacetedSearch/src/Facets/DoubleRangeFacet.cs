@@ -25,7 +25,7 @@ namespace Talrovel.Utils.FacetedSearch.Facets
 
             var minValue = objects.Cast<object>().Min(x => (double)((x as IValueRange).LowerBound.GetFieldValue(member.Name)));
             var maxValue = objects.Cast<object>().Max(x => (double)((x as IValueRange).UpperBound.GetFieldValue(member.Name)));
-            if (minValue > maxValue) { double foo = minValue; minValue = maxValue; maxValue = foo; }
+            if (minValue > maxValue) { double swap = minValue; minValue = maxValue; maxValue = swap; }
 
             var values = new List<double>();
             for (var i = Math.Floor(minValue / Step) * Step; i <= Math.Floor(maxValue / Step + 1) * Step; i += Step)

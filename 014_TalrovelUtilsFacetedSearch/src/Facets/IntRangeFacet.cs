@@ -25,7 +25,7 @@ namespace Talrovel.Utils.FacetedSearch.Facets
 
             var minValue = objects.Cast<object>().Min(x => (int)((x as IValueRange).LowerBound.GetFieldValue(member.Name)));
             var maxValue = objects.Cast<object>().Max(x => (int)((x as IValueRange).UpperBound.GetFieldValue(member.Name)));
-            if (minValue > maxValue) { int foo = minValue; minValue = maxValue; maxValue = foo; }
+            if (minValue > maxValue) { int swap = minValue; minValue = maxValue; maxValue = swap; }
 
             var values = new List<int>();
             for (var i = (minValue / Step) * Step; i <= (maxValue / Step + 1) * Step; i += Step)

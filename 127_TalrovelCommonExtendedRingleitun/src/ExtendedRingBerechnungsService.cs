@@ -53,12 +53,12 @@ namespace Talrovel.Common.ExtendedRingleitung
             return this.ExecuteRingleitungsService(
                 (offset) =>
                     {
-                        var ringPipeDatas1 = this.CreateRingPipeData(ringPipeDatas, offset, progressDescription);
+                        var offsetRingPipeDatas = this.CreateRingPipeData(ringPipeDatas, offset, progressDescription);
                         return
                             _ringBerechnungsService.BerechneInduziertenRingVolumenstrom(
                                 nachgeschalteterVolumenstrom,
                                 durchgangsRingPipeData,
-                                ringPipeDatas1);
+                                offsetRingPipeDatas);
                     });
         }
 
@@ -70,11 +70,11 @@ namespace Talrovel.Common.ExtendedRingleitung
             return this.ExecuteRingleitungsService(
                 (offset) =>
                     {
-                        var ringPipeDatas1 = this.CreateRingPipeData(ringPipeDatas, offset, progressDescription);
+                        var offsetRingPipeDatas = this.CreateRingPipeData(ringPipeDatas, offset, progressDescription);
                         return
                             _ringBerechnungsService.FindeMinimalenDurchgangsVolumenstromMitTurbulenterRingStrömung(
                                 durchgangsRingPipeData,
-                                ringPipeDatas1);
+                                offsetRingPipeDatas);
                     });
         }
 
@@ -87,12 +87,12 @@ namespace Talrovel.Common.ExtendedRingleitung
             return this.ExecuteRingleitungsService(
                 (offset) =>
                     {
-                        var ringPipeDatas1 = this.CreateRingPipeData(ringPipeDatas, offset, progressDescription);
+                        var offsetRingPipeDatas = this.CreateRingPipeData(ringPipeDatas, offset, progressDescription);
                         return
                             _ringBerechnungsService.HatRingTurbulenteStrömung(
                                 nachgeschalteterVolumenstrom,
                                 durchgangsRingPipeData,
-                                ringPipeDatas1.ToArray());
+                                offsetRingPipeDatas.ToArray());
                     });
         }
 
@@ -102,14 +102,14 @@ namespace Talrovel.Common.ExtendedRingleitung
             var calculateHeadLossFunc = network.CalculateHeadLossFunc;
             // The offset is applied to the last pipe in the list. With an empty list this is null,
             // and no section receives the offset.
-            var firstSection = network.Pipes.LastOrDefault()?.Id;
+            var lastSection = network.Pipes.LastOrDefault()?.Id;
 
             try
             {
                 offset = 0;
 
                 // Wraps the network's own head-loss function so that only the section captured in
-                // firstSection gets the extra offset. The lambda reads the captured variable, so
+                // lastSection gets the extra offset. The lambda reads the captured variable, so
                 // each retry sees the value set just before the run.
                 network.CalculateHeadLossFunc = pv
                     =>
@@ -119,7 +119,7 @@ namespace Talrovel.Common.ExtendedRingleitung
                         result = result
                            .ToDictionary(
                                r => r.Key,
-                               r => r.Value + DruckVerlust.FromHPa(r.Key.Id == firstSection ? offset : 0));
+                               r => r.Value + DruckVerlust.FromHPa(r.Key.Id == lastSection ? offset : 0));
                         return result;
                     };
 

@@ -133,8 +133,8 @@ namespace Talrovel.Common.Domaintypes
         public override int GetHashCode() { return 0; } // Equals vergleicht mit Toleranz, daher kein wertabhängiger Hash möglich
         public string ToString(string format, IFormatProvider formatProvider)
         {
-            var ab = new DomainTypesFormatProvider();
-            return ab.Format(format, this, ab);
+            var dtFormater = new DomainTypesFormatProvider();
+            return dtFormater.Format(format, this, dtFormater);
         }
 
         public override string ToString()

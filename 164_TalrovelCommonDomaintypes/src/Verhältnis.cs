@@ -67,7 +67,7 @@ namespace Talrovel.Common.Domaintypes
         public static Verhältnis FromBasiseinheit(double basiseinheit) { return new Verhältnis(basiseinheit); }
 
         [DomainTypeMethodInfo("M")]
-        public static Verhältnis FromPromille(double promille) { return new Verhältnis(promille * 0.001); }
+        public static Verhältnis FromPromille(double promille) { return new Verhältnis(promille * Faktor_Promille_To_Base); }
 
         [DomainTypeMethodInfo("C")]
         public static Verhältnis FromProzent(double prozent) { return new Verhältnis(prozent * Faktor_Prozent_To_Base); }

@@ -72,7 +72,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
     {
       get
       {
-        return _value * 100;
+        return _value * Länge.CentimeterProMeter;
       }
     }
 
@@ -210,7 +210,7 @@ namespace Talrovel.Common.Domaintypes.Geometrie
     [DomainTypeMethodInfo("CM")]
     public static Durchmesser FromCm(double durchmesserInCm)
     {
-      return new Durchmesser(durchmesserInCm / 100);
+      return new Durchmesser(durchmesserInCm / Länge.CentimeterProMeter);
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// </summary>
         [DataMember(EmitDefaultValue = false)]
         [FormatProvider(FormatBezeichner = "HP", DefaultFormatString = "{0:HP0}", EinheitenZeichen = "hPa")]
-        public double InHPa { get => _valueInPa * 0.01; set => _valueInPa = value * 100.0; }
+        public double InHPa { get => _valueInPa * Druck.FaktorFromPaToHPa; set => _valueInPa = value * Druck.FaktorFromHPaToPa; }
 
         [FormatProvider(FormatBezeichner = "P", DefaultFormatString = "{0:P0}", EinheitenZeichen = "Pa")]
         public double InPa => _valueInPa;
@@ -95,7 +95,7 @@ namespace Talrovel.Common.Domaintypes.Thermodynamik
         /// </summary>
         /// <param name="druckDifferenzInHPa">Druckdifferenz in Hektopascal</param>
         [DomainTypeMethodInfo("HP")]
-        public static DruckVerlust FromHPa(double druckDifferenzInHPa) => new DruckVerlust(druckDifferenzInHPa * 100.0);
+        public static DruckVerlust FromHPa(double druckDifferenzInHPa) => new DruckVerlust(druckDifferenzInHPa * Druck.FaktorFromHPaToPa);
 
         [DomainTypeMethodInfo("PSI")]
         public static DruckVerlust FromPsi(double pressureInPoundsPerSquareInch) => FromPa(pressureInPoundsPerSquareInch * 6894.757293168);

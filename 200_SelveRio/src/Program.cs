@@ -24,11 +24,11 @@ namespace SelveRio
 				return;
 			}
 
-			string dnpiExePath;
+			string dpniPath;
 			string autoloadFile = Path.Combine(installationPath, @"Support\autoload.rx");
 			if (File.Exists(autoloadFile))
 			{
-				dnpiExePath = ExtractDpniPathFromAutoload(autoloadFile);
+				dpniPath = ExtractDpniPathFromAutoload(autoloadFile);
 			}
 			else
 			{
@@ -36,13 +36,13 @@ namespace SelveRio
 				return;
 			}
 
-			if (dnpiExePath == null)
+			if (dpniPath == null)
 			{
 				MessageBox.Show($"Eintrag nicht gefunden in:\n'{autoloadFile}'", "StudioPro", MessageBoxButton.OK, MessageBoxImage.Warning);
 				return;
 			}
 
-			var assemblyFile = Path.Combine(dnpiExePath, @"Talrovel.StudioPro.Booter.dll");
+			var assemblyFile = Path.Combine(dpniPath, @"Talrovel.StudioPro.Booter.dll");
 			if (!File.Exists(assemblyFile))
 			{
 				MessageBox.Show($"Datei nicht gefunden:\n'{assemblyFile}'", "StudioPro", MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -52,8 +52,8 @@ namespace SelveRio
 			var assembly = Assembly.LoadFrom(assemblyFile);
 			var studioProBooterClass = assembly.GetType("Talrovel.StudioPro.Booter.StudioProBooter");
 
-			var mi = studioProBooterClass.GetMethod("Run");
-			if (mi == null)
+			var runMethod = studioProBooterClass.GetMethod("Run");
+			if (runMethod == null)
 			{
 				throw new Exception("Fehler beim Versuch StudioPro zu starten: die Methode 'Run' existiert nicht.");
 			}
@@ -64,7 +64,7 @@ namespace SelveRio
 
 			try
 			{
-				mi.Invoke(booter, new object[] { bricsCadExePath, bricsCadExeArgs });
+				runMethod.Invoke(booter, new object[] { bricsCadExePath, bricsCadExeArgs });
 			}
 			catch (Exception e)
 			{
@@ -86,9 +86,9 @@ namespace SelveRio
 		private static string ExtractDpniPathFromAutoload(string autoLoadFile)
 		{
 			var lines = File.ReadAllLines(autoLoadFile);
-			foreach (var line0 in lines)
+			foreach (var rawLine in lines)
 			{
-				var line = line0.Trim();
+				var line = rawLine.Trim();
 				if (line.Length <= 0 || (line.First() == ';'))
 				{
 					continue;

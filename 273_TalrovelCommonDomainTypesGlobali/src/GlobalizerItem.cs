@@ -109,9 +109,9 @@ namespace Talrovel.Common.DomainTypes.Globalization
                 var match = Regex.Match(FormatString.ToLower(), ":[^\\d]*(\\d+)}");
                 if (match.Success)
                 {
-                    var numppppStr = match.Groups[1].Value;
+                    var numPlacesStr = match.Groups[1].Value;
 
-                    if (int.TryParse(numppppStr, out int numPlaces))
+                    if (int.TryParse(numPlacesStr, out int numPlaces))
                     {
                         if (!precision.HasValue)
                         {

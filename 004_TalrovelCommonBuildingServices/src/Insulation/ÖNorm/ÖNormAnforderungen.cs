@@ -138,8 +138,7 @@ namespace Talrovel.Common.BuildingServices.Insulation.ÖNorm
 			// Picks the first row whose bound is at least nennweite, or the open-ended row.
 			// Example: nominal size 45 in AnforderungenKaltStockwerkEinzelRing gives 19 mm. Throws
 			// InvalidOperationException if a table has no matching row.
-			var a_matching = matchingAnforderungen.First(a => (a.BisNennweite != null && nennweite <= a.BisNennweite) || a.BisNennweite == null);
-			return a_matching;
+			return matchingAnforderungen.First(a => (a.BisNennweite != null && nennweite <= a.BisNennweite) || a.BisNennweite == null);
 		}
 
 		public bool HatAnforderung(Medium medium)

@@ -58,10 +58,10 @@ namespace Talrovel.GeoInfoRepository
         {
             // Trimming here makes " 80331 " match. TryGetNearestGeoPositionFromPlz does not trim,
             // so its direct callers must pass the exact key. A null plz throws on Trim.
-            var plz1 = plz.Trim();
+            var trimmedPlz = plz.Trim();
             // The postcode centre is the average of all its towns' coordinates. An unknown
             // postcode yields null, which skips the scan over the rain points entirely.
-            GeoPosition geoPosition = TryGetNearestGeoPositionFromPlz(plz1);
+            GeoPosition geoPosition = TryGetNearestGeoPositionFromPlz(trimmedPlz);
             // The private overload compares against every rain grid point; the nearest position
             // and distance it reports are discarded here.
             return geoPosition != null ? TryGetNearestRegenspendeFromGeoPosition(geoPosition, out _, out _) : null;

@@ -132,20 +132,17 @@ namespace Talrovel.Common.Domaintypes {
         /// </summary>
         [DomainTypeMethodInfo("DH")]
         public static Wasserhärte FromGradDeutscherHärte(double wasshärteInGradDeutscherHärte) {
-            var wh = wasshärteInGradDeutscherHärte * FaktorDeutscheHärte;
-            return new Wasserhärte(wh);
+            return new Wasserhärte(wasshärteInGradDeutscherHärte * FaktorDeutscheHärte);
         }
 
         [DomainTypeMethodInfo("FH")]
         public static Wasserhärte FromGradFranzösicherHärte(double wasshärteInGradFranzösischerHärte) {
-            var wh = wasshärteInGradFranzösischerHärte * FaktorFranzösischeHärte;
-            return new Wasserhärte(wh);
+            return new Wasserhärte(wasshärteInGradFranzösischerHärte * FaktorFranzösischeHärte);
         }
 
         [DomainTypeMethodInfo("EH")]
         public static Wasserhärte FromGradEnglischerHärte(double wasshärteInGradEnglischerHärte) {
-            var wh = wasshärteInGradEnglischerHärte * FaktorEnglischeHärte;
-            return new Wasserhärte(wh);
+            return new Wasserhärte(wasshärteInGradEnglischerHärte * FaktorEnglischeHärte);
         }
 
         /// <summary>

@@ -52,10 +52,10 @@ namespace Talrovel.Common.Domaintypes
                 if (!string.IsNullOrEmpty(GetGenauigkeitsAngabe(format)))
                     genauigkeits = string.Format("{{0:F{0}}}", GetGenauigkeitsAngabe(format));
 
-                var attribut2 = FormatableTypesRepository.Instance.GetAttribute(zuFormatierendesObject.GetType(), GetFormatBezeichner(format));
+                var formatAttribut = FormatableTypesRepository.Instance.GetAttribute(zuFormatierendesObject.GetType(), GetFormatBezeichner(format));
 
-                result = string.Format(CultureInfo.CurrentCulture, genauigkeits ?? attribut2.Key.GetDefaultDoubleFormatString(),
-                    attribut2.Value.GetValue(zuFormatierendesObject));
+                result = string.Format(CultureInfo.CurrentCulture, genauigkeits ?? formatAttribut.Key.GetDefaultDoubleFormatString(),
+                    formatAttribut.Value.GetValue(zuFormatierendesObject));
             }
             catch (InvalidOperationException)
             {

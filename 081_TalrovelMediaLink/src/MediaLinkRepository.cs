@@ -66,8 +66,7 @@ namespace Talrovel.MediaLink
             var uri = new Uri(uriString);
             if (Hosts.ContainsKey(uriString))
                 return Hosts[uriString];
-            var oRequest = new Uri(uriString);
-            var ret = false;
+            var available = false;
             using (var client = new HttpClient())
             {
                 // A two-second limit keeps a host that does not answer from holding the caller
@@ -77,9 +76,9 @@ namespace Talrovel.MediaLink
                 {
                     // A timeout, a network error or a non-success status all record the address as
                     // unavailable.
-                    var response = client.GetAsync(oRequest).Result;
+                    var response = client.GetAsync(uri).Result;
                     response.EnsureSuccessStatusCode();
-                    ret = true;
+                    available = true;
                 }
                 catch (Exception)
                 {
@@ -88,8 +87,8 @@ namespace Talrovel.MediaLink
 
             // A failed check is cached as well, so later loads of this address return false
             // without a new request.
-            Hosts.Add(uriString, ret);
-            return ret;
+            Hosts.Add(uriString, available);
+            return available;
         }
 
         private void BuildMediaIdDictionary(MediaIds mediaIds)

@@ -18,9 +18,8 @@ namespace Talrovel.Messages.Services.Solutions
             }
             else
             {
-                var ls = new List<Func<object, ISolution>>();
-                _solutionFactoryFuncs.Add(typeof(T), ls);
-                funcList = ls;
+                funcList = new List<Func<object, ISolution>>();
+                _solutionFactoryFuncs.Add(typeof(T), funcList);
             }
 
             funcList.Add(x => solutionFactoryFunc((T)x));

@@ -208,7 +208,7 @@ namespace Talrovel.Common.Domaintypes {
         /// Boxes both sides and goes through Equals, so == applies the 0.001 mmol/l tolerance.
         /// </summary>
         public static bool operator ==(Wasserhärte leftSide, Wasserhärte rightSide) {
-            return Object.Equals((object)leftSide, (object)rightSide);
+            return Object.Equals(leftSide, rightSide);
         }
 
         /// <summary>

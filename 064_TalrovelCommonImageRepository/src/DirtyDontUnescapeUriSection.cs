@@ -56,8 +56,7 @@ namespace Talrovel.Common.ImageRepository
 
             if (finfo == null) throw new MissingFieldException("UriParser", "m_UpdatableFlags");
 
-            var uriSyntaxFlags = finfo.GetValue(parser);
-            return uriSyntaxFlags;
+            return finfo.GetValue(parser);
         }
 
         private static bool GetUpdatableFlagsUsedFromUriHttpsParser()
@@ -72,8 +71,7 @@ namespace Talrovel.Common.ImageRepository
 
             // The cast assumes the private field is a bool; another type throws
             // InvalidCastException.
-            var uriSyntaxFlags = (bool)finfo.GetValue(parser);
-            return uriSyntaxFlags;
+            return (bool)finfo.GetValue(parser);
         }
 
         private static void SetUpdatableFlagsInUriHttpsParser(object uriSyntaxFlags)

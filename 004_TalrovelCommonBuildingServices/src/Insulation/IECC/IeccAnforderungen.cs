@@ -171,8 +171,7 @@ namespace Talrovel.Common.BuildingServices.Insulation.IECC
                 throw new ArgumentException("Interner Fehler: Für die Bestimmung der Dämmanforderung nach IECC fehlt die Angabe der Fluditemperatur");
             }
             // This never returns null, because the open-ended entry always matches.
-            var anforderung = this.GetMatchingAnforderung(Anforderungen, fluidTemperatur.Value);
-            return anforderung;
+            return this.GetMatchingAnforderung(Anforderungen, fluidTemperatur.Value);
         }
 
         private DämmNormAnforderung GetMatchingAnforderung(IeccAnforderung[] anforderungen, Temperatur fluidTemperatur)
@@ -180,8 +179,7 @@ namespace Talrovel.Common.BuildingServices.Insulation.IECC
             // Reversing makes the lowest band win. For example, 150 °F skips the 40, 60, 105 and
             // 140 bounds and matches the entry bounded at 200 °F. Above 350 °F only the entry with
             // no upper bound matches, so First never throws.
-            var anforderung = anforderungen.Reverse().First(a => (a.BisFluidTemperatur >= fluidTemperatur) || (!a.BisFluidTemperatur.HasValue));
-            return anforderung;
+            return anforderungen.Reverse().First(a => (a.BisFluidTemperatur >= fluidTemperatur) || (!a.BisFluidTemperatur.HasValue));
         }
 
         public bool HatAnforderung(Medium medium)

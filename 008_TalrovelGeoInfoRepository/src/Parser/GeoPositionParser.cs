@@ -77,8 +77,7 @@ namespace Talrovel.GeoInfoRepository.Parser
                 return null;
             }
 
-            var result = new GeoPosition(latitude, longitude);
-            return result;
+            return new GeoPosition(latitude, longitude);
         }
     }
 }

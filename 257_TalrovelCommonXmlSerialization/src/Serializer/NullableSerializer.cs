@@ -42,8 +42,7 @@ namespace Talrovel.Common.XmlSerialization.Serializer
             {
                 // Example: Count="5" on an int? is read as an int, while Count="" or no Count
                 // attribute returns null below.
-                var ret = _xmlSerializer.DeserializeValue(name, xmlNode, underlyingType);
-                return ret;
+                return _xmlSerializer.DeserializeValue(name, xmlNode, underlyingType);
             }
 
             return null;

@@ -44,8 +44,7 @@ namespace Talrovel.Common.XmlSerialization.Serializer
             // If the Type name not set ('null'), then use the current node name (e.g.'Item'), instead.
             var typeName = referenceNode.Attributes[TypeAttributeName]?.Value ?? referenceNode.Name;
             var type = _xmlSerializer.Types.Single(t => t.Name == typeName);
-            var obj = _xmlSerializer.DeserializeObject(referenceNode, type);
-            return obj;
+            return _xmlSerializer.DeserializeObject(referenceNode, type);
         }
         public XmlNode SerializeObject(string name, object o, XmlNode parent, Type type)
         {

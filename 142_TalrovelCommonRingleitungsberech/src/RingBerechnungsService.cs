@@ -117,10 +117,10 @@ namespace Talrovel.Common.Ringleitungsberechnung
 
 		public RingleitungsBerechnungsErgebnis HatRingTurbulenteStrömung(Volumenstrom nachgeschalteterVolumenstrom, RingPipeData durchgangsRingPipeData, RingPipeData[] ringPipeDatas)
 		{
-			var inzuzierterRingVolumenstrom = BerechneInduziertenRingVolumenstrom(nachgeschalteterVolumenstrom, durchgangsRingPipeData, ringPipeDatas);
-			bool turbulenterLoop = ringPipeDatas.All(pipeData => pipeData.GetIstTurbulent.Invoke(inzuzierterRingVolumenstrom));
+			var induzierterRingVolumenstrom = BerechneInduziertenRingVolumenstrom(nachgeschalteterVolumenstrom, durchgangsRingPipeData, ringPipeDatas);
+			bool turbulenterLoop = ringPipeDatas.All(pipeData => pipeData.GetIstTurbulent.Invoke(induzierterRingVolumenstrom));
 
-			return new RingleitungsBerechnungsErgebnis(nachgeschalteterVolumenstrom, inzuzierterRingVolumenstrom, turbulenterLoop);
+			return new RingleitungsBerechnungsErgebnis(nachgeschalteterVolumenstrom, induzierterRingVolumenstrom, turbulenterLoop);
 		}
 
 		private void CreateNetwork(Volumenstrom nachgeschalteterVolumenstrom, RingPipeData durchgangsRingPipeData, IEnumerable<RingPipeData> ringPipeDatas)
@@ -176,10 +176,10 @@ namespace Talrovel.Common.Ringleitungsberechnung
 
 		private Node CreateOrSetNode(string nodeId, Volumenstrom? externerVolumenstrom = null)
 		{
-			var start = _network.HasNode(nodeId) ? _network.GetNode(nodeId) : _network.CreateNode(nodeId);
+			var node = _network.HasNode(nodeId) ? _network.GetNode(nodeId) : _network.CreateNode(nodeId);
 			if (externerVolumenstrom != null)
-				start.ExternalVolumeFlow = externerVolumenstrom.Value;
-			return start;
+				node.ExternalVolumeFlow = externerVolumenstrom.Value;
+			return node;
 		}
 	}
 }

@@ -151,7 +151,7 @@ namespace Talrovel.Common.Ringleitungsberechnung
 			}
 
 			var startEndLeitung = CreateOrSetNode((_pipeIds.Count - 1).ToString(), nachgeschalteterVolumenstrom * -1);
-			var endStartLeitung = CreateOrSetNode("0".ToString(), nachgeschalteterVolumenstrom);
+			var endStartLeitung = CreateOrSetNode("0", nachgeschalteterVolumenstrom);
 			var pipeDurchgang = _network.CreatePipe(startEndLeitung, endStartLeitung, _pipeIds[durchgangsRingPipeData].ToString());
 
 			_pipeToPipeData.Add(pipeDurchgang, durchgangsRingPipeData);
@@ -163,9 +163,7 @@ namespace Talrovel.Common.Ringleitungsberechnung
 
 		private IDictionary<Pipe, DruckVerlust> BerechneDruckVerluste(IDictionary<Pipe, Volumenstrom> volumenströme)
 		{
-			var druckverluste = volumenströme.ToDictionary(keyValue => keyValue.Key, keyValue => _pipeToPipeData[keyValue.Key].GetDruckverlust.Invoke(keyValue.Value));
-
-			return druckverluste;
+			return volumenströme.ToDictionary(keyValue => keyValue.Key, keyValue => _pipeToPipeData[keyValue.Key].GetDruckverlust.Invoke(keyValue.Value));
 		}
 
 		private Loop ConvertRingleitungToLoop(RingPipeData durchgangsRingPipeData, IEnumerable<RingPipeData> ringPipeDatas)

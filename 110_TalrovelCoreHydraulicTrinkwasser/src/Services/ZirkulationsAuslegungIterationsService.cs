@@ -1,114 +1,46 @@
-using Talrovel.Common.Domaintypes.Hydraulik;
-using Talrovel.Common.Services.Contracts;
+using Talrovel.Common.Domaintypes;
 using Talrovel.Common.UiServices.Messages;
-using Talrovel.Core.Hydraulic.Fluid.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Fluid.Contracts;
-using Talrovel.Core.Hydraulic.Services.Auslegung;
-using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.PipeNetwork.Model.Bauteile.Exceptions;
+using Talrovel.Core.Hydraulic.Services;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Fließwege;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung;
-using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.ThermoBoxen;
-using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik;
-using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik.HydraulischerAbgleich;
-using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Validation;
-using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmittlung.Algorithmus;
+using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
 
 namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services
 {
    /// <summary>
-   /// Sizing iteration for cold drinking-water circulation; media and operating case must match
-   /// those given to the plant-finding rule in the base call.
+   /// Runs the iterative circulation design for cold water, then for hot water, each with its own R
+   /// value from the options.
    /// </summary>
-   public class PwcZirkulationsAuslegungIterationsService : ZirkulationsAuslegungIterationsServiceBasis
+   public class ZirkulationsAuslegungIterationsService : HydraulicService, IZirkulationsAuslegungIterationsService
    {
-      public PwcZirkulationsAuslegungIterationsService(IMessageCollection messageCollection, ZirkulationsVerlusteBerechnungsRegelNachDin verlustleistungsBerechnung, ZirkulationsVolumenstromErmittlungsRegel volumenstromErmittlung, ZirkulationsNennweitenErmittlungsRegel zirkulationsNennweitenErmittlung,
-         HydraulischerAbgleichRegel hydraulischerAbgleich, IExceptionHandler exceptionHandler, ZirkulationsRingleitungsVolumenstromVerteilungsRegel ringleitungsVolumenstromVerteilungsRegel, IWärmeVerlusteBerechnungsService wärmeVerlusteBerechnungsService, IDämmungsBerechnungsService dämmungsBerechnungsService, TemperaturVerlaufErmittlungsRegel temperaturVerlaufErmittlungsRegel) :
-         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.PWC, Medium.KaltwasserZirkulation, BetriebsFall.PwcZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
+      private readonly PwcZirkulationsAuslegungIterationsService _pwcZirkulationsAuslegungIterationsService;
+      private readonly PwhZirkulationsAuslegungIterationsService _pwhZirkulationsAuslegungIterationsService;
+
+      public ZirkulationsAuslegungIterationsService(
+         PwcZirkulationsAuslegungIterationsService pwcZirkulationsAuslegungIterationsService,
+         PwhZirkulationsAuslegungIterationsService pwhZirkulationsAuslegungIterationsService,
+         IMessageCollection messageCollection) : base(messageCollection)
       {
+         _pwcZirkulationsAuslegungIterationsService = pwcZirkulationsAuslegungIterationsService;
+         _pwhZirkulationsAuslegungIterationsService = pwhZirkulationsAuslegungIterationsService;
       }
 
-      protected override BetriebsFall ZirkulationsBetriebsFall
+      public void BerechneZirkulationsAuslegungIterativerTeil(IDruckstufe druckstufe, IterativeDimensionierungsDaten iterativeDimensionierungsDaten, RohrOptions rohrOptions, TeilstreckenTypSpezifischeOptionen teilstreckenTypSpezifischeOptionen, Verhältnis nutzungsArtenFaktor, TrinkwasserOptionen imTrinkwasserOptionen)
       {
-         get { return BetriebsFall.PwcZirkulation; }
-      }
+         // Reset so the two services that follow fill the stage's circulation systems afresh
+         // rather than adding to a previous run.
+         druckstufe.ZirkulationsAnlagen = new ITrinkwasserZirkulationsAnlage[0];
 
-      protected override Medium VorlaufMedium
-      {
-         get { return Medium.PWC; }
-      }
+         _pwcZirkulationsAuslegungIterationsService.BerechneZirkulationsAuslegungIterativerTeil(druckstufe, iterativeDimensionierungsDaten, rohrOptions, teilstreckenTypSpezifischeOptionen, nutzungsArtenFaktor, imTrinkwasserOptionen, imTrinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen.RWertFürZirkulationsleitungen);
+         _pwhZirkulationsAuslegungIterationsService.BerechneZirkulationsAuslegungIterativerTeil(druckstufe, iterativeDimensionierungsDaten, rohrOptions, teilstreckenTypSpezifischeOptionen, nutzungsArtenFaktor, imTrinkwasserOptionen, imTrinkwasserOptionen.TrinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen.RWertFürZirkulationsleitungen);
 
-      protected override Medium RücklaufMedium
-      {
-         get { return Medium.KaltwasserZirkulation; }
-      }
-
-      protected override double DefaultSpezifischerZirkulationsWärmeverlust
-      {
-         // Negative because cold-water circulation takes up heat rather than losing it.
-         get { return -2.5; }
-      }
-
-      protected override ZirkulationsDimensionierungsOptionen GetZirkulationsDimensionierungsOptionen(TrinkwasserDimensionierungsOptionen trinkwasserDimensionierungsOptionen)
-      {
-         return trinkwasserDimensionierungsOptionen.PwcImZirkulationsDimensionierungsOptionen;
-      }
-
-      /// <summary>
-      /// Cold-water circulation has no heat or cold generator to size here.
-      /// </summary>
-      protected override void LegeWärmeOderKälteErzeugerAus(ITrinkwasserZirkulationsAnlage zirkulationsAnlage) { }
-   }
-
-   /// <summary>
-   /// Sizing iteration for hot drinking-water circulation, which also sizes the heating stations.
-   /// </summary>
-   public class PwhZirkulationsAuslegungIterationsService : ZirkulationsAuslegungIterationsServiceBasis
-   {
-      private readonly ThermoboxDefaultAnzahlErmittlungsRegel _thermoboxDefaultAnzahlErmittlungsRegel;
-      private readonly ThermoBoxVorAuslegungsService         _thermoBoxVorAuslegungsService;
-
-      public PwhZirkulationsAuslegungIterationsService(IMessageCollection messageCollection, ZirkulationsVerlusteBerechnungsRegelNachDin verlustleistungsBerechnung, ZirkulationsVolumenstromErmittlungsRegel volumenstromErmittlung, ZirkulationsNennweitenErmittlungsRegel zirkulationsNennweitenErmittlung, HydraulischerAbgleichRegel hydraulischerAbgleich, IExceptionHandler exceptionHandler, ZirkulationsRingleitungsVolumenstromVerteilungsRegel ringleitungsVolumenstromVerteilungsRegel, IWärmeVerlusteBerechnungsService wärmeVerlusteBerechnungsService, IDämmungsBerechnungsService dämmungsBerechnungsService,
-         ThermoboxDefaultAnzahlErmittlungsRegel thermoboxDefaultAnzahlErmittlungsRegel, ThermoBoxVorAuslegungsService thermoBoxVorAuslegungsService, TemperaturVerlaufErmittlungsRegel temperaturVerlaufErmittlungsRegel) :
-         base(messageCollection, new TrinkwasserZirkulationsAnlagenErmittlungsRegel(Medium.PWH, Medium.PWH_C, BetriebsFall.PwhZirkulation), verlustleistungsBerechnung, volumenstromErmittlung, zirkulationsNennweitenErmittlung, hydraulischerAbgleich, exceptionHandler, ringleitungsVolumenstromVerteilungsRegel, wärmeVerlusteBerechnungsService, dämmungsBerechnungsService, temperaturVerlaufErmittlungsRegel)
-      {
-         _thermoboxDefaultAnzahlErmittlungsRegel = thermoboxDefaultAnzahlErmittlungsRegel;
-         _thermoBoxVorAuslegungsService = thermoBoxVorAuslegungsService;
-      }
-
-      protected override BetriebsFall ZirkulationsBetriebsFall
-      {
-         get { return BetriebsFall.PwhZirkulation; }
-      }
-
-      protected override Medium VorlaufMedium
-      {
-         get { return Medium.PWH; }
-      }
-
-      protected override Medium RücklaufMedium
-      {
-         get { return Medium.PWH_C; }
-      }
-
-      protected override double DefaultSpezifischerZirkulationsWärmeverlust
-      {
-         // Positive: hot-water circulation loses heat to its surroundings.
-         get { return 10.0D; }
-      }
-
-      protected override ZirkulationsDimensionierungsOptionen GetZirkulationsDimensionierungsOptionen(TrinkwasserDimensionierungsOptionen trinkwasserDimensionierungsOptionen)
-      {
-         return trinkwasserDimensionierungsOptionen.PwhImZirkulationsDimensionierungsOptionen;
-      }
-
-      /// <summary>
-      /// Sizes the thermo box from draw-off and circulation first, then sets its default count; the
-      /// count rule relies on the pre-sized box.
-      /// </summary>
-      protected override void LegeWärmeOderKälteErzeugerAus(ITrinkwasserZirkulationsAnlage zirkulationsAnlage)
-      {
-         _thermoBoxVorAuslegungsService.ErmittleThermoBoxAnhandEntnahmeUndZirkulation(zirkulationsAnlage);
-         _thermoboxDefaultAnzahlErmittlungsRegel.Execute(zirkulationsAnlage, MessageCollection);
+         // Checked only after both runs, so fatal messages from the cold-water run do not stop the
+         // hot-water run; messages from both are collected before aborting.
+         base.AbortIfServiceCreatedAnyFatalErrorMessage();
       }
    }
 }

@@ -3,80 +3,45 @@ using Talrovel.Core.Hydraulic.Abwasser.Model;
 using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Messages.Contracts;
-using Talrovel.Core.Hydraulic.Abwasser.Persistence;
-using Talrovel.Common.UiServices.Messages;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile;
-using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
-using Talrovel.Core.Hydraulic.Abwasser.Extensions;
-using Talrovel.Core.Hydraulic.Services.Exceptions;
-using Talrovel.Core.Hydraulic.Teilstrecken;
-using Talrovel.Messages.Services;
-using Talrovel.Core.PipeNetwork.Model.Bauteile;
 
 namespace Talrovel.Core.Hydraulic.Abwasser.Services.Validation.TeilstreckenModellValidierung.Höhenlagen
 {
     /// <summary>
-    /// Checks that the heights needed for the backflow check are entered for a gravity system.
+    /// Runs the input checks for each gravity system and only then the harmless-flooding check.
     /// </summary>
-    public class HöhenlagenEingabenValidierungsRegel
+    internal class HöhenlagenValidierungsRegel : AbwasserTeilstreckenModellValidationRule
     {
-        internal IEnumerable<IMessage> ÜberprüfeAufGültigeEingaben(IAbwassersystem freispiegelSystem)
+        private readonly HöhenlagenEingabenValidierungsRegel _höhenlagenEingabenValidierungsRegel;
+        private readonly SchadlosÜberflutbarValidierungsRegel _schadlosÜberflutbarValidierungsRegel;
+
+        public HöhenlagenValidierungsRegel(HöhenlagenEingabenValidierungsRegel höhenlagenEingabenValidierungsRegel,
+            SchadlosÜberflutbarValidierungsRegel schadlosÜberflutbarValidierungsRegel)
         {
-            // Same lookup as the backflow rule: connection channel on the last section of the
-            // first flow path, which must exist.
-            var anbindungsKanal = freispiegelSystem.Fließwege.First().TeilstreckenInFließrichtung.ToArray()
-                .Cast<AbwasserTeilstrecke>().Last().Bauteile.OfType<AnbindungsKanal>().FirstOrDefault();
-            if (anbindungsKanal == null)
+            _höhenlagenEingabenValidierungsRegel = höhenlagenEingabenValidierungsRegel;
+            _schadlosÜberflutbarValidierungsRegel = schadlosÜberflutbarValidierungsRegel;
+        }
+
+        public override IEnumerable<IMessage> Execute(AbwasserTeilstreckenModell teilstreckenModell, AbwasserErfassungsOptionen abwasserErfassungsOptionen)
+        {
+            var aktuelleNachrichten = new List<IMessage>();
+
+            foreach (var freispiegelSystem in teilstreckenModell.Abwassersysteme.Where(s =>
+                         s.AbwassersystemTyp == AbwassersystemTyp.Freispiegel))
             {
-                yield break;
+                // ToArray runs the lazy input check once, so counting and adding do not evaluate
+                // it twice.
+                var messageResult =
+                    _höhenlagenEingabenValidierungsRegel.ÜberprüfeAufGültigeEingaben(freispiegelSystem).ToArray();
+                aktuelleNachrichten.AddRange(messageResult);
+                // Any input message, even the informational one about a missing invert, skips the
+                // flooding check for this system, since it would work with missing heights.
+                if(messageResult.Any())
+                    continue;
+                
+                aktuelleNachrichten.AddRange(_schadlosÜberflutbarValidierungsRegel.ÜberprüfeObSchadlosÜberflutbar(freispiegelSystem));
             }
 
-            if (anbindungsKanal.RohrSohle == null)
-            {
-                // A missing invert only matters when the system has sewer or ground-pipe sections;
-                // otherwise nothing is reported.
-                if (freispiegelSystem.Teilstrecken.All(ts =>
-                        ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Kanal &&
-                        ts.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Grundleitung))
-                {
-                    yield break;
-                }
-
-                yield return MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(anbindungsKanal,
-                    DitaTextFactory.AW_FehlendeRohrSohle()), MessageLevel.Information);
-            }
-            else
-            {
-                // Distinct keeps a fitting shared by several sections from being counted twice in
-                // the message.
-                var generischeKnoten = freispiegelSystem.Teilstrecken
-                    .Where(ts => ts.Merkmale.TeilstreckenTyp.IstKanalOderGrundleitung())
-                    .SelectMany(ts => ts.Bauteile.OfType<IBauteilHatDeckelHöhe>()).Distinct().ToArray();
-
-                var bauteileOhneHöhe = new List<IRohrnetzBauteil>();
-                foreach (var bauteil in generischeKnoten)
-                {
-                    if (bauteil.Deckelhöhe == null)
-                    {
-                        // Closed shafts need no cover height, as only open covers are compared to
-                        // the backflow level.
-                        if (bauteil is not ISchacht schacht || schacht.IstOffenerSchacht)
-                        {
-                            // The main component is collected, so the message points at the
-                            // component the user edits rather than a sub-part.
-                            bauteileOhneHöhe.Add(bauteil.HauptBauteil);
-                        }
-                    }
-                }
-
-                if (bauteileOhneHöhe.Any())
-                {
-                    // One warning for all fittings without a height, with their count passed into
-                    // the text.
-                    yield return MessageFactory.CreateMessage(new InvalidBauteilExceptionWithoutDeleteQuickFix(bauteileOhneHöhe,
-                        DitaTextFactory.AW_FehlendeDeckelhoehe(bauteileOhneHöhe.Count.ToString())), MessageLevel.Warning);
-                }
-            }
+            return aktuelleNachrichten;
         }
     }
 }

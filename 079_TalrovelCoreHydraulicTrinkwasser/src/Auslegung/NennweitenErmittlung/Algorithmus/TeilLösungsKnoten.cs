@@ -282,7 +282,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                 // Falls back to the first flow path when there is no current path. The exception
                 // always names the first section of the fluid flow path, not the current section.
                 var fließweg = AktuellerDimensionierungsFließweg ?? DimensionierungsFließwegCollection.DimensionierungsFließwege.First();
-                // DA-8514
                 throw new ZuGeringerDruckException(fließweg.FluidFließweg, fließweg.FluidFließweg.Teilstrecken.First(), DitaTextFactory.FliesswegNichtDimensionierbar(details));
             }
         }
@@ -442,7 +441,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                 return null;
             }
 
-            //Option DA-5046: Wenn möglich, selbe Nennweite wählen
+            //Option: Wenn möglich, selbe Nennweite wählen
             if (VorhergehendeDimensionierungsTeilstrecke?.Rohr != null && TeilstreckenUtils.SollenInGleicherNennweiteAusgelegtWerden(VorhergehendeDimensionierungsTeilstrecke.Teilstrecke, AktuelleDimensionierungsTeilstrecke.Teilstrecke))
             {
                 // This rule skips all pressure checks. If the predecessor's diameter is still
@@ -460,7 +459,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung.NennweitenErmit
                 }
             }
 
-            //Hauptleitungen sollen (Aufgrund Druckverlust) nicht kleiner sein. DA-5065.
+            //Hauptleitungen sollen (Aufgrund Druckverlust) nicht kleiner sein.
             if (IndexDerTeilstreckeImFließweg >= AktuellerDimensionierungsFließweg.StartTeilstreckenMitMaximalemRohr &&
                  IndexDerTeilstreckeImFließweg <= AktuellerDimensionierungsFließweg.EndeTeilstreckenMitMaximalemRohr)
             {

@@ -12,7 +12,6 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile
 {
     /// <summary>
     /// Wandscheibe. Dieses Bauteil wird zwischen einem generierten Plantafelbauteil (Objekt vom Typ Verbraucher) und weiteren Bauteilen dazwischengeschaltet.
-    /// GCGCG-442
     /// </summary>
     [Serializable]
     [BauteilRegistration]

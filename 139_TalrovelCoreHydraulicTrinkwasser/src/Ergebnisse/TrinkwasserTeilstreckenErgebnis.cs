@@ -130,7 +130,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse
         }
 
         /// <summary>Sofern alle benötigten Werte vorhanden sind, werden die Einzelwiderstände ermittelt,</summary>
-        /// <remarks>Anpassung an das Formular im Rahmen des Gewaltprojekts Phase 3</remarks>
+        /// <remarks>Anpassung an das Formular</remarks>
         /// <returns cref="DruckVerlust">Druckverlust aus Einzelwiderständen ohne dem Zeta-Wert der Regelarmaturen</returns>
         public DruckVerlust DruckVerlustAusEinzelwiderständenOhneZetaWert
         {
@@ -145,7 +145,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse
         }
 
         /// <summary>Sofern alle benötigten Werte vorhanden sind, werden die Reibung und Einzelwiderstände ermittelt,</summary>
-        /// <remarks>Anpassung an das Formular im Rahmen des Gewaltprojekts Phase 3</remarks>
+        /// <remarks>Anpassung an das Formular</remarks>
         /// <returns cref="DruckVerlust">Druckverlust aus Rohrreibung und Einzelwiderständen</returns>
         public DruckVerlust DruckVerlustAusRohrreibungUndEinzelwiderständen
         {
@@ -165,7 +165,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse
         /// wobei bei Hausanschlussleitungen, Trinkwasser-Erwärmungsanlagen und Trinkwasser-Rohren 
         /// für Zirkulationssysteme die Einzelwiderstände mit Zeta-Wert angesetzt werden.
         /// </summary>
-        /// <remarks>Anpassung an das Formular im Rahmen des Gewaltprojekts Phase 3</remarks>
+        /// <remarks>Anpassung an das Formular</remarks>
         /// <returns cref="DruckVerlust">Druckverlust der Teilstrecke</returns>
         public virtual DruckVerlust RohrDimensionierungsDruckverluste
         {

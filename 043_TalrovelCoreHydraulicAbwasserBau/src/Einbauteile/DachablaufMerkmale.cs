@@ -205,7 +205,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
                                    };
 
             // Flanschdichtungen haben defaults, die ins MaterialList.xml geschrieben werden, weil die Wertelisten diese
-            // beinhalten müssen. Beispiele: siehe Bug 8494
+            // beinhalten müssen.
             propertyList.Add(
                 new KeyValuePair<string, string>(
                     "Flanschdichtung1",

@@ -57,7 +57,7 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		{
 			// A null result ends the sizing, so flags and reasons for all paths are finalised
 			// here.
-			IFluidFließweg[] fließwege = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>((System.Collections.IEnumerable)iterativeDimensionierungsDaten.Druckstufe.Fließwege));
+			IFluidFließweg[] fließwege = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>(iterativeDimensionierungsDaten.Druckstufe.Fließwege));
 			OnFinishDimensionierung(fließwege);
 		}
 		return result;
@@ -65,8 +65,8 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 
 	private IFluidFließweg BestimmeNächstenFließwegHelper(IterativeDimensionierungsDaten iterativeDimensionierungsDaten, IDictionary<IFluidFließweg, DruckVerlust> druckverlusteVonNachträglichAusgelegtenBauteilen, IDictionary<Talrovel.Core.Hydraulic.Teilstrecken.Teilstrecke, Talrovel.Material.TechnicalData.RohreFormstücke.IRohr[]> verfügbareTeilstreckenRohre, Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable.IImmutableOptions immutableOptions)
 	{
-		List<IFluidFließweg> list = Enumerable.ToList(Enumerable.Cast<IFluidFließweg>((System.Collections.IEnumerable)iterativeDimensionierungsDaten.Druckstufe.Fließwege));
-		IPwcPwhEntnahmeFließweg[] src = Enumerable.ToArray(Enumerable.OfType<IPwcPwhEntnahmeFließweg>((System.Collections.IEnumerable)list));
+		List<IFluidFließweg> list = Enumerable.ToList(Enumerable.Cast<IFluidFließweg>(iterativeDimensionierungsDaten.Druckstufe.Fließwege));
+		IPwcPwhEntnahmeFließweg[] src = Enumerable.ToArray(Enumerable.OfType<IPwcPwhEntnahmeFließweg>(list));
 		IEnumerable<ITrinkwasserZirkulationsKreis> src2 = Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.ZirkulationsAnlagen, delegate(ITrinkwasserZirkulationsAnlage za)
 		{
 			return za.ZirkulationsKreise;
@@ -76,9 +76,9 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		if (_pwhAufPwhcÜbergangÜberprüfungsRegel.KorrigiereNennweitenVergrößerungen(src2, verfügbareTeilstreckenRohre, immutableOptions))
 		{
 			Logger.WriteLine("Dimensionierungs-Wiederholung wegen Nennweitenkorrektur am Übergang von PWH zu PWH_C");
-			return Enumerable.First<IPwcPwhEntnahmeFließweg>((System.Collections.Generic.IEnumerable<IPwcPwhEntnahmeFließweg>)src);
+			return Enumerable.First<IPwcPwhEntnahmeFließweg>(src);
 		}
-		IFluidFließweg[] src3 = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>((System.Collections.IEnumerable)Enumerable.OfType<ITrinkwasserZirkulationsRücklaufFließweg>((System.Collections.IEnumerable)list)));
+		IFluidFließweg[] src3 = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>(Enumerable.OfType<ITrinkwasserZirkulationsRücklaufFließweg>(list)));
 		// Return paths are checked only when no draw-off path needs sizing.
 		IFluidFließweg val = TryGetNächstenZuDimensionierendenFließweg(src) ?? TryGetNächstenZuDimensionierendenFließweg(src3);
 		if (iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung != null)
@@ -103,7 +103,7 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 					return val;
 				}
 			}
-			else if (Enumerable.SequenceEqual<KeyValuePair<IFluidFließweg, DruckVerlust>>((System.Collections.Generic.IEnumerable<KeyValuePair<IFluidFließweg, DruckVerlust>>)iterativeDimensionierungsDaten.ReservierteDruckverluste, (System.Collections.Generic.IEnumerable<KeyValuePair<IFluidFließweg, DruckVerlust>>)iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.ReservierteDruckVerluste))
+			else if (Enumerable.SequenceEqual<KeyValuePair<IFluidFließweg, DruckVerlust>>(iterativeDimensionierungsDaten.ReservierteDruckverluste, iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.ReservierteDruckVerluste))
 			{
 				Logger.WriteLine("Dimensionierung wird nach Restore beendet");
 				return null;
@@ -178,7 +178,7 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		{
 			iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung = new ErfolgreicheDimensionierungDaten();
 		}
-		iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>((System.Collections.IEnumerable)iterativeDimensionierungsDaten.Druckstufe.Fließwege));
+		iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>(iterativeDimensionierungsDaten.Druckstufe.Fließwege));
 		ErfolgreicheDimensionierungDaten letzteErfolgreicheDimensionierung = iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung;
 		iterativeDimensionierungsDaten.ReservierteDruckverluste.CopyTo(letzteErfolgreicheDimensionierung.ReservierteDruckVerluste);
 		FluidTeilstrecke[] array = Enumerable.ToArray(Enumerable.Distinct<FluidTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege, (IFluidFließweg fw) => fw.Teilstrecken)));
@@ -192,7 +192,7 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 	/// </summary>
 	private void RestoreLetzteErfolgreicheDimensionierung(IterativeDimensionierungsDaten iterativeDimensionierungsDaten)
 	{
-		iterativeDimensionierungsDaten.Druckstufe.ErsetzeFließwege(Enumerable.ToArray(iterativeDimensionierungsDaten.Druckstufe.Fließwege), Enumerable.Cast<ITrinkwasserFließweg>((System.Collections.IEnumerable)iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege));
+		iterativeDimensionierungsDaten.Druckstufe.ErsetzeFließwege(Enumerable.ToArray(iterativeDimensionierungsDaten.Druckstufe.Fließwege), Enumerable.Cast<ITrinkwasserFließweg>(iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege));
 		iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.ReservierteDruckVerluste.CopyTo(iterativeDimensionierungsDaten.ReservierteDruckverluste);
 		TrinkwasserTeilstrecke[] array = Enumerable.ToArray(Enumerable.Distinct<TrinkwasserTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.Fließwege, (ITrinkwasserFließweg fw) => fw.Teilstrecken)));
 		IDictionary<FluidTeilstrecke, TeilstreckenDimensionierungsDaten> teilstreckenDaten = iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.TeilstreckenDaten;
@@ -227,8 +227,8 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 			}
 			else if (val.IstNichtDimensionierbar && !(val is TrinkwasserZirkulationsRücklaufFließweg))
 			{
-				Logger.WriteLine("Fließwege ab {0} neu berechnen, weil Fließweg {1} nun dimensionierbar ist", Enumerable.First<TFließweg>((System.Collections.Generic.IEnumerable<TFließweg>)fließwege), val);
-				return Enumerable.First<TFließweg>((System.Collections.Generic.IEnumerable<TFließweg>)fließwege);
+				Logger.WriteLine("Fließwege ab {0} neu berechnen, weil Fließweg {1} nun dimensionierbar ist", Enumerable.First<TFließweg>(fließwege), val);
+				return Enumerable.First<TFließweg>(fließwege);
 			}
 		}
 		return default(TFließweg);

@@ -196,8 +196,7 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.ReservierteDruckVerluste.CopyTo(iterativeDimensionierungsDaten.ReservierteDruckverluste);
 		TrinkwasserTeilstrecke[] array = Enumerable.ToArray(Enumerable.Distinct<TrinkwasserTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.Fließwege, (ITrinkwasserFließweg fw) => fw.Teilstrecken)));
 		IDictionary<FluidTeilstrecke, TeilstreckenDimensionierungsDaten> teilstreckenDaten = iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.TeilstreckenDaten;
-		TrinkwasserTeilstrecke[] array2 = array;
-		foreach (TrinkwasserTeilstrecke trinkwasserTeilstrecke in array2)
+		foreach (TrinkwasserTeilstrecke trinkwasserTeilstrecke in array)
 		{
 			TeilstreckenDimensionierungsDaten teilstreckenDimensionierungsDaten = teilstreckenDaten[trinkwasserTeilstrecke];
 			trinkwasserTeilstrecke.Rohr = teilstreckenDimensionierungsDaten.Rohr;
@@ -236,16 +235,14 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 
 	private void OnFinishDimensionierung(IFluidFließweg[] fließwege)
 	{
-		IFluidFließweg[] array = fließwege;
-		foreach (IFluidFließweg fließweg in array)
+		foreach (IFluidFließweg fließweg in fließwege)
 		{
 			UpdateIstDimensionierbar(fließweg);
 		}
 		// Only paths still marked non-dimensionable after the update above are taken. Distinct
 		// gives a shared section the reason only once.
 		FluidTeilstrecke[] array2 = Enumerable.ToArray(Enumerable.Distinct<FluidTeilstrecke>(Enumerable.SelectMany(Enumerable.ToArray(Enumerable.Where(fließwege, (IFluidFließweg fw) => fw.IstNichtDimensionierbar)), (IFluidFließweg fw) => fw.Teilstrecken)));
-		FluidTeilstrecke[] array3 = array2;
-		foreach (FluidTeilstrecke fluidTeilstrecke in array3)
+		foreach (FluidTeilstrecke fluidTeilstrecke in array2)
 		{
 			// Marks these sections as kept at the largest available size because the pressure is
 			// insufficient, with the reason flagged as violated.

@@ -48,9 +48,9 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 			// The history gets a copy because ReservierteDruckverluste keeps changing in later
 			// calls; storing the live dictionary would make every history entry equal to the
 			// current state.
-			Dictionary<IFluidFließweg, DruckVerlust> dictionary = new Dictionary<IFluidFließweg, DruckVerlust>();
-			iterativeDimensionierungsDaten.ReservierteDruckverluste.CopyTo(dictionary);
-			iterativeDimensionierungsDaten.BisherigeReservierungen.Add(dictionary);
+			Dictionary<IFluidFließweg, DruckVerlust> reservierungsKopie = new Dictionary<IFluidFließweg, DruckVerlust>();
+			iterativeDimensionierungsDaten.ReservierteDruckverluste.CopyTo(reservierungsKopie);
+			iterativeDimensionierungsDaten.BisherigeReservierungen.Add(reservierungsKopie);
 			Logger.WriteLine("Nächster zu dimensionierender Fließweg: {0}", result);
 		}
 		else
@@ -65,42 +65,42 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 
 	private IFluidFließweg BestimmeNächstenFließwegHelper(IterativeDimensionierungsDaten iterativeDimensionierungsDaten, IDictionary<IFluidFließweg, DruckVerlust> druckverlusteVonNachträglichAusgelegtenBauteilen, IDictionary<Talrovel.Core.Hydraulic.Teilstrecken.Teilstrecke, Talrovel.Material.TechnicalData.RohreFormstücke.IRohr[]> verfügbareTeilstreckenRohre, Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable.IImmutableOptions immutableOptions)
 	{
-		List<IFluidFließweg> list = Enumerable.ToList(Enumerable.Cast<IFluidFließweg>(iterativeDimensionierungsDaten.Druckstufe.Fließwege));
-		IPwcPwhEntnahmeFließweg[] src = Enumerable.ToArray(Enumerable.OfType<IPwcPwhEntnahmeFließweg>(list));
-		IEnumerable<ITrinkwasserZirkulationsKreis> src2 = Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.ZirkulationsAnlagen, delegate(ITrinkwasserZirkulationsAnlage za)
+		List<IFluidFließweg> fließwege = Enumerable.ToList(Enumerable.Cast<IFluidFließweg>(iterativeDimensionierungsDaten.Druckstufe.Fließwege));
+		IPwcPwhEntnahmeFließweg[] entnahmeFließwege = Enumerable.ToArray(Enumerable.OfType<IPwcPwhEntnahmeFließweg>(fließwege));
+		IEnumerable<ITrinkwasserZirkulationsKreis> zirkulationsKreise = Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.ZirkulationsAnlagen, delegate(ITrinkwasserZirkulationsAnlage za)
 		{
 			return za.ZirkulationsKreise;
 		});
 		// A correction at the PWH to PWH_C transition changes sizes upstream, so sizing restarts
 		// at the first draw-off path; First throws if the pressure stage has no such path.
-		if (_pwhAufPwhcÜbergangÜberprüfungsRegel.KorrigiereNennweitenVergrößerungen(src2, verfügbareTeilstreckenRohre, immutableOptions))
+		if (_pwhAufPwhcÜbergangÜberprüfungsRegel.KorrigiereNennweitenVergrößerungen(zirkulationsKreise, verfügbareTeilstreckenRohre, immutableOptions))
 		{
 			Logger.WriteLine("Dimensionierungs-Wiederholung wegen Nennweitenkorrektur am Übergang von PWH zu PWH_C");
-			return Enumerable.First<IPwcPwhEntnahmeFließweg>(src);
+			return Enumerable.First<IPwcPwhEntnahmeFließweg>(entnahmeFließwege);
 		}
-		IFluidFließweg[] src3 = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>(Enumerable.OfType<ITrinkwasserZirkulationsRücklaufFließweg>(list)));
+		IFluidFließweg[] rücklaufFließwege = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>(Enumerable.OfType<ITrinkwasserZirkulationsRücklaufFließweg>(fließwege)));
 		// Return paths are checked only when no draw-off path needs sizing.
-		IFluidFließweg val = TryGetNächstenZuDimensionierendenFließweg(src) ?? TryGetNächstenZuDimensionierendenFließweg(src3);
+		IFluidFließweg nächsterFließweg = TryGetNächstenZuDimensionierendenFließweg(entnahmeFließwege) ?? TryGetNächstenZuDimensionierendenFließweg(rücklaufFließwege);
 		if (iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung != null)
 		{
-			if (val != null)
+			if (nächsterFließweg != null)
 			{
 				// A restore just happened and still a path needs sizing, so the restored state did
 				// not reproduce the stored result and the loop is aborted.
 				if (iterativeDimensionierungsDaten.IsRestoreLetzteErfolgreicheDimensionierung)
 				{
-					throw new InvalidUserOperationException($"Die Auslegung muss wegen eines unerwarteten Problems abgebrochen werden: die letzte, erfolgreiche Dimensionierung konnte nicht wiederhergestellt werden. Fließweg: {val}", false);
+					throw new InvalidUserOperationException($"Die Auslegung muss wegen eines unerwarteten Problems abgebrochen werden: die letzte, erfolgreiche Dimensionierung konnte nicht wiederhergestellt werden. Fließweg: {nächsterFließweg}", false);
 				}
-				if (!IstWeitereOptimierungMöglich(iterativeDimensionierungsDaten, list, val, druckverlusteVonNachträglichAusgelegtenBauteilen))
+				if (!IstWeitereOptimierungMöglich(iterativeDimensionierungsDaten, fließwege, nächsterFließweg, druckverlusteVonNachträglichAusgelegtenBauteilen))
 				{
 					Logger.WriteLine("Restore der letzten akzeptierten Dimensionierung");
 					RestoreLetzteErfolgreicheDimensionierung(iterativeDimensionierungsDaten);
 					// After the restore, the last flow path is returned once so the loop runs
 					// again on the restored sizes; the flag set next makes a further failing pick
 					// throw.
-					val = iterativeDimensionierungsDaten.Druckstufe.Fließwege.Last();
+					nächsterFließweg = iterativeDimensionierungsDaten.Druckstufe.Fließwege.Last();
 					iterativeDimensionierungsDaten.IsRestoreLetzteErfolgreicheDimensionierung = true;
-					return val;
+					return nächsterFließweg;
 				}
 			}
 			else if (Enumerable.SequenceEqual<KeyValuePair<IFluidFließweg, DruckVerlust>>(iterativeDimensionierungsDaten.ReservierteDruckverluste, iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.ReservierteDruckVerluste))
@@ -109,11 +109,11 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 				return null;
 			}
 		}
-		if (val != null)
+		if (nächsterFließweg != null)
 		{
 			// The indexer throws if the chosen path has no entry in the loss map.
-			DruckVerlust newValue = druckverlusteVonNachträglichAusgelegtenBauteilen[val];
-			iterativeDimensionierungsDaten.ReservierteDruckverluste[val] = newValue;
+			DruckVerlust druckVerlust = druckverlusteVonNachträglichAusgelegtenBauteilen[nächsterFließweg];
+			iterativeDimensionierungsDaten.ReservierteDruckverluste[nächsterFließweg] = druckVerlust;
 		}
 		else
 		{
@@ -123,20 +123,20 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		}
 		// Both groups are updated, draw-off first; if no path was picked yet, a path whose
 		// reserved loss would shrink is picked here.
-		UpdateReservierteDruckverluste(src, iterativeDimensionierungsDaten, druckverlusteVonNachträglichAusgelegtenBauteilen, ref val);
-		UpdateReservierteDruckverluste(src3, iterativeDimensionierungsDaten, druckverlusteVonNachträglichAusgelegtenBauteilen, ref val);
+		UpdateReservierteDruckverluste(entnahmeFließwege, iterativeDimensionierungsDaten, druckverlusteVonNachträglichAusgelegtenBauteilen, ref nächsterFließweg);
+		UpdateReservierteDruckverluste(rücklaufFließwege, iterativeDimensionierungsDaten, druckverlusteVonNachträglichAusgelegtenBauteilen, ref nächsterFließweg);
 		// A reservation set already in the history would make the loop cycle, so the pick is
 		// dropped and sizing ends.
-		if (val != null && iterativeDimensionierungsDaten.ReservierteDruckverluste.IsContained(iterativeDimensionierungsDaten.BisherigeReservierungen))
+		if (nächsterFließweg != null && iterativeDimensionierungsDaten.ReservierteDruckverluste.IsContained(iterativeDimensionierungsDaten.BisherigeReservierungen))
 		{
-			Logger.WriteLine("Reservierungswiederholung - deshalb Abbruch der Dimensionierung. Eigentlich nächster zu dimensionierender Fließweg: {0}", val);
-			val = null;
+			Logger.WriteLine("Reservierungswiederholung - deshalb Abbruch der Dimensionierung. Eigentlich nächster zu dimensionierender Fließweg: {0}", nächsterFließweg);
+			nächsterFließweg = null;
 		}
-		if (val == null)
+		if (nächsterFließweg == null)
 		{
 			Logger.WriteLine("Ende der Nennweiten-Ermittlung");
 		}
-		return val;
+		return nächsterFließweg;
 	}
 
 	/// <summary>
@@ -147,21 +147,21 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 	/// </summary>
 	internal bool IstWeitereOptimierungMöglich(IterativeDimensionierungsDaten iterativeDimensionierungsDaten, IList<IFluidFließweg> fließwegListe, IFluidFließweg nächsterZuDimensionierenderFließweg, IDictionary<IFluidFließweg, DruckVerlust> druckverlusteVonNachträglichAusgelegtenBauteilen)
 	{
-		int num = fließwegListe.IndexOf(nächsterZuDimensionierenderFließweg);
-		int num2 = fließwegListe.IndexOf(iterativeDimensionierungsDaten.NächsterZuDimensionierenderFließweg);
-		if (num < num2)
+		int neuerIndex = fließwegListe.IndexOf(nächsterZuDimensionierenderFließweg);
+		int bisherigerIndex = fließwegListe.IndexOf(iterativeDimensionierungsDaten.NächsterZuDimensionierenderFließweg);
+		if (neuerIndex < bisherigerIndex)
 		{
 			return false;
 		}
-		if (num > num2)
+		if (neuerIndex > bisherigerIndex)
 		{
 			return true;
 		}
-		if (!iterativeDimensionierungsDaten.ReservierteDruckverluste.TryGetValue(nächsterZuDimensionierenderFließweg, out var value))
+		if (!iterativeDimensionierungsDaten.ReservierteDruckverluste.TryGetValue(nächsterZuDimensionierenderFließweg, out var reservierterDruckverlust))
 		{
 			return true;
 		}
-		if (druckverlusteVonNachträglichAusgelegtenBauteilen[nächsterZuDimensionierenderFließweg] <= value)
+		if (druckverlusteVonNachträglichAusgelegtenBauteilen[nächsterZuDimensionierenderFließweg] <= reservierterDruckverlust)
 		{
 			return false;
 		}
@@ -181,8 +181,8 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege = Enumerable.ToArray(Enumerable.Cast<IFluidFließweg>(iterativeDimensionierungsDaten.Druckstufe.Fließwege));
 		ErfolgreicheDimensionierungDaten letzteErfolgreicheDimensionierung = iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung;
 		iterativeDimensionierungsDaten.ReservierteDruckverluste.CopyTo(letzteErfolgreicheDimensionierung.ReservierteDruckVerluste);
-		FluidTeilstrecke[] array = Enumerable.ToArray(Enumerable.Distinct<FluidTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege, (IFluidFließweg fw) => fw.Teilstrecken)));
-		letzteErfolgreicheDimensionierung.TeilstreckenDaten = Enumerable.ToDictionary(array, (FluidTeilstrecke teilstrecke) => teilstrecke, (FluidTeilstrecke teilstrecke) => new TeilstreckenDimensionierungsDaten(teilstrecke.Rohr, teilstrecke.InlinerRohr, teilstrecke.AuslegungsGründe));
+		FluidTeilstrecke[] teilstrecken = Enumerable.ToArray(Enumerable.Distinct<FluidTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege, (IFluidFließweg fw) => fw.Teilstrecken)));
+		letzteErfolgreicheDimensionierung.TeilstreckenDaten = Enumerable.ToDictionary(teilstrecken, (FluidTeilstrecke teilstrecke) => teilstrecke, (FluidTeilstrecke teilstrecke) => new TeilstreckenDimensionierungsDaten(teilstrecke.Rohr, teilstrecke.InlinerRohr, teilstrecke.AuslegungsGründe));
 	}
 
 	/// <summary>
@@ -194,9 +194,9 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 	{
 		iterativeDimensionierungsDaten.Druckstufe.ErsetzeFließwege(Enumerable.ToArray(iterativeDimensionierungsDaten.Druckstufe.Fließwege), Enumerable.Cast<ITrinkwasserFließweg>(iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.Fließwege));
 		iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.ReservierteDruckVerluste.CopyTo(iterativeDimensionierungsDaten.ReservierteDruckverluste);
-		TrinkwasserTeilstrecke[] array = Enumerable.ToArray(Enumerable.Distinct<TrinkwasserTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.Fließwege, (ITrinkwasserFließweg fw) => fw.Teilstrecken)));
+		TrinkwasserTeilstrecke[] teilstrecken = Enumerable.ToArray(Enumerable.Distinct<TrinkwasserTeilstrecke>(Enumerable.SelectMany(iterativeDimensionierungsDaten.Druckstufe.Fließwege, (ITrinkwasserFließweg fw) => fw.Teilstrecken)));
 		IDictionary<FluidTeilstrecke, TeilstreckenDimensionierungsDaten> teilstreckenDaten = iterativeDimensionierungsDaten.LetzteErfolgreicheDimensionierung.TeilstreckenDaten;
-		foreach (TrinkwasserTeilstrecke trinkwasserTeilstrecke in array)
+		foreach (TrinkwasserTeilstrecke trinkwasserTeilstrecke in teilstrecken)
 		{
 			TeilstreckenDimensionierungsDaten teilstreckenDimensionierungsDaten = teilstreckenDaten[trinkwasserTeilstrecke];
 			trinkwasserTeilstrecke.Rohr = teilstreckenDimensionierungsDaten.Rohr;
@@ -213,20 +213,20 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 	/// </summary>
 	internal TFließweg TryGetNächstenZuDimensionierendenFließweg<TFließweg>(TFließweg[] fließwege) where TFließweg : class, IFluidFließweg
 	{
-		foreach (TFließweg val in fließwege)
+		foreach (TFließweg fließweg in fließwege)
 		{
-			Druck überschüssigenDruck = val.GetÜberschüssigenDruck();
+			Druck überschüssigenDruck = fließweg.GetÜberschüssigenDruck();
 			if (überschüssigenDruck < Druck.Zero)
 			{
-				if (!val.IstNichtDimensionierbar)
+				if (!fließweg.IstNichtDimensionierbar)
 				{
-					Logger.WriteLine("Fließwege ab {0} neu berechnen, weil Druckverlust zu groß ist. Fehlender Druck: {1:F1} hPa", val, -überschüssigenDruck.InHPa);
-					return val;
+					Logger.WriteLine("Fließwege ab {0} neu berechnen, weil Druckverlust zu groß ist. Fehlender Druck: {1:F1} hPa", fließweg, -überschüssigenDruck.InHPa);
+					return fließweg;
 				}
 			}
-			else if (val.IstNichtDimensionierbar && !(val is TrinkwasserZirkulationsRücklaufFließweg))
+			else if (fließweg.IstNichtDimensionierbar && !(fließweg is TrinkwasserZirkulationsRücklaufFließweg))
 			{
-				Logger.WriteLine("Fließwege ab {0} neu berechnen, weil Fließweg {1} nun dimensionierbar ist", Enumerable.First<TFließweg>(fließwege), val);
+				Logger.WriteLine("Fließwege ab {0} neu berechnen, weil Fließweg {1} nun dimensionierbar ist", Enumerable.First<TFließweg>(fließwege), fließweg);
 				return Enumerable.First<TFließweg>(fließwege);
 			}
 		}
@@ -241,8 +241,8 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		}
 		// Only paths still marked non-dimensionable after the update above are taken. Distinct
 		// gives a shared section the reason only once.
-		FluidTeilstrecke[] array2 = Enumerable.ToArray(Enumerable.Distinct<FluidTeilstrecke>(Enumerable.SelectMany(Enumerable.ToArray(Enumerable.Where(fließwege, (IFluidFließweg fw) => fw.IstNichtDimensionierbar)), (IFluidFließweg fw) => fw.Teilstrecken)));
-		foreach (FluidTeilstrecke fluidTeilstrecke in array2)
+		FluidTeilstrecke[] nichtDimensionierbareTeilstrecken = Enumerable.ToArray(Enumerable.Distinct<FluidTeilstrecke>(Enumerable.SelectMany(Enumerable.ToArray(Enumerable.Where(fließwege, (IFluidFließweg fw) => fw.IstNichtDimensionierbar)), (IFluidFließweg fw) => fw.Teilstrecken)));
+		foreach (FluidTeilstrecke fluidTeilstrecke in nichtDimensionierbareTeilstrecken)
 		{
 			// Marks these sections as kept at the largest available size because the pressure is
 			// insufficient, with the reason flagged as violated.
@@ -294,16 +294,16 @@ internal class NächsterZuDimensionierenderTrinkwasserFließwegErmittlungsServic
 		foreach (IFluidFließweg fließweg in fließwege)
 		{
 			Druck überschüssigenDruck = fließweg.GetÜberschüssigenDruck();
-			bool flag = iterativeDimensionierungsDaten.ReservierteDruckverluste.TryGetValue(fließweg, out var value);
-			if (flag || (überschüssigenDruck < Druck.Zero && !fließweg.IstNichtDimensionierbar))
+			bool istReserviert = iterativeDimensionierungsDaten.ReservierteDruckverluste.TryGetValue(fließweg, out var reservierterDruckverlust);
+			if (istReserviert || (überschüssigenDruck < Druck.Zero && !fließweg.IstNichtDimensionierbar))
 			{
 				DruckVerlust druckVerlust = druckverlusteVonNachträglichAusgelegtenBauteilen[fließweg];
-				if (flag && nächsterZuDimensionierenderFließweg == null && druckVerlust < value)
+				if (istReserviert && nächsterZuDimensionierenderFließweg == null && druckVerlust < reservierterDruckverlust)
 				{
 					nächsterZuDimensionierenderFließweg = fließweg;
 					Logger.WriteLine("* Erster Fließweg, dessen reservierter Druck kleiner werden würde: {0}", nächsterZuDimensionierenderFließweg);
 				}
-				else if (!flag || druckVerlust > value)
+				else if (!istReserviert || druckVerlust > reservierterDruckverlust)
 				{
 					iterativeDimensionierungsDaten.ReservierteDruckverluste[fließweg] = druckVerlust;
 				}

@@ -523,8 +523,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     {
         Teilstrecke[] array = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
         bool istFallleitung = teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung;
-        Teilstrecke[] array2 = array;
-        foreach (Teilstrecke teilstrecke2 in array2)
+        foreach (Teilstrecke teilstrecke2 in array)
         {
             if (istFallleitung)
             {
@@ -541,8 +540,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     {
         Teilstrecke[] array = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
         bool istFallleitung = teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung;
-        Teilstrecke[] array2 = array;
-        foreach (Teilstrecke teilstrecke2 in array2)
+        foreach (Teilstrecke teilstrecke2 in array)
         {
             if (istFallleitung)
             {
@@ -568,8 +566,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         Teilstrecke[] array = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
         bool istSammelleitung = teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelleitung;
         Teilstrecke[] array2 = teilstreckenListe as Teilstrecke[] ?? teilstreckenListe.ToArray();
-        Teilstrecke[] array3 = array;
-        foreach (Teilstrecke teilstrecke2 in array3)
+        foreach (Teilstrecke teilstrecke2 in array)
         {
             if (istSammelleitung)
             {
@@ -698,8 +695,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
                 continue;
             }
             bool flag = false;
-            Teilstrecke[] array2 = array;
-            foreach (Teilstrecke teilstrecke2 in array2)
+            foreach (Teilstrecke teilstrecke2 in array)
             {
                 // After the first stack or offset in this order, every section that is neither a
                 // stack nor an offset is collected as an invalid continuation.

@@ -53,42 +53,42 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
 
     internal void ErkenneTeilstreckenTypen(IEnumerable<ITeilstreckenKette> teilstreckenKetten)
     {
-        ITeilstreckenKette[] array = teilstreckenKetten as ITeilstreckenKette[] ?? teilstreckenKetten.ToArray();
+        ITeilstreckenKette[] ketten = teilstreckenKetten as ITeilstreckenKette[] ?? teilstreckenKetten.ToArray();
         // A section shared by several chains appears once here, so each section is classified and
         // checked only once.
-        Teilstrecke[] alleTeilstrecken = array.SelectMany((ITeilstreckenKette fw) => fw.Teilstrecken).Distinct().ToArray();
-        ErkenneTeilstreckenTypen(array, alleTeilstrecken);
+        Teilstrecke[] alleTeilstrecken = ketten.SelectMany((ITeilstreckenKette fw) => fw.Teilstrecken).Distinct().ToArray();
+        ErkenneTeilstreckenTypen(ketten, alleTeilstrecken);
     }
 
     public void ErkenneTeilstreckenTypen(IEnumerable<ITeilstreckenKette> teilstreckenKetten, IEnumerable<Teilstrecke> alleTeilstrecken)
     {
-        ITeilstreckenKette[] array = teilstreckenKetten as ITeilstreckenKette[] ?? teilstreckenKetten.ToArray();
-        AbwasserTeilstrecke[] array2 = alleTeilstrecken as AbwasserTeilstrecke[] ?? Enumerable.Cast<AbwasserTeilstrecke>(alleTeilstrecken).ToArray();
+        ITeilstreckenKette[] ketten = teilstreckenKetten as ITeilstreckenKette[] ?? teilstreckenKetten.ToArray();
+        AbwasserTeilstrecke[] abwasserTeilstrecken = alleTeilstrecken as AbwasserTeilstrecke[] ?? Enumerable.Cast<AbwasserTeilstrecke>(alleTeilstrecken).ToArray();
         // Every section starts as a collecting connection line. The later passes only override
         // this default, so a section no rule matches keeps it.
-        SetSammelAnschlussLeitungen(array2);
+        SetSammelAnschlussLeitungen(abwasserTeilstrecken);
         // Must run before the stack detection, which treats single connection lines and collecting
         // connection lines differently.
-        ErkenneEinzelZuleitungen(array);
-        ErkenneSammelanschlussNachSammeltankFürVakuumTeilstrecken(array);
+        ErkenneEinzelZuleitungen(ketten);
+        ErkenneSammelanschlussNachSammeltankFürVakuumTeilstrecken(ketten);
         // Stacks must be known before the conversions below, which look for sections upstream of a
         // stack.
-        ErkenneFallLeitungen(array);
-        KonvertiereEinzelanschlussNachFallleitungZuSammelleitung(array);
-        KonvertiereVakuumMagLeitungZuSammelleitung(array);
-        ErkenneKanalLeitungen(array2);
-        ErkenneSammelLeitungen(array);
+        ErkenneFallLeitungen(ketten);
+        KonvertiereEinzelanschlussNachFallleitungZuSammelleitung(ketten);
+        KonvertiereVakuumMagLeitungZuSammelleitung(ketten);
+        ErkenneKanalLeitungen(abwasserTeilstrecken);
+        ErkenneSammelLeitungen(ketten);
         // Runs after the collecting lines pass and before ground lines, so an in-ground pressure
         // line is not overwritten by the ground line pass.
-        ErkenneDruckleitungen(array);
-        ErkenneGrundLeitungen(array);
+        ErkenneDruckleitungen(ketten);
+        ErkenneGrundLeitungen(ketten);
         // Offset detection needs the final stack and collecting line types, so it runs after all
         // of them are set.
-        ErkenneFallLeitungsverzug(array);
-        ErkenneFallleitungsverzugVorLüftungenBeiNichtBelüftetenFalleitungen(array);
+        ErkenneFallLeitungsverzug(ketten);
+        ErkenneFallleitungsverzugVorLüftungenBeiNichtBelüftetenFalleitungen(ketten);
         // Checks run last so they see the final type of every section.
-        PrüfeTeilstreckenTypen(array2);
-        PrüfeObDruckentwässerungGültigeTeilstreckenTypenHat(array);
+        PrüfeTeilstreckenTypen(abwasserTeilstrecken);
+        PrüfeObDruckentwässerungGültigeTeilstreckenTypenHat(ketten);
     }
 
     private void SetSammelAnschlussLeitungen(IEnumerable<Teilstrecke> alleTeilstrecken)
@@ -106,54 +106,54 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     private void ErkenneEinzelZuleitungen(ITeilstreckenKette[] teilstreckenketten)
     {
-        Dictionary<Teilstrecke, List<ITeilstreckenKette>> dictionary = new Dictionary<Teilstrecke, List<ITeilstreckenKette>>();
-        foreach (ITeilstreckenKette item in teilstreckenketten)
+        Dictionary<Teilstrecke, List<ITeilstreckenKette>> kettenJeTeilstrecke = new Dictionary<Teilstrecke, List<ITeilstreckenKette>>();
+        foreach (ITeilstreckenKette kette in teilstreckenketten)
         {
-            foreach (Teilstrecke teilstrecke in item.Teilstrecken)
+            foreach (Teilstrecke teilstrecke in kette.Teilstrecken)
             {
-                if (!dictionary.TryGetValue(teilstrecke, out List<ITeilstreckenKette> value))
+                if (!kettenJeTeilstrecke.TryGetValue(teilstrecke, out List<ITeilstreckenKette> ketten))
                 {
-                    dictionary[teilstrecke] = new List<ITeilstreckenKette> { item };
+                    kettenJeTeilstrecke[teilstrecke] = new List<ITeilstreckenKette> { kette };
                 }
                 else
                 {
-                    value.Add(item);
+                    ketten.Add(kette);
                 }
             }
         }
-        foreach (AbwasserTeilstrecke item2 in dictionary.Keys.Cast<AbwasserTeilstrecke>())
+        foreach (AbwasserTeilstrecke abwasserTeilstrecke in kettenJeTeilstrecke.Keys.Cast<AbwasserTeilstrecke>())
         {
-            if (dictionary[item2].Count == 1 && Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, item2.Medium, item2.Merkmale.IstErdverlegt))
+            if (kettenJeTeilstrecke[abwasserTeilstrecke].Count == 1 && Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Einzelanschlussleitung, abwasserTeilstrecke.Medium, abwasserTeilstrecke.Merkmale.IstErdverlegt))
             {
-                item2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Einzelanschlussleitung;
+                abwasserTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Einzelanschlussleitung;
             }
         }
     }
 
     private void ErkenneSammelanschlussNachSammeltankFürVakuumTeilstrecken(ITeilstreckenKette[] teilstreckenketten)
     {
-        foreach (ITeilstreckenKette item in teilstreckenketten)
+        foreach (ITeilstreckenKette kette in teilstreckenketten)
         {
             // Only chains made up entirely of vacuum sections are handled. One non-vacuum section
             // excludes the whole chain.
-            if (item.Teilstrecken.Any((Teilstrecke ts) => ts.Medium != Medium.Vakuum))
+            if (kette.Teilstrecken.Any((Teilstrecke ts) => ts.Medium != Medium.Vakuum))
             {
                 continue;
             }
-            bool flag = false;
+            bool sammeltankPassiert = false;
             // Walks the chain in reverse. Once a section with a condensate collection tank is
             // passed, every later single connection line in this walk becomes a collecting
             // connection line. The tank section itself is not changed, because the flag is set
             // after the check.
-            foreach (Teilstrecke item2 in item.Teilstrecken.Reverse())
+            foreach (Teilstrecke teilstrecke in kette.Teilstrecken.Reverse())
             {
-                if (flag && item2.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
+                if (sammeltankPassiert && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                 {
-                    item2.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelanschlussleitung;
+                    teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelanschlussleitung;
                 }
-                if (!flag)
+                if (!sammeltankPassiert)
                 {
-                    flag = item2.Bauteile.OfType<KondensatSammeltank>().Any();
+                    sammeltankPassiert = teilstrecke.Bauteile.OfType<KondensatSammeltank>().Any();
                 }
             }
         }
@@ -169,36 +169,36 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         foreach (ITeilstreckenKette teilstreckenKette in teilstreckenKetten)
         {
             Länge länge = Länge.Zero;
-            List<AbwasserTeilstrecke> list = new List<AbwasserTeilstrecke>();
-            foreach (AbwasserTeilstrecke item in teilstreckenKette.Teilstrecken.Cast<AbwasserTeilstrecke>().Reverse())
+            List<AbwasserTeilstrecke> fallleitungsKandidaten = new List<AbwasserTeilstrecke>();
+            foreach (AbwasserTeilstrecke teilstrecke in teilstreckenKette.Teilstrecken.Cast<AbwasserTeilstrecke>().Reverse())
             {
-                _versatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(item, out var horizontalerVersatz, out var vertikalerVersatz);
+                _versatzBerechnung.BerechneHorizontalenUndVertikalenVersatz(teilstrecke, out var horizontalerVersatz, out var vertikalerVersatz);
                 // Only magnitudes are compared, so the flow direction of a section does not change
                 // the result.
                 vertikalerVersatz = Länge.FromMeter(Math.Abs(vertikalerVersatz.InMeter));
                 horizontalerVersatz = Länge.FromMeter(Math.Abs(horizontalerVersatz.InMeter));
-                if (IstMöglicheFallLeitung(item, horizontalerVersatz, vertikalerVersatz, list.Any()))
+                if (IstMöglicheFallLeitung(teilstrecke, horizontalerVersatz, vertikalerVersatz, fallleitungsKandidaten.Any()))
                 {
                     // A section whose first lifting plant segment is not a pressure pipe segment
                     // breaks the run. A section with no such segment continues it.
-                    if (item.Einbauteile.OfType<IAbwasserHebeAnlagenSegment>().FirstOrDefault()?.IstDruckleitungsSegment ?? true)
+                    if (teilstrecke.Einbauteile.OfType<IAbwasserHebeAnlagenSegment>().FirstOrDefault()?.IstDruckleitungsSegment ?? true)
                     {
                         länge += vertikalerVersatz;
-                        list.Add(item);
+                        fallleitungsKandidaten.Add(teilstrecke);
                         continue;
                     }
                 }
-                if (list.Any())
+                if (fallleitungsKandidaten.Any())
                 {
-                    TrySetToFallleitung(list, länge);
+                    TrySetToFallleitung(fallleitungsKandidaten, länge);
                 }
-                list.Clear();
+                fallleitungsKandidaten.Clear();
                 länge = Länge.Zero;
             }
             // Flushes the run still open at the end of the chain.
-            if (list.Any())
+            if (fallleitungsKandidaten.Any())
             {
-                TrySetToFallleitung(list, länge);
+                TrySetToFallleitung(fallleitungsKandidaten, länge);
             }
         }
     }
@@ -266,16 +266,16 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     private static bool TeilstreckeHat2SenkrechteOderLangesEinbauteil(Teilstrecke teilstrecke)
     {
-        Einbauteil[] array = teilstrecke.Einbauteile.Where((Einbauteil eb) => !eb.IstGeneriertesBauteil && IstSenkrechtesEinbauteil(eb)).ToArray();
-        if (!array.Any())
+        Einbauteil[] senkrechteEinbauteile = teilstrecke.Einbauteile.Where((Einbauteil eb) => !eb.IstGeneriertesBauteil && IstSenkrechtesEinbauteil(eb)).ToArray();
+        if (!senkrechteEinbauteile.Any())
         {
             return false;
         }
-        if (array.Length >= 2)
+        if (senkrechteEinbauteile.Length >= 2)
         {
             return true;
         }
-        Einbauteil einbauteil = array.Single();
+        Einbauteil einbauteil = senkrechteEinbauteile.Single();
         // The filter above only let through fittings whose two port positions exist, so .Value
         // cannot fail here.
         Point3D? point = einbauteil.Anschluss1.TryGetAnschlussPosition();
@@ -321,9 +321,9 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         {
             return;
         }
-        foreach (AbwasserTeilstrecke item in fallLeitungsKette)
+        foreach (AbwasserTeilstrecke teilstrecke in fallLeitungsKette)
         {
-            item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Fallleitung;
+            teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Fallleitung;
         }
     }
 
@@ -335,16 +335,16 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     {
         foreach (ITeilstreckenKette teilstreckenKette in teilstreckenKetten)
         {
-            bool flag = false;
-            foreach (AbwasserTeilstrecke item in teilstreckenKette.Teilstrecken.Cast<AbwasserTeilstrecke>().Reverse())
+            bool fallleitungPassiert = false;
+            foreach (AbwasserTeilstrecke teilstrecke in teilstreckenKette.Teilstrecken.Cast<AbwasserTeilstrecke>().Reverse())
             {
-                if (!flag && item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)
+                if (!fallleitungPassiert && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)
                 {
-                    flag = true;
+                    fallleitungPassiert = true;
                 }
-                else if (flag && item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
+                else if (fallleitungPassiert && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                 {
-                    item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                    teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                 }
             }
         }
@@ -359,16 +359,16 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     {
         foreach (ITeilstreckenKette teilstreckenKette in teilstreckenKetten)
         {
-            bool flag = false;
-            foreach (AbwasserTeilstrecke item in teilstreckenKette.Teilstrecken.Cast<AbwasserTeilstrecke>().Reverse())
+            bool vakuumTankPassiert = false;
+            foreach (AbwasserTeilstrecke teilstrecke in teilstreckenKette.Teilstrecken.Cast<AbwasserTeilstrecke>().Reverse())
             {
-                if (!flag && item.Bauteile.OfType<VakuumTank>().Any())
+                if (!vakuumTankPassiert && teilstrecke.Bauteile.OfType<VakuumTank>().Any())
                 {
-                    flag = true;
+                    vakuumTankPassiert = true;
                 }
-                if (flag && item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
+                if (vakuumTankPassiert && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                 {
-                    item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                    teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                 }
             }
         }
@@ -390,8 +390,8 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     {
         if (teilstrecke.Medium.IstAbwasserSammelMedium() && Abwasser.Extensions.TeilstreckenTypExtensions.IsValidTeilstreckenTyp(TeilstreckenTyp.Abwasser.Kanalanschluss, teilstrecke.Medium, teilstrecke.Merkmale.IstErdverlegt))
         {
-            AnbindungsKanal[] array = teilstrecke.Bauteile.OfType<AnbindungsKanal>().ToArray();
-            if (array.Any() && !array.OfType<AbwasserAnfangsÜbergabePunkt>().Any())
+            AnbindungsKanal[] anbindungsKanäle = teilstrecke.Bauteile.OfType<AnbindungsKanal>().ToArray();
+            if (anbindungsKanäle.Any() && !anbindungsKanäle.OfType<AbwasserAnfangsÜbergabePunkt>().Any())
             {
                 teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Kanalanschluss;
             }
@@ -400,7 +400,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
 
     /// <summary>
     /// Walks each chain in reverse. abwasserTeilstrecke holds the section handled just before, and
-    /// flag carries a connection-fitting condition along the walk.
+    /// nachAnschlussteil carries a connection-fitting condition along the walk.
     /// </summary>
     private void ErkenneSammelLeitungen(IEnumerable<ITeilstreckenKette> teilstreckenKetten)
     {
@@ -408,50 +408,50 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         foreach (ITeilstreckenKette teilstreckenKette in teilstreckenKetten)
         {
             Teilstrecke abwasserTeilstrecke = null;
-            bool flag = false;
-            foreach (Teilstrecke item in teilstreckenKette.Teilstrecken.Reverse())
+            bool nachAnschlussteil = false;
+            foreach (Teilstrecke teilstrecke in teilstreckenKette.Teilstrecken.Reverse())
             {
                 // Vacuum sections follow their own rule: they become collecting lines after a
                 // collecting line, or after a stack when they are not a stack themselves.
-                if (item.Medium == Medium.Vakuum)
+                if (teilstrecke.Medium == Medium.Vakuum)
                 {
-                    if (abwasserTeilstrecke != null && (abwasserTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung || (abwasserTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung && item.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Fallleitung)))
+                    if (abwasserTeilstrecke != null && (abwasserTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Sammelleitung || (abwasserTeilstrecke.Merkmale.TeilstreckenTyp == TeilstreckenTyp.Abwasser.Fallleitung && teilstrecke.Merkmale.TeilstreckenTyp != TeilstreckenTyp.Abwasser.Fallleitung)))
                     {
-                        item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                     }
-                    abwasserTeilstrecke = item;
+                    abwasserTeilstrecke = teilstrecke;
                     continue;
                 }
-                if (abwasserTeilstrecke == null && item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
+                if (abwasserTeilstrecke == null && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                 {
-                    flag = item.Bauteile.OfType<AnschlussteilAw>().Any();
+                    nachAnschlussteil = teilstrecke.Bauteile.OfType<AnschlussteilAw>().Any();
                 }
                 // Connection lines after a lifting plant, or in a run started by a connection
                 // fitting, become collecting lines. Vacuum sections are excluded.
-                if ((item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelanschlussleitung || item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung) && !(item is VakuumTeilstrecke) && (item.AuslegungsFall.GetAbwasserDaten().IstTeilstreckeNachHebeAnlage || flag))
+                if ((teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelanschlussleitung || teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung) && !(teilstrecke is VakuumTeilstrecke) && (teilstrecke.AuslegungsFall.GetAbwasserDaten().IstTeilstreckeNachHebeAnlage || nachAnschlussteil))
                 {
-                    item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                    teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                 }
                 else
                 {
-                    flag = false;
-                    if (item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung && abwasserTeilstrecke != null && abwasserTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
+                    nachAnschlussteil = false;
+                    if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Einzelanschlussleitung && abwasserTeilstrecke != null && abwasserTeilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                     {
-                        item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                     }
-                    else if (item.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelanschlussleitung && (abwasserTeilstrecke?.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung && abwasserTeilstrecke?.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Sammelanschlussleitung) && (item.AuslegungsFall.EingehendeTeilstrecken.All((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung) || item.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelleitung || t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)))
+                    else if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelanschlussleitung && (abwasserTeilstrecke?.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung && abwasserTeilstrecke?.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Sammelanschlussleitung) && (teilstrecke.AuslegungsFall.EingehendeTeilstrecken.All((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung) || teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelleitung || t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)))
                     {
-                        item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                        teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                     }
                 }
-                Teilstrecke[] array = item.AuslegungsFall.EingehendeTeilstrecken.ToArray();
+                Teilstrecke[] eingehendeTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.ToArray();
                 // A merge of two or more incoming collecting connection lines is a collecting line
-                // unless it is a stack. The array.Any() check is implied by Length > 1.
-                if (array.Any() && array.Length > 1 && item.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Fallleitung && array.All((Teilstrecke ts) => ts.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelanschlussleitung))
+                // unless it is a stack. The eingehendeTeilstrecken.Any() check is implied by Length > 1.
+                if (eingehendeTeilstrecken.Any() && eingehendeTeilstrecken.Length > 1 && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Fallleitung && eingehendeTeilstrecken.All((Teilstrecke ts) => ts.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelanschlussleitung))
                 {
-                    item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
+                    teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Sammelleitung;
                 }
-                abwasserTeilstrecke = item;
+                abwasserTeilstrecke = teilstrecke;
             }
         }
     }
@@ -511,19 +511,19 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     internal void ErkenneFallLeitungsverzug(IEnumerable<ITeilstreckenKette> teilstreckenKetten)
     {
-        foreach (Teilstrecke item in teilstreckenKetten.Select((ITeilstreckenKette ts) => ts.Teilstrecken.First()).Where((Teilstrecke ts) => ts.Medium != Medium.Vakuum)
+        foreach (Teilstrecke ersteTeilstrecke in teilstreckenKetten.Select((ITeilstreckenKette ts) => ts.Teilstrecken.First()).Where((Teilstrecke ts) => ts.Medium != Medium.Vakuum)
                  .Distinct()
                  .ToArray())
         {
-            SucheErsteFallleitung(item);
+            SucheErsteFallleitung(ersteTeilstrecke);
         }
     }
 
     private void SucheErsteFallleitung(Teilstrecke teilstrecke)
     {
-        Teilstrecke[] array = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
+        Teilstrecke[] eingehendeTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
         bool istFallleitung = teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung;
-        foreach (Teilstrecke teilstrecke2 in array)
+        foreach (Teilstrecke teilstrecke2 in eingehendeTeilstrecken)
         {
             if (istFallleitung)
             {
@@ -538,9 +538,9 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
 
     private void SucheErsteSammelleitung(Teilstrecke teilstrecke)
     {
-        Teilstrecke[] array = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
+        Teilstrecke[] eingehendeTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
         bool istFallleitung = teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung;
-        foreach (Teilstrecke teilstrecke2 in array)
+        foreach (Teilstrecke teilstrecke2 in eingehendeTeilstrecken)
         {
             if (istFallleitung)
             {
@@ -563,24 +563,24 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     private void SucheWeitereSammelLeitung(Teilstrecke teilstrecke, IEnumerable<Teilstrecke> teilstreckenListe)
     {
-        Teilstrecke[] array = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
+        Teilstrecke[] eingehendeTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
         bool istSammelleitung = teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelleitung;
-        Teilstrecke[] array2 = teilstreckenListe as Teilstrecke[] ?? teilstreckenListe.ToArray();
-        foreach (Teilstrecke teilstrecke2 in array)
+        Teilstrecke[] bisherigeSammelleitungen = teilstreckenListe as Teilstrecke[] ?? teilstreckenListe.ToArray();
+        foreach (Teilstrecke teilstrecke2 in eingehendeTeilstrecken)
         {
             if (istSammelleitung)
             {
-                SucheWeitereSammelLeitung(teilstrecke2, array2.Concat(new Teilstrecke[1] { teilstrecke }));
+                SucheWeitereSammelLeitung(teilstrecke2, bisherigeSammelleitungen.Concat(new Teilstrecke[1] { teilstrecke }));
             }
             else if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)
             {
                 SucheErsteSammelleitung(teilstrecke2);
-                PrüfeObGültigerVerzug(array2);
+                PrüfeObGültigerVerzug(bisherigeSammelleitungen);
             }
         }
-        if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung && array2.Any())
+        if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung && bisherigeSammelleitungen.Any())
         {
-            PrüfeObGültigerVerzug(array2);
+            PrüfeObGültigerVerzug(bisherigeSammelleitungen);
         }
     }
 
@@ -591,12 +591,12 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     private void PrüfeObGültigerVerzug(IEnumerable<Teilstrecke> teilstrecken)
     {
-        Teilstrecke[] array = teilstrecken as Teilstrecke[] ?? teilstrecken.ToArray();
-        Teilstrecke letzteTeilstrecke = array.Last();
-        foreach (Teilstrecke item in array.TakeWhile((Teilstrecke ts) => ts != letzteTeilstrecke))
+        Teilstrecke[] verzugsTeilstrecken = teilstrecken as Teilstrecke[] ?? teilstrecken.ToArray();
+        Teilstrecke letzteTeilstrecke = verzugsTeilstrecken.Last();
+        foreach (Teilstrecke teilstrecke in verzugsTeilstrecken.TakeWhile((Teilstrecke ts) => ts != letzteTeilstrecke))
         {
-            Teilstrecke[] source = item.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
-            if (source.Any((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung) || source.Count((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelleitung) >= 2)
+            Teilstrecke[] eingehendeSammelTeilstrecken = teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Where((Teilstrecke ts) => ts.Medium.IstAbwasserSammelMedium()).ToArray();
+            if (eingehendeSammelTeilstrecken.Any((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung) || eingehendeSammelTeilstrecken.Count((Teilstrecke t) => t.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Sammelleitung) >= 2)
             {
                 return;
             }
@@ -605,7 +605,7 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
         {
             return;
         }
-        SetzeFallleitungsverzug(array.ToList());
+        SetzeFallleitungsverzug(verzugsTeilstrecken.ToList());
     }
 
     /// <summary>
@@ -615,42 +615,42 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
     /// </summary>
     internal void ErkenneFallleitungsverzugVorLüftungenBeiNichtBelüftetenFalleitungen(IEnumerable<ITeilstreckenKette> teilstreckenKetten)
     {
-        foreach (ITeilstreckenKette item in teilstreckenKetten)
+        foreach (ITeilstreckenKette kette in teilstreckenKetten)
         {
-            bool flag = false;
-            List<Teilstrecke> list = new List<Teilstrecke>();
-            if (item.Teilstrecken.Any((Teilstrecke ts) => ts.Medium == Medium.Vakuum))
+            bool nachUnbelüfteterFallleitung = false;
+            List<Teilstrecke> verzugsKandidaten = new List<Teilstrecke>();
+            if (kette.Teilstrecken.Any((Teilstrecke ts) => ts.Medium == Medium.Vakuum))
             {
                 continue;
             }
-            foreach (Teilstrecke teilstrecke in item.Teilstrecken)
+            foreach (Teilstrecke teilstrecke in kette.Teilstrecken)
             {
                 if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung == TeilstreckenTyp.Abwasser.Fallleitung)
                 {
-                    flag = !teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Luft || t.Merkmale.TeilstreckenTypAusZeichnung.IstFallleitungOderVerzug());
-                    if (flag)
+                    nachUnbelüfteterFallleitung = !teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Luft || t.Merkmale.TeilstreckenTypAusZeichnung.IstFallleitungOderVerzug());
+                    if (nachUnbelüfteterFallleitung)
                     {
-                        list.Clear();
+                        verzugsKandidaten.Clear();
                     }
                 }
-                else if (flag)
+                else if (nachUnbelüfteterFallleitung)
                 {
                     if (teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Sammelanschlussleitung && teilstrecke.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Einzelanschlussleitung)
                     {
-                        flag = false;
+                        nachUnbelüfteterFallleitung = false;
                         continue;
                     }
                     // Sections are collected only when at least one outgoing section is not a
                     // collecting line.
                     if (teilstrecke.AuslegungsFall.AbgehendeTeilstrecken.Any((Teilstrecke ts) => ts.Merkmale.TeilstreckenTypAusZeichnung != TeilstreckenTyp.Abwasser.Sammelleitung))
                     {
-                        list.Add(teilstrecke);
+                        verzugsKandidaten.Add(teilstrecke);
                     }
                     if (!teilstrecke.AuslegungsFall.EingehendeTeilstrecken.Any((Teilstrecke t) => t.Medium == Medium.Luft))
                     {
                         continue;
                     }
-                    SetzeFallleitungsverzug(list);
+                    SetzeFallleitungsverzug(verzugsKandidaten);
                     break;
                 }
             }
@@ -659,9 +659,9 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
 
     private void SetzeFallleitungsverzug(List<Teilstrecke> sammelleitungenSeitLetzterFallleitung)
     {
-        foreach (Teilstrecke item in sammelleitungenSeitLetzterFallleitung)
+        foreach (Teilstrecke teilstrecke in sammelleitungenSeitLetzterFallleitung)
         {
-            item.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Fallleitungsverzug;
+            teilstrecke.Merkmale.TeilstreckenTypAusZeichnung = TeilstreckenTyp.Abwasser.Fallleitungsverzug;
         }
     }
 
@@ -682,52 +682,52 @@ public class AbwasserTeilstreckenTypErmittlungsRegel
 
     private void PrüfeObDruckentwässerungGültigeTeilstreckenTypenHat(IEnumerable<ITeilstreckenKette> teilstreckenKetten)
     {
-        HashSet<Teilstrecke> hashSet = new HashSet<Teilstrecke>();
-        List<Teilstrecke> list = new List<Teilstrecke>();
+        HashSet<Teilstrecke> startTeilstreckenOhneFallleitung = new HashSet<Teilstrecke>();
+        List<Teilstrecke> ungültigeFortsetzungen = new List<Teilstrecke>();
         foreach (ITeilstreckenKette teilstreckenKette in teilstreckenKetten)
         {
             // Each chain is reversed here, so Last is the section at the original start of the
             // chain, and its medium decides whether the chain is checked.
-            Teilstrecke[] array = teilstreckenKette.Teilstrecken.Reverse().ToArray();
-            Teilstrecke teilstrecke = array.Last();
+            Teilstrecke[] umgekehrteTeilstrecken = teilstreckenKette.Teilstrecken.Reverse().ToArray();
+            Teilstrecke teilstrecke = umgekehrteTeilstrecken.Last();
             if (!teilstrecke.Medium.IstDruckentwässerungsMedium())
             {
                 continue;
             }
-            bool flag = false;
-            foreach (Teilstrecke teilstrecke2 in array)
+            bool fallleitungGefunden = false;
+            foreach (Teilstrecke teilstrecke2 in umgekehrteTeilstrecken)
             {
                 // After the first stack or offset in this order, every section that is neither a
                 // stack nor an offset is collected as an invalid continuation.
-                bool flag2 = teilstrecke2.Merkmale.TeilstreckenTyp.IstFallleitungOderVerzug();
-                if (!flag)
+                bool istFallleitungOderVerzug = teilstrecke2.Merkmale.TeilstreckenTyp.IstFallleitungOderVerzug();
+                if (!fallleitungGefunden)
                 {
-                    flag = flag2;
+                    fallleitungGefunden = istFallleitungOderVerzug;
                 }
-                else if (!flag2)
+                else if (!istFallleitungOderVerzug)
                 {
-                    list.Add(teilstrecke2);
+                    ungültigeFortsetzungen.Add(teilstrecke2);
                 }
             }
             // A pressure drainage chain with no stack or offset is reported once, at that start
             // section.
-            if (!flag)
+            if (!fallleitungGefunden)
             {
-                hashSet.Add(teilstrecke);
+                startTeilstreckenOhneFallleitung.Add(teilstrecke);
             }
         }
-        foreach (Teilstrecke item in hashSet.Distinct())
+        foreach (Teilstrecke startTeilstrecke in startTeilstreckenOhneFallleitung.Distinct())
         {
-            TeilstreckenTyp teilstreckenTyp = item.Merkmale.TeilstreckenTyp.Value;
-            _messageCollection.Add(new InvalidTeilstreckenException(item, DitaTextFactory.AW_DR_EndetNichtMitFallleitung(teilstreckenTyp.GetDescription())), MessageLevel.Error);
+            TeilstreckenTyp teilstreckenTyp = startTeilstrecke.Merkmale.TeilstreckenTyp.Value;
+            _messageCollection.Add(new InvalidTeilstreckenException(startTeilstrecke, DitaTextFactory.AW_DR_EndetNichtMitFallleitung(teilstreckenTyp.GetDescription())), MessageLevel.Error);
         }
         // Invalid continuations are reported as one message per type, with shared sections counted
         // once.
-        foreach (IGrouping<TeilstreckenTyp?, Teilstrecke> item2 in from ts in list.Distinct()
+        foreach (IGrouping<TeilstreckenTyp?, Teilstrecke> gruppe in from ts in ungültigeFortsetzungen.Distinct()
                  group ts by ts.Merkmale.TeilstreckenTyp)
         {
-            TeilstreckenTyp? key = item2.Key;
-            _messageCollection.Add(new InvalidTeilstreckenException(item2, DitaTextFactory.AW_UnzulaessigerTeilstreckenTypNachFall(key.Value.GetDescription())), MessageLevel.Error);
+            TeilstreckenTyp? key = gruppe.Key;
+            _messageCollection.Add(new InvalidTeilstreckenException(gruppe, DitaTextFactory.AW_UnzulaessigerTeilstreckenTypNachFall(key.Value.GetDescription())), MessageLevel.Error);
         }
     }
 }

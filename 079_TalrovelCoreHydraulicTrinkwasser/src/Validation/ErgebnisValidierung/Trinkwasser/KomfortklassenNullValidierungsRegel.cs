@@ -57,27 +57,27 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
                 var verbraucherTyp = komfortklasseTabelle.Vdi6003KomfortklassenVerbraucherTyp;
 
                 // es ist absichtlich nicht verchiedene Nutzungsstufen anzuschreiben. es wird einfach das am meisten passende Komfortklasse als Vergleich angegeben
-                var temp = komfortklasseTabelle.Komfortkriterien.Keys.OrderBy(k => k).First();
+                var anforderungsstufe = komfortklasseTabelle.Komfortkriterien.Keys.OrderBy(k => k).First();
                 // The criteria entry for the lowest key supplies both the required minimum flow
                 // and the required discharge time.
-                var krit = komfortklasseTabelle.Komfortkriterien[temp];
+                var krit = komfortklasseTabelle.Komfortkriterien[anforderungsstufe];
                 var mindestentnahmeRate = krit.Mindestentnahmerate;
                 // The format "0" rounds to whole seconds, so 14.6 s prints as "15 s".
-                var temp1 = $"{ krit.Ausstoßzeit.TotalSeconds:0} s";
+                var sollAusstoßzeit = $"{ krit.Ausstoßzeit.TotalSeconds:0} s";
                 var verbraucher = fw.GetVerbraucher();
                 // The actual flow uses the same calculation mode from the options as the other
                 // comfort-class rule.
                 var aktuelleEntnahmerate = _ausstoßzeitErmittlungsService.BerechneZapfvolumenstrom(fw, options.StagnationBeiTerminierungsbauteilenValidierungsOptionen.AusstoßzeitBerechnungsArt);
                 // With no discharge time on the path, the actual-time text stays empty instead of
                 // failing.
-                var temp2 = "";
+                var istAusstoßzeit = "";
                 if(fw.Austoßzeit != null )
                 {
-                    temp2 = $"{ fw.Austoßzeit.Value.TotalSeconds:0} s";
+                    istAusstoßzeit = $"{ fw.Austoßzeit.Value.TotalSeconds:0} s";
                 }
                 var message = new InvalidBauteilException(verbraucher,
                             DitaTextFactory.VerbraucherHatKomfortKlasseNull(verbraucherTyp,
-                                VolumenstromLhGlobalizer.Global.GetDisplayString(mindestentnahmeRate), temp1, VolumenstromLhGlobalizer.Global.GetDisplayString(aktuelleEntnahmerate), temp2));
+                                VolumenstromLhGlobalizer.Global.GetDisplayString(mindestentnahmeRate), sollAusstoßzeit, VolumenstromLhGlobalizer.Global.GetDisplayString(aktuelleEntnahmerate), istAusstoßzeit));
                 // These cases are errors, while a flow that does not match its class is only a
                 // warning.
                 messages.Add(MessageFactory.CreateMessage(message, MessageLevel.Error));

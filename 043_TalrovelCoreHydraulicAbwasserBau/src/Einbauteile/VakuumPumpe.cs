@@ -50,9 +50,9 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.Einbauteile
 		/// </summary>
 		public override void SetProdukt(IProdukt produkt)
 		{
-			var tmp = (IVacuumPump) produkt;
-			base.SetProdukt(tmp);
-			Anschluss1.GeometrieDaten = tmp?.Anschluss;
+			var vakuumPumpe = (IVacuumPump) produkt;
+			base.SetProdukt(vakuumPumpe);
+			Anschluss1.GeometrieDaten = vakuumPumpe?.Anschluss;
 		}
 
 

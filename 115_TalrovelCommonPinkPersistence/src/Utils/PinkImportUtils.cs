@@ -114,7 +114,7 @@ namespace Talrovel.Common.PinkPersistence.Utils
                 return Enumerable.Empty<PinkMigration>();
             }
 
-            var tmp = new System.Collections.Generic.List<PinkMigration>();
+            var migrations = new System.Collections.Generic.List<PinkMigration>();
             // The pattern is a prefix match, so map "Map" also picks up "MapExtra*.pinkmigration";
             // the order follows Directory.GetFiles.
             foreach (string migrationPath in Directory.GetFiles(this.PinkMapDirectory, mapName + "*.pinkmigration"))
@@ -132,7 +132,7 @@ namespace Talrovel.Common.PinkPersistence.Utils
                 {
                     using (var reader = new StreamReader(migrationPath))
                     {
-                        tmp.Add(PinkMigrationIO.ReadFrom(reader));
+                        migrations.Add(PinkMigrationIO.ReadFrom(reader));
                     }
                 }
                 catch (Exception e)
@@ -143,7 +143,7 @@ namespace Talrovel.Common.PinkPersistence.Utils
                 }
             }
 
-            return tmp;
+            return migrations;
         }
     }
 }

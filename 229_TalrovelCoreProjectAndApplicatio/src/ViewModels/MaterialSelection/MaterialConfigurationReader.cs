@@ -83,8 +83,8 @@ namespace Talrovel.Core.ProjectAndApplicationData.UI.ViewModels.MaterialSelectio
         private static MaterialConfigurationInfo TryReadFromString(string xml)
         {
             var deserializer = new XmlSerializer(typeof(MaterialConfigurationInfo));
-            using (var temp = new StringReader(xml))
-                return (MaterialConfigurationInfo)deserializer.Deserialize(temp);
+            using (var reader = new StringReader(xml))
+                return (MaterialConfigurationInfo)deserializer.Deserialize(reader);
         }
 
         private static void ValidateXml(string xmlPath)

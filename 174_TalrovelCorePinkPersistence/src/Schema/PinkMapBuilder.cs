@@ -95,10 +95,10 @@ namespace Talrovel.Core.PinkPersistence.Schema
 				type = type.AssemblyQualifiedName
 			};
 
-			var temp = new List<pinkType>();
-			temp.AddRange(schema.types);
-			temp.Add(pinkType);
-			schema.types = temp.ToArray();
+			var allTypes = new List<pinkType>();
+			allTypes.AddRange(schema.types);
+			allTypes.Add(pinkType);
+			schema.types = allTypes.ToArray();
 
 			var members = FormatterServices.GetSerializableMembers(type);
 			var datas = new List<pinkData>();

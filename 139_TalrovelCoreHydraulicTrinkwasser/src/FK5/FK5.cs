@@ -103,7 +103,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
       // FK5Merkmale.MinimalerAusgangsDruckInhPa.
       if (Pumpe?.Produkt == null)
       {
-        return Druck.FromHPa(1800);
+        return Druck.FromHPa(FK5Merkmale.MinimalerAusgangsDruckInhPa);
       }
       return Druck.FromHPa(Pumpe.Produkt.MinP);
     }
@@ -118,7 +118,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
       // FK5Merkmale.MaximalerAusgangsDruckInhPa.
       if (Pumpe?.Produkt == null)
       {
-        return Druck.FromHPa(4700);
+        return Druck.FromHPa(FK5Merkmale.MaximalerAusgangsDruckInhPa);
       }
       return Druck.FromHPa(Pumpe.Produkt.MaxP);
     }

@@ -251,7 +251,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
             // hPa is used.
             if (Pumpe?.Produkt == null)
             {
-                return Druck.FromHPa(1800d);
+                return Druck.FromHPa(FK5Merkmale.MinimalerAusgangsDruckInhPa);
             }
 
             return Druck.FromHPa(Pumpe.Produkt.MinP);
@@ -263,7 +263,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.FK5
             // hPa is used.
             if (Pumpe?.Produkt == null)
             {
-                return Druck.FromHPa(4700d);
+                return Druck.FromHPa(FK5Merkmale.MaximalerAusgangsDruckInhPa);
             }
 
             return Druck.FromHPa(Pumpe.Produkt.MaxP);

@@ -55,7 +55,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 			}
 			IEnumerable<Einbauteil> einbauteileNachher = GetEinbauteileNachher(regulierVentil, teilstrecke, abgehendeTeilstrecken);
 			// Records whether a sampling point follows the valve within the examined sections.
-			bool flag = PrüfeAufProbenahmestellen(einbauteileNachher);
+			bool probenahmestelleVorhanden = PrüfeAufProbenahmestellen(einbauteileNachher);
 			ProbenahmeValidierungRegelBase.ValidationKey validationKey = new ProbenahmeValidierungRegelBase.ValidationKey(regulierVentil, delegate(ProbenahmeValidierungRegelBase.TeilstreckenValidationResult[] teilstreckenValidationResults, Einbauteil einbauteil, List<IMessage> messages)
 			{
 				// Succeeds only if every collected section result for this valve succeeded; the
@@ -70,13 +70,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 				string einbauteileTextUpstream;
 				// On failure, the least favourable section, the upstream component and a
 				// description of the installed parts are collected for the warning.
-				Teilstrecke[] variable = CreateExceptionParametersEinbauteileNachher(teilstreckenValidationResults, einbauteil, out ungünstigsteTeilstrecke, out upstreamBauteil, out einbauteileTextUpstream);
-				IMessage item = MessageFactory.CreateMessage(new ProbenahmeVentilFehltException(upstreamBauteil, einbauteileTextUpstream, variable, DitaTextFactory.TW_PwhcProbenahmestelleUngünstigsterZirkukreisNichtVorhanden(string.Format("{0:D}", ungünstigsteTeilstrecke.Merkmale.TeilstreckenNummer)), null), MessageLevel.Warning);
+				Teilstrecke[] errorTeilstrecken = CreateExceptionParametersEinbauteileNachher(teilstreckenValidationResults, einbauteil, out ungünstigsteTeilstrecke, out upstreamBauteil, out einbauteileTextUpstream);
+				IMessage item = MessageFactory.CreateMessage(new ProbenahmeVentilFehltException(upstreamBauteil, einbauteileTextUpstream, errorTeilstrecken, DitaTextFactory.TW_PwhcProbenahmestelleUngünstigsterZirkukreisNichtVorhanden(string.Format("{0:D}", ungünstigsteTeilstrecke.Merkmale.TeilstreckenNummer)), null), MessageLevel.Warning);
 				messages.Add(item);
 			});
 			// Stores the outcome under the valve's key; the callback runs later with all results
 			// gathered for that key.
-			ProbenahmeValidierungRegelBase.AddValidationResult(teilstrecke, abgehendeTeilstrecken, validierteBauteile, flag, validationKey);
+			ProbenahmeValidierungRegelBase.AddValidationResult(teilstrecke, abgehendeTeilstrecken, validierteBauteile, probenahmestelleVorhanden, validationKey);
 		}
 	}
 }

@@ -139,13 +139,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
         internal IEnumerable<IMessage> ValidiereAbsperrungenVorSpülventilBoderC(params Teilstrecke[] teilstrecken) {
             var messages = new List<IMessage>();
             foreach (var ts in teilstrecken) {
-                var flag = false;
+                var absperrungGesehen = false;
                 foreach (var bt in ts.Einbauteile) {
                    // Once a manual shut-off has been seen, the flag stays true for the rest of the
                    // section, so later valves are skipped.
-                   flag = flag || bt is IManuellesAbsperrBauteil;
+                   absperrungGesehen = absperrungGesehen || bt is IManuellesAbsperrBauteil;
                    
-                   if (flag) continue;
+                   if (absperrungGesehen) continue;
                    // For example, parts [pipe, valve B, shut-off] give a warning on valve B, while
                    // [shut-off, valve B] give none.
                    if (bt.HauptBauteil is EntnahmeSpülventilB || bt.HauptBauteil is EntnahmeSpülventilC) {

@@ -37,36 +37,36 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 		public void Execute(TeilstreckenModell teilstreckenModell)
 		{
 			var meldungen = new List<IMessage>();
-			var fehlerHafteFließfege = new List<IFließweg>();
+			var fehlerhafteFließwege = new List<IFließweg>();
 			foreach (var fließweg in teilstreckenModell.GesamtFließwege)
 			{
 				if (FließwegIstFehlerhaft(fließweg))
 				{
-					fehlerHafteFließfege.Add(fließweg);
+					fehlerhafteFließwege.Add(fließweg);
 				}
 			}
 
 			//Schneide alle Schnittmengen raus
-			for (var i = 0; i < fehlerHafteFließfege.Count;)
+			for (var i = 0; i < fehlerhafteFließwege.Count;)
 			{
-				var fließweg1 = fehlerHafteFließfege[i];
+				var fließweg1 = fehlerhafteFließwege[i];
 				var tauscheFließfege = false;
-				for (var j = i + 1; j < fehlerHafteFließfege.Count; j++)
+				for (var j = i + 1; j < fehlerhafteFließwege.Count; j++)
 				{
 					// Drinking-water sections are ignored in both comparisons. When two paths have
 					// equal sets, the later one is dropped.
-					if (fehlerHafteFließfege[j].Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true)
+					if (fehlerhafteFließwege[j].Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true)
 					                                                .All(ts => fließweg1.Teilstrecken.Contains(ts)))
 					{
-						fehlerHafteFließfege.RemoveAt(j);
+						fehlerhafteFließwege.RemoveAt(j);
 						// Stepping j back keeps the element that slid into the removed slot from
 						// being skipped.
 						j--;
 					}
 					else if (fließweg1.Teilstrecken.Where(ts => ts.Merkmale.TeilstreckenTyp?.IsTrinkwasser() != true)
-					                                    .All(ts => fehlerHafteFließfege[j].Teilstrecken.Contains(ts)))
+					                                    .All(ts => fehlerhafteFließwege[j].Teilstrecken.Contains(ts)))
 					{
-						fehlerHafteFließfege[i] = fehlerHafteFließfege[j];
+						fehlerhafteFließwege[i] = fehlerhafteFließwege[j];
 						tauscheFließfege = true;
 						//ersetzt den ursprünglichen Fließweg mit dem größeren
 						break;
@@ -79,7 +79,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 			}
 			
 
-			foreach (var fließweg in fehlerHafteFließfege)
+			foreach (var fließweg in fehlerhafteFließwege)
 			{
 				meldungen.Add(CreateMessage(fließweg));
 			}

@@ -50,7 +50,7 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 			for (var i = 0; i < fehlerhafteFließwege.Count;)
 			{
 				var fließweg1 = fehlerhafteFließwege[i];
-				var tauscheFließfege = false;
+				var tauscheFließwege = false;
 				for (var j = i + 1; j < fehlerhafteFließwege.Count; j++)
 				{
 					// Drinking-water sections are ignored in both comparisons. When two paths have
@@ -67,12 +67,12 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Services.Validation.ErgebnisValidi
 					                                    .All(ts => fehlerhafteFließwege[j].Teilstrecken.Contains(ts)))
 					{
 						fehlerhafteFließwege[i] = fehlerhafteFließwege[j];
-						tauscheFließfege = true;
+						tauscheFließwege = true;
 						//ersetzt den ursprünglichen Fließweg mit dem größeren
 						break;
 					}
 				}
-				if (!tauscheFließfege)
+				if (!tauscheFließwege)
 				{
 					i++;
 				}

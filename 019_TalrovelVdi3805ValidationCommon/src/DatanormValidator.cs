@@ -17,22 +17,22 @@ namespace Talrovel.Vdi3805.Validation.Common
 
         public IEnumerable<Vdi3805Message> Validate(Vdi3805Record root)
         {
-            var ofd = new OpenFileDialog()
+            var openFileDialog = new OpenFileDialog()
             {
                 Filter = "Datanorm Dateien (Datanorm.*)|Datanorm.*",
                 Multiselect = true,
                 Title = "Datanorm Dateien auswählen",
             };
-            if (!ofd.ShowDialog().GetValueOrDefault())
+            if (!openFileDialog.ShowDialog().GetValueOrDefault())
             {
                 return Enumerable.Empty<Vdi3805Message>();
             }
             else
             {
                 List<string> artikelNummern = new List<string>();
-                foreach (var dn in ofd.FileNames)
+                foreach (var datanormFile in openFileDialog.FileNames)
                 {
-                    artikelNummern.AddRange(LoadDatanormFile(dn));
+                    artikelNummern.AddRange(LoadDatanormFile(datanormFile));
                 }
 
 
@@ -42,10 +42,10 @@ namespace Talrovel.Vdi3805.Validation.Common
                 var productAccessorys = root.GetFlattenSubRecords().OfType<ProduktZubehör>()
                     .Where(r => !String.IsNullOrEmpty(r.DatanormNummerDesZubehörs) && !artikelNummern.Contains(r.DatanormNummerDesZubehörs));
 
-                var products2 = root.GetFlattenSubRecords().OfType<Artikelnummern>()
+                var productsWithoutDatanormNummer = root.GetFlattenSubRecords().OfType<Artikelnummern>()
                    .Where(r => String.IsNullOrEmpty(r.DatanormNummer));
 
-                var productAccessorys2 = root.GetFlattenSubRecords().OfType<ProduktZubehör>()
+                var productAccessorysWithoutDatanormNummer = root.GetFlattenSubRecords().OfType<ProduktZubehör>()
                     .Where(r => String.IsNullOrEmpty(r.DatanormNummerDesZubehörs));
 
 
@@ -59,12 +59,12 @@ namespace Talrovel.Vdi3805.Validation.Common
                     return new Vdi3805Message($"Artikelnummer '{rec.DatanormNummerDesZubehörs} - {rec.Zubehörbeschreibung}' nicht in Datanorm gefunden.", rec);
                 }));
 
-                ret.AddRange(products2.Select(rec =>
+                ret.AddRange(productsWithoutDatanormNummer.Select(rec =>
                 {
                     return new Vdi3805Message($"Datanormnummer ist nicht angegeben für '{rec.HerstellerBestellnummer}'.", rec);
                 }));
 
-                ret.AddRange(productAccessorys2.Select(rec =>
+                ret.AddRange(productAccessorysWithoutDatanormNummer.Select(rec =>
                 {
                     return new Vdi3805Message($"Datanormnummer ist nicht angegeben für '{rec.HerstellerBestellnummerDesZubehörs}'.", rec);
                 }));

@@ -27,7 +27,7 @@ namespace Talrovel.Vdi3805.Validation.Common
             if (vorlaufdatensatz.BlattNummer == 29)
             {
                 IEnumerable<Produktelemetdaten> produktElemente = bauteile.OfType<Produktelemetdaten>();
-                List<Vdi3805Message> products = new List<Vdi3805Message>();
+                List<Vdi3805Message> messages = new List<Vdi3805Message>();
                 foreach (var p in produktElemente)
                 {
                     if (p.Produktkennung.HasValue)
@@ -38,7 +38,7 @@ namespace Talrovel.Vdi3805.Validation.Common
                                 {
                                     if (!produktElement.SubRecords.OfType<AbmessungsbezogeneRohrAnschlussdaten>().Any())
                                     {
-                                        products.Add(new Vdi3805Message(String.Format($"Rohr ohne Geometriedaten gefunden: {produktElement.ParentRecord} ({produktElement})"), produktElement));
+                                        messages.Add(new Vdi3805Message(String.Format($"Rohr ohne Geometriedaten gefunden: {produktElement.ParentRecord} ({produktElement})"), produktElement));
                                     }
                                 }
                                 break;
@@ -47,18 +47,18 @@ namespace Talrovel.Vdi3805.Validation.Common
                                 {
                                     if (!produktElement.SubRecords.OfType<AbmessungsbezogeneFormstückAnschlussdaten>().Any())
                                     {
-                                        products.Add(new Vdi3805Message(String.Format($"Formstück ohne Geometriedaten gefunden: {produktElement.ParentRecord} ({produktElement})"), produktElement));
+                                        messages.Add(new Vdi3805Message(String.Format($"Formstück ohne Geometriedaten gefunden: {produktElement.ParentRecord} ({produktElement})"), produktElement));
                                     }
                                 }
                                 break;
                             default:
-                                products.Add(new Vdi3805Message(String.Format($"Bauteil ohne Geometriedaten gefunden: {p.ParentRecord} ({p})"), p));
+                                messages.Add(new Vdi3805Message(String.Format($"Bauteil ohne Geometriedaten gefunden: {p.ParentRecord} ({p})"), p));
                                 break;
                         }
                     else
-                        products.Add(new Vdi3805Message(String.Format($"Bauteil ohne Geometriedaten gefunden: {p.ParentRecord} ({p})"), p));
+                        messages.Add(new Vdi3805Message(String.Format($"Bauteil ohne Geometriedaten gefunden: {p.ParentRecord} ({p})"), p));
                 }
-                return products;
+                return messages;
             }
             else
             {

@@ -16,9 +16,9 @@ namespace Talrovel.Vdi3805.Validation.Common
         public IEnumerable<Vdi3805Message> Validate(Vdi3805Record root)
         {
             var ret = new List<Vdi3805Message>();
-            var graphicFile = root.SubRecords.OfType<AllgemeineGeometriedaten>();
+            var graphics = root.SubRecords.OfType<AllgemeineGeometriedaten>();
             var indexDictionary = new Dictionary<int, AllgemeineGeometriedaten>();
-            foreach (var graphic in graphicFile)
+            foreach (var graphic in graphics)
             {
                 if (!indexDictionary.ContainsKey(graphic.Index.Value))
                 {

@@ -25,8 +25,8 @@ namespace Talrovel.Vdi3805.Validation.Common
             foreach (var record in records)
             {
                 var type = record.GetType();
-                var links = type.GetProperties();
-                foreach (var prop in links)
+                var properties = type.GetProperties();
+                foreach (var prop in properties)
                 {                    
                     if (prop.PropertyType == typeof(RecordLink))
                     {                        
@@ -36,8 +36,8 @@ namespace Talrovel.Vdi3805.Validation.Common
                             if (link.Index.HasValue && link.LinkedRecord == null)
                             {
                                 var displayname = prop.GetCustomAttributes(typeof(DisplayNameAttribute), false).FirstOrDefault() as DisplayNameAttribute;
-                                var msg = displayname != null ? $"{prop.Name} {displayname.DisplayName}" : prop.Name;
-                                log.Add(new Vdi3805Message($"Der Verweis der Eigenschaft '{msg}' auf den Record mit dem Index {link.Index} ist fehlerhaft.", record));
+                                var propertyName = displayname != null ? $"{prop.Name} {displayname.DisplayName}" : prop.Name;
+                                log.Add(new Vdi3805Message($"Der Verweis der Eigenschaft '{propertyName}' auf den Record mit dem Index {link.Index} ist fehlerhaft.", record));
                             }
                         }
                         catch

@@ -19,7 +19,7 @@ namespace Talrovel.Vdi3805.Validation.Common
                 .Where(g => g.Count() > 1)
                 .Select(r =>
                     new Vdi3805Message(String.Format("Doppelte Artikelnummer gefunden: " + r.Key),
-                        (Vdi3805Record)r.First()));
+                        r.First()));
         }
     }
 }

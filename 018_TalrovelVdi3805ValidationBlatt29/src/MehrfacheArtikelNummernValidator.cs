@@ -17,26 +17,26 @@ namespace Talrovel.Vdi3805.Validation.Blatt29
 
         public IEnumerable<Vdi3805Message> Validate(Vdi3805Record root)
         {
-            var result = new Dictionary<string, TgaNummer[]>();
+            var tgaNummernByDatanormNummer = new Dictionary<string, TgaNummer[]>();
 
             foreach (var node in root.GetFlattenSubRecords().OfType<Artikelnummern>().Where(r => !string.IsNullOrEmpty(r.DatanormNummer))
                                      .Select(r => new RecordMitDatanormNummer(r.DatanormNummer, r.ParentRecord)))
             {
-                if (!result.ContainsKey(node.DatanormNummer))
-                    result.Add(node.DatanormNummer, new[] {node.TgaNummer});
+                if (!tgaNummernByDatanormNummer.ContainsKey(node.DatanormNummer))
+                    tgaNummernByDatanormNummer.Add(node.DatanormNummer, new[] {node.TgaNummer});
                 else
-                    result[node.DatanormNummer] = result[node.DatanormNummer].Concat(new[] {node.TgaNummer}).ToArray();
+                    tgaNummernByDatanormNummer[node.DatanormNummer] = tgaNummernByDatanormNummer[node.DatanormNummer].Concat(new[] {node.TgaNummer}).ToArray();
             }
 
             var messages = new List<Vdi3805Message>();
-            foreach (var kvp in result.Where(a => a.Value.Length > 1))
+            foreach (var kvp in tgaNummernByDatanormNummer.Where(a => a.Value.Length > 1))
             {
                 var first = kvp.Value.First();
-                var withoutFirst = true;
+                var addFirstMessage = true;
                 foreach (var other in kvp.Value.Except(new[] {first}).ToArray())
                 {
-                    ValidateTechnicalDatas(kvp.Key, first, other, withoutFirst, messages);
-                    withoutFirst = false;
+                    ValidateTechnicalDatas(kvp.Key, first, other, addFirstMessage, messages);
+                    addFirstMessage = false;
                 }
             }
 
@@ -56,14 +56,14 @@ namespace Talrovel.Vdi3805.Validation.Blatt29
 
         private void ValidateTechnicalDatas(string artikelNummer, TgaNummer firstTgaNummer, TgaNummer otherTgaNummer, bool addFirstMessage, List<Vdi3805Message> results)
         {
-            var firstTgaNummers = firstTgaNummer.GetTechnicalDataRecords().ToList();
-            var otherTgaNummers = otherTgaNummer.GetTechnicalDataRecords().ToList();
+            var firstTechnicalDataRecords = firstTgaNummer.GetTechnicalDataRecords().ToList();
+            var otherTechnicalDataRecords = otherTgaNummer.GetTechnicalDataRecords().ToList();
 
-            if (firstTgaNummers.Count != otherTgaNummers.Count)
-                AddMessage(results, artikelNummer, $"Die Anzahl der technischen Datensätze unterscheidet sich {firstTgaNummers.Count} und {otherTgaNummers.Count}", addFirstMessage ? firstTgaNummer.Produktelementdaten : null, otherTgaNummer.Produktelementdaten);
+            if (firstTechnicalDataRecords.Count != otherTechnicalDataRecords.Count)
+                AddMessage(results, artikelNummer, $"Die Anzahl der technischen Datensätze unterscheidet sich {firstTechnicalDataRecords.Count} und {otherTechnicalDataRecords.Count}", addFirstMessage ? firstTgaNummer.Produktelementdaten : null, otherTgaNummer.Produktelementdaten);
 
-            for (var i = 0; i < Math.Min(firstTgaNummers.Count, otherTgaNummers.Count); i++)
-                ValidateTechnicalDatas(artikelNummer, addFirstMessage, results, firstTgaNummers[i], otherTgaNummers[i]);
+            for (var i = 0; i < Math.Min(firstTechnicalDataRecords.Count, otherTechnicalDataRecords.Count); i++)
+                ValidateTechnicalDatas(artikelNummer, addFirstMessage, results, firstTechnicalDataRecords[i], otherTechnicalDataRecords[i]);
         }
 
         private void ValidateTechnicalDatas(string artikelNummer, bool addFirstMessage, List<Vdi3805Message> results, Vdi3805Record firstRecord, Vdi3805Record otherRecord)

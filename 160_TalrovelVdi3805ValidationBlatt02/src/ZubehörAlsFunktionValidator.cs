@@ -18,12 +18,12 @@ namespace Talrovel.Vdi3805.Validation.Blatt02
         public IEnumerable<Talrovel.VDI3805.Vdi3805Message> Validate(Vdi3805Record root)
         {
             var result = new List<Vdi3805Message>();
-            var zaf = root.GetFlattenSubRecords().OfType<ZubehörAlsF>().ToArray();
-            result.AddRange(zaf.Where(z => string.IsNullOrEmpty(z.KennungRohrmaterial))
+            var zubehörAlsFRecords = root.GetFlattenSubRecords().OfType<ZubehörAlsF>().ToArray();
+            result.AddRange(zubehörAlsFRecords.Where(z => string.IsNullOrEmpty(z.KennungRohrmaterial))
                 .Select(r => new Vdi3805Message($"Kennung für Rohrmaterial fehlt: {((Bauteildaten)r.ParentRecord).ParentRecord} ({r.ParentRecord})", r)));
-            result.AddRange(zaf.Where(z => !z.AußendruchmesserRohr.HasValue)
+            result.AddRange(zubehörAlsFRecords.Where(z => !z.AußendruchmesserRohr.HasValue)
                 .Select(r => new Vdi3805Message($"Außendruchmesser für Rohr fehlt: {((Bauteildaten)r.ParentRecord).ParentRecord} ({r.ParentRecord})", r)));
-            result.AddRange(zaf.Where(z => !z.Rohrwanddicke.HasValue)
+            result.AddRange(zubehörAlsFRecords.Where(z => !z.Rohrwanddicke.HasValue)
                 .Select(r => new Vdi3805Message($"Rohrwanddicke für Rohr fehlt: {((Bauteildaten)r.ParentRecord).ParentRecord} ({r.ParentRecord})", r)));
             return result;
         }

@@ -106,8 +106,7 @@ namespace Talrovel.VDI3805.Services
 			}
 
 			// extrahiere alle Anschlüsse aus den Geometriedaten
-			var tpm = geometriedaten == null ? null : geometriedaten.SubRecords.OfType<Blatt01Records.Anschlussdaten>().ToArray();
-			return tpm;
+			return geometriedaten == null ? null : geometriedaten.SubRecords.OfType<Blatt01Records.Anschlussdaten>().ToArray();
 		}
 
 		/// <summary>

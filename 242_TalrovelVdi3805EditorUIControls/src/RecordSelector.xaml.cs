@@ -49,8 +49,8 @@ namespace Talrovel.Vdi3805.Editor.UI.Controls
 
         private void OkButton_OnClick(object sender, RoutedEventArgs e)
         {
-            var subRecord = selector.SelectedItem as VdiRecordInformation;
-            _record.CreateSubRecord(subRecord);
+            var recordInformation = selector.SelectedItem as VdiRecordInformation;
+            _record.CreateSubRecord(recordInformation);
             Close();
         }
 

@@ -40,7 +40,7 @@ namespace Talrovel.Vdi3805.Editor.UI.Controls
         /// <summary>
         /// Token source of the latest detail update; each RefreshView cancels it and replaces it.
         /// </summary>
-        private CancellationTokenSource _currentToken;
+        private CancellationTokenSource _currentTokenSource;
 
         /// <summary>
         /// Where the left button last went down over the list; it is the origin for the drag
@@ -154,22 +154,22 @@ namespace Talrovel.Vdi3805.Editor.UI.Controls
                 return;
             }
 
-            CancellationTokenSource newToken = new CancellationTokenSource();
+            CancellationTokenSource newTokenSource = new CancellationTokenSource();
 
             // Cancelling the previous source and storing the new one under the lock lets a
             // still-running earlier update stop once a newer refresh begins.
             lock (this)
             {
                 //Cancels the delayer if there is one
-                _currentToken?.Cancel();
+                _currentTokenSource?.Cancel();
 
                 //The new CancellationTokenSource is saved to the variable
-                _currentToken = newToken;
+                _currentTokenSource = newTokenSource;
             }
 
             // Read back from the viewer, so details load only for the records it currently lists.
             var filteredVdiElements = FacetedSearchViewer.FilteredItems.OfType<Vdi3805Record>().ToArray();
-            await ProductDetailsUpdater.UpdateProductDetailsAsync(filteredVdiElements, 30, newToken);
+            await ProductDetailsUpdater.UpdateProductDetailsAsync(filteredVdiElements, 30, newTokenSource);
         }
 
         public IEnumerable Products

@@ -68,7 +68,7 @@ namespace Talrovel.Vdi3805.Editor.UI.Controls.Services
         public async Task<bool> UpdateProductDetailsAsync(
             [NotNull] Vdi3805Record[] records,
             int maxItemsToUpdateSimultaneously,
-            [NotNull] CancellationTokenSource cancellationToken
+            [NotNull] CancellationTokenSource cancellationTokenSource
         ) {
             if (GetProductDetailsAsync == null) {
                 return false;
@@ -83,7 +83,7 @@ namespace Talrovel.Vdi3805.Editor.UI.Controls.Services
                 );
                 updateCount += splitArray.Length;
 
-                if (cancellationToken.IsCancellationRequested) {
+                if (cancellationTokenSource.IsCancellationRequested) {
                     return false;
                 }
             }

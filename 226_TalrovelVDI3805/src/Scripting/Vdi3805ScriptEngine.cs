@@ -72,20 +72,20 @@ namespace Talrovel.VDI3805.Scripting
             // second call with another record of the same type reuses the instance.
             if (_expression != string.Empty && _recordType != record.GetType())
             {
-                string definitionsString;
+                string templateText;
 
-                using (Stream? definitionsStream = GetType().Assembly.GetManifestResourceStream("Talrovel.VDI3805.Scripting.ScriptTemplate.txt"))
+                using (Stream? templateStream = GetType().Assembly.GetManifestResourceStream("Talrovel.VDI3805.Scripting.ScriptTemplate.txt"))
                 {
                     // Reads the template as ISO-8859-1 (Latin-1), so non-ASCII characters in the
                     // template keep their meaning.
-                    using var sr = new StreamReader(definitionsStream, Encoding.GetEncoding("iso-8859-1"));
+                    using var reader = new StreamReader(templateStream, Encoding.GetEncoding("iso-8859-1"));
 
-                    definitionsString = sr.ReadToEnd();
+                    templateText = reader.ReadToEnd();
                 }
 
                 // The expression is pasted in as text, so its syntax errors show up as compiler
                 // errors in the template code.
-                string templateCode = definitionsString.Replace("%EXPRESSION%", _expression);
+                string templateCode = templateText.Replace("%EXPRESSION%", _expression);
                 templateCode = templateCode.Replace("%RECORDTYPE%", record.GetType().FullName);
 
                 var compilerParameters = new CompilerParameters
@@ -112,13 +112,13 @@ namespace Talrovel.VDI3805.Scripting
 
                 if (compilerResults.Errors.Count == 0)
                 {
-                    var result = compilerResults.CompiledAssembly;
+                    var compiledAssembly = compilerResults.CompiledAssembly;
 
-                    var exportedTypes = result.GetExportedTypes();
+                    var exportedTypes = compiledAssembly.GetExportedTypes();
                     // Single throws unless exactly one exported type implements IScriptTemplate.
                     Type exportedType = exportedTypes.Single(t => t.GetInterface("IScriptTemplate") != null);
 
-                    _compiledExpression = (IScriptTemplate?)result.CreateInstance(exportedType.FullName);
+                    _compiledExpression = (IScriptTemplate?)compiledAssembly.CreateInstance(exportedType.FullName);
 
                     _recordType = record.GetType();
                 }

@@ -49,9 +49,7 @@ namespace Talrovel.VDI3805.Scripting
             {
                 CompileExpression(record);
 
-                object? result = _compiledExpression?.Execute(record);
-
-                return result;
+                return _compiledExpression?.Execute(record);
             }
             finally
             {

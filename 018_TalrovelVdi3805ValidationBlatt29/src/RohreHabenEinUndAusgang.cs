@@ -18,7 +18,7 @@ namespace Talrovel.Vdi3805.Validation.Blatt29
         {
             var result = new List<Vdi3805Message>();
 
-            foreach (var produktelemetdaten in root.GetFlattenSubRecords().OfType<Produktelemetdaten>().Where(p => p.Produktkennung == 1))
+            foreach (var produktelemetdaten in root.GetFlattenSubRecords().OfType<Produktelemetdaten>().Where(p => p.Produktkennung == Produktelemetdaten.Rohr))
                 foreach (var rohrdaten in produktelemetdaten.SubRecords.OfType<QuerschnittsbezogeneRohrdaten>())
                     foreach (var abmessung in rohrdaten.SubRecords.OfType<AbmessungsbezogeneRohrAnschlussdaten>())
                     {

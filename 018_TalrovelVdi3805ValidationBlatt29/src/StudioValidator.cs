@@ -37,13 +37,13 @@ namespace Talrovel.Vdi3805.Validation.Blatt29
 
                 if (blatt29TgaNummer.AbmessungsbezogeneFormstückdaten == null)
                 {
-                    if (produktelementdaten.Produktkennung.Value == 2)
+                    if (produktelementdaten.Produktkennung.Value == Produktelemetdaten.Formstück)
                         result.Add(new Vdi3805Message("Es fehlen AbmessungsbezogeneFormstückdaten.", blatt29TgaNummer));
                 }
 
                 if (blatt29TgaNummer.QuerschnittsbezogeneRohrdaten == null)
                 {
-                    if (produktelementdaten.Produktkennung.Value == 1)
+                    if (produktelementdaten.Produktkennung.Value == Produktelemetdaten.Rohr)
                     {
                         result.Add(new Vdi3805Message("Es fehlen QuerschnittsbezogeneRohrdaten.", blatt29TgaNummer));
                         continue;
@@ -52,7 +52,7 @@ namespace Talrovel.Vdi3805.Validation.Blatt29
 
                 if (blatt29TgaNummer.LängenbezogeneRohrdaten == null)
                 {
-                    if (produktelementdaten.Produktkennung.Value == 1)
+                    if (produktelementdaten.Produktkennung.Value == Produktelemetdaten.Rohr)
                         result.Add(new Vdi3805Message("Es fehlen LängenbezogeneRohrdaten.", blatt29TgaNummer));
                 }
             }

@@ -32,7 +32,7 @@ namespace Talrovel.Vdi3805.Validation.Common
                                         .Index); // artikelung von produktlementdatn mit .parentRecord durh Type casting
                     switch (bauteildaten.Produktkennung)
                     {
-                        case 1:
+                        case Produktelemetdaten.Rohr:
                         {
                             // Rohr
                             Dictionary<string, AbmessungsbezogeneRohrAnschlussdaten> artikelnummerDn = new Dictionary<string, AbmessungsbezogeneRohrAnschlussdaten>();
@@ -70,7 +70,7 @@ namespace Talrovel.Vdi3805.Validation.Common
                             }
                         }
                             break;
-                        case 2:
+                        case Produktelemetdaten.Formstück:
                         {
                             // Formstück
                             Dictionary<string, AbmessungsbezogeneFormstückAnschlussdaten> artikelnummerDn = new Dictionary<string, AbmessungsbezogeneFormstückAnschlussdaten>();

@@ -83,7 +83,7 @@ namespace Talrovel.VDI3805.Services
 			switch (produktelemetdaten.Produktkennung)
 			{
 				//oben DN30 (VDI 3805 Blatt 29, Kapitel 5.4.4.3.4.1 und 5.4.4.3.5.1)
-				case 1: // Rohr
+				case Produktelemetdaten.Rohr:
 					// Only the first connection record is used to locate the geometry; First
 					// throws if there is none.
 					var rohrAnschlussdaten = GetAbmessungsbezogeneRohrAnschlussdaten(artikelId, produktelemetdaten).First();
@@ -93,7 +93,7 @@ namespace Talrovel.VDI3805.Services
 						geometriedaten = GetGeometriedaten(produktelemetdaten, rohrAnschlussdaten.Index970.Index.Value);
 					break;
 
-				case 2: // Formstück
+				case Produktelemetdaten.Formstück:
 					var formstückAnschlussdaten = GetAbmessungsbezogeneFormstückAnschlussdaten(artikelId, produktelemetdaten).First();
 					if (formstückAnschlussdaten.Index970.Index.HasValue)
 						geometriedaten = GetGeometriedaten(produktelemetdaten, formstückAnschlussdaten.Index970.Index.Value);

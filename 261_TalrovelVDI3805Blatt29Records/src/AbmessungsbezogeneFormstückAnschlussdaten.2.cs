@@ -66,7 +66,7 @@ namespace Talrovel.VDI3805.Blatt29.Records
             {
                 if (_temporaryIndex970 == null)
                 {
-                    _temporaryIndex970 = db();
+                    _temporaryIndex970 = CreateAttribute1Link();
                     _temporaryIndex970.Record = ParentRecord?.ParentRecord?.Index970;
                 }
                 return _temporaryIndex970;
@@ -84,14 +84,14 @@ namespace Talrovel.VDI3805.Blatt29.Records
         [Category("Satzdaten")]
         public RecordLink IndexAnschlussVon
         {
-            // Made by db, so it has the same settings as Index970 (attribute number 1), and it is
+            // Made by CreateAttribute1Link, so it has the same settings as Index970 (attribute number 1), and it is
             // seeded once from a link of the grandparent record. With no parent or grandparent its
             // target stays null.
             get
             {
                 if (_temporaryIndexAnschlussVon == null)
                 {
-                    _temporaryIndexAnschlussVon = db();
+                    _temporaryIndexAnschlussVon = CreateAttribute1Link();
                     _temporaryIndexAnschlussVon.Record = ParentRecord?.ParentRecord?.IndexNach.Record;
                 }
                 return _temporaryIndexAnschlussVon;
@@ -121,14 +121,14 @@ namespace Talrovel.VDI3805.Blatt29.Records
         [Description("1 bis 2147483647 (daraus kann Anschlussnummer und Anschlussform ermittelt werden)")]
         public RecordLink IndexAnschlussNach
         {
-            // Unlike the two links above, this one is built by dc, so it carries attribute number
+            // Unlike the two links above, this one is built by CreateAttribute2Link, so it carries attribute number
             // 2. The first read seeds it from the grandparent record, and the cached link is
             // returned from then on.
             get
             {
                 if (_temporaryIndexAnschlussNach == null)
                 {
-                    _temporaryIndexAnschlussNach = dc();
+                    _temporaryIndexAnschlussNach = CreateAttribute2Link();
                     _temporaryIndexAnschlussNach.Record = ParentRecord?.ParentRecord?.IndexNach.Record;
                 }
                 return _temporaryIndexAnschlussNach;
@@ -222,7 +222,7 @@ namespace Talrovel.VDI3805.Blatt29.Records
         /// Factory for the Index970 and IndexAnschlussVon links: the owner is this record, the
         /// display target is This, and the attribute number is 1.
         /// </summary>
-        private RecordLink db()
+        private RecordLink CreateAttribute1Link()
         {
             RecordLink index970 = new RecordLink(this);
             index970.ShowTarget = RecordLink.Target.This;
@@ -231,9 +231,9 @@ namespace Talrovel.VDI3805.Blatt29.Records
         }
 
         /// <summary>
-        /// Same as db except that the attribute number is 2; only IndexAnschlussNach uses it.
+        /// Same as CreateAttribute1Link except that the attribute number is 2; only IndexAnschlussNach uses it.
         /// </summary>
-        private RecordLink dc()
+        private RecordLink CreateAttribute2Link()
         {
             RecordLink index970 = new RecordLink(this);
             index970.ShowTarget = RecordLink.Target.This;

@@ -110,7 +110,7 @@ Löschkennung möglich?	Nein
 
         #endregion
 
-        private RecordLink df()
+        private RecordLink CreateAttribute1Link()
         {
             RecordLink index970 = new RecordLink(this);
             index970.ShowTarget = RecordLink.Target.This;

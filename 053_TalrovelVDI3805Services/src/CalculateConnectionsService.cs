@@ -122,9 +122,8 @@ namespace Talrovel.VDI3805.Services
 				throw new InvalidOperationException($"Interner Fehler. Die Anschlüsse zum Formstück mit der Artikelnummer {artikelId} konnten nicht betimmt werden.");
 			}
 			// extrahiere alle Anschlüsse
-			var anschlussdaten = rohrdaten.SubRecords.OfType<AbmessungsbezogeneRohrAnschlussdaten>();
 			// The query is lazy; sub-records are filtered only when the caller enumerates.
-			return anschlussdaten;
+			return rohrdaten.SubRecords.OfType<AbmessungsbezogeneRohrAnschlussdaten>();
 		}
 
 		/// <summary>
@@ -139,8 +138,7 @@ namespace Talrovel.VDI3805.Services
 				throw new InvalidOperationException($"Interner Fehler. Die Anschlüsse zum Formstück mit der Artikelnummer {artikelId} konnten nicht betimmt werden.");
 			}
 			// extrahiere alle Anschlüsse
-			var anschlussdaten = formstuekdaten.SubRecords.OfType<Blatt29RecordsAbmessungsbezogeneFormstückAnschlussdaten>();
-			return anschlussdaten;
+			return formstuekdaten.SubRecords.OfType<Blatt29RecordsAbmessungsbezogeneFormstückAnschlussdaten>();
 		}
 
 		/// <summary>
@@ -150,8 +148,7 @@ namespace Talrovel.VDI3805.Services
 		{
 			// The geometry records sit three parents up, beside the component; Single throws on
 			// zero or duplicate matches, and an entry with a null Index throws too.
-			var result = bauteildaten.ParentRecord.ParentRecord.ParentRecord.SubRecords.OfType<AllgemeineGeometriedaten>().Single(agd => agd.Index.Value == index970);
-			return result;
+			return bauteildaten.ParentRecord.ParentRecord.ParentRecord.SubRecords.OfType<AllgemeineGeometriedaten>().Single(agd => agd.Index.Value == index970);
 		}
 
 		#endregion

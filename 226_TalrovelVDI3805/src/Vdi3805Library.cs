@@ -633,9 +633,7 @@ namespace Talrovel.VDI3805
             VdiRecordInformation recordInformation = RecordInformation.FirstOrDefault(t => t.BlattNummer == blattNummer && t.SatzArt == satzArt) ??
                                                      RecordInformation.FirstOrDefault(t => t.BlattNummer == 1 && t.SatzArt == satzArt);
 
-            Vdi3805Record record = recordInformation != null ? (Vdi3805Record)Activator.CreateInstance(recordInformation.RecordType, this, line, recordInformation) : new UnknownRecord(this, line, null);
-
-            return record;
+            return recordInformation != null ? (Vdi3805Record)Activator.CreateInstance(recordInformation.RecordType, this, line, recordInformation) : new UnknownRecord(this, line, null);
         }
     }
 }

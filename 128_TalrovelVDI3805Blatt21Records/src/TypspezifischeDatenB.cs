@@ -12,6 +12,6 @@ namespace Talrovel.VDI3805.Blatt21.Records
         }
 
         [Browsable(false)]
-        public VentilGrunddaten ParentRecord => ((object)base.ParentRecord as VentilGrunddaten);
+        public VentilGrunddaten ParentRecord => base.ParentRecord as VentilGrunddaten;
     }
 }

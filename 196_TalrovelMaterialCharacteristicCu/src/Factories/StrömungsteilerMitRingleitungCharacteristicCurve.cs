@@ -49,7 +49,7 @@ namespace Talrovel.Material.CharacteristicCurves.Factories
             // follow the requested culture rather than the thread's.
             cultureInfo ??= CultureInfo.CurrentCulture;
 
-            // Bug 40994 Kennlinien verwenden den CurrentCulture anstatt die übergebene
+            // Sonst verwenden die Kennlinien den CurrentCulture anstatt der übergebenen
             Resources.Culture = cultureInfo;
 
             var armaturFactory = new LinearAxisFactory();

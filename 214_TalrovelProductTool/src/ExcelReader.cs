@@ -33,29 +33,29 @@ internal class ExcelReader
     public ArticeInfo[] GetArticlesToChangeProduktfolge()
     {
         // "ProduktfolgenName ändern" nur die mit "ja" sind relevant
-        var csp = _columns.IndexOf("ProduktfolgenName ändern");
-        var ai = _columns.IndexOf("ArtikelId");
+        var flagColumn = _columns.IndexOf("ProduktfolgenName ändern");
+        var articleIdColumn = _columns.IndexOf("ArtikelId");
 
         var rows = _sheet.Descendants<Row>();
 
-        var articlesToDelete = new List<ArticeInfo>();
+        var articlesToChange = new List<ArticeInfo>();
 
         foreach (var row in rows)
         {
             var rowValues = GetRowValues(row);
 
-            if (rowValues.Count > csp && rowValues.Count > ai && rowValues[csp] == "ja")
-                articlesToDelete.Add(RowToArticle([.. rowValues]));
+            if (rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
+                articlesToChange.Add(RowToArticle([.. rowValues]));
         }
 
-        return [.. articlesToDelete];
+        return [.. articlesToChange];
     }
 
     public ArticeInfo[] GetArticlesToDelete()
     {
         // "ArtikelId löschen" nur die mit "ja" sind relevant
-        var csp = _columns.IndexOf("ArtikelId löschen");
-        var ai = _columns.IndexOf("ArtikelId");
+        var flagColumn = _columns.IndexOf("ArtikelId löschen");
+        var articleIdColumn = _columns.IndexOf("ArtikelId");
 
         var rows = _sheet.Descendants<Row>();
 
@@ -65,7 +65,7 @@ internal class ExcelReader
         {
             var rowValues = GetRowValues(row);
 
-            if (rowValues.Count > csp && rowValues.Count > ai && rowValues[csp] == "ja")
+            if (rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
                 articlesToDelete.Add(RowToArticle([.. rowValues]));
         }
 
@@ -75,22 +75,22 @@ internal class ExcelReader
     public ArticeInfo[] GetNewArticles()
     {
         // "ArtikelID hinzufügen" nur die mit "ja" sind relevant
-        var csp = _columns.IndexOf("ArtikelID hinzufügen");
-        var ai = _columns.IndexOf("ArtikelId");
+        var flagColumn = _columns.IndexOf("ArtikelID hinzufügen");
+        var articleIdColumn = _columns.IndexOf("ArtikelId");
 
         var rows = _sheet.Descendants<Row>();
 
-        var articlesToDelete = new List<ArticeInfo>();
+        var newArticles = new List<ArticeInfo>();
 
         foreach (var row in rows)
         {
             var rowValues = GetRowValues(row);
 
-            if (rowValues.Count > csp && rowValues.Count > ai && rowValues[csp] == "ja")
-                articlesToDelete.Add(RowToArticle([.. rowValues]));
+            if (rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
+                newArticles.Add(RowToArticle([.. rowValues]));
         }
 
-        return [.. articlesToDelete];
+        return [.. newArticles];
     }
 
     public List<string> GetRowValues(uint rowIndex)

@@ -8,19 +8,19 @@ internal class Program
     {
         var reader = new ExcelReader(args[0]);
 
-        var libary = new ComponentLibrary(args[1]);
+        var library = new ComponentLibrary(args[1]);
 
         var articlesToDelete = reader.GetArticlesToDelete();
-        libary.DeleteArticles(articlesToDelete);
+        library.DeleteArticles(articlesToDelete);
 
 
         var newArticles = reader.GetNewArticles();
-        libary.AddArticles(newArticles);
+        library.AddArticles(newArticles);
 
         var articlesToChangeProdukfolge = reader.GetArticlesToChangeProduktfolge();
-        libary.ChangeProduktfolge(articlesToChangeProdukfolge);
+        library.ChangeProduktfolge(articlesToChangeProdukfolge);
 
-        libary.SaveAll();
+        library.SaveAll();
 
         Console.ReadKey();
     }

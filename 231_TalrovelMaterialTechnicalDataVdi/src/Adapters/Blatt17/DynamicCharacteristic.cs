@@ -90,19 +90,19 @@ public class Characteristic : ICharacteristic
 
             var code = SyntaxFactory.ParseSyntaxTree(codeText); // Parse code string
 
-            var exeFolder = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory(); // Prepare references for compiling                                                                                                
+            var runtimeFolder = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory(); // Prepare references for compiling                                                                                                
             var references = new PortableExecutableReference[]
             {
                 MetadataReference.CreateFromFile(typeof(object).Assembly.Location), // System.Private.CoreLib.dll
                 MetadataReference.CreateFromFile(typeof(System.Console).Assembly.Location), // System.Console.dll
                 MetadataReference.CreateFromFile(typeof(ICharacteristic).Assembly.Location), // Talrovel.Common.Physics.dll
                 MetadataReference.CreateFromFile(Assembly.GetExecutingAssembly().Location), // Talrovel.Material.TechnicalData.Vdi3805Provider.dll
-                MetadataReference.CreateFromFile(Path.Combine(exeFolder, "System.Runtime.dll")), // System.Runtime.dll
-                MetadataReference.CreateFromFile(Path.Combine(exeFolder, "netstandard.dll")) // netstandard.dll
+                MetadataReference.CreateFromFile(Path.Combine(runtimeFolder, "System.Runtime.dll")), // System.Runtime.dll
+                MetadataReference.CreateFromFile(Path.Combine(runtimeFolder, "netstandard.dll")) // netstandard.dll
             };
 
-            var exeFolder2 = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            var talrovelPhysics = Path.Combine(exeFolder2, "Talrovel.Common.Physics.dll");
+            var assemblyFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            var talrovelPhysics = Path.Combine(assemblyFolder, "Talrovel.Common.Physics.dll");
             if (File.Exists(talrovelPhysics))
             {
                 references = references.Append(MetadataReference.CreateFromFile(talrovelPhysics)).ToArray();

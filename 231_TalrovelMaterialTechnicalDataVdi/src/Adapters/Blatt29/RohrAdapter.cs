@@ -158,21 +158,21 @@ internal class RohrAdapter : RohrSystemAdapter, IRohr
                 _rohrSchichten = new RohrMaterialSchicht[schichten.Length];
                 // If there are no layer records, schichten[0] throws IndexOutOfRangeException,
                 // which the catch below does not convert.
-                var tmp = schichten[0];
+                var rohrSchicht = schichten[0];
                 _rohrSchichten[0] = new RohrMaterialSchicht
                 {
-                    InnenRadius = Länge.FromMilliMeter(tmp.AußendurchmesserSchicht!.Value / 2 - tmp.WanddickeSchicht!.Value),
-                    Wanddicke = Länge.FromMilliMeter(tmp.WanddickeSchicht!.Value),
-                    Lambda = Wärmeleitfähigkeit.FromWattProMeterUndKelvin(tmp.WärmeleitfähigkeitSchicht!.Value)
+                    InnenRadius = Länge.FromMilliMeter(rohrSchicht.AußendurchmesserSchicht!.Value / 2 - rohrSchicht.WanddickeSchicht!.Value),
+                    Wanddicke = Länge.FromMilliMeter(rohrSchicht.WanddickeSchicht!.Value),
+                    Lambda = Wärmeleitfähigkeit.FromWattProMeterUndKelvin(rohrSchicht.WärmeleitfähigkeitSchicht!.Value)
                 };
                 if (_rohrSchichten.Length > 1)
                 {
-                    var tmp2 = schichten[1];
+                    var dämmSchicht = schichten[1];
                     _rohrSchichten[1] = new RohrMaterialSchicht
                     {
                         InnenRadius = _rohrSchichten[0].InnenRadius + _rohrSchichten[0].Wanddicke,
-                        Wanddicke = Länge.FromMilliMeter(tmp2.WanddickeSchicht!.Value),
-                        Lambda = Wärmeleitfähigkeit.FromWattProMeterUndKelvin(tmp2.WärmeleitfähigkeitSchicht!.Value)
+                        Wanddicke = Länge.FromMilliMeter(dämmSchicht.WanddickeSchicht!.Value),
+                        Lambda = Wärmeleitfähigkeit.FromWattProMeterUndKelvin(dämmSchicht.WärmeleitfähigkeitSchicht!.Value)
                     };
                 }
             }
@@ -292,15 +292,15 @@ internal class RohrAdapter : RohrSystemAdapter, IRohr
     {
         // The connection function is matched by its enum name as text.
         var alleAnschlüsse = GetAnschlüsse().Where(a => a.Anschlussfunktion == anschlussFunktion.ToString()).ToArray();
-        var tmp = zweiterAnschluss
+        var anschluss = zweiterAnschluss
             ? alleAnschlüsse.Take(2).LastOrDefault()
             : alleAnschlüsse.FirstOrDefault();
-        if (tmp == null)
+        if (anschluss == null)
         {
             return null;
         }
 
-        return new GeometrieAnschlussDatenAdapter(tmp);
+        return new GeometrieAnschlussDatenAdapter(anschluss);
     }
 
     public Temperatur? MaximaleBetriebsTemperatur => QuerschnittsbezogeneRohrdaten.MaxBetriebstemperatur.HasValue

@@ -151,12 +151,11 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
                 // Above the last measured flow, the curve is not extrapolated. A Kv value is
                 // derived from the curve's end point and used with the square law instead.
                 // Example: if the curve ends at 2 m³/h with 100 hPa, then 4 m³/h gives 400 hPa.
-                var tmp = auslegungsVolumenstrom > DruckverlustKennlinie.XMax
+                return auslegungsVolumenstrom > DruckverlustKennlinie.XMax
                     ? HydraulicCalculator.BerechneDruckverlust(
                         HydraulicCalculator.BerechneKvWert(DruckverlustKennlinie.ErzeugendeFunktion(DruckverlustKennlinie.XMax), DruckverlustKennlinie.XMax),
                         auslegungsVolumenstrom)
                     : DruckverlustKennlinie.ErzeugendeFunktion(auslegungsVolumenstrom);
-                return tmp;
             }
             else
             {

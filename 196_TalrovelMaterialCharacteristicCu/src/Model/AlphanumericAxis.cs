@@ -16,10 +16,10 @@ namespace Talrovel.Material.CharacteristicCurves.Model
 		/// <inheritdoc />
 		protected override string FormatValueOverride( double x )
 		{
-			int xx = ( int )Math.Round( x );
-			if ( xx >= 0 && xx < this.Labels.Count )
+			int labelIndex = ( int )Math.Round( x );
+			if ( labelIndex >= 0 && labelIndex < this.Labels.Count )
 			{
-				return this.Labels[ xx ];
+				return this.Labels[ labelIndex ];
 			}
 
 			return "";

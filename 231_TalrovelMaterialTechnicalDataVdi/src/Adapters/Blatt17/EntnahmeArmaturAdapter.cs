@@ -78,7 +78,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
 
             // The network curve is fixed by one operating point, the upper flow at 3000 hPa (3
             // bar), so the flow reached at the minimum flow pressure can be read off it.
-            var kennlinie = new RohrNetzKennlinie(new BetriebsPunkt(ObererDurchfluss.Value, DruckVerlust.FromHPa(3000)));
+            var kennlinie = new RohrNetzKennlinie(new BetriebsPunkt(ObererDurchfluss.Value, DruckVerlust.FromHPa(EntnahmeArmaturKennline.P0FlkInHPa)));
 
             var dValue = ObererDurchfluss.Value;
             // A flow limiter caps both the upper flow and the flow at minimum pressure before

@@ -43,14 +43,13 @@ namespace Talrovel.ProductToComponent
             var file = Path.GetFileName(outputFileName);
 
             int count = 0;
-            foreach (var num in locales)
+            foreach (var language in locales)
             {
                 count++;
-                var language = num;
                 var name = language + "-" + file;
                 var path = Path.Combine(dir, name);
                 Console.WriteLine(string.Format("{0}/{1}: erzeuge '{2}'", count, locales.Length, name));
-                var bauteilLibrary = ComponentRepository.GetForPathAndId(inputDir, "DE-N", new CultureInfo(num));
+                var bauteilLibrary = ComponentRepository.GetForPathAndId(inputDir, "DE-N", new CultureInfo(language));
                 var generator = new ComponentInfosGenerator();
                 var infos = generator.Create(bauteilLibrary);
                 SaveComponentInfos(infos, path);

@@ -75,11 +75,11 @@ namespace Talrovel.Interface.DHCI
 						if (sid_guid == "")
 							sid_guid = Convert.ToString(HLDocumentId);
 
-						string sid_dummy = sid_guid + ";" + sid_entid;
+						string sid_entry = sid_guid + ";" + sid_entid;
 
 						// Joins the entries with '|' and puts no leading separator before the
 						// first one.
-						result_ids = (result_ids == string.Empty) ? sid_dummy : string.Join("|", new string[] { result_ids, sid_dummy });
+						result_ids = (result_ids == string.Empty) ? sid_entry : string.Join("|", new string[] { result_ids, sid_entry });
 					}
 				}
 				return result_ids;
@@ -112,9 +112,9 @@ namespace Talrovel.Interface.DHCI
 					// Entries without an ENT id are dropped, the same as in the getter.
 					if (!string.IsNullOrEmpty(sid_entid))
 					{
-						string sid_dummy = sid_guid + ";" + sid_entid;
+						string sid_entry = sid_guid + ";" + sid_entid;
 						// The first kept entry is stored without a leading '|'.
-						_ids = (_ids == string.Empty) ? sid_dummy : string.Join("|", new string[] { _ids, sid_dummy });
+						_ids = (_ids == string.Empty) ? sid_entry : string.Join("|", new string[] { _ids, sid_entry });
 					}
 				}
 			}

@@ -642,13 +642,13 @@ namespace Talrovel.Interface.DPNI
                     return s_ret;
                 if (stype == 0)
                     return s_ret;
-                string temp = this.LabelConfig.Tables["PipeLabels"].Rows[stype - 1]["Type"].ToString();
-                if (temp == string.Empty)
+                string labelType = this.LabelConfig.Tables["PipeLabels"].Rows[stype - 1]["Type"].ToString();
+                if (labelType == string.Empty)
                     return s_ret;
-                DataRow[] dr = this.LabelConfig.Tables["Types"].Select(string.Format("Name='{0}'", temp));
+                DataRow[] dr = this.LabelConfig.Tables["Types"].Select(string.Format("Name='{0}'", labelType));
                 if (dr.Length != 1)
                     return s_ret;
-                DataRow[] drs = this.LabelConfig.Tables["TypeValues"].Select(string.Format("Name='{0}'", temp));
+                DataRow[] drs = this.LabelConfig.Tables["TypeValues"].Select(string.Format("Name='{0}'", labelType));
                 for (int i = 0; i < drs.Length; i++)
                 {
                     string value = drs[i]["Value"].ToString();

@@ -16,7 +16,7 @@ namespace Talrovel.Material.TechnicalData.PumpProviders.Repositories
                 char ch = filename[index];
                 foreach (char invalidFileNameChar in Path.GetInvalidFileNameChars())
                 {
-                    if ((int)ch == (int)invalidFileNameChar)
+                    if (ch == invalidFileNameChar)
                         filename = filename.Remove(index, 1).Insert(index, "_");
                 }
             }

@@ -49,16 +49,16 @@ namespace Talrovel.Material.Articles.Implementation
         /// <inheritdoc />
         public IEnumerable<IArticle> GetArticles(IEnumerable<ArticleLink> articleLinks)
         {
-            var l = new List<IArticle>();
+            var articles = new List<IArticle>();
             foreach(var articleLink in articleLinks)
             {
                 IArticle article;
                 ArticlesDictionary.TryGetValue(articleLink, out article);
                 // Missing links add null, so the result matches the input in length and order:
                 // links A, X, B with X unknown give a, null, b.
-                l.Add(article);
+                articles.Add(article);
             }
-            return l;
+            return articles;
         }
         #endregion
     }

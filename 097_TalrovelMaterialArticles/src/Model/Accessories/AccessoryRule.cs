@@ -50,7 +50,7 @@ namespace Talrovel.Material.Articles.Model.Accessories
             // geht durch Accessories, summiert die Count Werte und
             // macht keine Rundungen
 
-            var d = new Dictionary<string, AccessoryArticle>();
+            var articlesByKey = new Dictionary<string, AccessoryArticle>();
             foreach (var a in Articles)
             {
                 // The key joins manufacturer, article number and rounding, so one article with two
@@ -58,20 +58,20 @@ namespace Talrovel.Material.Articles.Model.Accessories
                 // give one entry of 5, whose kind and description come from the later entry.
                 var key = $"{a.ArticleLink.ManufacturerId};{a.ArticleLink.ArticleNumber};{a.Round}";
 
-                AccessoryArticle a1;
-                if (d.TryGetValue(key, out var a2))
+                AccessoryArticle summedArticle;
+                if (articlesByKey.TryGetValue(key, out var existingArticle))
                 {
-                    a1 = new AccessoryArticle(a.ArticleLink, a.Kind, a.Description, a.Count + a2.Count, a.Round);
+                    summedArticle = new AccessoryArticle(a.ArticleLink, a.Kind, a.Description, a.Count + existingArticle.Count, a.Round);
                 }
                 else
                 {
-                    a1 = new AccessoryArticle(a.ArticleLink, a.Kind, a.Description, a.Count, a.Round);
+                    summedArticle = new AccessoryArticle(a.ArticleLink, a.Kind, a.Description, a.Count, a.Round);
                 }
 
-                d[key] = a1;
+                articlesByKey[key] = summedArticle;
             }
 
-            return d.Values;
+            return articlesByKey.Values;
         }
     }
 }

@@ -433,16 +433,16 @@ namespace Talrovel.Core.Produktdaten.Services.FormstückErmittlung
             for (var i = 1; i < adapters.Length; i++)
             {
                 // den nächsten anschluss ermitteln der an den letzten passt.
-                var n = adapters[i];
-                anschlussAmLetztenFormstück = TryGetPassendenAnschluss(n, zuAnschluss, erlaubeNippNipp, erlaubeMuffMuff);
+                var nächsterAdapter = adapters[i];
+                anschlussAmLetztenFormstück = TryGetPassendenAnschluss(nächsterAdapter, zuAnschluss, erlaubeNippNipp, erlaubeMuffMuff);
                 if (anschlussAmLetztenFormstück == null)
                     return null;
-                if (n.Anschluss2 == anschlussAmLetztenFormstück)
+                if (nächsterAdapter.Anschluss2 == anschlussAmLetztenFormstück)
                     gedrehteAdapter.Add(i);
                 vonAnschluss = zuAnschluss;
-                zuAnschluss = GetOtherAnschluss(n, anschlussAmLetztenFormstück);
+                zuAnschluss = GetOtherAnschluss(nächsterAdapter, anschlussAmLetztenFormstück);
                 berechnungsParameter.AddParameterFürÜbergang(vonAnschluss, anschlussAmLetztenFormstück);
-                berechnungsParameter.AddParameterFürAdapter(anschlussAmLetztenFormstück, zuAnschluss, n.Kraftschlüssig);
+                berechnungsParameter.AddParameterFürAdapter(anschlussAmLetztenFormstück, zuAnschluss, nächsterAdapter.Kraftschlüssig);
             }
 
             // letzen Anschluss prüfen ob er zu anschluss2 passt

@@ -231,9 +231,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt02
 
             
 
-            var b = ventilMitRegeldifferenz1K || ventilMitRegeldifferenz2K;
-
-            return b;
+            return ventilMitRegeldifferenz1K || ventilMitRegeldifferenz2K;
         }
 
         public void AddAdapterData(IProdukt product, Talrovel.VDI3805.Blatt01.Bauteildaten bauteildaten)

@@ -638,7 +638,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 				// Sonderfall Kältemischer Beimischung
 				if (mischerSchaltung.SchaltungsArt == Heizung.Bauteile.KomplexeBauteile.Mischer.SchaltungsArt.KMischerB)
 				{
-					// Sonderfall: Vorlauf- und Rücklauftemperatur am Mischer ist vorgegeben (Bug #83520)
+					// Sonderfall: Vorlauf- und Rücklauftemperatur am Mischer ist vorgegeben
 					if (mischerSchaltung.Mischer.Merkmale.FestgelegteRücklaufTemperatur != null)
 					{
 						rücklaufTemperatur = mischerSchaltung.Mischer.Merkmale.FestgelegteRücklaufTemperatur.Value;
@@ -668,7 +668,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 							erzeugerLeistung);
 				}
 
-				// Sonderfall: Vorlauf- und Rücklauftemperatur am Mischer ist vorgegeben (Bug #83520)
+				// Sonderfall: Vorlauf- und Rücklauftemperatur am Mischer ist vorgegeben
 				if (hydraulischeWeiche.HydraulischeWeiche.Merkmale.FestgelegteRücklaufTemperatur != null)
 				{
 					rücklaufTemperatur = hydraulischeWeiche.HydraulischeWeiche.Merkmale.FestgelegteRücklaufTemperatur.Value;

@@ -103,53 +103,53 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Mischer
 
 		private void LegeEinspritzventilAus(Einspritzventil einspritzVentil, DruckVerlust druckVerlustMischerTeilstrecken, DruckVerlust druckverlustOhneEinspritzVentil, Teilstrecke vorlaufTeilstrecke, Teilstrecke rücklaufTeilstrecke, IRohrfolgeErmittler rohrfolgeErmittler, double? regelDifferenz)
 		{
-			DatanormLink[] array = rohrfolgeErmittler.GetRohrfolge(vorlaufTeilstrecke).ToArray();
-			DatanormLink[] array2 = rohrfolgeErmittler.GetRohrfolge(rücklaufTeilstrecke).ToArray();
+			DatanormLink[] vorlaufRohrfolge = rohrfolgeErmittler.GetRohrfolge(vorlaufTeilstrecke).ToArray();
+			DatanormLink[] rücklaufRohrfolge = rohrfolgeErmittler.GetRohrfolge(rücklaufTeilstrecke).ToArray();
 			// Without a product line no product can be chosen, and the valve stays cleared.
 			Produktfolge produktfolge = einspritzVentil.TryGetProduktfolge(ProductData.ProduktfolgeProvider);
 			if (produktfolge == null)
 			{
 				return;
 			}
-			IAufKvWertEinstellbaresVentil[] array3 = einspritzVentil.GetProdukte<IAufKvWertEinstellbaresVentil>(ProductData.TechnischeDatenRepository, produktfolge).ToArray();
-			IAufKvWertEinstellbaresVentil aufKvWertEinstellbaresVentil = null;
-			double? num = null;
-			KvWert? kvWert = null;
-			KvWert? kvWert2 = null;
+			IAufKvWertEinstellbaresVentil[] produkte = einspritzVentil.GetProdukte<IAufKvWertEinstellbaresVentil>(ProductData.TechnischeDatenRepository, produktfolge).ToArray();
+			IAufKvWertEinstellbaresVentil bestesProdukt = null;
+			double? besteKosten = null;
+			KvWert? besterKvSollWert = null;
+			KvWert? besterKvIstWert = null;
 			// The design flow of the supply section is used both to derive the target Kv and to
 			// find the settable value.
-			Volumenstrom controllIntervall = vorlaufTeilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom.Value;
-			IAufKvWertEinstellbaresVentil[] array4 = array3;
-			foreach (IAufKvWertEinstellbaresVentil aufKvWertEinstellbaresVentil2 in array4)
+			Volumenstrom auslegungsVolumenstrom = vorlaufTeilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom.Value;
+			IAufKvWertEinstellbaresVentil[] array4 = produkte;
+			foreach (IAufKvWertEinstellbaresVentil produkt in array4)
 			{
 				// The product must be set before the reducers are computed, because the adapters
 				// depend on the connections of the product currently set.
-				einspritzVentil.SetProdukt(aufKvWertEinstellbaresVentil2);
-				DruckVerlust druckVerlust = BerechneReduzierstückeDruckverlust(einspritzVentil.VorlaufSegment, vorlaufTeilstrecke, rohrfolgeErmittler, array);
-				DruckVerlust druckVerlust2 = BerechneReduzierstückeDruckverlust(einspritzVentil.RücklaufSegment, rücklaufTeilstrecke, rohrfolgeErmittler, array2);
+				einspritzVentil.SetProdukt(produkt);
+				DruckVerlust vorlaufReduzierstückeDruckverlust = BerechneReduzierstückeDruckverlust(einspritzVentil.VorlaufSegment, vorlaufTeilstrecke, rohrfolgeErmittler, vorlaufRohrfolge);
+				DruckVerlust rücklaufReduzierstückeDruckverlust = BerechneReduzierstückeDruckverlust(einspritzVentil.RücklaufSegment, rücklaufTeilstrecke, rohrfolgeErmittler, rücklaufRohrfolge);
 				// Pressure the valve itself has to absorb: the mixer bypass side loss minus the
 				// injection line loss without the valve and the reducer losses on both ports. With
 				// 30 kPa, 10 kPa, 2 kPa and 1 kPa this leaves 17 kPa.
-				DruckVerlust sollDruck = druckVerlustMischerTeilstrecken - druckverlustOhneEinspritzVentil - druckVerlust - druckVerlust2;
-				double num2 = ErmittleKostenFürEinspritzventilProdukt(aufKvWertEinstellbaresVentil2, sollDruck, controllIntervall, vorlaufTeilstrecke.Rohr.Nennweite, out var kvSollWert, out var kvIstWert, regelDifferenz);
-				// The null check accepts the first product, since comparing with a null num is
+				DruckVerlust sollDruck = druckVerlustMischerTeilstrecken - druckverlustOhneEinspritzVentil - vorlaufReduzierstückeDruckverlust - rücklaufReduzierstückeDruckverlust;
+				double kosten = ErmittleKostenFürEinspritzventilProdukt(produkt, sollDruck, auslegungsVolumenstrom, vorlaufTeilstrecke.Rohr.Nennweite, out var kvSollWert, out var kvIstWert, regelDifferenz);
+				// The null check accepts the first product, since comparing with a null besteKosten is
 				// false.
-				if (aufKvWertEinstellbaresVentil == null || num2 < num)
+				if (bestesProdukt == null || kosten < besteKosten)
 				{
-					aufKvWertEinstellbaresVentil = aufKvWertEinstellbaresVentil2;
-					num = num2;
-					kvWert = kvSollWert;
-					kvWert2 = kvIstWert;
+					bestesProdukt = produkt;
+					besteKosten = kosten;
+					besterKvSollWert = kvSollWert;
+					besterKvIstWert = kvIstWert;
 				}
 				// A score below this means the nominal size matches and the Kv deviation is under
 				// 0.1 m³/h, so no later product can be meaningfully better.
-				if (num < OffsetKvWertAbweichungKleinGenug)
+				if (besteKosten < OffsetKvWertAbweichungKleinGenug)
 				{
 					break;
 				}
 				// Stop once a good enough candidate (score under 51) is kept and the current
 				// product already scores worse than 153.
-				if (num < OffsetNennweitenAbweichungKleinGenug + OffsetKvWertAbweichungKleinGenug && num2 > OffsetUngünstigeAbweichung)
+				if (besteKosten < OffsetNennweitenAbweichungKleinGenug + OffsetKvWertAbweichungKleinGenug && kosten > OffsetUngünstigeAbweichung)
 				{
 					break;
 				}
@@ -157,14 +157,14 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Mischer
 			// The loop leaves the last tried product and its adapters on the valve. Product and
 			// adapters are set again only when the best product differs from it. Otherwise they
 			// already belong to the best product.
-			if (aufKvWertEinstellbaresVentil != einspritzVentil.Produkt)
+			if (bestesProdukt != einspritzVentil.Produkt)
 			{
-				einspritzVentil.SetProdukt(aufKvWertEinstellbaresVentil);
-				BauteilAdapterErmittlungsRegel.SetzeBauteilAnschlussAdapter(rohrfolgeErmittler, einspritzVentil.VorlaufSegment, vorlaufTeilstrecke, array);
-				BauteilAdapterErmittlungsRegel.SetzeBauteilAnschlussAdapter(rohrfolgeErmittler, einspritzVentil.RücklaufSegment, rücklaufTeilstrecke, array2);
+				einspritzVentil.SetProdukt(bestesProdukt);
+				BauteilAdapterErmittlungsRegel.SetzeBauteilAnschlussAdapter(rohrfolgeErmittler, einspritzVentil.VorlaufSegment, vorlaufTeilstrecke, vorlaufRohrfolge);
+				BauteilAdapterErmittlungsRegel.SetzeBauteilAnschlussAdapter(rohrfolgeErmittler, einspritzVentil.RücklaufSegment, rücklaufTeilstrecke, rücklaufRohrfolge);
 			}
-			einspritzVentil.KvSollWert = kvWert;
-			einspritzVentil.KvIstWert = kvWert2;
+			einspritzVentil.KvSollWert = besterKvSollWert;
+			einspritzVentil.KvIstWert = besterKvIstWert;
 		}
 
 		private DruckVerlust BerechneReduzierstückeDruckverlust(Einbauteil einbauteil, Teilstrecke teilstrecke, IRohrfolgeErmittler rohrfolgeErmittler, DatanormLink[] availableAdapters)
@@ -194,25 +194,25 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Mischer
 				return OffsetFallsNegativerSollDruck;
 			}
 			kvSollWert = HydraulicCalculator.BerechneKvWert(sollDruck, volumenstrom);
-			bool result;
-			// result reports whether the target Kv can be set within the valve's characteristic
+			bool kvSollWertEinstellbar;
+			// kvSollWertEinstellbar reports whether the target Kv can be set within the valve's characteristic
 			// and maximum pressure loss.
-			kvIstWert = RegulierVentilProduktAuslegungsService.BestimmeEinstellbarenKvWert(produkt, null, kvSollWert, volumenstrom, produkt.GetMaximalerDruckVerlust(regelDifferenz), out result);
-			double num = 0.0;
-			if (!result)
+			kvIstWert = RegulierVentilProduktAuslegungsService.BestimmeEinstellbarenKvWert(produkt, null, kvSollWert, volumenstrom, produkt.GetMaximalerDruckVerlust(regelDifferenz), out kvSollWertEinstellbar);
+			double kosten = 0.0;
+			if (!kvSollWertEinstellbar)
 			{
-				num += OffsetFallsKvSollWertNichtEinstellbar;
+				kosten += OffsetFallsKvSollWertNichtEinstellbar;
 			}
 			// Each step of nominal size difference costs 1. A DN 25 valve on a DN 20 section adds
 			// 5.
-			num += Math.Abs(teilstreckenNennweite - ((IArmaturMitNennweite)produkt).Nennweite) * FactorNennweitenAbweichung;
+			kosten += Math.Abs(teilstreckenNennweite - ((IArmaturMitNennweite)produkt).Nennweite) * FactorNennweitenAbweichung;
 			// Absolute Kv deviation, written with comparisons because KvWert is subtracted only as
 			// larger minus smaller.
 			KvWert kvAbweichung = (kvIstWert == kvSollWert) ? KvWert.Zero : ((kvSollWert > kvIstWert) ? kvSollWert - kvIstWert : kvIstWert - kvSollWert);
 			// Kv deviation weighs ten times per m³/h. A deviation of 0.3 m³/h adds 3, so with the
 			// example above the score is 8.
-			num += kvAbweichung.InM3ProH * FactorKvWertAbweichung;
-			return num;
+			kosten += kvAbweichung.InM3ProH * FactorKvWertAbweichung;
+			return kosten;
 		}
 	}
 }

@@ -119,8 +119,7 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.Mischer
 			// The design flow of the supply section is used both to derive the target Kv and to
 			// find the settable value.
 			Volumenstrom auslegungsVolumenstrom = vorlaufTeilstrecke.AuslegungsFall.GetHeizungsDaten().Volumenstrom.Value;
-			IAufKvWertEinstellbaresVentil[] array4 = produkte;
-			foreach (IAufKvWertEinstellbaresVentil produkt in array4)
+			foreach (IAufKvWertEinstellbaresVentil produkt in produkte)
 			{
 				// The product must be set before the reducers are computed, because the adapters
 				// depend on the connections of the product currently set.

@@ -50,8 +50,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.NetzwerkValidierung
             {
                 yield return MessageFactory.CreateMessage(new InvalidBauteilException(errorBauteile, DitaTextFactory.BauteileSindNichtMitRohrnetzVerbunden(errorBauteile.Length.ToString()), null), MessageLevel.Error);
             }
-            IRohrnetzBauteil[] array = errorBauteile;
-            foreach (IRohrnetzBauteil bauteil in array)
+            foreach (IRohrnetzBauteil bauteil in errorBauteile)
             {
                 yield return MessageFactory.CreateMessage(new InvalidBauteilException(bauteil, DitaTextFactory.BauteilIstNichtMitRohrnetzVerbunden(bauteil.DisplayName), null), MessageLevel.Error);
             }

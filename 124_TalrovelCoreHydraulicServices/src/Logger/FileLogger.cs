@@ -12,19 +12,19 @@ namespace Talrovel.Core.Hydraulic.Services.Logger
         {
             // An explicit folder wins over the StudioLogFileDir environment variable; the temp
             // folder is the last fallback.
-            string text = logFolder ?? Environment.GetEnvironmentVariable("StudioLogFileDir");
-            if (string.IsNullOrEmpty(text))
+            string folder = logFolder ?? Environment.GetEnvironmentVariable("StudioLogFileDir");
+            if (string.IsNullOrEmpty(folder))
             {
-                text = Path.GetTempPath();
+                folder = Path.GetTempPath();
             }
-            if (!Directory.Exists(text))
+            if (!Directory.Exists(folder))
             {
-                Directory.CreateDirectory(text);
+                Directory.CreateDirectory(folder);
             }
-            string text2 = Path.Combine(text, logFileName);
+            string logFilePath = Path.Combine(folder, logFileName);
             // Any existing file with this name is overwritten, not appended to.
-            this._streamWriter = new StreamWriter(text2, false, Encoding.UTF8);
-            FileSecurity accessControl = File.GetAccessControl(text2);
+            this._streamWriter = new StreamWriter(logFilePath, false, Encoding.UTF8);
+            FileSecurity accessControl = File.GetAccessControl(logFilePath);
             WindowsIdentity current = WindowsIdentity.GetCurrent();
             // Grants the current user modify rights on the log file.
             accessControl.AddAccessRule(new FileSystemAccessRule(current.Name, FileSystemRights.Modify, AccessControlType.Allow));
@@ -32,7 +32,7 @@ namespace Talrovel.Core.Hydraulic.Services.Logger
             // rights.
             try
             {
-                File.SetAccessControl(text2, accessControl);
+                File.SetAccessControl(logFilePath, accessControl);
             }
             catch (UnauthorizedAccessException)
             {

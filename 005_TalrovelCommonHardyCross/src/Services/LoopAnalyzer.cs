@@ -29,9 +29,9 @@ namespace Talrovel.Common.HardyCross.Services {
                                              commonPipes: new[] { x.Key } // There is only one pipe, always.
                                          ));
 
-            var result2 =  MergeLoopResults(loopsSharingSinglePipe);
+            var mergedResults =  MergeLoopResults(loopsSharingSinglePipe);
 
-            return result2.ToArray();
+            return mergedResults.ToArray();
         }
 
         private IEnumerable<LoopAnalyzerResult> MergeLoopResults(IEnumerable<LoopAnalyzerResult> r) {

@@ -60,19 +60,16 @@ namespace Talrovel.Core.Hydraulic.Services.Logger
         public void WriteLine(string format, params object[] arguments)
         {
             string text = string.Format(format, arguments);
-            StreamWriter streamWriter = this._streamWriter;
-            StringBuilder indentString = this._indentString;
-            streamWriter.WriteLine(((indentString != null) ? indentString.ToString() : null) + text);
+            this._streamWriter.WriteLine(((this._indentString != null) ? this._indentString.ToString() : null) + text);
         }
 
         public void Dispose()
         {
-            StreamWriter streamWriter = this._streamWriter;
-            if (streamWriter == null)
+            if (this._streamWriter == null)
             {
                 return;
             }
-            streamWriter.Dispose();
+            this._streamWriter.Dispose();
         }
 
         public void Indent()

@@ -61,17 +61,16 @@ namespace Talrovel.Common.Physics.Extensions.LambdaValue
 
             //turbulent [Prandtl-Colebrook-Formel]
             double lambdaOldValue;
-            // The iteration starts at λ 0.01, and innenRadius holds the diameter in metres taken
-            // from millimetres.
+            // The iteration starts at λ 0.01, with the inner diameter taken from millimetres to metres.
             var lambda = 0.01;
-            var innenRadius = innenDurchmesser.InMilliMeter / 1000; // m
+            var innenDurchmesserInMeter = innenDurchmesser.InMilliMeter / 1000; // m
             do
             {
                 lambdaOldValue = lambda;
                 // Each pass puts the previous λ into the right side and squares 1/(−2·log10(...)),
                 // with roughness converted from mm to m and divided by 3.71 times that diameter.
                 // The loop ends once λ changes by at most 0.01 % relative to the previous pass.
-                lambda = 1 / (-2 * Math.Log10(2.51 / ny / Math.Sqrt(lambdaOldValue) + rauigkeit / 1000 / 3.71 / innenRadius));
+                lambda = 1 / (-2 * Math.Log10(2.51 / ny / Math.Sqrt(lambdaOldValue) + rauigkeit / 1000 / 3.71 / innenDurchmesserInMeter));
                 lambda *= lambda;
             }
             while (!(Math.Abs(lambda / lambdaOldValue - 1) <= 0.0001));

@@ -90,11 +90,11 @@ namespace Talrovel.Common.Physics.Extensions.LambdaValue
             var lambda = 0.01;
             // This is the same iteration as in LambdaCalculator: start at 0.01 and repeat until
             // the relative change is at most 0.0001. Here the diameter is read directly in metres.
-            var innenRadius = innenDurchmesser.InMeter;
+            var innenDurchmesserInMeter = innenDurchmesser.InMeter;
             do
             {
                 lambdaOldValue = lambda;
-                lambda = 1 / (-2 * Math.Log10(2.51 / reynolds / Math.Sqrt(lambdaOldValue) + rauigkeit / 1000 / 3.71 / innenRadius));
+                lambda = 1 / (-2 * Math.Log10(2.51 / reynolds / Math.Sqrt(lambdaOldValue) + rauigkeit / 1000 / 3.71 / innenDurchmesserInMeter));
                 lambda *= lambda;
             }
             while (!(Math.Abs(lambda / lambdaOldValue - 1) <= 0.0001));

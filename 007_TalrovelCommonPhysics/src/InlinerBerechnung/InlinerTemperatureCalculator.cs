@@ -337,32 +337,32 @@ namespace Talrovel.Common.Physics.InlinerBerechnung
             var Kn2 = 5.385 * Math.Pow(innerDiameter / outerDiameter, Kn1);
 
             //8.3.2.2
-            var Temp = 13.47 * Math.Exp(-1 / (26 / currTemp + 0.23));
-            var Teta = 1.1 - 1 / (3.4 + 0.0667 * Temp);
-            var Lambda = 0.35 + 1 / (7.825 + 2.6 * Math.Pow(Temp, 0.5));
+            var Pr = 13.47 * Math.Exp(-1 / (26 / currTemp + 0.23));
+            var Teta = 1.1 - 1 / (3.4 + 0.0667 * Pr);
+            var Lambda = 0.35 + 1 / (7.825 + 2.6 * Math.Pow(Pr, 0.5));
             var Ny = (0.073 + Math.Pow(0.7625 + (currTemp / 73.3), -2)) / 1000000;
 
 
             //8.3 natural
             var Re = (currFlowVelocity * hydraulischerDurchmesser / 1000) / (Ny);
-            var Re1 = Re * Temp * ((hydraulischerDurchmesser / 1000) / inlinerLength);
+            var Re1 = Re * Pr * ((hydraulischerDurchmesser / 1000) / inlinerLength);
             var Num_o = Math.Pow(Math.Pow(Kn2, 3) + Math.Pow((Teta / (1 - Lambda) * Math.Pow(Re1, Lambda)), 3), 1.0 / 3.0);
 
             //forced
-            var d = 0.684 - Math.Pow(Math.Abs((currTemp - 132.0) / 327.6), 2.3);
-            var alpha_c_natural = Num_o * (d / (hydraulischerDurchmesser / 1000));
+            var thermalConductivity = 0.684 - Math.Pow(Math.Abs((currTemp - 132.0) / 327.6), 2.3);
+            var alpha_c_natural = Num_o * (thermalConductivity / (hydraulischerDurchmesser / 1000));
 
             //convection
             var gamma = Math.Pow(2300 / Re, 1.6);
             var Cl = 0.125 * Math.Pow((1.8 * Math.Log10(Re / 7)), -2);
-            var Nua = Cl * Re * Temp / (1 + 12.7 * Math.Pow(Cl, 0.5) * (Math.Pow(Temp, 2.0 / 3.0) - 1));
+            var Nua = Cl * Re * Pr / (1 + 12.7 * Math.Pow(Cl, 0.5) * (Math.Pow(Pr, 2.0 / 3.0) - 1));
             var Kd = 0.86 * Math.Pow(innerDiameter / outerDiameter, 0.16);
 
             var Nu_f_alpha = Nua * Kd;
             var Nu_comb = gamma * Num_o + (1 - gamma) * Nu_f_alpha;
 
 
-            var alpha_comb = (Nu_comb) * (d / (hydraulischerDurchmesser / 1000));
+            var alpha_comb = (Nu_comb) * (thermalConductivity / (hydraulischerDurchmesser / 1000));
 
             if (Re > 2320)
             {
@@ -386,32 +386,32 @@ namespace Talrovel.Common.Physics.InlinerBerechnung
             var Kn2 = 5.385 * Math.Pow(innerDiameter / outerDiameter, Kn1);
 
             //8.3.2.2
-            var Temp = 13.47 * Math.Exp(-1 / (26 / currTemp + 0.23));
-            var Teta = 1.1 - 1 / (3.4 + 0.0667 * Temp);
-            var Lambda = 0.35 + 1 / (7.825 + 2.6 * Math.Pow(Temp, 0.5));
+            var Pr = 13.47 * Math.Exp(-1 / (26 / currTemp + 0.23));
+            var Teta = 1.1 - 1 / (3.4 + 0.0667 * Pr);
+            var Lambda = 0.35 + 1 / (7.825 + 2.6 * Math.Pow(Pr, 0.5));
             var Ny = (0.073 + Math.Pow(0.7625 + (currTemp / 73.3), -2)) / 1000000;
 
 
             //8.3 natural
             var Re = (currFlowVelocity * hydraulischerDurchmesser / 1000) / (Ny);
-            var Re1 = Re * Temp * ((hydraulischerDurchmesser / 1000) / inlinerLength);
+            var Re1 = Re * Pr * ((hydraulischerDurchmesser / 1000) / inlinerLength);
             var Num_o = Math.Pow(Math.Pow(Kn2, 3) + Math.Pow((Teta / (1 - Lambda) * Math.Pow(Re1, Lambda)), 3), 1.0 / 3.0);
 
             //forced
-            var d = 0.684 - Math.Pow(Math.Abs((currTemp - 132.0) / 327.6), 2.3);
-            var alpha_c_natural = Num_o * (d / (hydraulischerDurchmesser / 1000));
+            var thermalConductivity = 0.684 - Math.Pow(Math.Abs((currTemp - 132.0) / 327.6), 2.3);
+            var alpha_c_natural = Num_o * (thermalConductivity / (hydraulischerDurchmesser / 1000));
 
             //convection
             var gamma = Math.Pow(2300 / Re, 1.6);
             var Cl = 0.125 * Math.Pow((1.8 * Math.Log10(Re / 7)), -2);
-            var Nua = Cl * Re * Temp / (1 + 12.7 * Math.Pow(Cl, 0.5) * (Math.Pow(Temp, 2.0 / 3.0) - 1));
+            var Nua = Cl * Re * Pr / (1 + 12.7 * Math.Pow(Cl, 0.5) * (Math.Pow(Pr, 2.0 / 3.0) - 1));
             var Kd = 1 + Math.Pow((hydraulischerDurchmesser / 1000 / inlinerLength), 2.0 / 3.0);
 
             var Nu_f_alpha = Nua * Kd;
             var Nu_comb = gamma * Num_o + (1 - gamma) * Nu_f_alpha;
 
 
-            var alpha_comb = (Nu_comb) * (d / (hydraulischerDurchmesser / 1000));
+            var alpha_comb = (Nu_comb) * (thermalConductivity / (hydraulischerDurchmesser / 1000));
 
             if (Re > 2320)
             {

@@ -140,9 +140,9 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.Properties.
 		/// </summary>
 		protected NutzungsartOptionen GetNutzungsart(string nutzungsartId, TrinkwasserOptionen imTrinkwasserOptionen)
 		{
-			var tmp = imTrinkwasserOptionen.VolumenstromBerechnungsOptionen.DefaultNutzungsartId;
+			var defaultNutzungsartId = imTrinkwasserOptionen.VolumenstromBerechnungsOptionen.DefaultNutzungsartId;
 			if (nutzungsartId == null)
-				nutzungsartId = tmp;
+				nutzungsartId = defaultNutzungsartId;
 
 			// SingleOrDefault throws if two usage types share the id. An unknown id yields a
 			// placeholder with zero ratio and zero flow, and its name carries the id.

@@ -22,17 +22,17 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
   {
     Talrovel.Api.Hydraulic.Common.ComponentData.ComponentData componentData = this.GetComponentData(wärmeMengenZähler, pipeSement2RohrMapping);
     Talrovel.Common.Domaintypes.Thermodynamik.DruckVerlust? nullable = wärmeMengenZähler.Merkmale.FestgelegterMaxDruckverlust;
-    double valueOrDefault1;
+    double maxDruckverlustInHPa;
     // A maximum pressure loss fixed on the meter itself takes precedence. Only when none is fixed
     // does the configured maximum for heat meters apply.
     if (!nullable.HasValue)
     {
-      valueOrDefault1 = this._heizungBerechnungsOptions.DimensioningOptions.BauteileOptions.MaxDruckverlustWärmemengenzähler.InHPa;
+      maxDruckverlustInHPa = this._heizungBerechnungsOptions.DimensioningOptions.BauteileOptions.MaxDruckverlustWärmemengenzähler.InHPa;
     }
     else
     {
       nullable = wärmeMengenZähler.Merkmale.FestgelegterMaxDruckverlust;
-      valueOrDefault1 = nullable.GetValueOrDefault().InHPa;
+      maxDruckverlustInHPa = nullable.GetValueOrDefault().InHPa;
     }
     // The actual loss comes from the meter's section in the design case and may be absent. It is
     // passed on separately from the maximum above, so both limit and result reach the output.
@@ -47,7 +47,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     {
       nullable1 = new double?(nullable.GetValueOrDefault().InHPa);
     }
-    return (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new Wärmemengenzähler(componentData, valueOrDefault1, this.GetValue<double>(nullable1));
+    return (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new Wärmemengenzähler(componentData, maxDruckverlustInHPa, this.GetValue<double>(nullable1));
   }
 
   /// <summary>
@@ -73,11 +73,11 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     // The first length passed on is the sum of supply and return path. For example, a 12.5 m
     // supply path and a 14.0 m return path give 26.5 m. A missing path counts as zero, so a
     // consumer with only a supply path reports that path's length alone.
-    double inMeter1 = (fließwegLänge1 + fließwegLänge2).InMeter;
+    double fließwegLängenSummeInMeter = (fließwegLänge1 + fließwegLänge2).InMeter;
     DomainTypes::Geometrie.Länge fließwegLänge3 = this.GetFließwegLänge(rücklaufFließweg);
-    double inMeter2 = fließwegLänge3.InMeter;
+    double rücklaufLängeInMeter = fließwegLänge3.InMeter;
     DomainTypes::Geometrie.Länge fließwegLänge4 = this.GetFließwegLänge(vorlaufFließweg);
-    double inMeter3 = fließwegLänge4.InMeter;
+    double vorlaufLängeInMeter = fließwegLänge4.InMeter;
     DomainTypes::Geometrie.Volumen? festgelegterInhalt = thermischerVerbraucher.Merkmale.FestgelegterInhalt;
     double? nullable2;
     double? nullable3;
@@ -92,7 +92,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable2 = new double?(valueOrDefault.InLtr);
       nullable3 = nullable2;
     }
-    double valueOrDefault1 = this.GetValue<double>(nullable3);
+    double inhaltInLiter = this.GetValue<double>(nullable3);
     DomainTypes::Leistung? leistung = thermischerVerbraucher.Merkmale.Leistung;
     double? nullable5;
     double? nullable6;
@@ -107,7 +107,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable5 = new double?(valueOrDefault.InWatt);
       nullable6 = nullable5;
     }
-    double valueOrDefault2 = this.GetValue<double>(nullable6);
+    double leistungInWatt = this.GetValue<double>(nullable6);
     double? nullable8;
     double? nullable9;
     if (heizungsDaten == null)
@@ -121,7 +121,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable8 = new double?(massenstrom.InKgProH);
       nullable9 = nullable8;
     }
-    double valueOrDefault3 = this.GetValue<double>(nullable9);
+    double massenstromInKgProH = this.GetValue<double>(nullable9);
     double? nullable11;
     double? nullable12;
     if (rücklaufFließweg == null)
@@ -147,7 +147,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
         nullable12 = nullable11;
       }
     }
-    double valueOrDefault4 = this.GetValue<double>(nullable12);
+    double rücklaufTemperaturInGradC = this.GetValue<double>(nullable12);
     double? nullable15;
     double? nullable16;
     if (vorlaufFließweg == null)
@@ -170,7 +170,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
         nullable16 = nullable15;
       }
     }
-    double valueOrDefault5 = this.GetValue<double>(nullable16);
+    double vorlaufTemperaturInGradC = this.GetValue<double>(nullable16);
     double? nullable19;
     double? nullable20;
     if (!nullable1.HasValue)
@@ -184,7 +184,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable19 = new double?(valueOrDefault.InHPa);
       nullable20 = nullable19;
     }
-    double valueOrDefault6 = this.GetValue<double>(nullable20);
+    double druckverlustInHPa = this.GetValue<double>(nullable20);
     DomainTypes::Hydraulik.ZetaWert? zetaWert1 = thermischerVerbraucher.Merkmale.ZetaWert;
     double? nullable22;
     double? nullable23;
@@ -200,7 +200,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable22 = new double?(valueOrDefault.Value);
       nullable23 = nullable22;
     }
-    double valueOrDefault7 = this.GetValue<double>(nullable23);
+    double zetaValue = this.GetValue<double>(nullable23);
     DomainTypes::Hydraulik.KvWert? kvWert = thermischerVerbraucher.Merkmale.KvWert;
     double? nullable25;
     double? nullable26;
@@ -216,12 +216,12 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable25 = new double?(valueOrDefault.InM3ProH);
       nullable26 = nullable25;
     }
-    double valueOrDefault8 = this.GetValue<double>(nullable26);
+    double kvInM3ProH = this.GetValue<double>(nullable26);
     // Cooling consumers are recognised by the IKälteVerbraucher interface and get
     // KälteVerbraucherMitKvOderZetaWert; every other consumer becomes a
     // Wärmeverbrauchermitkvoderzetawert. Both take the same twelve values in the same order, so a
     // change to the argument list must be made in both branches.
-    return !(thermischerVerbraucher is Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.IKälteVerbraucher) ? (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new Wärmeverbrauchermitkvoderzetawert(componentData, inMeter1, inMeter2, inMeter3, valueOrDefault1, valueOrDefault2, valueOrDefault3, valueOrDefault4, valueOrDefault5, valueOrDefault6, valueOrDefault7, this.GetValue<double>(nullable26)) : (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new KälteVerbraucherMitKvOderZetaWert(componentData, inMeter1, inMeter2, inMeter3, valueOrDefault1, valueOrDefault2, valueOrDefault3, valueOrDefault4, valueOrDefault5, valueOrDefault6, valueOrDefault7, valueOrDefault8);
+    return !(thermischerVerbraucher is Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.IKälteVerbraucher) ? (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new Wärmeverbrauchermitkvoderzetawert(componentData, fließwegLängenSummeInMeter, rücklaufLängeInMeter, vorlaufLängeInMeter, inhaltInLiter, leistungInWatt, massenstromInKgProH, rücklaufTemperaturInGradC, vorlaufTemperaturInGradC, druckverlustInHPa, zetaValue, this.GetValue<double>(nullable26)) : (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new KälteVerbraucherMitKvOderZetaWert(componentData, fließwegLängenSummeInMeter, rücklaufLängeInMeter, vorlaufLängeInMeter, inhaltInLiter, leistungInWatt, massenstromInKgProH, rücklaufTemperaturInGradC, vorlaufTemperaturInGradC, druckverlustInHPa, zetaValue, kvInM3ProH);
   }
 
   private Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component GetComponentForZonenRegulierVentil(

@@ -435,7 +435,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                     var thermostatventilRaumInfo = _raumRepository.TryGetRaumInfo(thermostatventil.OKS);
                     if (thermostatventil is ThermostatventilMitVolumenstromRegler thermostatventilMitVolumenstromRegler)
                     {
-                        var verbraucherEinstellungReportModel3 = new VerbraucherEinstellungReportModel
+                        var thermostatventilEinstellungReportModel = new VerbraucherEinstellungReportModel
                         {
                             KvWert                 = string.Empty,
                             Bezeichnung            = thermostatventil.BauteilId,
@@ -446,12 +446,12 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                             RaumNummer             = thermostatventilRaumInfo?.Raum.FormattedId,
                             Etage                  = thermostatventilRaumInfo != null ? thermostatventilRaumInfo?.Geschoss.FormattedId : OhneZuordnung
                         };
-                        verbraucherBilanzEinträge.Add(verbraucherEinstellungReportModel3);
+                        verbraucherBilanzEinträge.Add(thermostatventilEinstellungReportModel);
                     }
                     else
                     {
                         var statischesThermostatventil = (StatischesThermostatventil)thermostatventil;
-                        var verbraucherEinstellungReportModel3 = new VerbraucherEinstellungReportModel
+                        var thermostatventilEinstellungReportModel = new VerbraucherEinstellungReportModel
                         {
                             KvWert                 = statischesThermostatventil.KvIstWert?.InM3ProH.ToString("F2"),
                             Bezeichnung            = thermostatventil.BauteilId,
@@ -462,7 +462,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                             RaumNummer             = thermostatventilRaumInfo?.Raum.FormattedId,
                             Etage                  = thermostatventilRaumInfo != null ? thermostatventilRaumInfo?.Geschoss.FormattedId : OhneZuordnung
                         };
-                        verbraucherBilanzEinträge.Add(verbraucherEinstellungReportModel3);
+                        verbraucherBilanzEinträge.Add(thermostatventilEinstellungReportModel);
                     }
                 }
 
@@ -533,7 +533,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                     var thermostatventilRaumInfo = _raumRepository.TryGetRaumInfo(thermostatventil.OKS);
                     if (thermostatventil is ThermostatventilMitVolumenstromRegler thermostatventilMitVolumenstromRegler)
                     {
-                        var verbraucherEinstellungReportModel3 = new VerbraucherEinstellungReportModel
+                        var thermostatventilEinstellungReportModel = new VerbraucherEinstellungReportModel
                         {
                             KvWert                 = string.Empty,
                             Bezeichnung            = thermostatventil.BauteilId,
@@ -544,12 +544,12 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                             RaumNummer             = mehrereOksVorhanden == false ? heizfläche.Merkmale.RaumNummer : thermostatventilRaumInfo?.Raum.FormattedId,
                             Etage                  = mehrereOksVorhanden == false ? heizfläche.Merkmale.Etage : (thermostatventilRaumInfo != null ? thermostatventilRaumInfo?.Geschoss.FormattedId : OhneZuordnung)
                         };
-                        verbraucherBilanzEinträge.Add(verbraucherEinstellungReportModel3);
+                        verbraucherBilanzEinträge.Add(thermostatventilEinstellungReportModel);
                     }
                     else
                     {
                         var statischesThermostatventil = (StatischesThermostatventil)thermostatventil;
-                        var verbraucherEinstellungReportModel3 = new VerbraucherEinstellungReportModel
+                        var thermostatventilEinstellungReportModel = new VerbraucherEinstellungReportModel
                         {
                             KvWert                 = statischesThermostatventil.KvIstWert?.InM3ProH.ToString("F2"),
                             Bezeichnung            = thermostatventil.BauteilId,
@@ -560,7 +560,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Heating.ReportModels
                             RaumNummer             = mehrereOksVorhanden == false ? heizfläche.Merkmale.RaumNummer : thermostatventilRaumInfo?.Raum.FormattedId,
                             Etage                  = mehrereOksVorhanden == false ? heizfläche.Merkmale.Etage : (thermostatventilRaumInfo != null ? thermostatventilRaumInfo?.Geschoss.FormattedId : OhneZuordnung)
                         };
-                        verbraucherBilanzEinträge.Add(verbraucherEinstellungReportModel3);
+                        verbraucherBilanzEinträge.Add(thermostatventilEinstellungReportModel);
                     }
                 }
 

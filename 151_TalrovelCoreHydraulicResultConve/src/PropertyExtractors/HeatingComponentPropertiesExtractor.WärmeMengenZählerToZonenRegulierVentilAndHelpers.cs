@@ -47,7 +47,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     {
       nullable1 = new double?(nullable.GetValueOrDefault().InHPa);
     }
-    return (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new Wärmemengenzähler(componentData, maxDruckverlustInHPa, this.GetValue<double>(nullable1));
+    return new Wärmemengenzähler(componentData, maxDruckverlustInHPa, this.GetValue<double>(nullable1));
   }
 
   /// <summary>
@@ -258,7 +258,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable2 = new double?(valueOrDefault.InHPa);
       nullable3 = nullable2;
     }
-    return (Talrovel.Api.Hydraulic.Common.Components.Allgemein.Component) new Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen.Zonenregulierventil(componentData, this.GetValue<double>(nullable3));
+    return new Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen.Zonenregulierventil(componentData, this.GetValue<double>(nullable3));
   }
 
   /// <summary>

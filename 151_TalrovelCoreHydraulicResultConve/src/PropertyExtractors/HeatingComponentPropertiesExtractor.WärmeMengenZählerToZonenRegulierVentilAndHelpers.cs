@@ -40,8 +40,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable1;
     if (!nullable.HasValue)
     {
-      double? nullable2 = new double?();
-      nullable1 = nullable2;
+      nullable1 = new double?();
     }
     else
     {
@@ -83,8 +82,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable3;
     if (!festgelegterInhalt.HasValue)
     {
-      double? nullable4 = new double?();
-      nullable3 = nullable4;
+      nullable3 = new double?();
     }
     else
     {
@@ -98,8 +96,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable6;
     if (!leistung.HasValue)
     {
-      double? nullable7 = new double?();
-      nullable6 = nullable7;
+      nullable6 = new double?();
     }
     else
     {
@@ -112,8 +109,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable9;
     if (heizungsDaten == null)
     {
-      double? nullable10 = new double?();
-      nullable9 = nullable10;
+      nullable9 = new double?();
     }
     else
     {
@@ -126,8 +122,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable12;
     if (rücklaufFließweg == null)
     {
-      double? nullable13 = new double?();
-      nullable12 = nullable13;
+      nullable12 = new double?();
     }
     else
     {
@@ -137,8 +132,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       DomainTypes::Thermodynamik.Temperatur? fluidTemperatur = ((Talrovel.Core.Hydraulic.Teilstrecken.Teilstrecke) rücklaufFließweg.Teilstrecken.Last<Talrovel.Core.Hydraulic.Fluid.Teilstrecken.FluidTeilstrecke>()).FluidTemperatur;
       if (!fluidTemperatur.HasValue)
       {
-        double? nullable14 = new double?();
-        nullable12 = nullable14;
+        nullable12 = new double?();
       }
       else
       {
@@ -152,16 +146,14 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable16;
     if (vorlaufFließweg == null)
     {
-      double? nullable17 = new double?();
-      nullable16 = nullable17;
+      nullable16 = new double?();
     }
     else
     {
       DomainTypes::Thermodynamik.Temperatur? fluidTemperatur = ((Talrovel.Core.Hydraulic.Teilstrecken.Teilstrecke) vorlaufFließweg.Teilstrecken.Last<Talrovel.Core.Hydraulic.Fluid.Teilstrecken.FluidTeilstrecke>()).FluidTemperatur;
       if (!fluidTemperatur.HasValue)
       {
-        double? nullable18 = new double?();
-        nullable16 = nullable18;
+        nullable16 = new double?();
       }
       else
       {
@@ -175,8 +167,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable20;
     if (!nullable1.HasValue)
     {
-      double? nullable21 = new double?();
-      nullable20 = nullable21;
+      nullable20 = new double?();
     }
     else
     {
@@ -190,8 +181,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable23;
     if (!zetaWert1.HasValue)
     {
-      double? nullable24 = new double?();
-      nullable23 = nullable24;
+      nullable23 = new double?();
     }
     else
     {
@@ -206,8 +196,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable26;
     if (!kvWert.HasValue)
     {
-      double? nullable27 = new double?();
-      nullable26 = nullable27;
+      nullable26 = new double?();
     }
     else
     {
@@ -249,8 +238,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     double? nullable3;
     if (!nullable1.HasValue)
     {
-      double? nullable4 = new double?();
-      nullable3 = nullable4;
+      nullable3 = new double?();
     }
     else
     {
@@ -299,8 +287,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
         DomainTypes::Thermodynamik.DruckVerlust? nullable1;
         if (!nullable.HasValue)
         {
-          DomainTypes::Thermodynamik.DruckVerlust? nullable2 = new DomainTypes::Thermodynamik.DruckVerlust?();
-          nullable1 = nullable2;
+          nullable1 = new DomainTypes::Thermodynamik.DruckVerlust?();
         }
         else
           nullable1 = new DomainTypes::Thermodynamik.DruckVerlust?(nullable.GetValueOrDefault() - druckverlustHeizKreise);

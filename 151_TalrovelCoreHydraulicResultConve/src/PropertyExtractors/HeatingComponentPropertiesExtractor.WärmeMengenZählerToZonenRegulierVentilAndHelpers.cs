@@ -78,7 +78,6 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     DomainTypes::Geometrie.Länge fließwegLänge4 = this.GetFließwegLänge(vorlaufFließweg);
     double vorlaufLängeInMeter = fließwegLänge4.InMeter;
     DomainTypes::Geometrie.Volumen? festgelegterInhalt = thermischerVerbraucher.Merkmale.FestgelegterInhalt;
-    double? nullable2;
     double? nullable3;
     if (!festgelegterInhalt.HasValue)
     {
@@ -87,12 +86,10 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     else
     {
       DomainTypes::Geometrie.Volumen valueOrDefault = festgelegterInhalt.GetValueOrDefault();
-      nullable2 = new double?(valueOrDefault.InLtr);
-      nullable3 = nullable2;
+      nullable3 = new double?(valueOrDefault.InLtr);
     }
     double inhaltInLiter = this.GetValue<double>(nullable3);
     DomainTypes::Leistung? leistung = thermischerVerbraucher.Merkmale.Leistung;
-    double? nullable5;
     double? nullable6;
     if (!leistung.HasValue)
     {
@@ -101,11 +98,9 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     else
     {
       DomainTypes::Leistung valueOrDefault = leistung.GetValueOrDefault();
-      nullable5 = new double?(valueOrDefault.InWatt);
-      nullable6 = nullable5;
+      nullable6 = new double?(valueOrDefault.InWatt);
     }
     double leistungInWatt = this.GetValue<double>(nullable6);
-    double? nullable8;
     double? nullable9;
     if (heizungsDaten == null)
     {
@@ -114,11 +109,9 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     else
     {
       DomainTypes::Hydraulik.Massenstrom massenstrom = heizungsDaten.Massenstrom;
-      nullable8 = new double?(massenstrom.InKgProH);
-      nullable9 = nullable8;
+      nullable9 = new double?(massenstrom.InKgProH);
     }
     double massenstromInKgProH = this.GetValue<double>(nullable9);
-    double? nullable11;
     double? nullable12;
     if (rücklaufFließweg == null)
     {
@@ -137,12 +130,10 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       else
       {
         DomainTypes::Thermodynamik.Temperatur valueOrDefault = fluidTemperatur.GetValueOrDefault();
-        nullable11 = new double?(valueOrDefault.InGradC);
-        nullable12 = nullable11;
+        nullable12 = new double?(valueOrDefault.InGradC);
       }
     }
     double rücklaufTemperaturInGradC = this.GetValue<double>(nullable12);
-    double? nullable15;
     double? nullable16;
     if (vorlaufFließweg == null)
     {
@@ -158,12 +149,10 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       else
       {
         DomainTypes::Thermodynamik.Temperatur valueOrDefault = fluidTemperatur.GetValueOrDefault();
-        nullable15 = new double?(valueOrDefault.InGradC);
-        nullable16 = nullable15;
+        nullable16 = new double?(valueOrDefault.InGradC);
       }
     }
     double vorlaufTemperaturInGradC = this.GetValue<double>(nullable16);
-    double? nullable19;
     double? nullable20;
     if (!nullable1.HasValue)
     {
@@ -172,12 +161,10 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     else
     {
       DomainTypes::Thermodynamik.DruckVerlust valueOrDefault = nullable1.GetValueOrDefault();
-      nullable19 = new double?(valueOrDefault.InHPa);
-      nullable20 = nullable19;
+      nullable20 = new double?(valueOrDefault.InHPa);
     }
     double druckverlustInHPa = this.GetValue<double>(nullable20);
     DomainTypes::Hydraulik.ZetaWert? zetaWert1 = thermischerVerbraucher.Merkmale.ZetaWert;
-    double? nullable22;
     double? nullable23;
     if (!zetaWert1.HasValue)
     {
@@ -187,12 +174,10 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     {
       zetaWert1 = thermischerVerbraucher.Merkmale.ZetaWert;
       DomainTypes::Hydraulik.ZetaWert valueOrDefault = zetaWert1.GetValueOrDefault();
-      nullable22 = new double?(valueOrDefault.Value);
-      nullable23 = nullable22;
+      nullable23 = new double?(valueOrDefault.Value);
     }
     double zetaValue = this.GetValue<double>(nullable23);
     DomainTypes::Hydraulik.KvWert? kvWert = thermischerVerbraucher.Merkmale.KvWert;
-    double? nullable25;
     double? nullable26;
     if (!kvWert.HasValue)
     {
@@ -202,8 +187,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     {
       kvWert = thermischerVerbraucher.Merkmale.KvWert;
       DomainTypes::Hydraulik.KvWert valueOrDefault = kvWert.GetValueOrDefault();
-      nullable25 = new double?(valueOrDefault.InM3ProH);
-      nullable26 = nullable25;
+      nullable26 = new double?(valueOrDefault.InM3ProH);
     }
     double kvInM3ProH = this.GetValue<double>(nullable26);
     // Cooling consumers are recognised by the IKälteVerbraucher interface and get
@@ -234,7 +218,6 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
       nullable = new DomainTypes::Thermodynamik.DruckVerlust?(zonenRegulierVentil.BerechneDruckverlust(heizungsDaten.Fluid, heizungsDaten.Volumenstrom.Value, teilstrecke.AuslegungsTemperatur.Value, teilstrecke.Rohr.Innendurchmesser, teilstrecke.AuslegungsFließrichtung));
     }
     DomainTypes::Thermodynamik.DruckVerlust? nullable1 = nullable;
-    double? nullable2;
     double? nullable3;
     if (!nullable1.HasValue)
     {
@@ -243,8 +226,7 @@ public partial class HeatingComponentPropertiesExtractor : ComponentPropertiesEx
     else
     {
       DomainTypes::Thermodynamik.DruckVerlust valueOrDefault = nullable1.GetValueOrDefault();
-      nullable2 = new double?(valueOrDefault.InHPa);
-      nullable3 = nullable2;
+      nullable3 = new double?(valueOrDefault.InHPa);
     }
     return new Talrovel.Api.Hydraulic.Common.Components.Heizung.Armaturen.Zonenregulierventil(componentData, this.GetValue<double>(nullable3));
   }

@@ -120,7 +120,7 @@ public class AllTradesResultValidator
         var pipeSegmentHandle = pipeSegment.BauteilHandle.Value;
         var pipeSegmentComponent = input.UpwDocument.Components.FirstOrDefault(x => x.Id.Equals(pipeSegmentHandle));
         var radius = GetRadius(input.CalculationResult, pipeSegmentHandle);
-        return TryConvertToCylinder2(pipeSegmentComponent,
+        return TryConvertToCylinder(pipeSegmentComponent,
                                      pipeSegmentHandle,
                                      radius);
     }
@@ -146,7 +146,7 @@ public class AllTradesResultValidator
     /// The disk is centred on the first connection, and the height range runs from the lowest to
     /// the highest connection Z.
     /// </summary>
-    private static VerticalCylinder? TryConvertToCylinder2(UpwComponent? pipeSegmentComponent,
+    private static VerticalCylinder? TryConvertToCylinder(UpwComponent? pipeSegmentComponent,
                                                            string        pipeSegmentHandle,
                                                            double        radius)
     {

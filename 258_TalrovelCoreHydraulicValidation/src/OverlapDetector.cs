@@ -42,8 +42,7 @@ public class OverlapDetector
             {
                 // A copy is yielded, so later changes to the set do not alter what the caller
                 // already holds.
-                var o = activeSet.ToArray();
-                yield return o;
+                yield return activeSet.ToArray();
             }
         }
     }

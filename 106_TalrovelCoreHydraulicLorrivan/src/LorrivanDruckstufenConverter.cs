@@ -1024,12 +1024,12 @@ internal class LorrivanDruckstufenConverter
             var oberenDurchfluss = entnahmeArmatur.ObererDurchfluss!.Value;
             var volumenstrom = oberenDurchfluss;
             List<OutletCharacteristicLineCurvePoint> druckKennlinie = [];
-            var hpa = 10000.0;
+            var maxDruckHPa = 10000.0;
             // The curve runs from 0 to 9900 hPa in steps of 100 hPa, giving 100 points; 10000
-            // itself is excluded. Despite its name, druckPA holds hPa.
-            for (double druckPA = 0.0; druckPA < hpa; druckPA += 100)
+            // itself is excluded.
+            for (double druckHPa = 0.0; druckHPa < maxDruckHPa; druckHPa += 100)
             {
-                var druck = Druck.FromHPa(druckPA);
+                var druck = Druck.FromHPa(druckHPa);
                 var dv = EntnahmeArmaturKennline.BerechneEntnahmeVolumenstromAnhandOberenDurchfluss(volumenstrom, druck);
                 druckKennlinie.Add(new OutletCharacteristicLineCurvePoint(druck, dv * kmOhneStationsautomatensystem));
             }

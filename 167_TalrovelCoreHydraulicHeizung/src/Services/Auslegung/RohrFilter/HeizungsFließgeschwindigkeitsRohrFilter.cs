@@ -45,11 +45,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.RohrFilter
             // Must be set before filtering, because FiltereRohreNachFließgeschwindigkeit compares
             // against this stored value.
             heizungsErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter = GetMaxFließgeschwindigkeit(teilstrecke, args.DimensioningOptions);
-            var alleRohreMitZuHoherFließgeschwindigkeit = FiltereRohreNachFließgeschwindigkeit(verfügbareRohre, teilstrecke, fluid, out var mittlereFließgeschwindigkeitVonGrößtemRohr).ToArray();
+            var zugelasseneRohre = FiltereRohreNachFließgeschwindigkeit(verfügbareRohre, teilstrecke, fluid, out var mittlereFließgeschwindigkeitVonGrößtemRohr).ToArray();
 
             // No pipe passes, so the section cannot be sized; both branches throw as an error
             // instead of returning an empty list.
-            if (!alleRohreMitZuHoherFließgeschwindigkeit.Any())
+            if (!zugelasseneRohre.Any())
             {
                 // The last pipe is taken as the largest, so the input is expected to be sorted by
                 // ascending size.
@@ -76,14 +76,14 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.RohrFilter
 
             // A design reason is recorded only when at least one pipe was removed; if all pass,
             // nothing is noted.
-            if (alleRohreMitZuHoherFließgeschwindigkeit.Length < verfügbareRohre.Length)
+            if (zugelasseneRohre.Length < verfügbareRohre.Length)
             {
                 // The first remaining pipe is the smallest one allowed, again relying on ascending
                 // order.
-                var zugelassenesDurchschnittsRohr = alleRohreMitZuHoherFließgeschwindigkeit.First();
+                var zugelassenesDurchschnittsRohr = zugelasseneRohre.First();
                 // A single survivor counts as a reduction to one pipe; otherwise only a note
                 // naming the smallest allowed size is added.
-                if (alleRohreMitZuHoherFließgeschwindigkeit.Length == 1)
+                if (zugelasseneRohre.Length == 1)
                 {
                     teilstrecke.AuslegungsGründe.AddGrundFürReduzierungAuf1Rohr(DimensionierungsGrundlagen.Heizung.GetGrundMaxFließgExklusiv(heizungsErgebnis.MaxFließgeschwindigkeitGemäßRohrFilter.Value.GetGlobalDisplayStringInMs()));
                 }
@@ -93,8 +93,8 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung.RohrFilter
                 }
             }
 
-            // Despite its name, this array holds the pipes that pass the velocity limit.
-            return alleRohreMitZuHoherFließgeschwindigkeit;
+            // This array holds the pipes that pass the velocity limit.
+            return zugelasseneRohre;
         }
 
         private static StrömungsGeschwindigkeit GetMaxFließgeschwindigkeit(Teilstrecke teilstrecke, HeizungsDimensionierungsOptionen optionen)

@@ -27,9 +27,9 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
 
         public bool PrüfeWärmeVerbraucherLeistungen(IHeizungsAuslegungsErgebnis heizungsAuslegungsErgebnis)
         {
-            // The flag marks a failure despite its name; all circuits are checked so every fault
+            // The flag marks a failure; all circuits are checked so every fault
             // gets a message.
-            var erfolg = false;
+            var fehlerGefunden = false;
 
             foreach (IHydraulischerKreis hydraulischerKreis in heizungsAuslegungsErgebnis.HydraulischeKreise)
             {
@@ -37,11 +37,11 @@ namespace Talrovel.Core.Hydraulic.Heizung.Services.Auslegung
                 // for the drinking-water heater.
                 if (HatWärmeVerbraucherOhneLeistung(hydraulischerKreis) | HatTweMitHeizungsAnbindungOhneLeistung(hydraulischerKreis))
                 {
-                    erfolg = true;
+                    fehlerGefunden = true;
                 }
             }
 
-            return !erfolg;
+            return !fehlerGefunden;
         }
 
         private bool HatWärmeVerbraucherOhneLeistung(IHydraulischerKreis hydraulischerKreis)

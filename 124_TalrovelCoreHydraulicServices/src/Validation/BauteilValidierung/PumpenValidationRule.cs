@@ -24,9 +24,9 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.BauteilValidierung
             }
 
             var volumenstrom = pumpe.Volumenstrom.Value;
-            // Despite its name, this holds the pump pressure difference the system requires,
+            // The pump pressure difference the system requires,
             // compared below against the curve's pressure at the required flow.
-            var etaSys = pumpe.PumpenDruckdifferenz.Value;
+            var erforderlicheDruckdifferenz = pumpe.PumpenDruckdifferenz.Value;
 
             // In delta-p-constant mode the pump regulates up to its maximum curve, so the product's
             // highest level is checked, whatever level is currently set.
@@ -35,7 +35,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.BauteilValidierung
                 var druckVerlust = pumpe.Produkt.MaxLevel.GetDruckVerlust(volumenstrom);
                 // The pump fails when the required pressure difference exceeds what the chosen
                 // level delivers at the required flow; equality passes.
-                if (etaSys > druckVerlust)
+                if (erforderlicheDruckdifferenz > druckVerlust)
                 {
                     return new InvalidPumpeException(pumpe, DitaTextFactory.PumpenLeistungNichtAusreichend());
                 }
@@ -43,7 +43,7 @@ namespace Talrovel.Core.Hydraulic.Services.Validation.BauteilValidierung
             else
             {
                 var druckVerlust = eingestelltesMerkmal.CurrentLevel.GetDruckVerlust(volumenstrom);
-                if (etaSys > druckVerlust)
+                if (erforderlicheDruckdifferenz > druckVerlust)
                 {
                     return new InvalidPumpeException(pumpe, DitaTextFactory.PumpenLeistungNichtAusreichend());
                 }

@@ -39,11 +39,11 @@ namespace Talrovel.Core.Hydraulic.Bauteile.Einbauteile
 
             var dichte = fluid.GetDichte(temperatur);
 
-            // Despite the name, this is the flow velocity: volume flow divided by the cross
+            // The flow velocity: volume flow divided by the cross
             // section of the inner diameter.
-            var spezifischerVolumenstrom = auslegungsVolumenstrom.GetStrömungsGeschwindigkeit(innenDurchMesser.Querschnitt);
+            var strömungsGeschwindigkeit = auslegungsVolumenstrom.GetStrömungsGeschwindigkeit(innenDurchMesser.Querschnitt);
 
-            var druckverlust = HydraulicCalculator.BerechneDruckverlust(zetaWert, spezifischerVolumenstrom, dichte);
+            var druckverlust = HydraulicCalculator.BerechneDruckverlust(zetaWert, strömungsGeschwindigkeit, dichte);
 
             return druckverlust;
         }

@@ -13,8 +13,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Errors
     public class MehrfachVergebeneEtagenNummerError : EntityError
     {
         /// <summary>
-        ///     Ctor, mit der Gedanken das nur für ausgewählte Entities der Fehler angezeigt werden soll. (Siehe auch
-        ///     #32018158: Etagennummer doppelt anlegen)
+        ///     Ctor, mit der Gedanken das nur für ausgewählte Entities der Fehler angezeigt werden soll.
         /// </summary>
         public MehrfachVergebeneEtagenNummerError(string errorMessage, IEnumerable<CadEntity> errorEntities) :
             base(errorMessage, errorEntities.ToArray(), MessageIdString,

@@ -7,8 +7,7 @@ using Talrovel.Core.EntityModel.Pipework.Properties;
 namespace Talrovel.Core.EntityModel.Pipework.Errors
 {
     /// <summary>
-    ///     Error falls Etagennummerierungen nicht fortlaufend sind z.B. 1 3 4 5 wenn die 2 ein rohrsegment ist. Hinweis we
-    ///     #32018163:EtagenEntity: "Nicht fortlaufender Nummerierung"
+    ///     Error falls Etagennummerierungen nicht fortlaufend sind z.B. 1 3 4 5 wenn die 2 ein rohrsegment ist.
     /// </summary>
     [System.Serializable]
     public class NichtFortlaufendeNummerierungError : EntityError

@@ -69,7 +69,6 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.Services
                     strangPipeInfo.IsAnbindungsRelevant = true;
                 }
 
-                //#18781
                 strangPipeInfo.AusfädelungsInfos = GetHorizontalAusfädelungsInfos(strangPipeInfo.Layer, versorgungsrichtung, cntRoom.CntComponents);
             }
 

@@ -39,7 +39,6 @@ public class VectorDrawBlockCollection : ICadBlockRepository
 
         var vdBlock = new vdBlock { Name = block.Name };
 
-        // Bugfix for #27300
         vdBlock.SetUnRegisterDocument(this.Document.VdDocument);
         // The document must be registered before defaults are applied, because the defaults are
         // taken from that document.

@@ -20,7 +20,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // Only yPosOutlet is declared before the call. All values returned by
             // CalcOutLetPosition are unused in the rest of this method, so the call matters only
             // for whatever state it changes.
-            m_propDataTW.CalcOutLetPosition(out yPosOutlet, out int iCombinedFlg, out int iTw_unten, out int iTw_oben, out int iTww_oben, out int iTww_unten, m_hygFlagTW, m_hygFlagTWW);
+            m_propDataTW.CalcOutLetPosition(out yPosOutlet, out int posHeightTWK, out int posHeightTWK_Top, out int posHeightTWW, out int posHeightTWZ, out int posHeightTWZAbdg, m_hygFlagTW, m_hygFlagTWW);
 
             // Must run before the early return, because the width-only pass depends on it. It must
             // also run before the container is built, since m_nWidthL and m_nWidthR size the
@@ -194,7 +194,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             PosY yPosOutlet;
             // Same outlet calculation as in AS0R; none of its out values are read further down in
             // this method.
-            m_propDataTW.CalcOutLetPosition(out yPosOutlet, out int iCombinedFlg, out int iTw_unten, out int iTw_oben, out int iTww_oben, out int iTww_unten, m_hygFlagTW, m_hygFlagTWW);
+            m_propDataTW.CalcOutLetPosition(out yPosOutlet, out int posHeightTWK, out int posHeightTWK_Top, out int posHeightTWW, out int posHeightTWZ, out int posHeightTWZAbdg, m_hygFlagTW, m_hygFlagTWW);
 
             // Must run before the early return and before the container is built, because it sets
             // m_nWidthL and m_nWidthR.

@@ -9,10 +9,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
         private void AS0M()
         {
             PosY posYOut_NotUsed;
-            int valveIn_NotUsed, valveSr_NotUsed, valveFrtOtherSide_NotUsed, valveRightTWZ_NotUsed, valveRightTWW_NotUsed;
+            int posHeightTWK_NotUsed, posHeightTWK_Top_NotUsed, posHeightTWW_NotUsed, posHeightTWZ_NotUsed, posHeightTWZAbdg_NotUsed;
             // Only called for its side effects on the layout data. The outlet rows it yields are
             // not used here, because this variant places everything at fixed rows near the top.
-            m_propDataTW.CalcOutLetPosition(out posYOut_NotUsed, out valveIn_NotUsed, out valveSr_NotUsed, out valveFrtOtherSide_NotUsed, out valveRightTWZ_NotUsed, out valveRightTWW_NotUsed,
+            m_propDataTW.CalcOutLetPosition(out posYOut_NotUsed, out posHeightTWK_NotUsed, out posHeightTWK_Top_NotUsed, out posHeightTWW_NotUsed, out posHeightTWZ_NotUsed, out posHeightTWZAbdg_NotUsed,
                 m_hygFlagTW, m_hygFlagTWW);
 
             // Must run before the early return, so that the width pass gets the minimum widths
@@ -282,10 +282,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
         private void AS1R()
         {
             PosY posYOut;
-            int valveIn, valveSr, valveFrtOtherSide, valveRightTWZ, valveRightTWW;
+            int posHeightTWK, posHeightTWK_Top, posHeightTWW, posHeightTWZ, posHeightTWZAbdg;
             // This call gives the outlet row and the valve rows for each line, depending on the
             // hygiene heating of TW and TWW. Every branch below is placed on those rows.
-            m_propDataTW.CalcOutLetPosition(out posYOut, out valveIn, out valveSr, out valveFrtOtherSide, out valveRightTWZ, out valveRightTWW,
+            m_propDataTW.CalcOutLetPosition(out posYOut, out posHeightTWK, out posHeightTWK_Top, out posHeightTWW, out posHeightTWZ, out posHeightTWZAbdg,
                 m_hygFlagTW, m_hygFlagTWW);
 
             setQuderMinWidthsStd();
@@ -314,13 +314,13 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 rasterTW_Interface3 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0,
                      Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
                 rasterTW_Abzweig = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0,
-                    Angle.OBEN, PosX.posRight, 1, true, posYOut, valveIn, true, this);
+                    Angle.OBEN, PosX.posRight, 1, true, posYOut, posHeightTWK, true, this);
                 // When this is the last TW storey, a pipe piece to column 2 is inserted and the
                 // right-hand group starts from it. Otherwise the group starts at the T itself.
                 if (m_bLastTW)
                 {
                     rasterTW_Rohr = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0,
-                        Angle.RECHTS, PosX.posRight, 2, true, posYOut, valveIn, true, this);
+                        Angle.RECHTS, PosX.posRight, 2, true, posYOut, posHeightTWK, true, this);
                     m_rc.connect(rasterTW_Abzweig, rasterTW_Rohr, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 }
                 else
@@ -333,17 +333,17 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(rasterTW_Interface2, rasterTW_Abzweig, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 m_rc.connect(rasterTW_Abzweig, rasterTW_Interface3, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 // TW-Kreis rechts
-                BuildRightArmatureGroupTW(rasterTW_Rohr, posYOut, valveIn, valveSr);
+                BuildRightArmatureGroupTW(rasterTW_Rohr, posYOut, posHeightTWK, posHeightTWK_Top);
             }
             else
             {
-                BuildArmatureGroupTW_HYG(posYOut, valveIn, valveSr);
+                BuildArmatureGroupTW_HYG(posYOut, posHeightTWK, posHeightTWK_Top);
             }
 
             // TWW
             Q_RasterObj_Base rasterTW_Interface;
             // Stays 0 when TWW is unheated, and the circulation code below then sets it itself
-            // from valveFrtOtherSide.
+            // from posHeightTWW.
             int wValveSr = 0;
             // Heated TWW is built fully by the dynamic hygiene group. The plain T path follows
             // only for unheated TWW.
@@ -351,7 +351,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             {
                 // Returns the row where the heated TWW group ends. The circulation code below
                 // attaches to that row.
-                wValveSr = BuildRightArmatureGroupTWW_HYG_DYN1(posYOut, valveFrtOtherSide, valveRightTWW);
+                wValveSr = BuildRightArmatureGroupTWW_HYG_DYN1(posYOut, posHeightTWW, posHeightTWZAbdg);
             }
             else
             {
@@ -367,20 +367,20 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     // In the special case the other-side outlet row moves down by one, and only
                     // when TWW runs on the left is the branch drawn pointing down and its pipe
                     // placed on the left side.
-                    valveFrtOtherSide--;
+                    posHeightTWW--;
                     if (m_bTWWLeft)
                         special = true;
                 }
                 if (!special)
                 {
                     rasterTW_Abzweig = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0,
-                        Angle.OBEN, PosX.posCenter, 0, true, posYOut, valveFrtOtherSide, true, "roT1_AS1R", this);
+                        Angle.OBEN, PosX.posCenter, 0, true, posYOut, posHeightTWW, true, "roT1_AS1R", this);
                     // Same last-storey rule as for TW, but the pipe runs to column 1, because TWW
                     // sits in the centre column.
                     if (m_bLastTWW)
                     {
                         rasterTW_Rohr = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0,
-                             Angle.RECHTS, PosX.posRight, 1, true, posYOut, valveFrtOtherSide, true, this);
+                             Angle.RECHTS, PosX.posRight, 1, true, posYOut, posHeightTWW, true, this);
                         m_rc.connect(rasterTW_Abzweig, rasterTW_Rohr, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     }
                     else
@@ -391,11 +391,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 else
                 {
                     rasterTW_Abzweig = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0,
-                            Angle.UNTEN, PosX.posCenter, 0, true, posYOut, valveFrtOtherSide, true, "roT1_AS1R", this);
+                            Angle.UNTEN, PosX.posCenter, 0, true, posYOut, posHeightTWW, true, "roT1_AS1R", this);
                     if (m_bLastTWW)
                     {
                         rasterTW_Rohr = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0,
-                            Angle.RECHTS, PosX.posLeft, 1, true, posYOut, valveFrtOtherSide, true, this);
+                            Angle.RECHTS, PosX.posLeft, 1, true, posYOut, posHeightTWW, true, this);
                         m_rc.connect(rasterTW_Abzweig, rasterTW_Rohr, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     }
                     else
@@ -410,9 +410,9 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
                 // TWW-Kreis rechts
                 if (m_hygFlagTW == Hyg.NONE)
-                    BuildRightArmatureGroupTWW(rasterTW_Rohr, posYOut, valveFrtOtherSide);
+                    BuildRightArmatureGroupTWW(rasterTW_Rohr, posYOut, posHeightTWW);
                 else
-                    BuildRightArmatureGroupTWW_HYG(rasterTW_Rohr, posYOut, valveFrtOtherSide, true);
+                    BuildRightArmatureGroupTWW_HYG(rasterTW_Rohr, posYOut, posHeightTWW, true);
             }
             // TWZ mit Winkel und Umwaelzung
 
@@ -446,7 +446,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
                         if (m_hygFlagTWW == Hyg.NONE)
-                            wValveSr = valveFrtOtherSide - 1;
+                            wValveSr = posHeightTWW - 1;
                         // wValveSr is the row the TWW hygiene group returned, or, without TWW
                         // heating, one row above the other-side outlet. The angle sits one row
                         // past it so the circulation return meets the TWW line just beyond its
@@ -480,7 +480,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
                         if (m_hygFlagTWW == Hyg.NONE)
-                            wValveSr = valveFrtOtherSide - 1;
+                            wValveSr = posHeightTWW - 1;
                         // For an inliner circulation the end piece sits on the same row as
                         // wValveSr, not one past it, because it lies in the centre column inside
                         // the TWW line rather than beside it.
@@ -508,16 +508,16 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                         Angle.UNTEN, PosX.posLeft, 1, true, PosY.posNext, 1, true, false,
                         "roInterU_AS1R_E", this);
                     rasterTW_Abzweig = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0,
-                        Angle.OBEN, PosX.posLeft, 1, true, posYOut, valveRightTWZ, true,
+                        Angle.OBEN, PosX.posLeft, 1, true, posYOut, posHeightTWZ, true,
                         "roT1_AS1R_E", this);
 
                     m_rc.connect(rasterTW_Interface2, rasterTW_Abzweig, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     m_rc.connect(rasterTW_Abzweig, rasterTW_Interface3, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     // TWZ-Kreis rechts
                     if (m_hygFlagTW == Hyg.NONE)
-                        BuildRightArmatureGroupTWZ(rasterTW_Abzweig, posYOut, valveRightTWZ);
+                        BuildRightArmatureGroupTWZ(rasterTW_Abzweig, posYOut, posHeightTWZ);
                     else
-                        BuildRightArmatureGroupTWZ_HYG(rasterTW_Abzweig, posYOut, valveRightTWZ);
+                        BuildRightArmatureGroupTWZ_HYG(rasterTW_Abzweig, posYOut, posHeightTWZ);
                 }
             }
 

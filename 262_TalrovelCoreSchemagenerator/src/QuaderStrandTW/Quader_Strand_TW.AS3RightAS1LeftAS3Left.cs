@@ -13,10 +13,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
         private void AS3R()
         {
             PosY po;
-            int twRadius, ikSpace, twwSpace, ikLength, twDivide;
+            int posHeightTWK, posHeightTWK_Top, posHeightTWW, posHeightTWZAbdg, posHeightTWZ;
             // The hygiene flags go into the position calculation, so the rows returned differ when
             // hygiene flushing is active. Call it before anything is placed.
-            m_propDataTW.CalcOutLetPosition(out po, out twRadius, out ikSpace, out twwSpace, out twDivide, out ikLength, m_hygFlagTW, m_hygFlagTWW);
+            m_propDataTW.CalcOutLetPosition(out po, out posHeightTWK, out posHeightTWK_Top, out posHeightTWW, out posHeightTWZ, out posHeightTWZAbdg, m_hygFlagTW, m_hygFlagTWW);
             // Minimum widths are set even when only the width pass runs. Keep this above the early
             // return, or the assembly pass gets no widths from this outlet.
             setQuderMinWidthsStd();
@@ -27,7 +27,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             HelpString = "AS3R()";
             // Overwrites the "AS3R()" value set just before, so only the position printout remains
             // in HelpString.
-            HelpString = m_propDataTW.CalcOutLetPositionPrint(po, twRadius, ikSpace, twwSpace, twDivide, ikLength, m_hygFlagTW, m_hygFlagTWW);
+            HelpString = m_propDataTW.CalcOutLetPositionPrint(po, posHeightTWK, posHeightTWK_Top, posHeightTWW, posHeightTWZ, posHeightTWZAbdg, m_hygFlagTW, m_hygFlagTWW);
             // A fresh container per call. Anything placed on an earlier m_rc is discarded, so all
             // raster calls below must follow this line.
             m_rc = new Q_RasterContainer(m_nQuaderHeight, m_nWidthL, m_nWidthR);
@@ -39,17 +39,17 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 tww1, tww1p, tww3;
 
             // The inliner end fitting sits one row beside the hot-water branch, on the side away
-            // from the allocation. For example, twwSpace 4 gives row 5 for Top and row 3
+            // from the allocation. For example, posHeightTWW 4 gives row 5 for Top and row 3
             // otherwise. The same row is used for the hot-water fitting and the circulation end,
             // so both stay aligned.
             int ikLeftForZirkInliner;
             if (m_propDataTW.m_Allocation == Allocation.allocTop)
             {
-                ikLeftForZirkInliner = twwSpace + 1;
+                ikLeftForZirkInliner = posHeightTWW + 1;
             }
             else
             {
-                ikLeftForZirkInliner = twwSpace - 1;
+                ikLeftForZirkInliner = posHeightTWW - 1;
             }
 
             // Without hygiene flushing the cold riser is drawn here with interfaces below and
@@ -61,10 +61,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 i2 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
                 // The branch piece is reused as the armature anchor when this is not the last cold
                 // outlet. Only the last one gets an extra horizontal pipe stub to the right.
-                i3 = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.OBEN, PosX.posRight, 1, true, po, twRadius, true, this);
+                i3 = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.OBEN, PosX.posRight, 1, true, po, posHeightTWK, true, this);
                 if (m_bLastTW)
                 {
-                    tw2 = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posRight, 2, true, po, twRadius, true, this);
+                    tw2 = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posRight, 2, true, po, posHeightTWK, true, this);
                     m_rc.connect(i3, tw2, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 }
                 else
@@ -74,19 +74,19 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(i3, i2, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 m_rc.connect(i1, i3, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
-                BuildRightArmatureGroupTW(tw2, po, twRadius, ikSpace);
+                BuildRightArmatureGroupTW(tw2, po, posHeightTWK, posHeightTWK_Top);
 
             }
             else // HygijeneSpülung muss komplett vorbereitet sein
             {
-                BuildArmatureGroupTW_HYG(po, twRadius, ikSpace);
+                BuildArmatureGroupTW_HYG(po, posHeightTWK, posHeightTWK_Top);
             }
 
             ///////Interface Hin
             i5 = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, PosY.posBottom, 0, true, false, "roInterD_AS3", this);
 
             ////Abzweig Hin
-            tww1 = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.OBEN, PosX.posCenter, 0, true, po, twwSpace, true, "roT1_AS3", this);
+            tww1 = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.OBEN, PosX.posCenter, 0, true, po, posHeightTWW, true, "roT1_AS3", this);
 
             ////Zirkulation
             if (m_propDataTW.m_bCircType == CircType.Inliner)
@@ -100,8 +100,8 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             else if (m_propDataTW.m_bCircType != CircType.None)
             {
                 // Any circulation type other than Inliner and Off puts a connection fitting at row
-                // ikLength in the hot line. This includes the strand and UseCirc types.
-                ik1 = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, ikLength, true, "roArm4_AS3B", this);
+                // posHeightTWZAbdg in the hot line. This includes the strand and UseCirc types.
+                ik1 = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, posHeightTWZAbdg, true, "roArm4_AS3B", this);
                 m_rc.connect(i5, ik1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 m_rc.connect(ik1, tww1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
@@ -118,7 +118,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             //Abzweig AS2-AS3
             if (m_bLastTWW)
             {
-                tww3 = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posRight, 1, true, po, twwSpace, true, "roDivide_AS3", this);
+                tww3 = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posRight, 1, true, po, posHeightTWW, true, "roDivide_AS3", this);
                 m_rc.connect(tww1, tww3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
             else
@@ -128,11 +128,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // is always called with true so flushing stays prepared.
             if (m_hygFlagTW == Hyg.NONE)
             {
-                BuildRightArmatureGroupTWW(tww3, po, twwSpace);
+                BuildRightArmatureGroupTWW(tww3, po, posHeightTWW);
             }
             else //HygSp muss immer vorbereitet sein!
             {
-                BuildRightArmatureGroupTWW_HYG(tww3, po, twwSpace, true);
+                BuildRightArmatureGroupTWW_HYG(tww3, po, posHeightTWW, true);
             }
             #region Zirkulationsstrang
             // Inliner and UseCircTWW_IL draw only a circulation stub from below that ends in the
@@ -149,16 +149,16 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             //Anbindung Zirkulation
             else
             {
-                // In all other cases, including Off, a circulation riser with a branch at ikLength
+                // In all other cases, including Off, a circulation riser with a branch at posHeightTWZAbdg
                 // is drawn on the left. The connection fitting is added only when circulation is
                 // not Off.
                 i5 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posBottom, 0, true, false, "roInterD_AS3B", this);
                 i2 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posNext, 1, true, false, "roInterU_AS3B", this);
-                i1 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.OBEN, PosX.posLeft, 1, true, po, ikLength, true, "roT1_AS3B", this);
+                i1 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.OBEN, PosX.posLeft, 1, true, po, posHeightTWZAbdg, true, "roT1_AS3B", this);
                 m_rc.connect(i5, i1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                 if (m_propDataTW.m_bCircType != CircType.None)
                 {
-                    i3 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, ikLength, true, "roArm1_AS3", this);
+                    i3 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, posHeightTWZAbdg, true, "roArm1_AS3", this);
                     m_rc.connect(i1, i3, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                 }
                 m_rc.connect(i1, i2, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -174,8 +174,8 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
         private void AS1L()
         {
             PosY po;
-            int twRadius, ikSpace, twwSpace, ikLength, twDivide;
-            m_propDataTW.CalcOutLetPosition(out po, out twRadius, out ikSpace, out twwSpace, out twDivide, out ikLength, m_hygFlagTW, m_hygFlagTWW);
+            int posHeightTWK, posHeightTWK_Top, posHeightTWW, posHeightTWZAbdg, posHeightTWZ;
+            m_propDataTW.CalcOutLetPosition(out po, out posHeightTWK, out posHeightTWK_Top, out posHeightTWW, out posHeightTWZ, out posHeightTWZAbdg, m_hygFlagTW, m_hygFlagTWW);
             setQuderMinWidthsStd();
             if (m_bOnlyInitQuaderWidthMinWhileAssemble)
                 return;
@@ -190,10 +190,10 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 tw1p = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
                 // Unlike AS3R, the cold branch and riser sit on the right and the stub is centred,
                 // with the branch facing down.
-                tw1 = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, po, twRadius, true, this);
+                tw1 = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, po, posHeightTWK, true, this);
                 if (m_bLastTW)
                 {
-                    tw2 = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posCenter, 0, true, po, twRadius, true, this);
+                    tw2 = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posCenter, 0, true, po, posHeightTWK, true, this);
                     m_rc.connect(tw1, tw2, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 }
                 else
@@ -201,12 +201,12 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(i1, tw1, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 m_rc.connect(tw1, tw1p, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
-                BuildLeftArmatureGroupTW(tw2, po, twRadius, ikSpace);
+                BuildLeftArmatureGroupTW(tw2, po, posHeightTWK, posHeightTWK_Top);
 
             }
             else // HygijeneSpülung muss komplett vorbereitet sein
             {
-                BuildArmatureGroupTW_HYG(po, twRadius, ikSpace);
+                BuildArmatureGroupTW_HYG(po, posHeightTWK, posHeightTWK_Top);
             }
 
             #region ACHTUNG: Behandlets Kabelkanal-Spezies auf der rechten Seite
@@ -215,7 +215,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // section. It returns the row that the circulation end must align with.
             if (m_hygFlagTWW != Hyg.NONE)
             {
-                twwForStrand = BuildRightArmatureGroupTWW_HYG_DYN1(po, twwSpace, ikLength);
+                twwForStrand = BuildRightArmatureGroupTWW_HYG_DYN1(po, posHeightTWW, posHeightTWZAbdg);
             }
             else
             {
@@ -231,7 +231,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 {
                     // This decrement also changes the row passed to the armature group below and
                     // to twwForStrand in the circulation section.
-                    twwSpace--;
+                    posHeightTWW--;
                     if (m_bTWWRight)
                         specialCase = true;
                 }
@@ -239,11 +239,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 if (!specialCase)
                 {
                     tw1 = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0,
-                        true, po, twwSpace, true, this);
+                        true, po, posHeightTWW, true, this);
                     if (m_bLastTWW)
                     {
                         tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posLeft, 1,
-                        true, po, twwSpace, true, this);
+                        true, po, posHeightTWW, true, this);
                         m_rc.connect(tw1, tw3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     }
                     else
@@ -252,11 +252,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 else
                 {
                     tw1 = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.OBEN, PosX.posCenter, 0,
-                        true, po, twwSpace, true, this);
+                        true, po, posHeightTWW, true, this);
                     if (m_bLastTWW)
                     {
                         tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS, PosX.posRight, 1,
-                        true, po, twwSpace, true, this);
+                        true, po, posHeightTWW, true, this);
                         m_rc.connect(tw1, tw3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     }
                     else
@@ -275,11 +275,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
 
                 if (m_hygFlagTW == Hyg.NONE)
                 {
-                    BuildLeftArmatureGroupTWW(tw3, po, twwSpace);
+                    BuildLeftArmatureGroupTWW(tw3, po, posHeightTWW);
                 }
                 else //HygSp muss immer vorbereitet sein!
                 {
-                    BuildLeftArmatureGroupTWW_HYG(tw3, po, twwSpace, true);
+                    BuildLeftArmatureGroupTWW_HYG(tw3, po, posHeightTWW, true);
                 }
             }
             #endregion
@@ -306,9 +306,9 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     // the row just past the hot branch. Otherwise it passes straight through.
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
-                        // Without hygiene the row is derived here: twwSpace - 1, so twwForStrand +
-                        // 1 equals twwSpace. The HYG builder's return value is used otherwise.
-                        if (m_hygFlagTWW == Hyg.NONE) twwForStrand = twwSpace - 1;
+                        // Without hygiene the row is derived here: posHeightTWW - 1, so twwForStrand +
+                        // 1 equals posHeightTWW. The HYG builder's return value is used otherwise.
+                        if (m_hygFlagTWW == Hyg.NONE) twwForStrand = posHeightTWW - 1;
                         tw1p = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS, PosX.posLeft, 1, true, po, twwForStrand + 1, false, "roAng1_AS1R", this);
 
                         m_rc.connect(tw1, tw1p, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -330,7 +330,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                     // the UseCircTWW case.
                     if (hasMedium(m_lastMediumFlag, Medium.TWW))
                     {
-                        if (m_hygFlagTWW == Hyg.NONE) twwForStrand = twwSpace - 1;
+                        if (m_hygFlagTWW == Hyg.NONE) twwForStrand = posHeightTWW - 1;
                         gs1 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_ZirkInlinerEndeDG, Medium.TWZ, 0, Angle.OBEN, PosX.posCenter,
                               0, true, po, twwForStrand, true, this);
                         m_rc.connect(tw1, gs1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
@@ -347,18 +347,18 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 {
                     tw1 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posBottom, 0, true, false, this);
                     tw1p = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posNext, 1, true, false, this);
-                    // In the normal case the circulation branches at twDivide, and the left
+                    // In the normal case the circulation branches at posHeightTWZ, and the left
                     // armature group hangs off that branch.
-                    gs1 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, po, twDivide, true, this);
+                    gs1 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, po, posHeightTWZ, true, this);
                     m_rc.connect(tw1, gs1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     m_rc.connect(gs1, tw1p, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                     if (m_hygFlagTW == Hyg.NONE)
                     {
-                        BuildLeftArmatureGroupTWZ(gs1, po, twDivide);
+                        BuildLeftArmatureGroupTWZ(gs1, po, posHeightTWZ);
                     }
                     else
                     {
-                        BuildLeftArmatureGroupTWZ_HYG(gs1, po, twDivide); //HYg muss immer vorbereitet sein
+                        BuildLeftArmatureGroupTWZ_HYG(gs1, po, posHeightTWZ); //HYg muss immer vorbereitet sein
                     }
                 }
             }
@@ -373,8 +373,8 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
         private void AS3L()
         {
             PosY po;
-            int twRadius, ikSpace, twwSpace, ikLength, twDivide;
-            m_propDataTW.CalcOutLetPosition(out po, out twRadius, out ikSpace, out twwSpace, out twDivide, out ikLength, m_hygFlagTW, m_hygFlagTWW);
+            int posHeightTWK, posHeightTWK_Top, posHeightTWW, posHeightTWZAbdg, posHeightTWZ;
+            m_propDataTW.CalcOutLetPosition(out po, out posHeightTWK, out posHeightTWK_Top, out posHeightTWW, out posHeightTWZ, out posHeightTWZAbdg, m_hygFlagTW, m_hygFlagTWW);
             setQuderMinWidthsStd();
             if (m_bOnlyInitQuaderWidthMinWhileAssemble)
                 return;
@@ -383,26 +383,26 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             m_rc = new Q_RasterContainer(m_nQuaderHeight, m_nWidthL, m_nWidthR);
             m_rc.setRaster_Back_FullHorz(ImageSubType.G_Rohdecke_Linie, Medium.GESCHOSS, 0, Angle.RECHTS, PosY.posBottom, 0, this);
             Q_RasterObj_Base tw1, tw1p, tw2, tw3, i1, i4;
-            // The inliner row is one row beside twwSpace, on the side away from the allocation,
+            // The inliner row is one row beside posHeightTWW, on the side away from the allocation,
             // and is shared by the hot fitting and the circulation end so they line up.
             int ik1ForZirkInliner;
             if (m_propDataTW.m_Allocation == Allocation.allocTop)
             {
-                ik1ForZirkInliner = twwSpace + 1;
+                ik1ForZirkInliner = posHeightTWW + 1;
             }
             else
             {
-                ik1ForZirkInliner = twwSpace - 1;
+                ik1ForZirkInliner = posHeightTWW - 1;
             }
 
             if (m_hygFlagTW == Hyg.NONE) // Normalfall
             {
                 i1 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posBottom, 0, true, false, this);
                 tw1p = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, PosY.posNext, 1, true, false, this);
-                tw1 = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, po, twRadius, true, this);
+                tw1 = m_rc.setRaster_T(ImageSubType.TW_Abzweig, Medium.TWK, 0, Angle.UNTEN, PosX.posRight, 1, true, po, posHeightTWK, true, this);
                 if (m_bLastTW)
                 {
-                    tw2 = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posCenter, 0, true, po, twRadius, true, this);
+                    tw2 = m_rc.setRaster_Armature(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posCenter, 0, true, po, posHeightTWK, true, this);
                     m_rc.connect(tw1, tw2, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 }
                 else
@@ -410,17 +410,17 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
                 m_rc.connect(i1, tw1, ImageSubType.TW_Rohr, Medium.TWK, 0);
                 m_rc.connect(tw1, tw1p, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
-                BuildLeftArmatureGroupTW(tw2, po, twRadius, ikSpace);
+                BuildLeftArmatureGroupTW(tw2, po, posHeightTWK, posHeightTWK_Top);
             }
             else // HygSpülung muss komplett vorbereitet sein
             {
-                BuildArmatureGroupTW_HYG(po, twRadius, ikSpace);
+                BuildArmatureGroupTW_HYG(po, posHeightTWK, posHeightTWK_Top);
             }
             /////////Interface Hin
             i4 = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, PosY.posBottom, 0, true, false, this);
 
             //Abzweig Hin
-            tw1 = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, twwSpace, true, this);
+            tw1 = m_rc.setRaster_T(ImageSubType.TWW_Abzweig, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, posHeightTWW, true, this);
 
             //Zirkulation
             if (m_propDataTW.m_bCircType == CircType.Inliner)
@@ -433,7 +433,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             }
             else if (m_propDataTW.m_bCircType != CircType.None)
             {
-                tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, ikLength, true, this);
+                tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_AnbindungZirkulation, Medium.TWW, 0, Angle.UNTEN, PosX.posCenter, 0, true, po, posHeightTWZAbdg, true, this);
                 m_rc.connect(i4, tw3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 m_rc.connect(tw3, tw1, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
@@ -449,7 +449,7 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             //Abzweig AS2-AS3
             if (m_bLastTWW)
             {
-                tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posLeft, 1, true, po, twwSpace, true, this);
+                tw3 = m_rc.setRaster_Armature(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posLeft, 1, true, po, posHeightTWW, true, this);
                 m_rc.connect(tw1, tw3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             }
             else
@@ -459,11 +459,11 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             // flushing stays prepared.
             if (m_hygFlagTW == Hyg.NONE)
             {
-                BuildLeftArmatureGroupTWW(tw3, po, twwSpace);
+                BuildLeftArmatureGroupTWW(tw3, po, posHeightTWW);
             }
             else //HygSp muss immer vorbereitet sein!
             {
-                BuildLeftArmatureGroupTWW_HYG(tw3, po, twwSpace, true);
+                BuildLeftArmatureGroupTWW_HYG(tw3, po, posHeightTWW, true);
             }
 
             #region Zirkulationsstrang
@@ -481,14 +481,14 @@ namespace Talrovel.Core.Schemagenerator.QuaderStrandTW
             {
                 i4 = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posBottom, 0, true, false, this);
                 tw1p = m_rc.setRaster_Interface(ImageSubType.TWZ_Rohr, Medium.TWZ, 0, Angle.UNTEN, PosX.posLeft, 1, true, PosY.posNext, 1, true, false, this);
-                tw2 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.OBEN, PosX.posLeft, 1, true, po, ikLength, true, this);
+                tw2 = m_rc.setRaster_T(ImageSubType.TWZ_Abzweig, Medium.TWZ, 0, Angle.OBEN, PosX.posLeft, 1, true, po, posHeightTWZAbdg, true, this);
                 m_rc.connect(i4, tw2, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                 // With circulation Off, the branch still exists but has no connection fitting.
                 if (m_propDataTW.m_bCircType != CircType.None)
                 {
                     i1 = m_rc.setRaster_ArmatureEnd(ImageSubType.TWZ_AnbindungZirkulation, Medium.TWZ, 0, Angle.UNTEN, PosX.posCenter,
-                                        0, true, po, ikLength, true, this);
+                                        0, true, po, posHeightTWZAbdg, true, this);
                     m_rc.connect(tw2, i1, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
                 }
                 m_rc.connect(tw2, tw1p, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);

@@ -954,10 +954,10 @@ public class Q_RasterContainer
         Q_Raster qr;
         int X = m_nIconWidth;
         int Y;
-        int help = 0;
-        char helpchar = default;
-        int help2 = 0;
-        char helpchar2 = default;
+        int labelNumber = 0;
+        char labelLetter = default;
+        int rightLabelNumber = 0;
+        char rightLabelLetter = default;
 
         for (var i = 0; i < Xmax; i++)
         {
@@ -966,24 +966,24 @@ public class Q_RasterContainer
             // are L3 L2 L1 C0 R1 R2.
             if (i < m_nFloorWidthLeft)
             {
-                helpchar = 'L';
-                help = m_nFloorWidthLeft - i;
+                labelLetter = 'L';
+                labelNumber = m_nFloorWidthLeft - i;
             }
             else if (i == m_nFloorWidthLeft)
             {
-                helpchar = 'C';
-                help = 0;
+                labelLetter = 'C';
+                labelNumber = 0;
             }
             else
             {
-                helpchar = 'R';
-                help = i - m_nFloorWidthLeft;
+                labelLetter = 'R';
+                labelNumber = i - m_nFloorWidthLeft;
             }
 
-            e.Graphics.DrawString("" + helpchar + help, m_font, b, X + 5, 5);
+            e.Graphics.DrawString("" + labelLetter + labelNumber, m_font, b, X + 5, 5);
             // The lower column labels go one row below the last cell row, which starts at Ymax *
             // m_nIconHeight.
-            e.Graphics.DrawString("" + helpchar + help, m_font, b, X + 5, (Ymax + 1) * m_nIconHeight);
+            e.Graphics.DrawString("" + labelLetter + labelNumber, m_font, b, X + 5, (Ymax + 1) * m_nIconHeight);
             Y = m_nIconHeight;
 
             for (var j = 0; j < Ymax; j++)
@@ -995,33 +995,33 @@ public class Q_RasterContainer
                     // through N1 at row 3.
                     if (j < m_nNextHeight)
                     {
-                        helpchar = 'N';
-                        help = m_nNextHeight - j;
-                        helpchar2 = helpchar;
-                        help2 = help;
+                        labelLetter = 'N';
+                        labelNumber = m_nNextHeight - j;
+                        rightLabelLetter = labelLetter;
+                        rightLabelNumber = labelNumber;
                     }
                     else if (j < m_nFloorHeight + m_nNextHeight + 1)
                     {
-                        helpchar = 'B';
+                        labelLetter = 'B';
                         // Floor rows carry two labels. On the left, B counts down from the floor
                         // height to 0; on the right, T counts up from 0. For example, floor height
                         // 10 gives B10/T0 at row 4 and B0/T10 at row 14.
-                        help = m_nFloorHeight - j + m_nNextHeight;
-                        helpchar2 = 'T';
-                        help2 = j - m_nNextHeight;
+                        labelNumber = m_nFloorHeight - j + m_nNextHeight;
+                        rightLabelLetter = 'T';
+                        rightLabelNumber = j - m_nNextHeight;
                     }
                     else
                     {
-                        helpchar = 'P';
+                        labelLetter = 'P';
                         // Prev rows count up from 1 below the floor, the same on both sides. For
                         // example, floor height 10 gives P1 at row 15.
-                        help = help = j - (m_nFloorHeight + m_nNextHeight);
-                        helpchar2 = helpchar;
-                        help2 = help;
+                        labelNumber = j - (m_nFloorHeight + m_nNextHeight);
+                        rightLabelLetter = labelLetter;
+                        rightLabelNumber = labelNumber;
                     }
 
-                    e.Graphics.DrawString("" + helpchar + help, m_font, b, 5, Y + 5);
-                    e.Graphics.DrawString("" + helpchar2 + help2, m_font, b, (Xmax + 1) * m_nIconWidth, Y + 5);
+                    e.Graphics.DrawString("" + labelLetter + labelNumber, m_font, b, 5, Y + 5);
+                    e.Graphics.DrawString("" + rightLabelLetter + rightLabelNumber, m_font, b, (Xmax + 1) * m_nIconWidth, Y + 5);
                 }
 
                 qr = m_qrArray[i, j];

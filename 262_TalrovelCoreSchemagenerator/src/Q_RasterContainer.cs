@@ -434,7 +434,7 @@ public class Q_RasterContainer
     /// <summary>
     /// One shared bitmap is drawn for every empty cell.
     /// </summary>
-    private static readonly Bitmap m_bmpEmpty = MyGlobals.g_PreviewImage[248].getBitmap(Angle.RECHTS);
+    private static readonly Bitmap m_bmpEmpty = MyGlobals.g_PreviewImage[(int)ImageSubType.G_Leer].getBitmap(Angle.RECHTS);
     private static readonly Font m_font = new("Microsoft Sans Serif", 8);
     private readonly ArrayList m_connectionsList;
     private readonly int m_nFloorHeight;
@@ -1040,7 +1040,7 @@ public class Q_RasterContainer
 
                         // Highlighted objects get an overlay icon drawn on top of their own image.
                         if (ro.HighLight)
-                            e.Graphics.DrawImage(MyGlobals.g_PreviewImage[252].getBitmap(Angle.RECHTS),
+                            e.Graphics.DrawImage(MyGlobals.g_PreviewImage[(int)ImageSubType.HIGHLIGHT].getBitmap(Angle.RECHTS),
                                 X, Y, m_nIconWidth, m_nIconHeight);
                     }
                 }

@@ -1221,18 +1221,18 @@ namespace Talrovel.Core.Schemagenerator
             // stretch mode or open the rename dialog, and room-text cells open the text editor.
             Point p = this.PointToClient(Control.MousePosition);
             HitStatus hitStatus = HitStatus.hitNone;
-            int tmp1 = 0;
-            int tmp2 = 0;
+            int nHitStatusData1 = 0;
+            int nHitStatusData2 = 0;
             Handler_Floor hndlrFloor = null;
-            GetGoFromMousePosition(p.X, p.Y, ref hitStatus, ref tmp1, ref tmp2, ref hndlrFloor);
+            GetGoFromMousePosition(p.X, p.Y, ref hitStatus, ref nHitStatusData1, ref nHitStatusData2, ref hndlrFloor);
 
             // Cablelabel iniziert Rightclick?
             if (hitStatus == HitStatus.hitLabelUp || hitStatus == HitStatus.hitLabelDown)
             {
-                // tmp2 is the 1-based visible strand position; zero means no strand was found.
-                if (tmp2 > 0) // roomname wurde angewaehlt
+                // nHitStatusData2 is the 1-based visible strand position; zero means no strand was found.
+                if (nHitStatusData2 > 0) // roomname wurde angewaehlt
                 {
-                    Handler_Strand strand = (Handler_Strand)m_VisibleStrandList[tmp2 - 1];
+                    Handler_Strand strand = (Handler_Strand)m_VisibleStrandList[nHitStatusData2 - 1];
                     switch (me)
                     {
                         case MouseEvents.ME_LeftDoubleClick:

@@ -24,8 +24,8 @@ namespace Talrovel.Core.CadApi {
             var height = this.Height;
             // A null or non-Level obj gives null and so false. This overload compares heights with
             // == on Länge, while the typed overload below uses Height.Equals.
-            var a = (obj as Level)?.Height;
-            return (a != null) && (height == a);
+            var otherHeight = (obj as Level)?.Height;
+            return (otherHeight != null) && (height == otherHeight);
         }
 
         public bool Equals(Level other) {

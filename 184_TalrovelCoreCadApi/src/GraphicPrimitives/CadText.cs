@@ -192,17 +192,17 @@ namespace Talrovel.Core.CadApi.GraphicPrimitives
             // gives an offset of 0.595.
             var offsetBoundingBox = new Vector3d(0, (newLineCount - 1) * Height * 1.7, 0.0);
 
-            var xxx = size.Width;
+            var measuredWidth = size.Width;
 
             // sowohl die Pixelwerte von Text als auch von der Boundingbox sind etwas verschieden
             // weshalb hier noch eine Korrektur multiplikativ vorgenommen wird
             const double xRatioWidth = 1.0295;
             const double xOffsetEnd = 0.03;
             // Example: a measured width of 10 becomes 1.0295 * 10 - 0.03 = 10.265.
-            var newXXX = (xRatioWidth * xxx) - xOffsetEnd;
+            var boxWidth = (xRatioWidth * measuredWidth) - xOffsetEnd;
 
             var boundingBoxForTest = new BoundingBox(Position - offsetBoundingBox, 
-                 Position.Add(new Vector3d(newXXX, Height, 0)));
+                 Position.Add(new Vector3d(boxWidth, Height, 0)));
 
             // The box spans from below the first line to one Height above Position, and is then
             // turned by Rotation.

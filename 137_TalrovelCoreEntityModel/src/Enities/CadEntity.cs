@@ -502,10 +502,10 @@ namespace Talrovel.Core.EntityModel.Enities
 
 			// The serializer is built for the runtime type, so derived properties are stored; the
 			// class id written next is what identifies the type again on load.
-			var xz = new XmlSerializer(GetType());
+			var serializer = new XmlSerializer(GetType());
 			using (var writer = XmlWriter.Create(xmlStr, new XmlWriterSettings() { Indent = false, CheckCharacters = false }))
 			{
-				xz.Serialize(writer, this);
+				serializer.Serialize(writer, this);
 			}
 			// EntityRegistration is null for a type without the registration attribute, so saving
 			// such a type fails here.

@@ -352,16 +352,16 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
                             {
                                 hasIntersection = true;
                                 var point = item.IntersectWith(iteminner);
-                                var temp = center.DistanceTo(point);
+                                var distanceToCenter = center.DistanceTo(point);
                                 if (distance < 0)
                                 {
                                     intersectionPoint = point;
-                                    distance = temp;
+                                    distance = distanceToCenter;
                                 }
-                                else if (temp < distance)
+                                else if (distanceToCenter < distance)
                                 {
                                     intersectionPoint = point;
-                                    distance = temp;
+                                    distance = distanceToCenter;
                                 }
                             }
                         }

@@ -153,7 +153,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities
         {
             var etagenGeneratorService = new EtagenGeneratorService();
             // Passed by reference as the service requires; the value it returns is not used.
-            double tlyZS = 0;
+            double yOffSet = 0;
 
             var graphicObjects = etagenGeneratorService.GetEtagenCadGraphicObjects(
                 _geschossHöhe,
@@ -163,7 +163,7 @@ namespace Talrovel.Core.EntityModel.Pipework.Entities
                 _deckenStärke,
                 string.Empty,
                 _okffb,
-                ref tlyZS);
+                ref yOffSet);
 
             var block = new CadBlock();
             block.Add(graphicObjects);

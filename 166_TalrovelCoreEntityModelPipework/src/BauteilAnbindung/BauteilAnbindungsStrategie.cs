@@ -28,7 +28,7 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
 		{
 			CadLine cadLine = anzubindendesRohr.GetCadObject() as CadLine;
 			Point3d nearestRohrPoint = cadLine.LineSegment3d.GetClosestPointTo_(anzubindenderAnschluss.VerbindungsPunkt);
-			if (nearestRohrPoint.DistanceTo(anzubindenderAnschluss.VerbindungsPunkt) < 0.001)
+			if (nearestRohrPoint.DistanceTo(anzubindenderAnschluss.VerbindungsPunkt) < MinAnbindungsDistance)
 			{
 				return false;
 			}
@@ -97,10 +97,10 @@ namespace Talrovel.Core.EntityModel.Pipework.BauteilAnbindung
 			Point3d point = point3d ?? bauteil.GetCadObject().CenterPoint;
 			Point3d closestPoint = anzubindendeLeitung.LineSegment3d.GetClosestPointTo_(anzuschliessenderAnschluss.VerbindungsPunkt);
 			Point3d point2 = anzubindendeLeitung.LineSegment3d.GetClosestPointTo_(point);
-			Vector3d vector3d = ((LinearEntity3d)new CadLine(closestPoint, point2).LineSegment3d).Direction * 0.1;
+			Vector3d vector3d = ((LinearEntity3d)new CadLine(closestPoint, point2).LineSegment3d).Direction * AbstandZwischenDurchgeschleiftenLeitungen;
 			if (vector3d.Length == 0.0)
 			{
-				vector3d = anbindungsDirection.GetNormal().GetPerpendicularVector() * 0.1 * -1.0;
+				vector3d = anbindungsDirection.GetNormal().GetPerpendicularVector() * AbstandZwischenDurchgeschleiftenLeitungen * -1.0;
 			}
 			return vector3d;
 		}

@@ -52,9 +52,9 @@ namespace Talrovel.Studio.CadApi.DwgDocumentProvider
 
           ErzeugeDwgSicherungAusVdmlSicherung(recoveryFileName, document.FileName);
           recovery.RecoverDocumentWithAllRelatedFiles();
-          var dg = document as DwgDocument;
-          if (dg != null)
-            dg.IsRecoveredDocument = true;
+          var dwgDocument = document as DwgDocument;
+          if (dwgDocument != null)
+            dwgDocument.IsRecoveredDocument = true;
           break;
 
         case TalrovelMessageBoxResult.No:

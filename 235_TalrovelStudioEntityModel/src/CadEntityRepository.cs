@@ -392,9 +392,9 @@ namespace Talrovel.Studio.EntityModel
                 var ilfae = newEntityData as ILoadableFromAutoCadEntity;
                 if (ilfae == null)
                     return null;
-                var sw =
+                var cadObject =
                     extractedEntity.Item1;
-                ilfae.LoadFromAutoCadEntity(sw as Entity);
+                ilfae.LoadFromAutoCadEntity(cadObject as Entity);
                 return newEntityData;
             }
             catch (AcadCommandCancelledException ace)

@@ -49,7 +49,7 @@ namespace Talrovel.Studio.PlotWizard.PlotStrategies
             vdPrint[] prints = new vdPrint[PlotModel.SplittingCalculator.CountWidth * PlotModel.SplittingCalculator.CountHeight];
             paperFormat.X = (float)targetNeededAreaInMm.X;
             paperFormat.Y = (float)targetNeededAreaInMm.Y;
-            int temp = 0;
+            int printIndex = 0;
             for (int i = 0; i < PlotModel.SplittingCalculator.CountWidth; i++)
             {
                 // Y is reset at the start of each column, so each column starts again from the
@@ -60,14 +60,14 @@ namespace Talrovel.Studio.PlotWizard.PlotStrategies
                     // Y is raised before the window is built, so the current Top is the upper edge
                     // of this sheet and its window spans from Top minus Height up to Top.
                     paperFormat.Y += paperFormat.Height;
-                    prints[temp] = new vdPrint(VdDocument.vdDocument.ActiveLayOut.Printer);
+                    prints[printIndex] = new vdPrint(VdDocument.vdDocument.ActiveLayOut.Printer);
                     // Millimetre coordinates are multiplied by ModelScale to get world units,
                     // which are then converted to view coordinates for the print window.
-                    prints[temp].PrintWindow = new Box(
+                    prints[printIndex].PrintWindow = new Box(
                         new gPoint(paperFormat.Left * ModelScale, (paperFormat.Top - paperFormat.Height) * ModelScale).FromWorldToViewCoordinate(VdDocument.vdDocument),
                         new gPoint(paperFormat.Right * ModelScale, paperFormat.Top * ModelScale).FromWorldToViewCoordinate(VdDocument.vdDocument));
 
-                    temp++;
+                    printIndex++;
                 }
 
                 // X advances by one sheet width after each column.

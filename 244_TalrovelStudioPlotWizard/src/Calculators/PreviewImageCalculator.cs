@@ -52,8 +52,7 @@ namespace Talrovel.Studio.PlotWizard.Calculators
       if (_bitmapWidth > BitmapWidthMax)
       {
         _bitmapWidth = BitmapWidthMax;
-        // The literal 300 equals BitmapWidthMax; both must change together.
-        scaleFactor = 300 / MaxWidth;
+        scaleFactor = BitmapWidthMax / MaxWidth;
         _bitmapHeight = (int) (scaleFactor * MaxHeight);
       }
 

@@ -422,7 +422,7 @@ namespace Talrovel.Studio.Engine.CommandModel
                         }
                         finally
                         {
-                            // Bug #4238: Kommando muss identifizierbar sein 
+                            // Kommando muss identifizierbar sein 
                             CommandInterpreter.UpdateCommandLog($"{DateTime.Now} {ToCommandString()}");
                             // The log entry and the hiding of progress happen on both success and
                             // failure. The entry is written before the exception reaches

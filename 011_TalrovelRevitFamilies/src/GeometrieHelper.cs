@@ -176,7 +176,7 @@ namespace Talrovel.Revit.Families
 			double res = GetParameterInFeet(parameter);
 
 			if (Math.Abs(res) < RevitTolerance) {
-					res = (res < 0) ? -0.003 : 0.003;
+					res = (res < 0) ? -RevitTolerance : RevitTolerance;
 				}
 
 			return res;

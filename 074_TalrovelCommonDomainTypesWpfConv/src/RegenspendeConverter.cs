@@ -33,8 +33,7 @@ namespace Talrovel.Common.DomainTypes.WpfConverter.WpfConverters
 
             if (value is double)
             {
-                double num = (double)value;
-                doubleValue = num;
+                doubleValue = (double)value;
             }
             else
             {

@@ -267,7 +267,7 @@ namespace Talrovel.Core.CadApi.BricsCad
                 using (DBDictionary pDict = (DBDictionary)acTrans.GetObject(acCurDb.NamedObjectsDictionaryId, OpenMode.ForWrite))
                 {
                     var newCustValue = new Teigha.DatabaseServices.Xrecord();
-                    newCustValue.Data = new ResultBuffer(new TypedValue(1, value));
+                    newCustValue.Data = new ResultBuffer(new TypedValue((int)DxfCode.Text, value));
 
                     // Add record to data container
                     pDict.SetAt(variableName, newCustValue);

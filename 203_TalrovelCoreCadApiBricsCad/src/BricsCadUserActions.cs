@@ -458,7 +458,7 @@ namespace Talrovel.Core.CadApi.BricsCad
 								if (!(acEnt is null) && acEnt.GetXDataForApplication(XdataName) != null)
 								{
 									acEnt.UpgradeOpen();
-									acEnt.XData = new ResultBuffer(new TypedValue(1001, XdataName));
+									acEnt.XData = new ResultBuffer(new TypedValue((int)DxfCode.ExtendedDataRegAppName, XdataName));
 									acEnt.DowngradeOpen();
 								}
 							}

@@ -32,10 +32,10 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
         public static void AddStringXData(this Entity entityOpenForWrite, string regAppNameObjectType, string objectTypeName)
         {
             var buffer = new ResultBuffer(
-                new TypedValue(1001, regAppNameObjectType)
+                new TypedValue((int)DxfCode.ExtendedDataRegAppName, regAppNameObjectType)
                 );
 
-            buffer.Add(new TypedValue(1000, objectTypeName));
+            buffer.Add(new TypedValue((int)DxfCode.ExtendedDataAsciiString, objectTypeName));
             entityOpenForWrite.XData = buffer;
 
             buffer.Dispose();
@@ -51,7 +51,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
             // http://help.autodesk.com/view/ACD/2015/ENU/?guid=GUID-457F7789-E3F7-4F73-ACA1-70ABFA2F2A3B
 
             var xDataBuffer = new ResultBuffer(
-                new TypedValue(1001, regAppNameBinaryData)
+                new TypedValue((int)DxfCode.ExtendedDataRegAppName, regAppNameBinaryData)
             );
 
             // http://help.autodesk.com/view/ACD/2015/ENU/?guid=GUID-519B2FE2-5725-438A-B45D-3B734D88FCB2
@@ -68,7 +68,7 @@ namespace Talrovel.Core.CadApi.BricsCad.Tools
 
                 if (i == 126 || j == lastIndex)
                 {
-                    xDataBuffer.Add(new TypedValue(1004, subString.ToArray()));
+                    xDataBuffer.Add(new TypedValue((int)DxfCode.ExtendedDataBinaryChunk, subString.ToArray()));
                     i = 0;
                     subString.Clear();
                     continue;

@@ -186,13 +186,13 @@ namespace Talrovel.Core.CadApi.BricsCad
             {
                 var eColl = new DBObjectCollection();
 
-                ObjectId onfo = acCurDb.GetObjectId(false, handle, 0);
-                if (onfo.IsNull || onfo.IsErased)
+                ObjectId entityId = acCurDb.GetObjectId(false, handle, 0);
+                if (entityId.IsNull || entityId.IsErased)
                 {
                     return false;
                 }
 
-                using (var acEnt = (Entity)tr.GetObject(onfo, OpenMode.ForRead))
+                using (var acEnt = (Entity)tr.GetObject(entityId, OpenMode.ForRead))
                 {
                     acEnt.Explode(eColl);
 

@@ -255,14 +255,14 @@ namespace Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction.Services
                 Vector3d anbindungsRichtung = AnbindungsDirectionToSmartPipe(cadBlock.Matrix);
                 List<SpConnection> connections = new List<SpConnection>();
 
-                var dades = new HashSet<String>();
+                var addedLayerIds = new HashSet<String>();
                 foreach (var entityConnnection in rohrsegmentEntity.Connections)
                 {
-                    if (entityConnnection.IsConnected(false) || dades.Contains(entityConnnection.LayerID)) continue;
+                    if (entityConnnection.IsConnected(false) || addedLayerIds.Contains(entityConnnection.LayerID)) continue;
 
                     var connectionn = new SpConnection(entityConnnection.LayerID,
                         PointToSmartPipe(entityConnnection.VerbindungsPunkt), anbindungsRichtung);
-                    dades.Add(entityConnnection.LayerID);
+                    addedLayerIds.Add(entityConnnection.LayerID);
                     connections.Add(connectionn);
                 }
 

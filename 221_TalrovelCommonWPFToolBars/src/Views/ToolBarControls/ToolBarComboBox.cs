@@ -43,7 +43,7 @@ namespace Talrovel.Common.WPF.ToolBars.Views.ToolBarControls {
         /// <value>The selected item.</value>
         public object SelectedItem {
             // Null while no item is selected, the default for the property.
-            get { return (object)this.GetValue(SelectedItemProperty); }
+            get { return this.GetValue(SelectedItemProperty); }
             set { this.SetValue(SelectedItemProperty, value); }
         }
 

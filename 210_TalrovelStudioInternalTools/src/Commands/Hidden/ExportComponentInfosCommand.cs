@@ -44,25 +44,25 @@ internal class ExportComponentInfosCommand : CadEntityCommand
         // document element after GeneralInfo.
         xmlDocument.LoadXml("<?xml version=\"1.0\"?>\r\n<ExtDataSource>\r\n  <GeneralInfo>\r\n    <Title>Talrovel Calhydra</Title>\r\n    <InfoLine1>...</InfoLine1>\r\n    <InfoLine2>...</InfoLine2>\r\n  </GeneralInfo>\r\n</ExtDataSource>");
         var documentElement = xmlDocument.DocumentElement;
-        var parentElement = AddElement(xmlDocument, documentElement, "DataNode", "");
-        AddElement(xmlDocument, parentElement, "Text", "Calhydra");
-        AddElement(xmlDocument, parentElement, "Value", "");
-        AddElement(xmlDocument, parentElement, "Description", "Calhydra");
-        var parentElement2 = AddElement(xmlDocument, parentElement, "DataNodes", "");
+        var rootNode = AddElement(xmlDocument, documentElement, "DataNode", "");
+        AddElement(xmlDocument, rootNode, "Text", "Calhydra");
+        AddElement(xmlDocument, rootNode, "Value", "");
+        AddElement(xmlDocument, rootNode, "Description", "Calhydra");
+        var tradeNodes = AddElement(xmlDocument, rootNode, "DataNodes", "");
         foreach (var gewerkId in _gewerke)
         {
-            var parentElement3 = AddElement(xmlDocument, parentElement2, "DataNode", "");
+            var tradeNode = AddElement(xmlDocument, tradeNodes, "DataNode", "");
             var gewerkName = GetGewerkName(gewerkId);
-            AddElement(xmlDocument, parentElement3, "Text", "Talrovel " + gewerkName + " Bauteile");
-            AddElement(xmlDocument, parentElement3, "Value", "");
-            AddElement(xmlDocument, parentElement3, "Description", "Talrovel " + gewerkName + " Bauteile");
+            AddElement(xmlDocument, tradeNode, "Text", "Talrovel " + gewerkName + " Bauteile");
+            AddElement(xmlDocument, tradeNode, "Value", "");
+            AddElement(xmlDocument, tradeNode, "Description", "Talrovel " + gewerkName + " Bauteile");
             // Groups are looked up by the German trade name, so GetGewerkName must return the same
             // key the repository uses.
             foreach (var bauteilGruppe in _bauteilRepository.GewerksBauteilGruppen[gewerkName])
             {
                 // Keeps only visible components whose id does not contain "CLASSIC" and that sit
                 // on a layer of this trade.
-                var array = bauteilGruppe.BauteilIds
+                var components = bauteilGruppe.BauteilIds
                     .Select(bauteil => _bauteilRepository.GetComponent(bauteil))
                     .Where(component => component != null
                                         && component.Symbol != null
@@ -71,39 +71,39 @@ internal class ExportComponentInfosCommand : CadEntityCommand
                                         && IsValidForGewerk(component, gewerkId))
                     .ToArray();
                 // Groups with no remaining components get no node at all.
-                if (!array.Any())
+                if (!components.Any())
                 {
                     continue;
                 }
 
                 // Numbering starts at 1 again for each group, so a group with 3 components lists
                 // "1.", "2.", "3.".
-                var num = 1;
-                var node = xmlDocument.CreateNode(XmlNodeType.Element, "DataNode", "");
-                node.InnerText = "";
-                parentElement3.AppendChild(node);
-                AddElement(xmlDocument, node, "Text", $"Bauteilgruppe \"{bauteilGruppe.Name}\": {array.Length} Bauteile");
-                AddElement(xmlDocument, node, "Value", "");
-                AddElement(xmlDocument, node, "Description", $"Bauteilgruppe \"{bauteilGruppe.Name}\": {array.Length} Bauteile");
-                var parentElement4 = AddElement(xmlDocument, node, "DataNodes", "");
+                var componentNumber = 1;
+                var groupNode = xmlDocument.CreateNode(XmlNodeType.Element, "DataNode", "");
+                groupNode.InnerText = "";
+                tradeNode.AppendChild(groupNode);
+                AddElement(xmlDocument, groupNode, "Text", $"Bauteilgruppe \"{bauteilGruppe.Name}\": {components.Length} Bauteile");
+                AddElement(xmlDocument, groupNode, "Value", "");
+                AddElement(xmlDocument, groupNode, "Description", $"Bauteilgruppe \"{bauteilGruppe.Name}\": {components.Length} Bauteile");
+                var componentNodes = AddElement(xmlDocument, groupNode, "DataNodes", "");
 
-                XmlNode node2;
-                foreach (var bauteil2 in array)
+                XmlNode unmappedNode;
+                foreach (var component in components)
                 {
-                    var node3 = AddElement(xmlDocument, parentElement4, "DataNode", "");
-                    AddElement(xmlDocument, node3, "Text", $"{num:D}. {bauteil2.Name}");
-                    AddElement(xmlDocument, node3, "Value", bauteil2.Id!.ToString());
-                    AddElement(xmlDocument, node3, "Description", bauteil2.Name);
-                    num++;
+                    var componentNode = AddElement(xmlDocument, componentNodes, "DataNode", "");
+                    AddElement(xmlDocument, componentNode, "Text", $"{componentNumber:D}. {component.Name}");
+                    AddElement(xmlDocument, componentNode, "Value", component.Id!.ToString());
+                    AddElement(xmlDocument, componentNode, "Description", component.Name);
+                    componentNumber++;
                 }
 
                 // Each group ends with an "UNMAPPED" entry placed after the real components.
-                node2 = xmlDocument.CreateNode(XmlNodeType.Element, "DataNode", "");
-                node2.InnerText = "";
-                parentElement4.AppendChild(node2);
-                AddElement(xmlDocument, node2, "Text", "Ungemappt");
-                AddElement(xmlDocument, node2, "Value", "UNMAPPED");
-                AddElement(xmlDocument, node2, "Description", "Mit Doppelklick zuordnen...");
+                unmappedNode = xmlDocument.CreateNode(XmlNodeType.Element, "DataNode", "");
+                unmappedNode.InnerText = "";
+                componentNodes.AppendChild(unmappedNode);
+                AddElement(xmlDocument, unmappedNode, "Text", "Ungemappt");
+                AddElement(xmlDocument, unmappedNode, "Value", "UNMAPPED");
+                AddElement(xmlDocument, unmappedNode, "Description", "Mit Doppelklick zuordnen...");
             }
         }
 

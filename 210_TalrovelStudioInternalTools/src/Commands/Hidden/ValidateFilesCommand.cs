@@ -29,9 +29,9 @@ public abstract class ValidateFilesCommand : StudioCommand
     public override bool GetUserInput()
     {
         TalrovelFileOpenDialog.DefaultExt = FileExtension;
-        var flag = TalrovelFileOpenDialog.ShowOpenFilesDialog();
+        var dialogResult = TalrovelFileOpenDialog.ShowOpenFilesDialog();
         // Only an explicit false from the dialog cancels; true and null both continue.
-        return !((flag.GetValueOrDefault() == false) & flag.HasValue);
+        return !((dialogResult.GetValueOrDefault() == false) & dialogResult.HasValue);
     }
 
     public override void ShowResults()

@@ -85,12 +85,12 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
                 auslegungsErgebnis.Bauteile.Where(b => !b.IstGeneriertesBauteil && !(b is PipeSegment)).Select(b =>
                 {
                     var shortTexts = GetShortTexts(b, materialRepository);
-                    var fp = shortTexts.fp;
-                    var fw = shortTexts.fw;
+                    var shortText1 = shortTexts.shortText1;
+                    var shortText2 = shortTexts.shortText2;
                     return new Component(b.ObjectId, b.AusgelegterArtikel?.HerstellerId ?? "",
                         b.AusgelegterArtikel?.ArtikelId ?? "",
-                        fp,
-                        fw,
+                        shortText1,
+                        shortText2,
                         CreateDynamicData(b, flowpathComponentMap, ausgelegterFließwegDict));
                 }).ToArray();
 
@@ -125,9 +125,9 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         {
             // The cast throws for results that are not drinking-water results, unlike the
             // circulation systems, which return empty.
-            var ac = (ITrinkwasserAuslegungsErgebnis)ergebnis;
+            var trinkwasserErgebnis = (ITrinkwasserAuslegungsErgebnis)ergebnis;
             var ret = new Dictionary<string, string>();
-            foreach (var ringleitung in ac.Ringleitungen)
+            foreach (var ringleitung in trinkwasserErgebnis.Ringleitungen)
             {
                 foreach (TrinkwasserTeilstrecke trinkwasserTeilstrecke in ringleitung.AlleTeilstrecken)
                 {
@@ -141,12 +141,12 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
         }
 
         private static IReadOnlyDictionary<string, string> CreateDynamicData(IRohrnetzBauteil rohrnetzBauteil,
-            Dictionary<string, string[]> x, Dictionary<string, IEnumerable<Hydraulic.Teilstrecken.Teilstrecke>> ausgelegterFließwegDict)
+            Dictionary<string, string[]> flowpathComponentMap, Dictionary<string, IEnumerable<Hydraulic.Teilstrecken.Teilstrecke>> ausgelegterFließwegDict)
         {
-            var dd = new Dictionary<string, string>();
+            var dynamicData = new Dictionary<string, string>();
             // Every flow path that contains this component; their ids, joined with ", ", become
             // the flow-path number, e.g. paths 3 and 7 give "3, 7".
-            var result = x.Where(l => l.Value.Contains(rohrnetzBauteil.ObjectId)).ToArray();
+            var result = flowpathComponentMap.Where(l => l.Value.Contains(rohrnetzBauteil.ObjectId)).ToArray();
             var cumulatedFp = String.Join(", ", result.Select(fp => fp.Key));
             var anRingleitung = false;
             foreach (var item in result)
@@ -165,20 +165,20 @@ namespace Talrovel.Core.Dpni.Implementation.Shared
             }
 
             // Keys are read by name on the receiving side, so renaming one changes the map format.
-            dd.Add("OKS", rohrnetzBauteil.OKS);
-            dd.Add("AnRingleitung", anRingleitung.ToString());
-            dd.Add("Bauteilbezeichnung", rohrnetzBauteil.BauteilId);
-            dd.Add("Fließwegnummer", cumulatedFp);
-            dd.Add("BauteilSymbolId", rohrnetzBauteil.BauteilSymbolId);
-            dd.Add("SpülventilC", (rohrnetzBauteil is EntnahmeSpülventilC).ToString());
-            return new ReadOnlyDictionary<string, string>(dd);
+            dynamicData.Add("OKS", rohrnetzBauteil.OKS);
+            dynamicData.Add("AnRingleitung", anRingleitung.ToString());
+            dynamicData.Add("Bauteilbezeichnung", rohrnetzBauteil.BauteilId);
+            dynamicData.Add("Fließwegnummer", cumulatedFp);
+            dynamicData.Add("BauteilSymbolId", rohrnetzBauteil.BauteilSymbolId);
+            dynamicData.Add("SpülventilC", (rohrnetzBauteil is EntnahmeSpülventilC).ToString());
+            return new ReadOnlyDictionary<string, string>(dynamicData);
         }
 
         /// <summary>
         /// Returns the article's two short texts, or both null when the component, repository,
         /// chosen article or stored article is missing.
         /// </summary>
-        private static (string? fp, string? fw) GetShortTexts(IRohrnetzBauteil? rohrnetzBauteil,
+        private static (string? shortText1, string? shortText2) GetShortTexts(IRohrnetzBauteil? rohrnetzBauteil,
             IMaterialRepository materialRepository)
         {
             if (rohrnetzBauteil == null || materialRepository == null)

@@ -62,11 +62,11 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 	private readonly Lazy<Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste.EinstellListePanelControl> _settingListControl;
 
 	/// <summary>
-	/// The cast goes through object, so a selection whose result is not a heating result fails with
+	/// The cast is not an "as", so a selection whose result is not a heating result fails with
 	/// an InvalidCastException rather than yielding null; null is returned only when no result
 	/// exists yet.
 	/// </summary>
-	private IHeizungsAuslegungsErgebnis? HeizungsAuslegungsErgebnis => (IHeizungsAuslegungsErgebnis?)(object)base.InternalSelection.AuslegungsErgebnis;
+	private IHeizungsAuslegungsErgebnis? HeizungsAuslegungsErgebnis => (IHeizungsAuslegungsErgebnis?)base.InternalSelection.AuslegungsErgebnis;
 
 	public DpniHeatingUi(DpniHeating dpniHeating, Action<IEnumerable<string>> zoomHandlesFunc, Func<IComponentSelectionService> componentSelectionServiceFactory, Action<AnalyticalResult> createAnalyseLegend, bool activateInternalMessageView, IMaterialRepository materialRepository, IEnumerable<MaterialConfiguration> availableMaterialConfigurations, AssortmentId assortmentId)
 		: base(dpniHeating, createAnalyseLegend, componentSelectionServiceFactory, activateInternalMessageView, availableMaterialConfigurations, assortmentId)
@@ -75,10 +75,10 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 		// Selection must receive the zoom callback before any control binds to it, since the
 		// controls created later reuse the same selection as their DataContext.
 		base.InternalSelection.ZoomHandlesFunc = zoomHandlesFunc;
-		_optionsChangedHandler = new OptionsChangedHandler((DpniUiBase)(object)this);
+		_optionsChangedHandler = new OptionsChangedHandler(this);
 		// HeizungsUI is initialised with the product material repository before any heating view
 		// can be constructed by this instance.
-		HeizungsUI.Init(((DpniCalculationBase)(object)dpniHeating).DpniProductData.MaterialRepository);
+		HeizungsUI.Init(dpniHeating.DpniProductData.MaterialRepository);
 		// The controls are lazy, so no WPF element is built until GetControl first asks for one;
 		// after that the same instance is returned on every request.
 		_massflowGridControl = new Lazy<MassflowGridControl>(CreateMassflowGridControl);
@@ -87,7 +87,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 
 	public override IQuickFixFactory CreateIQuickFixFactory()
 	{
-		return new DpniQuickFixFactory(ShowOptionDialog, GetAlleTeilstrecken, base.ComponentSelectionServiceFactory, GetBauteileEigenschaftenDependencies, (DpniUiBase)(object)this);
+		return new DpniQuickFixFactory(ShowOptionDialog, GetAlleTeilstrecken, base.ComponentSelectionServiceFactory, GetBauteileEigenschaftenDependencies, this);
 	}
 
 	public override object GetControl(ControlId controlId)
@@ -127,19 +127,19 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 
 	public override async Task<bool> PrintHydraulicReportAsync(string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory, string tempDirectory, string privateDocumentsDirectory, string applicationVersion, IUserDataRepository userDataRepository, Func<ProjektDeckblatt> getProjektDeckblatt, Func<SeitenLayoutOptionen> getSeitenLayoutOptionen, Func<bool> editProjectData, Func<string, bool> editApplicationData, IntPtr ownerWindowHandle, IEnumerable<Talrovel.Core.CadCtrl.PlaneInfo> planeInfos)
 	{
-		DpniHeating dpni = (DpniHeating)(object)base.Dpni;
-		UpwDocument network = ((DpniCalculationBase)(object)dpni).Network;
+		DpniHeating dpni = (DpniHeating)base.Dpni;
+		UpwDocument network = dpni.Network;
 		// Print and export build the same printer from identical arguments and differ only in the
 		// final call; the options view model and the pipe-sequence provider are supplied as
 		// getters so the report reads them when it is generated.
-		return await new HeatingHydraulicReportPrinter(((DpniCalculationBase)(object)dpni).ProductData, ((DpniCalculationBase)(object)dpni).DpniProductData.MaterialRepository, () => CachedOptionenViewModel, () => ((DpniCalculationBaseWithOptions<HeizungsOptionen>)(object)dpni).GetRohrfolgeProvider(), applicationConfigDirectory, userConfigDirectory, defaultOptionsDirectory, tempDirectory, privateDocumentsDirectory, applicationVersion, userDataRepository, ((DpniCalculationBase)(object)dpni).Messages, DpniUiBase.MessageGroupProvider, network, planeInfos, ((DpniCalculationBase)(object)dpni).DpniProductData.ManufacturerRepository, RaumRepository, ((DpniCalculationBase)(object)dpni).GetMaterialConfiguration().Derivat).PrintHydraulicReportAsync(getProjektDeckblatt, getSeitenLayoutOptionen, editProjectData, editApplicationData, (IHeizungsAuslegungsErgebnis)(object)((DpniCalculationBase)(object)dpni).AuslegungsErgebnis, ownerWindowHandle, GetKennlinienDependencies(), GetTeilstreckenTabellenDependencies(), ((DpniCalculationBase)(object)dpni).DocumentFileName, PrintService_PrintFileExported);
+		return await new HeatingHydraulicReportPrinter(dpni.ProductData, dpni.DpniProductData.MaterialRepository, () => CachedOptionenViewModel, () => dpni.GetRohrfolgeProvider(), applicationConfigDirectory, userConfigDirectory, defaultOptionsDirectory, tempDirectory, privateDocumentsDirectory, applicationVersion, userDataRepository, dpni.Messages, DpniUiBase.MessageGroupProvider, network, planeInfos, dpni.DpniProductData.ManufacturerRepository, RaumRepository, dpni.GetMaterialConfiguration().Derivat).PrintHydraulicReportAsync(getProjektDeckblatt, getSeitenLayoutOptionen, editProjectData, editApplicationData, (IHeizungsAuslegungsErgebnis)dpni.AuslegungsErgebnis, ownerWindowHandle, GetKennlinienDependencies(), GetTeilstreckenTabellenDependencies(), dpni.DocumentFileName, PrintService_PrintFileExported);
 	}
 
 	public override async Task<bool> ExportHydraulicReportAsync(string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory, string tempDirectory, string privateDocumentsDirectory, string applicationVersion, IUserDataRepository userDataRepository, Func<ProjektDeckblatt> getProjektDeckblatt, Func<SeitenLayoutOptionen> getSeitenLayoutOptionen, Func<bool> editProjectData, Func<string, bool> editApplicationData, IntPtr ownerWindowHandle, IEnumerable<Talrovel.Core.CadCtrl.PlaneInfo> planeInfos)
 	{
-		DpniHeating dpni = (DpniHeating)(object)base.Dpni;
-		UpwDocument network = ((DpniCalculationBase)(object)dpni).Network;
-		return await new HeatingHydraulicReportPrinter(((DpniCalculationBase)(object)dpni).ProductData, ((DpniCalculationBase)(object)dpni).DpniProductData.MaterialRepository, () => CachedOptionenViewModel, () => ((DpniCalculationBaseWithOptions<HeizungsOptionen>)(object)dpni).GetRohrfolgeProvider(), applicationConfigDirectory, userConfigDirectory, defaultOptionsDirectory, tempDirectory, privateDocumentsDirectory, applicationVersion, userDataRepository, ((DpniCalculationBase)(object)dpni).Messages, DpniUiBase.MessageGroupProvider, network, planeInfos, ((DpniCalculationBase)(object)dpni).DpniProductData.ManufacturerRepository, RaumRepository, ((DpniCalculationBase)(object)dpni).GetMaterialConfiguration().Derivat).ExportHydraulicReportAsync(getProjektDeckblatt, getSeitenLayoutOptionen, editProjectData, editApplicationData, (IHeizungsAuslegungsErgebnis)(object)((DpniCalculationBase)(object)dpni).AuslegungsErgebnis, ownerWindowHandle, GetKennlinienDependencies(), GetTeilstreckenTabellenDependencies(), ((DpniCalculationBase)(object)dpni).DocumentFileName, PrintService_PrintFileExported);
+		DpniHeating dpni = (DpniHeating)base.Dpni;
+		UpwDocument network = dpni.Network;
+		return await new HeatingHydraulicReportPrinter(dpni.ProductData, dpni.DpniProductData.MaterialRepository, () => CachedOptionenViewModel, () => dpni.GetRohrfolgeProvider(), applicationConfigDirectory, userConfigDirectory, defaultOptionsDirectory, tempDirectory, privateDocumentsDirectory, applicationVersion, userDataRepository, dpni.Messages, DpniUiBase.MessageGroupProvider, network, planeInfos, dpni.DpniProductData.ManufacturerRepository, RaumRepository, dpni.GetMaterialConfiguration().Derivat).ExportHydraulicReportAsync(getProjektDeckblatt, getSeitenLayoutOptionen, editProjectData, editApplicationData, (IHeizungsAuslegungsErgebnis)dpni.AuslegungsErgebnis, ownerWindowHandle, GetKennlinienDependencies(), GetTeilstreckenTabellenDependencies(), dpni.DocumentFileName, PrintService_PrintFileExported);
 	}
 
 	public override Task<bool> ExportLorrivanSimulationReportAsync(string applicationConfigDirectory, string userConfigDirectory, string defaultOptionsDirectory, string tempDirectory, string privateDocumentsDirectory, string applicationVersion, IUserDataRepository userDataRepository, Func<ProjektDeckblatt> getProjektDeckblatt, Func<SeitenLayoutOptionen> getSeitenLayoutOptionen, Func<bool> editProjectData, Func<string, bool> editApplicationData, IntPtr ownerWindowHandle, Talrovel.Lorrivan.Simulation.Reporting.LorrivanSimulationReportData[] lorrivanSimulationReportDatas)
@@ -151,7 +151,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 
 	public override void SelectMaterialConfiguration(MaterialConfiguration materialConfiguration)
 	{
-		((DpniCalculationBase)(object)base.Dpni).SetMaterialConfiguration(materialConfiguration);
+		base.Dpni.SetMaterialConfiguration(materialConfiguration);
 		// A material configuration change is handled like a change of the capture options, and the
 		// cached options view model is dropped afterwards so the next read rebuilds it from the
 		// new configuration.
@@ -185,7 +185,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 		// The dialog edits a fresh view model built from the current options; they are written
 		// back only when the dialog returns true, so cancelling or closing leaves them untouched.
 		HeizungsOptionenViewModel optionenViewModel = CreateOptionenViewModel();
-		if (heatingOptionDialog.ShowDialog(optionenViewModel, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.BauteilRepository, ((DpniCalculationBase)(object)base.Dpni).ProductData, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.MaterialRepository, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.ManufacturerRepository, _optionsChangedHandler, new DefaultHydraulicOptionen(GetDefaultOptionen()), optionsDialogPanel, ((DpniCalculationBase)(object)base.Dpni).TeilstreckenModell) == true)
+		if (heatingOptionDialog.ShowDialog(optionenViewModel, base.Dpni.DpniProductData.BauteilRepository, base.Dpni.ProductData, base.Dpni.DpniProductData.MaterialRepository, base.Dpni.DpniProductData.ManufacturerRepository, _optionsChangedHandler, new DefaultHydraulicOptionen(GetDefaultOptionen()), optionsDialogPanel, base.Dpni.TeilstreckenModell) == true)
 		{
 			OnOptionenViewModelChanged(optionenViewModel);
 		}
@@ -195,7 +195,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 	{
 		// The result, options and pipe-sequence provider are passed as getters, so each analysis
 		// run reads the values current at that moment rather than those present at construction.
-		return new HeizungsAnalyseRuleRepository(GetAlleTeilstrecken, () => (IHeizungsAuslegungsErgebnis)(object)((DpniCalculationBase)(object)base.Dpni).AuslegungsErgebnis, () => ((DpniCalculationBase)(object)base.Dpni).GetCalculationOptions(), base.Dpni.GetRohrfolgeProvider);
+		return new HeizungsAnalyseRuleRepository(GetAlleTeilstrecken, () => (IHeizungsAuslegungsErgebnis)base.Dpni.AuslegungsErgebnis, () => base.Dpni.GetCalculationOptions(), base.Dpni.GetRohrfolgeProvider);
 	}
 
 	protected override void CreateControls(Dictionary<ControlId, DpniControlInformation> controls)
@@ -212,15 +212,15 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 
 	protected override BauteilEigenschaftenDependencies GetBauteileEigenschaftenDependencies()
 	{
-		DpniHeating dpni = (DpniHeating)(object)base.Dpni;
+		DpniHeating dpni = (DpniHeating)base.Dpni;
 		// Flow paths for a terminal component are read from the current design result; when there
 		// is no result yet, the lookup yields null.
-		return new HeizungsBauteilEigenschaftenDependencies(() => ((DpniCalculationBase)(object)dpni).ProductData, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.MaterialRepository, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.ManufacturerRepository, base.Dpni.AktiveProduktfolgenRepository, GetAlleTeilstrecken, (IEndbauteil endbauteil) => HeizungsAuslegungsErgebnis?.GetFließwege(endbauteil), RequestProjectEvaluation, () => ((HeizungsOptionen)(object)((DpniCalculationBase)(object)dpni).GetCalculationOptions()).HeizungsBerechnungsOptionen.SystemTemperaturOptions, () => CachedOptionenViewModel.HeizungsHydraulischerAbgleichOptionenViewModel, () => CachedOptionenViewModel.HeizungsBauteileOptionenViewModel, () => HeizungsOptionenViewModelToOptionenConverter.Convert(CachedOptionenViewModel.DezentraleTweOptionenViewModel), () => ((HeizungsOptionen)(object)((DpniCalculationBase)(object)dpni).GetCalculationOptions()).HeizungsBerechnungsOptionen.DimensioningOptions, new DefaultProductInformationSourceRepository(), ((DpniCalculationBase)(object)base.Dpni).DpniProductData.BauteilRepository, RaumRepository);
+		return new HeizungsBauteilEigenschaftenDependencies(() => dpni.ProductData, base.Dpni.DpniProductData.MaterialRepository, base.Dpni.DpniProductData.ManufacturerRepository, base.Dpni.AktiveProduktfolgenRepository, GetAlleTeilstrecken, (IEndbauteil endbauteil) => HeizungsAuslegungsErgebnis?.GetFließwege(endbauteil), RequestProjectEvaluation, () => ((HeizungsOptionen)dpni.GetCalculationOptions()).HeizungsBerechnungsOptionen.SystemTemperaturOptions, () => CachedOptionenViewModel.HeizungsHydraulischerAbgleichOptionenViewModel, () => CachedOptionenViewModel.HeizungsBauteileOptionenViewModel, () => HeizungsOptionenViewModelToOptionenConverter.Convert(CachedOptionenViewModel.DezentraleTweOptionenViewModel), () => ((HeizungsOptionen)dpni.GetCalculationOptions()).HeizungsBerechnungsOptionen.DimensioningOptions, new DefaultProductInformationSourceRepository(), base.Dpni.DpniProductData.BauteilRepository, RaumRepository);
 	}
 
 	protected override IKennlinienDependencies GetKennlinienDependencies()
 	{
-		return new HeizungsKennlinienDependencies(((DpniCalculationBase)(object)base.Dpni).DpniProductData.MaterialRepository, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.ManufacturerRepository, () => CachedOptionenViewModel.HeizungsHydraulischerAbgleichOptionenViewModel, () => CachedOptionenViewModel.HeizungsDimensionierungsOptionenViewModel);
+		return new HeizungsKennlinienDependencies(base.Dpni.DpniProductData.MaterialRepository, base.Dpni.DpniProductData.ManufacturerRepository, () => CachedOptionenViewModel.HeizungsHydraulischerAbgleichOptionenViewModel, () => CachedOptionenViewModel.HeizungsDimensionierungsOptionenViewModel);
 	}
 
 	protected override INennweitenVerteilungDependencies GetNennweitenVerteilungDependencies()
@@ -230,11 +230,11 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 
 	protected override IEditorViewModelDependencies GetTeilstreckenEigenschaftenDependencies()
 	{
-		DpniHeating dpni = (DpniHeating)(object)base.Dpni;
+		DpniHeating dpni = (DpniHeating)base.Dpni;
 		// The option for each pipe section type and medium is looked up from the calculation
 		// options on every call, so changes to the options take effect without rebuilding these
 		// dependencies.
-		return new HeizungsTeilstreckenEigenschaftenDependencies(((DpniCalculationBase)(object)dpni).ProductData, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.ManufacturerRepository, (TeilstreckenTyp typ, Medium medium) => ((HeizungsOptionen)(object)((DpniCalculationBase)(object)dpni).GetCalculationOptions()).HeizungsBerechnungsOptionen.DimensioningOptions.TeilstreckenTypSpezifischeOptionen.GetOption(typ, medium), GetAlleTeilstrecken, () => (HeizungsRohrfolgeProvider)(object)((DpniCalculationBaseWithOptions<HeizungsOptionen>)(object)dpni).GetRohrfolgeProvider(), RequestProjectEvaluation);
+		return new HeizungsTeilstreckenEigenschaftenDependencies(dpni.ProductData, base.Dpni.DpniProductData.ManufacturerRepository, (TeilstreckenTyp typ, Medium medium) => ((HeizungsOptionen)dpni.GetCalculationOptions()).HeizungsBerechnungsOptionen.DimensioningOptions.TeilstreckenTypSpezifischeOptionen.GetOption(typ, medium), GetAlleTeilstrecken, () => (HeizungsRohrfolgeProvider)dpni.GetRohrfolgeProvider(), RequestProjectEvaluation);
 	}
 
 	private MassflowGridControl CreateMassflowGridControl()
@@ -251,7 +251,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 			Mode = BindingMode.OneWay,
 			IsAsync = true
 		};
-		((FrameworkElement)massflowGridControl).SetBinding(MassflowGridControl.TeilstreckeProperty, (BindingBase)binding);
+		massflowGridControl.SetBinding(MassflowGridControl.TeilstreckeProperty, binding);
 		return massflowGridControl;
 	}
 
@@ -259,7 +259,7 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 	{
 		// The concurrency id is read on each call from the calculation options, so the grid always
 		// uses the active setting.
-		return ((HeizungsOptionen)(object)((DpniCalculationBase)(object)base.Dpni).GetCalculationOptions()).HeizungsBerechnungsOptionen.TrinkwasserErwärmungsOptionen.GleichzeitigkeitId;
+		return ((HeizungsOptionen)base.Dpni.GetCalculationOptions()).HeizungsBerechnungsOptionen.TrinkwasserErwärmungsOptionen.GleichzeitigkeitId;
 	}
 
 	private Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste.EinstellListePanelControl CreateSettingListControl()
@@ -275,13 +275,13 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 			Mode = BindingMode.OneWay,
 			IsAsync = true
 		};
-		((FrameworkElement)settingListPanelControl).SetBinding(Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste.EinstellListePanelControl.AuslegungsErgebnisProperty, (BindingBase)binding);
+		settingListPanelControl.SetBinding(Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste.EinstellListePanelControl.AuslegungsErgebnisProperty, binding);
 		Binding binding2 = new Binding("SelectedBauteile")
 		{
 			Mode = BindingMode.TwoWay,
 			IsAsync = true
 		};
-		((FrameworkElement)settingListPanelControl).SetBinding(Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste.EinstellListePanelControl.SelectedBauteileProperty, (BindingBase)binding2);
+		settingListPanelControl.SetBinding(Talrovel.Core.Hydraulic.UI.Fluid.Views.Einstellliste.EinstellListePanelControl.SelectedBauteileProperty, binding2);
 		return settingListPanelControl;
 	}
 
@@ -289,14 +289,14 @@ public class DpniHeatingUi : DpniUiBaseWithOptions<HeizungsOptionenViewModel, He
 	{
 		// The wizard checks the material configuration's options id, whereas the dialog checks the
 		// manufacturer id; both show the same message and abort when their value is missing.
-		if (((DpniCalculationBase)(object)base.Dpni).GetMaterialConfiguration().OptionsId == null)
+		if (base.Dpni.GetMaterialConfiguration().OptionsId == null)
 		{
 			DpniGuiUtils.ShowHerstellerNotSetMessage();
 			return;
 		}
 		HeatingOptionsWizardDialog heatingOptionsWizardDialog = new HeatingOptionsWizardDialog();
 		HeizungsOptionenViewModel heizungsOptionenViewModel = CreateOptionenViewModel();
-		if (heatingOptionsWizardDialog.ShowDialog(heizungsOptionenViewModel, base.Dpni.ProductData, _optionsChangedHandler, new DefaultHydraulicOptionen(GetDefaultOptionen()), ((DpniCalculationBase)(object)base.Dpni).TeilstreckenModell, ((DpniCalculationBase)(object)base.Dpni).DpniProductData.ManufacturerRepository, _materialRepository) == true)
+		if (heatingOptionsWizardDialog.ShowDialog(heizungsOptionenViewModel, base.Dpni.ProductData, _optionsChangedHandler, new DefaultHydraulicOptionen(GetDefaultOptionen()), base.Dpni.TeilstreckenModell, base.Dpni.DpniProductData.ManufacturerRepository, _materialRepository) == true)
 		{
 			OnOptionenViewModelChanged(heizungsOptionenViewModel);
 		}

@@ -1378,7 +1378,7 @@ namespace Talrovel.Dpni.BricsCad.Commands
                 }
 
                 Xrecord newXRecord = new Xrecord();
-                newXRecord.Data = new ResultBuffer(new TypedValue((int)290, dbModifiedRetVal));
+                newXRecord.Data = new ResultBuffer(new TypedValue((int)DxfCode.Bool, dbModifiedRetVal));
                 nod.UpgradeOpen();
                 nod.SetAt("dbmodfake", newXRecord);
                 transaction.AddNewlyCreatedDBObject(newXRecord, true);

@@ -96,7 +96,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Layermodel.LayerMapping
           foreach (vdLayer layer in vdDocument.Document.Layers)
           {
             if (((IEnumerable<LayerMapping>) this.Mappings.LayerMapping).Count<LayerMapping>((Func<LayerMapping, bool>) (l => l.UserDefinedLayerId == layerMapping.UserDefinedLayerId)) > 1 || layerMapping.UserDefinedLayerId == layer.Name)
-              throw new InvalidUserOperationException(string.Format("Der Layer '{0}' darf nicht in Layer {1} umbenannt werden, da dieser bereits der Zeichnung existiert", (object) layerMapping.LorviRenLayerId, (object) layerMapping.UserDefinedLayerId), false);
+              throw new InvalidUserOperationException(string.Format("Der Layer '{0}' darf nicht in Layer {1} umbenannt werden, da dieser bereits der Zeichnung existiert", layerMapping.LorviRenLayerId, layerMapping.UserDefinedLayerId), false);
           }
         }
       }
@@ -143,7 +143,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Layermodel.LayerMapping
           if (mapColor)
           {
             string userSelectedColorId = layerMapping.UserSelectedColorId;
-            string str = string.Format("#{0}", (object) originalLayer.PenColor.SystemColor.Name);
+            string str = string.Format("#{0}", originalLayer.PenColor.SystemColor.Name);
             if (userSelectedColorId != str)
             {
               // BrushConverter parses the stored string, for example "#FF00FF00", into R=0, G=255,
@@ -185,7 +185,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Layermodel.LayerMapping
       PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
       if (propertyChanged == null)
         return;
-      propertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+      propertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
   }
 }

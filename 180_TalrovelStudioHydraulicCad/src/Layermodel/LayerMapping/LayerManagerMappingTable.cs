@@ -134,17 +134,17 @@ namespace Talrovel.Studio.Hydraulic.Cad.Layermodel.LayerMapping
           }
           if (mapLineweight)
           {
-            string str = layerMapping.UserSelectedLineWeightId.ToString();
+            string tableLineweight = layerMapping.UserSelectedLineWeightId.ToString();
             // Both enums are compared and converted through their member names, so a LineWeight
             // value without an identically named VdConstLineWeight makes Enum.Parse throw.
-            if (str != originalLayer.LineWeight.ToString())
-              originalLayer.LineWeight = (VectorDraw.Professional.Constants.VdConstLineWeight) Enum.Parse(typeof (VectorDraw.Professional.Constants.VdConstLineWeight), str);
+            if (tableLineweight != originalLayer.LineWeight.ToString())
+              originalLayer.LineWeight = (VectorDraw.Professional.Constants.VdConstLineWeight) Enum.Parse(typeof (VectorDraw.Professional.Constants.VdConstLineWeight), tableLineweight);
           }
           if (mapColor)
           {
             string userSelectedColorId = layerMapping.UserSelectedColorId;
-            string str = string.Format("#{0}", originalLayer.PenColor.SystemColor.Name);
-            if (userSelectedColorId != str)
+            string layerColorId = string.Format("#{0}", originalLayer.PenColor.SystemColor.Name);
+            if (userSelectedColorId != layerColorId)
             {
               // BrushConverter parses the stored string, for example "#FF00FF00", into R=0, G=255,
               // B=0. The alpha byte is dropped because FromRGB takes only the three channels.
@@ -163,17 +163,17 @@ namespace Talrovel.Studio.Hydraulic.Cad.Layermodel.LayerMapping
     {
       LayerManagerMappingTable layerManagerMappingTable = new LayerManagerMappingTable();
       layerManagerMappingTable.MappingName = mappingName;
-      foreach (LayerMapping layerMapping1 in this.Mappings.LayerMapping)
+      foreach (LayerMapping sourceMapping in this.Mappings.LayerMapping)
       {
-        LayerMapping layerMapping2 = new LayerMapping()
+        LayerMapping copiedMapping = new LayerMapping()
         {
-          LorviRenLayerId = layerMapping1.LorviRenLayerId,
-          UserDefinedLayerId = layerMapping1.UserDefinedLayerId,
-          UserSelectedColorId = layerMapping1.UserSelectedColorId,
-          UserSelectedLineTypeId = layerMapping1.UserSelectedLineTypeId,
-          UserSelectedLineWeightId = layerMapping1.UserSelectedLineWeightId
+          LorviRenLayerId = sourceMapping.LorviRenLayerId,
+          UserDefinedLayerId = sourceMapping.UserDefinedLayerId,
+          UserSelectedColorId = sourceMapping.UserSelectedColorId,
+          UserSelectedLineTypeId = sourceMapping.UserSelectedLineTypeId,
+          UserSelectedLineWeightId = sourceMapping.UserSelectedLineWeightId
         };
-        layerManagerMappingTable.Mappings.LayerMapping.Add(layerMapping2);
+        layerManagerMappingTable.Mappings.LayerMapping.Add(copiedMapping);
       }
       return layerManagerMappingTable;
     }

@@ -84,7 +84,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Dialogs.Optionen
             VerlegeArten.Clear();
             VerlegeArten.AddRange(herstellerViewModel.VerlegeArten);
 
-            // #34788 Produktfolgen und Prefixes müssen bei Änderung des Herstellers auch gesetzt werden.
+            // Produktfolgen und Prefixes müssen bei Änderung des Herstellers auch gesetzt werden.
             AktiveProduktFolgen.Clear();
             AktiveProduktFolgen.AddRange(herstellerViewModel.AktiveProduktFolgen);
 

@@ -37,7 +37,7 @@ namespace Talrovel.KTS.UI.ViewModels.Bedarfsprofile
                 BezugsGrößeMaximum = 1.25 * _bezugsgrößeWert.Value;
                 BezugsGrößeMinimum = 0.75 * _bezugsgrößeWert.Value;
                 _spezifischerBedarf = SonderprofilSpezifischerBedarfErmittlungsService.ErmittleSpezifischenBedarf(sonderProfil, gebäudeTyp as SonderGebäudeTyp);
-                // Ticket #25474 - leere Skalierungsfaktoren durch Überschreitungen der Werte für die relativen spezifischen Bedarfe
+                // Leere Skalierungsfaktoren durch Überschreitungen der Werte für die relativen spezifischen Bedarfe
                 SpezifischerBedarfOberGrenze = Math.Round(1.25 * _spezifischerBedarf!.Value, MidpointRounding.AwayFromZero);
                 SpezifischerBedarfUnterGrenze = Math.Round(0.75 * _spezifischerBedarf.Value, MidpointRounding.AwayFromZero);
             }

@@ -38,7 +38,7 @@ namespace Talrovel.KTS.Contracts.Options
             get => _maximalHeizungsseitigerBetriebsdruckInBar;
             set
             {
-                if (value == Druckstufe.PN3) // temporäer Workaround nach Jira Issue 3757, gemeinsam mit PL und Vertrieb
+                if (value == Druckstufe.PN3) // temporäer Workaround, gemeinsam mit PL und Vertrieb
                 {
                     value = Druckstufe.PN6;
                 }

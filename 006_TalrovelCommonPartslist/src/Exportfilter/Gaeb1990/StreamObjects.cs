@@ -60,12 +60,12 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za00(string dp, KurzLang kurzLang, string ozmaske, string versdta, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "00", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "00", 0, ZaLength);
       Line = Line.Replace(Filler(2), GetElementText(dp, 2).PadRight(2,' '), 10, 2);
-      Line = Line.Replace(Filler(1), GetElementText(kurzLang.ToString(), 1), 12, 1);
-      Line = Line.Replace(Filler(9), GetElementText(ozmaske, 9).PadRight(9, ' '), 62, 9);
-      Line = Line.Replace(Filler(2), GetElementText(versdta, 2).PadRight(2, ' '), 71, 2);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(KurzlangLength), GetElementText(kurzLang.ToString(), KurzlangLength), 12, KurzlangLength);
+      Line = Line.Replace(Filler(OzmaskeLength), GetElementText(ozmaske, OzmaskeLength).PadRight(OzmaskeLength, ' '), 62, OzmaskeLength);
+      Line = Line.Replace(Filler(VersdtaLength), GetElementText(versdta, VersdtaLength).PadRight(VersdtaLength, ' '), 71, VersdtaLength);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Bieterag { set { Line = Line.Replace(Filler(BieteragLength), GetElementText(value, BieteragLength).PadRight(BieteragLength, ' '), 36, BieteragLength); } }
@@ -93,10 +93,10 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za01(string lvbez, string lvdatum, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "01", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "01", 0, ZaLength);
       Line = Line.Replace(Filler(LvbezLength), GetElementText(lvbez, LvbezLength).PadRight(LvbezLength, ' '), 2, LvbezLength);
       Line = Line.Replace(Filler(LvdatumLength), GetElementText(lvdatum, LvdatumLength).PadRight(LvdatumLength, ' '), 42, LvdatumLength);
-          Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+          Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Datang { set { Line = Line.Replace(Filler(DatangLength), GetElementText(value, DatangLength).PadRight(DatangLength, ' '), 50, DatangLength); } }
@@ -116,9 +116,9 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za02(string probez, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "02", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "02", 0, ZaLength);
       Line = Line.Replace(Filler(ProbezLength), GetElementText(probez, ProbezLength).PadRight(ProbezLength, ' '), 2, ProbezLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
   }
 
@@ -128,9 +128,9 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za03(string agbez, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "03", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "03", 0, ZaLength);
       Line = Line.Replace(Filler(AgbezLength), GetElementText(agbez, AgbezLength).PadRight(AgbezLength, ' '), 2, AgbezLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
   }
 
@@ -141,10 +141,10 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za08(string waeku, string waebez, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "08", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "08", 0, ZaLength);
       Line = Line.Replace(Filler(WaekuLength), GetElementText(waeku, WaekuLength).PadRight(WaekuLength, ' '), 2, WaekuLength);
       Line = Line.Replace(Filler(WaebezLength), GetElementText(waebez, WaebezLength).PadRight(WaebezLength, ' '), 8, WaebezLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
   }
 
@@ -157,14 +157,14 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
     public Za11(string lvbez, string ebenenId, string satznummer) : base(satznummer)
     {
       int s = 0;
-      Line = Line.Replace(Filler(2), "11", s, 2);
-      s += 2;
+      Line = Line.Replace(Filler(ZaLength), "11", s, ZaLength);
+      s += ZaLength;
       Line = Line.Replace(Filler(EbenenIdLength), GetElementText(ebenenId, EbenenIdLength).PadRight(EbenenIdLength, ' '), s, EbenenIdLength);
-      s += 9;
-      Line = Line.Replace(Filler(5), GetElementText("N", 5).PadRight(5, ' '), s, 5);
-      s += 5;
+      s += EbenenIdLength;
+      Line = Line.Replace(Filler(NFillerLength), GetElementText("N", NFillerLength).PadRight(NFillerLength, ' '), s, NFillerLength);
+      s += NFillerLength;
       Line = Line.Replace(Filler(LvKategorieLength), GetElementText(lvbez, LvKategorieLength).PadRight(LvKategorieLength, ' '), s, LvKategorieLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
   }
 
@@ -174,9 +174,9 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za12(string lvbez, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "12", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "12", 0, ZaLength);
       Line = Line.Replace(Filler(LvbezLength), GetElementText(lvbez, LvbezLength).PadRight(LvbezLength, ' '), 2, LvbezLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
   }
 
@@ -188,15 +188,15 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za20(string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "20", 0, 2);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(ZaLength), "20", 0, ZaLength);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Stlnr { set { Line = Line.Replace(Filler(StlnrLength), GetElementText(value, StlnrLength).PadRight(StlnrLength, ' '), 19, StlnrLength); } }
 
-    public string Ta { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TaLength, ' '), 14, TaLength); } }
+    public string Ta { set { Line = Line.Replace(Filler(TaLength), GetElementText(value, TaLength).PadRight(TaLength, ' '), 14, TaLength); } }
 
-    public string Textsyst { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TextsystLength, ' '), 18, TextsystLength); } }
+    public string Textsyst { set { Line = Line.Replace(Filler(TextsystLength), GetElementText(value, TextsystLength).PadRight(TextsystLength, ' '), 18, TextsystLength); } }
   }
 
   public class Za21 : Za
@@ -223,43 +223,43 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za21(string oz, string posart1, string posart2, string postyp, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "21", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "21", 0, ZaLength);
       Line = Line.Replace(Filler(OzLength), GetElementText(oz, OzLength).PadRight(OzLength, ' '), 2, OzLength);
       Line = Line.Replace(Filler(Posart1Length), GetElementText(posart1, Posart1Length), MengeLength, Posart1Length);
-      Line = Line.Replace(Filler(1), GetElementText(posart2, 1).PadRight(Posart2Length, ' '), 12, Posart2Length);
-      Line = Line.Replace(Filler(1), GetElementText(postyp, 1).PadRight(PostypLength, ' '), 13, PostypLength); 
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(Posart2Length), GetElementText(posart2, Posart2Length).PadRight(Posart2Length, ' '), 12, Posart2Length);
+      Line = Line.Replace(Filler(PostypLength), GetElementText(postyp, PostypLength).PadRight(PostypLength, ' '), 13, PostypLength); 
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Einheit { set { Line = Line.Replace(Filler(EinheitLength), GetElementText(value, EinheitLength).PadRight(EinheitLength, ' '), 34, EinheitLength); } }
 
-    public string Epaufgl { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(EpaufglLength, ' '), 18, EpaufglLength); } }
+    public string Epaufgl { set { Line = Line.Replace(Filler(EpaufglLength), GetElementText(value, EpaufglLength).PadRight(EpaufglLength, ' '), 18, EpaufglLength); } }
 
-    public string Kzbelo { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(KzbeloLength, ' '), 62, KzbeloLength); } }
+    public string Kzbelo { set { Line = Line.Replace(Filler(KzbeloLength), GetElementText(value, KzbeloLength).PadRight(KzbeloLength, ' '), 62, KzbeloLength); } }
 
-    public string Kzfrmeng { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(KzfrmengLength, ' '), 21, KzfrmengLength); } }
+    public string Kzfrmeng { set { Line = Line.Replace(Filler(KzfrmengLength), GetElementText(value, KzfrmengLength).PadRight(KzfrmengLength, ' '), 21, KzfrmengLength); } }
 
     public string Menge { set { Line = Line.Replace(Filler(MengeLength), GetElementText(value, MengeLength).PadLeft(MengeLength, ' '), 23, MengeLength); } }
 
-    public string Mengemin { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(MengeminLength, ' '), 22, MengeminLength); } }
+    public string Mengemin { set { Line = Line.Replace(Filler(MengeminLength), GetElementText(value, MengeminLength).PadRight(MengeminLength, ' '), 22, MengeminLength); } }
 
-    public string Nachtrkz { set { Line = Line.Replace(Filler(3), GetElementText(value, 3).PadRight(NachtrkzLength, ' '), 38, NachtrkzLength); } }
+    public string Nachtrkz { set { Line = Line.Replace(Filler(NachtrkzLength), GetElementText(value, NachtrkzLength).PadRight(NachtrkzLength, ' '), 38, NachtrkzLength); } }
 
-    public string Posstat { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(PosstatLength, ' '), 61, PosstatLength); } }
+    public string Posstat { set { Line = Line.Replace(Filler(PosstatLength), GetElementText(value, PosstatLength).PadRight(PosstatLength, ' '), 61, PosstatLength); } }
 
     public string Stlnr { set { Line = Line.Replace(Filler(StlnrLength), GetElementText(value, StlnrLength).PadRight(StlnrLength, ' '), 44, StlnrLength); } }
 
-    public string Ta { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(1), 41, 1); } }
+    public string Ta { set { Line = Line.Replace(Filler(TaLength), GetElementText(value, TaLength).PadRight(TaLength), 41, TaLength); } }
 
-    public string Tb { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TbLength, ' '), 42, TbLength); } }
+    public string Tb { set { Line = Line.Replace(Filler(TbLength), GetElementText(value, TbLength).PadRight(TbLength, ' '), 42, TbLength); } }
 
-    public string Textsyst { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TextsystLength, ' '), 43, TextsystLength); } }
+    public string Textsyst { set { Line = Line.Replace(Filler(TextsystLength), GetElementText(value, TextsystLength).PadRight(TextsystLength, ' '), 43, TextsystLength); } }
 
-    public string Wievor { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(WievorLength, ' '), 20, WievorLength); } }
+    public string Wievor { set { Line = Line.Replace(Filler(WievorLength), GetElementText(value, WievorLength).PadRight(WievorLength, ' '), 20, WievorLength); } }
 
-    public string Zuschlag { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(ZuschlagLength, ' '), 19, ZuschlagLength); } }
+    public string Zuschlag { set { Line = Line.Replace(Filler(ZuschlagLength), GetElementText(value, ZuschlagLength).PadRight(ZuschlagLength, ' '), 19, ZuschlagLength); } }
 
-    public string Zz { set { Line = Line.Replace(Filler(4), GetElementText(value, 4).PadRight(ZzLength, ' '), 14, ZzLength); } }
+    public string Zz { set { Line = Line.Replace(Filler(ZzLength), GetElementText(value, ZzLength).PadRight(ZzLength, ' '), 14, ZzLength); } }
   }
 
   public class Za22 : Za
@@ -279,32 +279,32 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za22(string oz, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "22", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "22", 0, ZaLength);
       Line = Line.Replace(Filler(OzLength), GetElementText(oz, OzLength).PadRight(OzLength, ' '), 2, OzLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Vepmin { set { Line = Line.Replace(Filler(VepminLength), GetElementText(value, VepminLength).PadRight(VepminLength, ' '), VfreiemeLength, VepminLength); } }
 
     public string Vep { set { Line = Line.Replace(Filler(VepLength), GetElementText(value, VepLength).PadLeft(VepLength, '0'), 12, VepLength); } }
 
-    public string Vepzpf { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(VepzpfLength), 22, VepzpfLength); } }
+    public string Vepzpf { set { Line = Line.Replace(Filler(VepzpfLength), GetElementText(value, VepzpfLength).PadRight(VepzpfLength), 22, VepzpfLength); } }
 
-    public string Vgbmin { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(VgbminLength), 23, VgbminLength); } }
+    public string Vgbmin { set { Line = Line.Replace(Filler(VgbminLength), GetElementText(value, VgbminLength).PadRight(VgbminLength), 23, VgbminLength); } }
 
     public string Vgb { set { Line = Line.Replace(Filler(VgbLength), GetElementText(value, VgbLength).PadLeft(VgbLength, '0'), 24, VgbLength); } }
 
-    public string Vfrememi { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(VfrememiLength), 36, VfrememiLength); } }
+    public string Vfrememi { set { Line = Line.Replace(Filler(VfrememiLength), GetElementText(value, VfrememiLength).PadRight(VfrememiLength), 36, VfrememiLength); } }
 
     public string Vfreieme { set { Line = Line.Replace(Filler(VfreiemeLength), GetElementText(value, VfreiemeLength).PadRight(VfreiemeLength, ' '), 37, VfreiemeLength); } }
 
-    public string Vzuschpm { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(VzuschpmLength), 55, VzuschpmLength); } }
+    public string Vzuschpm { set { Line = Line.Replace(Filler(VzuschpmLength), GetElementText(value, VzuschpmLength).PadRight(VzuschpmLength), 55, VzuschpmLength); } }
 
-    public string Vzuschp { set { Line = Line.Replace(Filler(5), GetElementText(value, 5).PadRight(VzuschpLength), 56, VzuschpLength); } }
+    public string Vzuschp { set { Line = Line.Replace(Filler(VzuschpLength), GetElementText(value, VzuschpLength).PadRight(VzuschpLength), 56, VzuschpLength); } }
 
-    public string Vzuschsm { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(VzuschsmLength), 61, VzuschsmLength); } }
+    public string Vzuschsm { set { Line = Line.Replace(Filler(VzuschsmLength), GetElementText(value, VzuschsmLength).PadRight(VzuschsmLength), 61, VzuschsmLength); } }
 
-    public string Vzuschsu { set { Line = Line.Replace(Filler(12), GetElementText(value, 12).PadRight(12, ' '), 62, VzuschsuLength); } }
+    public string Vzuschsu { set { Line = Line.Replace(Filler(VzuschsuLength), GetElementText(value, VzuschsuLength).PadRight(VzuschsuLength, ' '), 62, VzuschsuLength); } }
   }
 
   public class Za25 : Za
@@ -314,9 +314,9 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za25(string kurztext, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "25", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "25", 0, ZaLength);
       Line = Line.Replace(Filler(KurztextLength), GetElementText(kurztext, KurztextLength).PadRight(KurztextLength, ' '), 2, KurztextLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Knr { set { Line = Line.Replace(Filler(KnrLength), GetElementText(value, KnrLength).PadRight(KnrLength, ' '), 72, KnrLength); } }
@@ -330,14 +330,14 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za26(string langtext, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "26", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "26", 0, ZaLength);
       Line = Line.Replace(Filler(LangtextLength), GetElementText(langtext, LangtextLength).PadRight(LangtextLength, ' '), 5, LangtextLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Knr { set { Line = Line.Replace(Filler(KnrLength), GetElementText(value, KnrLength).PadRight(KnrLength, ' '), 2, KnrLength); } }
 
-    public string Tekz { set { Line = Line.Replace(Filler(1), GetElementText(value, 1).PadRight(TekzLength, ' '), 4, TekzLength); } }
+    public string Tekz { set { Line = Line.Replace(Filler(TekzLength), GetElementText(value, TekzLength).PadRight(TekzLength, ' '), 4, TekzLength); } }
   }
 
   public class Za31 : Za
@@ -348,10 +348,10 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
     public Za31(string ebenenId, string satznummer) : base(satznummer)
     {
       int s = 0;
-      Line = Line.Replace(Filler(2), "31", s, 2);
-      s += 2;
+      Line = Line.Replace(Filler(ZaLength), "31", s, ZaLength);
+      s += ZaLength;
       Line = Line.Replace(Filler(EbenenIdLength), GetElementText(ebenenId, EbenenIdLength).PadRight(EbenenIdLength, ' '), s, EbenenIdLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
   }
 
@@ -371,9 +371,9 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
 
     public Za99(string anzteil, string satznummer) : base(satznummer)
     {
-      Line = Line.Replace(Filler(2), "99", 0, 2);
+      Line = Line.Replace(Filler(ZaLength), "99", 0, ZaLength);
       Line = Line.Replace(Filler(AnzteilLength), GetElementText(anzteil, AnzteilLength).PadRight(AnzteilLength, ' '), 69, AnzteilLength);
-      Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
+      Line = Line.Replace(Filler(SatznrLength), GetElementText(Satznummer, SatznrLength).PadRight(SatznrLength, ' '), 74, SatznrLength);
     }
 
     public string Angebots { set { Line = Line.Replace(Filler(AngebotsLength), GetElementText(value, AngebotsLength).PadLeft(AngebotsLength, ' '), 25, AngebotsLength); } }
@@ -392,7 +392,7 @@ namespace Talrovel.Common.Partslist.Exportfilter.Gaeb1990
       }
     }
 
-    public string Pausch { set { Line = Line.Replace(Filler(12), GetElementText(value, 12).PadRight(12, ' '), 51, 12); } }
+    public string Pausch { set { Line = Line.Replace(Filler(PauschLength), GetElementText(value, PauschLength).PadRight(PauschLength, ' '), 51, PauschLength); } }
 
     public string Pauschmi { set { Line = Line.Replace(Filler(PauschmiLength), GetElementText(value, PauschmiLength).PadRight(PauschmiLength, ' '), 50, PauschmiLength); } }
 

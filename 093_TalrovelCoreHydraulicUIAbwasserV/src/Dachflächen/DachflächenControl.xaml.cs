@@ -32,11 +32,11 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.Dachflächen
     /// A change unhooks PropertyChanged from the old selection object, rebuilds the view and then
     /// hooks the new object.
     /// </summary>
-    public static readonly DependencyProperty DachflächenSelectionProperty = DependencyProperty.Register(nameof (DachflächenSelection), typeof (DachflächenSelection), typeof (DachflächenControl), new PropertyMetadata((object) null, new PropertyChangedCallback(DachflächenControl.OnDachflächenSelectionChanged)));
+    public static readonly DependencyProperty DachflächenSelectionProperty = DependencyProperty.Register(nameof (DachflächenSelection), typeof (DachflächenSelection), typeof (DachflächenControl), new PropertyMetadata(null, new PropertyChangedCallback(DachflächenControl.OnDachflächenSelectionChanged)));
     /// <summary>
     /// Any change, including to null, rebuilds the view model through UpdateView.
     /// </summary>
-    public static readonly DependencyProperty RegenwasserOptionsProperty = DependencyProperty.Register(nameof (RegenwasserOptions), typeof (RegenwasserOptionen), typeof (DachflächenControl), new PropertyMetadata((object) null, new PropertyChangedCallback(DachflächenControl.OnRegenwasserOptionsChanged)));
+    public static readonly DependencyProperty RegenwasserOptionsProperty = DependencyProperty.Register(nameof (RegenwasserOptions), typeof (RegenwasserOptionen), typeof (DachflächenControl), new PropertyMetadata(null, new PropertyChangedCallback(DachflächenControl.OnRegenwasserOptionsChanged)));
     /// <summary>
     /// Defaults to false and has no change callback, so setting it never rebuilds the view.
     /// </summary>

@@ -106,7 +106,7 @@ namespace Talrovel.Core.Hydraulic.UI.Abwasser.Views.VolumeFlows
         /// Defaults to true; every change of the flag, in either direction, runs UpdateView.
         /// </summary>
         public static readonly DependencyProperty IstErgebnisUpToDateProperty =
-            DependencyProperty.Register("IstErgebnisUpToDate", typeof(bool), typeof(WasteWaterVolumeFlowsControl), new PropertyMetadata((bool)true, OnIstErgebnisUpToDateChanged));
+            DependencyProperty.Register("IstErgebnisUpToDate", typeof(bool), typeof(WasteWaterVolumeFlowsControl), new PropertyMetadata(true, OnIstErgebnisUpToDateChanged));
 
         private static void OnIstErgebnisUpToDateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

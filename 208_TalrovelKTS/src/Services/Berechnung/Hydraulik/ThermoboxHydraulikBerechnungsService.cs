@@ -46,9 +46,9 @@ public class ThermoboxHydraulikBerechnungsService
         // Brent's method finds the flow at which pump head minus network loss is zero, searching
         // only the pump curve's X range with a tolerance of 1e-6. X is read as m³/s, and the
         // resulting pressure is taken from the network curve as Pa.
-        double num = RootFindingAlgorithm.Brent((double x) => pumpenKennlinie.ErzeugendeFunktion(x) - rohrnetzKennlinie.ErzeugendeFunktion(x), pumpenKennlinie.XMin, pumpenKennlinie.XMax, 1E-06, 0.0);
-        double num2 = rohrnetzKennlinie.ErzeugendeFunktion(num);
-        return new BetriebsPunkt(Volumenstrom.FromM3ProSec(num), DruckVerlust.FromPa(num2));
+        double volumenstromInM3ProSec = RootFindingAlgorithm.Brent((double x) => pumpenKennlinie.ErzeugendeFunktion(x) - rohrnetzKennlinie.ErzeugendeFunktion(x), pumpenKennlinie.XMin, pumpenKennlinie.XMax, 1E-06, 0.0);
+        double druckverlustInPa = rohrnetzKennlinie.ErzeugendeFunktion(volumenstromInM3ProSec);
+        return new BetriebsPunkt(Volumenstrom.FromM3ProSec(volumenstromInM3ProSec), DruckVerlust.FromPa(druckverlustInPa));
     }
 
     /// <summary>
@@ -114,11 +114,11 @@ public class ThermoboxHydraulikBerechnungsService
     {
         // This is the middle of the pump's flow range: XMin 0.0002 and XMax 0.0010 m³/s give
         // 0.0006 m³/s. The ThermoBox primary loss at that flow fixes a curve that spans 0 to XMax.
-        double num = (ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax + ktsBaugruppe.ThermoBox.PumpenKennlinie.XMin) / 2.0;
-        Volumenstrom volumenstrom = Volumenstrom.FromM3ProSec(num);
+        double mittlererVolumenstromInM3ProSec = (ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax + ktsBaugruppe.ThermoBox.PumpenKennlinie.XMin) / 2.0;
+        Volumenstrom volumenstrom = Volumenstrom.FromM3ProSec(mittlererVolumenstromInM3ProSec);
         DruckVerlust druckverlust = ((INennweitenUnabhängigerDruckverlust)ktsBaugruppe.ThermoBox.Produkt.DruckverlustPrimär).BerechneDruckverlust(volumenstrom);
         Volumenstrom volumenstrom2 = Volumenstrom.FromM3ProSec(ktsBaugruppe.ThermoBox.PumpenKennlinie.XMax);
-        return new RohrNetzKennlinie(new BetriebsPunkt(Volumenstrom.FromM3ProSec(num), druckverlust), ÖffnungsDruckSchwerkraftbremse, Volumenstrom.FromLtrProH(0.0), volumenstrom2);
+        return new RohrNetzKennlinie(new BetriebsPunkt(Volumenstrom.FromM3ProSec(mittlererVolumenstromInM3ProSec), druckverlust), ÖffnungsDruckSchwerkraftbremse, Volumenstrom.FromLtrProH(0.0), volumenstrom2);
     }
 
     internal RohrNetzKennlinie BerechneRohrnetzKennlinie(KtsBaugruppe ktsBaugruppe, PrimärkreisOptionen primärkreisOptionen, IRohr rohr, IFormstückMit2Anschlüssen formstück)

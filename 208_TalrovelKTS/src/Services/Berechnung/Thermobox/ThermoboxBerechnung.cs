@@ -137,7 +137,7 @@ public class ThermoboxBerechnung
         // Asks for the primary mass flow that heats the draw-off flow from the secondary inlet
         // temperature to PWH. A null result means no such flow was found.
         Massenstrom? massenstrom = _wärmetauscherBerechnungNachTelviroService.TryBerechneWärmetauscherPrimärMassenstrom(Wasser.Fluid, maximaleWärmequellenVorlaufTemperatur, berechnungsOptionen.ThermoBoxOptionen.TemperaturPWH.Value, thermoBox.TemperaturSekundärEingang, thermoBox.EntnahmeVolumenstrom, null, CreateWärmetauscherBerechnungNachTelviroParameter(thermoBox.PlattenAnzahl));
-        bool flag = false;
+        bool leistungBerechnet = false;
         if (massenstrom.HasValue)
         {
             Volumenstrom volumenstrom = massenstrom.Value / Wasser.Fluid.GetDichte(maximaleWärmequellenVorlaufTemperatur);
@@ -145,7 +145,7 @@ public class ThermoboxBerechnung
             // Both pressures are compared in hPa, and equal values count as enough.
             if (thermoBox.PumpenKennlinie.GetFörderHöheBeiVolumenstrom(volumenstrom).InHPa >= druckVerlustBeiVolumenstromInRohrnetz.InHPa)
             {
-                flag = true;
+                leistungBerechnet = true;
                 berechnungsErgebnis.AuslegungsPrimärkreisBetriebspunkt = new BetriebsPunkt(volumenstrom, berechnungsErgebnis.PrimärkreisRohrnetzKennlinie.GetDruckVerlust(volumenstrom));
                 // The return temperature is the supply temperature minus the rise that the peak
                 // power causes in the primary mass flow.
@@ -165,7 +165,7 @@ public class ThermoboxBerechnung
             }
         }
 
-        return flag;
+        return leistungBerechnet;
     }
 
     /// <summary>

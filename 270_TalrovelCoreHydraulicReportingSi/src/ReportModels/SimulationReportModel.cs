@@ -263,8 +263,8 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels
 			}
 			using (Bitmap bitmapFromBitmapImage = ImageHelper.GetBitmapFromBitmapImage(image))
 			{
-				double num = (double)bitmapFromBitmapImage.Width / (double)bitmapFromBitmapImage.Height;
-				return num >= 0.35;
+				double aspectRatio = (double)bitmapFromBitmapImage.Width / (double)bitmapFromBitmapImage.Height;
+				return aspectRatio >= 0.35;
 			}
 		}
 

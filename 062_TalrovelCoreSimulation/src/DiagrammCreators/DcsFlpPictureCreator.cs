@@ -99,16 +99,16 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				// Aims for one pressure grid line per 25 px, rounded up to a multiple of 10. With
 				// a height of 400 and a maximum of 200 this gives 200 / 16 = 12.5, which becomes
 				// 20.
-				double num = _maxP / (_diagrammArea.Height / 25);
-				num = (int)(num / 10.0) * 10 + 10;
-				if (num > 0.0)
+				double gridStep = _maxP / (_diagrammArea.Height / 25);
+				gridStep = (int)(gridStep / 10.0) * 10 + 10;
+				if (gridStep > 0.0)
 				{
-					for (double num2 = 0.0; num2 <= _maxP; num2 += num)
+					for (double pressure = 0.0; pressure <= _maxP; pressure += gridStep)
 					{
-						g.DrawLine(Pens.Silver, GetPressureLinePos(0.0, num2), GetPressureLinePos(_maxL, num2));
-						string s2 = $"{num2:0}";
+						g.DrawLine(Pens.Silver, GetPressureLinePos(0.0, pressure), GetPressureLinePos(_maxL, pressure));
+						string s2 = $"{pressure:0}";
 						sizeF2 = g.MeasureString(s2, font2);
-						Point pressureLinePos = GetPressureLinePos(0.0, num2);
+						Point pressureLinePos = GetPressureLinePos(0.0, pressure);
 						g.DrawString(s2, font2, Brushes.Black, pressureLinePos.X - 5 - sizeF2.Width, pressureLinePos.Y - sizeF2.Height / 2f);
 					}
 				}
@@ -125,16 +125,16 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				sizeF2 = g.MeasureString(s4, font3);
 				g.DrawString(s4, font3, Brushes.Black, _diagrammArea.X + _diagrammArea.Width / 2 - sizeF2.Width / 2f, _diagrammArea.Y + _diagrammArea.Height + 30);
 				// Aims for one vertical grid line per 50 px, rounded up to a multiple of 10 m.
-				num = _maxL / (_diagrammArea.Width / 50);
-				num = (int)(num / 10.0) * 10 + 10;
-				if (num > 0.0)
+				gridStep = _maxL / (_diagrammArea.Width / 50);
+				gridStep = (int)(gridStep / 10.0) * 10 + 10;
+				if (gridStep > 0.0)
 				{
-					for (double num3 = 0.0; num3 <= _maxL; num3 += num)
+					for (double length = 0.0; length <= _maxL; length += gridStep)
 					{
-						g.DrawLine(Pens.Silver, GetPressureLinePos(num3, 0.0), GetPressureLinePos(num3, _maxP));
-						string s5 = $"{num3:0}";
+						g.DrawLine(Pens.Silver, GetPressureLinePos(length, 0.0), GetPressureLinePos(length, _maxP));
+						string s5 = $"{length:0}";
 						sizeF2 = g.MeasureString(s5, font2);
-						Point pressureLinePos2 = GetPressureLinePos(num3, 0.0);
+						Point pressureLinePos2 = GetPressureLinePos(length, 0.0);
 						g.DrawString(s5, font2, Brushes.Black, pressureLinePos2.X - sizeF2.Width / 2f, pressureLinePos2.Y + 10);
 					}
 				}
@@ -149,17 +149,17 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				{
 					g.Clip = region;
 				}
-				double num4 = 0.0;
-				double num5 = 0.0;
-				Point pressureLinePos3 = GetPressureLinePos(num4, num5);
+				double lengthFromStart = 0.0;
+				double pressureLossFromStart = 0.0;
+				Point pressureLinePos3 = GetPressureLinePos(lengthFromStart, pressureLossFromStart);
 				foreach (Section section2 in _flowpath.Sections)
 				{
 					Pen pen = new Pen(LayerColorManager.ColorFromLayer(section2.Layer), 2f);
-					num4 += section2.Length.InMeter;
+					lengthFromStart += section2.Length.InMeter;
 					// The curve accumulates section friction plus fitting losses, so each point is
 					// the total loss from the path start.
-					num5 += (section2.RxLz + section2.PApp).InHPa;
-					Point pressureLinePos4 = GetPressureLinePos(num4, num5);
+					pressureLossFromStart += (section2.RxLz + section2.PApp).InHPa;
+					Point pressureLinePos4 = GetPressureLinePos(lengthFromStart, pressureLossFromStart);
 					g.DrawLine(pen, pressureLinePos3, pressureLinePos4);
 					pressureLinePos3 = pressureLinePos4;
 					// With valves disabled, only the section segments are drawn.
@@ -176,9 +176,9 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 						}
 						// Valves add no length, so each active valve draws a vertical step at the
 						// current position.
-						num4 += 0.0;
-						num5 += valve.Druckverlust.InHPa;
-						pressureLinePos4 = GetPressureLinePos(num4, num5);
+						lengthFromStart += 0.0;
+						pressureLossFromStart += valve.Druckverlust.InHPa;
+						pressureLinePos4 = GetPressureLinePos(lengthFromStart, pressureLossFromStart);
 						g.DrawLine(pen, pressureLinePos3, pressureLinePos4);
 						if (((BaseValve)valve).Armatur != null && valve.Image != null)
 						{
@@ -208,9 +208,9 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 						{
 							continue;
 						}
-						num4 += 0.0;
-						num5 += thermValve.Druckverlust.InHPa;
-						pressureLinePos4 = GetPressureLinePos(num4, num5);
+						lengthFromStart += 0.0;
+						pressureLossFromStart += thermValve.Druckverlust.InHPa;
+						pressureLinePos4 = GetPressureLinePos(lengthFromStart, pressureLossFromStart);
 						g.DrawLine(pen, pressureLinePos3, pressureLinePos4);
 						if (thermValve.Armatur != null && thermValve.Image != null)
 						{
@@ -235,13 +235,13 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				}
 				// Section-end markers use each section's own DeltaP total, separate from the curve
 				// above, so they show where that value lands against the drawn line.
-				num4 = 0.0;
-				num5 = 0.0;
+				lengthFromStart = 0.0;
+				pressureLossFromStart = 0.0;
 				foreach (Section section3 in _flowpath.Sections)
 				{
-					num4 += section3.Length.InMeter;
-					num5 += section3.DeltaP.InHPa;
-					Point pressureLinePos5 = GetPressureLinePos(num4, num5);
+					lengthFromStart += section3.Length.InMeter;
+					pressureLossFromStart += section3.DeltaP.InHPa;
+					Point pressureLinePos5 = GetPressureLinePos(lengthFromStart, pressureLossFromStart);
 					g.DrawRectangle(Pens.Black, pressureLinePos5.X - 3, pressureLinePos5.Y - 3, 6, 6);
 				}
 				font2.Dispose();
@@ -312,11 +312,11 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				// higher, up to the top.
 				if (_flowpath.Boiler.Mode != SimulationMode.Disinfect)
 				{
-					double num = _flowpath.Boiler.OutputTemperature.InGradC - _flowpath.Boiler.MaxTempDiff.InKelvin;
-					double num2 = 0.0;
-					Point thermLinePos = GetThermLinePos(num2, Math.Max(_flowpath.Boiler.OutputTemperature.InGradC, num));
-					double num3 = _maxL;
-					Point thermLinePos2 = GetThermLinePos(num3, Math.Min(_flowpath.Boiler.OutputTemperature.InGradC, num));
+					double lowerLimit = _flowpath.Boiler.OutputTemperature.InGradC - _flowpath.Boiler.MaxTempDiff.InKelvin;
+					double startLength = 0.0;
+					Point thermLinePos = GetThermLinePos(startLength, Math.Max(_flowpath.Boiler.OutputTemperature.InGradC, lowerLimit));
+					double endLength = _maxL;
+					Point thermLinePos2 = GetThermLinePos(endLength, Math.Min(_flowpath.Boiler.OutputTemperature.InGradC, lowerLimit));
 					Rectangle rect = new Rectangle(thermLinePos, new Size(thermLinePos2.X - thermLinePos.X, thermLinePos2.Y - thermLinePos.Y));
 					g.FillRectangle(Brushes.LightGreen, rect);
 				}
@@ -328,16 +328,16 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					g.FillRectangle(Brushes.LightGreen, rect2);
 				}
 				// Same grid spacing for temperature, rounded up to an even number of degrees.
-				double num4 = (_maxT - _minT) / (_diagrammArea.Height / 25);
-				num4 = (int)(num4 / 2.0) * 2 + 2;
-				if (num4 > 0.0)
+				double gridStep = (_maxT - _minT) / (_diagrammArea.Height / 25);
+				gridStep = (int)(gridStep / 2.0) * 2 + 2;
+				if (gridStep > 0.0)
 				{
-					for (double num5 = _minT; num5 <= _maxT; num5 += num4)
+					for (double temperature = _minT; temperature <= _maxT; temperature += gridStep)
 					{
-						g.DrawLine(Pens.Silver, GetThermLinePos(0.0, num5), GetThermLinePos(_maxL, num5));
-						string s2 = $"{num5:0}";
+						g.DrawLine(Pens.Silver, GetThermLinePos(0.0, temperature), GetThermLinePos(_maxL, temperature));
+						string s2 = $"{temperature:0}";
 						sizeF2 = g.MeasureString(s2, font2);
-						Point thermLinePos5 = GetThermLinePos(0.0, num5);
+						Point thermLinePos5 = GetThermLinePos(0.0, temperature);
 						g.DrawString(s2, font2, Brushes.Black, thermLinePos5.X - 5 - sizeF2.Width, thermLinePos5.Y - sizeF2.Height / 2f);
 					}
 				}
@@ -350,16 +350,16 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				string s4 = Properties.Resources.DCSFlpPictureCreator_Lenght;
 				sizeF2 = g.MeasureString(s4, font3);
 				g.DrawString(s4, font3, Brushes.Black, _diagrammArea.X + _diagrammArea.Width / 2 - sizeF2.Width / 2f, _diagrammArea.Y + _diagrammArea.Height + 30);
-				num4 = _maxL / (_diagrammArea.Width / 50);
-				num4 = (int)(num4 / 10.0) * 10 + 10;
-				if (num4 > 0.0)
+				gridStep = _maxL / (_diagrammArea.Width / 50);
+				gridStep = (int)(gridStep / 10.0) * 10 + 10;
+				if (gridStep > 0.0)
 				{
-					for (double num6 = 0.0; num6 <= _maxL; num6 += num4)
+					for (double length = 0.0; length <= _maxL; length += gridStep)
 					{
-						g.DrawLine(Pens.Silver, GetThermLinePos(num6, _minT), GetThermLinePos(num6, _maxT));
-						string s5 = $"{num6:0}";
+						g.DrawLine(Pens.Silver, GetThermLinePos(length, _minT), GetThermLinePos(length, _maxT));
+						string s5 = $"{length:0}";
 						sizeF2 = g.MeasureString(s5, font2);
-						Point thermLinePos6 = GetThermLinePos(num6, _minT);
+						Point thermLinePos6 = GetThermLinePos(length, _minT);
 						g.DrawString(s5, font2, Brushes.Black, thermLinePos6.X - sizeF2.Width / 2f, thermLinePos6.Y + 10);
 					}
 				}
@@ -368,12 +368,12 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 				{
 					g.Clip = region;
 				}
-				double num7 = 0.0;
+				double lengthFromStart = 0.0;
 				// The temperature line starts at the boiler output temperature at length zero.
-				Point thermLinePos7 = GetThermLinePos(num7, _flowpath.Boiler.OutputTemperature.InGradC);
+				Point thermLinePos7 = GetThermLinePos(lengthFromStart, _flowpath.Boiler.OutputTemperature.InGradC);
 				// Lower limit of the allowed band. Points below it are flagged in Firebrick except
 				// in disinfect mode.
-				double num8 = _flowpath.Boiler.OutputTemperature.InGradC - _flowpath.Boiler.MaxTempDiff.InKelvin;
+				double lowestTemperature = _flowpath.Boiler.OutputTemperature.InGradC - _flowpath.Boiler.MaxTempDiff.InKelvin;
 				Bitmap arrow_T = Properties.ImageResources.Arrow_T;
 				arrow_T.MakeTransparent(Color.White);
 				foreach (Section section3 in _flowpath.Sections)
@@ -381,9 +381,9 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					foreach (FlowSplitter forceFlowBranch2 in section3.ForceFlowBranches)
 					{
 						double inGradC = forceFlowBranch2.Tww.InGradC;
-						Point thermLinePos8 = GetThermLinePos(num7, inGradC);
+						Point thermLinePos8 = GetThermLinePos(lengthFromStart, inGradC);
 						Pen arg;
-						if (inGradC < num8 && _flowpath.Boiler.Mode != SimulationMode.Disinfect)
+						if (inGradC < lowestTemperature && _flowpath.Boiler.Mode != SimulationMode.Disinfect)
 						{
 							arg = Pens.Firebrick;
 						}
@@ -406,7 +406,7 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					// added. The line continues from the last point of the previous section.
 					foreach (KeyValuePair<Länge, Temperatur> item in section3.TempLine)
 					{
-						double meter = num7 + item.Key.InMeter;
+						double meter = lengthFromStart + item.Key.InMeter;
 						Point thermLinePos9 = GetThermLinePos(meter, item.Value.InGradC);
 						Pen pen = new Pen(LayerColorManager.ColorFromLayer(section3.Layer), 2f);
 						if (section3.Inliner != null)
@@ -424,17 +424,17 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 					}
 					// The section start advances only after its branches and line points are
 					// drawn, so branch markers sit at the section start.
-					num7 += section3.Length.InMeter;
+					lengthFromStart += section3.Length.InMeter;
 				}
 				// Second pass: one marker per section end at its output temperature, flagged like
 				// the branch markers.
-				num7 = 0.0;
+				lengthFromStart = 0.0;
 				foreach (Section section4 in _flowpath.Sections)
 				{
-					num7 += section4.Length.InMeter;
-					Point thermLinePos10 = GetThermLinePos(num7, section4.OutputTemperature.InGradC);
+					lengthFromStart += section4.Length.InMeter;
+					Point thermLinePos10 = GetThermLinePos(lengthFromStart, section4.OutputTemperature.InGradC);
 					Pen pen2 = null;
-					pen2 = ((!(section4.OutputTemperature.InGradC < num8) || _flowpath.Boiler.Mode == SimulationMode.Disinfect) ? Pens.Black : Pens.Firebrick);
+					pen2 = ((!(section4.OutputTemperature.InGradC < lowestTemperature) || _flowpath.Boiler.Mode == SimulationMode.Disinfect) ? Pens.Black : Pens.Firebrick);
 					g.DrawRectangle(pen2, thermLinePos10.X - 3, thermLinePos10.Y - 3, 6, 6);
 				}
 				font2.Dispose();
@@ -466,12 +466,12 @@ namespace Talrovel.Core.Simulation.DiagrammCreators
 		private Point GetThermLinePos(double l, double t)
 		{
 			int x = _diagrammArea.X + (int)(l * _factorL);
-			int num = _diagrammArea.Y + _diagrammArea.Height - (int)((t - _minT) * _factorT);
-			if (num < _diagrammArea.Y)
+			int y = _diagrammArea.Y + _diagrammArea.Height - (int)((t - _minT) * _factorT);
+			if (y < _diagrammArea.Y)
 			{
-				num = _diagrammArea.Y;
+				y = _diagrammArea.Y;
 			}
-			return new Point(x, num);
+			return new Point(x, y);
 		}
 	}
 }

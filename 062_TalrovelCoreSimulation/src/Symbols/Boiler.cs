@@ -520,12 +520,12 @@ public class Boiler : SimulationRootObject, IParameterObject
 			pump.Pump.MaxPowerForThermalDisinfection = false;
 		}
 		SetStartVolume();
-		double num = 100.0;
+		double worstGapPercent = 100.0;
 		_maxdiff = SimulationCore.Tolerance;
 		List<Flowpath> list = new List<Flowpath>();
 		// Each pass balances only the worst path. The loop ends when the relative gap of the worst
 		// path drops below tolerance, when no path remains, or when the user cancels.
-		while (num >= SimulationCore.Tolerance && !SimulationCore.IsSimulationCanceled)
+		while (worstGapPercent >= SimulationCore.Tolerance && !SimulationCore.IsSimulationCanceled)
 		{
 			_maxdiff = 0.0;
 			Flowpath flowpath = null;
@@ -539,7 +539,7 @@ public class Boiler : SimulationRootObject, IParameterObject
 					_maxdiff = Math.Abs(flowpathe.PPump.InHPa - flowpathe.DeltaP.InHPa);
 					// The gap is expressed as a percentage of pump pressure. For example, a 3 hPa
 					// gap at 300 hPa gives 1.
-					num = _maxdiff * 100.0 / flowpathe.PPump.InHPa;
+					worstGapPercent = _maxdiff * 100.0 / flowpathe.PPump.InHPa;
 				}
 			}
 			if (flowpath == null)
@@ -646,7 +646,7 @@ public class Boiler : SimulationRootObject, IParameterObject
 			AdjustVolume(flowpath, 0.0 - flowpath.Vs.InLtrProH);
 			return true;
 		}
-		double num = 10.0;
+		double flowStep = 10.0;
 		Druck pPump = flowpath.PPump;
 		DruckVerlust deltaP = flowpath.DeltaP;
 		// The progress callback runs every 50th balancing call, which limits UI work. Its return
@@ -660,40 +660,40 @@ public class Boiler : SimulationRootObject, IParameterObject
 		// Narrow the flow step until pump pressure and loss agree within half the tolerance
 		// percentage of pump pressure. With 500 hPa pump pressure and a tolerance of 1, the loop
 		// stops once the gap is 2.5 hPa or less.
-		while (Math.Abs(num) > 0.0001 && Math.Abs(pPump.InHPa - deltaP.InHPa) > pPump.InHPa / 100.0 * tolerance / 2.0 && !SimulationCore.IsSimulationCanceled)
+		while (Math.Abs(flowStep) > 0.0001 && Math.Abs(pPump.InHPa - deltaP.InHPa) > pPump.InHPa / 100.0 * tolerance / 2.0 && !SimulationCore.IsSimulationCanceled)
 		{
 			// Loss above pump pressure means too much flow. The first reversal from a rising step
 			// divides the step by ten, so 10 becomes -1, then -0.1, bisecting in decades of l/h.
 			if (pPump.InHPa < deltaP.InHPa)
 			{
-				if (num > 0.0)
+				if (flowStep > 0.0)
 				{
-					num /= 10.0;
+					flowStep /= 10.0;
 				}
-				num = 0.0 - Math.Abs(num);
+				flowStep = 0.0 - Math.Abs(flowStep);
 			}
 			else
 			{
-				if (num < 0.0)
+				if (flowStep < 0.0)
 				{
-					num /= 10.0;
+					flowStep /= 10.0;
 				}
-				num = Math.Abs(num);
+				flowStep = Math.Abs(flowStep);
 			}
 			// The flow must not go negative. The path is set to zero flow and false is returned,
 			// so the caller marks it as stuck rather than balanced.
-			if (flowpath.Vs.InLtrProH + num < 0.0)
+			if (flowpath.Vs.InLtrProH + flowStep < 0.0)
 			{
 				AdjustVolume(flowpath, 0.0 - flowpath.Vs.InLtrProH);
 				return false;
 			}
-			AdjustVolume(flowpath, num);
+			AdjustVolume(flowpath, flowStep);
 			pPump = flowpath.PPump;
 			deltaP = flowpath.DeltaP;
 		}
 		// False here means the step shrank below 0.0001 l/h without reaching the tolerance band,
 		// which counts as no further progress for this path.
-		return Math.Abs(num) > 0.0001;
+		return Math.Abs(flowStep) > 0.0001;
 	}
 
 	private void ClearSectionVolume()
@@ -718,7 +718,7 @@ public class Boiler : SimulationRootObject, IParameterObject
 		}
 		foreach (Flowpath flowpath in Flowpathes)
 		{
-			int num = 0;
+			int pumpCount = 0;
 			foreach (SimulationPump item2 in flowpath.Sections.SelectMany((Section s) => s.Pumps))
 			{
 				foreach (SimulationPump pump in Pumps)
@@ -726,15 +726,15 @@ public class Boiler : SimulationRootObject, IParameterObject
 					if (item2 == pump)
 					{
 						pump.Flowpathes.Add(flowpath);
-						num++;
+						pumpCount++;
 					}
 				}
 			}
-			if (num == 0)
+			if (pumpCount == 0)
 			{
 				throw new InvalidUserOperationException(string.Format(Resources.Boiler_Message_NoPump, flowpath.Id), logout: false);
 			}
-			if (num > 1)
+			if (pumpCount > 1)
 			{
 				throw new InvalidUserOperationException(string.Format(Resources.Boiler_Message_MultiPumps, flowpath.Id), logout: false);
 			}
@@ -757,14 +757,14 @@ public class Boiler : SimulationRootObject, IParameterObject
 			pump.Pump.MaxPowerForThermalDisinfection = true;
 		}
 		string text = string.Format(Resources.Boiler_Disinfect_Title, Id);
-		string text2 = string.Empty;
+		string underline = string.Empty;
 		for (int i = 0; i < text.Length; i++)
 		{
-			text2 += "=";
+			underline += "=";
 		}
-		SimulationCore.OnLog("\n\n" + text2, Color.Black, withSpacer: false);
+		SimulationCore.OnLog("\n\n" + underline, Color.Black, withSpacer: false);
 		SimulationCore.OnLog(text, Color.Black, withSpacer: false);
-		SimulationCore.OnLog(text2 + "\n", Color.Black, withSpacer: false);
+		SimulationCore.OnLog(underline + "\n", Color.Black, withSpacer: false);
 		SimulationCore.OnLog(Resources.Boiler_Disinfect_PumpsHighSpeed, Color.Firebrick, withSpacer: false);
 		OutputTemperature = temperatur + Temperatur.FromGradC(5.0);
 		SimulationCore.OnLog(string.Format(Resources.Boiler_Disinfect_SetTemp, OutputTemperature.GetGlobalDisplayStringInGradC()), Color.Firebrick, withSpacer: false);
@@ -899,11 +899,11 @@ public class Boiler : SimulationRootObject, IParameterObject
 	{
 		// When any path has no valve, every path starts at 50 l/h instead of its stored target.
 		// Closed paths also start at 50 l/h.
-		bool flag = FlowpathWithoutValveExists();
+		bool flowpathWithoutValveExists = FlowpathWithoutValveExists();
 		foreach (Flowpath flowpathe in Flowpathes)
 		{
 			DruckVerlust pOpen = flowpathe.POpen;
-			flowpathe.Vs = Volumenstrom.FromLtrProH((pOpen.InHPa >= flowpathe.PPump.InHPa || flag) ? 50.0 : flowpathe.VsSoll.InLtrProH);
+			flowpathe.Vs = Volumenstrom.FromLtrProH((pOpen.InHPa >= flowpathe.PPump.InHPa || flowpathWithoutValveExists) ? 50.0 : flowpathe.VsSoll.InLtrProH);
 		}
 		AllocateVolume();
 	}
@@ -915,20 +915,20 @@ public class Boiler : SimulationRootObject, IParameterObject
 	/// </summary>
 	private int SetValveHierachy(Section section)
 	{
-		int num = 0;
+		int hierarchy = 0;
 		foreach (Section prevSection in section.PrevSections)
 		{
-			num = Math.Max(num, SetValveHierachy(prevSection));
+			hierarchy = Math.Max(hierarchy, SetValveHierachy(prevSection));
 		}
 		foreach (ThermValve thermValve in section.ThermValves)
 		{
-			thermValve.Hierarchy = ++num;
+			thermValve.Hierarchy = ++hierarchy;
 		}
 		foreach (Valve valve in section.Valves)
 		{
-			valve.Hierarchy = ++num;
+			valve.Hierarchy = ++hierarchy;
 		}
-		return num;
+		return hierarchy;
 	}
 
 	private Talrovel.Material.TechnicalData.TrinkwasserErwärmer.IFrischwasserStation TryGetThermoBoxProdukt()

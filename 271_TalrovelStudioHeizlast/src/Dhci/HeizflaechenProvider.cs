@@ -567,7 +567,7 @@ namespace Talrovel.Studio.Heizlast.Dhci
                         factory.HeizflaechenSymbol.CadObject = null;
                         // Reading CadObject forces the temporary symbol to be created before
                         // IsEqualSymbol compares it; the value itself is not used.
-                        var foo = factory.HeizflaechenSymbol.CadObject;
+                        var temporarySymbol = factory.HeizflaechenSymbol.CadObject;
                         // If the symbol and its center point are unchanged, the entity is left
                         // alone and is not counted as updated, so the final count covers only
                         // replaced symbols.

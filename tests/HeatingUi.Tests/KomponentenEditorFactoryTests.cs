@@ -14,7 +14,7 @@ using Xunit;
 
 namespace HeatingUi.Tests
 {
-    // Heating component editors brought in in session 14: the property grid's factory finds each for its component,
+    // Heating component editors: the property grid's factory finds each for its component,
     // and an entry writes through to the component's features.
     public class KomponentenEditorFactoryTests
     {

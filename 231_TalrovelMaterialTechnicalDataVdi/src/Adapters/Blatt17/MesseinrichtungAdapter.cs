@@ -33,7 +33,7 @@ namespace Talrovel.Material.TechnicalData.Vdi3805Provider.Adapters.Blatt17
         public DruckVerlust? NennDruckverlust
         {
             // Without a catalogue maximum pressure difference, this returns null.
-            get => (TypDatenG?.MaximalerDifferenzdruck).HasValue ? DruckVerlust.FromBar(TypDatenG.MaximalerDifferenzdruck.Value) : (DruckVerlust?)null;
+            get => (TypDatenG?.MaximalerDifferenzdruck).HasValue ? DruckVerlust.FromHPa(TypDatenG.MaximalerDifferenzdruck.Value) : (DruckVerlust?)null;
         }
 
         public override DruckVerlust BerechneDruckverlust(Volumenstrom auslegungsVolumenstrom,

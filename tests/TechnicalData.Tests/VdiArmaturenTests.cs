@@ -126,6 +126,16 @@ namespace TechnicalData.Tests
         }
 
         [Fact]
+        public void Blatt17_measuring_device_without_kvs_takes_its_maximum_pressure_difference_in_hectopascal_at_its_maximum_flow()
+        {
+            var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));
+
+            var messeinrichtung = Assert.IsAssignableFrom<IMessZähleinrichtung>(Assert.Single(provider.TryGetProdukte(new DatanormLink("pw", "4711177"))));
+            // 1000 hPa at the maximum flow of 2.5 m³/h: Kv 2.5, so 2.5 m³/h lose those 1000 hPa.
+            Assert.Equal(1000, messeinrichtung.BerechneDruckverlust(Volumenstrom.FromM3ProH(2.5)).InHPa, 6);
+        }
+
+        [Fact]
         public void Blatt17_measuring_device_without_kvs_and_maximum_pressure_difference_reports_the_missing_data()
         {
             var provider = VdiDatenProvider.LoadUnencrypted(DataFolder("armaturen"));

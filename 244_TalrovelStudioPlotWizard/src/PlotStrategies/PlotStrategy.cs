@@ -64,10 +64,10 @@ namespace Talrovel.Studio.PlotWizard.PlotStrategies
             if (this.PlotModel.EndlessPaper)
             {
                 int oldPaperSize = VdDocument.vdDocument.ActiveLayOut.Printer.paperSize.Width;
-                // The needed width in inches is rounded up to an int before the margins are added,
-                // so any fractional part counts as a whole inch. Example: 40.8 in needed with hard
-                // margins of 1 and 1 gives 43.
-                int newPaperSize = (int)System.Math.Ceiling(PlotModel.PaperNeededAreaInInch.Width) + VdDocument.vdDocument.ActiveLayOut.Printer.Hardmargins.Right + VdDocument.vdDocument.ActiveLayOut.Printer.Hardmargins.Left;
+                // Paper sizes and hard margins are kept in hundredths of an inch, so the needed width
+                // is rounded up to whole hundredths before the margins are added. Example: 40.8 in
+                // needed with hard margins of 10 and 10 gives 4100.
+                int newPaperSize = (int)System.Math.Ceiling(PlotModel.PaperNeededAreaInInch.Width * 100) + VdDocument.vdDocument.ActiveLayOut.Printer.Hardmargins.Right + VdDocument.vdDocument.ActiveLayOut.Printer.Hardmargins.Left;
 
                 // Orientation value 0 swaps the two sides, so the widened size lands on the other
                 // axis of the Rectangle built below.

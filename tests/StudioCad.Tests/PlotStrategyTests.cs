@@ -104,5 +104,33 @@ namespace StudioCad.Tests
             Assert.All(references, r => Assert.NotNull(document.Drawing.Blocks[r.ReferencedBlockName]));
             Assert.Contains(references, r => r.ReferencedBlockName == "Zeichnungskopf-DWG");
         }
+
+        [Fact]
+        public void OnEndlessPaperThePaperIsWidenedToTheNeededWidthInHundredthsOfAnInch()
+        {
+            var fileName = Path.Combine(_directory, "Lang.vdml");
+            File.WriteAllText(fileName, "Zeichnung");
+            var application = (CadApplication)new VectorDrawVersion().CreateAndStartApplication(fileName);
+            var document = (VectorDrawDocument)application.EditDocument(new VectorDrawDocumentTests.Zeichnung(fileName));
+            document.OnDocumentTypeProviderLoadedDocument();
+            _documents.Add(document);
+            document.Drawing.CadObjects.Add(new CadLine(new Point3d(0, 0, 0), new Point3d(80, 10, 0)) { LayerID = "0" });
+            document.Drawing.Layers.GetOrCreateLayer(LogicalLayers.Instance[TalrovelLayerId.Zeichnungsrahmen].CadLayerID);
+
+            // 80 m x 10 m at 1:50 need 1600 mm x 200 mm: on a roll of A3 the length grows to 1600 mm.
+            var plotModel = new PlotModel(document) { SelectedPrinter = "Plotter", PlotScale = PlotModel.PlotScales.S1_50 };
+            plotModel.CalculateAutoPlotOrientation();
+            plotModel.CalculatePaperNeededAreaInMm();
+            plotModel.EndlessPaper = true;
+            plotModel.SelectedPaper = "A3";
+            plotModel.RecalculatePaperSettings();
+            Assert.True(plotModel.IsPrintingPossible());
+
+            new ModelPlotStrategy(plotModel, new LegendenService(document.Drawing), null).BuildPlot();
+
+            // 1600 mm are 62.99 in, 6300 hundredths; the stand-in's printer has no hard margins.
+            var paper = document.vdDocument.ActiveLayOut.Printer.paperSize;
+            Assert.Equal(6300, Math.Max(paper.Width, paper.Height));
+        }
     }
 }

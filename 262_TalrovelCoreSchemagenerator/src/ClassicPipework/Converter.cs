@@ -872,9 +872,8 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
                 int angle45 = -1;
                 int angle90 = -1;
 
-                // Unlike the horizontal pass, the flag is cleared at the end of each column (see
-                // below). So this closing step does not run, and a run that reaches the bottom
-                // edge is dropped.
+                // A run that is still open when a column begins is closed at the bottom edge of the
+                // previous column, so it never spans two columns.
                 if (pipeStarted)
                 {
                     endx = ((x - 1) * 0.2) + 0.1;
@@ -1074,7 +1073,15 @@ namespace Talrovel.Core.Schemagenerator.ClassicPipework
                         angle90 = -1;
                     }
                 }
-                pipeStarted = false;
+                // A run that is still open at the end of a column is closed there with its totals.
+                if (pipeStarted)
+                {
+                    endx = (x * 0.2) + 0.1;
+                    endy = (cpw.YSize - 1) * 0.2;
+                    CreateUPWPipe(upwlayer, startx, starty, endx, endy, length, angle45, angle90,
+                                         symbolID);
+                    pipeStarted = false;
+                }
             }
         }
 

@@ -105,5 +105,21 @@ namespace Interface.Tests
 
             Assert.Equal(4.5, Assert.Single(upw.Trades["HZ"].Layers["VL"].Objects).Length, 6);
         }
+
+        [Fact]
+        public void APipeRunReachingTheBottomOfTheLastColumnIsConverted()
+        {
+            var cpw = new CPWDocument { XSize = 1, YSize = 3 };
+            var trade = new CPWTrade(3);
+            var flow = new CPWLayer(1, 1, 3);
+            for (int y = 0; y < 3; y++)
+                flow.SetSymbol(0, y, new CPWSymbol("Rohr", 1, y == 0 ? 4.5 : -1, -1, -1, null));
+            trade.Layers.Add(flow);
+            cpw.Trades.Add(trade);
+
+            var upw = new Converter().Convert(cpw, false);
+
+            Assert.Equal(4.5, Assert.Single(upw.Trades["HZ"].Layers["VL"].Objects).Length, 6);
+        }
     }
 }

@@ -52,7 +52,6 @@ namespace Talrovel.VDI3805.Blatt29.Records
         [Category("Satzdaten")]
         [Description("Bei runden Querschnitten sonst leer")]
         [VdiDisplayName(6, "Außendurchmesser Rohr")]
-        [VdiRequiredValue]
         public double? Außendurchmesser { get; set; }
 
         /// <summary>

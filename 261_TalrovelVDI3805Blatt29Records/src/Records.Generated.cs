@@ -175,7 +175,6 @@ namespace Talrovel.VDI3805.Blatt29.Records
 		/// This field is meant for round cross-sections. For the other shapes, the outer size is
 		/// carried by AussenHöhe and AussenBreite further down.
 		/// </summary>
-		[VdiRequiredValue]
 		[Description("Bei runden Querschnitten sonst leer")]
 		[VdiDisplayName(6, "Außendurchmesser Rohr")]
 		[Category("Satzdaten")]

@@ -47,6 +47,18 @@ namespace Vdi3805Sheets.Tests
         }
 
         [Fact]
+        public void Blatt29PipeOfAnotherThanRoundCrossSectionNeedsNoOuterDiameter()
+        {
+            var library = SheetLoadingTests.Load("Rohre.vdi");
+            var querschnitt = library.Records.Cast<Vorlaufdatensatz>().SelectMany(v => v.GetFlattenSubRecords()).OfType<B29.QuerschnittsbezogeneRohrdaten>().Single();
+            querschnitt.Außendurchmesser = null;
+            querschnitt.AussenHöhe = 20;
+            querschnitt.AussenBreite = 30;
+
+            Assert.DoesNotContain(ValidateSheets(library), m => m.Record == querschnitt && m.Message.Contains("'Außendurchmesser'"));
+        }
+
+        [Fact]
         public void Blatt17EntnahmearmaturNeedsExactlyOneCompleteFlowRecord()
         {
             var library = SheetLoadingTests.Load("Blaetter.vdi");

@@ -25,7 +25,6 @@ namespace Talrovel.VDI3805.Blatt29.Records
 		public double? Wanddicke { get; set; }
 
 		[System.ComponentModel.Category("Satzdaten")]
-		[Attributes.VdiRequiredValueAttribute]
 		[Attributes.VdiDisplayNameAttribute(6, "Außendurchmesser Rohr", false)]
 		[System.ComponentModel.Description("Bei runden Querschnitten sonst leer")]
 		public double? Außendurchmesser { get; set; }

@@ -76,7 +76,7 @@ public class GlykolN25 : IFluid
         var liste = new List<WertePaar>
         {
             new WertePaar(0, 3.86),
-            new WertePaar(10, 2.38),
+            new WertePaar(10, 2.78),
             new WertePaar(20, 2.06),
             new WertePaar(30, 1.57),
             new WertePaar(40, 1.23),

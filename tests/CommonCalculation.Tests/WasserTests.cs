@@ -20,5 +20,17 @@ namespace CommonCalculation.Tests
             Assert.InRange(wasser.GetVerdampfungsDruck(Temperatur.FromGradC(102.5)).InBar, 1.01, 1.21);
             Assert.Equal("Wasser", wasser.DisplayName);
         }
+
+        [Fact]
+        public void GlykolN25_ZähigkeitLiegtZwischenN20UndN30()
+        {
+            // More glycol makes the mixture more viscous: between 0 and 20 °C the 25 % mix lies between the 20 % and the 30 % mix.
+            foreach (var gradC in new[] { 5.0, 10.0, 15.0 })
+            {
+                var temperatur = Temperatur.FromGradC(gradC);
+                Assert.InRange(GlykolN25.Fluid.GetKinematischeViskosität(temperatur).InMM2PerSec,
+                    GlykolN20.Fluid.GetKinematischeViskosität(temperatur).InMM2PerSec, GlykolN30.Fluid.GetKinematischeViskosität(temperatur).InMM2PerSec);
+            }
+        }
     }
 }

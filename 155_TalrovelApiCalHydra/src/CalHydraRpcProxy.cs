@@ -186,7 +186,7 @@ namespace Talrovel.Api.CalHydra
         /// <summary>
         /// Erzeugt neue, leere Projekt.
         /// </summary>
-        public void NewProject() => _calHydraClient.SaveProject(new Empty());
+        public void NewProject() => _calHydraClient.NewProject(new Empty());
 
         /// <summary>
         /// Öffnet ein Projekt.

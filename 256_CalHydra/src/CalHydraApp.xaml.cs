@@ -104,7 +104,7 @@ namespace CalHydra
 
         private void CreateRemotingServer(int port)
         {
-            ChannelServices.RegisterChannel(new TcpChannel(port), false);
+            ChannelServices.RegisterChannel(new TcpChannel(new System.Collections.Hashtable { ["port"] = port, ["bindTo"] = "127.0.0.1" }, null, null), false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(CalHydra.Automation.CalHydraApplication), "CalHydraApplication", WellKnownObjectMode.Singleton);
         }
 

@@ -1,5 +1,5 @@
 /*
- * The object the AUTOMATION server publishes over .NET remoting (tcp://<host>:<port>/CalHydraApplication):
+ * The object the AUTOMATION server publishes over .NET remoting (tcp://localhost:<port>/CalHydraApplication):
  * the same operations as the gRPC service, carried out on the running application's window and
  * view model on the UI thread.
  */

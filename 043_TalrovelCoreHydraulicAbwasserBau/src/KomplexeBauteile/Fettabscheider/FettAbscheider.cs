@@ -83,17 +83,16 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.Fettabschei
                 {
                     new AbwasserAnschluss
                     {
-                        // In this segment the external connection comes first under a fixed name,
-                        // and the outer name given to the constructor sits on the internal
-                        // connection.
+                        // The internal connection comes first under a fixed name; the outer name
+                        // given to the constructor sits on the external outlet.
                         Medium = Medium.Abwasser,
-                        Anschlusstyp = Anschlusstyp.Extern,
+                        Anschlusstyp = Anschlusstyp.Internalanschluss,
                         Name = "sw.out.int"
                     },
                     new AbwasserAnschluss
                     {
                         Medium = Medium.Abwasser,
-                        Anschlusstyp = Anschlusstyp.Internalanschluss,
+                        Anschlusstyp = Anschlusstyp.Extern,
                         Name = anschlussNameSw
                     }
                 }

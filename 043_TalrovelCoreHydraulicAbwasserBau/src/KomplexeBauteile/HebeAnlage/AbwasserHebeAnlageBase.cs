@@ -61,17 +61,16 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Bauteile.KomplexeBauteile.HebeAnlage
                 )
             );
             var thisAsParent1 = this;
-            // Unlike the inlet, the first connection here is internal and carries the outlet name,
-            // and the second is external; Anschluss1 of the pump is still exposed as an outer
-            // connection below.
+            // As in the inlet, the first connection is external and carries the outlet name; the
+            // second joins the internal node below.
             PumpenAusgang = new AbwasserHebeAnlagenPumpe(
                 thisAsParent1, new ZweiVerbundeneAnschlüsse<AbwasserAnschluss>(
-                    new AbwasserAnschluss(Anschlusstyp.Internalanschluss)
+                    new AbwasserAnschluss(Anschlusstyp.Extern)
                     {
                         Name = anschlussNameAwAusgang,
                         Medium = mediumAwAusgang
                     },
-                    new AbwasserAnschluss(Anschlusstyp.Extern)
+                    new AbwasserAnschluss(Anschlusstyp.Internalanschluss)
                     {
                         Name = "sw-out-int",
                         Medium = mediumAwAusgang

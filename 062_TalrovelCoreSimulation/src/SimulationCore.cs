@@ -319,6 +319,7 @@ namespace Talrovel.Core.Simulation
             IsSimulated = false;
             Boilers.Clear();
             FlushingSystems.Clear();
+            ResetBoilerMessages();
         }
 
         public void DiscardSimulation()
@@ -596,6 +597,7 @@ namespace Talrovel.Core.Simulation
                 Boilers.Clear();
                 FlushingSystems.Clear();
                 Cover = null;
+                ResetBoilerMessages();
 
                 if (model == null)
                     return;

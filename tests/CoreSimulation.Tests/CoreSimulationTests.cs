@@ -170,6 +170,26 @@ namespace CoreSimulation.Tests
         }
 
         [Fact]
+        public void LoadingAnotherModelOrClearingTheCoreDropsTheOldBoilersMessages()
+        {
+            var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+            // The message list reads the boilers' messages after the run.
+            Assert.True(core.HasMessages);
+
+            // The flushing network has no boiler, so its boiler messages are empty.
+            core.SetModel(SimulationModelPersistor.Load(DataFile("flushing.dcs")));
+            Assert.Empty(core.Boilers);
+            Assert.False(core.HasMessages);
+
+            core.SetModel(SimulationModelPersistor.Load(DataFile("circulation.dcs")));
+            Assert.Equal(core.Boilers.Single().Messages.Select(m => m.Msg), core.MessagesBoiler.Select(m => m.Msg));
+            Assert.True(core.HasMessages);
+
+            core.Clear();
+            Assert.False(core.HasMessages);
+        }
+
+        [Fact]
         public void FlowPathDiagramsDrawThePipesInTheColoursOfTheirLayers()
         {
             var core = Simulate(SimulationModelPersistor.Load(DataFile("circulation.dcs")));

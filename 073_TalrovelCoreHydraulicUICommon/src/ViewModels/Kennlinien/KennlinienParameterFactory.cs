@@ -96,7 +96,7 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
       }
       if (produkt is IBerechneDruckverlustAble pl)
       {
-        return TryCreateBerechneDruckverlustAbleParameter(produkt, einbauteil, teilstrecke, pl, forReport);
+        return TryCreateBerechneDruckverlustAbleParameter(produkt, einbauteil, teilstrecke, betriebsFall, pl, forReport);
       }
 
       // Products that are neither pumps nor pressure-loss capable yield no chart data.
@@ -109,9 +109,10 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
     /// <param name="produkt">The Produkt</param>
     /// <param name="einbauteil">The Einbauteil</param>
     /// <param name="teilstrecke">The Teilstrecke</param>
+    /// <param name="betriebsFall">The BetriebsFall whose flow gives the operating point</param>
     /// <param name="berechneDruckverlustAble">The berechnendruckverlustable</param>
     /// <returns>The KennlinienParameter</returns>
-    private KennlinienParameter TryCreateBerechneDruckverlustAbleParameter(IProdukt produkt, Einbauteil einbauteil, Teilstrecke teilstrecke, IBerechneDruckverlustAble berechneDruckverlustAble, bool forReport)
+    private KennlinienParameter TryCreateBerechneDruckverlustAbleParameter(IProdukt produkt, Einbauteil einbauteil, Teilstrecke teilstrecke, BetriebsFall betriebsFall, IBerechneDruckverlustAble berechneDruckverlustAble, bool forReport)
     {
       IArticle article = null;
       // Article, image and logo are looked up independently; each may be null and the chart is
@@ -121,10 +122,6 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
       ManufacturerData manufacturerData = ManufacturerRepository.TryGetManufacturer(produkt.DatanormLink.HerstellerId);
       var manufacturerLogo = manufacturerData?.TryGetLogo(ManufacturerRepository);
 
-      // Without a section the design case is kept and no curve parameters are added, so the result
-      // carries only texts and images.
-      BetriebsFall betriebsFall = BetriebsFall.Auslegung;
-
       VentilBetriebsPunkt vbp = null;
       BetriebsPunkt? bpAuslegung = null;
 
@@ -132,7 +129,6 @@ namespace Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien
 
       if (teilstrecke != null)
       {
-        betriebsFall = teilstrecke.AuslegungsFall.BetriebsFall;
         Volumenstrom? volumenstromAuslegung = teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall)
           .TryGetHydraulikDaten()?.Volumenstrom;
         // A cast that fails just falls through to the generic curve below.

@@ -7,6 +7,7 @@ using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Core.Hydraulic.Fluid.Extensions;
 using Talrovel.Core.Hydraulic.Teilstrecken;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Ventile;
 using Talrovel.Core.Hydraulic.UI.Common.ViewModels.Kennlinien;
 using Talrovel.Core.Hydraulic.UI.Trinkwasser.ViewModels.Kennlinien;
@@ -63,6 +64,12 @@ namespace Trinkwasser.Tests
             Assert.Equal(93.4, volumenstrom.InLtrProH, 1);
             Assert.Equal(volumenstrom.InLtrProH, punkt.Volumenstrom.InLtrProH, 6);
             Assert.Equal(10 * Math.Pow(volumenstrom.InLtrProH / 100, 2), punkt.DruckVerlust.InHPa, 6);
+
+            // the thermal disinfection drives 250 l/h round the circulation: asked for that case, the point is its flow
+            teilstrecke.GetTeilstreckenDatenDesBetriebsFalls(BetriebsFall.ThermischeDesinfektion).GetOrCreateGewerksErgebnis<TrinkwasserTeilstreckenErgebnis>().Volumenstrom = Volumenstrom.FromLtrProH(250);
+            punkt = Assert.Single(KennlinienParameterFactory.CreateKennlinienParameter(abhängigkeiten, ventil, BetriebsFall.ThermischeDesinfektion, teilstrecke, null, false).CurveParameters).ActualOperationPoint.Value;
+            Assert.Equal(250, punkt.Volumenstrom.InLtrProH, 6);
+            Assert.Equal(10 * Math.Pow(2.5, 2), punkt.DruckVerlust.InHPa, 6);
         }
 
         [Fact]

@@ -195,10 +195,11 @@ namespace Talrovel.Ui.PropertyGrids
       if (numericValues.Length > 1)
       {
         object minPropertyValue = numericValues.Min();
-        // Expects a formatter; with mixed runtime types or Shift held, datenTyp is null here.
-        string minPropertyValueString = datenTyp.GetGlobalDisplayString(minPropertyValue, Precision.Plus2);
+        // With mixed runtime types, a null among the values or Shift held, datenTyp is null here and
+        // the raw ToString output is shown.
+        string minPropertyValueString = GetGlobalDisplayString(minPropertyValue, datenTyp);
         object maxPropertyValue = numericValues.Max();
-        string maxPropertyValueString = datenTyp.GetGlobalDisplayString(maxPropertyValue, Precision.Plus2);
+        string maxPropertyValueString = GetGlobalDisplayString(maxPropertyValue, datenTyp);
         resultString.AppendFormat(Resources.PropertyGridControlUtils_GetValueStatistics, minPropertyValueString, maxPropertyValueString);
       }
 
@@ -228,8 +229,8 @@ namespace Talrovel.Ui.PropertyGrids
       if (propertyValuesAsLength.Length > 1)
       {
         Länge sum = propertyValuesAsLength.Sum();
-        string sumString = datenTyp.GetGlobalDisplayString(sum, Precision.Plus2);
-        string averageString = datenTyp.GetGlobalDisplayString(sum/(double) propertyValuesAsLength.Length, Precision.Plus2);
+        string sumString = GetGlobalDisplayString(sum, datenTyp);
+        string averageString = GetGlobalDisplayString(sum/(double) propertyValuesAsLength.Length, datenTyp);
         return stringBuilder.AppendFormat(Resources.PropertyGridControlUtils_AppendSummableWerte, sumString, averageString);
       }
 

@@ -7,6 +7,7 @@ using Talrovel.Common.UiServices.Messages;
 using Talrovel.Common.UiServices.Progress;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Druckentwässerung;
+using Talrovel.Core.Hydraulic.Abwasser.TestInfrastructure.TestKlassen;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Abwasser.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Abwasser.Extensions;
@@ -59,6 +60,21 @@ namespace WastewaterUi.Tests
             Assert.Equal(Volumenstrom.Zero, zeilen[1].QAminAnlauf);
             Assert.Null(zeilen[1].EinleitungsTyp);
             Assert.Null(zeilen[0].QAminAnlauf);
+        }
+
+        [Fact]
+        public void Neben_einer_Freispiegelteilstrecke_zeigt_die_Druckentwässerungstabelle_die_Druckentwässerungsteilstrecken()
+        {
+            var druck = (Teilstrecke[])typeof(WastewaterDesignPressureTests).GetMethod("Dimensioniere", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { 300.0, new MessageCollection() });
+            // the stack's gravity ground pipe selected together with the pressure sections
+            var auswahl = druck.Concat(new Teilstrecke[] { new AbwasserTestTeilstrecke() }).ToArray();
+            var factory = new DruckentwässerungsTeilstreckeErgebnisViewModelCollectionFactory(new DruckentwässerungsTeilstreckenBauteilViewModelFactory(null));
+            var optionen = new AbwasserTeilstreckenOptionen(new AbwasserTeilstreckeOptionen[0], new MediumNachDinOption[0], new Verhältnis(0.3));
+
+            var tabelle = factory.TryCreateViewModelCollection(auswahl, BetriebsFall.None, new AbwasserTeilstreckenTabellenDependencies { TeilstreckenOptionsFactory = () => optionen });
+
+            Assert.Equal(druck, tabelle.TeilstreckenViewModels.Select(z => z.Teilstrecke));
         }
     }
 }

@@ -59,10 +59,9 @@ public class DruckentwässerungsTeilstreckeErgebnisViewModelCollectionFactory : 
 
         var viewModelFactory = _bauteilViewModelFactory;
 
-        // All sections, including non-pressure ones in a mixed set, are built as pressure drainage
-        // view models, and the constructor's cast throws on any that are not
-        // DruckentwässerungsTeilstrecke.
-        return new DruckentwässerungsTeilstreckeErgebnisViewModelCollection(teilstreckenArray.Select(ts => new DruckentwässerungsTeilstreckeErgebnisViewModel((AbwasserTeilstrecke)ts, viewModelFactory, options)));
+        // Only the pressure drainage sections of a mixed set are built as pressure drainage view
+        // models; the constructor's cast takes no other section.
+        return new DruckentwässerungsTeilstreckeErgebnisViewModelCollection(teilstreckenArray.OfType<DruckentwässerungsTeilstrecke>().Select(ts => new DruckentwässerungsTeilstreckeErgebnisViewModel(ts, viewModelFactory, options)));
     }
 
 

@@ -34,7 +34,7 @@ namespace Talrovel.Studio.CadApi.Repositories
             set { _Document = value; }
         }
 
-        public CadLayer TemporaryLayer { get; }
+        public CadLayer TemporaryLayer => GetOrCreateLayer(CadLayer.TalrovelTemporaryLayerId);
 
         #endregion
 

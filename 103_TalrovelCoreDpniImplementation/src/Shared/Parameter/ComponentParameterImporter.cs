@@ -16,6 +16,7 @@ namespace Talrovel.Core.Dpni.Implementation.Shared.Parameter
             new ThermischerErzeugerImporter(),
             new FußbodenHeizungsVerteilerEndBauteilImporter(),
             new ThermischerVerbraucherImporter(),
+            new WohnungsÜbergabeStationHeizungImporter(),
             new AnschlussteilPwImporter(),
             new AnschlussteilWwImporter()
         };

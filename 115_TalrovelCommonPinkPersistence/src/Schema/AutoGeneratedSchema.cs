@@ -488,7 +488,8 @@ namespace Talrovel.Common.PinkPersistence.Schema
                 return false;
             }
 
-            return other.GetHashCode() == this.GetHashCode();
+            return this.version == other.version
+                   && (this.types ?? new pinkType[0]).SequenceEqual(other.types ?? new pinkType[0]);
         }
 
         public static bool operator ==(PinkMap a, PinkMap b)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Talrovel.Common.PinkPersistence;
 using Talrovel.Common.PinkPersistence.Migration;
 using Talrovel.Common.PinkPersistence.Schema;
@@ -51,6 +52,19 @@ namespace Persistence.Tests
 
             Assert.Equal(2.5, old.Head);
             Assert.Equal("P:1", old.Name);
+        }
+
+        [Fact]
+        public void AMapWithARenamedFieldIsNotEqualToTheMapItCameFrom()
+        {
+            var map = PinkMapBuilder.CreateMapForTypes(new[] { typeof(Pump) }, new SemanticVersion(1, 1, 0));
+            var renamed = PinkMapBuilder.CreateMapForTypes(new[] { typeof(Pump) }, new SemanticVersion(1, 1, 0));
+            var head = renamed.types.Single().pinkData.Single(d => d.id == "Head");
+            head.id = "Hoehe";
+            head.name = "Hoehe";
+
+            Assert.True(map == PinkMapBuilder.CreateMapForTypes(new[] { typeof(Pump) }, new SemanticVersion(1, 1, 0)));
+            Assert.False(map == renamed);
         }
     }
 }

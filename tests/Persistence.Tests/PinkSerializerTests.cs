@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Talrovel.Core.PinkPersistence;
 using Talrovel.Core.PinkPersistence.Exceptions;
 using Talrovel.Core.PinkPersistence.Helper;
@@ -89,6 +90,19 @@ namespace Persistence.Tests
             Assert.Contains("Stufen =", text);
             Assert.Contains("= 40", text);
             Assert.Contains("= 60", text);
+        }
+
+        [Fact]
+        public void AMapWithARenamedFieldIsNotEqualToTheMapItCameFrom()
+        {
+            var map = PinkMapBuilder.CreateMapForTypes(new[] { typeof(Lamp) }, new SemanticVersion(0, 0, 3));
+            var renamed = PinkMapBuilder.CreateMapForTypes(new[] { typeof(Lamp) }, new SemanticVersion(0, 0, 3));
+            var watt = renamed.types.Single().pinkData.Single(d => d.id == "Watt");
+            watt.id = "Leistung";
+            watt.name = "Leistung";
+
+            Assert.True(map == PinkMapBuilder.CreateMapForTypes(new[] { typeof(Lamp) }, new SemanticVersion(0, 0, 3)));
+            Assert.False(map == renamed);
         }
 
         [Fact]

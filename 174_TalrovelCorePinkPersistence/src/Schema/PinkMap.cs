@@ -178,7 +178,9 @@ namespace Talrovel.Core.PinkPersistence.Schema
 		/// <inheritdoc/>
 		public override bool Equals(object obj)
 		{
-			return obj is PinkMap map && map.GetHashCode() == GetHashCode();
+			return obj is PinkMap map
+				&& version == map.version
+				&& (types ?? Array.Empty<pinkType>()).SequenceEqual(map.types ?? Array.Empty<pinkType>());
 		}
 
 		/// <inheritdoc/>

@@ -246,10 +246,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                     var layout = printService.GetReportLayouts(lastReport).First();
 
                     await Task.Run(() => printService.ExportReport(model, layout, true));
-                    // A finished export returns false. Only a cancellation by the user falls
-                    // through to return true, so callers must not read this result the same way as
-                    // the print result.
-                    return false;
+                    return true;
                 }
                 catch (OperationCanceledByUserException)
                 {
@@ -262,7 +259,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.PotableWater
                     FinishedAsyncOperation?.Invoke(this, EventArgs.Empty);
                 }
 
-                return true;
+                return false;
             }
         }
     }

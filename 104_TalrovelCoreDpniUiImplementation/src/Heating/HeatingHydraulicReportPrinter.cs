@@ -326,7 +326,7 @@ namespace Talrovel.Core.Dpni.Ui.Implementation.Heating
                     FinishedAsyncOperation?.Invoke(this, EventArgs.Empty);
                 }
 
-                return true;
+                return false;
             }
         }
 

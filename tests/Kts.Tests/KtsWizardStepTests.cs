@@ -131,6 +131,22 @@ namespace Kts.Tests
             trinkwasser.PwhTemperaturInGradCelsius = 75;
             Assert.StartsWith("Die PWH-Temperatur muss zwischen 30", trinkwasser[nameof(trinkwasser.PwhTemperaturInGradCelsius)]);
         }
+        /// <summary>The intermediate step's peak-flow tooltip, read after the PWC temperature is cleared: the demand profiles are summed at the default cold-water temperature.</summary>
+        [Fact]
+        public void Peak_flow_tooltip_is_read_with_the_pwc_temperature_cleared()
+        {
+            var dokument = new KtsDocumentData();
+            var duschen = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
+            duschen.Entnahmen.Add(new ZusätzlicheEntnahme { Vorgang = "Duschen", Anzahl = 4, UhrzeitVon = TimeSpan.FromHours(7), UhrzeitBis = TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.1) });
+            dokument.BerechnungsOptionen.VerbrauchsProfile = new List<Bedarfsprofil> { duschen };
+            var trinkwasser = new TrinkwasserViewModel(dokument.BerechnungsOptionen, null) { PwcTemperaturInGradCelsius = 10 };
+            var beiZehnGrad = trinkwasser.ToolTipSpitzenvolumenstrom;
+
+            trinkwasser.PwcTemperaturInGradCelsius = null;
+
+            Assert.StartsWith("Volumenstrom aus Bedarfsprofil(en): ", beiZehnGrad);
+            Assert.Equal(beiZehnGrad, trinkwasser.ToolTipSpitzenvolumenstrom);
+        }
         /// <summary>The intermediate step's energy store: the tanks of the KTS-THERMOTANK product line, as the wizard hands the product data on, are offered after the "calculated" entry, with their article texts and pressure stage.</summary>
         [Fact]
         public void Energy_store_step_offers_the_tanks_of_the_product_line()

@@ -97,9 +97,8 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
                 var summenlinie = new Summenlinie();
                 
                 foreach (var bedarfsprofil in _berechnungsOptionen.VerbrauchsProfile) {
-                    // Value throws if the cold-water temperature is unset, so reading this tooltip
-                    // requires a PWC temperature.
-                    bedarfsprofil.AddToSummenlinie(summenlinie, _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC.Value, bedarfsprofil.GetDefaultWarmwasserTemperatur());
+                    // An unset cold-water temperature falls back to the default one.
+                    bedarfsprofil.AddToSummenlinie(summenlinie, _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC ?? BerechnungsOptionen.DefaultKaltwasserTemperatur, bedarfsprofil.GetDefaultWarmwasserTemperatur());
                 }
 
                 // The conversion uses the default cold and hot water temperatures, not the ones

@@ -225,7 +225,8 @@ public class KtsReportGenerator
         }
         if (_createSummenliniePlotModel != null)
         {
-            var plotModel = _createSummenliniePlotModel(berechnungsErgebnis);
+            // The given factory draws the cumulative line; the consumption chart has none of its own.
+            var plotModel = Talrovel.Kts.OxyPlot.Factories.SummenlinienPlotModelFactory.CreatePlotModelVerbrauchsDiagramm(true, berechnungsErgebnis, _cultureInfo);
             return new KtsChartFactory().Render(plotModel, 2000, 1000);
         }
         return new KtsChartFactory().GetVerbrauchsBitmap(berechnungsErgebnis, 2000, 1000, _cultureInfo);

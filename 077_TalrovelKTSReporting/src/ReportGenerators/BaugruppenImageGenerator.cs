@@ -24,7 +24,7 @@ namespace Talrovel.KTS.Reporting.ReportGenerators
             var energiespeicherBitmap = Lade(ktsImageGenerator.GenerateEnergiespeicherImage(thermoTank, berechnungsOptionen));
             var wärmeerzeugungBitmap = Lade(ktsImageGenerator.GenerateWärmeerzeugerImage());
 
-            var image = new Image<SixLabors.ImageSharp.PixelFormats.Rgb24>((int)(1310 * scaleX), (int)(500 * scaleY), SixLabors.ImageSharp.Color.Transparent);
+            var image = new Image<SixLabors.ImageSharp.PixelFormats.Rgba32>((int)(1310 * scaleX), (int)(500 * scaleY), SixLabors.ImageSharp.Color.Transparent);
             image.Mutate(g =>
             {
                 g.DrawImage(trinkwassererwärmerBitmap, new Point((int)(0 * scaleX), (int)(0 * scaleY)), 1f);

@@ -11,6 +11,9 @@ using Talrovel.Common.ProjectData.Model;
 using Talrovel.Core.KTS.Report.UI.Services;
 using Talrovel.Core.Material.Contracts;
 using Talrovel.KTS.Contracts;
+using Talrovel.KTS.Reporting.ReportGenerators;
+using Talrovel.Kts.OxyPlot;
+using Talrovel.Kts.OxyPlot.Factories;
 using Talrovel.KTS.Services.Bedarfsermittlung;
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.Contracts.UniversalReportModel;
@@ -81,9 +84,33 @@ namespace Kts.Tests
             Assert.Equal(baugruppe.ThermoTank.Produkt.DatanormLink.HerstellerId + "/" + baugruppe.ThermoTank.Produkt.DatanormLink.ArtikelId, Wert(übersicht, "QrCodeThermoTank"));
             var bild = ((AnyBitmap)Wert(übersicht, "BaugruppenImage")).GetBytes();
             Assert.Equal(1310, (bild[18] << 8) | bild[19]);
+            // Where no schema picture lies, the background stays transparent.
+            Assert.Equal(0, SixLabors.ImageSharp.Image.Load<SixLabors.ImageSharp.PixelFormats.Rgba32>(bild)[1309, 499].A);
             var betriebspunkt = tabellen["Pumpe"].Records.Single().Tables.Single(t => t.Name == "Betriebspunkt").Records.Single();
             var q = ergebnis.AuslegungsPrimärkreisBetriebspunkt.Volumenstrom.InLtrProSek;
             Assert.Equal(62 + 88 * q * q, ((DruckVerlust)Wert(betriebspunkt, "GeraetDruckverlust")).InHPa, 1);
+        }
+
+        [Fact]
+        public void Heat_consumption_image_is_the_consumption_chart_when_a_cumulative_line_factory_is_given()
+        {
+            var service = KtsDesignTests.CreateService(KtsDesignTests.CreateProductData(25, 32, 40));
+            var optionen = KtsDesignTests.CreateOptionen();
+            var duschen = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
+            duschen.Entnahmen.Add(new ZusätzlicheEntnahme { Vorgang = "Duschen", Anzahl = 4, UhrzeitVon = TimeSpan.FromHours(7), UhrzeitBis = TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.1) });
+            optionen.VerbrauchsProfile = new List<Bedarfsprofil> { duschen };
+            service.SetBedarfsAbhängigeDefaultOptions(optionen);
+            var baugruppe = KtsDesignTests.CreateBaugruppe();
+            baugruppe.WärmeErzeuger.Leistung = optionen.LeistungWärmeErzeuger.Value;
+            var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+            var generator = new KtsReportGenerator(ergebnis, new ProjektDeckblatt(), (hersteller, artikel, nurArtikel) => null, link => null, new Mock<IProductFactory>().Object,
+                createSummenliniePlotModel: e => SummenlinienPlotModelFactory.CreatePlotModelSummenlinie(e));
+
+            var felder = generator.CreateReportDataModel().GetVariables().ToArray();
+            byte[] Bild(string name) => ((AnyBitmap)felder.First(f => f.Name == name).Value).GetBytes();
+
+            Assert.NotEqual(Bild("SummenlinienImage"), Bild("WärmeverbrauchImage"));
+            Assert.Equal(new KtsChartFactory().GetVerbrauchsBitmap(ergebnis, 2000, 1000, null).GetBytes(), Bild("WärmeverbrauchImage"));
         }
     }
 }

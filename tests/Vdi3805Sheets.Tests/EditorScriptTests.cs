@@ -31,8 +31,11 @@ namespace Vdi3805Sheets.Tests
             var ventil = library.GetFlattenRecords().OfType<B17.VentilGrunddaten>().First();
 
             Assert.Null(new Vdi3805ScriptEngine(string.Empty).SolveExpression(ventil));
-            var error = Assert.Throws<Exception>(() => new Vdi3805ScriptEngine("record.GibtEsNicht").SolveExpression(ventil));
+            var engine = new Vdi3805ScriptEngine("record.GibtEsNicht");
+            var error = Assert.Throws<Exception>(() => engine.SolveExpression(ventil));
             Assert.Contains("GibtEsNicht", error.Message);
+            // Solved again for a record of the same type, the expression is compiled anew and fails again.
+            Assert.Throws<Exception>(() => engine.SolveExpression(ventil));
         }
     }
 }

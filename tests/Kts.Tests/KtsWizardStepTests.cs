@@ -131,7 +131,7 @@ namespace Kts.Tests
             trinkwasser.PwhTemperaturInGradCelsius = 75;
             Assert.StartsWith("Die PWH-Temperatur muss zwischen 30", trinkwasser[nameof(trinkwasser.PwhTemperaturInGradCelsius)]);
         }
-        /// <summary>The intermediate step's peak-flow tooltip, read after the PWC temperature is cleared: the demand profiles are summed at the default cold-water temperature.</summary>
+        /// <summary>The intermediate step's peak-flow tooltip: the peak of the demand profiles, summed at the default cold-water temperature once the PWC temperature is cleared.</summary>
         [Fact]
         public void Peak_flow_tooltip_is_read_with_the_pwc_temperature_cleared()
         {
@@ -144,7 +144,8 @@ namespace Kts.Tests
 
             trinkwasser.PwcTemperaturInGradCelsius = null;
 
-            Assert.StartsWith("Volumenstrom aus Bedarfsprofil(en): ", beiZehnGrad);
+            // Four showers of 0.1 l/s heated from 10 to 45 °C, converted back at the default 10 and 60 °C.
+            Assert.Equal($"Volumenstrom aus Bedarfsprofil(en): {0.3:F1} l/s", beiZehnGrad);
             Assert.Equal(beiZehnGrad, trinkwasser.ToolTipSpitzenvolumenstrom);
         }
         /// <summary>The intermediate step's energy store: the tanks of the KTS-THERMOTANK product line, as the wizard hands the product data on, are offered after the "calculated" entry, with their article texts and pressure stage.</summary>

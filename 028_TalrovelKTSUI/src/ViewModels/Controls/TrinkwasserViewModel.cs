@@ -100,6 +100,7 @@ namespace Talrovel.KTS.UI.ViewModels.Controls {
                     // An unset cold-water temperature falls back to the default one.
                     bedarfsprofil.AddToSummenlinie(summenlinie, _berechnungsOptionen.ThermoBoxOptionen.TemperaturPWC ?? BerechnungsOptionen.DefaultKaltwasserTemperatur, bedarfsprofil.GetDefaultWarmwasserTemperatur());
                 }
+                summenlinie.AktualisiereEntnahmen();
 
                 // The conversion uses the default cold and hot water temperatures, not the ones
                 // entered here.

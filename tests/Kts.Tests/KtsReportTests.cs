@@ -37,19 +37,26 @@ namespace Kts.Tests
 
         public void Dispose() => Directory.Delete(_directory, true);
 
-        [Fact]
-        public void Calculated_design_is_printed_with_its_demand_profile_pump_and_tank()
+        /// <summary>
+        /// The design for the demand as the tabular editor records it: four showers of 0.1 l/s each from 07:00 to 07:15.
+        /// </summary>
+        private static Talrovel.KTS.Contracts.Result.BerechnungsErgebnis BerechneVierDuschen(out Talrovel.KTS.ObjectModel.KtsBaugruppe baugruppe)
         {
             var service = KtsDesignTests.CreateService(KtsDesignTests.CreateProductData(25, 32, 40));
             var optionen = KtsDesignTests.CreateOptionen();
-            // The demand as the tabular editor records it: four showers of 0.1 l/s each from 07:00 to 07:15.
             var duschen = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
             duschen.Entnahmen.Add(new ZusätzlicheEntnahme { Vorgang = "Duschen", Anzahl = 4, UhrzeitVon = TimeSpan.FromHours(7), UhrzeitBis = TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.1) });
             optionen.VerbrauchsProfile = new List<Bedarfsprofil> { duschen };
             service.SetBedarfsAbhängigeDefaultOptions(optionen);
-            var baugruppe = KtsDesignTests.CreateBaugruppe();
+            baugruppe = KtsDesignTests.CreateBaugruppe();
             baugruppe.WärmeErzeuger.Leistung = optionen.LeistungWärmeErzeuger.Value;
-            var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+            return service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+        }
+
+        [Fact]
+        public void Calculated_design_is_printed_with_its_demand_profile_pump_and_tank()
+        {
+            var ergebnis = BerechneVierDuschen(out var baugruppe);
             var productFactory = new Mock<IProductFactory>();
             productFactory.Setup(p => p.GetPump(baugruppe.ThermoBox)).Returns(new DatanormLink("TAL", "PUMPE-25"));
             var ktsPrintService = new KtsPrintService(new Mock<IPrintServiceUI>().Object, ergebnis, (hersteller, artikel, nurArtikel) => hersteller + "/" + artikel,
@@ -94,15 +101,7 @@ namespace Kts.Tests
         [Fact]
         public void Heat_consumption_image_is_the_consumption_chart_when_a_cumulative_line_factory_is_given()
         {
-            var service = KtsDesignTests.CreateService(KtsDesignTests.CreateProductData(25, 32, 40));
-            var optionen = KtsDesignTests.CreateOptionen();
-            var duschen = new BedarfsprofilZusätzlicheEntnahmen { Name = "Duschen" };
-            duschen.Entnahmen.Add(new ZusätzlicheEntnahme { Vorgang = "Duschen", Anzahl = 4, UhrzeitVon = TimeSpan.FromHours(7), UhrzeitBis = TimeSpan.FromHours(7.25), Volumenstrom = Volumenstrom.FromLtrProSek(0.1) });
-            optionen.VerbrauchsProfile = new List<Bedarfsprofil> { duschen };
-            service.SetBedarfsAbhängigeDefaultOptions(optionen);
-            var baugruppe = KtsDesignTests.CreateBaugruppe();
-            baugruppe.WärmeErzeuger.Leistung = optionen.LeistungWärmeErzeuger.Value;
-            var ergebnis = service.BerechneKtsBaugruppe(baugruppe, service.CreateSummenLinie(optionen), optionen);
+            var ergebnis = BerechneVierDuschen(out _);
             var generator = new KtsReportGenerator(ergebnis, new ProjektDeckblatt(), (hersteller, artikel, nurArtikel) => null, link => null, new Mock<IProductFactory>().Object,
                 createSummenliniePlotModel: e => SummenlinienPlotModelFactory.CreatePlotModelSummenlinie(e));
 

@@ -5,6 +5,7 @@ using Talrovel.Core.BauteilLibrary.Model;
 using Talrovel.Core.BauteilLibrary.Model.Elements;
 using componentKind = Talrovel.Core.BauteilLibrary.Persistence.componentKind;
 using Talrovel.Core.CadApi.DrawingInfos;
+using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework;
 using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Common.Exceptions;
@@ -48,6 +49,26 @@ namespace EntityModel.Tests
             Assert.Equal(1200, surface.length);
             Assert.Equal(45, surface.fixReturnTemperature);
             Assert.Equal(blockReference.Handle, surface.id);
+        }
+
+        [Fact]
+        public void AnUnlinkedRadiatorLosesItsGreenMarkerAndARelinkedOneShowsOne()
+        {
+            var drawing = PipeworkTests.OpenDrawing("DEND_OBJ_HZ");
+            var block = new CadBlock { Name = "HK_22" };
+            block.Add(new CadLine(new Point3d(0, 0, 0), new Point3d(1, 0, 0)));
+            drawing.Blocks.Add(block);
+            var blockReference = new CadBlockReference(block, new Point3d(3, 4, 0), 1) { LayerID = "DEND_OBJ_HZ" };
+            new HeizkoerperEntity { HeizflaechenNummer = new HeizflaechenNummer("01.1.007/2") }.Save(blockReference);
+            drawing.CadObjects.Add(blockReference, true);
+            var heizkoerper = Assert.Single(drawing.GetEntityRepository().GetEntities<HeizkoerperEntity>(null, "DEND_OBJ_HZ"));
+
+            heizkoerper.Zugeordnet = true;
+            Assert.Single(heizkoerper.GetMarkerEntities("DEND_OBJ_HZ"));
+            heizkoerper.Zugeordnet = false;
+            Assert.Empty(heizkoerper.GetMarkerEntities("DEND_OBJ_HZ"));
+            heizkoerper.Zugeordnet = true;
+            Assert.Single(heizkoerper.GetMarkerEntities("DEND_OBJ_HZ"));
         }
 
         [Fact]

@@ -505,8 +505,10 @@ namespace Talrovel.Core.EntityModel.Heating.Heizflaechen
 
         public virtual void ResetZuordnung()
         {
-            // Only the flag is cleared. The green marker is not removed here.
+            // Clears the flag and erases the green marker on HZOBJ, so a later link draws a single
+            // one.
             _Zugeordnet = false;
+            EraseMarkerEntities(RohrnetzLayers.HZOBJ.CadLayerID);
         }
 
         /// <summary>

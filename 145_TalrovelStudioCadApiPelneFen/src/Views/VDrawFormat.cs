@@ -46,12 +46,11 @@ namespace Talrovel.Studio.CadApi.PelneFen.Views
         {
             // Note: if the property ColorIndex in combination with ColorFlag is still set, the ColorIndex has higher priority
             // Therefore the color flag must be set to accept all the color values in PenColor
+            // PenColor is assigned first, so the stored index and flag are written into the colour
+            // the figure keeps.
+            figure.PenColor = this.PenColor;
             figure.PenColor.ColorIndex = this._penColorIndex;
             figure.PenColor.ColorFlag = this._penColorFlag;
-
-            // PenColor is assigned after the stored index and flag have been written into the
-            // figure's current colour.
-            figure.PenColor = this.PenColor;
             figure.LineType = this.LineType;
             figure.LineWeight = this.LineWight;
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Talrovel.Interface;
 using Talrovel.Interface.DPNI;
 using Talrovel.Interface.ProjectServices;
@@ -83,6 +84,10 @@ namespace Interface.Tests
             host.SameDnAsPrevious = true;
             Assert.Equal("", pipeData.GetSymbolText("S2", false));
             Assert.Equal("20 / 0.45 m/s\n5 m", pipeData.GetSymbolText("S1", true));
+
+            // A graphic object added with its technical data is read back with it.
+            pipeData.AddGraphicObject(new GraphicObject { ID = "P9", Class = "Rohr", SymID = "R", LayerID = "VL", TechnicalData = "DN 20" });
+            Assert.Equal("DN 20", Enumerable.Range(0, pipeData.GetGraphicObjectCount()).Select(pipeData.GetGraphicObject).Single(o => o.ID == "P9").TechnicalData);
         }
     }
 }

@@ -35,8 +35,8 @@ namespace Interface.Tests
 
             Assert.Equal(1, read.GetGraphicObjectCount());
             GraphicObject obj = read.GetGraphicObject(0);
-            Assert.Equal(("P1", "Rohr", "VL", 1.235, 90d, ObjectDataType.ElementData, 4d, 2),
-                (obj.ID, obj.Class, obj.LayerID, obj.X, obj.RZ, obj.DataType, obj.Length, obj.Angle90));
+            Assert.Equal(("P1", "Rohr", "VL", 1.235, 90d, ObjectDataType.ElementData, 4d, 2, "DN 20"),
+                (obj.ID, obj.Class, obj.LayerID, obj.X, obj.RZ, obj.DataType, obj.Length, obj.Angle90, obj.TechnicalData));
             Assert.Equal("DN 20", read.Data.Trades["HZ"].GetObject("P1").TechnicalData);
             Assert.Equal(1, read.GetConectionCount(0));
             Connection con = read.GetConnection(0, 0);

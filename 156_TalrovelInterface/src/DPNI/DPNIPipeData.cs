@@ -872,7 +872,8 @@ namespace Talrovel.Interface.DPNI
                                              DataType = (ObjectDataType)obj.DataType,
                                              Length = obj.Length,
                                              Angle45 = obj.Angle45,
-                                             Angle90 = obj.Angle90
+                                             Angle90 = obj.Angle90,
+                                             TechnicalData = obj.TechnicalData
                                          };
             return graphobj;
         }

@@ -184,9 +184,6 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework.PipeWork
             return connection;
         }
 
-        /// <summary>
-        /// TechnicalData is not copied back, so a round trip through AddGraphicObject loses it.
-        /// </summary>
         private static GraphicObject UpwObject2GraphicObject(UPWObject obj)
         {
             var graObj =   new GraphicObject
@@ -207,7 +204,8 @@ namespace Talrovel.Core.Schemagenerator.UniversalPipework.PipeWork
                                      DataType = (ObjectDataType)obj.DataType,
                                      Length = obj.Length,
                                      Angle45 = obj.Angle45,
-                                     Angle90 = obj.Angle90
+                                     Angle90 = obj.Angle90,
+                                     TechnicalData = obj.TechnicalData
                                  };
 
 

@@ -102,6 +102,26 @@ namespace PipeworkUi.Tests
         }
 
         [Fact]
+        public void APipeCrossedTwiceGetsASymbolAtEachCrossing()
+        {
+            var drawing = Draw("OptimiseTwice.dwg");
+            Pipe(drawing, "DEND_TW", 0, 0, 10, 0);
+            // The slanting pipe starts further left, so its crossing, the one further right, is split first.
+            Pipe(drawing, "DEND_TW", 1, -5, 8, 5);
+            Pipe(drawing, "DEND_TW", 3, -1, 3, 1);
+            var configuration = new CadConfiguration();
+            configuration.Kreuzungspunkte.TrinkwasserKreuzungspunkte = Kreuzungspunkte.AUTO_DURCHGEZOGEN;
+
+            Assert.Equal(DrawingFunctionReturnValue.Success, Optimise(drawing, configuration).Item1);
+
+            Assert.Equal(new[] { "(0,0,0)->(2.75,0,0)", "(1,-5,0)->(8,5,0)", "(3,-1,0)->(3,1,0)", "(3.25,0,0)->(4.25,0,0)", "(4.75,0,0)->(10,0,0)" },
+                Pipes(drawing, "DEND_TW"));
+            var symbols = drawing.GetEntityRepository().GetEntities().OfType<RohrnetzEntity>()
+                                 .Select(e => $"{e.SymbolId}@{e.GetCadObject().CenterPoint}").OrderBy(t => t);
+            Assert.Equal(new[] { "AUTO_DURCHGEZOGEN@(3,0,0)", "AUTO_DURCHGEZOGEN@(4.5,0,0)" }, symbols);
+        }
+
+        [Fact]
         public void APipeSegmentOffThePipeLayersStopsTheRunBeforeAnythingIsChanged()
         {
             var drawing = Draw("OptimiseInvalid.dwg");

@@ -376,7 +376,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Rules
                         item.IntersectionHandle1 = null;
                         continue;
                     }
-                    else if (trennLinie1.IsPointInside(intersectionItem.IntersectionPoint, _pointCompareTolerance))
+                    else if (trennLinie1.IsPointInside(item.IntersectionPoint, _pointCompareTolerance))
                     {
                         item.IntersectionHandle1 = trennLinie1.Handle;
                     }
@@ -392,7 +392,7 @@ namespace Talrovel.Core.EntityModel.Pipework.RohrnetzOptimierung.Rules
                     {
                         item.IntersectionHandle2 = null;
                     }
-                    else if (trennLinie2.IsPointInside(intersectionItem.IntersectionPoint, _pointCompareTolerance))
+                    else if (trennLinie1.IsPointInside(item.IntersectionPoint, _pointCompareTolerance))
                     {
                         item.IntersectionHandle2 = trennLinie1.Handle;
                     }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Bricscad.ApplicationServices;
 using Moq;
+using Talrovel.Core.BauteilLibrary.Contracts;
 using Talrovel.Core.BauteilLibrary.Model;
 using Talrovel.Core.BauteilLibrary.Repositories;
 using Talrovel.Core.CadApi;
@@ -13,7 +14,9 @@ using Talrovel.Core.CadApi.DrawingInfos;
 using Talrovel.Core.CadApi.GraphicPrimitives;
 using Talrovel.Core.EntityModel;
 using Talrovel.Core.EntityModel.Pipework;
+using Talrovel.Core.EntityModel.Pipework.Entities;
 using Talrovel.Core.EntityModel.Pipework.GewerkModel;
+using Talrovel.Core.EntityModel.Pipework.Services.Components;
 using Talrovel.Core.Pipework.Drawing.Ui;
 using Talrovel.Core.Pipework.Drawing.Ui.DrawingsFunction;
 using Teigha.Geometry;
@@ -22,7 +25,8 @@ using Keys = System.Windows.Forms.Keys;
 
 namespace PipeworkUi.Tests
 {
-    /// <summary>Part 201's PickUpObject (DrawingFunctions.PickUpObject): the picked component's symbol is placed again where the user clicks.</summary>
+    /// <summary>Part 201's PickUpObject (DrawingFunctions.PickUpObject): the picked component's symbol is placed again where the user clicks;
+    /// and 166's exchange of a placed symbol, which the insertion starts with the Down key.</summary>
     public class PickUpObjectTests
     {
         private sealed class Grundriss : IDrawingInfo
@@ -34,8 +38,7 @@ namespace PipeworkUi.Tests
             public event EventHandler DrawingTypeChanged { add { } remove { } }
         }
 
-        [Fact]
-        public void ThePickedBasinIsPlacedAgainUntilTheUserPressesEscape()
+        private static CadBlockReference DrawBasin(string name, out BricsCadDrawing drawing, out IComponent component)
         {
             var library = Path.Combine(Path.GetTempPath(), "PipeworkUi.Tests.PickUp");
             Directory.CreateDirectory(library);
@@ -43,12 +46,19 @@ namespace PipeworkUi.Tests
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><Component Id=\"WT\" Name=\"Waschtisch\"><Symbol Visible=\"true\">" +
                 "<Graphic Id=\"plan\"><Connection Id=\"1\" Name=\"PWC\" Type=\"In\" X=\"0.2\" Y=\"0\"><Layers><Layer>kw</Layer></Layers></Connection></Graphic></Symbol></Component>");
             ComponentRepository.DefaultInstance = ComponentRepository.GetForPathAndId(library, "", CultureInfo.InvariantCulture);
-            var drawing = new BricsCadDrawing(Application.DocumentManager.Add("PickUp.dwg"), new Grundriss());
-            var component = ComponentRepository.DefaultInstance.GetComponent(new ComponentId("WT"));
+            drawing = new BricsCadDrawing(Application.DocumentManager.Add(name), new Grundriss());
+            component = ComponentRepository.DefaultInstance.GetComponent(new ComponentId("WT"));
             var basin = BauteilLibrary.Instance.GetCadBlockReference(GewerkId.TW, null, component, drawing);
             basin.Position = new Point3d(3, 0, 0);
             BauteilLibrary.Instance.CreateEntity(component, drawing, DrawingType.plan).Save(basin);
             drawing.CadObjects.Add(basin, true);
+            return basin;
+        }
+
+        [Fact]
+        public void ThePickedBasinIsPlacedAgainUntilTheUserPressesEscape()
+        {
+            var basin = DrawBasin("PickUp.dwg", out var drawing, out var component);
 
             var userActions = new Mock<ICadUserActions>();
             var clicks = new Queue<Point3d?>(new Point3d?[] { new Point3d(7, 0, 0), null });
@@ -71,6 +81,20 @@ namespace PipeworkUi.Tests
 
             Assert.Equal(new[] { "WT@(3,0,0)", "WT@(7,0,0)" },
                          drawing.GetEntityRepository().GetEntities().Select(e => $"{e.SymbolId}@{((CadBlockReference)e.GetCadObject()).Position}").OrderBy(t => t));
+        }
+
+        [Fact]
+        public void AnExchangeOntoALayerTheLayerModelDoesNotKnowKeepsTheOldSymbol()
+        {
+            var basin = DrawBasin("Exchange.dwg", out var drawing, out var component);
+            var editor = new Mock<ICadEditor>();
+            editor.SetupGet(e => e.Drawing).Returns(drawing);
+            var old = (RohrnetzEntity)drawing.GetEntityRepository().GetEntity(basin.Handle);
+
+            new ExchangeComponentsService().ExecuteNonInteractive(editor.Object, GewerkId.TW, component, "KEIN_LAYER",
+                new[] { new RohrnetzEntityAndRotation { RohrnetzEntityToReplace = old } }, false, 0);
+
+            Assert.Equal(new[] { "WT@(3,0,0)" }, drawing.GetEntityRepository().GetEntities().Select(e => $"{e.SymbolId}@{((CadBlockReference)e.GetCadObject()).Position}"));
         }
     }
 }

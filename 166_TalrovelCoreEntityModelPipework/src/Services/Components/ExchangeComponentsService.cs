@@ -65,10 +65,6 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.Components
                 if (existingSymbol == null)
                     continue;
 
-                // When UseSmartErase is true, SchliesseLeitungsLücken closes the pipe gap left by
-                // the removed symbol so the new one can be inserted into the line again.
-                rohrnetzEntityAndRotation.RohrnetzEntityToReplace.SmartErase(new SmartEraseOptions { SchliesseLeitungsLücken = rohrnetzEntityAndRotation.UseSmartErase }, ComponentRepository.DefaultInstance);
-
                 var bauteil = componentToInsert;
                 var entityToInsert = BauteilLibrary.Instance.CreateEntity(bauteil, drawing, drawing.DrawingInfo.DrawingType, dinMode) as RohrnetzEntity;
                 if (entityToInsert == null)
@@ -77,6 +73,10 @@ namespace Talrovel.Core.EntityModel.Pipework.Services.Components
                 var logicalLayer = LogicalLayers.Instance.TryGetLogicalLayerByCadLayerId(layerToInsert);
                 if (logicalLayer == null)
                     continue;
+
+                // When UseSmartErase is true, SchliesseLeitungsLücken closes the pipe gap left by
+                // the removed symbol so the new one can be inserted into the line again.
+                rohrnetzEntityAndRotation.RohrnetzEntityToReplace.SmartErase(new SmartEraseOptions { SchliesseLeitungsLücken = rohrnetzEntityAndRotation.UseSmartErase }, ComponentRepository.DefaultInstance);
 
                 // UseSmartErase also turns on smart insert, so the new symbol reconnects to the
                 // pipes only after a smart erase.

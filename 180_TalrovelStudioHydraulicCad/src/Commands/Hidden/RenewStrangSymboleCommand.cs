@@ -50,8 +50,6 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                 cadBlockReference.Position = oldStrangSymbole.Position;
                 cadBlockReference.LayerID = oldStrangSymbole.LayerID;
 
-                CadDocument.Drawing.CadObjects.Erase(oldStrangSymbole);
-
                 if (!(BauteilLibrary.Instance.CreateEntity(component,
                         CadDocument.Drawing,
                         CadDocument.Drawing.DrawingInfo.DrawingType) is StrangEntity newStrangSymbol))
@@ -59,6 +57,7 @@ namespace Talrovel.Studio.Hydraulic.Cad.Commands.Hidden
                     continue;
                 }
 
+                CadDocument.Drawing.CadObjects.Erase(oldStrangSymbole);
                 newStrangSymbol.StrangId = strangEntity.StrangId;
                 CadDocument.Drawing.CadObjects.Add(cadBlockReference);
                 newStrangSymbol.Save(cadBlockReference);

@@ -138,6 +138,10 @@ namespace Labeling.Tests
             var pipeFeatures = provider.GetAvailableBeschriftungsMerkmale("A1").ToDictionary(v => v.PropertyName);
             Assert.Equal("DN{0}", pipeFeatures["Nennweite"].FormatString);
             Assert.Equal("{0} m", pipeFeatures["Länge"].FormatString);
+            // Discharge times take their value at {0}, which the label editor numbers.
+            Assert.Equal(new[] { "{0}s", "PWC: {0}s" },
+                new[] { (typeof(PotableWaterTerminatedFlowpath), "AusstoßzeitInSek"), (typeof(Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher.Einzelverbraucher), "AusstoßzeitPwcInSek") }
+                    .Select(t => CalculationResultDataProvider.GetLabelingVariablesFromTypes(new[] { t.Item1 }).Single(v => v.PropertyName == t.Item2).FormatString));
             Assert.Contains("Spitzenvolumenstrom", pipeFeatures.Keys);
             Assert.DoesNotContain("BauteilHandle", pipeFeatures.Keys);
             Assert.Empty(provider.GetAvailableBeschriftungsMerkmale("X9"));

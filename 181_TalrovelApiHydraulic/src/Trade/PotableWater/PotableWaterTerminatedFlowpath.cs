@@ -30,7 +30,7 @@ namespace Talrovel.Api.Hydraulic.Trade.PotableWater
 			ZapfVolumenstromInLtrProMin = zapfvolumenstrominltrpromin;
 		}
 
-		[Common.ValueDescription("Ausstoßzeit", Unit = "s", ValueFormat = "F0", Fullformat = "{F0}{unit}")]
+		[Common.ValueDescription("Ausstoßzeit", Unit = "s", ValueFormat = "F0", Fullformat = "{0}{unit}")]
 		public double? AusstoßzeitInSek { get; }
 
 		[Common.ValueDescription("Druckstufen Id")]

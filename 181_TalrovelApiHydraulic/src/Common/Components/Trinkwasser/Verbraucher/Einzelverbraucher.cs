@@ -171,14 +171,13 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher
         public string Ausstattungsmuster { get; }
 
         /// <summary>
-        /// Here the number format sits inside the Fullformat placeholder and ValueFormat stays
-        /// empty. This differs from the {0} template on
-        /// AnschlussteilTrinkwasser.SummenVolumenstrom.
+        /// As on AnschlussteilTrinkwasser.SummenVolumenstrom, ValueFormat gives the number format
+        /// and Fullformat a template with {0} and {unit} placeholders.
         /// </summary>
-        [ValueDescription("Ausstoßzeit PWC", Unit = "s", Fullformat = "PWC: {F0}{unit}")]
+        [ValueDescription("Ausstoßzeit PWC", Unit = "s", ValueFormat = "F0", Fullformat = "PWC: {0}{unit}")]
         public double? AusstoßzeitPwcInSek { get; }
 
-        [ValueDescription("Ausstoßzeit PWH", Unit = "s", Fullformat = "PWH: {F0}{unit}")]
+        [ValueDescription("Ausstoßzeit PWH", Unit = "s", ValueFormat = "F0", Fullformat = "PWH: {0}{unit}")]
         public double? AusstoßzeitPwhInSek { get; }
 
         /// <summary>

@@ -239,13 +239,13 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher
         /// <summary>
         ///     Gets the AusstoßzeitPwcInSek property.
         /// </summary>
-        [ValueDescription("Ausstoßzeit PWC", Unit = "s", Fullformat = "PWC: {F0}{unit}")]
+        [ValueDescription("Ausstoßzeit PWC", Unit = "s", ValueFormat = "F0", Fullformat = "PWC: {0}{unit}")]
         public double? AusstoßzeitPwcInSek { get; }
 
         /// <summary>
         ///     Gets the AusstoßzeitPwhInSek property.
         /// </summary>
-        [ValueDescription("Ausstoßzeit PWH", Unit = "s", Fullformat = "PWH: {F0}{unit}")]
+        [ValueDescription("Ausstoßzeit PWH", Unit = "s", ValueFormat = "F0", Fullformat = "PWH: {0}{unit}")]
         public double? AusstoßzeitPwhInSek { get; }
 
         /// <summary>

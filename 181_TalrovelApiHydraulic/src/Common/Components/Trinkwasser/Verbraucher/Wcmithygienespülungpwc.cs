@@ -43,7 +43,7 @@ namespace Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Verbraucher
         [ValueDescription("Ausstattungsmuster")]
         public string Ausstattungsmuster { get; }
 
-        [ValueDescription("Ausstoßzeit PWC", Unit = "s", Fullformat = "PWC: {F0}{unit}")]
+        [ValueDescription("Ausstoßzeit PWC", Unit = "s", ValueFormat = "F0", Fullformat = "PWC: {0}{unit}")]
         public double? AusstoßzeitPwcInSek { get; }
 
         [ValueDescription("Berechnungsdurchfluss DIN", Unit = "l/s", ValueFormat = "F2")]

@@ -29,9 +29,9 @@ namespace Talrovel.Core.CadApi {
                 return this._scaleFactor;
             }
             set {
-                // Any value within 0.01 of 1000 is ignored, so the field keeps its current value.
-                // For example, after setting 100, setting 1000 leaves it at 100.
-                if (Math.Abs(value - 1000) > 0.01) {
+                // A value within 0.01 of the current one is ignored. For example, after setting 100,
+                // setting 1000 gives 1000 again.
+                if (Math.Abs(value - this._scaleFactor) > 0.01) {
                     this._scaleFactor = value;
                 }
             }

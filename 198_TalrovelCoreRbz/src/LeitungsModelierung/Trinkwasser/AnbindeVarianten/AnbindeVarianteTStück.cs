@@ -72,9 +72,9 @@ namespace Talrovel.Core.Rbz.LeitungsModelierung.Trinkwasser.AnbindeVarianten
 
                 sPath.LinkMovedTo(posInterIn, false);
 
-                // The circulation leg always shifts to negative X, whatever the connection
-                // direction.
-                var zirkHorzOffSet = -HorzZirkOffSet;
+                // The circulation leg shifts towards its circulation side: negative X on the left,
+                // positive X on the right.
+                var zirkHorzOffSet = componentInfo.ZirkPosition == ZirkPositionType.Left ? -HorzZirkOffSet : HorzZirkOffSet;
 
                 var spZirkIn = new CntPathPoint(posIn, pipeLayer);
                 spZirkIn.LinkMovedTo(posInterIn, false);

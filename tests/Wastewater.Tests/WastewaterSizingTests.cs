@@ -16,6 +16,7 @@ using Talrovel.Core.Hydraulic.Abwasser.Extensions;
 using Talrovel.Core.Hydraulic.Abwasser.Model;
 using Talrovel.Core.Hydraulic.Abwasser.Rohrfolgen;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung;
+using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmung;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.Nennweitenbestimmung.TeilstreckenTypDimensionierungsStrategien;
 using Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.SchmutzwasserAbflussberechnung;
@@ -170,6 +171,20 @@ namespace Wastewater.Tests
 
             var kette = Assert.Single(ketten);
             Assert.Equal(new Teilstrecke[] { druckrohr, pumpenstrecke }, kette.Teilstrecken);
+        }
+
+        [Fact]
+        public void Die_Lueftungsleitung_einer_Hebeanlage_ohne_Produkt_erhaelt_mindestens_DN70()
+        {
+            var knoten = Enumerable.Range(0, 2).Select(i => new TeilstreckenNode("L" + i)).ToArray();
+            var lüftung = Strecke(TeilstreckenTyp.Abwasser.Hauptlüftung, 2, knoten[0], knoten[1], Medium.Luft, new AbwasserHebeAnlage().LüftungsEingang);
+            var rohre = new Dictionary<Teilstrecke, IRohr[]> { [lüftung] = Nennweiten.Select(dn => (IRohr)new Rohr { Nennweite = dn }).ToArray() };
+
+            new AbwasserHebeAnlagenProduktErmittlungsRegel(null, null, null, new MessageCollection()).DimensioniereAbwasserHebeAnlagen(
+                new IAbwasserFließweg[] { new FreispiegelFließweg(new GesamtFließweg(new Teilstrecke[] { lüftung })) },
+                new Dictionary<Teilstrecke, IRohr[]>(), rohre, null);
+
+            Assert.Equal(70, lüftung.Rohr.Nennweite);
         }
     }
 }

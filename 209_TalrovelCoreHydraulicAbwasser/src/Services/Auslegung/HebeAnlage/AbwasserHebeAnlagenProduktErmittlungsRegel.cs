@@ -433,7 +433,7 @@ namespace Talrovel.Core.Hydraulic.Abwasser.Services.Auslegung.HebeAnlage
 		private void DimensioniereLüftungsleitungen(IEnumerable<IAbwasserFließweg> abwasserFließwege, IDictionary<Teilstrecke, IRohr[]> verfügbareLüftungsRohre)
 		{
 			var hebeanlagenTeilstreckenMitLüftung = abwasserFließwege
-				.SelectMany(fw => fw.Teilstrecken.Where(ts => ts.Medium == Medium.Abwasser && ts.Bauteile.OfType<AbwasserHebeAnlage>().Any()))
+				.SelectMany(fw => fw.Teilstrecken.Where(ts => ts.Medium == Medium.Luft && ts.Bauteile.OfType<AbwasserHebeAnlage>().Any()))
 				.Distinct()
 				.ToArray();
 			foreach (var hTs in hebeanlagenTeilstreckenMitLüftung)

@@ -126,10 +126,10 @@ namespace Talrovel.Studio.InternalTools.Commands.Bausoft
                         medium.Add(UpwMedium.Hydromedia.ToString());
                         break;
                     case "SW":
-                        medium.Add(UpwMedium.RainWater.ToString());
+                        medium.Add(UpwMedium.SanitaryWaste.ToString());
                         break;
                     case "RW":
-                        medium.Add(UpwMedium.SanitaryWaste.ToString());
+                        medium.Add(UpwMedium.RainWater.ToString());
                         break;
 
                     case "TMW":

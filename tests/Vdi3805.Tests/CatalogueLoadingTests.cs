@@ -133,5 +133,53 @@ namespace Vdi3805.Tests
             Assert.Null(tgaNummer.ProduktVarianteB);
             Assert.Null(tgaNummer.VariantenArtB1);
         }
+
+        private static Vdi3805Record[] LoadSheet01(params string[] lines)
+        {
+            var library = CreateLibrary();
+            library.LoadLines(new[] { "010;1;01.2017;Testhersteller;20190315;" }.Concat(lines));
+            return library.GetFlattenRecords().ToArray();
+        }
+
+        [Fact]
+        public void ACoreRecordSeesTheSupplyConnectionAboveIt()
+        {
+            var records = LoadSheet01("950;1;230;", "950.01;1;1;", "950.21;1;L1;");
+
+            Assert.Same(records.OfType<Einspeisungsanschlüsse>().Single(), records.OfType<AnschlussdatenAdernAmProdukt>().Single().ParentRecord);
+            Assert.Same(records.OfType<ElektroUndKommunikationsanschlüsseLeistungsdaten>().Single(), records.OfType<Einspeisungsanschlüsse>().Single().ParentRecord);
+        }
+
+        [Fact]
+        public void ACommunicationInterfaceSeesTheConnectionRecordAboveIt()
+        {
+            var records = LoadSheet01("950;1;230;", "950.03;1;1;", "950.31;1;1;", "950.32;1;1;", "950.33;1;1;");
+            var schnittstelle = records.OfType<Kommunikationsschnittstellen>().Single();
+
+            Assert.Same(records.OfType<ElektroUndKommunikationsanschlüsseLeistungsdaten>().Single(), schnittstelle.ParentRecord);
+            Assert.Same(schnittstelle, records.OfType<VerfügbareDatenpunkteKommunikationsschnittstellen>().Single().ParentRecord);
+            Assert.Same(schnittstelle, records.OfType<VerfügbareLowLayerProtokollOsiLayer1>().Single().ParentRecord);
+            Assert.Same(schnittstelle, records.OfType<ZeichenrahmenDatenbitsParitätStoppbits>().Single().ParentRecord);
+        }
+
+        [Fact]
+        public void ASignalConnectionSeesTheConnectionRecordAboveIt()
+        {
+            var records = LoadSheet01("950;1;230;", "950.02;1;1;", "950.22;1;1;");
+            var signalanschluss = records.OfType<PhysikalischeSignalanschlüsse>().Single();
+
+            Assert.Same(records.OfType<ElektroUndKommunikationsanschlüsseLeistungsdaten>().Single(), signalanschluss.ParentRecord);
+            Assert.Same(signalanschluss, records.OfType<VerfügbareDatenpunkteSignalbereich>().Single().ParentRecord);
+        }
+
+        [Fact]
+        public void AnAccessoryMainGroupPointsAtItsAccessorySelection()
+        {
+            var records = LoadSheet01("100;1;1;Armaturen;", "110;1;1;Ventile;", "830;1;2;", "930;1;Montagearten;", "930;2;Antriebe;");
+            var hauptgruppe = records.OfType<ZubehörHauptgruppe>().Single();
+
+            Assert.Equal("Antriebe", ((ZubehörAuswahl)hauptgruppe.IndexzeigerAufSatzart930.LinkedRecord).Produktbereich);
+            Assert.Equal("830;1;2;", hauptgruppe.GetDataString());
+        }
     }
 }

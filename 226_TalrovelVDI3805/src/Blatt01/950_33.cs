@@ -20,7 +20,7 @@ namespace Talrovel.VDI3805.Blatt01
         /// Typed view of the parent; null when the parent is of another record type.
         /// </summary>
         [Browsable(false)]
-        public new Vorlaufdatensatz ParentRecord => base.ParentRecord as Vorlaufdatensatz;
+        public new Kommunikationsschnittstellen ParentRecord => base.ParentRecord as Kommunikationsschnittstellen;
 
         #region Element-Strukturblätter
 

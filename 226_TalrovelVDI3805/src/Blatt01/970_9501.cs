@@ -24,10 +24,10 @@ namespace Talrovel.VDI3805.Blatt01
 
         /// <summary>
         /// Hides the base ParentRecord with a typed view; yields null when the parent is not a
-        /// Vorlaufdatensatz rather than throwing.
+        /// PhysikalischeSignalanschlüsse record rather than throwing.
         /// </summary>
         [Browsable(false)]
-        public new Vorlaufdatensatz ParentRecord => base.ParentRecord as Vorlaufdatensatz;
+        public new PhysikalischeSignalanschlüsse ParentRecord => base.ParentRecord as PhysikalischeSignalanschlüsse;
 
         #region Element-Strukturblätter
 

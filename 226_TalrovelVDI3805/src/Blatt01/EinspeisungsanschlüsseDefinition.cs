@@ -15,9 +15,9 @@ namespace Talrovel.VDI3805.Blatt01
         }
 
         /// <summary>
-        /// The cast gives null because the declared parent type is 950, not a Vorlaufdatensatz.
+        /// The declared parent type is 950.
         /// </summary>
-        [Browsable(false)] public Vorlaufdatensatz ParentRecord => base.ParentRecord as Vorlaufdatensatz;
+        [Browsable(false)] public ElektroUndKommunikationsanschlüsseLeistungsdaten ParentRecord => base.ParentRecord as ElektroUndKommunikationsanschlüsseLeistungsdaten;
         
         [Category("Satzdaten")]
         [VdiDisplayName(3, "Netzanschluss")]

@@ -20,6 +20,15 @@ public class ZubehörHauptgruppe(Vdi3805Library vdi3805Library, string originalD
     [Browsable(false)]
     public new ProduktHauptgruppeI? ParentRecord => base.ParentRecord as ProduktHauptgruppeI;
 
+    /// <summary>
+    /// The link must exist before the base initialisation fills its Index from field 3.
+    /// </summary>
+    protected override void InitializeProperties()
+    {
+        IndexzeigerAufSatzart930 = new RecordLink("930", this);
+        base.InitializeProperties();
+    }
+
     #endregion Motherclass overrides
 
     /// <summary>

@@ -92,7 +92,7 @@ namespace Talrovel.VDI3805.Blatt29.Records
                 if (_temporaryIndexAnschlussVon == null)
                 {
                     _temporaryIndexAnschlussVon = CreateAttribute1Link();
-                    _temporaryIndexAnschlussVon.Record = ParentRecord?.ParentRecord?.IndexNach.Record;
+                    _temporaryIndexAnschlussVon.Record = ParentRecord?.ParentRecord?.IndexVon.Record;
                 }
                 return _temporaryIndexAnschlussVon;
             }

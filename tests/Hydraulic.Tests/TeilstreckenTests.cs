@@ -85,6 +85,20 @@ namespace Hydraulic.Tests
         }
 
         [Fact]
+        public void A_section_at_a_network_end_has_no_outgoing_sections()
+        {
+            var a = Teilstrecke("a", Rohr(new Point3D(0, 0, 0), new Point3D(1, 0, 0), "A"));
+            a.StartNode = new TeilstreckenNode("s");
+
+            // With the flow the missing end node is the open end, against the flow the missing start node.
+            Assert.Empty(a.AuslegungsFall.AbgehendeTeilstrecken);
+            a.EndNode = a.StartNode;
+            a.StartNode = null;
+            a.AuslegungsFließrichtung = Fließrichtung.VonEndeNachStart;
+            Assert.Empty(a.AuslegungsFall.AbgehendeTeilstrecken);
+        }
+
+        [Fact]
         public void A_node_that_is_not_on_the_section_is_reported_with_the_sections_handles()
         {
             var ts = Teilstrecke("x", Rohr(new Point3D(0, 0, 0), new Point3D(1, 0, 0), "H1"));

@@ -49,9 +49,16 @@ namespace Talrovel.Core.Hydraulic.Teilstrecken
         private IEnumerable<Teilstrecke> ErmittleAbgehendeTeilstrecken()
         {
             // Against the flow the start node is the downstream end, so outgoing sections hang off
-            // it instead of the end node.
+            // it instead of the end node; a missing node yields an empty sequence.
             if (Fließrichtung == Fließrichtung.VonEndeNachStart)
+            {
+                if (Teilstrecke.StartNode == null)
+                    return Array.Empty<Teilstrecke>();
                 return Teilstrecke.StartNode.Teilstrecken.Except(new[] {Teilstrecke}).Where(n => IstAbgehendVonKnoten(n, Teilstrecke.StartNode, BetriebsFall));
+            }
+
+            if (Teilstrecke.EndNode == null)
+                return Array.Empty<Teilstrecke>();
             return Teilstrecke.EndNode.Teilstrecken.Except(new[] {Teilstrecke}).Where(n => IstAbgehendVonKnoten(n, Teilstrecke.EndNode, BetriebsFall));
         }
 

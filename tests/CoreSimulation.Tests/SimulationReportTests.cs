@@ -199,5 +199,28 @@ namespace CoreSimulation.Tests
             var first = again.Records.Single().Tables.Single(t => t.Name == "WwFlushingObjects").Records.First();
             Assert.Equal(new[] { "1", "3" }, first.Tables.Single().Records.Select(s => Row(s)["Id"]));
         }
+
+        [Fact]
+        public void FlowPathDetailsGiveEachValvesFlushingTimeAsItsVolumeOverItsFlow()
+        {
+            var core = Load("flushing.dcs");
+            var system = core.FlushingSystems.Single();
+            using (var stopped = new ManualResetEvent(false))
+            {
+                core.SimulationStoped += (s, e) => stopped.Set();
+                system.StartAnimation();
+                Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
+            }
+
+            var details = FlushingSystemReportGenerator.GetWasserwechselFließwegdetailsTable(new[] { system }, new NoRooms());
+            var rows = details.Records.Select(Row).ToDictionary(r => (string)r["FließwegNummer"]);
+
+            // A: 4.91 l + 1.57 l at V1's 0.5 l/s, about 13 s; B: 4.91 l + 2.51 l at V2's 0.25 l/s, about 30 s,
+            // as the simulation times each flushing.
+            Assert.Equal(13, (double)rows["A"]["Spülzeit"], 0);
+            Assert.Equal(30, (double)rows["B"]["Spülzeit"], 0);
+            foreach (var flushingObject in system.FlushingObjects)
+                Assert.Equal(flushingObject.FullFlushingTime, (double)rows[flushingObject.FlowpathId]["Spülzeit"], 6);
+        }
     }
 }

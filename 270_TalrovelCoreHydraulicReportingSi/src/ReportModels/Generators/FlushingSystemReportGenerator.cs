@@ -214,7 +214,7 @@ namespace Talrovel.Core.Hydraulic.Reporting.Simulation.ReportModels.Generators
                 new Field("Image", typeof(System.Drawing.Bitmap), flushingValve?.Image),
                 new Field("Volumen", typeof(double), flushingValve?.Flowpath.GetFlushingVolume()),
                 new Field("Spülvolumenstrom", typeof(double), spülvolumenstrom),
-                new Field("Spülzeit", typeof(double), flushingValve?.Flowpath.Sections.Sum(z=>z.Umgebungstemperatur.InGradC)),
+                new Field("Spülzeit", typeof(double), flushingValve?.Flowpath.GetFlushingVolume().InLtr / flushingValve?.Vr.InLtrProSek),
                 new Field("TeilstreckenNummer", typeof(string)),
                 new Field("Spülnummer", typeof(int)),
                 new Field("HasAValves", typeof(bool), false),

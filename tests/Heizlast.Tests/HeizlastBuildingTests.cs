@@ -296,6 +296,15 @@ namespace Heizlast.Tests
                 Assert.Equal(new[] { kreuzend }, fehler.GetHandles());
                 var loesungen = new Talrovel.Core.QuickFixes.CadApi.CadApiSolutionFactory().GetSolutions(fehler);
                 Assert.Equal(new[] { "ShowAndZoomNextEntity", "ShowMarker" }, loesungen.Select(l => l.Id));
+
+                // A floor drawn outside every storey frame: the program gives it no storey, so it is refused, and its
+                // hatch does not stay behind in the drawing.
+                var ohneEtage = new Moq.Mock<IDHCIPlan>();
+                ohneEtage.Setup(p => p.CreateDHCIObjDFBtl()).Returns(() => plan.CreateDHCIObjDFBtl());
+                gewerk.Connect(new Programmverbindung(ohneEtage.Object));
+                Assert.Throws<Talrovel.Common.Exceptions.InvalidUserOperationException>(() => HorizontalesBauteilGraphicFactory.CreateManuelleGraphic(BauteilTyp.FB, "FB 1",
+                    new[] { new Point3d(20, 0, 0), new Point3d(24, 0, 0), new Point3d(24, 4, 0), new Point3d(20, 4, 0) }, null, 0, false));
+                Assert.Single(repository.GetEntities<BodenEntity>());
             }
             finally
             {

@@ -89,10 +89,11 @@ namespace Talrovel.Studio.Heizlast.Entities.Gebäude.Bauteile.Horizontal
                 HeizlastGewerk.HeizlastProvider.Erfassung.ErfasseHorizontalesBauteil(dhciBauteil);
 
                 // Recording assigns the storey, and a component outside every storey frame is not
-                // found again here.
+                // found again here; its hatch is taken out of the drawing again.
                 dhciBauteil = HeizlastGewerk.HeizlastProvider.GetDhciBauteil(CadObject.Handle) as IDHCIObjDFBtl;
                 if (dhciBauteil == null)
                 {
+                    DataEntity.Drawing.CadObjects.Erase(CadObject);
                     throw new InvalidUserOperationException("Das Bauteil konnte keiner Etage zugeordnet werden. Etagenrahmen vergessen?");
                 }
 

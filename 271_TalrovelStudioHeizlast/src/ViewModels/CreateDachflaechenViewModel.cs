@@ -73,8 +73,9 @@ namespace Talrovel.Studio.Heizlast.ViewModels
                 new Func<Point3d>(
                     () => CadApiHelper.GetPickPoint(BasePointSelection.Editor)));
 
-            var res = this.ViewModelFactory.Create<CreateDachAnhandKippachseViewModel>();
+            var res = this.AnhandKippachse;
 
+            res.HoeheKippachse = pnt.Result.Z;
             res.UpdateXYCoordinates();
         }
         #endregion

@@ -64,8 +64,9 @@ namespace Talrovel.MediaLink
         private bool UriAvalable(string uriString)
         {
             var uri = new Uri(uriString);
-            if (Hosts.ContainsKey(uriString))
-                return Hosts[uriString];
+            lock (Hosts)
+                if (Hosts.ContainsKey(uriString))
+                    return Hosts[uriString];
             var available = false;
             using (var client = new HttpClient())
             {
@@ -87,7 +88,8 @@ namespace Talrovel.MediaLink
 
             // A failed check is cached as well, so later loads of this address return false
             // without a new request.
-            Hosts.Add(uriString, available);
+            lock (Hosts)
+                Hosts[uriString] = available;
             return available;
         }
 

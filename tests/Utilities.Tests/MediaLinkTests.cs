@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Talrovel.MediaLink;
 using Xunit;
 
@@ -85,6 +87,25 @@ namespace Utilities.Tests
                 Assert.False(new MediaLinkRepository().TryLoadMediaLinksFromUri(uri));
                 Assert.Equal(1, server.RequestCount("/late.xml"));
                 Assert.Empty(repository.GetMediaLinksFromId("Heizlast"));
+            }
+        }
+
+        [Fact]
+        public void A_new_address_loaded_by_several_repositories_at_once_is_loaded_by_each()
+        {
+            using (var server = new LocalHttpServer())
+            {
+                server.Files["/medialinks.xml"] = Encoding.UTF8.GetBytes(Catalogue);
+                var uri = server.BaseUrl + "medialinks.xml";
+                var start = new Barrier(4);
+
+                var loads = Enumerable.Range(0, 4).Select(_ => Task.Factory.StartNew(() =>
+                {
+                    start.SignalAndWait();
+                    return new MediaLinkRepository().TryLoadMediaLinksFromUri(uri);
+                }, TaskCreationOptions.LongRunning)).ToArray();
+
+                Assert.All(loads, load => Assert.True(load.Result));
             }
         }
     }

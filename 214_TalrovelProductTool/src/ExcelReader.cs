@@ -44,7 +44,7 @@ internal class ExcelReader
         {
             var rowValues = GetRowValues(row);
 
-            if (rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
+            if (flagColumn >= 0 && articleIdColumn >= 0 && rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
                 articlesToChange.Add(RowToArticle([.. rowValues]));
         }
 
@@ -65,7 +65,7 @@ internal class ExcelReader
         {
             var rowValues = GetRowValues(row);
 
-            if (rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
+            if (flagColumn >= 0 && articleIdColumn >= 0 && rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
                 articlesToDelete.Add(RowToArticle([.. rowValues]));
         }
 
@@ -86,7 +86,7 @@ internal class ExcelReader
         {
             var rowValues = GetRowValues(row);
 
-            if (rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
+            if (flagColumn >= 0 && articleIdColumn >= 0 && rowValues.Count > flagColumn && rowValues.Count > articleIdColumn && rowValues[flagColumn] == "ja")
                 newArticles.Add(RowToArticle([.. rowValues]));
         }
 
@@ -174,10 +174,10 @@ internal class ExcelReader
 
         var component_name = string.Empty;
 
-        var split = (kategorieUndName < values.Length ? values[kategorieUndName] : string.Empty).Split('/');
+        var split = (kategorieUndName >= 0 && kategorieUndName < values.Length ? values[kategorieUndName] : string.Empty).Split('/');
         if (split.Any())
             component_name = split[split.Length -1].Trim();
 
-        return new ArticeInfo(hersteller < values.Length ? values[hersteller] : string.Empty, values[artikelId], component_name, produktfolgenName < values.Length ? values[produktfolgenName] : string.Empty);
+        return new ArticeInfo(hersteller >= 0 && hersteller < values.Length ? values[hersteller] : string.Empty, values[artikelId], component_name, produktfolgenName >= 0 && produktfolgenName < values.Length ? values[produktfolgenName] : string.Empty);
     }
 }

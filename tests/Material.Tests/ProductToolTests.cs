@@ -17,7 +17,7 @@ namespace Material.Tests
         public void DeletesAddsAndMovesTheArticlesOfTheSheetInTheComponentFiles()
         {
             var library = CopyLibrary();
-            var sheet = WriteSheet(Path.Combine(Dir, "Artikel.xlsx"),
+            var sheet = WriteSheet(Path.Combine(Dir, "Artikel.xlsx"), Columns,
                 new[] { "neutral", "Standard", "Trinkwasser / Armaturen / Absperrventil", "AV-20", "ja", "", "" },
                 new[] { "neutral", "Standard", "Trinkwasser / Armaturen / Absperrventil", "AV-25", "", "ja", "" },
                 // An empty cell in the middle is left out of the sheet's XML, as Excel does.
@@ -43,6 +43,23 @@ namespace Material.Tests
             Assert.Contains("Name=\"Translate$(Wasserzähler)\"", File.ReadAllText(Path.Combine(library, "Trinkwasser", "Wasserzaehler.component")));
         }
 
+        [Fact]
+        public void A_sheet_without_the_columns_of_other_tasks_deletes_its_articles()
+        {
+            var library = CopyLibrary();
+            // only the columns a deletion reads: no manufacturer, no flags for adding or moving
+            var sheet = WriteSheet(Path.Combine(Dir, "Loeschen.xlsx"),
+                new[] { "ProduktfolgenName", "KategorieUndName", "ArtikelId", "ArtikelId löschen" },
+                new[] { "Standard", "Trinkwasser / Armaturen / Absperrventil", "AV-20", "ja" });
+
+            var (exitCode, _) = Run("Talrovel.ProductTool.exe", $"\"{sheet}\" \"{library}\"", "\n");
+
+            Assert.Equal(0, exitCode);
+            var ventil = XmlPersistenceManager.LoadBauteil(Path.Combine(library, "Trinkwasser", "AbsperrVentil.component"));
+            var standard = ventil.ComponentProductInformation.GetGewerkProduktfolgenGruppen()["Trinkwasser"].Produktfolgen.Single();
+            Assert.Equal(new[] { "AV-15" }, standard.Produkte.Select(p => p.DatanormLink.ArtikelId));
+        }
+
         private static string WriteSheet(string path, params string[][] rows)
         {
             using (var document = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
@@ -57,7 +74,7 @@ namespace Material.Tests
                 workbookPart.Workbook.AppendChild(new Sheets(new Sheet { Id = workbookPart.GetIdOfPart(worksheetPart), SheetId = 1, Name = "Artikel" }));
 
                 uint rowIndex = 1;
-                foreach (var values in new[] { Columns }.Concat(rows))
+                foreach (var values in rows)
                 {
                     var row = new Row { RowIndex = rowIndex };
                     for (var i = 0; i < values.Length; i++)

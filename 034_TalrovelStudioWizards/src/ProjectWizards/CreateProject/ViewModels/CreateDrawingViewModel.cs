@@ -272,7 +272,7 @@ namespace Talrovel.Studio.Wizards.ProjectWizards.CreateProject.ViewModels
       if (projectNamePage.SelectedTemplateViewModel == projectNamePage.EmptyProjectTemplateViewModel)
         return false;
 
-      ZipFile zf = new ZipFile(Masterpage.ProjectNamePage.SelectedTemplateViewModel.Path);
+      using ZipFile zf = new ZipFile(Masterpage.ProjectNamePage.SelectedTemplateViewModel.Path);
 
       string entryPath;
       if (_selectedFolder.Parent == null)

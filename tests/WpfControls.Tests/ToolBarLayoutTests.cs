@@ -38,6 +38,20 @@ namespace WpfControls.Tests
             reread.LoadFromXElement(written);
             Assert.True(XNode.DeepEquals(written, reread.ToXElement()));
         }
+
+        [Fact]
+        public void LargeButtonsStayOnWhenALayoutIsSavedAndLoaded()
+        {
+            var menu = new ToolbarItemCollection();
+            menu.LoadFromXElement(XElement.Parse(Layout));
+            ((ToolbarItemCollection)menu.Items[2]).UseLargeButtons = true;
+
+            var reread = new ToolbarItemCollection();
+            reread.LoadFromXElement(menu.ToXElement());
+
+            Assert.True(((ToolbarItemCollection)reread.Items[2]).UseLargeButtons);
+            Assert.False(reread.UseLargeButtons);
+        }
     
 
         [Fact]

@@ -323,8 +323,8 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
 
         /// <summary>
         /// The displayname and visible attributes must be present, because their Value is read
-        /// directly. The expanded, usesmallbuttons and uselargebuttonsonwrappanel attributes are
-        /// optional and keep their current values when absent. Only the exact text "true" counts as
+        /// directly. The expanded, usesmallbuttons, uselargebuttons and uselargebuttonsonwrappanel
+        /// attributes are optional and keep their current values when absent. Only the exact text "true" counts as
         /// true.
         /// </summary>
         public override void LoadFromXElement(XElement element)
@@ -339,6 +339,10 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
             if (element.Attribute("usesmallbuttons") != null)
             {
                 UseSmallButtons = element.Attribute("usesmallbuttons").Value == "true";
+            }
+            if (element.Attribute("uselargebuttons") != null)
+            {
+                UseLargeButtons = element.Attribute("uselargebuttons").Value == "true";
             }
             if (element.Attribute("uselargebuttonsonwrappanel") != null)
             {
@@ -383,6 +387,7 @@ namespace Talrovel.Common.WPF.ToolBars.Model.ToolBarItems
             xItem.Add(new XAttribute("visible", IsVisible));
             xItem.Add(new XAttribute("expanded", IsExpanded));
             xItem.Add(new XAttribute("usesmallbuttons", UseSmallButtons));
+            xItem.Add(new XAttribute("uselargebuttons", UseLargeButtons));
             xItem.Add(new XAttribute("uselargebuttonsonwrappanel", UseLargeButtonsOnWrapPanel));
 
             foreach (ToolBarItem item in _toolBarItems)

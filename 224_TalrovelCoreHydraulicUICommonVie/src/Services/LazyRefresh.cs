@@ -113,9 +113,11 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Services
                 }, DispatcherPriority.Normal);
 
                 // Queued at Background priority so input and rendering go first before chaining
-                // the next refresh.
+                // the next refresh. This pass is done here, so its flag is cleared first, else the
+                // chained refresh would return at once.
                 await fe.Dispatcher.InvokeAsync(async () =>
                 {
+                    state.RefreshInProgress = false;
                     if (state.Dirty && fe.IsVisible)
                     {
                         await EnsureRefreshAsync(fe, state);
@@ -125,8 +127,8 @@ namespace Talrovel.Core.Hydraulic.UI.Common.Views.Services
             finally
             {
                 // The continuation may be on a pool thread, so the flag is reset through the
-                // dispatcher.
-                RunOnDispatcher(fe.Dispatcher, () => state.RefreshInProgress = false);
+                // dispatcher, unless a later refresh with its own token source has started by then.
+                RunOnDispatcher(fe.Dispatcher, () => { if (state.Cts.Token == token) state.RefreshInProgress = false; });
             }
         }
 

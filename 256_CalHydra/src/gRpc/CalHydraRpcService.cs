@@ -36,12 +36,18 @@ namespace CalHydra.gRpc
         private CalHydraApp App => (CalHydraApp)Application.Current;
 
         /// <summary>
-        /// Serialization runs on the gRPC thread. Only the trade switch and reading OuterXml are
-        /// marshalled to the UI dispatcher.
+        /// Serialization runs on the gRPC thread. Only the trade switch with reading the result of
+        /// the requested trade, and reading OuterXml, are marshalled to the UI dispatcher.
         /// </summary>
         public override Task<StringMessage> ExportCalculationResult(TradeMessage request, ServerCallContext context)
         {
-            var calculationResult = _mainViewModel.GetResult();
+            // Invoke throws when the service is not initialized, so this call fails instead of
+            // returning a State.
+            var calculationResult = Invoke(() =>
+            {
+                SetCalHydraTrade(request.Trade);
+                return _mainViewModel.GetResult();
+            });
             // With no result yet, the reply is an empty StringMessage, not an error.
             if (calculationResult == null)
             {
@@ -50,13 +56,7 @@ namespace CalHydra.gRpc
 
             var serializer = new CalculationResultSerializer();
             var doc = serializer.Serialize(calculationResult);
-            // Invoke throws when the service is not initialized, so this call fails instead of
-            // returning a State.
-            var calculationResultXml = Invoke(() =>
-            {
-                SetCalHydraTrade(request.Trade);
-                return doc.OuterXml;
-            });
+            var calculationResultXml = Invoke(() => doc.OuterXml);
             return Task.FromResult(new StringMessage{Value = calculationResultXml});
         }
 

@@ -74,6 +74,28 @@ namespace DomainTypes.Tests
         public Dictionary<string, int> Stände { get; }
     }
 
+    public class Kennung
+    {
+        public Kennung(int nummer)
+        {
+            Nummer = nummer;
+        }
+
+        public int Nummer { get; }
+    }
+
+    public class Ventil
+    {
+        public Ventil(string name, Kennung kennung)
+        {
+            Name = name;
+            Kennung = kennung;
+        }
+
+        public string Name { get; }
+        public Kennung Kennung { get; }
+    }
+
     public class XmlSerializationTests
     {
         [Fact]
@@ -171,6 +193,19 @@ namespace DomainTypes.Tests
 
             var gelesen = serializer.DeserializeXmlDocumentObject<Zähler>(document);
             Assert.Equal(new Dictionary<string, int> { { "WZ 1", 12 }, { "WZ 2", 7 } }, gelesen.Stände);
+        }
+
+        [Fact]
+        public void A_single_value_wrapper_is_read_back_as_its_value_and_a_missing_one_stays_null()
+        {
+            var serializer = new ObjectSerializer(new[] { typeof(Ventil) });
+
+            var mit = serializer.DeserializeXmlDocumentObject<Ventil>(serializer.SerializeObjectToXmlDocument(new Ventil("V 1", new Kennung(7))));
+            var ohne = serializer.DeserializeXmlDocumentObject<Ventil>(serializer.SerializeObjectToXmlDocument(new Ventil("V 2", null)));
+
+            Assert.Equal(7, mit.Kennung.Nummer);
+            Assert.Equal("V 2", ohne.Name);
+            Assert.Null(ohne.Kennung);
         }
     }
 }

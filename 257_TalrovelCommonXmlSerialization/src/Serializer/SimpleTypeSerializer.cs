@@ -93,14 +93,15 @@ namespace Talrovel.Common.XmlSerialization.Serializer
             if (type.IsEnum)
                 return Enum.Parse(type, value.ToString());
 
+            // The text "null" is what GetPropertyValueAsString writes for a null wrapper, so it
+            // reads back as null at this level, not as a new wrapper holding null.
+            if (value.ToString() == "null")
+                return null;
+
             var constructor = type.GetConstructors().Single(c => c.GetParameters().Length == 1);
             var parameter = constructor.GetParameters().Single();
 
-            // The text "null" becomes a null constructor argument at this level, which matches
-            // what GetPropertyValueAsString writes for a null wrapper.
-            var parameterValue = value.ToString() == "null"
-                ? null
-                : ConvertValue(value, parameter.ParameterType);
+            var parameterValue = ConvertValue(value, parameter.ParameterType);
 
             return constructor.Invoke(new[] { parameterValue });
         }

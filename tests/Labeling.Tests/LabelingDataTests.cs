@@ -122,8 +122,9 @@ namespace Labeling.Tests
 
             Assert.Equal("Installiert", TemplateDataPersistence
                 .LoadTemplateDataFromDirectory<LabelingSetting>(drawing, user, installation).SelectedTemplate.DisplayName);
-            // Without a user folder the installation folder is not asked either.
-            Assert.Empty(TemplateDataPersistence.LoadTemplateDataFromDirectory<LabelingSetting>(drawing, null, installation).Templates);
+            // Without a user folder the installation folder is still asked.
+            Assert.Equal("Installiert", TemplateDataPersistence
+                .LoadTemplateDataFromDirectory<LabelingSetting>(drawing, null, installation).SelectedTemplate.DisplayName);
 
             WriteTemplate(user, "Benutzer");
             Assert.Equal("Benutzer", TemplateDataPersistence

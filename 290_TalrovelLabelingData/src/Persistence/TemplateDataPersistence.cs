@@ -18,12 +18,11 @@ public static class TemplateDataPersistence
 		{
 			// Tried only when the main folder produced nothing and a user path is non-empty.
 			templates = LabelingPersistence.LoadTemplatesFromDirectory<TSetting>(userTemplateDirectory);
-			if(!templates.Any() && !string.IsNullOrEmpty(installationTemplateDirectory))
-			{
-				// Only consulted from within the user fallback, so a null user path skips it
-				// entirely.
-				templates = LabelingPersistence.LoadTemplatesFromDirectory<TSetting>(installationTemplateDirectory);
-			}
+		}
+		if(!templates.Any() && !string.IsNullOrEmpty(installationTemplateDirectory))
+		{
+			// Tried when neither folder before produced anything, also when no user path is given.
+			templates = LabelingPersistence.LoadTemplatesFromDirectory<TSetting>(installationTemplateDirectory);
 		}
 
 		return new LabelingTemplatesConfiguration(templates);

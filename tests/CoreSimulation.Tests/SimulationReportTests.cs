@@ -14,6 +14,7 @@ using Talrovel.Core.Material.Model;
 using Talrovel.Core.PipeNetwork.Model.Rooms;
 using Talrovel.Core.Simulation;
 using Talrovel.Core.Simulation.Contracts.Model;
+using Talrovel.Core.Simulation.Flushing;
 using Talrovel.Material.Articles.Contract.Model;
 using Talrovel.Printing.Contracts;
 using Talrovel.Printing.Contracts.UniversalReportModel;
@@ -98,6 +99,20 @@ namespace CoreSimulation.Tests
             return core;
         }
 
+        /// <summary>The flushing network, its system's flushing run to its end.</summary>
+        private static FlushingSystem SimulatedFlushing()
+        {
+            var core = Load("flushing.dcs");
+            var system = core.FlushingSystems.Single();
+            using (var stopped = new ManualResetEvent(false))
+            {
+                core.SimulationStoped += (s, e) => stopped.Set();
+                system.StartAnimation();
+                Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
+            }
+            return system;
+        }
+
         private static Dictionary<string, object> Row(Record record) => record.Fields.GroupBy(f => f.Name).ToDictionary(g => g.Key, g => g.First().Value);
 
         private SimulationReportModel NewModel(SimulationCore core, SimulationReportOptions options, params Table[] tables)
@@ -173,14 +188,7 @@ namespace CoreSimulation.Tests
         [Fact]
         public void FlushingOverviewListsEachSectionUnderTheFirstObjectThatFlushesIt()
         {
-            var core = Load("flushing.dcs");
-            var system = core.FlushingSystems.Single();
-            using (var stopped = new ManualResetEvent(false))
-            {
-                core.SimulationStoped += (s, e) => stopped.Set();
-                system.StartAnimation();
-                Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
-            }
+            var system = SimulatedFlushing();
 
             var overview = FlushingSystemReportGenerator.GetWasserwechselÜbersichtTable(new NoRooms(), new[] { system }, r => true);
             var record = overview.Records.Single();
@@ -203,14 +211,7 @@ namespace CoreSimulation.Tests
         [Fact]
         public void FlowPathDetailsGiveEachValvesFlushingTimeAsItsVolumeOverItsFlow()
         {
-            var core = Load("flushing.dcs");
-            var system = core.FlushingSystems.Single();
-            using (var stopped = new ManualResetEvent(false))
-            {
-                core.SimulationStoped += (s, e) => stopped.Set();
-                system.StartAnimation();
-                Assert.True(stopped.WaitOne(TimeSpan.FromSeconds(60)));
-            }
+            var system = SimulatedFlushing();
 
             var details = FlushingSystemReportGenerator.GetWasserwechselFließwegdetailsTable(new[] { system }, new NoRooms());
             var rows = details.Records.Select(Row).ToDictionary(r => (string)r["FließwegNummer"]);

@@ -55,6 +55,17 @@ namespace Persistence.Tests
         }
 
         [Fact]
+        public void ReadsBackAMigrationFileItWrote()
+        {
+            var migration = PinkMigrationIO.ReadFrom(new StringReader("1.0.0 -> 1.1.0\r\nPump -> Pump:\r\n  Double Hoehe -> Double Head\r\n"));
+            var file = Path.GetTempFileName();
+            migration.WriteToFile(file);
+
+            Assert.Equal(migration.ToString(), PinkMigration.ReadFromFile(file).ToString());
+            File.Delete(file);
+        }
+
+        [Fact]
         public void AMapWithARenamedFieldIsNotEqualToTheMapItCameFrom()
         {
             var map = PinkMapBuilder.CreateMapForTypes(new[] { typeof(Pump) }, new SemanticVersion(1, 1, 0));

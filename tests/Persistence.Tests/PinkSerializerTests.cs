@@ -126,6 +126,17 @@ namespace Persistence.Tests
         }
 
         [Fact]
+        public void ReadsBackAMigrationFileItWrote()
+        {
+            var migration = Migration("0.0.1 -> 0.0.2", "Lamp -> Lamp:", "  String Colour -> String Farbe");
+            var file = Path.GetTempFileName();
+            migration.WriteToFile(file);
+
+            Assert.Equal(migration.ToString(), PinkMigration.ReadFromFile(file).ToString());
+            File.Delete(file);
+        }
+
+        [Fact]
         public void RejectsAMigrationWithoutVersionArrow()
         {
             Assert.Throws<PinkPersistanceException>(() => Migration("0.0.1 0.0.2", "Lamp -> Lamp:"));

@@ -209,8 +209,8 @@ namespace Talrovel.Common.PinkPersistence.Migration
         }
 
         /// <summary>
-        /// Migrations are stored with their own fixed map, which covers only PinkMigration and
-        /// PinkTypeMapping at schema version 0.0.1.
+        /// A fixed map of its own, which covers only PinkMigration and PinkTypeMapping at schema
+        /// version 0.0.1; migration files themselves are text (PinkMigrationIO).
         /// </summary>
         private static PinkMap CreatePinkMap()
         {
@@ -227,8 +227,10 @@ namespace Talrovel.Common.PinkPersistence.Migration
 
         public static PinkMigration ReadFromFile(string filename)
         {
-            var serializer = CreateSerializer();
-            return serializer.Deserialize<PinkMigration>(filename);
+            using (var reader = System.IO.File.OpenText(filename))
+            {
+                return PinkMigrationIO.ReadFrom(reader);
+            }
         }
 
         public void WriteTo(System.IO.TextWriter writer)

@@ -166,8 +166,10 @@ namespace Talrovel.Core.PinkPersistence.Migration
         }
         public static PinkMigration ReadFromFile(string filename)
         {
-            var serializer = CreateSerializer();
-            return serializer.Deserialize<PinkMigration>(filename);
+            using (var reader = File.OpenText(filename))
+            {
+                return PinkMigrationIO.ReadFrom(reader);
+            }
         }
         public void WriteTo(TextWriter writer)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Talrovel.Common.Domaintypes;
@@ -233,10 +234,10 @@ namespace Talrovel.Core.Hydraulic.Persistence
             StringBuilder result = new StringBuilder();
             foreach (ZubehörLink link in links)
             {
-                // The quantity is written with the current culture's number format, as is the
-                // parse in ZubehörLinksFromString.
+                // The quantity is written with the invariant number format, as is the first parse
+                // in ZubehörLinksFromString.
                 string linkString = $"{link.DatanormLink.HerstellerId}{SpaltenSeparator}{link.DatanormLink.ArtikelId}" +
-                                    $"{SpaltenSeparator}{link.Menge}{ZeilenSeparator}";
+                                    $"{SpaltenSeparator}{link.Menge.ToString(CultureInfo.InvariantCulture)}{ZeilenSeparator}";
                 result.Append(linkString);
             }
 
@@ -262,8 +263,9 @@ namespace Talrovel.Core.Hydraulic.Persistence
             {
                 string[] values = linkString.Split(SpaltenSeparator);
                 // Lines with a field count other than three, or with a quantity that does not
-                // parse, are dropped silently instead of failing the whole string.
-                if (values.Length !=3 || !double.TryParse(values[2], out double amount))
+                // parse, are dropped silently instead of failing the whole string. Quantities
+                // written before in the current culture's format are still read.
+                if (values.Length !=3 || (!double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double amount) && !double.TryParse(values[2], out amount)))
                 {
                     continue;
                 }

@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
+using System.Threading;
+using Talrovel.Common.Domaintypes;
+using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Persistence;
 using Talrovel.Core.Hydraulic.Persistence.Data;
 using Talrovel.Core.Hydraulic.Persistence.Exceptions;
@@ -32,6 +36,24 @@ namespace HydraulicPersistence.Tests
             Assert.Equal(20.0, loaded.TEMP_UMGEBUNG);
             Assert.Equal(0.035, loaded.INS_LAMBDA);
             Assert.Null(loaded.MATERIAL);
+        }
+
+        [Fact]
+        public void AccessoryQuantitySavedUnderAGermanCultureIsReadBackUnderAnEnglishOne()
+        {
+            var kultur = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var text = BauteilMapper.ZubehörLinksToString(new[] { new ZubehörLink(new DatanormLink("H1", "A1"), 0.5) });
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+
+                Assert.Equal(0.5, Assert.Single(BauteilMapper.ZubehörLinksFromString(text)).Menge);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultur;
+            }
         }
 
         [Fact]

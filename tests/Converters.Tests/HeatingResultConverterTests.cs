@@ -45,8 +45,9 @@ namespace Converters.Tests
             netz.AddObject(heizkörper, new PointWithMedium(x, y, 0, Medium.HeizwasserVorlauf), new PointWithMedium(x, y, -0.5, Medium.HeizwasserRücklauf));
         }
 
-        // A transfer point feeds two radiators (1.5 kW at 6 m, 1.0 kW at 3 m, or there a non-flowed buffer tank); one steel pipe series DN 10 to 20.
-        private static IHeizungsAuslegungsErgebnis Berechne(out IProductData productData, out List<IMessage> meldungen, out HeizungsBerechnungsOptionen berechnung, bool pufferspeicher = false)
+        // A transfer point feeds two radiators (1.5 kW at 6 m, 1.0 kW at 3 m, or there another 1.0 kW consumer); one steel pipe series DN 10 to 20.
+        private static IHeizungsAuslegungsErgebnis Berechne(out IProductData productData, out List<IMessage> meldungen, out HeizungsBerechnungsOptionen berechnung,
+            Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.ThermischerVerbraucher verbraucher = null)
         {
             var netz = new TestNetzwerk();
             netz.AddObject(new HeizungsAnfangsÜbergabePunkt(), new PointWithMedium(0, 0, 0, Medium.HeizwasserVorlauf), new PointWithMedium(0, 0, -0.5, Medium.HeizwasserRücklauf));
@@ -54,11 +55,10 @@ namespace Converters.Tests
             Rohr(netz, Medium.HeizwasserVorlauf, 2, 0, 0, 6, 0, 0);
             Rohr(netz, Medium.HeizwasserVorlauf, 2, 0, 0, 2, 3, 0);
             Heizkörper(netz, 6, 0, 1.5);
-            if (pufferspeicher)
+            if (verbraucher != null)
             {
-                var puffer = new Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.PufferspeicherNichtDurchflossen();
-                puffer.Merkmale.Leistung = Leistung.FromKW(1.0);
-                netz.AddObject(puffer, new PointWithMedium(2, 3, 0, Medium.HeizwasserVorlauf), new PointWithMedium(2, 3, -0.5, Medium.HeizwasserRücklauf));
+                verbraucher.Merkmale.Leistung = Leistung.FromKW(1.0);
+                netz.AddObject(verbraucher, new PointWithMedium(2, 3, 0, Medium.HeizwasserVorlauf), new PointWithMedium(2, 3, -0.5, Medium.HeizwasserRücklauf));
             }
             else
             {
@@ -146,7 +146,7 @@ namespace Converters.Tests
         [Fact]
         public void ANonFlowedBufferTankReportsItsTotalReturnAndSupplyLengths()
         {
-            var ergebnis = Berechne(out var productData, out var meldungen, out var berechnung, pufferspeicher: true);
+            var ergebnis = Berechne(out var productData, out var meldungen, out var berechnung, new Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.PufferspeicherNichtDurchflossen());
 
             var result = Talrovel.Core.Hydraulic.ResultConverter.ResultConverter.CreateHeatingCalculationResult(ergebnis, productData, productData.TechnischeDatenRepository,
                 new Mock<IMaterialRepository>().Object, meldungen, new Mock<IReadOnlyAktiveProduktfolgenRepository>().Object, berechnung,
@@ -155,6 +155,19 @@ namespace Converters.Tests
             // 2 m + 3 m out to the tank and the same back
             var puffer = Assert.Single(result.Components.OfType<PufferspeicherNichtDurchflossen>());
             Assert.Equal(new[] { 10.0, 5.0, 5.0 }, new[] { puffer.GesamtFließwegLänge, puffer.RücklaufFließwegLänge, puffer.VorlaufFließwegLänge });
+        }
+
+        [Fact]
+        public void AHotWaterHeaterReportsItsSupplyAndReturnTemperatures()
+        {
+            var ergebnis = Berechne(out var productData, out var meldungen, out var berechnung, new Talrovel.Core.Hydraulic.Heizung.Bauteile.Verbraucher.TrinkwasserErwärmerHeizung());
+
+            var result = Talrovel.Core.Hydraulic.ResultConverter.ResultConverter.CreateHeatingCalculationResult(ergebnis, productData, productData.TechnischeDatenRepository,
+                new Mock<IMaterialRepository>().Object, meldungen, new Mock<IReadOnlyAktiveProduktfolgenRepository>().Object, berechnung,
+                new Mock<IGefiltertesPickerDataRepository>().Object, "Projekt 1");
+
+            var erwärmer = Assert.Single(result.Components.OfType<Trinkwassererwärmerheizung>());
+            Assert.Equal(new[] { 70.0, 50.0 }, new[] { erwärmer.VorlaufTemperatur, erwärmer.RücklaufTemperatur });
         }
     }
 }

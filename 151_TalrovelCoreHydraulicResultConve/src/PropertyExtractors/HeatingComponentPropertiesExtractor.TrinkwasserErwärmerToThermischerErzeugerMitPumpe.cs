@@ -58,13 +58,13 @@ namespace Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExt
             return new Trinkwassererwärmerheizung(
                 componentData,
                 gesamtfließweglänge: (GetFließwegLänge(vorlaufFließweg) + GetFließwegLänge(rücklaufFließweg)).InMeter,
-                vorlauffließweglänge: GetFließwegLänge(rücklaufFließweg).InMeter,
-                rücklauffließweglänge: GetFließwegLänge(vorlaufFließweg).InMeter,
+                vorlauffließweglänge: GetFließwegLänge(vorlaufFließweg).InMeter,
+                rücklauffließweglänge: GetFließwegLänge(rücklaufFließweg).InMeter,
                 inhalt: GetValue(trinkwasserErwärmerHeizung.Merkmale.FestgelegterInhalt?.InLtr),
                 leistung: GetValue(trinkwasserErwärmerHeizung.Merkmale.Leistung?.InKW),
                 massenstrom: GetValue(heizungsTeilstreckenErgebnis?.Massenstrom.InKgProH),
-                vorlauftemperatur: GetValue(rücklaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
-                rücklauftemperatur: GetValue(vorlaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
+                vorlauftemperatur: GetValue(vorlaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
+                rücklauftemperatur: GetValue(rücklaufFließweg?.Teilstrecken.Last().FluidTemperatur?.InGradC),
                 druckverlust: GetValue(druckverlust?.InHPa),
                 pwhtemperatur: pwhTemperature.InGradC,
                 isvorrangschaltung: trinkwasserErwärmerHeizung.IsVorrangschaltung);

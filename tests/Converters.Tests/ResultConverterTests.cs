@@ -1,10 +1,23 @@
+using System.Collections.Generic;
 using System.Linq;
+using Moq;
 using Talrovel.Api.Hydraulic;
 using Talrovel.Api.Hydraulic.Trade.WasteWater;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Exceptions;
 using Talrovel.Core.Hydraulic.Abwasser.Bauteile.Teilstrecken;
+using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors;
 using Talrovel.Core.Hydraulic.ResultConverter.PropertyExtraction.PropertyExtractors.Pipes;
+using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Einbauteile.Apparate;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Options.Immutable;
+using Talrovel.Core.Hydraulic.Trinkwasser.Services.Optionen;
+using Talrovel.Core.Material.Contracts;
+using Talrovel.Core.Products;
+using Talrovel.Core.Produktfolgen.Contracts;
+using Talrovel.Common.Domaintypes.Thermodynamik;
+using Talrovel.Material.TechnicalData.RohreFormstücke;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Messages.Contracts;
 using Xunit;
@@ -48,6 +61,27 @@ namespace Converters.Tests
             var section = Assert.IsType<VacuumDrainageSection>(new WasteWaterSectionAndFlowpathFactory(null, null, null, null, null).GetSection(teilstrecke));
 
             Assert.Equal(new[] { 1, 2, 3 }, new[] { section.Winkel15, section.Winkel30, section.Winkel70 });
+        }
+
+        [Fact]
+        public void AnApplianceWithoutAFixedMaximumPressureLossReportsTheMaximumOfItsType()
+        {
+            // the options allow 300 hPa for a general appliance and 150 hPa for a filter; a water softener keeps its 500 hPa
+            var d = TrinkwasserOptionenDefaults.Defaults;
+            var optionen = new TrinkwasserOptionen(d.Nutzungsarten, d.Nutzungseinheiten,
+                new ApparateDimensionierungsOptionen(new[] { new ApparateDruckverlustOptionen(ApparateTyp.Sonstige, DruckVerlust.FromHPa(300)), new ApparateDruckverlustOptionen(ApparateTyp.Filter, DruckVerlust.FromHPa(150)) },
+                    d.ApparateDimensionierungsOptionen.MaximaleGeschwindigkeiten),
+                d.BauteilEigenschaftenOptionen, d.TrinkwasserDimensionierungsOptionen, d.TrinkwasserValidierungsOptionen, d.VolumenstromBerechnungsOptionen,
+                d.StagnationBeiTerminierungsbauteilenValidierungsOptionen, d.TeilstreckenTypSpezifischeOptionen, d.MindestdruckOptionen, d.NennweitenBerechnungsOptionen,
+                d.TrinkwasserMaterialOptionen, d.SymbolToPrefixMappings, d.HerstellerId, d.OptionenSindKonfiguriert, d.ExpertenOptionenAktiv, d.SymbolToProduktfolgeMappings,
+                d.AusgeblendeteRohre, d.VerlegeArten, d.HydrantenOptionen, d.SimulationOptions, d.IsSectionSplitSupported);
+            var extractor = new PotableWaterComponentPropertiesExtractor(new Mock<ITrinkwasserAuslegungsErgebnis>().Object, new Mock<IProductData> { DefaultValue = DefaultValue.Mock }.Object, null,
+                new Mock<IMaterialRepository>().Object, null, optionen, new Mock<IReadOnlyAktiveProduktfolgenRepository>().Object, null, null, null);
+
+            double Maximum(Apparat apparat) => Assert.IsType<Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen.Apparat>(
+                extractor.GetComponent(apparat, new Dictionary<Talrovel.Core.Hydraulic.Bauteile.Einbauteile.PipeSegment, IRohr>())).MaximalerDruckverlust;
+
+            Assert.Equal(new[] { 300.0, 150.0 }, new[] { Maximum(new Apparat()), Maximum(new Filter()) });
         }
     }
 }

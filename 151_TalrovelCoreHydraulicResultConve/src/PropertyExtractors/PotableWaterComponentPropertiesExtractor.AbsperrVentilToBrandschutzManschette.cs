@@ -151,7 +151,7 @@ public partial class PotableWaterComponentPropertiesExtractor : ComponentPropert
 
         // A fixed maximum on the appliance takes precedence over the value from the sizing
         // options.
-        var maxDruckverlust = apparat.Merkmale.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(ApparateTyp.Wasserenthärter).InHPa;
+        var maxDruckverlust = apparat.Merkmale.FestgelegterMaxDruckverlust?.InHPa ?? _imTrinkwasserOptionen.ApparateDimensionierungsOptionen.GetMaximalerDruckerverlust(apparat switch { Filter => ApparateTyp.Filter, RohrTrenner => ApparateTyp.Rohrtrenner, _ => ApparateTyp.Sonstige }).InHPa;
 
         // A missing pressure loss goes out as 0.
         return new Talrovel.Api.Hydraulic.Common.Components.Trinkwasser.Armaturen.Apparat(cd, maxDruckverlust, druckVerlust?.InHPa ?? 0);

@@ -1216,7 +1216,7 @@ namespace Talrovel.HSI
             // 
             resources.ApplyResources(this.textBox6, "textBox6");
             this.textBox6.BackgroundImage = null;
-            this.textBox6.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.hSISurfaceBindingSource, "DivisionOccupiedArea", true));
+            this.textBox6.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.hSISurfaceBindingSource, "DivisionPeripheralArea", true));
             this.textBox6.Font = null;
             this.textBox6.Name = "textBox6";
             // 

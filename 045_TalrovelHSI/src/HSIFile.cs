@@ -214,7 +214,7 @@ namespace Talrovel.HSI
 					}
 				}
 
-				// Alle Nodes mit Attribut imported aus Zieldatei raus
+				// Alle Nodes mit Attribut imported aus Zieldatei raus, Boq-Items eigener Flächen bleiben
 				for (int i = 0; i < cdoc.DocumentElement.ChildNodes.Count; )  
 				{	
 					XmlNode node = cdoc.DocumentElement.ChildNodes[i];
@@ -223,7 +223,7 @@ namespace Talrovel.HSI
 					XmlAttribute attrImported = node.Attributes == null ? null : node.Attributes["imported"];
 					if ((node.Name == "surface" && attrImported != null && attrImported.Value == "true")
 						||
-						node.Name == "boqitem") 
+						(node.Name == "boqitem" && !HasOwnSurface((XmlElement)node))) 
 					{
 						cdoc.DocumentElement.RemoveChild(node);
 					}
@@ -260,6 +260,22 @@ namespace Talrovel.HSI
 			}
 		}
 		
+		/// <summary>
+		/// True when a surface that was not imported has the boqitem's building, floor, room and index.
+		/// </summary>
+		private static bool HasOwnSurface(XmlElement boqitem)
+		{
+			foreach (XmlNode node in boqitem.ParentNode.ChildNodes)
+			{
+				XmlElement surface = node as XmlElement;
+				if (surface != null && surface.Name == "surface" && surface.GetAttribute("imported") != "true"
+					&& surface.GetAttribute("building") == boqitem.GetAttribute("building") && surface.GetAttribute("floor") == boqitem.GetAttribute("floor")
+					&& surface.GetAttribute("room") == boqitem.GetAttribute("room") && surface.GetAttribute("index") == boqitem.GetAttribute("index"))
+					return true;
+			}
+			return false;
+		}
+
 		public HSISurface[] Surfaces 
 		{
 			get 

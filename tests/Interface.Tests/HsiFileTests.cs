@@ -96,13 +96,24 @@ namespace Interface.Tests
             Assert.True(new HSIFile(source).ImportTo(fresh));
             Assert.True(new HSIFile(fresh).Surfaces.All(x => x.Imported));
 
-            // An existing target keeps its own surfaces, loses its boq items and gets the imported ones.
+            // An existing target keeps its own surfaces, loses the boq items no own surface has and gets the imported ones.
             string target = Write("dst.hsi", Surface2 + "<boqitem building=\"X\" floor=\"1\" room=\"1\" index=\"1\" />");
             Assert.True(new HSIFile(source).ImportTo(target));
             HSIFile merged = new HSIFile(target);
             Assert.Equal(new[] { false, true }, merged.Surfaces.Select(x => x.Imported));
             XmlNodeList boq = merged.Document.SelectNodes("hsi:surfaces/hsi:boqitem", merged.Manager);
             Assert.Equal("EG", ((XmlElement)boq.Cast<XmlNode>().Single()).GetAttribute("floor"));
+        }
+
+        [Fact]
+        public void ImportKeepsTheBoqItemsOfTheTargetsOwnSurfaces()
+        {
+            string source = Write("src.hsi", Surface1 + Boq1);
+            string target = Write("dst.hsi", Surface2 + "<boqitem building=\"A\" floor=\"OG\" room=\"2.01\" index=\"1\" />");
+            Assert.True(new HSIFile(source).ImportTo(target));
+            HSIFile merged = new HSIFile(target);
+            XmlNodeList boq = merged.Document.SelectNodes("hsi:surfaces/hsi:boqitem", merged.Manager);
+            Assert.Equal(new[] { "OG", "EG" }, boq.Cast<XmlElement>().Select(x => x.GetAttribute("floor")));
         }
 
         [Fact]

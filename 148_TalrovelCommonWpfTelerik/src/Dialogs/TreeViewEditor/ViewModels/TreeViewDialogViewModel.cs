@@ -74,10 +74,10 @@ namespace Talrovel.Common.WpfTelerik.Dialogs.TreeViewEditor.ViewModels
             set
             {
                 // Every assignment rebuilds the tree through ExpandAction, even when the value is
-                // unchanged, so the tree control must have set ExpandAction before this is
-                // written.
+                // unchanged; before the tree control has set ExpandAction its first build reads the
+                // value.
                 _sindOptionalePanelsSichtbar = value;
-                ExpandAction.Invoke();
+                ExpandAction?.Invoke();
                 OnPropertyChanged();
             }
         }

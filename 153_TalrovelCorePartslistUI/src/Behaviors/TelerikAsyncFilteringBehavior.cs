@@ -173,7 +173,9 @@ namespace Talrovel.Core.Partslist.UI.Behaviors
                 }
 
                 Func<object, object> func = this.CreateGetValueFunc(item);
-                return func(item);
+                // The search runs on worker threads; an element's properties are read on its own thread.
+                DependencyObject element = item as DependencyObject;
+                return element == null ? func(item) : element.Dispatcher.Invoke(() => func(item));
             }
 
             private Func<object, object> CreateGetValueFunc(object item)
@@ -348,7 +350,7 @@ namespace Talrovel.Core.Partslist.UI.Behaviors
             FrameworkElement element = o as FrameworkElement;
             if (element != null)
             {
-                string plainText = GetPlainText(element);
+                string plainText = element.Dispatcher.Invoke(() => GetPlainText(element));
                 if (plainText != null)
                     return plainText;
             }

@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using Moq;
 using Talrovel.Common.Domaintypes;
 using Talrovel.Common.Domaintypes.Geometrie;
 using Talrovel.Common.Domaintypes.Hydraulik;
 using Talrovel.Common.Domaintypes.Thermodynamik;
 using Talrovel.Common.Physics.Fluids;
+using Talrovel.Common.UiServices.Messages;
+using Talrovel.Core.Hydraulic.Contracts.Optionen.Immutable;
 using Talrovel.Core.Hydraulic.Bauteile.Einbauteile;
 using Talrovel.Core.Hydraulic.Fließwege;
 using Talrovel.Core.Hydraulic.Fluid.Teilstrecken;
@@ -14,9 +18,11 @@ using Talrovel.Core.Hydraulic.Teilstrecken;
 using Talrovel.Core.Hydraulic.Teilstrecken.Exceptions;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Ergebnisse;
+using Talrovel.Core.Hydraulic.Trinkwasser.Contracts.Teilstrecken;
 using Talrovel.Core.Hydraulic.Trinkwasser.Services.Auslegung;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services;
 using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik;
+using Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik.HydraulischerAbgleich;
 using Talrovel.Core.Hydraulic.Trinkwasser.Bauteile.Ergebnisse;
 using Talrovel.Core.PipeNetwork.Model.Bauteile;
 using Talrovel.Material.TechnicalData.RohreFormstücke;
@@ -134,6 +140,63 @@ namespace Trinkwasser.Tests
 
             Assert.Throws<InvalidOperationException>(() => regel.BerechneGesamtVolumenstrom(
                 new FluidTeilstrecke[] { Leitung(Medium.PWH, 10, 60, 20) }, new FluidTeilstrecke[] { rücklauf }, TemperaturDifferenz.Zero, Temperatur.FromGradC(60), Leistung.FromWatt(100), false, false));
+        }
+
+        /// <summary>The flow search on a loop whose far end has 60 - 2000 / (flow in l/h + 200) °C.</summary>
+        private sealed class Suchlauf : PwhZirkulationsAuslegungIterationsService
+        {
+            public Suchlauf() : base(null, null, null, null, null, null, null, null, null, null, null, null) { }
+
+            public double VolumenstromInLtrProH { get; private set; }
+
+            public override void SetzeVolumenströme(ITrinkwasserZirkulationsAnlage zirkulationsAnlage, RohrOptions rohrOptions, Ringleitung[] ringleitungen, Volumenstrom zirkulationsGesamtVolumenstrom, Verhältnis? beimischGrad,
+                Leistung wärmeVerlust, IDictionary<FluidTeilstrecke, Leistung> teilstreckenWärmeVerluste, Verhältnis nutzungsArtenFaktor, int maxHydrantenTypS, int maxHydrantenTypF)
+                => VolumenstromInLtrProH = zirkulationsGesamtVolumenstrom.InLtrProH;
+
+            public override void BerechneTemperaturVerlauf(ITrinkwasserZirkulationsAnlage zirkulationsAnlage, Ringleitung[] ringleitungen, TeilstreckenTypSpezifischeOptionen optionen, BetriebsFall betriebsFall)
+                => ((FluidTeilstreckenErgebnis)zirkulationsAnlage.ZirkulationsKreise.First().LetzteRücklaufTeilstrecke.GetTeilstreckenDatenDesBetriebsFalls(betriebsFall).GetTrinkwasserDaten())
+                    .AusgangsTemperatur = Temperatur.FromGradC(60 - 2000 / (VolumenstromInLtrProH + 200));
+        }
+
+        [Fact]
+        public void The_flow_search_of_a_hot_water_case_finds_the_flow_that_keeps_the_far_end_warm()
+        {
+            var anlage = new Mock<ITrinkwasserZirkulationsAnlage>();
+            anlage.Setup(a => a.ZirkulationsKreise).Returns(new[] { Kreis(new[] { Leitung(Medium.PWH, 20, 60, 20) }, new[] { Leitung(Medium.PWH_C, 20, 55, 20) }) });
+            var suchlauf = new Suchlauf();
+
+            suchlauf.OptimiereZirkulationsVolumenstrom(Volumenstrom.FromLtrProH(800), anlage.Object, null, new Ringleitung[0], null, null, default, null, Temperatur.FromGradC(60),
+                BetriebsFall.Warmwasserzirkulation, TemperaturDifferenz.FromKelvin(5), Leistung.Zero, 0, 0);
+
+            // The far end reaches 60 - 5 °C from 200 l/h on; the search ends within 5 % of it.
+            Assert.InRange(suchlauf.VolumenstromInLtrProH, 190, 210);
+        }
+
+        [Fact]
+        public void A_circuit_that_cannot_be_balanced_leaves_the_smaller_circuits_balanced()
+        {
+            RegulierventilMitZusatzInfo Ventil() => new RegulierventilMitZusatzInfo(null) { DruckverlustÜberVentil = DruckVerlust.FromHPa(10), MaximalerDifferenzDruck = DruckVerlust.FromHPa(500) };
+            FließwegMitZusatzInfo Weg(double ohneVentilInHPa, RegulierventilMitZusatzInfo ventil)
+            {
+                var weg = new FließwegMitZusatzInfo(new Teilstrecke[0])
+                {
+                    DruckVerlustOhneRegelVentile = DruckVerlust.FromHPa(ohneVentilInHPa), GesamtDruckVerlust = DruckVerlust.FromHPa(ohneVentilInHPa + 10),
+                    ZirkulationsKreis = Kreis(new[] { Leitung(Medium.PWH, 10, 60, 20) }, new[] { Leitung(Medium.PWH_C, 10, 55, 20) })
+                };
+                weg.RegulierVentile.Add(ventil);
+                return weg;
+            }
+            var gemeinsam = Ventil();
+            var eigenes = Ventil();
+            var meldungen = new MessageCollection();
+
+            // The largest path (410 hPa) fixes the valve it shares with the second one (310 hPa), which has none left to throttle.
+            typeof(HydraulischerAbgleichRegel).GetMethod("ReguliereAlleNochNichtEinreguliertenVentile", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new HydraulischerAbgleichRegel(null, meldungen), new object[] { new List<FließwegMitZusatzInfo> { Weg(400, gemeinsam), Weg(300, gemeinsam), Weg(200, eigenes) } });
+
+            Assert.Single(meldungen);
+            // The third path still takes the 200 hPa it lacks on its own valve.
+            Assert.Equal(210, eigenes.DruckverlustÜberVentil.InHPa, 6);
         }
     }
 }

@@ -364,11 +364,11 @@ public abstract class ZirkulationsAuslegungIterationsServiceBasis
                 }
             }
 
-            // Hot water must stay warm enough, so a far-end temperature below the supply
-            // temperature minus the spread means the flow is still too small. In every other case
-            // the bound is the supply temperature plus the spread, so only a temperature above it
-            // counts as too little flow.
-            reduziereVolumenstrom = betriebsFall == BetriebsFall.PwhZirkulation
+            // Hot water (every case but the cold-water circulation, as above) must stay warm, so a
+            // far-end temperature below the supply temperature minus the spread means the flow is
+            // still too small. For the cold-water circulation the bound is the supply temperature
+            // plus the spread, so only a temperature above it counts as too little flow.
+            reduziereVolumenstrom = betriebsFall != BetriebsFall.PwcZirkulation
                 ? maxTemperaturFernsteTeilstrecke < tweTemperatur.InGradC - spreizung.InKelvin
                 : maxTemperaturFernsteTeilstrecke > tweTemperatur.InGradC + spreizung.InKelvin;
 

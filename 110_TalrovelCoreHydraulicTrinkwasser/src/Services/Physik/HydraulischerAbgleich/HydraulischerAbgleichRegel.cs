@@ -360,13 +360,13 @@ namespace Talrovel.Core.Hydraulic.Trinkwasser.Zirkulation.Services.Physik.Hydrau
                 if (!result)
                 {
                     // Without an unregulated valve, the path cannot take the remainder. An error
-                    // is reported, and the return stops balancing all remaining paths.
+                    // is reported for its circuit, and the remaining paths are still balanced.
                     var lastRegulierVentil = fließweg.RegulierVentile.FirstOrDefault(r => !r.IsReguliert);
                     if (lastRegulierVentil == null)
                     {
                         _messageCollection.Add(new InvalidZirkulationsKreisException(fließweg.ZirkulationsKreis,
                             DitaTextFactory.DerZirkulationskreisKonnteNichtAbgeglichenWerden()), MessageLevel.Error);
-                        return;
+                        continue;
                     }
                     // The remainder goes only into the Kv target of this valve. Its drop used for
                     // the final Kv value stays unchanged.

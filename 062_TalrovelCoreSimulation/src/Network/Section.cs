@@ -358,9 +358,9 @@ namespace Talrovel.Core.Simulation.Network
 
         public bool IsInlinerSection
         {
-            // True when this section itself lies inside another pipe, that is, when the saved data
-            // named a host. It is not the same as InlinerSections, which lists pipes contained in
-            // this one.
+            // True when the saved data named a partner pipe: the host for a pipe that lies inside
+            // another one, the inner pipes for their host. Callers that mean the inner pipe alone
+            // also ask for a circulation layer.
             get { return Inliner != null; }
         }
 

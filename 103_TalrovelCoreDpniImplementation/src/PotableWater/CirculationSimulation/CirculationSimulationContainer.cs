@@ -115,8 +115,8 @@ namespace Talrovel.Core.Dpni.Implementation.PotableWater.CirculationSimulation
 
                 try
                 {
-                    // All containers call the same shared model, so each started container runs
-                    // the whole model simulation.
+                    // All containers call the same shared model: the first call starts the run of
+                    // the whole model, which turns away a call made while that run goes on.
                     Model.Simulation();
                 }
                 catch (ThreadAbortException ex)

@@ -281,6 +281,21 @@ namespace CadVectorDraw.Tests
         }
 
         [Fact]
+        public void AnArcIsReadBackWithItsAngles()
+        {
+            var drawing = NewDrawing(out _);
+            drawing.Layers.CreateLayer("Rohre");
+            var arc = new CadArc(new Point3d(2, 1, 0), 3, Math.PI / 4, Math.PI / 2) { LayerID = "Rohre" };
+
+            drawing.CadObjects.Add(arc);
+
+            var readBack = Assert.IsType<CadArc>(drawing.CadObjects.GetCadObject(arc.Handle)).CircularArc3d;
+            Assert.Equal(3, readBack.Radius, 6);
+            Assert.Equal(Math.PI / 4, readBack.StartAngle, 6);
+            Assert.Equal(Math.PI / 2, readBack.EndAngle, 6);
+        }
+
+        [Fact]
         public void AnInfiniteLineIsReadBackThroughItsBasePointAlongItsDirection()
         {
             var drawing = NewDrawing(out _);

@@ -71,6 +71,8 @@ namespace Talrovel.Studio.CadApi.VectorDrawProvider.Adapters
 
             this.ArcFromCad.DivideScaleData(this.ScaleFactor);
             this.ArcFromCad.AssignScaleData();
+            this.ArcFromCad.CircularArc3d.Set(this.ArcFromCad.CircularArc3d.Center, this.ArcFromCad.CircularArc3d.Normal, this.ArcFromCad.CircularArc3d.ReferenceVector,
+                this.ArcFromCad.CircularArc3d.Radius, _figureArc.StartAngle, _figureArc.EndAngle);
         }
 
         public override CadGraphicObject CreateGraphicObject(CadDocument doc, VDPrimaries.vdFigure figure, bool doNotUseScaleFactor)

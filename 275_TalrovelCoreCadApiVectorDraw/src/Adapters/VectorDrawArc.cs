@@ -75,8 +75,8 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
         {
             CopyBaseDataToCadObject(_figureArc, ArcFromCad);
 
-            // Only centre and radius are read back; the arc's angles are not copied from the
-            // figure.
+            // Centre and radius are read back scaled; the arc's angles are copied from the figure
+            // as they are.
             ArcFromCad._scaleData._center = _figureArc.Center.AsTeighaPoint();
 
             ArcFromCad._scaleData._radius = _figureArc.Radius;
@@ -85,6 +85,8 @@ namespace Talrovel.Core.CadApi.VectorDraw.Adapters
             // example, a radius of 10 at factor 2 is read back as 5.
             ArcFromCad.DivideScaleData(ScaleFactor);
             ArcFromCad.AssignScaleData();
+            ArcFromCad.CircularArc3d.Set(ArcFromCad.CircularArc3d.Center, ArcFromCad.CircularArc3d.Normal, ArcFromCad.CircularArc3d.ReferenceVector,
+                ArcFromCad.CircularArc3d.Radius, _figureArc.StartAngle, _figureArc.EndAngle);
         }
 
         public override CadGraphicObject CreateGraphicObject(IDrawing doc, vdFigure figure, bool doNotUseScaleFactor)

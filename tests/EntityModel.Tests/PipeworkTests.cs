@@ -76,6 +76,17 @@ namespace EntityModel.Tests
         }
 
         [Fact]
+        public void APipeKnownByItsHandleAloneIsWrittenToTheDrawing()
+        {
+            var drawing = OpenDrawing("DEND_TW");
+            var handle = DrawPipe(drawing, "DEND_TW", new Point3d(0, 0, 0), new Point3d(2, 0, 0));
+
+            new RohrsegmentEntity { Drawing = drawing, Handle = handle, IstAutomatischEingebaut = true }.UpdateDrawing();
+
+            Assert.True(drawing.GetEntityRepository().GetEntities<RohrsegmentEntity>(null, "DEND_TW").Single().IstAutomatischEingebaut);
+        }
+
+        [Fact]
         public void ACollinearPipeLyingInsideAnotherIsJoinedIntoTheOuterPipe()
         {
             var drawing = OpenDrawing("DEND_TW");

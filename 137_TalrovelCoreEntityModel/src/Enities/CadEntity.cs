@@ -396,7 +396,7 @@ namespace Talrovel.Core.EntityModel.Enities
 			// are rewritten, so the drawing does not report its own update back as a user change.
 			using (new IgnoreCadDocumentModificationsSection(Drawing, false))
 			{
-				SaveAsXml(_CadObject);
+				SaveAsXml(GetCadObject());
 				Drawing.CadObjects.Update(_CadObject, validateDrawingObject);
 				UpdateTextAttributes(ignoreMissingAttributes);
 				EntityRepository.OnEntityChanged(this);

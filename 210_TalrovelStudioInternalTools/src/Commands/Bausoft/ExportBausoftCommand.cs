@@ -321,9 +321,9 @@ namespace Talrovel.Studio.InternalTools.Commands.Bausoft
                         Directory.CreateDirectory(path);
                     }
 
-                    // WriteGraphic uses Single, so it throws when the component has no "3D"
-                    // graphic even though the catalogue entry above allows that.
-                    WriteGraphic(component, path);
+                    // A component without a "3D" graphic gets no graphic file.
+                    if (graphic3d != null)
+                        WriteGraphic(component, path);
                 }
 
                 // Groups without any exported component are left out of the catalogue.

@@ -1364,7 +1364,7 @@ namespace Talrovel.Dpni.BricsCad.Commands
             using (var transaction = _database.TransactionManager.StartTransaction())
             {
                 var nod = (DBDictionary)transaction.GetObject(_database.NamedObjectsDictionaryId, OpenMode.ForRead);
-                var xId = nod.GetAt("dbmodfake");
+                var xId = nod.Contains("dbmodfake") ? nod.GetAt("dbmodfake") : ObjectId.Null;
 
                 bool dbModifiedRetVal = true;
                 if (!xId.IsNull)
